@@ -1,0 +1,194 @@
+namespace elmevio.logic.intf.appliers {
+using java.lang;
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using com.ms.vjsharp.util;
+using System;
+using System.Windows.Forms;
+
+using schema.runtime.datatypes;
+
+// An ImmObject type...
+[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+public class SetUFNameCmd : ImmObject
+{
+  /// <summary>
+  /// Command that gives a schema element a name, together with an expression format and default
+  /// fields. All four parts are required.
+  /// </summary>
+  private const int TYPE_HASH = 1514183900;
+  /// <summary>
+  /// Lazily cached hash, where 0 means not computed. It is valid because all four fields are
+  /// readonly.
+  /// </summary>
+  private int hash;
+
+  ///----------------------------------
+  /// Fields...
+  ///----------------------------------
+  private readonly elmevio.ufn.intf.types.UFSchemaElem elem;
+  private readonly elmevio.ufn.intf.types.UFName name;
+  private readonly elmevio.ufn.intf.types.ExprFormat format;
+  private readonly elmevio.ufn.intf.types.DefaultFields fields;
+
+  ///----------------------------------
+  /// Constructor...
+  ///----------------------------------
+  private SetUFNameCmd(elmevio.ufn.intf.types.UFSchemaElem elem, elmevio.ufn.intf.types.UFName name, elmevio.ufn.intf.types.ExprFormat format, elmevio.ufn.intf.types.DefaultFields fields) {
+    hash = 0;
+    this.elem = elem;
+    this.name = name;
+    this.format = format;
+    this.fields = fields;
+  }
+
+  public static SetUFNameCmd create(elmevio.ufn.intf.types.UFSchemaElem elem, elmevio.ufn.intf.types.UFName name, elmevio.ufn.intf.types.ExprFormat format, elmevio.ufn.intf.types.DefaultFields fields) {
+    // All four must be non-null: GetHashCode calls GetHashCode on each of them without guards.
+    schema.runtime.err.SchemaException.ensure(elem != null);
+    schema.runtime.err.SchemaException.ensure(name != null);
+    schema.runtime.err.SchemaException.ensure(format != null);
+    schema.runtime.err.SchemaException.ensure(fields != null);
+    SetUFNameCmd ret = new SetUFNameCmd(elem, name, format, fields);
+    return ret;
+  }
+
+  public virtual elmevio.ufn.intf.types.UFSchemaElem getElem() {
+    elmevio.ufn.intf.types.UFSchemaElem __r2 = elem;
+    return __r2;
+  }
+
+  public virtual elmevio.ufn.intf.types.UFName getName() {
+    elmevio.ufn.intf.types.UFName __r3 = name;
+    return __r3;
+  }
+
+  public virtual elmevio.ufn.intf.types.ExprFormat getFormat() {
+    elmevio.ufn.intf.types.ExprFormat __r4 = format;
+    return __r4;
+  }
+
+  public virtual elmevio.ufn.intf.types.DefaultFields getFields() {
+    elmevio.ufn.intf.types.DefaultFields __r5 = fields;
+    return __r5;
+  }
+
+  /// <summary>
+  /// Each setter checks only its own argument and copies the other three, which were already
+  /// checked when this instance was built.
+  /// </summary>
+  public virtual SetUFNameCmd setElem(elmevio.ufn.intf.types.UFSchemaElem elem) {
+    schema.runtime.err.SchemaException.ensure(elem != null);
+    SetUFNameCmd __r6 = new SetUFNameCmd(elem, name, format, fields);
+    return __r6;
+  }
+
+  public virtual SetUFNameCmd setName(elmevio.ufn.intf.types.UFName name) {
+    schema.runtime.err.SchemaException.ensure(name != null);
+    SetUFNameCmd __r7 = new SetUFNameCmd(elem, name, format, fields);
+    return __r7;
+  }
+
+  public virtual SetUFNameCmd setFormat(elmevio.ufn.intf.types.ExprFormat format) {
+    schema.runtime.err.SchemaException.ensure(format != null);
+    SetUFNameCmd __r8 = new SetUFNameCmd(elem, name, format, fields);
+    return __r8;
+  }
+
+  public virtual SetUFNameCmd setFields(elmevio.ufn.intf.types.DefaultFields fields) {
+    schema.runtime.err.SchemaException.ensure(fields != null);
+    SetUFNameCmd __r9 = new SetUFNameCmd(elem, name, format, fields);
+    return __r9;
+  }
+
+    /// Class methods...
+
+  public override bool Equals(Object obj) {
+    bool /* primitive */ __r10 = obj is SetUFNameCmd && eq((SetUFNameCmd)obj);
+    return __r10;
+  }
+
+  /// For equals and cloneable
+  public virtual bool eq(SetUFNameCmd obj) {
+    bool /* primitive */ __r11;
+    if (obj == null) {
+      __r11 = false;
+    } else if (this == (Object)obj) {
+      __r11 = true;
+    } else
+      __r11 = eqElem(this, obj) && eqName(this, obj) && eqFormat(this, obj) && eqFields(this, obj);
+
+    return __r11;
+  }
+
+  private static bool eqElem(SetUFNameCmd o1, SetUFNameCmd o2) {
+    // The null branches count two nulls as equal. They are never taken here, since no field can be
+    // null after construction.
+    bool /* primitive */ __r12 = o1.getElem() == null? o2.getElem() == null: o2.getElem() != null && o1.getElem().eq(o2.getElem());
+    return __r12;
+  }
+
+  private static bool eqName(SetUFNameCmd o1, SetUFNameCmd o2) {
+    bool /* primitive */ __r13 = o1.getName() == null? o2.getName() == null: o2.getName() != null && o1.getName().eq(o2.getName());
+    return __r13;
+  }
+
+  private static bool eqFormat(SetUFNameCmd o1, SetUFNameCmd o2) {
+    bool /* primitive */ __r14 = o1.getFormat() == null? o2.getFormat() == null: o2.getFormat() != null && o1.getFormat().eq(o2.getFormat());
+    return __r14;
+  }
+
+  private static bool eqFields(SetUFNameCmd o1, SetUFNameCmd o2) {
+    bool /* primitive */ __r15 = o1.getFields() == null? o2.getFields() == null: o2.getFields() != null && o1.getFields().eq(o2.getFields());
+    return __r15;
+  }
+
+  /// For printing
+  public override String ToString() {
+    StringBuffer buf16 = new StringBuffer();
+    buf16 . append("{");
+    buf16 . append("elem=");
+    // Prints as "{elem=E, name=N, format=F, fields=D}", with each part rendered by its own
+    // ToString.
+    buf16 . append((Object)getElem());
+    buf16 . append(", ");
+    buf16 . append("name=");
+    buf16 . append((Object)getName());
+    buf16 . append(", ");
+    buf16 . append("format=");
+    buf16 . append((Object)getFormat());
+    buf16 . append(", ");
+    buf16 . append("fields=");
+    buf16 . append((Object)getFields());
+    buf16 . append("}");
+    String __r17 = buf16 . ToString();
+    return __r17;
+  }
+
+  /// For hashtable keys
+  public override int GetHashCode() {
+    int /* primitive */ __r18;
+    if (hash == 0) {
+      int /* primitive */ h = TYPE_HASH;
+      // Each part adds its own constant before the XOR, so two parts with equal hashes do not
+      // cancel each other.
+      h ^= elem.GetHashCode() + -606082849;
+      h ^= name.GetHashCode() + -605825061;
+      h ^= format.GetHashCode() + 1701724487;
+      h ^= fields.GetHashCode() + 1695795209;
+      // 0 is swapped for TYPE_HASH so the stored value is never the "not computed" marker, and
+      // equal commands still get equal hashes.
+      hash = h != 0? h: TYPE_HASH;
+    }
+    __r18 = hash;
+    return __r18;
+  }
+  public virtual Object MemberwiseClone() {
+    // The shallow base copy shares all four parts and carries over the cached hash, which still
+    // matches the copied fields.
+    ObjectImpl.clone((Object)this);
+    Object __r19 = base.MemberwiseClone();
+    return __r19;
+  }
+}
+
+} // End namespace

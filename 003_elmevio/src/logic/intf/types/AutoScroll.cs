@@ -1,0 +1,179 @@
+using System;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.datatypes.impl;
+using elmevio.logic.intf.types;
+
+namespace elmevio.logic.intf.types
+{
+/// <summary>
+/// Tagged union with two variants: 0 is none and carries no payload, 1 is dragScroll and carries a
+/// Loc. All fields except the hash cache are readonly.
+/// </summary>
+public class AutoScroll : ImmObject {
+
+private const int TYPE_HASH = 1595100540;
+private int hash;
+private static readonly AutoScroll CONST_NONE;
+private readonly int variant;
+private readonly Object value;
+
+private AutoScroll(int variant)
+{    hash = 0;
+   this.variant = variant;
+   value = null;
+
+}
+
+/// <summary>
+/// Used only by the variant that has a payload. A null Loc fails here, so createDragScroll needs no
+/// check of its own.
+/// </summary>
+private AutoScroll(int variant, Object value)
+{    hash = 0;
+   SchemaException.ensure(value != null);
+   this.variant = variant;
+   this.value = value;
+}
+
+public static AutoScroll createNone()
+{    AutoScroll constAut0 = CONST_NONE;
+   return constAut0;
+
+}
+
+public static AutoScroll createDragScroll(Loc value)
+{    AutoScroll constAut1 = new AutoScroll(1, value);
+   return constAut1;
+
+}
+
+public static AutoScroll mkDragScroll(long x, long y, int pageIx)
+{    AutoScroll constAut2 = createDragScroll(Loc.create(x, y, pageIx));
+   return constAut2;
+
+}
+
+/// <summary>
+/// True exactly when variant is 0.
+/// </summary>
+public virtual bool isNone()
+{    bool constAut3 = variant != 0;
+   return !constAut3;
+
+}
+
+public virtual bool isDragScroll()
+{    bool constAut4 = variant == 1;
+   return constAut4;
+
+}
+
+public virtual Loc asDragScroll()
+{    SchemaException.ensure(isDragScroll());
+   Loc constAut5 = (Loc) value;
+   return constAut5;
+
+}
+
+/// <summary>
+/// Both known variants do nothing; any other variant value raises an error.
+/// </summary>
+public virtual void match()
+{    if (isNone())
+   {    
+   }
+   else if (isDragScroll())
+   {
+   
+   }
+   else
+   {    throw ocean.common.Err.errM(this);
+   
+   }
+
+}
+
+public virtual void matchUnpack()
+{    if (isNone())
+   {    
+   }
+   else if (isDragScroll())
+   {    asDragScroll();
+   
+   }
+   else
+   {    throw ocean.common.Err.errM(this);
+   
+   }
+
+}
+
+public override String ToString()
+{    String constAut6;
+   if (isNone())
+   {    constAut6 = "none";
+   
+   }
+   else if (isDragScroll())
+   {    constAut6 = "dragScroll(" + asDragScroll() + ")";
+   
+   }
+   else
+   {    throw SchemaException.err();
+   
+   }
+   return constAut6;
+
+}
+
+public virtual bool eq(AutoScroll obj)
+{    bool constAut8;
+   if (obj == null)
+     constAut8 = false;
+   else if (this == obj)
+     constAut8 = true;
+   else
+     constAut8 = variant == obj.variant && ((value == null)?(obj.value == null):(obj.value != null && value.Equals(obj.value)));
+   return constAut8;
+
+}
+
+public override bool Equals(Object obj)
+{    bool constAut9 = obj is AutoScroll
+            && eq((AutoScroll) obj);
+   return constAut9;
+
+}
+
+public override int GetHashCode()
+{    int constAut11;
+   // A hash of 0 means not computed yet. none gives 1601 XOR TYPE_HASH; dragScroll gives
+   // 1*(1-79)+1601 = 1523, XORed with the Loc's hash.
+   if (hash == 0)
+   {    constAut11 = variant * (variant - 79) + 1601;
+   
+   if (value != null)
+   {    Object obj = value;
+   
+   // Strings use the J# runtime's Java-style string hash, not String.GetHashCode.
+   constAut11 ^= (obj is String) ? com.ms.vjsharp.lang.StringImpl.hashCode((String) obj)
+     : obj.GetHashCode();
+   
+   }
+   else
+   {    constAut11 ^= TYPE_HASH;
+   
+   }
+   
+   // A computed 0 is replaced by TYPE_HASH, so the cache never stays at "unset" and is not
+   // recomputed on every call.
+   hash = constAut11 != 0 ? constAut11 : TYPE_HASH;
+   }
+   int constAut10 = hash;
+   return constAut10;
+
+}
+
+} // AutoScroll
+}

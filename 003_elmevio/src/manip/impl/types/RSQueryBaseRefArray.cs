@@ -1,0 +1,138 @@
+#pragma warning disable 109
+
+using com.ms.vjsharp.lang;
+using elmevio.odl.intf.types.query;
+using java.lang;
+using schema.runtime;
+using schema.runtime.datatypes;
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+
+namespace elmevio.manip.impl.types {
+
+/// <summary>
+/// Immutable list of RSQueryBaseRef. Every change returns a new instance and leaves this one as it
+/// was.
+/// </summary>
+public class RSQueryBaseRefArray: ImmObject
+{
+	public static readonly RSQueryBaseRefArray EMPTY;
+	private readonly ObjectArray arr;
+
+	private RSQueryBaseRefArray(ObjectArray arr)
+	{
+		this.arr = arr;
+	}
+
+	public RSQueryBaseRefArray() : this(ObjectArray.ZERO)
+	{
+		
+	}
+
+	public virtual bool eq(RSQueryBaseRefArray obj)
+	{
+		bool result_ = arr.Equals(obj.arr);
+		return result_;
+	}
+
+	public override bool Equals(object obj)
+	{
+		var result_ = obj is RSQueryBaseRefArray && eq((RSQueryBaseRefArray) obj) ? 1 : 0;
+		return (result_ != 0);
+	}
+
+	public virtual int size()
+	{
+		var result_ = arr.size();
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray @add(RSQueryBaseRef elem)
+	{
+		// Null elements are rejected here, in put and in insert, so no element added through these
+		// methods is null.
+		SchemaException.ensure(elem != null);
+		var result_ = new RSQueryBaseRefArray(arr.add(elem));
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray put(int i, RSQueryBaseRef elem)
+	{
+		SchemaException.ensure(elem != null);
+		var result_ = new RSQueryBaseRefArray(this.arr.put(i, elem));
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray insert(int pos, RSQueryBaseRef elem)
+	{
+		SchemaException.ensure(elem != null);
+		var result_ = new RSQueryBaseRefArray(this.arr.insert(pos, elem));
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray @remove(int index)
+	{
+		var result_ = new RSQueryBaseRefArray(arr.remove(index));
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray move(int oldpos, int newpos)
+	{
+		var result_ = new RSQueryBaseRefArray(arr.move(oldpos, newpos));
+		return result_;
+	}
+
+	public virtual RSQueryBaseRefArray concat(RSQueryBaseRefArray obj)
+	{
+		// Appends obj's elements one at a time, keeping their order. If obj is empty, this same
+		// instance is returned.
+		var arr = this;
+		for(var i = 0; i < obj.size(); i++) {
+			arr = arr.add(obj.get(i));
+		}
+		return arr;
+	}
+
+	public virtual RSQueryBaseRef get(int ix)
+	{
+		var result_ = (RSQueryBaseRef) arr.get(ix);
+		return result_;
+	}
+
+	public virtual int find(RSQueryBaseRef elem)
+	{
+		var result_ = arr.find(elem);
+		return result_;
+	}
+
+	public override string ToString()
+	{
+		var result_ = new StringBuffer();
+		result_.append("[");
+		// The separator goes only between elements: two items print as "[a, b]", and an empty list
+		// prints as "[]".
+		for(var i = 0; i < size(); i++) {
+			result_.append((object) get(i));
+			if(i < size() - 1) {
+				result_.append(", ");
+			}
+		}
+		result_.append("]");
+		return result_.ToString();
+	}
+
+	public override int GetHashCode()
+	{
+		// Delegates to the wrapped array, as eq does, so equal lists get equal hashes.
+		var result_ = arr.GetHashCode();
+		return result_;
+	}
+
+	public virtual object MemberwiseClone()
+	{
+		ObjectImpl.clone(this);
+		var result_ = base.MemberwiseClone();
+		return result_;
+	}
+}
+}

@@ -1,0 +1,213 @@
+using System;
+namespace elmevio.manip.intf.types
+{
+
+  
+  
+using ocean.common;
+  
+using java.lang;
+  
+  using com.ms.vjsharp.lang;
+  /*PATTERN: ExprCorrectOptionCase*/
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class ExprCorrectOption : schema.runtime.datatypes.ImmObject
+  {/*________________________________________________________________*/
+    /// <summary>
+    /// XORed into the hash for the payload-free ok case, and used in place of a computed hash of
+    /// zero.
+    /// </summary>
+    private const int TYPE_HASH = 1751052650;
+    private int hash;
+    /// <summary>
+    /// Variant 0 is ok and has no payload. Variant 1 is an error and holds an ExprErrorDescr.
+    /// </summary>
+    private readonly int variant;
+    private readonly Object value;
+    /*----------------------------------------------------------------*/
+    private ExprCorrectOption(int variant)
+    {/*............................................................*/
+        this.hash = 0;
+          
+          this.variant = variant;
+          this.value = null;
+  }/*............................................................*/
+  /// <summary>
+  /// The ok case carries no payload, so every createOk call returns this one shared instance.
+  /// </summary>
+  private static readonly ExprCorrectOption CONST_OK = new ExprCorrectOption(0);
+  private ExprCorrectOption(int variant, Object value)
+  {/*............................................................*/
+      this.hash = 0;
+        // Payload variants must carry a value. Only the ok constructor leaves value null.
+        schema.runtime.err.SchemaException.ensure(value != null);
+      this.variant = variant;
+      this.value = value;
+  }/*............................................................*/
+  
+  /*PATTERN: ExprCorrectOption.createOk*/
+  
+  public static ExprCorrectOption createOk()
+  {
+      ExprCorrectOption retval_ = ExprCorrectOption.CONST_OK;
+      return retval_;
+  }
+  
+  /*PATTERN: ExprCorrectOption.createError*/
+  
+  public static ExprCorrectOption createError(ExprErrorDescr value)
+  {
+      ExprCorrectOption retval_ = new ExprCorrectOption(
+                                                            1, value);
+      return retval_;
+  }
+  
+  /*PATTERN: ExprCorrectOption.mkError*/
+  
+  public static ExprCorrectOption mkError(String expr, int ix, ExprErrorType errType)
+  {
+      // Builds the description first. ExprErrorDescr.create rejects a null expr or a null errType.
+      ExprCorrectOption retval_ = ExprCorrectOption.
+                                    createError(ExprErrorDescr.create(expr, ix, errType));
+      return retval_;
+  }
+   /*................................................................*/
+  /*PATTERN: ExprCorrectOption.isOk*/
+  
+  public virtual bool isOk()
+  {
+      bool retval_ = ((this.variant == 0) ? true : false);
+      return retval_;
+  }
+  /*PATTERN: ExprCorrectOption.isError*/
+  
+  public virtual bool isError()
+  {
+      bool retval_ = ((this.variant == 1) ? true : false);
+      return retval_;
+  }
+  /*PATTERN: ExprCorrectOption.asError*/
+  
+  public virtual ExprErrorDescr asError()
+  {
+      // Throws through SchemaException.ensure unless this is an error, so test isError first.
+      schema.runtime.err.SchemaException.ensure(this.isError());
+      ExprErrorDescr retval_ = (ExprErrorDescr)(this.value);
+      return retval_;
+  }
+   /*................................................................*/
+  /*PATTERN: match*/
+  
+  public virtual void match()
+  {
+      // Accepts ok and error and throws Err.errM for any other variant.
+      if ((this.isOk()))
+      {return;
+      }
+      if ((this.isError()))
+      {return;
+      }
+      throw Err.errM(this);
+  }
+  /*PATTERN: match*/
+  /*________________________________________________________________*/
+  /*PATTERN: ExprCorrectOption.matchUnpack*/
+  
+  public virtual void matchUnpack()
+  {
+      // ok has nothing to unpack. For an error, asError runs only for its check and cast.
+      if ((this.isOk()))
+      {return;
+      }
+      if ((this.isError()))
+      {this.asError();
+      return;
+      }
+      throw Err.errM(this);
+  }
+  
+  
+  public override String ToString()
+  {String retval_;
+      // Prints ok, or wraps the description, for example error({expr=x, ix=0,
+      // errType=internalError}).
+      if ((this.isOk()))
+      {retval_ = "ok";
+      }
+      else if ((this.isError()))
+      {retval_ = new StringBuffer().append("error(").append(this.asError()).ToString() + ")";
+      }
+      else
+      {
+          throw schema.runtime.err.SchemaException.err();
+      }
+      return retval_;
+  }
+  /*PATTERN: eq*/
+  
+  public virtual bool eq(ExprCorrectOption obj)
+  {bool retval_;
+      if ((obj == null))
+      {
+          retval_ = false;
+      }
+      else if (this == obj)
+      {
+          retval_ = true;
+      }
+      else
+      {
+          // Two ok values are equal even if they are different objects, because both values are
+          // null.
+          retval_ = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
+      }
+      return retval_;
+  }
+  /*PATTERN: datatypes.cor.eq*/ /*________________________________________________________________*/
+  
+  public override bool Equals(Object obj)
+  {
+      bool retval_ =
+                   obj is ExprCorrectOption && this.eq((ExprCorrectOption)obj);
+      return retval_;
+  }
+  
+  /*PATTERN: datatypes.cor.hashCode*/ /*________________________________________________________________*/
+  public override int GetHashCode()
+  {
+      if (this.hash == 0)
+      {
+          // The seed is 1601 for ok and 1523 for error. ok has no payload, so it XORs in TYPE_HASH
+          // instead.
+          int retval_ = this.variant * (this.variant - 79) + 1601;
+          if ((this.value != null))
+          {
+              retval_ = retval_ ^
+                        (this.value is String ? StringImpl.hashCode((String)this.value) :
+                                                this.value.GetHashCode())
+              ;
+          }
+          else
+          {
+              retval_ = retval_ ^
+                        ExprCorrectOption.TYPE_HASH
+              ;
+          }
+          // A computed zero is stored as TYPE_HASH, because zero means the cache is empty.
+          this.hash = ((retval_ == 0) ? ExprCorrectOption.TYPE_HASH : retval_);
+      }
+      int retval_0 = this.hash;
+      return retval_0;
+  }
+  /*PATTERN: clone*/
+  [com.ms.vjsharp.cor.JavaFlags(4227076)]
+  [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+  
+  public virtual Object MemberwiseClone()
+  {ObjectImpl.clone(this);
+      Object clone_ = base.MemberwiseClone();
+      return clone_;
+  }
+}//End of class ExprCorrectOption
+/*________________________________________________________________*/
+}

@@ -1,0 +1,42 @@
+namespace ocean.common 
+{
+    public class SystemPathsRetriever
+    {
+	public virtual string getUserDataDir()
+	{
+		return REGISTRATION_DIR;
+	}
+	
+	/// <summary>
+	/// Returns null when the "com.ms.windir" property is missing or its "fonts" subfolder is not an
+	/// existing directory, so callers must handle null.
+	/// </summary>
+	public virtual string tryGetSystemFontsDir()
+	{
+		string os = (string) java.lang.System.getProperties().get("com.ms.windir");
+		if (os == null) {
+			return null;
+		}
+		string path = os+java.io.File.separator+"fonts";
+		java.io.File f = new java.io.File(path);
+		if (f.exists()
+		&& f.isDirectory()) 
+		{
+			return path;
+		}
+		else 
+		{
+			return null;
+		}
+	}
+	
+	private const string VERSION = "2.0";
+	
+	private static readonly string FILE_SEPARATOR = ((string) java.lang.System.getProperties().get("file.separator"));
+	
+	private static readonly string BASE_DIR;
+	
+	private static readonly string REGISTRATION_DIR;
+	
+    }
+}

@@ -1,0 +1,238 @@
+namespace elmevio.odl_sql.engine.sqlplan
+{
+	using System;	/*IMPORT_JAVA*/
+	using ImmObject = schema.runtime.datatypes.ImmObject;
+	using ocean.common;
+	using ocean.common.util;
+	using schema.runtime.@internal;
+	using SchemaException = schema.runtime.err.SchemaException;
+	using SelectStmt = elmevio.odl_sql.sql.types.SelectStmt;
+	/// <summary>
+	///---------------------------------
+	///  PlanSelectStmt
+	///  SelectStmt but may also be $empty.
+	///---------------------------------
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+	public class PlanSelectStmt: ImmObject
+	{
+		  private const int TYPE_HASH = 759686925;
+		  private int hash;
+
+		
+			// static const part:
+
+			private static readonly PlanSelectStmt CONST_EMPTY;
+
+			// dynamic part:
+
+			private readonly int variant;
+			/// <summary>
+			/// Holds the SelectStmt for variant 0 and is null for variant 1 (empty).
+			/// </summary>
+			private readonly Object value;
+
+		private PlanSelectStmt(int variant)
+		{
+			hash = 0;
+			 this.variant = variant;
+			value = null;
+		}
+
+		private PlanSelectStmt(int variant,Object value)
+		{
+			hash = 0;
+			  SchemaException.ensure(value!=null);
+			 this.variant = variant;
+			 this.value = value;
+		}
+
+		public static PlanSelectStmt createStmt(SelectStmt value)
+		{
+			// Variant 0 is stmt and 1 is empty. A null statement fails ensure in the constructor,
+			// so the empty case must go through createEmpty.
+			PlanSelectStmt _b = new PlanSelectStmt(0,value);
+			return _b;
+		}
+
+		public static PlanSelectStmt createEmpty()
+		{
+			// Returns the shared instance, not a new object.
+			PlanSelectStmt _b = CONST_EMPTY;
+			return _b;
+		}
+
+		/// <summary>
+		/// Is "stmt" variant?
+		/// </summary>
+		public virtual bool isStmt()
+		{
+			int _t0;
+			if (variant != 0)
+			{
+				_t0 = 0;
+			}
+			else
+			{
+				_t0 = 1;
+			}
+			bool _b = _t0 != 0;
+			return _b;
+		} //isStmt
+
+		/// <summary>
+		/// As "stmt" variant.
+		/// </summary>
+		public virtual SelectStmt asStmt()
+		{
+			// Fails ensure on the empty variant instead of returning null.
+			SchemaException.ensure(isStmt());
+			SelectStmt _b = (SelectStmt)value;
+			return _b;
+		} //asStmt
+
+		/// <summary>
+		/// Is "empty" variant?
+		/// </summary>
+		public virtual bool isEmpty()
+		{
+			  bool _b = (variant == 1);
+			  return _b;
+		}
+
+		public virtual void match()
+		{
+			if (isStmt())
+			{
+			}
+			else if (isEmpty())
+			{
+			}
+			else
+			{
+				// Reached only for a variant other than 0 or 1, which no factory here produces.
+				throw Err.errM(this);
+			} //if
+		} //match
+
+		public virtual void matchUnpack()
+		{
+			if (isStmt())
+			{
+				SelectStmt _l1 = asStmt();
+			}
+			else if (isEmpty())
+			{
+			}
+			else
+			{
+				throw Err.errM(this);
+			} //if
+		} //matchUnpack
+
+		/// <summary>
+		/// Returns a string representation of this.
+		/// </summary>
+		public override String ToString()
+		{
+			String _b;
+			if (isStmt())
+			{
+				_b = "stmt(" + asStmt() + ")";
+			}
+			else if (isEmpty())
+			{
+				_b = "empty";
+			}
+			else
+			{
+				throw SchemaException.err();
+			} //if
+			return _b;
+		} //toString
+
+		/// <summary>
+		/// Compares this with specified object.
+		/// </summary>
+		public virtual bool eq(PlanSelectStmt obj)
+		{
+			  bool _b;
+			if (obj == null)
+			{
+				_b = false;
+			}
+			else if (this == obj)
+			{
+				_b = true;
+			}
+			else
+			{
+				int _t1;
+				// Same variant and equal statements. Two empty values are equal because both
+				// payloads are null.
+				if (variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value)))
+				{
+					_t1 = 1;
+				}
+				else
+				{
+					_t1 = 0;
+				}
+				_b = _t1 != 0;
+			}
+			return _b;
+		} //eq
+
+		/// <summary>
+		/// Compares this with specified object.
+		/// </summary>
+		public override bool Equals(Object obj)
+		{
+
+			int _t2;
+			if (!(obj is PlanSelectStmt) || !eq((PlanSelectStmt) obj))
+			{
+				_t2 = 0;
+			}
+			else
+			{
+				_t2 = 1;
+			}
+			bool _b = _t2 != 0;
+			return _b;
+		} //Equals
+
+		/// <summary>
+		/// Returns hash code for this.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			if (hash == 0)
+			{
+				// Seeds: stmt (0) gives 1601, and empty (1) gives 1*(1-79)+1601 = 1523. With no
+				// payload, empty then XORs in TYPE_HASH.
+				int _ihash = variant * (variant - 79) + 1601;
+				if (value != null)
+				{
+					_ihash = _ihash ^ ((value is String)?  com.ms.vjsharp.lang.StringImpl.hashCode((String)value): value.GetHashCode());
+				}
+				else
+				{
+					_ihash ^= TYPE_HASH;
+				}
+				// A zero result is stored as TYPE_HASH, because 0 marks the hash as not yet
+				// computed.
+				hash = _ihash != 0 ? _ihash : TYPE_HASH;
+			}
+			int _b = hash;
+			return _b;
+		} //hashCode
+
+		public virtual Object MemberwiseClone()
+		  {
+ 			  com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			  object _b = base.MemberwiseClone();
+			  return _b;
+		  }
+	} //PlanSelectStmt
+} //namespace

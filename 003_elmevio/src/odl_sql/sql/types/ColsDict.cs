@@ -1,0 +1,289 @@
+using java.lang;
+using com.ms.vjsharp.lang;
+using schema.runtime;
+using schema.runtime.datatypes;
+using schema.runtime.err;
+using schema.runtime.@internal.datatypes;
+namespace elmevio.odl_sql.sql.types
+{
+	/// <summary>
+	/// immutable dictionary of text strings indexed by text strings
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+	public class ColsDict : ImmObject
+	{
+		/// <summary>                                                       
+		/// empty dictionary with no entries
+		/// </summary>
+		public static readonly ColsDict EMPTY = new ColsDict();
+		private ColsDict(ObjectRecord map)
+		{
+			this.map = map;
+		}
+		/// <summary>                                                       
+		/// creates empty dictionary with no entries
+		/// </summary>
+		public ColsDict() : this(ObjectRecord.ZERO)
+		{
+		}
+		private const int TYPE_HASH = -561847959;
+		private readonly ObjectRecord map;
+		/// <summary>
+		/// Cached hash code. Zero means not yet computed, and the computed value is never stored as
+		/// zero.
+		/// </summary>
+		private int hash;
+		/// <summary>                                                       
+		/// Tests deep value equality with given object.<br/>
+		/// derived from: empty_dict
+		/// </summary>
+		public virtual bool eq(ColsDict obj)
+		{
+			bool RETURN;
+			if (obj == null)
+			{
+				RETURN = false;
+			}
+			else if ((this) == (obj))
+			{
+				RETURN = true;
+			}
+			else if (map.size() != obj.map.size())
+			{
+				RETURN = false;
+			}
+			else
+			{
+				RETURN = true;
+				// The sizes already match, so finding every key of this dictionary in obj with an
+				// equal value proves the two dictionaries are equal.
+				java.util.Iterator i = map.iterator();
+				while (RETURN && i.hasNext())
+				{
+					ObjectRecord.Entry e = ((ObjectRecord.Entry)(i.next()));
+					ColsDict.Entry oe = obj.tryGetEntry(e.key);
+					if (oe == null)
+					{
+						RETURN = false;
+					}
+					else if (!eqElem(castElem(e.value), (oe.value)))
+					{
+						RETURN = false;
+					}
+				}
+			}
+		
+		
+			return RETURN;
+		}
+		private static bool eqElem(string o1, string o2)
+		{
+			bool RETURN;
+			// This is null-safe: two nulls are equal, and a null never equals a non-null string.
+			RETURN = ((o1 == null ? o2 == null : o2 != null && StringImpl.equals(o1, o2)));
+			return RETURN;
+		}
+		public override bool Equals(object obj)
+		{
+			bool RETURN;
+			RETURN = ((obj is ColsDict) && eq((ColsDict)obj));
+			return RETURN;
+		}
+		public virtual bool hasKey(string key)
+		{
+			bool RETURN;
+			RETURN = map.hasField(key);
+			return RETURN;
+		}
+		private static string castElem(object obj)
+		{
+			string RETURN;
+			RETURN = (string)obj;
+			return RETURN;
+		}
+		public virtual string tryGet(string key)
+		{
+			string RETURN;
+			// Entries are only added through put, which always stores non-null strings, so this
+			// cast holds for every stored value.
+			RETURN = (string)map.get(key);
+			return RETURN;
+		}
+		public virtual ColsDict.Entry tryGetEntry(string key)
+		{
+			ColsDict.Entry RETURN;
+			// The key is checked first, so an absent key gives a null entry rather than an entry
+			// with a null value.
+			if (hasKey(key))
+			{
+				RETURN = new ColsDict.Entry(key, castElem(map.get(key)));
+			}
+			else
+			{
+                RETURN = null;
+			}
+		
+		
+			return RETURN;
+		}
+		public virtual ColsDict.Entry[] getAll()
+		{
+			ColsDict.Entry[] RETURN;
+			// The array is filled in the map's iteration order, so callers must not rely on
+			// insertion order.
+			RETURN = new ColsDict.Entry[map.size()];
+			int index = 0;
+			java.util.Iterator i = map.iterator();
+			while (i.hasNext())
+			{
+				ObjectRecord.Entry entry = ((ObjectRecord.Entry)(i.next()));
+			
+			
+				RETURN[index++] = new ColsDict.Entry(entry.key, castElem(entry.value));
+			}
+		
+		
+			return RETURN;
+		}
+		public virtual string[] getAllValues()
+		{
+			string[] RETURN;
+			RETURN = new string[map.size()];
+			int index = 0;
+			java.util.Iterator i = map.iterator();
+			while (i.hasNext())
+			{
+				object val = ((ObjectRecord.Entry)(i.next())).value;
+			
+			
+				RETURN[index++] = castElem(val);
+			}
+		
+		
+			return RETURN;
+		}
+		public virtual ColsDict put(string key, string elem)
+		{
+			ColsDict RETURN;
+			// Null keys and values are rejected, so every stored value is non-null.
+			SchemaException.ensure(elem != null && key != null);
+			// This returns a new dictionary. The receiver is left unchanged, so shared instances
+			// such as EMPTY stay empty.
+			RETURN = new ColsDict(map.put(key, elem));
+			return RETURN;
+		}
+		public virtual ColsDict remove(string key)
+		{
+			ColsDict RETURN;
+			SchemaException.ensure(key != null);
+			RETURN = new ColsDict(map.removeKey(key));
+			return RETURN;
+		}
+		public virtual int size()
+		{
+			int RETURN;
+			RETURN = map.size();
+			return RETURN;
+		}
+		public override string ToString()
+		{
+			string RETURN;
+			ColsDict.Entry[] entries_0 = getAll();
+			java.lang.StringBuffer buf = new java.lang.StringBuffer();
+			buf.append("[");
+		
+		
+			for (int i = (0); i < entries_0.Length; ++i)
+			{
+			
+			
+				buf.append((entries_0[i].key) + " = " + entries_0[i].value);
+				// size() equals entries_0.Length here, so no separator follows the last entry.
+				if (i < size() - 1)
+				{
+					buf.append(", ");
+				}
+			}
+		
+		
+			buf.append("]");
+			RETURN = buf.ToString();
+			return RETURN;
+		}
+		public override int GetHashCode()
+		{
+			int RETURN;
+			if (hash == 0)
+			{
+				int h = (1);
+				java.util.Iterator i = map.iterator();
+				while (i.hasNext())
+				{
+					ObjectRecord.Entry entry = ((ObjectRecord.Entry)(i.next()));
+				
+					int key_0_1_hash = (StringImpl.hashCode(entry.key));
+					object val = (entry.value);
+					// Values are always strings, so the GetHashCode branch is not reached for
+					// entries added through put.
+					int val_0_1_hash = (val is string ? StringImpl.hashCode((string)val) : val.GetHashCode());
+					// XOR makes the result independent of iteration order, so equal dictionaries
+					// hash equally. For example, with h=1, key hash 5 and value hash 2: ~5 = -6, 2
+					// | -6 = -6, and h becomes 1 ^ -6 = -5.
+					h ^= (val_0_1_hash | (key_0_1_hash ^ -1));
+				}
+			
+			
+				// Zero is reserved for "not computed", so a combined zero is replaced by
+				// TYPE_HASH.
+				hash = (h == 0 ? TYPE_HASH : h);
+			}
+		
+		
+			RETURN = hash;
+			return RETURN;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4227076)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		public virtual object MemberwiseClone()
+		{
+			ObjectImpl.clone(this);
+			object RETURN = base.MemberwiseClone();
+			return RETURN;
+		}
+		/// <summary>                                                       
+		/// Entry indexed by id
+		/// derived from: check_no_duplicated_entries
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaFlags(57)]
+		public sealed class Entry
+		{
+			/// <summary>
+			/// Entry has no value equality of its own, and its ToString does not show key or value.
+			/// ColsDict.ToString formats entries itself.
+			/// </summary>
+			public readonly string key;
+			public readonly string value;
+			public Entry(string key, string value)
+			{
+				this.key = key;
+				this.value = value;
+			}
+			[com.ms.vjsharp.cor.JavaFlags(4227076)]
+			[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+			public object MemberwiseClone()
+			{
+			
+				ObjectImpl.clone(this);
+				object RETURN = base.MemberwiseClone();
+				return RETURN;
+			}
+			[com.ms.vjsharp.cor.JavaFlags(4227073)]
+			public override string ToString()
+			{
+				string RETURN;
+				RETURN = ObjectImpl.jloToString(this);
+				return RETURN;
+			}
+		}
+	}
+}

@@ -1,0 +1,176 @@
+namespace elmevio.reportschema
+{
+
+/// <summary>
+/// Clipboard contents in up to three forms: the designer's own data, HTML and plain text. Any of
+/// them may be null, and none are checked.
+/// </summary>
+public class RSClipboardData : schema.runtime.datatypes.ImmObject
+{
+  private const int TYPE_HASH = 1083645343;
+  private int hash;
+  private readonly elmevio.reportschema.clipboard.RSClipboard own;
+  private readonly string html;
+  private readonly string txt;
+  
+  private RSClipboardData(elmevio.reportschema.clipboard.RSClipboard own, string html, string txt)
+  {
+    this.hash = 0;
+    this.own = own;
+    this.html = html;
+    this.txt = txt;
+  }
+  
+  /// <summary>
+  /// No null checks here; all three arguments are optional.
+  /// </summary>
+  public static elmevio.reportschema.RSClipboardData create(elmevio.reportschema.clipboard.RSClipboard ownOrNull, string htmlOrNull, string txtOrNull)
+  {
+    elmevio.reportschema.RSClipboardData new_ = new RSClipboardData(ownOrNull, htmlOrNull, txtOrNull);
+    return new_;
+  }
+  
+  public virtual elmevio.reportschema.clipboard.RSClipboard tryGetOwn()
+  {
+    elmevio.reportschema.clipboard.RSClipboard return_ = this.own;
+    return return_;
+  }
+  
+  public virtual string tryGetHtml()
+  {
+    string return_ = this.html;
+    return return_;
+  }
+  
+  public virtual string tryGetTxt()
+  {
+    string return_ = this.txt;
+    return return_;
+  }
+  
+  /// <summary>
+  /// Returns a copy with only this form replaced. Passing null clears it in the copy.
+  /// </summary>
+  public virtual elmevio.reportschema.RSClipboardData setOwn(elmevio.reportschema.clipboard.RSClipboard ownOrNull)
+  {
+    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(ownOrNull, this.html, this.txt);
+    return return_;
+  }
+  
+  public virtual elmevio.reportschema.RSClipboardData setHtml(string htmlOrNull)
+  {
+    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(this.own, htmlOrNull, this.txt);
+    return return_;
+  }
+  
+  public virtual elmevio.reportschema.RSClipboardData setTxt(string txtOrNull)
+  {
+    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(this.own, this.html, txtOrNull);
+    return return_;
+  }
+  
+  public override bool Equals(object obj)
+  {
+    bool return_;
+    if (!(obj is elmevio.reportschema.RSClipboardData) || !this.eq((elmevio.reportschema.RSClipboardData) obj)) {
+      return_ = false;
+    } else {
+      return_ = true;
+    }
+    return return_;
+  }
+  
+  public virtual bool eq(elmevio.reportschema.RSClipboardData obj)
+  {
+    bool return_;
+    if (obj == null) {
+      return_ = false;
+    } else if ((object) this == (object) obj) {
+      return_ = true;
+    } else     {
+      bool return_2;
+      if (!elmevio.reportschema.RSClipboardData.eqOwn(this, obj) || !elmevio.reportschema.RSClipboardData.eqHtml(this, obj) || !elmevio.reportschema.RSClipboardData.eqTxt(this, obj)) {
+        return_2 = false;
+      } else {
+        return_2 = true;
+      }
+      return_ = return_2;
+    }
+    return return_;
+  }
+  
+  /// <summary>
+  /// Null equals only null. A present value is compared with the other present value.
+  /// </summary>
+  private static bool eqOwn(elmevio.reportschema.RSClipboardData o1, elmevio.reportschema.RSClipboardData o2)
+  {
+    elmevio.reportschema.clipboard.RSClipboard f1 = o1.tryGetOwn();
+    elmevio.reportschema.clipboard.RSClipboard f2 = o2.tryGetOwn();
+    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return return_;
+  }
+  
+  private static bool eqHtml(elmevio.reportschema.RSClipboardData o1, elmevio.reportschema.RSClipboardData o2)
+  {
+    string f1 = o1.tryGetHtml();
+    string f2 = o2.tryGetHtml();
+    // Case-sensitive comparison by character, as in Java's String.equals.
+    bool return_ = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
+    return return_;
+  }
+  
+  private static bool eqTxt(elmevio.reportschema.RSClipboardData o1, elmevio.reportschema.RSClipboardData o2)
+  {
+    string f1 = o1.tryGetTxt();
+    string f2 = o2.tryGetTxt();
+    bool return_ = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
+    return return_;
+  }
+  
+  public override string ToString()
+  {
+    java.lang.StringBuffer buf = new java.lang.StringBuffer();
+    buf.append("{");
+    buf.append("own=");
+    // StringBuffer prints a missing form as null, so an absent form and the text "null" look the
+    // same in the output.
+    buf.append((object) this.tryGetOwn());
+    buf.append(", ");
+    buf.append("html=");
+    buf.append(this.tryGetHtml());
+    buf.append(", ");
+    buf.append("txt=");
+    buf.append(this.tryGetTxt());
+    buf.append("}");
+    string return_ = buf.ToString();
+    return return_;
+  }
+  
+  public override int GetHashCode()
+  {
+    // A null field contributes only its own constant, the same as a present value whose hash is 0.
+    // Each field has a different constant, so the forms do not mix. A zero result becomes
+    // TYPE_HASH because zero marks an uncomputed hash.
+    if (this.hash == 0) {
+      int tmp = TYPE_HASH;
+      tmp ^= this.own != null ? this.own.GetHashCode() + 1227384886 : 1227384886;
+      tmp ^= this.html != null ? com.ms.vjsharp.lang.StringImpl.hashCode(this.html) + -605985541 : -605985541;
+      tmp ^= this.txt != null ? com.ms.vjsharp.lang.StringImpl.hashCode(this.txt) + 1227389728 : 1227389728;
+      this.hash = tmp != 0 ? tmp : TYPE_HASH;
+    }
+    int return_ = this.hash;
+    return return_;
+  }
+  
+  /// <summary>
+  /// Shallow copy: the three references and the cached hash are shared with the original.
+  /// </summary>
+  public new virtual object MemberwiseClone()
+  {
+    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    object return_ = base.MemberwiseClone();
+    return return_;
+  }
+}
+
+}

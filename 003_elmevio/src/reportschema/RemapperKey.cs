@@ -1,0 +1,239 @@
+namespace elmevio.reportschema
+{
+
+/// <summary>
+/// Tagged union of four key kinds. Variant 0 is envRef, 1 is vParam, 2 is domainAll and 3 is
+/// iterGroup. Variant and value never change after construction; only the cached hash is written
+/// later.
+/// </summary>
+public class RemapperKey : schema.runtime.datatypes.ImmObject
+{
+  private const int TYPE_HASH = 2035095403;
+  private int hash;
+  private readonly int variant;
+  private readonly object value;
+  
+  /// <summary>
+  /// Private, so variant is always 0 to 3 and is set only by the create factories. Every variant
+  /// needs a non-null value.
+  /// </summary>
+  private RemapperKey(int variant, object value)
+  {
+    this.hash = 0;
+    schema.runtime.err.SchemaException.ensure(value != null);
+    this.variant = variant;
+    this.value = value;
+  }
+  
+  public static RemapperKey createEnvRef(elmevio.reportschema.EnvRefKey value)
+  {
+    elmevio.reportschema.RemapperKey new_ = new RemapperKey(0, value);
+    return new_;
+  }
+  
+  public static RemapperKey createVParam(string value)
+  {
+    elmevio.reportschema.RemapperKey new_ = new RemapperKey(1, value);
+    return new_;
+  }
+  
+  public static RemapperKey createDomainAll(string value)
+  {
+    elmevio.reportschema.RemapperKey new_ = new RemapperKey(2, value);
+    return new_;
+  }
+  
+  public static RemapperKey createIterGroup(int value)
+  {
+    // The int is boxed to fit the object slot. eq compares boxes by value, so two keys made from
+    // the same int are equal.
+    elmevio.reportschema.RemapperKey new_ = new RemapperKey(3, new java.lang.Integer(value));
+    return new_;
+  }
+  
+  /// <summary>
+  /// Builds the EnvRefKey first, then wraps it as variant 0.
+  /// </summary>
+  public static RemapperKey mkEnvRef(elmevio.odl.intf.types.query.EnvRefKind kind, bool iterate)
+  {
+    elmevio.reportschema.RemapperKey new_ = createEnvRef(elmevio.reportschema.EnvRefKey.create(kind, iterate));
+    return new_;
+  }
+  
+  public virtual bool isEnvRef()
+  {
+    bool return_ = this.variant == 0;
+    return return_;
+  }
+  
+  /// <summary>
+  /// Checked accessor: on any other variant the ensure check is hit before the cast.
+  /// </summary>
+  public virtual elmevio.reportschema.EnvRefKey asEnvRef()
+  {
+    schema.runtime.err.SchemaException.ensure(this.isEnvRef());
+    elmevio.reportschema.EnvRefKey return_ = (elmevio.reportschema.EnvRefKey) this.value;
+    return return_;
+  }
+  
+  public virtual bool isVParam()
+  {
+    bool return_ = this.variant == 1;
+    return return_;
+  }
+  
+  public virtual string asVParam()
+  {
+    schema.runtime.err.SchemaException.ensure(this.isVParam());
+    string return_ = (string) this.value;
+    return return_;
+  }
+  
+  public virtual bool isDomainAll()
+  {
+    bool return_ = this.variant == 2;
+    return return_;
+  }
+  
+  public virtual string asDomainAll()
+  {
+    schema.runtime.err.SchemaException.ensure(this.isDomainAll());
+    string return_ = (string) this.value;
+    return return_;
+  }
+  
+  public virtual bool isIterGroup()
+  {
+    bool return_ = this.variant == 3;
+    return return_;
+  }
+  
+  public virtual int asIterGroup()
+  {
+    schema.runtime.err.SchemaException.ensure(this.isIterGroup());
+    int return_ = ((java.lang.Integer) this.value).intValue();
+    return return_;
+  }
+  
+  /// <summary>
+  /// The throw can only be reached with a variant outside 0 to 3, and the factories never produce
+  /// one.
+  /// </summary>
+  public virtual void match()
+  {
+    if (this.isEnvRef()) {
+      return;
+    }
+    if (this.isVParam()) {
+      return;
+    }
+    if (this.isDomainAll()) {
+      return;
+    }
+    if (this.isIterGroup()) {
+      return;
+    }
+    throw ocean.common.Err.errM(this);
+  }
+  
+  /// <summary>
+  /// Reads each value through its accessor, so a value of the wrong type for its variant fails on
+  /// the cast.
+  /// </summary>
+  public virtual void matchUnpack()
+  {
+    if (this.isEnvRef()) {
+      this.asEnvRef();
+    } else if (this.isVParam()) {
+      this.asVParam();
+    } else if (this.isDomainAll()) {
+      this.asDomainAll();
+    } else if (this.isIterGroup()) {
+      this.asIterGroup();
+    } else {
+      throw ocean.common.Err.errM(this);
+    }
+  }
+  
+  public override string ToString()
+  {
+    string return_;
+    if (this.isEnvRef()) {
+      // The text form is the variant name around the value. For example, createIterGroup(5) prints
+      // as iterGroup(5).
+      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("envRef(").append((object) this.asEnvRef()).ToString()).append(")").ToString();
+    } else if (this.isVParam()) {
+      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("vParam(").append(this.asVParam()).ToString()).append(")").ToString();
+    } else if (this.isDomainAll()) {
+      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("domainAll(").append(this.asDomainAll()).ToString()).append(")").ToString();
+    } else if (this.isIterGroup()) {
+      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("iterGroup(").append(this.asIterGroup()).ToString()).append(")").ToString();
+    } else {
+      throw schema.runtime.err.SchemaException.err();
+    }
+    return return_;
+  }
+  
+  public virtual bool eq(elmevio.reportschema.RemapperKey obj)
+  {
+    bool return_;
+    if (obj == null) {
+      return_ = false;
+    } else if ((object) this == (object) obj) {
+      return_ = true;
+    } else     {
+      bool return_2;
+      if (this.variant == obj.variant && (this.value == null ? obj.value == null : this.value.Equals(obj.value))) {
+        return_2 = true;
+      } else {
+        return_2 = false;
+      }
+      return_ = return_2;
+    }
+    return return_;
+  }
+  
+  public override bool Equals(object obj)
+  {
+    bool return_;
+    if (!(obj is elmevio.reportschema.RemapperKey) || !this.eq((elmevio.reportschema.RemapperKey) obj)) {
+      return_ = false;
+    } else {
+      return_ = true;
+    }
+    return return_;
+  }
+  
+  public override int GetHashCode()
+  {
+    // Zero means the hash is not computed yet. The variant seeds are 1601, 1523, 1447 and 1373 for
+    // variants 0 to 3. A zero result is replaced by TYPE_HASH so it is cached rather than
+    // recomputed on every call.
+    if (this.hash == 0) {
+      int tmp = this.variant * (this.variant - 79) + 1601;
+      if (this.value != null) {
+        // Strings use the J# string hash, which follows Java's String.hashCode formula. The null
+        // branch is never taken, because the constructor rejects null.
+        tmp ^= (!(this.value is string) ? this.value.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) this.value));
+      } else {
+        tmp ^= TYPE_HASH;
+      }
+      this.hash = tmp != 0 ? tmp : TYPE_HASH;
+    }
+    int return_ = this.hash;
+    return return_;
+  }
+  
+  /// <summary>
+  /// Hides Object.MemberwiseClone with a public method. The copy shares the value reference and the
+  /// cached hash.
+  /// </summary>
+  public new virtual object MemberwiseClone()
+  {
+    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    object return_ = base.MemberwiseClone();
+    return return_;
+  }
+}
+
+}

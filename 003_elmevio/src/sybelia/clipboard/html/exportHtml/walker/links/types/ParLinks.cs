@@ -1,0 +1,143 @@
+using System;
+using com.ms.vjsharp.cor;
+using schema.runtime.datatypes;
+using schema.runtime.err;
+using schema.runtime.@internal.datatypes;
+namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
+{
+	/// <summary>Instancias imutáveis do tipo de dados.
+	/// Quando precisarem de ser modificadas, será entregue uma nova instância. </summary>
+	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+	public class ParLinks : ImmObject
+	{
+		/// <summary>
+		/// Shared empty list. The public constructor wraps the same ObjectArray.ZERO.
+		/// </summary>
+		public static readonly ParLinks EMPTY = new ParLinks(ObjectArray.ZERO);
+		
+		private readonly ObjectArray arr;
+		
+		private ParLinks(ObjectArray arr)
+		{
+			this.arr = arr;
+		}
+		
+		public ParLinks() : this(ObjectArray.ZERO)
+		{
+		}
+		
+		/// <summary>
+		/// Equality and the hash are both delegated to arr.
+		/// </summary>
+		public virtual bool eq(ParLinks obj)
+		{
+			bool ret__ = arr.Equals((object)obj.arr);
+			return ret__;
+		}
+		
+		public override bool Equals(object obj)
+		{
+			bool ret__ = (((obj is ParLinks) && eq((ParLinks)obj))?1:0) != 0;
+			return ret__;
+		}
+		
+		public virtual int size()
+		{
+			int ret__ = arr.size();
+			return ret__;
+		}
+		
+		/// <summary>
+		/// Returns a new list around the ObjectArray that arr.add gives back, and this list keeps
+		/// its own arr. Null links are refused.
+		/// </summary>
+		public virtual ParLinks add(ParLink elem)
+		{
+			SchemaException.ensure(elem != null);
+			
+			ParLinks ret__ = new ParLinks(this.arr.add(elem));
+			return ret__;
+		}
+		
+		public virtual ParLinks put(int i, ParLink elem)
+		{
+			SchemaException.ensure(elem != null);
+			
+			ParLinks ret__ = new ParLinks(this.arr.put(i,elem));
+			return ret__;
+		}
+
+		public virtual ParLinks insert(int pos, ParLink elem)
+		{
+			SchemaException.ensure(elem != null);
+			
+			ParLinks ret__ = new ParLinks(this.arr.insert(pos,elem));
+			return ret__;
+		}
+
+		public virtual ParLinks remove(int index)
+		{
+			ParLinks ret__ = new ParLinks(this.arr.remove(index));
+			return ret__;
+		}
+
+		public virtual ParLinks move(int oldpos, int newpos)
+		{
+			ParLinks ret__ = new ParLinks(this.arr.move(oldpos,newpos));
+			return ret__;
+		}
+		
+		/// <summary>
+		/// Appends obj's links in order after this list's. An empty obj returns this same instance.
+		/// </summary>
+		public virtual ParLinks concat(ParLinks obj)
+		{
+			ParLinks lel = this;
+			for (int i = 0; i < obj.size(); i++)
+			{ lel = lel.add(obj.get(i)); }
+			ParLinks ret__ = lel;
+			return ret__;
+		}
+		
+		/// <summary>
+		/// Only add, put and insert store elements, each typed ParLink, so this cast holds.
+		/// </summary>
+		public virtual ParLink get(int ix)
+		{
+			ParLink ret__ = (ParLink)this.arr.get(ix);
+			return ret__;
+		}
+		
+		public virtual int find(ParLink elem)
+		{
+			int ret__ = this.arr.find(elem);
+			return ret__;
+		}
+		
+		/// <summary>
+		/// ", " goes only between items, so an empty list prints "[]".
+		/// </summary>
+		public override System.String ToString()
+		{
+			java.lang.StringBuffer s = new java.lang.StringBuffer();
+			s.append("[");
+			for (int i = 0; i < this.size(); i++)
+			{
+				s.append((object)this.get(i));
+				if (i < this.size()-1)
+				{
+					s.append(", ");
+				}
+			}
+			s.append("]");
+			System.String ret__ = s.ToString();
+			return ret__;
+		}
+		
+		public override int GetHashCode()
+		{
+			int ret__ = this.arr.GetHashCode();
+			return ret__;
+		}
+	}
+}

@@ -1,0 +1,169 @@
+#pragma warning disable 109, 114, 219, 429, 168, 162
+namespace elmevio.ui.appLogic.mgrs.types {
+    
+    
+    /// <summary>
+    /// Immutable pair of a DoubleInput value and its ValueKind. Both are required, and the setters
+    /// return new instances.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+    public class InputChartValueRange : schema.runtime.datatypes.ImmObject {
+        
+        private const int TYPE_HASH = -89148480;
+        
+        /// <summary>
+        /// Lazily computed hash code, where 0 means "not yet computed".
+        /// </summary>
+        private int hash;
+        
+        private readonly elmevio.ui.appLogic.dialog.types.DoubleInput value;
+        
+        private readonly ValueKind kind;
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/dialog/types/DoubleInput;Lgenrap/ui/appLogic/mgrs/type" +
+            "s/ValueKind;)V")]
+        private InputChartValueRange(elmevio.ui.appLogic.dialog.types.DoubleInput value, ValueKind kind) : 
+                base() {
+            this.hash = 0;
+            this.value = value;
+            this.kind = kind;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/dialog/types/DoubleInput;Lgenrap/ui/appLogic/mgrs/type" +
+            "s/ValueKind;)Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;")]
+        public static InputChartValueRange create(elmevio.ui.appLogic.dialog.types.DoubleInput value, ValueKind kind) {
+            // A null value or kind fails here with a SchemaException. GetHashCode depends on both
+            // being present.
+            schema.runtime.err.SchemaException.ensure(value != null);
+            schema.runtime.err.SchemaException.ensure(kind != null);
+            InputChartValueRange result_0 = new InputChartValueRange(value, kind);
+            return result_0;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/dialog/types/DoubleInput;")]
+        public virtual elmevio.ui.appLogic.dialog.types.DoubleInput getValue() {
+            elmevio.ui.appLogic.dialog.types.DoubleInput result_1 = this.value;
+            return result_1;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/ValueKind;")]
+        public virtual ValueKind getKind() {
+            ValueKind result_2 = this.kind;
+            return result_2;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/dialog/types/DoubleInput;)Lgenrap/ui/appLogic/mgrs/t" +
+            "ypes/InputChartValueRange;")]
+        public virtual InputChartValueRange setValue(elmevio.ui.appLogic.dialog.types.DoubleInput value) {
+            schema.runtime.err.SchemaException.ensure(value != null);
+            // Only the value changes. The kind carries over, and the new instance starts with an
+            // uncomputed hash.
+            InputChartValueRange result_3 = new InputChartValueRange(value, this.kind);
+            return result_3;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ValueKind;)Lgenrap/ui/appLogic/mgrs/types/" +
+            "InputChartValueRange;")]
+        public virtual InputChartValueRange setKind(ValueKind kind) {
+            schema.runtime.err.SchemaException.ensure(kind != null);
+            InputChartValueRange result_4 = new InputChartValueRange(this.value, kind);
+            return result_4;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
+        public override bool Equals(object obj) {
+            bool result_5 = (obj is InputChartValueRange) && this.eq(((InputChartValueRange)(obj)));
+            return result_5;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Z")]
+        public virtual bool eq(InputChartValueRange obj) {
+            bool result_8;
+            bool result_6 = (obj == null);
+            if (result_6) {
+                result_8 = false;
+            } else {
+                bool result_7 = (this == obj);
+                if (result_7) {
+                    result_8 = true;
+                } else {
+                    // The value is compared before the kind. A value mismatch skips the kind
+                    // comparison.
+                    result_8 = elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqValue(this, obj) && elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqKind(this, obj);
+                }
+            }
+            return result_8;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;Lgenrap/ui/appLogi" +
+            "c/mgrs/types/InputChartValueRange;)Z")]
+        private static bool eqValue(InputChartValueRange o1, InputChartValueRange o2) {
+            bool result_11;
+            elmevio.ui.appLogic.dialog.types.DoubleInput v1 = o1.getValue();
+            elmevio.ui.appLogic.dialog.types.DoubleInput v2 = o2.getValue();
+            // Null matches only null. Otherwise DoubleInput.eq decides.
+            bool result_9 = (v1 == null);
+            if (result_9) {
+                result_11 = (v2 == null);
+            } else {
+                result_11 = ((v2 != null) && v1.eq(v2));
+            }
+            return result_11;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;Lgenrap/ui/appLogi" +
+            "c/mgrs/types/InputChartValueRange;)Z")]
+        private static bool eqKind(InputChartValueRange o1, InputChartValueRange o2) {
+            bool result_14;
+            ValueKind v1 = o1.getKind();
+            ValueKind v2 = o2.getKind();
+            bool result_12 = (v1 == null);
+            if (result_12) {
+                result_14 = (v2 == null);
+            } else {
+                result_14 = ((v2 != null) && v1.eq(v2));
+            }
+            return result_14;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
+        public override string ToString() {
+            // Output looks like "{value=..., kind=...}".
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("value=");
+            sb.append(((object)(this.getValue())));
+            sb.append(", ");
+            sb.append("kind=");
+            sb.append(((object)(this.getKind())));
+            sb.append("}");
+            string result_13 = sb.ToString();
+            return result_13;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
+        public override int GetHashCode() {
+            int result_17;
+            // Computed only on the first call. The readonly fields keep the cached value valid.
+            bool result_15 = (this.hash == 0);
+            if (result_15) {
+                int h = TYPE_HASH;
+                h ^= this.value.GetHashCode() + -1593319903;
+                h ^= this.kind.GetHashCode() + -605906716;
+                // A zero result is stored as TYPE_HASH so that 0 can keep meaning "not computed".
+                this.hash = ((h != 0) ? h : TYPE_HASH);
+            }
+            result_17 = this.hash;
+            return result_17;
+        }
+        
+        [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+        [com.ms.vjsharp.cor.JavaFlags(4227076)]
+        public virtual object MemberwiseClone() {
+            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            // Shallow copy: value, kind and the cached hash are shared with the original.
+            object result_18 = base.MemberwiseClone();
+            return result_18;
+        }
+    }
+}

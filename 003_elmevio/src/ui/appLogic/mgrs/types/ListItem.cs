@@ -1,0 +1,158 @@
+#pragma warning disable 109, 114, 219, 429, 168, 162
+namespace elmevio.ui.appLogic.mgrs.types {
+    
+    
+    /// <summary>
+    /// Immutable list entry made of an integer id and a non-null label. The setters return new
+    /// instances.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+    public class ListItem : schema.runtime.datatypes.ImmObject {
+        
+        private const int TYPE_HASH = 1409975537;
+        
+        private int hash;
+        
+        private readonly int id;
+        
+        private readonly string label;
+        
+        private ListItem(int id, string label) : 
+                base() {
+            this.hash = 0;
+            this.id = id;
+            this.label = label;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(ILjava/lang/String;)Lgenrap/ui/appLogic/mgrs/types/ListItem;")]
+        public static ListItem create(int id, string label) {
+            // Any int is accepted as id, so this check always passes.
+            schema.runtime.err.SchemaException.ensure(true);
+            // The label must be non-null, while an empty string passes.
+            schema.runtime.err.SchemaException.ensure(label != null);
+            ListItem result_0 = new ListItem(id, label);
+            return result_0;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
+        public virtual int getId() {
+            int result_1 = this.id;
+            return result_1;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
+        public virtual string getLabel() {
+            string result_2 = this.label;
+            return result_2;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(I)Lgenrap/ui/appLogic/mgrs/types/ListItem;")]
+        public virtual ListItem setId(int id) {
+            schema.runtime.err.SchemaException.ensure(true);
+            ListItem result_3 = new ListItem(id, this.label);
+            return result_3;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/String;)Lgenrap/ui/appLogic/mgrs/types/ListItem;")]
+        public virtual ListItem setLabel(string label) {
+            schema.runtime.err.SchemaException.ensure(label != null);
+            ListItem result_4 = new ListItem(this.id, label);
+            return result_4;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
+        public override bool Equals(object obj) {
+            bool result_5 = (obj is ListItem) && this.eq(((ListItem)(obj)));
+            return result_5;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;)Z")]
+        public virtual bool eq(ListItem obj) {
+            bool result_8;
+            bool result_6 = (obj == null);
+            if (result_6) {
+                result_8 = false;
+            } else {
+                bool result_7 = (this == obj);
+                if (result_7) {
+                    result_8 = true;
+                } else {
+                    // Ids are compared first, and the label comparison runs only when the ids
+                    // match.
+                    result_8 = elmevio.ui.appLogic.mgrs.types.ListItem.eqId(this, obj) && elmevio.ui.appLogic.mgrs.types.ListItem.eqLabel(this, obj);
+                }
+            }
+            return result_8;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;Lgenrap/ui/appLogic/mgrs/type" +
+            "s/ListItem;)Z")]
+        private static bool eqId(ListItem o1, ListItem o2) {
+            int v1 = o1.getId();
+            int v2 = o2.getId();
+            bool result_9 = (v1 == v2);
+            return result_9;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;Lgenrap/ui/appLogic/mgrs/type" +
+            "s/ListItem;)Z")]
+        private static bool eqLabel(ListItem o1, ListItem o2) {
+            bool result_12;
+            string v1 = o1.getLabel();
+            string v2 = o2.getLabel();
+            bool result_10 = (v1 == null);
+            if (result_10) {
+                result_12 = (v2 == null);
+            } else {
+                // Content comparison with no case or culture folding, so "Total" and "total"
+                // differ.
+                result_12 = ((v2 != null) && v1.Equals(v2));
+            }
+            return result_12;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
+        public override string ToString() {
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("id=");
+            // Output looks like "{id=3, label=Total}".
+            sb.append(this.getId());
+            sb.append(", ");
+            sb.append("label=");
+            sb.append(this.getLabel());
+            sb.append("}");
+            string result_11 = sb.ToString();
+            return result_11;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
+        public override int GetHashCode() {
+            int result_15;
+            // Computed once. Because 0 in the cache means "not computed", a zero result is
+            // replaced by TYPE_HASH below.
+            bool result_13 = (this.hash == 0);
+            if (result_13) {
+                int h = TYPE_HASH;
+                // The addition wraps silently on overflow in the default unchecked context, for
+                // example when id is int.MaxValue.
+                h ^= this.id + -1345880469;
+                // Uses the J# runtime string hash rather than String.GetHashCode. It depends only
+                // on the label's characters, matching the content comparison in eqLabel.
+                h ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.label) + -1602565212;
+                this.hash = ((h != 0) ? h : TYPE_HASH);
+            }
+            result_15 = this.hash;
+            return result_15;
+        }
+        
+        [com.ms.vjsharp.cor.JavaFlags(4227076)]
+        [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+        public virtual object MemberwiseClone() {
+            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            // Shallow copy: the label string and the cached hash are shared.
+            object result_16 = base.MemberwiseClone();
+            return result_16;
+        }
+    }
+}

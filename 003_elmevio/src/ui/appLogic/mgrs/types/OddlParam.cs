@@ -1,0 +1,195 @@
+#pragma warning disable 109, 114, 219, 429, 168, 162
+namespace elmevio.ui.appLogic.mgrs.types {
+    
+    
+    /// <summary>
+    /// Tagged union of report query parameters. Variant 0 holds an OddlValueParam and variant 1 an
+    /// OddlEntityDispExpr. The payload is never null.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+    public class OddlParam : schema.runtime.datatypes.ImmObject {
+        
+        private const int TYPE_HASH = -1142720176;
+        
+        private int hash;
+        
+        private readonly int variant;
+        
+        private readonly object value;
+        
+        private OddlParam(int variant, object value) : 
+                base() {
+            this.hash = 0;
+            // The check lives here, not in each factory, so createValue(null) and
+            // createEntity(null) both fail with a SchemaException.
+            schema.runtime.err.SchemaException.ensure(value != null);
+            this.variant = variant;
+            this.value = value;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlValueParam;)Lgenrap/ui/appLogic/mg" +
+            "rs/types/OddlParam;")]
+        public static OddlParam createValue(OddlValueParam value) {
+            OddlParam result_0 = new OddlParam(0, value);
+            return result_0;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;)Lgenrap/ui/appLogic" +
+            "/mgrs/types/OddlParam;")]
+        public static OddlParam createEntity(OddlEntityDispExpr value) {
+            OddlParam result_1 = new OddlParam(1, value);
+            return result_1;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ValueArrayOption;I)Lgenrap/ui/appLogic/" +
+            "mgrs/types/OddlParam;")]
+        public static OddlParam mkValue(ValueArrayOption values, int currentValue) {
+            // Builds the value payload and wraps it in one step. Any checks on values and
+            // currentValue are those of OddlValueParam.create.
+            OddlParam result_2 = elmevio.ui.appLogic.mgrs.types.OddlParam.createValue(OddlValueParam.create(values, currentValue));
+            return result_2;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/odl/intf/types/query/EntityRefOption;Lgenrap/odl/intf/types/qu" +
+            "ery/ValueExpr;)Lgenrap/ui/appLogic/mgrs/types/OddlParam;")]
+        public static OddlParam mkEntity(elmevio.odl.intf.types.query.EntityRefOption ero, elmevio.odl.intf.types.query.ValueExpr displExprOrNull) {
+            // Same for an entity: ero must be non-null, and displExprOrNull may be null.
+            OddlParam result_3 = elmevio.ui.appLogic.mgrs.types.OddlParam.createEntity(OddlEntityDispExpr.create(ero, displExprOrNull));
+            return result_3;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
+        public virtual bool isValue() {
+            bool result_4 = (this.variant == 0);
+            return result_4;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/OddlValueParam;")]
+        public virtual OddlValueParam asValue() {
+            // Reading the wrong variant fails with a SchemaException before the cast, instead of
+            // with an InvalidCastException.
+            schema.runtime.err.SchemaException.ensure(this.isValue());
+            OddlValueParam result_5 = ((OddlValueParam)(this.value));
+            return result_5;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
+        public virtual bool isEntity() {
+            bool result_6 = (this.variant == 1);
+            return result_6;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;")]
+        public virtual OddlEntityDispExpr asEntity() {
+            schema.runtime.err.SchemaException.ensure(this.isEntity());
+            OddlEntityDispExpr result_7 = ((OddlEntityDispExpr)(this.value));
+            return result_7;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()V")]
+        public virtual void match() {
+            // Exhaustiveness check. Nothing happens for the two known variants, and any other
+            // variant throws.
+            if (this.isValue()) {
+            } else if (this.isEntity()) {
+            } else {
+                throw ocean.common.Err.errM(this);
+            }
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()V")]
+        public virtual void matchUnpack() {
+            if (this.isValue()) {
+                elmevio.ui.appLogic.mgrs.types.OddlValueParam v0 = this.asValue();
+                return ;
+            } else {
+                if (this.isEntity()) {
+                    elmevio.ui.appLogic.mgrs.types.OddlEntityDispExpr v1 = this.asEntity();
+                    return ;
+                }
+                throw ocean.common.Err.errM(this);
+            }
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
+        public override string ToString() {
+            string result_9;
+            bool result_8 = this.isValue();
+            if (result_8) {
+                // Prints as "value(...)" or "entity(...)" around the payload's own text.
+                result_9 = ("value(" + this.asValue()) + ")";
+            } else {
+                bool result_10 = this.isEntity();
+                if (result_10) {
+                    result_9 = ("entity(" + this.asEntity()) + ")";
+                } else {
+                    throw schema.runtime.err.SchemaException.err();
+                }
+            }
+            return result_9;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlParam;)Z")]
+        public virtual bool eq(OddlParam obj) {
+            bool result_19;
+            bool result_16 = (obj == null);
+            if (result_16) {
+                result_19 = false;
+            } else {
+                bool result_17 = (this == obj);
+                if (result_17) {
+                    result_19 = true;
+                } else {
+                    bool result_20;
+                    // Different variants are never equal, whatever their payloads.
+                    bool result_18 = (this.variant == obj.variant);
+                    if (result_18) {
+                        // The payload comparison goes through the payload's own Equals, so it
+                        // follows that type's equality rules.
+                        result_20 = (this.value == null ? obj.value == null : (obj.value != null && this.value.Equals(obj.value)));
+                    } else {
+                        result_20 = false;
+                    }
+                    result_19 = result_20;
+                }
+            }
+            return result_19;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
+        public override bool Equals(object obj) {
+            bool result_21 = (obj is OddlParam) && this.eq(((OddlParam)(obj)));
+            return result_21;
+        }
+        
+        [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
+        public override int GetHashCode() {
+            int result_25;
+            bool result_22 = (this.hash == 0);
+            if (result_22) {
+                // Variant seed: 0 gives 0*(-79)+1601 = 1601 and 1 gives 1*(-78)+1601 = 1523. XOR
+                // with the same payload hash keeps the two variants apart.
+                int h = (this.variant * (this.variant - 79) + 1601);
+                bool result_23 = (this.value != null);
+                if (result_23) {
+                    h ^= ((this.value is string) ? com.ms.vjsharp.lang.StringImpl.hashCode(((string)(this.value))) : this.value.GetHashCode());
+                } else {
+                    h ^= TYPE_HASH;
+                }
+                // A zero result is stored as TYPE_HASH because a zero cache means "not computed".
+                this.hash = ((h != 0) ? h : TYPE_HASH);
+            }
+            result_25 = this.hash;
+            return result_25;
+        }
+        
+        [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+        [com.ms.vjsharp.cor.JavaFlags(4227076)]
+        public virtual object MemberwiseClone() {
+            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            // Shallow copy: the payload object is shared with the original.
+            object result_26 = base.MemberwiseClone();
+            return result_26;
+        }
+    }
+}

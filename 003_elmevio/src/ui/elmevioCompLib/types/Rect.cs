@@ -1,0 +1,230 @@
+using System;
+
+namespace elmevio.ui.elmevioCompLib.types 
+{
+	//TYPE CONSTRUCTOR FOR Rect
+	/// <generated/>
+	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+	public class Rect : schema.runtime.datatypes.ImmObject
+	{
+		/// <summary>
+		/// Immutable rectangle of x, y, w and h. TYPE_HASH seeds the hash and replaces a zero
+		/// result.
+		/// </summary>
+		private const int TYPE_HASH = 2543108;
+		/// <summary>
+		/// Cached hash, where zero means not yet computed.
+		/// </summary>
+		private int hash;
+
+		private readonly double x;
+		private readonly double y;
+		private readonly double w;
+		private readonly double h;
+		
+		/// <summary>
+		/// Private; only create and the setters construct instances.
+		/// </summary>
+		private Rect( double x, double y, double w, double h)
+		{
+			this.hash = 0;
+			this.x = x;
+			this.y = y;
+			this.w = w;
+			this.h = h;
+		}
+
+		public static elmevio.ui.elmevioCompLib.types.Rect create( double x, double y, double w, double h)
+		{
+			
+			// Each check is on a constant true, so negative or zero w and h, NaN and infinities
+			// are all stored as given.
+			schema.runtime.err.SchemaException.ensure(true);
+			schema.runtime.err.SchemaException.ensure(true);
+			schema.runtime.err.SchemaException.ensure(true);
+			schema.runtime.err.SchemaException.ensure(true);
+			
+			elmevio.ui.elmevioCompLib.types.Rect out_0050 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return out_0050;
+		}
+		//GETTER AND SETTER METHODS FOR Rect
+		
+		public virtual double getX()
+		{
+			double out_0051 = x;
+			return out_0051;
+		}
+		
+		public virtual double getY()
+		{
+			double out_0052 = y;
+			return out_0052;
+		}
+		
+		public virtual double getW()
+		{
+			double out_0053 = w;
+			return out_0053;
+		}
+		
+		public virtual double getH()
+		{
+			double out_0054 = h;
+			return out_0054;
+		}
+		
+		/// <summary>
+		/// The parameter shadows the field, so only x changes. y, w and h are copied from this
+		/// instance.
+		/// </summary>
+		public virtual elmevio.ui.elmevioCompLib.types.Rect setX( double x)
+		{
+			schema.runtime.err.SchemaException.ensure(true);
+			
+			elmevio.ui.elmevioCompLib.types.Rect out_0055 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return out_0055;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.Rect setY( double y)
+		{
+			schema.runtime.err.SchemaException.ensure(true);
+			
+			elmevio.ui.elmevioCompLib.types.Rect out_0056 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return out_0056;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.Rect setW( double w)
+		{
+			schema.runtime.err.SchemaException.ensure(true);
+			
+			elmevio.ui.elmevioCompLib.types.Rect out_0057 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return out_0057;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.Rect setH( double h)
+		{
+			schema.runtime.err.SchemaException.ensure(true);
+			
+			elmevio.ui.elmevioCompLib.types.Rect out_0058 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return out_0058;
+		}
+		//EQ-METHOD FOR Rect
+		
+		public override bool Equals( System.Object obj)
+		{
+			bool out_0059 = (obj is elmevio.ui.elmevioCompLib.types.Rect) && eq((elmevio.ui.elmevioCompLib.types.Rect)obj);
+			return out_0059;
+		}
+		
+		/// <summary>
+		/// Fields are compared with ==, so a NaN field makes two rects unequal unless they are the
+		/// same object.
+		/// </summary>
+		public virtual bool eq( elmevio.ui.elmevioCompLib.types.Rect obj)
+		{
+			bool out_0060;
+			
+			if (obj == null)
+			{
+				//not equal
+				out_0060 = false;
+			}
+			else
+			{
+				if ((object)this == (object)obj)
+				{
+					//equal because these two represent the same object
+					out_0060 = true;
+				}
+				else
+				{
+					//check the fields
+					out_0060 = eqX(this, obj) && eqY(this, obj) && eqW(this, obj) && eqH(this, obj);
+				}
+			}
+			return out_0060;
+		}
+		
+		private static bool eqX( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
+		{
+			double f_0053 = o1.getX();
+			double f_0054 = o2.getX();
+			bool out_0062 = f_0053 == f_0054;
+			return out_0062;
+		}
+		
+		private static bool eqY( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
+		{
+			double f_0055 = o1.getY();
+			double f_0056 = o2.getY();
+			bool out_0063 = f_0055 == f_0056;
+			return out_0063;
+		}
+		
+		private static bool eqW( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
+		{
+			double f_0057 = o1.getW();
+			double f_0058 = o2.getW();
+			bool out_0065 = f_0057 == f_0058;
+			return out_0065;
+		}
+		
+		private static bool eqH( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
+		{
+			double f_0059 = o1.getH();
+			double f_0060 = o2.getH();
+			bool out_0066 = f_0059 == f_0060;
+			return out_0066;
+		}
+		//TOSTRING AND GETHASHCODE FOR Rect
+		
+		public override System.String ToString()
+		{
+			java.lang.StringBuffer sb = new java.lang.StringBuffer();
+			sb.append("{");
+			sb.append("x=");
+			sb.append(getX());
+			sb.append(", ");
+			sb.append("y=");
+			sb.append(getY());
+			sb.append(", ");
+			sb.append("w=");
+			sb.append(getW());
+			sb.append(", ");
+			sb.append("h=");
+			sb.append(getH());
+			sb.append("}");
+			
+			System.String out_0067 = sb.ToString();
+			return out_0067;
+		}
+		
+		public override int GetHashCode()
+		{
+			if (hash == 0)
+			{
+				int i = TYPE_HASH;
+				// Same scheme as Quadrangle: the int of the value XOR the int of the value scaled
+				// by -2147483648.0, plus a per-field constant, then XORed into i. + binds before
+				// ^.
+				i = i ^ (com.ms.vjsharp.util.Utilities.doubleToInt(x) ^ com.ms.vjsharp.util.Utilities.doubleToInt(x * -2147483648.0))  + -874699480;
+				i = i ^ (com.ms.vjsharp.util.Utilities.doubleToInt(y) ^ com.ms.vjsharp.util.Utilities.doubleToInt(y * -2147483648.0))  + -874699479;
+				i = i ^ (com.ms.vjsharp.util.Utilities.doubleToInt(w) ^ com.ms.vjsharp.util.Utilities.doubleToInt(w * -2147483648.0))  + -874699481;
+				i = i ^ (com.ms.vjsharp.util.Utilities.doubleToInt(h) ^ com.ms.vjsharp.util.Utilities.doubleToInt(h * -2147483648.0))  + -874699496;
+				// Zero is replaced so the cache never holds its "not computed" value.
+				this.hash = i != 0 ? i : TYPE_HASH;
+			}
+			return hash;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions(@"1;java/lang/CloneNotSupportedException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4227076)]
+		public virtual System.Object MemberwiseClone()
+		{
+			// ObjectImpl.clone runs first, so an exception it raises stops the shallow copy.
+			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			System.Object out_0068 =  base.MemberwiseClone();
+			return out_0068;
+		}
+	}
+}

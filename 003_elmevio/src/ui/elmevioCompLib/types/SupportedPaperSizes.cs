@@ -1,0 +1,155 @@
+using System;
+
+namespace elmevio.ui.elmevioCompLib.types 
+{
+	//TYPE CONSTRUCTOR FOR SupportedPaperSizes
+	/// <generated/>
+	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+	public class SupportedPaperSizes : schema.runtime.datatypes.ImmObject
+	{
+		public static readonly elmevio.ui.elmevioCompLib.types.SupportedPaperSizes EMPTY;
+		
+		/// <summary>
+		/// Immutable ordered list of PaperSize. Every change wraps the result of an ObjectArray
+		/// operation in a new instance and leaves this instance's arr reference as it was.
+		/// </summary>
+		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+		private SupportedPaperSizes( schema.runtime.@internal.datatypes.ObjectArray arr)
+		{
+			this.arr = arr;
+		}
+
+		/// <summary>
+		/// The public constructor starts from ObjectArray.ZERO.
+		/// </summary>
+		public SupportedPaperSizes():this(schema.runtime.@internal.datatypes.ObjectArray.ZERO)
+		{
+		}
+		//EQ-METHOD FOR SupportedPaperSizes
+		
+		public virtual bool eq( elmevio.ui.elmevioCompLib.types.SupportedPaperSizes obj)
+		{
+			// eq and GetHashCode both delegate to arr, which keeps equality and hashing
+			// consistent.
+			bool out_0061 = arr.Equals((object)obj.arr);
+			return out_0061;
+		}
+		
+		public override bool Equals( System.Object obj)
+		{
+			bool out_0063 = (obj is elmevio.ui.elmevioCompLib.types.SupportedPaperSizes) && eq((elmevio.ui.elmevioCompLib.types.SupportedPaperSizes)obj);
+			return out_0063;
+		}
+		//ORDERED DATA TYPES: ARRAY FOR SupportedPaperSizes
+		
+		public virtual int size()
+		{
+			int out_0066 = arr.size();
+			return out_0066;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes add( elmevio.ui.elmevioCompLib.types.PaperSize elem)
+		{
+			// Null is refused here and in put and insert, so arr only ever receives non-null
+			// PaperSize values and the cast in get sees only those.
+			schema.runtime.err.SchemaException.ensure(elem != null);
+			
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0067 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.add((object)elem));
+			return out_0067;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes put( int i,  elmevio.ui.elmevioCompLib.types.PaperSize elem)
+		{
+			schema.runtime.err.SchemaException.ensure(elem != null);
+			
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0068 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.put(i, (object)elem));
+			return out_0068;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes insert( int pos,  elmevio.ui.elmevioCompLib.types.PaperSize elem)
+		{
+			schema.runtime.err.SchemaException.ensure(elem != null);
+			
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0069 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.insert(pos, (object)elem));
+			return out_0069;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes remove( int index)
+		{
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0070 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.remove(index));
+			return out_0070;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes move( int oldpos,  int newpos)
+		{
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0071 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.move(oldpos, newpos));
+			return out_0071;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes concat( elmevio.ui.elmevioCompLib.types.SupportedPaperSizes obj)
+		{
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes @this = this;
+			// obj's elements are appended one at a time through add, so each passes the null
+			// check. When obj is empty the loop does nothing and this same instance is returned.
+			for (int i = 0; i < obj.size(); i++)
+			{
+				@this = @this.add(obj.get(i));
+			}
+			
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0073 = @this;
+			return out_0073;
+		}
+		
+		public virtual elmevio.ui.elmevioCompLib.types.PaperSize get( int ix)
+		{
+			
+			elmevio.ui.elmevioCompLib.types.PaperSize out_0074 = (elmevio.ui.elmevioCompLib.types.PaperSize) arr.get(ix);
+			return out_0074;
+		}
+		
+		public virtual int find( elmevio.ui.elmevioCompLib.types.PaperSize elem)
+		{
+			int out_0075 = arr.find((object)elem);
+			return out_0075;
+		}
+		//TOSTRING AND GETHASHCODE FOR SupportedPaperSizes
+		
+		public override System.String ToString()
+		{
+			java.lang.StringBuffer sb = new java.lang.StringBuffer();
+			// The separator goes only between elements: two entries print as [a, b], and an empty
+			// list prints as [].
+			sb.append("[");
+			for (int i = 0; i < size(); i++)
+			{
+				sb.append((object)get(i));
+				if (i < size() - 1)
+				{
+					sb.append(", ");
+				}
+			}
+			sb.append("]");
+			
+			System.String out_0076 = sb.ToString();
+			return out_0076;
+		}
+		
+		public override int GetHashCode()
+		{
+			
+			int out_0077 = arr.GetHashCode();
+			return out_0077;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions(@"1;java/lang/CloneNotSupportedException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4227076)]
+		public virtual System.Object MemberwiseClone()
+		{
+			// ObjectImpl.clone runs first, so an exception it raises stops the shallow copy.
+			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			System.Object out_0077 =  base.MemberwiseClone();
+			return out_0077;
+		}
+	}
+}

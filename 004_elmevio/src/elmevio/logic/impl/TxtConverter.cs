@@ -1,0 +1,19 @@
+using elmevio.logic.util;
+using elmevio.manip.intf.types;
+using elmevio.reportschema.clipboard;
+using Object=System.Object;
+namespace elmevio.logic.impl {
+    
+    
+    public class TxtConverter {
+        
+        /// <summary>
+        /// Conversion is done entirely by TxtToRSClipboardConverter; nes sets the style of the new
+        /// elements.
+        /// </summary>
+        public static RSClipboard convertTxtToRSClipboard(string txt, NewElemStyle nes) {
+            RSClipboard returnExpr_143 = TxtToRSClipboardConverter.convertTxtToRSClipboard(txt, nes);
+            return returnExpr_143;
+        }
+    }
+}

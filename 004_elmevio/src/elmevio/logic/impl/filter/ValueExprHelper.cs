@@ -1,0 +1,369 @@
+using System;
+using elmevio;
+using elmevio.odl.helpers;
+using elmevio.commonIntf.types;
+using elmevio.main;
+using elmevio.odl.intf.types;
+using elmevio.odl.intf.types.query;
+using ocean.common;
+using ocean.queries;
+
+namespace elmevio.logic.impl.filter {
+/// <summary>
+/// Static helpers that classify expression nodes and operator kinds. Each check lists every known
+/// variant explicitly, so a new variant added to the underlying types reaches the throw instead of
+/// silently falling into a default answer.
+/// </summary>
+public class ValueExprHelper {
+  /// <summary>
+  /// Returns the node as a binary expression, or null for any other known node kind. An unlisted
+  /// node kind throws rather than returning null.
+  /// </summary>
+  public static BinaryValueExpr tryAsBinary(ValueExpr e) {
+    VExpr v_expr = VExprHelper.toVExpr(e);
+    if (v_expr.isBinaryExpr()) {
+      BinaryValueExpr binary_expr_98 = v_expr.asBinaryExpr();
+      BinaryValueExpr binary_value_expr_92 = binary_expr_98;
+      return binary_value_expr_92;
+
+    } else if (v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isUnary() || v_expr.isMultiExpr() || v_expr.isAttribute() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
+
+      BinaryValueExpr binary_value_expr_802 = null;
+      return binary_value_expr_802;
+
+    }
+    // Reached only when the node kind matches none of the listed variants.
+    throw Err.err();
+  }
+
+  /// <summary>
+  /// Shared constant used by isTrueExpr, which compares with eq against it.
+  /// </summary>
+  private static readonly ValueExpr TRUE = ValueExpr.createBool(LogicValue.create(true));
+
+  /// <summary>
+  /// The decimal and integer zeros are separate constants because isConstZero accepts either
+  /// literal form.
+  /// </summary>
+  private static readonly ValueExpr DECIMAL_ZERO = ValueExpr.createDecimal("0");
+
+  private static readonly ValueExpr INTEGER_ZERO = ValueExpr.createInteger("0");
+
+  /// <summary>
+  /// True only for AND, false for every other listed binary operator. An operator outside the list
+  /// throws.
+  /// </summary>
+  public static bool isAnd(BinaryExprKind kind) {
+    if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isCmp() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isAnd()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Compares with eq against the boolean true constant. An expression that only evaluates to true,
+  /// such as a comparison, is not matched.
+  /// </summary>
+  public static bool isTrueExpr(ValueExpr expr) {
+    bool return_77 = expr.eq(TRUE);
+    return return_77;
+  }
+
+  /// <summary>
+  /// Returns the comparison kind for a comparison operator and null for the other listed operators.
+  /// An unlisted operator throws.
+  /// </summary>
+  public static CmpExprKind tryAsCmp(BinaryExprKind kind) {
+    if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
+      CmpExprKind cmp_expr_kind_247 = null;
+      return cmp_expr_kind_247;
+
+    } else if (kind.isCmp()) {
+      CmpExprKind cmp_expr_kind_249 = kind.asCmp();
+      return cmp_expr_kind_249;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// False for every non-comparison operator, so callers need not check for a comparison first.
+  /// </summary>
+  public static bool isGeq(BinaryExprKind kind) {
+    bool return_139;
+    CmpExprKind t;
+    t = tryAsCmp(kind);
+
+    if (t != null) {
+      return_139 = isGeq(t);
+
+    } else {
+      return_139 = false;
+    }
+    return return_139;
+
+  }
+
+  /// <summary>
+  /// Overload taking the comparison kind itself. Callers reach it through the public BinaryExprKind
+  /// overload after tryAsCmp has returned non-null.
+  /// </summary>
+  private static bool isGeq(CmpExprKind kind) {
+    if (kind.isEq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isLeq()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isGeq()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Mirrors isGeq: a non-comparison operator gives false instead of throwing.
+  /// </summary>
+  public static bool isLeq(BinaryExprKind kind) {
+    bool return_139;
+    CmpExprKind t;
+    t = tryAsCmp(kind);
+
+    if (t != null) {
+      return_139 = isLeq(t);
+
+    } else {
+      return_139 = false;
+    }
+    return return_139;
+
+  }
+
+  /// <summary>
+  /// True only for less-or-equal. An unlisted comparison kind throws.
+  /// </summary>
+  private static bool isLeq(CmpExprKind kind) {
+    if (kind.isEq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isLeq()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Returns the node as an attribute expression, or null for any other listed node kind. An
+  /// unlisted kind throws.
+  /// </summary>
+  public static AttrValueExpr tryAsAttrValueExpr(ValueExpr e) {
+    VExpr v_expr = VExprHelper.toVExpr(e);
+    if (v_expr.isAttribute()) {
+      AttrValueExpr attr_value_expr_68 = v_expr.asAttribute();
+      AttrValueExpr attr_value_expr_62 = attr_value_expr_68;
+      return attr_value_expr_62;
+
+    } else if (v_expr.isBinaryExpr() || v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isUnary() || v_expr.isMultiExpr() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
+
+      AttrValueExpr attr_value_expr_690 = null;
+      return attr_value_expr_690;
+
+    }
+    throw Err.err();
+  }
+
+  /// <summary>
+  /// Returns the local's stack index boxed as java.lang.Integer so that null can mean a parameter
+  /// reference. For example, a local at stack index 2 gives Integer(2), and a parameter gives null.
+  /// </summary>
+  public static java.lang.Integer tryAsLocal(EnvRefKind @ref) {
+    if (@ref.isParam()) {
+      java.lang.Integer int_41 = null;
+      return int_41;
+
+    } else if (@ref.isLocal()) {
+      Int32 number = @ref.asLocal().getStackIx();
+      java.lang.Integer int_43 = new java.lang.Integer(number);
+      return int_43;
+
+    }
+    throw Err.errM(@ref);
+  }
+
+  public static bool isNot(UnaryExprKind kind) {
+    if (kind.isNeg() || kind.isStrLen() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isDatePart() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isNot()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// True only for equality. An unlisted comparison kind throws.
+  /// </summary>
+  public static bool isEq(CmpExprKind kind) {
+    if (kind.isLeq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isEq()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// True only for not-equal. An unlisted comparison kind throws.
+  /// </summary>
+  public static bool isNeq(CmpExprKind kind) {
+    if (kind.isLeq() || kind.isEq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isNeq()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Returns the date part for a date-part operator and null for the other listed unary operators.
+  /// An unlisted operator throws.
+  /// </summary>
+  public static DatePart tryAsDataPart(UnaryExprKind kind) {
+    if (kind.isNeg() || kind.isStrLen() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isNot() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
+      DatePart date_part_535 = null;
+      return date_part_535;
+
+    } else if (kind.isDatePart()) {
+      DatePart date_part_537 = kind.asDatePart();
+      return date_part_537;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  public static bool isStrPrefix(BinaryExprKind kind) {
+    if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isStrPrefix()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  public static bool isStrSuffix(BinaryExprKind kind) {
+    if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrPrefix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isStrSuffix()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  public static bool isStrPos(BinaryExprKind kind) {
+    if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isDateDiff() || kind.isDateAdd()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isStrPos()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Returns the node as a unary expression, or null for any other listed node kind. An unlisted
+  /// kind throws.
+  /// </summary>
+  public static UnaryValueExpr tryAsUnary(ValueExpr e) {
+    VExpr v_expr = VExprHelper.toVExpr(e);
+    if (v_expr.isUnary()) {
+      UnaryValueExpr unary_expr_399 = v_expr.asUnary();
+      UnaryValueExpr unary_value_expr_393 = unary_expr_399;
+      return unary_value_expr_393;
+
+    } else if (v_expr.isBinaryExpr() || v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isAttribute() || v_expr.isMultiExpr() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
+
+      UnaryValueExpr unary_value_expr_11001 = null;
+      return unary_value_expr_11001;
+
+    }
+    throw Err.err();
+  }
+
+  public static bool isStrLen(UnaryExprKind kind) {
+    if (kind.isNeg() || kind.isNot() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isDatePart() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
+      bool return_14 = false;
+      return return_14;
+
+    } else if (kind.isStrLen()) {
+      bool return_15 = true;
+      return return_15;
+
+    } else {
+      throw Err.errM(kind);
+    }
+  }
+
+  /// <summary>
+  /// Recognises only the literal zero constants, integer "0" or decimal "0", matched with eq. An
+  /// expression that merely evaluates to zero gives false.
+  /// </summary>
+  public static bool isConstZero(ValueExpr e) {
+    bool r;
+    r = e.eq(INTEGER_ZERO) || e.eq(DECIMAL_ZERO);
+
+    Boolean boolean_605;
+    if ((r)) {
+      Boolean boolean_36 = true;
+      boolean_605 = boolean_36;
+
+    } else {
+      Boolean boolean_37 = false;
+      boolean_605 = boolean_37;
+    }
+    return boolean_605;
+
+  }
+}
+}

@@ -1,0 +1,69 @@
+using elmevio;
+using elmevio.odl.helpers;
+using elmevio.defenv.helpers;
+using elmevio.folio21.helpers;
+using elmevio.reportschema;
+using elmevio.main;
+using elmevio.debug;
+using elmevio.pattern;
+using elmevio.commonIntf.types;
+using elmevio.odl.intf.pattern;
+using elmevio.folio21.intf.pattern;
+using elmevio.reportschema.helpers;
+using elmevio.odl.intf.types;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.main.helpers;
+using elmevio.defenv.intf.helpers;
+using elmevio.pattern.helpers;
+using elmevio.reportschema.intf.types;
+using elmevio.manip.helpers;
+using elmevio.sybelia.intf.types;
+using elmevio.sybelia.intf.helpers;
+using elmevio.manip.intf.helpers;
+using elmevio.reportschema.intf.helpers;
+using ocean.common;
+using ocean.queries;
+
+namespace elmevio.logic.impl.helpers {
+/// <summary>
+/// Builds data modes for printing from report data that may be missing.
+/// </summary>
+public class DataModeHelper {
+  /// <summary>
+  /// A null data argument becomes an error-in-data body rather than an exception, so printing still
+  /// receives a mode together with the data dictionary.
+  /// </summary>
+  public static elmevio.sybelia.intf.types.DataMode createForPrinting(elmevio.odl.intf.types.datatypes.LimitedTreeData ldataOrNull, elmevio.reportschema.SimpleDataDict sdd) {
+    elmevio.odl.intf.types.datatypes.LimitedTreeData p = ldataOrNull;
+    elmevio.sybelia.intf.types.DataMode data_mode_136;
+    if (p == null) {
+      data_mode_136 = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createErrorInData(), sdd);
+
+    } else {
+      data_mode_136 = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createData(p), sdd);
+    }
+    return data_mode_136;
+
+  }
+
+  /// <summary>
+  /// Overload for data without limits: the data is wrapped with TreeDataLimits.EMPTY and passed to
+  /// the limited-data overload, so both overloads produce the same body shape.
+  /// </summary>
+  public static DataMode createForPrinting(TreeData dataOrNull, SimpleDataDict sdd) {
+    TreeData p = dataOrNull;
+    DataMode returnValue471;
+    if (p == null) {
+      DataMode data_mode_137 = DataMode.create(DataModeKind.createForPrinting(), DataModeBody.createErrorInData(), sdd);
+      returnValue471 = data_mode_137;
+
+    } else {
+      LimitedTreeData ldata_224 = LimitedTreeData.create(p, TreeDataLimits.EMPTY);
+      DataMode data_mode_464 = createForPrinting(ldata_224, sdd);
+      returnValue471 = data_mode_464;
+    }
+    DataMode data_mode_473 = returnValue471;
+    return data_mode_473;
+  }
+}
+}

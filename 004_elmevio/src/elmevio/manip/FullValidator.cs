@@ -1,0 +1,76 @@
+using elmevio.odl.intf.types.erschema;
+using elmevio.reportschema;
+using elmevio.reportschema.document;
+using elmevio.reportschema.fileFormat;
+using elmevio.reportschema.generic;
+
+namespace elmevio.manip
+{
+	public partial class FullValidator
+	{
+		/// <summary>
+		/// 	1. Validates Rpt.
+		/// 	2. Expands Er.
+		/// 	3. Validates Er and its mapping to Sql.
+		/// 	4. Validates Rpt with respect to Er.
+		/// </summary>
+		public static bool validate(ElmevioGrs grs)
+		{
+			// Checks short-circuit: after the first failure the later, costlier checks are
+			// skipped.
+			bool success = true;
+			success = success && FullValidator.validate(grs.getRpt());
+			ODDLCompact grep = grs.tryGetOddl();
+			ODDLSchema odc;
+			if (grep != null)
+			{
+				// A compact schema takes priority and must be expanded before it can be checked.
+				odc = elmevio.odl.ODLFactory.create().expand(grep);
+				success = success && FullValidator.validate(odc);
+			}
+			else
+			{
+				odc = grs.tryGetOddlSchema();
+				// With no schema at all, the report is checked against an empty schema and empty
+				// SQL mapping, so any reference it makes to the data model fails.
+				if (odc == null)
+					odc = ODDLSchema.create(ERSchema.create(EntityDefs.EMPTY
+						, RelationshipDefs.EMPTY, FunctionDefs.EMPTY)
+						, Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(EntitiesSQLMapping.EMPTY, RelsSQLMapping.EMPTY
+
+							, FunctionMapping.EMPTY)));
+			}
+			success = success && FullValidator.validate(grs.getArgs()
+				, grs.getRpt(), odc);
+			return success;
+		}
+
+		/// <summary>
+		/// Expands the compact form first, because validation works on the full schema.
+		/// </summary>
+		public static bool validate(ElmevioUfn ufn)
+		{
+			elmevio.ufn.intf.types.UFSchema ufn2 = elmevio.ufn.UFNFactory.create().uncompactify(ufn.getUfn());
+
+			bool success = FullValidator.validate(ufn2);
+			return success;
+		}
+
+		/// <summary>
+		/// Copies each entity parameter's key and reference into query parameters, keeping their
+		/// order.
+		/// </summary>
+		private static elmevio.odl.intf.types.query.RSQueryParams extractQueryParamFromEntityParams
+			(RSEntityParams @params)
+		{
+			RSEntityParams.Entry[] entries = @params.getAll();
+			elmevio.odl.intf.types.query.RSQueryParams qparams = elmevio.odl.intf.types.query.RSQueryParams.EMPTY;
+			for (int i = 0; i < entries.Length; i++)
+			{
+				RSEntityParams.Entry ei = entries[i];
+				qparams = qparams.put(ei.key, ei.value.getRef());
+			}
+			return qparams;
+		}
+	}
+}

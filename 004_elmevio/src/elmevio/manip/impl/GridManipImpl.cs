@@ -1,0 +1,26 @@
+#region
+
+using elmevio.manip.impl.shape;
+using elmevio.manip.impl.simple;
+using elmevio.manip.impl.validator;
+using elmevio.manip.intf;
+using elmevio.manip.intf.types;
+using elmevio.reportschema;
+using elmevio.reportschema.document;
+using elmevio.reportschema.selAndPtrs;
+
+#endregion
+
+namespace elmevio.manip.impl {
+    public class GridManipImpl : GridManip {
+        /// <summary>
+        /// The toggle result is computed before validation, so an invalid selection or breaks are
+        /// reported only after the toggle has run.
+        /// </summary>
+        public virtual ManipResult toggleBreakRows(ReportSchema report, RSSel sel, RSLinePtrs breaks, RSDualCaretArray carets) {
+            var res = GridAvoidBreakRows.toggleBreakRows(report, sel);
+            Validator.validate(report, breaks, sel);
+            return Validator.validate(ResultConverter.convert(res, breaks, carets));
+        }
+    }
+}

@@ -1,0 +1,865 @@
+using System;
+
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using elmevio.manip.impl.common.helpers;
+using elmevio.manip.impl.err;
+using elmevio.manip.impl.types;
+using elmevio.odl.helpers;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using ocean.common;
+
+namespace elmevio.manip.impl.common.visitors
+{
+	public class VarRefWalker
+	{
+		private NewExprDict exprs;
+		private BFSDict nodes;
+		private readonly ExprRefVisitor visitor;
+		private string badRef;
+
+		private readonly ERSchema schemaOrNull;
+
+		private static readonly EnvIdent UNKNOWN;
+
+		readonly bool walkHierarchy;
+		readonly bool inline;
+
+		/// <summary>
+		/// This constructor defaults to walking hierarchy paths and inlining named expressions.
+		/// </summary>
+		public VarRefWalker(NewExprDict exprs, ExprRefVisitor visitor, ERSchema schemaOrNull)
+		{
+			this.exprs = exprs;
+			this.visitor = visitor;
+			this.schemaOrNull = schemaOrNull;
+			this.walkHierarchy = true;
+			this.inline = true;
+			this.nodes = BFSDict.EMPTY;
+			this.badRef = "";
+		}
+
+		public VarRefWalker(NewExprDict exprs, ExprRefVisitor visitor, ERSchema schemaOrNull, bool walkHierarchy)
+		{
+			this.exprs = exprs;
+			this.visitor = visitor;
+			this.schemaOrNull = schemaOrNull;
+			this.walkHierarchy = walkHierarchy;
+			this.inline = true;
+			this.nodes = BFSDict.EMPTY;
+			this.badRef = "";
+		}
+
+		public VarRefWalker(NewExprDict exprs, ExprRefVisitor visitor, ERSchema schemaOrNull, bool walkHierarchy, bool inline)
+		{
+			this.exprs = exprs;
+			this.visitor = visitor;
+			this.schemaOrNull = schemaOrNull;
+			this.walkHierarchy = walkHierarchy;
+			this.inline = inline;
+			this.nodes = BFSDict.EMPTY;
+			this.badRef = "";
+		}
+
+		/// <summary>
+		/// Falls back to the input reference when checking returns null (a cycle or no result), so
+		/// callers always receive a VarRef; check getBadRef to tell the cases apart.
+		/// </summary>
+		public virtual VarRef walk(VarRef @ref, DataEnv env)
+		{
+			VarRefWalker self = this;
+			VarRef varRefNew = self.tryCheck(@ref, env);
+			VarRef r;
+			if (varRefNew == null)
+			{
+				r = @ref;
+			}
+			else
+			{
+				r = varRefNew;
+			}
+			return r;
+		}
+
+		public virtual ForExprVal walk(ForExprVal fVal, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ForExprVal result = self.checkForExprVal(fVal, env).getNewForExpr();
+			return result;
+		}
+
+		public virtual ValueExpr walk(ValueExpr vExpr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr result = self.checkValueExpr(vExpr, env);
+			return result;
+		}
+
+		public virtual ForExpr walk(ForExpr expr, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			ForExpr result = self.checkForExpr(expr, env, ident);
+			return result;
+		}
+
+		/// <summary>
+		/// Holds the last identifier found to reference itself; it is overwritten by each later
+		/// cycle and never cleared by this class.
+		/// </summary>
+		public virtual string getBadRef()
+		{
+			VarRefWalker self = this;
+			string result = self.badRef;
+			return result;
+		}
+
+		public virtual NewExprDict getExprs()
+		{
+			VarRefWalker self = this;
+			NewExprDict result = self.exprs;
+			return result;
+		}
+
+		private VarRef tryCheck(VarRef @ref, DataEnv env)
+		{
+			VarRefWalker self = this;
+			// Cycle detection for named references: an identifier marked on-path is currently
+			// being expanded further up the recursion, so meeting it again means the reference
+			// leads back to itself. It is then recorded in badRef and null is returned instead of
+			// expanding it again.
+			BFSEntry node = self.nodes.tryGet(@ref.getIdent());
+			VarRef res = null;
+			if (node == null)
+			{
+				node = BFSEntry.createNotVisited();
+			}
+			if (node.isOnPath())
+			{
+				self.badRef = @ref.getIdent();
+				res = null;
+			}
+			else if (node.isNotVisited())
+			{
+				// Mark the identifier on-path before descending, so that any self-reference
+				// reached inside its query hits the on-path branch above instead of recursing
+				// forever.
+				self.nodes = self.nodes.put(@ref.getIdent(), BFSEntry.createOnPath());
+				ValueExpr vExprOption = self.checkValueExpr(@ref.getQuery().getExpr().getExpr(), env);
+				if (vExprOption != null)
+				{
+					res = self.getVarRef(vExprOption, @ref.getIdent());
+				}
+				// Reset to not-visited rather than leaving a "done" mark. The same named
+				// expression may be reached again along a different path and must be expanded
+				// again there; only repeats on the current path count as cycles.
+				self.nodes = self.nodes.put(@ref.getIdent(), BFSEntry.createNotVisited());
+			}
+			else
+			{
+				// Only on-path and not-visited states are ever stored by this class, so any other
+				// state means the dictionary is inconsistent.
+				throw ManipErrors.inconsistentSchema();
+			}
+			VarRef result = res;
+			return result;
+		}
+
+		private VarRef getVarRef(ValueExpr vExpr, string id)
+		{
+			VarRef result = VarRef.create(id, RSQueryVarRef.create(ValueExprWithText.create("", vExpr)));
+			return result;
+		}
+
+		private ForExpr tryCheckForExprRef(ForExpr expr, string id, DataEnv env)
+		{
+			VarRefWalker self = this;
+			BFSEntry node = self.nodes.tryGet(id);
+			ForExpr checkedExpr = null;
+			if (node == null)
+			{
+				node = BFSEntry.createNotVisited();
+			}
+			if (node.isOnPath())
+			{
+				self.badRef = id;
+				checkedExpr = null;
+			}
+			else if (node.isNotVisited())
+			{
+				// Same on-path / reset protocol as tryCheck, so cycles through named iterations
+				// are caught the same way as cycles through named values.
+				self.nodes = self.nodes.put(id, BFSEntry.createOnPath());
+				checkedExpr = self.checkForExpr(expr, env, EnvIdent.createIdent(id));
+				self.nodes = self.nodes.put(id, BFSEntry.createNotVisited());
+			}
+			else
+			{
+				throw ManipErrors.inconsistentSchema();
+			}
+			ForExpr res = checkedExpr;
+			return res;
+		}
+
+		private ValueExpr checkValueExpr(ValueExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr result;
+			// These kinds hold nothing this walker rewrites, so they are returned as-is; a nested
+			// ForExpr value is not descended into here.
+			if (expr.isConstVal() || expr.isValueParam() || expr.isSpecialSql() || expr.isForExpr())
+			{
+				result = expr;
+			}
+			else if (expr.isValueRef())
+			{
+				LocalEnvRef varRef = expr.asValueRef();
+				varRef = varRef.setStackIx(self.checkStackIdx(varRef.getStackIx(), env));
+				result = ValueExpr.createValueRef(varRef);
+			}
+			else if (expr.isAttribute())
+			{
+				result = self.visitor.visit(expr.asAttribute(), env);
+			}
+			else if (expr.isParentheses())
+			{
+				result = ValueExpr.createParentheses(self.checkValueExpr(expr.asParentheses(), env));
+			}
+			else if (expr.isUnary())
+			{
+				result = ValueExpr.createUnary(self.checkUnary(expr.asUnary(), env));
+			}
+			else if (expr.isBinaryExpr())
+			{
+				result = ValueExpr.createBinaryExpr(self.checkBinary(expr.asBinaryExpr(), env));
+			}
+			else if (expr.isMultiExpr())
+			{
+				result = ValueExpr.createMultiExpr(self.checkMulti(expr.asMultiExpr(), env));
+			}
+			else if (expr.isAggregation())
+			{
+				result = ValueExpr.createAggregation(self.checkAggregation(expr.asAggregation(), env));
+			}
+			else if (expr.isCmpMany())
+			{
+				result = ValueExpr.createCmpMany(self.checkCmdMany(expr.asCmpMany(), env));
+			}
+			else if (expr.isExists())
+			{
+				result = ValueExpr.createExists(self.checkForExpr(expr.asExists(), env, UNKNOWN));
+			}
+			else if (expr.isCount())
+			{
+				ForExpr countExpr = self.checkForExpr(expr.asCount(), env, UNKNOWN);
+				result = ValueExpr.createCount(countExpr);
+			}
+			else if (expr.isExprRef())
+			{
+				string idOption = expr.asExprRef();
+				result = self.checkExprRef(idOption, env);
+			}
+			else
+			{
+				// Error nodes are reported as wrong data, not as a schema inconsistency, so
+				// callers can tell bad input apart from an unexpected node kind.
+				if (expr.isError())
+				{
+					throw ManipErrors.wrongData();
+				}
+				if (expr.isAggregationWithRef())
+				{
+					result = ValueExpr.createAggregationWithRef(self.checkAggregationWithRef(expr.asAggregationWithRef(), env));
+				}
+				else if (expr.isCmpManyWithRef())
+				{
+					result = ValueExpr.createCmpManyWithRef(self.checkCmdMany(expr.asCmpManyWithRef(), env));
+				}
+				else if (expr.isExistsWithRef())
+				{
+					result = ValueExpr.createExistsWithRef(self.checkForExprVal(expr.asExistsWithRef(), env).getNewForExpr());
+				}
+				else if (expr.isCountWithRef())
+				{
+					result = ValueExpr.createCountWithRef(self.checkForExprVal(expr.asCountWithRef(), env).getNewForExpr());
+				}
+				else if (expr.isHierarchyExpr())
+				{
+					result = ValueExpr.createHierarchyExpr(self.checkHierarchyExpr(expr.asHierarchyExpr(), env));
+				}
+				else
+				{
+					throw ManipErrors.inconsistentSchema();
+				}
+			}
+			return result;
+		}
+
+		private ValueExpr checkExprRef(string id, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr inlinedExpr = null;
+			NamedExpr namedExprOption = self.exprs.tryGet(id);
+			ValueExpr result;
+			// With inlining switched off, or with a name that has no entry in exprs, the reference
+			// is only passed through the visitor and never expanded.
+			if (namedExprOption == null || !self.inline)
+			{
+				result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+			}
+			else
+			{
+				NamedExprKind kind = namedExprOption.getKind();
+				if (kind.isVarRef())
+				{
+					// The referenced expression is checked against the stack it was defined under,
+					// not the caller's stack, because its stack indices are relative to that
+					// definition environment.
+					VarRef res = self.tryCheck(VarRef.create(id, kind.asVarRef()), self.setStack(env, namedExprOption.getEnv()));
+					// A null result means a cycle (badRef is set) or nothing to inline; either
+					// way, the name is left as a reference.
+					if (res == null)
+					{
+						result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+					}
+					else
+					{
+						inlinedExpr = res.getQuery().getExpr().getExpr();
+						id = res.getIdent();
+						EnvStack varStack = namedExprOption.getEnv();
+						EnvStack localStack = env.getEnv().getStack();
+						// Inlining is only possible when the definition stack is a prefix of the
+						// current stack. For example, with a definition stack of size 2 and a
+						// local stack of size 5, references inside the inlined body are shifted by
+						// an offset of 3. Without a valid prefix, the reference is kept as a plain
+						// name instead.
+						int localSize = DataEnvHelpers.getAgrEnvSize(varStack, localStack);
+						if (DataEnvHelpers.isValidPrefix(varStack, localStack))
+						{
+							int localOffset = localStack.size() - varStack.size();
+							EnvRefFixer fixer = new EnvRefFixer(self.exprs, self.schemaOrNull, localOffset, localSize);
+							inlinedExpr = fixer.tryFix(inlinedExpr, env);
+							// The fixer returns null when the body cannot be re-based onto the
+							// local environment; the reference then stays unexpanded rather than
+							// failing.
+							if (inlinedExpr == null)
+							{
+								result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+							}
+							else
+							{
+								result = self.visitor.visit(self.getVarRef(inlinedExpr, id), env, namedExprOption.getEnv());
+							}
+						}
+						else
+						{
+							result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+						}
+					}
+				}
+				else if (kind.isUnsupported() || kind.isBaseRef())
+				{
+					result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+				}
+				else
+				{
+					throw ManipErrors.inconsistentSchema();
+				}
+			}
+			return result;
+		}
+
+		private HierarchyExpr checkHierarchyExpr(HierarchyExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			expr = expr.setEnvRef(self.visitor.visit(expr.getEnvRef(), env));
+			// When walkHierarchy is false, only the hierarchy's EnvRef is visited and its path
+			// body is left untouched.
+			if (self.walkHierarchy)
+			{
+				EnvRef envRef = expr.getEnvRef();
+				HierarchyExprKind kind = expr.getKind();
+				if (kind.isPath())
+				{
+					// A path element is evaluated relative to the environment the hierarchy's
+					// EnvRef points to, so the environment is cut back to that point first.
+					env = DataEnvManip.cutEnv(env, envRef);
+					PathExpr path = kind.asPath();
+					kind = HierarchyExprKind.createPath(path.setPathElem(self.checkValueExpr(path.getPathElem(), env)));
+					expr = expr.setKind(kind);
+				}
+				else
+				{
+					if (!kind.isLevel())
+					{
+						// Only path and level kinds are expected here; a level needs no further
+						// walking.
+						throw Err.errM(kind);
+					}
+				}
+			}
+			HierarchyExpr result = expr;
+			return result;
+		}
+
+		private DataEnv setStack(DataEnv env, EnvStack stack)
+		{
+			DataEnv result = env.setEnv(env.getEnv().setStack(stack));
+			return result;
+		}
+
+		private CmpManyWithRefExpr checkCmdMany(CmpManyWithRefExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			// The identifier is taken from the original iterator before it is replaced, because
+			// after inlining the iterator may no longer be a reference.
+			EnvIdent envId = self.getID(expr.getIter());
+			// The compared value is checked in the outer environment, before the iteration is
+			// pushed; only the inner expression sees the iteration's variables.
+			ValueExpr vExpr = self.checkValueExpr(expr.getValueExpr(), env);
+			expr = expr.setValueExpr(vExpr);
+			ForExprRes iter = self.checkForExprVal(expr.getIter(), env);
+			expr = expr.setIter(iter.getNewForExpr());
+			// The environment is only extended when the iteration was actually inlined and a
+			// schema is available. Otherwise the inner expression is checked against the unchanged
+			// environment.
+			ForExpr inlined = iter.tryGetInlinedForExpr();
+			// Without a schema the environment is never pushed, so inner stack indices are checked
+			// against the outer environment.
+			if (self.schemaOrNull != null && inlined != null)
+			{
+				env = DataEnvManip.push(self.schemaOrNull, env, inlined, envId);
+			}
+			vExpr = self.checkValueExpr(expr.getExpr(), env);
+			expr = expr.setExpr(vExpr);
+			CmpManyWithRefExpr result = expr;
+			return result;
+		}
+
+		private AggregationWithRefExpr checkAggregationWithRef(AggregationWithRefExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			EnvIdent envId = self.getID(expr.getIter());
+			ForExprRes iter = self.checkForExprVal(expr.getIter(), env);
+			expr = expr.setIter(iter.getNewForExpr());
+			ForExpr inlined = iter.tryGetInlinedForExpr();
+			if (self.schemaOrNull != null && inlined != null)
+			{
+				env = DataEnvManip.push(self.schemaOrNull, env, inlined, envId);
+			}
+			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
+			expr = expr.setExpr(vExpr);
+			AggregationWithRefExpr result = expr;
+			return result;
+		}
+
+		private EnvIdent getID(ForExprVal iter)
+		{
+			EnvIdent result;
+			if (iter.isForExpr())
+			{
+				result = UNKNOWN;
+			}
+			else if (iter.isRef())
+			{
+				result = EnvIdent.createIdent(iter.asRef());
+			}
+			else
+			{
+				throw ManipErrors.inconsistentSchema();
+			}
+			return result;
+		}
+
+		private ForExprRes checkForExprVal(ForExprVal forExpr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ForExpr expr = IdHelper.tryGetForExpr(forExpr, self.exprs);
+			string id = IdHelper.tryGetId(forExpr);
+			ForExprRes result;
+			if (self.inline)
+			{
+				// Nothing to inline: a reference name is still passed through the visitor so that
+				// renaming applies.
+				if (expr == null)
+				{
+					if (id != null)
+					{
+						forExpr = ForExprVal.createRef(self.visitor.visitSimpleBaseRef(id));
+					}
+					result = ForExprRes.create(expr, forExpr);
+				}
+				else
+				{
+					// An anonymous iteration has no name to guard against cycles or to re-base, so
+					// it is just checked in place.
+					if (id == null)
+					{
+						expr = self.checkForExpr(expr, env, UNKNOWN);
+						forExpr = ForExprVal.createForExpr(expr);
+					}
+					else
+					{
+						EnvStack varStack = self.getStack(forExpr);
+						EnvStack localStack = env.getEnv().getStack();
+						// The body of a named iteration is checked under its own definition stack;
+						// the offset fix below then moves it onto the caller's stack, as in
+						// checkExprRef.
+						expr = self.tryCheckForExprRef(expr, id, self.setStack(env, varStack));
+						if (expr != null)
+						{
+							int localSize = DataEnvHelpers.getAgrEnvSize(varStack, localStack);
+							if (DataEnvHelpers.isValidPrefix(varStack, localStack))
+							{
+								int localOffset = localStack.size() - varStack.size();
+								EnvRefFixer fixer = new EnvRefFixer(self.exprs, self.schemaOrNull, localOffset, localSize);
+								expr = fixer.tryFixForExpr(expr, env, EnvIdent.createIdent(id));
+							}
+							else
+							{
+								// Without a valid prefix the body cannot be re-based, so it falls
+								// through to keeping the base reference name.
+								expr = null;
+							}
+						}
+						if (expr != null)
+						{
+							forExpr = self.visitor.visit(id, expr, env, localStack);
+						}
+						else
+						{
+							id = self.visitor.visitSimpleBaseRef(id);
+							forExpr = IdHelper.setId(forExpr, id);
+						}
+					}
+				}
+			}
+			else if (id != null)
+			{
+				id = self.visitor.visitSimpleBaseRef(id);
+				forExpr = IdHelper.setId(forExpr, id);
+			}
+			else if (expr != null)
+			{
+				expr = self.checkForExpr(expr, env, UNKNOWN);
+				forExpr = ForExprVal.createForExpr(expr);
+			}
+			result = ForExprRes.create(expr, forExpr);
+			return result;
+		}
+
+		/// <summary>
+		/// Only valid for reference iterators whose name exists in exprs; inline iterations have no
+		/// stored definition stack.
+		/// </summary>
+		private EnvStack getStack(ForExprVal forExpr)
+		{
+			if (forExpr.isForExpr())
+			{
+				throw ManipErrors.internalError();
+			}
+			EnvStack result;
+			if (forExpr.isRef())
+			{
+				NamedExpr namedExprOption = exprs.tryGet(forExpr.asRef());
+				if (namedExprOption == null)
+				{
+					throw ManipErrors.internalError();
+				}
+				EnvStack stack = namedExprOption.getEnv();
+				result = stack;
+			}
+			else
+			{
+				throw Err.errM(forExpr);
+			}
+			return result;
+		}
+
+		private CmpManyExpr checkCmdMany(CmpManyExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr vExpr = self.checkValueExpr(expr.getValueExpr(), env);
+			expr = expr.setValueExpr(vExpr);
+			ForExpr forExpr = self.checkForExpr(expr.getIter(), env, UNKNOWN);
+			expr = expr.setIter(forExpr);
+			if (self.schemaOrNull != null)
+			{
+				env = DataEnvManip.push(self.schemaOrNull, env, forExpr, UNKNOWN);
+			}
+			vExpr = self.checkValueExpr(expr.getExpr(), env);
+			expr = expr.setExpr(vExpr);
+			CmpManyExpr result = expr;
+			return result;
+		}
+
+		private AggregationExpr checkAggregation(AggregationExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ForExpr forExpr = self.checkForExpr(expr.getIter(), env, UNKNOWN);
+			expr = expr.setIter(forExpr);
+			if (self.schemaOrNull != null)
+			{
+				env = DataEnvManip.push(self.schemaOrNull, env, forExpr, UNKNOWN);
+			}
+			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
+			expr = expr.setExpr(vExpr);
+			AggregationExpr result = expr;
+			return result;
+		}
+
+		private ForExpr checkForExpr(ForExpr expr, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			ForExpr result;
+			if (expr.isForEntity())
+			{
+				ForEntity entity = expr.asForEntity();
+				result = ForExpr.createForEntity(self.checkForEntity(entity, env, ident));
+			}
+			else if (expr.isForJoin())
+			{
+				ForEntities entities = expr.asForJoin();
+				result = ForExpr.createForJoin(self.checkForEntities(entities, env, ident));
+			}
+			else if (expr.isGroupBy())
+			{
+				GroupByExpr group = expr.asGroupBy();
+				result = ForExpr.createGroupBy(self.checkGroup(group, env, ident));
+			}
+			else if (expr.isIterGroup())
+			{
+				result = ForExpr.createIterGroup(self.checkIterGroup(expr.asIterGroup(), env, ident));
+			}
+			else
+			{
+				if (expr.isError())
+				{
+					throw ManipErrors.wrongData();
+				}
+				throw ManipErrors.inconsistentSchema();
+			}
+			return result;
+		}
+
+		private IterGroupExpr checkIterGroup(IterGroupExpr expr, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			int stackIx = self.checkStackIdx(expr.getRef(), env);
+			expr = expr.setRef(stackIx);
+			ERSchema schema = self.schemaOrNull;
+			if (schema != null)
+			{
+				env = DataEnvManip.push(schema, env, ForExpr.createIterGroup(expr), ident);
+			}
+			ValueExpr filter = self.checkValueExpr(expr.getFilter(), env);
+			IterGroupExpr result = expr.setFilter(filter);
+			return result;
+		}
+
+		private int checkStackIdx(int stackIdx, DataEnv env)
+		{
+			// The stack index is wrapped in a temporary local EnvRef so the visitor's EnvRef rules
+			// can remap it. A parameter result keeps the original index, and any other kind is an
+			// error.
+			EnvRef envRef = EnvRef.create(EnvRefKind.mkLocal(stackIdx, 0), EntityRef.create(""));
+			envRef = visitor.visit(envRef, env);
+			EnvRefKind refKind = envRef.getRef();
+			int result;
+			if (refKind.isParam())
+			{
+				result = stackIdx;
+			}
+			else if (refKind.isLocal())
+			{
+				result = refKind.asLocal().getStackIx();
+			}
+			else
+			{
+				throw Err.errM(refKind);
+			}
+			return result;
+		}
+
+		private GroupByExpr checkGroup(GroupByExpr group, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			GroupByForExpr iter = self.checkGroupByForExpr(group.getIter(), env, ident);
+			group = group.setIter(iter);
+			DataEnv envFilter = env;
+			DataEnv envItems = env;
+			ERSchema schema = self.schemaOrNull;
+			if (schema != null)
+			{
+				// Group items see the grouped iteration's variables, while the filter sees the
+				// group itself, so the two are checked against different pushed environments.
+				envItems = DataEnvManip.push(schema, env, ForExprHelpers.toForExpr(group.getIter()), ident);
+				envFilter = DataEnvManip.push(schema, env, ForExpr.createGroupBy(group), ident);
+			}
+			group = group.setGroupItems(self.checkGroupItems(group.getGroupItems(), envItems));
+			GroupByExpr result = group.setFilter(self.checkValueExpr(group.getFilter(), envFilter));
+			return result;
+		}
+
+		private GroupByForExpr checkGroupByForExpr(GroupByForExpr iter, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			GroupByForExpr result = ForExprHelpers.toGroupByForExpr(self.checkForExpr(ForExprHelpers.toForExpr(iter), env, ident));
+			return result;
+		}
+
+		private GroupItems checkGroupItems(GroupItems items, DataEnv env)
+		{
+			VarRefWalker self = this;
+			int i;
+			// The loop body lives in the iterator clause: each item is checked and written back at
+			// index i. An empty list is returned unchanged.
+			for (i = 0; i < items.size(); items = items.put(i, self.checkGroupItem(items.get(i), env)), i++)
+			{
+			}
+			GroupItems result = items;
+			return result;
+		}
+
+		private GroupItem checkGroupItem(GroupItem item, DataEnv env)
+		{
+			VarRefWalker self = this;
+			GroupItem result;
+			if (item.isExpr())
+			{
+				result = GroupItem.createExpr(self.checkValueExpr(item.asExpr(), env));
+			}
+			else if (item.isEntity())
+			{
+				result = item;
+			}
+			else
+			{
+				throw ManipErrors.inconsistentSchema();
+			}
+			return result;
+		}
+
+		private ForEntities checkForEntities(ForEntities entities, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			int numEntities = entities.size();
+			// Each joined entity is pushed after it is checked, so later entities and their
+			// filters can refer to earlier ones; the first one sees only the outer environment.
+			for (int i = 0; i < numEntities; i++)
+			{
+				ForEntity entity = self.checkForEntity(entities.get(i), env, ident);
+				entities = entities.put(i, entity);
+				if (self.schemaOrNull != null)
+				{
+					env = DataEnvManip.push(self.schemaOrNull, env, entity, ident);
+				}
+			}
+			ForEntities result = entities;
+			return result;
+		}
+
+		private ForEntity checkForEntity(ForEntity entity, DataEnv env, EnvIdent ident)
+		{
+			VarRefWalker self = this;
+			// The domain is checked before the entity is pushed, because a domain cannot refer to
+			// the entity it defines, whereas the filter can.
+			entity = entity.setDomain(self.checkDomain(entity.getDomain(), env));
+			if (self.schemaOrNull != null)
+			{
+				env = DataEnvManip.push(self.schemaOrNull, env, entity, ident);
+			}
+			ValueExpr filter = self.checkValueExpr(entity.getFilter().getExpr(), env);
+			ForEntity result = entity.setFilter(ValueExprWithText.create("", filter));
+			return result;
+		}
+
+		private DomainExpr checkDomain(DomainExpr domain, DataEnv env)
+		{
+			VarRefWalker self = this;
+			DomainExpr result;
+			if (domain.isLink())
+			{
+				LinkExpr link = domain.asLink();
+				link = link.setEnvRef(self.visitor.visit(link.getEnvRef(), env));
+				result = DomainExpr.createLink(link);
+			}
+			else if (domain.isAll())
+			{
+				result = domain;
+			}
+			else if (domain.isWhere())
+			{
+				WhereDomain whereDomain = domain.asWhere();
+				result = DomainExpr.createWhere(whereDomain.setCondition(self.checkValueExpr(whereDomain.getCondition(), env)));
+			}
+			else if (domain.isUserFunct())
+			{
+				UserFunct funct = domain.asUserFunct();
+				funct = funct.setArgs(self.checkExprs(funct.getArgs(), env));
+				result = DomainExpr.createUserFunct(funct);
+			}
+			else
+			{
+				throw ManipErrors.inconsistentSchema();
+			}
+			return result;
+		}
+
+		private MultiValueExpr checkMulti(MultiValueExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			MultiValueExpr result = expr.setExprs(self.checkExprs(expr.getExprs(), env));
+			return result;
+		}
+
+		private ValueExprs checkExprs(ValueExprs vExprs, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr v;
+			for (int numVals = vExprs.size(), j = 0; j < numVals; j++)
+			{
+				v = self.checkValueExpr(vExprs.get(j), env);
+				vExprs = vExprs.put(j, v);
+			}
+			ValueExprs result = vExprs;
+			return result;
+		}
+
+		private BinaryValueExpr checkBinary(BinaryValueExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			ValueExpr v = self.checkValueExpr(expr.getE1(), env);
+			expr = expr.setE1(v);
+			v = self.checkValueExpr(expr.getE2(), env);
+			expr = expr.setE2(v);
+			BinaryValueExpr result = expr;
+			return result;
+		}
+
+		private UnaryValueExpr checkUnary(UnaryValueExpr expr, DataEnv env)
+		{
+			VarRefWalker self = this;
+			UnaryValueExpr result = expr.setExpr(self.checkValueExpr(expr.getExpr(), env));
+			return result;
+		}
+
+
+		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		[JavaFlags(4227076)]
+		public virtual System.Object MemberwiseClone()
+		{
+			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object)this);
+			System.Object result = base.MemberwiseClone();
+			return result;
+		}
+		
+		[JavaFlags(4227073)]
+		public override System.String ToString()
+		{
+			System.String result = com.ms.vjsharp.lang.ObjectImpl.jloToString((System.Object)this);
+			return result;
+		}
+	}
+}

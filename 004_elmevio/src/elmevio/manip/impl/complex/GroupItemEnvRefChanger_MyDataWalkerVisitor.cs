@@ -1,0 +1,239 @@
+namespace elmevio.manip.impl.complex
+{
+	using elmevio.manip.impl.common.helpers;
+	using elmevio.manip.impl.common.visitors;
+	using elmevio.manip.impl.err;
+	using elmevio.manip.impl.types;
+	using elmevio.odl.helpers;
+	using elmevio.odl.intf.types.erschema;
+	using elmevio.odl.intf.types.query;
+	using elmevio.reportschema.document;
+	partial class GroupItemEnvRefChanger
+	{
+		private sealed class MyDataWalkerVisitor : DataWalkerVisitor
+		{
+			public RSGrid walkGrid(DataEnv env, RSGrid grid)
+			{
+				RSGrid res = grid.setBaseRef(this.change(grid.getBaseRef(), env));
+				return res;
+			}
+			
+			public RSIter walkIter(DataEnv env, RSIter iter)
+			{
+				RSIter res = iter.setBaseRef(this.change(iter.getBaseRef(), env));
+				return res;
+			}
+			
+			private IterRef change(IterRef ref_Renamed, DataEnv env)
+			{
+				RSQueryBaseRef query = ref_Renamed.getQuery();
+				OrderedForExpr expr = query.getExpr();
+				// The sort order is evaluated inside the iterator, so it uses the environment with
+				// this reference pushed. The iterated expression is evaluated outside it and keeps
+				// the outer env.
+				DataEnv newEnv = DataEnvManip.push(dtg.er, env, ref_Renamed);
+				expr = expr.setSortOrder(this.changeSortOrder(expr.getSortOrder(), newEnv));
+				expr = expr.setIter(this.changeForExpr(expr.getIter(), env));
+				RSQueryBaseRef newQuery = query.setExpr(expr);
+				IterRef res = ref_Renamed.setQuery(newQuery);
+				return res;
+			}
+			
+			private ForExpr changeForExpr(ForExpr forExpr, DataEnv env)
+			{
+				ForExpr res = dtg.exprWalker.walk(forExpr, env);
+				return res;
+			}
+			
+			private SortOrder changeSortOrder(SortOrder sorts, DataEnv env)
+			{
+				for (int i = 0; i < sorts.size(); i++)
+				{
+					OrderExpr sort = sorts.get(i);
+					ValueExprWithText expr = sort.getExpr();
+					expr = this.changeValueExprWithText(env, expr);
+					sort = sort.setExpr(expr);
+					sorts = sorts.put(i, sort);
+				}
+				SortOrder res = sorts;
+				return res;
+			}
+			
+			private RSQueryVarRef changeVarRef(DataEnv env, RSQueryVarRef ref_Renamed)
+			{
+				ValueExprWithText expr = ref_Renamed.getExpr();
+				expr = this.changeValueExprWithText(env, expr);
+				ref_Renamed = ref_Renamed.setExpr(expr);
+				RSQueryVarRef res = ref_Renamed;
+				return res;
+			}
+			
+			private ValueExprWithText changeValueExprWithText(DataEnv env, ValueExprWithText tExpr)
+			{
+				ValueExpr val_Renamed = tExpr.getExpr();
+				val_Renamed = dtg.exprWalker.walk(val_Renamed, env);
+				tExpr = tExpr.setExpr(val_Renamed);
+				ValueExprWithText res = tExpr;
+				return res;
+			}
+			
+			/// <summary>
+			/// Only ExprWithId is accepted here. A bare global, local or error expression is
+			/// rejected as wrong data, and anything else as an inconsistent schema.
+			/// </summary>
+			public Expr walkExpr(DataEnv env, DataEnv folioEnv, Expr expr)
+			{
+				if (expr.isExprWithId())
+				{
+					ExprWithId ident = expr.asExprWithId();
+					ExprKind kind = ident.getExpr();
+					kind = this.changeExprKind(kind, env, folioEnv);
+					ident = ident.setExpr(kind);
+					expr = Expr.createExprWithId(ident);
+				}
+				else if (expr.isGlobal() || expr.isLocal() || expr.isError())
+				{
+					// Bare global, local or error expressions at this level are treated as wrong
+					// data, not as a schema inconsistency.
+					throw ManipErrors.wrongData();
+				}
+				else
+				{
+					throw ManipErrors.inconsistentSchema();
+				}
+				Expr res = expr;
+				return res;
+			}
+			
+			private ExprKind changeExprKind(ExprKind expr, DataEnv env, DataEnv folioEnv)
+			{
+				ExprKind res;
+				if (expr.isGlobal())
+				{
+					res = ExprKind.createGlobal(this.changeVarRef(env, expr.asGlobal()));
+				}
+				else if (expr.isLocal())
+				{
+					NewLocalExpr nle = expr.asLocal();
+					// Folio sums resolve against the folio environment, not the current data
+					// environment.
+					NewLocalExprKind kind = this.changeLocalExprKind(folioEnv, nle.getKind());
+					res = ExprKind.createLocal(NewLocalExpr.create(nle.getText(), kind));
+				}
+				else if (expr.isError())
+				{
+					res = expr;
+				}
+				else
+				{
+					throw ManipErrors.inconsistentSchema();
+				}
+				return res;
+			}
+			
+			private NewLocalExprKind changeLocalExprKind(DataEnv folioEnv, NewLocalExprKind kind)
+			{
+				NewLocalExprKind res;
+				if (kind.isFolioSum())
+				{
+					NewFolioSum sum = kind.asFolioSum();
+					sum = sum.setExpr(this.changeVarRef(folioEnv, sum.getExpr()));
+					res = NewLocalExprKind.createFolioSum(sum);
+				}
+				else if (kind.isPageNr() || kind.isPagesCount() || kind.isRowNr() || kind.isRowsCount() || kind.isEvenRow() || kind.isOddRow())
+				{
+					// Page, row and parity counters hold no data references, so they pass through
+					// unchanged.
+					res = kind;
+				}
+				else if (kind.isWordy())
+				{
+					Wordy w = kind.asWordy();
+					// Wordy parts are resolved against the changer's starting environment and
+					// ignore the walker-supplied env.
+					w = w.setValue(this.mapVarRef(dtg.env, w.getValue()));
+					w = w.setMajorText(this.mapVarRef(dtg.env, w.getMajorText()));
+					w = w.setMinorText(this.mapVarRef(dtg.env, w.getMinorText()));
+					res = NewLocalExprKind.createWordy(w);
+				}
+				else
+				{
+					throw ManipErrors.inconsistentSchema();
+				}
+				return res;
+			}
+			
+			private VarRef mapVarRef(DataEnv env, VarRef ref_Renamed)
+			{
+				VarRef res = ref_Renamed.setQuery(this.changeVarRef(env, ref_Renamed.getQuery()));
+				return res;
+			}
+			
+			/// <summary>
+			/// Each part is replaced only when its walk returned a different instance, so unchanged
+			/// charts keep their original objects.
+			/// </summary>
+			public RSChart walkChart(DataEnv env, RSChart chart)
+			{
+				RSChartSerieArray newSeries = chart.getSeries();
+				for (int j = 0; j < chart.getSeries().size(); j++)
+				{
+					RSChartSerie serie = chart.getSeries().get(j);
+					Expr newExpr = this.walkExpr(env, env, serie.getExpr());
+					if (newExpr != serie.getExpr())
+					{
+						serie = serie.setExpr(newExpr);
+					}
+					if (serie != chart.getSeries().get(j))
+					{
+						newSeries = newSeries.put(j, serie);
+					}
+				}
+				if (newSeries != chart.getSeries())
+				{
+					chart = chart.setSeries(newSeries);
+				}
+				RSChartLabels labels = chart.getXLabels();
+				Expr newLabelExpr = this.walkExpr(env, env, labels.getExpr().getExpr());
+				if (newLabelExpr != labels.getExpr().getExpr())
+				{
+					FormatExpr formatExpr = labels.getExpr();
+					formatExpr = formatExpr.setExpr(newLabelExpr);
+					labels = labels.setExpr(formatExpr);
+				}
+				if (labels != chart.getXLabels())
+				{
+					chart = chart.setXLabels(labels);
+				}
+				IterRef baseRef = chart.getBaseRef();
+				baseRef = this.change(baseRef, env);
+				if (baseRef != chart.getBaseRef())
+				{
+					chart = chart.setBaseRef(baseRef);
+				}
+				RSChart res = chart;
+				return res;
+			}
+			
+			/// <summary>
+			/// Identifier expressions go straight to the shared expression walker; the id argument
+			/// is unused.
+			/// </summary>
+			public IdentExpr walkExpr(DataEnv env, System.String id, IdentExpr expr)
+			{
+				IdentExpr res = dtg.exprWalker.walk(expr, env);
+				return res;
+			}
+			
+			public MyDataWalkerVisitor(GroupItemEnvRefChanger enclosingInstance)
+			{
+				if (enclosingInstance == null)
+				{
+					throw new System.NullReferenceException();
+				}
+				this.dtg = enclosingInstance;
+			}
+			private GroupItemEnvRefChanger dtg;
+		}
+	}
+}

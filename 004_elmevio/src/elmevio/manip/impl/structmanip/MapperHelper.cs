@@ -1,0 +1,21 @@
+using elmevio.manip.impl.structmanip.intf;
+using elmevio.reportschema.document;
+
+namespace elmevio.manip.impl.structmanip
+{
+    public class MapperHelper
+    {
+        /// <summary>
+        /// Remaps the content modifiers and the links of content through the same mapper, so both
+        /// follow the same structural change.
+        /// </summary>
+        public static RSContent mapContentCondSel(RSContent content, CondSelMapper mapper)
+        {
+            elmevio.reportschema.document.RSContentModifierArray res1 = ContentModifierRemapper.remap(content.getContentModifiers(), mapper);
+            content = content.setContentModifiers(res1);
+            elmevio.reportschema.document.RSContentLinks res2 = ContentModifierRemapper.remap(content.getLinks(), mapper);
+            content = content.setLinks(res2);
+            return content;
+        }
+    }
+}

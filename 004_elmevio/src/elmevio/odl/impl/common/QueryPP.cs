@@ -1,0 +1,829 @@
+using System;
+using ocean.common;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+using java.lang;
+
+
+
+namespace elmevio.odl.impl.common {
+    /// <summary> Pretty-printing queries.</summary>
+    public class QueryPP {
+        /// <summary>
+        /// Never read by the code shown, so setting it has no effect on the output.
+        /// </summary>
+        private const bool LABELS_ON = false;
+
+        /// <summary>
+        /// Every print call builds a fresh instance, so this buffer only ever holds the text of one
+        /// query tree.
+        /// </summary>
+        private readonly PPWriter out_Renamed;
+
+        private QueryPP() {
+            // Indent unit is three spaces; 90 is passed as the second PPWriter argument,
+            // presumably its line width.
+            out_Renamed = new PPWriter("   ", 90);
+        }
+
+
+        /// <summary>--------------------------------------------------------------------------
+        /// Public interface
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        public static string print(RSQuery query) {
+            // A new instance per call keeps calls independent; nothing is shared between them.
+            QueryPP pp = new QueryPP();
+            pp.write(query);
+            string out_Renamed = pp.out_Renamed.getString();
+            return out_Renamed;
+        }
+
+
+        /// <summary>Test/debugging entry point: pretty-print node (w/o query params). </summary>
+        public static string print(RSQueryNode node) {
+            QueryPP pp = new QueryPP();
+            pp.write(node);
+            string out_Renamed = pp.out_Renamed.getString();
+            return out_Renamed;
+        }
+
+        /// <summary>Test/debugging entry point </summary>
+        public static string print(QueryVarExpr expr) {
+            QueryPP pp = new QueryPP();
+            pp.write(expr);
+            string out_Renamed = pp.out_Renamed.getString();
+            return out_Renamed;
+        }
+
+        /// <summary>Test/debugging entry point </summary>
+        public static string print(ForExpr fexpr) {
+            QueryPP pp = new QueryPP();
+            pp.write(fexpr);
+            string out_Renamed = pp.out_Renamed.getString();
+            return out_Renamed;
+        }
+
+        /// <summary>Test/debugging entry point</summary>
+        public static string print(OrderedForExpr ofexpr) {
+            QueryPP pp = new QueryPP();
+            pp.write(ofexpr);
+            string out_Renamed = pp.out_Renamed.getString();
+            return out_Renamed;
+        }
+        /// <summary>--------------------------------------------------------------------------
+        /// Query, node
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(RSQuery query) {
+            // Parameters go first so the GIVEN line comes before the root node's braces.
+            QueryPP gen_this = this;
+
+            gen_this.writeParams(query.getParams(), query.getValueParams());
+            gen_this.write(query.getRoot());
+        }
+
+        private void writeParams(RSQueryParams gen_params, RSQueryValueParams vparams) {
+
+            // With no entity and no value parameters, no GIVEN line is written at all, not even an
+            // empty one.
+            if ((gen_params.getAll().Length + vparams.getAll().Length) == 0)
+                return;
+
+            out_Renamed.echo("GIVEN ");
+
+            // One flag covers both loops, so the comma between the last entity parameter and the
+            // first value parameter is still written.
+            bool first = true;
+
+            RSQueryParams.Entry[] entries = gen_params.getAll();
+            for (int x = 0; x < entries.Length; x++) {
+                if (!first) {
+                    out_Renamed.echo(", ");
+                }
+
+                RSQueryParams.Entry entry = entries[x];
+                // Err.errN is called on each entry before its key and value are used.
+                Err.errN(entry);
+                // Entity parameters print as key:entityName, value parameters below as key:value.
+                out_Renamed.echo(entry.key + ":" + entry.value.getEntityName());
+
+
+                first = false;
+            }
+
+            RSQueryValueParams.Entry[] ventries = vparams.getAll();
+            for (int x = 0; x < ventries.Length; x++) {
+                if (!first) {
+                    out_Renamed.echo(", ");
+                }
+
+                RSQueryValueParams.Entry ventry = ventries[x];
+                Err.errN(ventry);
+                out_Renamed.echo(ventry.key + ":" + ventry.value);
+                first = false;
+            }
+            out_Renamed.br();
+
+        }
+
+        /// <summary>
+        /// Output shape is "{ vars FOR iter node ... }" with the contents indented one level;
+        /// nested nodes recurse through the FOR clauses.
+        /// </summary>
+        private void write(RSQueryNode node) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("{ ");
+            out_Renamed.incIndent();
+
+            for (int x = 0; x < node.getVars().size(); x++) {
+                QueryVar var = node.getVars().get(x);
+                // A line break comes before the first variable and before every fifth one after
+                // it, so variables sit at most five to a line. With seven variables: break, v0..v4
+                // comma-separated, break, v5, v6.
+                if (x % 5 == 0) {
+                    out_Renamed.br();
+                } else {
+                    out_Renamed.echo(", ");
+                }
+                gen_this.write(var.getExpr());
+            }
+            for (int i = 0; i < node.getIters().size(); i++) {
+                QueryIter iter = node.getIters().get(i);
+                // Each iteration always starts on its own line, whatever the variable count.
+                out_Renamed.br();
+                out_Renamed.echo("FOR ");
+                gen_this.write(iter.getExpr());
+                out_Renamed.echo(" ");
+                gen_this.write(iter.getNode());
+            }
+            // Indent is lowered before the closing brace, so " }" follows the last item on its
+            // line.
+            out_Renamed.decIndent();
+            out_Renamed.echo(" }");
+
+        }
+
+        /// <summary>--------------------------------------------------------------------------
+        /// ForExpr
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(OrderedForExpr expr) {
+            QueryPP gen_this = this;
+
+            gen_this.write(expr.getIter());
+
+            SortOrder order = expr.getSortOrder();
+            // An empty sort order prints nothing, not even an empty SORT BY clause.
+            if (order.size() > 0) {
+                out_Renamed.echo(" SORT BY ");
+                for (int i = 0; i < order.size(); i++) {
+                    if (i > 0)
+                        out_Renamed.echo(", ");
+                    gen_this.write(order.get(i));
+                }
+            }
+        }
+
+        private void write(OrderExpr expr) {
+            QueryPP gen_this = this;
+
+            // The sort key is unwrapped twice; only the inner expression is printed, and ascending
+            // order is left implicit.
+            gen_this.write(expr.getExpr().getExpr());
+            if (!expr.getAscending()) {
+                out_Renamed.echo(" DESC");
+            }
+
+        }
+
+        private void write(ForExprVal fexprVal) {
+            QueryPP gen_this = this;
+
+            if (fexprVal.isForExpr()) {
+                gen_this.write(fexprVal.asForExpr());
+            } else if (fexprVal.isRef()) {
+                // A reference is printed as & followed by its string form, not expanded into the
+                // expression it names.
+                out_Renamed.echo("&" + fexprVal.asRef());
+            } else {throw Err.errM(fexprVal);}
+
+        }
+
+        /// <summary>--------------------------------------------------------------------------
+        /// ForExpr
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(ForExpr fexpr) {
+            QueryPP gen_this = this;
+
+            if (fexpr.isForEntity()) {
+                gen_this.write(fexpr.asForEntity());
+            } else if (fexpr.isForJoin()) {
+                gen_this.write(fexpr.asForJoin());
+            } else if (fexpr.isGroupBy()) {
+                gen_this.write(fexpr.asGroupBy());
+            } else if (fexpr.isIterGroup()) {
+                gen_this.write(fexpr.asIterGroup());
+            } else if (fexpr.isError()) {
+                out_Renamed.echo("<error>");
+            } else {throw Err.errM(fexpr);}
+        }
+
+        private void write(IterGroupExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("ITER GROUP(" + expr.getRef() + ")");
+
+            ValueExpr filter = expr.getFilter();
+            // A filter equal to the constant true is left out, so unfiltered iterations print
+            // without a FILTER clause.
+            if (!isTrueConst(filter)) {
+                out_Renamed.echo(" FILTER ");
+                gen_this.write(filter);
+            }
+
+        }
+
+        private void write(GroupByExpr expr) {
+            QueryPP gen_this = this;
+            // Leading space is written here, so GROUP follows the previous text without a
+            // separator.
+            out_Renamed.echo(" GROUP ");
+            // The inner iterator is converted to a ForExpr before writing, so it goes through the
+            // same dispatch as any other for-expression.
+            gen_this.write(ForExprHelpers.toForExpr(expr.getIter()));
+
+            out_Renamed.echo(" BY ");
+            GroupItems items = expr.getGroupItems();
+            for (int i = 0; i < items.size(); i++) {
+                if (i > 0) {
+                    out_Renamed.echo(", ");
+                }
+                gen_this.write(items.get(i));
+            }
+            ValueExpr filter = expr.getFilter();
+            if (!isTrueConst(filter)) {
+                out_Renamed.echo(" FILTER ");
+                gen_this.write(filter);
+            }
+        }
+
+        private void write(GroupItem item) {
+            QueryPP gen_this = this;
+
+            if (item.isExpr()) {
+                gen_this.write(item.asExpr());
+            } else if (item.isEntity()) {
+                gen_this.write(item.asEntity());
+            } else {throw Err.errM(item);}
+
+        }
+
+        private void write(ForEntity iter) {
+            QueryPP gen_this = this;
+
+            DomainExpr dexpr = iter.getDomain();
+            if (dexpr.isLink()) {
+                gen_this.write(dexpr.asLink());
+            } else if (dexpr.isAll()) {
+                out_Renamed.echo("ALL " + dexpr.asAll().getEntityName());
+            } else if (dexpr.isWhere()) {
+                // The condition is put into the text through its string conversion, not through
+                // the expression writer.
+                out_Renamed.echo("WHERE " + dexpr.asWhere().getEntity().getEntityName()
+                    + " CONDITION " + dexpr.asWhere().getCondition());
+            } else if (dexpr.isUserFunct()) {
+                UserFunct uf = dexpr.asUserFunct();
+                out_Renamed.echo("FUNCTION ");
+                gen_this.writeFun(uf.getName().getFn(), uf.getArgs());
+            } else {throw Err.errM(dexpr);}
+
+            // The filter is unwrapped from a wrapper object first, unlike the group filters, which
+            // are ValueExprs already.
+            ValueExpr filter = iter.getFilter().getExpr();
+            if (!isTrueConst(filter)) {
+                out_Renamed.echo(" FILTER ");
+                gen_this.write(filter);
+            }
+
+        }
+
+        private static bool isTrueConst(ValueExpr expr) {
+            // Equality with a freshly built boolean constant "true" decides the test, so only that
+            // exact constant counts as true; a different expression that evaluates to true still
+            // prints its FILTER clause.
+            bool out_Renamed = expr.eq(ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
+            return out_Renamed;
+        }
+
+        /// <summary>--------------------------------------------------------------------------
+        /// LinkExpr
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(LinkExpr expr) {
+            QueryPP gen_this = this;
+            out_Renamed.echo(QueryPP.getString(expr.getEnvRef()));
+            gen_this.write(expr.getLinkPath());
+        }
+
+        private void write(ForEntities iters) {
+            QueryPP gen_this = this;
+
+            for (int x = 0; x < iters.size(); x++) {
+                if (x > 0) {
+                    out_Renamed.echo(", ");
+                }
+                gen_this.write(iters.get(x));
+            }
+
+        }
+
+        /// <summary>--------------------------------------------------------------------------
+        /// QueryVarExpr
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(QueryVarExpr expr) {
+            QueryPP gen_this = this;
+
+            if (expr.isValueExpr()) {
+                gen_this.write(expr.asValueExpr());
+            } else if (expr.isIdentExpr()) {
+                gen_this.write(expr.asIdentExpr());
+            } else {throw Err.errM(expr);}
+        }
+
+        private void write(IdentExpr expr) {
+            QueryPP gen_this = this;
+
+            // Identity expressions print as @ref/path.PRIMARY KEY, using the same ref and path
+            // format as attribute access.
+            out_Renamed.echo("@" + QueryPP.getString(expr.getEnvRef()));
+            gen_this.write(expr.getLinkPath());
+            out_Renamed.echo(".PRIMARY KEY");
+
+        }
+
+        /// <summary>--------------------------------------------------------------------------
+        /// ValueExpr
+        /// --------------------------------------------------------------------------
+        /// </summary>
+        private void write(ValueExpr expr) {
+            QueryPP gen_this = this;
+
+            if (expr.isConstVal()) {
+                gen_this.write(expr.asConstVal());
+            } else if (expr.isParentheses()) {
+                out_Renamed.echo("(");
+                gen_this.write(expr.asParentheses());
+                out_Renamed.echo(")");
+            } else if (expr.isValueParam()) {
+                out_Renamed.echo("$" + expr.asValueParam());
+            } else if (expr.isUnary()) {
+                UnaryValueExpr me = expr.asUnary();
+                gen_this.write(me.getKind(), me.getExpr());
+            } else if (expr.isBinaryExpr()) {
+                BinaryValueExpr me = expr.asBinaryExpr();
+                gen_this.write(me.getKind(), me.getE1(), me.getE2());
+            } else if (expr.isMultiExpr()) {
+                gen_this.write(expr.asMultiExpr());
+            } else if (expr.isAttribute()) {
+                gen_this.write(expr.asAttribute());
+            } else if (expr.isValueRef()) {
+                LocalEnvRef ref_Renamed = expr.asValueRef();
+                // A local value reference prints as $^(stackIx,itemIx); other local refs print
+                // without the $.
+                out_Renamed.echo("$^(" + ref_Renamed.getStackIx() + "," + ref_Renamed.getItemIx() + ")");
+            } else if (expr.isAggregation()) {
+                gen_this.write(expr.asAggregation());
+            } else if (expr.isCmpMany()) {
+                gen_this.write(expr.asCmpMany());
+            } else if (expr.isExists()) {
+                gen_this.writeExists(expr.asExists());
+            } else if (expr.isCount()) {
+                gen_this.writeCount(expr.asCount());
+            } else if (expr.isSpecialSql()) {
+                // The raw SQL text goes inside quotes as it stands, with no escaping.
+                out_Renamed.echo("%SQL(\"" + expr.asSpecialSql() + "\")");
+
+
+            } else if (expr.isAggregationWithRef()) {
+                gen_this.write(expr.asAggregationWithRef());
+            } else if (expr.isCmpManyWithRef()) {
+                gen_this.write(expr.asCmpManyWithRef());
+            } else if (expr.isCountWithRef()) {
+                gen_this.writeCount(expr.asCountWithRef());
+            } else if (expr.isError()) {
+                out_Renamed.echo("<error>");
+            } else if (expr.isExistsWithRef()) {
+                gen_this.writeExists(expr.asExistsWithRef());
+            } else if (expr.isExprRef()) {
+                out_Renamed.echo("&" + expr.asExprRef());
+            } else if (expr.isForExpr()) {
+                out_Renamed.echo("%FOR(");
+                gen_this.write(expr.asForExpr());
+                out_Renamed.echo(")");
+            } else if (expr.isHierarchyExpr()) {
+                gen_this.writeHierarchy(expr.asHierarchyExpr());
+            } else {throw Err.errM(expr);}
+
+        }
+
+        private void writeHierarchy(HierarchyExpr expr) {
+            QueryPP gen_this = this;
+
+            HierarchyExprKind kind = expr.getKind();
+
+            // Only the path kind prints the link argument; level(...) closes with no arguments.
+            bool hasLinkPath = false;
+
+            if (kind.isPath()) {
+                out_Renamed.echo("path(");
+                PathExpr path = kind.asPath();
+                gen_this.write(path.getPathElem());
+                out_Renamed.echo(", \"" + path.getSep() + "\"");
+                hasLinkPath = true;
+            } else if (kind.isLevel()) {
+                out_Renamed.echo("level(");
+            } else {throw Err.errM(kind);}
+
+            // The link is built with an empty path, so only the env ref is printed, without any
+            // /-> or /<- steps.
+            LinkExpr le = LinkExpr.create(expr.getEnvRef(), LinkPath.EMPTY);
+
+            if (hasLinkPath) {
+                out_Renamed.echo(", ");
+                gen_this.write(le);
+            }
+
+            out_Renamed.echo(")");
+
+
+        }
+
+        private void write(UnaryExprKind kind, ValueExpr expr) {
+            QueryPP gen_this = this;
+
+            if (kind.isNeg()) {
+                out_Renamed.echo("-");
+                gen_this.write(expr);
+            } else if (kind.isNot()) {
+                out_Renamed.echo("!");
+                gen_this.write(expr);
+            } else if (kind.isStrLen()) {
+                gen_this.writeFun("len", expr);
+            } else if (kind.isToString()) {
+                gen_this.writeFun("cast<string>", expr);
+            } else if (kind.isRound()) {
+                gen_this.writeFun("round", expr);
+            } else if (kind.isToDecimal()) {
+                gen_this.writeFun("cast<decimal>", expr);
+            } else if (kind.isToInteger()) {
+                gen_this.writeFun("cast<integer>", expr);
+            } else if (kind.isDatePart()) {
+                out_Renamed.echo("datepart(" + kind.asDatePart() + ", ");
+                gen_this.write(expr);
+                out_Renamed.echo(")");
+            } else if (kind.isIsNull()) {
+                gen_this.writeFun("isnull", expr);
+            } else if (kind.isExtractDate()) {
+                gen_this.writeFun("extractdate", expr);
+            } else if (kind.isExtractTime()) {
+                gen_this.writeFun("extracttime", expr);
+            } else {throw Err.errM(kind);}
+
+        }
+
+        private void writeFun(string string_Renamed, ValueExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo(string_Renamed + "(");
+            gen_this.write(expr);
+            out_Renamed.echo(")");
+        }
+
+        private void write(BinaryExprKind kind, ValueExpr e1, ValueExpr e2) {
+            QueryPP gen_this = this;
+
+            if (kind.isAdd()) {
+                gen_this.writeInfix("+", e1, e2);
+            } else if (kind.isSub()) {
+                gen_this.writeInfix("-", e1, e2);
+            } else if (kind.isMul()) {
+                gen_this.writeInfix("*", e1, e2);
+            } else if (kind.isDiv()) {
+                gen_this.writeInfix("/", e1, e2);
+            } else if (kind.isAnd()) {
+                gen_this.writeInfix("&&", e1, e2);
+            } else if (kind.isOr()) {
+                gen_this.writeInfix("||", e1, e2);
+            } else if (kind.isNvl()) {
+                gen_this.writeFun("nvl", e1, e2);
+            } else if (kind.isCmp()) {
+                // Comparison operators come with surrounding spaces; arithmetic and logical infix
+                // operators are printed with none.
+                gen_this.writeInfix(" " + getString(kind.asCmp()) + " ", e1, e2);
+            } else if (kind.isStrPrefix()) {
+                gen_this.writeFun("left", e1, e2);
+            } else if (kind.isStrSuffix()) {
+                gen_this.writeFun("right", e1, e2);
+            } else if (kind.isStrPos()) {
+                gen_this.writeFun("strpos", e1, e2);
+            } else if (kind.isDateDiff()) {
+                gen_this.writeFun("datediff", kind.asDateDiff(), e1, e2);
+            } else if (kind.isDateAdd()) {
+                gen_this.writeFun("dateadd", kind.asDateAdd(), e1, e2);
+            } else {throw Err.errM(kind);}
+        }
+
+        private void writeFun(string string_Renamed, DatePart part, ValueExpr e1, ValueExpr e2) {
+            QueryPP gen_this = this;
+            out_Renamed.echo(string_Renamed + "(" + part + ", ");
+            gen_this.write(e1);
+            out_Renamed.echo(", ");
+            gen_this.write(e2);
+            out_Renamed.echo(")");
+        }
+
+        private void writeFun(string string_Renamed, ValueExpr e1, ValueExpr e2) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo(string_Renamed + "(");
+            gen_this.write(e1);
+            out_Renamed.echo(", ");
+            gen_this.write(e2);
+            out_Renamed.echo(")");
+        }
+
+        private void writeFun(string string_Renamed, ValueExprs exprs) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo(string_Renamed + "(");
+            for (int x = 0; x < exprs.size(); x++) {
+                if (x > 0) {
+                    out_Renamed.echo(", ");
+                }
+                gen_this.write(exprs.get(x));
+            }
+            out_Renamed.echo(")");
+
+        }
+
+        private void writeInfix(string string_Renamed, ValueExpr e1, ValueExpr e2) {
+            QueryPP gen_this = this;
+
+            gen_this.write(e1);
+            out_Renamed.echo(string_Renamed);
+            gen_this.write(e2);
+
+        }
+
+        private void write(MultiValueExpr expr) {
+            QueryPP gen_this = this;
+
+            MultiExprKind kind = expr.getKind();
+            ValueExprs exprs = expr.getExprs();
+
+            if (kind.isSubstring()) {
+                gen_this.writeFun("substr", exprs);
+            } else if (kind.isInList()) {
+                // The first expression is the value being tested, and the rest are the list.
+                // Writing "x IN (a, b)" needs at least one expression.
+                gen_this.write(exprs.get(0));
+                // exprs.remove(0) is relied on to yield the list without its first item for the IN
+                // part.
+                gen_this.writeFun(" IN ", exprs.remove(0));
+            } else if (kind.isIfElse()) {
+                // Assumes exactly three expressions, in the order condition, then-branch,
+                // else-branch.
+                out_Renamed.echo("if ");
+                gen_this.write(exprs.get(0));
+                out_Renamed.echo(" then ");
+                gen_this.write(exprs.get(1));
+                out_Renamed.echo(" else ");
+                gen_this.write(exprs.get(2));
+            } else if (kind.isUserFunc()) {
+                gen_this.writeFun(kind.asUserFunc().getFn(), exprs);
+            } else if (kind.isToday()) {
+                gen_this.writeFun("today", exprs);
+            } else if (kind.isCreateDate()) {
+                gen_this.writeFun("createdate", exprs);
+            } else if (kind.isCreateTime()) {
+                gen_this.writeFun("createtime", exprs);
+            } else if (kind.isStrCat() || kind.isInfixStrCat()) {
+                gen_this.writeFun("concat", exprs);
+
+            } else {throw Err.errM(kind);}
+
+        }
+
+        private void write(AttrValueExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("@" + QueryPP.getString(expr.getEnvRef()));
+            gen_this.write(expr.getLinkPath());
+            out_Renamed.echo("." + expr.getAttrRef().getKey());
+
+        }
+
+        private void write(LinkPath path) {
+
+            for (int i = 0; i < path.size(); i++) {
+                RelLink relLink = path.get(i);
+
+                // Each step prints as /-> for a forward link or /<- for a backward one, followed
+                // by the relationship name.
+                out_Renamed.echo("/" + (relLink.getForward() ? "->" : "<-")
+                    + relLink.getRelRef().getRelName());
+
+                // The cast to object makes this a reference comparison with null, avoiding any
+                // overloaded equality operator.
+                if ((object)relLink.tryGetUserDefRel() != null) {
+                    out_Renamed.echo("<userdefRel>" + relLink.tryGetUserDefRel() + "</userdefRel>");
+                }
+
+            }
+
+        }
+
+        /// <summary>
+        /// A parameter ref prints as its name, a local ref as ^(stackIx,itemIx), for example
+        /// ^(0,2). Any other kind throws.
+        /// </summary>
+        private static string getString(EnvRef ref_Renamed) {
+            EnvRefKind kind = ref_Renamed.getRef();
+            string out_Renamed;
+            if (kind.isParam()) {
+                out_Renamed = kind.asParam();
+            } else if (kind.isLocal()) {
+                LocalEnvRef localRef = kind.asLocal();
+                out_Renamed = "^(" + localRef.getStackIx() + "," + localRef.getItemIx() + ")";
+            } else {throw Err.errM(kind);}
+            return out_Renamed;
+        }
+
+        private void write(AggregationWithRefExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo(gen_this.getString(expr.getAggrFunc()) + "[");
+            gen_this.write(expr.getIter());
+            out_Renamed.echo("](");
+            gen_this.write(expr.getExpr());
+            out_Renamed.echo(")");
+        }
+
+        private void write(AggregationExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo(gen_this.getString(expr.getAggrFunc()) + "[");
+            gen_this.write(expr.getIter());
+            out_Renamed.echo("](");
+            gen_this.write(expr.getExpr());
+            out_Renamed.echo(")");
+
+        }
+
+        private string getString(AggrFunction aggr) {
+            // The aggregation function's own string form, upper-cased, becomes the keyword, so
+            // renaming it changes the output.
+            string out_Renamed = aggr.ToString().ToUpper();
+            return out_Renamed;
+        }
+
+        private void write(CmpManyWithRefExpr expr) {
+            QueryPP gen_this = this;
+
+            gen_this.write(expr.getValueExpr());
+            // Output shape is: value, comparison operator, quantifier keyword, then [iter](expr).
+            out_Renamed.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
+            gen_this.write(expr.getIter());
+            out_Renamed.echo("](");
+            gen_this.write(expr.getExpr());
+            out_Renamed.echo(")");
+
+        }
+
+        private void write(CmpManyExpr expr) {
+            QueryPP gen_this = this;
+
+            gen_this.write(expr.getValueExpr());
+            out_Renamed.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
+            gen_this.write(expr.getIter());
+            out_Renamed.echo("](");
+            gen_this.write(expr.getExpr());
+            out_Renamed.echo(")");
+
+        }
+
+        private static string getString(CmpExprKind kind) {
+            string out_Renamed;
+            if (kind.isEq()) {
+                out_Renamed = "==";
+            } else if (kind.isNeq()) {
+                out_Renamed = "!=";
+            } else if (kind.isGt()) {
+                out_Renamed = ">";
+            } else if (kind.isLt()) {
+                out_Renamed = "<";
+            } else if (kind.isGeq()) {
+                out_Renamed = ">=";
+            } else if (kind.isLeq()) {
+                out_Renamed = "<=";
+            } else {throw Err.errM(kind);}
+
+            return out_Renamed;
+
+        }
+
+        private string getString(CmpManyKind kind) {
+            string out_Renamed = kind.ToString().ToUpper();
+            return out_Renamed;
+        }
+
+        private void writeCount(ForExprVal expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("COUNT[");
+            gen_this.write(expr);
+            out_Renamed.echo("]");
+        }
+
+        private void writeExists(ForExprVal expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("EXISTS[");
+            gen_this.write(expr);
+            out_Renamed.echo("]");
+        }
+
+        private void writeExists(ForExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("EXISTS[");
+            gen_this.write(expr);
+            out_Renamed.echo("]");
+
+        }
+
+        private void writeCount(ForExpr expr) {
+            QueryPP gen_this = this;
+
+            out_Renamed.echo("COUNT[");
+            gen_this.write(expr);
+            out_Renamed.echo("]");
+        }
+
+        private void write(TypedValue value) {
+            out_Renamed.echo(getString(value.getType(), value.tryGetValue()));
+        }
+
+        private static string getString(DataType type, string strOrNull) {
+            string out_Renamed;
+            // A null value prints as NULL for any type, before the type is even checked.
+            if (strOrNull == null) {
+                out_Renamed = "NULL";
+            } else if (type.isInteger()) {
+                out_Renamed = strOrNull;
+            } else if (type.isBoolean()) {
+                out_Renamed = strOrNull;
+            } else if (type.isDecimal()) {
+                out_Renamed = strOrNull;
+            } else if (type.isString()) {
+                // Strings are escaped but, as the shown code stands, no surrounding quote marks
+                // are added.
+                out_Renamed = quote(strOrNull);
+            } else if (type.isDatetime()) {
+                // Datetimes print as the DATETIME keyword followed by the raw value.
+                out_Renamed = "DATETIME " + strOrNull;
+            } else if (type.isError()) {
+                out_Renamed = "<error>";
+            } else {throw Err.errM(type);
+
+
+            }
+            return out_Renamed;
+        }
+
+        private static string quote(string strOrNull) {
+            string out_Renamed;
+            if (strOrNull == null) {
+                out_Renamed = "NULL";
+            } else {
+                StringBuffer sb = new StringBuffer();
+                for (int x = 0; x < strOrNull.Length; x++) {
+                    char ch = strOrNull[x];
+                    // Backslash and double quote each get a preceding backslash. For example a"b\c
+                    // becomes a\"b\\c.
+                    if (ch == '\\' || ch == '\"') {
+                        sb.append('\\');
+                    }
+                    sb.append(ch);
+                }
+                out_Renamed = sb.ToString();
+            }
+            return out_Renamed;
+        }
+    }
+}

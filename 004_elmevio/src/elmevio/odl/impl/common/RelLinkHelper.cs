@@ -1,0 +1,27 @@
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+
+namespace elmevio.odl.impl.common {
+    public class RelLinkHelper {
+        /// <summary>
+        /// A user-defined relationship on the link wins; only when there is none is the name looked
+        /// up in rels.
+        /// </summary>
+        public static Relationship tryGetRelationship(RelLink relLink, RelationshipDefs rels) {
+
+            UserDefRel udr = relLink.tryGetUserDefRel();
+
+            Relationship out_Renamed;
+            if ((object)udr != null) {
+                out_Renamed = udr.getRel();
+            } else {
+                // Returns whatever rels.tryGet yields for the name, which may be nothing when the
+                // relationship is not defined.
+                out_Renamed = rels.tryGet(relLink.getRelRef().getRelName());
+            }
+            return out_Renamed;
+
+        }
+
+    }
+}

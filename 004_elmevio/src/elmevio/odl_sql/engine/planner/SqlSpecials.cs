@@ -1,0 +1,9 @@
+namespace elmevio.odl_sql.engine.planner {
+    /// <summary>
+    /// Collection de methodes utilitaires relatives aux operateurs
+    /// speciaux du langage SQL.
+    /// </summary>
+    public class SqlSpecials
+    {
+    }
+}

@@ -1,0 +1,71 @@
+namespace elmevio.odl_sql.metadata
+{
+	using System;
+	using com.ms.vjsharp.cor;
+	using internal_exceptions;
+	using Microsoft.VisualJSharp;
+	using ocean.common;
+	using elmevio.db;
+	using elmevio.log.fact;
+	using elmevio.log.types;
+	using elmevio.odl.intf.errors.warnings;
+	using elmevio.odl.intf.types;
+	using elmevio.odl.intf.types.erschema;
+	using elmevio.odl_sql.commands.GenerateDB;
+	using elmevio.odl_sql.exceptions;
+	using elmevio.odl_sql.exceptions.runtime_exc;
+	using elmevio.odl_sql.metadata.impl;
+	using elmevio.odl_sql.metadata.types;
+	using elmevio.odl_sql.tools;
+
+	public class ODDLRetriever
+	{
+		// Constructors
+		public ODDLRetriever()
+		{
+		}
+
+		// Methods
+		private static SPResultDef tryCreateProcReturnType(ISColumns retColumns) {
+  			SPResultColArray resultArray = SPResultColArray.EMPTY;
+  			for (int i = 0, l = retColumns.size(); i < l; i++) {
+  				ISColumn col = retColumns.get(i);
+  				FieldAttrType type = ODDLPreparer.tryMkType(col);
+  				if (type == null) {
+  					return null;
+  				}
+  				// Each result column is created with false as its third argument.
+  				resultArray = resultArray.add(SPResultCol.create(col.getName(), type, false));
+  			}
+  			SPResultDef retSPDef = SPResultDef.create(resultArray);
+  			return retSPDef;
+		}
+		
+		/// <summary>
+		/// Returns null when the SQL mapping has no function with this name. Non-SQL mappings throw
+		/// instead.
+		/// </summary>
+		private static String tryGetSqlName(ODDLSchema schema, String procName) {
+  			Mapping mapping = schema.getMapping();
+  			String sqlName;
+  			if (mapping.isSql()) {
+  				SQLFunction f = mapping.asSql().getFunctions().tryGet(procName);
+  				if (f == null) {
+  					sqlName = null;
+  				}
+  				else {
+  					sqlName = f.getName();
+  				}
+			} else if (mapping.isXml()) {
+				throw ocean.common.Err.err();
+			} else {
+				throw ocean.common.Err.errM(mapping);
+  			}
+  			return sqlName;
+		}
+		
+		private static void logQuery(String s) {
+			ElmevioLogFact.getInstance().log(InfoMsgType.createQuery(), s);
+		}
+	}
+}

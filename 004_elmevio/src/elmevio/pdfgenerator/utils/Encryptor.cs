@@ -1,0 +1,240 @@
+using System;
+using com.ms.vjsharp.lang;
+
+namespace elmevio.pdfgenerator.utils
+{
+	public class Encryptor
+	{
+		private const int RC4_KEY_SIZE = 5;
+		private const int OBJ_NO_SIZE = 3;
+		private const int OBJ_GEN_SIZE = 2;
+		private const int RC4_S_SIZE = 256;
+		private const int ID_RAND_SIZE = 64;
+		
+		private const int FLAG_PRINT = 1 << 2;
+		private const int FLAG_MODIFY_CONT = 1 << 3;
+		private const int FLAG_COPY = 1 << 4;
+		private const int FLAG_MODIFY_ANNOT = 1 << 5;
+		
+		private static readonly System.SByte[] PADDING = new System.SByte[]{unchecked((System.SByte) 0x28), unchecked((System.SByte) 0xbf), unchecked((System.SByte) 0x4e), unchecked((System.SByte) 0x5e), unchecked((System.SByte) 0x4e), unchecked((System.SByte) 0x75), unchecked((System.SByte) 0x8a), unchecked((System.SByte) 0x41), unchecked((System.SByte) 0x64), unchecked((System.SByte) 0x00), unchecked((System.SByte) 0x4e), unchecked((System.SByte) 0x56), unchecked((System.SByte) 0xff), unchecked((System.SByte) 0xfa), unchecked((System.SByte) 0x01), unchecked((System.SByte) 0x08), unchecked((System.SByte) 0x2e), unchecked((System.SByte) 0x2e), unchecked((System.SByte) 0x00), unchecked((System.SByte) 0xb6), unchecked((System.SByte) 0xd0), unchecked((System.SByte) 0x68), unchecked((System.SByte) 0x3e), unchecked((System.SByte) 0x80), unchecked((System.SByte) 0x2f), unchecked((System.SByte) 0x0c), unchecked((System.SByte) 0xa9), unchecked((System.SByte) 0xfe), unchecked((System.SByte) 0x64), unchecked((System.SByte) 0x53), unchecked((System.SByte) 0x69), unchecked((System.SByte) 0x7a)};
+		
+		private readonly java.security.MessageDigest md5;
+
+		private readonly int flags;
+		private readonly System.SByte[] id;
+		private readonly System.SByte[] paddedOwner;
+		private readonly System.SByte[] paddedUser;
+		private readonly System.SByte[] encKey;
+		private readonly System.SByte[] entryO;
+		private readonly System.SByte[] entryU;
+
+		private Encryptor(java.security.MessageDigest md5, System.String ownerPasswd, System.String userPasswd, bool flPrint, bool flModifyCont, bool flCopy, bool flModifyAnnot)
+		{
+            this.md5 = md5;
+			this.flags = computeFlags(flPrint, flModifyCont, flCopy, flModifyAnnot);
+			this.id = createId();
+			this.paddedUser = padBytes(StringImpl.getBytes(userPasswd));
+			if (ownerPasswd.Length == 0)
+				this.paddedOwner = paddedUser;
+			else
+				this.paddedOwner = padBytes(StringImpl.getBytes(ownerPasswd));
+            
+            this.entryO = computeEntryO();
+			this.encKey = computeEncKey();
+			this.entryU = computeEntryU();
+		}
+		
+		public virtual System.SByte[] getEntryU()
+		{
+            return entryU;
+		}
+		
+		public virtual System.SByte[] getEntryO()
+		{
+            return entryO;
+		}
+		
+		public virtual int getFlags()
+		{
+            return flags;
+		}
+		
+		public virtual System.String printFullId()
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(128);
+			System.String idString = TextUtils.printHex(id);
+            sb.Append("[<");
+            sb.Append(idString);
+            sb.Append("><");
+            sb.Append(idString);
+            sb.Append(">]");
+            return sb.ToString();
+		}
+		
+		public virtual System.SByte[] encrypt(int objNo, int objGen, System.SByte[] data, int dataSize)
+		{
+			Encryptor _this = this;
+			System.SByte[] objKey = _this.computeObjKey(objNo, objGen);
+			return _this.processRC4(objKey, objKey.Length, data, 0, dataSize);
+        }
+		
+		public virtual System.SByte[] encrypt(int objNo, int objGen, System.String str)
+		{
+			Encryptor _this = this;
+			System.SByte[] objKey = _this.computeObjKey(objNo, objGen);
+			System.SByte[] data = StringImpl.getBytes(str);
+            return _this.processRC4(objKey, objKey.Length, data, 0, data.Length);
+        }
+		
+		private static System.SByte[] padBytes(System.SByte[] src)
+		{
+			int length = PADDING.Length;
+			
+			System.SByte[] dst = new System.SByte[length];
+            int length1 = src.Length;
+			if (length1 >= length)
+			{
+				System.Array.Copy(src, 0, dst, 0, length);
+			}
+			else
+			{
+				int part1 = src.Length;
+				System.Array.Copy(src, 0, dst, 0, part1);
+				System.Array.Copy(PADDING, 0, dst, part1, length - part1);
+			}
+			
+			return dst;
+		}
+		private System.SByte[] createId()
+		{
+			System.String id = TextUtils.getRandomName(ID_RAND_SIZE);
+			md5.reset();
+            return md5.digest(StringImpl.getBytes(id));
+		}
+		private System.SByte[] computeEntryO()
+		{
+			Encryptor _this = this;
+            _this.md5.reset();
+			System.SByte[] key = md5.digest(paddedOwner);
+            return _this.processRC4(key, Encryptor.RC4_KEY_SIZE, paddedUser);
+		}
+		
+		private System.SByte[] computeEntryU()
+		{
+			Encryptor _this = this;
+			return _this.processRC4(encKey, RC4_KEY_SIZE, PADDING);
+        }
+		
+		private System.SByte[] computeEncKey()
+		{
+            this.md5.reset();
+            this.md5.update(this.paddedUser);
+            this.md5.update(this.entryO);
+            this.md5.update(getLowOrderBytes(this.flags, 4));
+            this.md5.update(this.id);
+            System.SByte[] _key = this.md5.digest();
+			System.SByte[] key = new System.SByte[Encryptor.RC4_KEY_SIZE];
+          
+			System.Array.Copy(_key, 0, key, 0, Encryptor.RC4_KEY_SIZE);
+          
+			return key;
+		}
+		
+		private static System.SByte[] getLowOrderBytes(int n, int c)
+		{
+			
+			System.SByte[] p = new System.SByte[c];
+			
+			for (int i = 0, s = 0; i < c; i++, s += 8)
+				p[i] = (System.SByte) ((n >> s) & 0xff);
+			
+			return p;
+		}
+		private System.SByte[] computeObjKey(int objNo, int objGen)
+		{
+			this.md5.reset();
+			this.md5.update(this.encKey);
+            System.SByte[] _md5 = getLowOrderBytes(objNo, Encryptor.OBJ_NO_SIZE);
+            this.md5.update(_md5);
+            _md5 = getLowOrderBytes(objGen, Encryptor.OBJ_GEN_SIZE);
+            this.md5.update(_md5);
+            _md5 = this.md5.digest();
+			
+			int size = RC4_KEY_SIZE + OBJ_NO_SIZE + OBJ_GEN_SIZE;
+			System.SByte[] objKey = new System.SByte[size];
+			System.Array.Copy(_md5, 0, objKey, 0, size);
+			
+			return objKey;
+		}
+		
+		private System.SByte[] processRC4(System.SByte[] key, int keyLength, System.SByte[] pt)
+		{
+            return processRC4(key, keyLength, pt, 0, pt.Length);
+        }
+		
+		private System.SByte[] processRC4(System.SByte[] key, int keyLength, System.SByte[] pt, int ptOff, int ptLength)
+		{
+		    int count = 0;
+			int index2 = 0;
+
+			System.SByte[] s = new System.SByte[RC4_S_SIZE];
+			
+			for (int pos = 0; pos < s.Length;pos++)
+			{
+				s[pos] = (System.SByte)pos;
+			}
+			
+			for (int pos = 0, j = 0; pos < s.Length; pos++)
+			{
+				j = (j + s[pos] + key[pos % keyLength]) & 0xff;
+                System.SByte temp = s[j];
+                s[j] = s[pos];
+				s[pos] = temp;
+            }
+			
+			System.SByte[] ct = new System.SByte[ptLength];
+			for (int pos = 0; pos < ptLength; pos++)
+			{
+				count = (count + 1) & 0xff;
+				index2 = (index2 + s[count]) & 0xff;
+				
+			    System.SByte temp = s[count];
+			    s[count] = s[index2];
+			    s[index2] = temp;
+
+				int index = (s[count] + s[index2]) & 0xff;
+			    System.SByte k = s[index];
+				ct[pos] = (System.SByte) (pt[pos + ptOff] ^ k);
+            }
+			
+			return ct;
+		}
+		
+		private static int computeFlags(bool flPrint, bool flModifyCont, bool flCopy, bool flModifyAnnot)
+		{
+			int flags = unchecked((int) 0xffffffc0);
+
+			if (flPrint)
+				flags |= FLAG_PRINT;
+			if (flModifyCont)
+				flags |= FLAG_MODIFY_CONT;
+			if (flCopy)
+				flags |= FLAG_COPY;
+			if (flModifyAnnot)
+				flags |= FLAG_MODIFY_ANNOT;
+			
+			return flags;
+		}
+
+		public new virtual System.Object MemberwiseClone()
+		{
+			ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+
+        public override String ToString()
+        {
+            return ObjectImpl.jloToString(this);
+        }
+	}
+}

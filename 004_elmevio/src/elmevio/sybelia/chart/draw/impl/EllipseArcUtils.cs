@@ -1,0 +1,252 @@
+namespace elmevio.sybelia.chart.draw.impl {
+	/// <summary>
+	/// Elliptical arc with centre (cx, cy), horizontal radius a and vertical radius b; angles are
+	/// given in degrees and y grows downward.
+	/// </summary>
+	public class EllipseArcUtils {
+		private readonly double cx;
+		private readonly double cy;
+		private readonly double a;
+		private readonly double b;
+		private readonly bool isPieSlice;
+		private readonly double startAngle;
+		private readonly double arcAngle;
+		private readonly double eta1;
+		private readonly double eta2;
+		/// <summary>
+		/// Full turn in radians, used to bring the end parameter into range of the start one.
+		/// </summary>
+		private const double twoPi = 6.283185307179586;
+
+		private static readonly double[][] coeffs0Low;
+		private static readonly double[][] coeffs1Low;
+		private static readonly double[][] coeffs0High;
+		private static readonly double[][] coeffs1High;
+		private static readonly double[] safety;
+		private const double defaultFlatness = 0.1;
+
+		public EllipseArcUtils(
+	double cx, double cy, double a, double b, double startAngle, double arcAngle, bool isPieSlice
+) {
+			this.cx = cx;
+			this.cy = cy;
+			this.a = a;
+			this.b = b;
+			this.isPieSlice = isPieSlice;
+			this.startAngle = startAngle;
+			this.arcAngle = arcAngle;
+			// Converts degrees to radians: 90 becomes about 1.5708.
+			double startRad = startAngle * 3.141592653589793 / 180d;
+			double endRad = (startAngle + arcAngle) * 3.141592653589793 / 180d;
+			// Turns the polar angle into the ellipse parameter eta, so the point at eta lies on
+			// the ray at the given angle even when a and b differ.
+			eta1 = java.lang.Math.atan2(
+                java.lang.Math.sin(startRad) / b, java.lang.Math.cos(startRad) / a
+            );
+			eta2 = java.lang.Math.atan2(
+                java.lang.Math.sin(endRad) / b, java.lang.Math.cos(endRad) / a
+            );
+			// Shifts eta2 by whole turns so that eta1 <= eta2 < eta1 + 2π.
+			eta2 -= twoPi * java.lang.Math.floor((eta2 - eta1) / twoPi);
+			// Extents above 180 degrees keep more than half a turn: without this, a 270 degree arc
+			// could collapse to the short way around.
+			if (endRad - startRad > 3.141592653589793 && eta2 - eta1 < 3.141592653589793)
+				eta2 += twoPi;
+		}
+
+		/// <summary>
+		/// Copies all fields, including the derived eta values, without recomputing them.
+		/// </summary>
+		public EllipseArcUtils(EllipseArcUtils arc) {
+			cx = arc.cx;
+			cy = arc.cy;
+			a = arc.a;
+			b = arc.b;
+			isPieSlice = arc.isPieSlice;
+			startAngle = arc.startAngle;
+			arcAngle = arc.arcAngle;
+			eta1 = arc.eta1;
+			eta2 = arc.eta2;
+		}
+
+		/**
+* Evaluates the rational functions used in the error estimate
+*/
+		private static double rationalFunction(
+	double x, double[] cOrNull
+) {
+			// A null coefficient row contributes zero to the sum.
+			if (cOrNull == null)
+				return 0d;
+			double[] coeffs = cOrNull;
+			// Computes (c0*x² + c1*x + c2) / (x + c3).
+			return ((x * (x * coeffs[0] + coeffs[1]) + coeffs[2]) / (x + coeffs[3]));
+		}
+
+		/**
+* Computes an estimate of the error between an ellipse arc and its approximation
+* based on cubic bezier curves.
+*/
+		private double estimateError(
+	double etaA, double etaB
+) {
+			double eta = 0.5 * (etaA + etaB);
+			double ratio = b / a;
+			double dEta = etaB - etaA;
+			double cos2 = java.lang.Math.cos(2d * eta);
+			double cos4 = java.lang.Math.cos(4d * eta);
+			double cos6 = java.lang.Math.cos(6d * eta);
+			// Coefficient sets are chosen by the flatness ratio b/a, with 0.25 as the switch
+			// point; a zero a gives an infinite or undefined ratio.
+			double[][] coeffs0 = (ratio < .25) ? coeffs0Low : coeffs0High;
+			double[][] coeffs1 = (ratio < .25) ? coeffs1Low : coeffs1High;
+			double c0 = rationalFunction(
+                ratio, coeffs0[0]
+            ) + cos2 * rationalFunction(
+                ratio, coeffs0[1]
+            ) + cos4 * rationalFunction(
+                ratio, coeffs0[2]
+            ) + cos6 * rationalFunction(
+                ratio, coeffs0[3]
+            );
+			double c1 = rationalFunction(
+                ratio, coeffs1[0]
+            ) + cos2 * rationalFunction(
+                ratio, coeffs1[1]
+            ) + cos4 * rationalFunction(
+                ratio, coeffs1[2]
+            ) + cos6 * rationalFunction(
+                ratio, coeffs1[3]
+            );
+			// The error grows exponentially with the parameter span dEta, so halving the span
+			// lowers the estimate sharply.
+			double error = rationalFunction(ratio, safety) * a * java.lang.Math.exp(c0 + c1 * dEta);
+			return error;
+		}
+
+		/**
+* Gets the start angle in degrees this arc delivered at construction.
+* @return the start angle
+*/
+		public virtual double getAngleStart() {
+			double angle = startAngle;
+			return angle;
+		}
+
+		/**
+* Returns the angular extent in degrees this arc delivered at construction.
+* @return the angular extent
+*/
+		public virtual double getAngleExtent() {
+			double angle = arcAngle;
+			return angle;
+		}
+
+		/**
+* Returns a new arc with the specified start angle.
+* @param newAngle the new start angle, in degrees
+* @return a new arc
+*/
+		public virtual EllipseArcUtils setAngleStart(
+	double newAngle
+) {
+			EllipseArcUtils arc = new EllipseArcUtils(cx, cy, a, b, newAngle, arcAngle, isPieSlice);
+			return arc;
+		}
+
+		/**
+* Returns a new arc with the specified angular extent.
+* @param newAngle the new angular extent, in degrees
+* @return a new arc
+*/
+		public virtual EllipseArcUtils setAngleExtent(
+	double newAngle
+) {
+			EllipseArcUtils arc = new EllipseArcUtils(cx, cy, a, b, startAngle, newAngle, isPieSlice);
+			return arc;
+		}
+
+		/**
+* Returns a new arc with the specified pie slice flag.
+* @param newIsPieSlice the new pie slice flag
+* @return a new arc
+*/
+		public virtual EllipseArcUtils setIsPieSlice(
+	bool newIsPieSlice
+) {
+			EllipseArcUtils arc = new EllipseArcUtils(cx, cy, a, b, startAngle, arcAngle, newIsPieSlice);
+			return arc;
+		}
+
+		/**
+* Gets X position of arc starting point
+* @return X position of starting point
+*/
+		public virtual double getStartPointX() {
+			double offset = a * java.lang.Math.cos(eta1);
+			double x = cx + offset;
+			return x;
+		}
+
+		/**
+* Gets Y position of arc starting point
+* @return Y position of starting point
+*/
+		public virtual double getStartPointY() {
+			// Subtracted because screen y runs downward while the angle is measured
+			// counterclockwise.
+			double offset = b * java.lang.Math.sin(eta1);
+			double y = cy - offset;
+			return y;
+		}
+
+		/**
+* Gets X position of arc ending point
+* @return X position of ending point
+*/
+		public virtual double getEndPointX() {
+			double offset = a * java.lang.Math.cos(eta2);
+			double x = cx + offset;
+			return x;
+		}
+
+		/**
+* Gets Y position of arc ending point
+* @return Y position of ending point
+*/
+		public virtual double getEndPointY() {
+			double offset = b * java.lang.Math.sin(eta2);
+			double y = cy - offset;
+			return y;
+		}
+
+		/**
+* Gets X position of arc center
+* @return X position of center
+*/
+		public virtual double getCenterX() {
+			double x = cx;
+			return x;
+		}
+
+		/**
+* Gets Y position of arc center
+* @return Y position of center
+*/
+		public virtual double getCenterY() {
+			double y = cy;
+			return y;
+		}
+
+		public virtual object MemberwiseClone() {
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			object clone = base.MemberwiseClone();
+			return clone;
+		}
+
+		public override string ToString() {
+			string text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
+			return text;
+		}
+	};
+};

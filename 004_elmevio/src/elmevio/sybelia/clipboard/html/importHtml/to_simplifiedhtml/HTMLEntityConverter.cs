@@ -1,0 +1,119 @@
+using System;
+using elmevio.sybelia.clipboard.html.importHtml.helpers;
+using java.lang;
+
+
+namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
+{
+	public partial class HTMLEntityConverter
+	{
+		
+		/// <summary>
+		/// Decodes an entity string to a single character. Unknown entities, and any whose value is
+		/// 0, yield an empty string, so they are dropped from the text.
+		/// </summary>
+		public static System.String convert(System.String s)
+		{
+			int decimal_Renamed = HTMLEntityConverter.getDecimal(s);
+			if (decimal_Renamed != 0)
+			{
+				// The cast truncates to 16 bits, so code points above 0xFFFF are not kept intact.
+				char ch = (char) decimal_Renamed;
+				System.String result = "" + ch;
+				return result;
+			}
+			else
+			{
+				return "";
+			}
+		}
+		
+		private static int getDecimalFromEntity(System.String s)
+		{
+			Integer value = (Integer) EntityResources.entities.get(s);
+				
+			if (value != null)
+			{
+				return value.intValue();
+			}
+			else {
+				return 0;
+			}
+		}
+	
+		/// <summary>
+		/// Decodes entities and collapses runs of plain spaces into one. "&amp;nbsp;" is kept
+		/// literally so it survives the space collapsing. Any character after an entity resets the
+		/// run, so "a  &amp;amp;  b" becomes "a &amp; b".
+		/// </summary>
+		public static System.String correctText(System.String s)
+		{
+			java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+			int pos = 0;
+			bool lastWasSpace = false;
+			
+			while (pos < s.Length)
+			{
+				if (s[pos] == '&')
+				{
+					int end = pos + 1;
+					end = HTMLEntityConverter.findEndOfEntity(s, end);
+						
+					// Without a ';' the entity runs to the end of the string. For example, "&amp"
+					// at the end gives "&amp", and Min keeps the substring in range.
+					System.String store = s.Substring(pos, System.Math.Min(end + 1, s.Length) - pos);
+					if (!System.String.Equals(store, "&nbsp;"))
+					{
+						buffer = buffer.append(HTMLEntityConverter.convert(store));
+					}
+					else
+					{
+						buffer = buffer.append("&nbsp;");
+					}
+						
+					pos = end + 1;
+					lastWasSpace = false;
+				}
+				else if (s[pos] == ' ' && !lastWasSpace)
+				{
+					buffer = buffer.append(s[pos]);
+					
+					pos++;
+					lastWasSpace = true;
+				}
+				else if (s[pos] != ' ')
+				{
+					buffer = buffer.append(s[pos]);
+					
+					pos++;
+					lastWasSpace = false;
+				}
+				else
+				{
+					pos++;
+				}
+			}
+				
+			return buffer.ToString();
+		}
+		
+		/// <summary>
+		/// Returns the index of the first ';' at or after j. If there is none, it returns the last
+		/// index of the string.
+		/// </summary>
+		private static int findEndOfEntity(System.String s, int j)
+		{
+			// find the end of entities
+			while (j < s.Length - 1 && s[j] != ';')
+			{
+				j++;
+			}
+				
+			return j;
+		}
+		
+		public HTMLEntityConverter() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,48 @@
+namespace elmevio.ui.appLogic.cont_scroller.impl
+{
+    using elmevio.ui.appLogic.cont_scroller.intf;
+
+    public class ScrollThread : java.lang.Runnable
+    {
+        private readonly IntegerWrapper dif;
+        private readonly VerticalScroller viewMM;
+        private bool repeat;
+
+        public ScrollThread(IntegerWrapper dif, VerticalScroller viewMM)
+        {
+            this.repeat = true;
+
+            this.dif    = dif;
+            this.viewMM = viewMM;
+        }
+
+        public virtual void run()
+        {
+            // Sleeps before each step, so the first scroll happens 60 ms after the start. After
+            // stop(), at most one more pass through the loop can run.
+            while (repeat)
+            {
+                try {
+                    java.lang.Thread.sleep(60);
+                } catch (java.lang.InterruptedException e) {
+                    e.printStackTrace();
+                }
+                // The value is read again on every pass, so changes from scrollVerticalContinuous
+                // take effect without a restart. A null value skips that step.
+                java.lang.Integer argOrNull =  dif.tryGetArg();
+                if( argOrNull != null )
+                viewMM.scrollVertical( - argOrNull.intValue());
+            }
+        }
+
+        public virtual void stop()
+        {
+            repeat = false;
+        }
+
+        public virtual void restart()
+        {
+            repeat = true;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace elmevio.ui.appLogic.dialogs
+{
+	using com.ms.vjsharp.cor;
+	
+	[JavaInterface()]
+	public interface MsgBoxValidator
+	{
+		bool isValid(MsgBoxResult result);
+	}
+}

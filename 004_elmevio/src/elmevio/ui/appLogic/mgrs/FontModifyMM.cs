@@ -1,0 +1,17 @@
+using com.ms.vjsharp.cor;
+using schema.runtime;
+using ocean.xml;
+using elmevio.renderschema;
+
+namespace elmevio.ui.appLogic.mgrs
+{
+	/// <summary>
+	/// Marked as a Java interface for the J# runtime; every font change arrives as a single command
+	/// object.
+	/// </summary>
+	[JavaInterface]
+	public interface FontModifyMM
+	{
+		void modify(types.FontModifyCmd cmd);
+	}
+}

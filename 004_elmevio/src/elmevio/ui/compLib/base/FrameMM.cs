@@ -1,0 +1,16 @@
+using com.ms.vjsharp.cor;
+using schema.runtime;
+using ocean.xml;
+using elmevio.renderschema;
+
+namespace elmevio.ui.compLib.@base
+{
+	/// <summary>
+	/// Marked as a Java interface for the J# runtime; it is told when the frame starts to close.
+	/// </summary>
+	[JavaInterface]
+	public interface FrameMM
+	{
+		void closing();
+	}
+}

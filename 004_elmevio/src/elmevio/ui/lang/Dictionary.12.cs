@@ -1,0 +1,22 @@
+#define VJCLIB
+namespace elmevio.ui.lang
+{
+	/// <summary>
+	///  translation dictionaries for graphic interfaces
+	/// </summary>
+	public partial class Dictionary
+	{
+		public new virtual object MemberwiseClone()
+		{
+			// The J# clone call's result is discarded; the copy returned comes from the shallow
+			// base MemberwiseClone.
+			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			return base.MemberwiseClone();
+		}
+
+		public override string ToString()
+		{
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+		}
+	}
+}

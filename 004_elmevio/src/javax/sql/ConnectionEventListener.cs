@@ -1,0 +1,17 @@
+using javax.sql;
+using com.ms.vjsharp.cor;
+
+namespace javax.sql
+{
+	/// <summary>
+	/// The two attributes declare this as a Java interface extending java.util.EventListener for
+	/// the J# runtime.
+	/// </summary>
+	[JavaInterface]
+	[JavaInterfaces("1;java/util/EventListener;")]
+	public interface ConnectionEventListener : java.util.EventListener
+	{
+		void connectionClosed(javax.sql.ConnectionEvent param0);
+		void connectionErrorOccurred(javax.sql.ConnectionEvent param0);
+	}
+}

@@ -1,0 +1,494 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace oracle.jdbc.driver
+{
+	public class OracleResultSetImpl : oracle.jdbc.driver.BaseResultSet
+	{
+		public OracleConnection connection;
+		public OracleStatement statement;
+		public bool closed;
+		public bool explicitly_closed;
+		private bool m_emptyRset;
+
+		public OracleResultSetImpl(OracleConnection param0, OracleStatement param1)
+		{
+			connection = param0;
+			statement = param1;
+			close_statement_on_close = false;
+			closed = false;
+			explicitly_closed = false;
+			m_emptyRset = false;
+		}
+
+		/// <summary>
+		/// Closes the cursor first, then the statement only when close_statement_on_close is set; a
+		/// failure closing the statement is ignored so explicitly_closed is still recorded.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override void close()
+		{
+			internal_close();
+
+			if (close_statement_on_close)
+			{
+				try
+				{
+					statement.close();
+				}
+				catch (java.sql.SQLException)
+				{
+				}
+			}
+
+			// explicitly_closed is what getMetaData checks, unlike closed, which also becomes true
+			// when the cursor is released internally.
+			explicitly_closed = true;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override bool wasNull()
+		{
+			return statement.wasNullValue();
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.ResultSetMetaData getMetaData()
+		{
+			// Checks run in this order, so a result set closed by the caller reports error 10 even
+			// if its statement is also closed.
+			if (explicitly_closed)
+				oracle.jdbc.dbaccess.DBError.throwSqlException(10, "getMetaData");
+
+			if (statement.closed)
+				oracle.jdbc.dbaccess.DBError.throwSqlException(9, "getMetaData");
+
+			if (statement.dbstmt == null)
+				oracle.jdbc.dbaccess.DBError.throwSqlException(137, "getMetaData");
+
+			return new OracleResultSetMetaData(connection, statement);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.Statement getStatement()
+		{
+			return statement;
+		}
+
+		public override bool isBeforeFirst()
+		{
+			// A cursor counts as before the first row only while it is open, non-empty and the
+			// statement's current_row is still -1; once closed it reports after-last instead.
+			return !isEmptyResultSet() && statement.current_row == -1 && !closed;
+		}
+
+		public override bool isAfterLast()
+		{
+			// After-last is derived solely from closed, so any close, including an explicit one,
+			// makes a non-empty result set report after-last.
+			return !isEmptyResultSet() && closed;
+		}
+
+		public override bool isFirst()
+		{
+			// getRow returns the count of rows visited, so the first row is 1 and a result set
+			// with no rows visited yet gives 0, not the first row.
+			return getRow() == 1;
+		}
+
+		public override bool isLast()
+		{
+			// throwSqlException always raises here; the return only satisfies the compiler.
+			oracle.jdbc.dbaccess.DBError.throwSqlException(75, "isLast");
+			return false;
+		}
+
+		public override int getRow()
+		{
+			return statement.total_rows_visited;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override string getString(int param0)
+		{
+			return statement.getStringValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override bool getBoolean(int param0)
+		{
+			return statement.getBooleanValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override sbyte getByte(int param0)
+		{
+			return statement.getByteValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override short getShort(int param0)
+		{
+			return statement.getShortValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override int getInt(int param0)
+		{
+			return statement.getIntValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override long getLong(int param0)
+		{
+			return statement.getLongValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override float getFloat(int param0)
+		{
+			return statement.getFloatValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override double getDouble(int param0)
+		{
+			return statement.getDoubleValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.math.BigDecimal getBigDecimal(int param0, int param1)
+		{
+			return statement.getBigDecimalValue(true, param0, param1);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override sbyte[] getBytes(int param0)
+		{
+			return statement.getBytesValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.Date getDate(int param0)
+		{
+			return statement.getDateValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.Time getTime(int param0)
+		{
+			return statement.getTimeValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.Timestamp getTimestamp(int param0)
+		{
+			return statement.getTimestampValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.io.InputStream getAsciiStream(int param0)
+		{
+			return statement.getAsciiStreamValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.io.InputStream getUnicodeStream(int param0)
+		{
+			return statement.getUnicodeStreamValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.io.InputStream getBinaryStream(int param0)
+		{
+			return statement.getBinaryStreamValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override object getObject(int param0)
+		{
+			return statement.getObjectValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.sql.ResultSet getCursor(int param0)
+		{
+			return statement.getCursorValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.Datum getOracleObject(int param0)
+		{
+			return statement.getOracleObjectValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.ROWID getROWID(int param0)
+		{
+			return statement.getROWIDValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.NUMBER getNUMBER(int param0)
+		{
+			return statement.getNUMBERValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.DATE getDATE(int param0)
+		{
+			return statement.getDATEValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.ARRAY getARRAY(int param0)
+		{
+			return statement.getARRAYValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.STRUCT getSTRUCT(int param0)
+		{
+			return statement.getSTRUCTValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.OPAQUE getOPAQUE(int param0)
+		{
+			return statement.getOPAQUEValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.REF getREF(int param0)
+		{
+			return statement.getREFValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.CHAR getCHAR(int param0)
+		{
+			return statement.getCHARValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.RAW getRAW(int param0)
+		{
+			return statement.getRAWValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.BLOB getBLOB(int param0)
+		{
+			return statement.getBLOBValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.CLOB getCLOB(int param0)
+		{
+			return statement.getCLOBValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.BFILE getBFILE(int param0)
+		{
+			return statement.getBFILEValue(true, param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.BFILE getBfile(int param0)
+		{
+			// Each of these names forwards to its uppercase getter so both spellings share the
+			// same conversion path.
+			return getBFILE(param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
+		{
+			return statement.getCustomDatumValue(true, param0, param1);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
+		{
+			return statement.getORADataValue(true, param0, param1);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override object getObject(int param0, java.util.Dictionary param1)
+		{
+			return statement.getObjectValue(true, param0, param1);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.jdbc2.Ref getRef(int param0)
+		{
+			return getREF(param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.jdbc2.Blob getBlob(int param0)
+		{
+			return getBLOB(param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.jdbc2.Clob getClob(int param0)
+		{
+			return getCLOB(param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override oracle.jdbc2.Array getArray(int param0)
+		{
+			return getARRAY(param0);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override java.io.Reader getCharacterStream(int param0)
+		{
+			return statement.getCharacterStreamValue(true, param0);
+		}
+
+		/// <summary>
+		/// The single-argument overload passes a scale of 0 to the statement, unlike the
+		/// two-argument form, where the caller chooses the scale.
+		/// </summary>
+		public override java.math.BigDecimal getBigDecimal(int param0)
+		{
+			return statement.getBigDecimalValue(true, param0, 0);
+		}
+
+		/// <summary>
+		/// The Calendar overloads and the interval and timestamp getters below are not
+		/// synchronized, unlike the getters above.
+		/// </summary>
+		public override java.sql.Date getDate(int param0, java.util.Calendar param1)
+		{
+			return statement.getDateValue(true, param0, param1);
+		}
+
+		public override java.sql.Time getTime(int param0, java.util.Calendar param1)
+		{
+			return statement.getTimeValue(true, param0, param1);
+		}
+
+		public override java.sql.Timestamp getTimestamp(int param0, java.util.Calendar param1)
+		{
+			return statement.getTimestampValue(true, param0, param1);
+		}
+
+		public override oracle.sql.INTERVALYM getINTERVALYM(int param0)
+		{
+			return statement.getINTERVALYMValue(true, param0);
+		}
+
+		public override oracle.sql.TIMESTAMP getTIMESTAMP(int param0)
+		{
+			return statement.getTIMESTAMPValue(true, param0);
+		}
+
+		public override oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int param0)
+		{
+			return statement.getTIMESTAMPTZValue(true, param0);
+		}
+
+		public override oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int param0)
+		{
+			return statement.getTIMESTAMPLTZValue(true, param0);
+		}
+
+		public override void setFetchSize(int param0)
+		{
+			// Fetch size is stored as the statement's prefetch count; the two false flags separate
+			// this call from a statement-level setting.
+			statement.setPrefetchInternal(param0, false, false);
+		}
+
+		public override int getFetchSize()
+		{
+			return statement.getPrefetchInternal(false);
+		}
+
+		/// <summary>
+		/// Releases the server-side cursor without touching the statement; returns at once if there
+		/// is no statement handle or the result set is already closed.
+		/// </summary>
+		public virtual void internal_close()
+		{
+			if (statement.dbstmt == null || closed)
+				return;
+
+			// Set closed before contacting the server so a repeated close, or a failure partway
+			// through, never attempts closeQuery a second time.
+			closed = true;
+
+			// Capture emptiness before end_of_result_set runs, since isEmptyResultSet must still
+			// report an empty result after the statement's row state has been cleared.
+			if (statement.got_last_batch && statement.valid_rows == 0)
+				m_emptyRset = true;
+
+			if (statement.dbstmt == null)
+				return;
+
+			try
+			{
+				// needLine must run before closeQuery so the connection is ready for the round
+				// trip.
+				statement.connection.needLine();
+				statement.connection.db_access.closeQuery(statement.dbstmt);
+			}
+			catch (java.io.IOException ex)
+			{
+				// I/O failures surface to the caller as SQLException, whereas an SQLException from
+				// closeQuery is dropped so end_of_result_set still runs.
+				oracle.jdbc.dbaccess.DBError.throwSqlException(ex);
+			}
+			catch (java.sql.SQLException)
+			{
+			}
+
+			statement.end_of_result_set();
+		}
+
+		/// <summary>
+		/// Closes any stream still open on the previous row before moving on, and clears warnings
+		/// so they do not carry over to the new row.
+		/// </summary>
+		public virtual void prepare_for_new_row()
+		{
+			if (statement.streams != null)
+			{
+				try
+				{
+					statement.streams.close();
+				}
+				catch (java.io.IOException ex)
+				{
+					oracle.jdbc.dbaccess.DBError.throwSqlException(ex);
+				}
+			}
+
+			clearWarnings();
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public override int findColumn(string param0)
+		{
+			return statement.get_column_index(param0);
+		}
+
+		public virtual bool isEmptyResultSet()
+		{
+			// Either flag proves emptiness: m_emptyRset survives close, while the live check
+			// covers an open cursor whose final batch arrived with zero valid rows.
+			return m_emptyRset || (statement.got_last_batch && statement.valid_rows == 0);
+		}
+
+		public virtual int getValidRows()
+		{
+			return statement.valid_rows;
+		}
+
+	}
+}

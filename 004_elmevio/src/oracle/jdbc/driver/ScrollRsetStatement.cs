@@ -1,0 +1,98 @@
+using System;
+using com.ms.lang;
+using com.ms.rmi;
+using com.ms.vjsharp.util.zip;
+using java.applet;
+using java.awt;
+using java.awt.datatransfer;
+using java.awt.dnd;
+using java.awt.@event;
+using java.awt.image;
+using java.beans;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.math;
+using java.net;
+using java.rmi;
+using java.rmi.registry;
+using java.rmi.server;
+using java.security;
+using java.security.cert;
+using java.security.spec;
+using java.sql;
+using java.text;
+using java.util;
+using java.util.jar;
+using java.util.zip;
+using javax.sound.midi;
+using javax.sound.midi.spi;
+using javax.sound.sampled;
+using javax.sound.sampled.spi;
+using javax.swing;
+using javax.swing.border;
+using javax.swing.colorchooser;
+using javax.swing.@event;
+using javax.swing.filechooser;
+using javax.swing.plaf;
+using javax.swing.plaf.basic;
+using javax.swing.plaf.metal;
+using javax.swing.plaf.multi;
+using javax.swing.table;
+using javax.swing.text;
+using javax.swing.text.html;
+using javax.swing.text.html.parser;
+using javax.swing.text.rtf;
+using javax.swing.tree;
+using javax.swing.undo;
+namespace oracle.jdbc.driver
+{
+	
+	/// <summary>
+	/// Statement services that a scrollable result set calls back into. Every member may throw
+	/// SQLException. That is recorded only in attributes that C# does not enforce, so callers must
+	/// catch it themselves.
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterface]
+	[com.ms.vjsharp.cor.JavaFlags(512)]
+	public interface ScrollRsetStatement
+	{
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		java.sql.Connection getConnection();
+		
+		/// <summary>
+		/// Lets a result set tell its statement that it has closed.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  notify_close_rset();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		oracle.jdbc.dbaccess.DBDataSet getBinds();
+		
+		/// <summary>
+		/// getRevisedSql and getOriginalSql are separate members, so code that needs one text must
+		/// ask for that one explicitly.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.String getRevisedSql();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.String getOriginalSql();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		OracleResultSetCache getResultSetCache();
+		
+		/// <summary>
+		/// setAutoRefetch and getAutoRefetch together form one bool property.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  setAutoRefetch(bool param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		bool getAutoRefetch();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		int getMaxFieldSize();
+	}
+}

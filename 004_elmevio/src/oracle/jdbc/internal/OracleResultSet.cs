@@ -1,0 +1,71 @@
+using com.ms.lang;
+using com.ms.rmi;
+using com.ms.vjsharp.util.zip;
+using java.applet;
+using java.awt;
+using java.awt.datatransfer;
+using java.awt.dnd;
+using java.awt.@event;
+using java.awt.image;
+using java.beans;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.math;
+using java.net;
+using java.rmi;
+using java.rmi.registry;
+using java.rmi.server;
+using java.security;
+using java.security.cert;
+using java.security.spec;
+using java.sql;
+using java.text;
+using java.util;
+using java.util.jar;
+using java.util.zip;
+using javax.sound.midi;
+using javax.sound.midi.spi;
+using javax.sound.sampled;
+using javax.sound.sampled.spi;
+using javax.swing;
+using javax.swing.border;
+using javax.swing.colorchooser;
+using javax.swing.@event;
+using javax.swing.filechooser;
+using javax.swing.plaf;
+using javax.swing.plaf.basic;
+using javax.swing.plaf.metal;
+using javax.swing.plaf.multi;
+using javax.swing.table;
+using javax.swing.text;
+using javax.swing.text.html;
+using javax.swing.text.html.parser;
+using javax.swing.text.rtf;
+using javax.swing.tree;
+using javax.swing.undo;
+namespace oracle.jdbc.@internal
+{
+	
+	/// <summary>
+	/// Internal extension of the public result-set contract. Inside this namespace the bare name
+	/// resolves to this interface, so the base must stay fully qualified.
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterface]
+	[com.ms.vjsharp.cor.JavaInterfaces("1;oracle/jdbc/OracleResultSet;")]
+	public interface OracleResultSet : oracle.jdbc.OracleResultSet
+	{
+		
+		/// <summary>
+		/// Each member may throw SQLException, which C# does not force callers to handle.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  closeStatementOnClose();
+		
+		/// <summary>
+		/// Returns a column index as an int.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		int getFirstUserColumnIndex();
+	}
+}

@@ -1,0 +1,85 @@
+namespace oracle.jdbc.pool
+{
+	using System;
+
+	/// <summary>
+	/// This class implements the ConnectionEventListener interface to listen to
+	/// connection close and connection error events of pooled connections.
+	/// When a connection error occurs, the pooled connection is closed.
+	/// </summary>
+	public partial class OracleConnectionEventListener : javax.sql.ConnectionEventListener, java.io.Serializable
+	{
+		public const System.Int32 _CLOSED_EVENT = 1;
+		public const System.Int32 _ERROROCCURED_EVENT = 2;
+		private javax.sql.DataSource m_ds;
+		public System.Int64 m_lastCleanupTime;
+		
+		public OracleConnectionEventListener()
+		{
+			// -1 means no cleanup has run yet.
+			m_lastCleanupTime = - 1;
+			m_ds = null;
+		}
+		
+		public OracleConnectionEventListener(javax.sql.DataSource dataSource)
+		{
+			m_lastCleanupTime = - 1;
+			m_ds = dataSource;
+		}
+		
+		public virtual void  setDataSource(javax.sql.DataSource dataSource)
+		{
+			lock (this)
+			{
+				m_ds = dataSource;
+			}
+			return ;
+		}
+		
+		/// <param name="event_Renamed">is a ConnectionEvent object containing the pooled connection as its source object.
+		/// </param>
+		public virtual void  connectionClosed(javax.sql.ConnectionEvent event_Renamed)
+		{
+			lock (this)
+			{
+				try
+				{
+					// Events are ignored unless the data source is an OracleConnectionCache.
+					if ((m_ds == null) || (!(m_ds is oracle.jdbc.pool.OracleConnectionCache)))
+						return ;
+					((oracle.jdbc.pool.OracleConnectionCache) m_ds).reusePooledConnection((javax.sql.PooledConnection) event_Renamed.getSource());
+				}
+				catch (java.sql.SQLException)
+				{
+				}
+			}
+			return ;
+		}
+		
+		/// <summary>
+		/// This method is invoked when a database error occurs on a pooled
+		/// connection. The connection is closed so that it is not reused.
+		/// </summary>
+		/// <param name="event_Renamed">Event giving the connection object in error state.
+		/// </param>
+		public virtual void  connectionErrorOccurred(javax.sql.ConnectionEvent event_Renamed)
+		{
+			lock (this)
+			{
+				try
+				{
+					if ((m_ds == null) || (!(m_ds is oracle.jdbc.pool.OracleConnectionCache)))
+						return ;
+					((oracle.jdbc.pool.OracleConnectionCache) m_ds).closePooledConnection((javax.sql.PooledConnection) event_Renamed.getSource());
+				}
+				catch (java.sql.SQLException e)
+				{
+					// If closing the failed connection itself throws, the remaining invalid
+					// connections are cleaned up using that error.
+					cleanupInvalidConnections(e);
+				}
+			}
+			return ;
+		}
+	}
+}

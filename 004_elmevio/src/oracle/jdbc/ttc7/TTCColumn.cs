@@ -1,0 +1,64 @@
+namespace oracle.jdbc.ttc7
+{
+	using System;
+	using RefObject = com.ms.vjsharp.cor.RefObject;
+	using RefSByte = com.ms.vjsharp.cor.RefSByte;
+	using OracleLog = oracle.jdbc.driver.OracleLog;
+	using StringBuffer = java.lang.StringBuffer;
+	
+	public abstract class TTCColumn
+	{
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public int rowsDepth;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public TTIoac type;
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public abstract void  marshal();
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public abstract bool  unmarshal();
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public TTCColumn(TTIoac param0, int param1)
+		{
+			type = param0;
+			rowsDepth = param1;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public virtual void  marshalType()
+		{
+			type.marshal();
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual void  print(int param0, int param1, int param2)
+		{
+			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCColumn.print --- ");
+			TTCColumn param3 = this;
+			int param4 = param0;
+			int param5 = param1;
+			int param6 = param2;
+			System.String param7 = (new StringBuffer("             TTCColumn.rowsDepth   = ")).append(rowsDepth).ToString();
+			OracleLog.print(param3, param4, param5, param6, param7);
+			// The type dump is written between the enter and exit lines, so nested output stays
+			// grouped.
+			type.print(param0, param1, param2);
+			OracleLog.print(this, param0, param1, param2, "           ---- Exit: TTCColumn.print --- ");
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4227072)]
+		public override System.String ToString()
+		{
+			return (System.String) com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4227076)]
+		public virtual System.Object MemberwiseClone()
+		{
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+	}
+}

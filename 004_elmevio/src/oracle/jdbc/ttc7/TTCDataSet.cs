@@ -1,0 +1,154 @@
+namespace oracle.jdbc.ttc7
+{
+	using System;
+	using RefObject = com.ms.vjsharp.cor.RefObject;
+	using RefSByte = com.ms.vjsharp.cor.RefSByte;
+	using OracleLog = oracle.jdbc.driver.OracleLog;
+	using StringBuffer = java.lang.StringBuffer;
+	
+	public abstract class TTCDataSet
+	{
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public TTCColumn[] columns;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public int depth;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public int marshaledRows;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public int unmarshaledRows;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public int unmarshaledCols;
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public abstract void  marshalRow();
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		public abstract bool  unmarshalRow();
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public abstract bool  next();
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public TTCDataSet(TTCColumn[] param0, int param1)
+		{
+			TTCDataSet param2 = this;
+			TTCColumn[] cols;
+			if (param0 != null)
+			{
+				cols = param0;
+			}
+			else
+			{
+				cols = new TTCColumn[0];
+			}
+			// A null column list becomes an empty array, so the loops and columns.Length always
+			// have something to work on.
+			param2.columns = cols;
+			depth = param1;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual void  marshalTypes()
+		{
+			// The types of all columns go out in column order before any row data.
+			for (int n = 0; n < columns.Length; n = 1 + n)
+			{
+				columns[n].marshalType();
+			}
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual int numberOfColumns()
+		{
+			return columns.Length;
+		}
+		
+		public virtual void  incrementeUnmarshaledRows()
+		{
+			unmarshaledRows++;
+		}
+		
+		public virtual void  incrementUnmarshaledcols()
+		{
+			unmarshaledCols++;
+		}
+		
+		/// <summary>
+		/// Compares the column cursor with the last index, so the counter has to be reset for each
+		/// row by whoever advances it; with no columns this is never true.
+		/// </summary>
+		public virtual bool  isLastCol()
+		{
+			bool rv = ((unmarshaledCols == (columns.Length - 1))?true:false);
+			return rv;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual void  print(int param0, int param1, int param2)
+		{
+			OracleLog.print(this, param0, param1, param2, "   ---- Enter: TTCDataSet.print --- ");
+			OracleLog.print(this, param0, param1, param2, "     +++ Beginning of Columns Info +++++++ ");
+			TTCDataSet param3 = this;
+			int param4 = param0;
+			int param5 = param1;
+			int param6 = param2;
+			System.String param7 = (new StringBuffer("         columns.length = ")).append(columns.Length).ToString();
+			OracleLog.print(param3, param4, param5, param6, param7);
+			for (int n = 0; n < columns.Length; n = 1 + n)
+			{
+				TTCDataSet param8 = this;
+				int param9 = param0;
+				int param10 = param1;
+				int param11 = param2;
+				System.String param12 = (new StringBuffer("Column # ")).append(n).ToString();
+				OracleLog.print(param8, param9, param10, param11, param12);
+				columns[n].print(param0, param1, param2);
+			}
+			OracleLog.print(this, param0, param1, param2, "     +++ End of Columns Info +++++++ ");
+			TTCDataSet param13 = this;
+			int param14 = param0;
+			int param15 = param1;
+			int param16 = param2;
+			System.String param17 = (new StringBuffer("     TTCDataSet.depth          =")).append(depth).ToString();
+			OracleLog.print(param13, param14, param15, param16, param17);
+			TTCDataSet param18 = this;
+			int param19 = param0;
+			int param20 = param1;
+			int param21 = param2;
+			System.String param22 = (new StringBuffer("     TTCDataSet.marshaledRows  =")).append(marshaledRows).ToString();
+			OracleLog.print(param18, param19, param20, param21, param22);
+			TTCDataSet param23 = this;
+			int param24 = param0;
+			int param25 = param1;
+			int param26 = param2;
+			System.String param27 = (new StringBuffer("     TTCDataSet.unmarshaledRows=")).append(unmarshaledRows).ToString();
+			OracleLog.print(param23, param24, param25, param26, param27);
+			OracleLog.print(this, param0, param1, param2, "   ---- Exit: TTCDataSet.print --- ");
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual bool  unmarshalRow(int param0, int param1)
+		{
+			return false;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual void  processIndicator()
+		{
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4227072)]
+		public override System.String ToString()
+		{
+			return (System.String) com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		[com.ms.vjsharp.cor.JavaFlags(4227076)]
+		public virtual System.Object MemberwiseClone()
+		{
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+	}
+}

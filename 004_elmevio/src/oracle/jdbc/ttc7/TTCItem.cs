@@ -1,0 +1,268 @@
+namespace oracle.jdbc.ttc7
+{
+	using System;
+	using RefObject = com.ms.vjsharp.cor.RefObject;
+	using RefSByte = com.ms.vjsharp.cor.RefSByte;
+	using Integer = java.lang.Integer;
+	using StringBuffer = java.lang.StringBuffer;
+	using DBItem = oracle.jdbc.dbaccess.DBItem;
+	using DBType = oracle.jdbc.dbaccess.DBType;
+	using DBError = oracle.jdbc.dbaccess.DBError;
+	using OracleLog = oracle.jdbc.driver.OracleLog;
+	
+	public class TTCItem:DBItem
+	{
+		public MAREngine meg;
+		private int type;
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public TTCItem(MAREngine param0, DBType param1):base(param1.max_length)
+		{
+			this.type = param1.type;
+			meg = param0;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual void  setOriginalSize(int param0)
+		{
+			this.original_size = param0;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void  setArrayData(bool param0, sbyte[] param1)
+		{
+			this.is_null = param0;
+			if (param1 != null)
+			{
+				// The size check only runs above the bind array limit, so a smaller array passes
+				// even when it is larger than max_out_size.
+				if (((uint) param1.Length) > ((uint) DBType.max_bind_array_length))
+				{
+					// Types 96 and 1 and type 23 are limited to max_out_size; error 70 carries the
+					// rejected length.
+					if (((this.type == 96 || this.type == 1) && ((uint) param1.Length) > ((uint) this.max_out_size)) || (this.type == 23 && ((uint) param1.Length) > ((uint) this.max_out_size)))
+					{
+						int ecode = 70;
+						Integer parameter = new Integer(param1.Length);
+						DBError.throwSqlException(ecode, parameter);
+					}
+				}
+				this.data_size = param1.Length;
+				this.byte_value = param1;
+			}
+			else
+			{
+				TTCItem param2 = this;
+				// A null array is stored as empty bytes, so marshal always has an array to send,
+				// even a zero-length one.
+				param2.byte_value = new sbyte[0];
+				this.data_size = 0;
+			}
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void  setArrayData(bool param0, System.String param1, int param2)
+		{
+			this.is_null = param0;
+			if (param1 != null)
+			{
+				// The string is turned into bytes first, because the limit applies to the encoded
+				// length and not to the character count.
+				this.byte_value = StringToBytes(param1, param2);
+				this.data_size = this.byte_value.Length;
+				if (this.type == 96 || this.type == 1)
+				{
+					if (this.data_size > this.max_out_size)
+					{
+						int ecode = 70;
+						Integer parameter = new Integer(this.data_size);
+						DBError.throwSqlException(ecode, parameter);
+					}
+				}
+			}
+			else
+			{
+				TTCItem param3 = this;
+				param3.byte_value = new sbyte[0];
+				this.data_size = 0;
+			}
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual bool  isNull()
+		{
+			return this.is_null;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		public virtual int getDataSize()
+		{
+			return this.data_size;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
+		public virtual void  marshal()
+		{
+			// Types 112, 113 and 114 carry an extra length prefix from server protocol 6 onward,
+			// but only when the value is not null.
+			if (this.type == 113 || this.type == 112 || this.type == 114)
+			{
+				if (this.meg.proSvrVer >= 6 && !this.is_null)
+				{
+					MAREngine param2 = this.meg;
+					int param0 = this.data_size;
+					param2.marshalUB2(param0);
+				}
+			}
+			MAREngine param3 = this.meg;
+			sbyte[] param1 = this.byte_value;
+			int param4 = this.data_size;
+			param3.marshalCLR(param1, param4);
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override sbyte[] StringToBytes(System.String param0, int param1)
+		{
+			sbyte[] ret;
+			// Form 2 selects the national character set and any other form the database character
+			// set.
+			if (param1 == 2)
+			{
+				ret = this.meg.conv.StringToNCharBytes(param0);
+			}
+			else
+			{
+				ret = this.meg.conv.StringToCharBytes(param0);
+			}
+			return ret;
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override char[] getChars(short param0)
+		{
+			TTCItem param1 = this;
+			int max = this.data_size;
+			if (max <= - 1)
+			{
+				throw new java.lang.NegativeArraySizeException();
+			}
+			// data_size chars is always enough room, since no character decodes from fewer than
+			// one byte; char_size holds the count actually used.
+			param1.char_value = new char[max];
+			if (param0 == 2)
+			{
+				this.char_size = this.meg.conv.NCHARBytesToJavaChars(this.byte_value, this.data_size, this.char_value);
+			}
+			else
+			{
+				this.char_size = this.meg.conv.CHARBytesToJavaChars(this.byte_value, this.data_size, this.char_value);
+			}
+			return this.char_value;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
+		public virtual void  marshalPLSQL()
+		{
+			MAREngine param0 = this.meg;
+			param0.marshalCLR(new sbyte[0], 0);
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
+		public virtual void  unmarshal()
+		{
+			int flag = 0;
+			// The receive buffer has to be allocated before reading, otherwise error 401 is
+			// raised.
+			if (this.byte_value == null)
+			{
+				DBError.throwSqlException(401, null);
+			}
+			if (this.type == 113 || this.type == 112 || this.type == 114)
+			{
+				if (this.meg.proSvrVer >= 6)
+				{
+					flag = this.meg.unmarshalUB2();
+					// A zero prefix means null, and no body follows on the wire for it.
+					if (flag == 0)
+					{
+						this.is_null = true;
+						return ;
+					}
+				}
+			}
+			this.original_size = 0;
+			this.data_size = 0;
+			this.is_null = false;
+			// An item with no output space is treated as null and reads nothing.
+			if (this.max_out_size == 0)
+			{
+				this.is_null = true;
+				return ;
+			}
+			int[] tempArray = new int[1];
+			this.meg.unmarshalCLR(this, tempArray);
+			this.data_size = tempArray[0];
+			TTCItem param0 = this;
+			// A received length of 0 or less marks the value as null.
+			int nullFlag = ((tempArray[0] > 0)?0:1);
+			param0.is_null = (nullFlag != 0);
+		}
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
+		public virtual void  unmarshalIndicator()
+		{
+			// Must run after unmarshal, since it uses the null flag and data size that unmarshal
+			// just set.
+			this.original_size = this.meg.processIndicator(this.is_null, this.data_size);
+		}
+		
+		public virtual void  print(int param0, int param1, int param2)
+		{
+			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCItem.print --- ");
+			OracleLog.print(this, param0, param1, param2, "             +++ TTCItem.DBItem  Information +++");
+			TTCItem param3 = this;
+			int param4 = param0;
+			int param5 = param1;
+			int param6 = param2;
+			System.String param7 = (new StringBuffer("             DBItem.byte_value is: ")).append((this.byte_value != null?"Not NULL":" NULL ")).ToString();
+			OracleLog.print(param3, param4, param5, param6, param7);
+			if (this.byte_value != null)
+			{
+				TTCItem param8 = this;
+				int param9 = param0;
+				int param10 = param1;
+				int param11 = param2;
+				System.String param12 = (new StringBuffer("             DBItem.byte_value.length = ")).append(this.byte_value.Length).ToString();
+				OracleLog.print(param8, param9, param10, param11, param12);
+			}
+			TTCItem param13 = this;
+			int param14 = param0;
+			int param15 = param1;
+			int param16 = param2;
+			System.String param17 = (new StringBuffer("             DBItem.stream_value is: ")).append((this.stream_value != null?"Not NULL":" NULL ")).ToString();
+			OracleLog.print(param13, param14, param15, param16, param17);
+			TTCItem param18 = this;
+			int param19 = param0;
+			int param20 = param1;
+			int param21 = param2;
+			System.String param22 = (new StringBuffer("             DBItem.data_size = ")).append(this.data_size).ToString();
+			OracleLog.print(param18, param19, param20, param21, param22);
+			TTCItem param23 = this;
+			int param24 = param0;
+			int param25 = param1;
+			int param26 = param2;
+			System.String param27 = (new StringBuffer("             DBItem.original_size = ")).append(this.original_size).ToString();
+			OracleLog.print(param23, param24, param25, param26, param27);
+			TTCItem param28 = this;
+			int param29 = param0;
+			int param30 = param1;
+			int param31 = param2;
+			System.String param32 = (new StringBuffer("             DBItem.max_out_size = ")).append(this.max_out_size).ToString();
+			OracleLog.print(param28, param29, param30, param31, param32);
+			OracleLog.print(this, param0, param1, param2, "             +++ End of TTCItem.DBItem  Info.+++");
+			OracleLog.print(this, param0, param1, param2, "           ---- Exit: TTCItem.print --- ");
+		}
+	}
+}

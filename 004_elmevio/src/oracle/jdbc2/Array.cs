@@ -1,0 +1,96 @@
+using System;
+using com.ms.lang;
+using com.ms.rmi;
+using com.ms.vjsharp.util.zip;
+using java.applet;
+using java.awt;
+using java.awt.datatransfer;
+using java.awt.dnd;
+using java.awt.@event;
+using java.awt.image;
+using java.beans;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.math;
+using java.net;
+using java.rmi;
+using java.rmi.registry;
+using java.rmi.server;
+using java.security;
+using java.security.cert;
+using java.security.spec;
+using java.sql;
+using java.text;
+using java.util;
+using java.util.jar;
+using java.util.zip;
+using javax.sound.midi;
+using javax.sound.midi.spi;
+using javax.sound.sampled;
+using javax.sound.sampled.spi;
+using javax.swing;
+using javax.swing.border;
+using javax.swing.colorchooser;
+using javax.swing.@event;
+using javax.swing.filechooser;
+using javax.swing.plaf;
+using javax.swing.plaf.basic;
+using javax.swing.plaf.metal;
+using javax.swing.plaf.multi;
+using javax.swing.table;
+using javax.swing.text;
+using javax.swing.text.html;
+using javax.swing.text.html.parser;
+using javax.swing.text.rtf;
+using javax.swing.tree;
+using javax.swing.undo;
+namespace oracle.jdbc2
+{
+	
+	/// <summary>
+	/// A SQL array value. Both getArray and getResultSet come in four shapes: plain, with a
+	/// Dictionary type map, with a slice, and with both.
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterface]
+	public interface Array
+	{
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.String getBaseTypeName();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		int getBaseType();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.Object getArray();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.Object getArray(Dictionary param0);
+		
+		/// <summary>
+		/// The slice takes a long position and an int count. A slice may therefore start beyond int
+		/// range but returns at most 2147483647 elements.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.Object getArray(long param0, int param1);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		System.Object getArray(long param0, int param1, Dictionary param2);
+		
+		/// <summary>
+		/// Same four shapes as getArray, with the elements handed back as a ResultSet.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		java.sql.ResultSet getResultSet();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		java.sql.ResultSet getResultSet(Dictionary param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		java.sql.ResultSet getResultSet(long param0, int param1);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		java.sql.ResultSet getResultSet(long param0, int param1, Dictionary param2);
+	}
+}

@@ -1,0 +1,137 @@
+using System;
+using com.ms.lang;
+using com.ms.rmi;
+using com.ms.vjsharp.util.zip;
+using java.applet;
+using java.awt;
+using java.awt.datatransfer;
+using java.awt.dnd;
+using java.awt.@event;
+using java.awt.image;
+using java.beans;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.math;
+using java.net;
+using java.rmi;
+using java.rmi.registry;
+using java.rmi.server;
+using java.security;
+using java.security.cert;
+using java.security.spec;
+using java.sql;
+using java.text;
+using java.util;
+using java.util.jar;
+using java.util.zip;
+using javax.sound.midi;
+using javax.sound.midi.spi;
+using javax.sound.sampled;
+using javax.sound.sampled.spi;
+using javax.swing;
+using javax.swing.border;
+using javax.swing.colorchooser;
+using javax.swing.@event;
+using javax.swing.filechooser;
+using javax.swing.plaf;
+using javax.swing.plaf.basic;
+using javax.swing.plaf.metal;
+using javax.swing.plaf.multi;
+using javax.swing.table;
+using javax.swing.text;
+using javax.swing.text.html;
+using javax.swing.text.html.parser;
+using javax.swing.text.rtf;
+using javax.swing.tree;
+using javax.swing.undo;
+namespace oracle.jdbc2
+{
+	
+	/// <summary>
+	/// Sequential writer that mirrors SQLInput. Each call appends the next attribute, so call order
+	/// must match the reader's read order.
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaInterface]
+	public interface SQLOutput
+	{
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeString(System.String param0);
+		
+		/// <summary>
+		/// The primitive writers take value types and so cannot express null.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeBoolean(bool param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeByte(sbyte param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeShort(short param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeInt(int param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeLong(long param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeFloat(float param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeDouble(double param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeBigDecimal(BigDecimal param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeBytes(sbyte[] param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeDate(java.sql.Date param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeTime(Time param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeTimestamp(Timestamp param0);
+		
+		/// <summary>
+		/// Stream writers take a Reader or an InputStream with no length argument.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeCharacterStream(Reader param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeAsciiStream(InputStream param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeBinaryStream(InputStream param0);
+		
+		/// <summary>
+		/// Takes SQLData rather than a plain object, so the value must implement that interface.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeObject(oracle.jdbc2.SQLData param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeRef(oracle.jdbc2.Ref param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeBlob(oracle.jdbc2.Blob param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeClob(oracle.jdbc2.Clob param0);
+		
+		/// <summary>
+		/// SQLInput has no matching readStruct.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeStruct(oracle.jdbc2.Struct param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		void  writeArray(oracle.jdbc2.Array param0);
+	}
+}

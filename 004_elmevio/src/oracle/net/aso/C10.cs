@@ -1,0 +1,96 @@
+using com.ms.lang;
+using com.ms.rmi;
+using com.ms.vjsharp.util.zip;
+using java.applet;
+using java.awt;
+using java.awt.datatransfer;
+using java.awt.dnd;
+using java.awt.@event;
+using java.awt.image;
+using java.beans;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.math;
+using java.net;
+using java.rmi;
+using java.rmi.registry;
+using java.rmi.server;
+using java.security;
+using java.security.cert;
+using java.security.spec;
+using java.sql;
+using java.text;
+using java.util;
+using java.util.jar;
+using java.util.zip;
+using javax.sound.midi;
+using javax.sound.midi.spi;
+using javax.sound.sampled;
+using javax.sound.sampled.spi;
+using javax.swing;
+using javax.swing.border;
+using javax.swing.colorchooser;
+using javax.swing.@event;
+using javax.swing.filechooser;
+using javax.swing.plaf;
+using javax.swing.plaf.basic;
+using javax.swing.plaf.metal;
+using javax.swing.plaf.multi;
+using javax.swing.table;
+using javax.swing.text;
+using javax.swing.text.html;
+using javax.swing.text.html.parser;
+using javax.swing.text.rtf;
+using javax.swing.tree;
+using javax.swing.undo;
+namespace oracle.net.aso
+{
+	[com.ms.vjsharp.cor.JavaInterface]
+	public interface C10
+	{
+		/// <summary>
+		/// Constants f to z are consts compiled into callers. Their values are all distinct and do
+		/// not follow the order of their names.
+		/// </summary>
+		public const int f = (220);
+		public const int g = (256);
+		public const int h = (0);
+		public const int i = (4);
+		public const int j = (1);
+		public const int k = (223);
+		public const int l = (222);
+		public const int m = (128);
+		public const int n = (56);
+		public const int o = (2);
+		public const int p = (142);
+		public const int q = (141);
+		public const int r = (211);
+		public const int s = (210);
+		public const int t = (140);
+		public const int u = (40);
+		public const int v = (143);
+		public const int w = (3);
+		public const int x = (213);
+		public const int y = (212);
+		public const int z = (221);
+		
+		/// <summary>
+		/// a, c, d and e may throw oracle.net.aso.C06, recorded only in attributes that C# does not
+		/// check; b declares none.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/aso/C06;")]
+		void  a(sbyte[] param0, sbyte[] param1);
+		
+		int b();
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/aso/C06;")]
+		void  c(sbyte[] param0, sbyte[] param1);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/aso/C06;")]
+		sbyte[] d(sbyte[] param0);
+		
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/aso/C06;")]
+		sbyte[] e(sbyte[] param0);
+	}
+}

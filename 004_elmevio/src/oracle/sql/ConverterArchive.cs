@@ -1,0 +1,217 @@
+using System;
+using System.Runtime.CompilerServices;
+using com.ms.vjsharp.lang;
+using com.ms.vjsharp.cor;
+
+namespace oracle.sql
+{
+	/// <summary>
+	/// Writes serialized objects as named entries into a zip file and reads them back by entry
+	/// name, either from a file path or as a class resource.
+	/// </summary>
+	public class ConverterArchive
+	{
+		private System.String m_izipName;
+		private java.io.FileOutputStream m_ifStream;
+		private java.util.zip.ZipOutputStream m_izStream;
+		private java.io.InputStream m_riStream;
+		private java.util.zip.ZipFile m_rzipFile;
+		private static readonly System.String TEMPFILE;
+		
+		/// <summary>
+		/// Remembers the path even if opening fails, so openArchiveforRead can still use it; I/O
+		/// failures are swallowed and leave the streams null.
+		/// </summary>
+		public virtual void  openArchiveforInsert(System.String param0)
+		{
+			this.m_izipName = param0;
+			try
+			{
+				this.m_ifStream = new java.io.FileOutputStream(this.m_izipName);
+				this.m_izStream = new java.util.zip.ZipOutputStream(this.m_ifStream);
+				return ;
+			}
+			catch (java.io.FileNotFoundException)
+			{
+			}
+			catch (java.io.IOException)
+			{
+			}
+		}
+		
+		
+		
+		/// <summary>
+		/// Closes the zip stream before the file stream so the zip directory is written out before
+		/// the file is released.
+		/// </summary>
+		public virtual void  closeArchiveforInsert()
+		{
+			try
+			{
+				this.m_izStream.close();
+				this.m_ifStream.close();
+			}
+			catch (java.io.IOException)
+			{
+			}
+		}
+		
+		
+		/// <summary>
+		/// Each object gets its own entry named by param1; I/O failures are swallowed, so a failed
+		/// insert leaves no trace for the caller.
+		/// </summary>
+		public virtual void  insertObj(System.Object param0, System.String param1)
+		{
+			java.util.zip.ZipEntry entry = new java.util.zip.ZipEntry(param1);
+			java.io.ObjectOutputStream objectStream;
+			try
+			{
+				this.m_izStream.putNextEntry(entry);
+				// A fresh ObjectOutputStream per entry writes its own stream header, which is what
+				// lets each entry be read back alone.
+				objectStream = new java.io.ObjectOutputStream(this.m_izStream);
+				objectStream.writeObject(param0);
+				// Flush before closeEntry so the buffered object bytes land inside this entry and
+				// not the next one.
+				objectStream.flush();
+				this.m_izStream.closeEntry();
+			}
+			catch (java.io.IOException)
+			{
+			}
+		}
+		
+		
+		
+		/// <summary>
+		/// Opens the file set by openArchiveforInsert; a failure prints the trace and ends the
+		/// whole process.
+		/// </summary>
+		public virtual void  openArchiveforRead()
+		{
+			try
+			{
+				this.m_rzipFile = new java.util.zip.ZipFile(this.m_izipName);
+			}
+			catch (java.io.IOException exception)
+			{
+				exception.printStackTrace();
+				java.lang.System.exit(0);
+			}
+		}
+		
+		
+		
+		public virtual void  closeArchiveforRead()
+		{
+			try
+			{
+				this.m_rzipFile.close();
+			}
+			catch (java.io.IOException exception)
+			{
+				exception.printStackTrace();
+				java.lang.System.exit(0);
+			}
+		}
+		
+		
+		/// <summary>
+		/// Loads a serialized object from a class-relative resource, not from the archive file;
+		/// returns null when the resource is missing or cannot be deserialized.
+		/// </summary>
+		public virtual System.Object readObj(System.String param0)
+		{
+			java.net.URL resource = com.ms.vjsharp.lang.ObjectImpl.getClass(this).getResource(param0);
+			System.Object result;
+			if (resource == null)
+			{
+				result = null;
+			}
+			else
+			{
+				try
+				{
+					java.io.InputStream inputStream = resource.openStream();
+					java.io.ObjectInputStream objectStream = new java.io.ObjectInputStream(inputStream);
+					result = objectStream.readObject();
+				}
+				catch (java.io.IOException)
+				{
+					result = null;
+				}
+				catch (java.lang.ClassNotFoundException)
+				{
+					result = null;
+				}
+			}
+			return result;
+		}
+		
+		
+		/// <summary>
+		/// Scans the zip at path param0 for the first entry named param1 and deserializes it;
+		/// returns null if none matches or on any I/O or class error.
+		/// </summary>
+		public virtual System.Object readObj(System.String param0, System.String param1)
+		{
+			System.Object result;
+			try
+			{
+				java.io.FileInputStream fileStream = new java.io.FileInputStream(param0);
+				java.util.zip.ZipInputStream zipInputStream = new java.util.zip.ZipInputStream(fileStream);
+				System.Object found;
+				// The loop stops on the first match or when available() reports the end of the
+				// stream.
+				for (found = null; zipInputStream.available() != 0; )
+				{
+					java.util.zip.ZipEntry nextEntry = zipInputStream.getNextEntry();
+					if (nextEntry != null && nextEntry.getName().Equals(param1))
+					{
+						java.io.ObjectInputStream objectStream = new java.io.ObjectInputStream(zipInputStream);
+						found = objectStream.readObject();
+						break;
+					}
+				}
+				// On exceptions this close is skipped and the file stream stays open.
+				zipInputStream.close();
+				result = found;
+			}
+			catch (java.io.IOException)
+			{
+				result = null;
+			}
+			catch (java.lang.ClassNotFoundException)
+			{
+				result = null;
+			}
+			return result;
+		}
+		
+        
+		[JavaFlags(4227072)]
+		public override System.String ToString()
+		{
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
+		}
+		
+		
+		[JavaFlags(4227076), JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		public virtual Object MemberwiseClone()
+		{
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+		public ConverterArchive()
+		{
+		}
+		
+		static ConverterArchive()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(com.ms.vjsharp.lang.ObjectImpl).TypeHandle);
+            TEMPFILE = "gsstemp.zip";
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace ocean.common
+{
+	/// <summary>
+	/// Schedules a Proc to run, possibly later and on another thread.
+	/// </summary>
+	public interface ProcDispatcher
+	{
+		void postProc(Proc proc);
+	}
+}

@@ -1,0 +1,429 @@
+using System;
+using com.ms.vjsharp.lang;
+using ocean.common;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using schema.runtime.datatypes;
+using schema.runtime.types;
+using schema.valmetix.common;
+using schema.valmetix.helpers;
+using schema.valmetix.intf;
+using schema.valmetix.mapping;
+using schema.valmetix.xmlout;
+using Type = schema.runtime.types.Type;
+
+namespace schema.valmetix.writer
+{
+	/// <summary>
+	/// Writes a schema traverser as nested XML elements, with attribute-mapped fields before
+	/// element-mapped fields inside each record.
+	/// </summary>
+	public class ValmeTixWriter
+	{
+		private readonly ConverterCol converters;
+		
+		public static ValmeTixWriter create(ConverterCol converters)
+		{
+			ValmeTixWriter result = new ValmeTixWriter(converters);
+			return result;
+		}
+		
+		private ValmeTixWriter(ConverterCol converters)
+		{
+			this.converters = converters;
+		}
+		
+		/// <summary>
+		/// The root element is named after the mapped type, and the whole value is written as its
+		/// body.
+		/// </summary>
+		public virtual void writeXmlRoot(XMLOutput out_Renamed, TypeExt type, SchemaTraverser obj)
+		{
+			ValmeTixWriter _this = this;
+			String command_typeName = XmlMapping.mapType(type);
+			MyXmlOut.XmlElem command_rootElem = MyXmlOut.create(out_Renamed, command_typeName);
+			_this.writeXml(command_rootElem.getBody(), type, obj);
+			command_rootElem.close();
+		}
+		
+		/// <summary>
+		/// A registered converter for the type takes priority over the structural kind, so a
+		/// converted record or array becomes plain text.
+		/// </summary>
+		private void writeXml(MyXmlOut.XmlBody out_Renamed, TypeExt type, SchemaTraverser obj)
+		{
+			ValmeTixWriter _this = this;
+			Converter c;
+			if ((c = ConvUtils.tryGetConverter(type,converters)) != null)
+			{
+				String text = c.convertToText(obj);
+				out_Renamed.text(text);
+			}
+			else if (obj.schemaIsArray())
+			{
+				_this.writeArrayOrDict(out_Renamed, type, obj.schemaArrayTrav());
+			}
+			else if (obj.schemaIsStruct())
+			{
+				_this.writeStruct(out_Renamed, type, obj.schemaStructTrav());
+			}
+			else if (obj.schemaIsVariant())
+			{
+				_this.writeVariant(out_Renamed, type, obj.schemaVariantTrav());
+			}
+			else if (obj.schemaIsSimple())
+			{
+				_this.writePrimitive(out_Renamed, type, obj.schemaSimpleTrav());
+			}
+			else
+			{
+				throw Err.err();
+			}
+		}
+		
+		/// <summary>
+		/// A binary value is wrapped in a "smallblob" element; any other simple value here means
+		/// the schema and traverser disagree.
+		/// </summary>
+		private void writeBinary(MyXmlOut.XmlBody out_Renamed, SimpleVal val)
+		{
+			ValmeTixWriter _this = this;
+			if (!val.isBinary())
+				throw _this.travMismatch();
+			SchemaBinary b = val.asBinary();
+			MyXmlOut.XmlElem blob = out_Renamed.createElem("smallblob");
+			PrimitiveWriter.writeBinary(blob.getBody(), b);
+			blob.close();
+		}
+		
+		/// <summary>
+		/// The type must be primitive and carry a type hint; the hint, not the runtime value,
+		/// decides between binary and string output.
+		/// </summary>
+		private void writePrimitive(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, SimpleVal val)
+		{
+			ValmeTixWriter _this = this;
+			PrimitiveTypeHint hint = typeExt.getJavaHints().tryGetType();
+			Err.ensure(typeExt.getType().isPrimitive());
+			Err.ensure(hint != null);
+			if (hint.isBinary())
+			{
+				_this.writeBinary(out_Renamed, val);
+			}
+			else if (hint.isJava())
+			{
+				String _str = StringConverter.convertToString(val);
+				out_Renamed.text(_str);
+			}
+			else if (hint.isImmRef())
+			{
+				throw Err.err("invalid schema - immref is unserializable");
+			}
+			else
+			{
+				throw Err.err();
+			}
+		}
+		
+		/// <summary>
+		/// A variant becomes one element named after its label; a label with no value yields an
+		/// empty element.
+		/// </summary>
+		private void writeVariant(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, VariantTraverser trav)
+		{
+			ValmeTixWriter _this = this;
+			String variantName = trav.getVariantName();
+			VariantLabel variant = _this.figureVariant(variantName, typeExt);
+			String variantLabel = XmlMapping.mapLabel(variant);
+			MyXmlOut.XmlElem e = out_Renamed.createElem(variantLabel);
+			SchemaTraverser valueTrav = trav.tryGetValue();
+			if (valueTrav != null)
+			{
+				TypeExt t = _this.figureType(variant, typeExt);
+				_this.writeXml(e.getBody(), t, valueTrav);
+			}
+			e.close();
+		}
+		
+		/// <summary>
+		/// A label with no declared type cannot hold a value, so a present value under such a label
+		/// counts as a mismatch.
+		/// </summary>
+		private TypeExt figureType(VariantLabel variant, TypeExt typeExt)
+		{
+			ValmeTixWriter _this = this;
+			String typeName = variant.tryGetType();
+			if (typeName == null)
+			{
+				throw _this.travMismatch();
+			}
+			TypeExt t = typeExt.resolveType(typeName);
+			return t;
+		}
+		
+		/// <summary>
+		/// Labels are compared exactly and the first match wins; an unknown label throws a
+		/// mismatch.
+		/// </summary>
+		private VariantLabel figureVariant(String label, TypeExt typeExt)
+		{
+			ValmeTixWriter _this = this;
+			Type type = typeExt.getType();
+			if (!type.isVariant())
+			{
+				throw _this.travMismatch();
+			}
+			VariantLabelArray variants = type.asVariant();
+			for (int i = 0; i < variants.size(); i++)
+			{
+				if (StringImpl.equals(variants.get(i).getLabel(), label))
+				{
+					return variants.get(i);
+				}
+			}
+			throw _this.travMismatch();
+		}
+		
+		/// <summary>
+		/// Two passes are needed because attributes can only be written while the start tag is
+		/// still open, before any child content.
+		/// </summary>
+		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav)
+		{
+			ValmeTixWriter _this = this;
+			_this.writeStruct(out_Renamed, typeExt, trav, true);
+			_this.writeStruct(out_Renamed, typeExt, trav, false);
+		}
+		
+		/// <summary>
+		/// Each field is written in exactly one of the two passes, depending on whether its type
+		/// maps to an attribute.
+		/// </summary>
+		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav, bool attrsWriteMode)
+		{
+			ValmeTixWriter _this = this;
+			Type type = typeExt.getType();
+			if (!type.isStruct())
+				throw _this.travMismatch();
+			FieldArray flds = type.asStruct();
+			for (int i = 0; i < flds.size(); i++)
+			{
+				Field fld = flds.get(i);
+				TypeExt fldType = typeExt.resolveType(fld.getType());
+				String field_xmlName = XmlMapping.mapField(fld);
+				if (XmlMapping.mapsToAttr(fldType))
+				{
+					if (attrsWriteMode)
+					{
+						_this.writeFieldInAttr(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+					}
+				}
+				else if (!attrsWriteMode)
+				{
+					_this.writeFieldInElem(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+				}
+			}
+		}
+		
+		/// <summary>
+		/// An inlined field writes its value straight into the parent body with no wrapper element,
+		/// and its value must not be null. Other fields are left out when they are default or
+		/// absent.
+		/// </summary>
+		private void writeFieldInElem(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
+		{
+			ValmeTixWriter _this = this;
+			if (XmlMapping.isInlined(fld, fldType))
+			{
+				Err.errN(fieldValue);
+				_this.writeXml(out_Renamed, fldType, fieldValue);
+			}
+			else if (!isDefault && fieldValue != null)
+			{
+				MyXmlOut.XmlElem elem = out_Renamed.createElem(xmlName);
+				_this.writeXml(elem.getBody(), fldType, fieldValue);
+				elem.close();
+			}
+		}
+		
+		/// <summary>
+		/// Default or absent values produce no attribute, so a reader sees them as missing, not
+		/// empty.
+		/// </summary>
+		private void writeFieldInAttr(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
+		{
+			ValmeTixWriter _this = this;
+			if (!isDefault && fieldValue != null)
+			{
+				String text = _this.convertToString(fldType, fieldValue);
+				out_Renamed.attr(xmlName, text);
+			}
+		}
+		
+		/// <summary>
+		/// Attributes can hold only text: records, arrays and variants throw unless a converter is
+		/// registered for the type.
+		/// </summary>
+		private String convertToString(TypeExt type, SchemaTraverser obj)
+		{
+			ValmeTixWriter _this = this;
+			Converter c;
+			String result;
+			if ((c = ConvUtils.tryGetConverter(type,converters)) != null)
+			{
+				result = c.convertToText(obj);
+			}
+			else if (obj.schemaIsArray() || obj.schemaIsStruct() || obj.schemaIsVariant())
+			{
+				throw Err.err("Type " + type.getName() + " cannot be written as plain text.");
+			}
+			else if (obj.schemaIsSimple())
+			{
+				result = StringConverter.convertToString(obj.schemaSimpleTrav());
+			}
+			else
+			{
+				throw Err.err();
+			}
+			return result;
+		}
+		
+		/// <summary>
+		/// Dictionaries with an external key are checked first, before the alias, primitive, struct
+		/// and variant kinds are rejected.
+		/// </summary>
+		private void writeArrayOrDict(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, ArrayTraverser traverser)
+		{
+			ValmeTixWriter _this = this;
+			Type type = typeExt.getType();
+			if (type.isDictExtKey())
+			{
+				_this.writeDictExtKey(out_Renamed, typeExt.resolveType(type.asDictExtKey()), traverser);
+				return;
+			}
+			if (type.isAlias() || type.isExtern() || type.isPrimitive() || type.isStruct() || type.isVariant())
+				throw _this.travMismatch();
+			if (type.isArray())
+			{
+				TypeExt elem = typeExt.resolveType(type.asArray());
+				if (typeExt.getJavaHints().isDict())
+				{
+					_this.writeDict(out_Renamed, elem, typeExt.getJavaHints().tryGetDictKey(), traverser);
+				}
+				else
+				{
+					_this.writeArray(out_Renamed, elem, traverser);
+				}
+			}
+			else
+			{
+				throw Err.err();
+			}
+		}
+		
+		/// <summary>
+		/// Each array item becomes its own element, named after the element type.
+		/// </summary>
+		private void writeArray(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
+		{
+			ValmeTixWriter _this = this;
+			String elemXmlName = XmlMapping.mapType(elemType);
+			MyXmlOut.XmlElemStream strm = out_Renamed.createStream(elemXmlName);
+			while (trav.hasNext())
+			{
+				MyXmlOut.XmlElem e = strm.createElem();
+				_this.writeXml(e.getBody(), elemType, trav.next());
+				e.close();
+			}
+		}
+		
+		/// <summary>
+		/// Each entry becomes an "elem" element, with its key in a "key" attribute and the entry
+		/// value as the body.
+		/// </summary>
+		private void writeDictExtKey(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
+		{
+			ValmeTixWriter _this = this;
+			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
+			while (trav.hasNext())
+			{
+				SchemaTraverser arrayElem = trav.next();
+				Err.ensure(arrayElem.schemaIsDictExtKey());
+				DictExtKeyElemTraverser elemTrav = arrayElem.schemaDictExtKeyTrav();
+				MyXmlOut.XmlElem e = strm.createElem();
+				MyXmlOut.XmlBody elemBody = e.getBody();
+				elemBody.attr("key", elemTrav.getKey());
+				_this.writeXml(elemBody, elemType, elemTrav.getEntry());
+				e.close();
+			}
+		}
+		
+		/// <summary>
+		/// Each record becomes an "elem" element and is written in two passes, attributes first and
+		/// then elements, as records are.
+		/// </summary>
+		private void writeDict(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, DictKey key, ArrayTraverser trav)
+		{
+			ValmeTixWriter _this = this;
+			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
+			while (trav.hasNext())
+			{
+				MyXmlOut.XmlElem e = strm.createElem();
+				SchemaTraverser record = trav.next();
+				MyXmlOut.XmlBody elemOut = e.getBody();
+				_this.writeDictElem(elemOut, elemType, key.getName(), record, true);
+				_this.writeDictElem(elemOut, elemType, key.getName(), record, false);
+				e.close();
+			}
+		}
+		
+		/// <summary>
+		/// The field whose name matches the dictionary key, ignoring case, is written under the
+		/// name "key" in place of its mapped name.
+		/// </summary>
+		private void writeDictElem(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, String keyFieldName, SchemaTraverser obj, bool attrsWriteMode)
+		{
+			ValmeTixWriter _this = this;
+			if (!obj.schemaIsStruct())
+			{
+				throw Err.err("Dictionary element must be a record");
+			}
+			StructTraverser trav = obj.schemaStructTrav();
+			Type type = typeExt.getType();
+			if (!type.isStruct())
+				throw _this.travMismatch();
+			FieldArray flds = type.asStruct();
+			for (int i = 0; i < flds.size(); i++)
+			{
+				Field fld = flds.get(i);
+				TypeExt fieldType = typeExt.resolveType(fld.getType());
+				String xmlName;
+				if (StringImpl.equalsIgnoreCase(fld.getName(), keyFieldName))
+				{
+					xmlName = "key";
+				}
+				else
+				{
+					xmlName = XmlMapping.mapField(fld);
+				}
+				if (XmlMapping.mapsToAttr(fieldType))
+				{
+					if (attrsWriteMode)
+					{
+						_this.writeFieldInAttr(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+					}
+				}
+				else if (!attrsWriteMode)
+				{
+					_this.writeFieldInElem(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+				}
+			}
+		}
+		
+		private java.lang.Error travMismatch()
+		{
+			java.lang.Error t = Err.err("Mismatch between meta-schema and traverser");
+			return t;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using com.ms.vjsharp.net;
+using java.awt;
+using java.net;
+using java.io;
+using java.awt.image;
+
+namespace zalvoza.ocean.net {
+public class SocketUtils
+{
+    /// <summary>
+    /// The body is empty, so the socket is left unchanged.
+    /// </summary>
+    public static void setKeepAlive(Socket s, bool keepAlive)
+    {
+    }
+}
+}
