@@ -1,0 +1,60 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl.intf.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class DialogParams : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl.intf.types.query.DialogParams EMPTY = new DialogParams();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private DialogParams(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public DialogParams() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(DialogParams obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is DialogParams && eq((DialogParams) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl.intf.types.query.DialogParams add(elmevio.odl.intf.types.query.DialogParam elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new DialogParams(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.query.DialogParam get(int ix) {
+      return (elmevio.odl.intf.types.query.DialogParam) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

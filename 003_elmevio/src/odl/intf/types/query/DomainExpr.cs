@@ -1,0 +1,153 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl.intf.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class DomainExpr : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = 749133049;
+
+    private int hash;
+
+    private readonly int variant;
+
+    private readonly object value;
+
+    private DomainExpr(int variant, object value) {
+      hash = 0;
+      schema.runtime.err.SchemaException.ensure(value != null);
+      this.variant = variant;
+      this.value = value;
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr createLink(elmevio.odl.intf.types.query.LinkExpr value) {
+      return new DomainExpr(0, value);
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr createAll(elmevio.odl.intf.types.erschema.EntityRef value) {
+      return new DomainExpr(1, value);
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr createWhere(elmevio.odl.intf.types.query.WhereDomain value) {
+      return new DomainExpr(2, value);
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr createUserFunct(elmevio.odl.intf.types.query.UserFunct value) {
+      return new DomainExpr(3, value);
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr mkLink(elmevio.odl.intf.types.query.EnvRef envRef, elmevio.odl.intf.types.query.LinkPath linkPath) {
+      return createLink(elmevio.odl.intf.types.query.LinkExpr.create(envRef, linkPath));
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr mkWhere(elmevio.odl.intf.types.erschema.EntityRef entity, elmevio.odl.intf.types.query.ValueExpr condition) {
+      return createWhere(elmevio.odl.intf.types.query.WhereDomain.create(entity, condition));
+    }
+
+    public static elmevio.odl.intf.types.query.DomainExpr mkUserFunct(elmevio.odl.intf.types.erschema.FunctionRef name, elmevio.odl.intf.types.query.ValueExprs args) {
+      return createUserFunct(elmevio.odl.intf.types.query.UserFunct.create(name, args));
+    }
+
+    public virtual bool isLink() {
+      return variant == 0;
+    }
+
+    public virtual elmevio.odl.intf.types.query.LinkExpr asLink() {
+      schema.runtime.err.SchemaException.ensure(isLink());
+      return (elmevio.odl.intf.types.query.LinkExpr) value;
+    }
+
+    public virtual bool isAll() {
+      return variant == 1;
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.EntityRef asAll() {
+      schema.runtime.err.SchemaException.ensure(isAll());
+      return (elmevio.odl.intf.types.erschema.EntityRef) value;
+    }
+
+    public virtual bool isWhere() {
+      return variant == 2;
+    }
+
+    public virtual elmevio.odl.intf.types.query.WhereDomain asWhere() {
+      schema.runtime.err.SchemaException.ensure(isWhere());
+      return (elmevio.odl.intf.types.query.WhereDomain) value;
+    }
+
+    public virtual bool isUserFunct() {
+      return variant == 3;
+    }
+
+    public virtual elmevio.odl.intf.types.query.UserFunct asUserFunct() {
+      schema.runtime.err.SchemaException.ensure(isUserFunct());
+      return (elmevio.odl.intf.types.query.UserFunct) value;
+    }
+
+    public virtual void match() {
+      if (!isLink() && !isAll() && !isWhere() && !isUserFunct()) {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public virtual void matchUnpack() {
+      if (isLink()) {
+        asLink();
+      } else if (isAll()) {
+        asAll();
+      } else if (isWhere()) {
+        asWhere();
+      } else if (isUserFunct()) {
+        asUserFunct();
+      } else {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public override string ToString() {
+      string name;
+      if (isLink()) {
+        name = new java.lang.StringBuffer().append("link(").append((object) asLink()).append(")").ToString();
+      } else if (isAll()) {
+        name = new java.lang.StringBuffer().append("all(").append((object) asAll()).append(")").ToString();
+      } else if (isWhere()) {
+        name = new java.lang.StringBuffer().append("where(").append((object) asWhere()).append(")").ToString();
+      } else if (isUserFunct()) {
+        name = new java.lang.StringBuffer().append("userFunct(").append((object) asUserFunct()).append(")").ToString();
+      } else {
+        throw schema.runtime.err.SchemaException.err();
+      }
+      return name;
+    }
+
+    public virtual bool eq(DomainExpr obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value));
+    }
+
+    public override bool Equals(object obj) {
+      return obj is DomainExpr && eq((DomainExpr) obj);
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = variant * (variant - 79) + 1601;
+        if (value != null) {
+          h ^= value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+        } else {
+          h ^= TYPE_HASH;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

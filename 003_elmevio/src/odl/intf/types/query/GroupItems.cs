@@ -1,0 +1,65 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl.intf.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class GroupItems : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl.intf.types.query.GroupItems EMPTY = new GroupItems();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private GroupItems(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public GroupItems() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(GroupItems obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is GroupItems && eq((GroupItems) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl.intf.types.query.GroupItems add(elmevio.odl.intf.types.query.GroupItem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new GroupItems(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.query.GroupItems put(int i, elmevio.odl.intf.types.query.GroupItem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new GroupItems(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.query.GroupItem get(int ix) {
+      return (elmevio.odl.intf.types.query.GroupItem) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

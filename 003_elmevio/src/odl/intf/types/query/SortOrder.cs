@@ -1,0 +1,65 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl.intf.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class SortOrder : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl.intf.types.query.SortOrder EMPTY = new SortOrder();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private SortOrder(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public SortOrder() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(SortOrder obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is SortOrder && eq((SortOrder) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl.intf.types.query.SortOrder add(elmevio.odl.intf.types.query.OrderExpr elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new SortOrder(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.query.SortOrder put(int i, elmevio.odl.intf.types.query.OrderExpr elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new SortOrder(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.query.OrderExpr get(int ix) {
+      return (elmevio.odl.intf.types.query.OrderExpr) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

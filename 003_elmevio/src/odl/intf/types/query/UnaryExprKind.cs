@@ -1,0 +1,226 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl.intf.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UnaryExprKind : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = 1487967576;
+
+    private int hash;
+
+    private static readonly UnaryExprKind CONST_NEG = new UnaryExprKind(0);
+
+    private static readonly UnaryExprKind CONST_NOT = new UnaryExprKind(1);
+
+    private static readonly UnaryExprKind CONST_STRLEN = new UnaryExprKind(2);
+
+    private static readonly UnaryExprKind CONST_TOSTRING = new UnaryExprKind(3);
+
+    private static readonly UnaryExprKind CONST_ROUND = new UnaryExprKind(4);
+
+    private static readonly UnaryExprKind CONST_TODECIMAL = new UnaryExprKind(5);
+
+    private static readonly UnaryExprKind CONST_TOINTEGER = new UnaryExprKind(6);
+
+    private static readonly UnaryExprKind CONST_ISNULL = new UnaryExprKind(8);
+
+    private static readonly UnaryExprKind CONST_EXTRACTDATE = new UnaryExprKind(9);
+
+    private static readonly UnaryExprKind CONST_EXTRACTTIME = new UnaryExprKind(10);
+
+    private readonly int variant;
+
+    private readonly object value;
+
+    private UnaryExprKind(int variant) {
+      hash = 0;
+      this.variant = variant;
+      value = null;
+    }
+
+    private UnaryExprKind(int variant, object value) {
+      hash = 0;
+      schema.runtime.err.SchemaException.ensure(value != null);
+      this.variant = variant;
+      this.value = value;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createNeg() {
+      return CONST_NEG;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createNot() {
+      return CONST_NOT;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createStrLen() {
+      return CONST_STRLEN;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createToString() {
+      return CONST_TOSTRING;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createRound() {
+      return CONST_ROUND;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createToDecimal() {
+      return CONST_TODECIMAL;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createToInteger() {
+      return CONST_TOINTEGER;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createDatePart(elmevio.odl.intf.types.query.DatePart value) {
+      return new UnaryExprKind(7, value);
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createIsNull() {
+      return CONST_ISNULL;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createExtractDate() {
+      return CONST_EXTRACTDATE;
+    }
+
+    public static elmevio.odl.intf.types.query.UnaryExprKind createExtractTime() {
+      return CONST_EXTRACTTIME;
+    }
+
+    public virtual bool isNeg() {
+      return variant == 0;
+    }
+
+    public virtual bool isNot() {
+      return variant == 1;
+    }
+
+    public virtual bool isStrLen() {
+      return variant == 2;
+    }
+
+    public virtual bool isToString() {
+      return variant == 3;
+    }
+
+    public virtual bool isRound() {
+      return variant == 4;
+    }
+
+    public virtual bool isToDecimal() {
+      return variant == 5;
+    }
+
+    public virtual bool isToInteger() {
+      return variant == 6;
+    }
+
+    public virtual bool isDatePart() {
+      return variant == 7;
+    }
+
+    public virtual elmevio.odl.intf.types.query.DatePart asDatePart() {
+      schema.runtime.err.SchemaException.ensure(isDatePart());
+      return (elmevio.odl.intf.types.query.DatePart) value;
+    }
+
+    public virtual bool isIsNull() {
+      return variant == 8;
+    }
+
+    public virtual bool isExtractDate() {
+      return variant == 9;
+    }
+
+    public virtual bool isExtractTime() {
+      return variant == 10;
+    }
+
+    public virtual void match() {
+      if (!isNeg() && !isNot() && !isStrLen() && !isToString() && !isRound() && !isToDecimal() && !isToInteger() && !isDatePart() && !isIsNull() && !isExtractDate() && !isExtractTime()) {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public virtual void matchUnpack() {
+      if (isNeg()) {
+      } else if (isNot()) {
+      } else if (isStrLen()) {
+      } else if (isToString()) {
+      } else if (isRound()) {
+      } else if (isToDecimal()) {
+      } else if (isToInteger()) {
+      } else if (isDatePart()) {
+        asDatePart();
+      } else if (isIsNull()) {
+      } else if (isExtractDate()) {
+      } else if (isExtractTime()) {
+      } else {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public override string ToString() {
+      string name;
+      if (isNeg()) {
+        name = "neg";
+      } else if (isNot()) {
+        name = "not";
+      } else if (isStrLen()) {
+        name = "strLen";
+      } else if (isToString()) {
+        name = "toString";
+      } else if (isRound()) {
+        name = "round";
+      } else if (isToDecimal()) {
+        name = "toDecimal";
+      } else if (isToInteger()) {
+        name = "toInteger";
+      } else if (isDatePart()) {
+        name = new java.lang.StringBuffer().append("datePart(").append((object) asDatePart()).append(")").ToString();
+      } else if (isIsNull()) {
+        name = "isNull";
+      } else if (isExtractDate()) {
+        name = "extractDate";
+      } else if (isExtractTime()) {
+        name = "extractTime";
+      } else {
+        throw schema.runtime.err.SchemaException.err();
+      }
+      return name;
+    }
+
+    public virtual bool eq(UnaryExprKind obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value));
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UnaryExprKind && eq((UnaryExprKind) obj);
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = variant * (variant - 79) + 1601;
+        if (value != null) {
+          h ^= value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+        } else {
+          h ^= TYPE_HASH;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}
