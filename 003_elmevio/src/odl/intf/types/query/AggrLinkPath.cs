@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class AggrLinkPath : schema.runtime.datatypes.ImmObject {
+  public class AggrLinkPath : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "AggrLinkPath";
+
+    static AggrLinkPath() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1999321616;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new AggrLinkPath.FieldTraverser(this);
+    }
+
+    public static AggrLinkPath.Constr constructor() {
+      return new AggrLinkPath.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr linkPathConstrOrNull;
+
+      private elmevio.odl.intf.types.query.AggrFunction.Constr aggrKindConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath linkPathVal;
+
+      private elmevio.odl.intf.types.query.AggrFunction aggrKindVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        linkPathConstrOrNull = null;
+        aggrKindConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new AggrLinkPath.Constr.FieldConstr(this);
+      }
+
+      public virtual AggrLinkPath dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return AggrLinkPath.create(linkPathVal, aggrKindVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.AggrLinkPath.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.linkPathConstrOrNull);
+              owner.linkPathVal = owner.linkPathConstrOrNull.dispose();
+              owner.linkPathConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.aggrKindConstrOrNull);
+              owner.aggrKindVal = owner.aggrKindConstrOrNull.dispose();
+              owner.aggrKindConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.linkPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.linkPathConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.aggrKindConstrOrNull = elmevio.odl.intf.types.query.AggrFunction.constructor();
+              result = owner.aggrKindConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(AggrLinkPath.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.AggrLinkPath obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getLinkPath();
+            break;
+          case 1 :
+            result = obj.getAggrKind();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(AggrLinkPath obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class AttrValueExpr : schema.runtime.datatypes.ImmObject {
+  public class AttrValueExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "AttrValueExpr";
+
+    static AttrValueExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1780435979;
 
@@ -150,6 +162,173 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new AttrValueExpr.FieldTraverser(this);
+    }
+
+    public static AttrValueExpr.Constr constructor() {
+      return new AttrValueExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.EnvRef.Constr envRefConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.AttrRef.Constr attrRefConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr linkPathConstrOrNull;
+
+      private elmevio.odl.intf.types.datatypes.DataType.Constr typeConstrOrNull;
+
+      private elmevio.odl.intf.types.query.EnvRef envRefVal;
+
+      private elmevio.odl.intf.types.erschema.AttrRef attrRefVal;
+
+      private elmevio.odl.intf.types.query.LinkPath linkPathVal;
+
+      private elmevio.odl.intf.types.datatypes.DataType typeVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        envRefConstrOrNull = null;
+        attrRefConstrOrNull = null;
+        linkPathConstrOrNull = null;
+        typeConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new AttrValueExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual AttrValueExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return AttrValueExpr.create(envRefVal, attrRefVal, linkPathVal, typeVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.AttrValueExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.envRefConstrOrNull);
+              owner.envRefVal = owner.envRefConstrOrNull.dispose();
+              owner.envRefConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.attrRefConstrOrNull);
+              owner.attrRefVal = owner.attrRefConstrOrNull.dispose();
+              owner.attrRefConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.linkPathConstrOrNull);
+              owner.linkPathVal = owner.linkPathConstrOrNull.dispose();
+              owner.linkPathConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.typeConstrOrNull);
+              owner.typeVal = owner.typeConstrOrNull.dispose();
+              owner.typeConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.envRefConstrOrNull = elmevio.odl.intf.types.query.EnvRef.constructor();
+              result = owner.envRefConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.attrRefConstrOrNull = elmevio.odl.intf.types.erschema.AttrRef.constructor();
+              result = owner.attrRefConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.linkPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.linkPathConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.typeConstrOrNull = elmevio.odl.intf.types.datatypes.DataType.constructor();
+              result = owner.typeConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(AttrValueExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.AttrValueExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getEnvRef();
+            break;
+          case 1 :
+            result = obj.getAttrRef();
+            break;
+          case 2 :
+            result = obj.getLinkPath();
+            break;
+          case 3 :
+            result = obj.getType();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(AttrValueExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

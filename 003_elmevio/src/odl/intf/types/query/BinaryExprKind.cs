@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class BinaryExprKind : schema.runtime.datatypes.ImmObject {
+  public class BinaryExprKind : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "BinaryExprKind";
+
+    static BinaryExprKind() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 907743850;
 
@@ -255,6 +267,226 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new BinaryExprKind.ChoiceTraverser(this);
+    }
+
+    public static BinaryExprKind.Constr constructor() {
+      return new BinaryExprKind.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.CmpExprKind.Constr cmpConstr;
+
+      private elmevio.odl.intf.types.query.DatePart.Constr dateDiffConstr;
+
+      private elmevio.odl.intf.types.query.DatePart.Constr dateAddConstr;
+
+      private elmevio.odl.intf.types.query.BinaryExprKind resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        cmpConstr = null;
+        dateDiffConstr = null;
+        dateAddConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new BinaryExprKind.Constr.ChoiceConstr(this);
+      }
+
+      public virtual BinaryExprKind dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.BinaryExprKind.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "cmp")) {
+            owner.chosen = 7;
+            owner.cmpConstr = elmevio.odl.intf.types.query.CmpExprKind.constructor();
+            result = owner.cmpConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "dateDiff")) {
+            owner.chosen = 11;
+            owner.dateDiffConstr = elmevio.odl.intf.types.query.DatePart.constructor();
+            result = owner.dateDiffConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "dateAdd")) {
+            owner.chosen = 12;
+            owner.dateAddConstr = elmevio.odl.intf.types.query.DatePart.constructor();
+            result = owner.dateAddConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "add")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "sub")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "mul")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "div")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "and")) {
+            owner.chosen = 4;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "or")) {
+            owner.chosen = 5;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "nvl")) {
+            owner.chosen = 6;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "strPrefix")) {
+            owner.chosen = 8;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "strSuffix")) {
+            owner.chosen = 9;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "strPos")) {
+            owner.chosen = 10;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createAdd();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createSub();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createMul();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createDiv();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createAnd();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createOr();
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createNvl();
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createCmp(owner.cmpConstr.dispose());
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createStrPrefix();
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createStrSuffix();
+              break;
+            case 10 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createStrPos();
+              break;
+            case 11 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createDateDiff(owner.dateDiffConstr.dispose());
+              break;
+            case 12 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.BinaryExprKind.createDateAdd(owner.dateAddConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(BinaryExprKind.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.BinaryExprKind obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isAdd()) {
+          value = null;
+        } else if (obj.isSub()) {
+          value = null;
+        } else if (obj.isMul()) {
+          value = null;
+        } else if (obj.isDiv()) {
+          value = null;
+        } else if (obj.isAnd()) {
+          value = null;
+        } else if (obj.isOr()) {
+          value = null;
+        } else if (obj.isNvl()) {
+          value = null;
+        } else if (obj.isCmp()) {
+          value = obj.asCmp();
+        } else if (obj.isStrPrefix()) {
+          value = null;
+        } else if (obj.isStrSuffix()) {
+          value = null;
+        } else if (obj.isStrPos()) {
+          value = null;
+        } else if (obj.isDateDiff()) {
+          value = obj.asDateDiff();
+        } else if (obj.isDateAdd()) {
+          value = obj.asDateAdd();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isAdd()) {
+          name = "add";
+        } else if (obj.isSub()) {
+          name = "sub";
+        } else if (obj.isMul()) {
+          name = "mul";
+        } else if (obj.isDiv()) {
+          name = "div";
+        } else if (obj.isAnd()) {
+          name = "and";
+        } else if (obj.isOr()) {
+          name = "or";
+        } else if (obj.isNvl()) {
+          name = "nvl";
+        } else if (obj.isCmp()) {
+          name = "cmp";
+        } else if (obj.isStrPrefix()) {
+          name = "strPrefix";
+        } else if (obj.isStrSuffix()) {
+          name = "strSuffix";
+        } else if (obj.isStrPos()) {
+          name = "strPos";
+        } else if (obj.isDateDiff()) {
+          name = "dateDiff";
+        } else if (obj.isDateAdd()) {
+          name = "dateAdd";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(BinaryExprKind obj) {
+        this.obj = obj;
+      }
     }
   }
 }

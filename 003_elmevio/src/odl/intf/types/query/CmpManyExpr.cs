@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class CmpManyExpr : schema.runtime.datatypes.ImmObject {
+  public class CmpManyExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "CmpManyExpr";
+
+    static CmpManyExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -444148678;
 
@@ -176,6 +188,190 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new CmpManyExpr.FieldTraverser(this);
+    }
+
+    public static CmpManyExpr.Constr constructor() {
+      return new CmpManyExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr valueExprConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ForExpr.Constr iterConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr exprConstrOrNull;
+
+      private elmevio.odl.intf.types.query.CmpExprKind.Constr cmpKindConstrOrNull;
+
+      private elmevio.odl.intf.types.query.CmpManyKind.Constr kindConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr valueExprVal;
+
+      private elmevio.odl.intf.types.query.ForExpr iterVal;
+
+      private elmevio.odl.intf.types.query.ValueExpr exprVal;
+
+      private elmevio.odl.intf.types.query.CmpExprKind cmpKindVal;
+
+      private elmevio.odl.intf.types.query.CmpManyKind kindVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        valueExprConstrOrNull = null;
+        iterConstrOrNull = null;
+        exprConstrOrNull = null;
+        cmpKindConstrOrNull = null;
+        kindConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new CmpManyExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual CmpManyExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return CmpManyExpr.create(valueExprVal, iterVal, exprVal, cmpKindVal, kindVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.CmpManyExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.valueExprConstrOrNull);
+              owner.valueExprVal = owner.valueExprConstrOrNull.dispose();
+              owner.valueExprConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.iterConstrOrNull);
+              owner.iterVal = owner.iterConstrOrNull.dispose();
+              owner.iterConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.cmpKindConstrOrNull);
+              owner.cmpKindVal = owner.cmpKindConstrOrNull.dispose();
+              owner.cmpKindConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.kindConstrOrNull);
+              owner.kindVal = owner.kindConstrOrNull.dispose();
+              owner.kindConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.valueExprConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.valueExprConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.iterConstrOrNull = elmevio.odl.intf.types.query.ForExpr.constructor();
+              result = owner.iterConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.exprConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.cmpKindConstrOrNull = elmevio.odl.intf.types.query.CmpExprKind.constructor();
+              result = owner.cmpKindConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.kindConstrOrNull = elmevio.odl.intf.types.query.CmpManyKind.constructor();
+              result = owner.kindConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 5);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(CmpManyExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.CmpManyExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getValueExpr();
+            break;
+          case 1 :
+            result = obj.getIter();
+            break;
+          case 2 :
+            result = obj.getExpr();
+            break;
+          case 3 :
+            result = obj.getCmpKind();
+            break;
+          case 4 :
+            result = obj.getKind();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(CmpManyExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class DatePart : schema.runtime.datatypes.ImmObject {
+  public class DatePart : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "DatePart";
+
+    static DatePart() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1857266913;
 
@@ -163,6 +175,155 @@ namespace elmevio.odl.intf.types.query {
 
     public override int GetHashCode() {
       return variant * (variant - 79) + 1601 ^ TYPE_HASH;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new DatePart.ChoiceTraverser(this);
+    }
+
+    public static DatePart.Constr constructor() {
+      return new DatePart.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.DatePart resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new DatePart.Constr.ChoiceConstr(this);
+      }
+
+      public virtual DatePart dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.DatePart.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "year")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "quarter")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "month")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "dayofyear")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "day")) {
+            owner.chosen = 4;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "week")) {
+            owner.chosen = 5;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "hour")) {
+            owner.chosen = 6;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "minute")) {
+            owner.chosen = 7;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "second")) {
+            owner.chosen = 8;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "milis")) {
+            owner.chosen = 9;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createYear();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createQuarter();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createMonth();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createDayofyear();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createDay();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createWeek();
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createHour();
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createMinute();
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createSecond();
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DatePart.createMilis();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(DatePart.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.DatePart obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        return null;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isYear()) {
+          name = "year";
+        } else if (obj.isQuarter()) {
+          name = "quarter";
+        } else if (obj.isMonth()) {
+          name = "month";
+        } else if (obj.isDayofyear()) {
+          name = "dayofyear";
+        } else if (obj.isDay()) {
+          name = "day";
+        } else if (obj.isWeek()) {
+          name = "week";
+        } else if (obj.isHour()) {
+          name = "hour";
+        } else if (obj.isMinute()) {
+          name = "minute";
+        } else if (obj.isSecond()) {
+          name = "second";
+        } else if (obj.isMilis()) {
+          name = "milis";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(DatePart obj) {
+        this.obj = obj;
+      }
     }
   }
 }

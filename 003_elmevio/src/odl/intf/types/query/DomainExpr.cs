@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class DomainExpr : schema.runtime.datatypes.ImmObject {
+  public class DomainExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "DomainExpr";
+
+    static DomainExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 749133049;
 
@@ -148,6 +160,147 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new DomainExpr.ChoiceTraverser(this);
+    }
+
+    public static DomainExpr.Constr constructor() {
+      return new DomainExpr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.LinkExpr.Constr linkConstr;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr allConstr;
+
+      private elmevio.odl.intf.types.query.WhereDomain.Constr whereConstr;
+
+      private elmevio.odl.intf.types.query.UserFunct.Constr userFunctConstr;
+
+      private elmevio.odl.intf.types.query.DomainExpr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        linkConstr = null;
+        allConstr = null;
+        whereConstr = null;
+        userFunctConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new DomainExpr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual DomainExpr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.DomainExpr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "link")) {
+            owner.chosen = 0;
+            owner.linkConstr = elmevio.odl.intf.types.query.LinkExpr.constructor();
+            result = owner.linkConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "all")) {
+            owner.chosen = 1;
+            owner.allConstr = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+            result = owner.allConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "where")) {
+            owner.chosen = 2;
+            owner.whereConstr = elmevio.odl.intf.types.query.WhereDomain.constructor();
+            result = owner.whereConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "userFunct")) {
+            owner.chosen = 3;
+            owner.userFunctConstr = elmevio.odl.intf.types.query.UserFunct.constructor();
+            result = owner.userFunctConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DomainExpr.createLink(owner.linkConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DomainExpr.createAll(owner.allConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DomainExpr.createWhere(owner.whereConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.DomainExpr.createUserFunct(owner.userFunctConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(DomainExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.DomainExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isLink()) {
+          value = obj.asLink();
+        } else if (obj.isAll()) {
+          value = obj.asAll();
+        } else if (obj.isWhere()) {
+          value = obj.asWhere();
+        } else if (obj.isUserFunct()) {
+          value = obj.asUserFunct();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isLink()) {
+          name = "link";
+        } else if (obj.isAll()) {
+          name = "all";
+        } else if (obj.isWhere()) {
+          name = "where";
+        } else if (obj.isUserFunct()) {
+          name = "userFunct";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(DomainExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EnvRef : schema.runtime.datatypes.ImmObject {
+  public class EnvRef : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EnvRef";
+
+    static EnvRef() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 2080596102;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new EnvRef.FieldTraverser(this);
+    }
+
+    public static EnvRef.Constr constructor() {
+      return new EnvRef.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.EnvRefKind.Constr refConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr typeConstrOrNull;
+
+      private elmevio.odl.intf.types.query.EnvRefKind refVal;
+
+      private elmevio.odl.intf.types.erschema.EntityRef typeVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        refConstrOrNull = null;
+        typeConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EnvRef.Constr.FieldConstr(this);
+      }
+
+      public virtual EnvRef dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return EnvRef.create(refVal, typeVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.EnvRef.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.refConstrOrNull);
+              owner.refVal = owner.refConstrOrNull.dispose();
+              owner.refConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.typeConstrOrNull);
+              owner.typeVal = owner.typeConstrOrNull.dispose();
+              owner.typeConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.refConstrOrNull = elmevio.odl.intf.types.query.EnvRefKind.constructor();
+              result = owner.refConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.typeConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.typeConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(EnvRef.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.EnvRef obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getRef();
+            break;
+          case 1 :
+            result = obj.getType();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(EnvRef obj) {
+        this.obj = obj;
+      }
     }
   }
 }

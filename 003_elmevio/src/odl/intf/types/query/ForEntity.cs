@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ForEntity : schema.runtime.datatypes.ImmObject {
+  public class ForEntity : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ForEntity";
+
+    static ForEntity() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1612578324;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new ForEntity.FieldTraverser(this);
+    }
+
+    public static ForEntity.Constr constructor() {
+      return new ForEntity.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.DomainExpr.Constr domainConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExprWithText.Constr filterConstrOrNull;
+
+      private elmevio.odl.intf.types.query.DomainExpr domainVal;
+
+      private elmevio.odl.intf.types.query.ValueExprWithText filterVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        domainConstrOrNull = null;
+        filterConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ForEntity.Constr.FieldConstr(this);
+      }
+
+      public virtual ForEntity dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return ForEntity.create(domainVal, filterVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.ForEntity.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.domainConstrOrNull);
+              owner.domainVal = owner.domainConstrOrNull.dispose();
+              owner.domainConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.filterConstrOrNull);
+              owner.filterVal = owner.filterConstrOrNull.dispose();
+              owner.filterConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.domainConstrOrNull = elmevio.odl.intf.types.query.DomainExpr.constructor();
+              result = owner.domainConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.filterConstrOrNull = elmevio.odl.intf.types.query.ValueExprWithText.constructor();
+              result = owner.filterConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(ForEntity.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.ForEntity obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getDomain();
+            break;
+          case 1 :
+            result = obj.getFilter();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(ForEntity obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ForExpr : schema.runtime.datatypes.ImmObject {
+  public class ForExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ForExpr";
+
+    static ForExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 986039870;
 
@@ -169,6 +181,161 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ForExpr.ChoiceTraverser(this);
+    }
+
+    public static ForExpr.Constr constructor() {
+      return new ForExpr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.ForEntity.Constr forEntityConstr;
+
+      private elmevio.odl.intf.types.query.ForEntities.Constr forJoinConstr;
+
+      private elmevio.odl.intf.types.query.GroupByExpr.Constr groupByConstr;
+
+      private elmevio.odl.intf.types.query.IterGroupExpr.Constr iterGroupConstr;
+
+      private elmevio.odl.intf.types.datatypes.DataErrorInfo.Constr errorConstr;
+
+      private elmevio.odl.intf.types.query.ForExpr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        forEntityConstr = null;
+        forJoinConstr = null;
+        groupByConstr = null;
+        iterGroupConstr = null;
+        errorConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ForExpr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ForExpr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.ForExpr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "forEntity")) {
+            owner.chosen = 0;
+            owner.forEntityConstr = elmevio.odl.intf.types.query.ForEntity.constructor();
+            result = owner.forEntityConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "forJoin")) {
+            owner.chosen = 1;
+            owner.forJoinConstr = elmevio.odl.intf.types.query.ForEntities.constructor();
+            result = owner.forJoinConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "groupBy")) {
+            owner.chosen = 2;
+            owner.groupByConstr = elmevio.odl.intf.types.query.GroupByExpr.constructor();
+            result = owner.groupByConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "iterGroup")) {
+            owner.chosen = 3;
+            owner.iterGroupConstr = elmevio.odl.intf.types.query.IterGroupExpr.constructor();
+            result = owner.iterGroupConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "error")) {
+            owner.chosen = 4;
+            owner.errorConstr = elmevio.odl.intf.types.datatypes.DataErrorInfo.constructor();
+            result = owner.errorConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ForExpr.createForEntity(owner.forEntityConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ForExpr.createForJoin(owner.forJoinConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ForExpr.createGroupBy(owner.groupByConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ForExpr.createIterGroup(owner.iterGroupConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ForExpr.createError(owner.errorConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ForExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.ForExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isForEntity()) {
+          value = obj.asForEntity();
+        } else if (obj.isForJoin()) {
+          value = obj.asForJoin();
+        } else if (obj.isGroupBy()) {
+          value = obj.asGroupBy();
+        } else if (obj.isIterGroup()) {
+          value = obj.asIterGroup();
+        } else if (obj.isError()) {
+          value = obj.asError();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isForEntity()) {
+          name = "forEntity";
+        } else if (obj.isForJoin()) {
+          name = "forJoin";
+        } else if (obj.isGroupBy()) {
+          name = "groupBy";
+        } else if (obj.isIterGroup()) {
+          name = "iterGroup";
+        } else if (obj.isError()) {
+          name = "error";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ForExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

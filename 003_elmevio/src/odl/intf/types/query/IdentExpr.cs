@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class IdentExpr : schema.runtime.datatypes.ImmObject {
+  public class IdentExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "IdentExpr";
+
+    static IdentExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 2089252837;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new IdentExpr.FieldTraverser(this);
+    }
+
+    public static IdentExpr.Constr constructor() {
+      return new IdentExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.EnvRef.Constr envRefConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr linkPathConstrOrNull;
+
+      private elmevio.odl.intf.types.query.EnvRef envRefVal;
+
+      private elmevio.odl.intf.types.query.LinkPath linkPathVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        envRefConstrOrNull = null;
+        linkPathConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new IdentExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual IdentExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return IdentExpr.create(envRefVal, linkPathVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.IdentExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.envRefConstrOrNull);
+              owner.envRefVal = owner.envRefConstrOrNull.dispose();
+              owner.envRefConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.linkPathConstrOrNull);
+              owner.linkPathVal = owner.linkPathConstrOrNull.dispose();
+              owner.linkPathConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.envRefConstrOrNull = elmevio.odl.intf.types.query.EnvRef.constructor();
+              result = owner.envRefConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.linkPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.linkPathConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(IdentExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.IdentExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getEnvRef();
+            break;
+          case 1 :
+            result = obj.getLinkPath();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(IdentExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

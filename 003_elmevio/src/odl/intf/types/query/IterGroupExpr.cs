@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class IterGroupExpr : schema.runtime.datatypes.ImmObject {
+  public class IterGroupExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "IterGroupExpr";
+
+    static IterGroupExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 634494140;
 
@@ -93,6 +105,155 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new IterGroupExpr.FieldTraverser(this);
+    }
+
+    public static IterGroupExpr.Constr constructor() {
+      return new IterGroupExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr refConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr filterConstrOrNull;
+
+      private int refVal;
+
+      private elmevio.odl.intf.types.query.ValueExpr filterVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        refConstrOrNull = null;
+        filterConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new IterGroupExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual IterGroupExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return IterGroupExpr.create(refVal, filterVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.IterGroupExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.refConstrOrNull);
+              owner.refVal = owner.refConstrOrNull.dispose().asInt();
+              owner.refConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.filterConstrOrNull);
+              owner.filterVal = owner.filterConstrOrNull.dispose();
+              owner.filterConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.refConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.refConstrOrNull;
+              break;
+            case 1 :
+              owner.filterConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.filterConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(IterGroupExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.IterGroupExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new IterGroupExpr.FieldTraverser.RefTraverser(this);
+            break;
+          case 1 :
+            result = obj.getFilter();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(IterGroupExpr obj) {
+        this.obj = obj;
+      }
+
+      public class RefTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.IterGroupExpr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getRef());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public RefTraverser(IterGroupExpr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class MultiValueExpr : schema.runtime.datatypes.ImmObject {
+  public class MultiValueExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "MultiValueExpr";
+
+    static MultiValueExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 605128173;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new MultiValueExpr.FieldTraverser(this);
+    }
+
+    public static MultiValueExpr.Constr constructor() {
+      return new MultiValueExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.ValueExprs.Constr exprsConstrOrNull;
+
+      private elmevio.odl.intf.types.query.MultiExprKind.Constr kindConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExprs exprsVal;
+
+      private elmevio.odl.intf.types.query.MultiExprKind kindVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        exprsConstrOrNull = null;
+        kindConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new MultiValueExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual MultiValueExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return MultiValueExpr.create(exprsVal, kindVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.MultiValueExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.exprsConstrOrNull);
+              owner.exprsVal = owner.exprsConstrOrNull.dispose();
+              owner.exprsConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.kindConstrOrNull);
+              owner.kindVal = owner.kindConstrOrNull.dispose();
+              owner.kindConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.exprsConstrOrNull = elmevio.odl.intf.types.query.ValueExprs.constructor();
+              result = owner.exprsConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.kindConstrOrNull = elmevio.odl.intf.types.query.MultiExprKind.constructor();
+              result = owner.kindConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(MultiValueExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.MultiValueExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getExprs();
+            break;
+          case 1 :
+            result = obj.getKind();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(MultiValueExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

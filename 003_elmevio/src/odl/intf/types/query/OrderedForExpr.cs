@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class OrderedForExpr : schema.runtime.datatypes.ImmObject {
+  public class OrderedForExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "OrderedForExpr";
+
+    static OrderedForExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1076316847;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new OrderedForExpr.FieldTraverser(this);
+    }
+
+    public static OrderedForExpr.Constr constructor() {
+      return new OrderedForExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.ForExpr.Constr iterConstrOrNull;
+
+      private elmevio.odl.intf.types.query.SortOrder.Constr sortOrderConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ForExpr iterVal;
+
+      private elmevio.odl.intf.types.query.SortOrder sortOrderVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        iterConstrOrNull = null;
+        sortOrderConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new OrderedForExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual OrderedForExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return OrderedForExpr.create(iterVal, sortOrderVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.OrderedForExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.iterConstrOrNull);
+              owner.iterVal = owner.iterConstrOrNull.dispose();
+              owner.iterConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.sortOrderConstrOrNull);
+              owner.sortOrderVal = owner.sortOrderConstrOrNull.dispose();
+              owner.sortOrderConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.iterConstrOrNull = elmevio.odl.intf.types.query.ForExpr.constructor();
+              result = owner.iterConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.sortOrderConstrOrNull = elmevio.odl.intf.types.query.SortOrder.constructor();
+              result = owner.sortOrderConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(OrderedForExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.OrderedForExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getIter();
+            break;
+          case 1 :
+            result = obj.getSortOrder();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(OrderedForExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

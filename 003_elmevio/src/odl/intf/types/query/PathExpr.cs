@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class PathExpr : schema.runtime.datatypes.ImmObject {
+  public class PathExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "PathExpr";
+
+    static PathExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1298619354;
 
@@ -98,6 +110,155 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new PathExpr.FieldTraverser(this);
+    }
+
+    public static PathExpr.Constr constructor() {
+      return new PathExpr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr pathElemConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr sepConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr pathElemVal;
+
+      private string sepVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        pathElemConstrOrNull = null;
+        sepConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new PathExpr.Constr.FieldConstr(this);
+      }
+
+      public virtual PathExpr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return PathExpr.create(pathElemVal, sepVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.PathExpr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.pathElemConstrOrNull);
+              owner.pathElemVal = owner.pathElemConstrOrNull.dispose();
+              owner.pathElemConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.sepConstrOrNull);
+              owner.sepVal = owner.sepConstrOrNull.dispose().asString();
+              owner.sepConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.pathElemConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.pathElemConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.sepConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.sepConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(PathExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.PathExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getPathElem();
+            break;
+          case 1 :
+            result = new PathExpr.FieldTraverser.SepTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(PathExpr obj) {
+        this.obj = obj;
+      }
+
+      public class SepTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.PathExpr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getSep());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public SepTraverser(PathExpr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RelLink : schema.runtime.datatypes.ImmObject {
+  public class RelLink : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RelLink";
+
+    static RelLink() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1540456429;
 
@@ -138,6 +150,213 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RelLink.FieldTraverser(this);
+    }
+
+    public static RelLink.Constr constructor() {
+      return new RelLink.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.erschema.RelRef.Constr relRefConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr forwardConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.UserDefRel.Constr userDefRelConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr iterateConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.RelRef relRefVal;
+
+      private bool forwardVal;
+
+      private elmevio.odl.intf.types.erschema.UserDefRel userDefRelVal;
+
+      private bool iterateVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        relRefConstrOrNull = null;
+        forwardConstrOrNull = null;
+        userDefRelConstrOrNull = null;
+        iterateConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RelLink.Constr.FieldConstr(this);
+      }
+
+      public virtual RelLink dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RelLink.create(relRefVal, forwardVal, userDefRelVal, iterateVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.RelLink.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.relRefConstrOrNull);
+              owner.relRefVal = owner.relRefConstrOrNull.dispose();
+              owner.relRefConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.forwardConstrOrNull);
+              owner.forwardVal = owner.forwardConstrOrNull.dispose().asBool();
+              owner.forwardConstrOrNull = null;
+              break;
+            case 2 :
+              if (owner.userDefRelConstrOrNull != null) {
+                owner.userDefRelVal = owner.userDefRelConstrOrNull.dispose();
+                owner.userDefRelConstrOrNull = null;
+              }
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.iterateConstrOrNull);
+              owner.iterateVal = owner.iterateConstrOrNull.dispose().asBool();
+              owner.iterateConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.relRefConstrOrNull = elmevio.odl.intf.types.erschema.RelRef.constructor();
+              result = owner.relRefConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.forwardConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.forwardConstrOrNull;
+              break;
+            case 2 :
+              owner.userDefRelConstrOrNull = elmevio.odl.intf.types.erschema.UserDefRel.constructor();
+              result = owner.userDefRelConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.iterateConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.iterateConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 2 :
+              owner.userDefRelVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RelLink.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.RelLink obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getRelRef();
+            break;
+          case 1 :
+            result = new RelLink.FieldTraverser.ForwardTraverser(this);
+            break;
+          case 2 :
+            result = obj.tryGetUserDefRel();
+            break;
+          case 3 :
+            result = new RelLink.FieldTraverser.IterateTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RelLink obj) {
+        this.obj = obj;
+      }
+
+      public class ForwardTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.RelLink.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getForward());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ForwardTraverser(RelLink.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class IterateTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.RelLink.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getIterate());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IterateTraverser(RelLink.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ScalarLinkPath : schema.runtime.datatypes.ImmObject {
+  public class ScalarLinkPath : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ScalarLinkPath";
+
+    static ScalarLinkPath() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 330473323;
 
@@ -106,6 +118,119 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ScalarLinkPath.ChoiceTraverser(this);
+    }
+
+    public static ScalarLinkPath.Constr constructor() {
+      return new ScalarLinkPath.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr simpleConstr;
+
+      private elmevio.odl.intf.types.query.AggrLinkPath.Constr aggrConstr;
+
+      private elmevio.odl.intf.types.query.ScalarLinkPath resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        simpleConstr = null;
+        aggrConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ScalarLinkPath.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ScalarLinkPath dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.ScalarLinkPath.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "simple")) {
+            owner.chosen = 0;
+            owner.simpleConstr = elmevio.odl.intf.types.query.LinkPath.constructor();
+            result = owner.simpleConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "aggr")) {
+            owner.chosen = 1;
+            owner.aggrConstr = elmevio.odl.intf.types.query.AggrLinkPath.constructor();
+            result = owner.aggrConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ScalarLinkPath.createSimple(owner.simpleConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ScalarLinkPath.createAggr(owner.aggrConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ScalarLinkPath.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.ScalarLinkPath obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isSimple()) {
+          value = obj.asSimple();
+        } else if (obj.isAggr()) {
+          value = obj.asAggr();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isSimple()) {
+          name = "simple";
+        } else if (obj.isAggr()) {
+          name = "aggr";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ScalarLinkPath obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class UnaryExprKind : schema.runtime.datatypes.ImmObject {
+  public class UnaryExprKind : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "UnaryExprKind";
+
+    static UnaryExprKind() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1487967576;
 
@@ -221,6 +233,198 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new UnaryExprKind.ChoiceTraverser(this);
+    }
+
+    public static UnaryExprKind.Constr constructor() {
+      return new UnaryExprKind.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.DatePart.Constr datePartConstr;
+
+      private elmevio.odl.intf.types.query.UnaryExprKind resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        datePartConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new UnaryExprKind.Constr.ChoiceConstr(this);
+      }
+
+      public virtual UnaryExprKind dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.UnaryExprKind.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "datePart")) {
+            owner.chosen = 7;
+            owner.datePartConstr = elmevio.odl.intf.types.query.DatePart.constructor();
+            result = owner.datePartConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "neg")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "not")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "strLen")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "toString")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "round")) {
+            owner.chosen = 4;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "toDecimal")) {
+            owner.chosen = 5;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "toInteger")) {
+            owner.chosen = 6;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "isNull")) {
+            owner.chosen = 8;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "extractDate")) {
+            owner.chosen = 9;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "extractTime")) {
+            owner.chosen = 10;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createNeg();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createNot();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createStrLen();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createToString();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createRound();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createToDecimal();
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createToInteger();
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createDatePart(owner.datePartConstr.dispose());
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createIsNull();
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createExtractDate();
+              break;
+            case 10 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.UnaryExprKind.createExtractTime();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(UnaryExprKind.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.UnaryExprKind obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isNeg()) {
+          value = null;
+        } else if (obj.isNot()) {
+          value = null;
+        } else if (obj.isStrLen()) {
+          value = null;
+        } else if (obj.isToString()) {
+          value = null;
+        } else if (obj.isRound()) {
+          value = null;
+        } else if (obj.isToDecimal()) {
+          value = null;
+        } else if (obj.isToInteger()) {
+          value = null;
+        } else if (obj.isDatePart()) {
+          value = obj.asDatePart();
+        } else if (obj.isIsNull()) {
+          value = null;
+        } else if (obj.isExtractDate()) {
+          value = null;
+        } else if (obj.isExtractTime()) {
+          value = null;
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isNeg()) {
+          name = "neg";
+        } else if (obj.isNot()) {
+          name = "not";
+        } else if (obj.isStrLen()) {
+          name = "strLen";
+        } else if (obj.isToString()) {
+          name = "toString";
+        } else if (obj.isRound()) {
+          name = "round";
+        } else if (obj.isToDecimal()) {
+          name = "toDecimal";
+        } else if (obj.isToInteger()) {
+          name = "toInteger";
+        } else if (obj.isDatePart()) {
+          name = "datePart";
+        } else if (obj.isIsNull()) {
+          name = "isNull";
+        } else if (obj.isExtractDate()) {
+          name = "extractDate";
+        } else if (obj.isExtractTime()) {
+          name = "extractTime";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(UnaryExprKind obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ValueExpr : schema.runtime.datatypes.ImmObject {
+  public class ValueExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ValueExpr";
+
+    static ValueExpr() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1237827302;
 
@@ -457,6 +469,433 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ValueExpr.ChoiceTraverser(this);
+    }
+
+    public static ValueExpr.Constr constructor() {
+      return new ValueExpr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.datatypes.TypedValue.Constr constValConstr;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr parenthesesConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr valueParamConstr;
+
+      private elmevio.odl.intf.types.query.UnaryValueExpr.Constr unaryConstr;
+
+      private elmevio.odl.intf.types.query.BinaryValueExpr.Constr binaryExprConstr;
+
+      private elmevio.odl.intf.types.query.MultiValueExpr.Constr multiExprConstr;
+
+      private elmevio.odl.intf.types.query.AttrValueExpr.Constr attributeConstr;
+
+      private elmevio.odl.intf.types.query.LocalEnvRef.Constr valueRefConstr;
+
+      private elmevio.odl.intf.types.query.AggregationExpr.Constr aggregationConstr;
+
+      private elmevio.odl.intf.types.query.CmpManyExpr.Constr cmpManyConstr;
+
+      private elmevio.odl.intf.types.query.ForExpr.Constr existsConstr;
+
+      private elmevio.odl.intf.types.query.ForExpr.Constr countConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr exprRefConstr;
+
+      private elmevio.odl.intf.types.datatypes.DataErrorInfo.Constr errorConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr specialSqlConstr;
+
+      private elmevio.odl.intf.types.query.ForExpr.Constr forExprConstr;
+
+      private elmevio.odl.intf.types.query.AggregationWithRefExpr.Constr aggregationWithRefConstr;
+
+      private elmevio.odl.intf.types.query.CmpManyWithRefExpr.Constr cmpManyWithRefConstr;
+
+      private elmevio.odl.intf.types.query.ForExprVal.Constr existsWithRefConstr;
+
+      private elmevio.odl.intf.types.query.ForExprVal.Constr countWithRefConstr;
+
+      private elmevio.odl.intf.types.query.HierarchyExpr.Constr hierarchyExprConstr;
+
+      private elmevio.odl.intf.types.query.ValueExpr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        constValConstr = null;
+        parenthesesConstr = null;
+        valueParamConstr = null;
+        unaryConstr = null;
+        binaryExprConstr = null;
+        multiExprConstr = null;
+        attributeConstr = null;
+        valueRefConstr = null;
+        aggregationConstr = null;
+        cmpManyConstr = null;
+        existsConstr = null;
+        countConstr = null;
+        exprRefConstr = null;
+        errorConstr = null;
+        specialSqlConstr = null;
+        forExprConstr = null;
+        aggregationWithRefConstr = null;
+        cmpManyWithRefConstr = null;
+        existsWithRefConstr = null;
+        countWithRefConstr = null;
+        hierarchyExprConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ValueExpr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ValueExpr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.query.ValueExpr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "constVal")) {
+            owner.chosen = 0;
+            owner.constValConstr = elmevio.odl.intf.types.datatypes.TypedValue.constructor();
+            result = owner.constValConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "parentheses")) {
+            owner.chosen = 1;
+            owner.parenthesesConstr = elmevio.odl.intf.types.query.ValueExpr.constructor();
+            result = owner.parenthesesConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "valueParam")) {
+            owner.chosen = 2;
+            owner.valueParamConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.valueParamConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unary")) {
+            owner.chosen = 3;
+            owner.unaryConstr = elmevio.odl.intf.types.query.UnaryValueExpr.constructor();
+            result = owner.unaryConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "binaryExpr")) {
+            owner.chosen = 4;
+            owner.binaryExprConstr = elmevio.odl.intf.types.query.BinaryValueExpr.constructor();
+            result = owner.binaryExprConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "multiExpr")) {
+            owner.chosen = 5;
+            owner.multiExprConstr = elmevio.odl.intf.types.query.MultiValueExpr.constructor();
+            result = owner.multiExprConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "attribute")) {
+            owner.chosen = 6;
+            owner.attributeConstr = elmevio.odl.intf.types.query.AttrValueExpr.constructor();
+            result = owner.attributeConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "valueRef")) {
+            owner.chosen = 7;
+            owner.valueRefConstr = elmevio.odl.intf.types.query.LocalEnvRef.constructor();
+            result = owner.valueRefConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "aggregation")) {
+            owner.chosen = 8;
+            owner.aggregationConstr = elmevio.odl.intf.types.query.AggregationExpr.constructor();
+            result = owner.aggregationConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "cmpMany")) {
+            owner.chosen = 9;
+            owner.cmpManyConstr = elmevio.odl.intf.types.query.CmpManyExpr.constructor();
+            result = owner.cmpManyConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "exists")) {
+            owner.chosen = 10;
+            owner.existsConstr = elmevio.odl.intf.types.query.ForExpr.constructor();
+            result = owner.existsConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "count")) {
+            owner.chosen = 11;
+            owner.countConstr = elmevio.odl.intf.types.query.ForExpr.constructor();
+            result = owner.countConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "exprRef")) {
+            owner.chosen = 12;
+            owner.exprRefConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.exprRefConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "error")) {
+            owner.chosen = 13;
+            owner.errorConstr = elmevio.odl.intf.types.datatypes.DataErrorInfo.constructor();
+            result = owner.errorConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "specialSql")) {
+            owner.chosen = 14;
+            owner.specialSqlConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.specialSqlConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "forExpr")) {
+            owner.chosen = 15;
+            owner.forExprConstr = elmevio.odl.intf.types.query.ForExpr.constructor();
+            result = owner.forExprConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "aggregationWithRef")) {
+            owner.chosen = 16;
+            owner.aggregationWithRefConstr = elmevio.odl.intf.types.query.AggregationWithRefExpr.constructor();
+            result = owner.aggregationWithRefConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "cmpManyWithRef")) {
+            owner.chosen = 17;
+            owner.cmpManyWithRefConstr = elmevio.odl.intf.types.query.CmpManyWithRefExpr.constructor();
+            result = owner.cmpManyWithRefConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "existsWithRef")) {
+            owner.chosen = 18;
+            owner.existsWithRefConstr = elmevio.odl.intf.types.query.ForExprVal.constructor();
+            result = owner.existsWithRefConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "countWithRef")) {
+            owner.chosen = 19;
+            owner.countWithRefConstr = elmevio.odl.intf.types.query.ForExprVal.constructor();
+            result = owner.countWithRefConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "hierarchyExpr")) {
+            owner.chosen = 20;
+            owner.hierarchyExprConstr = elmevio.odl.intf.types.query.HierarchyExpr.constructor();
+            result = owner.hierarchyExprConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createConstVal(owner.constValConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createParentheses(owner.parenthesesConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createValueParam(owner.valueParamConstr.dispose().asString());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createUnary(owner.unaryConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createBinaryExpr(owner.binaryExprConstr.dispose());
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createMultiExpr(owner.multiExprConstr.dispose());
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createAttribute(owner.attributeConstr.dispose());
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createValueRef(owner.valueRefConstr.dispose());
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createAggregation(owner.aggregationConstr.dispose());
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createCmpMany(owner.cmpManyConstr.dispose());
+              break;
+            case 10 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createExists(owner.existsConstr.dispose());
+              break;
+            case 11 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createCount(owner.countConstr.dispose());
+              break;
+            case 12 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createExprRef(owner.exprRefConstr.dispose().asString());
+              break;
+            case 13 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createError(owner.errorConstr.dispose());
+              break;
+            case 14 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createSpecialSql(owner.specialSqlConstr.dispose().asString());
+              break;
+            case 15 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createForExpr(owner.forExprConstr.dispose());
+              break;
+            case 16 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createAggregationWithRef(owner.aggregationWithRefConstr.dispose());
+              break;
+            case 17 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createCmpManyWithRef(owner.cmpManyWithRefConstr.dispose());
+              break;
+            case 18 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createExistsWithRef(owner.existsWithRefConstr.dispose());
+              break;
+            case 19 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createCountWithRef(owner.countWithRefConstr.dispose());
+              break;
+            case 20 :
+              owner.resultOrNull = elmevio.odl.intf.types.query.ValueExpr.createHierarchyExpr(owner.hierarchyExprConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ValueExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.query.ValueExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isConstVal()) {
+          value = obj.asConstVal();
+        } else if (obj.isParentheses()) {
+          value = obj.asParentheses();
+        } else if (obj.isValueParam()) {
+          value = new ValueExpr.ChoiceTraverser.ValueParamTraverser(this);
+        } else if (obj.isUnary()) {
+          value = obj.asUnary();
+        } else if (obj.isBinaryExpr()) {
+          value = obj.asBinaryExpr();
+        } else if (obj.isMultiExpr()) {
+          value = obj.asMultiExpr();
+        } else if (obj.isAttribute()) {
+          value = obj.asAttribute();
+        } else if (obj.isValueRef()) {
+          value = obj.asValueRef();
+        } else if (obj.isAggregation()) {
+          value = obj.asAggregation();
+        } else if (obj.isCmpMany()) {
+          value = obj.asCmpMany();
+        } else if (obj.isExists()) {
+          value = obj.asExists();
+        } else if (obj.isCount()) {
+          value = obj.asCount();
+        } else if (obj.isExprRef()) {
+          value = new ValueExpr.ChoiceTraverser.ExprRefTraverser(this);
+        } else if (obj.isError()) {
+          value = obj.asError();
+        } else if (obj.isSpecialSql()) {
+          value = new ValueExpr.ChoiceTraverser.SpecialSqlTraverser(this);
+        } else if (obj.isForExpr()) {
+          value = obj.asForExpr();
+        } else if (obj.isAggregationWithRef()) {
+          value = obj.asAggregationWithRef();
+        } else if (obj.isCmpManyWithRef()) {
+          value = obj.asCmpManyWithRef();
+        } else if (obj.isExistsWithRef()) {
+          value = obj.asExistsWithRef();
+        } else if (obj.isCountWithRef()) {
+          value = obj.asCountWithRef();
+        } else if (obj.isHierarchyExpr()) {
+          value = obj.asHierarchyExpr();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isConstVal()) {
+          name = "constVal";
+        } else if (obj.isParentheses()) {
+          name = "parentheses";
+        } else if (obj.isValueParam()) {
+          name = "valueParam";
+        } else if (obj.isUnary()) {
+          name = "unary";
+        } else if (obj.isBinaryExpr()) {
+          name = "binaryExpr";
+        } else if (obj.isMultiExpr()) {
+          name = "multiExpr";
+        } else if (obj.isAttribute()) {
+          name = "attribute";
+        } else if (obj.isValueRef()) {
+          name = "valueRef";
+        } else if (obj.isAggregation()) {
+          name = "aggregation";
+        } else if (obj.isCmpMany()) {
+          name = "cmpMany";
+        } else if (obj.isExists()) {
+          name = "exists";
+        } else if (obj.isCount()) {
+          name = "count";
+        } else if (obj.isExprRef()) {
+          name = "exprRef";
+        } else if (obj.isError()) {
+          name = "error";
+        } else if (obj.isSpecialSql()) {
+          name = "specialSql";
+        } else if (obj.isForExpr()) {
+          name = "forExpr";
+        } else if (obj.isAggregationWithRef()) {
+          name = "aggregationWithRef";
+        } else if (obj.isCmpManyWithRef()) {
+          name = "cmpManyWithRef";
+        } else if (obj.isExistsWithRef()) {
+          name = "existsWithRef";
+        } else if (obj.isCountWithRef()) {
+          name = "countWithRef";
+        } else if (obj.isHierarchyExpr()) {
+          name = "hierarchyExpr";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ValueExpr obj) {
+        this.obj = obj;
+      }
+
+      public class ValueParamTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.ValueExpr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asValueParam());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ValueParamTraverser(ValueExpr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class ExprRefTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.ValueExpr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asExprRef());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ExprRefTraverser(ValueExpr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class SpecialSqlTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.ValueExpr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asSpecialSql());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public SpecialSqlTraverser(ValueExpr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

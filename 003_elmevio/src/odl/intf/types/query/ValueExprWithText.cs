@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ValueExprWithText : schema.runtime.datatypes.ImmObject {
+  public class ValueExprWithText : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ValueExprWithText";
+
+    static ValueExprWithText() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1584231449;
 
@@ -98,6 +110,155 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new ValueExprWithText.FieldTraverser(this);
+    }
+
+    public static ValueExprWithText.Constr constructor() {
+      return new ValueExprWithText.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr textConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr exprConstrOrNull;
+
+      private string textVal;
+
+      private elmevio.odl.intf.types.query.ValueExpr exprVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        textConstrOrNull = null;
+        exprConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ValueExprWithText.Constr.FieldConstr(this);
+      }
+
+      public virtual ValueExprWithText dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return ValueExprWithText.create(textVal, exprVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.ValueExprWithText.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.textConstrOrNull);
+              owner.textVal = owner.textConstrOrNull.dispose().asString();
+              owner.textConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.textConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.textConstrOrNull;
+              break;
+            case 1 :
+              owner.exprConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(ValueExprWithText.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.ValueExprWithText obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new ValueExprWithText.FieldTraverser.TextTraverser(this);
+            break;
+          case 1 :
+            result = obj.getExpr();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(ValueExprWithText obj) {
+        this.obj = obj;
+      }
+
+      public class TextTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.query.ValueExprWithText.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getText());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TextTraverser(ValueExprWithText.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

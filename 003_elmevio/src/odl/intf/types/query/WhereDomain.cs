@@ -1,12 +1,24 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.odl.intf.types.query {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class WhereDomain : schema.runtime.datatypes.ImmObject {
+  public class WhereDomain : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "WhereDomain";
+
+    static WhereDomain() {
+      SCHEMA = elmevio.odl.intf.types.query.MetaSchemaQuery.SCHEMA;
+    }
 
     private const int TYPE_HASH = -234709909;
 
@@ -98,6 +110,139 @@ namespace elmevio.odl.intf.types.query {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new WhereDomain.FieldTraverser(this);
+    }
+
+    public static WhereDomain.Constr constructor() {
+      return new WhereDomain.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr entityConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr conditionConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef entityVal;
+
+      private elmevio.odl.intf.types.query.ValueExpr conditionVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        entityConstrOrNull = null;
+        conditionConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new WhereDomain.Constr.FieldConstr(this);
+      }
+
+      public virtual WhereDomain dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return WhereDomain.create(entityVal, conditionVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.query.WhereDomain.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.entityConstrOrNull);
+              owner.entityVal = owner.entityConstrOrNull.dispose();
+              owner.entityConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.conditionConstrOrNull);
+              owner.conditionVal = owner.conditionConstrOrNull.dispose();
+              owner.conditionConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.entityConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.entityConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.conditionConstrOrNull = elmevio.odl.intf.types.query.ValueExpr.constructor();
+              result = owner.conditionConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(WhereDomain.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.query.WhereDomain obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getEntity();
+            break;
+          case 1 :
+            result = obj.getCondition();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(WhereDomain obj) {
+        this.obj = obj;
+      }
     }
   }
 }
