@@ -119,8 +119,8 @@ namespace elmevio.odl_sql.sql.types
 				int h = TYPE_HASH;
 				// No null check is needed because create and setName keep name non-null. The same
 				// holds for typeName.
-				h ^= SupportClass.DotNetVirtMachine.GetHashCode(name) + -605825061;
-				h ^= SupportClass.DotNetVirtMachine.GetHashCode(typeName) + 2119075381;
+				h ^= com.ms.vjsharp.lang.StringImpl.hashCode(name) + -605825061;
+				h ^= com.ms.vjsharp.lang.StringImpl.hashCode(typeName) + 2119075381;
 				// Nullable and non-nullable columns XOR in different constants, so the flag
 				// changes the hash.
 				h ^= (!isNullable?498726916:- 498726917);

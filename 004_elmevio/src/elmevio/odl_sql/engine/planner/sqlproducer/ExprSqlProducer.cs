@@ -39,7 +39,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			else if (type.isBoolean())
 			{
 				// Any text that java.lang.Boolean does not read as true maps to FALSE.
-				result = !new java.lang.Boolean(valueOrNull).booleanValue() ? elmevio.odl_sql.sql.SQL.FALSE_EXPR : elmevio.odl_sql.sql.SQL.TRUE_EXPR;
+				result = !new java.lang.Boolean(valueOrNull).booleanValue() ? SQL.FALSE_EXPR : SQL.TRUE_EXPR;
 			}
 			else if (type.isDatetime())
 			{
@@ -195,7 +195,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				int i;
 				for (i = 0; i < sqlExprs.size(); ++i)
 				{
-					predicateList = predicateList.@add(elmevio.odl_sql.sql.SQL.mkPredicate(sqlExprs.@get(i)));
+					predicateList = predicateList.@add(SQL.mkPredicate(sqlExprs.@get(i)));
 				}
 
 					elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.types.Predicate.createConjunction(predicateList));
@@ -209,7 +209,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			if (kind.isSubstring())
 			{
 				// Both the start and the length of a substring are clamped by mkCheckLen.
-				result = _this.mkFunc(elmevio.odl_sql.sql.SQL.getSubstringFuncName(isOracle), sqlExprs.@get(0), _this.mkCheckLen(sqlExprs.@get(1)), _this.mkCheckLen(sqlExprs.@get(2)));
+				result = _this.mkFunc(SQL.getSubstringFuncName(isOracle), sqlExprs.@get(0), _this.mkCheckLen(sqlExprs.@get(1)), _this.mkCheckLen(sqlExprs.@get(2)));
 			}
 			else if (kind.isInList())
 			{
@@ -218,7 +218,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (kind.isIfElse())
 			{
-				result = elmevio.odl_sql.sql.SQL.mkIfElse(sqlExprs.@get(0), sqlExprs.@get(1), sqlExprs.@get(2));
+				result = SQL.mkIfElse(sqlExprs.@get(0), sqlExprs.@get(1), sqlExprs.@get(2));
 			}
 			else if (kind.isUserFunc())
 			{
@@ -310,7 +310,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (kind.isNot())
 			{
-				predicate = elmevio.odl_sql.sql.SQL.mkPredicate(sqlExpr);
+				predicate = SQL.mkPredicate(sqlExpr);
 				result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.types.Predicate.createNegation(predicate));
 			}
 			else if (kind.isNeg())
@@ -325,7 +325,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				if (type.isBoolean())
 				{
-					result = elmevio.odl_sql.sql.SQL.mkCastBoolean(sqlExpr);
+					result = SQL.mkCastBoolean(sqlExpr);
 				}
 				else if (isOracle)
 				{
@@ -386,7 +386,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (kind.isIsNull())
 			{
-				result = elmevio.odl_sql.sql.SQL.mkIsNull(sqlExpr);
+				result = SQL.mkIsNull(sqlExpr);
 			}
 			else if (kind.isExtractDate())
 			{
@@ -551,9 +551,9 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			elmevio.odl_sql.sql.types.SqlExpr expr4, result;
 			if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv())
 			{
-				sqlOp = elmevio.odl_sql.sql.types.SqlBinaryOp.createArith(elmevio.odl_sql.sql.SQLConv.toSQLArith(kind));
+				sqlOp = elmevio.odl_sql.sql.types.SqlBinaryOp.createArith(SQLConv.toSQLArith(kind));
 
-					expr4 = elmevio.odl_sql.sql.SQL.mkBinaryExpr(expr1, expr2, sqlOp);
+					expr4 = SQL.mkBinaryExpr(expr1, expr2, sqlOp);
 					// Oracle division of two integers gives a fraction. TRUNC cuts toward zero, so
 					// 7 / 2 gives 3 and -7 / 2 gives -3. Both operand types must be integer for
 					// this to apply.
@@ -568,32 +568,32 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (kind.isCmp())
 			{
-				result = elmevio.odl_sql.sql.SQL.mkCmpExpr(expr1, expr2, elmevio.odl_sql.sql.SQLConv.toSQL(kind.asCmp()));
+				result = SQL.mkCmpExpr(expr1, expr2, SQLConv.toSQL(kind.asCmp()));
 			}
 			else if (kind.isAnd())
 			{
-				elmevio.odl_sql.sql.types.Predicate temp2 = elmevio.odl_sql.sql.SQL.mkPredicate(expr1);
-					elmevio.odl_sql.sql.types.Predicate temp3 = elmevio.odl_sql.sql.SQL.mkPredicate(expr2);
+				elmevio.odl_sql.sql.types.Predicate temp2 = SQL.mkPredicate(expr1);
+					elmevio.odl_sql.sql.types.Predicate temp3 = SQL.mkPredicate(expr2);
 
-						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.SQL.mkAnd(temp2, temp3));
+						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkAnd(temp2, temp3));
 			}
 			else if (kind.isOr())
 			{
-				elmevio.odl_sql.sql.types.Predicate temp4 = elmevio.odl_sql.sql.SQL.mkPredicate(expr1);
-					elmevio.odl_sql.sql.types.Predicate temp5 = elmevio.odl_sql.sql.SQL.mkPredicate(expr2);
+				elmevio.odl_sql.sql.types.Predicate temp4 = SQL.mkPredicate(expr1);
+					elmevio.odl_sql.sql.types.Predicate temp5 = SQL.mkPredicate(expr2);
 
-						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.SQL.mkOr(temp4, temp5));
+						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkOr(temp4, temp5));
 			}
 			else if (kind.isNvl())
 			{
-				result = elmevio.odl_sql.sql.SQL.mkBinaryExpr(expr1, expr2, elmevio.odl_sql.sql.types.SqlBinaryOp.createNvl());
+				result = SQL.mkBinaryExpr(expr1, expr2, elmevio.odl_sql.sql.types.SqlBinaryOp.createNvl());
 			}
 			else if (kind.isStrPrefix())
 			{
 				if (isOracle)
 				{
 					// Oracle has no LEFT, so the prefix is SUBSTR starting at position 1.
-					result = _this.mkFunc("SUBSTR", expr1, elmevio.odl_sql.sql.SQL.ONE_EXPR, expr2);
+					result = _this.mkFunc("SUBSTR", expr1, SQL.ONE_EXPR, expr2);
 				}
 				else
 				{
@@ -1175,7 +1175,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		public virtual elmevio.odl_sql.sql.types.SqlExpr toSqlAggr(elmevio.odl.intf.types.query.AggrFunction aggrOp, elmevio.odl_sql.sql.types.SqlCore sqlNest, bool shallow)
 		{
 			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlAggrKind sqlAggrKind = elmevio.odl_sql.sql.SQLConv.toSQL(aggrOp);
+			elmevio.odl_sql.sql.types.SqlAggrKind sqlAggrKind = SQLConv.toSQL(aggrOp);
 
 			elmevio.odl_sql.sql.types.SqlExpr temp6;
 			string temp7;
@@ -1184,12 +1184,12 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			// a deeper subquery whose column is named "c".
 			if (shallow)
 			{
-				temp6 = elmevio.odl_sql.sql.SQL.mkSubqueryExpr(sqlNest);
+				temp6 = SQL.mkSubqueryExpr(sqlNest);
 			}
 			else
 			{
 				temp7 = "c";
-				temp6 = elmevio.odl_sql.sql.SQL.mkDeeplyNestedAggrSubquery(sqlAggrKind, sqlNest, temp7);
+				temp6 = SQL.mkDeeplyNestedAggrSubquery(sqlAggrKind, sqlNest, temp7);
 			}
 
 			elmevio.odl_sql.sql.types.SqlExpr result = temp6;
@@ -1198,7 +1198,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				// to 0. Other aggregates keep NULL.
 				if (isSum(aggrOp))
 				{
-					result = elmevio.odl_sql.sql.SQL.mkBinaryExpr(result,
+					result = SQL.mkBinaryExpr(result,
 						_this.mkInt(0),
 						elmevio.odl_sql.sql.types.SqlBinaryOp.createNvl());
 				}
@@ -1214,13 +1214,13 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		public static elmevio.odl_sql.sql.types.SqlExpr toSqlExists(elmevio.odl_sql.sql.types.SqlCore sqlNest)
 		{
-			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.SQL.mkExistsExpr(sqlNest);
+			elmevio.odl_sql.sql.types.SqlExpr result = SQL.mkExistsExpr(sqlNest);
 			return result;
 		}
 		
 		public static elmevio.odl_sql.sql.types.SqlExpr toSqlCmpMany(elmevio.odl_sql.engine.planner.types.CmpManyOp op, elmevio.odl_sql.sql.types.SqlExpr left, elmevio.odl_sql.sql.types.SqlCore nest)
 		{
-			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.SQL.mkCmpManyExpr(left, nest, elmevio.odl_sql.sql.SQLConv.toSQL(op.getKind()), elmevio.odl_sql.sql.SQLConv.toSQL(op.getCmpKind()));
+			elmevio.odl_sql.sql.types.SqlExpr result = SQL.mkCmpManyExpr(left, nest, SQLConv.toSQL(op.getKind()), SQLConv.toSQL(op.getCmpKind()));
 			return result;
 		}
 		
@@ -1233,11 +1233,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (pos + 2 == sqlExprs.size())
 			{
-				result = elmevio.odl_sql.sql.SQL.mkBinaryExpr(sqlExprs.@get(pos), sqlExprs.@get(pos + 1), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
+				result = SQL.mkBinaryExpr(sqlExprs.@get(pos), sqlExprs.@get(pos + 1), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
 			}
 			else
 			{
-				result = elmevio.odl_sql.sql.SQL.mkBinaryExpr(sqlExprs.@get(pos), mkStrCat(pos + 1, sqlExprs), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
+				result = SQL.mkBinaryExpr(sqlExprs.@get(pos), mkStrCat(pos + 1, sqlExprs), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
 			}
 			return result;
 		}

@@ -2,16 +2,16 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers;
 
 public class SimplifiedQueryExecutor
 {
-	private readonly elmevio.odl_sql.engine.impl.virtualdriver.CachedSQLDriver driver;
+	private readonly CachedSQLDriver driver;
 	private readonly elmevio.odl_sql.sql.types.NamedParams @params;
 
-	private SimplifiedQueryExecutor(elmevio.odl_sql.engine.impl.virtualdriver.CachedSQLDriver driver, elmevio.odl_sql.sql.types.NamedParams @params)
+	private SimplifiedQueryExecutor(CachedSQLDriver driver, elmevio.odl_sql.sql.types.NamedParams @params)
 	{
 		this.driver = driver;
 		this.@params = @params;
 	}
 
-	public static elmevio.odl_sql.sql.types.SqlRowset executeSimplifiedQuery(elmevio.odl_sql.engine.impl.virtualdriver.CachedSQLDriver driver, elmevio.odl_sql.sql.types.NamedParams @params, elmevio.odl_sql.sql.types.SelectStmt stmt)
+	public static elmevio.odl_sql.sql.types.SqlRowset executeSimplifiedQuery(CachedSQLDriver driver, elmevio.odl_sql.sql.types.NamedParams @params, elmevio.odl_sql.sql.types.SelectStmt stmt)
 	{
 		SimplifiedQueryExecutor sqe = new SimplifiedQueryExecutor(driver, @params);
 		elmevio.odl_sql.sql.types.SqlRowset ret = sqe.executeSimplifiedQuery(stmt);

@@ -1,0 +1,59 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl_sql.sql.types;
+
+namespace elmevio.odl_sql.engine.impl.virtualdriver.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RowsetArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.RowsetArray EMPTY = new RowsetArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RowsetArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RowsetArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RowsetArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RowsetArray && eq((RowsetArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl_sql.engine.impl.virtualdriver.types.RowsetArray add(ExtSqlRowsetElem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RowsetArray(arr.add((object) elem));
+    }
+
+    public virtual ExtSqlRowsetElem get(int ix) {
+      return (ExtSqlRowsetElem) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

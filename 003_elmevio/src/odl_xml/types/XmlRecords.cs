@@ -1,0 +1,68 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.odl_xml.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class XmlRecords : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl_xml.types.XmlRecords EMPTY = new XmlRecords();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private XmlRecords(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public XmlRecords() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(XmlRecords obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is XmlRecords && eq((XmlRecords) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl_xml.types.XmlRecords add(elmevio.odl_xml.types.XmlEnvElem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new XmlRecords(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl_xml.types.XmlRecords concat(elmevio.odl_xml.types.XmlRecords obj) {
+      elmevio.odl_xml.types.XmlRecords result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.odl_xml.types.XmlEnvElem get(int ix) {
+      return (elmevio.odl_xml.types.XmlEnvElem) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}
