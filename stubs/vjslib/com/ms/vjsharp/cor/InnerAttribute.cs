@@ -1,0 +1,10 @@
+// Stand-in for the Visual J# runtime (vjscor): com.ms.vjsharp.cor.InnerAttribute, written from the project's callers.
+// The J# compiler's record of Java metadata; nothing reads it at run time.
+namespace com.ms.vjsharp.cor
+{
+	[global::System.AttributeUsage(global::System.AttributeTargets.All, AllowMultiple = true)]
+	public sealed class InnerAttribute : global::System.Attribute
+	{
+		public InnerAttribute() { }
+	}
+}

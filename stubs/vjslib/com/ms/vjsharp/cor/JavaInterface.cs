@@ -1,0 +1,16 @@
+// Stand-in for the Visual J# runtime (vjscor): com.ms.vjsharp.cor.JavaInterface, written from the project's callers.
+// The J# compiler's record of Java metadata; nothing reads it at run time.
+namespace com.ms.vjsharp.cor
+{
+	[global::System.AttributeUsage(global::System.AttributeTargets.All, AllowMultiple = true)]
+	public sealed class JavaInterface : global::System.Attribute
+	{
+		private readonly string value;
+
+		public JavaInterface() { }
+
+		public JavaInterface(string value) { this.value = value; }
+
+		public string Value { get { return value; } }
+	}
+}

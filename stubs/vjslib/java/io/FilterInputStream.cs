@@ -1,0 +1,19 @@
+// Stand-in for the Visual J# runtime (vjslib): java.io.FilterInputStream, written from the project's callers.
+namespace java.io
+{
+	public class FilterInputStream : InputStream
+	{
+		protected InputStream @in;
+
+		protected FilterInputStream(InputStream @in) { this.@in = @in; }
+
+		public override int read() { return @in.read(); }
+		public override int read(sbyte[] b, int off, int len) { return @in.read(b, off, len); }
+		public override long skip(long n) { return @in.skip(n); }
+		public override int available() { return @in.available(); }
+		public override void close() { @in.close(); }
+		public override void mark(int readlimit) { @in.mark(readlimit); }
+		public override void reset() { @in.reset(); }
+		public override bool markSupported() { return @in.markSupported(); }
+	}
+}
