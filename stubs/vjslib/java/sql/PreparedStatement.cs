@@ -1,0 +1,12 @@
+// Stand-in for the Visual J# runtime (vjslib): java.sql.PreparedStatement, written from the project's callers.
+namespace java.sql
+{
+	public interface PreparedStatement : Statement
+	{
+		ResultSet executeQuery();
+		void setNull(int parameterIndex, int sqlType);
+		void setInt(int parameterIndex, int x);
+		void setString(int parameterIndex, string x);
+		void setBytes(int parameterIndex, sbyte[] x);
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Visual J# runtime (vjslib): java.sql.Ref, written from the project's callers.
+namespace java.sql
+{
+	public interface Ref
+	{
+	}
+}

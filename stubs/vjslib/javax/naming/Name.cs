@@ -1,0 +1,7 @@
+// Stand-in for the Visual J# runtime (vjslib): javax.naming.Name, written from the project's callers.
+namespace javax.naming
+{
+	public interface Name
+	{
+	}
+}
