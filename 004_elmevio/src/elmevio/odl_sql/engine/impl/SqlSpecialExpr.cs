@@ -8,6 +8,7 @@ using elmevio.odl_sql.engine.sqlplan;
 using ocean.common;
 using elmevio.odl_sql.engine.impl.virtualdriver;
 using elmevio.odl.helpers;
+using GroupByExpr = elmevio.odl.intf.types.query.GroupByExpr;
 
 namespace elmevio.odl_sql.engine.impl
 {
