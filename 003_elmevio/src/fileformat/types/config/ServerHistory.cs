@@ -1,0 +1,152 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+
+namespace elmevio.fileformat.types.config {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class ServerHistory : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ServerHistory";
+
+    static ServerHistory() {
+      SCHEMA = elmevio.fileformat.types.config.MetaSchemaConfiguration.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.config.ServerHistory EMPTY = new ServerHistory();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private ServerHistory(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public ServerHistory() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(ServerHistory obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is ServerHistory && eq((ServerHistory) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.fileformat.types.config.ServerHistory add(elmevio.fileformat.types.config.ServerWithState elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new ServerHistory(arr.add((object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.config.ServerWithState get(int ix) {
+      return (elmevio.fileformat.types.config.ServerWithState) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new ServerHistory.ElemTraverser(this);
+    }
+
+    public static ServerHistory.Constr constructor() {
+      return new ServerHistory.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.config.ServerHistory constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = ServerHistory.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ServerHistory.Constr.ElemConstr(this);
+      }
+
+      public virtual ServerHistory dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.config.ServerHistory.Constr owner;
+
+        private elmevio.fileformat.types.config.ServerWithState.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.add(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.config.ServerWithState.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(ServerHistory.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.config.ServerHistory obj;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return obj.get(index - 1);
+      }
+
+      public override bool hasNext() {
+        return index < obj.size();
+      }
+
+      public ElemTraverser(ServerHistory obj) {
+        this.obj = obj;
+        index = 0;
+      }
+    }
+  }
+}

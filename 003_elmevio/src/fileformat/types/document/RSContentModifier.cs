@@ -1,0 +1,349 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.@base;
+
+namespace elmevio.fileformat.types.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSContentModifier : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSContentModifier";
+
+    static RSContentModifier() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    private const int TYPE_HASH = 688707055;
+
+    private int hash;
+
+    private readonly string title;
+
+    private readonly elmevio.fileformat.types.document.Expr expr;
+
+    private readonly elmevio.fileformat.types.document.RSCondSel selection;
+
+    private readonly elmevio.fileformat.types.document.RSStyleModifier modifier;
+
+    private RSContentModifier(string title, elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.document.RSCondSel selection, elmevio.fileformat.types.document.RSStyleModifier modifier) {
+      hash = 0;
+      this.title = title;
+      this.expr = expr;
+      this.selection = selection;
+      this.modifier = modifier;
+    }
+
+    public static elmevio.fileformat.types.document.RSContentModifier create(string title, elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.document.RSCondSel selection, elmevio.fileformat.types.document.RSStyleModifier modifier) {
+      schema.runtime.err.SchemaException.ensure(title != null);
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      schema.runtime.err.SchemaException.ensure(selection != null);
+      schema.runtime.err.SchemaException.ensure(modifier != null);
+      return new RSContentModifier(title, expr, selection, modifier);
+    }
+
+    public virtual string getTitle() {
+      return title;
+    }
+
+    public virtual elmevio.fileformat.types.document.Expr getExpr() {
+      return expr;
+    }
+
+    public virtual elmevio.fileformat.types.document.RSCondSel getSelection() {
+      return selection;
+    }
+
+    public virtual elmevio.fileformat.types.document.RSStyleModifier getModifier() {
+      return modifier;
+    }
+
+    public virtual elmevio.fileformat.types.document.RSContentModifier setTitle(string title) {
+      schema.runtime.err.SchemaException.ensure(title != null);
+      return new RSContentModifier(title, expr, selection, modifier);
+    }
+
+    public virtual elmevio.fileformat.types.document.RSContentModifier setExpr(elmevio.fileformat.types.document.Expr expr) {
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      return new RSContentModifier(title, expr, selection, modifier);
+    }
+
+    public virtual elmevio.fileformat.types.document.RSContentModifier setSelection(elmevio.fileformat.types.document.RSCondSel selection) {
+      schema.runtime.err.SchemaException.ensure(selection != null);
+      return new RSContentModifier(title, expr, selection, modifier);
+    }
+
+    public virtual elmevio.fileformat.types.document.RSContentModifier setModifier(elmevio.fileformat.types.document.RSStyleModifier modifier) {
+      schema.runtime.err.SchemaException.ensure(modifier != null);
+      return new RSContentModifier(title, expr, selection, modifier);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSContentModifier && eq((RSContentModifier) obj);
+    }
+
+    public virtual bool eq(RSContentModifier obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqTitle(this, obj) && eqExpr(this, obj) && eqSelection(this, obj) && eqModifier(this, obj);
+    }
+
+    private static bool eqTitle(elmevio.fileformat.types.document.RSContentModifier o1, elmevio.fileformat.types.document.RSContentModifier o2) {
+      string title1 = o1.getTitle();
+      string title2 = o2.getTitle();
+      if (title1 == null) {
+        return title2 == null;
+      }
+      return title2 != null && com.ms.vjsharp.lang.StringImpl.equals(title1, (object) title2);
+    }
+
+    private static bool eqExpr(elmevio.fileformat.types.document.RSContentModifier o1, elmevio.fileformat.types.document.RSContentModifier o2) {
+      elmevio.fileformat.types.document.Expr expr1 = o1.getExpr();
+      elmevio.fileformat.types.document.Expr expr2 = o2.getExpr();
+      if (expr1 == null) {
+        return expr2 == null;
+      }
+      return expr2 != null && expr1.eq(expr2);
+    }
+
+    private static bool eqSelection(elmevio.fileformat.types.document.RSContentModifier o1, elmevio.fileformat.types.document.RSContentModifier o2) {
+      elmevio.fileformat.types.document.RSCondSel selection1 = o1.getSelection();
+      elmevio.fileformat.types.document.RSCondSel selection2 = o2.getSelection();
+      if (selection1 == null) {
+        return selection2 == null;
+      }
+      return selection2 != null && selection1.eq(selection2);
+    }
+
+    private static bool eqModifier(elmevio.fileformat.types.document.RSContentModifier o1, elmevio.fileformat.types.document.RSContentModifier o2) {
+      elmevio.fileformat.types.document.RSStyleModifier modifier1 = o1.getModifier();
+      elmevio.fileformat.types.document.RSStyleModifier modifier2 = o2.getModifier();
+      if (modifier1 == null) {
+        return modifier2 == null;
+      }
+      return modifier2 != null && modifier1.eq(modifier2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("title=");
+      buffer.append(getTitle());
+      buffer.append(", ");
+      buffer.append("expr=");
+      buffer.append((object) getExpr());
+      buffer.append(", ");
+      buffer.append("selection=");
+      buffer.append((object) getSelection());
+      buffer.append(", ");
+      buffer.append("modifier=");
+      buffer.append((object) getModifier());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(title) + -1594921208;
+        h ^= expr.GetHashCode() + -606070971;
+        h ^= selection.GetHashCode() + -952244676;
+        h ^= modifier.GetHashCode() + -2114897881;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSContentModifier.FieldTraverser(this);
+    }
+
+    public static RSContentModifier.Constr constructor() {
+      return new RSContentModifier.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr titleConstrOrNull;
+
+      private elmevio.fileformat.types.document.Expr.Constr exprConstrOrNull;
+
+      private elmevio.fileformat.types.document.RSCondSel.Constr selectionConstrOrNull;
+
+      private elmevio.fileformat.types.document.RSStyleModifier.Constr modifierConstrOrNull;
+
+      private string titleVal;
+
+      private elmevio.fileformat.types.document.Expr exprVal;
+
+      private elmevio.fileformat.types.document.RSCondSel selectionVal;
+
+      private elmevio.fileformat.types.document.RSStyleModifier modifierVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        titleConstrOrNull = null;
+        exprConstrOrNull = null;
+        selectionConstrOrNull = null;
+        modifierConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSContentModifier.Constr.FieldConstr(this);
+      }
+
+      public virtual RSContentModifier dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSContentModifier.create(titleVal, exprVal, selectionVal, modifierVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.fileformat.types.document.RSContentModifier.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.titleConstrOrNull);
+              owner.titleVal = owner.titleConstrOrNull.dispose().asString();
+              owner.titleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.selectionConstrOrNull);
+              owner.selectionVal = owner.selectionConstrOrNull.dispose();
+              owner.selectionConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.modifierConstrOrNull);
+              owner.modifierVal = owner.modifierConstrOrNull.dispose();
+              owner.modifierConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.titleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.titleConstrOrNull;
+              break;
+            case 1 :
+              owner.exprConstrOrNull = elmevio.fileformat.types.document.Expr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.selectionConstrOrNull = elmevio.fileformat.types.document.RSCondSel.constructor();
+              result = owner.selectionConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.modifierConstrOrNull = elmevio.fileformat.types.document.RSStyleModifier.constructor();
+              result = owner.modifierConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSContentModifier.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.fileformat.types.document.RSContentModifier obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSContentModifier.FieldTraverser.TitleTraverser(this);
+            break;
+          case 1 :
+            result = obj.getExpr();
+            break;
+          case 2 :
+            result = obj.getSelection();
+            break;
+          case 3 :
+            result = obj.getModifier();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSContentModifier obj) {
+        this.obj = obj;
+      }
+
+      public class TitleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.fileformat.types.document.RSContentModifier.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getTitle());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TitleTraverser(RSContentModifier.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,223 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.datatypes;
+
+namespace elmevio.fileformat.types.erschema {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class Entities : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "Entities";
+
+    static Entities() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.erschema.Entities EMPTY = new Entities();
+
+    private const int TYPE_HASH = -2037470239;
+
+    private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
+
+    private int hash;
+
+    private Entities(schema.runtime.@internal.datatypes.ObjectRecord map) {
+      hash = 0;
+      this.map = map;
+    }
+
+    private Entities() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
+    }
+
+    public static elmevio.fileformat.types.erschema.Entities create() {
+      return EMPTY;
+    }
+
+    public virtual bool eq(Entities obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      if (map.size() != obj.map.size()) {
+        return false;
+      }
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        elmevio.fileformat.types.erschema.EntityPrivilege elem = Entities.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+        elmevio.fileformat.types.erschema.EntityPrivilege other = obj.tryGet(getKey(elem));
+        if (other == null || !Entities.eqElem(elem, other)) {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    private static bool eqElem(elmevio.fileformat.types.erschema.EntityPrivilege o1, elmevio.fileformat.types.erschema.EntityPrivilege o2) {
+      if (o1 == null) {
+        return o2 == null;
+      }
+      return o2 != null && o1.eq(o2);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is Entities && eq((Entities) obj);
+    }
+
+    public virtual bool hasKey(string key) {
+      return map.hasField(key);
+    }
+
+    private static elmevio.fileformat.types.erschema.EntityPrivilege castElem(object obj) {
+      return (elmevio.fileformat.types.erschema.EntityPrivilege) obj;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.EntityPrivilege tryGet(string key) {
+      return (elmevio.fileformat.types.erschema.EntityPrivilege) map.get(key);
+    }
+
+    public virtual elmevio.fileformat.types.erschema.EntityPrivilege[] getAll() {
+      elmevio.fileformat.types.erschema.EntityPrivilege[] arr = new elmevio.fileformat.types.erschema.EntityPrivilege[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        arr[i++] = Entities.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+      }
+      return arr;
+    }
+
+    public virtual int size() {
+      return map.size();
+    }
+
+    public virtual elmevio.fileformat.types.erschema.Entities put(elmevio.fileformat.types.erschema.EntityPrivilege elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null && getKey(elem) != null);
+      return new Entities(map.put(getKey(elem), (object) elem));
+    }
+
+    private string getKey(elmevio.fileformat.types.erschema.EntityPrivilege elem) {
+      return elem.getEntityName();
+    }
+
+    public virtual elmevio.fileformat.types.erschema.Entities remove(string key) {
+      schema.runtime.err.SchemaException.ensure(key != null);
+      return new Entities(map.removeKey(key));
+    }
+
+    public override string ToString() {
+      elmevio.fileformat.types.erschema.EntityPrivilege[] all = getAll();
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < all.Length; i++) {
+        buffer.append((object) all[i]);
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = 0;
+        java.util.Iterator iter = map.iterator();
+        while (iter.hasNext()) {
+          object value = ((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value;
+          h ^= value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new Entities.ElemTraverser(this);
+    }
+
+    public static Entities.Constr constructor() {
+      return new Entities.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.erschema.Entities constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = Entities.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new Entities.Constr.ElemConstr(this);
+      }
+
+      public virtual Entities dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.erschema.Entities.Constr owner;
+
+        private elmevio.fileformat.types.erschema.EntityPrivilege.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.put(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.erschema.EntityPrivilege.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(Entities.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.erschema.EntityPrivilege[] all;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return all[index - 1];
+      }
+
+      public override bool hasNext() {
+        return index < all.Length;
+      }
+
+      public ElemTraverser(Entities obj) {
+        all = obj.getAll();
+        index = 0;
+      }
+    }
+  }
+}

@@ -1,0 +1,287 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.datatypes;
+
+namespace elmevio.fileformat.types.erschema {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class FunctionDefs : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "FunctionDefs";
+
+    static FunctionDefs() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.erschema.FunctionDefs EMPTY = new FunctionDefs();
+
+    private const int TYPE_HASH = -47346394;
+
+    private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
+
+    private int hash;
+
+    private FunctionDefs(schema.runtime.@internal.datatypes.ObjectRecord map) {
+      hash = 0;
+      this.map = map;
+    }
+
+    public FunctionDefs() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
+    }
+
+    public virtual bool eq(FunctionDefs obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      if (map.size() != obj.map.size()) {
+        return false;
+      }
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        elmevio.fileformat.types.erschema.FunctionDefs.Entry other = obj.tryGetEntry(entry.key);
+        if (other == null || !FunctionDefs.eqElem(FunctionDefs.castElem(entry.value), other.value)) {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    private static bool eqElem(elmevio.fileformat.types.erschema.Function o1, elmevio.fileformat.types.erschema.Function o2) {
+      if (o1 == null) {
+        return o2 == null;
+      }
+      return o2 != null && o1.eq(o2);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is FunctionDefs && eq((FunctionDefs) obj);
+    }
+
+    public virtual bool hasKey(string key) {
+      return map.hasField(key);
+    }
+
+    private static elmevio.fileformat.types.erschema.Function castElem(object obj) {
+      return (elmevio.fileformat.types.erschema.Function) obj;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.Function tryGet(string key) {
+      return (elmevio.fileformat.types.erschema.Function) map.get(key);
+    }
+
+    public virtual elmevio.fileformat.types.erschema.FunctionDefs.Entry tryGetEntry(string key) {
+      return hasKey(key) ? new FunctionDefs.Entry(key, FunctionDefs.castElem(map.get(key))) : null;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.FunctionDefs.Entry[] getAll() {
+      elmevio.fileformat.types.erschema.FunctionDefs.Entry[] arr = new elmevio.fileformat.types.erschema.FunctionDefs.Entry[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        arr[i++] = new FunctionDefs.Entry(entry.key, FunctionDefs.castElem(entry.value));
+      }
+      return arr;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.Function[] getAllValues() {
+      elmevio.fileformat.types.erschema.Function[] arr = new elmevio.fileformat.types.erschema.Function[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        arr[i++] = FunctionDefs.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+      }
+      return arr;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.FunctionDefs put(string key, elmevio.fileformat.types.erschema.Function elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null && key != null);
+      return new FunctionDefs(map.put(key, (object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.erschema.FunctionDefs remove(string key) {
+      schema.runtime.err.SchemaException.ensure(key != null);
+      return new FunctionDefs(map.removeKey(key));
+    }
+
+    public virtual int size() {
+      return map.size();
+    }
+
+    public override string ToString() {
+      elmevio.fileformat.types.erschema.FunctionDefs.Entry[] all = getAll();
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < all.Length; i++) {
+        buffer.append(new java.lang.StringBuffer().append(all[i].key).append(" = ").append((object) all[i].value).ToString());
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = 1;
+        java.util.Iterator iter = map.iterator();
+        while (iter.hasNext()) {
+          schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+          int keyHash = com.ms.vjsharp.lang.StringImpl.hashCode(entry.key);
+          object value = entry.value;
+          int valueHash = value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+          h ^= valueHash | ~keyHash;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new FunctionDefs.ElemTraverser(this);
+    }
+
+    public static FunctionDefs.Constr constructor() {
+      return new FunctionDefs.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.erschema.FunctionDefs constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = FunctionDefs.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new FunctionDefs.Constr.ElemConstr(this);
+      }
+
+      public virtual FunctionDefs dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.erschema.FunctionDefs.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          return new FunctionDefs.Constr.EntryConstr(owner);
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          owner.isDone = true;
+        }
+
+        public ElemConstr(FunctionDefs.Constr owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class EntryConstr : schema.runtime.accessors.constructors.DictExtKeyElemConstr {
+        private elmevio.fileformat.types.erschema.FunctionDefs.Constr owner;
+
+        private elmevio.fileformat.types.erschema.Function.Constr valueConstr;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr entryConstr() {
+          schema.runtime.err.SchemaException.ensure(valueConstr == null);
+          valueConstr = elmevio.fileformat.types.erschema.Function.constructor();
+          return valueConstr.asUntyped();
+        }
+
+        public override void done(string key) {
+          schema.runtime.err.SchemaException.errN(valueConstr);
+          owner.constructed = owner.constructed.put(key, valueConstr.dispose());
+        }
+
+        public EntryConstr(FunctionDefs.Constr owner) {
+          this.owner = owner;
+          valueConstr = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.erschema.FunctionDefs.Entry[] all;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return new FunctionDefs.EntryTraverser(all[index - 1]);
+      }
+
+      public override bool hasNext() {
+        return index < all.Length;
+      }
+
+      public ElemTraverser(FunctionDefs obj) {
+        all = obj.getAll();
+        index = 0;
+      }
+    }
+
+    public class EntryTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+      private elmevio.fileformat.types.erschema.FunctionDefs.Entry entry;
+
+      public override bool schemaIsDictExtKey() {
+        return true;
+      }
+
+      public override schema.runtime.accessors.traversers.DictExtKeyElemTraverser schemaDictExtKeyTrav() {
+        return new FunctionDefs.KeyTraverser(entry);
+      }
+
+      public EntryTraverser(FunctionDefs.Entry entry) {
+        this.entry = entry;
+      }
+    }
+
+    public class KeyTraverser : schema.runtime.accessors.traversers.DictExtKeyElemTraverser {
+      private elmevio.fileformat.types.erschema.FunctionDefs.Entry entry;
+
+      public override string getKey() {
+        return entry.key;
+      }
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser getEntry() {
+        return entry.value;
+      }
+
+      public KeyTraverser(FunctionDefs.Entry entry) {
+        this.entry = entry;
+      }
+    }
+
+    public sealed class Entry {
+      public readonly string key;
+
+      public readonly elmevio.fileformat.types.erschema.Function value;
+
+      public Entry(string key, elmevio.fileformat.types.erschema.Function value) {
+        this.key = key;
+        this.value = value;
+      }
+    }
+  }
+}

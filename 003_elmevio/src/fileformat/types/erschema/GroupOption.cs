@@ -1,0 +1,231 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.datatypes;
+
+namespace elmevio.fileformat.types.erschema {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class GroupOption : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "GroupOption";
+
+    static GroupOption() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    private const int TYPE_HASH = -1985939532;
+
+    private int hash;
+
+    private static readonly GroupOption CONST_NONE = new GroupOption(0);
+
+    private readonly int variant;
+
+    private readonly object value;
+
+    private GroupOption(int variant) {
+      hash = 0;
+      this.variant = variant;
+      value = null;
+    }
+
+    private GroupOption(int variant, object value) {
+      hash = 0;
+      schema.runtime.err.SchemaException.ensure(value != null);
+      this.variant = variant;
+      this.value = value;
+    }
+
+    public static elmevio.fileformat.types.erschema.GroupOption createNone() {
+      return CONST_NONE;
+    }
+
+    public static elmevio.fileformat.types.erschema.GroupOption createGroup(elmevio.fileformat.types.erschema.GroupRef value) {
+      return new GroupOption(1, value);
+    }
+
+    public virtual bool isNone() {
+      return variant == 0;
+    }
+
+    public virtual bool isGroup() {
+      return variant == 1;
+    }
+
+    public virtual elmevio.fileformat.types.erschema.GroupRef asGroup() {
+      schema.runtime.err.SchemaException.ensure(isGroup());
+      return (elmevio.fileformat.types.erschema.GroupRef) value;
+    }
+
+    public virtual void match() {
+      if (!isNone() && !isGroup()) {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public virtual void matchUnpack() {
+      if (isNone()) {
+      } else if (isGroup()) {
+        asGroup();
+      } else {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public override string ToString() {
+      string name;
+      if (isNone()) {
+        name = "none";
+      } else if (isGroup()) {
+        name = new java.lang.StringBuffer().append("group(").append((object) asGroup()).append(")").ToString();
+      } else {
+        throw schema.runtime.err.SchemaException.err();
+      }
+      return name;
+    }
+
+    public virtual bool eq(GroupOption obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value));
+    }
+
+    public override bool Equals(object obj) {
+      return obj is GroupOption && eq((GroupOption) obj);
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = variant * (variant - 79) + 1601;
+        if (value != null) {
+          h ^= value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+        } else {
+          h ^= TYPE_HASH;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new GroupOption.ChoiceTraverser(this);
+    }
+
+    public static GroupOption.Constr constructor() {
+      return new GroupOption.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.fileformat.types.erschema.GroupRef.Constr groupConstr;
+
+      private elmevio.fileformat.types.erschema.GroupOption resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        groupConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new GroupOption.Constr.ChoiceConstr(this);
+      }
+
+      public virtual GroupOption dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.fileformat.types.erschema.GroupOption.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "group")) {
+            owner.chosen = 1;
+            owner.groupConstr = elmevio.fileformat.types.erschema.GroupRef.constructor();
+            result = owner.groupConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "none")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.fileformat.types.erschema.GroupOption.createNone();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.fileformat.types.erschema.GroupOption.createGroup(owner.groupConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(GroupOption.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.fileformat.types.erschema.GroupOption obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isNone()) {
+          value = null;
+        } else if (obj.isGroup()) {
+          value = obj.asGroup();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isNone()) {
+          name = "none";
+        } else if (obj.isGroup()) {
+          name = "group";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(GroupOption obj) {
+        this.obj = obj;
+      }
+    }
+  }
+}

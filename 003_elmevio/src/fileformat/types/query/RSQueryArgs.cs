@@ -1,0 +1,154 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.erschema;
+using elmevio.fileformat.types.datatypes;
+
+namespace elmevio.fileformat.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSQueryArgs : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSQueryArgs";
+
+    static RSQueryArgs() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.query.RSQueryArgs EMPTY = new RSQueryArgs();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSQueryArgs(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSQueryArgs() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSQueryArgs obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSQueryArgs && eq((RSQueryArgs) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.fileformat.types.query.RSQueryArgs add(elmevio.fileformat.types.query.RSQueryArg elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSQueryArgs(arr.add((object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.query.RSQueryArg get(int ix) {
+      return (elmevio.fileformat.types.query.RSQueryArg) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new RSQueryArgs.ElemTraverser(this);
+    }
+
+    public static RSQueryArgs.Constr constructor() {
+      return new RSQueryArgs.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.query.RSQueryArgs constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = RSQueryArgs.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSQueryArgs.Constr.ElemConstr(this);
+      }
+
+      public virtual RSQueryArgs dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.query.RSQueryArgs.Constr owner;
+
+        private elmevio.fileformat.types.query.RSQueryArg.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.add(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.query.RSQueryArg.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(RSQueryArgs.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.query.RSQueryArgs obj;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return obj.get(index - 1);
+      }
+
+      public override bool hasNext() {
+        return index < obj.size();
+      }
+
+      public ElemTraverser(RSQueryArgs obj) {
+        this.obj = obj;
+        index = 0;
+      }
+    }
+  }
+}

@@ -1,0 +1,205 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.erschema;
+using elmevio.fileformat.types.datatypes;
+
+namespace elmevio.fileformat.types.query {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSQueryBaseRef : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSQueryBaseRef";
+
+    static RSQueryBaseRef() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    private const int TYPE_HASH = -108589317;
+
+    private int hash;
+
+    private readonly elmevio.fileformat.types.query.OrderedForExpr expr;
+
+    private RSQueryBaseRef(elmevio.fileformat.types.query.OrderedForExpr expr) {
+      hash = 0;
+      this.expr = expr;
+    }
+
+    public static elmevio.fileformat.types.query.RSQueryBaseRef create(elmevio.fileformat.types.query.OrderedForExpr expr) {
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      return new RSQueryBaseRef(expr);
+    }
+
+    public virtual elmevio.fileformat.types.query.OrderedForExpr getExpr() {
+      return expr;
+    }
+
+    public virtual elmevio.fileformat.types.query.RSQueryBaseRef setExpr(elmevio.fileformat.types.query.OrderedForExpr expr) {
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      return new RSQueryBaseRef(expr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSQueryBaseRef && eq((RSQueryBaseRef) obj);
+    }
+
+    public virtual bool eq(RSQueryBaseRef obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqExpr(this, obj);
+    }
+
+    private static bool eqExpr(elmevio.fileformat.types.query.RSQueryBaseRef o1, elmevio.fileformat.types.query.RSQueryBaseRef o2) {
+      elmevio.fileformat.types.query.OrderedForExpr expr1 = o1.getExpr();
+      elmevio.fileformat.types.query.OrderedForExpr expr2 = o2.getExpr();
+      if (expr1 == null) {
+        return expr2 == null;
+      }
+      return expr2 != null && expr1.eq(expr2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("expr=");
+      buffer.append((object) getExpr());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= expr.GetHashCode() + -606070971;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSQueryBaseRef.FieldTraverser(this);
+    }
+
+    public static RSQueryBaseRef.Constr constructor() {
+      return new RSQueryBaseRef.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.fileformat.types.query.OrderedForExpr.Constr exprConstrOrNull;
+
+      private elmevio.fileformat.types.query.OrderedForExpr exprVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        exprConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSQueryBaseRef.Constr.FieldConstr(this);
+      }
+
+      public virtual RSQueryBaseRef dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSQueryBaseRef.create(exprVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.fileformat.types.query.RSQueryBaseRef.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.exprConstrOrNull = elmevio.fileformat.types.query.OrderedForExpr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 1);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSQueryBaseRef.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.fileformat.types.query.RSQueryBaseRef obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getExpr();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSQueryBaseRef obj) {
+        this.obj = obj;
+      }
+    }
+  }
+}

@@ -1,0 +1,152 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+
+namespace elmevio.fileformat.types.repository {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RRepDirectories : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RRepDirectories";
+
+    static RRepDirectories() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.repository.RRepDirectories EMPTY = new RRepDirectories();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RRepDirectories(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RRepDirectories() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RRepDirectories obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RRepDirectories && eq((RRepDirectories) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.fileformat.types.repository.RRepDirectories add(elmevio.fileformat.types.repository.RRepDirectory elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RRepDirectories(arr.add((object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.repository.RRepDirectory get(int ix) {
+      return (elmevio.fileformat.types.repository.RRepDirectory) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new RRepDirectories.ElemTraverser(this);
+    }
+
+    public static RRepDirectories.Constr constructor() {
+      return new RRepDirectories.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.repository.RRepDirectories constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = RRepDirectories.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RRepDirectories.Constr.ElemConstr(this);
+      }
+
+      public virtual RRepDirectories dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.repository.RRepDirectories.Constr owner;
+
+        private elmevio.fileformat.types.repository.RRepDirectory.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.add(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.repository.RRepDirectory.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(RRepDirectories.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.repository.RRepDirectories obj;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return obj.get(index - 1);
+      }
+
+      public override bool hasNext() {
+        return index < obj.size();
+      }
+
+      public ElemTraverser(RRepDirectories obj) {
+        this.obj = obj;
+        index = 0;
+      }
+    }
+  }
+}

@@ -1,0 +1,153 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.fileformat.types.erschema;
+
+namespace elmevio.fileformat.types.ufn {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UFExprs : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "UFExprs";
+
+    static UFExprs() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.ufn.UFExprs EMPTY = new UFExprs();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private UFExprs(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public UFExprs() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(UFExprs obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UFExprs && eq((UFExprs) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.fileformat.types.ufn.UFExprs add(elmevio.fileformat.types.ufn.UFExpr elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new UFExprs(arr.add((object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.ufn.UFExpr get(int ix) {
+      return (elmevio.fileformat.types.ufn.UFExpr) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new UFExprs.ElemTraverser(this);
+    }
+
+    public static UFExprs.Constr constructor() {
+      return new UFExprs.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.ufn.UFExprs constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = UFExprs.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new UFExprs.Constr.ElemConstr(this);
+      }
+
+      public virtual UFExprs dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.ufn.UFExprs.Constr owner;
+
+        private elmevio.fileformat.types.ufn.UFExpr.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.add(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.ufn.UFExpr.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(UFExprs.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.ufn.UFExprs obj;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return obj.get(index - 1);
+      }
+
+      public override bool hasNext() {
+        return index < obj.size();
+      }
+
+      public ElemTraverser(UFExprs obj) {
+        this.obj = obj;
+        index = 0;
+      }
+    }
+  }
+}

@@ -1,0 +1,152 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+
+namespace elmevio.fileformat.types.xml {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class XSDElems : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "XSDElems";
+
+    static XSDElems() {
+      SCHEMA = elmevio.fileformat.MetaSchemaElmevioGrs.SCHEMA;
+    }
+
+    public static readonly elmevio.fileformat.types.xml.XSDElems EMPTY = new XSDElems();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private XSDElems(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public XSDElems() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(XSDElems obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is XSDElems && eq((XSDElems) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.fileformat.types.xml.XSDElems add(elmevio.fileformat.types.xml.XSDElem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new XSDElems(arr.add((object) elem));
+    }
+
+    public virtual elmevio.fileformat.types.xml.XSDElem get(int ix) {
+      return (elmevio.fileformat.types.xml.XSDElem) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new XSDElems.ElemTraverser(this);
+    }
+
+    public static XSDElems.Constr constructor() {
+      return new XSDElems.Constr();
+    }
+
+    public class Constr {
+      private elmevio.fileformat.types.xml.XSDElems constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = XSDElems.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new XSDElems.Constr.ElemConstr(this);
+      }
+
+      public virtual XSDElems dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.fileformat.types.xml.XSDElems.Constr owner;
+
+        private elmevio.fileformat.types.xml.XSDElem.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.add(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.fileformat.types.xml.XSDElem.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(XSDElems.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.fileformat.types.xml.XSDElems obj;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return obj.get(index - 1);
+      }
+
+      public override bool hasNext() {
+        return index < obj.size();
+      }
+
+      public ElemTraverser(XSDElems obj) {
+        this.obj = obj;
+        index = 0;
+      }
+    }
+  }
+}
