@@ -14,7 +14,7 @@ namespace elmevio.fileformat.mapper.helpers
             // The constructor arguments must follow ReportSchema.create's parameter order: page
             // size, margin, content, headers, entity parameters, seed, default tab size, value
             // parameters.
-            elmevio.reportschema.document.ReportSchema result = elmevio.reportschema.document.ReportSchema.create(elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getPageSize()), elmevio.fileformat.mapper.helpers.MapperRSFromFFHelperOne.map(r.getMargin()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getContent()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getHeaders()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getEntityParams()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getSeed()), elmevio.fileformat.mapper.helpers.MapperBaseFromFF.map(r.getDefHTabSize()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(r.getValueParams()));
+            elmevio.reportschema.document.ReportSchema result = elmevio.reportschema.document.ReportSchema.create(elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getPageSize()), elmevio.fileformat.mapper.helpers.MapperRSFromFFHelperOne.map(r.getMargin()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getContent()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getHeaders()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getEntityParams()), elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(r.getSeed()), elmevio.fileformat.mapper.helpers.MapperBaseFromFF.map(r.getDefHTabSize()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(r.getValueParams()));
             return result;
         }
 
@@ -63,12 +63,12 @@ namespace elmevio.fileformat.mapper.helpers
             elmevio.reportschema.document.RSEntityParam result;
             if (tmp == null)
             {
-                result = elmevio.reportschema.document.RSEntityParam.create(r.getTitle(), elmevio.fileformat.mapper.MapperErschemaFromFF.map(r.getRef()), null);
+                result = elmevio.reportschema.document.RSEntityParam.create(r.getTitle(), elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(r.getRef()), null);
                 return result;
             }
             else
             {
-                result = elmevio.reportschema.document.RSEntityParam.create(r.getTitle(), elmevio.fileformat.mapper.MapperErschemaFromFF.map(r.getRef()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(tmp));
+                result = elmevio.reportschema.document.RSEntityParam.create(r.getTitle(), elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(r.getRef()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(tmp));
                 return result;
             }
         }

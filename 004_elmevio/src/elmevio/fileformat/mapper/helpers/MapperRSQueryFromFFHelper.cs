@@ -14,7 +14,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// C# evaluates arguments left to right, so a failure in the environment reference is
 			// raised before the kind is looked at.
-			elmevio.odl.intf.types.query.HierarchyExpr a = elmevio.odl.intf.types.query.HierarchyExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(e.getEnvRef()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(e.getKind()));
+			elmevio.odl.intf.types.query.HierarchyExpr a = elmevio.odl.intf.types.query.HierarchyExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(e.getEnvRef()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(e.getKind()));
 			return a;
 		}
 
@@ -47,13 +47,13 @@ namespace elmevio.fileformat.mapper.helpers
 		private static elmevio.odl.intf.types.query.PathExpr map(elmevio.fileformat.types.query.PathExpr p)
 		{
 			// The separator is copied as is. Only the path element is converted.
-			elmevio.odl.intf.types.query.PathExpr a = elmevio.odl.intf.types.query.PathExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(p.getPathElem()), p.getSep());
+			elmevio.odl.intf.types.query.PathExpr a = elmevio.odl.intf.types.query.PathExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(p.getPathElem()), p.getSep());
 			return a;
 		}
 
 		public static elmevio.odl.intf.types.query.UnaryValueExpr map(elmevio.fileformat.types.query.UnaryValueExpr u)
 		{
-			elmevio.odl.intf.types.query.UnaryValueExpr a = elmevio.odl.intf.types.query.UnaryValueExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(u.getExpr()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(u.getKind()));
+			elmevio.odl.intf.types.query.UnaryValueExpr a = elmevio.odl.intf.types.query.UnaryValueExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(u.getExpr()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(u.getKind()));
 			return a;
 		}
 
@@ -167,7 +167,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// Both operands are converted before the kind, in the order E1, E2, kind. Operand
 			// order is kept, which matters for Sub, Div, comparisons and Nvl.
-			elmevio.odl.intf.types.query.BinaryValueExpr a = elmevio.odl.intf.types.query.BinaryValueExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(b.getE1()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(b.getE2()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(b.getKind()));
+			elmevio.odl.intf.types.query.BinaryValueExpr a = elmevio.odl.intf.types.query.BinaryValueExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(b.getE1()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(b.getE2()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(b.getKind()));
 			return a;
 		}
 
@@ -280,7 +280,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// The argument list is converted as a whole by MapperRSQueryFromFF. The mapping does
 			// not change how many arguments there are or their order.
-			elmevio.odl.intf.types.query.MultiValueExpr a = elmevio.odl.intf.types.query.MultiValueExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(m.getExprs()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(m.getKind()));
+			elmevio.odl.intf.types.query.MultiValueExpr a = elmevio.odl.intf.types.query.MultiValueExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(m.getExprs()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFFHelper.map(m.getKind()));
 			return a;
 		}
 
@@ -303,7 +303,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				// A user function reference is resolved through the schema mapper, not the query
 				// mapper, because it names a schema function.
-				a = elmevio.odl.intf.types.query.MultiExprKind.createUserFunc(elmevio.fileformat.mapper.MapperErschemaFromFF.map(m.asUserFunc()));
+				a = elmevio.odl.intf.types.query.MultiExprKind.createUserFunc(elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(m.asUserFunc()));
 			}
 			else if (m.isToday())
 			{
@@ -336,7 +336,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// The four parts come from three mappers: the query mapper for the environment and
 			// link path, the schema mapper for the attribute, and the ODL mapper for the type.
-			elmevio.odl.intf.types.query.AttrValueExpr b = elmevio.odl.intf.types.query.AttrValueExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(a.getEnvRef()), elmevio.fileformat.mapper.MapperErschemaFromFF.map(a.getAttrRef()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(a.getLinkPath()), elmevio.fileformat.mapper.MapperOdlFromFF.map(a.getType()));
+			elmevio.odl.intf.types.query.AttrValueExpr b = elmevio.odl.intf.types.query.AttrValueExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(a.getEnvRef()), elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(a.getAttrRef()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(a.getLinkPath()), elmevio.fileformat.mapper.helpers.MapperOdlFromFF.map(a.getType()));
 			return b;
 		}
 
@@ -344,7 +344,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// The iterator, the aggregated expression and the aggregation function are each
 			// converted independently. All three must map or the whole aggregation fails.
-			elmevio.odl.intf.types.query.AggregationExpr b = elmevio.odl.intf.types.query.AggregationExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(a.getIter()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(a.getExpr()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(a.getAggrFunc()));
+			elmevio.odl.intf.types.query.AggregationExpr b = elmevio.odl.intf.types.query.AggregationExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(a.getIter()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(a.getExpr()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(a.getAggrFunc()));
 			return b;
 		}
 
@@ -367,7 +367,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				// An All domain carries only a schema entity reference, so it is converted by the
 				// schema mapper.
-				a = elmevio.odl.intf.types.query.DomainExpr.createAll(elmevio.fileformat.mapper.MapperErschemaFromFF.map(d.asAll()));
+				a = elmevio.odl.intf.types.query.DomainExpr.createAll(elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(d.asAll()));
 			}
 			else if (d.isWhere())
 			{
@@ -388,19 +388,19 @@ namespace elmevio.fileformat.mapper.helpers
 
 		private static elmevio.odl.intf.types.query.LinkExpr map(elmevio.fileformat.types.query.LinkExpr l)
 		{
-			elmevio.odl.intf.types.query.LinkExpr a = elmevio.odl.intf.types.query.LinkExpr.create(elmevio.fileformat.mapper.MapperRSQueryFromFF.map(l.getEnvRef()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(l.getLinkPath()));
+			elmevio.odl.intf.types.query.LinkExpr a = elmevio.odl.intf.types.query.LinkExpr.create(elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(l.getEnvRef()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(l.getLinkPath()));
 			return a;
 		}
 
 		private static elmevio.odl.intf.types.query.WhereDomain map(elmevio.fileformat.types.query.WhereDomain w)
 		{
-			elmevio.odl.intf.types.query.WhereDomain a = elmevio.odl.intf.types.query.WhereDomain.create(elmevio.fileformat.mapper.MapperErschemaFromFF.map(w.getEntity()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(w.getCondition()));
+			elmevio.odl.intf.types.query.WhereDomain a = elmevio.odl.intf.types.query.WhereDomain.create(elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(w.getEntity()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(w.getCondition()));
 			return a;
 		}
 
 		private static elmevio.odl.intf.types.query.UserFunct map(elmevio.fileformat.types.query.UserFunct u)
 		{
-			elmevio.odl.intf.types.query.UserFunct a = elmevio.odl.intf.types.query.UserFunct.create(elmevio.fileformat.mapper.MapperErschemaFromFF.map(u.getName()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(u.getArgs()));
+			elmevio.odl.intf.types.query.UserFunct a = elmevio.odl.intf.types.query.UserFunct.create(elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.map(u.getName()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(u.getArgs()));
 			return a;
 		}
 
@@ -408,7 +408,7 @@ namespace elmevio.fileformat.mapper.helpers
 		{
 			// The text is passed through unchanged and only the expression is converted, so the
 			// stored text and the rebuilt expression are not checked against each other.
-			elmevio.odl.intf.types.query.ValueExprWithText a = elmevio.odl.intf.types.query.ValueExprWithText.create(v.getText(), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(v.getExpr()));
+			elmevio.odl.intf.types.query.ValueExprWithText a = elmevio.odl.intf.types.query.ValueExprWithText.create(v.getText(), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(v.getExpr()));
 			return a;
 		}
 

@@ -90,7 +90,7 @@ namespace elmevio.fileformat.mapper.helpers
             // A stored report is split across four mappers: the layout, the sample data, the
             // optional schema (through tryMap, so a missing schema stays null) and the query
             // arguments.
-            elmevio.reportschema.repository.ReposedReport result = elmevio.reportschema.repository.ReposedReport.create(elmevio.fileformat.mapper.MapperRSFromFF.map(s.getRpt()), elmevio.fileformat.mapper.MapperOdlFromFF.map(s.getData()), elmevio.fileformat.mapper.MapperErschemaFromFF.tryMap(s.tryGetOddlSchema()), elmevio.fileformat.mapper.MapperRSQueryFromFF.map(s.getArgs()));
+            elmevio.reportschema.repository.ReposedReport result = elmevio.reportschema.repository.ReposedReport.create(elmevio.fileformat.mapper.helpers.MapperRSFromFF.map(s.getRpt()), elmevio.fileformat.mapper.helpers.MapperOdlFromFF.map(s.getData()), elmevio.fileformat.mapper.helpers.MapperErschemaFromFF.tryMap(s.tryGetOddlSchema()), elmevio.fileformat.mapper.helpers.MapperRSQueryFromFF.map(s.getArgs()));
             return result;
         }
     }

@@ -86,7 +86,7 @@ namespace elmevio.fileformat.mapper.helpers
 
             // The sample data goes through MapperOdlToFF, and the optional schema through tryMap,
             // so a missing schema is saved as null rather than failing.
-            elmevio.fileformat.types.repository.ReposedReport result = elmevio.fileformat.types.repository.ReposedReport.create(elmevio.fileformat.mapper.MapperRSToFF.map(s.getRpt()), elmevio.fileformat.mapper.helpers.MapperOdlToFF.map(s.getData()), elmevio.fileformat.mapper.MapperErschemaToFF.tryMap(s.tryGetOddlSchema()), elmevio.fileformat.mapper.MapperRSQueryToFF.map(s.getArgs()));
+            elmevio.fileformat.types.repository.ReposedReport result = elmevio.fileformat.types.repository.ReposedReport.create(elmevio.fileformat.mapper.helpers.MapperRSToFF.map(s.getRpt()), elmevio.fileformat.mapper.helpers.MapperOdlToFF.map(s.getData()), elmevio.fileformat.mapper.helpers.MapperErschemaToFF.tryMap(s.tryGetOddlSchema()), elmevio.fileformat.mapper.helpers.MapperRSQueryToFF.map(s.getArgs()));
             return result;
         }
     }
