@@ -78,7 +78,7 @@ namespace elmevio.fileformat.types.@base {
       return verticalSize;
     }
 
-    public virtual string getData() {
+    public virtual schema.runtime.datatypes.SchemaBinary getData() {
       return data;
     }
 

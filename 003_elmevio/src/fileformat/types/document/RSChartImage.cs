@@ -51,7 +51,7 @@ namespace elmevio.fileformat.types.document {
       return heigth;
     }
 
-    public virtual string getData() {
+    public virtual schema.runtime.datatypes.SchemaBinary getData() {
       return data;
     }
 
