@@ -141,7 +141,7 @@ namespace elmevio.fileformat {
       defs = defs.put(schema.runtime.types.TypeDef.create("RSSelElemPtr", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("par", "RSSelParPtr", hints()))
             .add(schema.runtime.types.VariantLabel.create("tableRow", "int", hints()))
-            .add(schema.runtime.types.VariantLabel.create("gridRow", "RSGridSelPtr", hints()))
+            .add(schema.runtime.types.VariantLabel.create("gridRow", "RSIterRow", hints()))
             .add(schema.runtime.types.VariantLabel.create("iter", "RSIterRow", hints()))
             .add(schema.runtime.types.VariantLabel.create("pageBr", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("chart", null, hints()))), hints(), null));
@@ -435,7 +435,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("numberFormat", "NumberFormat", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("GroupFormat", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("none", null, hints()))
-            .add(schema.runtime.types.VariantLabel.create("group", "string", hints()))), hints(), null));
+            .add(schema.runtime.types.VariantLabel.create("group", "int", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("PriceFormat", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("curency", "string", false, hints()))
             .add(schema.runtime.types.Field.create("numer", "BaseNumberFormat", false, hints()))), hints(), null));
@@ -469,7 +469,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("autoscale", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("is3D", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("limit", "ChartDataSizeLimit", false, hints()))
-            .add(schema.runtime.types.Field.create("rotation", "int", false, hints()))
+            .add(schema.runtime.types.Field.create("rotation", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("vGridWall", "RSVGridWall", false, hints()))
             .add(schema.runtime.types.Field.create("hGridWall", "RSVGridWall", false, hints()))
             .add(schema.runtime.types.Field.create("hAlign", "RSHAlign", false, hints()))
@@ -973,7 +973,7 @@ namespace elmevio.fileformat {
       defs = defs.put(schema.runtime.types.TypeDef.create("EntitiesXMLMapping", schema.runtime.types.Type.createArray("EntityXMLMapping"), hints(javaHint(schema.runtime.types.JavaHint.mkDictionary("entityName"))), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EntityXMLMapping", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("entityName", "string", false, hints()))
-            .add(schema.runtime.types.Field.create("pkCols", "PKColumns", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("pkCols", "PKColumn", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("ODDLCompact", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("entities", "EntitiesCompact", false, hints()))
             .add(schema.runtime.types.Field.create("rels", "RelsCompact", false, hints()))
@@ -1092,12 +1092,12 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("primaryKeys", "XSDKeys", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XSDTypeVariant", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("simple", "XMLType", hints()))
-            .add(schema.runtime.types.VariantLabel.create("sequence", "XSDComplexGroup", hints()))
+            .add(schema.runtime.types.VariantLabel.create("sequence", "XSDElems", hints()))
             .add(schema.runtime.types.VariantLabel.create("choice", "XSDComplexGroup", hints()))
             .add(schema.runtime.types.VariantLabel.create("all", "XSDComplexGroup", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XSDComplexGroup", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("qty", "ElemQty", false, hints()))
-            .add(schema.runtime.types.Field.create("elems", "XSDElems", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("elems", "XSDElemMap", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XSDElems", schema.runtime.types.Type.createArray("XSDElem"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XSDAttributes", schema.runtime.types.Type.createArray("XSDAttribute"), hints(javaHint(schema.runtime.types.JavaHint.mkDictionary("name"))), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XSDAttribute", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
@@ -1125,7 +1125,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("steps", "XPathSteps", false, hints()))
             .add(schema.runtime.types.Field.create("last", "XPathFieldAccessor", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XPathFieldAccessor", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
-            .add(schema.runtime.types.VariantLabel.create("element", "XPathNameTest", hints()))
+            .add(schema.runtime.types.VariantLabel.create("element", "XPathStep", hints()))
             .add(schema.runtime.types.VariantLabel.create("attr", "XPathNameTest", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XPathSteps", schema.runtime.types.Type.createArray("XPathStep"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("XPathStep", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
@@ -1201,7 +1201,7 @@ namespace elmevio.fileformat {
       defs = defs.put(schema.runtime.types.TypeDef.create("UFUserDefEntArray", schema.runtime.types.Type.createArray("UFUserDefEnt"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("UFUserDefEnt", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("name", "string", false, hints()))
-            .add(schema.runtime.types.Field.create("ent", "EntityRef", false, hints()))
+            .add(schema.runtime.types.Field.create("ent", "SPResultDef", false, hints()))
             .add(schema.runtime.types.Field.create("entKind", "EntKind", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EntKind", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("stProc", null, hints()))
@@ -1265,7 +1265,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.VariantLabel.create("cutPar", "CutParClipboard", hints()))
             .add(schema.runtime.types.VariantLabel.create("entity", "EntityRef", hints()))
             .add(schema.runtime.types.VariantLabel.create("attribute", "AttributeClipboard", hints()))
-            .add(schema.runtime.types.VariantLabel.create("value", "TypedValue", hints()))), hints(), null));
+            .add(schema.runtime.types.VariantLabel.create("value", "DataType", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("ClipboardDataContextOld", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("params", "RSEntityParams", false, hints()))
             .add(schema.runtime.types.Field.create("vparams", "RSQueryValueParams", false, hints()))), hints(), null));

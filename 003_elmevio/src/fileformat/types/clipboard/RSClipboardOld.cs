@@ -61,7 +61,7 @@ namespace elmevio.fileformat.types.clipboard {
       return new RSClipboardOld(4, value);
     }
 
-    public static elmevio.fileformat.types.clipboard.RSClipboardOld createValue(elmevio.fileformat.types.datatypes.TypedValue value) {
+    public static elmevio.fileformat.types.clipboard.RSClipboardOld createValue(elmevio.fileformat.types.datatypes.DataType value) {
       return new RSClipboardOld(5, value);
     }
 
@@ -109,9 +109,9 @@ namespace elmevio.fileformat.types.clipboard {
       return variant == 5;
     }
 
-    public virtual elmevio.fileformat.types.datatypes.TypedValue asValue() {
+    public virtual elmevio.fileformat.types.datatypes.DataType asValue() {
       schema.runtime.err.SchemaException.ensure(isValue());
-      return (elmevio.fileformat.types.datatypes.TypedValue) value;
+      return (elmevio.fileformat.types.datatypes.DataType) value;
     }
 
     public virtual void match() {
@@ -207,7 +207,7 @@ namespace elmevio.fileformat.types.clipboard {
 
       private elmevio.fileformat.types.clipboard.AttributeClipboard.Constr attributeConstr;
 
-      private elmevio.fileformat.types.datatypes.TypedValue.Constr valueConstr;
+      private elmevio.fileformat.types.datatypes.DataType.Constr valueConstr;
 
       private elmevio.fileformat.types.clipboard.RSClipboardOld resultOrNull;
 
@@ -254,7 +254,7 @@ namespace elmevio.fileformat.types.clipboard {
             result = owner.attributeConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "value")) {
             owner.chosen = 5;
-            owner.valueConstr = elmevio.fileformat.types.datatypes.TypedValue.constructor();
+            owner.valueConstr = elmevio.fileformat.types.datatypes.DataType.constructor();
             result = owner.valueConstr.asUntyped();
           } else {
             throw schema.runtime.err.SchemaException.err();

@@ -52,7 +52,7 @@ namespace elmevio.fileformat.types.document {
       return new RSSelElemPtr(1, new java.lang.Integer(value));
     }
 
-    public static elmevio.fileformat.types.document.RSSelElemPtr createGridRow(elmevio.fileformat.types.document.RSGridSelPtr value) {
+    public static elmevio.fileformat.types.document.RSSelElemPtr createGridRow(elmevio.fileformat.types.document.RSIterRow value) {
       return new RSSelElemPtr(2, value);
     }
 
@@ -90,9 +90,9 @@ namespace elmevio.fileformat.types.document {
       return variant == 2;
     }
 
-    public virtual elmevio.fileformat.types.document.RSGridSelPtr asGridRow() {
+    public virtual elmevio.fileformat.types.document.RSIterRow asGridRow() {
       schema.runtime.err.SchemaException.ensure(isGridRow());
-      return (elmevio.fileformat.types.document.RSGridSelPtr) value;
+      return (elmevio.fileformat.types.document.RSIterRow) value;
     }
 
     public virtual bool isIter() {
@@ -200,7 +200,7 @@ namespace elmevio.fileformat.types.document {
 
       private schema.runtime.accessors.constructors.SimpleConstr tableRowConstr;
 
-      private elmevio.fileformat.types.document.RSGridSelPtr.Constr gridRowConstr;
+      private elmevio.fileformat.types.document.RSIterRow.Constr gridRowConstr;
 
       private elmevio.fileformat.types.document.RSIterRow.Constr iterConstr;
 
@@ -240,7 +240,7 @@ namespace elmevio.fileformat.types.document {
             result = owner.tableRowConstr;
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "gridRow")) {
             owner.chosen = 2;
-            owner.gridRowConstr = elmevio.fileformat.types.document.RSGridSelPtr.constructor();
+            owner.gridRowConstr = elmevio.fileformat.types.document.RSIterRow.constructor();
             result = owner.gridRowConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "iter")) {
             owner.chosen = 3;

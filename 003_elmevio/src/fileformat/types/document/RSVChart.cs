@@ -53,7 +53,7 @@ namespace elmevio.fileformat.types.document {
 
     private readonly elmevio.fileformat.types.document.ChartDataSizeLimit limit;
 
-    private readonly int rotation;
+    private readonly bool rotation;
 
     private readonly elmevio.fileformat.types.document.RSVGridWall vGridWall;
 
@@ -63,7 +63,7 @@ namespace elmevio.fileformat.types.document {
 
     private readonly elmevio.fileformat.types.@base.Length indent;
 
-    private RSVChart(elmevio.fileformat.types.document.RSVChartTitle title, elmevio.fileformat.types.@base.Length width, elmevio.fileformat.types.@base.Length height, elmevio.fileformat.types.document.RSChartType type, elmevio.fileformat.types.document.IterRef baseRef, elmevio.fileformat.types.document.RSVChartSerieArray series, elmevio.fileformat.types.document.RSVChartLabels xLabels, elmevio.fileformat.types.document.RSAreaFill background, elmevio.fileformat.types.document.RSVChartDataArea dataArea, elmevio.fileformat.types.document.RSVChartLegend legend, elmevio.fileformat.types.document.RSVChartAxes axes, elmevio.fileformat.types.document.RSVRange valueRange, bool autoscale, bool is3D, elmevio.fileformat.types.document.ChartDataSizeLimit limit, int rotation, elmevio.fileformat.types.document.RSVGridWall vGridWall, elmevio.fileformat.types.document.RSVGridWall hGridWall, elmevio.fileformat.types.document.RSHAlign hAlign, elmevio.fileformat.types.@base.Length indent) {
+    private RSVChart(elmevio.fileformat.types.document.RSVChartTitle title, elmevio.fileformat.types.@base.Length width, elmevio.fileformat.types.@base.Length height, elmevio.fileformat.types.document.RSChartType type, elmevio.fileformat.types.document.IterRef baseRef, elmevio.fileformat.types.document.RSVChartSerieArray series, elmevio.fileformat.types.document.RSVChartLabels xLabels, elmevio.fileformat.types.document.RSAreaFill background, elmevio.fileformat.types.document.RSVChartDataArea dataArea, elmevio.fileformat.types.document.RSVChartLegend legend, elmevio.fileformat.types.document.RSVChartAxes axes, elmevio.fileformat.types.document.RSVRange valueRange, bool autoscale, bool is3D, elmevio.fileformat.types.document.ChartDataSizeLimit limit, bool rotation, elmevio.fileformat.types.document.RSVGridWall vGridWall, elmevio.fileformat.types.document.RSVGridWall hGridWall, elmevio.fileformat.types.document.RSHAlign hAlign, elmevio.fileformat.types.@base.Length indent) {
       hash = 0;
       this.title = title;
       this.width = width;
@@ -87,7 +87,7 @@ namespace elmevio.fileformat.types.document {
       this.indent = indent;
     }
 
-    public static elmevio.fileformat.types.document.RSVChart create(elmevio.fileformat.types.document.RSVChartTitle title, elmevio.fileformat.types.@base.Length width, elmevio.fileformat.types.@base.Length height, elmevio.fileformat.types.document.RSChartType type, elmevio.fileformat.types.document.IterRef baseRef, elmevio.fileformat.types.document.RSVChartSerieArray series, elmevio.fileformat.types.document.RSVChartLabels xLabels, elmevio.fileformat.types.document.RSAreaFill background, elmevio.fileformat.types.document.RSVChartDataArea dataArea, elmevio.fileformat.types.document.RSVChartLegend legend, elmevio.fileformat.types.document.RSVChartAxes axes, elmevio.fileformat.types.document.RSVRange valueRange, bool autoscale, bool is3D, elmevio.fileformat.types.document.ChartDataSizeLimit limit, int rotation, elmevio.fileformat.types.document.RSVGridWall vGridWall, elmevio.fileformat.types.document.RSVGridWall hGridWall, elmevio.fileformat.types.document.RSHAlign hAlign, elmevio.fileformat.types.@base.Length indent) {
+    public static elmevio.fileformat.types.document.RSVChart create(elmevio.fileformat.types.document.RSVChartTitle title, elmevio.fileformat.types.@base.Length width, elmevio.fileformat.types.@base.Length height, elmevio.fileformat.types.document.RSChartType type, elmevio.fileformat.types.document.IterRef baseRef, elmevio.fileformat.types.document.RSVChartSerieArray series, elmevio.fileformat.types.document.RSVChartLabels xLabels, elmevio.fileformat.types.document.RSAreaFill background, elmevio.fileformat.types.document.RSVChartDataArea dataArea, elmevio.fileformat.types.document.RSVChartLegend legend, elmevio.fileformat.types.document.RSVChartAxes axes, elmevio.fileformat.types.document.RSVRange valueRange, bool autoscale, bool is3D, elmevio.fileformat.types.document.ChartDataSizeLimit limit, bool rotation, elmevio.fileformat.types.document.RSVGridWall vGridWall, elmevio.fileformat.types.document.RSVGridWall hGridWall, elmevio.fileformat.types.document.RSHAlign hAlign, elmevio.fileformat.types.@base.Length indent) {
       schema.runtime.err.SchemaException.ensure(title != null);
       schema.runtime.err.SchemaException.ensure(width != null);
       schema.runtime.err.SchemaException.ensure(height != null);
@@ -171,7 +171,7 @@ namespace elmevio.fileformat.types.document {
       return limit;
     }
 
-    public virtual int getRotation() {
+    public virtual bool getRotation() {
       return rotation;
     }
 
@@ -266,7 +266,7 @@ namespace elmevio.fileformat.types.document {
       return new RSVChart(title, width, height, type, baseRef, series, xLabels, background, dataArea, legend, axes, valueRange, autoscale, is3D, limit, rotation, vGridWall, hGridWall, hAlign, indent);
     }
 
-    public virtual elmevio.fileformat.types.document.RSVChart setRotation(int rotation) {
+    public virtual elmevio.fileformat.types.document.RSVChart setRotation(bool rotation) {
       schema.runtime.err.SchemaException.ensure(true);
       return new RSVChart(title, width, height, type, baseRef, series, xLabels, background, dataArea, legend, axes, valueRange, autoscale, is3D, limit, rotation, vGridWall, hGridWall, hAlign, indent);
     }
@@ -554,7 +554,7 @@ namespace elmevio.fileformat.types.document {
         h ^= !autoscale ? 1851992660 : -1851992661;
         h ^= !is3D ? 605958548 : -605958549;
         h ^= limit.GetHashCode() + -1602316181;
-        h ^= rotation + -1539685170;
+        h ^= !rotation ? 1539685169 : -1539685170;
         h ^= vGridWall.GetHashCode() + -1679720074;
         h ^= hGridWall.GetHashCode() + -2145161368;
         h ^= hAlign.GetHashCode() + 1716318413;
@@ -651,7 +651,7 @@ namespace elmevio.fileformat.types.document {
 
       private elmevio.fileformat.types.document.ChartDataSizeLimit limitVal;
 
-      private int rotationVal;
+      private bool rotationVal;
 
       private elmevio.fileformat.types.document.RSVGridWall vGridWallVal;
 
@@ -779,7 +779,7 @@ namespace elmevio.fileformat.types.document {
               break;
             case 15 :
               schema.runtime.err.SchemaException.errN(owner.rotationConstrOrNull);
-              owner.rotationVal = owner.rotationConstrOrNull.dispose().asInt();
+              owner.rotationVal = owner.rotationConstrOrNull.dispose().asBool();
               owner.rotationConstrOrNull = null;
               break;
             case 16 :
@@ -1038,7 +1038,7 @@ namespace elmevio.fileformat.types.document {
         private elmevio.fileformat.types.document.RSVChart.FieldTraverser owner;
 
         public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
-          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getRotation());
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getRotation());
         }
 
         public override bool schemaIsSimple() {

@@ -25,15 +25,15 @@ namespace elmevio.fileformat.types.erschema {
 
     private readonly string entityName;
 
-    private readonly elmevio.fileformat.types.erschema.PKColumns pkCols;
+    private readonly elmevio.fileformat.types.erschema.PKColumn pkCols;
 
-    private EntityXMLMapping(string entityName, elmevio.fileformat.types.erschema.PKColumns pkCols) {
+    private EntityXMLMapping(string entityName, elmevio.fileformat.types.erschema.PKColumn pkCols) {
       hash = 0;
       this.entityName = entityName;
       this.pkCols = pkCols;
     }
 
-    public static elmevio.fileformat.types.erschema.EntityXMLMapping create(string entityName, elmevio.fileformat.types.erschema.PKColumns pkCols) {
+    public static elmevio.fileformat.types.erschema.EntityXMLMapping create(string entityName, elmevio.fileformat.types.erschema.PKColumn pkCols) {
       schema.runtime.err.SchemaException.ensure(entityName != null);
       schema.runtime.err.SchemaException.ensure(pkCols != null);
       return new EntityXMLMapping(entityName, pkCols);
@@ -43,7 +43,7 @@ namespace elmevio.fileformat.types.erschema {
       return entityName;
     }
 
-    public virtual elmevio.fileformat.types.erschema.PKColumns getPkCols() {
+    public virtual elmevio.fileformat.types.erschema.PKColumn getPkCols() {
       return pkCols;
     }
 
@@ -52,7 +52,7 @@ namespace elmevio.fileformat.types.erschema {
       return new EntityXMLMapping(entityName, pkCols);
     }
 
-    public virtual elmevio.fileformat.types.erschema.EntityXMLMapping setPkCols(elmevio.fileformat.types.erschema.PKColumns pkCols) {
+    public virtual elmevio.fileformat.types.erschema.EntityXMLMapping setPkCols(elmevio.fileformat.types.erschema.PKColumn pkCols) {
       schema.runtime.err.SchemaException.ensure(pkCols != null);
       return new EntityXMLMapping(entityName, pkCols);
     }
@@ -81,8 +81,8 @@ namespace elmevio.fileformat.types.erschema {
     }
 
     private static bool eqPkCols(elmevio.fileformat.types.erschema.EntityXMLMapping o1, elmevio.fileformat.types.erschema.EntityXMLMapping o2) {
-      elmevio.fileformat.types.erschema.PKColumns pkCols1 = o1.getPkCols();
-      elmevio.fileformat.types.erschema.PKColumns pkCols2 = o2.getPkCols();
+      elmevio.fileformat.types.erschema.PKColumn pkCols1 = o1.getPkCols();
+      elmevio.fileformat.types.erschema.PKColumn pkCols2 = o2.getPkCols();
       if (pkCols1 == null) {
         return pkCols2 == null;
       }
@@ -130,11 +130,11 @@ namespace elmevio.fileformat.types.erschema {
 
       private schema.runtime.accessors.constructors.SimpleConstr entityNameConstrOrNull;
 
-      private elmevio.fileformat.types.erschema.PKColumns.Constr pkColsConstrOrNull;
+      private elmevio.fileformat.types.erschema.PKColumn.Constr pkColsConstrOrNull;
 
       private string entityNameVal;
 
-      private elmevio.fileformat.types.erschema.PKColumns pkColsVal;
+      private elmevio.fileformat.types.erschema.PKColumn pkColsVal;
 
       public Constr() {
         next = 0;
@@ -185,7 +185,7 @@ namespace elmevio.fileformat.types.erschema {
               result = owner.entityNameConstrOrNull;
               break;
             case 1 :
-              owner.pkColsConstrOrNull = elmevio.fileformat.types.erschema.PKColumns.constructor();
+              owner.pkColsConstrOrNull = elmevio.fileformat.types.erschema.PKColumn.constructor();
               result = owner.pkColsConstrOrNull.asUntyped();
               break;
             default :

@@ -46,8 +46,8 @@ namespace elmevio.fileformat.types.ufn {
       return CONST_NONE;
     }
 
-    public static elmevio.fileformat.types.ufn.GroupFormat createGroup(string value) {
-      return new GroupFormat(1, value);
+    public static elmevio.fileformat.types.ufn.GroupFormat createGroup(int value) {
+      return new GroupFormat(1, new java.lang.Integer(value));
     }
 
     public virtual bool isNone() {
@@ -58,9 +58,9 @@ namespace elmevio.fileformat.types.ufn {
       return variant == 1;
     }
 
-    public virtual string asGroup() {
+    public virtual int asGroup() {
       schema.runtime.err.SchemaException.ensure(isGroup());
-      return (string) value;
+      return ((java.lang.Integer) value).intValue();
     }
 
     public virtual void match() {
@@ -183,7 +183,7 @@ namespace elmevio.fileformat.types.ufn {
               owner.resultOrNull = elmevio.fileformat.types.ufn.GroupFormat.createNone();
               break;
             case 1 :
-              owner.resultOrNull = elmevio.fileformat.types.ufn.GroupFormat.createGroup(owner.groupConstr.dispose().asString());
+              owner.resultOrNull = elmevio.fileformat.types.ufn.GroupFormat.createGroup(owner.groupConstr.dispose().asInt());
               break;
             default :
               throw schema.runtime.err.SchemaException.err();
@@ -231,7 +231,7 @@ namespace elmevio.fileformat.types.ufn {
         private elmevio.fileformat.types.ufn.GroupFormat.ChoiceTraverser owner;
 
         public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
-          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asGroup());
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asGroup());
         }
 
         public override bool schemaIsSimple() {

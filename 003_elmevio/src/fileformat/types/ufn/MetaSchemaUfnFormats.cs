@@ -48,7 +48,7 @@ namespace elmevio.fileformat.types.ufn {
             .add(schema.runtime.types.Field.create("numberFormat", "NumberFormat", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("GroupFormat", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("none", null, hints()))
-            .add(schema.runtime.types.VariantLabel.create("group", "string", hints()))), hints(), null));
+            .add(schema.runtime.types.VariantLabel.create("group", "int", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("PriceFormat", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("curency", "string", false, hints()))
             .add(schema.runtime.types.Field.create("numer", "BaseNumberFormat", false, hints()))), hints(), null));

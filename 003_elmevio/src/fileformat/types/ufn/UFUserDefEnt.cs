@@ -25,18 +25,18 @@ namespace elmevio.fileformat.types.ufn {
 
     private readonly string name;
 
-    private readonly elmevio.fileformat.types.erschema.EntityRef ent;
+    private readonly elmevio.fileformat.types.erschema.SPResultDef ent;
 
     private readonly elmevio.fileformat.types.ufn.EntKind entKind;
 
-    private UFUserDefEnt(string name, elmevio.fileformat.types.erschema.EntityRef ent, elmevio.fileformat.types.ufn.EntKind entKind) {
+    private UFUserDefEnt(string name, elmevio.fileformat.types.erschema.SPResultDef ent, elmevio.fileformat.types.ufn.EntKind entKind) {
       hash = 0;
       this.name = name;
       this.ent = ent;
       this.entKind = entKind;
     }
 
-    public static elmevio.fileformat.types.ufn.UFUserDefEnt create(string name, elmevio.fileformat.types.erschema.EntityRef ent, elmevio.fileformat.types.ufn.EntKind entKind) {
+    public static elmevio.fileformat.types.ufn.UFUserDefEnt create(string name, elmevio.fileformat.types.erschema.SPResultDef ent, elmevio.fileformat.types.ufn.EntKind entKind) {
       schema.runtime.err.SchemaException.ensure(name != null);
       schema.runtime.err.SchemaException.ensure(ent != null);
       schema.runtime.err.SchemaException.ensure(entKind != null);
@@ -47,7 +47,7 @@ namespace elmevio.fileformat.types.ufn {
       return name;
     }
 
-    public virtual elmevio.fileformat.types.erschema.EntityRef getEnt() {
+    public virtual elmevio.fileformat.types.erschema.SPResultDef getEnt() {
       return ent;
     }
 
@@ -60,7 +60,7 @@ namespace elmevio.fileformat.types.ufn {
       return new UFUserDefEnt(name, ent, entKind);
     }
 
-    public virtual elmevio.fileformat.types.ufn.UFUserDefEnt setEnt(elmevio.fileformat.types.erschema.EntityRef ent) {
+    public virtual elmevio.fileformat.types.ufn.UFUserDefEnt setEnt(elmevio.fileformat.types.erschema.SPResultDef ent) {
       schema.runtime.err.SchemaException.ensure(ent != null);
       return new UFUserDefEnt(name, ent, entKind);
     }
@@ -94,8 +94,8 @@ namespace elmevio.fileformat.types.ufn {
     }
 
     private static bool eqEnt(elmevio.fileformat.types.ufn.UFUserDefEnt o1, elmevio.fileformat.types.ufn.UFUserDefEnt o2) {
-      elmevio.fileformat.types.erschema.EntityRef ent1 = o1.getEnt();
-      elmevio.fileformat.types.erschema.EntityRef ent2 = o2.getEnt();
+      elmevio.fileformat.types.erschema.SPResultDef ent1 = o1.getEnt();
+      elmevio.fileformat.types.erschema.SPResultDef ent2 = o2.getEnt();
       if (ent1 == null) {
         return ent2 == null;
       }
@@ -156,13 +156,13 @@ namespace elmevio.fileformat.types.ufn {
 
       private schema.runtime.accessors.constructors.SimpleConstr nameConstrOrNull;
 
-      private elmevio.fileformat.types.erschema.EntityRef.Constr entConstrOrNull;
+      private elmevio.fileformat.types.erschema.SPResultDef.Constr entConstrOrNull;
 
       private elmevio.fileformat.types.ufn.EntKind.Constr entKindConstrOrNull;
 
       private string nameVal;
 
-      private elmevio.fileformat.types.erschema.EntityRef entVal;
+      private elmevio.fileformat.types.erschema.SPResultDef entVal;
 
       private elmevio.fileformat.types.ufn.EntKind entKindVal;
 
@@ -221,7 +221,7 @@ namespace elmevio.fileformat.types.ufn {
               result = owner.nameConstrOrNull;
               break;
             case 1 :
-              owner.entConstrOrNull = elmevio.fileformat.types.erschema.EntityRef.constructor();
+              owner.entConstrOrNull = elmevio.fileformat.types.erschema.SPResultDef.constructor();
               result = owner.entConstrOrNull.asUntyped();
               break;
             case 2 :

@@ -33,7 +33,7 @@ namespace elmevio.fileformat.types.xml {
       this.value = value;
     }
 
-    public static elmevio.fileformat.types.xml.XPathFieldAccessor createElement(elmevio.fileformat.types.xml.XPathNameTest value) {
+    public static elmevio.fileformat.types.xml.XPathFieldAccessor createElement(elmevio.fileformat.types.xml.XPathStep value) {
       return new XPathFieldAccessor(0, value);
     }
 
@@ -45,9 +45,9 @@ namespace elmevio.fileformat.types.xml {
       return variant == 0;
     }
 
-    public virtual elmevio.fileformat.types.xml.XPathNameTest asElement() {
+    public virtual elmevio.fileformat.types.xml.XPathStep asElement() {
       schema.runtime.err.SchemaException.ensure(isElement());
-      return (elmevio.fileformat.types.xml.XPathNameTest) value;
+      return (elmevio.fileformat.types.xml.XPathStep) value;
     }
 
     public virtual bool isAttr() {
@@ -129,7 +129,7 @@ namespace elmevio.fileformat.types.xml {
     public class Constr {
       private int chosen;
 
-      private elmevio.fileformat.types.xml.XPathNameTest.Constr elementConstr;
+      private elmevio.fileformat.types.xml.XPathStep.Constr elementConstr;
 
       private elmevio.fileformat.types.xml.XPathNameTest.Constr attrConstr;
 
@@ -159,7 +159,7 @@ namespace elmevio.fileformat.types.xml {
           schema.runtime.accessors.constructors.UntypedConstr result;
           if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "element")) {
             owner.chosen = 0;
-            owner.elementConstr = elmevio.fileformat.types.xml.XPathNameTest.constructor();
+            owner.elementConstr = elmevio.fileformat.types.xml.XPathStep.constructor();
             result = owner.elementConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "attr")) {
             owner.chosen = 1;

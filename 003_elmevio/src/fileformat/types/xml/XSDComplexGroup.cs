@@ -24,15 +24,15 @@ namespace elmevio.fileformat.types.xml {
 
     private readonly elmevio.fileformat.types.xml.ElemQty qty;
 
-    private readonly elmevio.fileformat.types.xml.XSDElems elems;
+    private readonly elmevio.fileformat.types.xml.XSDElemMap elems;
 
-    private XSDComplexGroup(elmevio.fileformat.types.xml.ElemQty qty, elmevio.fileformat.types.xml.XSDElems elems) {
+    private XSDComplexGroup(elmevio.fileformat.types.xml.ElemQty qty, elmevio.fileformat.types.xml.XSDElemMap elems) {
       hash = 0;
       this.qty = qty;
       this.elems = elems;
     }
 
-    public static elmevio.fileformat.types.xml.XSDComplexGroup create(elmevio.fileformat.types.xml.ElemQty qty, elmevio.fileformat.types.xml.XSDElems elems) {
+    public static elmevio.fileformat.types.xml.XSDComplexGroup create(elmevio.fileformat.types.xml.ElemQty qty, elmevio.fileformat.types.xml.XSDElemMap elems) {
       schema.runtime.err.SchemaException.ensure(qty != null);
       schema.runtime.err.SchemaException.ensure(elems != null);
       return new XSDComplexGroup(qty, elems);
@@ -42,7 +42,7 @@ namespace elmevio.fileformat.types.xml {
       return qty;
     }
 
-    public virtual elmevio.fileformat.types.xml.XSDElems getElems() {
+    public virtual elmevio.fileformat.types.xml.XSDElemMap getElems() {
       return elems;
     }
 
@@ -51,7 +51,7 @@ namespace elmevio.fileformat.types.xml {
       return new XSDComplexGroup(qty, elems);
     }
 
-    public virtual elmevio.fileformat.types.xml.XSDComplexGroup setElems(elmevio.fileformat.types.xml.XSDElems elems) {
+    public virtual elmevio.fileformat.types.xml.XSDComplexGroup setElems(elmevio.fileformat.types.xml.XSDElemMap elems) {
       schema.runtime.err.SchemaException.ensure(elems != null);
       return new XSDComplexGroup(qty, elems);
     }
@@ -80,8 +80,8 @@ namespace elmevio.fileformat.types.xml {
     }
 
     private static bool eqElems(elmevio.fileformat.types.xml.XSDComplexGroup o1, elmevio.fileformat.types.xml.XSDComplexGroup o2) {
-      elmevio.fileformat.types.xml.XSDElems elems1 = o1.getElems();
-      elmevio.fileformat.types.xml.XSDElems elems2 = o2.getElems();
+      elmevio.fileformat.types.xml.XSDElemMap elems1 = o1.getElems();
+      elmevio.fileformat.types.xml.XSDElemMap elems2 = o2.getElems();
       if (elems1 == null) {
         return elems2 == null;
       }
@@ -129,11 +129,11 @@ namespace elmevio.fileformat.types.xml {
 
       private elmevio.fileformat.types.xml.ElemQty.Constr qtyConstrOrNull;
 
-      private elmevio.fileformat.types.xml.XSDElems.Constr elemsConstrOrNull;
+      private elmevio.fileformat.types.xml.XSDElemMap.Constr elemsConstrOrNull;
 
       private elmevio.fileformat.types.xml.ElemQty qtyVal;
 
-      private elmevio.fileformat.types.xml.XSDElems elemsVal;
+      private elmevio.fileformat.types.xml.XSDElemMap elemsVal;
 
       public Constr() {
         next = 0;
@@ -184,7 +184,7 @@ namespace elmevio.fileformat.types.xml {
               result = owner.qtyConstrOrNull.asUntyped();
               break;
             case 1 :
-              owner.elemsConstrOrNull = elmevio.fileformat.types.xml.XSDElems.constructor();
+              owner.elemsConstrOrNull = elmevio.fileformat.types.xml.XSDElemMap.constructor();
               result = owner.elemsConstrOrNull.asUntyped();
               break;
             default :

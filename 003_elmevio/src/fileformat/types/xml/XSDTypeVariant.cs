@@ -37,7 +37,7 @@ namespace elmevio.fileformat.types.xml {
       return new XSDTypeVariant(0, value);
     }
 
-    public static elmevio.fileformat.types.xml.XSDTypeVariant createSequence(elmevio.fileformat.types.xml.XSDComplexGroup value) {
+    public static elmevio.fileformat.types.xml.XSDTypeVariant createSequence(elmevio.fileformat.types.xml.XSDElems value) {
       return new XSDTypeVariant(1, value);
     }
 
@@ -62,9 +62,9 @@ namespace elmevio.fileformat.types.xml {
       return variant == 1;
     }
 
-    public virtual elmevio.fileformat.types.xml.XSDComplexGroup asSequence() {
+    public virtual elmevio.fileformat.types.xml.XSDElems asSequence() {
       schema.runtime.err.SchemaException.ensure(isSequence());
-      return (elmevio.fileformat.types.xml.XSDComplexGroup) value;
+      return (elmevio.fileformat.types.xml.XSDElems) value;
     }
 
     public virtual bool isChoice() {
@@ -165,7 +165,7 @@ namespace elmevio.fileformat.types.xml {
 
       private elmevio.fileformat.types.xml.XMLType.Constr simpleConstr;
 
-      private elmevio.fileformat.types.xml.XSDComplexGroup.Constr sequenceConstr;
+      private elmevio.fileformat.types.xml.XSDElems.Constr sequenceConstr;
 
       private elmevio.fileformat.types.xml.XSDComplexGroup.Constr choiceConstr;
 
@@ -203,7 +203,7 @@ namespace elmevio.fileformat.types.xml {
             result = owner.simpleConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "sequence")) {
             owner.chosen = 1;
-            owner.sequenceConstr = elmevio.fileformat.types.xml.XSDComplexGroup.constructor();
+            owner.sequenceConstr = elmevio.fileformat.types.xml.XSDElems.constructor();
             result = owner.sequenceConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "choice")) {
             owner.chosen = 2;
