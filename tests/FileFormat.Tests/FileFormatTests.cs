@@ -24,14 +24,16 @@ namespace FileFormat.Tests
 			EntityRef ent = EntityRef.create("Klient");
 			DefaultFields fields = DefaultFields.EMPTY.add(DefaultField.create(null, AttrRef.create("nazwa"),
 				ScalarLinkPath.createSimple(LinkPath.EMPTY.add(RelLink.create(RelRef.create("adres"), true, null, false))), null));
-			ExprFormat number = ExprFormat.createNumber(BaseNumberFormat.create(",", 2, GroupFormat.createGroup(" "),
+			ExprFormat number = ExprFormat.createNumber(BaseNumberFormat.create(",", 2, GroupFormat.createGroup(3),
 				NumberFormat.createEuropean()));
 			UFSchemaCompact ufs = UFSchemaCompact.create(
 				UFEntityArray.EMPTY.add(UFEntityName.create(ent, "Client", null, fields)),
 				UFAttrArray.EMPTY.add(UFAttrName.create(ent, AttrRef.create("saldo"), "Balance", number, BreakSymbolFormat.createDefault())),
 				UFRelArray.EMPTY.add(UFRelName.create(RelRef.create("adres"), "address", null)),
 				UFExprs.EMPTY, UFRelDefaultArray.EMPTY, UFUserDefRelArray.EMPTY,
-				UFUserDefEntArray.EMPTY.add(UFUserDefEnt.create("q", EntityRef.create("Q"), EntKind.createUserQuery("select 1"))),
+				UFUserDefEntArray.EMPTY.add(UFUserDefEnt.create("q", SPResultDef.create(SPResultColArray.EMPTY.add(SPResultCol.create("id",
+					FieldAttrType.create(elmevio.fileformat.types.datatypes.DataType.createInteger(), false), true))),
+					EntKind.createUserQuery("select 1"))),
 				DatabaseServerOption.createServer(DatabaseServer.create("localhost", "db", "user", null)),
 				null, UFUserDefKeysArray.EMPTY, UFFunArray.EMPTY);
 			ElmevioUfn ufn = ElmevioUfn.create(ufs);
