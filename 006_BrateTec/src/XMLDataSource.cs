@@ -45,19 +45,19 @@ namespace BrateTec {
             
             private readonly Klienci klienci;
             
-            public override Klienci getKlienci() {
+            public virtual Klienci getKlienci() {
                 return klienci;
             }
             
             private readonly Faktury faktury;
             
-            public override Faktury getFaktury() {
+            public virtual Faktury getFaktury() {
                 return faktury;
             }
             
             private readonly Towary towary;
             
-            public override Towary getTowary() {
+            public virtual Towary getTowary() {
                 return towary;
             }
             
@@ -65,19 +65,19 @@ namespace BrateTec {
             /// Copy-on-change: only the named field differs, and the copy computes its own hash
             /// afresh.
             /// </summary>
-            public override XMLDataSource setKlienci(Klienci klienci) {
+            public virtual XMLDataSource setKlienci(Klienci klienci) {
                 SchemaException.ensure(klienci != null);
                 
                 return new XMLDataSource(klienci, faktury, towary);
             }
             
-            public override XMLDataSource setFaktury(Faktury faktury) {
+            public virtual XMLDataSource setFaktury(Faktury faktury) {
                 SchemaException.ensure(faktury != null);
                 
                 return new XMLDataSource(klienci, faktury, towary);
             }
             
-            public override XMLDataSource setTowary(Towary towary) {
+            public virtual XMLDataSource setTowary(Towary towary) {
                 SchemaException.ensure(towary != null);
                 
                 return new XMLDataSource(klienci, faktury, towary);
@@ -91,7 +91,7 @@ namespace BrateTec {
             /// A null argument gives false and the same reference gives true at once. Otherwise all
             /// three fields must match by their own eq.
             /// </summary>
-            public override bool eq(XMLDataSource obj) {
+            public virtual bool eq(XMLDataSource obj) {
                 if(obj == null) {
                     return false;
                 }

@@ -72,35 +72,35 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
         return ret;
     }
 
-    public override int getId() {
+    public virtual int getId() {
         int ret = this.id;
         return ret;
     }
-    public override string getNumerPelny() {
+    public virtual string getNumerPelny() {
         string ret = this.numerPelny;
         return ret;
     }
-    public override string getDataWystawienia() {
+    public virtual string getDataWystawienia() {
         string ret = this.dataWystawienia;
         return ret;
     }
-    public override string getTerminPlatnosci() {
+    public virtual string getTerminPlatnosci() {
         string ret = this.terminPlatnosci;
         return ret;
     }
-    public override int getSprzedawcaId() {
+    public virtual int getSprzedawcaId() {
         int ret = this.sprzedawcaId;
         return ret;
     }
-    public override int getNabywcaId() {
+    public virtual int getNabywcaId() {
         int ret = this.nabywcaId;
         return ret;
     }
-    public override int getOdbiorcaId() {
+    public virtual int getOdbiorcaId() {
         int ret = this.odbiorcaId;
         return ret;
     }
-    public override Pozycje getPozycje() {
+    public virtual Pozycje getPozycje() {
         Pozycje ret = this.pozycje;
         return ret;
     }
@@ -109,7 +109,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
     /// Each setter returns a new Faktura and leaves this one unchanged. The copy starts with an
     /// empty hash cache.
     /// </summary>
-    public override Faktura setId(int id) {
+    public virtual Faktura setId(int id) {
         SchemaException.ensure(true);
         Faktura ret = new Faktura(id, this.numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -120,7 +120,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
     /// <summary>
     /// The same null rule as create applies, so a copy can never hold a null string.
     /// </summary>
-    public override Faktura setNumerPelny(string numerPelny) {
+    public virtual Faktura setNumerPelny(string numerPelny) {
         SchemaException.ensure(numerPelny != null);
         Faktura ret = new Faktura(this.id, numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -128,7 +128,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setDataWystawienia(string dataWystawienia) {
+    public virtual Faktura setDataWystawienia(string dataWystawienia) {
         SchemaException.ensure(dataWystawienia != null);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 dataWystawienia, this.terminPlatnosci,
@@ -136,7 +136,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setTerminPlatnosci(string terminPlatnosci) {
+    public virtual Faktura setTerminPlatnosci(string terminPlatnosci) {
         SchemaException.ensure(terminPlatnosci != null);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 this.dataWystawienia, terminPlatnosci,
@@ -144,7 +144,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setSprzedawcaId(int sprzedawcaId) {
+    public virtual Faktura setSprzedawcaId(int sprzedawcaId) {
         SchemaException.ensure(true);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -152,7 +152,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setNabywcaId(int nabywcaId) {
+    public virtual Faktura setNabywcaId(int nabywcaId) {
         SchemaException.ensure(true);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -160,7 +160,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setOdbiorcaId(int odbiorcaId) {
+    public virtual Faktura setOdbiorcaId(int odbiorcaId) {
         SchemaException.ensure(true);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -168,7 +168,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
                 this.pozycje);
         return ret;
     }
-    public override Faktura setPozycje(Pozycje pozycje) {
+    public virtual Faktura setPozycje(Pozycje pozycje) {
         SchemaException.ensure(pozycje != null);
         Faktura ret = new Faktura(this.id, this.numerPelny,
                 this.dataWystawienia, this.terminPlatnosci,
@@ -185,7 +185,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
     /// Compares field by field with value equality. Two distinct objects with the same fields are
     /// equal.
     /// </summary>
-    public override bool eq(Faktura obj) {
+    public virtual bool eq(Faktura obj) {
         if(obj == null)
             return false;
         else if(this == obj)

@@ -10,33 +10,33 @@ public class Faktury :schema.runtime.accessors.traversers.SchemaTraverser ,
     /// Equality is element-wise through the backing array, so two lists built separately compare
     /// equal when their contents match.
     /// </summary>
-    public override bool eq(Faktury obj) {
+    public virtual bool eq(Faktury obj) {
         return ((((this).arr).Equals(obj.arr)));
     }
     public override bool Equals(Object obj) {return ((obj is Faktury) && eq((Faktury)obj));}
-    public override int size() {
+    public virtual int size() {
         return ((this).arr).size();
     }
-    public override Faktury add(Faktura elem) {
+    public virtual Faktury add(Faktura elem) {
         // Null elements are rejected before the new list is built, so get never returns null.
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Faktury(((this).arr).add(elem));
     }
-    public override Faktury put(int i,Faktura elem) {
+    public virtual Faktury put(int i,Faktura elem) {
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Faktury(((this).arr).put(i,  elem));
     }
-    public override Faktury insert(int pos,Faktura elem) {
+    public virtual Faktury insert(int pos,Faktura elem) {
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Faktury(((this).arr).insert(pos,  elem));
     }
-    public override Faktury remove(int index) {
+    public virtual Faktury remove(int index) {
         return new Faktury(((this).arr).remove(index));
     }
-    public override Faktury move(int oldpos,int newpos) {
+    public virtual Faktury move(int oldpos,int newpos) {
         return new Faktury(((this).arr).move(oldpos, newpos));
     }
-    public override Faktury concat(Faktury obj) {
+    public virtual Faktury concat(Faktury obj) {
         // Appends one element at a time, creating a new list on each step; joining a list of n
         // elements allocates n intermediate lists.
         Faktury cnct = this;
@@ -45,10 +45,10 @@ public class Faktury :schema.runtime.accessors.traversers.SchemaTraverser ,
                 cnct = cnct.add(obj.get(i));}
         return cnct;
     }
-    public override Faktura get(int ix) {
+    public virtual Faktura get(int ix) {
         return  ((Faktura)((this).arr).get(ix));
     }
-    public override int find(Faktura elem) {
+    public virtual int find(Faktura elem) {
         return ((this).arr).find(elem);
     }
     public override String ToString() {

@@ -10,33 +10,33 @@ public class Klienci :schema.runtime.accessors.traversers.SchemaTraverser ,
     /// Equality compares the backing arrays, so equal contents give equal lists no matter how they
     /// were built.
     /// </summary>
-    public override bool eq(Klienci obj) {
+    public virtual bool eq(Klienci obj) {
         return ((((this).arr).Equals(obj.arr)));
     }
     public override bool Equals(Object obj) {return ((obj is Klienci) && eq((Klienci)obj));}
-    public override int size() {
+    public virtual int size() {
         return ((this).arr).size();
     }
-    public override Klienci add(Klient elem) {
+    public virtual Klienci add(Klient elem) {
         // A null element is refused here, keeping every stored element non-null.
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Klienci(((this).arr).add(elem));
     }
-    public override Klienci put(int i,Klient elem) {
+    public virtual Klienci put(int i,Klient elem) {
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Klienci(((this).arr).put(i,  elem));
     }
-    public override Klienci insert(int pos,Klient elem) {
+    public virtual Klienci insert(int pos,Klient elem) {
         schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
         return new Klienci(((this).arr).insert(pos,  elem));
     }
-    public override Klienci remove(int index) {
+    public virtual Klienci remove(int index) {
         return new Klienci(((this).arr).remove(index));
     }
-    public override Klienci move(int oldpos,int newpos) {
+    public virtual Klienci move(int oldpos,int newpos) {
         return new Klienci(((this).arr).move(oldpos, newpos));
     }
-    public override Klienci concat(Klienci obj) {
+    public virtual Klienci concat(Klienci obj) {
         // Each add builds a new list, so joining n elements creates n intermediate lists; a joined
         // empty list returns this unchanged.
         Klienci cnct = this;
@@ -45,10 +45,10 @@ public class Klienci :schema.runtime.accessors.traversers.SchemaTraverser ,
                 cnct = cnct.add(obj.get(i));}
         return cnct;
     }
-    public override Klient get(int ix) {
+    public virtual Klient get(int ix) {
         return  ((Klient)((this).arr).get(ix));
     }
-    public override int find(Klient elem) {
+    public virtual int find(Klient elem) {
         return ((this).arr).find(elem);
     }
     public override String ToString() {

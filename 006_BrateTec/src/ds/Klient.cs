@@ -358,7 +358,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )constr);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -471,7 +471,7 @@ namespace BrateTec.ds
 				com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )klient);
 			}
 			
-			override public System.Object MemberwiseClone()
+			new virtual public System.Object MemberwiseClone()
 			{
 				com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 				System.Object obj = base.MemberwiseClone();
@@ -510,7 +510,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -546,7 +546,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -582,7 +582,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -622,7 +622,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -658,7 +658,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -694,7 +694,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -730,7 +730,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -766,7 +766,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -802,7 +802,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -838,7 +838,7 @@ namespace BrateTec.ds
 					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
 				}
 				
-				override public System.Object MemberwiseClone()
+				new virtual public System.Object MemberwiseClone()
 				{
 					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 					System.Object obj = base.MemberwiseClone();
@@ -931,61 +931,61 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override int getId()
+		public virtual int getId()
 		{
 			int i = this.id;
 			return i;
 		}
 		
-		public override System.String getImie()
+		public virtual System.String getImie()
 		{
 			System.String str = this.imie;
 			return str;
 		}
 		
-		public override System.String getNazwisko()
+		public virtual System.String getNazwisko()
 		{
 			System.String str = this.nazwisko;
 			return str;
 		}
 		
-		public override System.String tryGetNazwa()
+		public virtual System.String tryGetNazwa()
 		{
 			System.String str = this.nazwa;
 			return str;
 		}
 		
-		public override System.String getUlica()
+		public virtual System.String getUlica()
 		{
 			System.String str = this.ulica;
 			return str;
 		}
 		
-		public override System.String getNrDomu()
+		public virtual System.String getNrDomu()
 		{
 			System.String str = this.nrDomu;
 			return str;
 		}
 		
-		public override System.String getNrLokalu()
+		public virtual System.String getNrLokalu()
 		{
 			System.String str = this.nrLokalu;
 			return str;
 		}
 		
-		public override System.String getMiasto()
+		public virtual System.String getMiasto()
 		{
 			System.String str = this.miasto;
 			return str;
 		}
 		
-		public override System.String getKodPocztowy()
+		public virtual System.String getKodPocztowy()
 		{
 			System.String str = this.kodPocztowy;
 			return str;
 		}
 		
-		public override System.String getNip()
+		public virtual System.String getNip()
 		{
 			System.String str = this.nip;
 			return str;
@@ -996,14 +996,14 @@ namespace BrateTec.ds
 		/// unchanged. Required string setters reject null in the same way as create. setId has
 		/// nothing to check.
 		/// </summary>
-		public override BrateTec.ds.Klient setId(int id)
+		public virtual BrateTec.ds.Klient setId(int id)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			BrateTec.ds.Klient klient = new BrateTec.ds.Klient(id, this.imie, this.nazwisko, this.nazwa, this.ulica, this.nrDomu, this.nrLokalu, this.miasto, this.kodPocztowy, this.nip);
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setImie(System.String imie)
+		public virtual BrateTec.ds.Klient setImie(System.String imie)
 		{
 			int hasValue = ( imie ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1011,7 +1011,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setNazwisko(System.String nazwisko)
+		public virtual BrateTec.ds.Klient setNazwisko(System.String nazwisko)
 		{
 			int hasValue = ( nazwisko ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1022,13 +1022,13 @@ namespace BrateTec.ds
 		/// <summary>
 		/// nazwa is optional, so null is accepted here and clears the company name in the copy.
 		/// </summary>
-		public override BrateTec.ds.Klient setNazwa(System.String nazwaOrNull)
+		public virtual BrateTec.ds.Klient setNazwa(System.String nazwaOrNull)
 		{
 			BrateTec.ds.Klient klient = new BrateTec.ds.Klient(this.id, this.imie, this.nazwisko, nazwaOrNull, this.ulica, this.nrDomu, this.nrLokalu, this.miasto, this.kodPocztowy, this.nip);
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setUlica(System.String ulica)
+		public virtual BrateTec.ds.Klient setUlica(System.String ulica)
 		{
 			int hasValue = ( ulica ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1036,7 +1036,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setNrDomu(System.String nrDomu)
+		public virtual BrateTec.ds.Klient setNrDomu(System.String nrDomu)
 		{
 			int hasValue = ( nrDomu ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1044,7 +1044,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setNrLokalu(System.String nrLokalu)
+		public virtual BrateTec.ds.Klient setNrLokalu(System.String nrLokalu)
 		{
 			int hasValue = ( nrLokalu ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1052,7 +1052,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setMiasto(System.String miasto)
+		public virtual BrateTec.ds.Klient setMiasto(System.String miasto)
 		{
 			int hasValue = ( miasto ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1060,7 +1060,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setKodPocztowy(System.String kodPocztowy)
+		public virtual BrateTec.ds.Klient setKodPocztowy(System.String kodPocztowy)
 		{
 			int hasValue = ( kodPocztowy ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1068,7 +1068,7 @@ namespace BrateTec.ds
 			return klient;
 		}
 		
-		public override BrateTec.ds.Klient setNip(System.String nip)
+		public virtual BrateTec.ds.Klient setNip(System.String nip)
 		{
 			int hasValue = ( nip ) == null ? 0 : 1;
 			schema.runtime.err.SchemaException.ensure(hasValue != 0);
@@ -1091,7 +1091,7 @@ namespace BrateTec.ds
 		/// when both sides are the same object. The field order mirrors the schema order and only
 		/// affects how early a mismatch stops the comparison.
 		/// </summary>
-		public override bool eq(BrateTec.ds.Klient obj)
+		public virtual bool eq(BrateTec.ds.Klient obj)
 		{
 			bool flag;
 			if ( ( System.Object )obj == null )
@@ -1310,7 +1310,7 @@ namespace BrateTec.ds
 			return constr;
 		}
 		
-		override public System.Object MemberwiseClone()
+		new virtual public System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
 			System.Object obj = base.MemberwiseClone();

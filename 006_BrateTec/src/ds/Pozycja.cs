@@ -58,43 +58,43 @@ namespace BrateTec.ds
             v = new BrateTec.ds.Pozycja(id, fakturaId, towarId, ilosc, stawkaVat, cenaBrutto, cenaNetto);
             return v;
         }
-        public override int getId()
+        public virtual int getId()
         {
             int v = 0;
             v = this.id;
             return v;
         }
-        public override int getFakturaId()
+        public virtual int getFakturaId()
         {
             int v = 0;
             v = this.fakturaId;
             return v;
         }
-        public override int getTowarId()
+        public virtual int getTowarId()
         {
             int v = 0;
             v = this.towarId;
             return v;
         }
-        public override double getIlosc()
+        public virtual double getIlosc()
         {
             double v = 0;
             v = this.ilosc;
             return v;
         }
-        public override double getStawkaVat()
+        public virtual double getStawkaVat()
         {
             double v = 0;
             v = this.stawkaVat;
             return v;
         }
-        public override double getCenaBrutto()
+        public virtual double getCenaBrutto()
         {
             double v = 0;
             v = this.cenaBrutto;
             return v;
         }
-        public override double getCenaNetto()
+        public virtual double getCenaNetto()
         {
             double v = 0;
             v = this.cenaNetto;
@@ -104,49 +104,49 @@ namespace BrateTec.ds
         /// Copy-on-set: this instance is left unchanged and the result gets a fresh hash cache of
         /// zero.
         /// </summary>
-        public override BrateTec.ds.Pozycja setId(int id)
+        public virtual BrateTec.ds.Pozycja setId(int id)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(id, this.fakturaId, this.towarId, this.ilosc, this.stawkaVat, this.cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setFakturaId(int fakturaId)
+        public virtual BrateTec.ds.Pozycja setFakturaId(int fakturaId)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(this.id, fakturaId, this.towarId, this.ilosc, this.stawkaVat, this.cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setTowarId(int towarId)
+        public virtual BrateTec.ds.Pozycja setTowarId(int towarId)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(this.id, this.fakturaId, towarId, this.ilosc, this.stawkaVat, this.cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setIlosc(double ilosc)
+        public virtual BrateTec.ds.Pozycja setIlosc(double ilosc)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(this.id, this.fakturaId, this.towarId, ilosc, this.stawkaVat, this.cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setStawkaVat(double stawkaVat)
+        public virtual BrateTec.ds.Pozycja setStawkaVat(double stawkaVat)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(this.id, this.fakturaId, this.towarId, this.ilosc, stawkaVat, this.cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setCenaBrutto(double cenaBrutto)
+        public virtual BrateTec.ds.Pozycja setCenaBrutto(double cenaBrutto)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
             v = new BrateTec.ds.Pozycja(this.id, this.fakturaId, this.towarId, this.ilosc, this.stawkaVat, cenaBrutto, this.cenaNetto);
             return v;
         }
-        public override BrateTec.ds.Pozycja setCenaNetto(double cenaNetto)
+        public virtual BrateTec.ds.Pozycja setCenaNetto(double cenaNetto)
         {
             BrateTec.ds.Pozycja v = null;
             schema.runtime.err.SchemaException.ensure(true);
@@ -176,7 +176,7 @@ namespace BrateTec.ds
         /// with ==/!=, so a NaN field makes two distinct instances unequal, while an instance still
         /// equals itself through the reference shortcut. 0.0 and -0.0 compare equal.
         /// </summary>
-        public override System.Boolean eq(BrateTec.ds.Pozycja obj)
+        public virtual System.Boolean eq(BrateTec.ds.Pozycja obj)
         {
             System.Boolean v = false;
             int v0_20;
@@ -337,7 +337,7 @@ namespace BrateTec.ds
             v = new BrateTec.ds.Pozycja.Constr();
             return v;
         }
-        public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+        public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
         {
             System.Object v = null;
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -587,7 +587,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(constr);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -674,7 +674,7 @@ namespace BrateTec.ds
                 com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
                 return;
             }
-            public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+            public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
             {
                 System.Object v = null;
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -712,7 +712,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -747,7 +747,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -782,7 +782,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -817,7 +817,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -852,7 +852,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -887,7 +887,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);
@@ -922,7 +922,7 @@ namespace BrateTec.ds
                     com.ms.vjsharp.lang.ObjectImpl.getClass(parent);
                     return;
                 }
-                public override System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
+                public new virtual System.Object MemberwiseClone() /* throws java.lang.CloneNotSupportedException */
                 {
                     System.Object v = null;
                     com.ms.vjsharp.lang.ObjectImpl.clone(this);

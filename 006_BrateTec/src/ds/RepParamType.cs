@@ -148,7 +148,7 @@ namespace BrateTec.ds
 
 				[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 				[JavaFlags(4227076)]
-				public override object MemberwiseClone()
+				public new virtual object MemberwiseClone()
 				{
 					ObjectImpl.clone(this);
 					object result = base.MemberwiseClone();
@@ -231,7 +231,7 @@ namespace BrateTec.ds
 
 			[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 			[JavaFlags(4227076)]
-			public override object MemberwiseClone()
+			public new virtual object MemberwiseClone()
 			{
 				ObjectImpl.clone(this);
 				object result = base.MemberwiseClone();
@@ -273,7 +273,7 @@ namespace BrateTec.ds
 
 				[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 				[JavaFlags(4227076)]
-				public override object MemberwiseClone()
+				public new virtual object MemberwiseClone()
 				{
 					ObjectImpl.clone(this);
 					object result = base.MemberwiseClone();
@@ -360,44 +360,44 @@ namespace BrateTec.ds
 			return result;
 		}
 
-		public override bool isDecimal()
+		public virtual bool isDecimal()
 		{
 			bool result = this.variant == 0;
 			return result;
 		}
 
-		public override bool isBoolean()
+		public virtual bool isBoolean()
 		{
 			bool result = this.variant == 1;
 			return result;
 		}
 
-		public override bool isText()
+		public virtual bool isText()
 		{
 			bool result = this.variant == 2;
 			return result;
 		}
 
-		public override bool isDatetime()
+		public virtual bool isDatetime()
 		{
 			bool result = this.variant == 3;
 			return result;
 		}
 
-		public override bool isEntity()
+		public virtual bool isEntity()
 		{
 			bool result = this.variant == 4;
 			return result;
 		}
 
-		public override string asEntity()
+		public virtual string asEntity()
 		{
 			SchemaException.ensure(this.isEntity());
 			string result = (string)this.value;
 			return result;
 		}
 
-		public override void match()
+		public virtual void match()
 		{
 			if (this.isDecimal())
 			{
@@ -423,7 +423,7 @@ namespace BrateTec.ds
 			throw ocean.common.Err.errM(this);
 		}
 
-		public override void matchUnpack()
+		public virtual void matchUnpack()
 		{
 			if (this.isDecimal())
 			{
@@ -567,7 +567,7 @@ namespace BrateTec.ds
 
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-		public override object MemberwiseClone()
+		public new virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();

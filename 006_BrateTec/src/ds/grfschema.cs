@@ -32,7 +32,7 @@ namespace BrateTec.ds
         /// The argument must not be null, because its arr is read without a check; Equals filters
         /// out null through its type test.
         /// </summary>
-        public override bool eq(BrateTec.ds.Pozycje obj)
+        public virtual bool eq(BrateTec.ds.Pozycje obj)
         {
             return arr.Equals(obj.arr);
         }
@@ -40,7 +40,7 @@ namespace BrateTec.ds
         {
             return obj is BrateTec.ds.Pozycje && eq((BrateTec.ds.Pozycje) obj);
         }
-        public override int size()
+        public virtual int size()
         {
             return arr.size();
         }
@@ -48,28 +48,28 @@ namespace BrateTec.ds
         /// Pozycje is immutable: every change returns a new list around a new array, and the
         /// receiver stays as it was.
         /// </summary>
-        public override BrateTec.ds.Pozycje add(BrateTec.ds.Pozycja elem)
+        public virtual BrateTec.ds.Pozycje add(BrateTec.ds.Pozycja elem)
         {
             // Null elements are rejected here so get and the traverser can cast and use elements
             // without null checks.
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.Pozycje(arr.add(elem));
         }
-        public override BrateTec.ds.Pozycje put(int i, BrateTec.ds.Pozycja elem)
+        public virtual BrateTec.ds.Pozycje put(int i, BrateTec.ds.Pozycja elem)
         {
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.Pozycje(arr.put(i, elem));
         }
-        public override BrateTec.ds.Pozycje insert(int pos, BrateTec.ds.Pozycja elem)
+        public virtual BrateTec.ds.Pozycje insert(int pos, BrateTec.ds.Pozycja elem)
         {
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.Pozycje(arr.insert(pos, elem));
         }
-        public override BrateTec.ds.Pozycje remove(int index)
+        public virtual BrateTec.ds.Pozycje remove(int index)
         {
             return new BrateTec.ds.Pozycje(arr.remove(index));
         }
-        public override BrateTec.ds.Pozycje move(int oldpos, int newpos)
+        public virtual BrateTec.ds.Pozycje move(int oldpos, int newpos)
         {
             return new BrateTec.ds.Pozycje(arr.move(oldpos, newpos));
         }
@@ -77,7 +77,7 @@ namespace BrateTec.ds
         /// Adds the elements one at a time, which gives one new list per element. Concatenating an
         /// empty list returns this same instance.
         /// </summary>
-        public override BrateTec.ds.Pozycje concat(BrateTec.ds.Pozycje obj)
+        public virtual BrateTec.ds.Pozycje concat(BrateTec.ds.Pozycje obj)
         {
             BrateTec.ds.Pozycje result = this;
             for (int index = 0; index < obj.size(); index++)
@@ -86,11 +86,11 @@ namespace BrateTec.ds
             }
             return result;
         }
-        public override BrateTec.ds.Pozycja get(int ix)
+        public virtual BrateTec.ds.Pozycja get(int ix)
         {
             return (BrateTec.ds.Pozycja) arr.get(ix);
         }
-        public override int find(BrateTec.ds.Pozycja elem)
+        public virtual int find(BrateTec.ds.Pozycja elem)
         {
             return arr.find(elem);
         }
@@ -130,7 +130,7 @@ namespace BrateTec.ds
         }
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [JavaFlags(4227076)]
-        public override object MemberwiseClone()
+        public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
             return base.MemberwiseClone();
@@ -212,7 +212,7 @@ namespace BrateTec.ds
                 }
                 [JavaFlags(4227076)]
                 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-                public override object MemberwiseClone()
+                public new virtual object MemberwiseClone()
                 {
                     ObjectImpl.clone(this);
                     return base.MemberwiseClone();
@@ -255,7 +255,7 @@ namespace BrateTec.ds
             }
             [JavaFlags(4227076)]
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-            public override object MemberwiseClone()
+            public new virtual object MemberwiseClone()
             {
                 ObjectImpl.clone(this);
                 return base.MemberwiseClone();
@@ -305,15 +305,15 @@ namespace BrateTec.ds
             SchemaException.ensure(type != null);
             return new BrateTec.ds.RepParam(name, value, type);
         }
-        public override string getName()
+        public virtual string getName()
         {
             return name;
         }
-        public override string getValue()
+        public virtual string getValue()
         {
             return value;
         }
-        public override BrateTec.ds.RepParamType getType()
+        public virtual BrateTec.ds.RepParamType getType()
         {
             return type;
         }
@@ -321,17 +321,17 @@ namespace BrateTec.ds
         /// Each setter returns a new RepParam and leaves this one unchanged. The copy starts with
         /// hash 0, so its hash is computed again.
         /// </summary>
-        public override BrateTec.ds.RepParam setName(string name)
+        public virtual BrateTec.ds.RepParam setName(string name)
         {
             SchemaException.ensure(name != null);
             return new BrateTec.ds.RepParam(name, value, type);
         }
-        public override BrateTec.ds.RepParam setValue(string value)
+        public virtual BrateTec.ds.RepParam setValue(string value)
         {
             SchemaException.ensure(value != null);
             return new BrateTec.ds.RepParam(name, value, type);
         }
-        public override BrateTec.ds.RepParam setType(BrateTec.ds.RepParamType type)
+        public virtual BrateTec.ds.RepParam setType(BrateTec.ds.RepParamType type)
         {
             SchemaException.ensure(type != null);
             return new BrateTec.ds.RepParam(name, value, type);
@@ -340,7 +340,7 @@ namespace BrateTec.ds
         {
             return obj is BrateTec.ds.RepParam && eq((BrateTec.ds.RepParam) obj);
         }
-        public override bool eq(BrateTec.ds.RepParam obj)
+        public virtual bool eq(BrateTec.ds.RepParam obj)
         {
             // Mirrors Equals so that eq can be called directly with null and return false instead
             // of throwing.
@@ -435,7 +435,7 @@ namespace BrateTec.ds
         }
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [JavaFlags(4227076)]
-        public override object MemberwiseClone()
+        public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
             return base.MemberwiseClone();
@@ -577,7 +577,7 @@ namespace BrateTec.ds
                 }
                 [JavaFlags(4227076)]
                 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-                public override object MemberwiseClone()
+                public new virtual object MemberwiseClone()
                 {
                     ObjectImpl.clone(this);
                     return base.MemberwiseClone();
@@ -624,7 +624,7 @@ namespace BrateTec.ds
             }
             [JavaFlags(4227076)]
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-            public override object MemberwiseClone()
+            public new virtual object MemberwiseClone()
             {
                 ObjectImpl.clone(this);
                 return base.MemberwiseClone();
@@ -655,7 +655,7 @@ namespace BrateTec.ds
                 }
                 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [JavaFlags(4227076)]
-                public override object MemberwiseClone()
+                public new virtual object MemberwiseClone()
                 {
                     ObjectImpl.clone(this);
                     return base.MemberwiseClone();
@@ -685,7 +685,7 @@ namespace BrateTec.ds
                 }
                 [JavaFlags(4227076)]
                 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-                public override object MemberwiseClone()
+                public new virtual object MemberwiseClone()
                 {
                     ObjectImpl.clone(this);
                     return base.MemberwiseClone();
@@ -716,7 +716,7 @@ namespace BrateTec.ds
             this(ObjectArray.ZERO)
         {
         }
-        public override bool eq(BrateTec.ds.RepParams obj)
+        public virtual bool eq(BrateTec.ds.RepParams obj)
         {
             return arr.Equals(obj.arr);
         }
@@ -724,7 +724,7 @@ namespace BrateTec.ds
         {
             return obj is BrateTec.ds.RepParams && eq((BrateTec.ds.RepParams) obj);
         }
-        public override int size()
+        public virtual int size()
         {
             return arr.size();
         }
@@ -732,26 +732,26 @@ namespace BrateTec.ds
         /// Same immutable contract as Pozycje: the result is a new list, and null parameters are
         /// refused so that elements can always be cast and traversed.
         /// </summary>
-        public override BrateTec.ds.RepParams add(BrateTec.ds.RepParam elem)
+        public virtual BrateTec.ds.RepParams add(BrateTec.ds.RepParam elem)
         {
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.RepParams(arr.add(elem));
         }
-        public override BrateTec.ds.RepParams put(int i, BrateTec.ds.RepParam elem)
+        public virtual BrateTec.ds.RepParams put(int i, BrateTec.ds.RepParam elem)
         {
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.RepParams(arr.put(i, elem));
         }
-        public override BrateTec.ds.RepParams insert(int pos, BrateTec.ds.RepParam elem)
+        public virtual BrateTec.ds.RepParams insert(int pos, BrateTec.ds.RepParam elem)
         {
             SchemaException.ensure(elem != null);
             return new BrateTec.ds.RepParams(arr.insert(pos, elem));
         }
-        public override BrateTec.ds.RepParams remove(int index)
+        public virtual BrateTec.ds.RepParams remove(int index)
         {
             return new BrateTec.ds.RepParams(arr.remove(index));
         }
-        public override BrateTec.ds.RepParams move(int oldpos, int newpos)
+        public virtual BrateTec.ds.RepParams move(int oldpos, int newpos)
         {
             return new BrateTec.ds.RepParams(arr.move(oldpos, newpos));
         }
@@ -759,7 +759,7 @@ namespace BrateTec.ds
         /// An empty argument returns this same instance. Otherwise there is one new list per
         /// appended element.
         /// </summary>
-        public override BrateTec.ds.RepParams concat(BrateTec.ds.RepParams obj)
+        public virtual BrateTec.ds.RepParams concat(BrateTec.ds.RepParams obj)
         {
             BrateTec.ds.RepParams result = this;
             for (int index = 0; index < obj.size(); index++)
@@ -768,11 +768,11 @@ namespace BrateTec.ds
             }
             return result;
         }
-        public override BrateTec.ds.RepParam get(int ix)
+        public virtual BrateTec.ds.RepParam get(int ix)
         {
             return (BrateTec.ds.RepParam) arr.get(ix);
         }
-        public override int find(BrateTec.ds.RepParam elem)
+        public virtual int find(BrateTec.ds.RepParam elem)
         {
             return arr.find(elem);
         }
@@ -812,7 +812,7 @@ namespace BrateTec.ds
         }
         [JavaFlags(4227076)]
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-        public override object MemberwiseClone()
+        public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
             return base.MemberwiseClone();
@@ -888,7 +888,7 @@ namespace BrateTec.ds
                 }
                 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [JavaFlags(4227076)]
-                public override object MemberwiseClone()
+                public new virtual object MemberwiseClone()
                 {
                     ObjectImpl.clone(this);
                     return base.MemberwiseClone();
@@ -925,7 +925,7 @@ namespace BrateTec.ds
             }
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
             [JavaFlags(4227076)]
-            public override object MemberwiseClone()
+            public new virtual object MemberwiseClone()
             {
                 ObjectImpl.clone(this);
                 return base.MemberwiseClone();

@@ -58,7 +58,7 @@ namespace oracle.sql
         /// Positions are 1-based, so pos 0 or a negative length is rejected with error 68. A
         /// request for zero bytes returns an empty array without contacting the server.
         /// </summary>
-        public override sbyte[] getBytes(long pos, int length)
+        public virtual sbyte[] getBytes(long pos, int length)
         //throws SQLException
         {
             if(pos < 1L || length < 0)
@@ -91,7 +91,7 @@ namespace oracle.sql
             return result;
         }
 
-        public override int getBytes(long pos, int length, sbyte[] buffer)
+        public virtual int getBytes(long pos, int length, sbyte[] buffer)
         //throws SQLException
         {
             int count = getDBAccess().getBytes(this, pos, length, buffer);
@@ -291,7 +291,7 @@ namespace oracle.sql
             return base.getJavaSqlConnection();
         }
 
-        public override oracle.jdbc.driver.OracleConnection getConnection()
+        public virtual oracle.jdbc.driver.OracleConnection getConnection()
         //throws SQLException
         {
             return base.getConnection();

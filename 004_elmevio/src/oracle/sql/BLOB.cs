@@ -66,7 +66,7 @@ namespace oracle.sql
         /// When the server returns zero or fewer bytes, this method returns null rather than an
         /// empty array, unlike BFILE.getBytes.
         /// </summary>
-        public override sbyte[] getBytes(long pos, int length)
+        public virtual sbyte[] getBytes(long pos, int length)
         //throws SQLException
         {
             if(length < 0 || pos < 1L)
@@ -111,7 +111,7 @@ namespace oracle.sql
             return getDBAccess().position(this, (oracle.sql.BLOB)blob, start);
         }
 
-        public override int getBytes(long pos, int length, sbyte[] buffer)
+        public virtual int getBytes(long pos, int length, sbyte[] buffer)
         //throws SQLException
         {
             return getDBAccess().getBytes(this, pos, length, buffer);
@@ -311,14 +311,14 @@ namespace oracle.sql
         /// The JDBC 3 write methods are not supported and always throw error 23. Callers must use
         /// putBytes and getBinaryOutputStream instead.
         /// </summary>
-        public override int setBytes(long pos, sbyte[] bytes)
+        public virtual int setBytes(long pos, sbyte[] bytes)
         //throws SQLException
         {
             DBError.throwSqlException(23, null);
             return -1;
         }
 
-        public override int setBytes(long pos, sbyte[] bytes, int offset, int length)
+        public virtual int setBytes(long pos, sbyte[] bytes, int offset, int length)
         //throws SQLException
         {
             DBError.throwSqlException(23, null);
@@ -420,7 +420,7 @@ namespace oracle.sql
             return base.getJavaSqlConnection();
         }
 
-        public override oracle.jdbc.driver.OracleConnection getConnection()
+        public virtual oracle.jdbc.driver.OracleConnection getConnection()
         //throws SQLException
         {
             return base.getConnection();

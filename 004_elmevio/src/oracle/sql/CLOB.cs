@@ -486,7 +486,7 @@ namespace oracle.sql
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		
-		public override oracle.jdbc.driver.OracleConnection getConnection()
+		public virtual oracle.jdbc.driver.OracleConnection getConnection()
 		{
 			return base.getConnection();
 		}

@@ -294,7 +294,7 @@ namespace oracle.sql
 			java.sql.Connection result = base.getJavaSqlConnection();
 			return result;
 		}
-		public override OracleConnection getConnection()
+		public virtual OracleConnection getConnection()
 		{
 			OracleConnection result = base.getConnection();
 			return result;

@@ -214,7 +214,7 @@ namespace oracle.sql
 		 * which this oracle.sql.REF instance is created. 
 		 */
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc.driver.OracleConnection getConnection()
+		public virtual oracle.jdbc.driver.OracleConnection getConnection()
 		{
 			return base.getConnection();
 		}

@@ -107,7 +107,7 @@ namespace oracle.jdbc.driver
 		}
 
 		/// <exception cref="T:java.io.IOException"/>
-		public override void ensureOpen()
+		public virtual void ensureOpen()
 		{
 			try
 			{

@@ -38,7 +38,7 @@ namespace oracle.jdbc.driver
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(int parameterIndex, int sqlType, string typeName)
+        public virtual void registerOutParameter(int parameterIndex, int sqlType, string typeName)
         {
             // This overload accepts only sqlTypes 2002, 2003, 2006, 2007 and 2008, which are the
             // types that need a named type descriptor. Any other type raises error 12 with the
@@ -104,7 +104,7 @@ namespace oracle.jdbc.driver
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameterBytes(int parameterIndex, int sqlType, int scale, int maxLength)
+        public virtual void registerOutParameterBytes(int parameterIndex, int sqlType, int scale, int maxLength)
         {
             // This method handles the opposite case from the typeName overload. The five object
             // sqlTypes are refused here with error 12, because they need a type name.
@@ -190,7 +190,7 @@ namespace oracle.jdbc.driver
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameterChars(int parameterIndex, int sqlType, int scale, int maxChars)
+        public virtual void registerOutParameterChars(int parameterIndex, int sqlType, int scale, int maxChars)
         {
             int nlsRatio = this.connection.db_access.getNlsRatio();
             if (sqlType == 1 || sqlType == 12)
@@ -208,7 +208,7 @@ namespace oracle.jdbc.driver
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(int parameterIndex, int sqlType, int scale, int maxLength)
+        public virtual void registerOutParameter(int parameterIndex, int sqlType, int scale, int maxLength)
         {
             // Every length that reaches registerOutParameterBytes through this overload is
             // multiplied by connection.dataSizeScale first, including the -1 passed by the shorter
@@ -238,7 +238,7 @@ namespace oracle.jdbc.driver
             return this.valid_rows;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(int parameterIndex, int sqlType)
+        public virtual void registerOutParameter(int parameterIndex, int sqlType)
         {
             // With no scale or length, this registers with scale 0 and length -1, which means no
             // caller length.
@@ -246,194 +246,194 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(int parameterIndex, int sqlType, int scale)
+        public virtual void registerOutParameter(int parameterIndex, int sqlType, int scale)
         {
             // With no length given, this passes -1 so the buffer falls back to max_field_size.
             this.registerOutParameter(parameterIndex, sqlType, scale, -1);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override bool wasNull()
+        public virtual bool wasNull()
         {
             return this.wasNullValue();
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override string getString(int parameterIndex)
+        public virtual string getString(int parameterIndex)
         {
             return this.getStringValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.Datum getOracleObject(int parameterIndex)
+        public virtual oracle.sql.Datum getOracleObject(int parameterIndex)
         {
             return this.getOracleObjectValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.ROWID getROWID(int parameterIndex)
+        public virtual oracle.sql.ROWID getROWID(int parameterIndex)
         {
             return this.getROWIDValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.NUMBER getNUMBER(int parameterIndex)
+        public virtual oracle.sql.NUMBER getNUMBER(int parameterIndex)
         {
             return this.getNUMBERValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.DATE getDATE(int parameterIndex)
+        public virtual oracle.sql.DATE getDATE(int parameterIndex)
         {
             return this.getDATEValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.INTERVALYM getINTERVALYM(int parameterIndex)
+        public virtual oracle.sql.INTERVALYM getINTERVALYM(int parameterIndex)
         {
             return this.getINTERVALYMValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.TIMESTAMP getTIMESTAMP(int parameterIndex)
+        public virtual oracle.sql.TIMESTAMP getTIMESTAMP(int parameterIndex)
         {
             return this.getTIMESTAMPValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int parameterIndex)
+        public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int parameterIndex)
         {
             return this.getTIMESTAMPTZValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int parameterIndex)
+        public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int parameterIndex)
         {
             return this.getTIMESTAMPLTZValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.REF getREF(int parameterIndex)
+        public virtual oracle.sql.REF getREF(int parameterIndex)
         {
             return this.getREFValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.ARRAY getARRAY(int parameterIndex)
+        public virtual oracle.sql.ARRAY getARRAY(int parameterIndex)
         {
             return this.getARRAYValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.STRUCT getSTRUCT(int parameterIndex)
+        public virtual oracle.sql.STRUCT getSTRUCT(int parameterIndex)
         {
             return this.getSTRUCTValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.OPAQUE getOPAQUE(int parameterIndex)
+        public virtual oracle.sql.OPAQUE getOPAQUE(int parameterIndex)
         {
             return this.getOPAQUEValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.CHAR getCHAR(int parameterIndex)
+        public virtual oracle.sql.CHAR getCHAR(int parameterIndex)
         {
             return this.getCHARValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.Reader getCharacterStream(int parameterIndex)
+        public virtual java.io.Reader getCharacterStream(int parameterIndex)
         {
             return this.getCharacterStreamValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.RAW getRAW(int parameterIndex)
+        public virtual oracle.sql.RAW getRAW(int parameterIndex)
         {
             return this.getRAWValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.BLOB getBLOB(int parameterIndex)
+        public virtual oracle.sql.BLOB getBLOB(int parameterIndex)
         {
             return this.getBLOBValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.CLOB getCLOB(int parameterIndex)
+        public virtual oracle.sql.CLOB getCLOB(int parameterIndex)
         {
             return this.getCLOBValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.BFILE getBFILE(int parameterIndex)
+        public virtual oracle.sql.BFILE getBFILE(int parameterIndex)
         {
             return this.getBFILEValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override bool getBoolean(int parameterIndex)
+        public virtual bool getBoolean(int parameterIndex)
         {
             return this.getBooleanValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte getByte(int parameterIndex)
+        public virtual sbyte getByte(int parameterIndex)
         {
             return this.getByteValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override short getShort(int parameterIndex)
+        public virtual short getShort(int parameterIndex)
         {
             return this.getShortValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int getInt(int parameterIndex)
+        public virtual int getInt(int parameterIndex)
         {
             return this.getIntValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override long getLong(int parameterIndex)
+        public virtual long getLong(int parameterIndex)
         {
             return this.getLongValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override float getFloat(int parameterIndex)
+        public virtual float getFloat(int parameterIndex)
         {
             return this.getFloatValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override double getDouble(int parameterIndex)
+        public virtual double getDouble(int parameterIndex)
         {
             return this.getDoubleValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.math.BigDecimal getBigDecimal(int parameterIndex, int scale)
+        public virtual java.math.BigDecimal getBigDecimal(int parameterIndex, int scale)
         {
             return this.getBigDecimalValue(false, parameterIndex, scale);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte[] getBytes(int parameterIndex)
+        public virtual sbyte[] getBytes(int parameterIndex)
         {
             return this.getBytesValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(int parameterIndex)
+        public virtual java.sql.Date getDate(int parameterIndex)
         {
             return this.getDateValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(int parameterIndex)
+        public virtual java.sql.Time getTime(int parameterIndex)
         {
             return this.getTimeValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(int parameterIndex)
+        public virtual java.sql.Timestamp getTimestamp(int parameterIndex)
         {
             return this.getTimestampValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getAsciiStream(int parameterIndex)
+        public virtual java.io.InputStream getAsciiStream(int parameterIndex)
         {
             return this.getAsciiStreamValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getUnicodeStream(int parameterIndex)
+        public virtual java.io.InputStream getUnicodeStream(int parameterIndex)
         {
             return this.getUnicodeStreamValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getBinaryStream(int parameterIndex)
+        public virtual java.io.InputStream getBinaryStream(int parameterIndex)
         {
             return this.getBinaryStreamValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getObject(int parameterIndex)
+        public virtual object getObject(int parameterIndex)
         {
             return this.getObjectValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getAnyDataEmbeddedObject(int parameterIndex)
+        public virtual object getAnyDataEmbeddedObject(int parameterIndex)
         {
             // This method reads an out parameter registered as an ANYDATA object and rebuilds the
             // value embedded in it as an ARRAY, STRUCT, OPAQUE or JAVA_STRUCT. It then returns
@@ -528,7 +528,7 @@ namespace oracle.jdbc.driver
             return this.getORADataValue(false, parameterIndex, factory);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.ResultSet getCursor(int parameterIndex)
+        public virtual java.sql.ResultSet getCursor(int parameterIndex)
         {
             return this.getCursorValue(false, parameterIndex);
         }
@@ -551,29 +551,29 @@ namespace oracle.jdbc.driver
             return this.getObjectValue(false, parameterIndex, map);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Ref getRef(int parameterIndex)
+        public virtual oracle.jdbc2.Ref getRef(int parameterIndex)
         {
             // The JDBC 2 interface getters share the same readers as the Oracle-typed getters
             // above, so both return the same value for a slot.
             return this.getREFValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Blob getBlob(int parameterIndex)
+        public virtual oracle.jdbc2.Blob getBlob(int parameterIndex)
         {
             return this.getBLOBValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Clob getClob(int parameterIndex)
+        public virtual oracle.jdbc2.Clob getClob(int parameterIndex)
         {
             return this.getCLOBValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Array getArray(int parameterIndex)
+        public virtual oracle.jdbc2.Array getArray(int parameterIndex)
         {
             return this.getARRAYValue(false, parameterIndex);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.math.BigDecimal getBigDecimal(int parameterIndex)
+        public virtual java.math.BigDecimal getBigDecimal(int parameterIndex)
         {
             // This overload reads the value with a fixed scale of 0.
             return this.getBigDecimalValue(false, parameterIndex, 0);
@@ -618,25 +618,25 @@ namespace oracle.jdbc.driver
         /// that takes a parameterName raises error 23.
         /// </summary>
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(string parameterName, int sqlType)
+        public virtual void registerOutParameter(string parameterName, int sqlType)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(string parameterName, int sqlType, int scale)
+        public virtual void registerOutParameter(string parameterName, int sqlType, int scale)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerOutParameter(string parameterName, int sqlType, string typeName)
+        public virtual void registerOutParameter(string parameterName, int sqlType, string typeName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.net.URL getURL(int parameterIndex)
+        public virtual java.net.URL getURL(int parameterIndex)
         {
             // URL values are not supported by position either, and raise error 23.
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
@@ -649,49 +649,49 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setNull(string parameterName, int sqlType)
+        public virtual void setNull(string parameterName, int sqlType)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setBoolean(string parameterName, bool value)
+        public virtual void setBoolean(string parameterName, bool value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setByte(string parameterName, sbyte value)
+        public virtual void setByte(string parameterName, sbyte value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setShort(string parameterName, short value)
+        public virtual void setShort(string parameterName, short value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setInt(string parameterName, int value)
+        public virtual void setInt(string parameterName, int value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setLong(string parameterName, long value)
+        public virtual void setLong(string parameterName, long value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setFloat(string parameterName, float value)
+        public virtual void setFloat(string parameterName, float value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setDouble(string parameterName, double value)
+        public virtual void setDouble(string parameterName, double value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -703,13 +703,13 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setString(string parameterName, string value)
+        public virtual void setString(string parameterName, string value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setBytes(string parameterName, sbyte[] value)
+        public virtual void setBytes(string parameterName, sbyte[] value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -745,19 +745,19 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setObject(string parameterName, object value, int targetSqlType, int scale)
+        public virtual void setObject(string parameterName, object value, int targetSqlType, int scale)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setObject(string parameterName, object value, int targetSqlType)
+        public virtual void setObject(string parameterName, object value, int targetSqlType)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setObject(string parameterName, object value)
+        public virtual void setObject(string parameterName, object value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -787,109 +787,109 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override string getString(string parameterName)
+        public virtual string getString(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override bool getBoolean(string parameterName)
+        public virtual bool getBoolean(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return false;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte getByte(string parameterName)
+        public virtual sbyte getByte(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override short getShort(string parameterName)
+        public virtual short getShort(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int getInt(string parameterName)
+        public virtual int getInt(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override long getLong(string parameterName)
+        public virtual long getLong(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override float getFloat(string parameterName)
+        public virtual float getFloat(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override double getDouble(string parameterName)
+        public virtual double getDouble(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte[] getBytes(string parameterName)
+        public virtual sbyte[] getBytes(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(string parameterName)
+        public virtual java.sql.Date getDate(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(string parameterName)
+        public virtual java.sql.Time getTime(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(string parameterName)
+        public virtual java.sql.Timestamp getTimestamp(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getObject(string parameterName)
+        public virtual object getObject(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.math.BigDecimal getBigDecimal(string parameterName)
+        public virtual java.math.BigDecimal getBigDecimal(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Ref getRef(string parameterName)
+        public virtual oracle.jdbc2.Ref getRef(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Blob getBlob(string parameterName)
+        public virtual oracle.jdbc2.Blob getBlob(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Clob getClob(string parameterName)
+        public virtual oracle.jdbc2.Clob getClob(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Array getArray(string parameterName)
+        public virtual oracle.jdbc2.Array getArray(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
@@ -913,14 +913,14 @@ namespace oracle.jdbc.driver
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.net.URL getURL(string parameterName)
+        public virtual java.net.URL getURL(string parameterName)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void registerIndexTableOutParameter(int parameterIndex, int maxLength, int elementSqlType, int elementMaxLength)
+        public virtual void registerIndexTableOutParameter(int parameterIndex, int maxLength, int elementSqlType, int elementMaxLength)
         {
             // A negative table size raises error 68. A size of zero is passed on to the type check
             // unchanged.
@@ -1109,7 +1109,7 @@ namespace oracle.jdbc.driver
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.Datum[] getOraclePlsqlIndexTable(int parameterIndex)
+        public virtual oracle.sql.Datum[] getOraclePlsqlIndexTable(int parameterIndex)
         {
             this.prepare_for_new_get(false, parameterIndex);
             // Only a slot whose out type is 998 is read as an index table. Any other slot raises

@@ -97,7 +97,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/io/IOException;"), JavaFlags(4)]
-        public override void ensureOpen()
+        public virtual void ensureOpen()
         {
             try
             {

@@ -121,7 +121,7 @@ namespace oracle.jdbc.driver
             this.total_size = 0;
         }
 
-        public override void setFormOfUse(short form)
+        public virtual void setFormOfUse(short form)
         {
             this.csform = form;
         }
@@ -148,7 +148,7 @@ namespace oracle.jdbc.driver
         }
 
         [vjm.JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool needBytesFromReader()
+        public virtual bool needBytesFromReader()
         {
             try
             {
@@ -215,7 +215,7 @@ namespace oracle.jdbc.driver
         }
 
         [vjm.JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool needBytesFromStream()
+        public virtual bool needBytesFromStream()
         {
             if (!this.endOfStream)
             {

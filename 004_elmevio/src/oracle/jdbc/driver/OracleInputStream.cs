@@ -111,7 +111,7 @@ namespace oracle.jdbc.driver
 			}
 		}
 		
-		override public bool isClosed()
+		virtual public bool isClosed()
 		{
 			return this.closed;
 		}
@@ -136,7 +136,7 @@ namespace oracle.jdbc.driver
 			}
 		}
 		
-		override public void resetLong()
+		virtual public void resetLong()
 		{
 			// Earlier streams are reopened along with this one, with their buffers emptied.
 			if (this.previous_stream != null)

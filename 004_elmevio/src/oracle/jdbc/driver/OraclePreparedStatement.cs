@@ -1633,7 +1633,7 @@ namespace oracle.jdbc.driver
             this.m_batchStyle = (short)2;
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(20)]
-        public sealed override void checkIfJdbcBatchExists() {
+        public new virtual void checkIfJdbcBatchExists() {
             // Executing while JDBC-style rows are queued is rejected, so queued rows are never
             // silently dropped.
             if (this.m_currentRank > (short)0 && this.m_batchStyle == 2) {
@@ -1648,7 +1648,7 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void addBatch() {
+        public virtual void addBatch() {
             if (this.m_batchStyle == 1) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(90,"operation cannot be mixed with Oracle-style batching");
             }

@@ -11,7 +11,7 @@ namespace oracle.jdbc.ttc7
         /// The locator's high bit at byte 6 marks variable-width storage read as UCS-2 (2 bytes per
         /// char); otherwise up to 3 bytes per char are reserved.
         /// </summary>
-        public override long read(sbyte[] lobLocator, long offset, long toRead, bool isNChar, char[] buffer)
+        public virtual long read(sbyte[] lobLocator, long offset, long toRead, bool isNChar, char[] buffer)
         {
             long retLen = 0;
             sbyte[] ciBuffer;
@@ -69,7 +69,7 @@ namespace oracle.jdbc.ttc7
         /// Converts chars to bytes first so the encoded length is known before the request is
         /// marshalled; returns the amount reported by the server.
         /// </summary>
-        public override long write(sbyte[] lobLocator, long offset, long toWrite, bool isNChar, char[] buffer)
+        public virtual long write(sbyte[] lobLocator, long offset, long toWrite, bool isNChar, char[] buffer)
         {
             long consumed = 0;
             int ucs2 = 0;

@@ -55,7 +55,7 @@ namespace oracle.net.ano
 		}
 
 		[JavaFlags(0)]
-		public override int configure(SessionAtts param0)
+		public virtual int configure(SessionAtts param0)
 		{
 			base.configure(param0);		// Call configure of the base Service class
 			service = 1;				// This Service has the value 1 always.
@@ -82,7 +82,7 @@ namespace oracle.net.ano
 		/// bytes.
 		/// </summary>
 		[JavaFlags(0)]
-		public override int prepareToSend()
+		public virtual int prepareToSend()
 		{
 			// numBytes is the number of bytes we are sending in the packet.
 			int numBytes = 20;	
@@ -97,12 +97,12 @@ namespace oracle.net.ano
 		}
 
 		[JavaFlags(0)]
-		public override void activate()
+		public virtual void activate()
 		{
 		}
 
 		[JavaFlags(0)]
-		public override void send()
+		public virtual void send()
 		{
 			comm.sendVersion();  // Version
 			// The order version, marker, status, then driver pairs must match what the peer
@@ -118,7 +118,7 @@ namespace oracle.net.ano
 		}
 
 		[JavaFlags(0)]
-		public override void receive() 
+		public virtual void receive() 
 		{
 			// Only the two-subpacket reply (version and status) is accepted; anything else raises
 			// error 305.

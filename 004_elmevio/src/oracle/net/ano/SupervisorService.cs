@@ -115,7 +115,7 @@ namespace oracle.net.ano
             }
             return 1;
         }
-        public override sbyte[] g()
+        public virtual sbyte[] g()
         {
             sbyte[] array = new sbyte[8];
             for (int i = 0; i < array.Length; i++)

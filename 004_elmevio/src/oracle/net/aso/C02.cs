@@ -20,7 +20,7 @@ namespace oracle.net.aso
 			return 8;
 		}
 
-		public override void a()
+		public virtual void a()
 		{
 		}
 
@@ -29,7 +29,7 @@ namespace oracle.net.aso
 		/// 
 		///   @param block - 64 bit block of data
 		/// </summary>
-		public override void b(sbyte[] block)
+		public virtual void b(sbyte[] block)
 		{
 			// Runs the block through two subkey sets that share the same permuted input, then
 			// merges both outputs and applies the output permutation. The block is overwritten in

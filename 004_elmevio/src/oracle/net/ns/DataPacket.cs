@@ -55,7 +55,7 @@ namespace oracle.net.ns
 		/// @exception IOException I/O exception handler
 		/// </summary>
 		[JavaThrownExceptions("1;java/io/IOException;")]
-		public override void send(int flags)
+		public virtual void send(int flags)
 		{
 			// The flags are written big-endian into bytes 8 and 9; the length field receives
 			// pktOffset, which counts the header too.
