@@ -1,4 +1,4 @@
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// Immutable cross join of two table sources. Setters return a new node and leave this one

@@ -1,5 +1,5 @@
 using System;
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// Immutable list of table sources backed by an ObjectArray. Every change returns a new clause.

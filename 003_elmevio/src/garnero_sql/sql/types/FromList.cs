@@ -1,5 +1,5 @@
 using System;
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// Tagged union where variant 0 is empty and variant 1 holds a table source. Both constructors

@@ -1,5 +1,5 @@
 using System;
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// GROUP BY list with an optional HAVING predicate. Setters return a new clause.

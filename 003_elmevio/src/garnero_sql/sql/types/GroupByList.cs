@@ -1,5 +1,5 @@
 using System;
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// Immutable list of GroupByExpr with the same shape as FromClause. Each change returns a new

@@ -1,5 +1,5 @@
 using System;
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// START WITH / CONNECT BY pair where START WITH is optional and CONNECT BY is required.

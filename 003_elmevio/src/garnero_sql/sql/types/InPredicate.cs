@@ -1,4 +1,4 @@
-namespace elmevio.garnero_sql.sql.types
+namespace elmevio.odl_sql.sql.types
 {
 	/// <summary>
 	/// Represents expr [NOT] IN targetSet. All three parts take part in equality and hashing, and
