@@ -2,7 +2,7 @@ using com.ms.vjsharp.cor;
 using java.io;
 using ocean.common;
 using elmevio.sybelia.intf.types;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.reportschema.document;
 
 namespace elmevio.sybelia.draw

@@ -3,7 +3,7 @@ using ocean.common;
 using elmevio.sybelia.caret.locator;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.ldom.intf;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.renderschema;
 

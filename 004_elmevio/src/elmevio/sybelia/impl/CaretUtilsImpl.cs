@@ -4,7 +4,7 @@ using com.ms.vjsharp.cor;
 using elmevio.sybelia.intf;
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.data;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.sybelia.rdom.@base;
 using elmevio.sybelia.caret.iter;
 using elmevio.sybelia.valid;

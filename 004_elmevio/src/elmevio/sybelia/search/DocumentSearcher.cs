@@ -4,7 +4,7 @@ using elmevio.sybelia.rdom.@base;
 using elmevio.sybelia.common;
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.caret.helper;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.sybelia.search.types;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;

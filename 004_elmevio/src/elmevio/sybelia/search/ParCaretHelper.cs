@@ -1,6 +1,6 @@
 using System;
 using elmevio.sybelia.rdom.@base;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.search.types;

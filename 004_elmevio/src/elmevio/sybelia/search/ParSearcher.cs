@@ -1,5 +1,5 @@
 using System;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.search.types;
 using ocean.common;

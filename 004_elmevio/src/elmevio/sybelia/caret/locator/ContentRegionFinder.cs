@@ -1,12 +1,12 @@
 using elmevio.sybelia.caret.locator;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.common;
 using elmevio.sybelia.sybelia_doc.container;
 using ocean.common;
 using elmevio.reportschema.selAndPtrs;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 namespace elmevio.sybelia.caret.locator
 {
 	/// <summary>

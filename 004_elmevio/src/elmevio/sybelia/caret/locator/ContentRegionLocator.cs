@@ -1,6 +1,6 @@
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.sybelia_doc;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.intf.types;
 using ocean.common;
 

@@ -1,7 +1,7 @@
 using elmevio.sybelia.caret.locator;
 using elmevio.sybelia.sybelia_doc;
-using elmevio.sybelia.ldom.intf.LDOM;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;

@@ -5,7 +5,7 @@ namespace elmevio.sybelia.caret.place
 	using elmevio.sybelia.common;
 	using elmevio.sybelia.sybelia_doc;
 	using elmevio.sybelia.ldom.intf;
-	using elmevio.sybelia.ldom.intf.LDOM;
+	using static elmevio.sybelia.ldom.intf.LDOM;
 	using elmevio.reportschema.document;
 	using elmevio.reportschema.selAndPtrs;
 	

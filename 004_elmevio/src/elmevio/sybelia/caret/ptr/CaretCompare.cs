@@ -1,6 +1,6 @@
 using elmevio.sybelia.common;
 using elmevio.sybelia.intf.types;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.sybelia.rdom.math;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;

@@ -1,5 +1,5 @@
 using elmevio.sybelia.common;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;

@@ -4,7 +4,7 @@ using elmevio.sybelia.common;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.types;
 using elmevio.sybelia.ldom.intf;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.rdom.@base;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;

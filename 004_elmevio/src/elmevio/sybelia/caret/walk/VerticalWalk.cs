@@ -1,5 +1,5 @@
 using System;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.ldom.intf;
 using elmevio.sybelia.common;
 using elmevio.sybelia.caret.locator;

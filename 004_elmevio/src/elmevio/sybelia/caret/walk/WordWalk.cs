@@ -1,5 +1,5 @@
 using elmevio.sybelia.intf.types;
-using elmevio.sybelia.ldom.intf.LDOM;
+using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.impltypes;
 using elmevio.sybelia.common;
 using ocean.common;

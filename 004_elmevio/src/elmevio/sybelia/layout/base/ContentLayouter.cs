@@ -11,7 +11,7 @@ using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.data.data;
 using elmevio.sybelia.layout.typeset;
 using elmevio.sybelia.layout.types;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 
