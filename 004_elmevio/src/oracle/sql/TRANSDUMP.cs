@@ -41,13 +41,13 @@ namespace oracle.sql
 			return repr ;
 		}
 
-		[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+		[JavaFlags(4227072)]
 		public override String ToString()
 		{
 			return ObjectImpl.jloToString(this);
 		}
 
-		[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual Object MemberwiseClone()
 		{

@@ -18,7 +18,7 @@ using oracle.jdbc.oracore;
 /// </summary>
 public abstract class TypeDescriptor : java.io.Serializable
 {
-	[JavaFlags(Modifiers.SOURCE_FINAL)]
+	[JavaFlags(24)]
 	public const long serialVersionUID = (long) 2022598722047823723L;
     public static bool DEBUG_SERIALIZATION;
 
@@ -26,16 +26,16 @@ public abstract class TypeDescriptor : java.io.Serializable
     public SQLName m_sqlName;
 	[JavaFlags(0)]
     public OracleNamedType m_pickler;
-	[JavaFlags(Modifiers.TRANSIENT)]
+	[JavaFlags(128)]
     [System.NonSerialized]
     public oracle.jdbc.@internal.OracleConnection m_conn;
     
-	[JavaFlags(Modifiers.SOURCE_PROTECTED)]
+	[JavaFlags(4)]
 	public TypeDescriptor()
 	{
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PROTECTED)]
+	[JavaFlags(4)]
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public TypeDescriptor(String name, Connection conn)
 	{
@@ -47,7 +47,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 		this.m_sqlName = new SQLName(name, (oracle.jdbc.OracleConnection)this.getInternalConnection());
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PROTECTED)]
+	[JavaFlags(4)]
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public TypeDescriptor(SQLName sqlName, Connection conn)
 	{
@@ -57,7 +57,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 		this.setPhysicalConnectionOf(conn);
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PROTECTED)]
+	[JavaFlags(4)]
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public TypeDescriptor(SQLName sqlName, OracleTypeADT pickler, Connection conn)
 	{
@@ -70,7 +70,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 		this.m_pickler.setDescriptor(this);
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PROTECTED)]
+	[JavaFlags(4)]
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public TypeDescriptor(OracleTypeADT pickler, Connection conn)
 	{
@@ -242,7 +242,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 		}
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+	[JavaFlags(4227076)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	public virtual Object MemberwiseClone()
 	{
@@ -250,7 +250,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 		return (Object)base.MemberwiseClone();
 	}
 
-	[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+	[JavaFlags(4227072)]
 	public override String ToString()
 	{
 		return ObjectImpl.jloToString(this);

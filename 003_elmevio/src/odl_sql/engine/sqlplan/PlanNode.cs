@@ -2,7 +2,6 @@ namespace elmevio.odl_sql.engine.sqlplan
 {
 	using System;	/*IMPORT_JAVA*/
 	using ImmObject = schema.runtime.datatypes.ImmObject;
-	using LevelId = elmevio.odl_sql.sql.types.LevelId;
 	using SchemaException = schema.runtime.err.SchemaException;
 	using StringBuffer = java.lang.StringBuffer;
 	/// <summary>

@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 namespace Microsoft.Vbe.Interop
 {
 	using System;

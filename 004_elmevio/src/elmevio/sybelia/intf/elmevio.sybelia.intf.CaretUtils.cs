@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using CaretCmpResult = elmevio.sybelia.intf.types.CaretCmpResult;
 using CaretPos = elmevio.sybelia.intf.types.CaretPos;

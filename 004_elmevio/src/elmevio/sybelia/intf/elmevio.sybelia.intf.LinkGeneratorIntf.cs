@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using LinkParams = elmevio.reportschema.LinkParams;
 using LinkedReposedReport = elmevio.reportschema.LinkedReposedReport;

@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using CaretPos = elmevio.sybelia.intf.types.CaretPos;
 using ClickedAreaKind = elmevio.sybelia.intf.types.ClickedAreaKind;

@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using PageBreaks = elmevio.sybelia.intf.types.PageBreaks;
 using PageWithNextBreak = elmevio.sybelia.intf.types.PageWithNextBreak;

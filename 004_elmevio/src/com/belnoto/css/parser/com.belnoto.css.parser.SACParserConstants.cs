@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 namespace com.belnoto.css.parser
 {
 	using com.ms.vjsharp.cor;

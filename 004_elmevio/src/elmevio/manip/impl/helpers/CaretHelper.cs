@@ -30,7 +30,6 @@ using RSContentEdge = elmevio.reportschema.selAndPtrs.RSContentEdge;
 using RSTableEdge = elmevio.reportschema.selAndPtrs.RSTableEdge;
 using RSContentElemEdge = elmevio.reportschema.selAndPtrs.RSContentElemEdge;
 using ManipErrors = elmevio.manip.impl.err.ManipErrors;
-using ContextHelper = elmevio.manip.impl.helpers.ContextHelper;
 
 public class CaretHelper
 {

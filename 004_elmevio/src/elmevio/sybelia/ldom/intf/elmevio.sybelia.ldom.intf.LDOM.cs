@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using Element = org.w3c.dom.Element;
 using VChartRgn = elmevio.sybelia.chart.intf.types.doc.VChartRgn;

@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using Rect = elmevio.sybelia.sybelia_doc.Rect;
 using ContentNode = elmevio.sybelia.rdom.intf.RDOM.ContentNode;

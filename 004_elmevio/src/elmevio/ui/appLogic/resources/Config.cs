@@ -41,12 +41,12 @@ namespace elmevio.ui.appLogic.resources {
 		/// <summary>
 		/// A -1 in a Dim is used for the height in several entries below.
 		/// </summary>
-		public static readonly Dim TREE_SIZE = new Dim(200,250);
-		public static readonly Dim REMAPPER_TREE_SIZE = new Dim(120,100);
-		public static readonly Dim BORDER_VIEW_SIZE = new Dim(110, -1);
-		public static readonly Dim FONT_STYLE_VIEW_SIZE = new Dim(160, -1);
-		public static readonly Dim FONT_DIALOG_FONT_STYLE_VIEW_SIZE = new Dim(250, -1);
-		public static readonly Dim REPOSITORY_TREE_DIALOG_SIZE = new Dim(200, 250);
+		public static readonly Dim TREE_SIZE = Dim.create(200,250);
+		public static readonly Dim REMAPPER_TREE_SIZE = Dim.create(120,100);
+		public static readonly Dim BORDER_VIEW_SIZE = Dim.create(110, -1);
+		public static readonly Dim FONT_STYLE_VIEW_SIZE = Dim.create(160, -1);
+		public static readonly Dim FONT_DIALOG_FONT_STYLE_VIEW_SIZE = Dim.create(250, -1);
+		public static readonly Dim REPOSITORY_TREE_DIALOG_SIZE = Dim.create(200, 250);
 
 		public const String LOCAL_USER = "localUser";
 
@@ -125,7 +125,7 @@ namespace elmevio.ui.appLogic.resources {
 		public const String DEFAULT_LANG = "en";
 
 		public const int EXPR_CREATOR_INFO_WIDTH = 470;
-		public static readonly Dim EXPR_CREATOR_TREE_SIZE = new Dim(270, 170);
+		public static readonly Dim EXPR_CREATOR_TREE_SIZE = Dim.create(270, 170);
 
 		public const int STATUS_BAR_INFO_WIDTH = 400;
 

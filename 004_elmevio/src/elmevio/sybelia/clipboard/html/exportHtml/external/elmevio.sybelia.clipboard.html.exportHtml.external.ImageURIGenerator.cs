@@ -1,4 +1,3 @@
-using vjslib = global::microsoft.visualj.@internal.vjslib;
 using com.ms.vjsharp.cor;
 using String = System.String;
 namespace elmevio.sybelia.clipboard.html.exportHtml.external
