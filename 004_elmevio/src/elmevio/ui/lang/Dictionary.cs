@@ -1,5 +1,6 @@
 using ocean.models;
 using ocean.dictionary;
+using static ocean.dictionary.DictionaryInterface;
 
 namespace elmevio.ui.lang
 {
