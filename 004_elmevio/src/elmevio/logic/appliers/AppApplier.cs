@@ -17,6 +17,9 @@ using elmevio.registration.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
+using FSPath = elmevio.logic.intf.appliers.FSPath;
+using FSPathOption = elmevio.logic.intf.appliers.FSPathOption;
+using ServerState = elmevio.logic.intf.appliers.ServerState;
 
 namespace elmevio.logic.appliers
 {

@@ -8,6 +8,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.config;
 using ocean.common;
 using FSPath = elmevio.logic.intf.appliers.FSPath;
+using RGBColors = elmevio.logic.intf.types.RGBColors;
 
 /// <summary>
 /// Holds the current FullConfig and applies each settings command by rebuilding it. Setters return

@@ -17,6 +17,9 @@ using elmevio.reportschema.fileFormat;
 using elmevio.ufn;
 using elmevio.ufn.helpers;
 using elmevio.ufn.intf.types;
+using FSPath = elmevio.logic.intf.appliers.FSPath;
+using FSPathOption = elmevio.logic.intf.appliers.FSPathOption;
+using ServerState = elmevio.logic.intf.appliers.ServerState;
 
 namespace elmevio.logic.appliers
 {

@@ -13,6 +13,7 @@ using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
 using Object=System.Object;
+using HTabPosToRemove = elmevio.logic.intf.types.HTabPosToRemove;
 namespace elmevio.logic.impl {
     
     

@@ -22,6 +22,7 @@ using elmevio.sybelia.intf;
 using elmevio.sybelia.intf.types;
 using elmevio.ufn.intf.types;
 using elmevio.renderschema;
+using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
 
 /// <summary>
 /// Recomputes the editor state (ELState) after each edit or navigation step. Every method takes a

@@ -18,6 +18,7 @@ using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf;
 using elmevio.ufn.intf.types;
 using elmevio.sybelia.intf.types;
+using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
 
 namespace elmevio.logic.reportmm
 {

@@ -17,6 +17,7 @@ using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 
 using com.ms.vjsharp.lang;
+using TableManip = elmevio.manip.intf.TableManip;
 
 namespace elmevio.manip.impl {
 

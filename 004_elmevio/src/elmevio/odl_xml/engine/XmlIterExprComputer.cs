@@ -23,6 +23,7 @@ using StringNullOrError = elmevio.odl_xml.types.StringNullOrError;
 using BoolOrError = elmevio.odl_xml.types.BoolOrError;
 using XmlForSorter = elmevio.odl_xml.types.XmlForSorter;
 using XmlTypedValue = elmevio.odl_xml.types.XmlTypedValue;
+using Sorter = elmevio.odl.helpers.Sorter;
 
 namespace elmevio.odl_xml.engine {
 

@@ -7,6 +7,7 @@ namespace elmevio.pdfgenerator.tttables
 	using java.io;
 	using ocean.common;
 	using zalvoza.ocean.common;
+	using Monitor = ocean.common.Monitor;
 	
 	/// <summary>
 	/// Reads per-glyph advance widths from raw 'hmtx' table bytes; each entry is 4 bytes with the

@@ -7,6 +7,7 @@ namespace elmevio.pdfgenerator.tttables
 	using java.io;
 	using ocean.common;
 	using zalvoza.ocean.common;
+	using Monitor = ocean.common.Monitor;
 	
 	/// <summary>
 	/// Glyph data offsets from the 'loca' table, read as 2-byte or 4-byte entries.

@@ -10,6 +10,7 @@ using java.io;
 using java.math;
 using java.text;
 using java.util;
+using OracleConnection = oracle.jdbc.driver.OracleConnection;
 
 namespace oracle.jdbc.oracore
 {

@@ -9,6 +9,7 @@ using oracle.sql;
 using java.io;
 using java.math;
 using java.util;
+using OracleConnection = oracle.jdbc.driver.OracleConnection;
 
 namespace oracle.jdbc.oracore
 {

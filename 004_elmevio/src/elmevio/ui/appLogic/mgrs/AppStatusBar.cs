@@ -13,6 +13,7 @@ namespace elmevio.ui.appLogic.mgrs {
     using elmevio.ui.lang;
     using ocean.common;
     using ocean.models;
+    using Rect = elmevio.ui.framework.types.Rect;
 
     /// <summary>
     /// Status bar with three cells: database state on the left, page info on the right, and the

@@ -14,6 +14,7 @@ using elmevio.ui.lang;
 using elmevio.ui.appLogic.mgrs.types;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.helpers;
+using Dim = elmevio.ui.appLogic.mgrs.types.Dim;
 
 namespace elmevio.ui.appLogic.mgrs
 {

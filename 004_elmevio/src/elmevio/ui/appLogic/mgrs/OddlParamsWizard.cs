@@ -25,6 +25,10 @@ using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
+using Dim = elmevio.ui.framework.types.Dim;
+using StringArray = elmevio.logic.intf.types.StringArray;
+using ValidationResult = elmevio.ui.appLogic.dialog.ValidationResult;
+using Validator = elmevio.ui.appLogic.dialog.Validator;
 
 namespace elmevio.ui.appLogic.mgrs
 {

@@ -16,6 +16,8 @@ using elmevio.ui.framework.types;
 using elmevio.ui.framework;
 using elmevio.ui.lang;
 using elmevio.ufn.intf.types;
+using ValidationResult = elmevio.ui.appLogic.dialog.ValidationResult;
+using Validator = elmevio.ui.appLogic.dialog.Validator;
 namespace elmevio.ui.appLogic.mgrs
 {
 

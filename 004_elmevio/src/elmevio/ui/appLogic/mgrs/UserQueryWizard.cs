@@ -17,6 +17,9 @@ using elmevio.ui.appLogic.mgrs.types;
 using ocean.common;
 using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.odl.intf.types.erschema.spec;
+using Dim = elmevio.ui.framework.types.Dim;
+using ValidationResult = elmevio.ui.appLogic.dialog.ValidationResult;
+using Validator = elmevio.ui.appLogic.dialog.Validator;
 
 namespace elmevio.ui.appLogic.mgrs {
 /// <summary>

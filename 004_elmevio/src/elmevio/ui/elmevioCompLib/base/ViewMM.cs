@@ -6,6 +6,7 @@ using elmevio.renderschema;
 using elmevio.logic.intf.types;
 
 using elmevio.ui.elmevioCompLib.types;
+using Pnt = elmevio.logic.intf.types.Pnt;
 
 namespace elmevio.ui.elmevioCompLib.@base
 {

@@ -23,6 +23,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
     using ocean.models;
 
     using Action = elmevio.ui.compLib.@base.Action;
+    using ConfigHelper = elmevio.ui.appLogic.mgrs.helpers.ConfigHelper;
+    using Dim = elmevio.ui.framework.types.Dim;
+    using FSPath = elmevio.ui.compLib.types.FSPath;
 
     public class DataSourceWizard {
         public static ServerResultOption show(
@@ -1780,7 +1783,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
         /// Wizard size in dialog units: 640 wide and 220 high.
         /// </summary>
         private static readonly Dim DIALOG_DIM =
-            new Dim(640, 220);
+            Dim.create(640, 220);
 
         private const int HISTORY_ICON = 82;
 

@@ -5,6 +5,9 @@ using elmevio.odl.intf.types.server;
 using elmevio.registration.types;
 using elmevio.ufn.helpers;
 using ocean.common;
+using FSPath = elmevio.logic.intf.appliers.FSPath;
+using FSPathOption = elmevio.logic.intf.appliers.FSPathOption;
+using ServerState = elmevio.logic.intf.appliers.ServerState;
 
 namespace elmevio.ui.appLogic.models.common {
 	/// <summary>

@@ -2,6 +2,7 @@ namespace elmevio.ui.appLogic.models.proxy
 { 
 using elmevio.ui.appLogic.models.proxyintf;
 using ocean.models;
+using ModelProxy = elmevio.ui.appLogic.models.proxyintf.ModelProxy;
 
 /// <summary>
 /// Proxyul

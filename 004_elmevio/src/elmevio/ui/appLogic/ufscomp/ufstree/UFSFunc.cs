@@ -11,6 +11,10 @@ using elmevio.ui.lang;
 using schema.runtime.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.logic.intf.appliers;
+using TreeNodePtr = elmevio.ui.compLib.types.TreeNodePtr;
+using TreeNodesPtr = elmevio.ui.compLib.types.TreeNodesPtr;
+using TreeViewNode = elmevio.ui.compLib.types.TreeViewNode;
+using TreeViewNodes = elmevio.ui.compLib.types.TreeViewNodes;
 
 
 public class UFSFunc {

@@ -13,6 +13,10 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.compLib.types;
 using elmevio.ui.lang;
+using MultiSelTreeView = elmevio.ui.compLib.types.MultiSelTreeView;
+using TreeNodePtr = elmevio.ui.compLib.types.TreeNodePtr;
+using TreeNodesPtr = elmevio.ui.compLib.types.TreeNodesPtr;
+using TreeViewNodes = elmevio.ui.compLib.types.TreeViewNodes;
 
 
 public class UFSMgrFunc {

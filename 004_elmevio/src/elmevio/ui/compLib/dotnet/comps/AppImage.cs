@@ -9,6 +9,7 @@ using ocean.patterns.visitors;
 using ocean.ui.models.shapes;
 using ocean.ui.types.shapes;
 using ocean.common;
+using Image = System.Drawing.Image;
 
 namespace elmevio.ui.compLib.dotnet.comps {
 	/// <summary>

@@ -11,6 +11,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
 	using elmevio.ui.lang;
     
     using ocean.common;
+    using Size = System.Drawing.Size;
 
 	/// <summary>
 	/// Palette control whose behaviour lives in a state machine: every mouse, key or setter call

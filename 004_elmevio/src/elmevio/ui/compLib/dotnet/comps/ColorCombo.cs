@@ -14,6 +14,9 @@ using ocean.models;
 using ocean.delegates;
 
 using Boolean = java.lang.Boolean;
+using DashStyle = System.Drawing.Drawing2D.DashStyle;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

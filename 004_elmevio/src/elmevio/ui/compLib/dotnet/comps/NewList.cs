@@ -11,6 +11,7 @@ using ocean.strings;
 using System.Windows.Forms;
 using System.Drawing;
 using elmevio.ui.framework.model;
+using ContextMenu = System.Windows.Forms.ContextMenu;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

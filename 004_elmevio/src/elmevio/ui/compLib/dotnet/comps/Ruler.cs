@@ -10,6 +10,7 @@ using ocean.common;
 using ocean.delegates;
 using ocean.models;
 using Orientation = elmevio.ui.compLib.types.Orientation;
+using Size = System.Drawing.Size;
 
 namespace elmevio.ui.compLib.dotnet.comps {
 /// <summary>

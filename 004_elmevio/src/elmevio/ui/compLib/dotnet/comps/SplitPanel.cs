@@ -1,4 +1,5 @@
 using ocean.common; using ocean.delegates; using ocean.models; using zalvoza.ocean.util; using elmevio.ui.compLib.dotnet.helpers; using elmevio.ui.framework; using elmevio.ui.framework.types; using java.lang;  using System; using System.Windows.Forms; using System.Drawing;
+using Panel = System.Windows.Forms.Panel;
 namespace elmevio.ui.compLib.dotnet.comps
 {
   public class SplitPanel :@base.SplitHandle

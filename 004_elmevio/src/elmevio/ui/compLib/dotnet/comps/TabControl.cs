@@ -9,6 +9,7 @@ using elmevio.ui.tries;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.models;
+using TabAlignment = elmevio.ui.compLib.types.TabAlignment;
 namespace elmevio.ui.compLib.dotnet.comps {
   /// <summary>
   /// Wraps a Windows Forms tab control whose preferred size is the largest preferred size among its

@@ -10,6 +10,7 @@ using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.delegates;
 using ocean.models;
+using Image = System.Drawing.Image;
 
 namespace elmevio.ui.compLib.dotnet.comps {
   /// <summary>

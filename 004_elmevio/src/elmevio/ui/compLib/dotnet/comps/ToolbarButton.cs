@@ -12,6 +12,7 @@ namespace elmevio.ui.compLib.dotnet.comps
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Action=elmevio.ui.compLib.@base.Action;
+	using Image = System.Drawing.Image;
 
 	/// <summary>
 	/// Toolbar button drawn by hand on a MyButtonControl. It paints normal, hovered, focused,

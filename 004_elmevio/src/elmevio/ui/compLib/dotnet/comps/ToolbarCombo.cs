@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Action = elmevio.ui.compLib.@base.Action;
+using ContextMenu = System.Windows.Forms.ContextMenu;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

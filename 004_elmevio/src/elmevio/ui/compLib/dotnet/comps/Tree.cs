@@ -10,6 +10,8 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.framework;
 using ocean.delegates;
 using schema.runtime.datatypes;
+using ContextMenu = System.Windows.Forms.ContextMenu;
+using Size = System.Drawing.Size;
 namespace elmevio.ui.compLib.dotnet.comps
 {
 	public partial class Tree

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using Menu = elmevio.ui.compLib.@base.Menu;
+using ContextMenu = System.Windows.Forms.ContextMenu;
 
 namespace elmevio.ui.compLib.dotnet.helpers {
     public class ContextMenuHelper {

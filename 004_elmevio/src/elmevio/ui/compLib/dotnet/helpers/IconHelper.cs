@@ -3,6 +3,7 @@ using System.Drawing;
 using ocean.common;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
+using Image = System.Drawing.Image;
 
 namespace elmevio.ui.compLib.dotnet.helpers
 {

@@ -15,6 +15,7 @@ using elmevio.ui.lang;
 using ocean.common;
 
 using ocean.models;
+using Ruler = elmevio.ui.compLib.dotnet.comps.Ruler;
 
 namespace elmevio.ui.compLib.dotnet.intf
 {

@@ -14,6 +14,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.compLib.dotnet.helpers;
 	using elmevio.ui.elmevioCompLib.dotnet.helpers;
 	using elmevio.ui.compLib.dotnet.comps;
+	using Painter = elmevio.ui.elmevioCompLib.dotnet.helpers.Painter;
 	/// <summary>
 	/// Preview swatch for a cell's border lines. The control is built on the UI thread and repaints
 	/// whenever the border model changes.

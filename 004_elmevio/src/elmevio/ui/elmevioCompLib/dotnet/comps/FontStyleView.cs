@@ -16,6 +16,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.elmevioCompLib.dotnet.helpers;
 	using elmevio.ui.lang;
 	using Text=System.String;
+	using Painter = elmevio.ui.elmevioCompLib.dotnet.helpers.Painter;
 
 	/// <summary>
 	/// Font sample swatch. Options left unset in the model are filled from the default font. When

@@ -26,6 +26,10 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
     using Menu = elmevio.ui.compLib.@base.Menu;
     using View = elmevio.ui.elmevioCompLib.types.View;
     using Math = global::System.Math;
+    using DragState = elmevio.ui.elmevioCompLib.types.DragState;
+    using Image = System.Drawing.Image;
+    using Pnt = elmevio.logic.intf.types.Pnt;
+    using Rect = elmevio.ui.framework.types.Rect;
 
     public partial class ReportView : ViewHandle
     {

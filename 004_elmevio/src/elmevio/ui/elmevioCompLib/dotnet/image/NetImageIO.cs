@@ -7,6 +7,7 @@ using elmevio.ui.framework.types;
 using elmevio.ui.compLib.types;
 using elmevio.ui.elmevioCompLib.@base;
 using schema.runtime.datatypes;
+using Image = System.Drawing.Image;
 
 namespace elmevio.ui.elmevioCompLib.dotnet.image {
     

@@ -11,6 +11,7 @@ using elmevio.odl.intf.types.server;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl_sql.sql.connection;
 using elmevio.odl_sql.sql.types;
+using OracleDriver = oracle.jdbc.OracleDriver;
 
 namespace elmevio.ui.host.dotnet.sqldriver {
 	/// <summary>
