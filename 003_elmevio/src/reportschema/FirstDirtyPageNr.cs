@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.lang;
 using ocean.common;
-using schema.common;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using elmevio.odl.intf.types.query;

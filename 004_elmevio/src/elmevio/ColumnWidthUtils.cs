@@ -3,7 +3,6 @@ using elmevio.sybelia.intf.types;
 using elmevio.sybelia.layout.@base;
 using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.ldom.intf;
-using elmevio.sybelia.order;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;

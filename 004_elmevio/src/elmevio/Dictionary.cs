@@ -1,4 +1,3 @@
-using static ocean.dictionary.DictionaryInterface;
 namespace elmevio{namespace ui{namespace lang{
 public partial class  Dictionary
 {

@@ -8,10 +8,6 @@ using schema.runtime.accessors.traversers;
 using schema.runtime.composers;
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
-using schema.runtime.functions;
-using schema.runtime.@internal.impl;
-using schema.runtime.@internal.invariants;
-using schema.runtime.mutable;
 
 namespace BrateTec.ds {
 /// <summary>

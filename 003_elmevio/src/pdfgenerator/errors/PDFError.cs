@@ -1,12 +1,8 @@
 using System;
 using schema.runtime;
 using schema.runtime.err;
-using schema.runtime.debug;
-using schema.runtime.objects;
 using schema.runtime.datatypes;
-using schema.runtime.persistent;
 using schema.runtime.@internal.datatypes;
-using schema.runtime.debug.debugger;
 using ocean.common;
 namespace elmevio.pdfgenerator.errors{
 /// <summary>

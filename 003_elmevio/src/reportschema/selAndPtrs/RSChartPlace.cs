@@ -2,8 +2,6 @@ using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using elmevio.reportschema.document;
-using elmevio.reportschema.executionContext;
-using elmevio.reportschema.runtime;
 using elmevio.reportschema.selAndPtrs;
 using schema.runtime.err;
 using schema.runtime.datatypes;

@@ -4,9 +4,6 @@ using schema.runtime.datatypes;
 using schema.runtime.err;
 using elmevio.reportschema.document;
 using ocean.common;
-using ocean.datatree;
-using ocean.threads;
-using ocean.std;
 
 namespace elmevio.reportschema.selAndPtrs{
   /// <summary>

@@ -7,19 +7,10 @@ using java.util;
 using schema.runtime;
 using schema.runtime.err;
 using ocean.common;
-using collections.common;
 
-using collections.@string;
-using generated.collections.@string;
 
-using collections.intobj;
-using generated.collections.intobj;
 
-using collections.pos;
-using generated.collections.pos;
 
-using collections.objpos;
-using generated.collections.objpos;
 
 using schema.runtime.datatypes;
 namespace elmevio.sybelia.sybelia_doc

@@ -2,7 +2,6 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
-using elmevio.reportschema.generic;
 
 namespace elmevio.manip
 {

@@ -2,7 +2,6 @@ using elmevio.sybelia.intf;
 
 using elmevio.sybelia.impl;
 
-using ElmeVioSDK;
 
 using zalvoza.ocean.util;
 

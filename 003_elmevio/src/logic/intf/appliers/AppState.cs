@@ -6,7 +6,6 @@ using schema.runtime.datatypes;
 namespace elmevio.logic.intf.appliers {
 using schema.runtime.err;
 
-using schema.runtime.meta;
 
 /**
  * @schema closing : boolean default false;

@@ -1,5 +1,4 @@
 using System;
-using ocean.collections;
 using schema.runtime.err;
 using ocean.common;
 using java.lang;

@@ -8,8 +8,6 @@ using schema.runtime.datatypes;
 using schema.runtime.err;
 namespace elmevio.logic.intf.appliers
 {
-    using StringUtils = schema.runtime.datatypes.StringUtils;
-    using Consts = schema.runtime.datatypes.Consts;
     using elmevio.logic.intf.appliers;
     
     /// <summary>

@@ -15,7 +15,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable command holding the editor's starting state. Every "set" method returns a new

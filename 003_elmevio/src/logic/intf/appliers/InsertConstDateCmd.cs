@@ -9,7 +9,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable command carrying the date text to insert. Only non-null is required; no date

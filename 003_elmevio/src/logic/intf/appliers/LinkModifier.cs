@@ -10,7 +10,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable pair of an optional title and an optional link destination. Unlike the other

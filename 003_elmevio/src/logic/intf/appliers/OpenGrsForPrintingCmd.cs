@@ -6,9 +6,7 @@ using elmevio.odl.intf.types.query;
 namespace elmevio.logic.intf.appliers {
     using gr_odl_intf_types_query = elmevio.odl.intf.types.query;
     using gr_reportschema = elmevio.reportschema;
-    using gr_reportschema_elements = elmevio.reportschema.elements;
     using gr_reportschema_fileFormat = elmevio.reportschema.fileFormat;
-    using gr_reportschema_queries = elmevio.reportschema.queries;
 
     /// <summary>
     /// Immutable command holding a report definition to open for printing, with its file path and

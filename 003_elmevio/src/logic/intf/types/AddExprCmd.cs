@@ -5,7 +5,6 @@ namespace elmevio.logic.intf.types{
 	using elmevio.manip.intf.types;
 	using ocean.common;
 	using com.ms.vjsharp.cor;
-	using schema.runtime.util;
 	using schema.runtime.err;
 	using schema.runtime.datatypes;
 	/// <summary>

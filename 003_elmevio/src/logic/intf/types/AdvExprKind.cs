@@ -4,7 +4,6 @@ namespace elmevio.logic.intf.types{
 	using elmevio.reportschema.document;
 	using ocean.common;
 	using com.ms.vjsharp.cor;
-	using schema.runtime.util;
 	using schema.runtime.err;
 	using schema.runtime.datatypes;
 	/// <summary>

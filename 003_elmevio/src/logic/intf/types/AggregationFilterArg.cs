@@ -3,7 +3,6 @@ using System.Windows.Forms;
 namespace elmevio.logic.intf.types{
 	using ocean.common;
 	using com.ms.vjsharp.cor;
-	using schema.runtime.util;
 	using schema.runtime.err;
 	using schema.runtime.datatypes;
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using schema.runtime.datatypes.impl;
 using elmevio.logic.intf.types;
 
 namespace elmevio.logic.intf.types

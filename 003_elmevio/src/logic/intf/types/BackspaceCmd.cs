@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using schema.runtime.datatypes.impl;
 using elmevio.odl.intf.types.erschema;
 using StringBuffer = java.lang.StringBuffer;
 

@@ -7,7 +7,6 @@ using java.lang;
 using schema.runtime;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.pattern.io;
 
 namespace elmevio.logic.intf.types {
 /// <summary>

@@ -3,7 +3,6 @@ using System.Text;
 using schema.runtime;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.refl;
 
 using elmevio.manip.intf.types;
 using elmevio.odl.intf.types.erschema;

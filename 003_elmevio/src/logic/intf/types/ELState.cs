@@ -4,8 +4,6 @@ using java.lang;
 using elmevio.odl.intf.types.datatypes;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.warn;
-using schema.runtime.util;
 using elmevio.renderschema;
 using elmevio.reportschema;
 using elmevio.reportschema.clipboard;

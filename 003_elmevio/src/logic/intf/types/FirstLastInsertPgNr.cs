@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.datatypes;
 using schema.runtime;
-using schema.xml.result;
 using schema.runtime.err;
 using ocean.common;
 using java.lang;

@@ -1,12 +1,7 @@
 using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using elmevio.parser.cpex;
-using elmevio.parser.ext;
-using elmevio.structdyne;
 using ocean.common;
-using ocean.parser.cpex;
-using ocean.parser.ext;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using vjsharp.cor.util;

@@ -2,8 +2,6 @@ using System;
 using elmevio.reportschema.selAndPtrs;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.util.coll;
-using schema.util.types;
 namespace elmevio.logic.intf.types
 {
 /// <summary>

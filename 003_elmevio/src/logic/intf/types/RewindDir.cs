@@ -1,20 +1,14 @@
 using java.lang;
 using elmevio.reportschema.document;
-using schema.runtime.@internal.opers;
 using schema.runtime.err;
 using elmevio.reportschema.selAndPtrs;
 using schema.runtime;
 using schema.runtime.datatypes;
 using elmevio.logic.intf;
 using java.util;
-using schema.runtime.functional;
 using System.Runtime.CompilerServices;
-using schema.runtime.functional.datatypes;
-using elmevio.reportschema.temp;
-using elmevio.logic.intf.exceptions;
 using schema.runtime.@internal;
 using schema.runtime.@internal.datatypes;
-using schema.runtime.io;
 using ocean.common;
 
 namespace elmevio.logic.intf.types

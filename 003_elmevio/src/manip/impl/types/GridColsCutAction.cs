@@ -1,11 +1,6 @@
 using com.ms.vjsharp.lang;
 using elmevio.odl.intf.types.query;
-using elmevio.reportdesign.util;
-using elmevio.reportdesign;
-using elmevio.reportpreview;
 using elmevio.reportschema;
-using elmevio.util.xml;
-using elmevio.util;
 using elmevio;
 using java.lang;
 using java.util;

@@ -2,46 +2,16 @@ namespace elmevio.manip.impl.types
 {
 	using System;
 	using java.lang;
-	using metrics.interfaces;
 	using com.ms.vjsharp.cor;
-	using ElmeVio;
 	using schema.runtime;
-	using schema.runtime.cast;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.graph.mdl;
-	using schema.runtime.graph.types;
-	using schema.runtime.io;
-	using schema.runtime.lang;
-	using schema.runtime.util;
 	using elmevio.odl.intf;
-	using elmevio.odl.intf.applications;
-	using elmevio.odl.intf.applications.metadataview;
-	using elmevio.odl.intf.exceptions;
-	using elmevio.odl.intf.impl;
-	using elmevio.odl.intf.impl.repomodel;
-	using elmevio.odl.intf.orm;
-	using elmevio.odl.intf.orm.schema;
 	using elmevio.odl.intf.types;
-	using elmevio.odl.intf.types.cmds;
-	using elmevio.odl.intf.types.domains;
 	using elmevio.odl.intf.types.query;
-	using elmevio.odl.intf.types.repository;
-	using elmevio.odl.intf.types.schema;
-	using elmevio.odl.intf.types.transformation;
-	using elmevio.odl.intf.types.user;
-	using elmevio.odl.intf.types.ws;
-	using elmevio.odl.server;
-	using elmevio.persistence;
-	using elmevio.persistence.database;
 	using elmevio.reportschema;
 	using elmevio.reportschema.document;
 	using elmevio.reportschema.selAndPtrs;
-	using elmevio.util;
-	using elmevio.util.export;
-	using elmevio.util.file;
-	using elmevio.util.html;
-	using elmevio.util.infrastr;
 	using schema.runtime.datatypes;
     
 	/// <summary>

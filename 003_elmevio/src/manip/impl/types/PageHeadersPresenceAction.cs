@@ -2,7 +2,6 @@ using System;
 using rtl = schema.runtime;
 using rterr = schema.runtime.err;
 using elmevio.reportschema.document;
-using elmevio.reportschema.attributes;
 namespace elmevio.manip.impl.types
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using ocean.common;
 using com.ms.vjsharp.lang;
-using schema.runtime.collection;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using elmevio.reportschema.clipboard;

@@ -2,12 +2,10 @@ using System;
 using schema.runtime.datatypes;
 using schema.runtime.@internal;
 using schema.runtime.err;
-using elmevio.manip.ptrslectr.types;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using java.util;
 using java.lang;
-using elmevio.manip.ptrslectr;
 
 
 namespace elmevio.manip.intf.types {

@@ -7,7 +7,6 @@ using elmevio.manip.intf.types;
 using elmevio.reportschema.document;
 using java.util;
 using java.lang;
-using elmevio.reportschema.docOutlines;
 using ocean.common;
 
 

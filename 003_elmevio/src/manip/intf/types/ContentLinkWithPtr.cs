@@ -5,14 +5,9 @@ using schema.runtime.err;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.manip.intf.types;
 using elmevio.reportschema.document;
-using elmevio.reportschema.templtsAndVars;
 using java.util;
 using java.lang;
-using elmevio.reportschema.param;
 using elmevio.reportschema.@base;
-using elmevio.reportschema.matchingAPI.evaluables;
-using elmevio.reportschema.mergefields;
-using elmevio.reportschema.mergelists;
 
 
 namespace elmevio.manip.intf.types {

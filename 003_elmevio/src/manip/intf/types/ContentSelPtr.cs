@@ -7,9 +7,6 @@ using elmevio.manip.intf.types;
 using elmevio.reportschema.document;
 using java.util;
 using java.lang;
-using elmevio.reportschema.table;
-using elmevio.reportschema.multiCont;
-using elmevio.reportschema.cellSpan;
 
 
 namespace elmevio.manip.intf.types {

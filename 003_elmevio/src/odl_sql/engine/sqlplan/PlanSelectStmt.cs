@@ -3,7 +3,6 @@ namespace elmevio.odl_sql.engine.sqlplan
 	using System;	/*IMPORT_JAVA*/
 	using ImmObject = schema.runtime.datatypes.ImmObject;
 	using ocean.common;
-	using ocean.common.util;
 	using schema.runtime.@internal;
 	using SchemaException = schema.runtime.err.SchemaException;
 	using SelectStmt = elmevio.odl_sql.sql.types.SelectStmt;

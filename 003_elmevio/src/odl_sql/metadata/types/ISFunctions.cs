@@ -3,12 +3,9 @@ using com.ms.vjsharp.lang;
 using java.lang;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp;
-using schema.runtime.pub;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using schema.runtime.@internal.pub;
 using schema.runtime.@internal.datatypes;
-using schema.runtime.sysapi;
 namespace elmevio.odl_sql.metadata.types
 {
 /// <summary>

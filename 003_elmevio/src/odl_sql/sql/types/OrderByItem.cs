@@ -2,7 +2,6 @@ using System;
 
 using schema.runtime.@internal.datatypes;
 
-using ocean.util;
 using ocean.common;
 
 using schema.runtime.err;

@@ -6,7 +6,6 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 using elmevio.odl_sql.sql.types;
 using schema.runtime.datatypes;
-using type = schema.runtime.type;
 using schema.runtime.@internal.datatypes;
 namespace elmevio.odl_sql.sql.types
 {

@@ -6,18 +6,9 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 using ocean.common;
 using schema.runtime.datatypes;
-using Module = elmevio.odl.intf.modules.Module;
-using type = schema.runtime.type;
 using schema.runtime.@internal.datatypes;
-using JavaClass = elmevio.odl.intf.classes.JavaClass;
-using elmevio.odl.intf.classes;
-using elmevio.odl.intf.domains;
-using elmevio.odl.intf.modules;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.datatypes;
-using elmevio.odl_sql.exceptions;
-using elmevio.odl_sql.intf.relational;
-using elmevio.odl_sql.repository_api;
 namespace elmevio.odl_sql.sql.types
 {
 /*

@@ -7,7 +7,6 @@ using com.ms.vjsharp.cor;
 using elmevio.odl.intf.types.datatypes;
 using schema.runtime.datatypes;
 using type_DataType = elmevio.odl.intf.types.datatypes.DataType;
-using type = schema.runtime.type;
 using schema.runtime.@internal.datatypes;
 namespace elmevio.odl_sql.sql.types
 {

@@ -5,7 +5,6 @@ using schema.runtime.err;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 using schema.runtime.datatypes;
-using type = schema.runtime.type;
 using schema.runtime.@internal.datatypes;
 using ocean.common;
 namespace elmevio.odl_sql.sql.types

@@ -1,17 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using elmevio.sybelia.chart;
-using elmevio.util;
-using elmevio.util.print;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using java.lang;
 using schema.runtime;
 using schema.runtime.datatypes;
-using schema.runtime.util;
-using schema.runtime.validation;
 using schema.runtime.err;
-using schema.runtime.@internal.util;
 using schema.runtime.@internal.datatypes;
 using IOException = java.io.IOException;
 using BufferedReader = java.io.BufferedReader;

@@ -1,11 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using elmevio.application;
-using elmevio.sybelia.bzr;
-using elmevio.sybelia.colors;
-using elmevio.sybelia.coord;
-using elmevio.sybelia.transform;
 using elmevio.reportschema.document;
 using schema.runtime;
 using schema.runtime.err;

@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using elmevio.sybelia.coord;
 using elmevio.reportschema.document;
 using schema.runtime;
 using schema.runtime.err;

@@ -1,4 +1,3 @@
-using schema.runtime.locator;
 
 using System;
 using elmevio;
@@ -8,11 +7,8 @@ using java.nio.charset;
 using java.lang;
 using java.io;
 using java.util;
-using schema.util;
 using java.nio;
 using java.util.regex;
-using schema.@internal;
-using schema.runtime.util;
 using schema.runtime;
 using schema.runtime.err;
 using schema.runtime.@internal;

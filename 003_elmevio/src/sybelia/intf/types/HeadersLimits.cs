@@ -4,7 +4,6 @@ namespace elmevio.sybelia.intf.types
     using schema.runtime.datatypes;
     using schema.runtime.err;
     using java.lang;
-    using schema.runtime.datatypes.impl;
     using schema.runtime.@internal.datatypes;
 
 /* ; Imports; */

@@ -4,7 +4,6 @@ namespace elmevio.sybelia.intf.types
     using schema.runtime.datatypes;
     using schema.runtime.err;
     using elmevio.reportschema;
-    using schema.runtime.datatypes.impl;
     using ocean.common;
     using java.lang;
 

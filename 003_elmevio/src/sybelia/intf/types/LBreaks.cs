@@ -5,7 +5,6 @@ namespace elmevio.sybelia.intf.types
     using schema.runtime.err;
     using elmevio.sybelia.intf.types;
     using java.lang;
-    using schema.runtime.datatypes.impl;
     using schema.runtime.@internal.datatypes;
 
 /* ; Imports; */

@@ -6,7 +6,6 @@ namespace elmevio.sybelia.intf.types
     using elmevio.sybelia.intf.types;
     using elmevio.sybelia.sybelia_doc;
     using java.lang;
-    using schema.runtime.datatypes.impl;
 
 /* ; Imports; */
 	public /* ; ImplementsKeyword; */ class LPage : ImmObject

@@ -5,7 +5,6 @@ using com.ms.vjsharp;
 using schema.runtime.datatypes;
 
 using schema.runtime.err;
-using elmevio.sybelia.sybelia_doc.datatypes;
 
 namespace elmevio.sybelia.layout.types {
 

@@ -5,7 +5,6 @@ using com.ms.vjsharp;
 using schema.runtime.datatypes;
 
 using schema.runtime.err;
-using elmevio.sybelia.sybelia_doc.datatypes;
 using elmevio.reportschema;
 
 namespace elmevio.sybelia.layout.types {

@@ -6,7 +6,6 @@ using schema.runtime.@internal.datatypes;
 using schema.runtime.datatypes;
 
 using schema.runtime.err;
-using elmevio.sybelia.sybelia_doc.datatypes;
 
 namespace elmevio.sybelia.layout.types {
 

@@ -1,6 +1,5 @@
 using System;
 
-using boot;
 using com.ms.vjsharp.lang;
 using elmevio.ui.compLib.types;
 using schema.runtime.datatypes;

@@ -3,7 +3,6 @@ using schema;
 using schema.runtime;
 using schema.runtime.err;
 using ocean.common;
-using regen.log;
 using com.ms.vjsharp.cor;
 using elmevio.ui.elmevioCompLib.types;
 using schema.runtime.datatypes;

@@ -1,4 +1,3 @@
-using elmevio.fileformat.@base;
 using elmevio.fileformat.mapper.helpers;
 using elmevio.fileformat;
 using ocean.common;

@@ -12,17 +12,14 @@ using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.ufn.intf.types;
 using elmevio.reportschema.document;
-using elmevio.logic.utils;
 using elmevio.logic.appliers.helpers;
 using elmevio.logic.internalfactory;
-using elmevio.logic.appliers.logiccmds;
 using elmevio.ufn;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.clipboard;
 using elmevio.convertschema;
 using elmevio.config;
 using elmevio.reportschema;
-using ocean.util;
 
 namespace elmevio.logic.appliers{
 

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.common{
 using LimitedTreeData=elmevio.odl.intf.types.datatypes.LimitedTreeData;
 using TreeData=elmevio.odl.intf.types.datatypes.TreeData;

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.common{
 using RSBorderLine=elmevio.reportschema.@base.RSBorderLine;
 using RSMargin=elmevio.reportschema.document.RSMargin;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.common{
 using DataMode=elmevio.sybelia.intf.types.DataMode;
 using DataModeKind=elmevio.sybelia.intf.types.DataModeKind;

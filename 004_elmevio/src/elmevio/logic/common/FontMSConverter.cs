@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.common{
 using FontMS=elmevio.logic.intf.FontMS;
 using FontM=elmevio.logic.intf.FontMS.FontM;

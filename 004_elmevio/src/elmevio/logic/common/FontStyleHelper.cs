@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.common{
 using ManipFontStyle=elmevio.manip.intf.types.ManipFontStyle;
 using ELStyle=elmevio.logic.intf.types.ELStyle;

@@ -1,15 +1,4 @@
-using ocean.collection;
 using ocean.common;
-using ocean.encoding;
-using ocean.io;
-using ocean.io.stream;
-using ocean.io.text;
-using ocean.lang;
-using ocean.net;
-using ocean.nls;
-using ocean.sql.orm;
-using ocean.sql;
-using ocean.sys;
 
 using elmevio.manip.intf.types;
 using elmevio.logic.reportinfo;

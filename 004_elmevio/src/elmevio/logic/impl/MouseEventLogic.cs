@@ -1,23 +1,17 @@
-using ocean.collections;
-using ocean.lang;
 using ocean.common;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 
-using elmevio.logic.@base;
 using elmevio.logic.intf.types;
 using elmevio.sybelia.intf;
 using elmevio.sybelia.intf.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
-using elmevio.reportschema.procDef;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.clipboard;
-using elmevio.reportschema.type;
 using elmevio.odl.intf.types.erschema;
 using elmevio.logic.common;
 using elmevio.logic.reportinfo;
-using elmevio.logic.impl.osqlext;
 using elmevio.logic.types;
 
 namespace elmevio.logic.impl

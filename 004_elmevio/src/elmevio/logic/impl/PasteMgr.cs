@@ -4,7 +4,6 @@ using elmevio.logic.common;
 using elmevio.logic.intf.types;
 using elmevio.logic.reportinfo;
 using elmevio.logic.types;
-using elmevio.odl.intf.types.common;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.clipboard;
 using elmevio.reportschema.document;

@@ -1,4 +1,3 @@
-using elmevio.logic.util;
 using elmevio.manip.intf.types;
 using elmevio.reportschema.clipboard;
 using Object=System.Object;

@@ -1,6 +1,5 @@
 using System;
 using elmevio.manip.impl.common;
-using elmevio.manip.impl.common.format;
 using elmevio.manip.impl.common.visitors;
 using elmevio.manip.impl.complex;
 using elmevio.manip.impl.data;
@@ -12,7 +11,6 @@ using elmevio.manip.impl.types;
 using elmevio.manip.impl.validator;
 using elmevio.manip.intf;
 using elmevio.manip.intf.types;
-using elmevio.oc.util;
 using elmevio.odl.helpers;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;

@@ -1,8 +1,6 @@
 using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl.intf;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.impl
 {

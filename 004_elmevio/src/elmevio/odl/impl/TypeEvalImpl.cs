@@ -5,8 +5,6 @@ using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.impl
 {

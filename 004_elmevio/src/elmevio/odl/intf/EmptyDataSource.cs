@@ -7,8 +7,6 @@ using elmevio.odl.intf.types.parameters;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.server;
 using elmevio.odl.intf.types.misc;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.intf
 {

@@ -2,21 +2,14 @@ namespace elmevio.odl_sql.metadata
 {
 	using System;
 	using com.ms.vjsharp.cor;
-	using internal_exceptions;
 	using Microsoft.VisualJSharp;
 	using ocean.common;
-	using elmevio.db;
 	using elmevio.log.fact;
 	using elmevio.log.types;
-	using elmevio.odl.intf.errors.warnings;
 	using elmevio.odl.intf.types;
 	using elmevio.odl.intf.types.erschema;
-	using elmevio.odl_sql.commands.GenerateDB;
-	using elmevio.odl_sql.exceptions;
-	using elmevio.odl_sql.exceptions.runtime_exc;
 	using elmevio.odl_sql.metadata.impl;
 	using elmevio.odl_sql.metadata.types;
-	using elmevio.odl_sql.tools;
 
 	public class ODDLRetriever
 	{

@@ -1,4 +1,3 @@
-using ocean.collections;
 using elmevio.odl_xml.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;

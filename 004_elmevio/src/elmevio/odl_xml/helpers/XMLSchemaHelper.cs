@@ -1,10 +1,8 @@
 using System;
-using org.iso.sfcl.system;
 using ocean.common;
 
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
-using elmevio.odl.intf.factories.erschema.converter;
 
 
 namespace elmevio.odl_xml.helpers

@@ -1,12 +1,9 @@
 using System;
-using org.iso.sfcl.system;
 using ocean.common;
 
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl_xml.helpers;
-using elmevio.odl_xml.metadata.helpers;
-using elmevio.odl.intf.factories.erschema.converter;
 
 
 namespace elmevio.odl_xml.metadata

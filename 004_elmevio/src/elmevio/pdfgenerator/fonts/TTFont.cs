@@ -4,7 +4,6 @@ using java.io;
 using java.lang;
 using java.util;
 using ocean.common;
-using elmevio.common.os.file;
 using elmevio.pdfgenerator;
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;

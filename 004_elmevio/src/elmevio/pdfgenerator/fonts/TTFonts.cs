@@ -12,7 +12,6 @@ using elmevio.pdfgenerator.utils;
 using ocean.common;
 using java.util;
 using java.io;
-using ocean.core;
 
 
 namespace elmevio.pdfgenerator.fonts {

@@ -4,10 +4,7 @@ using com.ms.vjsharp.lang;
 
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
-using elmevio.pdfgenerator.xobjs;
-using elmevio.pdfgenerator.utils.blockwords;
 using ocean.common;
-using ocean.core;
 using schema.runtime.datatypes;
 
 

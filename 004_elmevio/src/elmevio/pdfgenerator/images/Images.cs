@@ -5,7 +5,6 @@ using ocean.common;
 using schema.runtime.datatypes;
 using java.lang;
 using java.util;
-using ocean.core;
 
 
 namespace elmevio.pdfgenerator.images {

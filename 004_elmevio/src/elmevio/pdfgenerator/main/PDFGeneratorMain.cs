@@ -5,7 +5,6 @@ using com.ms.vjsharp.lang;
 
 using java.lang;
 
-using elmevio.compiler;
 using elmevio.log.fact;
 using elmevio.log.types;
 using elmevio.pdfgenerator.resources;

@@ -3,7 +3,6 @@ using javax.swing.plaf.multi;
 using java.awt.image;
 using java.io;
 
-using ElmeVioSDK;
 
 namespace elmevio.pdfgenerator.resources {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using ElmeVioSDK;
 using System.IO;
 using java.io;
 

@@ -3,7 +3,6 @@ using elmevio.pdfgenerator.utils;
 using zalvoza.ocean.common;
 using java.lang;
 using java.util;
-using ocean.core;
 
 
 namespace elmevio.pdfgenerator.tttables {

@@ -1,7 +1,6 @@
 using com.ms.vjsharp.lang;
 using zalvoza.ocean.common;
 using ocean.common;
-using ocean.core;
 
 
 namespace elmevio.pdfgenerator.tttables {

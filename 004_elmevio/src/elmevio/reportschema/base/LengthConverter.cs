@@ -4,7 +4,6 @@ using schema.valmetix.intf;
 using schema.runtime.accessors.types;
 using schema.runtime.accessors.constructors;
 
-using ElmeVioSDK;
 
 namespace elmevio.reportschema.@base
 {

@@ -4,7 +4,6 @@ using elmevio.sybelia.sybelia_doc;
 using Math = java.lang.Math;
 using com.ms.vjsharp.util;
 
-using ElmeVioSDK;
 using ocean.common;
 using zalvoza.ocean.util;
 

@@ -4,8 +4,6 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.ufn.impl;
 using elmevio.ufn.intf;
 using elmevio.ufn.intf.types;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.ufn.impl
 {

@@ -1,4 +1,3 @@
-using static ocean.dictionary.DictionaryInterface;
 #pragma warning disable 109
 using ocean.models;
 

@@ -1,4 +1,3 @@
-using static ocean.dictionary.DictionaryInterface;
 namespace elmevio.ui.lang {
 	/**
 	 * @class Dictionary

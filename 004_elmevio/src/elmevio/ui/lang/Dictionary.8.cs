@@ -1,4 +1,3 @@
-using static ocean.dictionary.DictionaryInterface;
 using ocean.models;
 
 namespace elmevio.ui.lang{

@@ -1,4 +1,3 @@
-using static ocean.dictionary.DictionaryInterface;
 using System.Resources;
 using ocean.models;
 

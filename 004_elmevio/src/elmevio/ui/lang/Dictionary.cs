@@ -1,6 +1,4 @@
 using ocean.models;
-using ocean.dictionary;
-using static ocean.dictionary.DictionaryInterface;
 
 namespace elmevio.ui.lang
 {

@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using oracle.jdbc;
-using oracle.jdbc.common;
 using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
 using oracle.jdbc.@internal;

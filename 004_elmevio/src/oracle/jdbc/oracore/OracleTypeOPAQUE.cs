@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using QualeNex;
-using QualeNex.BaseClasses;
 using java.io;
 using java.util;
 using oracle.jdbc;

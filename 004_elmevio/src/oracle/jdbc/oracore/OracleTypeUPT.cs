@@ -1,6 +1,4 @@
 using System;
-using QualeNex;
-using QualeNex.BaseClasses;
 using java.io;
 using java.lang;
 using java.util;

@@ -1,6 +1,5 @@
 namespace oracle.net.ns
 {
-	using ElmeVioOS;
 	[com.ms.vjsharp.cor.JavaInterfaces("1;oracle/net/ns/Message;")]
 	public class Message11 : Message
 	{

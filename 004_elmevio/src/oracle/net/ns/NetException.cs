@@ -1,6 +1,5 @@
 namespace oracle.net.ns
 {
-	using ElmeVioOS;
 	/// <summary>
 	/// Numbered network-layer error. The code is kept as an int and is turned into text only when
 	/// getMessage is called.

@@ -1,6 +1,5 @@
 namespace oracle.net.ns
 {
-	using ElmeVioOS;
 	[com.ms.vjsharp.cor.JavaInterface]
 	public interface SQLnetDef
 	{

@@ -1,7 +1,6 @@
 namespace oracle.net.nt
 {
 	using oracle.net.ns;
-	using ElmeVioOS;
 	/// <summary>
 	/// One candidate connect address together with its parsed settings. ConnStrategy fills in sdu
 	/// and tdu only after a successful connect.

@@ -1,7 +1,6 @@
 namespace oracle.net.nt
 {
 	using oracle.net.ns;
-	using ElmeVioOS;
 	/// <summary>
 	/// Tries the listed connect options in order, sharing one table of socket options among them.
 	/// </summary>

@@ -7,11 +7,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 	using java.util;
 	using schema.runtime.@internal.datatypes;
 	using schema.runtime.datatypes;
-	using schema.runtime.detcode;
 	using schema.runtime.err;
-	using schema.runtime.io;
-	using schema.runtime.jvpath;
-	using schema.runtime.rtree; 
 
 /// <summary>
 /// Tagged value with two variants. Normal (0) holds a NormalCAggrExpr in value. Count (1) holds no

@@ -6,12 +6,8 @@ namespace elmevio.odl_sql.engine.planner.types {
 	using java.math;
 	using java.util;
 	using schema.runtime.datatypes;
-	using schema.runtime.detcode;
 	using schema.runtime.err;
 	using schema.runtime.@internal.datatypes;
-	using schema.runtime.io;
-	using schema.runtime.jvpath;
-	using schema.runtime.rtree; 
 /// <summary>
 /// Immutable list of CAggrExpr backed by ObjectArray. Each change wraps the array returned by the
 /// ObjectArray operation in a new list. Hash and equality are delegated to that array.

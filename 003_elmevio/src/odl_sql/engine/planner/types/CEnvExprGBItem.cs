@@ -7,12 +7,8 @@ namespace elmevio.odl_sql.engine.planner.types {
 	using java.math;
 	using java.util;
 	using schema.runtime.datatypes;
-	using schema.runtime.detcode;
 	using schema.runtime.err;
 	using schema.runtime.@internal.datatypes;
-	using schema.runtime.io;
-	using schema.runtime.jvpath;
-	using schema.runtime.rtree; 
 
 /// <summary>
 /// Group-by item holding an int core, a string val and a ValueExpr. val and expr must be non-null.

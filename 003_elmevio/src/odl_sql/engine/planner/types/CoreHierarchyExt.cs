@@ -1,6 +1,4 @@
 using System;
-using schema.esql.lang.core.types;
-using elmevio.tables.physical.tableManagmentComponents.manager.objectOrientation.schemas.schemaReal;
 namespace elmevio.odl_sql.engine.planner.types
 {
 /// <summary>

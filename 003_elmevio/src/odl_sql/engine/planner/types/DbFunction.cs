@@ -2,15 +2,8 @@ namespace elmevio.odl_sql.engine.planner.types
 {
 	using System;
 	using ocean.common;
-	using elmevio.odl_sql.parser ;
-	using elmevio.odl_sql.parser.model ;
-	using elmevio.odl_sql.storage ;
-	using elmevio.odl_sql.self_generated.sql2601 ;
 	using elmevio.odl.intf.types.erschema;
 	using elmevio.odl.intf.types.query;
-	using elmevio.odl.intf.types.struDds;
-	using elmevio.create.intf.engine.planner.sqlCore;
-	using elmevio.create.intf.engine.planner.sqlModel;
 
 	
 	/// <summary>

@@ -1,8 +1,6 @@
 using System;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using M4G_db;
-using ocean.runtime.generic;
 using elmevio.reportschema.@base;
 namespace elmevio.ui.appLogic.mgrs.types {
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]

@@ -1,15 +1,9 @@
 using System;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using M4G_db;
-using ocean.runtime.generic;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
-using elmevio.reportschema.exceptions;
-using elmevio.reportschema.models;
-using elmevio.reportschema.stable;
-using elmevio.reportschema.visitor;
 namespace elmevio.ui.appLogic.mgrs.types {
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class ChartDialogResult : ImmObject {

@@ -1,5 +1,4 @@
 using System;
-using OS;
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
 

@@ -5,7 +5,6 @@ using java.io;
 using java.lang;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.primitiveTypes;
 using ocean.common;
 using elmevio.odl.intf.types.erschema;
 using elmevio.ui.appLogic.dialog.types;

@@ -5,7 +5,6 @@ using java.io;
 using java.lang;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.primitiveTypes;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 /// <summary>

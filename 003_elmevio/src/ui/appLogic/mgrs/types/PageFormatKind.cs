@@ -2,10 +2,8 @@ using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using ocean.common;
-using schema.runtime.coll;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using schema.runtime.util;
 namespace elmevio.ui.appLogic.mgrs.types {
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class PageFormatKind:ImmObject {

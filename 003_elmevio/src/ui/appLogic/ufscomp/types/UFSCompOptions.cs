@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using schema.runtime.externaltypes;
 
 namespace elmevio.ui.appLogic.ufscomp.types {
 	/// <summary>

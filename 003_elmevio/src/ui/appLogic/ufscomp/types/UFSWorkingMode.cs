@@ -1,46 +1,17 @@
 namespace elmevio.ui.appLogic.ufscomp.types {
 using System;
-using schema.runtime.memory;
 using schema.runtime.datatypes;
-using ocean.runtime;
 using ocean.common;
 using schema.runtime.err;
 using static schema.runtime.err.SchemaException;
 using vjdotnetcorlib.Implementation;
-using ocean.util;
 using java.lang;
 using java.util;
 
 
 using System.Windows.Forms;
-using jo.landedor.elmevio.CWindows;
-using schema.runtime.utils;
 using schema.runtime.@internal.datatypes;
-using elmevio.ui.appLogic.itemsmanager;
-using ocean.U;
-using ocean.G;
-using ocean.db;
-using ocean.db.sql;
-using ocean.db.metaInfo;
-using ocean.showEditors;
-using elmevio.ui.appLogic.editor;
-using elmevio.ui.appLogic.common;
-using elmevio.ui.appLogic.lib;
-using elmevio.ui.appLogic.@params;
-using elmevio.ui.appLogic.rubrics;
-using elmevio.ui.appLogic.rubrics.types;
-using elmevio.ui.appLogic.parser;
-using elmevio.ui.appLogic.parser.types;
-using elmevio.ui.appLogic.userFuncs.editor;
-using elmevio.ui.appLogic.userFuncs.types;
-using elmevio.ui.appLogic.wrm;
-using elmevio.ui.appLogic.wrm.fit;
-using elmevio.ui.appLogic.selector;
-using elmevio.ui.appLogic.ufscomp.ops;
 using elmevio.ui.appLogic.ufscomp.types;
-using GENRA_M_Bibl.view;
-using MJ.Runtime.Utils.Stream;
-using MJ.Runtime.DiaLog;
 
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;

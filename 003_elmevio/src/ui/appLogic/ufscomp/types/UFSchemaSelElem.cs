@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using schema.runtime.externaltypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.datatypes;
 using ocean.common;

@@ -1,4 +1,3 @@
-using elmevio.ocean.datatypes;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using com.ms.vjsharp.cor;

@@ -1,4 +1,3 @@
-using elmevio.others;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;

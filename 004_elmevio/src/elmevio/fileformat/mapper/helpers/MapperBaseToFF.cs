@@ -1,5 +1,3 @@
-using ocean.collections;
-using ocean.text;
 
 using schema.runtime.datatypes;
 

@@ -1,8 +1,5 @@
-using elmevio.common;
 using elmevio.fileformat.types.config;
-using ocean.collect;
 using ocean.common;
-using elmevio.fileformat.writer;
 
 namespace elmevio.fileformat.mapper.helpers {
 	/// <summary>

@@ -1,8 +1,5 @@
-using elmevio.common;
-using ocean.collect;
 using ocean.common;
 using elmevio.odl.intf.types.erschema;
-using elmevio.fileformat.writer;
 
 namespace elmevio.fileformat.mapper.helpers {
 	/// <summary>

@@ -1,27 +1,13 @@
 using com.ms.lang;
-using elmevio.common;
 using ocean.common;
-using elmevio.rapido55.update;
-using elmevio.rapido55.update.userfunc;
 using elmevio.fileformat.types;
-using elmevio.ffhelpers;
-using elmevio.ffhelpers.update;
-using elmevio.fileformat.ff;
-using elmevio.fileformat.base1;
 using elmevio.fileformat.types.query;
 using elmevio.fileformat.types.document;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
-using elmevio.reportschema.getllun;
-using elmevio.erschema;
-using elmevio.erschema.namedef;
-using elmevio.erschema.intf;
-using elmevio.oldodlschema;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.query;
-using elmevio.fileformat.ff.helpers;
-using elmevio.fileformat.types.version40;
 using elmevio.fileformat.mapper;
 namespace elmevio.fileformat.mapper.helpers
 {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using elmevio.table;
-using ocean.dyn;
 namespace elmevio.logic.appliers.helpers{
 using RSClipboard=elmevio.reportschema.clipboard.RSClipboard;
 using RemapperAction=elmevio.reportschema.RemapperAction;

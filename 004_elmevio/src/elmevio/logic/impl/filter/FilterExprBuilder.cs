@@ -3,7 +3,6 @@ using elmevio.logic.intf.types;
 using elmevio.odl;
 using elmevio.odl.impl;
 using elmevio.odl.intf;
-using elmevio.odl.intf.helpers;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.datatypes;

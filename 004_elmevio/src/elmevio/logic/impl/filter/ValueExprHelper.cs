@@ -1,12 +1,9 @@
 using System;
 using elmevio;
 using elmevio.odl.helpers;
-using elmevio.commonIntf.types;
-using elmevio.main;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.query;
 using ocean.common;
-using ocean.queries;
 
 namespace elmevio.logic.impl.filter {
 /// <summary>

@@ -1,28 +1,10 @@
 using elmevio;
 using elmevio.odl.helpers;
-using elmevio.defenv.helpers;
-using elmevio.folio21.helpers;
 using elmevio.reportschema;
-using elmevio.main;
-using elmevio.debug;
-using elmevio.pattern;
-using elmevio.commonIntf.types;
-using elmevio.odl.intf.pattern;
-using elmevio.folio21.intf.pattern;
-using elmevio.reportschema.helpers;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.datatypes;
-using elmevio.main.helpers;
-using elmevio.defenv.intf.helpers;
-using elmevio.pattern.helpers;
-using elmevio.reportschema.intf.types;
-using elmevio.manip.helpers;
 using elmevio.sybelia.intf.types;
-using elmevio.sybelia.intf.helpers;
-using elmevio.manip.intf.helpers;
-using elmevio.reportschema.intf.helpers;
 using ocean.common;
-using ocean.queries;
 
 namespace elmevio.logic.impl.helpers {
 /// <summary>

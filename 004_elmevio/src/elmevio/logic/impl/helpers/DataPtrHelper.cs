@@ -2,16 +2,10 @@ using System;
 using elmevio;
 using elmevio.odl.helpers;
 using elmevio.reportschema;
-using elmevio.main;
 using elmevio.logic.intf.types;
 using elmevio.manip.intf.types;
 using elmevio.odl.intf.types;
-using elmevio.commonIntf.types;
-using elmevio.logic.intf.helpers;
-using elmevio.odl.intf.pattern;
-using elmevio.reportschema.helpers;
 using elmevio.odl.intf.types.datatypes;
-using elmevio.manip.intf.patterns;
 using ocean.common;
 
 namespace elmevio.logic.impl.helpers {

@@ -2,21 +2,10 @@ using System;
 using elmevio;
 using elmevio.odl.helpers;
 using elmevio.reportschema;
-using elmevio.pattern;
-using elmevio.main;
 using elmevio.logic.intf.types;
 using elmevio.odl.intf.types;
-using elmevio.commonIntf.types;
-using elmevio.manip.impl.route;
-using elmevio.logic.intf.helpers;
-using elmevio.datapath.impl.calculator;
-using elmevio.logic.impl.datapath;
-using elmevio.datapath.helpers;
 using elmevio.logic.impl.filter;
-using elmevio.odl.intf.pattern;
-using elmevio.reportschema.helpers;
 using elmevio.odl.intf.types.datatypes;
-using elmevio.manip.intf.patterns;
 using ocean.common;
 
 namespace elmevio.logic.impl.helpers {

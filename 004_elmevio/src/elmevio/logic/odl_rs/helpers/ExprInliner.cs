@@ -1,7 +1,5 @@
 using System;
 using ocean.common;
-using ocean.helpers;
-using ocean.lang;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.fixer;

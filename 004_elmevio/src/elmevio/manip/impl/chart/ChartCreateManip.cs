@@ -2,7 +2,6 @@ using System;
 
 
 using elmevio;
-using elmevio.@base;
 using elmevio.manip.impl;
 using elmevio.manip.impl.common;
 using elmevio.manip.impl.common.helpers;

@@ -55,7 +55,6 @@ namespace elmevio.manip.impl.chart
 	using RSChartType = elmevio.reportschema.document.RSChartType;
 	using RSFont = elmevio.reportschema.document.RSFont;
 	using RSGrid = elmevio.reportschema.document.RSGrid;
-	using RSGridCell = elmevio.reportschema.document.RSGridCell;
 	using RSGridHeader = elmevio.reportschema.document.RSGridHeader;
 	using RSGridColumns = elmevio.reportschema.document.RSGridColumns;
 	using RSGridSelPtr = elmevio.reportschema.document.RSGridSelPtr;
@@ -64,7 +63,6 @@ namespace elmevio.manip.impl.chart
 	using RSPar = elmevio.reportschema.document.RSPar;
 	using RSParElemKind = elmevio.reportschema.document.RSParElemKind;
 	using RSParElems = elmevio.reportschema.document.RSParElems;
-	using RSQuery = elmevio.reportschema.document.RSQuery;
 	using RSSelParPtr = elmevio.reportschema.document.RSSelParPtr;
 	using RSSelPtr = elmevio.reportschema.document.RSSelPtr;
 	using RSSelElemPtr = elmevio.reportschema.document.RSSelElemPtr;

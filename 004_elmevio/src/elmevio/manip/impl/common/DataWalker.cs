@@ -1,5 +1,4 @@
 using com.ms.vjsharp.cor;
-using ocean.tool.compat;
 using ocean.common;
 using elmevio.reportschema.document;
 using elmevio.odl.intf.types.erschema;

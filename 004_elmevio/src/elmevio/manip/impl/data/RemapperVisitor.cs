@@ -16,7 +16,6 @@ using elmevio.odl.intf;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 

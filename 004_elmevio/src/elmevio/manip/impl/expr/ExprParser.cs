@@ -6,7 +6,6 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.jsutil;
 using elmevio.manip.impl.expr.common;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.intf.types.er;
 using ocean.common;
 using elmevio.reportschema.document;
 using elmevio.manip.intf.types;

@@ -5,9 +5,7 @@ using elmevio.manip.impl.err;
 using elmevio.manip.impl.types;
 using elmevio.reportschema.document;
 using com.ms.vjsharp.cor;
-using elmevio.odl.intf.types.er;
 using elmevio.odl.intf.types.erschema;
-using elmevio.reportschema.data;
 
 
 namespace elmevio.manip.impl.expr {

@@ -2,7 +2,6 @@ using System;
 
 using com.ms.vjsharp.util;
 using java.lang;
-using ocean.util;
 
 using elmevio.reportschema;
 using elmevio.reportschema.document;

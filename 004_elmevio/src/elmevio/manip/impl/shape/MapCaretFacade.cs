@@ -1,7 +1,6 @@
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
-using elmevio.reportschema.document.common;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.manip.impl;
 using elmevio.manip.impl.err;

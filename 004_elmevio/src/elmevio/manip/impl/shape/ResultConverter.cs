@@ -1,11 +1,9 @@
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
-using elmevio.reportschema.document.common;
 using elmevio.manip.impl;
 using elmevio.manip.intf;
 using elmevio.manip.intf.types;
-using elmevio.manip.intf.types.helpers;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.shape;

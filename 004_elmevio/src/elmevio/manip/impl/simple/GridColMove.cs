@@ -6,12 +6,10 @@ using com.ms.vjsharp.io;
 using com.ms.vjsharp.net;
 
 using elmevio;
-using elmevio.czo;
 
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
 
-using elmevio.Pluss;
 
 using elmevio.reportschema;
 
@@ -20,7 +18,6 @@ using elmevio.manip.intf.types;
 
 using elmevio.manip.impl.helpers;
 
-using elmevio.manip.@base;
 
 
 using elmevio.manip.impl.structmanip;

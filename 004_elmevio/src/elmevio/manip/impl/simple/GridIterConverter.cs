@@ -8,18 +8,15 @@ using com.ms.vjsharp.io;
 using com.ms.vjsharp.net;
 
 using elmevio;
-using elmevio.czo;
 
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
 
-using elmevio.Pluss;
 
 using elmevio.manip.impl.types;
 using elmevio.manip.intf.types;
 
 using elmevio.manip.impl.structmanip;
-using elmevio.manip.@base;
 
 using elmevio.manip.impl.simple.converter;
 

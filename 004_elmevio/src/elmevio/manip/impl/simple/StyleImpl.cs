@@ -6,12 +6,10 @@ using com.ms.vjsharp.io;
 using com.ms.vjsharp.net;
 
 using elmevio;
-using elmevio.czo;
 
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
 
-using elmevio.Pluss;
 
 using elmevio.manip.impl.types;
 

@@ -2,11 +2,9 @@ using com.ms.vjsharp.lang;
 using ocean.common;
 using elmevio;
 using elmevio.odl;
-using elmevio.odl.impl.iterator;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.intf.types.tuples;
 using elmevio.odl.intf.types.datatypes;
 
 namespace elmevio.odl.impl.common

@@ -3,8 +3,6 @@ using com.ms.vjsharp.cor;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.impl.common
 {

@@ -4,7 +4,6 @@ using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using ocean.common;
-using ocean.util;
 
 namespace elmevio.odl.impl.common
 {

@@ -1,18 +1,8 @@
 using System;
 using elmevio.odl.intf.types.datatypes;
-using elmevio.odl.intf.collections;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.intf.meta;
-using elmevio.odl.impl.odldb;
 using elmevio.odl.impl.common;
-using elmevio.odl.impl.database;
-using ocean.std.ex;
-using ocean.impl.util;
-using ocean.common.property;
 using ocean.common;
-using ocean.impl.save;
-using ocean.impl.query.sqlprocess;
-using ocean.impl.query;
 
 
 namespace elmevio.odl.impl.utils

@@ -1,7 +1,5 @@
 using elmevio.odl.intf.types.query;
 using ocean.common;
-using elmevio.odl.intf.collections;
-using ocean.impl.query.sqlprocess;
 using elmevio.odl.impl.common;
 
 namespace elmevio.odl.impl.utils

@@ -2,7 +2,6 @@ using System.Data.Common;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.misc;
-using elmevio.odl.intf.types.metadata;
  
 
 using elmevio.odl.intf;

@@ -1,4 +1,3 @@
-using elmevio.odl.impl.utils.types;
 using elmevio.odl.intf.types.erschema;
 using ocean.common;
 

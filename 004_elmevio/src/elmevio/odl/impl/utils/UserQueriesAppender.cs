@@ -1,5 +1,4 @@
 using elmevio.odl.intf.types.erschema;
-using elmevio.odl.impl.utils.types;
 using ocean.common;
 
 namespace elmevio.odl.impl.utils

@@ -4,8 +4,6 @@ using elmevio.odl_sql.engine.impl.virtualdriver;
 using elmevio.odl_sql.sql;
 using elmevio.odl_sql.sql.connection;
 using elmevio.odl_sql.sql.types;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl_sql.engine.impl
 {

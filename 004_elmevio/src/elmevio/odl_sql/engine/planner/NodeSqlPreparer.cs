@@ -11,7 +11,6 @@ using elmevio.odl_sql.common;
 using elmevio.odl_sql.sql.types;
 
 using elmevio.odl_sql.engine.planner.sqlproducer;
-using elmevio.odl_sql.engine.planner.translations;
 using elmevio.odl_sql.engine.planner.common;
 using elmevio.odl_sql.engine.planner.types;
 

@@ -5,8 +5,6 @@ using elmevio.odl.intf.types.query;
 //!Custom import
 using ocean.common;
 using elmevio.odl_sql.engine.sqlplan;
-using ocean.dal;
-using ocean.dal.helpers;
 using elmevio.odl.helpers;
 using elmevio.odl_sql.engine.planner.common;
 using elmevio.odl_sql.engine.planner.types;

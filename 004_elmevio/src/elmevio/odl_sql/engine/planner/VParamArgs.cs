@@ -1,13 +1,11 @@
 using elmevio.odl;
 using elmevio.odl.intf;
-using elmevio.odl.intf.erext;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using elmevio.odl_sql;
 using elmevio.odl_sql.common;
 using ocean.common;
-using ocean.utils;
 using java = com.ms.vjsharp;
 
 #pragma warning disable 108

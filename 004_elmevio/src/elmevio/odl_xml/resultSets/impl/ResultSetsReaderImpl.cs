@@ -4,8 +4,6 @@ using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using elmevio.odl_xml.resultSets.intf;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl_xml.resultSets.impl
 {

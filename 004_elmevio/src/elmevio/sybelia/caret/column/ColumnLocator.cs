@@ -4,7 +4,6 @@ using elmevio.sybelia.intf.types;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.caret.locator;
 
-using ElmeVioSDK;
 using Math = java.lang.Math;
 using zalvoza.ocean.util;
 

@@ -3,7 +3,6 @@ using static elmevio.sybelia.ldom.intf.LDOM;
 using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.common;
-using elmevio.sybelia.sybelia_doc.container;
 using ocean.common;
 using elmevio.reportschema.selAndPtrs;
 using static elmevio.sybelia.rdom.intf.RDOM;

@@ -1,10 +1,8 @@
 using elmevio.sybelia.common;
 using elmevio.sybelia.intf.types;
 using static elmevio.sybelia.rdom.intf.RDOM;
-using elmevio.sybelia.rdom.math;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
-using ocean.dal;
 namespace elmevio.sybelia.caret.ptr
 {
 /// <summary>

@@ -3,8 +3,6 @@ using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
-using ocean.dal;
-using ocean.dotnet.jcl;
 namespace elmevio.sybelia.caret.sel
 {
 /// <summary>

@@ -6,8 +6,6 @@ using elmevio.sybelia.clipboard.txt;
 using elmevio.sybelia.common;
 using elmevio.sybelia.data;
 using elmevio.sybelia.data.types;
-using elmevio.sybelia.intf.actions;
-using elmevio.sybelia.intf.reply;
 using elmevio.sybelia.intf.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;

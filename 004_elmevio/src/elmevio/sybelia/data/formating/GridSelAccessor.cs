@@ -4,7 +4,6 @@ using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.sybelia.common;
 using elmevio.sybelia.data.types;
-using elmevio.sybelia.data.filling;
 
 namespace elmevio.sybelia.data.formating
 {

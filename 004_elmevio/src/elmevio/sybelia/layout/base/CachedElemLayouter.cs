@@ -7,7 +7,6 @@ namespace elmevio.sybelia.layout.@base
     using elmevio.sybelia.layout.types;
     using elmevio.sybelia.layout.typeset;
     using static elmevio.sybelia.rdom.intf.RDOM;
-    using ocean.collections;
     using elmevio.sybelia.data.formating;
     using elmevio.reportschema;
     using com.ms.vjsharp.cor;

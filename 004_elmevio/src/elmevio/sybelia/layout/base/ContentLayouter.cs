@@ -1,4 +1,3 @@
-using containers;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using elmevio.sybelia.common;
@@ -8,7 +7,6 @@ using elmevio.sybelia.chart.intf.types.desc;
 using elmevio.sybelia.data.formating;
 using elmevio.sybelia.fontms;
 using elmevio.sybelia.sybelia_doc;
-using elmevio.sybelia.intf.data.data;
 using elmevio.sybelia.layout.typeset;
 using elmevio.sybelia.layout.types;
 using static elmevio.sybelia.rdom.intf.RDOM;

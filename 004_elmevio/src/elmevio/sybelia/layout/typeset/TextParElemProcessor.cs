@@ -7,7 +7,6 @@ using elmevio.sybelia;
 using elmevio.reportschema.document;
 using elmevio.sybelia.common;
 using elmevio.sybelia.layout.types;
-using elmevio.sybelia.layout.translator;
 using elmevio.sybelia.sybelia_doc;
 using ocean.common;
 using Integer = System.Int32;

@@ -7,7 +7,6 @@ using selAndPtrs = elmevio.reportschema.selAndPtrs;
 using base_ = elmevio.reportschema.@base;
 using sybelia_doc = elmevio.sybelia.sybelia_doc;
 using common = elmevio.sybelia.common;
-using rendEffects = elmevio.reportschema.rend_effects;
 
 namespace elmevio.sybelia.ldom.impl
 {

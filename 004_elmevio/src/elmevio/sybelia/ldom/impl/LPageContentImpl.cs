@@ -4,7 +4,6 @@ namespace elmevio.sybelia.ldom.impl
     using elmevio.sybelia.common;
     using static elmevio.sybelia.ldom.intf.LDOM;
     using elmevio.reportschema.selAndPtrs;
-    using ocean.collections;
     using elmevio.reportschema;
     using com.ms.vjsharp.cor;
     using com.ms.vjsharp.lang;

@@ -1,8 +1,6 @@
 using com.ms.vjsharp.cor;
 using Rect = elmevio.sybelia.sybelia_doc.Rect;
 using ContentNode = elmevio.sybelia.rdom.intf.RDOM.ContentNode;
-using RPContentJustify = elmevio.reportschema.@base.RPContentJustify;
-using RSLayout = elmevio.reportschema.@base.RSLayout;
 using RSCaretElemPtr = elmevio.reportschema.selAndPtrs.RSCaretElemPtr;
 using RSCaret = elmevio.reportschema.selAndPtrs.RSCaret;
 namespace elmevio.sybelia.ldom.intf

@@ -1,7 +1,5 @@
 using java.lang;
-using util.types;
 using ocean.common;
-using ocean.collections;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;

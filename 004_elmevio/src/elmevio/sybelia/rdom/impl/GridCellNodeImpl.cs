@@ -6,7 +6,6 @@ namespace elmevio.sybelia.rdom.impl
 	using static elmevio.sybelia.rdom.intf.RDOM;
 	using elmevio.reportschema.document;
 	using elmevio.reportschema.selAndPtrs;
-	using ocean.collections;
 	using com.ms.vjsharp.cor;
 	using com.ms.vjsharp.lang;
 	using System;

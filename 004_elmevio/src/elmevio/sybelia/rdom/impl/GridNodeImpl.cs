@@ -1,6 +1,5 @@
 using java.lang;
 using ocean.common;
-using elmevio.reportschema.common;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;

@@ -1,5 +1,4 @@
 using ocean.common;
-using elmevio.reportschema.common;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;

@@ -1,4 +1,3 @@
-using ocean.common.prop;
 using elmevio.sybelia.common;
 using ParElemNode = elmevio.sybelia.rdom.intf.RDOM.ParElemNode;
 using ParNode = elmevio.sybelia.rdom.intf.RDOM.ParNode;

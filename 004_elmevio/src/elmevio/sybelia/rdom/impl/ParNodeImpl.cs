@@ -1,4 +1,3 @@
-using ocean.common.prop;
 using elmevio.sybelia.common;
 using ParNode = elmevio.sybelia.rdom.intf.RDOM.ParNode;
 using ParElemNode = elmevio.sybelia.rdom.intf.RDOM.ParElemNode;

@@ -5,7 +5,6 @@ using elmevio.sybelia.rdom.intf;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
-using elmevio.reportschema.spath.cmd;
 using ocean.common;
 using static elmevio.sybelia.rdom.intf.RDOM;
 using static elmevio.sybelia.rdom.intf.RDOM.TemplateAlternatives;

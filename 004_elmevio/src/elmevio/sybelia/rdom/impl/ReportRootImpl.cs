@@ -1,4 +1,3 @@
-using ocean.common.prop;
 using ocean.common;
 using ReportRoot = elmevio.sybelia.rdom.intf.RDOM.ReportRoot;
 using ContentNode = elmevio.sybelia.rdom.intf.RDOM.ContentNode;

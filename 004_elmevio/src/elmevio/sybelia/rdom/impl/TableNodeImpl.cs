@@ -1,4 +1,3 @@
-using ocean.common.prop;
 using TableNode = elmevio.sybelia.rdom.intf.RDOM.TableNode;
 using ContentNode = elmevio.sybelia.rdom.intf.RDOM.ContentNode;
 using ContentElemNode = elmevio.sybelia.rdom.intf.RDOM.ContentElemNode;

@@ -10,7 +10,6 @@ using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.appLogic.comps.types;
 using com.ms.vjsharp.lang;
-using elmevio.ui.compLib.registry;
 namespace elmevio.ui.appLogic.comps
 {
     /// <summary>

@@ -11,7 +11,6 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
 using com.ms.vjsharp.lang;
-using elmevio.ui.compLib.registry;
 namespace elmevio.ui.appLogic.comps
 {
     /// <summary>

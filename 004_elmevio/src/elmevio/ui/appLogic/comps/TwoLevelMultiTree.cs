@@ -1,4 +1,3 @@
-using elmevio.ui.compLib.impl.unhandledevents;
 using elmevio.ui.appLogic.helpers;
 
 namespace elmevio.ui.appLogic.comps
@@ -10,27 +9,12 @@ namespace elmevio.ui.appLogic.comps
     using ocean.models;
     using ocean.common;
     using elmevio.ui.framework;
-    using elmevio.ui.framework.helpers;
     using elmevio.ui.appLogic.layouts;
     using elmevio.ui.compLib.@base;
-    using elmevio.ui.compLib.impl.htmlfragment;
-    using elmevio.ui.compLib.impl.javaswt;
-    using elmevio.ui.compLib.impl.javaswt.helpers;
-    using elmevio.ui.compLib.impl.tracelog;
     using elmevio.ui.compLib.types;
-    using elmevio.ui.compLib.impl.fictious;
-    using elmevio.ui.compLib.impl.unhandledevents;
     using elmevio.ui.appLogic.helpers;
-    using elmevio.extensions.common.intf.@base;
-    using elmevio.extensions.common.intf.helpers;
-    using elmevio.extensions.common.intf.types;
-    using elmevio.ui.framework.impl.desktop;
-    using elmevio.ui.framework.impl.htmlPageBase;
-    using elmevio.ui.framework.impl.tabbedPane;
-    using elmevio.ui.framework.impl.directList;
     using elmevio.ui.appLogic.comps;
     using elmevio.ui.appLogic.comps.types;
-    using elmevio.ui.appLogic.comps.createList;
     using elmevio.ui.appLogic.comps.types;
 
     /// <since>11/05/2007</since>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using java.util;
 using ocean.common;
 using ocean.models;
-using ocean.runtime;
 using com.ms.vjsharp.lang;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
@@ -10,7 +9,6 @@ using elmevio.ui.framework;
 using elmevio.ui.framework.resources;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
-using ocean.typing;
 
 namespace elmevio.ui.appLogic.dialogs
 {

@@ -8,7 +8,6 @@ using elmevio.ui.appLogic.filter.types;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.appLogic.ctrls.exprcreator;
 using elmevio.ui.compLib.@base;
-using PFactory=elmevio.ui.framework.Factory;
 
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;

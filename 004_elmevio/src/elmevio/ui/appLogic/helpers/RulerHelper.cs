@@ -3,7 +3,6 @@ using ocean.models;
 using ocean.common;
 using elmevio.ui.compLib.types;
 using HPosType=elmevio.ui.compLib.types.HPosType;
-using HPosSetting=elmevio.ui.compLib.types.HPosSetting;
 using elmevio.logic.intf.appliers;
 using com.ms.vjsharp.lang;
 using java=com.ms.vjsharp;

@@ -5,8 +5,6 @@ using elmevio.ui.compLib.types;
 using elmevio.ui.lang;
 using com.ms.vjsharp.lang;
 
-using doc=elmevio.devSchema.doc;
-using valLib=elmevio.devSchema.valLib;
 using intf=elmevio.logic.intf;
 using appliers=elmevio.logic.intf.appliers;
 using java=com.ms.vjsharp;

@@ -1,6 +1,5 @@
 namespace elmevio.ui.appLogic.intf
 {
-	using convertschema;
 	using reportschema;
 	using System;
 	using com.ms.vjsharp.cor;

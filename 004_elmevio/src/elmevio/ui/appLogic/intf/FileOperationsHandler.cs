@@ -1,6 +1,5 @@
 namespace elmevio.ui.appLogic.intf
 {
-	using convertschema;
 	using reportschema;
 	using reportschema.fileFormat;
 	using reportschema.repository;

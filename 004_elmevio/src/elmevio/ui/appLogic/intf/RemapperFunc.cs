@@ -1,6 +1,5 @@
 namespace elmevio.ui.appLogic.intf
 {
-	using convertschema;
 	using logic.intf.types;
 	using reportschema.clipboard;
 	using System;

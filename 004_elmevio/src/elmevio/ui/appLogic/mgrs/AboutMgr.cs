@@ -1,7 +1,6 @@
 using System;
 using ocean.common;
 using ocean.models;
-using ocean.widget;
 using java.lang;
 using elmevio.registration.types;
 using elmevio.ui.appLogic.helpers;

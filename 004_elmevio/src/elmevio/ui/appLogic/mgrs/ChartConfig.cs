@@ -1,8 +1,6 @@
 using System;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
-using bb.util;
-using elmevio.ui.homepage;
 
 namespace elmevio.ui.appLogic.mgrs
 {

@@ -18,7 +18,6 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.lang;
-using elmevio.ui.compLib.comboExprCreator.types;
 using elmevio.reportschema.@base;
 using elmevio.ui.framework.types;
 using ocean.models;

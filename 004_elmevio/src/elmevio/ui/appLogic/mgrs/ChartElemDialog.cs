@@ -3,9 +3,7 @@ using System;
 using com.ms.vjsharp;
 using ocean.common;
 using ocean.models;
-using ocean.models.collections;
 using elmevio.reportschema.document;
-using elmevio.reportschema.document.types;
 using elmevio.reportschema.@base;
 using elmevio.logic.intf;
 using elmevio.logic.intf.types;
@@ -15,18 +13,11 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.appLogic.mgrs.types;
-using elmevio.ui.appLogic.controllers;
-using elmevio.ui.colors;
 using elmevio.ui.appLogic.dialogs;
-using elmevio.ui.appLogic.dialogs.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
-using elmevio.ui.metalanguage.properties.lib;
 using elmevio.ui.lang;
-using elmevio.ui.dialogs;
 using elmevio.ui.appLogic;
-using elmevio.ui.appLogic.validators;
-using elmevio.ui.appLogic.validators.types;
 using elmevio.logic.intf.appliers.ConfigCmd;
 namespace elmevio.ui.appLogic.mgrs
 {

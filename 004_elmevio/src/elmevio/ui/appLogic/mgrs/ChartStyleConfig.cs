@@ -2,8 +2,6 @@ using System;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using ocean.common;
-using ocean.miscellaneous;
-using elmevio.reportschema.ss;
 
 namespace elmevio.ui.appLogic.mgrs
 {

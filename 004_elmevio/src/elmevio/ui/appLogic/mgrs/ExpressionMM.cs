@@ -2,7 +2,6 @@ using System;
 
 using com.ms.vjsharp.cor;
 using schema.runtime;
-using ocean.xml;
 using elmevio.renderschema;
 
 using elmevio.ui.lang;

@@ -2,7 +2,6 @@ namespace elmevio.ui.appLogic.mgrs
 {
 	using System.Data.SqlTypes;
 	using ocean.models;
-	using ocean.data;
 	using ocean.common;
 	using elmevio.ui.lang;
 	using elmevio.ui.appLogic;
@@ -13,15 +12,8 @@ namespace elmevio.ui.appLogic.mgrs
 	using elmevio.ui.framework;
 	using elmevio.ui.framework.types;
 	using elmevio.ui.compLib.@base;
-	using elmevio.ui.compLib.comp;
-	using elmevio.ui.compLib.menu;
 	using elmevio.ui.compLib.types;
-	using elmevio.ui.compLib.interfaces;
-	using elmevio.ui.elmevioCompLib.comp;
-	using elmevio.ui.elmevioCompLib.menu;
 	using elmevio.ui.elmevioCompLib.@base;
-	using elmevio.ui.compLib.dateComp;
-	using elmevio.ui.compLib.dataComp;
 	using elmevio.ui.compLib;
 
 	public class HelpMgr

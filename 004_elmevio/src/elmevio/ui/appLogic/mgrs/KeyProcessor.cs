@@ -4,7 +4,6 @@ using elmevio.ui.appLogic.mgrs.operations;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.models;
-using ocean.rig;
 
 namespace elmevio.ui.appLogic.mgrs
 {

@@ -8,7 +8,6 @@ namespace elmevio.ui.appLogic.mgrs {
     using elmevio.ui.appLogic.layouts;
     using elmevio.registration.types;
     using elmevio.ui.appLogic.helpers;
-    using elmevio.ui.appLogic.dialog.executors;
     using elmevio.ui.appLogic.comps;
     using elmevio.ui.appLogic.comps.types;
     

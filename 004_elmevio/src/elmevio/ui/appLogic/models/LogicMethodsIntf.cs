@@ -2,14 +2,12 @@ using System;
 
 using com.ms.vjsharp.cor;
 using schema.runtime;
-using ocean.xml;
 using elmevio.renderschema;
 
 using elmevio.ui.appLogic.models;
 
 using elmevio.logic.intf.types;
 
-using elmevio.odl.intf.types.datatypes.dyn;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;

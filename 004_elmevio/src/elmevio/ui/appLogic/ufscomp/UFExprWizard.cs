@@ -15,7 +15,6 @@ using elmevio.ui.framework.types;
 using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;
-using ocean.models.helpers;
 
 namespace elmevio.ui.appLogic.ufscomp
 {

@@ -8,8 +8,6 @@ using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.ufscomp.types;
 using elmevio.ui.framework;
-using elmevio.ui.compLibHtml;
-using elmevio.ui.compLibSwing;
 using elmevio.ui.lang;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.appLogic.helpers;

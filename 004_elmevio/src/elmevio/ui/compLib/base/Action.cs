@@ -1,7 +1,6 @@
 using System;
 using ocean.models;
 using ocean.common;
-using ocean.awt;
 using elmevio.ui.framework.types;
 using elmevio.ui.compLib.types;
 

@@ -2,7 +2,6 @@ using System;
 
 using com.ms.vjsharp.cor;
 using schema.runtime;
-using ocean.xml;
 using elmevio.renderschema;
 using ocean.common;
 using ocean.models;
@@ -11,7 +10,6 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 
 using elmevio.ui.framework;
-using elmevio.ui.framework.helpers;
 using elmevio.ui.framework.types;
 
 using elmevio.ui.lang;

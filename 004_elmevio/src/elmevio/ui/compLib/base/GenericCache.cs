@@ -1,7 +1,5 @@
 using ocean.common;
 using ocean.models;
-using ocean.datatypes;
-using ocean.awt;
 using elmevio.ui.compLib.@base.impl;
 using elmevio.ui.compLib.@base;
 

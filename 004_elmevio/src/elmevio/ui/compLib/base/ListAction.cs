@@ -1,5 +1,4 @@
 using ocean.models;
-using ocean.awt;
 using ocean.common;
 
 namespace elmevio.ui.compLib.@base {

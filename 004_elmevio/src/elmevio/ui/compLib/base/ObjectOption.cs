@@ -1,5 +1,4 @@
 using ocean.common;
-using ocean.util;
 
 namespace elmevio.ui.compLib.@base {
 

@@ -1,13 +1,11 @@
 using com.ms.vjsharp.cor;
 using schema.runtime;
 using schema.runtime.datatypes;
-using ocean.xml;
 using ocean.common;
 using ocean.models;
 
 using sdk.framework.@base;
 
-using elmevio.sdk.framework.@dynamic;
 
 using elmevio.reportschema;
 using elmevio.renderschema;

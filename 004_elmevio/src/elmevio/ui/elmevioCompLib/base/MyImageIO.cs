@@ -1,7 +1,6 @@
 using com.ms.vjsharp.cor;
 using schema.runtime;
 using schema.runtime.datatypes;
-using ocean.xml;
 using ocean.common;
 using ocean.models;
 
@@ -11,7 +10,6 @@ using elmevio.ui.compLib.types;
 
 using elmevio.ui.framework.types;
 
-using elmevio.sdk.framework.@dynamic;
 using elmevio.reportschema;
 
 namespace elmevio.ui.elmevioCompLib.@base

@@ -1,6 +1,5 @@
 using com.ms.vjsharp.cor;
 using schema.runtime;
-using ocean.xml;
 using elmevio.renderschema;
 
 using elmevio.logic.intf.types;

@@ -4,12 +4,6 @@
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
 using java.lang;
-using elmevio.util;
-using ocean.io;
-using ocean.ui;
-using ocean.codegen;
-using ocean.parsing;
-using ocean.parsing.ast;
 
 #endregion
 

@@ -1,9 +1,6 @@
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
-using elmevio.manip.helpers.list;
 using elmevio.manip.impl.err;
-using elmevio.manip.impl.sane;
-using elmevio.manip.impl.comp;
 namespace elmevio.manip.impl.complex.common
 {
 	//*****************************

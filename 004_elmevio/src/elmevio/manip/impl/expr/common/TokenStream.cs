@@ -5,8 +5,6 @@ using  elmevio.manip.impl.types;
 using  elmevio.manip.intf.types;
 using  java.lang;
 using  elmevio.manip.impl.err;
-using  elmevio.manip.impl.io;
-using  elmevio.manip.intf.exc;
 namespace  elmevio.manip.impl.expr.common{
 
 

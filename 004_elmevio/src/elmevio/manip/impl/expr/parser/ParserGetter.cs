@@ -1,6 +1,5 @@
 using System;
 
-using  elmevio.erschema.impl;
 using  elmevio.manip.impl.err;
 using  elmevio.manip.impl.types;
 using  elmevio.manip.impl.common.helpers;
@@ -8,7 +7,6 @@ using  elmevio.odl.helpers;
 using  elmevio.odl.intf.types.erschema;
 using  elmevio.odl.intf.types.query;
 using  elmevio.odl.intf.types.datatypes;
-using  elmevio.reportschema.document.helpers;
 using  elmevio.ufn.intf.types;
 
 

@@ -5,7 +5,6 @@ using  elmevio.manip.impl.err;
 using  elmevio.manip.impl.types;
 using  elmevio.reportschema.document;
 using  elmevio.odl;
-using  elmevio.odl.intf.helpers.validator;
 using  elmevio.odl.intf.types.datatypes;
 using  elmevio.odl.intf.types.query;
 

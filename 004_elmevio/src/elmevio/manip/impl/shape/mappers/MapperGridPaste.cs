@@ -2,7 +2,6 @@ using elmevio.manip.impl.shape.intf;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.helpers;
 using elmevio.reportschema;
-using elmevio.reportschema.ops;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
 using ocean.common;

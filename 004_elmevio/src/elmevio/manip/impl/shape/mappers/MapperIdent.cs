@@ -4,7 +4,6 @@ using elmevio.manip.impl.helpers;
 using elmevio.reportschema;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
-using elmevio.reportschema.ops;
 
 namespace elmevio.manip.impl.shape.mappers
 {

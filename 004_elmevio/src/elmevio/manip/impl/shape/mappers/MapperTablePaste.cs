@@ -1,15 +1,9 @@
 using System;
 using com.ms.vjsharp.lang;
-using elmevio.deep;
-using elmevio.oo;
-using elmevio.io;
 using java.io;
-using elmevio.util;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
-using elmevio.reportschema.docbuilder;
-using elmevio.reportschema.misc;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.shape.intf;

@@ -3,9 +3,7 @@
  using ReportSchema=elmevio.reportschema.document.ReportSchema;
  using RSContentElemPtr=elmevio.reportschema.selAndPtrs.RSContentElemPtr;
 using RSIterRow=elmevio.reportschema.document.RSIterRow;
-using RSIterRowsPtr=elmevio.reportschema.selAndPtrs.RSIterRowsPtr;
 using RSReportContPtr=elmevio.reportschema.selAndPtrs.RSReportContPtr;
-using RSReportElemPtr=elmevio.reportschema.selAndPtrs.RSReportElemPtr;
 using RSSel=elmevio.reportschema.selAndPtrs.RSSel;
 using RSIterEdge=elmevio.reportschema.selAndPtrs.RSIterEdge;
 using RSIterSel=elmevio.reportschema.selAndPtrs.RSIterSel;

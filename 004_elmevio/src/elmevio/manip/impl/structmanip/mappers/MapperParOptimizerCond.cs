@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using ElmeVioOS;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.ms.win32;

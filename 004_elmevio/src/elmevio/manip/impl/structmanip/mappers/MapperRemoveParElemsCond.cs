@@ -12,13 +12,8 @@ namespace elmevio.manip.impl.structmanip.mappers
 	using RSContentElem = elmevio.reportschema.document.RSContentElem;
 	using RSParElemKind = elmevio.reportschema.document.RSParElemKind;
 	using RSReportContPtr = elmevio.reportschema.selAndPtrs.RSReportContPtr;
-	using RSElem = elmevio.reportschema.document.RSElem;
-	using RSDocumentPtr = elmevio.reportschema.selAndPtrs.RSDocumentPtr;
 	using CondSel = elmevio.manip.impl.structmanip.intf.CondSelMapper;
-	using Ctx = elmevio.manip.impl.structmanip.intf.GPDocStructManipCtx;
-	using RSReportElemPtr = elmevio.reportschema.selAndPtrs.RSReportElemPtr;
 	using ManipErrors = elmevio.manip.impl.err.ManipErrors;
-	using RSHeaderElem = elmevio.reportschema.document.RSHeaderElem;
 	using RSSelElemPtr = elmevio.reportschema.document.RSSelElemPtr;
 	using SelCompare = elmevio.manip.impl.helpers.SelCompare;
 	using RSSelParPtr = elmevio.reportschema.document.RSSelParPtr;
@@ -26,8 +21,6 @@ namespace elmevio.manip.impl.structmanip.mappers
 	using RSSelTextPtr = elmevio.reportschema.document.RSSelTextPtr;
 	using SelHelper = elmevio.manip.impl.helpers.SelHelper;
 	using CaretHelper = elmevio.manip.impl.helpers.CaretHelper;
-	using RSHeader = elmevio.reportschema.document.RSHeader;
-	using RSSelRowPtr = elmevio.reportschema.document.RSSelRowPtr;
 
 	/// <summary>
 	/// Maps conditional selections after paragraph elements from..to (inclusive) are removed from

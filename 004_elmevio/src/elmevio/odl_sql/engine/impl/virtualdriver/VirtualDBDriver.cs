@@ -5,7 +5,6 @@ using elmevio.odl_sql.engine.planner;
 using elmevio.odl_sql.engine.impl.virtualdriver.helpers;
 using elmevio.odl_sql.common;
 using elmevio.odl_sql.engine.impl.virtualdriver.exception;
-using elmevio.odl_sql.sql.functions;
 using ocean.common;
 
 namespace elmevio.odl_sql.engine.impl.virtualdriver

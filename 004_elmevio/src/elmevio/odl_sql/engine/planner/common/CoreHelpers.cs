@@ -5,8 +5,6 @@ using ocean.common;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.types.erschema;
-using ocean.odl.intf.types;
 using elmevio.odl_sql.common;
 using elmevio.odl_sql.sql.types;
 using elmevio.odl_sql.engine.planner.sqlproducer;

@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using java.lang;
 using java.io;
 using java.util;
-using elmevio.gui;
-using elmevio.common;
-using elmevio.upd;
 using ocean.common;
 namespace elmevio.odl_sql.engine.planner.common{
    /// <summary>

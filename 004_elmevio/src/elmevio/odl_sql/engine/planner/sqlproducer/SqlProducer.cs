@@ -5,7 +5,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 	using Microsoft.VisualJSharp;
 	using ocean.common;
 	using elmevio.odl.intf.types;
-	using elmevio.odl.intf.types.expr;
 	using elmevio.odl.intf.types.query;
 	using elmevio.odl_sql.engine.planner.common;
 	using elmevio.odl_sql.engine.planner.types;

@@ -2,7 +2,6 @@ using System;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
 using ocean.common;
-using reportschema;
 using elmevio.sybelia.chart.intf.types.desc;
 using elmevio.sybelia.chart.types;
 using elmevio.sybelia.chart.layout.impl.types;

@@ -3,7 +3,6 @@ using elmevio.reportschema.document;
 using ocean.common;
 using elmevio.sybelia.fontms;
 using elmevio.sybelia.chart.layout.impl.types;
-using reportschema;
 using com.ms.vjsharp.lang;
 using elmevio.reportschema.@base;
 

@@ -7,7 +7,6 @@ using elmevio.sybelia.intf.types;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
-using elmevio.reportschema.types;
 using java.lang;
 
 namespace elmevio.sybelia.clipboard.txt.walker {

@@ -4,9 +4,7 @@ using elmevio.sybelia.common;
 using elmevio.sybelia.data;
 using elmevio.sybelia.data.formating;
 using elmevio.sybelia.data.types;
-using elmevio.sybelia.data.types.expr;
 using elmevio.reportschema.document;
-using elmevio.reportschema.types;
 using java.lang;
 
 namespace elmevio.sybelia.clipboard.txt.walker {

@@ -6,10 +6,6 @@ using ocean.models;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
 using elmevio.reportschema.repository;
-using elmevio.common.math;
-using elmevio.common.math.region;
-using elmevio.common.Borders;
-using elmevio.odl.impl.erschema;
 using elmevio.odl.intf.types.erschema;
 
 using elmevio.logic.intf.appliers;
@@ -17,16 +13,12 @@ using elmevio.logic.intf.types;
 
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.dialogs;
-using elmevio.ui.appLogic.layout;
-using elmevio.ui.appLogic.comp;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.ui.appLogic.portal.repository;
 using elmevio.ui.compLib.types;
-using elmevio.ui.compLib.basic;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.framework;
-using elmevio.ui.framework.structures;
 using elmevio.ui.lang;
 
 using elmevio.ufn.intf.types;

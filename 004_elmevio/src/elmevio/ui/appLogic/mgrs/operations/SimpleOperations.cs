@@ -7,7 +7,6 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 
 using elmevio.reportschema.document;
-using elmevio.common.math;
 
 using Boolean = java.lang.Boolean;
 

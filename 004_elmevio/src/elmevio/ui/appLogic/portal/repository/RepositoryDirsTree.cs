@@ -1,7 +1,6 @@
 using System;
 
 using ocean.models;
-using ocean.util;
 using elmevio.ui.appLogic.dialog;
 using elmevio.ui.appLogic.dialog.types;
 using elmevio.ui.appLogic.helpers;

@@ -1,17 +1,9 @@
 using java.lang;
-using ocean.lang;
 using java.util;
 using com.ms.vjsharp.lang;
-using ocean.types;
-using ocean.@object;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.ufscomp.types;
-using elmevio.odl.intf.ifc;
 using elmevio.ui.compLib.types;
-using elmevio.reflection;
-using elmevio.common;
-using elmevio.logic.intf.ifc;
-using elmevio.@object;
 
 namespace elmevio.ui.appLogic.ufscomp.ufstree
 {

@@ -1,11 +1,7 @@
 using java.lang;
-using ocean.lang;
 using elmevio.ufn.intf.types;
-using elmevio.ui.medialib;
 using elmevio.ui.appLogic.ufscomp.types;
 using elmevio.ui.compLib.types;
-using elmevio.common;
-using elmevio.odl.intf.ifc;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using elmevio.ui.compLib.dotnet.helpers;
-using elmevio.ui.compLib.dotnet.controller;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using ocean.models;
-using ocean.patterns.visitors;
-using ocean.ui.models.shapes;
-using ocean.ui.types.shapes;
 using ocean.common;
 using Image = System.Drawing.Image;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using ocean.collections;
 using elmevio.ui.framework;
 using ocean.models;
 using ocean.common;

@@ -1,7 +1,6 @@
 using elmevio.ui.framework;
 using CloseHandler = elmevio.ui.compLib.@base.CloseHandler;
 using DialogHandle = elmevio.ui.compLib.@base.DialogHandle;
-using EnterHandler = elmevio.ui.compLib.@base.EnterHandler;
 
 /**
  * modal dialog window

@@ -7,10 +7,8 @@ using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.compLib.@base;
-using ocean.strings;
 using System.Windows.Forms;
 using System.Drawing;
-using elmevio.ui.framework.model;
 using ContextMenu = System.Windows.Forms.ContextMenu;
 
 namespace elmevio.ui.compLib.dotnet.comps

@@ -3,7 +3,6 @@ using ocean.common;
 using ocean.models;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
-using elmevio.ui.framework.model;
 using elmevio.ui.compLib.dotnet.helpers;
 using System.Windows.Forms;
 using System.Drawing;

@@ -11,15 +11,11 @@ using BoolOption = elmevio.ui.framework.types.BoolOption;
 using Color = System.Drawing.Color;
 using Disposable = ocean.common.Disposable;
 using ImageSet = elmevio.ui.framework.ImageSet;
-using Int = ocean.primitives.Int;
-using IntMgr = ocean.models.primitives.IntMgr;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 using Menu = elmevio.ui.compLib.@base.Menu;
 using Model = ocean.models.Model;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using MultiDisposer = ocean.common.MultiDisposer;
-using Votable = ocean.common.Votable;
-using VotableOnce = ocean.common.VotableOnce;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

@@ -5,7 +5,6 @@ using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
-using elmevio.ui.tries;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.models;

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using elmevio.ui.compLib;
 using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.framework;
-using elmevio.ui.tries;
 using elmevio.ui.compLib.@base;
 using java.lang;
 
 using ocean.common;
 using ocean.delegates;
 using ocean.models;
-using ocean.trans;
 
 using Boolean = java.lang.Boolean;
 

@@ -5,7 +5,6 @@ using elmevio.ui.compLib;
 using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
-using elmevio.ui.tries;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.delegates;

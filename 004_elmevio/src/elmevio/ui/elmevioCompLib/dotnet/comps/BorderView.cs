@@ -6,7 +6,6 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.framework;
 	using elmevio.ui.framework.types;
 	using elmevio.logic.intf.types;
-	using elmevio.ui.framework.msgs;
 	using ocean.delegates;
 	using ocean.models;
 	using elmevio.reportschema.@base;

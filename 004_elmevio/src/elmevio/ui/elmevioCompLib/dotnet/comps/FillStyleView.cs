@@ -14,15 +14,12 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.reportschema.@base;
 	using System.Drawing.Text;
 	using elmevio.logic.intf.types;
-	using ocean.text;
 	using elmevio.ui.lang;
 	using System.Drawing.Imaging;
 	using System.Windows.Forms;
 	using Drawing=System.Drawing.Drawing2D;
 
-	using elmevio.ui.framework.msgs;
 	using Imaging = System.Drawing.Imaging;
-	using elmevio.dotnet.framework; 
 	/// <summary>
 	/// Preview swatch that renders a fill's draw commands through the GDI painter.
 	/// </summary>

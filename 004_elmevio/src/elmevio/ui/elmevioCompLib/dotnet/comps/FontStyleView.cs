@@ -11,7 +11,6 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.framework.types;
 	using ocean.delegates;
 	using ocean.models;
-	using elmevio.ui.framework.msgs;
 	using elmevio.reportschema.@base;
 	using elmevio.ui.elmevioCompLib.dotnet.helpers;
 	using elmevio.ui.lang;

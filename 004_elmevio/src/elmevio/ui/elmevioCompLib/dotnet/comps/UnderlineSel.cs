@@ -1,6 +1,5 @@
 using System;
 
-using ocean.collections;
 using ocean.common;
 using ocean.delegates;
 using ocean.models;

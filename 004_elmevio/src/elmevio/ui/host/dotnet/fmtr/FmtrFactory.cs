@@ -1,6 +1,5 @@
 using FontsMetrics = elmevio.ui.appLogic.fmtr.FontsMetrics;
 using FontsMetricsImpl = elmevio.ui.host.dotnet.fmtr.impl.FontsMetricsImpl;
-using FontMetricsTTFImpl = elmevio.ui.host.@base.ttf_fmtr.FontMetricsTTFImpl;
 using elmevio.ui.host.@base.ttf_fmtr;
 
 namespace elmevio.ui.host.dotnet.fmtr

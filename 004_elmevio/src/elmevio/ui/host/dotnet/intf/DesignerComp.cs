@@ -34,12 +34,10 @@ using elmevio.reportschema.document;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.logic.intf.appliers;
 using elmevio.ui.elmevioCompLib.dotnet.image;
-using elmevio.ui.host.dotnet.intf.items;
 using elmevio.fileformat.mapper;
 using schema.valmetix;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
-using elmevio.ui.elmevioCompLib.dotnet.image.types;
 using ElmevioGrsFF = elmevio.fileformat.ElmevioGrs;
 using ElmevioUfnFF = elmevio.fileformat.ElmevioUfn;
 

@@ -2,9 +2,7 @@ using System;
 using com.ms.vjsharp.util;
 
 using ocean.common;
-using odl.common.iterators;
 
-using elmevio.odl_sql.consts;
 using elmevio.odl_sql.sql.types;
 using elmevio.odl_sql.engine.impl.virtualdriver.types;
 

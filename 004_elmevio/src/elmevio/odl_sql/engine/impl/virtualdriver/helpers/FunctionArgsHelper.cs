@@ -1,9 +1,7 @@
 using com.ms.vjsharp.util;
 
-using odl.common.iterators;
 
 using elmevio.odl_sql.sql.types;
-using elmevio.odl_sql.consts;
 
 using JavaExceptions = com.ms.vjsharp.cor.JavaThrownExceptions;
 

@@ -1,4 +1,3 @@
-using elmevio.sybelia.clipboard.html.@base;
 using elmevio.sybelia.clipboard.html.exportHtml.types;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;

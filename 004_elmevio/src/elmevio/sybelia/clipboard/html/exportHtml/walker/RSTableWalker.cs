@@ -7,9 +7,7 @@ using elmevio.reportschema.@base;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.sybelia.common;
 using elmevio.sybelia.data;
-using elmevio.sybelia.common.visitor;
 using elmevio.sybelia.data.formating;
-using elmevio.sybelia.iface;
 using elmevio.reportschema.document;
 
 namespace elmevio.sybelia.clipboard.html.exportHtml.walker

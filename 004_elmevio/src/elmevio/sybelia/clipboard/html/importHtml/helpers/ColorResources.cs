@@ -4,22 +4,10 @@ using elmevio.sybelia.clipboard.html.exportHtml;
 using elmevio.sybelia.clipboard.html.exportHtml.walker;
 using elmevio.sybelia.clipboard.html.exportHtml.walker.links;
 using elmevio.sybelia.clipboard.html.exportHtml.walker.links.types;
-using elmevio.sybelia.clipboard.html.exportHtml.walker.nestedWalkers;
-using elmevio.sybelia.clipboard.html.exportHtml.walker.selectionWalk.blockWalkers;
 using elmevio.sybelia.clipboard.html.importHtml;
 using elmevio.sybelia.clipboard.html.importHtml.helpers;
-using elmevio.sybelia.clipboard.html.importHtml.nestedParsers;
-using elmevio.sybelia.clipboard.utils.postprocessImport;
-using elmevio.sybelia.clipboard.utils.reindex;
 using elmevio.sybelia.common;
-using elmevio.sybelia.document;
-using elmevio.sybelia.document.RS;
-using elmevio.sybelia.document.RS.pageSplit;
-using elmevio.hdwalker;
-using elmevio.obj;
-using elmevio.odlmanager;
 using elmevio.reportschema.document;
-using elmevio.reportschema.document.RS.pageSplit;
 
 namespace elmevio.sybelia.clipboard.html.importHtml.helpers
 {

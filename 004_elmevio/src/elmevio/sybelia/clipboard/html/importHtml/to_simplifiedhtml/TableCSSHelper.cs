@@ -1,12 +1,9 @@
 using System;
-using elmevio.geomschema;
 using elmevio.sybelia.clipboard.html.importHtml.types;
 using elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml;
 using elmevio.reportschema.@base;
 using ocean.common;
-using elmevio.codeeditor;
 using elmevio.convertschema;
-using ocean.parser;
 
 namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml {
    /// <summary>

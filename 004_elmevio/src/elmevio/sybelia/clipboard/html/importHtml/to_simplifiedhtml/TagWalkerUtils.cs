@@ -1,5 +1,4 @@
 using System;
-using elmevio.sybelia.clipboard.html.importHtml.@base;
 using elmevio.reportschema.document;
 using elmevio.sybelia.clipboard.html.importHtml.types;
 

@@ -6,7 +6,6 @@ using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.framework;
-using elmevio.ui.framework.comps;
 
 namespace elmevio.ui.appLogic.portal.repository.impl {
 	public class TreeLabelDialog {

@@ -1,5 +1,4 @@
 using System;
-using ConnFactory = elmevio.odl_sql.sql.connection.ConnFactory;
 using SQLDataSource = elmevio.odl_sql.SQLDataSource;
 using ClientSideDataSource = elmevio.odl_xml.ClientSideDataSource;
 using SQLDriver = elmevio.odl_sql.sql.connection.SQLDriver;

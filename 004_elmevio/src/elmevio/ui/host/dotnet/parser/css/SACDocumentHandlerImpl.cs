@@ -1,6 +1,5 @@
 using org.w3c.css.sac;
 using elmevio.htmlparser.parser.css.intf.types;
-using com.belnoto.css.dom;
 using Selector = elmevio.htmlparser.parser.css.intf.types.Selector;
 
 namespace elmevio.ui.host.dotnet.parser.css

@@ -1,4 +1,3 @@
-using elmevio.sybelia.clipboard.html.exportHtml.external.intf;
 using elmevio.sybelia.@params;
 using elmevio.reportschema;
 using elmevio.reportschema.document;

@@ -1,5 +1,3 @@
-using Office;
-using ocean.awt;
 using elmevio.ui.framework.types;
 using elmevio.ui.framework;
 using elmevio.logic.intf;
