@@ -51,7 +51,7 @@ namespace oracle.jdbc2
 		 * @return the update counts array.
 		 */
 		/*************************************************************************/
-		public override int[] getUpdateCounts()
+		public virtual int[] getUpdateCounts()
 		{
 			return (this.updateCounts);
 		}

@@ -200,7 +200,7 @@ namespace oracle.sql
 			return DATE.toDate(this.getBytes());
 		}
 
-		public override Date dateValue(Calendar calendar)
+		public virtual Date dateValue(Calendar calendar)
 		{
 			return DATE.toDate(this.getBytes(), calendar);
 		}
@@ -296,7 +296,7 @@ namespace oracle.sql
 			return DATE.toTime(this.getBytes());
 		}
 
-		public override Time timeValue(Calendar calendar)
+		public virtual Time timeValue(Calendar calendar)
 		{
 			return DATE.toTime(this.getBytes(), calendar);
 		}
@@ -306,7 +306,7 @@ namespace oracle.sql
 			return DATE.toTimestamp(this.getBytes());
 		}
 
-		public override Timestamp timestampValue(Calendar calendar)
+		public virtual Timestamp timestampValue(Calendar calendar)
 		{
 			return DATE.toTimestamp(this.getBytes(), calendar);
 		}

@@ -186,7 +186,7 @@ namespace oracle.sql
 		/// <summary>
 		/// With a null map, or no class mapped for this type, the OPAQUE itself is returned.
 		/// </summary>
-		public override System.Object toJdbc(java.util.Dictionary map)
+		public virtual System.Object toJdbc(java.util.Dictionary map)
 		{
 			System.Object result = this;
 			if (map != null)

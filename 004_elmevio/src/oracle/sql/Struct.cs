@@ -311,7 +311,7 @@ namespace oracle.sql
 		[
 		JavaThrownExceptions(new string[] {"1;java/sql/SQLException;"})
 		]
-		public override object toJdbc(Dictionary map)
+		public virtual object toJdbc(Dictionary map)
 		{
 			object result = this;
 			// With no map, or no class mapped for this type, the STRUCT itself is returned

@@ -407,7 +407,7 @@ namespace oracle.sql
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp timestampValue(java.sql.Connection connection, java.util.Calendar calendar)
+        public virtual java.sql.Timestamp timestampValue(java.sql.Connection connection, java.util.Calendar calendar)
         {
             // Uses the Calendar overload of toTimestamp, which treats calendar as the zone of the
             // stored fields.

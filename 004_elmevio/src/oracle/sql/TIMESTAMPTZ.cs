@@ -180,7 +180,7 @@ namespace oracle.sql
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp timestampValue(java.sql.Connection conn)
+        public virtual java.sql.Timestamp timestampValue(java.sql.Connection conn)
         {
             return toTimestamp(conn, base.getBytes());
         }

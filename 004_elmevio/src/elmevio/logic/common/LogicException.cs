@@ -21,7 +21,7 @@ public class LogicException : java.lang.RuntimeException
 
 	[JavaFlags(4227076)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-	public override System.Object MemberwiseClone()
+	public new virtual System.Object MemberwiseClone()
 	{
 		ObjectImpl.
 		clone(this);

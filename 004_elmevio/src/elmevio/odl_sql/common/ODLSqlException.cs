@@ -26,7 +26,7 @@ public class ODLSqlException : RuntimeException
 
 	[JavaFlags(4227076)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-	public override object MemberwiseClone()
+	public new virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone((object)this);
 		var clone = (ODLSqlException)base.MemberwiseClone();

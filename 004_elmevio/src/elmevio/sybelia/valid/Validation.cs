@@ -12,7 +12,7 @@ public class InternalValidationException : java.lang.RuntimeException{
     public InternalValidationException(String msg):base (msg)
     {
     }
-    public override object MemberwiseClone()
+    public new virtual object MemberwiseClone()
     {
         return base.MemberwiseClone();
     }
@@ -25,7 +25,7 @@ public class InvalidInputException : java.lang.RuntimeException{
     public InvalidInputException(String msg):base(msg)
     {
     }
-    public override object  MemberwiseClone()
+    public new virtual object  MemberwiseClone()
     {
         return base.MemberwiseClone();
     }

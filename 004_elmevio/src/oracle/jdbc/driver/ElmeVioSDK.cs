@@ -692,7 +692,7 @@ namespace oracle.jdbc.driver
     	/**
     	 * Return the parameter array for use during error message generation.
     	 */
-    	public override System.Object[] getParameters()
+    	public virtual System.Object[] getParameters()
     	{
     		// A null parameter array is replaced by an empty one, so callers always receive an
     		// array. The empty array is created once and then kept.
@@ -704,7 +704,7 @@ namespace oracle.jdbc.driver
     		return this.m_parameters;
     	}
     	
-    	public override System.Int32 getNumParameters()
+    	public virtual System.Int32 getNumParameters()
     	{
     		if (this.m_parameters == null)
     		{
@@ -717,7 +717,7 @@ namespace oracle.jdbc.driver
     	/**
     	 * Save the parameters to be used during error message generation.
     	 **/
-    	public override void  setParameters(System.Object[] param0)
+    	public virtual void  setParameters(System.Object[] param0)
     	{
     		this.m_parameters = param0;
     	}

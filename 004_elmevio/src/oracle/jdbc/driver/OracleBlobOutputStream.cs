@@ -142,7 +142,7 @@ namespace oracle.jdbc.driver
 		}
 		
 		/** This methods would throw an IOException if the stream was closed */
-		public override void  ensureOpen()
+		public virtual void  ensureOpen()
 		{
 			try
 			{

@@ -36,7 +36,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool needBytes()
+        public virtual bool needBytes()
         {
             // Calling this on the base class always throws, so every concrete stream has to
             // override it before read, read with an array, or skip will work.
@@ -44,7 +44,7 @@ namespace oracle.jdbc.driver
             throw exception;
         }
 
-        public override int flushBytes(int num)
+        public virtual int flushBytes(int num)
         {
             // Advances past at most the bytes still buffered. For example, with count 10, pos 7
             // and num 5, it moves 3 and returns 3.
@@ -53,7 +53,7 @@ namespace oracle.jdbc.driver
             return num2;
         }
 
-        public override int writeBytes(sbyte[] dest, int off, int len)
+        public virtual int writeBytes(sbyte[] dest, int off, int len)
         {
             // Copies at most what is buffered now, and the caller loops with needBytes to get the
             // rest.
@@ -131,7 +131,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool isNull()
+        public virtual bool isNull()
         {
             return false;
         }
@@ -154,7 +154,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/io/IOException;")]
-        public override long skip(int skippedbytes)
+        public virtual long skip(int skippedbytes)
         {
             int num = 0;
             int num2 = skippedbytes;

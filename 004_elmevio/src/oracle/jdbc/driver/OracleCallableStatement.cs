@@ -546,7 +546,7 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getObject(int parameterIndex, java.util.Dictionary map)
+        public virtual object getObject(int parameterIndex, java.util.Dictionary map)
         {
             return this.getObjectValue(false, parameterIndex, map);
         }
@@ -579,17 +579,17 @@ namespace oracle.jdbc.driver
             return this.getBigDecimalValue(false, parameterIndex, 0);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(int parameterIndex, java.util.Calendar calendar)
+        public virtual java.sql.Date getDate(int parameterIndex, java.util.Calendar calendar)
         {
             return this.getDateValue(false, parameterIndex, calendar);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(int parameterIndex, java.util.Calendar calendar)
+        public virtual java.sql.Time getTime(int parameterIndex, java.util.Calendar calendar)
         {
             return this.getTimeValue(false, parameterIndex, calendar);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(int parameterIndex, java.util.Calendar calendar)
+        public virtual java.sql.Timestamp getTimestamp(int parameterIndex, java.util.Calendar calendar)
         {
             return this.getTimestampValue(false, parameterIndex, calendar);
         }
@@ -643,7 +643,7 @@ namespace oracle.jdbc.driver
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setURL(string parameterName, java.net.URL value)
+        public virtual void setURL(string parameterName, java.net.URL value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -697,7 +697,7 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setBigDecimal(string parameterName, java.math.BigDecimal value)
+        public virtual void setBigDecimal(string parameterName, java.math.BigDecimal value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -715,31 +715,31 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setDate(string parameterName, java.sql.Date value)
+        public virtual void setDate(string parameterName, java.sql.Date value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setTime(string parameterName, java.sql.Time value)
+        public virtual void setTime(string parameterName, java.sql.Time value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setTimestamp(string parameterName, java.sql.Timestamp value)
+        public virtual void setTimestamp(string parameterName, java.sql.Timestamp value)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setAsciiStream(string parameterName, java.io.InputStream stream, int length)
+        public virtual void setAsciiStream(string parameterName, java.io.InputStream stream, int length)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setBinaryStream(string parameterName, java.io.InputStream stream, int length)
+        public virtual void setBinaryStream(string parameterName, java.io.InputStream stream, int length)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -763,25 +763,25 @@ namespace oracle.jdbc.driver
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setCharacterStream(string parameterName, java.io.Reader reader, int length)
+        public virtual void setCharacterStream(string parameterName, java.io.Reader reader, int length)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setDate(string parameterName, java.sql.Date value, java.util.Calendar calendar)
+        public virtual void setDate(string parameterName, java.sql.Date value, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setTime(string parameterName, java.sql.Time value, java.util.Calendar calendar)
+        public virtual void setTime(string parameterName, java.sql.Time value, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setTimestamp(string parameterName, java.sql.Timestamp value, java.util.Calendar calendar)
+        public virtual void setTimestamp(string parameterName, java.sql.Timestamp value, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return;
@@ -895,19 +895,19 @@ namespace oracle.jdbc.driver
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(string parameterName, java.util.Calendar calendar)
+        public virtual java.sql.Date getDate(string parameterName, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(string parameterName, java.util.Calendar calendar)
+        public virtual java.sql.Time getTime(string parameterName, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(string parameterName, java.util.Calendar calendar)
+        public virtual java.sql.Timestamp getTimestamp(string parameterName, java.util.Calendar calendar)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
             return null;
@@ -942,7 +942,7 @@ namespace oracle.jdbc.driver
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getPlsqlIndexTable(int parameterIndex, java.lang.Class primitiveType)
+        public virtual object getPlsqlIndexTable(int parameterIndex, java.lang.Class primitiveType)
         {
             // The table is read, with prepare_for_new_get run, before primitiveType is checked. A
             // bad class argument still costs a fetch and leaves the get state moved to this

@@ -37,7 +37,7 @@ namespace oracle.jdbc.driver
             }
         }
 
-        public override void stopMe()
+        public virtual void stopMe()
         {
             this.stop();
         }

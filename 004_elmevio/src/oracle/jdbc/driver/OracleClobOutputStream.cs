@@ -127,7 +127,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/io/IOException;"), JavaFlags(0)]
-        public override void ensureOpen()
+        public virtual void ensureOpen()
         {
             try
             {

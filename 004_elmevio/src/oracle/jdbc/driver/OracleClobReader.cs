@@ -86,7 +86,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool needChars()
+        public virtual bool needChars()
         {
             this.ensureOpen();
             if (this.pos >= this.count)
@@ -124,7 +124,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(4)]
-        public override int writeChars(char[] cbuf, int off, int len)
+        public virtual int writeChars(char[] cbuf, int off, int len)
         {
             int num = java.lang.Math.min(len, this.count - this.pos);
             Array.Copy(this.buf, this.pos, cbuf, off, num);
@@ -152,7 +152,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-        public override void ensureOpen()
+        public virtual void ensureOpen()
         {
             try
             {

@@ -63,7 +63,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-        public override void ensureOpen()
+        public virtual void ensureOpen()
         {
             try
             {

@@ -63,7 +63,7 @@ namespace oracle.jdbc.driver
             }
         }
 
-        public override void setFormOfUse(short form)
+        public virtual void setFormOfUse(short form)
         {
             this.csform = form;
         }
@@ -94,7 +94,7 @@ namespace oracle.jdbc.driver
 
         [vjm.JavaFlags(4)]
         [vjm.JavaThrownExceptions("1;java/io/IOException;")]
-        public override bool needChars()
+        public virtual bool needChars()
         {
             this.ensureOpen();
             if (this.pos >= this.count)
@@ -182,7 +182,7 @@ namespace oracle.jdbc.driver
         }
 
         [vjm.JavaFlags(4)]
-        public override int writeChars(char[] target, int offset, int length)
+        public virtual int writeChars(char[] target, int offset, int length)
         {
             // Copies no more than what is buffered, and 0 when the buffer is empty.
             int copied = Math.Min(length, this.count - this.pos);
@@ -212,7 +212,7 @@ namespace oracle.jdbc.driver
 
         [vjm.JavaFlags(0)]
         [vjm.JavaThrownExceptions("1;java/io/IOException;")]
-        public override void ensureOpen()
+        public virtual void ensureOpen()
         {
             try
             {

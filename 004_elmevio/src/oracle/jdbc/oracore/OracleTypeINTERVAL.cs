@@ -61,7 +61,7 @@ namespace oracle.jdbc.oracore
 		/// This must mirror writeObject byte for byte. Each precision is written as a single byte,
 		/// so values above 127 come back negative.
 		/// </summary>
-		public override void readObject(java.io.ObjectInputStream is_Renamed)
+		public virtual void readObject(java.io.ObjectInputStream is_Renamed)
 		{
 			type = (sbyte)is_Renamed.readByte();
 			lfprec = (int)is_Renamed.readByte();
@@ -136,7 +136,7 @@ namespace oracle.jdbc.oracore
 			DBError.throwSqlException(90, null);
 			return null;
 		}
-		public override System.Object unpickle81rec(UnpickleContext uctx, int format, int data_size, java.util.Dictionary map)
+		public virtual System.Object unpickle81rec(UnpickleContext uctx, int format, int data_size, java.util.Dictionary map)
 		
 		{
 			DBError.throwSqlException(90, null);

@@ -20,13 +20,13 @@ namespace oracle.jdbc.oracore
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public override int offset()
+		public virtual int offset()
 		{
 			return count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public override void overwrite(int dest_off, sbyte[] b, int src_off, int len)
+		public virtual void overwrite(int dest_off, sbyte[] b, int src_off, int len)
 		{
 			// Checks against buf.Length, the capacity, not count, so bytes beyond the written data
 			// can be overwritten without extending count.

@@ -135,7 +135,7 @@ namespace oracle.jdbc.ttc7
             return createTemporaryLob(conn, isNCLOB, bytesAlloc, 1);
         }
 
-        public override oracle.sql.Datum createTemporaryLob(java.sql.Connection conn, bool isNCLOB, int bytesAlloc, int formOfUse)
+        public virtual oracle.sql.Datum createTemporaryLob(java.sql.Connection conn, bool isNCLOB, int bytesAlloc, int formOfUse)
         {
             oracle.sql.CLOB retVal = null;
 

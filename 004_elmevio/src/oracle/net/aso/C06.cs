@@ -3,7 +3,7 @@ namespace oracle.net.aso
     public class C06
         : java.io.IOException
     {
-        public override int a()
+        public virtual int a()
         {
             return errorCode;
         }

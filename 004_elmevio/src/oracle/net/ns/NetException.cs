@@ -179,7 +179,7 @@ namespace oracle.net.ns
 			userMsg = usr_msg;
 		}
 		
-		public override int getErrorNumber()
+		public virtual int getErrorNumber()
 		{
 			return errorNumber;
 		}
