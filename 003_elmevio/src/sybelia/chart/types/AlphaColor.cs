@@ -1,4 +1,3 @@
-using java = com.ms.vjsharp;
 namespace elmevio.sybelia.chart.types
 {
 	//Title AlphaColor
@@ -96,7 +95,7 @@ namespace elmevio.sybelia.chart.types
         }
 		virtual public System.Object MemberwiseClone()
 		{
-			java.lang.ObjectImpl.clone(this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			
 			return base.MemberwiseClone();
 		}

@@ -1,4 +1,3 @@
-using java = com.ms.vjsharp;
 namespace elmevio.sybelia.chart.types
 {
 	//Title Bars
@@ -105,7 +104,7 @@ namespace elmevio.sybelia.chart.types
 		}
 		virtual public System.Object MemberwiseClone()
 		{
-			java.lang.ObjectImpl.clone(this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			
 			return base.MemberwiseClone();
 		}

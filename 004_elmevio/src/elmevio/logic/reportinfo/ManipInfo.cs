@@ -1,6 +1,5 @@
 using System;
 
-using Object = java.lang.Object;
 
 using ocean.common;
 

@@ -10,6 +10,7 @@ using elmevio.pdfgenerator.utils;
 using java.lang;
 using java.util;
 using ocean.common;
+using LinkedList = java.util.LinkedList;
 
 namespace elmevio.pdfgenerator.fonts
 {

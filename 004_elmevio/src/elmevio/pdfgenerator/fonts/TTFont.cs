@@ -9,6 +9,7 @@ using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
+using LinkedList = java.util.LinkedList;
 namespace elmevio.pdfgenerator.fonts
 {
 	

@@ -6,6 +6,7 @@ using elmevio.sybelia.common;
 using elmevio.sybelia.intf.types;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
+using LinkedList = java.util.LinkedList;
 
 namespace elmevio.sybelia.search
 {

@@ -9,7 +9,7 @@ namespace elmevio.ui.appLogic.fd.types {
     /// <remarks>
     /// Auto-generated class.
     /// </remarks>
-    [com.ms.vjsharp.cor.JavaInterfacesAttribute("1;schema/runtime/datatypes/ImmObject;")]
+    [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ExprFormatInputs : schema.runtime.datatypes.ImmObject {
         
         /// <summary>
@@ -573,8 +573,8 @@ namespace elmevio.ui.appLogic.fd.types {
         /// <summary>
         /// ExprFormatInputs.clone() - shallow copy of immutable value
         /// </summary>
-        [com.ms.vjsharp.cor.JavaThrownExceptionsAttribute("1;java/lang/CloneNotSupportedException;")]
-        [com.ms.vjsharp.cor.JavaFlagsAttribute(4227076)]
+        [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+        [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             // The J# runtime's clone call runs first, then base.MemberwiseClone makes a shallow
             // copy. The copy shares every field reference and the cached hash, which stays

@@ -9,7 +9,7 @@ namespace elmevio.ui.appLogic.filter.types {
     /// <remarks>
     /// Auto-generated class.
     /// </remarks>
-    [com.ms.vjsharp.cor.JavaInterfacesAttribute("1;schema/runtime/datatypes/ImmObject;")]
+    [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ArgType : schema.runtime.datatypes.ImmObject {
         
         /// <summary>
@@ -252,8 +252,8 @@ namespace elmevio.ui.appLogic.filter.types {
         /// <summary>
         /// ArgType.clone() - shallow copy of immutable value
         /// </summary>
-        [com.ms.vjsharp.cor.JavaThrownExceptionsAttribute("1;java/lang/CloneNotSupportedException;")]
-        [com.ms.vjsharp.cor.JavaFlagsAttribute(4227076)]
+        [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+        [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object result = base.MemberwiseClone();

@@ -6,7 +6,6 @@ using elmevio.odl.intf.types.query;
 using elmevio.odl_sql;
 using elmevio.odl_sql.common;
 using ocean.common;
-using java = com.ms.vjsharp;
 
 #pragma warning disable 108
 
@@ -65,7 +64,7 @@ namespace elmevio.odl_sql.engine.planner {
                     RSQueryArg arg = args.get(i);
                     // The first argument with a matching name wins, so later duplicates are
                     // ignored.
-                    if (java.lang.StringImpl.equals(RSQueryArgHelper.getArgName(arg), name)) {
+                    if (com.ms.vjsharp.lang.StringImpl.equals(RSQueryArgHelper.getArgName(arg), name)) {
                         TypedValues csvs = TypedValues.EMPTY;
                         RSQueryArgValue argValue = RSQueryArgHelper.getValueArgValue(arg, type);
                         if (argValue.isNone()) {
@@ -100,7 +99,7 @@ namespace elmevio.odl_sql.engine.planner {
             for (int i = 0; i < args.size(); i++) {
                 RSQueryArg arg = args.get(i);
                 string argName = RSQueryArgHelper.getArgName(arg);
-                if (java.lang.StringImpl.equals(argName, name)) {
+                if (com.ms.vjsharp.lang.StringImpl.equals(argName, name)) {
                     RSQueryArgValue argValue = RSQueryArgHelper.getValueArgValue(arg, typeOrNull);
                     if (argValue.isNone()) {
                         return null;
@@ -125,12 +124,12 @@ namespace elmevio.odl_sql.engine.planner {
         }
 
         public override string ToString() {
-            return java.lang.ObjectImpl.jloToString(this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 
         }
 
         public new virtual object MemberwiseClone() {
-            return java.lang.ObjectImpl.clone(this);
+            return com.ms.vjsharp.lang.ObjectImpl.clone(this);
         }
 
     }

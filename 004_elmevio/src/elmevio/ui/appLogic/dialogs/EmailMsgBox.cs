@@ -9,6 +9,7 @@ using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
+using Dictionary = elmevio.ui.lang.Dictionary;
 
 namespace elmevio.ui.appLogic.dialogs
 {

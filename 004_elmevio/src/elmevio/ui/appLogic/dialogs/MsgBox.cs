@@ -11,6 +11,7 @@ using elmevio.ui.framework.resources;
 using elmevio.ui.framework.types;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.lang;
+using Dictionary = elmevio.ui.lang.Dictionary;
 
 namespace elmevio.ui.appLogic.dialogs
 {

@@ -9,6 +9,7 @@ using elmevio.ui.framework;
 using elmevio.ui.framework.resources;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
+using Dictionary = elmevio.ui.lang.Dictionary;
 
 namespace elmevio.ui.appLogic.dialogs
 {

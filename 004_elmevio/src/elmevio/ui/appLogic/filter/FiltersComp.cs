@@ -10,6 +10,7 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.lang;
 using elmevio.ui.appLogic.helpers;
+using Dictionary = elmevio.ui.lang.Dictionary;
 
 
 namespace elmevio.ui.appLogic.filter

@@ -1,4 +1,3 @@
-using java = com.ms.vjsharp;
 namespace elmevio.sybelia.chart.layout.impl.types
 {
 	//Title Measure
@@ -97,7 +96,7 @@ namespace elmevio.sybelia.chart.layout.impl.types
 		/// </summary>
 		virtual public System.Object MemberwiseClone()
 		{
-			java.lang.ObjectImpl.clone(this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			
 			return base.MemberwiseClone();
 		}

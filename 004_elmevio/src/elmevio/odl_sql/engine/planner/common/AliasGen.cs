@@ -1,5 +1,4 @@
 using elmevio.odl_sql;
-using java = com.ms.vjsharp;
 
 #pragma warning disable 108
 
@@ -57,14 +56,14 @@ namespace elmevio.odl_sql.engine.planner.common {
         }
 
         public override string ToString() {
-            return java.lang.ObjectImpl.jloToString(this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 
         }
 
         ///<summary>Creates a new object that is a copy of the current instance.</summary>
         ///<returns>A new object that is a copy of this instance.</returns>
         public new virtual object MemberwiseClone() {
-            return java.lang.ObjectImpl.clone(this);
+            return com.ms.vjsharp.lang.ObjectImpl.clone(this);
         }
     }
 }

@@ -4,7 +4,6 @@ using elmevio.odl_sql;
 using elmevio.odl_sql.engine.planner;
 using elmevio.odl_sql.engine.planner.common;
 using ocean.common;
-using java = com.ms.vjsharp;
 using elmevio.odl_sql.engine.planner.types;
 
 #pragma warning disable 108
@@ -97,14 +96,14 @@ namespace elmevio.odl_sql.engine.planner.common {
         }
 
         public override string ToString() {
-            return java.lang.ObjectImpl.jloToString(this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 
         }
 
         ///<summary>Creates a new object that is a copy of the current instance.</summary>
         ///<returns>A new object that is a copy of this instance.</returns>
         public new virtual object MemberwiseClone() {
-            return java.lang.ObjectImpl.clone(this);
+            return com.ms.vjsharp.lang.ObjectImpl.clone(this);
         }
     }
 }
