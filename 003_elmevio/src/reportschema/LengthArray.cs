@@ -1,8 +1,8 @@
+using java.lang;
 namespace elmevio.reportschema
 {
 
   using System;
-  using java.lang;
   using schema.runtime.datatypes;
   using schema.runtime.@internal.datatypes;
   using SchemaException = schema.runtime.err.SchemaException;

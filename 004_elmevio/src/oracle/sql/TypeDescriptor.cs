@@ -1,10 +1,10 @@
+using java.lang;
 namespace oracle.sql
 {
 using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.io;
-using java.lang;
 using java.sql;
 using oracle.jdbc;
 using oracle.jdbc.@internal;

@@ -1,10 +1,10 @@
+using java.lang;
 namespace elmevio.logic.intf.types
 {
     using System;
     using com.ms.vjsharp.cor;
     using com.ms.vjsharp.lang;
     using elmevio.reportschema.selAndPtrs;
-    using java.lang;
     using schema.runtime.datatypes;
     using schema.runtime.err;
     

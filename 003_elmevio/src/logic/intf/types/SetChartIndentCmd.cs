@@ -1,3 +1,4 @@
+using java.lang;
 namespace elmevio.logic.intf.types
 {
 	using System;
@@ -5,7 +6,6 @@ namespace elmevio.logic.intf.types
 	using com.ms.vjsharp.lang;
 	using elmevio.reportschema.@base;
 	using elmevio.reportschema.selAndPtrs;
-	using java.lang;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
 

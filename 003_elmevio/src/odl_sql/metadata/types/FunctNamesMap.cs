@@ -1,9 +1,9 @@
+using java.lang;
 namespace elmevio.odl_sql.metadata.types{
 using System;
 using com.ms.vjsharp.cor;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using java.lang;
 using java.util;
 
 /// <summary>

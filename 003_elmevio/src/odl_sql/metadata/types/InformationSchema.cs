@@ -1,9 +1,9 @@
+using java.lang;
 namespace elmevio.odl_sql.metadata.types{
 using System;
 using com.ms.vjsharp.cor;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using java.lang;
 
 /// <summary>
 /// Immutable schema record that joins the indexed tables, keys and functions. Setters return

@@ -1,7 +1,7 @@
+using java.lang;
 namespace elmevio.sybelia.intf.types
 {
 	using System;
-	using java.lang;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
 

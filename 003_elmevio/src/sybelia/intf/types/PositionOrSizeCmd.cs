@@ -1,9 +1,9 @@
+using java.lang;
 namespace elmevio.sybelia.intf.types
 {
 	using System;
 	using elmevio.reportschema.@base;
 	using elmevio.reportschema.document;
-	using java.lang;
 	using ocean.common;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;

@@ -1,8 +1,8 @@
+using java.lang;
 namespace elmevio.sybelia.intf.types
 {
 	using System;
 	using elmevio.renderschema;
-	using java.lang;
 	using ocean.common;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;

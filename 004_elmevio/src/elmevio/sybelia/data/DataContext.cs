@@ -1,3 +1,4 @@
+using java.lang;
 namespace elmevio.sybelia.data
 {
 	using System;
@@ -14,7 +15,6 @@ namespace elmevio.sybelia.data
 	using ocean.common;
 	using com.ms.vjsharp.cor;
 	using com.ms.vjsharp.lang;
-	using java.lang;
 	
 	/// <summary>DataContext is provider for table of data rows, their values and environment. </summary>
 	public partial class DataContext

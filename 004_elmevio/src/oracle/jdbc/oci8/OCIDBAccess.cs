@@ -1,9 +1,9 @@
+using java.lang;
 namespace oracle.jdbc.oci8
 {
 	using oracle.jdbc.dbaccess;
 	using oracle.jdbc.oracore;
 	using java.sql;
-	using java.lang;
 	using java.util;
 	using oracle.jdbc.driver;
 	using oracle.sql;

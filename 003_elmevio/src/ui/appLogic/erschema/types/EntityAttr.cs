@@ -1,3 +1,4 @@
+using java.lang;	
 namespace elmevio.ui.appLogic.erschema.types
 {
 	using System;
@@ -7,7 +8,6 @@ namespace elmevio.ui.appLogic.erschema.types
 	using schema.runtime.@internal.datatypes;
 	using ocean.common;
 	using schema.runtime.datatypes;
-	using java.lang;	
 	
 	#region --- EntityAttr (Immutable object) ---
 	

@@ -1,7 +1,7 @@
+using java.lang;
 namespace elmevio.ui.appLogic.erschema.types
 {
 	using System;
-    using java.lang;
 
 	using elmevio.odl.intf.types.datatypes;
 	using schema.runtime.@internal.datatypes;

@@ -1,10 +1,10 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
+using java.lang;
 
 namespace elmevio.ui.appLogic.mgrs.types
 {
-	using java.lang;
 	using schema.runtime.datatypes;
 	using vjcontainers;
 	

@@ -1,3 +1,4 @@
+using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 
@@ -5,7 +6,6 @@ namespace elmevio.ui.appLogic.mgrs.types
     using System;
     using com.ms.vjsharp.cor;
     using com.ms.vjsharp.lang;
-    using java.lang;
     using schema.runtime;
     using schema.runtime.datatypes;
     using schema.runtime.err;

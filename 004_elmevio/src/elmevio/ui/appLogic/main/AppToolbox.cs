@@ -1,8 +1,8 @@
+using java.lang;
 namespace elmevio.ui.appLogic.main {
     using System;
     using ocean.common;
     using ocean.@base;
-    using java.lang;
     using elmevio.ui.compLib.@base;
     using java.util;
     using elmevio.ui.appLogic.layouts;

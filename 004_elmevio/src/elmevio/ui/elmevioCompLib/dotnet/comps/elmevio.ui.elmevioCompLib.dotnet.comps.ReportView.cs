@@ -1,3 +1,4 @@
+using java.lang;
 namespace elmevio.ui.elmevioCompLib.dotnet.comps
 {
     using elmevio.logic.intf;
@@ -13,7 +14,6 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
     using elmevio.ui.elmevioCompLib.dotnet.image;
     using elmevio.ui.elmevioCompLib.dotnet.resources;
     using elmevio.ui.elmevioCompLib.types;
-    using java.lang;
     using zalvoza.ocean.sybelia;
     using ocean.common;
     using ocean.delegates;

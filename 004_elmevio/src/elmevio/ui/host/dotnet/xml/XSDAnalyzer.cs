@@ -1,8 +1,8 @@
+using java.lang;
 namespace elmevio.ui.host.dotnet.xml
 {
     using System;
     using System.Xml;
-    using java.lang;
     using ocean.common;
     using elmevio.odl.intf.types.erschema;
     using odl_xml.types;

@@ -1,8 +1,8 @@
+using java.lang;
 namespace elmevio.ui.host.resources.cursors.dotnet
 {
     using System;
     using System.Windows.Forms;
-    using java.lang;
 
     /// <summary>
     /// Loads Cursor0.cur to Cursor3.cur as embedded resources, resolved against the namespace of
