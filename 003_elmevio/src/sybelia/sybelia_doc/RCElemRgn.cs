@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.lang;

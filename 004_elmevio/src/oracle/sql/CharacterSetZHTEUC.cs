@@ -1,8 +1,6 @@
 using com.ms.vjsharp.cor;
-using com.ms.vjsharp.io;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
-using com.ms.win32;
 
 using System.Runtime.CompilerServices;
 namespace oracle.sql {

@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using java.sql;
 using java.lang;
 using java.util;

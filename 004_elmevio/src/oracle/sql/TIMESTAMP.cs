@@ -2,7 +2,6 @@ using com.ms.vjsharp.cor;
 using java.lang;
 using java.math;
 using java.sql;
-using java.text;
 using java.util;
 using Date = java.sql.Date;
 

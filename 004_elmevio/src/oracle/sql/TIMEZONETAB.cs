@@ -11,7 +11,6 @@ namespace oracle.sql
 	using java.math;
 	using java.sql;
 	using java.util;
-	using java.text;
 	using oracle.jdbc.driver;
 
 	/// <summary>

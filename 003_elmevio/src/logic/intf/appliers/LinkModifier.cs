@@ -1,7 +1,6 @@
 namespace elmevio.logic.intf.appliers
 {
 	using com.ms.vjsharp.cor;
-	using com.ms.vjsharp.io;
 	using com.ms.vjsharp.lang;
 	using com.ms.vjsharp.util;
 	using elmevio.reportschema;

@@ -1,13 +1,11 @@
 namespace elmevio.logic.intf.appliers {
     using System;
-    using com.ms.systemx.rsrc;
     using com.ms.vjsharp.lang;
     using com.ms.vjsharp.util;
     using java.io;
     using java.lang;
     using java.util;
     
-    using com.ms.vjsharp;
     /// <summary>
     /// Immutable three-way state: variant 0 is normal, 1 is retrieving, and 2 is an error carrying
     /// a non-null ODDLError. Neither the variant nor the value changes after construction.

@@ -1,12 +1,10 @@
 namespace elmevio.logic.intf.appliers {
-    using com.ms.systemx.rsrc;
     using com.ms.vjsharp.lang;
     using com.ms.vjsharp.util;
     using java.io;
     using java.lang;
     using java.util;
     
-    using com.ms.vjsharp;
     /// <summary>
     /// Immutable command holding one FullConfig, which create and setConfig require to be non-null.
     /// Changes produce new instances.

@@ -1,12 +1,10 @@
 namespace elmevio.logic.intf.appliers {
-    using com.ms.systemx.rsrc;
     using com.ms.vjsharp.lang;
     using com.ms.vjsharp.util;
     using java.io;
     using java.lang;
     using java.util;
     
-    using com.ms.vjsharp;
     /// <summary>
     /// Immutable command holding a DataReport, an FSPath and a SimpleDataDict. create and every
     /// setter require all three to be non-null.

@@ -1,7 +1,6 @@
 using System;
 using schema.runtime.err;
 using schema.runtime.datatypes;
-using com.ms.vjsharp;
 
 namespace elmevio.logic.intf.types
 {

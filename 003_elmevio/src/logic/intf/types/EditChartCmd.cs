@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.document;
 using elmevio.ufn.intf.types;

@@ -2,7 +2,6 @@ using System;
 using com.ms.vjsharp.lang;
 using java.lang;
 using com.ms.vjsharp.cor;
-using com.ms.vjsharp;
 using schema.runtime.err;
 using schema.runtime.datatypes;
 using schema.runtime.@internal.datatypes;

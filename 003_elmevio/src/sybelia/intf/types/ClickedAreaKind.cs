@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// Closed set of page areas: variant 0 is header, 1 is footer and 2 is main content. The

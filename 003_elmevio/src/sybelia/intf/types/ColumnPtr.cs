@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// Immutable pointer to a column: a content pointer, a position in that content, and a column

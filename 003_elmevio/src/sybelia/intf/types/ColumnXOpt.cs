@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// Optional horizontal position. Variant 0 holds a long boxed as java.lang.Long; variant 1 is

@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// Data display setting made of a kind (normal or for printing), a body (what is shown) and an

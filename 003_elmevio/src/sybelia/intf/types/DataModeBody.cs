@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// What a data view shows. Variant 0 carries LimitedTreeData. Variants 1 to 4 are show

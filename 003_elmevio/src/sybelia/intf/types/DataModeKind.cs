@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 namespace elmevio.sybelia.intf.types {
     /// <summary>
     /// Two-valued setting: variant 0 is normal and 1 is for printing. Instances come only from the

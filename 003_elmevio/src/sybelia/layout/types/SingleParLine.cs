@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using com.ms.vjsharp;
 
 using schema.runtime.datatypes;
 

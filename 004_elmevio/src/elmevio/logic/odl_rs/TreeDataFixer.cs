@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using System.Windows.Forms;
 using elmevio.odl.intf.types.datatypes;

@@ -2,7 +2,6 @@ namespace elmevio.odl_sql.metadata
 {
 	using System;
 	using com.ms.vjsharp.cor;
-	using Microsoft.VisualJSharp;
 	using ocean.common;
 	using elmevio.log.fact;
 	using elmevio.log.types;

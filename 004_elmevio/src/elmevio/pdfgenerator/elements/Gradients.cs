@@ -4,7 +4,6 @@ namespace elmevio.pdfgenerator.elements
 	using fonts = elmevio.pdfgenerator.fonts;
 	using references = elmevio.pdfgenerator.references;
 	using utils = elmevio.pdfgenerator.utils;
-	using com.ms.vjsharp;
 	public class Gradients
 	{
 		virtual public int addRefNumber(double xc, double yc, double wc, double hc)

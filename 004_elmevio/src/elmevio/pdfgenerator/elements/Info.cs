@@ -2,7 +2,6 @@ namespace elmevio.pdfgenerator.elements
 {
 	using references = elmevio.pdfgenerator.references;
 	using utils = elmevio.pdfgenerator.utils;
-	using com.ms.vjsharp;
 	public class Info
 	{
 		public static references.SimpleReference write(utils.RefNumberGenerator refNumGen, utils.TextFileWriter writer, utils.Encryptor encrOrNull)

@@ -3,7 +3,6 @@ namespace elmevio.pdfgenerator.elements
 	using fonts = elmevio.pdfgenerator.fonts;
 	using references = elmevio.pdfgenerator.references;
 	using utils = elmevio.pdfgenerator.utils;
-	using com.ms.vjsharp;
 	public class Page
 	{
 		public Page(utils.RefNumberGenerator refNumGen, double sizeX, double sizeY)

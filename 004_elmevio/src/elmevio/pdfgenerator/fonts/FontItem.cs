@@ -1,4 +1,3 @@
-using com.ms.lang;
 using com.ms.vjsharp.lang;
 using elmevio.pdfgenerator.fonts;
 

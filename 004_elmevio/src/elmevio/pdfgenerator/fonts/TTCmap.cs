@@ -1,4 +1,3 @@
-using com.ms.lang;
 using com.ms.vjsharp.lang;
 using java.lang;
 using elmevio.pdfgenerator.fonts;

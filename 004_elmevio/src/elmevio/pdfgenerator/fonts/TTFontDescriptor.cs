@@ -1,5 +1,4 @@
 using System;
-using com.ms.lang;
 using com.ms.vjsharp.lang;
 using java.lang;
 using elmevio.pdfgenerator.fonts;

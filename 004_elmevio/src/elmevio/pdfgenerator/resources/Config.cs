@@ -1,6 +1,4 @@
 using System;
-using javax.swing.plaf.multi;
-using java.awt.image;
 using java.io;
 
 

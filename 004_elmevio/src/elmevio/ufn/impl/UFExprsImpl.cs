@@ -1,4 +1,3 @@
-using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl.intf.types.erschema;
 using elmevio.ufn.impl;

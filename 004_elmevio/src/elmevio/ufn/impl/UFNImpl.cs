@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using com.ms.lang;
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;

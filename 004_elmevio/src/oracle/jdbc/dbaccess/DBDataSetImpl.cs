@@ -2,7 +2,6 @@ using System;
 using java.lang;
 using java.io;
 using java.util;
-using java.text;
 using java.sql;
 using javax.sql;
 using oracle.jdbc.driver;

@@ -1,4 +1,3 @@
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 

@@ -7,7 +7,6 @@ using oracle.jdbc.@internal;
 using oracle.sql;
 using java.io;
 using java.math;
-using java.text;
 using java.util;
 using OracleConnection = oracle.jdbc.driver.OracleConnection;
 

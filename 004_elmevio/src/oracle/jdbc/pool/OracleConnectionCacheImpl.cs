@@ -11,7 +11,6 @@ namespace oracle.jdbc.pool
 	using javax.naming;
 	using oracle.jdbc.xa.client;
 	using java.io;
-	using com.ms.vjsharp;
 	using com.ms.vjsharp.cor;
 	using com.ms.vjsharp.lang;
 

@@ -7,7 +7,6 @@ namespace oracle.jdbc.pool
 	using java.sql;
 	using javax.sql;
 	using System.Runtime.CompilerServices;
-	using com.ms.vjsharp;
 	using com.ms.vjsharp.cor;
 	/// <summary>
 	/// <P>OracleConnectionPoolDataSource is a factory for creating PooledConnection

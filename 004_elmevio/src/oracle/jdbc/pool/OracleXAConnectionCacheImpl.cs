@@ -7,7 +7,6 @@ namespace oracle.jdbc.pool
 	using javax.sql;
 	using oracle.jdbc.xa.client;
 	using System.Runtime.CompilerServices;
-	using com.ms.vjsharp;
 	using com.ms.vjsharp.cor;
 	using java.io;
 

@@ -10,7 +10,6 @@ using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
 using oracle.jdbc.util;
 using oracle.net.ns;
-using vjsharp;
 
 public partial class O3log : TTIfun
    {

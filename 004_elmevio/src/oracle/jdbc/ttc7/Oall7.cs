@@ -2,7 +2,6 @@ namespace oracle.jdbc.ttc7{
 using com.ms.vjsharp.cor;
 using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
-using vjsharp;
 
 public class Oall7 : TTIfun
    {

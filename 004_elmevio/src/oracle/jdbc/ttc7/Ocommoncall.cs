@@ -7,7 +7,6 @@ using oracle.jdbc;
 using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
 using oracle.net.ns;
-using vjsharp;
 
 namespace oracle.jdbc.ttc7
 {

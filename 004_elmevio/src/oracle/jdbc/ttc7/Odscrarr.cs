@@ -9,7 +9,6 @@ using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
 using oracle.jdbc.util;
 using oracle.net.ns;
-using vjsharp;
 
 namespace oracle.jdbc.ttc7
 {

@@ -2,8 +2,6 @@ namespace oracle.net.ano
 {
 	using System;
 	using System.Windows.Forms;
-	using com.ms.vjcollection;
-	using com.ms.lang;
 	using com.ms.vjsharp.cor;
 	using oracle.net.ns;
 	using System.IO;

@@ -1,4 +1,3 @@
-using com.ms.@internal.bind;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.lang;

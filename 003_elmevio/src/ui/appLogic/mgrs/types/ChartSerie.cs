@@ -6,7 +6,6 @@ using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable pair of an id and a non-null label. Setters return a new instance and leave this

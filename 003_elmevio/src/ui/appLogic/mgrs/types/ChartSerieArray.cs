@@ -6,7 +6,6 @@ using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable list of ChartSerie. Each change wraps the ObjectArray returned by the underlying

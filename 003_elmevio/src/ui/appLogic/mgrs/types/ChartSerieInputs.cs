@@ -6,7 +6,6 @@ using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable triple of the name input, the expression input and the fill input of a series.

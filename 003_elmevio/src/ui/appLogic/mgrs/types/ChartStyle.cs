@@ -6,7 +6,6 @@ using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable named chart description. Both the name and the ChartDesc must be non-null.

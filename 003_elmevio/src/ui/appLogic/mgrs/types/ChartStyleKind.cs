@@ -6,7 +6,6 @@ using java.lang;
 namespace elmevio.ui.appLogic.mgrs.types
 {
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Four style kinds by variant: 0 default, 1 classic, 2 turquoise, 3 forPrinting. The private

@@ -1,7 +1,5 @@
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using java.beans;
 using java.io;
 using java.lang;
 using java.lang.reflect;

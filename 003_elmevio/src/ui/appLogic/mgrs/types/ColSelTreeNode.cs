@@ -1,8 +1,6 @@
 using System;
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using java.beans;
 using java.io;
 using java.lang;
 using java.lang.reflect;

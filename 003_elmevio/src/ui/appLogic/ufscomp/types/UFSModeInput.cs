@@ -3,7 +3,6 @@ using schema.runtime.datatypes;
 using ocean.common;
 using schema.runtime.err;
 using static schema.runtime.err.SchemaException;
-using vjdotnetcorlib.Implementation;
 using java.lang;
 using java.util;
 

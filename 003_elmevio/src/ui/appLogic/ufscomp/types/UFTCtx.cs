@@ -3,7 +3,6 @@ using System;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using static schema.runtime.err.SchemaException;
-using vjdotnetcorlib.Implementation;
 using java.lang;
 using java.util;
 

@@ -2,7 +2,6 @@ namespace elmevio.ui.appLogic.ufscomp.types {
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using static schema.runtime.err.SchemaException;
-using vjdotnetcorlib.Implementation;
 using java.lang;
 using java.util;
 

@@ -1,4 +1,3 @@
-using com.ms.lang;
 using ocean.common;
 using elmevio.fileformat.types;
 using elmevio.fileformat.types.query;

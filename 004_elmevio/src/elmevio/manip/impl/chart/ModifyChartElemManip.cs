@@ -1,6 +1,5 @@
 using System;
 using ocean.common;
-using com.ms.lang;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.manip.impl.types;

@@ -1,4 +1,3 @@
-using com.ms.jlo;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 

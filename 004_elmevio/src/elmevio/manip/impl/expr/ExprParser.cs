@@ -3,7 +3,6 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.manip.impl.types;
 using elmevio.ufn.intf.types;
 using com.ms.vjsharp.lang;
-using com.ms.vjsharp.jsutil;
 using elmevio.manip.impl.expr.common;
 using elmevio.odl.intf.types.query;
 using ocean.common;

@@ -1,5 +1,4 @@
 using com.ms.vjsharp.lang;
-using com.ms.vjsharp.jsutil;
 using elmevio.odl.intf.types.query;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.types;

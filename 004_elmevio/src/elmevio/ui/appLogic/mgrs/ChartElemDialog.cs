@@ -1,6 +1,5 @@
 using System;
 
-using com.ms.vjsharp;
 using ocean.common;
 using ocean.models;
 using elmevio.reportschema.document;

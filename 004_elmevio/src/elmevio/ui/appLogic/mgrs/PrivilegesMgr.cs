@@ -1,5 +1,4 @@
 using System;
-using java;
 using elmevio.ui.framework;
 using elmevio.odl.intf.types.erschema;
 using elmevio.logic.intf.appliers;

@@ -1,6 +1,5 @@
 using System;
 using com.ms.vjsharp.util;
-using com.ms.vjsharp.awt;
 using com.ms.vjsharp.cor;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.@base.impl;

@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using elmevio.sybelia.chart.intf.types;
 using java.lang;
 using schema.runtime.@internal.datatypes;

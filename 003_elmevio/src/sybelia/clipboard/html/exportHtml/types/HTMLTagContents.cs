@@ -1,8 +1,6 @@
 using System;
 using java.lang;
 using com.ms.vjsharp.lang;
-using com.ms.vjsharp;
-using com.ms.vj.util;
 
 namespace elmevio.sybelia.clipboard.html.exportHtml.types
 {

@@ -1,7 +1,6 @@
 namespace elmevio.ui.appLogic.ctrls.exprcreator.types
 {
     using System;
-    using com.ms.vjsharp;
     using com.ms.vjsharp.cor;
     using com.ms.vjsharp.lang;
     using java.util;

@@ -1,6 +1,5 @@
 namespace elmevio.ui.appLogic.ctrls.exprcreator.types
 {
-    using com.ms.vjsharp;
     using com.ms.vjsharp.cor;
     using com.ms.vjsharp.lang;
     using java.lang;

@@ -1,6 +1,5 @@
 namespace elmevio.ui.appLogic.ctrls.exprcreator.types
 {
-    using com.ms.vjsharp;
     using com.ms.vjsharp.cor;
     using java.lang;
     using com.ms.vjsharp.lang;

@@ -1,9 +1,6 @@
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
-using com.ms.vjsharp.util.zip;
-using com.ms.vjsharp.io;
-using com.ms.vjsharp.net;
 
 using elmevio.reportschema.@base;
 using elmevio.manip.intf.types;

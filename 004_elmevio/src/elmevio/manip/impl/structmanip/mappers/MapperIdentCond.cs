@@ -1,4 +1,3 @@
-using com.ms.vjsharp;
 using elmevio.manip.impl.structmanip.intf;
 using elmevio.reportschema.document;
 

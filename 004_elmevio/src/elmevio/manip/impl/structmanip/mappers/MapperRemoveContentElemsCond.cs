@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using com.ms.win32;
-using com.ms.dll;
 using com.ms.com;
 
 using elmevio.reportschema.document;

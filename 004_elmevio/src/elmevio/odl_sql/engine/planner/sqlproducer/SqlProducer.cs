@@ -2,7 +2,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 {
 	using System;
 	using com.ms.vjsharp.cor;
-	using Microsoft.VisualJSharp;
 	using ocean.common;
 	using elmevio.odl.intf.types;
 	using elmevio.odl.intf.types.query;

@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using com.ms.vjsharp.lang;
 
 namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using com.ms.vjsharp;
 using com.ms.vjsharp.lang;
 
 using elmevio.reportschema.@base;

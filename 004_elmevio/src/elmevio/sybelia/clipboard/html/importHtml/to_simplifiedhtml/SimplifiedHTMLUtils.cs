@@ -4,7 +4,6 @@ using elmevio.sybelia.clipboard.html.importHtml.types;
 using elmevio.sybelia.clipboard.html.importHtml.helpers;
 using elmevio.reportschema.@base;
 using ocean.common;
-using com.ms.vjsharp;
 using com.ms.vjsharp.lang;
 using elmevio.convertschema;
 

@@ -1,5 +1,4 @@
 using com.ms.vjsharp.util;
-using com.ms.vjsharp.awt;
 using com.ms.vjsharp.cor;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.@base.impl;

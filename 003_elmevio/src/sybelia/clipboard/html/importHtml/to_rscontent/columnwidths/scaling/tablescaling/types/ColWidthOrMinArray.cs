@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using com.ms.vjsharp;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
-using com.ms.vjsharp.text;
 using com.ms.vjsharp.util;
 using java.lang;
 using ocean.common;
