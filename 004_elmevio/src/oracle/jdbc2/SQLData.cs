@@ -1,6 +1,5 @@
 using System;
 using java.awt;
-using java.awt.@event;
 using java.io;
 using java.lang;
 using java.lang.reflect;
@@ -10,7 +9,6 @@ using java.security;
 using java.sql;
 using java.util;
 using java.util.zip;
-using javax.swing.@event;
 namespace oracle.jdbc2
 {
 	

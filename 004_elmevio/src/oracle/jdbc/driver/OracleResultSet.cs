@@ -5,7 +5,6 @@ namespace oracle.jdbc.driver
 	using InputStream = java.io.InputStream;
 	using Reader = java.io.Reader;
 	using BigDecimal = java.math.BigDecimal;
-	using Array = java.sql.Array;
 	using Blob = java.sql.Blob;
 	using Clob = java.sql.Clob;
 	using Date = java.sql.Date;

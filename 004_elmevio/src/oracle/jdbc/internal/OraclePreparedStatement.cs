@@ -1,5 +1,4 @@
 using java.awt;
-using java.awt.@event;
 using java.io;
 using java.lang;
 using java.lang.reflect;
@@ -9,7 +8,6 @@ using java.security;
 using java.sql;
 using java.util;
 using java.util.zip;
-using javax.swing.@event;
 namespace oracle.jdbc.@internal
 {
 	

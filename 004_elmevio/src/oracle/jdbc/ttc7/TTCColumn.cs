@@ -1,8 +1,6 @@
 namespace oracle.jdbc.ttc7
 {
 	using System;
-	using RefObject = com.ms.vjsharp.cor.RefObject;
-	using RefSByte = com.ms.vjsharp.cor.RefSByte;
 	using OracleLog = oracle.jdbc.driver.OracleLog;
 	using StringBuffer = java.lang.StringBuffer;
 	

@@ -1,7 +1,5 @@
 namespace oracle.jdbc.ttc7
 {
-	using RefObject = com.ms.vjsharp.cor.RefObject;
-	using RefSByte = com.ms.vjsharp.cor.RefSByte;
 	using DBStatement = oracle.jdbc.dbaccess.DBStatement;
 	using DBError = oracle.jdbc.dbaccess.DBError;
 	

@@ -1,6 +1,5 @@
 namespace elmevio.odl_sql.engine.planner.types
 {
-	using AccessModifier = com.ms.vjsharp.cor.AccessModifier;
 	using JavaFlags      = com.ms.vjsharp.cor.JavaFlags;
 	using JavaInterfaces = com.ms.vjsharp.cor.JavaInterfaces;
 	using JavaThrownExceptions = com.ms.vjsharp.cor.JavaThrownExceptions;

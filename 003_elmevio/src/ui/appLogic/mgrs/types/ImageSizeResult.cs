@@ -6,7 +6,6 @@ using schema.runtime.err;
 using ocean.common;
 
 using elmevio.logic.intf.types;
-using Visitor = com.ms.vjsharp.cor.Visitor;
 using elmevio.ui.appLogic.mgrs.types;
 
 namespace elmevio.ui.appLogic.mgrs.types

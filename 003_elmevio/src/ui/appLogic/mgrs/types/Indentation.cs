@@ -5,7 +5,6 @@ using schema.runtime.err;
 
 using ocean.common;
 
-using Visitor = com.ms.vjsharp.cor.Visitor;
 using elmevio.ui.appLogic.mgrs.types;
 using elmevio.ui.appLogic.dialog.types;
 

@@ -5,7 +5,6 @@ using schema.runtime.err;
 
 using ocean.common;
 
-using Visitor = com.ms.vjsharp.cor.Visitor;
 using elmevio.ui.appLogic.mgrs.types;
 
 namespace elmevio.ui.appLogic.mgrs.types
