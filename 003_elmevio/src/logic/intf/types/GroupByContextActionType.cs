@@ -3,7 +3,6 @@ using com.ms.vjsharp.lang;
 using ocean.common;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using vjsharp.cor.util;
 
 namespace elmevio.logic.intf.types
 {

@@ -6,7 +6,6 @@ using elmevio.manip.intf.types;
 using ocean.common;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using vjsharp.cor.util;
 
 namespace elmevio.logic.intf.types
 {

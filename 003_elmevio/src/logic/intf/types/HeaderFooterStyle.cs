@@ -4,7 +4,6 @@ using ocean.common;
 using schema.runtime.datatypes;
 using schema.runtime.err;
 using elmevio.reportschema.@base;
-using vjsharp.cor.util;
 
 namespace elmevio.logic.intf.types
 {

@@ -1,4 +1,3 @@
-using Microsoft.VisualJ.Runtime;
 namespace elmevio.fileformat.mapper.helpers
 {
     /// <summary>
