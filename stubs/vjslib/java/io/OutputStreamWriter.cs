@@ -22,8 +22,8 @@ namespace java.io
 		private void encode(char[] cbuf, int off, int len, bool flush)
 		{
 			byte[] b = new byte[encoder.GetByteCount(cbuf, off, len, flush)];
-			int n = encoder.GetBytes(cbuf, off, len, b, 0, flush);
-			if (n > 0) @out.write((sbyte[])(object)b, 0, n);
+			encoder.GetBytes(cbuf, off, len, b, 0, flush);
+			if (b.Length > 0) @out.write(com.ms.vjsharp.lang.StringImpl.sbytes(b), 0, b.Length);
 		}
 
 		public override void write(char[] cbuf, int off, int len)

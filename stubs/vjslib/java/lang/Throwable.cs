@@ -17,6 +17,9 @@ namespace java.lang
 
 		public override string Message { get { string m = getMessage(); return m ?? base.Message; } }
 
+		/// <summary>J#'s Object.clone slot, which the project's exceptions override.</summary>
+		public new virtual object MemberwiseClone() { return base.MemberwiseClone(); }
+
 		public override string ToString() { return describe(this); }
 
 		public virtual void printStackTrace() { printStackTrace(java.lang.System.err); }

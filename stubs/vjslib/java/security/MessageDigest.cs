@@ -85,7 +85,7 @@ namespace java.security
 					case "SHA-512": h = Crypto.SHA512.Create(); break;
 					default: h = Crypto.SHA1.Create(); break;
 				}
-				using (h) return (sbyte[])(object)h.ComputeHash(input);
+				using (h) return com.ms.vjsharp.lang.StringImpl.sbytes(h.ComputeHash(input));
 			}
 		}
 	}

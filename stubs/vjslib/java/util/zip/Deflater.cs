@@ -40,7 +40,7 @@ namespace java.util.zip
 			if (!finishCalled) return 0;
 			if (output == null) output = zlib(input.ToArray());
 			int n = global::System.Math.Min(len, output.Length - outPos);
-			global::System.Array.Copy(output, outPos, b, off, n);
+			global::System.Buffer.BlockCopy(output, outPos, b, off, n);
 			outPos += n;
 			totalOut += n;
 			return n;

@@ -67,7 +67,13 @@ namespace java.util.zip
 			public override int Read(byte[] buffer, int offset, int count) { throw new global::System.NotSupportedException(); }
 			public override long Seek(long offset, global::System.IO.SeekOrigin origin) { throw new global::System.NotSupportedException(); }
 			public override void SetLength(long value) { throw new global::System.NotSupportedException(); }
-			public override void Write(byte[] buffer, int offset, int count) { @out.write((sbyte[])(object)buffer, offset, count); written += count; }
+			public override void Write(byte[] buffer, int offset, int count)
+			{
+				sbyte[] b = new sbyte[count];
+				global::System.Buffer.BlockCopy(buffer, offset, b, 0, count);
+				@out.write(b, 0, count);
+				written += count;
+			}
 		}
 	}
 }

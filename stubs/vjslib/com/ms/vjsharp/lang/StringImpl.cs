@@ -162,9 +162,17 @@ namespace com.ms.vjsharp.lang
 			for (int i = srcBegin; i < srcEnd; i++) dst[dstBegin++] = (sbyte)s[i];
 		}
 
-		public static sbyte[] getBytes(string s) { return (sbyte[])(object)Encoding.Default.GetBytes(nn(s)); }
+		public static sbyte[] getBytes(string s) { return sbytes(Encoding.Default.GetBytes(nn(s))); }
 
-		public static sbyte[] getBytes(string s, string enc) { return (sbyte[])(object)encoding(enc).GetBytes(nn(s)); }
+		public static sbyte[] getBytes(string s, string enc) { return sbytes(encoding(enc).GetBytes(nn(s))); }
+
+		/// <summary>A real sbyte[] copy of .NET bytes (a byte[] cast to sbyte[] would break Array.Copy into sbyte arrays).</summary>
+		internal static sbyte[] sbytes(byte[] b)
+		{
+			sbyte[] r = new sbyte[b.Length];
+			global::System.Buffer.BlockCopy(b, 0, r, 0, b.Length);
+			return r;
+		}
 
 		public static string createString() { return ""; }
 
