@@ -101,6 +101,22 @@ namespace java.io
 			return false;
 		}
 
+		/// <summary>Creates an empty file when none exists there; false when one does.</summary>
+		public virtual bool createNewFile()
+		{
+			try
+			{
+				using (new global::System.IO.FileStream(path, global::System.IO.FileMode.CreateNew, global::System.IO.FileAccess.Write)) { }
+				return true;
+			}
+			catch (global::System.IO.IOException e)
+			{
+				if (exists()) return false;
+				throw new IOException(e.Message);
+			}
+			catch (global::System.UnauthorizedAccessException e) { throw new IOException(e.Message); }
+		}
+
 		public virtual bool mkdir()
 		{
 			if (exists()) return false;

@@ -11,6 +11,9 @@ namespace com.ms.vjsharp.cor
 
 		public JavaThrownExceptions(string value) { this.value = value; }
 
+		/// <summary>The same record split into several strings.</summary>
+		public JavaThrownExceptions(string[] values) { this.value = values == null ? null : string.Concat(values); }
+
 		public string Value { get { return value; } }
 	}
 }
