@@ -15,7 +15,6 @@ namespace java.awt
 		public virtual int getRed() { return (value >> 16) & 0xff; }
 		public virtual int getGreen() { return (value >> 8) & 0xff; }
 		public virtual int getBlue() { return value & 0xff; }
-		public virtual int getRGB() { return value; }
 
 		public override bool Equals(object o) { Color c = o as Color; return c != null && c.value == value; }
 		public override int GetHashCode() { return value; }

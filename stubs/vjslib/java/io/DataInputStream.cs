@@ -67,7 +67,6 @@ namespace java.io
 		public char readChar() { return (char)readBig(@in, 2); }
 		public int readInt() { return (int)readBig(@in, 4); }
 		public long readLong() { return readBig(@in, 8); }
-		public float readFloat() { return global::System.BitConverter.ToSingle(global::System.BitConverter.GetBytes(readInt()), 0); }
 		public double readDouble() { return global::System.BitConverter.Int64BitsToDouble(readLong()); }
 		public string readUTF() { return readUTF(@in); }
 	}

@@ -54,11 +54,9 @@ namespace java.io
 			return path.Substring(0, i);
 		}
 
-		public virtual bool isAbsolute() { return IOPath.IsPathRooted(path) && (separatorChar == '/' || path.Length > 2 && path[1] == ':' || path.StartsWith(@"\\")); }
+		private bool isAbsolute() { return IOPath.IsPathRooted(path) && (separatorChar == '/' || path.Length > 2 && path[1] == ':' || path.StartsWith(@"\\")); }
 
 		public virtual string getAbsolutePath() { return isAbsolute() ? path : join(global::System.Environment.CurrentDirectory, path); }
-
-		public virtual File getAbsoluteFile() { return new File(getAbsolutePath()); }
 
 		public virtual string getCanonicalPath()
 		{
@@ -81,12 +79,6 @@ namespace java.io
 		{
 			try { return SFile.Exists(path) ? new global::System.IO.FileInfo(path).Length : 0L; }
 			catch (global::System.Exception) { return 0L; }
-		}
-
-		public virtual long lastModified()
-		{
-			if (!exists()) return 0L;
-			return (SFile.GetLastWriteTimeUtc(path) - new global::System.DateTime(1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc)).Ticks / 10000;
 		}
 
 		/// <summary>Deletes the file, or the directory when it is empty; false when that fails.</summary>
@@ -130,17 +122,6 @@ namespace java.io
 		{
 			if (exists()) return false;
 			try { SDirectory.CreateDirectory(path); return true; }
-			catch (global::System.Exception) { return false; }
-		}
-
-		public virtual bool renameTo(File dest)
-		{
-			try
-			{
-				if (SDirectory.Exists(path)) SDirectory.Move(path, dest.path);
-				else SFile.Move(path, dest.path);
-				return true;
-			}
 			catch (global::System.Exception) { return false; }
 		}
 

@@ -33,7 +33,6 @@ namespace java.io
 			if (pos < 0) throw new IOException("Negative seek offset");
 			stream.Position = pos;
 		}
-		public virtual long getFilePointer() { return stream.Position; }
 		public virtual long length() { return stream.Length; }
 		public virtual int skipBytes(int n)
 		{

@@ -26,15 +26,12 @@ namespace java.lang
 		/// <summary>Java rounding: floor(a + 0.5), so halves round up (-2.5 gives -2).</summary>
 		public static long round(double a) { return double.IsNaN(a) ? 0 : com.ms.vjsharp.util.Utilities.doubleToLong(global::System.Math.Floor(a + 0.5)); }
 		public static int round(float a) { return float.IsNaN(a) ? 0 : com.ms.vjsharp.util.Utilities.doubleToInt(global::System.Math.Floor(a + 0.5f)); }
-		public static double rint(double a) { return global::System.Math.Round(a, global::System.MidpointRounding.ToEven); }
 		public static double sqrt(double a) { return global::System.Math.Sqrt(a); }
 		public static double pow(double a, double b) { return global::System.Math.Pow(a, b); }
 		public static double exp(double a) { return global::System.Math.Exp(a); }
 		public static double log(double a) { return global::System.Math.Log(a); }
 		public static double sin(double a) { return global::System.Math.Sin(a); }
 		public static double cos(double a) { return global::System.Math.Cos(a); }
-		public static double tan(double a) { return global::System.Math.Tan(a); }
-		public static double atan(double a) { return global::System.Math.Atan(a); }
 		public static double atan2(double y, double x) { return global::System.Math.Atan2(y, x); }
 		public static double random() { lock (rnd) return rnd.NextDouble(); }
 	}

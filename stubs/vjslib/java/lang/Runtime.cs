@@ -47,10 +47,6 @@ namespace java.lang
 			catch (global::System.IO.IOException e) { throw new java.io.IOException(e.Message); }
 		}
 
-		public virtual long freeMemory() { return global::System.GC.GetTotalMemory(false); }
-
-		public virtual void gc() { global::System.GC.Collect(); }
-
 		private sealed class Child : Process
 		{
 			private readonly Diag.Process p;

@@ -57,10 +57,6 @@ namespace java.lang
 
 		public static string getProperty(string key, string def) { return getProperties().getProperty(key, def); }
 
-		public static string setProperty(string key, string value) { return (string)getProperties().put(key, value); }
-
-		public static int identityHashCode(object o) { return o == null ? 0 : global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
-
 		public static void exit(int status)
 		{
 			@out.flush();
@@ -68,6 +64,5 @@ namespace java.lang
 			global::System.Environment.Exit(status);
 		}
 
-		public static void gc() { global::System.GC.Collect(); }
 	}
 }

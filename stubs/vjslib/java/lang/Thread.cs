@@ -108,24 +108,6 @@ namespace java.lang
 
 		public int getPriority() { return priority; }
 
-		public void setDaemon(bool on)
-		{
-			if (isAlive()) throw new IllegalStateException();
-			daemon = on;
-		}
-
-		public bool isDaemon() { return daemon; }
-
-		public void interrupt() { global::System.Threading.Thread t = thread; if (t != null) t.Interrupt(); }
-
-		public void join()
-		{
-			global::System.Threading.Thread t = thread;
-			if (t == null) return;
-			try { t.Join(); }
-			catch (global::System.Threading.ThreadInterruptedException) { throw new InterruptedException(); }
-		}
-
 		/// <summary>Java's deprecated stop: aborts the thread where the platform allows it.</summary>
 		public void stop()
 		{

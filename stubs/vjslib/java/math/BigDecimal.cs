@@ -69,9 +69,7 @@ namespace java.math
 
 		public virtual int scale() { return scale_; }
 		public virtual int signum() { return unscaled.Sign; }
-		public virtual BigInteger unscaledValue() { return new BigInteger(unscaled); }
 		public virtual BigDecimal abs() { return unscaled.Sign < 0 ? new BigDecimal(-unscaled, scale_) : this; }
-		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
 
 		/// <summary>Value times 10^-n; scale max(scale + n, 0).</summary>
 		public virtual BigDecimal movePointLeft(int n) { return new BigDecimal(unscaled, scale_ + n); }
@@ -117,10 +115,6 @@ namespace java.math
 			x = a.unscaled * NBig.Pow(10, scale - a.scale_);
 			y = b.unscaled * NBig.Pow(10, scale - b.scale_);
 		}
-
-		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }
-		public virtual BigDecimal subtract(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x - y, s); }
-		public virtual BigDecimal multiply(BigDecimal val) { return new BigDecimal(unscaled * val.unscaled, scale_ + val.scale_); }
 
 		/// <summary>Compares the values, whatever the scales (2.0 equals 2.00 here, unlike Equals).</summary>
 		public virtual int compareTo(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return x.CompareTo(y); }

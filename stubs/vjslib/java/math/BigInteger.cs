@@ -51,17 +51,7 @@ namespace java.math
 			value = new NBig(le);
 		}
 
-		public static BigInteger valueOf(long val) { return new BigInteger(new NBig(val)); }
-
-		public virtual BigInteger add(BigInteger val) { return new BigInteger(value + val.value); }
-		public virtual BigInteger subtract(BigInteger val) { return new BigInteger(value - val.value); }
 		public virtual BigInteger multiply(BigInteger val) { return new BigInteger(value * val.value); }
-
-		public virtual BigInteger divide(BigInteger val)
-		{
-			if (val.value.IsZero) throw new java.lang.ArithmeticException("BigInteger divide by zero");
-			return new BigInteger(NBig.Divide(value, val.value));
-		}
 
 		public virtual BigInteger pow(int exponent)
 		{
@@ -70,7 +60,6 @@ namespace java.math
 		}
 
 		public virtual BigInteger abs() { return value.Sign < 0 ? new BigInteger(-value) : this; }
-		public virtual BigInteger negate() { return new BigInteger(-value); }
 		public virtual int signum() { return value.Sign; }
 		public virtual int compareTo(BigInteger val) { return value.CompareTo(val.value); }
 

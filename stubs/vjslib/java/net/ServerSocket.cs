@@ -20,8 +20,6 @@ namespace java.net
 			catch (Sockets.SocketException e) { throw new java.net.SocketException(e.Message); }
 		}
 
-		public virtual int getLocalPort() { return ((global::System.Net.IPEndPoint)listener.LocalEndpoint).Port; }
-
 		/// <summary>Waits for the next connection.</summary>
 		public virtual Socket accept()
 		{

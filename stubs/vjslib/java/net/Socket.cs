@@ -39,8 +39,6 @@ namespace java.net
 			catch (global::System.ObjectDisposedException) { throw new java.net.SocketException("Socket is closed"); }
 		}
 
-		public virtual bool getTcpNoDelay() { return client.NoDelay; }
-
 		public virtual void close() { client.Close(); }
 	}
 }

@@ -15,8 +15,6 @@ namespace java.util
 
 		public virtual bool isEmpty() { return size() == 0; }
 
-		public virtual bool containsValue(object value) { return values().contains(value); }
-
 		public override bool Equals(object o)
 		{
 			if (o == this) return true;

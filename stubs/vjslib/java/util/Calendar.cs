@@ -128,15 +128,5 @@ namespace java.util
 		}
 
 		public override int GetHashCode() { long t = getTimeInMillis(); return (int)(t ^ (long)((ulong)t >> 32)); }
-
-		public virtual object clone()
-		{
-			Calendar c = (Calendar)MemberwiseClone();
-			c.fields = (int[])fields.Clone();
-			c.isSet_ = (bool[])isSet_.Clone();
-			c.stamp = (int[])stamp.Clone();
-			c.zone = (TimeZone)zone.clone();
-			return c;
-		}
 	}
 }

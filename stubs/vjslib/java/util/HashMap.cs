@@ -37,7 +37,6 @@ namespace java.util
 		}
 
 		public override bool containsKey(object key) { return map.ContainsKey(k(key)); }
-		public override bool containsValue(object value) { foreach (object v in map.Values) if (AbstractCollection.eq(value, v)) return true; return false; }
 		public override int size() { return map.Count; }
 		public override void clear() { map.Clear(); }
 

@@ -47,7 +47,6 @@ namespace java.util
 
 		public virtual bool containsKey(object key) { lock (table) return table.ContainsKey(nn(key)); }
 		public virtual bool contains(object value) { nn(value); lock (table) foreach (object v in table.Values) if (value.Equals(v)) return true; return false; }
-		public virtual bool containsValue(object value) { return contains(value); }
 		public virtual void clear() { lock (table) table.Clear(); }
 
 		public virtual Set keySet() { return new AbstractSet.View(() => { lock (table) return new global::System.Collections.ArrayList(table.Keys); }, size, k => remove(k)); }

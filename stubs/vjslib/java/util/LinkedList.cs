@@ -10,7 +10,6 @@ namespace java.util
 		public LinkedList() { items = new SList(); }
 
 		public virtual void addFirst(object o) { lock (items) items.Insert(0, o); }
-		public virtual void addLast(object o) { lock (items) items.Add(o); }
 		public virtual object getFirst() { lock (items) { if (items.Count == 0) throw new NoSuchElementException(); return items[0]; } }
 		public virtual object getLast() { lock (items) { if (items.Count == 0) throw new NoSuchElementException(); return items[items.Count - 1]; } }
 		public virtual object removeFirst() { lock (items) { if (items.Count == 0) throw new NoSuchElementException(); object o = items[0]; items.RemoveAt(0); return o; } }

@@ -18,8 +18,6 @@ namespace java.util
 
 		public virtual string getProperty(string key, string defaultValue) { return getProperty(key) ?? defaultValue; }
 
-		public virtual object setProperty(string key, string value) { return put(key, value); }
-
 		/// <summary>The keys, the defaults' included.</summary>
 		public virtual Enumeration propertyNames()
 		{

@@ -25,6 +25,5 @@ namespace java.util
 			lock (rnd) return rnd.Next(n);
 		}
 
-		public virtual double nextDouble() { lock (rnd) return rnd.NextDouble(); }
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Visual J# runtime (vjslib): java.util.StringTokenizer, written from the project's callers.
 namespace java.util
 {
-	public class StringTokenizer : Enumeration
+	public class StringTokenizer
 	{
 		private readonly string str;
 		private readonly string delims;
@@ -40,15 +40,5 @@ namespace java.util
 			return str.Substring(start, pos - start);
 		}
 
-		public virtual int countTokens()
-		{
-			int n = 0, save = pos;
-			try { while (hasMoreTokens()) { nextToken(); n++; } }
-			finally { pos = save; }
-			return n;
-		}
-
-		public virtual bool hasMoreElements() { return hasMoreTokens(); }
-		public virtual object nextElement() { return nextToken(); }
 	}
 }

@@ -18,21 +18,21 @@ namespace java.util
 		public abstract bool inDaylightTime(Date date);
 		public abstract bool useDaylightTime();
 
-		public virtual object clone() { return MemberwiseClone(); }
+		internal TimeZone copy() { return (TimeZone)MemberwiseClone(); }
 
 		public static TimeZone getDefault()
 		{
 			lock (typeof(TimeZone))
 			{
 				if (defaultZone == null) defaultZone = new Zone(TimeZoneInfo.Local.Id, TimeZoneInfo.Local);
-				return (TimeZone)defaultZone.clone();
+				return defaultZone.copy();
 			}
 		}
 
 		/// <summary>Sets this runtime's default zone; null goes back to the machine's.</summary>
 		public static void setDefault(TimeZone zone)
 		{
-			lock (typeof(TimeZone)) defaultZone = zone == null ? null : (TimeZone)zone.clone();
+			lock (typeof(TimeZone)) defaultZone = zone == null ? null : zone.copy();
 		}
 
 		/// <summary>The zone of that ID: "GMT", a custom "GMT+hh:mm", or a platform ID; GMT when unknown.</summary>

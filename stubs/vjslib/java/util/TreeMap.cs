@@ -32,8 +32,6 @@ namespace java.util
 		public override int size() { return map.Count; }
 		public override void clear() { map.Clear(); }
 
-		public virtual object firstKey() { foreach (object key in map.Keys) return key; throw new NoSuchElementException(); }
-
 		public override Set keySet() { return new AbstractSet.View(() => map.Keys, () => map.Count, key => map.Remove(key)); }
 
 		public override Collection values() { return new Values(() => map.Values, () => map.Count); }

@@ -18,16 +18,13 @@ namespace java.util
 		}
 
 		public virtual void addElement(object o) { add(o); }
-		public virtual void insertElementAt(object o, int index) { add(index, o); }
 		public virtual object elementAt(int index) { lock (items) { if (index < 0 || index >= items.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " >= " + items.Count); return items[index]; } }
 		public virtual void setElementAt(object o, int index) { lock (items) { if (index < 0 || index >= items.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " >= " + items.Count); items[index] = o; } }
 		public virtual void removeElementAt(int index) { lock (items) { if (index < 0 || index >= items.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " >= " + items.Count); items.RemoveAt(index); } }
 		public virtual bool removeElement(object o) { return remove(o); }
 		public virtual void removeAllElements() { clear(); }
 		public virtual object firstElement() { lock (items) { if (items.Count == 0) throw new NoSuchElementException(); return items[0]; } }
-		public virtual object lastElement() { lock (items) { if (items.Count == 0) throw new NoSuchElementException(); return items[items.Count - 1]; } }
 		public virtual Enumeration elements() { lock (items) return new Snapshot(items, null); }
-		public virtual void copyInto(object[] anArray) { lock (items) items.CopyTo(anArray); }
 
 		/// <summary>Truncates, or grows with nulls up to newSize.</summary>
 		public virtual void setSize(int newSize)

@@ -17,8 +17,6 @@ namespace javax.naming
 		}
 
 		public virtual string getClassName() { return className; }
-		public virtual string getFactoryClassName() { return classFactory; }
-		public virtual string getFactoryClassLocation() { return classFactoryLocation; }
 
 		public virtual void add(RefAddr addr) { addrs.addElement(addr); }
 

@@ -13,8 +13,6 @@ namespace java.lang.reflect
 
 		public Class getType() { return Class.FromType(field.FieldType); }
 
-		public Class getDeclaringClass() { return Class.FromType(field.DeclaringType); }
-
 		public int getModifiers() { return Modifier.of(field); }
 
 		/// <summary>The field's value on obj (ignored when static); primitive values come boxed as .NET values.</summary>

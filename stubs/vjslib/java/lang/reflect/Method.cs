@@ -15,8 +15,6 @@ namespace java.lang.reflect
 
 		public Class getReturnType() { return Class.FromType(method.ReturnType); }
 
-		public Class getDeclaringClass() { return Class.FromType(method.DeclaringType); }
-
 		public int getModifiers() { return Modifier.of(method); }
 
 		/// <summary>Calls the method on obj (ignored when static); an exception it throws comes wrapped in InvocationTargetException.</summary>

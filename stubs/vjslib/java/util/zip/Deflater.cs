@@ -11,7 +11,6 @@ namespace java.util.zip
 		private byte[] output;
 		private int outPos;
 		private bool finishCalled;
-		private long totalIn, totalOut;
 
 		public Deflater() { }
 
@@ -22,10 +21,7 @@ namespace java.util.zip
 			if (off < 0 || len < 0 || off + len > b.Length) throw new java.lang.ArrayIndexOutOfBoundsException();
 			if (input == null) throw new java.lang.NullPointerException();
 			input.Write((byte[])(object)b, off, len);
-			totalIn += len;
 		}
-
-		public virtual bool needsInput() { return !finishCalled; }
 
 		public virtual void finish() { finishCalled = true; }
 
@@ -42,7 +38,6 @@ namespace java.util.zip
 			int n = global::System.Math.Min(len, output.Length - outPos);
 			global::System.Buffer.BlockCopy(output, outPos, b, off, n);
 			outPos += n;
-			totalOut += n;
 			return n;
 		}
 
@@ -67,9 +62,6 @@ namespace java.util.zip
 			return ms.ToArray();
 		}
 
-		public virtual int getTotalIn() { return (int)totalIn; }
-		public virtual int getTotalOut() { return (int)totalOut; }
-
 		public virtual void reset()
 		{
 			if (input == null) throw new java.lang.NullPointerException();
@@ -77,7 +69,6 @@ namespace java.util.zip
 			output = null;
 			outPos = 0;
 			finishCalled = false;
-			totalIn = totalOut = 0;
 		}
 
 		/// <summary>Frees the buffers; the deflater is unusable afterwards.</summary>

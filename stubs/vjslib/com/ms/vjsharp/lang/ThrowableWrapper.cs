@@ -8,6 +8,5 @@ namespace com.ms.vjsharp.lang
 
 		public ThrowableWrapper(global::System.Exception wrapped) : base(wrapped == null ? null : wrapped.Message) { this.wrapped = wrapped; }
 
-		public global::System.Exception getWrappedException() { return wrapped; }
 	}
 }
