@@ -39,6 +39,24 @@ public partial class CachedProcQueue : ProcDispatcher {
 		}
 
 		private readonly CachedProcQueue parent;
+
+		/// <summary>
+		/// Runs the listed procs outside the lock until the list is empty, then lets the next
+		/// post start a new worker.
+		/// </summary>
+		public virtual void run() {
+			while(true) {
+				Proc proc;
+				lock(parent.@lock) {
+					if(parent.list.empty()) {
+						parent.working = false;
+						return;
+					}
+					proc = parent.list.next();
+				}
+				proc.run();
+			}
+		}
 	}
 
 	/// <summary>

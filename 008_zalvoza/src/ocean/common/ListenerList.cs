@@ -11,7 +11,7 @@ namespace ocean.common
 		/// Shared by every instance so listnersCount tracks live registrations across the whole
 		/// program.
 		/// </summary>
-		private static readonly Monitor listnersLock;
+		private static readonly Monitor listnersLock = new Monitor();
 		private static int listnersCount;
 		private readonly LinkedList list;
 		private readonly Monitor @lock;

@@ -81,6 +81,30 @@ namespace ocean.common
 			{
 				this.this__outer = n;
 			}
+			/// <summary>
+			/// Takes the jobs one at a time and runs each holding the queue lock; the queue goes
+			/// idle when the list is empty.
+			/// </summary>
+			public virtual void run()
+			{
+				while (true)
+				{
+					Proc job;
+					lock (this.this__outer.@lock)
+					{
+						if (this.this__outer.rl.empty())
+						{
+							this.this__outer.active = false;
+							return;
+						}
+						job = this.this__outer.rl.get();
+					}
+					lock (this.this__outer.queueLock)
+					{
+						job.run();
+					}
+				}
+			}
 			[JavaFlags(4227076), JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 			public virtual object MemberwiseClone()
 			{

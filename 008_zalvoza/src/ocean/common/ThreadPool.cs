@@ -10,10 +10,10 @@ namespace ocean.common
 		private const bool DEBUG_ON = false;
 		private const long RECLAIM_DELAY = 3000;
 
-        private static readonly ThreadPool INSTANCE;
+        private static readonly ThreadPool INSTANCE = new ThreadPool("INSTANCE", Thread.NORM_PRIORITY);
 		private  Monitor lastIdLock;
 		private long lastId;
-        private static readonly ThreadPool LOW_PRIORITY;
+        private static readonly ThreadPool LOW_PRIORITY = new ThreadPool("LOW_PRIORITY", Thread.MIN_PRIORITY);
 
         private readonly String poolName;
 

@@ -99,6 +99,20 @@ namespace ocean.reflect
 			{
 				return this.method.getName();
 			}
+
+			/// <summary>
+			/// A failure of the call itself, or an exception thrown by the method, ends in Err.
+			/// </summary>
+			public virtual void invoke(object o, object[] args)
+			{
+				try {
+					this.method.invoke(o, args);
+				} catch (java.lang.IllegalAccessException e) {
+					throw Err.err(e);
+				} catch (java.lang.reflect.InvocationTargetException e) {
+					throw Err.err(e);
+				}
+			}
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace schema.valmetix {
     /// constructors. The no-converter overloads pass an empty ConverterCol.
     /// </summary>
     public class ValmeTix {
-        private static readonly XMLScan.Factory xmlScanFactory;
+        private static readonly XMLScan.Factory xmlScanFactory = Config.DEFAULT_XML_SCAN_FACTORY;
         
         [JavaThrownExceptions("1;schema/valmetix/common/XmlIOException;")]
         public static void writeXMLFile(SchemaTraverser obj, String fileName, Schema schema, String typeName) {

@@ -193,7 +193,7 @@ namespace schema.runtime.datatypes
 			return result;
 		}
 
-		public static readonly SchemaBinary ZERO;
+		public static readonly SchemaBinary ZERO = new SchemaBinary(new SByte[0], false);
 
 		private readonly SByte[] blobData;
 

@@ -16,7 +16,7 @@ namespace schema.runtime.types
     /// </summary>
     public class DictKey : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject
     {
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const System.String TYPE_NAME = "DictKey";
         private const int TYPE_HASH = -973238615;
         /// <summary>

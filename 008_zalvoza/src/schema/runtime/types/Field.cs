@@ -16,7 +16,7 @@ namespace schema.runtime.types
   /// </summary>
   public class Field : SchemaTraverser, ImmObject
   {
-    public static readonly Schema SCHEMA;
+    public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
     public const String TYPE_NAME = "Field";
     private const Int32 TYPE_HASH = 67875034;
 

@@ -15,8 +15,8 @@ namespace schema.runtime.types
   /// </summary>
   public class FieldArray : SchemaTraverser, ImmObject
   {
-    public static readonly FieldArray EMPTY;
-    public static readonly Schema SCHEMA;
+    public static readonly FieldArray EMPTY = new FieldArray();
+    public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
     public const String TYPE_NAME = "FieldArray";
     private readonly ObjectArray arr;
 

@@ -14,7 +14,7 @@ namespace schema.runtime.types
   /// </summary>
   public class FullType : SchemaTraverser, ImmObject
   {
-    public static readonly Schema SCHEMA;
+    public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
     public const String TYPE_NAME = "FullType";
     private const Int32 TYPE_HASH = 1395698313;
 

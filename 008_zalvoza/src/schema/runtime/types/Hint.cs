@@ -13,8 +13,7 @@ namespace schema.runtime.types
 public class Hint
     : SchemaTraverser, schema.runtime.datatypes.ImmObject
 {
-    public static readonly Schema
-        SCHEMA = RuntimeSchematool.loadSchema("Hint");
+    public static Schema SCHEMA { get { return RuntimeSchematool.loadSchema("Hint"); } }
 
     public const string TYPE_NAME = "Hint";
 

@@ -12,8 +12,7 @@ namespace schema.runtime.types
 public class HintArray
     : SchemaTraverser, schema.runtime.datatypes.ImmObject
 {
-    public static readonly Schema
-        SCHEMA = RuntimeSchematool.loadSchema("HintArray");
+    public static Schema SCHEMA { get { return RuntimeSchematool.loadSchema("HintArray"); } }
 
     public const string TYPE_NAME = "HintArray";
 

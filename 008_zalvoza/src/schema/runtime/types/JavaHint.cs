@@ -13,8 +13,7 @@ namespace schema.runtime.types
 public class JavaHint
     : SchemaTraverser, schema.runtime.datatypes.ImmObject
 {
-    public static readonly Schema
-        SCHEMA = RuntimeSchematool.loadSchema("JavaHint");
+    public static Schema SCHEMA { get { return RuntimeSchematool.loadSchema("JavaHint"); } }
 
     public const string TYPE_NAME = "JavaHint";
 

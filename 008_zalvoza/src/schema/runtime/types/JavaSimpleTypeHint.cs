@@ -10,7 +10,7 @@ namespace schema.runtime.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
   public class JavaSimpleTypeHint : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
 
-    public static readonly schema.runtime.types.Schema SCHEMA;
+    public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 
     public const string TYPE_NAME = "JavaSimpleTypeHint";
 
@@ -27,6 +27,14 @@ namespace schema.runtime.types {
     private static readonly JavaSimpleTypeHint CONST_STRING;
 
     private readonly int variant;
+
+    static JavaSimpleTypeHint() {
+      CONST_INT = new JavaSimpleTypeHint(0);
+      CONST_LONG = new JavaSimpleTypeHint(1);
+      CONST_DOUBLE = new JavaSimpleTypeHint(2);
+      CONST_BOOLEAN = new JavaSimpleTypeHint(3);
+      CONST_STRING = new JavaSimpleTypeHint(4);
+    }
 
     private JavaSimpleTypeHint(int variant) {
       this.variant = variant;

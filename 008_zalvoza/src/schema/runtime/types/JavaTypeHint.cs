@@ -10,7 +10,7 @@ namespace schema.runtime.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
   public class JavaTypeHint : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
 
-    public static readonly schema.runtime.types.Schema SCHEMA;
+    public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 
     public const string TYPE_NAME = "JavaTypeHint";
 

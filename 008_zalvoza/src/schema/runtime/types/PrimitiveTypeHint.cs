@@ -8,7 +8,7 @@ namespace schema.runtime.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class PrimitiveTypeHint : schema.runtime.accessors.traversers.SchemaTraverser , schema.runtime.datatypes.ImmObject
 	{
-		public static readonly  schema.runtime.types.Schema SCHEMA;
+		public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 		public const  string TYPE_NAME = "PrimitiveTypeHint";
 		private const int TYPE_HASH = 81825480;
 		/// <summary>
@@ -23,6 +23,10 @@ namespace schema.runtime.types {
 		/// <summary>
 		/// Only binary and immRef use this constructor, so their value is always null.
 		/// </summary>
+		static PrimitiveTypeHint() {
+			CONST_BINARY = new PrimitiveTypeHint(1);
+			CONST_IMMREF = new PrimitiveTypeHint(2);
+		}
 		private PrimitiveTypeHint(int variant) {
 			this.hash = 0;
 			this.variant = variant;

@@ -7,8 +7,8 @@ namespace schema.runtime.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SchemaDictBody : schema.runtime.accessors.traversers.SchemaTraverser , schema.runtime.datatypes.ImmObject
 	{
-		public static readonly  schema.runtime.types.SchemaDictBody EMPTY;
-		public static readonly  schema.runtime.types.Schema SCHEMA;
+		public static readonly  schema.runtime.types.SchemaDictBody EMPTY = new schema.runtime.types.SchemaDictBody();
+		public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 		public const  string TYPE_NAME = "SchemaDictBody";
 		private readonly  schema.runtime.@internal.datatypes.ObjectArray arr;
 		private SchemaDictBody(schema.runtime.@internal.datatypes.ObjectArray arr) {

@@ -18,7 +18,7 @@ namespace schema.runtime.types {
             schema.runtime.datatypes.ImmObject {
         
         
-        public static readonly schema.runtime.accessors.types.Schema SCHEMA;
+        public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         
         public const string TYPE_NAME = "SchemaDictBodyElem";
         
@@ -36,12 +36,12 @@ namespace schema.runtime.types {
         
         private readonly SchemaRef @ref;
         
-        private readonly schema.runtime.accessors.types.Schema schema;
+        private readonly schema.runtime.types.Schema schema;
         #region SchemaDictBodyElem(...)
         
         private SchemaDictBodyElem(
                     SchemaRef @ref, 
-                    schema.runtime.accessors.types.Schema schema)
+                    schema.runtime.types.Schema schema)
         {
             this.hash = 0;
             this.@ref = @ref;
@@ -54,7 +54,7 @@ namespace schema.runtime.types {
         /// Both fields are required. Null input fails through SchemaException.ensure, so a
         /// constructed element never holds null.
         /// </summary>
-        public static SchemaDictBodyElem create(SchemaRef @ref, schema.runtime.accessors.types.Schema schema)
+        public static SchemaDictBodyElem create(SchemaRef @ref, schema.runtime.types.Schema schema)
         {
             SchemaException.ensure((@ref != null));
             SchemaException.ensure((schema != null));
@@ -71,7 +71,7 @@ namespace schema.runtime.types {
         #endregion
         #region getSchema(...)
         
-        public virtual schema.runtime.accessors.types.Schema getSchema()
+        public virtual schema.runtime.types.Schema getSchema()
         {
             return this.schema;
         }
@@ -95,7 +95,7 @@ namespace schema.runtime.types {
         /// Returns a copy with the schema replaced and the current path kept. Null fails, as in
         /// create.
         /// </summary>
-        public virtual SchemaDictBodyElem setSchema(schema.runtime.accessors.types.Schema schema)
+        public virtual SchemaDictBodyElem setSchema(schema.runtime.types.Schema schema)
         {
             SchemaException.ensure((schema != null));
             return (new SchemaDictBodyElem(@ref, schema));
@@ -147,8 +147,8 @@ namespace schema.runtime.types {
 
         private static bool eqSchema(SchemaDictBodyElem o1, SchemaDictBodyElem o2)
         {
-            schema.runtime.accessors.types.Schema f1 = o1.getSchema();
-            schema.runtime.accessors.types.Schema f2 = o2.getSchema();
+            schema.runtime.types.Schema f1 = o1.getSchema();
+            schema.runtime.types.Schema f2 = o2.getSchema();
             return (f1 == null ?
                             f2 == null :
                             (f2 != null && f1.eq(f2)));
@@ -237,11 +237,11 @@ namespace schema.runtime.types {
             
             private SchemaRef.Constr refConstrOrNull;
             
-            private schema.runtime.accessors.types.Schema.Constr schemaConstrOrNull;
+            private schema.runtime.types.Schema.Constr schemaConstrOrNull;
             
             private SchemaRef refVal;
             
-            private schema.runtime.accessors.types.Schema schemaVal;
+            private schema.runtime.types.Schema schemaVal;
             #region Constr(...)
             
             public Constr()
@@ -353,7 +353,7 @@ namespace schema.runtime.types {
                         
                         case 1: 
                             
-                            this.outer.schemaConstrOrNull = global::schema.runtime.accessors.types.Schema.constructor();
+                            this.outer.schemaConstrOrNull = global::schema.runtime.types.Schema.constructor();
                             return (this.outer.schemaConstrOrNull.asUntyped());
                         
                         default: 

@@ -18,7 +18,7 @@ namespace schema.runtime.types {
             schema.runtime.datatypes.ImmObject {
         
         
-        public static readonly schema.runtime.accessors.types.Schema SCHEMA;
+        public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         
         public const string TYPE_NAME = "SchemaFieldValue";
         

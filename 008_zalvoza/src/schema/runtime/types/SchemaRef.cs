@@ -20,9 +20,9 @@ namespace schema.runtime.types {
             schema.runtime.datatypes.ImmObject {
         
         
-        public static readonly SchemaRef EMPTY;
+        public static readonly SchemaRef EMPTY = new SchemaRef();
         
-        public static readonly schema.runtime.accessors.types.Schema SCHEMA;
+        public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         
         public const string TYPE_NAME = "SchemaRef";
         

@@ -1,8 +1,8 @@
 namespace schema.runtime.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class SchemaStructValue : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
-        public static readonly SchemaStructValue EMPTY;
-        public static readonly Schema SCHEMA;
+        public static readonly SchemaStructValue EMPTY = new SchemaStructValue();
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "SchemaStructValue";
         readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         private SchemaStructValue(schema.runtime.@internal.datatypes.ObjectArray arr) {

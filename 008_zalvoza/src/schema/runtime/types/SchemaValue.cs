@@ -1,7 +1,7 @@
 namespace schema.runtime.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class SchemaValue : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "SchemaValue";
         const int TYPE_HASH = 648507440;
         /// <summary>

@@ -1,8 +1,8 @@
 namespace schema.runtime.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class SchemaValues : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
-        public static readonly SchemaValues EMPTY;
-        public static readonly Schema SCHEMA;
+        public static readonly SchemaValues EMPTY = new SchemaValues();
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "SchemaValues";
         readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         private SchemaValues(schema.runtime.@internal.datatypes.ObjectArray arr) {

@@ -22,7 +22,7 @@ namespace schema.runtime.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SchemaVariantValue : SchemaTraverser, ImmObject
 	{
-		public static readonly Schema SCHEMA;
+		public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 		public const String TYPE_NAME = "SchemaVariantValue";
 		private const int TYPE_HASH = 169539661;
 		private int hash;

@@ -28,7 +28,7 @@ namespace schema.runtime.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class Type : SchemaTraverser, ImmObject
 	{
-		public static readonly Schema SCHEMA;
+		public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
 		public const String TYPE_NAME = "Type";
 		private const int TYPE_HASH = 2622298;
 		private int hash;
@@ -44,6 +44,10 @@ namespace schema.runtime.types
 		/// </summary>
 		private readonly int variant;
 		private readonly Object value;
+		static Type()
+		{
+			CONST_PRIMITIVE = new Type(0);
+		}
 		private Type(int variant)
 		{
 			this.hash = 0;

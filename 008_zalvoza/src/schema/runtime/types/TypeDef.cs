@@ -13,7 +13,7 @@ namespace schema.runtime.types {
     using schema.runtime.err;
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class TypeDef : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
-        public static readonly schema.runtime.types.Schema SCHEMA;
+        public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "TypeDef";
         private const int TYPE_HASH = 811536971;
         private int hash;

@@ -12,9 +12,9 @@ namespace schema.runtime.types {
     using schema.runtime.@internal.datatypes;
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class TypeDefMap : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
-        public static readonly schema.runtime.types.TypeDefMap EMPTY;
+        public static readonly schema.runtime.types.TypeDefMap EMPTY = new schema.runtime.types.TypeDefMap();
         private const int TYPE_HASH = 127070993;
-        public static readonly schema.runtime.types.Schema SCHEMA;
+        public static schema.runtime.types.Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "TypeDefMap";
         private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
         private int hash;

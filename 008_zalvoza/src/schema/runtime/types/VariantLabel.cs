@@ -16,24 +16,10 @@ namespace schema.runtime.types
     public class VariantLabel : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject
     {
         /// <summary>
-        /// Filled in by the static constructor, so it is set before any member of this class is
-        /// first used.
+        /// The meta-schema, which describes this type.
         /// </summary>
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "VariantLabel";
-        static VariantLabel()
-        {
-            java.lang.Class c;
-            // An optional class-name prefix redirects the lookup to another package. The nested
-            // schema class is found by its "$Schema" binary name.
-            if (null != VariantLabel.__classForNamePrefix)
-                c = java.lang.Class.forName(VariantLabel.__classForNamePrefix + "VariantLabel$Schema");
-            else
-                c = java.lang.Class.forName("schema.runtime.types.VariantLabel$Schema");
-            // Any failure to find or instantiate the schema class surfaces here, during type
-            // initialization.
-            VariantLabel.SCHEMA = ((Schema)c.newInstance());
-        }
 
         private const int TYPE_HASH = 2057919887;
         /// <summary>

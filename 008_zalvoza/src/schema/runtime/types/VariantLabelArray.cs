@@ -21,17 +21,11 @@ namespace schema.runtime.types
         /// Shared empty instance. It is the starting point of every array constructor.
         /// </summary>
         public static readonly VariantLabelArray EMPTY;
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "VariantLabelArray";
         static VariantLabelArray()
         {
             VariantLabelArray.EMPTY = new VariantLabelArray(ObjectArray.ZERO);
-            java.lang.Class c;
-            if (null != VariantLabelArray.__classForNamePrefix)
-                c = java.lang.Class.forName(VariantLabelArray.__classForNamePrefix + "VariantLabelArray$Schema");
-            else
-                c = java.lang.Class.forName("schema.runtime.types.VariantLabelArray$Schema");
-            VariantLabelArray.SCHEMA = ((Schema)c.newInstance());
         }
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;

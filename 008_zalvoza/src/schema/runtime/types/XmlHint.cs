@@ -17,7 +17,7 @@ namespace schema.runtime.types {
     /// </summary>
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class XmlHint : SchemaTraverser, ImmObject {
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const String TYPE_NAME = "XmlHint";
         private const int TYPE_HASH = -281487586;
         /// <summary>
@@ -45,6 +45,13 @@ namespace schema.runtime.types {
         /// <summary>
         /// Used only for payload-free variants, which keeps value null for them.
         /// </summary>
+        static XmlHint() {
+            CONST_NOINLINE = new XmlHint(2);
+            CONST_INLINE = new XmlHint(3);
+            CONST_NOATTR = new XmlHint(4);
+            CONST_DEFAULTTYPEVALUE = new XmlHint(6);
+        }
+        
         private XmlHint(int variant) {
             this.hash = 0;
             this.variant = variant;

@@ -20,8 +20,8 @@ namespace schema.runtime.types {
         /// <summary>
         /// Shared empty list and the starting value of every builder.
         /// </summary>
-        public static readonly XmlHints EMPTY;
-        public static readonly Schema SCHEMA;
+        public static readonly XmlHints EMPTY = new XmlHints();
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const String TYPE_NAME = "XmlHints";
         private readonly ObjectArray arr;
         

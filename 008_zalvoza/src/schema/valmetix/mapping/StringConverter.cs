@@ -43,6 +43,48 @@ namespace schema.valmetix.mapping
 			}
 			return tmp;
 		}
+		/// <summary>
+		/// Reads the text form written by convertToString back as the value the hint names; null
+		/// when the text is no such value.
+		/// </summary>
+		public static  schema.runtime.accessors.types.SimpleVal tryConvertFromString(string data, schema.runtime.types.JavaSimpleTypeHint typeHint)
+		{
+			global::System.Globalization.CultureInfo culture = global::System.Globalization.CultureInfo.InvariantCulture;
+			global::System.Globalization.NumberStyles integer = global::System.Globalization.NumberStyles.AllowLeadingSign;
+			if (typeHint.isString())
+			{
+				return schema.runtime.accessors.types.SimpleVal.createString(data);
+			}
+			if (typeHint.isInt())
+			{
+				int i;
+				return int.TryParse(data, integer, culture, out i) ? schema.runtime.accessors.types.SimpleVal.createInt(i) : null;
+			}
+			if (typeHint.isLong())
+			{
+				long l;
+				return long.TryParse(data, integer, culture, out l) ? schema.runtime.accessors.types.SimpleVal.createLong(l) : null;
+			}
+			if (typeHint.isDouble())
+			{
+				double d;
+				return double.TryParse(data, global::System.Globalization.NumberStyles.Float, culture, out d) ? schema.runtime.accessors.types.SimpleVal.createDouble(d) : null;
+			}
+			if (typeHint.isBoolean())
+			{
+				if (data == TRUE)
+					return schema.runtime.accessors.types.SimpleVal.createBool(true);
+				if (data == FALSE)
+					return schema.runtime.accessors.types.SimpleVal.createBool(false);
+				return null;
+			}
+			throw ocean.common.Err.errM(typeHint);
+		}
+		static  StringConverter()
+		{
+			TRUE = "true";
+			FALSE = "false";
+		}
 		public  StringConverter()
 		{
 		}

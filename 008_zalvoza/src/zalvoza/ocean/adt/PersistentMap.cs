@@ -90,7 +90,7 @@ public class PersistentMap {
 
 
 
-  private static java.util.Comparator DEFAULT_COMPARATOR;
+  private static java.util.Comparator DEFAULT_COMPARATOR = new DefaultComparator();
 
   private readonly BalancedTree tree;
   private readonly java.util.Comparator comparator;

@@ -10,11 +10,8 @@ namespace zalvoza.ocean.common
 	/// </summary>
 	public sealed class Comparators
 	{
-		/// <summary>
-		/// These fields are never assigned in the shown code.
-		/// </summary>
-		public static readonly Comparator integerComparator;
-		public static readonly Comparator longComparator;
+		public static readonly Comparator integerComparator = new IntegerComparator();
+		public static readonly Comparator longComparator = new LongComparator();
 		
 		public class IntegerComparator : Comparator
 		{

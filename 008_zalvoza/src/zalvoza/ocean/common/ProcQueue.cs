@@ -48,6 +48,21 @@ namespace zalvoza.ocean.common
 			{
 				this.outer = outer;
 			}
+
+			public virtual void run()
+			{
+				while (true) {
+					Runnable r;
+					lock (outer.@lock) {
+						if (outer.rl.empty()) {
+							outer.active = false;
+							return;
+						}
+						r = outer.rl.get();
+					}
+					r.run();
+				}
+			}
 		}
 	}
 }

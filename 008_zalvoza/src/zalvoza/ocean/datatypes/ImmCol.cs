@@ -6,7 +6,6 @@ using java.lang;
 using java.io;
 using java.util;
 using zalvoza.ocean.common;
-using zalvoza.ocean.jcore;
 
 namespace zalvoza.ocean.datatypes
 {

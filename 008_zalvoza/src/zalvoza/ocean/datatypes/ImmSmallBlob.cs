@@ -1,8 +1,6 @@
 using System;
 
 using zalvoza.ocean.common;
-using zalvoza.ocean.parser;
-using zalvoza.ocean.exceptions;
 
 
 namespace zalvoza.ocean.datatypes {

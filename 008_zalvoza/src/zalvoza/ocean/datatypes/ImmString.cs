@@ -1,6 +1,4 @@
 using zalvoza.ocean.common;
-using zalvoza.ocean.parser;
-using zalvoza.ocean.exceptions;
 
 
 namespace zalvoza.ocean.datatypes {

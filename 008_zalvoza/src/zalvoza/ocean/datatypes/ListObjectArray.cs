@@ -1,5 +1,4 @@
 using zalvoza.ocean.common;
-using zalvoza.ocean.exceptions;
 
 
 namespace zalvoza.ocean.datatypes {

@@ -1,5 +1,3 @@
-using zalvoza.ocean.exceptions;
-using zalvoza.ocean.linker;
 
 
 namespace zalvoza.ocean.datatypes {

@@ -2,8 +2,6 @@ using System;
 
 using zalvoza.ocean.adt;
 using zalvoza.ocean.common;
-using zalvoza.ocean.parser;
-using zalvoza.ocean.exceptions;
 
 
 namespace zalvoza.ocean.datatypes {

@@ -1,6 +1,5 @@
 using System;
 using zalvoza.ocean.adt;
-using zalvoza.ocean.common.collections;
 using zalvoza.ocean.common;
 
 namespace zalvoza.ocean.datatypes {

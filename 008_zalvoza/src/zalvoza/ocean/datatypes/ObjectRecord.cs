@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using zalvoza.ocean.adt;
-using zalvoza.ocean.common.collections;
 using zalvoza.ocean.common;
 
 namespace zalvoza.ocean.datatypes {

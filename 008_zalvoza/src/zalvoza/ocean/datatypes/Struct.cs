@@ -30,5 +30,16 @@ namespace zalvoza.ocean.datatypes
 			}
 			return result;
 		}
+
+		/// <summary>
+		/// A shallow copy: the fields are shared with this instance.
+		/// </summary>
+		public virtual object Clone() {
+			return this.MemberwiseClone();
+		}
+
+		private StructType type;
+
+		private static readonly StructTypeCache recTypeCache = new StructTypeCache();
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using zalvoza.ocean.common;
-using zalvoza.ocean.common.collections;
 
 namespace zalvoza.ocean.datatypes {
 

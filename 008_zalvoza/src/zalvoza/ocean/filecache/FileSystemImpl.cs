@@ -56,6 +56,19 @@ public class FileSystemImpl : FileSystem {
 		return ret;
 	}
 
+	/// <summary>
+	/// Creates an empty file; false when it already exists or cannot be made.
+	/// </summary>
+	public bool create(Path f) {
+		try {
+			return file(f).createNewFile();
+		}
+		catch (IOException i) {
+			Err.info(i, "creating cache path " + f);
+			return false;
+		}
+	}
+
 	public bool mkdirs(Path f) {
 		return file(f).mkdirs();
 	}

@@ -9,10 +9,9 @@ namespace zalvoza.ocean.sybelia
 public class PntInt : zalvoza.ocean.common.ScmObj
 {/*:class*/
 /// <summary>
-/// Shared origin point; it is never assigned here, so it stays null unless set elsewhere, and
-/// RectInt(DimInt) passes it on.
+/// Shared origin point; RectInt(DimInt) passes it on.
 /// </summary>
-public static PntInt ZERO;
+public static PntInt ZERO = new PntInt(0, 0);
 
 public readonly int x;
 public readonly int y;

@@ -6,9 +6,9 @@ namespace zalvoza.ocean.sybelia
 public class RectInt : zalvoza.ocean.common.ScmObj
 {/*:class*/
 /// <summary>
-/// Never assigned here, so it stays null unless set elsewhere.
+/// The empty rectangle at the origin.
 /// </summary>
-public static readonly RectInt ZERO;
+public static readonly RectInt ZERO = new RectInt(0, 0, 0, 0);
 public readonly int x;
 public readonly int y;
 public readonly int w;
@@ -32,7 +32,7 @@ public RectInt(sybelia.PntInt p, sybelia.DimInt d)
 }
 
 /// <summary>
-/// Uses PntInt.ZERO as the location, so this throws if that field is still null.
+/// Uses PntInt.ZERO as the location.
 /// </summary>
 public RectInt(sybelia.DimInt d)
     : this(sybelia.PntInt.ZERO, d){

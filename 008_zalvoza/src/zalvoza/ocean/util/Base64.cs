@@ -73,6 +73,19 @@ public partial class Base64
             }
         }
 
+        private static  void  bin_to_base64(sbyte[] bin, char[] chars, int n)
+        {
+            // Every 3 bytes give 4 characters of 6 bits each; n is a multiple of 3.
+            for (int i = 0, j = 0; i < n; i += 3, j += 4)
+            {
+                int b = ((bin[i] & 0xff) << 16) | ((bin[i + 1] & 0xff) << 8) | (bin[i + 2] & 0xff);
+                chars[j] = Base64.enc[(b >> 18) & 63];
+                chars[j + 1] = Base64.enc[(b >> 12) & 63];
+                chars[j + 2] = Base64.enc[(b >> 6) & 63];
+                chars[j + 3] = Base64.enc[b & 63];
+            }
+        }
+
         private static void write(Writer out_, char[] chars, int len) 
            
         {
@@ -211,6 +224,18 @@ public partial class Base64
             }
         }
 
+        private  void  base64_to_bin()
+        {
+            // Every 4 six-bit values give 3 bytes; nChars is a multiple of 4.
+            for (int i = 0, j = 0; i < nChars; i += 4, j += 3)
+            {
+                int b = (chars[i] << 18) | (chars[i + 1] << 12) | (chars[i + 2] << 6) | chars[i + 3];
+                this.bin[j] = unchecked((sbyte)(b >> 16));
+                this.bin[j + 1] = unchecked((sbyte)(b >> 8));
+                this.bin[j + 2] = unchecked((sbyte)b);
+            }
+        }
+
         public virtual void close() 
            
         {
@@ -225,6 +250,20 @@ public partial class Base64
             out_.close();
             closed = true;
         }
+    }
+
+    static Base64()
+    {
+        LINE_LEN = 76;
+        BUF_SIZE = 19;
+        enc = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/".ToCharArray();
+        dec = new sbyte[129];
+        for (int i = 0; i < dec.Length; i++)
+            dec[i] = -1;
+        for (int i = 0; i < enc.Length; i++)
+            dec[enc[i]] = (sbyte)i;
+        // Padding decodes as zero bits; writeChar counts it to drop the extra bytes.
+        dec['='] = 0;
     }
 
     private static int LINE_LEN;

@@ -3,6 +3,9 @@ using System;
 using zalvoza.ocean.common;
 
 using ocean.common;
+using ClosableSem = zalvoza.ocean.common.ClosableSem;
+using Monitor = zalvoza.ocean.common.Monitor;
+using Err = zalvoza.ocean.common.Err;
 
 namespace zalvoza.ocean.util
 {

@@ -33,10 +33,7 @@ public class MD5 {
 	}
 
 	private readonly sbyte[] digest;
-	/// <summary>
-	/// Never assigned here, so getMD5 relies on it being set before first use.
-	/// </summary>
-	private static Algorithm algorithm;
+	private static Algorithm algorithm = new Algorithm();
 
 	private class Algorithm {
 		private readonly MessageDigest md5;

@@ -3,7 +3,7 @@ using zalvoza.ocean.common;
 namespace zalvoza.ocean.util {
 
 public class ProgressWizard {
-	private static int UPDATE_INTERVAL; //ms
+	private static int UPDATE_INTERVAL = 100; //ms
 
 	public ProgressWizard(SimpleTrackable trackable, long halfTime) {
 		this.trackable = trackable;

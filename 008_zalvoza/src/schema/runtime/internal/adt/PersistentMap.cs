@@ -106,7 +106,7 @@ namespace schema.runtime.@internal.adt
 			}
 		}
 
-		private static Comparator DEFAULT_COMPARATOR;
+		private static Comparator DEFAULT_COMPARATOR = new DefaultComparator();
 
 		private readonly BalancedTree tree;
 

@@ -268,7 +268,7 @@ namespace schema.runtime.@internal.datatypes
 			return result;
 		}
 
-		public static readonly ListObjectArray ZERO;
+		public static readonly ListObjectArray ZERO = new ListObjectArray();
 
 		private object[] arr;
 

@@ -13,7 +13,7 @@ namespace schema.runtime.@internal.datatypes
     {
         private PersistentArray arr;
 
-        public static readonly ObjectArray ZERO;
+        public static readonly ObjectArray ZERO = new ObjectArray();
 
         /// <summary>
         /// Cached hash, where 0 means not yet computed. This is why GetHashCode never stores 0.

@@ -42,8 +42,19 @@ namespace schema.runtime.@internal.datatypes
             }
         }
 
-        private static Comparator STR_CMP;
-        public static readonly ObjectRecord ZERO;
+        /// <summary>
+        /// Orders the string keys as Java's String.compareTo does.
+        /// </summary>
+        private sealed class StrComparator : Comparator
+        {
+            public int compare(Object o1, Object o2)
+            {
+                return com.ms.vjsharp.lang.StringImpl.compareTo((string)o1, (string)o2);
+            }
+        }
+
+        private static Comparator STR_CMP = new StrComparator();
+        public static readonly ObjectRecord ZERO = new ObjectRecord();
 
         private readonly PersistentMap map;
 
