@@ -4,7 +4,6 @@ using System;
 using System.Diagnostics;
 using com.ms.vjsharp.lang;
 using java.awt;
-using java.awt.image;
 using java.util;
 
 namespace ocean.common

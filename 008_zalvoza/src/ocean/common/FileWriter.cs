@@ -1,4 +1,3 @@
-using com.ms.vjsharp.io;
 using com.ms.vjsharp.lang;
 using java.io;
 

@@ -56,6 +56,20 @@ namespace ocean.common
 			this.buf[this.n] = c;
 			this.n = newSize;
 		}
+		/// <summary>
+		/// Doubles the buffer until it holds size chars, keeping the first n.
+		/// </summary>
+		private void grow(int size)
+		{
+			if (size <= this.buf.Length)
+				return;
+			int newLength = this.buf.Length;
+			while (newLength < size)
+				newLength *= 2;
+			char[] newBuf = new char[newLength];
+			global::System.Array.Copy(this.buf, newBuf, this.n);
+			this.buf = newBuf;
+		}
 		[JavaFlags(4227076), JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{

@@ -42,6 +42,21 @@ namespace ocean.common
 		/// Tries idle workers first, yields once so a worker about to go idle can register, then
 		/// tries again; only after that is a new worker created.
 		/// </summary>
+		/// <summary>
+		/// The worker's body: runs its first job, then each job handed to it while idle, and ends
+		/// when goIlde gives none.
+		/// </summary>
+		private void myThreadProc(MyThread thread)
+		{
+			while (true)
+			{
+				Runnable job = thread.goIlde();
+				if (job == null)
+					return;
+				job.run();
+			}
+		}
+
 		private void startThread(Runnable r)
 		{
 			while(true)

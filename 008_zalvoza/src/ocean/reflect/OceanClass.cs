@@ -26,6 +26,19 @@ namespace ocean.reflect
 		}
 
 
+		/// <summary>
+		/// Null when no class has that name.
+		/// </summary>
+		public static OceanClass tryCreate( string className )
+		{
+			try {
+				return new OceanClass( java.lang.Class.forName( className ) );
+			} catch (java.lang.ClassNotFoundException) {
+				return null;
+			}
+		}
+
+
 		public virtual string getName()
 		{
 			lock (@lock) {

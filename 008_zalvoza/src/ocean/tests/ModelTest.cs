@@ -76,6 +76,13 @@ namespace ocean.tests
 		}
 
 
+		private static void test(ModelTest test)
+		{
+			test.createTest().run();
+			test.dispose();
+		}
+
+
 		public static void main(string[] args)
 		{
 			runTest();
@@ -103,6 +110,16 @@ namespace ocean.tests
 			public TestRunnable( ModelTest owner )
 			{
 				this.owner = owner;
+			}
+
+			/// <summary>
+			/// Sets a value, another one, then the same one again.
+			/// </summary>
+			public virtual void run()
+			{
+				this.owner.updateModel("one");
+				this.owner.updateModel("two");
+				this.owner.updateModel("two");
 			}
 		}
 

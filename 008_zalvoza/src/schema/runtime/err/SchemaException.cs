@@ -3,7 +3,6 @@ using zalvoza.ocean.common;
 using System;
 using ocean.common;
 using java.awt;
-using java.awt.image;
 using java.util;
 using com.ms.vjsharp.lang;
 

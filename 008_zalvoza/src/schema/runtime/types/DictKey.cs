@@ -2,7 +2,6 @@ namespace schema.runtime.types
 {
     using System;
     using com.ms.vjsharp.lang;
-    using java.lang;
     using schema.runtime;
     using schema.runtime.accessors.constructors;
     using schema.runtime.accessors.traversers;
@@ -88,7 +87,7 @@ namespace schema.runtime.types
 
         public override System.String ToString()
         {
-            StringBuffer sb = new StringBuffer();
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
             sb.append("{");
             sb.append("name=");
             sb.append(this.getName());

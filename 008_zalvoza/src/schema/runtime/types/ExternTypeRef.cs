@@ -2,7 +2,6 @@ namespace schema.runtime.types
 {
     using System;
     using com.ms.vjsharp.lang;
-    using java.lang;
     using schema.runtime;
     using schema.runtime.accessors.constructors;
     using schema.runtime.accessors.traversers;
@@ -120,7 +119,7 @@ namespace schema.runtime.types
         
         public override System.String ToString()
         {
-            StringBuffer sb = new StringBuffer();
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
             sb.append("{");
             sb.append("SchemaRef=");
             sb.append((System.Object) this.getSchemaRef());

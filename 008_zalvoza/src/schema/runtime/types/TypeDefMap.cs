@@ -2,7 +2,6 @@ namespace schema.runtime.types {
     using com.ms.@com;
     using com.ms.vjsharp;
     using com.ms.vjsharp.lang;
-    using com.ms.win32;
     using java.io;
     using java.lang;
     using java.util;

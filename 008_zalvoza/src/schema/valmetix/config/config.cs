@@ -3,7 +3,6 @@ using System;
 using java.io;
 using com.ms.vjsharp.lang;
 using java.awt;
-using java.awt.image;
 using java.util;
 using schema.valmetix.xmlscan.intf;
 using schema.valmetix.xmlscan.impl;

@@ -83,6 +83,16 @@ public partial class RandomAccessArrayReader
     }
   }
 
+  /// <summary>
+  /// Caller must hold lock_. Two bytes, high byte first, as in the font tables read here.
+  /// </summary>
+  private char readCharInner()
+  {
+    int hi = readByte();
+    int lo = readByte();
+    return (char)((hi << 8) | lo);
+  }
+
   public virtual char readChar()
   {
     lock (lock_)

@@ -47,6 +47,21 @@ namespace zalvoza.ocean.common
         /// Reuses an idle worker if one exists. A worker that refuses the job is dead, so the loop
         /// just tries the next one.
         /// </summary>
+        /// <summary>
+        /// The worker's body: runs its first job, then each job handed to it while idle, and ends
+        /// when goIlde gives none.
+        /// </summary>
+        private void myThreadProc(MyThread thread)
+        {
+            while (true)
+            {
+                Runnable job = thread.goIlde();
+                if (job == null)
+                    return;
+                job.run();
+            }
+        }
+
         private void startThread(Runnable r)
         {
             MyThread t;

@@ -33,6 +33,15 @@ namespace zalvoza.ocean.datatypes
             this.blob = null;
         }
 
+        /// <summary>
+        /// The file name without its extension: "report.grs" gives "report".
+        /// </summary>
+        private static string convertFilenameToName(string filename)
+        {
+            int dot = filename.LastIndexOf('.');
+            return dot > 0 ? filename.Substring(0, dot) : filename;
+        }
+
         public virtual string getName()
         {
             return name;

@@ -20,5 +20,41 @@ public class ImmConverter
 	{
         methodCache = new HashMap();
 	}
+
+	/// <summary>
+	/// Builds an instance of cls through its static fromImm(ImmObj), as UndoDoc has.
+	/// </summary>
+	public virtual object fromImm(Class cls, ImmObj obj)
+	{
+		java.lang.reflect.Method m;
+		lock (methodCache)
+		{
+			m = (java.lang.reflect.Method)methodCache.get(cls);
+			if (m == null)
+			{
+				try
+				{
+					m = cls.getMethod("fromImm", new Class[] { Class.FromType(typeof(ImmObj)) });
+				}
+				catch (NoSuchMethodException e)
+				{
+					throw Err.err(e);
+				}
+				methodCache.put(cls, m);
+			}
+		}
+		try
+		{
+			return m.invoke(null, new object[] { obj });
+		}
+		catch (IllegalAccessException e)
+		{
+			throw Err.err(e);
+		}
+		catch (java.lang.reflect.InvocationTargetException e)
+		{
+			throw Err.err(e);
+		}
+	}
 }
 }

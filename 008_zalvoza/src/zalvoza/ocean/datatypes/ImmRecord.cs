@@ -7,6 +7,7 @@ using java.io;
 using java.util;
 using zalvoza.ocean.adt;
 using zalvoza.ocean.common;
+using Comparator = java.util.Comparator;
 
 namespace zalvoza.ocean.datatypes
 {

@@ -13,6 +13,9 @@ namespace zalvoza.ocean.datatypes
 				this.rec = rec;
 				this.old = old;
 			}
+			private readonly MutRecord mut;
+			private readonly Struct rec;
+			private readonly Struct old;
 			public virtual void commit() {
 				// Push differences between rec and old to the mutrecord.
 
@@ -100,5 +103,17 @@ namespace zalvoza.ocean.datatypes
 		private LValue getMutField(java.lang.reflect.Field f) {
 			return new MutField(this, f);
 		}
+
+		/// <summary>
+		/// Each public mut_x field gets the LValue of its field x.
+		/// </summary>
+		private void initMuts() {
+			StructType.MutField[] muts = this.getType().mutFields;
+			for (int i = 0; i < muts.Length; i++) {
+				StructUtils.safeSet(this, muts[i].mutf, getMutField(muts[i].immf));
+			}
+		}
+
+		private Mut mut;
 	}
 }

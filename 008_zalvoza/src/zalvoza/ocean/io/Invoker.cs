@@ -43,6 +43,22 @@ private static java.lang.reflect.Method findMethodFully(java.lang.Class cls, Str
 }
 
 /**
+     * Invoke the method named by the message on obj, with the message's arguments.
+     * An exception thrown by the method comes out as InvocationTargetException.
+     */
+public virtual void invoke(System.Object obj, InvokeMsg msg)
+    {
+    java.lang.reflect.Method m = getMethod(msg.method);
+    try
+        {
+        m.invoke(obj, msg.createArgsForParams(m.getParameterTypes()));
+    } catch (java.lang.IllegalAccessException e)
+        {
+        throw zalvoza.ocean.common.Err.err(e);
+    }
+}
+
+/**
      * Find a method by name.
      * @param name method name
      * @return the method with the given name found in the class.

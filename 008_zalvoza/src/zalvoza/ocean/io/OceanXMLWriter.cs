@@ -141,7 +141,7 @@ public class OceanXMLWriter {
 
   /// <exception cref="java.io.IOException" />
   private void writeFloat(zalvoza.ocean.datatypes.ImmFloat i) {
-    out_renamed.write("" + java.lang.String.valueOf(i.asDouble()));
+    out_renamed.write("" + java.lang.Double.toString(i.asDouble()));
   }
 
   /// <exception cref="java.io.IOException" />

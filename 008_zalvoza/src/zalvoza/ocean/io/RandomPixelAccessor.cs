@@ -2,7 +2,6 @@ using zalvoza.ocean.common;
 using zalvoza.ocean.sybelia;
 using System.Drawing;
 using System.IO;
-using java.awt.image;
 using java.io;
 using java.util;
 

@@ -1,8 +1,6 @@
-using com.ms.vjsharp.net;
 using java.awt;
 using java.net;
 using java.io;
-using java.awt.image;
 
 namespace zalvoza.ocean.net {
 public class SocketUtils

@@ -1,5 +1,6 @@
 using java.util;
 using ocean.common;
+using LinkedList = ocean.common.LinkedList;
 
 namespace schema.valmetix.xmlscan.util {
         /// <summary>

@@ -244,6 +244,21 @@ namespace schema.valmetix.xmlscan.util {
                         this.poolName = name;
                         this.priority = priority;
                 }
+                /// <summary>
+                /// The worker's body: runs its first job, then each job handed to it while idle, and ends
+                /// when goIlde gives none.
+                /// </summary>
+                private void myThreadProc(MyThread thread)
+                {
+                        while (true)
+                        {
+                                Runnable job = thread.goIlde();
+                                if (job == null)
+                                        return;
+                                job.run();
+                        }
+                }
+
                 private void startThread(Runnable r) {
                         MyThread myThread;
                         // Tries idle workers until one accepts the job; those found dead are
