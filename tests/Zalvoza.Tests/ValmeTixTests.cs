@@ -22,22 +22,34 @@ namespace Zalvoza.Tests
 		{
 			Schema meta = MetaSchemaMetaSchema.SCHEMA;
 			HintArray hints = HintArray.EMPTY
-				.add(Hint.createXml(XmlHint.createRename("extra")))
+				.add(Hint.createXml(XmlHint.createRename("zażółć")))
 				.add(Hint.createXml(XmlHint.createDefaultValue(SchemaValue.mkVariant("one", SchemaValue.createSimple("1")))));
 			TypeDef extra = TypeDef.create("Extra", Type.mkExtern(new SchemaRef().add("other"), null, "Other"), hints, "extraField");
 			return meta.setTypeDefs(meta.getTypeDefs().put(extra));
 		}
 
+		/// <summary>
+		/// Through a file, as the product's documents go.
+		/// </summary>
 		[Fact]
-		public void SchemaValueRoundTripsThroughXml()
+		public void SchemaValueRoundTripsThroughXmlFile()
 		{
 			Schema value = sampleSchema();
-			string xml = ValmeTix.writeXML(value, MetaSchemaMetaSchema.SCHEMA, "Schema");
-			Assert.StartsWith("<Schema name=\"MetaSchema\"", xml);
+			string file = System.IO.Path.GetTempFileName();
+			Schema read;
+			try
+			{
+				ValmeTix.writeXMLFile(value, file, MetaSchemaMetaSchema.SCHEMA, "Schema");
+				Assert.Contains("<Schema name=\"MetaSchema\">", System.IO.File.ReadAllText(file));
 
-			Schema.Constr constr = Schema.constructor();
-			ValmeTix.readXMLString(xml, MetaSchemaMetaSchema.SCHEMA, "Schema", constr.asUntyped());
-			Schema read = constr.dispose();
+				Schema.Constr constr = Schema.constructor();
+				ValmeTix.readXMLFile(file, MetaSchemaMetaSchema.SCHEMA, "Schema", constr.asUntyped());
+				read = constr.dispose();
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+			}
 
 			Assert.True(value.eq(read));
 			TypeDef extra = read.getTypeDefs().tryGet("Extra");
