@@ -61,7 +61,7 @@ namespace ocean.common
 			{
 			}
 			[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(4227076)]
-			public new virtual object MemberwiseClone()
+			public override object MemberwiseClone()
 			{
 				com.ms.vjsharp.lang.ObjectImpl.clone(this);
 				object result = base.MemberwiseClone();
