@@ -233,7 +233,7 @@ public class PersistentArray {
 
       // In find mode, a node with exactly index entries to its left is the target element.
       if (exact && left == index) {
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.STOP,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.HERE,
             null);
 
       } else if (left < index) {
@@ -241,13 +241,13 @@ public class PersistentArray {
         // and index = 5, the search goes on for index 1 in the right subtree.
         BalancedTreeGuide newTraverser = new Traverser(index - (left + 1),
             exact);
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.RIGHT,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.RIGHT,
             newTraverser);
 
       } else {
         // In insert mode an equal count also goes left, so the new entry ends up just before the
         // element that now holds that index.
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.LEFT,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.LEFT,
             this);
       }
     }

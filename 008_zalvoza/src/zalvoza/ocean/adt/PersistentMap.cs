@@ -65,13 +65,13 @@ public class PersistentMap {
       int cmp = gg.comparator.compare(key, entry.key);
 
       if (cmp < 0) {
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.LEFT,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.LEFT,
             this);
       } else if (cmp == 0) {
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.STOP,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.HERE,
             null);
       } else {
-        return new BalancedTreeGuide.Answer(BalancedTreeGuide.Answer.RIGHT,
+        return new BalancedTreeGuide.Answer(BalancedTreeGuide.RIGHT,
             this);
       }
     }

@@ -12,10 +12,6 @@ namespace zalvoza.ocean.tree
 		Answer whereToGo(BalancedTree node);
 
 		public class Answer {
-			public const int LEFT = BalancedTreeGuide.LEFT;
-			public const int STOP = BalancedTreeGuide.HERE;
-			public const int RIGHT = BalancedTreeGuide.RIGHT;
-
 			public readonly int where;
 			public readonly BalancedTreeGuide guide;
 
