@@ -28,6 +28,33 @@ public class BigNum
 
   private BigNum(decimal val) {value = val;}
 
+  /// <summary>
+  /// Reads the text form of a decimal number, as BigDecimal does: a sign, digits with a dot,
+  /// and an exponent, no spaces or group separators. Null when the text is no such number.
+  /// </summary>
+  public static BigNum tryParseDecimal(String str)
+  {
+    return tryParse(str, System.Globalization.NumberStyles.AllowLeadingSign
+      | System.Globalization.NumberStyles.AllowDecimalPoint
+      | System.Globalization.NumberStyles.AllowExponent);
+  }
+
+  /// <summary>
+  /// Like tryParseDecimal, but only a sign and digits are accepted.
+  /// </summary>
+  public static BigNum tryParseInteger(String str)
+  {
+    return tryParse(str, System.Globalization.NumberStyles.AllowLeadingSign);
+  }
+
+  private static BigNum tryParse(String str, System.Globalization.NumberStyles styles)
+  {
+    decimal d;
+    if (str == null || !decimal.TryParse(str, styles, System.Globalization.CultureInfo.InvariantCulture, out d))
+      return null;
+    return new BigNum(d);
+  }
+
   public static BigNum add(BigNum a, BigNum b)
   {
     return new BigNum(decimal.Add(a.value, b.value));

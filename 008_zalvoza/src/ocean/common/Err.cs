@@ -128,6 +128,11 @@ public class Err
     if (!b) err("ensure");
   }
 
+  public static void ensureN(Object obj)
+  {
+    if (obj == null) err("ensureN");
+  }
+
   public static void info()
   {
     info("");
