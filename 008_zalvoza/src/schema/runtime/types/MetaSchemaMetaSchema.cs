@@ -21,7 +21,7 @@ namespace schema.runtime.types {
     static MetaSchemaMetaSchema() {
       TypeDefMap defs = TypeDefMap.create()
         .put(prim("string", JavaSimpleTypeHint.createString()))
-        .put(prim("bool", JavaSimpleTypeHint.createBoolean()))
+        .put(prim("boolean", JavaSimpleTypeHint.createBoolean()))
         .put(def("Schema", Type.createStruct(FieldArray.EMPTY
           .add(fld("name", "string", false))
           .add(fld("typeDefs", "TypeDefMap", false))
@@ -44,7 +44,7 @@ namespace schema.runtime.types {
         .put(def("Field", Type.createStruct(FieldArray.EMPTY
           .add(fld("name", "string", false))
           .add(fld("type", "string", false))
-          .add(fld("optional", "bool", false))
+          .add(fld("optional", "boolean", false))
           .add(fld("hints", "HintArray", false)))))
         .put(def("VariantLabelArray", Type.createArray("VariantLabel")))
         .put(def("VariantLabel", Type.createStruct(FieldArray.EMPTY
@@ -78,7 +78,7 @@ namespace schema.runtime.types {
           .add(lbl("immRef", null)))))
         .put(def("JavaTypeHint", Type.createStruct(FieldArray.EMPTY
           .add(fld("type", "JavaSimpleTypeHint", false))
-          .add(fld("isBoxed", "bool", false)))))
+          .add(fld("isBoxed", "boolean", false)))))
         .put(def("JavaSimpleTypeHint", Type.createVariant(VariantLabelArray.EMPTY
           .add(lbl("int", null))
           .add(lbl("long", null))
