@@ -10,10 +10,10 @@ namespace ocean.common
 		private const bool DEBUG_ON = false;
 		private const long RECLAIM_DELAY = 3000;
 
-        private static readonly ThreadPool INSTANCE;
+        private static readonly ThreadPool INSTANCE = new ThreadPool("INSTANCE", Thread.NORM_PRIORITY);
 		private  Monitor lastIdLock;
 		private long lastId;
-        private static readonly ThreadPool LOW_PRIORITY;
+        private static readonly ThreadPool LOW_PRIORITY = new ThreadPool("LOW_PRIORITY", Thread.MIN_PRIORITY);
 
         private readonly String poolName;
 
@@ -42,6 +42,21 @@ namespace ocean.common
 		/// Tries idle workers first, yields once so a worker about to go idle can register, then
 		/// tries again; only after that is a new worker created.
 		/// </summary>
+		/// <summary>
+		/// The worker's body: runs its first job, then each job handed to it while idle, and ends
+		/// when goIlde gives none.
+		/// </summary>
+		private void myThreadProc(MyThread thread)
+		{
+			while (true)
+			{
+				Runnable job = thread.goIlde();
+				if (job == null)
+					return;
+				job.run();
+			}
+		}
+
 		private void startThread(Runnable r)
 		{
 			while(true)
