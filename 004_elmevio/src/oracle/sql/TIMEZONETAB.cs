@@ -11,7 +11,6 @@ namespace oracle.sql
 	using java.math;
 	using java.sql;
 	using java.util;
-	using java.text;
 	using oracle.jdbc.driver;
 
 	/// <summary>
@@ -389,13 +388,13 @@ namespace oracle.sql
             zonetab = new java.util.Hashtable();
 		}
 
-		[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+		[JavaFlags(4227072)]
 		public override String ToString()
 		{
 			return ObjectImpl.jloToString(this);
 		}
 
-		[JavaFlags(Modifiers.SOURCE_PUBLIC)]
+		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual Object MemberwiseClone()
 		{

@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.lang;
@@ -8,8 +7,6 @@ using schema.runtime.datatypes;
 using schema.runtime.err;
 namespace elmevio.logic.intf.appliers
 {
-    using StringUtils = schema.runtime.datatypes.StringUtils;
-    using Consts = schema.runtime.datatypes.Consts;
     using elmevio.logic.intf.appliers;
     
     /// <summary>

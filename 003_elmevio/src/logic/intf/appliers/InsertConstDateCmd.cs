@@ -1,7 +1,6 @@
 namespace elmevio.logic.intf.appliers
 {
 	using com.ms.vjsharp.cor;
-	using com.ms.vjsharp.io;
 	using com.ms.vjsharp.lang;
 	using com.ms.vjsharp.util;
 	using java.io;
@@ -9,7 +8,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable command carrying the date text to insert. Only non-null is required; no date

@@ -4,12 +4,12 @@ using java.io;
 using java.lang;
 using java.util;
 using ocean.common;
-using elmevio.common.os.file;
 using elmevio.pdfgenerator;
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
+using LinkedList = java.util.LinkedList;
 namespace elmevio.pdfgenerator.fonts
 {
 	

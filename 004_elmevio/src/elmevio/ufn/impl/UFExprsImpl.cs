@@ -1,11 +1,8 @@
-using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl.intf.types.erschema;
 using elmevio.ufn.impl;
 using elmevio.ufn.intf;
 using elmevio.ufn.intf.types;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.ufn.impl
 {

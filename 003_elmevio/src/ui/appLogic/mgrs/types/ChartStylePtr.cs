@@ -1,13 +1,11 @@
 using System;
-using OS;
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
+using java.lang;
 
 namespace elmevio.ui.appLogic.mgrs.types
 {
-	using java.lang;
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable style number. Any int is accepted, since the checks are ensure(true).

@@ -1,13 +1,10 @@
 using System;
 using ocean.common;
-using com.ms.lang;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.manip.impl.types;
 using elmevio.manip.impl.structmanip;
-using elmevio.manip.impl.sel.resolvers;
 using elmevio.manip.impl.err;
-using elmevio.manip.impl.sel;
 using elmevio.manip.impl.common;
 using elmevio.manip.impl.helpers;
 using elmevio.reportschema.@base;
