@@ -407,10 +407,9 @@ public class MapperRSQueryFromFF
     }
 
     /// <summary>
-    /// Shared filter for plain iter-group expressions. It is never assigned in this class, so it
-    /// holds its default value unless set elsewhere.
+    /// Shared filter for plain iter-group expressions: the constant true.
     /// </summary>
-    static readonly ValueExpr TRUE_VALUE_EXPR;
+    static readonly ValueExpr TRUE_VALUE_EXPR = ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean()));
 
     /// <summary>
     /// Link steps are appended in file order, and this order defines the path.

@@ -510,10 +510,13 @@ public class MapperRSQueryToFF
 	} //MapperRSQueryToFF
 	
 	/// <summary>
-	/// Passed through map(ForEntity) by every GroupByExpr mapping, so it must be set to a non-null
-	/// value with a domain and filter before any group-by is mapped.
+	/// Passed through map(ForEntity) by every GroupByExpr mapping: a placeholder iteration over
+	/// every row of no entity, since the real one is written as the group's iterExt.
 	/// </summary>
-	public static readonly elmevio.odl.intf.types.query.ForEntity DUMB_FORENTITY;
+	public static readonly elmevio.odl.intf.types.query.ForEntity DUMB_FORENTITY = elmevio.odl.intf.types.query.ForEntity.create(
+		elmevio.odl.intf.types.query.DomainExpr.createAll(elmevio.odl.intf.types.erschema.EntityRef.create("")),
+		elmevio.odl.intf.types.query.ValueExprWithText.create("true", elmevio.odl.intf.types.query.ValueExpr.createConstVal(
+			elmevio.odl.intf.types.datatypes.TypedValue.create("true", elmevio.odl.intf.types.datatypes.DataType.createBoolean()))));
 } //MapperRSQueryToFF
 
 
