@@ -1,18 +1,11 @@
-using schema.runtime.locator;
 
 using System;
 using elmevio;
 using ocean;
 using schema;
-using java.nio.charset;
 using java.lang;
 using java.io;
 using java.util;
-using schema.util;
-using java.nio;
-using java.util.regex;
-using schema.@internal;
-using schema.runtime.util;
 using schema.runtime;
 using schema.runtime.err;
 using schema.runtime.@internal;

@@ -1,11 +1,9 @@
 using System;
 using System.Text;
-using com.ms.vjsharp;
 
 using schema.runtime.datatypes;
 
 using schema.runtime.err;
-using elmevio.sybelia.sybelia_doc.datatypes;
 
 namespace elmevio.sybelia.layout.types {
 

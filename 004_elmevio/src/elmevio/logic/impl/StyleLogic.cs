@@ -4,15 +4,14 @@ using elmevio.logic.intf;
 using elmevio.logic.intf.types;
 using elmevio.logic.reportinfo;
 using elmevio.logic.types;
-using elmevio.logic.util;
 using elmevio.manip.intf.types;
-using elmevio.manip.util;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
 using Object=System.Object;
+using HTabPosToRemove = elmevio.logic.intf.types.HTabPosToRemove;
 namespace elmevio.logic.impl {
     
     

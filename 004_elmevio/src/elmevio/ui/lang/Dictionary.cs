@@ -1,5 +1,4 @@
 using ocean.models;
-using ocean.dictionary;
 
 namespace elmevio.ui.lang
 {

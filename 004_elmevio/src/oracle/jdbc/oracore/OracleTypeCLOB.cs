@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using oracle.jdbc;
-using oracle.jdbc.common;
 using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
 using oracle.jdbc.@internal;
@@ -9,6 +8,7 @@ using oracle.sql;
 using java.io;
 using java.math;
 using java.util;
+using OracleConnection = oracle.jdbc.driver.OracleConnection;
 
 namespace oracle.jdbc.oracore
 {

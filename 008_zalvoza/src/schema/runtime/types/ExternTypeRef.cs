@@ -2,7 +2,6 @@ namespace schema.runtime.types
 {
     using System;
     using com.ms.vjsharp.lang;
-    using java.lang;
     using schema.runtime;
     using schema.runtime.accessors.constructors;
     using schema.runtime.accessors.traversers;
@@ -16,7 +15,7 @@ namespace schema.runtime.types
     /// </summary>
     public class ExternTypeRef : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject
     {
-        public static readonly Schema SCHEMA;
+        public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const System.String TYPE_NAME = "ExternTypeRef";
         private const int TYPE_HASH = - 1765088487;
         private int hash;
@@ -120,7 +119,7 @@ namespace schema.runtime.types
         
         public override System.String ToString()
         {
-            StringBuffer sb = new StringBuffer();
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
             sb.append("{");
             sb.append("SchemaRef=");
             sb.append((System.Object) this.getSchemaRef());

@@ -1,4 +1,3 @@
-using com.ms.jlo;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 
@@ -16,7 +15,6 @@ using elmevio.odl.intf;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 

@@ -5,10 +5,10 @@ using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
-using elmevio.ui.tries;
 using elmevio.ui.compLib.@base;
 using ocean.common;
 using ocean.models;
+using TabAlignment = elmevio.ui.compLib.types.TabAlignment;
 namespace elmevio.ui.compLib.dotnet.comps {
   /// <summary>
   /// Wraps a Windows Forms tab control whose preferred size is the largest preferred size among its

@@ -6,7 +6,6 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.framework;
 	using elmevio.ui.framework.types;
 	using elmevio.logic.intf.types;
-	using elmevio.ui.framework.msgs;
 	using ocean.delegates;
 	using ocean.models;
 	using elmevio.reportschema.@base;
@@ -14,6 +13,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 	using elmevio.ui.compLib.dotnet.helpers;
 	using elmevio.ui.elmevioCompLib.dotnet.helpers;
 	using elmevio.ui.compLib.dotnet.comps;
+	using Painter = elmevio.ui.elmevioCompLib.dotnet.helpers.Painter;
 	/// <summary>
 	/// Preview swatch for a cell's border lines. The control is built on the UI thread and repaints
 	/// whenever the border model changes.
