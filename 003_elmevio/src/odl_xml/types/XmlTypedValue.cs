@@ -12,28 +12,28 @@ namespace elmevio.odl_xml.types {
 
     private int hash;
 
-    private readonly elmevio.odl_xml.types.StringOrNull value;
+    private readonly elmevio.odl_xml.types.StringOrNull val;
 
     private readonly elmevio.odl.intf.types.datatypes.DataType type;
 
     private readonly bool ascending;
 
-    private XmlTypedValue(elmevio.odl_xml.types.StringOrNull value, elmevio.odl.intf.types.datatypes.DataType type, bool ascending) {
+    private XmlTypedValue(elmevio.odl_xml.types.StringOrNull val, elmevio.odl.intf.types.datatypes.DataType type, bool ascending) {
       hash = 0;
-      this.value = value;
+      this.val = val;
       this.type = type;
       this.ascending = ascending;
     }
 
-    public static elmevio.odl_xml.types.XmlTypedValue create(elmevio.odl_xml.types.StringOrNull value, elmevio.odl.intf.types.datatypes.DataType type, bool ascending) {
-      schema.runtime.err.SchemaException.ensure(value != null);
+    public static elmevio.odl_xml.types.XmlTypedValue create(elmevio.odl_xml.types.StringOrNull val, elmevio.odl.intf.types.datatypes.DataType type, bool ascending) {
+      schema.runtime.err.SchemaException.ensure(val != null);
       schema.runtime.err.SchemaException.ensure(type != null);
       schema.runtime.err.SchemaException.ensure(true);
-      return new XmlTypedValue(value, type, ascending);
+      return new XmlTypedValue(val, type, ascending);
     }
 
-    public virtual elmevio.odl_xml.types.StringOrNull getValue() {
-      return value;
+    public virtual elmevio.odl_xml.types.StringOrNull getVal() {
+      return val;
     }
 
     public virtual elmevio.odl.intf.types.datatypes.DataType getType() {
@@ -44,19 +44,19 @@ namespace elmevio.odl_xml.types {
       return ascending;
     }
 
-    public virtual elmevio.odl_xml.types.XmlTypedValue setValue(elmevio.odl_xml.types.StringOrNull value) {
-      schema.runtime.err.SchemaException.ensure(value != null);
-      return new XmlTypedValue(value, type, ascending);
+    public virtual elmevio.odl_xml.types.XmlTypedValue setVal(elmevio.odl_xml.types.StringOrNull val) {
+      schema.runtime.err.SchemaException.ensure(val != null);
+      return new XmlTypedValue(val, type, ascending);
     }
 
     public virtual elmevio.odl_xml.types.XmlTypedValue setType(elmevio.odl.intf.types.datatypes.DataType type) {
       schema.runtime.err.SchemaException.ensure(type != null);
-      return new XmlTypedValue(value, type, ascending);
+      return new XmlTypedValue(val, type, ascending);
     }
 
     public virtual elmevio.odl_xml.types.XmlTypedValue setAscending(bool ascending) {
       schema.runtime.err.SchemaException.ensure(true);
-      return new XmlTypedValue(value, type, ascending);
+      return new XmlTypedValue(val, type, ascending);
     }
 
     public override bool Equals(object obj) {
@@ -70,16 +70,16 @@ namespace elmevio.odl_xml.types {
       if ((object) this == (object) obj) {
         return true;
       }
-      return eqValue(this, obj) && eqType(this, obj) && eqAscending(this, obj);
+      return eqVal(this, obj) && eqType(this, obj) && eqAscending(this, obj);
     }
 
-    private static bool eqValue(elmevio.odl_xml.types.XmlTypedValue o1, elmevio.odl_xml.types.XmlTypedValue o2) {
-      elmevio.odl_xml.types.StringOrNull value1 = o1.getValue();
-      elmevio.odl_xml.types.StringOrNull value2 = o2.getValue();
-      if (value1 == null) {
-        return value2 == null;
+    private static bool eqVal(elmevio.odl_xml.types.XmlTypedValue o1, elmevio.odl_xml.types.XmlTypedValue o2) {
+      elmevio.odl_xml.types.StringOrNull val1 = o1.getVal();
+      elmevio.odl_xml.types.StringOrNull val2 = o2.getVal();
+      if (val1 == null) {
+        return val2 == null;
       }
-      return value2 != null && value1.eq(value2);
+      return val2 != null && val1.eq(val2);
     }
 
     private static bool eqType(elmevio.odl_xml.types.XmlTypedValue o1, elmevio.odl_xml.types.XmlTypedValue o2) {
@@ -98,8 +98,8 @@ namespace elmevio.odl_xml.types {
     public override string ToString() {
       java.lang.StringBuffer buffer = new java.lang.StringBuffer();
       buffer.append("{");
-      buffer.append("value=");
-      buffer.append((object) getValue());
+      buffer.append("val=");
+      buffer.append((object) getVal());
       buffer.append(", ");
       buffer.append("type=");
       buffer.append((object) getType());
@@ -113,7 +113,7 @@ namespace elmevio.odl_xml.types {
     public override int GetHashCode() {
       if (hash == 0) {
         int h = TYPE_HASH;
-        h ^= value.GetHashCode() + -1593319903;
+        h ^= val.GetHashCode() + 1227390929;
         h ^= type.GetHashCode() + -605623158;
         h ^= !ascending ? -758789001 : 758789000;
         hash = h != 0 ? h : TYPE_HASH;

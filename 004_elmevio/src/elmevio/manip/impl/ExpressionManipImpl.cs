@@ -104,7 +104,7 @@ namespace elmevio.manip.impl
                     throw elmevio.manip.impl.err.ManipErrors.inconsistentSchema();
                 }
             } else if (eh.isBaseRef()) {
-                elmevio.odl.intf.types.query.BaseRef baseRef = eh.asBaseRef().getQuery();
+                elmevio.odl.intf.types.query.RSQueryBaseRef baseRef = eh.asBaseRef().getQuery();
                 // A base reference is printed through its iteration part only, so nothing else in
                 // the query appears in the text.
                 elmevio.odl.intf.types.query.ForExpr forExpr = baseRef.getExpr().getIter();

@@ -18,7 +18,7 @@ namespace elmevio.odl.helpers {
                 ForEntity fe = expr.asForEntity();
                 gOrNull = GroupByForExpr.createForEntity(fe);
             } else if (expr.isIterGroup()) {
-                IterGroup ig = expr.asIterGroup();
+                IterGroupExpr ig = expr.asIterGroup();
                 gOrNull = GroupByForExpr.createIterGroup(ig);
             } else if (expr.isError() || expr.isForJoin() || expr.isGroupBy()) {
                 gOrNull = null;
@@ -49,13 +49,13 @@ namespace elmevio.odl.helpers {
             ValueExpr fOrNull;
             if (expr.isForEntity()) {
                 ForEntity fe = expr.asForEntity();
-                FilterForEntity ffe = fe.getFilter();
+                ValueExprWithText ffe = fe.getFilter();
                 fOrNull = ffe.getExpr();
             } else if (expr.isGroupBy()) {
-                GroupByForExpr ge = expr.asGroupBy();
+                GroupByExpr ge = expr.asGroupBy();
                 fOrNull = ge.getFilter();
             } else if (expr.isIterGroup()) {
-                IterGroup ig = expr.asIterGroup();
+                IterGroupExpr ig = expr.asIterGroup();
                 fOrNull = ig.getFilter();
             } else if (expr.isError() || expr.isForJoin()) {
                 fOrNull = null;
@@ -74,7 +74,7 @@ namespace elmevio.odl.helpers {
                 ForEntity e = expr.asForEntity();
                 fe = ForExpr.createForEntity(e);
             } else if (expr.isIterGroup()) {
-                IterGroup ig = expr.asIterGroup();
+                IterGroupExpr ig = expr.asIterGroup();
                 fe = ForExpr.createIterGroup(ig);
             } else {
                 throw Err.errM(expr);

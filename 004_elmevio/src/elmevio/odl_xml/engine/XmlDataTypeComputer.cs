@@ -15,7 +15,7 @@ namespace elmevio.odl_xml.engine
 	/// </summary>
 	public class XmlDataTypeComputer
 	{
-        public static readonly TreePosition EMPTY_POS = TreePosition.create(TreePathElems.EMPTY.addStatement());
+        public static readonly string EMPTY_POS = "";
 
 		/// <summary>
 		/// Dispatches on the expression kind; a null return propagates "unknown type" to callers

@@ -36,15 +36,15 @@ public class ValueExprHelper {
   /// <summary>
   /// Shared constant used by isTrueExpr, which compares with eq against it.
   /// </summary>
-  private static readonly ValueExpr TRUE = ValueExpr.createBool(LogicValue.create(true));
+  private static readonly ValueExpr TRUE = ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("true", elmevio.odl.intf.types.datatypes.DataType.createBoolean()));
 
   /// <summary>
   /// The decimal and integer zeros are separate constants because isConstZero accepts either
   /// literal form.
   /// </summary>
-  private static readonly ValueExpr DECIMAL_ZERO = ValueExpr.createDecimal("0");
+  private static readonly ValueExpr DECIMAL_ZERO = ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("0", elmevio.odl.intf.types.datatypes.DataType.createDecimal()));
 
-  private static readonly ValueExpr INTEGER_ZERO = ValueExpr.createInteger("0");
+  private static readonly ValueExpr INTEGER_ZERO = ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("0", elmevio.odl.intf.types.datatypes.DataType.createInteger()));
 
   /// <summary>
   /// True only for AND, false for every other listed binary operator. An operator outside the list

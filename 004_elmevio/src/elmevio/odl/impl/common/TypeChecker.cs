@@ -51,7 +51,7 @@ namespace elmevio.odl.impl.common
         /// Environment identifier parsed from null, passed wherever a nested iteration (exists,
         /// count, aggregation, cmp-many) extends the environment.
         /// </summary>
-        private static readonly EnvIdent UNKNOWN = EnvIdent.parse(null);
+        private static readonly EnvIdent UNKNOWN = EnvIdent.createUnknown();
 
         private readonly ErrStream errStream;
 

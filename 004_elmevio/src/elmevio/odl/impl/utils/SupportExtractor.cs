@@ -19,7 +19,7 @@ namespace elmevio.odl.impl.utils
         /// <summary>
         /// Identifier for iterations that no query name refers to.
         /// </summary>
-        private static readonly EnvIdent UNKNOWN = EnvIdent.EMPTY;
+        private static readonly EnvIdent UNKNOWN = EnvIdent.createUnknown();
 
         private EntityDefs ents = EntityDefs.EMPTY;
 

@@ -725,8 +725,8 @@ namespace elmevio.odl_sql.engine.planner
 			return be;
 		}
 
-		private static readonly ValueExpr VE_ZERO = ValueExpr.createConstVal(ODLDbConst.mk_integer(0));
-		private static readonly ValueExpr VE_ONE = ValueExpr.createConstVal(ODLDbConst.mk_integer(1));
+		private static readonly ValueExpr VE_ZERO = ValueExpr.createConstVal(TypedValue.create("0", DataType.createInteger()));
+		private static readonly ValueExpr VE_ONE = ValueExpr.createConstVal(TypedValue.create("1", DataType.createInteger()));
 
 		private static ValueExpr mkNot(ValueExpr expr) 
 		{

@@ -27,7 +27,7 @@ namespace elmevio.ui.appLogic.mgrs
         private readonly UFNames ufn;
         private readonly ERSchema er;
         
-        private static readonly ValueExpr TRUE_FILTER = ValueExpr.TRUE;
+        private static readonly ValueExpr TRUE_FILTER = ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("true", elmevio.odl.intf.types.datatypes.DataType.createBoolean()));
         
         private GroupByDialogTextUtils(
                 ExprTextFunc exprTextFunc, ExtendedEnv env, UFNames ufn, ERSchema er) 

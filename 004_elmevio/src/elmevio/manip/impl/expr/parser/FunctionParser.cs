@@ -20,7 +20,7 @@ namespace elmevio.manip.impl.expr.parser
         /// <summary>
         /// The default environment reference for path and level, with no link path.
         /// </summary>
-        private static readonly LinkExpr EMPTY_LINK_EXPR = LinkExpr.create(EnvRef.create(EnvRefKind.createLocal0()));
+        private static readonly LinkExpr EMPTY_LINK_EXPR = LinkExpr.create(EnvRef.create(EnvRefKind.mkLocal(0, 0), EntityRef.create("")), LinkPath.EMPTY);
         /// <summary>
         /// The default filter for entities without ":"; its text form is kept alongside the value.
         /// </summary>

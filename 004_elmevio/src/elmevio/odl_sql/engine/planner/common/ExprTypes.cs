@@ -133,13 +133,13 @@ namespace elmevio.odl_sql.engine.planner.common{
       
          if(op.isUnary())
          {
-            elmevio.odl.intf.types.query.ExprUnOp opN = op.asUnary();
+            elmevio.odl.intf.types.query.UnaryExprKind opN = op.asUnary();
             return elmevio.odl.ODLFactory.createTypeEval().evalUnaryExprType(opN,types.get(0));
             
          }
          else if(op.isBinary())
          {
-            elmevio.odl.intf.types.query.ExprBinOp opNew = op.asBinary();
+            elmevio.odl.intf.types.query.BinaryExprKind opNew = op.asBinary();
             return elmevio.odl.ODLFactory.createTypeEval().evalBinaryExprType(opNew, types.get(0),types.get(1));
          }
          else if(op.isMulti())

@@ -10,7 +10,7 @@ namespace elmevio.ui.appLogic.mgrs.helpers
     public class RSQueryCreator
     {
         private static readonly ValueExprWithText TRUE_FILTER =
-            ValueExprWithText.createTrue();
+            ValueExprWithText.create("true", ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
 
         public const string PK_PREFIX = "pk_";
         public const string VE_PREFIX = "ve_";

@@ -91,7 +91,7 @@ public class TableExecutor
 			// result returns rows.
 			if (result.isConnectionError())
 {
-				throw elmevio.odl_sql.engine.impl.virtualdriver.exception.ConnectionError.create();
+				throw new elmevio.odl_sql.engine.impl.virtualdriver.exception.ConnectionError();
 			}
 			else if (result.isSqlError())
 			{
