@@ -113,6 +113,35 @@ namespace elmevio.reportschema.@base
             return ocean.common.Err.err("Object cannot be converted to text with its traverser by Length converter: " + obj);
         }
 
+        /// <summary>
+        /// Reads text written by convertToText: the number up to findSplitIx, then the unit; the
+        /// single space that cnvToStr adds after a number such as "NaN" is not part of the unit.
+        /// </summary>
+        public virtual void construct(string data, UntypedConstr constr)
+        {
+            ocean.common.Err.errN(data);
+            if (constr.isStruct())
+            {
+                int ix = findSplitIx(data);
+                String unit = data.Substring(ix);
+                if (unit.StartsWith(" "))
+                {
+                    unit = unit.Substring(1);
+                }
+                double value;
+                if (!System.Double.TryParse(data.Substring(0, ix), System.Globalization.NumberStyles.Float,
+                        System.Globalization.CultureInfo.InvariantCulture, out value))
+                {
+                    throw constrErr(data);
+                }
+                construct(value, unit, constr.asStruct());
+            }
+            else
+            {
+                throw constrErr(data);
+            }
+        }
+
         private static void construct(double value, String unit, StructConstr structConstr)
         {
             // Fields must be filled in order: value first, then unit, then done.

@@ -1,0 +1,103 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+
+namespace elmevio.reportschema.clipboard {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class ClipboardDataContext : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1376022705;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.clipboard.EntityTails @params;
+
+    private readonly elmevio.reportschema.clipboard.ValueTails vparams;
+
+    private ClipboardDataContext(elmevio.reportschema.clipboard.EntityTails @params, elmevio.reportschema.clipboard.ValueTails vparams) {
+      hash = 0;
+      this.@params = @params;
+      this.vparams = vparams;
+    }
+
+    public static elmevio.reportschema.clipboard.ClipboardDataContext create(elmevio.reportschema.clipboard.EntityTails @params, elmevio.reportschema.clipboard.ValueTails vparams) {
+      schema.runtime.err.SchemaException.ensure(@params != null);
+      schema.runtime.err.SchemaException.ensure(vparams != null);
+      return new ClipboardDataContext(@params, vparams);
+    }
+
+    public virtual elmevio.reportschema.clipboard.EntityTails getParams() {
+      return @params;
+    }
+
+    public virtual elmevio.reportschema.clipboard.ValueTails getVparams() {
+      return vparams;
+    }
+
+    public virtual elmevio.reportschema.clipboard.ClipboardDataContext setParams(elmevio.reportschema.clipboard.EntityTails @params) {
+      schema.runtime.err.SchemaException.ensure(@params != null);
+      return new ClipboardDataContext(@params, vparams);
+    }
+
+    public virtual elmevio.reportschema.clipboard.ClipboardDataContext setVparams(elmevio.reportschema.clipboard.ValueTails vparams) {
+      schema.runtime.err.SchemaException.ensure(vparams != null);
+      return new ClipboardDataContext(@params, vparams);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is ClipboardDataContext && eq((ClipboardDataContext) obj);
+    }
+
+    public virtual bool eq(ClipboardDataContext obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqParams(this, obj) && eqVparams(this, obj);
+    }
+
+    private static bool eqParams(elmevio.reportschema.clipboard.ClipboardDataContext o1, elmevio.reportschema.clipboard.ClipboardDataContext o2) {
+      elmevio.reportschema.clipboard.EntityTails params1 = o1.getParams();
+      elmevio.reportschema.clipboard.EntityTails params2 = o2.getParams();
+      if (params1 == null) {
+        return params2 == null;
+      }
+      return params2 != null && params1.eq(params2);
+    }
+
+    private static bool eqVparams(elmevio.reportschema.clipboard.ClipboardDataContext o1, elmevio.reportschema.clipboard.ClipboardDataContext o2) {
+      elmevio.reportschema.clipboard.ValueTails vparams1 = o1.getVparams();
+      elmevio.reportschema.clipboard.ValueTails vparams2 = o2.getVparams();
+      if (vparams1 == null) {
+        return vparams2 == null;
+      }
+      return vparams2 != null && vparams1.eq(vparams2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("params=");
+      buffer.append((object) getParams());
+      buffer.append(", ");
+      buffer.append("vparams=");
+      buffer.append((object) getVparams());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= @params.GetHashCode() + 1975075542;
+        h ^= vparams.GetHashCode() + -1752880596;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

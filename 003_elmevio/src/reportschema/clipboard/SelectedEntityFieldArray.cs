@@ -1,0 +1,90 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+
+namespace elmevio.reportschema.clipboard {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class SelectedEntityFieldArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.clipboard.SelectedEntityFieldArray EMPTY = new SelectedEntityFieldArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private SelectedEntityFieldArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public SelectedEntityFieldArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(SelectedEntityFieldArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is SelectedEntityFieldArray && eq((SelectedEntityFieldArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray add(elmevio.reportschema.clipboard.SelectedEntityField elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new SelectedEntityFieldArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray put(int i, elmevio.reportschema.clipboard.SelectedEntityField elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new SelectedEntityFieldArray(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray insert(int pos, elmevio.reportschema.clipboard.SelectedEntityField elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new SelectedEntityFieldArray(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray remove(int index) {
+      return new SelectedEntityFieldArray(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray move(int oldpos, int newpos) {
+      return new SelectedEntityFieldArray(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityFieldArray concat(elmevio.reportschema.clipboard.SelectedEntityFieldArray obj) {
+      elmevio.reportschema.clipboard.SelectedEntityFieldArray result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.clipboard.SelectedEntityField get(int ix) {
+      return (elmevio.reportschema.clipboard.SelectedEntityField) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.clipboard.SelectedEntityField elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}
