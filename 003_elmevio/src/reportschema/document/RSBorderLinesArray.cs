@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSBorderLinesArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSBorderLinesArray EMPTY = new RSBorderLinesArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSBorderLinesArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSBorderLinesArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSBorderLinesArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSBorderLinesArray && eq((RSBorderLinesArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray add(elmevio.reportschema.document.RSBorderLines elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSBorderLinesArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray put(int i, elmevio.reportschema.document.RSBorderLines elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSBorderLinesArray(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray insert(int pos, elmevio.reportschema.document.RSBorderLines elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSBorderLinesArray(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray remove(int index) {
+      return new RSBorderLinesArray(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray move(int oldpos, int newpos) {
+      return new RSBorderLinesArray(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLinesArray concat(elmevio.reportschema.document.RSBorderLinesArray obj) {
+      elmevio.reportschema.document.RSBorderLinesArray result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLines get(int ix) {
+      return (elmevio.reportschema.document.RSBorderLines) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSBorderLines elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

@@ -1,0 +1,130 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSCell : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1868628157;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.document.RSVAlign vAlign;
+
+    private readonly elmevio.reportschema.@base.Color bgColor;
+
+    private readonly elmevio.reportschema.document.RSContent content;
+
+    private RSCell(elmevio.reportschema.document.RSVAlign vAlign, elmevio.reportschema.@base.Color bgColor, elmevio.reportschema.document.RSContent content) {
+      hash = 0;
+      this.vAlign = vAlign;
+      this.bgColor = bgColor;
+      this.content = content;
+    }
+
+    public static elmevio.reportschema.document.RSCell create(elmevio.reportschema.document.RSVAlign vAlign, elmevio.reportschema.@base.Color bgColor, elmevio.reportschema.document.RSContent content) {
+      schema.runtime.err.SchemaException.ensure(vAlign != null);
+      schema.runtime.err.SchemaException.ensure(bgColor != null);
+      schema.runtime.err.SchemaException.ensure(content != null);
+      return new RSCell(vAlign, bgColor, content);
+    }
+
+    public virtual elmevio.reportschema.document.RSVAlign getVAlign() {
+      return vAlign;
+    }
+
+    public virtual elmevio.reportschema.@base.Color getBgColor() {
+      return bgColor;
+    }
+
+    public virtual elmevio.reportschema.document.RSContent getContent() {
+      return content;
+    }
+
+    public virtual elmevio.reportschema.document.RSCell setVAlign(elmevio.reportschema.document.RSVAlign vAlign) {
+      schema.runtime.err.SchemaException.ensure(vAlign != null);
+      return new RSCell(vAlign, bgColor, content);
+    }
+
+    public virtual elmevio.reportschema.document.RSCell setBgColor(elmevio.reportschema.@base.Color bgColor) {
+      schema.runtime.err.SchemaException.ensure(bgColor != null);
+      return new RSCell(vAlign, bgColor, content);
+    }
+
+    public virtual elmevio.reportschema.document.RSCell setContent(elmevio.reportschema.document.RSContent content) {
+      schema.runtime.err.SchemaException.ensure(content != null);
+      return new RSCell(vAlign, bgColor, content);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSCell && eq((RSCell) obj);
+    }
+
+    public virtual bool eq(RSCell obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqVAlign(this, obj) && eqBgColor(this, obj) && eqContent(this, obj);
+    }
+
+    private static bool eqVAlign(elmevio.reportschema.document.RSCell o1, elmevio.reportschema.document.RSCell o2) {
+      elmevio.reportschema.document.RSVAlign vAlign1 = o1.getVAlign();
+      elmevio.reportschema.document.RSVAlign vAlign2 = o2.getVAlign();
+      if (vAlign1 == null) {
+        return vAlign2 == null;
+      }
+      return vAlign2 != null && vAlign1.eq(vAlign2);
+    }
+
+    private static bool eqBgColor(elmevio.reportschema.document.RSCell o1, elmevio.reportschema.document.RSCell o2) {
+      elmevio.reportschema.@base.Color bgColor1 = o1.getBgColor();
+      elmevio.reportschema.@base.Color bgColor2 = o2.getBgColor();
+      if (bgColor1 == null) {
+        return bgColor2 == null;
+      }
+      return bgColor2 != null && bgColor1.eq(bgColor2);
+    }
+
+    private static bool eqContent(elmevio.reportschema.document.RSCell o1, elmevio.reportschema.document.RSCell o2) {
+      elmevio.reportschema.document.RSContent content1 = o1.getContent();
+      elmevio.reportschema.document.RSContent content2 = o2.getContent();
+      if (content1 == null) {
+        return content2 == null;
+      }
+      return content2 != null && content1.eq(content2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("vAlign=");
+      buffer.append((object) getVAlign());
+      buffer.append(", ");
+      buffer.append("bgColor=");
+      buffer.append((object) getBgColor());
+      buffer.append(", ");
+      buffer.append("content=");
+      buffer.append((object) getContent());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= vAlign.GetHashCode() + 2117126527;
+        h ^= bgColor.GetHashCode() + 1686435534;
+        h ^= content.GetHashCode() + -1452141271;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

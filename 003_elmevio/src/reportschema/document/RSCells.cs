@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSCells : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSCells EMPTY = new RSCells();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSCells(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSCells() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSCells obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSCells && eq((RSCells) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSCells add(elmevio.reportschema.document.RSCell elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSCells(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSCells put(int i, elmevio.reportschema.document.RSCell elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSCells(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSCells insert(int pos, elmevio.reportschema.document.RSCell elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSCells(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSCells remove(int index) {
+      return new RSCells(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSCells move(int oldpos, int newpos) {
+      return new RSCells(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSCells concat(elmevio.reportschema.document.RSCells obj) {
+      elmevio.reportschema.document.RSCells result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSCell get(int ix) {
+      return (elmevio.reportschema.document.RSCell) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSCell elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

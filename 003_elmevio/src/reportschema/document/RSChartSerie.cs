@@ -1,0 +1,156 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSChartSerie : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1650561697;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.document.FormatExpr expr;
+
+    private readonly elmevio.reportschema.@base.RSBorderLine lineStyle;
+
+    private readonly elmevio.reportschema.document.RSSerieStyle fillColor;
+
+    private readonly elmevio.reportschema.document.RSChartLabel label;
+
+    private RSChartSerie(elmevio.reportschema.document.FormatExpr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
+      hash = 0;
+      this.expr = expr;
+      this.lineStyle = lineStyle;
+      this.fillColor = fillColor;
+      this.label = label;
+    }
+
+    public static elmevio.reportschema.document.RSChartSerie create(elmevio.reportschema.document.FormatExpr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      schema.runtime.err.SchemaException.ensure(lineStyle != null);
+      schema.runtime.err.SchemaException.ensure(fillColor != null);
+      schema.runtime.err.SchemaException.ensure(label != null);
+      return new RSChartSerie(expr, lineStyle, fillColor, label);
+    }
+
+    public virtual elmevio.reportschema.document.FormatExpr getExpr() {
+      return expr;
+    }
+
+    public virtual elmevio.reportschema.@base.RSBorderLine getLineStyle() {
+      return lineStyle;
+    }
+
+    public virtual elmevio.reportschema.document.RSSerieStyle getFillColor() {
+      return fillColor;
+    }
+
+    public virtual elmevio.reportschema.document.RSChartLabel getLabel() {
+      return label;
+    }
+
+    public virtual elmevio.reportschema.document.RSChartSerie setExpr(elmevio.reportschema.document.FormatExpr expr) {
+      schema.runtime.err.SchemaException.ensure(expr != null);
+      return new RSChartSerie(expr, lineStyle, fillColor, label);
+    }
+
+    public virtual elmevio.reportschema.document.RSChartSerie setLineStyle(elmevio.reportschema.@base.RSBorderLine lineStyle) {
+      schema.runtime.err.SchemaException.ensure(lineStyle != null);
+      return new RSChartSerie(expr, lineStyle, fillColor, label);
+    }
+
+    public virtual elmevio.reportschema.document.RSChartSerie setFillColor(elmevio.reportschema.document.RSSerieStyle fillColor) {
+      schema.runtime.err.SchemaException.ensure(fillColor != null);
+      return new RSChartSerie(expr, lineStyle, fillColor, label);
+    }
+
+    public virtual elmevio.reportschema.document.RSChartSerie setLabel(elmevio.reportschema.document.RSChartLabel label) {
+      schema.runtime.err.SchemaException.ensure(label != null);
+      return new RSChartSerie(expr, lineStyle, fillColor, label);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSChartSerie && eq((RSChartSerie) obj);
+    }
+
+    public virtual bool eq(RSChartSerie obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqExpr(this, obj) && eqLineStyle(this, obj) && eqFillColor(this, obj) && eqLabel(this, obj);
+    }
+
+    private static bool eqExpr(elmevio.reportschema.document.RSChartSerie o1, elmevio.reportschema.document.RSChartSerie o2) {
+      elmevio.reportschema.document.FormatExpr expr1 = o1.getExpr();
+      elmevio.reportschema.document.FormatExpr expr2 = o2.getExpr();
+      if (expr1 == null) {
+        return expr2 == null;
+      }
+      return expr2 != null && expr1.eq(expr2);
+    }
+
+    private static bool eqLineStyle(elmevio.reportschema.document.RSChartSerie o1, elmevio.reportschema.document.RSChartSerie o2) {
+      elmevio.reportschema.@base.RSBorderLine lineStyle1 = o1.getLineStyle();
+      elmevio.reportschema.@base.RSBorderLine lineStyle2 = o2.getLineStyle();
+      if (lineStyle1 == null) {
+        return lineStyle2 == null;
+      }
+      return lineStyle2 != null && lineStyle1.eq(lineStyle2);
+    }
+
+    private static bool eqFillColor(elmevio.reportschema.document.RSChartSerie o1, elmevio.reportschema.document.RSChartSerie o2) {
+      elmevio.reportschema.document.RSSerieStyle fillColor1 = o1.getFillColor();
+      elmevio.reportschema.document.RSSerieStyle fillColor2 = o2.getFillColor();
+      if (fillColor1 == null) {
+        return fillColor2 == null;
+      }
+      return fillColor2 != null && fillColor1.eq(fillColor2);
+    }
+
+    private static bool eqLabel(elmevio.reportschema.document.RSChartSerie o1, elmevio.reportschema.document.RSChartSerie o2) {
+      elmevio.reportschema.document.RSChartLabel label1 = o1.getLabel();
+      elmevio.reportschema.document.RSChartLabel label2 = o2.getLabel();
+      if (label1 == null) {
+        return label2 == null;
+      }
+      return label2 != null && label1.eq(label2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("expr=");
+      buffer.append((object) getExpr());
+      buffer.append(", ");
+      buffer.append("lineStyle=");
+      buffer.append((object) getLineStyle());
+      buffer.append(", ");
+      buffer.append("fillColor=");
+      buffer.append((object) getFillColor());
+      buffer.append(", ");
+      buffer.append("label=");
+      buffer.append((object) getLabel());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= expr.GetHashCode() + -606070971;
+        h ^= lineStyle.GetHashCode() + -1043412275;
+        h ^= fillColor.GetHashCode() + -378161072;
+        h ^= label.GetHashCode() + -1602565212;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

@@ -1,0 +1,130 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSContent : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -941824264;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.document.RSContentModifierArray contentModifiers;
+
+    private readonly elmevio.reportschema.document.RSContentLinks links;
+
+    private readonly elmevio.reportschema.document.RSContentElems elems;
+
+    private RSContent(elmevio.reportschema.document.RSContentModifierArray contentModifiers, elmevio.reportschema.document.RSContentLinks links, elmevio.reportschema.document.RSContentElems elems) {
+      hash = 0;
+      this.contentModifiers = contentModifiers;
+      this.links = links;
+      this.elems = elems;
+    }
+
+    public static elmevio.reportschema.document.RSContent create(elmevio.reportschema.document.RSContentModifierArray contentModifiers, elmevio.reportschema.document.RSContentLinks links, elmevio.reportschema.document.RSContentElems elems) {
+      schema.runtime.err.SchemaException.ensure(contentModifiers != null);
+      schema.runtime.err.SchemaException.ensure(links != null);
+      schema.runtime.err.SchemaException.ensure(elems != null);
+      return new RSContent(contentModifiers, links, elems);
+    }
+
+    public virtual elmevio.reportschema.document.RSContentModifierArray getContentModifiers() {
+      return contentModifiers;
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks getLinks() {
+      return links;
+    }
+
+    public virtual elmevio.reportschema.document.RSContentElems getElems() {
+      return elems;
+    }
+
+    public virtual elmevio.reportschema.document.RSContent setContentModifiers(elmevio.reportschema.document.RSContentModifierArray contentModifiers) {
+      schema.runtime.err.SchemaException.ensure(contentModifiers != null);
+      return new RSContent(contentModifiers, links, elems);
+    }
+
+    public virtual elmevio.reportschema.document.RSContent setLinks(elmevio.reportschema.document.RSContentLinks links) {
+      schema.runtime.err.SchemaException.ensure(links != null);
+      return new RSContent(contentModifiers, links, elems);
+    }
+
+    public virtual elmevio.reportschema.document.RSContent setElems(elmevio.reportschema.document.RSContentElems elems) {
+      schema.runtime.err.SchemaException.ensure(elems != null);
+      return new RSContent(contentModifiers, links, elems);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSContent && eq((RSContent) obj);
+    }
+
+    public virtual bool eq(RSContent obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqContentModifiers(this, obj) && eqLinks(this, obj) && eqElems(this, obj);
+    }
+
+    private static bool eqContentModifiers(elmevio.reportschema.document.RSContent o1, elmevio.reportschema.document.RSContent o2) {
+      elmevio.reportschema.document.RSContentModifierArray contentModifiers1 = o1.getContentModifiers();
+      elmevio.reportschema.document.RSContentModifierArray contentModifiers2 = o2.getContentModifiers();
+      if (contentModifiers1 == null) {
+        return contentModifiers2 == null;
+      }
+      return contentModifiers2 != null && contentModifiers1.eq(contentModifiers2);
+    }
+
+    private static bool eqLinks(elmevio.reportschema.document.RSContent o1, elmevio.reportschema.document.RSContent o2) {
+      elmevio.reportschema.document.RSContentLinks links1 = o1.getLinks();
+      elmevio.reportschema.document.RSContentLinks links2 = o2.getLinks();
+      if (links1 == null) {
+        return links2 == null;
+      }
+      return links2 != null && links1.eq(links2);
+    }
+
+    private static bool eqElems(elmevio.reportschema.document.RSContent o1, elmevio.reportschema.document.RSContent o2) {
+      elmevio.reportschema.document.RSContentElems elems1 = o1.getElems();
+      elmevio.reportschema.document.RSContentElems elems2 = o2.getElems();
+      if (elems1 == null) {
+        return elems2 == null;
+      }
+      return elems2 != null && elems1.eq(elems2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("contentModifiers=");
+      buffer.append((object) getContentModifiers());
+      buffer.append(", ");
+      buffer.append("links=");
+      buffer.append((object) getLinks());
+      buffer.append(", ");
+      buffer.append("elems=");
+      buffer.append((object) getElems());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= contentModifiers.GetHashCode() + 50012499;
+        h ^= links.GetHashCode() + -1602315159;
+        h ^= elems.GetHashCode() + -1608699020;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

@@ -1,0 +1,182 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSContentElem : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = 817998503;
+
+    private int hash;
+
+    private static readonly RSContentElem CONST_PAGEBR = new RSContentElem(4);
+
+    private readonly int variant;
+
+    private readonly object value;
+
+    private RSContentElem(int variant) {
+      hash = 0;
+      this.variant = variant;
+      value = null;
+    }
+
+    private RSContentElem(int variant, object value) {
+      hash = 0;
+      schema.runtime.err.SchemaException.ensure(value != null);
+      this.variant = variant;
+      this.value = value;
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createPar(elmevio.reportschema.document.RSPar value) {
+      return new RSContentElem(0, value);
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createTable(elmevio.reportschema.document.RSTable value) {
+      return new RSContentElem(1, value);
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createGrid(elmevio.reportschema.document.RSGrid value) {
+      return new RSContentElem(2, value);
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createIter(elmevio.reportschema.document.RSIter value) {
+      return new RSContentElem(3, value);
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createPageBr() {
+      return CONST_PAGEBR;
+    }
+
+    public static elmevio.reportschema.document.RSContentElem createChart(elmevio.reportschema.document.RSChart value) {
+      return new RSContentElem(5, value);
+    }
+
+    public static elmevio.reportschema.document.RSContentElem mkGrid(elmevio.reportschema.document.IterRef baseRef, elmevio.reportschema.document.RSHAlign hAlign, elmevio.reportschema.@base.Length indent, elmevio.reportschema.document.RSMargin margin, bool avoidBreakingRows, elmevio.reportschema.document.RSGridBorder border, elmevio.reportschema.document.RSGridColumns columns, elmevio.reportschema.document.RSGridHeader normalHeaderOrNull, elmevio.reportschema.document.RSGridHeader normalFooterOrNull, elmevio.reportschema.document.RSGridPageHeader pageHeaderOrNull, elmevio.reportschema.document.RSGridPageHeader pageFooterOrNull, bool addBorderThickness) {
+      return createGrid(elmevio.reportschema.document.RSGrid.create(baseRef, hAlign, indent, margin, avoidBreakingRows, border, columns, normalHeaderOrNull, normalFooterOrNull, pageHeaderOrNull, pageFooterOrNull, addBorderThickness));
+    }
+
+    public virtual bool isPar() {
+      return variant == 0;
+    }
+
+    public virtual elmevio.reportschema.document.RSPar asPar() {
+      schema.runtime.err.SchemaException.ensure(isPar());
+      return (elmevio.reportschema.document.RSPar) value;
+    }
+
+    public virtual bool isTable() {
+      return variant == 1;
+    }
+
+    public virtual elmevio.reportschema.document.RSTable asTable() {
+      schema.runtime.err.SchemaException.ensure(isTable());
+      return (elmevio.reportschema.document.RSTable) value;
+    }
+
+    public virtual bool isGrid() {
+      return variant == 2;
+    }
+
+    public virtual elmevio.reportschema.document.RSGrid asGrid() {
+      schema.runtime.err.SchemaException.ensure(isGrid());
+      return (elmevio.reportschema.document.RSGrid) value;
+    }
+
+    public virtual bool isIter() {
+      return variant == 3;
+    }
+
+    public virtual elmevio.reportschema.document.RSIter asIter() {
+      schema.runtime.err.SchemaException.ensure(isIter());
+      return (elmevio.reportschema.document.RSIter) value;
+    }
+
+    public virtual bool isPageBr() {
+      return variant == 4;
+    }
+
+    public virtual bool isChart() {
+      return variant == 5;
+    }
+
+    public virtual elmevio.reportschema.document.RSChart asChart() {
+      schema.runtime.err.SchemaException.ensure(isChart());
+      return (elmevio.reportschema.document.RSChart) value;
+    }
+
+    public virtual void match() {
+      if (!isPar() && !isTable() && !isGrid() && !isIter() && !isPageBr() && !isChart()) {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public virtual void matchUnpack() {
+      if (isPar()) {
+        asPar();
+      } else if (isTable()) {
+        asTable();
+      } else if (isGrid()) {
+        asGrid();
+      } else if (isIter()) {
+        asIter();
+      } else if (isPageBr()) {
+      } else if (isChart()) {
+        asChart();
+      } else {
+        throw ocean.common.Err.errM(this);
+      }
+    }
+
+    public override string ToString() {
+      string name;
+      if (isPar()) {
+        name = new java.lang.StringBuffer().append("par(").append((object) asPar()).append(")").ToString();
+      } else if (isTable()) {
+        name = new java.lang.StringBuffer().append("table(").append((object) asTable()).append(")").ToString();
+      } else if (isGrid()) {
+        name = new java.lang.StringBuffer().append("grid(").append((object) asGrid()).append(")").ToString();
+      } else if (isIter()) {
+        name = new java.lang.StringBuffer().append("iter(").append((object) asIter()).append(")").ToString();
+      } else if (isPageBr()) {
+        name = "pageBr";
+      } else if (isChart()) {
+        name = new java.lang.StringBuffer().append("chart(").append((object) asChart()).append(")").ToString();
+      } else {
+        throw schema.runtime.err.SchemaException.err();
+      }
+      return name;
+    }
+
+    public virtual bool eq(RSContentElem obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value));
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSContentElem && eq((RSContentElem) obj);
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = variant * (variant - 79) + 1601;
+        if (value != null) {
+          h ^= value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+        } else {
+          h ^= TYPE_HASH;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSContentLinks : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSContentLinks EMPTY = new RSContentLinks();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSContentLinks(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSContentLinks() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSContentLinks obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSContentLinks && eq((RSContentLinks) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks add(elmevio.reportschema.document.RSContentLink elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSContentLinks(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks put(int i, elmevio.reportschema.document.RSContentLink elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSContentLinks(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks insert(int pos, elmevio.reportschema.document.RSContentLink elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSContentLinks(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks remove(int index) {
+      return new RSContentLinks(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks move(int oldpos, int newpos) {
+      return new RSContentLinks(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLinks concat(elmevio.reportschema.document.RSContentLinks obj) {
+      elmevio.reportschema.document.RSContentLinks result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSContentLink get(int ix) {
+      return (elmevio.reportschema.document.RSContentLink) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSContentLink elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

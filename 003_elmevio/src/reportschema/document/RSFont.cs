@@ -1,0 +1,328 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSFont : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1868529104;
+
+    private int hash;
+
+    private readonly string fontName;
+
+    private readonly elmevio.reportschema.@base.Length fontSize;
+
+    private readonly elmevio.reportschema.@base.Length density;
+
+    private readonly elmevio.reportschema.@base.Color color;
+
+    private readonly elmevio.reportschema.@base.Color bgColor;
+
+    private readonly bool bold;
+
+    private readonly bool italic;
+
+    private readonly elmevio.reportschema.@base.Strike strike;
+
+    private readonly elmevio.reportschema.@base.SubSup subSup;
+
+    private readonly elmevio.reportschema.@base.Underline underline;
+
+    private readonly elmevio.reportschema.@base.Shade shade;
+
+    private RSFont(string fontName, elmevio.reportschema.@base.Length fontSize, elmevio.reportschema.@base.Length density, elmevio.reportschema.@base.Color color, elmevio.reportschema.@base.Color bgColor, bool bold, bool italic, elmevio.reportschema.@base.Strike strike, elmevio.reportschema.@base.SubSup subSup, elmevio.reportschema.@base.Underline underline, elmevio.reportschema.@base.Shade shade) {
+      hash = 0;
+      this.fontName = fontName;
+      this.fontSize = fontSize;
+      this.density = density;
+      this.color = color;
+      this.bgColor = bgColor;
+      this.bold = bold;
+      this.italic = italic;
+      this.strike = strike;
+      this.subSup = subSup;
+      this.underline = underline;
+      this.shade = shade;
+    }
+
+    public static elmevio.reportschema.document.RSFont create(string fontName, elmevio.reportschema.@base.Length fontSize, elmevio.reportschema.@base.Length density, elmevio.reportschema.@base.Color color, elmevio.reportschema.@base.Color bgColor, bool bold, bool italic, elmevio.reportschema.@base.Strike strike, elmevio.reportschema.@base.SubSup subSup, elmevio.reportschema.@base.Underline underline, elmevio.reportschema.@base.Shade shade) {
+      schema.runtime.err.SchemaException.ensure(fontName != null);
+      schema.runtime.err.SchemaException.ensure(fontSize != null);
+      schema.runtime.err.SchemaException.ensure(density != null);
+      schema.runtime.err.SchemaException.ensure(color != null);
+      schema.runtime.err.SchemaException.ensure(bgColor != null);
+      schema.runtime.err.SchemaException.ensure(true);
+      schema.runtime.err.SchemaException.ensure(true);
+      schema.runtime.err.SchemaException.ensure(strike != null);
+      schema.runtime.err.SchemaException.ensure(subSup != null);
+      schema.runtime.err.SchemaException.ensure(underline != null);
+      schema.runtime.err.SchemaException.ensure(shade != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual string getFontName() {
+      return fontName;
+    }
+
+    public virtual elmevio.reportschema.@base.Length getFontSize() {
+      return fontSize;
+    }
+
+    public virtual elmevio.reportschema.@base.Length getDensity() {
+      return density;
+    }
+
+    public virtual elmevio.reportschema.@base.Color getColor() {
+      return color;
+    }
+
+    public virtual elmevio.reportschema.@base.Color getBgColor() {
+      return bgColor;
+    }
+
+    public virtual bool getBold() {
+      return bold;
+    }
+
+    public virtual bool getItalic() {
+      return italic;
+    }
+
+    public virtual elmevio.reportschema.@base.Strike getStrike() {
+      return strike;
+    }
+
+    public virtual elmevio.reportschema.@base.SubSup getSubSup() {
+      return subSup;
+    }
+
+    public virtual elmevio.reportschema.@base.Underline getUnderline() {
+      return underline;
+    }
+
+    public virtual elmevio.reportschema.@base.Shade getShade() {
+      return shade;
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setFontName(string fontName) {
+      schema.runtime.err.SchemaException.ensure(fontName != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setFontSize(elmevio.reportschema.@base.Length fontSize) {
+      schema.runtime.err.SchemaException.ensure(fontSize != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setDensity(elmevio.reportschema.@base.Length density) {
+      schema.runtime.err.SchemaException.ensure(density != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setColor(elmevio.reportschema.@base.Color color) {
+      schema.runtime.err.SchemaException.ensure(color != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setBgColor(elmevio.reportschema.@base.Color bgColor) {
+      schema.runtime.err.SchemaException.ensure(bgColor != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setBold(bool bold) {
+      schema.runtime.err.SchemaException.ensure(true);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setItalic(bool italic) {
+      schema.runtime.err.SchemaException.ensure(true);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setStrike(elmevio.reportschema.@base.Strike strike) {
+      schema.runtime.err.SchemaException.ensure(strike != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setSubSup(elmevio.reportschema.@base.SubSup subSup) {
+      schema.runtime.err.SchemaException.ensure(subSup != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setUnderline(elmevio.reportschema.@base.Underline underline) {
+      schema.runtime.err.SchemaException.ensure(underline != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public virtual elmevio.reportschema.document.RSFont setShade(elmevio.reportschema.@base.Shade shade) {
+      schema.runtime.err.SchemaException.ensure(shade != null);
+      return new RSFont(fontName, fontSize, density, color, bgColor, bold, italic, strike, subSup, underline, shade);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSFont && eq((RSFont) obj);
+    }
+
+    public virtual bool eq(RSFont obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqFontName(this, obj) && eqFontSize(this, obj) && eqDensity(this, obj) && eqColor(this, obj) && eqBgColor(this, obj) && eqBold(this, obj) && eqItalic(this, obj) && eqStrike(this, obj) && eqSubSup(this, obj) && eqUnderline(this, obj) && eqShade(this, obj);
+    }
+
+    private static bool eqFontName(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      string fontName1 = o1.getFontName();
+      string fontName2 = o2.getFontName();
+      if (fontName1 == null) {
+        return fontName2 == null;
+      }
+      return fontName2 != null && com.ms.vjsharp.lang.StringImpl.equals(fontName1, (object) fontName2);
+    }
+
+    private static bool eqFontSize(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Length fontSize1 = o1.getFontSize();
+      elmevio.reportschema.@base.Length fontSize2 = o2.getFontSize();
+      if (fontSize1 == null) {
+        return fontSize2 == null;
+      }
+      return fontSize2 != null && fontSize1.eq(fontSize2);
+    }
+
+    private static bool eqDensity(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Length density1 = o1.getDensity();
+      elmevio.reportschema.@base.Length density2 = o2.getDensity();
+      if (density1 == null) {
+        return density2 == null;
+      }
+      return density2 != null && density1.eq(density2);
+    }
+
+    private static bool eqColor(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Color color1 = o1.getColor();
+      elmevio.reportschema.@base.Color color2 = o2.getColor();
+      if (color1 == null) {
+        return color2 == null;
+      }
+      return color2 != null && color1.eq(color2);
+    }
+
+    private static bool eqBgColor(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Color bgColor1 = o1.getBgColor();
+      elmevio.reportschema.@base.Color bgColor2 = o2.getBgColor();
+      if (bgColor1 == null) {
+        return bgColor2 == null;
+      }
+      return bgColor2 != null && bgColor1.eq(bgColor2);
+    }
+
+    private static bool eqBold(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      return o1.getBold() == o2.getBold();
+    }
+
+    private static bool eqItalic(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      return o1.getItalic() == o2.getItalic();
+    }
+
+    private static bool eqStrike(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Strike strike1 = o1.getStrike();
+      elmevio.reportschema.@base.Strike strike2 = o2.getStrike();
+      if (strike1 == null) {
+        return strike2 == null;
+      }
+      return strike2 != null && strike1.eq(strike2);
+    }
+
+    private static bool eqSubSup(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.SubSup subSup1 = o1.getSubSup();
+      elmevio.reportschema.@base.SubSup subSup2 = o2.getSubSup();
+      if (subSup1 == null) {
+        return subSup2 == null;
+      }
+      return subSup2 != null && subSup1.eq(subSup2);
+    }
+
+    private static bool eqUnderline(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Underline underline1 = o1.getUnderline();
+      elmevio.reportschema.@base.Underline underline2 = o2.getUnderline();
+      if (underline1 == null) {
+        return underline2 == null;
+      }
+      return underline2 != null && underline1.eq(underline2);
+    }
+
+    private static bool eqShade(elmevio.reportschema.document.RSFont o1, elmevio.reportschema.document.RSFont o2) {
+      elmevio.reportschema.@base.Shade shade1 = o1.getShade();
+      elmevio.reportschema.@base.Shade shade2 = o2.getShade();
+      if (shade1 == null) {
+        return shade2 == null;
+      }
+      return shade2 != null && shade1.eq(shade2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("fontName=");
+      buffer.append(getFontName());
+      buffer.append(", ");
+      buffer.append("fontSize=");
+      buffer.append((object) getFontSize());
+      buffer.append(", ");
+      buffer.append("density=");
+      buffer.append((object) getDensity());
+      buffer.append(", ");
+      buffer.append("color=");
+      buffer.append((object) getColor());
+      buffer.append(", ");
+      buffer.append("bgColor=");
+      buffer.append((object) getBgColor());
+      buffer.append(", ");
+      buffer.append("bold=");
+      buffer.append(getBold());
+      buffer.append(", ");
+      buffer.append("italic=");
+      buffer.append(getItalic());
+      buffer.append(", ");
+      buffer.append("strike=");
+      buffer.append((object) getStrike());
+      buffer.append(", ");
+      buffer.append("subSup=");
+      buffer.append((object) getSubSup());
+      buffer.append(", ");
+      buffer.append("underline=");
+      buffer.append((object) getUnderline());
+      buffer.append(", ");
+      buffer.append("shade=");
+      buffer.append((object) getShade());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(fontName) + -1133940534;
+        h ^= fontSize.GetHashCode() + -1133783488;
+        h ^= density.GetHashCode() + -850954856;
+        h ^= color.GetHashCode() + -1610449901;
+        h ^= bgColor.GetHashCode() + 1686435534;
+        h ^= !bold ? 606169130 : -606169131;
+        h ^= !italic ? -1791722369 : 1791722368;
+        h ^= strike.GetHashCode() + 2078517506;
+        h ^= subSup.GetHashCode() + 2078943550;
+        h ^= underline.GetHashCode() + -263242884;
+        h ^= shade.GetHashCode() + -1595893027;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

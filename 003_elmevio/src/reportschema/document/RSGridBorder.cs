@@ -1,0 +1,156 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSGridBorder : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = 1075882035;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.document.RSBorderLines top;
+
+    private readonly elmevio.reportschema.document.RSBorderLines middle;
+
+    private readonly elmevio.reportschema.document.RSBorderLines bottom;
+
+    private readonly elmevio.reportschema.document.RSBorderLines vertical;
+
+    private RSGridBorder(elmevio.reportschema.document.RSBorderLines top, elmevio.reportschema.document.RSBorderLines middle, elmevio.reportschema.document.RSBorderLines bottom, elmevio.reportschema.document.RSBorderLines vertical) {
+      hash = 0;
+      this.top = top;
+      this.middle = middle;
+      this.bottom = bottom;
+      this.vertical = vertical;
+    }
+
+    public static elmevio.reportschema.document.RSGridBorder create(elmevio.reportschema.document.RSBorderLines top, elmevio.reportschema.document.RSBorderLines middle, elmevio.reportschema.document.RSBorderLines bottom, elmevio.reportschema.document.RSBorderLines vertical) {
+      schema.runtime.err.SchemaException.ensure(top != null);
+      schema.runtime.err.SchemaException.ensure(middle != null);
+      schema.runtime.err.SchemaException.ensure(bottom != null);
+      schema.runtime.err.SchemaException.ensure(vertical != null);
+      return new RSGridBorder(top, middle, bottom, vertical);
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLines getTop() {
+      return top;
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLines getMiddle() {
+      return middle;
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLines getBottom() {
+      return bottom;
+    }
+
+    public virtual elmevio.reportschema.document.RSBorderLines getVertical() {
+      return vertical;
+    }
+
+    public virtual elmevio.reportschema.document.RSGridBorder setTop(elmevio.reportschema.document.RSBorderLines top) {
+      schema.runtime.err.SchemaException.ensure(top != null);
+      return new RSGridBorder(top, middle, bottom, vertical);
+    }
+
+    public virtual elmevio.reportschema.document.RSGridBorder setMiddle(elmevio.reportschema.document.RSBorderLines middle) {
+      schema.runtime.err.SchemaException.ensure(middle != null);
+      return new RSGridBorder(top, middle, bottom, vertical);
+    }
+
+    public virtual elmevio.reportschema.document.RSGridBorder setBottom(elmevio.reportschema.document.RSBorderLines bottom) {
+      schema.runtime.err.SchemaException.ensure(bottom != null);
+      return new RSGridBorder(top, middle, bottom, vertical);
+    }
+
+    public virtual elmevio.reportschema.document.RSGridBorder setVertical(elmevio.reportschema.document.RSBorderLines vertical) {
+      schema.runtime.err.SchemaException.ensure(vertical != null);
+      return new RSGridBorder(top, middle, bottom, vertical);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSGridBorder && eq((RSGridBorder) obj);
+    }
+
+    public virtual bool eq(RSGridBorder obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqTop(this, obj) && eqMiddle(this, obj) && eqBottom(this, obj) && eqVertical(this, obj);
+    }
+
+    private static bool eqTop(elmevio.reportschema.document.RSGridBorder o1, elmevio.reportschema.document.RSGridBorder o2) {
+      elmevio.reportschema.document.RSBorderLines top1 = o1.getTop();
+      elmevio.reportschema.document.RSBorderLines top2 = o2.getTop();
+      if (top1 == null) {
+        return top2 == null;
+      }
+      return top2 != null && top1.eq(top2);
+    }
+
+    private static bool eqMiddle(elmevio.reportschema.document.RSGridBorder o1, elmevio.reportschema.document.RSGridBorder o2) {
+      elmevio.reportschema.document.RSBorderLines middle1 = o1.getMiddle();
+      elmevio.reportschema.document.RSBorderLines middle2 = o2.getMiddle();
+      if (middle1 == null) {
+        return middle2 == null;
+      }
+      return middle2 != null && middle1.eq(middle2);
+    }
+
+    private static bool eqBottom(elmevio.reportschema.document.RSGridBorder o1, elmevio.reportschema.document.RSGridBorder o2) {
+      elmevio.reportschema.document.RSBorderLines bottom1 = o1.getBottom();
+      elmevio.reportschema.document.RSBorderLines bottom2 = o2.getBottom();
+      if (bottom1 == null) {
+        return bottom2 == null;
+      }
+      return bottom2 != null && bottom1.eq(bottom2);
+    }
+
+    private static bool eqVertical(elmevio.reportschema.document.RSGridBorder o1, elmevio.reportschema.document.RSGridBorder o2) {
+      elmevio.reportschema.document.RSBorderLines vertical1 = o1.getVertical();
+      elmevio.reportschema.document.RSBorderLines vertical2 = o2.getVertical();
+      if (vertical1 == null) {
+        return vertical2 == null;
+      }
+      return vertical2 != null && vertical1.eq(vertical2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("top=");
+      buffer.append((object) getTop());
+      buffer.append(", ");
+      buffer.append("middle=");
+      buffer.append((object) getMiddle());
+      buffer.append(", ");
+      buffer.append("bottom=");
+      buffer.append((object) getBottom());
+      buffer.append(", ");
+      buffer.append("vertical=");
+      buffer.append((object) getVertical());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= top.GetHashCode() + 1227389445;
+        h ^= middle.GetHashCode() + 1896162021;
+        h ^= bottom.GetHashCode() + 1587274619;
+        h ^= vertical.GetHashCode() + 811441350;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

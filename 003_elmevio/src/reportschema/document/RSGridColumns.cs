@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSGridColumns : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSGridColumns EMPTY = new RSGridColumns();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSGridColumns(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSGridColumns() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSGridColumns obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSGridColumns && eq((RSGridColumns) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns add(elmevio.reportschema.document.RSGridColumn elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSGridColumns(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns put(int i, elmevio.reportschema.document.RSGridColumn elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSGridColumns(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns insert(int pos, elmevio.reportschema.document.RSGridColumn elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSGridColumns(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns remove(int index) {
+      return new RSGridColumns(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns move(int oldpos, int newpos) {
+      return new RSGridColumns(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumns concat(elmevio.reportschema.document.RSGridColumns obj) {
+      elmevio.reportschema.document.RSGridColumns result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSGridColumn get(int ix) {
+      return (elmevio.reportschema.document.RSGridColumn) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSGridColumn elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSHTabPosArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSHTabPosArray EMPTY = new RSHTabPosArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSHTabPosArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSHTabPosArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSHTabPosArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSHTabPosArray && eq((RSHTabPosArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray add(elmevio.reportschema.document.RSHTabPos elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSHTabPosArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray put(int i, elmevio.reportschema.document.RSHTabPos elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSHTabPosArray(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray insert(int pos, elmevio.reportschema.document.RSHTabPos elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSHTabPosArray(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray remove(int index) {
+      return new RSHTabPosArray(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray move(int oldpos, int newpos) {
+      return new RSHTabPosArray(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPosArray concat(elmevio.reportschema.document.RSHTabPosArray obj) {
+      elmevio.reportschema.document.RSHTabPosArray result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSHTabPos get(int ix) {
+      return (elmevio.reportschema.document.RSHTabPos) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSHTabPos elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

@@ -1,0 +1,156 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSParBorder : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1673698580;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.@base.RSBorderLine left;
+
+    private readonly elmevio.reportschema.@base.RSBorderLine right;
+
+    private readonly elmevio.reportschema.@base.RSBorderLine top;
+
+    private readonly elmevio.reportschema.@base.RSBorderLine bottom;
+
+    private RSParBorder(elmevio.reportschema.@base.RSBorderLine left, elmevio.reportschema.@base.RSBorderLine right, elmevio.reportschema.@base.RSBorderLine top, elmevio.reportschema.@base.RSBorderLine bottom) {
+      hash = 0;
+      this.left = left;
+      this.right = right;
+      this.top = top;
+      this.bottom = bottom;
+    }
+
+    public static elmevio.reportschema.document.RSParBorder create(elmevio.reportschema.@base.RSBorderLine left, elmevio.reportschema.@base.RSBorderLine right, elmevio.reportschema.@base.RSBorderLine top, elmevio.reportschema.@base.RSBorderLine bottom) {
+      schema.runtime.err.SchemaException.ensure(left != null);
+      schema.runtime.err.SchemaException.ensure(right != null);
+      schema.runtime.err.SchemaException.ensure(top != null);
+      schema.runtime.err.SchemaException.ensure(bottom != null);
+      return new RSParBorder(left, right, top, bottom);
+    }
+
+    public virtual elmevio.reportschema.@base.RSBorderLine getLeft() {
+      return left;
+    }
+
+    public virtual elmevio.reportschema.@base.RSBorderLine getRight() {
+      return right;
+    }
+
+    public virtual elmevio.reportschema.@base.RSBorderLine getTop() {
+      return top;
+    }
+
+    public virtual elmevio.reportschema.@base.RSBorderLine getBottom() {
+      return bottom;
+    }
+
+    public virtual elmevio.reportschema.document.RSParBorder setLeft(elmevio.reportschema.@base.RSBorderLine left) {
+      schema.runtime.err.SchemaException.ensure(left != null);
+      return new RSParBorder(left, right, top, bottom);
+    }
+
+    public virtual elmevio.reportschema.document.RSParBorder setRight(elmevio.reportschema.@base.RSBorderLine right) {
+      schema.runtime.err.SchemaException.ensure(right != null);
+      return new RSParBorder(left, right, top, bottom);
+    }
+
+    public virtual elmevio.reportschema.document.RSParBorder setTop(elmevio.reportschema.@base.RSBorderLine top) {
+      schema.runtime.err.SchemaException.ensure(top != null);
+      return new RSParBorder(left, right, top, bottom);
+    }
+
+    public virtual elmevio.reportschema.document.RSParBorder setBottom(elmevio.reportschema.@base.RSBorderLine bottom) {
+      schema.runtime.err.SchemaException.ensure(bottom != null);
+      return new RSParBorder(left, right, top, bottom);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSParBorder && eq((RSParBorder) obj);
+    }
+
+    public virtual bool eq(RSParBorder obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqLeft(this, obj) && eqRight(this, obj) && eqTop(this, obj) && eqBottom(this, obj);
+    }
+
+    private static bool eqLeft(elmevio.reportschema.document.RSParBorder o1, elmevio.reportschema.document.RSParBorder o2) {
+      elmevio.reportschema.@base.RSBorderLine left1 = o1.getLeft();
+      elmevio.reportschema.@base.RSBorderLine left2 = o2.getLeft();
+      if (left1 == null) {
+        return left2 == null;
+      }
+      return left2 != null && left1.eq(left2);
+    }
+
+    private static bool eqRight(elmevio.reportschema.document.RSParBorder o1, elmevio.reportschema.document.RSParBorder o2) {
+      elmevio.reportschema.@base.RSBorderLine right1 = o1.getRight();
+      elmevio.reportschema.@base.RSBorderLine right2 = o2.getRight();
+      if (right1 == null) {
+        return right2 == null;
+      }
+      return right2 != null && right1.eq(right2);
+    }
+
+    private static bool eqTop(elmevio.reportschema.document.RSParBorder o1, elmevio.reportschema.document.RSParBorder o2) {
+      elmevio.reportschema.@base.RSBorderLine top1 = o1.getTop();
+      elmevio.reportschema.@base.RSBorderLine top2 = o2.getTop();
+      if (top1 == null) {
+        return top2 == null;
+      }
+      return top2 != null && top1.eq(top2);
+    }
+
+    private static bool eqBottom(elmevio.reportschema.document.RSParBorder o1, elmevio.reportschema.document.RSParBorder o2) {
+      elmevio.reportschema.@base.RSBorderLine bottom1 = o1.getBottom();
+      elmevio.reportschema.@base.RSBorderLine bottom2 = o2.getBottom();
+      if (bottom1 == null) {
+        return bottom2 == null;
+      }
+      return bottom2 != null && bottom1.eq(bottom2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("left=");
+      buffer.append((object) getLeft());
+      buffer.append(", ");
+      buffer.append("right=");
+      buffer.append((object) getRight());
+      buffer.append(", ");
+      buffer.append("top=");
+      buffer.append((object) getTop());
+      buffer.append(", ");
+      buffer.append("bottom=");
+      buffer.append((object) getBottom());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= left.GetHashCode() + -605881001;
+        h ^= right.GetHashCode() + -1596780852;
+        h ^= top.GetHashCode() + 1227389445;
+        h ^= bottom.GetHashCode() + 1587274619;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}

@@ -1,0 +1,91 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSTableCols : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.reportschema.document.RSTableCols EMPTY = new RSTableCols();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private RSTableCols(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public RSTableCols() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(RSTableCols obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSTableCols && eq((RSTableCols) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols add(elmevio.reportschema.document.RSTableCol elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSTableCols(arr.add((object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols put(int i, elmevio.reportschema.document.RSTableCol elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSTableCols(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols insert(int pos, elmevio.reportschema.document.RSTableCol elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new RSTableCols(arr.insert(pos, (object) elem));
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols remove(int index) {
+      return new RSTableCols(arr.remove(index));
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols move(int oldpos, int newpos) {
+      return new RSTableCols(arr.move(oldpos, newpos));
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCols concat(elmevio.reportschema.document.RSTableCols obj) {
+      elmevio.reportschema.document.RSTableCols result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
+    public virtual elmevio.reportschema.document.RSTableCol get(int ix) {
+      return (elmevio.reportschema.document.RSTableCol) arr.get(ix);
+    }
+
+    public virtual int find(elmevio.reportschema.document.RSTableCol elem) {
+      return arr.find((object) elem);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

@@ -1,0 +1,180 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class Wordy : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = 83765903;
+
+    private int hash;
+
+    private readonly elmevio.reportschema.document.VarRef value;
+
+    private readonly elmevio.reportschema.document.VarRef majorText;
+
+    private readonly elmevio.reportschema.document.VarRef minorText;
+
+    private readonly string formatText;
+
+    private readonly elmevio.reportschema.document.WordyLang textLang;
+
+    private Wordy(elmevio.reportschema.document.VarRef value, elmevio.reportschema.document.VarRef majorText, elmevio.reportschema.document.VarRef minorText, string formatText, elmevio.reportschema.document.WordyLang textLang) {
+      hash = 0;
+      this.value = value;
+      this.majorText = majorText;
+      this.minorText = minorText;
+      this.formatText = formatText;
+      this.textLang = textLang;
+    }
+
+    public static elmevio.reportschema.document.Wordy create(elmevio.reportschema.document.VarRef value, elmevio.reportschema.document.VarRef majorText, elmevio.reportschema.document.VarRef minorText, string formatText, elmevio.reportschema.document.WordyLang textLangOrNull) {
+      schema.runtime.err.SchemaException.ensure(value != null);
+      schema.runtime.err.SchemaException.ensure(majorText != null);
+      schema.runtime.err.SchemaException.ensure(minorText != null);
+      schema.runtime.err.SchemaException.ensure(formatText != null);
+      return new Wordy(value, majorText, minorText, formatText, textLangOrNull);
+    }
+
+    public virtual elmevio.reportschema.document.VarRef getValue() {
+      return value;
+    }
+
+    public virtual elmevio.reportschema.document.VarRef getMajorText() {
+      return majorText;
+    }
+
+    public virtual elmevio.reportschema.document.VarRef getMinorText() {
+      return minorText;
+    }
+
+    public virtual string getFormatText() {
+      return formatText;
+    }
+
+    public virtual elmevio.reportschema.document.WordyLang tryGetTextLang() {
+      return textLang;
+    }
+
+    public virtual elmevio.reportschema.document.Wordy setValue(elmevio.reportschema.document.VarRef value) {
+      schema.runtime.err.SchemaException.ensure(value != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
+    }
+
+    public virtual elmevio.reportschema.document.Wordy setMajorText(elmevio.reportschema.document.VarRef majorText) {
+      schema.runtime.err.SchemaException.ensure(majorText != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
+    }
+
+    public virtual elmevio.reportschema.document.Wordy setMinorText(elmevio.reportschema.document.VarRef minorText) {
+      schema.runtime.err.SchemaException.ensure(minorText != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
+    }
+
+    public virtual elmevio.reportschema.document.Wordy setFormatText(string formatText) {
+      schema.runtime.err.SchemaException.ensure(formatText != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
+    }
+
+    public virtual elmevio.reportschema.document.Wordy setTextLang(elmevio.reportschema.document.WordyLang textLangOrNull) {
+      return new Wordy(value, majorText, minorText, formatText, textLangOrNull);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is Wordy && eq((Wordy) obj);
+    }
+
+    public virtual bool eq(Wordy obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqValue(this, obj) && eqMajorText(this, obj) && eqMinorText(this, obj) && eqFormatText(this, obj) && eqTextLang(this, obj);
+    }
+
+    private static bool eqValue(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
+      elmevio.reportschema.document.VarRef value1 = o1.getValue();
+      elmevio.reportschema.document.VarRef value2 = o2.getValue();
+      if (value1 == null) {
+        return value2 == null;
+      }
+      return value2 != null && value1.eq(value2);
+    }
+
+    private static bool eqMajorText(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
+      elmevio.reportschema.document.VarRef majorText1 = o1.getMajorText();
+      elmevio.reportschema.document.VarRef majorText2 = o2.getMajorText();
+      if (majorText1 == null) {
+        return majorText2 == null;
+      }
+      return majorText2 != null && majorText1.eq(majorText2);
+    }
+
+    private static bool eqMinorText(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
+      elmevio.reportschema.document.VarRef minorText1 = o1.getMinorText();
+      elmevio.reportschema.document.VarRef minorText2 = o2.getMinorText();
+      if (minorText1 == null) {
+        return minorText2 == null;
+      }
+      return minorText2 != null && minorText1.eq(minorText2);
+    }
+
+    private static bool eqFormatText(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
+      string formatText1 = o1.getFormatText();
+      string formatText2 = o2.getFormatText();
+      if (formatText1 == null) {
+        return formatText2 == null;
+      }
+      return formatText2 != null && com.ms.vjsharp.lang.StringImpl.equals(formatText1, (object) formatText2);
+    }
+
+    private static bool eqTextLang(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
+      elmevio.reportschema.document.WordyLang textLang1 = o1.tryGetTextLang();
+      elmevio.reportschema.document.WordyLang textLang2 = o2.tryGetTextLang();
+      if (textLang1 == null) {
+        return textLang2 == null;
+      }
+      return textLang2 != null && textLang1.eq(textLang2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("value=");
+      buffer.append((object) getValue());
+      buffer.append(", ");
+      buffer.append("majorText=");
+      buffer.append((object) getMajorText());
+      buffer.append(", ");
+      buffer.append("minorText=");
+      buffer.append((object) getMinorText());
+      buffer.append(", ");
+      buffer.append("formatText=");
+      buffer.append(getFormatText());
+      buffer.append(", ");
+      buffer.append("textLang=");
+      buffer.append((object) tryGetTextLang());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= value.GetHashCode() + -1593319903;
+        h ^= majorText.GetHashCode() + 1445420854;
+        h ^= minorText.GetHashCode() + 1758049074;
+        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(formatText) + -1770651884;
+        h ^= textLang != null ? textLang.GetHashCode() + 1791697419 : 1791697419;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}
