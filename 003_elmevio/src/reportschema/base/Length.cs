@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.reportschema.@base {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class Length : schema.runtime.datatypes.ImmObject {
+  public class Length : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "Length";
+
+    static Length() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -2022496506;
 
@@ -91,6 +103,171 @@ namespace elmevio.reportschema.@base {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new Length.FieldTraverser(this);
+    }
+
+    public static Length.Constr constructor() {
+      return new Length.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr valueConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr unitConstrOrNull;
+
+      private double valueVal;
+
+      private string unitVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        valueConstrOrNull = null;
+        unitConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new Length.Constr.FieldConstr(this);
+      }
+
+      public virtual Length dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return Length.create(valueVal, unitVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.@base.Length.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.valueConstrOrNull);
+              owner.valueVal = owner.valueConstrOrNull.dispose().asDouble();
+              owner.valueConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.unitConstrOrNull);
+              owner.unitVal = owner.unitConstrOrNull.dispose().asString();
+              owner.unitConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.valueConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.valueConstrOrNull;
+              break;
+            case 1 :
+              owner.unitConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.unitConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(Length.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.@base.Length obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new Length.FieldTraverser.ValueTraverser(this);
+            break;
+          case 1 :
+            result = new Length.FieldTraverser.UnitTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(Length obj) {
+        this.obj = obj;
+      }
+
+      public class ValueTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.@base.Length.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createDouble(owner.obj.getValue());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ValueTraverser(Length.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class UnitTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.@base.Length.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getUnit());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public UnitTraverser(Length.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.reportschema.@base {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSBorderLine : schema.runtime.datatypes.ImmObject {
+  public class RSBorderLine : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSBorderLine";
+
+    static RSBorderLine() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1600033951;
 
@@ -122,6 +134,156 @@ namespace elmevio.reportschema.@base {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSBorderLine.FieldTraverser(this);
+    }
+
+    public static RSBorderLine.Constr constructor() {
+      return new RSBorderLine.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.@base.LineStyle.Constr lineStyleConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr thicknessConstrOrNull;
+
+      private elmevio.reportschema.@base.Color.Constr colorConstrOrNull;
+
+      private elmevio.reportschema.@base.LineStyle lineStyleVal;
+
+      private elmevio.reportschema.@base.Length thicknessVal;
+
+      private elmevio.reportschema.@base.Color colorVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        lineStyleConstrOrNull = null;
+        thicknessConstrOrNull = null;
+        colorConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSBorderLine.Constr.FieldConstr(this);
+      }
+
+      public virtual RSBorderLine dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSBorderLine.create(lineStyleVal, thicknessVal, colorVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.@base.RSBorderLine.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.lineStyleConstrOrNull);
+              owner.lineStyleVal = owner.lineStyleConstrOrNull.dispose();
+              owner.lineStyleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.thicknessConstrOrNull);
+              owner.thicknessVal = owner.thicknessConstrOrNull.dispose();
+              owner.thicknessConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.colorConstrOrNull);
+              owner.colorVal = owner.colorConstrOrNull.dispose();
+              owner.colorConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.lineStyleConstrOrNull = elmevio.reportschema.@base.LineStyle.constructor();
+              result = owner.lineStyleConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.thicknessConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.thicknessConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.colorConstrOrNull = elmevio.reportschema.@base.Color.constructor();
+              result = owner.colorConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSBorderLine.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.@base.RSBorderLine obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getLineStyle();
+            break;
+          case 1 :
+            result = obj.getThickness();
+            break;
+          case 2 :
+            result = obj.getColor();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSBorderLine obj) {
+        this.obj = obj;
+      }
     }
   }
 }

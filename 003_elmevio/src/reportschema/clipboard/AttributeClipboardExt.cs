@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class AttributeClipboardExt : schema.runtime.datatypes.ImmObject {
+  public class AttributeClipboardExt : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "AttributeClipboardExt";
+
+    static AttributeClipboardExt() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 425560391;
 
@@ -98,6 +112,139 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new AttributeClipboardExt.FieldTraverser(this);
+    }
+
+    public static AttributeClipboardExt.Constr constructor() {
+      return new AttributeClipboardExt.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.clipboard.EntityTail.Constr tailConstrOrNull;
+
+      private elmevio.reportschema.clipboard.SelectedEntityField.Constr attributeConstrOrNull;
+
+      private elmevio.reportschema.clipboard.EntityTail tailVal;
+
+      private elmevio.reportschema.clipboard.SelectedEntityField attributeVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        tailConstrOrNull = null;
+        attributeConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new AttributeClipboardExt.Constr.FieldConstr(this);
+      }
+
+      public virtual AttributeClipboardExt dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return AttributeClipboardExt.create(tailVal, attributeVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.AttributeClipboardExt.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.tailConstrOrNull);
+              owner.tailVal = owner.tailConstrOrNull.dispose();
+              owner.tailConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.attributeConstrOrNull);
+              owner.attributeVal = owner.attributeConstrOrNull.dispose();
+              owner.attributeConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.tailConstrOrNull = elmevio.reportschema.clipboard.EntityTail.constructor();
+              result = owner.tailConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.attributeConstrOrNull = elmevio.reportschema.clipboard.SelectedEntityField.constructor();
+              result = owner.attributeConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(AttributeClipboardExt.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.AttributeClipboardExt obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getTail();
+            break;
+          case 1 :
+            result = obj.getAttribute();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(AttributeClipboardExt obj) {
+        this.obj = obj;
+      }
     }
   }
 }

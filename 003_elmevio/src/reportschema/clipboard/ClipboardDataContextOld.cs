@@ -3,6 +3,8 @@ using schema.runtime.err;
 using schema.runtime.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]

@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ContentClipboardExt : schema.runtime.datatypes.ImmObject {
+  public class ContentClipboardExt : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ContentClipboardExt";
+
+    static ContentClipboardExt() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -969496668;
 
@@ -143,6 +157,217 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new ContentClipboardExt.FieldTraverser(this);
+    }
+
+    public static ContentClipboardExt.Constr constructor() {
+      return new ContentClipboardExt.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.clipboard.ClipboardDataContext.Constr contextConstrOrNull;
+
+      private elmevio.reportschema.document.RSContent.Constr contentConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr cutParConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr titleConstrOrNull;
+
+      private elmevio.reportschema.clipboard.ClipboardDataContext contextVal;
+
+      private elmevio.reportschema.document.RSContent contentVal;
+
+      private bool cutParVal;
+
+      private string titleVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        contextConstrOrNull = null;
+        contentConstrOrNull = null;
+        cutParConstrOrNull = null;
+        titleConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ContentClipboardExt.Constr.FieldConstr(this);
+      }
+
+      public virtual ContentClipboardExt dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return ContentClipboardExt.create(contextVal, contentVal, cutParVal, titleVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.ContentClipboardExt.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.contextConstrOrNull);
+              owner.contextVal = owner.contextConstrOrNull.dispose();
+              owner.contextConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.contentConstrOrNull);
+              owner.contentVal = owner.contentConstrOrNull.dispose();
+              owner.contentConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.cutParConstrOrNull);
+              owner.cutParVal = owner.cutParConstrOrNull.dispose().asBool();
+              owner.cutParConstrOrNull = null;
+              break;
+            case 3 :
+              if (owner.titleConstrOrNull != null) {
+                owner.titleVal = owner.titleConstrOrNull.dispose().asString();
+                owner.titleConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.contextConstrOrNull = elmevio.reportschema.clipboard.ClipboardDataContext.constructor();
+              result = owner.contextConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.contentConstrOrNull = elmevio.reportschema.document.RSContent.constructor();
+              result = owner.contentConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.cutParConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.cutParConstrOrNull;
+              break;
+            case 3 :
+              owner.titleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.titleConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 3 :
+              owner.titleVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(ContentClipboardExt.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.ContentClipboardExt obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getContext();
+            break;
+          case 1 :
+            result = obj.getContent();
+            break;
+          case 2 :
+            result = new ContentClipboardExt.FieldTraverser.CutParTraverser(this);
+            break;
+          case 3 :
+            if (obj.tryGetTitle() == null) {
+              result = null;
+            } else {
+              result = new ContentClipboardExt.FieldTraverser.TitleTraverser(this);
+            }
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(ContentClipboardExt obj) {
+        this.obj = obj;
+      }
+
+      public class CutParTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.ContentClipboardExt.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getCutPar());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public CutParTraverser(ContentClipboardExt.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class TitleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.ContentClipboardExt.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.tryGetTitle());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TitleTraverser(ContentClipboardExt.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

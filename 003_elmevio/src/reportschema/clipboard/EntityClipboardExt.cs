@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EntityClipboardExt : schema.runtime.datatypes.ImmObject {
+  public class EntityClipboardExt : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EntityClipboardExt";
+
+    static EntityClipboardExt() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 232750158;
 
@@ -96,6 +110,147 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new EntityClipboardExt.FieldTraverser(this);
+    }
+
+    public static EntityClipboardExt.Constr constructor() {
+      return new EntityClipboardExt.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.clipboard.EntityTail.Constr tailConstrOrNull;
+
+      private elmevio.reportschema.clipboard.SelectedEntityFieldArray.Constr filedsConstrOrNull;
+
+      private elmevio.reportschema.clipboard.EntityTail tailVal;
+
+      private elmevio.reportschema.clipboard.SelectedEntityFieldArray filedsVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        tailConstrOrNull = null;
+        filedsConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EntityClipboardExt.Constr.FieldConstr(this);
+      }
+
+      public virtual EntityClipboardExt dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return EntityClipboardExt.create(tailVal, filedsVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.EntityClipboardExt.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.tailConstrOrNull);
+              owner.tailVal = owner.tailConstrOrNull.dispose();
+              owner.tailConstrOrNull = null;
+              break;
+            case 1 :
+              if (owner.filedsConstrOrNull != null) {
+                owner.filedsVal = owner.filedsConstrOrNull.dispose();
+                owner.filedsConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.tailConstrOrNull = elmevio.reportschema.clipboard.EntityTail.constructor();
+              result = owner.tailConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.filedsConstrOrNull = elmevio.reportschema.clipboard.SelectedEntityFieldArray.constructor();
+              result = owner.filedsConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 1 :
+              owner.filedsVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(EntityClipboardExt.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.EntityClipboardExt obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getTail();
+            break;
+          case 1 :
+            result = obj.tryGetFileds();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(EntityClipboardExt obj) {
+        this.obj = obj;
+      }
     }
   }
 }

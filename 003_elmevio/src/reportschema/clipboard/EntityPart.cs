@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EntityPart : schema.runtime.datatypes.ImmObject {
+  public class EntityPart : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EntityPart";
+
+    static EntityPart() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 510324374;
 
@@ -131,6 +145,133 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new EntityPart.ChoiceTraverser(this);
+    }
+
+    public static EntityPart.Constr constructor() {
+      return new EntityPart.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.clipboard.EntityClipboardExt.Constr entityConstr;
+
+      private elmevio.reportschema.clipboard.AttributeClipboardExt.Constr attrConstr;
+
+      private elmevio.reportschema.clipboard.FunctionClipboardExt.Constr funConstr;
+
+      private elmevio.reportschema.clipboard.EntityPart resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        entityConstr = null;
+        attrConstr = null;
+        funConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EntityPart.Constr.ChoiceConstr(this);
+      }
+
+      public virtual EntityPart dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.clipboard.EntityPart.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "entity")) {
+            owner.chosen = 0;
+            owner.entityConstr = elmevio.reportschema.clipboard.EntityClipboardExt.constructor();
+            result = owner.entityConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "attr")) {
+            owner.chosen = 1;
+            owner.attrConstr = elmevio.reportschema.clipboard.AttributeClipboardExt.constructor();
+            result = owner.attrConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "fun")) {
+            owner.chosen = 2;
+            owner.funConstr = elmevio.reportschema.clipboard.FunctionClipboardExt.constructor();
+            result = owner.funConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.EntityPart.createEntity(owner.entityConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.EntityPart.createAttr(owner.attrConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.EntityPart.createFun(owner.funConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(EntityPart.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.clipboard.EntityPart obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isEntity()) {
+          value = obj.asEntity();
+        } else if (obj.isAttr()) {
+          value = obj.asAttr();
+        } else if (obj.isFun()) {
+          value = obj.asFun();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isEntity()) {
+          name = "entity";
+        } else if (obj.isAttr()) {
+          name = "attr";
+        } else if (obj.isFun()) {
+          name = "fun";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(EntityPart obj) {
+        this.obj = obj;
+      }
     }
   }
 }

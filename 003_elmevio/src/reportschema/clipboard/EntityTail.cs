@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EntityTail : schema.runtime.datatypes.ImmObject {
+  public class EntityTail : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EntityTail";
+
+    static EntityTail() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 510443251;
 
@@ -268,6 +282,318 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new EntityTail.FieldTraverser(this);
+    }
+
+    public static EntityTail.Constr constructor() {
+      return new EntityTail.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.clipboard.TailKind.Constr kindConstrOrNull;
+
+      private elmevio.reportschema.clipboard.TailIdent.Constr identConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr tailTypeConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr cutPathConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr iterateConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr rootPathConstrOrNull;
+
+      private elmevio.reportschema.clipboard.Qty.Constr maxTailQtyConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr allowIterGroupConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr ufnameConstrOrNull;
+
+      private elmevio.reportschema.clipboard.TailKind kindVal;
+
+      private elmevio.reportschema.clipboard.TailIdent identVal;
+
+      private elmevio.odl.intf.types.erschema.EntityRef tailTypeVal;
+
+      private elmevio.odl.intf.types.query.LinkPath cutPathVal;
+
+      private bool iterateVal;
+
+      private elmevio.odl.intf.types.query.LinkPath rootPathVal;
+
+      private elmevio.reportschema.clipboard.Qty maxTailQtyVal;
+
+      private bool allowIterGroupVal;
+
+      private string ufnameVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        kindConstrOrNull = null;
+        identConstrOrNull = null;
+        tailTypeConstrOrNull = null;
+        cutPathConstrOrNull = null;
+        iterateConstrOrNull = null;
+        rootPathConstrOrNull = null;
+        maxTailQtyConstrOrNull = null;
+        allowIterGroupConstrOrNull = null;
+        ufnameConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EntityTail.Constr.FieldConstr(this);
+      }
+
+      public virtual EntityTail dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return EntityTail.create(kindVal, identVal, tailTypeVal, cutPathVal, iterateVal, rootPathVal, maxTailQtyVal, allowIterGroupVal, ufnameVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.EntityTail.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.kindConstrOrNull);
+              owner.kindVal = owner.kindConstrOrNull.dispose();
+              owner.kindConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.identConstrOrNull);
+              owner.identVal = owner.identConstrOrNull.dispose();
+              owner.identConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.tailTypeConstrOrNull);
+              owner.tailTypeVal = owner.tailTypeConstrOrNull.dispose();
+              owner.tailTypeConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.cutPathConstrOrNull);
+              owner.cutPathVal = owner.cutPathConstrOrNull.dispose();
+              owner.cutPathConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.iterateConstrOrNull);
+              owner.iterateVal = owner.iterateConstrOrNull.dispose().asBool();
+              owner.iterateConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.rootPathConstrOrNull);
+              owner.rootPathVal = owner.rootPathConstrOrNull.dispose();
+              owner.rootPathConstrOrNull = null;
+              break;
+            case 6 :
+              schema.runtime.err.SchemaException.errN(owner.maxTailQtyConstrOrNull);
+              owner.maxTailQtyVal = owner.maxTailQtyConstrOrNull.dispose();
+              owner.maxTailQtyConstrOrNull = null;
+              break;
+            case 7 :
+              schema.runtime.err.SchemaException.errN(owner.allowIterGroupConstrOrNull);
+              owner.allowIterGroupVal = owner.allowIterGroupConstrOrNull.dispose().asBool();
+              owner.allowIterGroupConstrOrNull = null;
+              break;
+            case 8 :
+              if (owner.ufnameConstrOrNull != null) {
+                owner.ufnameVal = owner.ufnameConstrOrNull.dispose().asString();
+                owner.ufnameConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.kindConstrOrNull = elmevio.reportschema.clipboard.TailKind.constructor();
+              result = owner.kindConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.identConstrOrNull = elmevio.reportschema.clipboard.TailIdent.constructor();
+              result = owner.identConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.tailTypeConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.tailTypeConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.cutPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.cutPathConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.iterateConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.iterateConstrOrNull;
+              break;
+            case 5 :
+              owner.rootPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.rootPathConstrOrNull.asUntyped();
+              break;
+            case 6 :
+              owner.maxTailQtyConstrOrNull = elmevio.reportschema.clipboard.Qty.constructor();
+              result = owner.maxTailQtyConstrOrNull.asUntyped();
+              break;
+            case 7 :
+              owner.allowIterGroupConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.allowIterGroupConstrOrNull;
+              break;
+            case 8 :
+              owner.ufnameConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.ufnameConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 8 :
+              owner.ufnameVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 9);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(EntityTail.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.EntityTail obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getKind();
+            break;
+          case 1 :
+            result = obj.getIdent();
+            break;
+          case 2 :
+            result = obj.getTailType();
+            break;
+          case 3 :
+            result = obj.getCutPath();
+            break;
+          case 4 :
+            result = new EntityTail.FieldTraverser.IterateTraverser(this);
+            break;
+          case 5 :
+            result = obj.getRootPath();
+            break;
+          case 6 :
+            result = obj.getMaxTailQty();
+            break;
+          case 7 :
+            result = new EntityTail.FieldTraverser.AllowIterGroupTraverser(this);
+            break;
+          case 8 :
+            if (obj.tryGetUfname() == null) {
+              result = null;
+            } else {
+              result = new EntityTail.FieldTraverser.UfnameTraverser(this);
+            }
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(EntityTail obj) {
+        this.obj = obj;
+      }
+
+      public class IterateTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.EntityTail.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getIterate());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IterateTraverser(EntityTail.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class AllowIterGroupTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.EntityTail.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAllowIterGroup());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AllowIterGroupTraverser(EntityTail.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class UfnameTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.EntityTail.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.tryGetUfname());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public UfnameTraverser(EntityTail.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

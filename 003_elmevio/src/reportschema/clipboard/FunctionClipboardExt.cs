@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class FunctionClipboardExt : schema.runtime.datatypes.ImmObject {
+  public class FunctionClipboardExt : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "FunctionClipboardExt";
+
+    static FunctionClipboardExt() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1105642301;
 
@@ -120,6 +134,168 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new FunctionClipboardExt.FieldTraverser(this);
+    }
+
+    public static FunctionClipboardExt.Constr constructor() {
+      return new FunctionClipboardExt.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.erschema.FunctionRef.Constr refConstrOrNull;
+
+      private elmevio.odl.intf.types.query.ValueExprs.Constr argsConstrOrNull;
+
+      private elmevio.reportschema.clipboard.SelectedEntityFieldArray.Constr filedsConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.FunctionRef refVal;
+
+      private elmevio.odl.intf.types.query.ValueExprs argsVal;
+
+      private elmevio.reportschema.clipboard.SelectedEntityFieldArray filedsVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        refConstrOrNull = null;
+        argsConstrOrNull = null;
+        filedsConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new FunctionClipboardExt.Constr.FieldConstr(this);
+      }
+
+      public virtual FunctionClipboardExt dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return FunctionClipboardExt.create(refVal, argsVal, filedsVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.FunctionClipboardExt.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.refConstrOrNull);
+              owner.refVal = owner.refConstrOrNull.dispose();
+              owner.refConstrOrNull = null;
+              break;
+            case 1 :
+              if (owner.argsConstrOrNull != null) {
+                owner.argsVal = owner.argsConstrOrNull.dispose();
+                owner.argsConstrOrNull = null;
+              }
+              break;
+            case 2 :
+              if (owner.filedsConstrOrNull != null) {
+                owner.filedsVal = owner.filedsConstrOrNull.dispose();
+                owner.filedsConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.refConstrOrNull = elmevio.odl.intf.types.erschema.FunctionRef.constructor();
+              result = owner.refConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.argsConstrOrNull = elmevio.odl.intf.types.query.ValueExprs.constructor();
+              result = owner.argsConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.filedsConstrOrNull = elmevio.reportschema.clipboard.SelectedEntityFieldArray.constructor();
+              result = owner.filedsConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 1 :
+              owner.argsVal = null;
+              break;
+            case 2 :
+              owner.filedsVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(FunctionClipboardExt.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.FunctionClipboardExt obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getRef();
+            break;
+          case 1 :
+            result = obj.tryGetArgs();
+            break;
+          case 2 :
+            result = obj.tryGetFileds();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(FunctionClipboardExt obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSClipboard : schema.runtime.datatypes.ImmObject {
+  public class RSClipboard : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSClipboard";
+
+    static RSClipboard() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -48305067;
 
@@ -146,6 +160,145 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSClipboard.ChoiceTraverser(this);
+    }
+
+    public static RSClipboard.Constr constructor() {
+      return new RSClipboard.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.clipboard.ContentClipboardExt.Constr contentConstr;
+
+      private elmevio.reportschema.clipboard.EntityPart.Constr entityPartConstr;
+
+      private elmevio.reportschema.clipboard.ValueClipboardExt.Constr valueConstr;
+
+      private elmevio.reportschema.clipboard.RSClipboard resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        contentConstr = null;
+        entityPartConstr = null;
+        valueConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSClipboard.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSClipboard dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.clipboard.RSClipboard.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "content")) {
+            owner.chosen = 1;
+            owner.contentConstr = elmevio.reportschema.clipboard.ContentClipboardExt.constructor();
+            result = owner.contentConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "entityPart")) {
+            owner.chosen = 2;
+            owner.entityPartConstr = elmevio.reportschema.clipboard.EntityPart.constructor();
+            result = owner.entityPartConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "value")) {
+            owner.chosen = 3;
+            owner.valueConstr = elmevio.reportschema.clipboard.ValueClipboardExt.constructor();
+            result = owner.valueConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "empty")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.RSClipboard.createEmpty();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.RSClipboard.createContent(owner.contentConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.RSClipboard.createEntityPart(owner.entityPartConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.RSClipboard.createValue(owner.valueConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSClipboard.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.clipboard.RSClipboard obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isEmpty()) {
+          value = null;
+        } else if (obj.isContent()) {
+          value = obj.asContent();
+        } else if (obj.isEntityPart()) {
+          value = obj.asEntityPart();
+        } else if (obj.isValue()) {
+          value = obj.asValue();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isEmpty()) {
+          name = "empty";
+        } else if (obj.isContent()) {
+          name = "content";
+        } else if (obj.isEntityPart()) {
+          name = "entityPart";
+        } else if (obj.isValue()) {
+          name = "value";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSClipboard obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class SelectedAttrOrExpr : schema.runtime.datatypes.ImmObject {
+  public class SelectedAttrOrExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "SelectedAttrOrExpr";
+
+    static SelectedAttrOrExpr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 761832676;
 
@@ -102,6 +116,119 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new SelectedAttrOrExpr.ChoiceTraverser(this);
+    }
+
+    public static SelectedAttrOrExpr.Constr constructor() {
+      return new SelectedAttrOrExpr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.erschema.AttrRef.Constr attrConstr;
+
+      private elmevio.odl.intf.types.query.ValueExpr.Constr exprConstr;
+
+      private elmevio.reportschema.clipboard.SelectedAttrOrExpr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        attrConstr = null;
+        exprConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new SelectedAttrOrExpr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual SelectedAttrOrExpr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.clipboard.SelectedAttrOrExpr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "attr")) {
+            owner.chosen = 0;
+            owner.attrConstr = elmevio.odl.intf.types.erschema.AttrRef.constructor();
+            result = owner.attrConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "expr")) {
+            owner.chosen = 1;
+            owner.exprConstr = elmevio.odl.intf.types.query.ValueExpr.constructor();
+            result = owner.exprConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.SelectedAttrOrExpr.createAttr(owner.attrConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.clipboard.SelectedAttrOrExpr.createExpr(owner.exprConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(SelectedAttrOrExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.clipboard.SelectedAttrOrExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isAttr()) {
+          value = obj.asAttr();
+        } else if (obj.isExpr()) {
+          value = obj.asExpr();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isAttr()) {
+          name = "attr";
+        } else if (obj.isExpr()) {
+          name = "expr";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(SelectedAttrOrExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ValueTail : schema.runtime.datatypes.ImmObject {
+  public class ValueTail : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ValueTail";
+
+    static ValueTail() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1238251841;
 
@@ -197,6 +211,223 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new ValueTail.FieldTraverser(this);
+    }
+
+    public static ValueTail.Constr constructor() {
+      return new ValueTail.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.clipboard.TailKind.Constr kindConstrOrNull;
+
+      private elmevio.reportschema.clipboard.TailIdent.Constr identConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr tailTypeConstrOrNull;
+
+      private elmevio.odl.intf.types.datatypes.DataType.Constr elemTypeConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr isListConstrOrNull;
+
+      private elmevio.odl.intf.types.query.LinkPath.Constr rootPathConstrOrNull;
+
+      private elmevio.reportschema.clipboard.TailKind kindVal;
+
+      private elmevio.reportschema.clipboard.TailIdent identVal;
+
+      private elmevio.odl.intf.types.erschema.EntityRef tailTypeVal;
+
+      private elmevio.odl.intf.types.datatypes.DataType elemTypeVal;
+
+      private bool isListVal;
+
+      private elmevio.odl.intf.types.query.LinkPath rootPathVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        kindConstrOrNull = null;
+        identConstrOrNull = null;
+        tailTypeConstrOrNull = null;
+        elemTypeConstrOrNull = null;
+        isListConstrOrNull = null;
+        rootPathConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ValueTail.Constr.FieldConstr(this);
+      }
+
+      public virtual ValueTail dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return ValueTail.create(kindVal, identVal, tailTypeVal, elemTypeVal, isListVal, rootPathVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.clipboard.ValueTail.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.kindConstrOrNull);
+              owner.kindVal = owner.kindConstrOrNull.dispose();
+              owner.kindConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.identConstrOrNull);
+              owner.identVal = owner.identConstrOrNull.dispose();
+              owner.identConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.tailTypeConstrOrNull);
+              owner.tailTypeVal = owner.tailTypeConstrOrNull.dispose();
+              owner.tailTypeConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.elemTypeConstrOrNull);
+              owner.elemTypeVal = owner.elemTypeConstrOrNull.dispose();
+              owner.elemTypeConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.isListConstrOrNull);
+              owner.isListVal = owner.isListConstrOrNull.dispose().asBool();
+              owner.isListConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.rootPathConstrOrNull);
+              owner.rootPathVal = owner.rootPathConstrOrNull.dispose();
+              owner.rootPathConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.kindConstrOrNull = elmevio.reportschema.clipboard.TailKind.constructor();
+              result = owner.kindConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.identConstrOrNull = elmevio.reportschema.clipboard.TailIdent.constructor();
+              result = owner.identConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.tailTypeConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.tailTypeConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.elemTypeConstrOrNull = elmevio.odl.intf.types.datatypes.DataType.constructor();
+              result = owner.elemTypeConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.isListConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.isListConstrOrNull;
+              break;
+            case 5 :
+              owner.rootPathConstrOrNull = elmevio.odl.intf.types.query.LinkPath.constructor();
+              result = owner.rootPathConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 6);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(ValueTail.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.clipboard.ValueTail obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getKind();
+            break;
+          case 1 :
+            result = obj.getIdent();
+            break;
+          case 2 :
+            result = obj.getTailType();
+            break;
+          case 3 :
+            result = obj.getElemType();
+            break;
+          case 4 :
+            result = new ValueTail.FieldTraverser.IsListTraverser(this);
+            break;
+          case 5 :
+            result = obj.getRootPath();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(ValueTail obj) {
+        this.obj = obj;
+      }
+
+      public class IsListTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.clipboard.ValueTail.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getIsList());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IsListTraverser(ValueTail.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

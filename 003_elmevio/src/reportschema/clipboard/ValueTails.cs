@@ -1,12 +1,26 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
+using elmevio.reportschema.@base;
 
 namespace elmevio.reportschema.clipboard {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ValueTails : schema.runtime.datatypes.ImmObject {
+  public class ValueTails : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ValueTails";
+
+    static ValueTails() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     public static readonly elmevio.reportschema.clipboard.ValueTails EMPTY = new ValueTails();
 
@@ -135,6 +149,131 @@ namespace elmevio.reportschema.clipboard {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new ValueTails.ElemTraverser(this);
+    }
+
+    public static ValueTails.Constr constructor() {
+      return new ValueTails.Constr();
+    }
+
+    public class Constr {
+      private elmevio.reportschema.clipboard.ValueTails constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = ValueTails.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ValueTails.Constr.ElemConstr(this);
+      }
+
+      public virtual ValueTails dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.reportschema.clipboard.ValueTails.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          return new ValueTails.Constr.EntryConstr(owner);
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          owner.isDone = true;
+        }
+
+        public ElemConstr(ValueTails.Constr owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class EntryConstr : schema.runtime.accessors.constructors.DictExtKeyElemConstr {
+        private elmevio.reportschema.clipboard.ValueTails.Constr owner;
+
+        private elmevio.reportschema.clipboard.ValueTail.Constr valueConstr;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr entryConstr() {
+          schema.runtime.err.SchemaException.ensure(valueConstr == null);
+          valueConstr = elmevio.reportschema.clipboard.ValueTail.constructor();
+          return valueConstr.asUntyped();
+        }
+
+        public override void done(string key) {
+          schema.runtime.err.SchemaException.errN(valueConstr);
+          owner.constructed = owner.constructed.put(key, valueConstr.dispose());
+        }
+
+        public EntryConstr(ValueTails.Constr owner) {
+          this.owner = owner;
+          valueConstr = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.reportschema.clipboard.ValueTails.Entry[] all;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return new ValueTails.EntryTraverser(all[index - 1]);
+      }
+
+      public override bool hasNext() {
+        return index < all.Length;
+      }
+
+      public ElemTraverser(ValueTails obj) {
+        all = obj.getAll();
+        index = 0;
+      }
+    }
+
+    public class EntryTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+      private elmevio.reportschema.clipboard.ValueTails.Entry entry;
+
+      public override bool schemaIsDictExtKey() {
+        return true;
+      }
+
+      public override schema.runtime.accessors.traversers.DictExtKeyElemTraverser schemaDictExtKeyTrav() {
+        return new ValueTails.KeyTraverser(entry);
+      }
+
+      public EntryTraverser(ValueTails.Entry entry) {
+        this.entry = entry;
+      }
+    }
+
+    public class KeyTraverser : schema.runtime.accessors.traversers.DictExtKeyElemTraverser {
+      private elmevio.reportschema.clipboard.ValueTails.Entry entry;
+
+      public override string getKey() {
+        return entry.key;
+      }
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser getEntry() {
+        return entry.value;
+      }
+
+      public KeyTraverser(ValueTails.Entry entry) {
+        this.entry = entry;
+      }
     }
 
     public sealed class Entry {

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class BaseNumberFormat : schema.runtime.datatypes.ImmObject {
+  public class BaseNumberFormat : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "BaseNumberFormat";
+
+    static BaseNumberFormat() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -162442703;
 
@@ -146,6 +158,205 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new BaseNumberFormat.FieldTraverser(this);
+    }
+
+    public static BaseNumberFormat.Constr constructor() {
+      return new BaseNumberFormat.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr digtSepConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr digtsAfterSepConstrOrNull;
+
+      private elmevio.reportschema.document.GroupFormat.Constr groupingConstrOrNull;
+
+      private elmevio.reportschema.document.NumberFormat.Constr numberFormatConstrOrNull;
+
+      private string digtSepVal;
+
+      private int digtsAfterSepVal;
+
+      private elmevio.reportschema.document.GroupFormat groupingVal;
+
+      private elmevio.reportschema.document.NumberFormat numberFormatVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        digtSepConstrOrNull = null;
+        digtsAfterSepConstrOrNull = null;
+        groupingConstrOrNull = null;
+        numberFormatConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new BaseNumberFormat.Constr.FieldConstr(this);
+      }
+
+      public virtual BaseNumberFormat dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return BaseNumberFormat.create(digtSepVal, digtsAfterSepVal, groupingVal, numberFormatVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.BaseNumberFormat.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.digtSepConstrOrNull);
+              owner.digtSepVal = owner.digtSepConstrOrNull.dispose().asString();
+              owner.digtSepConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.digtsAfterSepConstrOrNull);
+              owner.digtsAfterSepVal = owner.digtsAfterSepConstrOrNull.dispose().asInt();
+              owner.digtsAfterSepConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.groupingConstrOrNull);
+              owner.groupingVal = owner.groupingConstrOrNull.dispose();
+              owner.groupingConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.numberFormatConstrOrNull);
+              owner.numberFormatVal = owner.numberFormatConstrOrNull.dispose();
+              owner.numberFormatConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.digtSepConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.digtSepConstrOrNull;
+              break;
+            case 1 :
+              owner.digtsAfterSepConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.digtsAfterSepConstrOrNull;
+              break;
+            case 2 :
+              owner.groupingConstrOrNull = elmevio.reportschema.document.GroupFormat.constructor();
+              result = owner.groupingConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.numberFormatConstrOrNull = elmevio.reportschema.document.NumberFormat.constructor();
+              result = owner.numberFormatConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(BaseNumberFormat.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.BaseNumberFormat obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new BaseNumberFormat.FieldTraverser.DigtSepTraverser(this);
+            break;
+          case 1 :
+            result = new BaseNumberFormat.FieldTraverser.DigtsAfterSepTraverser(this);
+            break;
+          case 2 :
+            result = obj.getGrouping();
+            break;
+          case 3 :
+            result = obj.getNumberFormat();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(BaseNumberFormat obj) {
+        this.obj = obj;
+      }
+
+      public class DigtSepTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.BaseNumberFormat.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getDigtSep());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public DigtSepTraverser(BaseNumberFormat.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class DigtsAfterSepTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.BaseNumberFormat.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getDigtsAfterSep());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public DigtsAfterSepTraverser(BaseNumberFormat.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ChartDataSizeLimit : schema.runtime.datatypes.ImmObject {
+  public class ChartDataSizeLimit : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ChartDataSizeLimit";
+
+    static ChartDataSizeLimit() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -331755374;
 
@@ -105,6 +117,133 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ChartDataSizeLimit.ChoiceTraverser(this);
+    }
+
+    public static ChartDataSizeLimit.Constr constructor() {
+      return new ChartDataSizeLimit.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr limitConstr;
+
+      private elmevio.reportschema.document.ChartDataSizeLimit resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        limitConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ChartDataSizeLimit.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ChartDataSizeLimit dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.ChartDataSizeLimit.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "limit")) {
+            owner.chosen = 1;
+            owner.limitConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.limitConstr;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "nolimit")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.ChartDataSizeLimit.createNolimit();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.ChartDataSizeLimit.createLimit(owner.limitConstr.dispose().asInt());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ChartDataSizeLimit.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.ChartDataSizeLimit obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isNolimit()) {
+          value = null;
+        } else if (obj.isLimit()) {
+          value = new ChartDataSizeLimit.ChoiceTraverser.LimitTraverser(this);
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isNolimit()) {
+          name = "nolimit";
+        } else if (obj.isLimit()) {
+          name = "limit";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ChartDataSizeLimit obj) {
+        this.obj = obj;
+      }
+
+      public class LimitTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.ChartDataSizeLimit.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asLimit());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public LimitTraverser(ChartDataSizeLimit.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -57,9 +57,9 @@ namespace elmevio.reportschema.document {
 
     private readonly elmevio.reportschema.@base.Length indent;
 
-    private readonly SortOrder sortOrder;
+    private readonly elmevio.odl.intf.types.query.SortOrder sortOrder;
 
-    private ChartDesc(elmevio.reportschema.document.RSChartType type, elmevio.reportschema.document.RSChartTitle title, elmevio.reportschema.@base.Length width, elmevio.reportschema.@base.Length height, string @base, bool baseChanged, elmevio.reportschema.document.ChartLabels labels, elmevio.reportschema.document.ExprFormat labelsFormat, elmevio.reportschema.document.Series series, elmevio.reportschema.document.RSAreaFill background, elmevio.reportschema.document.RSChartDataArea dataArea, elmevio.reportschema.document.RSChartLegend legend, elmevio.reportschema.document.RSChartAxes axes, elmevio.reportschema.document.RSChartRange valueRange, bool autoscale, bool is3D, elmevio.reportschema.document.ChartDataSizeLimit limit, bool rotation, elmevio.reportschema.document.RSChartGridWall vGridWall, elmevio.reportschema.document.RSChartGridWall hGridWall, elmevio.reportschema.document.RSHAlign hAlign, elmevio.reportschema.@base.Length indent, SortOrder sortOrder) {
+    private ChartDesc(elmevio.reportschema.document.RSChartType type, elmevio.reportschema.document.RSChartTitle title, elmevio.reportschema.@base.Length width, elmevio.reportschema.@base.Length height, string @base, bool baseChanged, elmevio.reportschema.document.ChartLabels labels, elmevio.reportschema.document.ExprFormat labelsFormat, elmevio.reportschema.document.Series series, elmevio.reportschema.document.RSAreaFill background, elmevio.reportschema.document.RSChartDataArea dataArea, elmevio.reportschema.document.RSChartLegend legend, elmevio.reportschema.document.RSChartAxes axes, elmevio.reportschema.document.RSChartRange valueRange, bool autoscale, bool is3D, elmevio.reportschema.document.ChartDataSizeLimit limit, bool rotation, elmevio.reportschema.document.RSChartGridWall vGridWall, elmevio.reportschema.document.RSChartGridWall hGridWall, elmevio.reportschema.document.RSHAlign hAlign, elmevio.reportschema.@base.Length indent, elmevio.odl.intf.types.query.SortOrder sortOrder) {
       hash = 0;
       this.type = type;
       this.title = title;
@@ -86,7 +86,7 @@ namespace elmevio.reportschema.document {
       this.sortOrder = sortOrder;
     }
 
-    public static elmevio.reportschema.document.ChartDesc create(elmevio.reportschema.document.RSChartType type, elmevio.reportschema.document.RSChartTitle title, elmevio.reportschema.@base.Length width, elmevio.reportschema.@base.Length height, string @base, bool baseChanged, elmevio.reportschema.document.ChartLabels labels, elmevio.reportschema.document.ExprFormat labelsFormat, elmevio.reportschema.document.Series series, elmevio.reportschema.document.RSAreaFill background, elmevio.reportschema.document.RSChartDataArea dataArea, elmevio.reportschema.document.RSChartLegend legend, elmevio.reportschema.document.RSChartAxes axes, elmevio.reportschema.document.RSChartRange valueRange, bool autoscale, bool is3D, elmevio.reportschema.document.ChartDataSizeLimit limit, bool rotation, elmevio.reportschema.document.RSChartGridWall vGridWall, elmevio.reportschema.document.RSChartGridWall hGridWall, elmevio.reportschema.document.RSHAlign hAlign, elmevio.reportschema.@base.Length indent, SortOrder sortOrder) {
+    public static elmevio.reportschema.document.ChartDesc create(elmevio.reportschema.document.RSChartType type, elmevio.reportschema.document.RSChartTitle title, elmevio.reportschema.@base.Length width, elmevio.reportschema.@base.Length height, string @base, bool baseChanged, elmevio.reportschema.document.ChartLabels labels, elmevio.reportschema.document.ExprFormat labelsFormat, elmevio.reportschema.document.Series series, elmevio.reportschema.document.RSAreaFill background, elmevio.reportschema.document.RSChartDataArea dataArea, elmevio.reportschema.document.RSChartLegend legend, elmevio.reportschema.document.RSChartAxes axes, elmevio.reportschema.document.RSChartRange valueRange, bool autoscale, bool is3D, elmevio.reportschema.document.ChartDataSizeLimit limit, bool rotation, elmevio.reportschema.document.RSChartGridWall vGridWall, elmevio.reportschema.document.RSChartGridWall hGridWall, elmevio.reportschema.document.RSHAlign hAlign, elmevio.reportschema.@base.Length indent, elmevio.odl.intf.types.query.SortOrder sortOrder) {
       schema.runtime.err.SchemaException.ensure(type != null);
       schema.runtime.err.SchemaException.ensure(title != null);
       schema.runtime.err.SchemaException.ensure(width != null);
@@ -201,7 +201,7 @@ namespace elmevio.reportschema.document {
       return indent;
     }
 
-    public virtual SortOrder getSortOrder() {
+    public virtual elmevio.odl.intf.types.query.SortOrder getSortOrder() {
       return sortOrder;
     }
 
@@ -315,7 +315,7 @@ namespace elmevio.reportschema.document {
       return new ChartDesc(type, title, width, height, @base, baseChanged, labels, labelsFormat, series, background, dataArea, legend, axes, valueRange, autoscale, is3D, limit, rotation, vGridWall, hGridWall, hAlign, indent, sortOrder);
     }
 
-    public virtual elmevio.reportschema.document.ChartDesc setSortOrder(SortOrder sortOrder) {
+    public virtual elmevio.reportschema.document.ChartDesc setSortOrder(elmevio.odl.intf.types.query.SortOrder sortOrder) {
       schema.runtime.err.SchemaException.ensure(sortOrder != null);
       return new ChartDesc(type, title, width, height, @base, baseChanged, labels, labelsFormat, series, background, dataArea, legend, axes, valueRange, autoscale, is3D, limit, rotation, vGridWall, hGridWall, hAlign, indent, sortOrder);
     }
@@ -513,8 +513,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqSortOrder(elmevio.reportschema.document.ChartDesc o1, elmevio.reportschema.document.ChartDesc o2) {
-      SortOrder sortOrder1 = o1.getSortOrder();
-      SortOrder sortOrder2 = o2.getSortOrder();
+      elmevio.odl.intf.types.query.SortOrder sortOrder1 = o1.getSortOrder();
+      elmevio.odl.intf.types.query.SortOrder sortOrder2 = o2.getSortOrder();
       if (sortOrder1 == null) {
         return sortOrder2 == null;
       }

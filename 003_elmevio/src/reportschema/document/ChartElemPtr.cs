@@ -13,37 +13,35 @@ namespace elmevio.reportschema.document {
 
     private int hash;
 
-    private static readonly ChartElemPtr CONST_NONE = new ChartElemPtr(0);
+    private static readonly ChartElemPtr CONST_TITLE = new ChartElemPtr(0);
 
-    private static readonly ChartElemPtr CONST_TITLE = new ChartElemPtr(1);
+    private static readonly ChartElemPtr CONST_XVALUELABELS = new ChartElemPtr(2);
 
-    private static readonly ChartElemPtr CONST_XVALUELABELS = new ChartElemPtr(3);
+    private static readonly ChartElemPtr CONST_YVALUELABELS = new ChartElemPtr(3);
 
-    private static readonly ChartElemPtr CONST_YVALUELABELS = new ChartElemPtr(4);
+    private static readonly ChartElemPtr CONST_BACKGROUND = new ChartElemPtr(4);
 
-    private static readonly ChartElemPtr CONST_BACKGROUND = new ChartElemPtr(5);
+    private static readonly ChartElemPtr CONST_DATAAREA = new ChartElemPtr(5);
 
-    private static readonly ChartElemPtr CONST_DATAAREA = new ChartElemPtr(6);
+    private static readonly ChartElemPtr CONST_HGRIDSTYLE = new ChartElemPtr(6);
 
-    private static readonly ChartElemPtr CONST_HGRIDSTYLE = new ChartElemPtr(7);
+    private static readonly ChartElemPtr CONST_VGRIDSTYLE = new ChartElemPtr(7);
 
-    private static readonly ChartElemPtr CONST_VGRIDSTYLE = new ChartElemPtr(8);
+    private static readonly ChartElemPtr CONST_LEGEND = new ChartElemPtr(8);
 
-    private static readonly ChartElemPtr CONST_LEGEND = new ChartElemPtr(9);
+    private static readonly ChartElemPtr CONST_AXEX = new ChartElemPtr(9);
 
-    private static readonly ChartElemPtr CONST_AXEX = new ChartElemPtr(10);
+    private static readonly ChartElemPtr CONST_AXEY = new ChartElemPtr(10);
 
-    private static readonly ChartElemPtr CONST_AXEY = new ChartElemPtr(11);
+    private static readonly ChartElemPtr CONST_VALUERANGE = new ChartElemPtr(11);
 
-    private static readonly ChartElemPtr CONST_VALUERANGE = new ChartElemPtr(12);
+    private static readonly ChartElemPtr CONST_AXEXLABEL = new ChartElemPtr(12);
 
-    private static readonly ChartElemPtr CONST_AXEXLABEL = new ChartElemPtr(13);
+    private static readonly ChartElemPtr CONST_AXEYLABEL = new ChartElemPtr(13);
 
-    private static readonly ChartElemPtr CONST_AXEYLABEL = new ChartElemPtr(14);
+    private static readonly ChartElemPtr CONST_HGRIDWALL = new ChartElemPtr(14);
 
-    private static readonly ChartElemPtr CONST_HGRIDWALL = new ChartElemPtr(15);
-
-    private static readonly ChartElemPtr CONST_VGRIDWALL = new ChartElemPtr(16);
+    private static readonly ChartElemPtr CONST_VGRIDWALL = new ChartElemPtr(15);
 
     private readonly int variant;
 
@@ -62,16 +60,12 @@ namespace elmevio.reportschema.document {
       this.value = value;
     }
 
-    public static elmevio.reportschema.document.ChartElemPtr createNone() {
-      return CONST_NONE;
-    }
-
     public static elmevio.reportschema.document.ChartElemPtr createTitle() {
       return CONST_TITLE;
     }
 
     public static elmevio.reportschema.document.ChartElemPtr createSerie(int value) {
-      return new ChartElemPtr(2, new java.lang.Integer(value));
+      return new ChartElemPtr(1, new java.lang.Integer(value));
     }
 
     public static elmevio.reportschema.document.ChartElemPtr createXValueLabels() {
@@ -131,19 +125,15 @@ namespace elmevio.reportschema.document {
     }
 
     public static elmevio.reportschema.document.ChartElemPtr createBorder(elmevio.reportschema.document.BorderPlace value) {
-      return new ChartElemPtr(17, value);
-    }
-
-    public virtual bool isNone() {
-      return variant == 0;
+      return new ChartElemPtr(16, value);
     }
 
     public virtual bool isTitle() {
-      return variant == 1;
+      return variant == 0;
     }
 
     public virtual bool isSerie() {
-      return variant == 2;
+      return variant == 1;
     }
 
     public virtual int asSerie() {
@@ -152,63 +142,63 @@ namespace elmevio.reportschema.document {
     }
 
     public virtual bool isXValueLabels() {
-      return variant == 3;
+      return variant == 2;
     }
 
     public virtual bool isYValueLabels() {
-      return variant == 4;
+      return variant == 3;
     }
 
     public virtual bool isBackground() {
-      return variant == 5;
+      return variant == 4;
     }
 
     public virtual bool isDataArea() {
-      return variant == 6;
+      return variant == 5;
     }
 
     public virtual bool isHGridStyle() {
-      return variant == 7;
+      return variant == 6;
     }
 
     public virtual bool isVGridStyle() {
-      return variant == 8;
+      return variant == 7;
     }
 
     public virtual bool isLegend() {
-      return variant == 9;
+      return variant == 8;
     }
 
     public virtual bool isAxeX() {
-      return variant == 10;
+      return variant == 9;
     }
 
     public virtual bool isAxeY() {
-      return variant == 11;
+      return variant == 10;
     }
 
     public virtual bool isValueRange() {
-      return variant == 12;
+      return variant == 11;
     }
 
     public virtual bool isAxeXLabel() {
-      return variant == 13;
+      return variant == 12;
     }
 
     public virtual bool isAxeYLabel() {
-      return variant == 14;
+      return variant == 13;
     }
 
     public virtual bool isHGridWall() {
-      return variant == 15;
+      return variant == 14;
     }
 
     public virtual bool isVGridWall() {
-      return variant == 16;
+      return variant == 15;
     }
 
     public virtual bool isBorder() {
-      return variant == 17;
+      return variant == 16;
     }
 
     public virtual elmevio.reportschema.document.BorderPlace asBorder() {
@@ -217,14 +207,13 @@ namespace elmevio.reportschema.document {
     }
 
     public virtual void match() {
-      if (!isNone() && !isTitle() && !isSerie() && !isXValueLabels() && !isYValueLabels() && !isBackground() && !isDataArea() && !isHGridStyle() && !isVGridStyle() && !isLegend() && !isAxeX() && !isAxeY() && !isValueRange() && !isAxeXLabel() && !isAxeYLabel() && !isHGridWall() && !isVGridWall() && !isBorder()) {
+      if (!isTitle() && !isSerie() && !isXValueLabels() && !isYValueLabels() && !isBackground() && !isDataArea() && !isHGridStyle() && !isVGridStyle() && !isLegend() && !isAxeX() && !isAxeY() && !isValueRange() && !isAxeXLabel() && !isAxeYLabel() && !isHGridWall() && !isVGridWall() && !isBorder()) {
         throw ocean.common.Err.errM(this);
       }
     }
 
     public virtual void matchUnpack() {
-      if (isNone()) {
-      } else if (isTitle()) {
+      if (isTitle()) {
       } else if (isSerie()) {
         asSerie();
       } else if (isXValueLabels()) {
@@ -250,9 +239,7 @@ namespace elmevio.reportschema.document {
 
     public override string ToString() {
       string name;
-      if (isNone()) {
-        name = "none";
-      } else if (isTitle()) {
+      if (isTitle()) {
         name = "title";
       } else if (isSerie()) {
         name = new java.lang.StringBuffer().append("serie(").append(asSerie()).append(")").ToString();

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class DateFormat : schema.runtime.datatypes.ImmObject {
+  public class DateFormat : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "DateFormat";
+
+    static DateFormat() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -2146257563;
 
@@ -125,6 +137,172 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new DateFormat.FieldTraverser(this);
+    }
+
+    public static DateFormat.Constr constructor() {
+      return new DateFormat.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr datetimeConstrOrNull;
+
+      private elmevio.reportschema.document.CalendarKind.Constr calendarConstrOrNull;
+
+      private elmevio.reportschema.document.NumberFormat.Constr numberFormatConstrOrNull;
+
+      private string datetimeVal;
+
+      private elmevio.reportschema.document.CalendarKind calendarVal;
+
+      private elmevio.reportschema.document.NumberFormat numberFormatVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        datetimeConstrOrNull = null;
+        calendarConstrOrNull = null;
+        numberFormatConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new DateFormat.Constr.FieldConstr(this);
+      }
+
+      public virtual DateFormat dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return DateFormat.create(datetimeVal, calendarVal, numberFormatVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.DateFormat.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.datetimeConstrOrNull);
+              owner.datetimeVal = owner.datetimeConstrOrNull.dispose().asString();
+              owner.datetimeConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.calendarConstrOrNull);
+              owner.calendarVal = owner.calendarConstrOrNull.dispose();
+              owner.calendarConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.numberFormatConstrOrNull);
+              owner.numberFormatVal = owner.numberFormatConstrOrNull.dispose();
+              owner.numberFormatConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.datetimeConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.datetimeConstrOrNull;
+              break;
+            case 1 :
+              owner.calendarConstrOrNull = elmevio.reportschema.document.CalendarKind.constructor();
+              result = owner.calendarConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.numberFormatConstrOrNull = elmevio.reportschema.document.NumberFormat.constructor();
+              result = owner.numberFormatConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(DateFormat.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.DateFormat obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new DateFormat.FieldTraverser.DatetimeTraverser(this);
+            break;
+          case 1 :
+            result = obj.getCalendar();
+            break;
+          case 2 :
+            result = obj.getNumberFormat();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(DateFormat obj) {
+        this.obj = obj;
+      }
+
+      public class DatetimeTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.DateFormat.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getDatetime());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public DatetimeTraverser(DateFormat.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EnumFormat : schema.runtime.datatypes.ImmObject {
+  public class EnumFormat : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EnumFormat";
+
+    static EnumFormat() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 183029880;
 
@@ -99,6 +111,139 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new EnumFormat.FieldTraverser(this);
+    }
+
+    public static EnumFormat.Constr constructor() {
+      return new EnumFormat.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.EnumValues.Constr valuesConstrOrNull;
+
+      private elmevio.reportschema.document.EnumDefault.Constr defaultValueConstrOrNull;
+
+      private elmevio.reportschema.document.EnumValues valuesVal;
+
+      private elmevio.reportschema.document.EnumDefault defaultValueVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        valuesConstrOrNull = null;
+        defaultValueConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EnumFormat.Constr.FieldConstr(this);
+      }
+
+      public virtual EnumFormat dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return EnumFormat.create(valuesVal, defaultValueVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.EnumFormat.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.valuesConstrOrNull);
+              owner.valuesVal = owner.valuesConstrOrNull.dispose();
+              owner.valuesConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.defaultValueConstrOrNull);
+              owner.defaultValueVal = owner.defaultValueConstrOrNull.dispose();
+              owner.defaultValueConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.valuesConstrOrNull = elmevio.reportschema.document.EnumValues.constructor();
+              result = owner.valuesConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.defaultValueConstrOrNull = elmevio.reportschema.document.EnumDefault.constructor();
+              result = owner.defaultValueConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(EnumFormat.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.EnumFormat obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getValues();
+            break;
+          case 1 :
+            result = obj.getDefaultValue();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(EnumFormat obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class EnumValues : schema.runtime.datatypes.ImmObject {
+  public class EnumValues : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "EnumValues";
+
+    static EnumValues() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     public static readonly elmevio.reportschema.document.EnumValues EMPTY = new EnumValues();
 
@@ -126,6 +138,88 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsArray() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.ArrayTraverser schemaArrayTrav() {
+      return new EnumValues.ElemTraverser(this);
+    }
+
+    public static EnumValues.Constr constructor() {
+      return new EnumValues.Constr();
+    }
+
+    public class Constr {
+      private elmevio.reportschema.document.EnumValues constructed;
+
+      private bool isDone;
+
+      public Constr() {
+        constructed = EnumValues.EMPTY;
+        isDone = false;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new EnumValues.Constr.ElemConstr(this);
+      }
+
+      public virtual EnumValues dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return constructed;
+      }
+
+      public class ElemConstr : schema.runtime.accessors.constructors.ArrayConstr {
+        private elmevio.reportschema.document.EnumValues.Constr owner;
+
+        private elmevio.reportschema.document.EnumValue.Constr nextOrNull;
+
+        private void disposePrevious() {
+          if (nextOrNull != null) {
+            owner.constructed = owner.constructed.put(nextOrNull.dispose());
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextElemConstr() {
+          disposePrevious();
+          nextOrNull = elmevio.reportschema.document.EnumValue.constructor();
+          return nextOrNull.asUntyped();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public ElemConstr(EnumValues.Constr owner) {
+          this.owner = owner;
+          nextOrNull = null;
+        }
+      }
+    }
+
+    public class ElemTraverser : schema.runtime.accessors.traversers.ArrayTraverser {
+      private elmevio.reportschema.document.EnumValue[] all;
+
+      private int index;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser next() {
+        schema.runtime.err.SchemaException.ensure(hasNext());
+        index = index + 1;
+        return all[index - 1];
+      }
+
+      public override bool hasNext() {
+        return index < all.Length;
+      }
+
+      public ElemTraverser(EnumValues obj) {
+        all = obj.getAll();
+        index = 0;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class Expr : schema.runtime.datatypes.ImmObject {
+  public class Expr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "Expr";
+
+    static Expr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 2174485;
 
@@ -141,6 +153,163 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new Expr.ChoiceTraverser(this);
+    }
+
+    public static Expr.Constr constructor() {
+      return new Expr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.VarRef.Constr globalConstr;
+
+      private elmevio.reportschema.document.LocalExpr.Constr localConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr errorConstr;
+
+      private elmevio.reportschema.document.ExprWithId.Constr exprWithIdConstr;
+
+      private elmevio.reportschema.document.Expr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        globalConstr = null;
+        localConstr = null;
+        errorConstr = null;
+        exprWithIdConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new Expr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual Expr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.Expr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "global")) {
+            owner.chosen = 0;
+            owner.globalConstr = elmevio.reportschema.document.VarRef.constructor();
+            result = owner.globalConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "local")) {
+            owner.chosen = 1;
+            owner.localConstr = elmevio.reportschema.document.LocalExpr.constructor();
+            result = owner.localConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "error")) {
+            owner.chosen = 2;
+            owner.errorConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.errorConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "exprWithId")) {
+            owner.chosen = 3;
+            owner.exprWithIdConstr = elmevio.reportschema.document.ExprWithId.constructor();
+            result = owner.exprWithIdConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.Expr.createGlobal(owner.globalConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.Expr.createLocal(owner.localConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.Expr.createError(owner.errorConstr.dispose().asString());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.Expr.createExprWithId(owner.exprWithIdConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(Expr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.Expr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isGlobal()) {
+          value = obj.asGlobal();
+        } else if (obj.isLocal()) {
+          value = obj.asLocal();
+        } else if (obj.isError()) {
+          value = new Expr.ChoiceTraverser.ErrorTraverser(this);
+        } else if (obj.isExprWithId()) {
+          value = obj.asExprWithId();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isGlobal()) {
+          name = "global";
+        } else if (obj.isLocal()) {
+          name = "local";
+        } else if (obj.isError()) {
+          name = "error";
+        } else if (obj.isExprWithId()) {
+          name = "exprWithId";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(Expr obj) {
+        this.obj = obj;
+      }
+
+      public class ErrorTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.Expr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asError());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ErrorTraverser(Expr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ExprFormatKind : schema.runtime.datatypes.ImmObject {
+  public class ExprFormatKind : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ExprFormatKind";
+
+    static ExprFormatKind() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -472053728;
 
@@ -177,6 +189,173 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ExprFormatKind.ChoiceTraverser(this);
+    }
+
+    public static ExprFormatKind.Constr constructor() {
+      return new ExprFormatKind.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.DateFormat.Constr datetimeConstr;
+
+      private elmevio.reportschema.document.BaseNumberFormat.Constr numberConstr;
+
+      private elmevio.reportschema.document.PriceFormat.Constr priceConstr;
+
+      private elmevio.reportschema.document.BaseNumberFormat.Constr percentConstr;
+
+      private elmevio.reportschema.document.EnumFormat.Constr enumConstr;
+
+      private elmevio.reportschema.document.ExprFormatKind resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        datetimeConstr = null;
+        numberConstr = null;
+        priceConstr = null;
+        percentConstr = null;
+        enumConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ExprFormatKind.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ExprFormatKind dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.ExprFormatKind.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "datetime")) {
+            owner.chosen = 1;
+            owner.datetimeConstr = elmevio.reportschema.document.DateFormat.constructor();
+            result = owner.datetimeConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "number")) {
+            owner.chosen = 2;
+            owner.numberConstr = elmevio.reportschema.document.BaseNumberFormat.constructor();
+            result = owner.numberConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "price")) {
+            owner.chosen = 3;
+            owner.priceConstr = elmevio.reportschema.document.PriceFormat.constructor();
+            result = owner.priceConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "percent")) {
+            owner.chosen = 4;
+            owner.percentConstr = elmevio.reportschema.document.BaseNumberFormat.constructor();
+            result = owner.percentConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "enum")) {
+            owner.chosen = 5;
+            owner.enumConstr = elmevio.reportschema.document.EnumFormat.constructor();
+            result = owner.enumConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "plain")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createPlain();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createDatetime(owner.datetimeConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createNumber(owner.numberConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createPrice(owner.priceConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createPercent(owner.percentConstr.dispose());
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.reportschema.document.ExprFormatKind.createEnum(owner.enumConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ExprFormatKind.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.ExprFormatKind obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isPlain()) {
+          value = null;
+        } else if (obj.isDatetime()) {
+          value = obj.asDatetime();
+        } else if (obj.isNumber()) {
+          value = obj.asNumber();
+        } else if (obj.isPrice()) {
+          value = obj.asPrice();
+        } else if (obj.isPercent()) {
+          value = obj.asPercent();
+        } else if (obj.isEnum()) {
+          value = obj.asEnum();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPlain()) {
+          name = "plain";
+        } else if (obj.isDatetime()) {
+          name = "datetime";
+        } else if (obj.isNumber()) {
+          name = "number";
+        } else if (obj.isPrice()) {
+          name = "price";
+        } else if (obj.isPercent()) {
+          name = "percent";
+        } else if (obj.isEnum()) {
+          name = "enum";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ExprFormatKind obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class GroupFormat : schema.runtime.datatypes.ImmObject {
+  public class GroupFormat : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "GroupFormat";
+
+    static GroupFormat() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 2050385718;
 
@@ -105,6 +117,133 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new GroupFormat.ChoiceTraverser(this);
+    }
+
+    public static GroupFormat.Constr constructor() {
+      return new GroupFormat.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr groupConstr;
+
+      private elmevio.reportschema.document.GroupFormat resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        groupConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new GroupFormat.Constr.ChoiceConstr(this);
+      }
+
+      public virtual GroupFormat dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.GroupFormat.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "group")) {
+            owner.chosen = 1;
+            owner.groupConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.groupConstr;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "none")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.GroupFormat.createNone();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.GroupFormat.createGroup(owner.groupConstr.dispose().asString());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(GroupFormat.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.GroupFormat obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isNone()) {
+          value = null;
+        } else if (obj.isGroup()) {
+          value = new GroupFormat.ChoiceTraverser.GroupTraverser(this);
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isNone()) {
+          name = "none";
+        } else if (obj.isGroup()) {
+          name = "group";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(GroupFormat obj) {
+        this.obj = obj;
+      }
+
+      public class GroupTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.GroupFormat.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asGroup());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public GroupTraverser(GroupFormat.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

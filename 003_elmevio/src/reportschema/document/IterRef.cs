@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class IterRef : schema.runtime.datatypes.ImmObject {
+  public class IterRef : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "IterRef";
+
+    static IterRef() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -513972677;
 
@@ -15,15 +27,15 @@ namespace elmevio.reportschema.document {
 
     private readonly string ident;
 
-    private readonly RSQueryBaseRef query;
+    private readonly elmevio.odl.intf.types.query.RSQueryBaseRef query;
 
-    private IterRef(string ident, RSQueryBaseRef query) {
+    private IterRef(string ident, elmevio.odl.intf.types.query.RSQueryBaseRef query) {
       hash = 0;
       this.ident = ident;
       this.query = query;
     }
 
-    public static elmevio.reportschema.document.IterRef create(string ident, RSQueryBaseRef query) {
+    public static elmevio.reportschema.document.IterRef create(string ident, elmevio.odl.intf.types.query.RSQueryBaseRef query) {
       schema.runtime.err.SchemaException.ensure(ident != null);
       schema.runtime.err.SchemaException.ensure(query != null);
       return new IterRef(ident, query);
@@ -33,7 +45,7 @@ namespace elmevio.reportschema.document {
       return ident;
     }
 
-    public virtual RSQueryBaseRef getQuery() {
+    public virtual elmevio.odl.intf.types.query.RSQueryBaseRef getQuery() {
       return query;
     }
 
@@ -42,7 +54,7 @@ namespace elmevio.reportschema.document {
       return new IterRef(ident, query);
     }
 
-    public virtual elmevio.reportschema.document.IterRef setQuery(RSQueryBaseRef query) {
+    public virtual elmevio.reportschema.document.IterRef setQuery(elmevio.odl.intf.types.query.RSQueryBaseRef query) {
       schema.runtime.err.SchemaException.ensure(query != null);
       return new IterRef(ident, query);
     }
@@ -71,8 +83,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqQuery(elmevio.reportschema.document.IterRef o1, elmevio.reportschema.document.IterRef o2) {
-      RSQueryBaseRef query1 = o1.getQuery();
-      RSQueryBaseRef query2 = o2.getQuery();
+      elmevio.odl.intf.types.query.RSQueryBaseRef query1 = o1.getQuery();
+      elmevio.odl.intf.types.query.RSQueryBaseRef query2 = o2.getQuery();
       if (query1 == null) {
         return query2 == null;
       }
@@ -99,6 +111,155 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new IterRef.FieldTraverser(this);
+    }
+
+    public static IterRef.Constr constructor() {
+      return new IterRef.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr identConstrOrNull;
+
+      private elmevio.odl.intf.types.query.RSQueryBaseRef.Constr queryConstrOrNull;
+
+      private string identVal;
+
+      private elmevio.odl.intf.types.query.RSQueryBaseRef queryVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        identConstrOrNull = null;
+        queryConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new IterRef.Constr.FieldConstr(this);
+      }
+
+      public virtual IterRef dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return IterRef.create(identVal, queryVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.IterRef.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.identConstrOrNull);
+              owner.identVal = owner.identConstrOrNull.dispose().asString();
+              owner.identConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.queryConstrOrNull);
+              owner.queryVal = owner.queryConstrOrNull.dispose();
+              owner.queryConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.identConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.identConstrOrNull;
+              break;
+            case 1 :
+              owner.queryConstrOrNull = elmevio.odl.intf.types.query.RSQueryBaseRef.constructor();
+              result = owner.queryConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(IterRef.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.IterRef obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new IterRef.FieldTraverser.IdentTraverser(this);
+            break;
+          case 1 :
+            result = obj.getQuery();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(IterRef obj) {
+        this.obj = obj;
+      }
+
+      public class IdentTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.IterRef.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getIdent());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IdentTraverser(IterRef.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class LocalExprKind : schema.runtime.datatypes.ImmObject {
+  public class LocalExprKind : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "LocalExprKind";
+
+    static LocalExprKind() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1731608468;
 
@@ -144,6 +156,144 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new LocalExprKind.ChoiceTraverser(this);
+    }
+
+    public static LocalExprKind.Constr constructor() {
+      return new LocalExprKind.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.FolioSum.Constr folioSumConstr;
+
+      private elmevio.reportschema.document.LocalExprKind resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        folioSumConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new LocalExprKind.Constr.ChoiceConstr(this);
+      }
+
+      public virtual LocalExprKind dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.LocalExprKind.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "folioSum")) {
+            owner.chosen = 0;
+            owner.folioSumConstr = elmevio.reportschema.document.FolioSum.constructor();
+            result = owner.folioSumConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pageNr")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pagesCount")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "rowNr")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "rowsCount")) {
+            owner.chosen = 4;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.LocalExprKind.createFolioSum(owner.folioSumConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.LocalExprKind.createPageNr();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.LocalExprKind.createPagesCount();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.LocalExprKind.createRowNr();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.LocalExprKind.createRowsCount();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(LocalExprKind.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.LocalExprKind obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isFolioSum()) {
+          value = obj.asFolioSum();
+        } else if (obj.isPageNr()) {
+          value = null;
+        } else if (obj.isPagesCount()) {
+          value = null;
+        } else if (obj.isRowNr()) {
+          value = null;
+        } else if (obj.isRowsCount()) {
+          value = null;
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isFolioSum()) {
+          name = "folioSum";
+        } else if (obj.isPageNr()) {
+          name = "pageNr";
+        } else if (obj.isPagesCount()) {
+          name = "pagesCount";
+        } else if (obj.isRowNr()) {
+          name = "rowNr";
+        } else if (obj.isRowsCount()) {
+          name = "rowsCount";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(LocalExprKind obj) {
+        this.obj = obj;
+      }
     }
   }
 }

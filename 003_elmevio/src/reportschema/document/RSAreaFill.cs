@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSAreaFill : schema.runtime.datatypes.ImmObject {
+  public class RSAreaFill : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSAreaFill";
+
+    static RSAreaFill() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -231028463;
 
@@ -99,6 +111,139 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSAreaFill.FieldTraverser(this);
+    }
+
+    public static RSAreaFill.Constr constructor() {
+      return new RSAreaFill.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSChartBackground.Constr backgroundConstrOrNull;
+
+      private elmevio.reportschema.@base.RSBorderLine.Constr borderLineConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartBackground backgroundVal;
+
+      private elmevio.reportschema.@base.RSBorderLine borderLineVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        backgroundConstrOrNull = null;
+        borderLineConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSAreaFill.Constr.FieldConstr(this);
+      }
+
+      public virtual RSAreaFill dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSAreaFill.create(backgroundVal, borderLineVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSAreaFill.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.backgroundConstrOrNull);
+              owner.backgroundVal = owner.backgroundConstrOrNull.dispose();
+              owner.backgroundConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.borderLineConstrOrNull);
+              owner.borderLineVal = owner.borderLineConstrOrNull.dispose();
+              owner.borderLineConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.backgroundConstrOrNull = elmevio.reportschema.document.RSChartBackground.constructor();
+              result = owner.backgroundConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.borderLineConstrOrNull = elmevio.reportschema.@base.RSBorderLine.constructor();
+              result = owner.borderLineConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSAreaFill.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSAreaFill obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getBackground();
+            break;
+          case 1 :
+            result = obj.getBorderLine();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSAreaFill obj) {
+        this.obj = obj;
+      }
     }
   }
 }

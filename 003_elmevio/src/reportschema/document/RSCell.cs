@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSCell : schema.runtime.datatypes.ImmObject {
+  public class RSCell : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSCell";
+
+    static RSCell() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1868628157;
 
@@ -125,6 +137,156 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSCell.FieldTraverser(this);
+    }
+
+    public static RSCell.Constr constructor() {
+      return new RSCell.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSVAlign.Constr vAlignConstrOrNull;
+
+      private elmevio.reportschema.@base.Color.Constr bgColorConstrOrNull;
+
+      private elmevio.reportschema.document.RSContent.Constr contentConstrOrNull;
+
+      private elmevio.reportschema.document.RSVAlign vAlignVal;
+
+      private elmevio.reportschema.@base.Color bgColorVal;
+
+      private elmevio.reportschema.document.RSContent contentVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        vAlignConstrOrNull = null;
+        bgColorConstrOrNull = null;
+        contentConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSCell.Constr.FieldConstr(this);
+      }
+
+      public virtual RSCell dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSCell.create(vAlignVal, bgColorVal, contentVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSCell.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.vAlignConstrOrNull);
+              owner.vAlignVal = owner.vAlignConstrOrNull.dispose();
+              owner.vAlignConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.bgColorConstrOrNull);
+              owner.bgColorVal = owner.bgColorConstrOrNull.dispose();
+              owner.bgColorConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.contentConstrOrNull);
+              owner.contentVal = owner.contentConstrOrNull.dispose();
+              owner.contentConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.vAlignConstrOrNull = elmevio.reportschema.document.RSVAlign.constructor();
+              result = owner.vAlignConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.bgColorConstrOrNull = elmevio.reportschema.@base.Color.constructor();
+              result = owner.bgColorConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.contentConstrOrNull = elmevio.reportschema.document.RSContent.constructor();
+              result = owner.contentConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSCell.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSCell obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getVAlign();
+            break;
+          case 1 :
+            result = obj.getBgColor();
+            break;
+          case 2 :
+            result = obj.getContent();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSCell obj) {
+        this.obj = obj;
+      }
     }
   }
 }

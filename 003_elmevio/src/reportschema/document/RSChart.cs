@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChart : schema.runtime.datatypes.ImmObject {
+  public class RSChart : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChart";
+
+    static RSChart() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -2092818915;
 
@@ -552,6 +564,493 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChart.FieldTraverser(this);
+    }
+
+    public static RSChart.Constr constructor() {
+      return new RSChart.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSChartTitle.Constr titleConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr widthConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr heightConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartType.Constr typeConstrOrNull;
+
+      private elmevio.reportschema.document.IterRef.Constr baseRefConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartSerieArray.Constr seriesConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLabels.Constr xLabelsConstrOrNull;
+
+      private elmevio.reportschema.document.RSAreaFill.Constr backgroundConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartDataArea.Constr dataAreaConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLegend.Constr legendConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartAxes.Constr axesConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartRange.Constr valueRangeConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr autoscaleConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr is3DConstrOrNull;
+
+      private elmevio.reportschema.document.ChartDataSizeLimit.Constr limitConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr rotationConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartGridWall.Constr vGridWallConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartGridWall.Constr hGridWallConstrOrNull;
+
+      private elmevio.reportschema.document.RSHAlign.Constr hAlignConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr indentConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartTitle titleVal;
+
+      private elmevio.reportschema.@base.Length widthVal;
+
+      private elmevio.reportschema.@base.Length heightVal;
+
+      private elmevio.reportschema.document.RSChartType typeVal;
+
+      private elmevio.reportschema.document.IterRef baseRefVal;
+
+      private elmevio.reportschema.document.RSChartSerieArray seriesVal;
+
+      private elmevio.reportschema.document.RSChartLabels xLabelsVal;
+
+      private elmevio.reportschema.document.RSAreaFill backgroundVal;
+
+      private elmevio.reportschema.document.RSChartDataArea dataAreaVal;
+
+      private elmevio.reportschema.document.RSChartLegend legendVal;
+
+      private elmevio.reportschema.document.RSChartAxes axesVal;
+
+      private elmevio.reportschema.document.RSChartRange valueRangeVal;
+
+      private bool autoscaleVal;
+
+      private bool is3DVal;
+
+      private elmevio.reportschema.document.ChartDataSizeLimit limitVal;
+
+      private bool rotationVal;
+
+      private elmevio.reportschema.document.RSChartGridWall vGridWallVal;
+
+      private elmevio.reportschema.document.RSChartGridWall hGridWallVal;
+
+      private elmevio.reportschema.document.RSHAlign hAlignVal;
+
+      private elmevio.reportschema.@base.Length indentVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        titleConstrOrNull = null;
+        widthConstrOrNull = null;
+        heightConstrOrNull = null;
+        typeConstrOrNull = null;
+        baseRefConstrOrNull = null;
+        seriesConstrOrNull = null;
+        xLabelsConstrOrNull = null;
+        backgroundConstrOrNull = null;
+        dataAreaConstrOrNull = null;
+        legendConstrOrNull = null;
+        axesConstrOrNull = null;
+        valueRangeConstrOrNull = null;
+        autoscaleConstrOrNull = null;
+        is3DConstrOrNull = null;
+        limitConstrOrNull = null;
+        rotationConstrOrNull = null;
+        vGridWallConstrOrNull = null;
+        hGridWallConstrOrNull = null;
+        hAlignConstrOrNull = null;
+        indentConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChart.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChart dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChart.create(titleVal, widthVal, heightVal, typeVal, baseRefVal, seriesVal, xLabelsVal, backgroundVal, dataAreaVal, legendVal, axesVal, valueRangeVal, autoscaleVal, is3DVal, limitVal, rotationVal, vGridWallVal, hGridWallVal, hAlignVal, indentVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChart.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.titleConstrOrNull);
+              owner.titleVal = owner.titleConstrOrNull.dispose();
+              owner.titleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.widthConstrOrNull);
+              owner.widthVal = owner.widthConstrOrNull.dispose();
+              owner.widthConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.heightConstrOrNull);
+              owner.heightVal = owner.heightConstrOrNull.dispose();
+              owner.heightConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.typeConstrOrNull);
+              owner.typeVal = owner.typeConstrOrNull.dispose();
+              owner.typeConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.baseRefConstrOrNull);
+              owner.baseRefVal = owner.baseRefConstrOrNull.dispose();
+              owner.baseRefConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.seriesConstrOrNull);
+              owner.seriesVal = owner.seriesConstrOrNull.dispose();
+              owner.seriesConstrOrNull = null;
+              break;
+            case 6 :
+              schema.runtime.err.SchemaException.errN(owner.xLabelsConstrOrNull);
+              owner.xLabelsVal = owner.xLabelsConstrOrNull.dispose();
+              owner.xLabelsConstrOrNull = null;
+              break;
+            case 7 :
+              schema.runtime.err.SchemaException.errN(owner.backgroundConstrOrNull);
+              owner.backgroundVal = owner.backgroundConstrOrNull.dispose();
+              owner.backgroundConstrOrNull = null;
+              break;
+            case 8 :
+              schema.runtime.err.SchemaException.errN(owner.dataAreaConstrOrNull);
+              owner.dataAreaVal = owner.dataAreaConstrOrNull.dispose();
+              owner.dataAreaConstrOrNull = null;
+              break;
+            case 9 :
+              schema.runtime.err.SchemaException.errN(owner.legendConstrOrNull);
+              owner.legendVal = owner.legendConstrOrNull.dispose();
+              owner.legendConstrOrNull = null;
+              break;
+            case 10 :
+              schema.runtime.err.SchemaException.errN(owner.axesConstrOrNull);
+              owner.axesVal = owner.axesConstrOrNull.dispose();
+              owner.axesConstrOrNull = null;
+              break;
+            case 11 :
+              schema.runtime.err.SchemaException.errN(owner.valueRangeConstrOrNull);
+              owner.valueRangeVal = owner.valueRangeConstrOrNull.dispose();
+              owner.valueRangeConstrOrNull = null;
+              break;
+            case 12 :
+              schema.runtime.err.SchemaException.errN(owner.autoscaleConstrOrNull);
+              owner.autoscaleVal = owner.autoscaleConstrOrNull.dispose().asBool();
+              owner.autoscaleConstrOrNull = null;
+              break;
+            case 13 :
+              schema.runtime.err.SchemaException.errN(owner.is3DConstrOrNull);
+              owner.is3DVal = owner.is3DConstrOrNull.dispose().asBool();
+              owner.is3DConstrOrNull = null;
+              break;
+            case 14 :
+              schema.runtime.err.SchemaException.errN(owner.limitConstrOrNull);
+              owner.limitVal = owner.limitConstrOrNull.dispose();
+              owner.limitConstrOrNull = null;
+              break;
+            case 15 :
+              schema.runtime.err.SchemaException.errN(owner.rotationConstrOrNull);
+              owner.rotationVal = owner.rotationConstrOrNull.dispose().asBool();
+              owner.rotationConstrOrNull = null;
+              break;
+            case 16 :
+              schema.runtime.err.SchemaException.errN(owner.vGridWallConstrOrNull);
+              owner.vGridWallVal = owner.vGridWallConstrOrNull.dispose();
+              owner.vGridWallConstrOrNull = null;
+              break;
+            case 17 :
+              schema.runtime.err.SchemaException.errN(owner.hGridWallConstrOrNull);
+              owner.hGridWallVal = owner.hGridWallConstrOrNull.dispose();
+              owner.hGridWallConstrOrNull = null;
+              break;
+            case 18 :
+              schema.runtime.err.SchemaException.errN(owner.hAlignConstrOrNull);
+              owner.hAlignVal = owner.hAlignConstrOrNull.dispose();
+              owner.hAlignConstrOrNull = null;
+              break;
+            case 19 :
+              schema.runtime.err.SchemaException.errN(owner.indentConstrOrNull);
+              owner.indentVal = owner.indentConstrOrNull.dispose();
+              owner.indentConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.titleConstrOrNull = elmevio.reportschema.document.RSChartTitle.constructor();
+              result = owner.titleConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.widthConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.widthConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.heightConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.heightConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.typeConstrOrNull = elmevio.reportschema.document.RSChartType.constructor();
+              result = owner.typeConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.baseRefConstrOrNull = elmevio.reportschema.document.IterRef.constructor();
+              result = owner.baseRefConstrOrNull.asUntyped();
+              break;
+            case 5 :
+              owner.seriesConstrOrNull = elmevio.reportschema.document.RSChartSerieArray.constructor();
+              result = owner.seriesConstrOrNull.asUntyped();
+              break;
+            case 6 :
+              owner.xLabelsConstrOrNull = elmevio.reportschema.document.RSChartLabels.constructor();
+              result = owner.xLabelsConstrOrNull.asUntyped();
+              break;
+            case 7 :
+              owner.backgroundConstrOrNull = elmevio.reportschema.document.RSAreaFill.constructor();
+              result = owner.backgroundConstrOrNull.asUntyped();
+              break;
+            case 8 :
+              owner.dataAreaConstrOrNull = elmevio.reportschema.document.RSChartDataArea.constructor();
+              result = owner.dataAreaConstrOrNull.asUntyped();
+              break;
+            case 9 :
+              owner.legendConstrOrNull = elmevio.reportschema.document.RSChartLegend.constructor();
+              result = owner.legendConstrOrNull.asUntyped();
+              break;
+            case 10 :
+              owner.axesConstrOrNull = elmevio.reportschema.document.RSChartAxes.constructor();
+              result = owner.axesConstrOrNull.asUntyped();
+              break;
+            case 11 :
+              owner.valueRangeConstrOrNull = elmevio.reportschema.document.RSChartRange.constructor();
+              result = owner.valueRangeConstrOrNull.asUntyped();
+              break;
+            case 12 :
+              owner.autoscaleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.autoscaleConstrOrNull;
+              break;
+            case 13 :
+              owner.is3DConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.is3DConstrOrNull;
+              break;
+            case 14 :
+              owner.limitConstrOrNull = elmevio.reportschema.document.ChartDataSizeLimit.constructor();
+              result = owner.limitConstrOrNull.asUntyped();
+              break;
+            case 15 :
+              owner.rotationConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.rotationConstrOrNull;
+              break;
+            case 16 :
+              owner.vGridWallConstrOrNull = elmevio.reportschema.document.RSChartGridWall.constructor();
+              result = owner.vGridWallConstrOrNull.asUntyped();
+              break;
+            case 17 :
+              owner.hGridWallConstrOrNull = elmevio.reportschema.document.RSChartGridWall.constructor();
+              result = owner.hGridWallConstrOrNull.asUntyped();
+              break;
+            case 18 :
+              owner.hAlignConstrOrNull = elmevio.reportschema.document.RSHAlign.constructor();
+              result = owner.hAlignConstrOrNull.asUntyped();
+              break;
+            case 19 :
+              owner.indentConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.indentConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 20);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChart.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChart obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getTitle();
+            break;
+          case 1 :
+            result = obj.getWidth();
+            break;
+          case 2 :
+            result = obj.getHeight();
+            break;
+          case 3 :
+            result = obj.getType();
+            break;
+          case 4 :
+            result = obj.getBaseRef();
+            break;
+          case 5 :
+            result = obj.getSeries();
+            break;
+          case 6 :
+            result = obj.getXLabels();
+            break;
+          case 7 :
+            result = obj.getBackground();
+            break;
+          case 8 :
+            result = obj.getDataArea();
+            break;
+          case 9 :
+            result = obj.getLegend();
+            break;
+          case 10 :
+            result = obj.getAxes();
+            break;
+          case 11 :
+            result = obj.getValueRange();
+            break;
+          case 12 :
+            result = new RSChart.FieldTraverser.AutoscaleTraverser(this);
+            break;
+          case 13 :
+            result = new RSChart.FieldTraverser.Is3DTraverser(this);
+            break;
+          case 14 :
+            result = obj.getLimit();
+            break;
+          case 15 :
+            result = new RSChart.FieldTraverser.RotationTraverser(this);
+            break;
+          case 16 :
+            result = obj.getVGridWall();
+            break;
+          case 17 :
+            result = obj.getHGridWall();
+            break;
+          case 18 :
+            result = obj.getHAlign();
+            break;
+          case 19 :
+            result = obj.getIndent();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChart obj) {
+        this.obj = obj;
+      }
+
+      public class AutoscaleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChart.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAutoscale());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AutoscaleTraverser(RSChart.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class Is3DTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChart.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getIs3D());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public Is3DTraverser(RSChart.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class RotationTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChart.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getRotation());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public RotationTraverser(RSChart.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartAxe : schema.runtime.datatypes.ImmObject {
+  public class RSChartAxe : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartAxe";
+
+    static RSChartAxe() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1422961743;
 
@@ -167,6 +179,222 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartAxe.FieldTraverser(this);
+    }
+
+    public static RSChartAxe.Constr constructor() {
+      return new RSChartAxe.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr visibleConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLabel.Constr labelConstrOrNull;
+
+      private elmevio.reportschema.@base.RSBorderLine.Constr lineStyleConstrOrNull;
+
+      private elmevio.reportschema.document.RSFont.Constr valueLabelStyleConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr labelVisibleConstrOrNull;
+
+      private bool visibleVal;
+
+      private elmevio.reportschema.document.RSChartLabel labelVal;
+
+      private elmevio.reportschema.@base.RSBorderLine lineStyleVal;
+
+      private elmevio.reportschema.document.RSFont valueLabelStyleVal;
+
+      private bool labelVisibleVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        visibleConstrOrNull = null;
+        labelConstrOrNull = null;
+        lineStyleConstrOrNull = null;
+        valueLabelStyleConstrOrNull = null;
+        labelVisibleConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartAxe.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartAxe dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartAxe.create(visibleVal, labelVal, lineStyleVal, valueLabelStyleVal, labelVisibleVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartAxe.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.visibleConstrOrNull);
+              owner.visibleVal = owner.visibleConstrOrNull.dispose().asBool();
+              owner.visibleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.labelConstrOrNull);
+              owner.labelVal = owner.labelConstrOrNull.dispose();
+              owner.labelConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.lineStyleConstrOrNull);
+              owner.lineStyleVal = owner.lineStyleConstrOrNull.dispose();
+              owner.lineStyleConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.valueLabelStyleConstrOrNull);
+              owner.valueLabelStyleVal = owner.valueLabelStyleConstrOrNull.dispose();
+              owner.valueLabelStyleConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.labelVisibleConstrOrNull);
+              owner.labelVisibleVal = owner.labelVisibleConstrOrNull.dispose().asBool();
+              owner.labelVisibleConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.visibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.visibleConstrOrNull;
+              break;
+            case 1 :
+              owner.labelConstrOrNull = elmevio.reportschema.document.RSChartLabel.constructor();
+              result = owner.labelConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.lineStyleConstrOrNull = elmevio.reportschema.@base.RSBorderLine.constructor();
+              result = owner.lineStyleConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.valueLabelStyleConstrOrNull = elmevio.reportschema.document.RSFont.constructor();
+              result = owner.valueLabelStyleConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.labelVisibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.labelVisibleConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 5);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartAxe.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartAxe obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSChartAxe.FieldTraverser.VisibleTraverser(this);
+            break;
+          case 1 :
+            result = obj.getLabel();
+            break;
+          case 2 :
+            result = obj.getLineStyle();
+            break;
+          case 3 :
+            result = obj.getValueLabelStyle();
+            break;
+          case 4 :
+            result = new RSChartAxe.FieldTraverser.LabelVisibleTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartAxe obj) {
+        this.obj = obj;
+      }
+
+      public class VisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartAxe.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public VisibleTraverser(RSChartAxe.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class LabelVisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartAxe.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getLabelVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public LabelVisibleTraverser(RSChartAxe.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartBackground : schema.runtime.datatypes.ImmObject {
+  public class RSChartBackground : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartBackground";
+
+    static RSChartBackground() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1425600725;
 
@@ -120,6 +132,133 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSChartBackground.ChoiceTraverser(this);
+    }
+
+    public static RSChartBackground.Constr constructor() {
+      return new RSChartBackground.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.@base.Color.Constr colorConstr;
+
+      private elmevio.reportschema.document.Gradient.Constr gradientConstr;
+
+      private elmevio.reportschema.document.RSChartImage.Constr imageConstr;
+
+      private elmevio.reportschema.document.RSChartBackground resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        colorConstr = null;
+        gradientConstr = null;
+        imageConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartBackground.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSChartBackground dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSChartBackground.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "color")) {
+            owner.chosen = 0;
+            owner.colorConstr = elmevio.reportschema.@base.Color.constructor();
+            result = owner.colorConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "gradient")) {
+            owner.chosen = 1;
+            owner.gradientConstr = elmevio.reportschema.document.Gradient.constructor();
+            result = owner.gradientConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "image")) {
+            owner.chosen = 2;
+            owner.imageConstr = elmevio.reportschema.document.RSChartImage.constructor();
+            result = owner.imageConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartBackground.createColor(owner.colorConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartBackground.createGradient(owner.gradientConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartBackground.createImage(owner.imageConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSChartBackground.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSChartBackground obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isColor()) {
+          value = obj.asColor();
+        } else if (obj.isGradient()) {
+          value = obj.asGradient();
+        } else if (obj.isImage()) {
+          value = obj.asImage();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isColor()) {
+          name = "color";
+        } else if (obj.isGradient()) {
+          name = "gradient";
+        } else if (obj.isImage()) {
+          name = "image";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSChartBackground obj) {
+        this.obj = obj;
+      }
     }
   }
 }

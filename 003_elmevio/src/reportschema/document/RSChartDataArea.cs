@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartDataArea : schema.runtime.datatypes.ImmObject {
+  public class RSChartDataArea : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartDataArea";
+
+    static RSChartDataArea() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1618568340;
 
@@ -167,6 +179,222 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartDataArea.FieldTraverser(this);
+    }
+
+    public static RSChartDataArea.Constr constructor() {
+      return new RSChartDataArea.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSAreaFill.Constr backgroundConstrOrNull;
+
+      private elmevio.reportschema.@base.RSBorderLine.Constr hGridStyleConstrOrNull;
+
+      private elmevio.reportschema.@base.RSBorderLine.Constr vGridStyleConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr hGridVisibleConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr vGridVisibleConstrOrNull;
+
+      private elmevio.reportschema.document.RSAreaFill backgroundVal;
+
+      private elmevio.reportschema.@base.RSBorderLine hGridStyleVal;
+
+      private elmevio.reportschema.@base.RSBorderLine vGridStyleVal;
+
+      private bool hGridVisibleVal;
+
+      private bool vGridVisibleVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        backgroundConstrOrNull = null;
+        hGridStyleConstrOrNull = null;
+        vGridStyleConstrOrNull = null;
+        hGridVisibleConstrOrNull = null;
+        vGridVisibleConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartDataArea.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartDataArea dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartDataArea.create(backgroundVal, hGridStyleVal, vGridStyleVal, hGridVisibleVal, vGridVisibleVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartDataArea.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.backgroundConstrOrNull);
+              owner.backgroundVal = owner.backgroundConstrOrNull.dispose();
+              owner.backgroundConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.hGridStyleConstrOrNull);
+              owner.hGridStyleVal = owner.hGridStyleConstrOrNull.dispose();
+              owner.hGridStyleConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.vGridStyleConstrOrNull);
+              owner.vGridStyleVal = owner.vGridStyleConstrOrNull.dispose();
+              owner.vGridStyleConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.hGridVisibleConstrOrNull);
+              owner.hGridVisibleVal = owner.hGridVisibleConstrOrNull.dispose().asBool();
+              owner.hGridVisibleConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.vGridVisibleConstrOrNull);
+              owner.vGridVisibleVal = owner.vGridVisibleConstrOrNull.dispose().asBool();
+              owner.vGridVisibleConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.backgroundConstrOrNull = elmevio.reportschema.document.RSAreaFill.constructor();
+              result = owner.backgroundConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.hGridStyleConstrOrNull = elmevio.reportschema.@base.RSBorderLine.constructor();
+              result = owner.hGridStyleConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.vGridStyleConstrOrNull = elmevio.reportschema.@base.RSBorderLine.constructor();
+              result = owner.vGridStyleConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.hGridVisibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.hGridVisibleConstrOrNull;
+              break;
+            case 4 :
+              owner.vGridVisibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.vGridVisibleConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 5);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartDataArea.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartDataArea obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getBackground();
+            break;
+          case 1 :
+            result = obj.getHGridStyle();
+            break;
+          case 2 :
+            result = obj.getVGridStyle();
+            break;
+          case 3 :
+            result = new RSChartDataArea.FieldTraverser.HGridVisibleTraverser(this);
+            break;
+          case 4 :
+            result = new RSChartDataArea.FieldTraverser.VGridVisibleTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartDataArea obj) {
+        this.obj = obj;
+      }
+
+      public class HGridVisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartDataArea.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getHGridVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public HGridVisibleTraverser(RSChartDataArea.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class VGridVisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartDataArea.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getVGridVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public VGridVisibleTraverser(RSChartDataArea.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartImage : schema.runtime.datatypes.ImmObject {
+  public class RSChartImage : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartImage";
+
+    static RSChartImage() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1659574978;
 
@@ -115,6 +127,204 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartImage.FieldTraverser(this);
+    }
+
+    public static RSChartImage.Constr constructor() {
+      return new RSChartImage.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr widthConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr heigthConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr dataConstrOrNull;
+
+      private int widthVal;
+
+      private int heigthVal;
+
+      private schema.runtime.datatypes.SchemaBinary dataVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        widthConstrOrNull = null;
+        heigthConstrOrNull = null;
+        dataConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartImage.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartImage dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartImage.create(widthVal, heigthVal, dataVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartImage.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.widthConstrOrNull);
+              owner.widthVal = owner.widthConstrOrNull.dispose().asInt();
+              owner.widthConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.heigthConstrOrNull);
+              owner.heigthVal = owner.heigthConstrOrNull.dispose().asInt();
+              owner.heigthConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.dataConstrOrNull);
+              owner.dataVal = owner.dataConstrOrNull.dispose().asBinary();
+              owner.dataConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.widthConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.widthConstrOrNull;
+              break;
+            case 1 :
+              owner.heigthConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.heigthConstrOrNull;
+              break;
+            case 2 :
+              owner.dataConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.dataConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartImage.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartImage obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSChartImage.FieldTraverser.WidthTraverser(this);
+            break;
+          case 1 :
+            result = new RSChartImage.FieldTraverser.HeigthTraverser(this);
+            break;
+          case 2 :
+            result = new RSChartImage.FieldTraverser.DataTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartImage obj) {
+        this.obj = obj;
+      }
+
+      public class DataTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartImage.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBinary(owner.obj.getData());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public DataTraverser(RSChartImage.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class WidthTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartImage.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getWidth());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public WidthTraverser(RSChartImage.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class HeigthTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartImage.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getHeigth());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public HeigthTraverser(RSChartImage.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

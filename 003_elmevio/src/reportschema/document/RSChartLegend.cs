@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartLegend : schema.runtime.datatypes.ImmObject {
+  public class RSChartLegend : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartLegend";
+
+    static RSChartLegend() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 171459722;
 
@@ -120,6 +132,172 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartLegend.FieldTraverser(this);
+    }
+
+    public static RSChartLegend.Constr constructor() {
+      return new RSChartLegend.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr visibleConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLegendPos.Constr posConstrOrNull;
+
+      private elmevio.reportschema.document.RSAreaFill.Constr areaStyleConstrOrNull;
+
+      private bool visibleVal;
+
+      private elmevio.reportschema.document.RSChartLegendPos posVal;
+
+      private elmevio.reportschema.document.RSAreaFill areaStyleVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        visibleConstrOrNull = null;
+        posConstrOrNull = null;
+        areaStyleConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartLegend.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartLegend dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartLegend.create(visibleVal, posVal, areaStyleVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartLegend.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.visibleConstrOrNull);
+              owner.visibleVal = owner.visibleConstrOrNull.dispose().asBool();
+              owner.visibleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.posConstrOrNull);
+              owner.posVal = owner.posConstrOrNull.dispose();
+              owner.posConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.areaStyleConstrOrNull);
+              owner.areaStyleVal = owner.areaStyleConstrOrNull.dispose();
+              owner.areaStyleConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.visibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.visibleConstrOrNull;
+              break;
+            case 1 :
+              owner.posConstrOrNull = elmevio.reportschema.document.RSChartLegendPos.constructor();
+              result = owner.posConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.areaStyleConstrOrNull = elmevio.reportschema.document.RSAreaFill.constructor();
+              result = owner.areaStyleConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartLegend.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartLegend obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSChartLegend.FieldTraverser.VisibleTraverser(this);
+            break;
+          case 1 :
+            result = obj.getPos();
+            break;
+          case 2 :
+            result = obj.getAreaStyle();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartLegend obj) {
+        this.obj = obj;
+      }
+
+      public class VisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartLegend.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public VisibleTraverser(RSChartLegend.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

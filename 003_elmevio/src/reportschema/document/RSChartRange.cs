@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartRange : schema.runtime.datatypes.ImmObject {
+  public class RSChartRange : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartRange";
+
+    static RSChartRange() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1651608288;
 
@@ -125,6 +137,156 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartRange.FieldTraverser(this);
+    }
+
+    public static RSChartRange.Constr constructor() {
+      return new RSChartRange.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSChartRangeValue.Constr minConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartRangeValue.Constr maxConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartRangeValue.Constr unitConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartRangeValue minVal;
+
+      private elmevio.reportschema.document.RSChartRangeValue maxVal;
+
+      private elmevio.reportschema.document.RSChartRangeValue unitVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        minConstrOrNull = null;
+        maxConstrOrNull = null;
+        unitConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartRange.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartRange dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartRange.create(minVal, maxVal, unitVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartRange.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.minConstrOrNull);
+              owner.minVal = owner.minConstrOrNull.dispose();
+              owner.minConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.maxConstrOrNull);
+              owner.maxVal = owner.maxConstrOrNull.dispose();
+              owner.maxConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.unitConstrOrNull);
+              owner.unitVal = owner.unitConstrOrNull.dispose();
+              owner.unitConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.minConstrOrNull = elmevio.reportschema.document.RSChartRangeValue.constructor();
+              result = owner.minConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.maxConstrOrNull = elmevio.reportschema.document.RSChartRangeValue.constructor();
+              result = owner.maxConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.unitConstrOrNull = elmevio.reportschema.document.RSChartRangeValue.constructor();
+              result = owner.unitConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartRange.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartRange obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getMin();
+            break;
+          case 1 :
+            result = obj.getMax();
+            break;
+          case 2 :
+            result = obj.getUnit();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartRange obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartSerie : schema.runtime.datatypes.ImmObject {
+  public class RSChartSerie : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartSerie";
+
+    static RSChartSerie() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1650561697;
 
@@ -151,6 +163,173 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartSerie.FieldTraverser(this);
+    }
+
+    public static RSChartSerie.Constr constructor() {
+      return new RSChartSerie.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.FormatExpr.Constr exprConstrOrNull;
+
+      private elmevio.reportschema.@base.RSBorderLine.Constr lineStyleConstrOrNull;
+
+      private elmevio.reportschema.document.RSSerieStyle.Constr fillColorConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLabel.Constr labelConstrOrNull;
+
+      private elmevio.reportschema.document.FormatExpr exprVal;
+
+      private elmevio.reportschema.@base.RSBorderLine lineStyleVal;
+
+      private elmevio.reportschema.document.RSSerieStyle fillColorVal;
+
+      private elmevio.reportschema.document.RSChartLabel labelVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        exprConstrOrNull = null;
+        lineStyleConstrOrNull = null;
+        fillColorConstrOrNull = null;
+        labelConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartSerie.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartSerie dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartSerie.create(exprVal, lineStyleVal, fillColorVal, labelVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartSerie.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.lineStyleConstrOrNull);
+              owner.lineStyleVal = owner.lineStyleConstrOrNull.dispose();
+              owner.lineStyleConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.fillColorConstrOrNull);
+              owner.fillColorVal = owner.fillColorConstrOrNull.dispose();
+              owner.fillColorConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.labelConstrOrNull);
+              owner.labelVal = owner.labelConstrOrNull.dispose();
+              owner.labelConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.exprConstrOrNull = elmevio.reportschema.document.FormatExpr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.lineStyleConstrOrNull = elmevio.reportschema.@base.RSBorderLine.constructor();
+              result = owner.lineStyleConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.fillColorConstrOrNull = elmevio.reportschema.document.RSSerieStyle.constructor();
+              result = owner.fillColorConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.labelConstrOrNull = elmevio.reportschema.document.RSChartLabel.constructor();
+              result = owner.labelConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartSerie.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartSerie obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getExpr();
+            break;
+          case 1 :
+            result = obj.getLineStyle();
+            break;
+          case 2 :
+            result = obj.getFillColor();
+            break;
+          case 3 :
+            result = obj.getLabel();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartSerie obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSChartType : schema.runtime.datatypes.ImmObject {
+  public class RSChartType : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartType";
+
+    static RSChartType() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1161573641;
 
@@ -92,6 +104,113 @@ namespace elmevio.reportschema.document {
 
     public override int GetHashCode() {
       return variant * (variant - 79) + 1601 ^ TYPE_HASH;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSChartType.ChoiceTraverser(this);
+    }
+
+    public static RSChartType.Constr constructor() {
+      return new RSChartType.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.RSChartType resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartType.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSChartType dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSChartType.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pie")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "bar")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "stackedBar")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "line")) {
+            owner.chosen = 3;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartType.createPie();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartType.createBar();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartType.createStackedBar();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.RSChartType.createLine();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSChartType.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSChartType obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        return null;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPie()) {
+          name = "pie";
+        } else if (obj.isBar()) {
+          name = "bar";
+        } else if (obj.isStackedBar()) {
+          name = "stackedBar";
+        } else if (obj.isLine()) {
+          name = "line";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSChartType obj) {
+        this.obj = obj;
+      }
     }
   }
 }

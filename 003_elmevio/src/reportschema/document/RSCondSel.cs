@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSCondSel : schema.runtime.datatypes.ImmObject {
+  public class RSCondSel : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSCondSel";
+
+    static RSCondSel() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -942318505;
 
@@ -162,6 +174,161 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSCondSel.ChoiceTraverser(this);
+    }
+
+    public static RSCondSel.Constr constructor() {
+      return new RSCondSel.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.RSNormalCondSel.Constr normalConstr;
+
+      private elmevio.reportschema.document.RSGridCondSel.Constr gridConstr;
+
+      private elmevio.reportschema.document.RSGridCondSel.Constr gridCellsConstr;
+
+      private elmevio.reportschema.document.RSTableCondSel.Constr tableConstr;
+
+      private elmevio.reportschema.document.RSIterCondSel.Constr iterConstr;
+
+      private elmevio.reportschema.document.RSCondSel resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        normalConstr = null;
+        gridConstr = null;
+        gridCellsConstr = null;
+        tableConstr = null;
+        iterConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSCondSel.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSCondSel dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSCondSel.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "normal")) {
+            owner.chosen = 0;
+            owner.normalConstr = elmevio.reportschema.document.RSNormalCondSel.constructor();
+            result = owner.normalConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "grid")) {
+            owner.chosen = 1;
+            owner.gridConstr = elmevio.reportschema.document.RSGridCondSel.constructor();
+            result = owner.gridConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "gridCells")) {
+            owner.chosen = 2;
+            owner.gridCellsConstr = elmevio.reportschema.document.RSGridCondSel.constructor();
+            result = owner.gridCellsConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "table")) {
+            owner.chosen = 3;
+            owner.tableConstr = elmevio.reportschema.document.RSTableCondSel.constructor();
+            result = owner.tableConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "iter")) {
+            owner.chosen = 4;
+            owner.iterConstr = elmevio.reportschema.document.RSIterCondSel.constructor();
+            result = owner.iterConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSCondSel.createNormal(owner.normalConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSCondSel.createGrid(owner.gridConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSCondSel.createGridCells(owner.gridCellsConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.RSCondSel.createTable(owner.tableConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.RSCondSel.createIter(owner.iterConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSCondSel.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSCondSel obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isNormal()) {
+          value = obj.asNormal();
+        } else if (obj.isGrid()) {
+          value = obj.asGrid();
+        } else if (obj.isGridCells()) {
+          value = obj.asGridCells();
+        } else if (obj.isTable()) {
+          value = obj.asTable();
+        } else if (obj.isIter()) {
+          value = obj.asIter();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isNormal()) {
+          name = "normal";
+        } else if (obj.isGrid()) {
+          name = "grid";
+        } else if (obj.isGridCells()) {
+          name = "gridCells";
+        } else if (obj.isTable()) {
+          name = "table";
+        } else if (obj.isIter()) {
+          name = "iter";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSCondSel obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSContent : schema.runtime.datatypes.ImmObject {
+  public class RSContent : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSContent";
+
+    static RSContent() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -941824264;
 
@@ -125,6 +137,156 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSContent.FieldTraverser(this);
+    }
+
+    public static RSContent.Constr constructor() {
+      return new RSContent.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSContentModifierArray.Constr contentModifiersConstrOrNull;
+
+      private elmevio.reportschema.document.RSContentLinks.Constr linksConstrOrNull;
+
+      private elmevio.reportschema.document.RSContentElems.Constr elemsConstrOrNull;
+
+      private elmevio.reportschema.document.RSContentModifierArray contentModifiersVal;
+
+      private elmevio.reportschema.document.RSContentLinks linksVal;
+
+      private elmevio.reportschema.document.RSContentElems elemsVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        contentModifiersConstrOrNull = null;
+        linksConstrOrNull = null;
+        elemsConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSContent.Constr.FieldConstr(this);
+      }
+
+      public virtual RSContent dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSContent.create(contentModifiersVal, linksVal, elemsVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSContent.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.contentModifiersConstrOrNull);
+              owner.contentModifiersVal = owner.contentModifiersConstrOrNull.dispose();
+              owner.contentModifiersConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.linksConstrOrNull);
+              owner.linksVal = owner.linksConstrOrNull.dispose();
+              owner.linksConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.elemsConstrOrNull);
+              owner.elemsVal = owner.elemsConstrOrNull.dispose();
+              owner.elemsConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.contentModifiersConstrOrNull = elmevio.reportschema.document.RSContentModifierArray.constructor();
+              result = owner.contentModifiersConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.linksConstrOrNull = elmevio.reportschema.document.RSContentLinks.constructor();
+              result = owner.linksConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.elemsConstrOrNull = elmevio.reportschema.document.RSContentElems.constructor();
+              result = owner.elemsConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSContent.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSContent obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getContentModifiers();
+            break;
+          case 1 :
+            result = obj.getLinks();
+            break;
+          case 2 :
+            result = obj.getElems();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSContent obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSContentElem : schema.runtime.datatypes.ImmObject {
+  public class RSContentElem : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSContentElem";
+
+    static RSContentElem() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 817998503;
 
@@ -177,6 +189,173 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSContentElem.ChoiceTraverser(this);
+    }
+
+    public static RSContentElem.Constr constructor() {
+      return new RSContentElem.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.RSPar.Constr parConstr;
+
+      private elmevio.reportschema.document.RSTable.Constr tableConstr;
+
+      private elmevio.reportschema.document.RSGrid.Constr gridConstr;
+
+      private elmevio.reportschema.document.RSIter.Constr iterConstr;
+
+      private elmevio.reportschema.document.RSChart.Constr chartConstr;
+
+      private elmevio.reportschema.document.RSContentElem resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        parConstr = null;
+        tableConstr = null;
+        gridConstr = null;
+        iterConstr = null;
+        chartConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSContentElem.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSContentElem dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSContentElem.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "par")) {
+            owner.chosen = 0;
+            owner.parConstr = elmevio.reportschema.document.RSPar.constructor();
+            result = owner.parConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "table")) {
+            owner.chosen = 1;
+            owner.tableConstr = elmevio.reportschema.document.RSTable.constructor();
+            result = owner.tableConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "grid")) {
+            owner.chosen = 2;
+            owner.gridConstr = elmevio.reportschema.document.RSGrid.constructor();
+            result = owner.gridConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "iter")) {
+            owner.chosen = 3;
+            owner.iterConstr = elmevio.reportschema.document.RSIter.constructor();
+            result = owner.iterConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "chart")) {
+            owner.chosen = 5;
+            owner.chartConstr = elmevio.reportschema.document.RSChart.constructor();
+            result = owner.chartConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pageBr")) {
+            owner.chosen = 4;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createPar(owner.parConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createTable(owner.tableConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createGrid(owner.gridConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createIter(owner.iterConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createPageBr();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.reportschema.document.RSContentElem.createChart(owner.chartConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSContentElem.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSContentElem obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isPar()) {
+          value = obj.asPar();
+        } else if (obj.isTable()) {
+          value = obj.asTable();
+        } else if (obj.isGrid()) {
+          value = obj.asGrid();
+        } else if (obj.isIter()) {
+          value = obj.asIter();
+        } else if (obj.isPageBr()) {
+          value = null;
+        } else if (obj.isChart()) {
+          value = obj.asChart();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPar()) {
+          name = "par";
+        } else if (obj.isTable()) {
+          name = "table";
+        } else if (obj.isGrid()) {
+          name = "grid";
+        } else if (obj.isIter()) {
+          name = "iter";
+        } else if (obj.isPageBr()) {
+          name = "pageBr";
+        } else if (obj.isChart()) {
+          name = "chart";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSContentElem obj) {
+        this.obj = obj;
+      }
     }
   }
 }

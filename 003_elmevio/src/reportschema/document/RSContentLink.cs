@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSContentLink : schema.runtime.datatypes.ImmObject {
+  public class RSContentLink : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSContentLink";
+
+    static RSContentLink() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 818204434;
 
@@ -125,6 +137,172 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSContentLink.FieldTraverser(this);
+    }
+
+    public static RSContentLink.Constr constructor() {
+      return new RSContentLink.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr titleConstrOrNull;
+
+      private elmevio.reportschema.document.RSCondSel.Constr selectionConstrOrNull;
+
+      private elmevio.reportschema.document.RSContentLinkDest.Constr linkDestConstrOrNull;
+
+      private string titleVal;
+
+      private elmevio.reportschema.document.RSCondSel selectionVal;
+
+      private elmevio.reportschema.document.RSContentLinkDest linkDestVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        titleConstrOrNull = null;
+        selectionConstrOrNull = null;
+        linkDestConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSContentLink.Constr.FieldConstr(this);
+      }
+
+      public virtual RSContentLink dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSContentLink.create(titleVal, selectionVal, linkDestVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSContentLink.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.titleConstrOrNull);
+              owner.titleVal = owner.titleConstrOrNull.dispose().asString();
+              owner.titleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.selectionConstrOrNull);
+              owner.selectionVal = owner.selectionConstrOrNull.dispose();
+              owner.selectionConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.linkDestConstrOrNull);
+              owner.linkDestVal = owner.linkDestConstrOrNull.dispose();
+              owner.linkDestConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.titleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.titleConstrOrNull;
+              break;
+            case 1 :
+              owner.selectionConstrOrNull = elmevio.reportschema.document.RSCondSel.constructor();
+              result = owner.selectionConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.linkDestConstrOrNull = elmevio.reportschema.document.RSContentLinkDest.constructor();
+              result = owner.linkDestConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSContentLink.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSContentLink obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSContentLink.FieldTraverser.TitleTraverser(this);
+            break;
+          case 1 :
+            result = obj.getSelection();
+            break;
+          case 2 :
+            result = obj.getLinkDest();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSContentLink obj) {
+        this.obj = obj;
+      }
+
+      public class TitleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSContentLink.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getTitle());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TitleTraverser(RSContentLink.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -15,18 +15,18 @@ namespace elmevio.reportschema.document {
 
     private readonly string title;
 
-    private readonly EntityRef @ref;
+    private readonly elmevio.odl.intf.types.erschema.EntityRef @ref;
 
-    private readonly ValueExpr displayExpr;
+    private readonly elmevio.odl.intf.types.query.ValueExpr displayExpr;
 
-    private RSEntityParam(string title, EntityRef @ref, ValueExpr displayExpr) {
+    private RSEntityParam(string title, elmevio.odl.intf.types.erschema.EntityRef @ref, elmevio.odl.intf.types.query.ValueExpr displayExpr) {
       hash = 0;
       this.title = title;
       this.@ref = @ref;
       this.displayExpr = displayExpr;
     }
 
-    public static elmevio.reportschema.document.RSEntityParam create(string title, EntityRef @ref, ValueExpr displayExprOrNull) {
+    public static elmevio.reportschema.document.RSEntityParam create(string title, elmevio.odl.intf.types.erschema.EntityRef @ref, elmevio.odl.intf.types.query.ValueExpr displayExprOrNull) {
       schema.runtime.err.SchemaException.ensure(title != null);
       schema.runtime.err.SchemaException.ensure(@ref != null);
       return new RSEntityParam(title, @ref, displayExprOrNull);
@@ -36,11 +36,11 @@ namespace elmevio.reportschema.document {
       return title;
     }
 
-    public virtual EntityRef getRef() {
+    public virtual elmevio.odl.intf.types.erschema.EntityRef getRef() {
       return @ref;
     }
 
-    public virtual ValueExpr tryGetDisplayExpr() {
+    public virtual elmevio.odl.intf.types.query.ValueExpr tryGetDisplayExpr() {
       return displayExpr;
     }
 
@@ -49,12 +49,12 @@ namespace elmevio.reportschema.document {
       return new RSEntityParam(title, @ref, displayExpr);
     }
 
-    public virtual elmevio.reportschema.document.RSEntityParam setRef(EntityRef @ref) {
+    public virtual elmevio.reportschema.document.RSEntityParam setRef(elmevio.odl.intf.types.erschema.EntityRef @ref) {
       schema.runtime.err.SchemaException.ensure(@ref != null);
       return new RSEntityParam(title, @ref, displayExpr);
     }
 
-    public virtual elmevio.reportschema.document.RSEntityParam setDisplayExpr(ValueExpr displayExprOrNull) {
+    public virtual elmevio.reportschema.document.RSEntityParam setDisplayExpr(elmevio.odl.intf.types.query.ValueExpr displayExprOrNull) {
       return new RSEntityParam(title, @ref, displayExprOrNull);
     }
 
@@ -82,8 +82,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqRef(elmevio.reportschema.document.RSEntityParam o1, elmevio.reportschema.document.RSEntityParam o2) {
-      EntityRef ref1 = o1.getRef();
-      EntityRef ref2 = o2.getRef();
+      elmevio.odl.intf.types.erschema.EntityRef ref1 = o1.getRef();
+      elmevio.odl.intf.types.erschema.EntityRef ref2 = o2.getRef();
       if (ref1 == null) {
         return ref2 == null;
       }
@@ -91,8 +91,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqDisplayExpr(elmevio.reportschema.document.RSEntityParam o1, elmevio.reportschema.document.RSEntityParam o2) {
-      ValueExpr displayExpr1 = o1.tryGetDisplayExpr();
-      ValueExpr displayExpr2 = o2.tryGetDisplayExpr();
+      elmevio.odl.intf.types.query.ValueExpr displayExpr1 = o1.tryGetDisplayExpr();
+      elmevio.odl.intf.types.query.ValueExpr displayExpr2 = o2.tryGetDisplayExpr();
       if (displayExpr1 == null) {
         return displayExpr2 == null;
       }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSFontModifier : schema.runtime.datatypes.ImmObject {
+  public class RSFontModifier : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSFontModifier";
+
+    static RSFontModifier() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1560131879;
 
@@ -311,6 +323,400 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSFontModifier.FieldTraverser(this);
+    }
+
+    public static RSFontModifier.Constr constructor() {
+      return new RSFontModifier.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr fontNameConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr fontSizeConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr densityConstrOrNull;
+
+      private elmevio.reportschema.@base.Color.Constr colorConstrOrNull;
+
+      private elmevio.reportschema.@base.Color.Constr bgColorConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr boldConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr italicConstrOrNull;
+
+      private elmevio.reportschema.@base.Strike.Constr strikeConstrOrNull;
+
+      private elmevio.reportschema.@base.SubSup.Constr subSupConstrOrNull;
+
+      private elmevio.reportschema.@base.Underline.Constr underlineConstrOrNull;
+
+      private elmevio.reportschema.@base.Shade.Constr shadeConstrOrNull;
+
+      private string fontNameVal;
+
+      private elmevio.reportschema.@base.Length fontSizeVal;
+
+      private elmevio.reportschema.@base.Length densityVal;
+
+      private elmevio.reportschema.@base.Color colorVal;
+
+      private elmevio.reportschema.@base.Color bgColorVal;
+
+      private java.lang.Boolean boldVal;
+
+      private java.lang.Boolean italicVal;
+
+      private elmevio.reportschema.@base.Strike strikeVal;
+
+      private elmevio.reportschema.@base.SubSup subSupVal;
+
+      private elmevio.reportschema.@base.Underline underlineVal;
+
+      private elmevio.reportschema.@base.Shade shadeVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        fontNameConstrOrNull = null;
+        fontSizeConstrOrNull = null;
+        densityConstrOrNull = null;
+        colorConstrOrNull = null;
+        bgColorConstrOrNull = null;
+        boldConstrOrNull = null;
+        italicConstrOrNull = null;
+        strikeConstrOrNull = null;
+        subSupConstrOrNull = null;
+        underlineConstrOrNull = null;
+        shadeConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSFontModifier.Constr.FieldConstr(this);
+      }
+
+      public virtual RSFontModifier dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSFontModifier.create(fontNameVal, fontSizeVal, densityVal, colorVal, bgColorVal, boldVal, italicVal, strikeVal, subSupVal, underlineVal, shadeVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSFontModifier.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              if (owner.fontNameConstrOrNull != null) {
+                owner.fontNameVal = owner.fontNameConstrOrNull.dispose().asString();
+                owner.fontNameConstrOrNull = null;
+              }
+              break;
+            case 1 :
+              if (owner.fontSizeConstrOrNull != null) {
+                owner.fontSizeVal = owner.fontSizeConstrOrNull.dispose();
+                owner.fontSizeConstrOrNull = null;
+              }
+              break;
+            case 2 :
+              if (owner.densityConstrOrNull != null) {
+                owner.densityVal = owner.densityConstrOrNull.dispose();
+                owner.densityConstrOrNull = null;
+              }
+              break;
+            case 3 :
+              if (owner.colorConstrOrNull != null) {
+                owner.colorVal = owner.colorConstrOrNull.dispose();
+                owner.colorConstrOrNull = null;
+              }
+              break;
+            case 4 :
+              if (owner.bgColorConstrOrNull != null) {
+                owner.bgColorVal = owner.bgColorConstrOrNull.dispose();
+                owner.bgColorConstrOrNull = null;
+              }
+              break;
+            case 5 :
+              if (owner.boldConstrOrNull != null) {
+                owner.boldVal = new java.lang.Boolean(owner.boldConstrOrNull.dispose().asBool());
+                owner.boldConstrOrNull = null;
+              }
+              break;
+            case 6 :
+              if (owner.italicConstrOrNull != null) {
+                owner.italicVal = new java.lang.Boolean(owner.italicConstrOrNull.dispose().asBool());
+                owner.italicConstrOrNull = null;
+              }
+              break;
+            case 7 :
+              if (owner.strikeConstrOrNull != null) {
+                owner.strikeVal = owner.strikeConstrOrNull.dispose();
+                owner.strikeConstrOrNull = null;
+              }
+              break;
+            case 8 :
+              if (owner.subSupConstrOrNull != null) {
+                owner.subSupVal = owner.subSupConstrOrNull.dispose();
+                owner.subSupConstrOrNull = null;
+              }
+              break;
+            case 9 :
+              if (owner.underlineConstrOrNull != null) {
+                owner.underlineVal = owner.underlineConstrOrNull.dispose();
+                owner.underlineConstrOrNull = null;
+              }
+              break;
+            case 10 :
+              if (owner.shadeConstrOrNull != null) {
+                owner.shadeVal = owner.shadeConstrOrNull.dispose();
+                owner.shadeConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.fontNameConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.fontNameConstrOrNull;
+              break;
+            case 1 :
+              owner.fontSizeConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.fontSizeConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.densityConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.densityConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.colorConstrOrNull = elmevio.reportschema.@base.Color.constructor();
+              result = owner.colorConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.bgColorConstrOrNull = elmevio.reportschema.@base.Color.constructor();
+              result = owner.bgColorConstrOrNull.asUntyped();
+              break;
+            case 5 :
+              owner.boldConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.boldConstrOrNull;
+              break;
+            case 6 :
+              owner.italicConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.italicConstrOrNull;
+              break;
+            case 7 :
+              owner.strikeConstrOrNull = elmevio.reportschema.@base.Strike.constructor();
+              result = owner.strikeConstrOrNull.asUntyped();
+              break;
+            case 8 :
+              owner.subSupConstrOrNull = elmevio.reportschema.@base.SubSup.constructor();
+              result = owner.subSupConstrOrNull.asUntyped();
+              break;
+            case 9 :
+              owner.underlineConstrOrNull = elmevio.reportschema.@base.Underline.constructor();
+              result = owner.underlineConstrOrNull.asUntyped();
+              break;
+            case 10 :
+              owner.shadeConstrOrNull = elmevio.reportschema.@base.Shade.constructor();
+              result = owner.shadeConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 0 :
+              owner.fontNameVal = null;
+              break;
+            case 1 :
+              owner.fontSizeVal = null;
+              break;
+            case 2 :
+              owner.densityVal = null;
+              break;
+            case 3 :
+              owner.colorVal = null;
+              break;
+            case 4 :
+              owner.bgColorVal = null;
+              break;
+            case 5 :
+              owner.boldVal = null;
+              break;
+            case 6 :
+              owner.italicVal = null;
+              break;
+            case 7 :
+              owner.strikeVal = null;
+              break;
+            case 8 :
+              owner.subSupVal = null;
+              break;
+            case 9 :
+              owner.underlineVal = null;
+              break;
+            case 10 :
+              owner.shadeVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 11);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSFontModifier.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSFontModifier obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            if (obj.tryGetFontName() == null) {
+              result = null;
+            } else {
+              result = new RSFontModifier.FieldTraverser.FontNameTraverser(this);
+            }
+            break;
+          case 1 :
+            result = obj.tryGetFontSize();
+            break;
+          case 2 :
+            result = obj.tryGetDensity();
+            break;
+          case 3 :
+            result = obj.tryGetColor();
+            break;
+          case 4 :
+            result = obj.tryGetBgColor();
+            break;
+          case 5 :
+            if (obj.tryGetBold() == null) {
+              result = null;
+            } else {
+              result = new RSFontModifier.FieldTraverser.BoldTraverser(this);
+            }
+            break;
+          case 6 :
+            if (obj.tryGetItalic() == null) {
+              result = null;
+            } else {
+              result = new RSFontModifier.FieldTraverser.ItalicTraverser(this);
+            }
+            break;
+          case 7 :
+            result = obj.tryGetStrike();
+            break;
+          case 8 :
+            result = obj.tryGetSubSup();
+            break;
+          case 9 :
+            result = obj.tryGetUnderline();
+            break;
+          case 10 :
+            result = obj.tryGetShade();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSFontModifier obj) {
+        this.obj = obj;
+      }
+
+      public class FontNameTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSFontModifier.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.tryGetFontName());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public FontNameTraverser(RSFontModifier.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class BoldTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSFontModifier.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.tryGetBold().booleanValue());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public BoldTraverser(RSFontModifier.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class ItalicTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSFontModifier.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.tryGetItalic().booleanValue());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ItalicTraverser(RSFontModifier.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGrid : schema.runtime.datatypes.ImmObject {
+  public class RSGrid : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGrid";
+
+    static RSGrid() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1868496601;
 
@@ -341,6 +353,361 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGrid.FieldTraverser(this);
+    }
+
+    public static RSGrid.Constr constructor() {
+      return new RSGrid.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.IterRef.Constr baseRefConstrOrNull;
+
+      private elmevio.reportschema.document.RSHAlign.Constr hAlignConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr indentConstrOrNull;
+
+      private elmevio.reportschema.document.RSMargin.Constr marginConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr avoidBreakingRowsConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridBorder.Constr borderConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridColumns.Constr columnsConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridHeader.Constr normalHeaderConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridHeader.Constr normalFooterConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridPageHeader.Constr pageHeaderConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridPageHeader.Constr pageFooterConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr addBorderThicknessConstrOrNull;
+
+      private elmevio.reportschema.document.IterRef baseRefVal;
+
+      private elmevio.reportschema.document.RSHAlign hAlignVal;
+
+      private elmevio.reportschema.@base.Length indentVal;
+
+      private elmevio.reportschema.document.RSMargin marginVal;
+
+      private bool avoidBreakingRowsVal;
+
+      private elmevio.reportschema.document.RSGridBorder borderVal;
+
+      private elmevio.reportschema.document.RSGridColumns columnsVal;
+
+      private elmevio.reportschema.document.RSGridHeader normalHeaderVal;
+
+      private elmevio.reportschema.document.RSGridHeader normalFooterVal;
+
+      private elmevio.reportschema.document.RSGridPageHeader pageHeaderVal;
+
+      private elmevio.reportschema.document.RSGridPageHeader pageFooterVal;
+
+      private bool addBorderThicknessVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        baseRefConstrOrNull = null;
+        hAlignConstrOrNull = null;
+        indentConstrOrNull = null;
+        marginConstrOrNull = null;
+        avoidBreakingRowsConstrOrNull = null;
+        borderConstrOrNull = null;
+        columnsConstrOrNull = null;
+        normalHeaderConstrOrNull = null;
+        normalFooterConstrOrNull = null;
+        pageHeaderConstrOrNull = null;
+        pageFooterConstrOrNull = null;
+        addBorderThicknessConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGrid.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGrid dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGrid.create(baseRefVal, hAlignVal, indentVal, marginVal, avoidBreakingRowsVal, borderVal, columnsVal, normalHeaderVal, normalFooterVal, pageHeaderVal, pageFooterVal, addBorderThicknessVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGrid.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.baseRefConstrOrNull);
+              owner.baseRefVal = owner.baseRefConstrOrNull.dispose();
+              owner.baseRefConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.hAlignConstrOrNull);
+              owner.hAlignVal = owner.hAlignConstrOrNull.dispose();
+              owner.hAlignConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.indentConstrOrNull);
+              owner.indentVal = owner.indentConstrOrNull.dispose();
+              owner.indentConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.marginConstrOrNull);
+              owner.marginVal = owner.marginConstrOrNull.dispose();
+              owner.marginConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.avoidBreakingRowsConstrOrNull);
+              owner.avoidBreakingRowsVal = owner.avoidBreakingRowsConstrOrNull.dispose().asBool();
+              owner.avoidBreakingRowsConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.borderConstrOrNull);
+              owner.borderVal = owner.borderConstrOrNull.dispose();
+              owner.borderConstrOrNull = null;
+              break;
+            case 6 :
+              schema.runtime.err.SchemaException.errN(owner.columnsConstrOrNull);
+              owner.columnsVal = owner.columnsConstrOrNull.dispose();
+              owner.columnsConstrOrNull = null;
+              break;
+            case 7 :
+              if (owner.normalHeaderConstrOrNull != null) {
+                owner.normalHeaderVal = owner.normalHeaderConstrOrNull.dispose();
+                owner.normalHeaderConstrOrNull = null;
+              }
+              break;
+            case 8 :
+              if (owner.normalFooterConstrOrNull != null) {
+                owner.normalFooterVal = owner.normalFooterConstrOrNull.dispose();
+                owner.normalFooterConstrOrNull = null;
+              }
+              break;
+            case 9 :
+              if (owner.pageHeaderConstrOrNull != null) {
+                owner.pageHeaderVal = owner.pageHeaderConstrOrNull.dispose();
+                owner.pageHeaderConstrOrNull = null;
+              }
+              break;
+            case 10 :
+              if (owner.pageFooterConstrOrNull != null) {
+                owner.pageFooterVal = owner.pageFooterConstrOrNull.dispose();
+                owner.pageFooterConstrOrNull = null;
+              }
+              break;
+            case 11 :
+              schema.runtime.err.SchemaException.errN(owner.addBorderThicknessConstrOrNull);
+              owner.addBorderThicknessVal = owner.addBorderThicknessConstrOrNull.dispose().asBool();
+              owner.addBorderThicknessConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.baseRefConstrOrNull = elmevio.reportschema.document.IterRef.constructor();
+              result = owner.baseRefConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.hAlignConstrOrNull = elmevio.reportschema.document.RSHAlign.constructor();
+              result = owner.hAlignConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.indentConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.indentConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.marginConstrOrNull = elmevio.reportschema.document.RSMargin.constructor();
+              result = owner.marginConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.avoidBreakingRowsConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.avoidBreakingRowsConstrOrNull;
+              break;
+            case 5 :
+              owner.borderConstrOrNull = elmevio.reportschema.document.RSGridBorder.constructor();
+              result = owner.borderConstrOrNull.asUntyped();
+              break;
+            case 6 :
+              owner.columnsConstrOrNull = elmevio.reportschema.document.RSGridColumns.constructor();
+              result = owner.columnsConstrOrNull.asUntyped();
+              break;
+            case 7 :
+              owner.normalHeaderConstrOrNull = elmevio.reportschema.document.RSGridHeader.constructor();
+              result = owner.normalHeaderConstrOrNull.asUntyped();
+              break;
+            case 8 :
+              owner.normalFooterConstrOrNull = elmevio.reportschema.document.RSGridHeader.constructor();
+              result = owner.normalFooterConstrOrNull.asUntyped();
+              break;
+            case 9 :
+              owner.pageHeaderConstrOrNull = elmevio.reportschema.document.RSGridPageHeader.constructor();
+              result = owner.pageHeaderConstrOrNull.asUntyped();
+              break;
+            case 10 :
+              owner.pageFooterConstrOrNull = elmevio.reportschema.document.RSGridPageHeader.constructor();
+              result = owner.pageFooterConstrOrNull.asUntyped();
+              break;
+            case 11 :
+              owner.addBorderThicknessConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.addBorderThicknessConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 7 :
+              owner.normalHeaderVal = null;
+              break;
+            case 8 :
+              owner.normalFooterVal = null;
+              break;
+            case 9 :
+              owner.pageHeaderVal = null;
+              break;
+            case 10 :
+              owner.pageFooterVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 12);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGrid.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGrid obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getBaseRef();
+            break;
+          case 1 :
+            result = obj.getHAlign();
+            break;
+          case 2 :
+            result = obj.getIndent();
+            break;
+          case 3 :
+            result = obj.getMargin();
+            break;
+          case 4 :
+            result = new RSGrid.FieldTraverser.AvoidBreakingRowsTraverser(this);
+            break;
+          case 5 :
+            result = obj.getBorder();
+            break;
+          case 6 :
+            result = obj.getColumns();
+            break;
+          case 7 :
+            result = obj.tryGetNormalHeader();
+            break;
+          case 8 :
+            result = obj.tryGetNormalFooter();
+            break;
+          case 9 :
+            result = obj.tryGetPageHeader();
+            break;
+          case 10 :
+            result = obj.tryGetPageFooter();
+            break;
+          case 11 :
+            result = new RSGrid.FieldTraverser.AddBorderThicknessTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGrid obj) {
+        this.obj = obj;
+      }
+
+      public class AvoidBreakingRowsTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSGrid.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAvoidBreakingRows());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AvoidBreakingRowsTraverser(RSGrid.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class AddBorderThicknessTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSGrid.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAddBorderThickness());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AddBorderThicknessTraverser(RSGrid.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

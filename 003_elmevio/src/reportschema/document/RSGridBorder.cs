@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGridBorder : schema.runtime.datatypes.ImmObject {
+  public class RSGridBorder : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGridBorder";
+
+    static RSGridBorder() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1075882035;
 
@@ -151,6 +163,173 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGridBorder.FieldTraverser(this);
+    }
+
+    public static RSGridBorder.Constr constructor() {
+      return new RSGridBorder.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSBorderLines.Constr topConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLines.Constr middleConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLines.Constr bottomConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLines.Constr verticalConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLines topVal;
+
+      private elmevio.reportschema.document.RSBorderLines middleVal;
+
+      private elmevio.reportschema.document.RSBorderLines bottomVal;
+
+      private elmevio.reportschema.document.RSBorderLines verticalVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        topConstrOrNull = null;
+        middleConstrOrNull = null;
+        bottomConstrOrNull = null;
+        verticalConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGridBorder.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGridBorder dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGridBorder.create(topVal, middleVal, bottomVal, verticalVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGridBorder.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.topConstrOrNull);
+              owner.topVal = owner.topConstrOrNull.dispose();
+              owner.topConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.middleConstrOrNull);
+              owner.middleVal = owner.middleConstrOrNull.dispose();
+              owner.middleConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.bottomConstrOrNull);
+              owner.bottomVal = owner.bottomConstrOrNull.dispose();
+              owner.bottomConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.verticalConstrOrNull);
+              owner.verticalVal = owner.verticalConstrOrNull.dispose();
+              owner.verticalConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.topConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
+              result = owner.topConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.middleConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
+              result = owner.middleConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.bottomConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
+              result = owner.bottomConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.verticalConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
+              result = owner.verticalConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGridBorder.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGridBorder obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getTop();
+            break;
+          case 1 :
+            result = obj.getMiddle();
+            break;
+          case 2 :
+            result = obj.getBottom();
+            break;
+          case 3 :
+            result = obj.getVertical();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGridBorder obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGridCondSel : schema.runtime.datatypes.ImmObject {
+  public class RSGridCondSel : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGridCondSel";
+
+    static RSGridCondSel() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -123603279;
 
@@ -120,6 +132,172 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGridCondSel.FieldTraverser(this);
+    }
+
+    public static RSGridCondSel.Constr constructor() {
+      return new RSGridCondSel.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr posConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridSelPtr.Constr beginConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridSelPtr.Constr endConstrOrNull;
+
+      private int posVal;
+
+      private elmevio.reportschema.document.RSGridSelPtr beginVal;
+
+      private elmevio.reportschema.document.RSGridSelPtr endVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        posConstrOrNull = null;
+        beginConstrOrNull = null;
+        endConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGridCondSel.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGridCondSel dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGridCondSel.create(posVal, beginVal, endVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGridCondSel.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.posConstrOrNull);
+              owner.posVal = owner.posConstrOrNull.dispose().asInt();
+              owner.posConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.beginConstrOrNull);
+              owner.beginVal = owner.beginConstrOrNull.dispose();
+              owner.beginConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.endConstrOrNull);
+              owner.endVal = owner.endConstrOrNull.dispose();
+              owner.endConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.posConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.posConstrOrNull;
+              break;
+            case 1 :
+              owner.beginConstrOrNull = elmevio.reportschema.document.RSGridSelPtr.constructor();
+              result = owner.beginConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.endConstrOrNull = elmevio.reportschema.document.RSGridSelPtr.constructor();
+              result = owner.endConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGridCondSel.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGridCondSel obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSGridCondSel.FieldTraverser.PosTraverser(this);
+            break;
+          case 1 :
+            result = obj.getBegin();
+            break;
+          case 2 :
+            result = obj.getEnd();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGridCondSel obj) {
+        this.obj = obj;
+      }
+
+      public class PosTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSGridCondSel.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getPos());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public PosTraverser(RSGridCondSel.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

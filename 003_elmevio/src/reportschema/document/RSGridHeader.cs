@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGridHeader : schema.runtime.datatypes.ImmObject {
+  public class RSGridHeader : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGridHeader";
+
+    static RSGridHeader() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1237915284;
 
@@ -125,6 +137,156 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGridHeader.FieldTraverser(this);
+    }
+
+    public static RSGridHeader.Constr constructor() {
+      return new RSGridHeader.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSCells.Constr cellsConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLinesArray.Constr horizBordersConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLinesArray.Constr vertBordersConstrOrNull;
+
+      private elmevio.reportschema.document.RSCells cellsVal;
+
+      private elmevio.reportschema.document.RSBorderLinesArray horizBordersVal;
+
+      private elmevio.reportschema.document.RSBorderLinesArray vertBordersVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        cellsConstrOrNull = null;
+        horizBordersConstrOrNull = null;
+        vertBordersConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGridHeader.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGridHeader dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGridHeader.create(cellsVal, horizBordersVal, vertBordersVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGridHeader.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.cellsConstrOrNull);
+              owner.cellsVal = owner.cellsConstrOrNull.dispose();
+              owner.cellsConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.horizBordersConstrOrNull);
+              owner.horizBordersVal = owner.horizBordersConstrOrNull.dispose();
+              owner.horizBordersConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.vertBordersConstrOrNull);
+              owner.vertBordersVal = owner.vertBordersConstrOrNull.dispose();
+              owner.vertBordersConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.cellsConstrOrNull = elmevio.reportschema.document.RSCells.constructor();
+              result = owner.cellsConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.horizBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              result = owner.horizBordersConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.vertBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              result = owner.vertBordersConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGridHeader.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGridHeader obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getCells();
+            break;
+          case 1 :
+            result = obj.getHorizBorders();
+            break;
+          case 2 :
+            result = obj.getVertBorders();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGridHeader obj) {
+        this.obj = obj;
+      }
     }
   }
 }

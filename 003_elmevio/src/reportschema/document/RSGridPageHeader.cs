@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGridPageHeader : schema.runtime.datatypes.ImmObject {
+  public class RSGridPageHeader : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGridPageHeader";
+
+    static RSGridPageHeader() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1054122627;
 
@@ -94,6 +106,155 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGridPageHeader.FieldTraverser(this);
+    }
+
+    public static RSGridPageHeader.Constr constructor() {
+      return new RSGridPageHeader.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr alwaysConstrOrNull;
+
+      private elmevio.reportschema.document.RSGridHeader.Constr headerConstrOrNull;
+
+      private bool alwaysVal;
+
+      private elmevio.reportschema.document.RSGridHeader headerVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        alwaysConstrOrNull = null;
+        headerConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGridPageHeader.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGridPageHeader dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGridPageHeader.create(alwaysVal, headerVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGridPageHeader.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.alwaysConstrOrNull);
+              owner.alwaysVal = owner.alwaysConstrOrNull.dispose().asBool();
+              owner.alwaysConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.headerConstrOrNull);
+              owner.headerVal = owner.headerConstrOrNull.dispose();
+              owner.headerConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.alwaysConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.alwaysConstrOrNull;
+              break;
+            case 1 :
+              owner.headerConstrOrNull = elmevio.reportschema.document.RSGridHeader.constructor();
+              result = owner.headerConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGridPageHeader.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGridPageHeader obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSGridPageHeader.FieldTraverser.AlwaysTraverser(this);
+            break;
+          case 1 :
+            result = obj.getHeader();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGridPageHeader obj) {
+        this.obj = obj;
+      }
+
+      public class AlwaysTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSGridPageHeader.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAlways());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AlwaysTraverser(RSGridPageHeader.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

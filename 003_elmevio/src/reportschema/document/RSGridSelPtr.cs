@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSGridSelPtr : schema.runtime.datatypes.ImmObject {
+  public class RSGridSelPtr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSGridSelPtr";
+
+    static RSGridSelPtr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1553144891;
 
@@ -94,6 +106,155 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSGridSelPtr.FieldTraverser(this);
+    }
+
+    public static RSGridSelPtr.Constr constructor() {
+      return new RSGridSelPtr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr colConstrOrNull;
+
+      private elmevio.reportschema.document.RSIterRow.Constr rowConstrOrNull;
+
+      private int colVal;
+
+      private elmevio.reportschema.document.RSIterRow rowVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        colConstrOrNull = null;
+        rowConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSGridSelPtr.Constr.FieldConstr(this);
+      }
+
+      public virtual RSGridSelPtr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSGridSelPtr.create(colVal, rowVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSGridSelPtr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.colConstrOrNull);
+              owner.colVal = owner.colConstrOrNull.dispose().asInt();
+              owner.colConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.rowConstrOrNull);
+              owner.rowVal = owner.rowConstrOrNull.dispose();
+              owner.rowConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.colConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.colConstrOrNull;
+              break;
+            case 1 :
+              owner.rowConstrOrNull = elmevio.reportschema.document.RSIterRow.constructor();
+              result = owner.rowConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSGridSelPtr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSGridSelPtr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSGridSelPtr.FieldTraverser.ColTraverser(this);
+            break;
+          case 1 :
+            result = obj.getRow();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSGridSelPtr obj) {
+        this.obj = obj;
+      }
+
+      public class ColTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSGridSelPtr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getCol());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ColTraverser(RSGridSelPtr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSIter : schema.runtime.datatypes.ImmObject {
+  public class RSIter : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSIter";
+
+    static RSIter() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1868435207;
 
@@ -125,6 +137,156 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSIter.FieldTraverser(this);
+    }
+
+    public static RSIter.Constr constructor() {
+      return new RSIter.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.IterRef.Constr baseRefConstrOrNull;
+
+      private elmevio.reportschema.document.RSContent.Constr contentConstrOrNull;
+
+      private elmevio.reportschema.document.RSIterHeaders.Constr headersConstrOrNull;
+
+      private elmevio.reportschema.document.IterRef baseRefVal;
+
+      private elmevio.reportschema.document.RSContent contentVal;
+
+      private elmevio.reportschema.document.RSIterHeaders headersVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        baseRefConstrOrNull = null;
+        contentConstrOrNull = null;
+        headersConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSIter.Constr.FieldConstr(this);
+      }
+
+      public virtual RSIter dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSIter.create(baseRefVal, contentVal, headersVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSIter.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.baseRefConstrOrNull);
+              owner.baseRefVal = owner.baseRefConstrOrNull.dispose();
+              owner.baseRefConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.contentConstrOrNull);
+              owner.contentVal = owner.contentConstrOrNull.dispose();
+              owner.contentConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.headersConstrOrNull);
+              owner.headersVal = owner.headersConstrOrNull.dispose();
+              owner.headersConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.baseRefConstrOrNull = elmevio.reportschema.document.IterRef.constructor();
+              result = owner.baseRefConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.contentConstrOrNull = elmevio.reportschema.document.RSContent.constructor();
+              result = owner.contentConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.headersConstrOrNull = elmevio.reportschema.document.RSIterHeaders.constructor();
+              result = owner.headersConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSIter.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSIter obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getBaseRef();
+            break;
+          case 1 :
+            result = obj.getContent();
+            break;
+          case 2 :
+            result = obj.getHeaders();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSIter obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSLineSpacing : schema.runtime.datatypes.ImmObject {
+  public class RSLineSpacing : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSLineSpacing";
+
+    static RSLineSpacing() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -417526610;
 
@@ -120,6 +132,149 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSLineSpacing.ChoiceTraverser(this);
+    }
+
+    public static RSLineSpacing.Constr constructor() {
+      return new RSLineSpacing.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr multipleConstr;
+
+      private elmevio.reportschema.@base.Length.Constr accurateConstr;
+
+      private elmevio.reportschema.@base.Length.Constr atLeastConstr;
+
+      private elmevio.reportschema.document.RSLineSpacing resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        multipleConstr = null;
+        accurateConstr = null;
+        atLeastConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSLineSpacing.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSLineSpacing dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSLineSpacing.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "multiple")) {
+            owner.chosen = 0;
+            owner.multipleConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.multipleConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "accurate")) {
+            owner.chosen = 1;
+            owner.accurateConstr = elmevio.reportschema.@base.Length.constructor();
+            result = owner.accurateConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "atLeast")) {
+            owner.chosen = 2;
+            owner.atLeastConstr = elmevio.reportschema.@base.Length.constructor();
+            result = owner.atLeastConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSLineSpacing.createMultiple(owner.multipleConstr.dispose().asDouble());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSLineSpacing.createAccurate(owner.accurateConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSLineSpacing.createAtLeast(owner.atLeastConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSLineSpacing.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSLineSpacing obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isMultiple()) {
+          value = new RSLineSpacing.ChoiceTraverser.MultipleTraverser(this);
+        } else if (obj.isAccurate()) {
+          value = obj.asAccurate();
+        } else if (obj.isAtLeast()) {
+          value = obj.asAtLeast();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isMultiple()) {
+          name = "multiple";
+        } else if (obj.isAccurate()) {
+          name = "accurate";
+        } else if (obj.isAtLeast()) {
+          name = "atLeast";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSLineSpacing obj) {
+        this.obj = obj;
+      }
+
+      public class MultipleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSLineSpacing.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createDouble(owner.obj.asMultiple());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public MultipleTraverser(RSLineSpacing.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSLinkParam : schema.runtime.datatypes.ImmObject {
+  public class RSLinkParam : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSLinkParam";
+
+    static RSLinkParam() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -86609038;
 
@@ -125,6 +137,188 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSLinkParam.FieldTraverser(this);
+    }
+
+    public static RSLinkParam.Constr constructor() {
+      return new RSLinkParam.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr paramNameConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr idConstrOrNull;
+
+      private elmevio.reportschema.document.RSLinkParamExpr.Constr exprConstrOrNull;
+
+      private string paramNameVal;
+
+      private string idVal;
+
+      private elmevio.reportschema.document.RSLinkParamExpr exprVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        paramNameConstrOrNull = null;
+        idConstrOrNull = null;
+        exprConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSLinkParam.Constr.FieldConstr(this);
+      }
+
+      public virtual RSLinkParam dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSLinkParam.create(paramNameVal, idVal, exprVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSLinkParam.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.paramNameConstrOrNull);
+              owner.paramNameVal = owner.paramNameConstrOrNull.dispose().asString();
+              owner.paramNameConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.idConstrOrNull);
+              owner.idVal = owner.idConstrOrNull.dispose().asString();
+              owner.idConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.exprConstrOrNull);
+              owner.exprVal = owner.exprConstrOrNull.dispose();
+              owner.exprConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.paramNameConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.paramNameConstrOrNull;
+              break;
+            case 1 :
+              owner.idConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.idConstrOrNull;
+              break;
+            case 2 :
+              owner.exprConstrOrNull = elmevio.reportschema.document.RSLinkParamExpr.constructor();
+              result = owner.exprConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSLinkParam.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSLinkParam obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSLinkParam.FieldTraverser.ParamNameTraverser(this);
+            break;
+          case 1 :
+            result = new RSLinkParam.FieldTraverser.IdTraverser(this);
+            break;
+          case 2 :
+            result = obj.getExpr();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSLinkParam obj) {
+        this.obj = obj;
+      }
+
+      public class ParamNameTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSLinkParam.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getParamName());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ParamNameTraverser(RSLinkParam.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class IdTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSLinkParam.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getId());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IdTraverser(RSLinkParam.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSLinkParamExpr : schema.runtime.datatypes.ImmObject {
+  public class RSLinkParamExpr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSLinkParamExpr";
+
+    static RSLinkParamExpr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -87254905;
 
@@ -24,7 +36,7 @@ namespace elmevio.reportschema.document {
       this.value = value;
     }
 
-    public static elmevio.reportschema.document.RSLinkParamExpr createIdentExpr(IdentExpr value) {
+    public static elmevio.reportschema.document.RSLinkParamExpr createIdentExpr(elmevio.odl.intf.types.query.IdentExpr value) {
       return new RSLinkParamExpr(0, value);
     }
 
@@ -36,9 +48,9 @@ namespace elmevio.reportschema.document {
       return variant == 0;
     }
 
-    public virtual IdentExpr asIdentExpr() {
+    public virtual elmevio.odl.intf.types.query.IdentExpr asIdentExpr() {
       schema.runtime.err.SchemaException.ensure(isIdentExpr());
-      return (IdentExpr) value;
+      return (elmevio.odl.intf.types.query.IdentExpr) value;
     }
 
     public virtual bool isValueExpr() {
@@ -103,6 +115,119 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSLinkParamExpr.ChoiceTraverser(this);
+    }
+
+    public static RSLinkParamExpr.Constr constructor() {
+      return new RSLinkParamExpr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.query.IdentExpr.Constr identExprConstr;
+
+      private elmevio.reportschema.document.ExprKind.Constr valueExprConstr;
+
+      private elmevio.reportschema.document.RSLinkParamExpr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        identExprConstr = null;
+        valueExprConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSLinkParamExpr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSLinkParamExpr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSLinkParamExpr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "identExpr")) {
+            owner.chosen = 0;
+            owner.identExprConstr = elmevio.odl.intf.types.query.IdentExpr.constructor();
+            result = owner.identExprConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "valueExpr")) {
+            owner.chosen = 1;
+            owner.valueExprConstr = elmevio.reportschema.document.ExprKind.constructor();
+            result = owner.valueExprConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSLinkParamExpr.createIdentExpr(owner.identExprConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSLinkParamExpr.createValueExpr(owner.valueExprConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSLinkParamExpr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSLinkParamExpr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isIdentExpr()) {
+          value = obj.asIdentExpr();
+        } else if (obj.isValueExpr()) {
+          value = obj.asValueExpr();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isIdentExpr()) {
+          name = "identExpr";
+        } else if (obj.isValueExpr()) {
+          name = "valueExpr";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSLinkParamExpr obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSMargin : schema.runtime.datatypes.ImmObject {
+  public class RSMargin : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSMargin";
+
+    static RSMargin() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -172554417;
 
@@ -151,6 +163,173 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSMargin.FieldTraverser(this);
+    }
+
+    public static RSMargin.Constr constructor() {
+      return new RSMargin.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.@base.Length.Constr leftConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr rightConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr topConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr bottomConstrOrNull;
+
+      private elmevio.reportschema.@base.Length leftVal;
+
+      private elmevio.reportschema.@base.Length rightVal;
+
+      private elmevio.reportschema.@base.Length topVal;
+
+      private elmevio.reportschema.@base.Length bottomVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        leftConstrOrNull = null;
+        rightConstrOrNull = null;
+        topConstrOrNull = null;
+        bottomConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSMargin.Constr.FieldConstr(this);
+      }
+
+      public virtual RSMargin dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSMargin.create(leftVal, rightVal, topVal, bottomVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSMargin.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.leftConstrOrNull);
+              owner.leftVal = owner.leftConstrOrNull.dispose();
+              owner.leftConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.rightConstrOrNull);
+              owner.rightVal = owner.rightConstrOrNull.dispose();
+              owner.rightConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.topConstrOrNull);
+              owner.topVal = owner.topConstrOrNull.dispose();
+              owner.topConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.bottomConstrOrNull);
+              owner.bottomVal = owner.bottomConstrOrNull.dispose();
+              owner.bottomConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.leftConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.leftConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.rightConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.rightConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.topConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.topConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.bottomConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.bottomConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSMargin.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSMargin obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getLeft();
+            break;
+          case 1 :
+            result = obj.getRight();
+            break;
+          case 2 :
+            result = obj.getTop();
+            break;
+          case 3 :
+            result = obj.getBottom();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSMargin obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSPar : schema.runtime.datatypes.ImmObject {
+  public class RSPar : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSPar";
+
+    static RSPar() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 78281376;
 
@@ -302,6 +314,291 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSPar.FieldTraverser(this);
+    }
+
+    public static RSPar.Constr constructor() {
+      return new RSPar.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSFont.Constr fontConstrOrNull;
+
+      private elmevio.reportschema.document.RSHTabPosArray.Constr hTabPosConstrOrNull;
+
+      private elmevio.reportschema.document.RSMargin.Constr marginConstrOrNull;
+
+      private elmevio.reportschema.document.RSParBorder.Constr borderConstrOrNull;
+
+      private elmevio.reportschema.document.RSTextAlign.Constr alignConstrOrNull;
+
+      private elmevio.reportschema.document.RSDirection.Constr directionConstrOrNull;
+
+      private elmevio.reportschema.document.RSLineSpacing.Constr lineSpacingConstrOrNull;
+
+      private elmevio.reportschema.document.RSTextIndent.Constr indentConstrOrNull;
+
+      private elmevio.reportschema.document.RSParElems.Constr elemsConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr addBorderThicknessConstrOrNull;
+
+      private elmevio.reportschema.document.RSFont fontVal;
+
+      private elmevio.reportschema.document.RSHTabPosArray hTabPosVal;
+
+      private elmevio.reportschema.document.RSMargin marginVal;
+
+      private elmevio.reportschema.document.RSParBorder borderVal;
+
+      private elmevio.reportschema.document.RSTextAlign alignVal;
+
+      private elmevio.reportschema.document.RSDirection directionVal;
+
+      private elmevio.reportschema.document.RSLineSpacing lineSpacingVal;
+
+      private elmevio.reportschema.document.RSTextIndent indentVal;
+
+      private elmevio.reportschema.document.RSParElems elemsVal;
+
+      private bool addBorderThicknessVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        fontConstrOrNull = null;
+        hTabPosConstrOrNull = null;
+        marginConstrOrNull = null;
+        borderConstrOrNull = null;
+        alignConstrOrNull = null;
+        directionConstrOrNull = null;
+        lineSpacingConstrOrNull = null;
+        indentConstrOrNull = null;
+        elemsConstrOrNull = null;
+        addBorderThicknessConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSPar.Constr.FieldConstr(this);
+      }
+
+      public virtual RSPar dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSPar.create(fontVal, hTabPosVal, marginVal, borderVal, alignVal, directionVal, lineSpacingVal, indentVal, elemsVal, addBorderThicknessVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSPar.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.fontConstrOrNull);
+              owner.fontVal = owner.fontConstrOrNull.dispose();
+              owner.fontConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.hTabPosConstrOrNull);
+              owner.hTabPosVal = owner.hTabPosConstrOrNull.dispose();
+              owner.hTabPosConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.marginConstrOrNull);
+              owner.marginVal = owner.marginConstrOrNull.dispose();
+              owner.marginConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.borderConstrOrNull);
+              owner.borderVal = owner.borderConstrOrNull.dispose();
+              owner.borderConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.alignConstrOrNull);
+              owner.alignVal = owner.alignConstrOrNull.dispose();
+              owner.alignConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.directionConstrOrNull);
+              owner.directionVal = owner.directionConstrOrNull.dispose();
+              owner.directionConstrOrNull = null;
+              break;
+            case 6 :
+              schema.runtime.err.SchemaException.errN(owner.lineSpacingConstrOrNull);
+              owner.lineSpacingVal = owner.lineSpacingConstrOrNull.dispose();
+              owner.lineSpacingConstrOrNull = null;
+              break;
+            case 7 :
+              schema.runtime.err.SchemaException.errN(owner.indentConstrOrNull);
+              owner.indentVal = owner.indentConstrOrNull.dispose();
+              owner.indentConstrOrNull = null;
+              break;
+            case 8 :
+              schema.runtime.err.SchemaException.errN(owner.elemsConstrOrNull);
+              owner.elemsVal = owner.elemsConstrOrNull.dispose();
+              owner.elemsConstrOrNull = null;
+              break;
+            case 9 :
+              schema.runtime.err.SchemaException.errN(owner.addBorderThicknessConstrOrNull);
+              owner.addBorderThicknessVal = owner.addBorderThicknessConstrOrNull.dispose().asBool();
+              owner.addBorderThicknessConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.fontConstrOrNull = elmevio.reportschema.document.RSFont.constructor();
+              result = owner.fontConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.hTabPosConstrOrNull = elmevio.reportschema.document.RSHTabPosArray.constructor();
+              result = owner.hTabPosConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.marginConstrOrNull = elmevio.reportschema.document.RSMargin.constructor();
+              result = owner.marginConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.borderConstrOrNull = elmevio.reportschema.document.RSParBorder.constructor();
+              result = owner.borderConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.alignConstrOrNull = elmevio.reportschema.document.RSTextAlign.constructor();
+              result = owner.alignConstrOrNull.asUntyped();
+              break;
+            case 5 :
+              owner.directionConstrOrNull = elmevio.reportschema.document.RSDirection.constructor();
+              result = owner.directionConstrOrNull.asUntyped();
+              break;
+            case 6 :
+              owner.lineSpacingConstrOrNull = elmevio.reportschema.document.RSLineSpacing.constructor();
+              result = owner.lineSpacingConstrOrNull.asUntyped();
+              break;
+            case 7 :
+              owner.indentConstrOrNull = elmevio.reportschema.document.RSTextIndent.constructor();
+              result = owner.indentConstrOrNull.asUntyped();
+              break;
+            case 8 :
+              owner.elemsConstrOrNull = elmevio.reportschema.document.RSParElems.constructor();
+              result = owner.elemsConstrOrNull.asUntyped();
+              break;
+            case 9 :
+              owner.addBorderThicknessConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.addBorderThicknessConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 10);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSPar.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSPar obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getFont();
+            break;
+          case 1 :
+            result = obj.getHTabPos();
+            break;
+          case 2 :
+            result = obj.getMargin();
+            break;
+          case 3 :
+            result = obj.getBorder();
+            break;
+          case 4 :
+            result = obj.getAlign();
+            break;
+          case 5 :
+            result = obj.getDirection();
+            break;
+          case 6 :
+            result = obj.getLineSpacing();
+            break;
+          case 7 :
+            result = obj.getIndent();
+            break;
+          case 8 :
+            result = obj.getElems();
+            break;
+          case 9 :
+            result = new RSPar.FieldTraverser.AddBorderThicknessTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSPar obj) {
+        this.obj = obj;
+      }
+
+      public class AddBorderThicknessTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSPar.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAddBorderThickness());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AddBorderThicknessTraverser(RSPar.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

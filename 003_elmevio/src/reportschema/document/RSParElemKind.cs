@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSParElemKind : schema.runtime.datatypes.ImmObject {
+  public class RSParElemKind : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSParElemKind";
+
+    static RSParElemKind() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 94706307;
 
@@ -186,6 +198,193 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSParElemKind.ChoiceTraverser(this);
+    }
+
+    public static RSParElemKind.Constr constructor() {
+      return new RSParElemKind.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr textConstr;
+
+      private elmevio.reportschema.document.FormatExpr.Constr exprConstr;
+
+      private elmevio.reportschema.@base.RSImage.Constr imageConstr;
+
+      private elmevio.reportschema.document.RSAnchorData.Constr anchorConstr;
+
+      private elmevio.reportschema.document.RSParElemKind resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        textConstr = null;
+        exprConstr = null;
+        imageConstr = null;
+        anchorConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSParElemKind.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSParElemKind dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSParElemKind.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "text")) {
+            owner.chosen = 0;
+            owner.textConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.textConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "expr")) {
+            owner.chosen = 1;
+            owner.exprConstr = elmevio.reportschema.document.FormatExpr.constructor();
+            result = owner.exprConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "image")) {
+            owner.chosen = 5;
+            owner.imageConstr = elmevio.reportschema.@base.RSImage.constructor();
+            result = owner.imageConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "anchor")) {
+            owner.chosen = 6;
+            owner.anchorConstr = elmevio.reportschema.document.RSAnchorData.constructor();
+            result = owner.anchorConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "br")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "hTab")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "nbsp")) {
+            owner.chosen = 4;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createText(owner.textConstr.dispose().asString());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createExpr(owner.exprConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createBr();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createHTab();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createNbsp();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createImage(owner.imageConstr.dispose());
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.reportschema.document.RSParElemKind.createAnchor(owner.anchorConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSParElemKind.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSParElemKind obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isText()) {
+          value = new RSParElemKind.ChoiceTraverser.TextTraverser(this);
+        } else if (obj.isExpr()) {
+          value = obj.asExpr();
+        } else if (obj.isBr()) {
+          value = null;
+        } else if (obj.isHTab()) {
+          value = null;
+        } else if (obj.isNbsp()) {
+          value = null;
+        } else if (obj.isImage()) {
+          value = obj.asImage();
+        } else if (obj.isAnchor()) {
+          value = obj.asAnchor();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isText()) {
+          name = "text";
+        } else if (obj.isExpr()) {
+          name = "expr";
+        } else if (obj.isBr()) {
+          name = "br";
+        } else if (obj.isHTab()) {
+          name = "hTab";
+        } else if (obj.isNbsp()) {
+          name = "nbsp";
+        } else if (obj.isImage()) {
+          name = "image";
+        } else if (obj.isAnchor()) {
+          name = "anchor";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSParElemKind obj) {
+        this.obj = obj;
+      }
+
+      public class TextTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSParElemKind.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asText());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TextTraverser(RSParElemKind.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

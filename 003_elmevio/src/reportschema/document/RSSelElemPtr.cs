@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSSelElemPtr : schema.runtime.datatypes.ImmObject {
+  public class RSSelElemPtr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSSelElemPtr";
+
+    static RSSelElemPtr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1123466310;
 
@@ -169,6 +181,184 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSSelElemPtr.ChoiceTraverser(this);
+    }
+
+    public static RSSelElemPtr.Constr constructor() {
+      return new RSSelElemPtr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.RSSelParPtr.Constr parConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr tableRowConstr;
+
+      private elmevio.reportschema.document.RSIterRow.Constr gridRowConstr;
+
+      private elmevio.reportschema.document.RSIterRow.Constr iterConstr;
+
+      private elmevio.reportschema.document.RSSelElemPtr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        parConstr = null;
+        tableRowConstr = null;
+        gridRowConstr = null;
+        iterConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSSelElemPtr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSSelElemPtr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSSelElemPtr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "par")) {
+            owner.chosen = 0;
+            owner.parConstr = elmevio.reportschema.document.RSSelParPtr.constructor();
+            result = owner.parConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "tableRow")) {
+            owner.chosen = 1;
+            owner.tableRowConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.tableRowConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "gridRow")) {
+            owner.chosen = 2;
+            owner.gridRowConstr = elmevio.reportschema.document.RSIterRow.constructor();
+            result = owner.gridRowConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "iter")) {
+            owner.chosen = 3;
+            owner.iterConstr = elmevio.reportschema.document.RSIterRow.constructor();
+            result = owner.iterConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pageBr")) {
+            owner.chosen = 4;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "chart")) {
+            owner.chosen = 5;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createPar(owner.parConstr.dispose());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createTableRow(owner.tableRowConstr.dispose().asInt());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createGridRow(owner.gridRowConstr.dispose());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createIter(owner.iterConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createPageBr();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelElemPtr.createChart();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSSelElemPtr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSSelElemPtr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isPar()) {
+          value = obj.asPar();
+        } else if (obj.isTableRow()) {
+          value = new RSSelElemPtr.ChoiceTraverser.TableRowTraverser(this);
+        } else if (obj.isGridRow()) {
+          value = obj.asGridRow();
+        } else if (obj.isIter()) {
+          value = obj.asIter();
+        } else if (obj.isPageBr()) {
+          value = null;
+        } else if (obj.isChart()) {
+          value = null;
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPar()) {
+          name = "par";
+        } else if (obj.isTableRow()) {
+          name = "tableRow";
+        } else if (obj.isGridRow()) {
+          name = "gridRow";
+        } else if (obj.isIter()) {
+          name = "iter";
+        } else if (obj.isPageBr()) {
+          name = "pageBr";
+        } else if (obj.isChart()) {
+          name = "chart";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSSelElemPtr obj) {
+        this.obj = obj;
+      }
+
+      public class TableRowTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSSelElemPtr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asTableRow());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public TableRowTraverser(RSSelElemPtr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSSelParPtr : schema.runtime.datatypes.ImmObject {
+  public class RSSelParPtr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSSelParPtr";
+
+    static RSSelParPtr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -767015354;
 
@@ -126,6 +138,147 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RSSelParPtr.ChoiceTraverser(this);
+    }
+
+    public static RSSelParPtr.Constr constructor() {
+      return new RSSelParPtr.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.RSSelTextPtr.Constr textElemConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr otherElemConstr;
+
+      private elmevio.reportschema.document.RSSelParPtr resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        textElemConstr = null;
+        otherElemConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSSelParPtr.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RSSelParPtr dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.RSSelParPtr.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "textElem")) {
+            owner.chosen = 1;
+            owner.textElemConstr = elmevio.reportschema.document.RSSelTextPtr.constructor();
+            result = owner.textElemConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "otherElem")) {
+            owner.chosen = 2;
+            owner.otherElemConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.otherElemConstr;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "parEnd")) {
+            owner.chosen = 0;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelParPtr.createParEnd();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelParPtr.createTextElem(owner.textElemConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.RSSelParPtr.createOtherElem(owner.otherElemConstr.dispose().asInt());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RSSelParPtr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.RSSelParPtr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isParEnd()) {
+          value = null;
+        } else if (obj.isTextElem()) {
+          value = obj.asTextElem();
+        } else if (obj.isOtherElem()) {
+          value = new RSSelParPtr.ChoiceTraverser.OtherElemTraverser(this);
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isParEnd()) {
+          name = "parEnd";
+        } else if (obj.isTextElem()) {
+          name = "textElem";
+        } else if (obj.isOtherElem()) {
+          name = "otherElem";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RSSelParPtr obj) {
+        this.obj = obj;
+      }
+
+      public class OtherElemTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSSelParPtr.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asOtherElem());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public OtherElemTraverser(RSSelParPtr.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

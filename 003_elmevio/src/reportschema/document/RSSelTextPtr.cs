@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSSelTextPtr : schema.runtime.datatypes.ImmObject {
+  public class RSSelTextPtr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSSelTextPtr";
+
+    static RSSelTextPtr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1368471016;
 
@@ -89,6 +101,171 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSSelTextPtr.FieldTraverser(this);
+    }
+
+    public static RSSelTextPtr.Constr constructor() {
+      return new RSSelTextPtr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr parElemPosConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr charPosConstrOrNull;
+
+      private int parElemPosVal;
+
+      private int charPosVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        parElemPosConstrOrNull = null;
+        charPosConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSSelTextPtr.Constr.FieldConstr(this);
+      }
+
+      public virtual RSSelTextPtr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSSelTextPtr.create(parElemPosVal, charPosVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSSelTextPtr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.parElemPosConstrOrNull);
+              owner.parElemPosVal = owner.parElemPosConstrOrNull.dispose().asInt();
+              owner.parElemPosConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.charPosConstrOrNull);
+              owner.charPosVal = owner.charPosConstrOrNull.dispose().asInt();
+              owner.charPosConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.parElemPosConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.parElemPosConstrOrNull;
+              break;
+            case 1 :
+              owner.charPosConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.charPosConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSSelTextPtr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSSelTextPtr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSSelTextPtr.FieldTraverser.ParElemPosTraverser(this);
+            break;
+          case 1 :
+            result = new RSSelTextPtr.FieldTraverser.CharPosTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSSelTextPtr obj) {
+        this.obj = obj;
+      }
+
+      public class ParElemPosTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSSelTextPtr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getParElemPos());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ParElemPosTraverser(RSSelTextPtr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class CharPosTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSSelTextPtr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getCharPos());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public CharPosTraverser(RSSelTextPtr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSSerieStyle : schema.runtime.datatypes.ImmObject {
+  public class RSSerieStyle : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSSerieStyle";
+
+    static RSSerieStyle() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 364008118;
 
@@ -94,6 +106,155 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSSerieStyle.FieldTraverser(this);
+    }
+
+    public static RSSerieStyle.Constr constructor() {
+      return new RSSerieStyle.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSChartSerieColor.Constr colorConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr isAlphaConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartSerieColor colorVal;
+
+      private bool isAlphaVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        colorConstrOrNull = null;
+        isAlphaConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSSerieStyle.Constr.FieldConstr(this);
+      }
+
+      public virtual RSSerieStyle dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSSerieStyle.create(colorVal, isAlphaVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSSerieStyle.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.colorConstrOrNull);
+              owner.colorVal = owner.colorConstrOrNull.dispose();
+              owner.colorConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.isAlphaConstrOrNull);
+              owner.isAlphaVal = owner.isAlphaConstrOrNull.dispose().asBool();
+              owner.isAlphaConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.colorConstrOrNull = elmevio.reportschema.document.RSChartSerieColor.constructor();
+              result = owner.colorConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.isAlphaConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.isAlphaConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSSerieStyle.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSSerieStyle obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getColor();
+            break;
+          case 1 :
+            result = new RSSerieStyle.FieldTraverser.IsAlphaTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSSerieStyle obj) {
+        this.obj = obj;
+      }
+
+      public class IsAlphaTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSSerieStyle.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getIsAlpha());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IsAlphaTraverser(RSSerieStyle.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

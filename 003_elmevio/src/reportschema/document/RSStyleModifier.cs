@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSStyleModifier : schema.runtime.datatypes.ImmObject {
+  public class RSStyleModifier : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSStyleModifier";
+
+    static RSStyleModifier() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1586963737;
 
@@ -145,6 +157,209 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSStyleModifier.FieldTraverser(this);
+    }
+
+    public static RSStyleModifier.Constr constructor() {
+      return new RSStyleModifier.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSFontModifier.Constr fontStyleConstrOrNull;
+
+      private elmevio.reportschema.document.RSHAlign.Constr alignConstrOrNull;
+
+      private elmevio.reportschema.document.RSMargin.Constr marginConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr isHiddenConstrOrNull;
+
+      private elmevio.reportschema.document.RSFontModifier fontStyleVal;
+
+      private elmevio.reportschema.document.RSHAlign alignVal;
+
+      private elmevio.reportschema.document.RSMargin marginVal;
+
+      private java.lang.Boolean isHiddenVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        fontStyleConstrOrNull = null;
+        alignConstrOrNull = null;
+        marginConstrOrNull = null;
+        isHiddenConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSStyleModifier.Constr.FieldConstr(this);
+      }
+
+      public virtual RSStyleModifier dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSStyleModifier.create(fontStyleVal, alignVal, marginVal, isHiddenVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSStyleModifier.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.fontStyleConstrOrNull);
+              owner.fontStyleVal = owner.fontStyleConstrOrNull.dispose();
+              owner.fontStyleConstrOrNull = null;
+              break;
+            case 1 :
+              if (owner.alignConstrOrNull != null) {
+                owner.alignVal = owner.alignConstrOrNull.dispose();
+                owner.alignConstrOrNull = null;
+              }
+              break;
+            case 2 :
+              if (owner.marginConstrOrNull != null) {
+                owner.marginVal = owner.marginConstrOrNull.dispose();
+                owner.marginConstrOrNull = null;
+              }
+              break;
+            case 3 :
+              if (owner.isHiddenConstrOrNull != null) {
+                owner.isHiddenVal = new java.lang.Boolean(owner.isHiddenConstrOrNull.dispose().asBool());
+                owner.isHiddenConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.fontStyleConstrOrNull = elmevio.reportschema.document.RSFontModifier.constructor();
+              result = owner.fontStyleConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.alignConstrOrNull = elmevio.reportschema.document.RSHAlign.constructor();
+              result = owner.alignConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.marginConstrOrNull = elmevio.reportschema.document.RSMargin.constructor();
+              result = owner.marginConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.isHiddenConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.isHiddenConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 1 :
+              owner.alignVal = null;
+              break;
+            case 2 :
+              owner.marginVal = null;
+              break;
+            case 3 :
+              owner.isHiddenVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSStyleModifier.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSStyleModifier obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getFontStyle();
+            break;
+          case 1 :
+            result = obj.tryGetAlign();
+            break;
+          case 2 :
+            result = obj.tryGetMargin();
+            break;
+          case 3 :
+            if (obj.tryGetIsHidden() == null) {
+              result = null;
+            } else {
+              result = new RSStyleModifier.FieldTraverser.IsHiddenTraverser(this);
+            }
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSStyleModifier obj) {
+        this.obj = obj;
+      }
+
+      public class IsHiddenTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSStyleModifier.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.tryGetIsHidden().booleanValue());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IsHiddenTraverser(RSStyleModifier.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSTable : schema.runtime.datatypes.ImmObject {
+  public class RSTable : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSTable";
+
+    static RSTable() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -2077326835;
 
@@ -250,6 +262,257 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSTable.FieldTraverser(this);
+    }
+
+    public static RSTable.Constr constructor() {
+      return new RSTable.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.RSHAlign.Constr hAlignConstrOrNull;
+
+      private elmevio.reportschema.@base.Length.Constr indentConstrOrNull;
+
+      private elmevio.reportschema.document.RSMargin.Constr marginConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLinesArray.Constr horizBordersConstrOrNull;
+
+      private elmevio.reportschema.document.RSBorderLinesArray.Constr vertBordersConstrOrNull;
+
+      private elmevio.reportschema.document.RSTableCols.Constr colsConstrOrNull;
+
+      private elmevio.reportschema.document.RSTableRows.Constr rowsConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr addBorderThicknessConstrOrNull;
+
+      private elmevio.reportschema.document.RSHAlign hAlignVal;
+
+      private elmevio.reportschema.@base.Length indentVal;
+
+      private elmevio.reportschema.document.RSMargin marginVal;
+
+      private elmevio.reportschema.document.RSBorderLinesArray horizBordersVal;
+
+      private elmevio.reportschema.document.RSBorderLinesArray vertBordersVal;
+
+      private elmevio.reportschema.document.RSTableCols colsVal;
+
+      private elmevio.reportschema.document.RSTableRows rowsVal;
+
+      private bool addBorderThicknessVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        hAlignConstrOrNull = null;
+        indentConstrOrNull = null;
+        marginConstrOrNull = null;
+        horizBordersConstrOrNull = null;
+        vertBordersConstrOrNull = null;
+        colsConstrOrNull = null;
+        rowsConstrOrNull = null;
+        addBorderThicknessConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSTable.Constr.FieldConstr(this);
+      }
+
+      public virtual RSTable dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSTable.create(hAlignVal, indentVal, marginVal, horizBordersVal, vertBordersVal, colsVal, rowsVal, addBorderThicknessVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSTable.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.hAlignConstrOrNull);
+              owner.hAlignVal = owner.hAlignConstrOrNull.dispose();
+              owner.hAlignConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.indentConstrOrNull);
+              owner.indentVal = owner.indentConstrOrNull.dispose();
+              owner.indentConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.marginConstrOrNull);
+              owner.marginVal = owner.marginConstrOrNull.dispose();
+              owner.marginConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.horizBordersConstrOrNull);
+              owner.horizBordersVal = owner.horizBordersConstrOrNull.dispose();
+              owner.horizBordersConstrOrNull = null;
+              break;
+            case 4 :
+              schema.runtime.err.SchemaException.errN(owner.vertBordersConstrOrNull);
+              owner.vertBordersVal = owner.vertBordersConstrOrNull.dispose();
+              owner.vertBordersConstrOrNull = null;
+              break;
+            case 5 :
+              schema.runtime.err.SchemaException.errN(owner.colsConstrOrNull);
+              owner.colsVal = owner.colsConstrOrNull.dispose();
+              owner.colsConstrOrNull = null;
+              break;
+            case 6 :
+              schema.runtime.err.SchemaException.errN(owner.rowsConstrOrNull);
+              owner.rowsVal = owner.rowsConstrOrNull.dispose();
+              owner.rowsConstrOrNull = null;
+              break;
+            case 7 :
+              schema.runtime.err.SchemaException.errN(owner.addBorderThicknessConstrOrNull);
+              owner.addBorderThicknessVal = owner.addBorderThicknessConstrOrNull.dispose().asBool();
+              owner.addBorderThicknessConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.hAlignConstrOrNull = elmevio.reportschema.document.RSHAlign.constructor();
+              result = owner.hAlignConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.indentConstrOrNull = elmevio.reportschema.@base.Length.constructor();
+              result = owner.indentConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.marginConstrOrNull = elmevio.reportschema.document.RSMargin.constructor();
+              result = owner.marginConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.horizBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              result = owner.horizBordersConstrOrNull.asUntyped();
+              break;
+            case 4 :
+              owner.vertBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              result = owner.vertBordersConstrOrNull.asUntyped();
+              break;
+            case 5 :
+              owner.colsConstrOrNull = elmevio.reportschema.document.RSTableCols.constructor();
+              result = owner.colsConstrOrNull.asUntyped();
+              break;
+            case 6 :
+              owner.rowsConstrOrNull = elmevio.reportschema.document.RSTableRows.constructor();
+              result = owner.rowsConstrOrNull.asUntyped();
+              break;
+            case 7 :
+              owner.addBorderThicknessConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.addBorderThicknessConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 8);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSTable.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSTable obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getHAlign();
+            break;
+          case 1 :
+            result = obj.getIndent();
+            break;
+          case 2 :
+            result = obj.getMargin();
+            break;
+          case 3 :
+            result = obj.getHorizBorders();
+            break;
+          case 4 :
+            result = obj.getVertBorders();
+            break;
+          case 5 :
+            result = obj.getCols();
+            break;
+          case 6 :
+            result = obj.getRows();
+            break;
+          case 7 :
+            result = new RSTable.FieldTraverser.AddBorderThicknessTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSTable obj) {
+        this.obj = obj;
+      }
+
+      public class AddBorderThicknessTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSTable.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getAddBorderThickness());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public AddBorderThicknessTraverser(RSTable.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

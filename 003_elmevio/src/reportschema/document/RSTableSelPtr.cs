@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RSTableSelPtr : schema.runtime.datatypes.ImmObject {
+  public class RSTableSelPtr : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSTableSelPtr";
+
+    static RSTableSelPtr() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 1457117345;
 
@@ -89,6 +101,171 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSTableSelPtr.FieldTraverser(this);
+    }
+
+    public static RSTableSelPtr.Constr constructor() {
+      return new RSTableSelPtr.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr rowConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr colConstrOrNull;
+
+      private int rowVal;
+
+      private int colVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        rowConstrOrNull = null;
+        colConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSTableSelPtr.Constr.FieldConstr(this);
+      }
+
+      public virtual RSTableSelPtr dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSTableSelPtr.create(rowVal, colVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSTableSelPtr.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.rowConstrOrNull);
+              owner.rowVal = owner.rowConstrOrNull.dispose().asInt();
+              owner.rowConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.colConstrOrNull);
+              owner.colVal = owner.colConstrOrNull.dispose().asInt();
+              owner.colConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.rowConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.rowConstrOrNull;
+              break;
+            case 1 :
+              owner.colConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.colConstrOrNull;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 2);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSTableSelPtr.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSTableSelPtr obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSTableSelPtr.FieldTraverser.RowTraverser(this);
+            break;
+          case 1 :
+            result = new RSTableSelPtr.FieldTraverser.ColTraverser(this);
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSTableSelPtr obj) {
+        this.obj = obj;
+      }
+
+      public class RowTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSTableSelPtr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getRow());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public RowTraverser(RSTableSelPtr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class ColTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSTableSelPtr.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.getCol());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public ColTraverser(RSTableSelPtr.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

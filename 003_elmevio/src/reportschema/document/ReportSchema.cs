@@ -27,9 +27,9 @@ namespace elmevio.reportschema.document {
 
     private readonly elmevio.reportschema.@base.Length defHTabSize;
 
-    private readonly RSQueryValueParams valueParams;
+    private readonly elmevio.odl.intf.types.query.RSQueryValueParams valueParams;
 
-    private ReportSchema(elmevio.reportschema.document.PageDim pageSize, elmevio.reportschema.document.RSMargin margin, elmevio.reportschema.document.RSContent content, elmevio.reportschema.document.RSReportHeaders headers, elmevio.reportschema.document.RSEntityParams entityParams, elmevio.reportschema.document.IdentGenSeed seed, elmevio.reportschema.@base.Length defHTabSize, RSQueryValueParams valueParams) {
+    private ReportSchema(elmevio.reportschema.document.PageDim pageSize, elmevio.reportschema.document.RSMargin margin, elmevio.reportschema.document.RSContent content, elmevio.reportschema.document.RSReportHeaders headers, elmevio.reportschema.document.RSEntityParams entityParams, elmevio.reportschema.document.IdentGenSeed seed, elmevio.reportschema.@base.Length defHTabSize, elmevio.odl.intf.types.query.RSQueryValueParams valueParams) {
       hash = 0;
       this.pageSize = pageSize;
       this.margin = margin;
@@ -41,7 +41,7 @@ namespace elmevio.reportschema.document {
       this.valueParams = valueParams;
     }
 
-    public static elmevio.reportschema.document.ReportSchema create(elmevio.reportschema.document.PageDim pageSize, elmevio.reportschema.document.RSMargin margin, elmevio.reportschema.document.RSContent content, elmevio.reportschema.document.RSReportHeaders headers, elmevio.reportschema.document.RSEntityParams entityParams, elmevio.reportschema.document.IdentGenSeed seed, elmevio.reportschema.@base.Length defHTabSize, RSQueryValueParams valueParams) {
+    public static elmevio.reportschema.document.ReportSchema create(elmevio.reportschema.document.PageDim pageSize, elmevio.reportschema.document.RSMargin margin, elmevio.reportschema.document.RSContent content, elmevio.reportschema.document.RSReportHeaders headers, elmevio.reportschema.document.RSEntityParams entityParams, elmevio.reportschema.document.IdentGenSeed seed, elmevio.reportschema.@base.Length defHTabSize, elmevio.odl.intf.types.query.RSQueryValueParams valueParams) {
       schema.runtime.err.SchemaException.ensure(pageSize != null);
       schema.runtime.err.SchemaException.ensure(margin != null);
       schema.runtime.err.SchemaException.ensure(content != null);
@@ -81,7 +81,7 @@ namespace elmevio.reportschema.document {
       return defHTabSize;
     }
 
-    public virtual RSQueryValueParams getValueParams() {
+    public virtual elmevio.odl.intf.types.query.RSQueryValueParams getValueParams() {
       return valueParams;
     }
 
@@ -120,7 +120,7 @@ namespace elmevio.reportschema.document {
       return new ReportSchema(pageSize, margin, content, headers, entityParams, seed, defHTabSize, valueParams);
     }
 
-    public virtual elmevio.reportschema.document.ReportSchema setValueParams(RSQueryValueParams valueParams) {
+    public virtual elmevio.reportschema.document.ReportSchema setValueParams(elmevio.odl.intf.types.query.RSQueryValueParams valueParams) {
       schema.runtime.err.SchemaException.ensure(valueParams != null);
       return new ReportSchema(pageSize, margin, content, headers, entityParams, seed, defHTabSize, valueParams);
     }
@@ -203,8 +203,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqValueParams(elmevio.reportschema.document.ReportSchema o1, elmevio.reportschema.document.ReportSchema o2) {
-      RSQueryValueParams valueParams1 = o1.getValueParams();
-      RSQueryValueParams valueParams2 = o2.getValueParams();
+      elmevio.odl.intf.types.query.RSQueryValueParams valueParams1 = o1.getValueParams();
+      elmevio.odl.intf.types.query.RSQueryValueParams valueParams2 = o2.getValueParams();
       if (valueParams1 == null) {
         return valueParams2 == null;
       }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class Wordy : schema.runtime.datatypes.ImmObject {
+  public class Wordy : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "Wordy";
+
+    static Wordy() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = 83765903;
 
@@ -175,6 +187,214 @@ namespace elmevio.reportschema.document {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new Wordy.FieldTraverser(this);
+    }
+
+    public static Wordy.Constr constructor() {
+      return new Wordy.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.reportschema.document.VarRef.Constr valueConstrOrNull;
+
+      private elmevio.reportschema.document.VarRef.Constr majorTextConstrOrNull;
+
+      private elmevio.reportschema.document.VarRef.Constr minorTextConstrOrNull;
+
+      private schema.runtime.accessors.constructors.SimpleConstr formatTextConstrOrNull;
+
+      private elmevio.reportschema.document.WordyLang.Constr textLangConstrOrNull;
+
+      private elmevio.reportschema.document.VarRef valueVal;
+
+      private elmevio.reportschema.document.VarRef majorTextVal;
+
+      private elmevio.reportschema.document.VarRef minorTextVal;
+
+      private string formatTextVal;
+
+      private elmevio.reportschema.document.WordyLang textLangVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        valueConstrOrNull = null;
+        majorTextConstrOrNull = null;
+        minorTextConstrOrNull = null;
+        formatTextConstrOrNull = null;
+        textLangConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new Wordy.Constr.FieldConstr(this);
+      }
+
+      public virtual Wordy dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return Wordy.create(valueVal, majorTextVal, minorTextVal, formatTextVal, textLangVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.Wordy.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.valueConstrOrNull);
+              owner.valueVal = owner.valueConstrOrNull.dispose();
+              owner.valueConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.majorTextConstrOrNull);
+              owner.majorTextVal = owner.majorTextConstrOrNull.dispose();
+              owner.majorTextConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.minorTextConstrOrNull);
+              owner.minorTextVal = owner.minorTextConstrOrNull.dispose();
+              owner.minorTextConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.formatTextConstrOrNull);
+              owner.formatTextVal = owner.formatTextConstrOrNull.dispose().asString();
+              owner.formatTextConstrOrNull = null;
+              break;
+            case 4 :
+              if (owner.textLangConstrOrNull != null) {
+                owner.textLangVal = owner.textLangConstrOrNull.dispose();
+                owner.textLangConstrOrNull = null;
+              }
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.valueConstrOrNull = elmevio.reportschema.document.VarRef.constructor();
+              result = owner.valueConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.majorTextConstrOrNull = elmevio.reportschema.document.VarRef.constructor();
+              result = owner.majorTextConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.minorTextConstrOrNull = elmevio.reportschema.document.VarRef.constructor();
+              result = owner.minorTextConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.formatTextConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.formatTextConstrOrNull;
+              break;
+            case 4 :
+              owner.textLangConstrOrNull = elmevio.reportschema.document.WordyLang.constructor();
+              result = owner.textLangConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          switch (field) {
+            case 4 :
+              owner.textLangVal = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 5);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(Wordy.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.Wordy obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getValue();
+            break;
+          case 1 :
+            result = obj.getMajorText();
+            break;
+          case 2 :
+            result = obj.getMinorText();
+            break;
+          case 3 :
+            result = new Wordy.FieldTraverser.FormatTextTraverser(this);
+            break;
+          case 4 :
+            result = obj.tryGetTextLang();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(Wordy obj) {
+        this.obj = obj;
+      }
+
+      public class FormatTextTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.Wordy.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.getFormatText());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public FormatTextTraverser(Wordy.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,13 +1,25 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.reportschema.@base;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.erschema;
 
 namespace elmevio.reportschema.document {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class WordyLang : schema.runtime.datatypes.ImmObject {
+  public class WordyLang : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "WordyLang";
+
+    static WordyLang() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1378070243;
 
@@ -92,6 +104,113 @@ namespace elmevio.reportschema.document {
 
     public override int GetHashCode() {
       return variant * (variant - 79) + 1601 ^ TYPE_HASH;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new WordyLang.ChoiceTraverser(this);
+    }
+
+    public static WordyLang.Constr constructor() {
+      return new WordyLang.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.reportschema.document.WordyLang resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new WordyLang.Constr.ChoiceConstr(this);
+      }
+
+      public virtual WordyLang dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.reportschema.document.WordyLang.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "pl")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "en")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "fr")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "de")) {
+            owner.chosen = 3;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.reportschema.document.WordyLang.createPl();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.reportschema.document.WordyLang.createEn();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.reportschema.document.WordyLang.createFr();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.reportschema.document.WordyLang.createDe();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(WordyLang.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.reportschema.document.WordyLang obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        return null;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPl()) {
+          name = "pl";
+        } else if (obj.isEn()) {
+          name = "en";
+        } else if (obj.isFr()) {
+          name = "fr";
+        } else if (obj.isDe()) {
+          name = "de";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(WordyLang obj) {
+        this.obj = obj;
+      }
     }
   }
 }
