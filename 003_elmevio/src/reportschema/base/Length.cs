@@ -32,6 +32,10 @@ namespace elmevio.reportschema.@base {
       this.unit = unit;
     }
 
+    public static elmevio.reportschema.@base.Length createMM(double value) {
+      return create(value, "mm");
+    }
+
     public static elmevio.reportschema.@base.Length create(double value, string unit) {
       schema.runtime.err.SchemaException.ensure(true);
       schema.runtime.err.SchemaException.ensure(unit != null);

@@ -35,6 +35,10 @@ namespace elmevio.reportschema.@base {
       this.color = color;
     }
 
+    public static elmevio.reportschema.@base.RSBorderLine createDefault() {
+      return create(elmevio.reportschema.@base.LineStyle.createNone(), elmevio.reportschema.@base.Length.create(0.0, "pt"), elmevio.reportschema.@base.Color.createTransparent());
+    }
+
     public static elmevio.reportschema.@base.RSBorderLine create(elmevio.reportschema.@base.LineStyle lineStyle, elmevio.reportschema.@base.Length thickness, elmevio.reportschema.@base.Color color) {
       schema.runtime.err.SchemaException.ensure(lineStyle != null);
       schema.runtime.err.SchemaException.ensure(thickness != null);

@@ -30,6 +30,8 @@ namespace elmevio.reportschema.@base {
       this.variant = variant;
     }
 
+    public static readonly elmevio.reportschema.@base.Shade SOLID = CONST_SOME;
+
     public static elmevio.reportschema.@base.Shade createNone() {
       return CONST_NONE;
     }

@@ -32,6 +32,8 @@ namespace elmevio.reportschema.@base {
       this.variant = variant;
     }
 
+    public static readonly elmevio.reportschema.@base.Strike NONE = CONST_NONE;
+
     public static elmevio.reportschema.@base.Strike createNone() {
       return CONST_NONE;
     }

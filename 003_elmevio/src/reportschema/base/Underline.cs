@@ -38,6 +38,8 @@ namespace elmevio.reportschema.@base {
       this.variant = variant;
     }
 
+    public static readonly elmevio.reportschema.@base.Underline NONE = CONST_NONE;
+
     public static elmevio.reportschema.@base.Underline createNone() {
       return CONST_NONE;
     }

@@ -54,8 +54,8 @@ namespace elmevio.reportschema.clipboard {
       defs = defs.put(schema.runtime.types.TypeDef.create("ValueTail", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("kind", "TailKind", false, hints()))
             .add(schema.runtime.types.Field.create("ident", "TailIdent", false, hints()))
-            .add(schema.runtime.types.Field.create("tailType", "EntityRef", false, hints()))
-            .add(schema.runtime.types.Field.create("elemType", "DataType", false, hints()))
+            .add(schema.runtime.types.Field.create("elemType", "EntityRef", false, hints()))
+            .add(schema.runtime.types.Field.create("tailType", "DataType", false, hints()))
             .add(schema.runtime.types.Field.create("isList", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("rootPath", "LinkPath", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("TailKind", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
@@ -477,7 +477,7 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.Field.create("majorText", "VarRef", false, hints()))
             .add(schema.runtime.types.Field.create("minorText", "VarRef", false, hints()))
             .add(schema.runtime.types.Field.create("formatText", "string", false, hints()))
-            .add(schema.runtime.types.Field.create("textLang", "WordyLang", true, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("textLang", "WordyLang", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("WordyLang", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("pl", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("en", null, hints()))

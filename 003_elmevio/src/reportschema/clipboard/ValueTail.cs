@@ -30,32 +30,32 @@ namespace elmevio.reportschema.clipboard {
 
     private readonly elmevio.reportschema.clipboard.TailIdent ident;
 
-    private readonly elmevio.odl.intf.types.erschema.EntityRef tailType;
+    private readonly elmevio.odl.intf.types.erschema.EntityRef elemType;
 
-    private readonly elmevio.odl.intf.types.datatypes.DataType elemType;
+    private readonly elmevio.odl.intf.types.datatypes.DataType tailType;
 
     private readonly bool isList;
 
     private readonly elmevio.odl.intf.types.query.LinkPath rootPath;
 
-    private ValueTail(elmevio.reportschema.clipboard.TailKind kind, elmevio.reportschema.clipboard.TailIdent ident, elmevio.odl.intf.types.erschema.EntityRef tailType, elmevio.odl.intf.types.datatypes.DataType elemType, bool isList, elmevio.odl.intf.types.query.LinkPath rootPath) {
+    private ValueTail(elmevio.reportschema.clipboard.TailKind kind, elmevio.reportschema.clipboard.TailIdent ident, elmevio.odl.intf.types.erschema.EntityRef elemType, elmevio.odl.intf.types.datatypes.DataType tailType, bool isList, elmevio.odl.intf.types.query.LinkPath rootPath) {
       hash = 0;
       this.kind = kind;
       this.ident = ident;
-      this.tailType = tailType;
       this.elemType = elemType;
+      this.tailType = tailType;
       this.isList = isList;
       this.rootPath = rootPath;
     }
 
-    public static elmevio.reportschema.clipboard.ValueTail create(elmevio.reportschema.clipboard.TailKind kind, elmevio.reportschema.clipboard.TailIdent ident, elmevio.odl.intf.types.erschema.EntityRef tailType, elmevio.odl.intf.types.datatypes.DataType elemType, bool isList, elmevio.odl.intf.types.query.LinkPath rootPath) {
+    public static elmevio.reportschema.clipboard.ValueTail create(elmevio.reportschema.clipboard.TailKind kind, elmevio.reportschema.clipboard.TailIdent ident, elmevio.odl.intf.types.erschema.EntityRef elemType, elmevio.odl.intf.types.datatypes.DataType tailType, bool isList, elmevio.odl.intf.types.query.LinkPath rootPath) {
       schema.runtime.err.SchemaException.ensure(kind != null);
       schema.runtime.err.SchemaException.ensure(ident != null);
-      schema.runtime.err.SchemaException.ensure(tailType != null);
       schema.runtime.err.SchemaException.ensure(elemType != null);
+      schema.runtime.err.SchemaException.ensure(tailType != null);
       schema.runtime.err.SchemaException.ensure(true);
       schema.runtime.err.SchemaException.ensure(rootPath != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
     public virtual elmevio.reportschema.clipboard.TailKind getKind() {
@@ -66,12 +66,12 @@ namespace elmevio.reportschema.clipboard {
       return ident;
     }
 
-    public virtual elmevio.odl.intf.types.erschema.EntityRef getTailType() {
-      return tailType;
+    public virtual elmevio.odl.intf.types.erschema.EntityRef getElemType() {
+      return elemType;
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataType getElemType() {
-      return elemType;
+    public virtual elmevio.odl.intf.types.datatypes.DataType getTailType() {
+      return tailType;
     }
 
     public virtual bool getIsList() {
@@ -84,32 +84,32 @@ namespace elmevio.reportschema.clipboard {
 
     public virtual elmevio.reportschema.clipboard.ValueTail setKind(elmevio.reportschema.clipboard.TailKind kind) {
       schema.runtime.err.SchemaException.ensure(kind != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
     public virtual elmevio.reportschema.clipboard.ValueTail setIdent(elmevio.reportschema.clipboard.TailIdent ident) {
       schema.runtime.err.SchemaException.ensure(ident != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
-    public virtual elmevio.reportschema.clipboard.ValueTail setTailType(elmevio.odl.intf.types.erschema.EntityRef tailType) {
-      schema.runtime.err.SchemaException.ensure(tailType != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
-    }
-
-    public virtual elmevio.reportschema.clipboard.ValueTail setElemType(elmevio.odl.intf.types.datatypes.DataType elemType) {
+    public virtual elmevio.reportschema.clipboard.ValueTail setElemType(elmevio.odl.intf.types.erschema.EntityRef elemType) {
       schema.runtime.err.SchemaException.ensure(elemType != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
+    }
+
+    public virtual elmevio.reportschema.clipboard.ValueTail setTailType(elmevio.odl.intf.types.datatypes.DataType tailType) {
+      schema.runtime.err.SchemaException.ensure(tailType != null);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
     public virtual elmevio.reportschema.clipboard.ValueTail setIsList(bool isList) {
       schema.runtime.err.SchemaException.ensure(true);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
     public virtual elmevio.reportschema.clipboard.ValueTail setRootPath(elmevio.odl.intf.types.query.LinkPath rootPath) {
       schema.runtime.err.SchemaException.ensure(rootPath != null);
-      return new ValueTail(kind, ident, tailType, elemType, isList, rootPath);
+      return new ValueTail(kind, ident, elemType, tailType, isList, rootPath);
     }
 
     public override bool Equals(object obj) {
@@ -123,7 +123,7 @@ namespace elmevio.reportschema.clipboard {
       if ((object) this == (object) obj) {
         return true;
       }
-      return eqKind(this, obj) && eqIdent(this, obj) && eqTailType(this, obj) && eqElemType(this, obj) && eqIsList(this, obj) && eqRootPath(this, obj);
+      return eqKind(this, obj) && eqIdent(this, obj) && eqElemType(this, obj) && eqTailType(this, obj) && eqIsList(this, obj) && eqRootPath(this, obj);
     }
 
     private static bool eqKind(elmevio.reportschema.clipboard.ValueTail o1, elmevio.reportschema.clipboard.ValueTail o2) {
@@ -144,22 +144,22 @@ namespace elmevio.reportschema.clipboard {
       return ident2 != null && ident1.eq(ident2);
     }
 
-    private static bool eqTailType(elmevio.reportschema.clipboard.ValueTail o1, elmevio.reportschema.clipboard.ValueTail o2) {
-      elmevio.odl.intf.types.erschema.EntityRef tailType1 = o1.getTailType();
-      elmevio.odl.intf.types.erschema.EntityRef tailType2 = o2.getTailType();
-      if (tailType1 == null) {
-        return tailType2 == null;
-      }
-      return tailType2 != null && tailType1.eq(tailType2);
-    }
-
     private static bool eqElemType(elmevio.reportschema.clipboard.ValueTail o1, elmevio.reportschema.clipboard.ValueTail o2) {
-      elmevio.odl.intf.types.datatypes.DataType elemType1 = o1.getElemType();
-      elmevio.odl.intf.types.datatypes.DataType elemType2 = o2.getElemType();
+      elmevio.odl.intf.types.erschema.EntityRef elemType1 = o1.getElemType();
+      elmevio.odl.intf.types.erschema.EntityRef elemType2 = o2.getElemType();
       if (elemType1 == null) {
         return elemType2 == null;
       }
       return elemType2 != null && elemType1.eq(elemType2);
+    }
+
+    private static bool eqTailType(elmevio.reportschema.clipboard.ValueTail o1, elmevio.reportschema.clipboard.ValueTail o2) {
+      elmevio.odl.intf.types.datatypes.DataType tailType1 = o1.getTailType();
+      elmevio.odl.intf.types.datatypes.DataType tailType2 = o2.getTailType();
+      if (tailType1 == null) {
+        return tailType2 == null;
+      }
+      return tailType2 != null && tailType1.eq(tailType2);
     }
 
     private static bool eqIsList(elmevio.reportschema.clipboard.ValueTail o1, elmevio.reportschema.clipboard.ValueTail o2) {
@@ -184,11 +184,11 @@ namespace elmevio.reportschema.clipboard {
       buffer.append("ident=");
       buffer.append((object) getIdent());
       buffer.append(", ");
-      buffer.append("tailType=");
-      buffer.append((object) getTailType());
-      buffer.append(", ");
       buffer.append("elemType=");
       buffer.append((object) getElemType());
+      buffer.append(", ");
+      buffer.append("tailType=");
+      buffer.append((object) getTailType());
       buffer.append(", ");
       buffer.append("isList=");
       buffer.append(getIsList());
@@ -204,8 +204,8 @@ namespace elmevio.reportschema.clipboard {
         int h = TYPE_HASH;
         h ^= kind.GetHashCode() + -605906716;
         h ^= ident.GetHashCode() + -1605243232;
-        h ^= tailType.GetHashCode() + 2100086010;
         h ^= elemType.GetHashCode() + -1508219719;
+        h ^= tailType.GetHashCode() + 2100086010;
         h ^= !isList ? -1790170681 : 1790170680;
         h ^= rootPath.GetHashCode() + -1666364041;
         hash = h != 0 ? h : TYPE_HASH;
@@ -234,9 +234,9 @@ namespace elmevio.reportschema.clipboard {
 
       private elmevio.reportschema.clipboard.TailIdent.Constr identConstrOrNull;
 
-      private elmevio.odl.intf.types.erschema.EntityRef.Constr tailTypeConstrOrNull;
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr elemTypeConstrOrNull;
 
-      private elmevio.odl.intf.types.datatypes.DataType.Constr elemTypeConstrOrNull;
+      private elmevio.odl.intf.types.datatypes.DataType.Constr tailTypeConstrOrNull;
 
       private schema.runtime.accessors.constructors.SimpleConstr isListConstrOrNull;
 
@@ -246,9 +246,9 @@ namespace elmevio.reportschema.clipboard {
 
       private elmevio.reportschema.clipboard.TailIdent identVal;
 
-      private elmevio.odl.intf.types.erschema.EntityRef tailTypeVal;
+      private elmevio.odl.intf.types.erschema.EntityRef elemTypeVal;
 
-      private elmevio.odl.intf.types.datatypes.DataType elemTypeVal;
+      private elmevio.odl.intf.types.datatypes.DataType tailTypeVal;
 
       private bool isListVal;
 
@@ -259,8 +259,8 @@ namespace elmevio.reportschema.clipboard {
         isDone = false;
         kindConstrOrNull = null;
         identConstrOrNull = null;
-        tailTypeConstrOrNull = null;
         elemTypeConstrOrNull = null;
+        tailTypeConstrOrNull = null;
         isListConstrOrNull = null;
         rootPathConstrOrNull = null;
       }
@@ -271,7 +271,7 @@ namespace elmevio.reportschema.clipboard {
 
       public virtual ValueTail dispose() {
         schema.runtime.err.SchemaException.ensure(isDone);
-        return ValueTail.create(kindVal, identVal, tailTypeVal, elemTypeVal, isListVal, rootPathVal);
+        return ValueTail.create(kindVal, identVal, elemTypeVal, tailTypeVal, isListVal, rootPathVal);
       }
 
       public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
@@ -292,14 +292,14 @@ namespace elmevio.reportschema.clipboard {
               owner.identConstrOrNull = null;
               break;
             case 2 :
-              schema.runtime.err.SchemaException.errN(owner.tailTypeConstrOrNull);
-              owner.tailTypeVal = owner.tailTypeConstrOrNull.dispose();
-              owner.tailTypeConstrOrNull = null;
-              break;
-            case 3 :
               schema.runtime.err.SchemaException.errN(owner.elemTypeConstrOrNull);
               owner.elemTypeVal = owner.elemTypeConstrOrNull.dispose();
               owner.elemTypeConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.tailTypeConstrOrNull);
+              owner.tailTypeVal = owner.tailTypeConstrOrNull.dispose();
+              owner.tailTypeConstrOrNull = null;
               break;
             case 4 :
               schema.runtime.err.SchemaException.errN(owner.isListConstrOrNull);
@@ -331,12 +331,12 @@ namespace elmevio.reportschema.clipboard {
               result = owner.identConstrOrNull.asUntyped();
               break;
             case 2 :
-              owner.tailTypeConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
-              result = owner.tailTypeConstrOrNull.asUntyped();
+              owner.elemTypeConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.elemTypeConstrOrNull.asUntyped();
               break;
             case 3 :
-              owner.elemTypeConstrOrNull = elmevio.odl.intf.types.datatypes.DataType.constructor();
-              result = owner.elemTypeConstrOrNull.asUntyped();
+              owner.tailTypeConstrOrNull = elmevio.odl.intf.types.datatypes.DataType.constructor();
+              result = owner.tailTypeConstrOrNull.asUntyped();
               break;
             case 4 :
               owner.isListConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
@@ -388,10 +388,10 @@ namespace elmevio.reportschema.clipboard {
             result = obj.getIdent();
             break;
           case 2 :
-            result = obj.getTailType();
+            result = obj.getElemType();
             break;
           case 3 :
-            result = obj.getElemType();
+            result = obj.getTailType();
             break;
           case 4 :
             result = new ValueTail.FieldTraverser.IsListTraverser(this);

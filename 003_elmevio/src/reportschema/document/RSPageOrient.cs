@@ -21,6 +21,8 @@ namespace elmevio.reportschema.document {
       this.variant = variant;
     }
 
+    public static readonly elmevio.reportschema.document.RSPageOrient PORTRAIT = CONST_PORTRAIT;
+
     public static elmevio.reportschema.document.RSPageOrient createPortrait() {
       return CONST_PORTRAIT;
     }

@@ -44,12 +44,13 @@ namespace elmevio.reportschema.document {
       this.textLang = textLang;
     }
 
-    public static elmevio.reportschema.document.Wordy create(elmevio.reportschema.document.VarRef value, elmevio.reportschema.document.VarRef majorText, elmevio.reportschema.document.VarRef minorText, string formatText, elmevio.reportschema.document.WordyLang textLangOrNull) {
+    public static elmevio.reportschema.document.Wordy create(elmevio.reportschema.document.VarRef value, elmevio.reportschema.document.VarRef majorText, elmevio.reportschema.document.VarRef minorText, string formatText, elmevio.reportschema.document.WordyLang textLang) {
       schema.runtime.err.SchemaException.ensure(value != null);
       schema.runtime.err.SchemaException.ensure(majorText != null);
       schema.runtime.err.SchemaException.ensure(minorText != null);
       schema.runtime.err.SchemaException.ensure(formatText != null);
-      return new Wordy(value, majorText, minorText, formatText, textLangOrNull);
+      schema.runtime.err.SchemaException.ensure(textLang != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
     }
 
     public virtual elmevio.reportschema.document.VarRef getValue() {
@@ -68,7 +69,7 @@ namespace elmevio.reportschema.document {
       return formatText;
     }
 
-    public virtual elmevio.reportschema.document.WordyLang tryGetTextLang() {
+    public virtual elmevio.reportschema.document.WordyLang getTextLang() {
       return textLang;
     }
 
@@ -92,8 +93,9 @@ namespace elmevio.reportschema.document {
       return new Wordy(value, majorText, minorText, formatText, textLang);
     }
 
-    public virtual elmevio.reportschema.document.Wordy setTextLang(elmevio.reportschema.document.WordyLang textLangOrNull) {
-      return new Wordy(value, majorText, minorText, formatText, textLangOrNull);
+    public virtual elmevio.reportschema.document.Wordy setTextLang(elmevio.reportschema.document.WordyLang textLang) {
+      schema.runtime.err.SchemaException.ensure(textLang != null);
+      return new Wordy(value, majorText, minorText, formatText, textLang);
     }
 
     public override bool Equals(object obj) {
@@ -147,8 +149,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqTextLang(elmevio.reportschema.document.Wordy o1, elmevio.reportschema.document.Wordy o2) {
-      elmevio.reportschema.document.WordyLang textLang1 = o1.tryGetTextLang();
-      elmevio.reportschema.document.WordyLang textLang2 = o2.tryGetTextLang();
+      elmevio.reportschema.document.WordyLang textLang1 = o1.getTextLang();
+      elmevio.reportschema.document.WordyLang textLang2 = o2.getTextLang();
       if (textLang1 == null) {
         return textLang2 == null;
       }
@@ -171,7 +173,7 @@ namespace elmevio.reportschema.document {
       buffer.append(getFormatText());
       buffer.append(", ");
       buffer.append("textLang=");
-      buffer.append((object) tryGetTextLang());
+      buffer.append((object) getTextLang());
       buffer.append("}");
       return buffer.ToString();
     }
@@ -183,7 +185,7 @@ namespace elmevio.reportschema.document {
         h ^= majorText.GetHashCode() + 1445420854;
         h ^= minorText.GetHashCode() + 1758049074;
         h ^= com.ms.vjsharp.lang.StringImpl.hashCode(formatText) + -1770651884;
-        h ^= textLang != null ? textLang.GetHashCode() + 1791697419 : 1791697419;
+        h ^= textLang.GetHashCode() + 1791697419;
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
@@ -273,10 +275,9 @@ namespace elmevio.reportschema.document {
               owner.formatTextConstrOrNull = null;
               break;
             case 4 :
-              if (owner.textLangConstrOrNull != null) {
-                owner.textLangVal = owner.textLangConstrOrNull.dispose();
-                owner.textLangConstrOrNull = null;
-              }
+              schema.runtime.err.SchemaException.errN(owner.textLangConstrOrNull);
+              owner.textLangVal = owner.textLangConstrOrNull.dispose();
+              owner.textLangConstrOrNull = null;
               break;
             default :
               throw schema.runtime.err.SchemaException.err();
@@ -317,15 +318,8 @@ namespace elmevio.reportschema.document {
 
         public override void skipNextOptField() {
           disposePrevious();
-          int field = owner.next;
-          owner.next = field + 1;
-          switch (field) {
-            case 4 :
-              owner.textLangVal = null;
-              break;
-            default :
-              throw schema.runtime.err.SchemaException.err();
-          }
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
         }
 
         public override void skipNextDefField() {
@@ -364,7 +358,7 @@ namespace elmevio.reportschema.document {
             result = new Wordy.FieldTraverser.FormatTextTraverser(this);
             break;
           case 4 :
-            result = obj.tryGetTextLang();
+            result = obj.getTextLang();
             break;
           default :
             throw schema.runtime.err.SchemaException.err();
