@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using com.ms.vjsharp.lang.reflect;
-using com.ms.vjsharp.net;
 using com.ms.vjsharp.util;
-using com.ms.vjsharp.security;
 using System.IO;
 using java.sql;
 using java.lang;
@@ -311,7 +308,7 @@ namespace oracle.sql
 		[
 		JavaThrownExceptions(new string[] {"1;java/sql/SQLException;"})
 		]
-		public override object toJdbc(Dictionary map)
+		public virtual object toJdbc(Dictionary map)
 		{
 			object result = this;
 			// With no map, or no class mapped for this type, the STRUCT itself is returned
@@ -563,7 +560,7 @@ namespace oracle.sql
 		[
 		JavaThrownExceptions(new string[] {"1;java/sql/SQLException;"})
 		]
-		public override oracle.jdbc.driver.OracleConnection getConnection()
+		public virtual oracle.jdbc.driver.OracleConnection getConnection()
 		{
 			return base.getConnection();
 		}

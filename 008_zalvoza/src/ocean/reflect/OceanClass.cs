@@ -26,6 +26,19 @@ namespace ocean.reflect
 		}
 
 
+		/// <summary>
+		/// Null when no class has that name.
+		/// </summary>
+		public static OceanClass tryCreate( string className )
+		{
+			try {
+				return new OceanClass( java.lang.Class.forName( className ) );
+			} catch (java.lang.ClassNotFoundException) {
+				return null;
+			}
+		}
+
+
 		public virtual string getName()
 		{
 			lock (@lock) {
@@ -98,6 +111,20 @@ namespace ocean.reflect
 			public virtual string getName()
 			{
 				return this.method.getName();
+			}
+
+			/// <summary>
+			/// A failure of the call itself, or an exception thrown by the method, ends in Err.
+			/// </summary>
+			public virtual void invoke(object o, object[] args)
+			{
+				try {
+					this.method.invoke(o, args);
+				} catch (java.lang.IllegalAccessException e) {
+					throw Err.err(e);
+				} catch (java.lang.reflect.InvocationTargetException e) {
+					throw Err.err(e);
+				}
 			}
 		}
 	}

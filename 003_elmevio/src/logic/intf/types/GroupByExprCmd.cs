@@ -3,15 +3,9 @@ using com.ms.vjsharp.lang;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using elmevio.manip.intf.types;
-using elmevio.parser.cpex;
-using elmevio.parser.ext;
-using elmevio.structdyne;
 using ocean.common;
-using ocean.parser.cpex;
-using ocean.parser.ext;
 using schema.runtime.datatypes;
 using schema.runtime.err;
-using vjsharp.cor.util;
 
 namespace elmevio.logic.intf.types
 {

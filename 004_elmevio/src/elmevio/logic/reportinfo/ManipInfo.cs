@@ -1,6 +1,5 @@
 using System;
 
-using Object = java.lang.Object;
 
 using ocean.common;
 
@@ -21,6 +20,7 @@ using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf.types;
 using DataType = elmevio.odl.intf.types.datatypes.DataType;
+using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
 
 namespace elmevio.logic.reportinfo
 {

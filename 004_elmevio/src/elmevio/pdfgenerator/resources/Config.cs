@@ -1,9 +1,6 @@
 using System;
-using javax.swing.plaf.multi;
-using java.awt.image;
 using java.io;
 
-using ElmeVioSDK;
 
 namespace elmevio.pdfgenerator.resources {
 	/// <summary>

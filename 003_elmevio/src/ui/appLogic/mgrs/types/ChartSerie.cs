@@ -1,13 +1,11 @@
 using System;
-using OS;
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
+using java.lang;
 
 namespace elmevio.ui.appLogic.mgrs.types
 {
-	using java.lang;
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Immutable pair of an id and a non-null label. Setters return a new instance and leave this

@@ -1,13 +1,11 @@
 using System;
-using OS;
 using schema.runtime.err;
 using schema.runtime.@internal.datatypes;
+using java.lang;
 
 namespace elmevio.ui.appLogic.mgrs.types
 {
-	using java.lang;
 	using schema.runtime.datatypes;
-	using vjcontainers;
 	
 	/// <summary>
 	/// Four style kinds by variant: 0 default, 1 classic, 2 turquoise, 3 forPrinting. The private
