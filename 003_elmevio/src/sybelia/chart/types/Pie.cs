@@ -26,7 +26,7 @@ namespace elmevio.sybelia.chart.types
 		private long w;
 		private long h;
 		private elmevio.sybelia.chart.types.Pieparts pieparts;
-		private elmevio.reportschema.@base.VCLabel label;
+		private elmevio.sybelia.chart.types.VCLabel label;
 
 		public override bool Equals(object obj)
 		{
@@ -83,13 +83,13 @@ namespace elmevio.sybelia.chart.types
 
 		private static bool eqLabel(elmevio.sybelia.chart.types.Pie o1, elmevio.sybelia.chart.types.Pie o2)
 		{
-			elmevio.reportschema.@base.VCLabel label1 = o1.getLabel(), label2 = o2.getLabel();
+			elmevio.sybelia.chart.types.VCLabel label1 = o1.getLabel(), label2 = o2.getLabel();
 			return !(label1 == null ? label2 != null : (label2 == null || !label1.eq(label2)));
 		}
 
 		private const int TYPE_HASH = 80236;
 
-		private Pie(long x,long y,long w,long h,elmevio.sybelia.chart.types.Pieparts pieparts,elmevio.reportschema.@base.VCLabel label)
+		private Pie(long x,long y,long w,long h,elmevio.sybelia.chart.types.Pieparts pieparts,elmevio.sybelia.chart.types.VCLabel label)
 		{
 			this.hash=0;
 			this.x = x;
@@ -105,7 +105,7 @@ namespace elmevio.sybelia.chart.types
 		/// object is built. The coordinates and sizes are taken as given, so zero or negative
 		/// values pass.
 		/// </summary>
-		public static Pie create(long x,long y,long w,long h,elmevio.sybelia.chart.types.Pieparts pieparts,elmevio.reportschema.@base.VCLabel label)
+		public static Pie create(long x,long y,long w,long h,elmevio.sybelia.chart.types.Pieparts pieparts,elmevio.sybelia.chart.types.VCLabel label)
 		{
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
@@ -147,9 +147,9 @@ namespace elmevio.sybelia.chart.types
 			return result;
 		}
 
-		public virtual elmevio.reportschema.@base.VCLabel getLabel()
+		public virtual elmevio.sybelia.chart.types.VCLabel getLabel()
 		{
-			elmevio.reportschema.@base.VCLabel result=(this.label);
+			elmevio.sybelia.chart.types.VCLabel result=(this.label);
 			return result;
 		}
 
@@ -198,7 +198,7 @@ namespace elmevio.sybelia.chart.types
 		/// <summary>
 		/// The replacement label must not be null, as in create.
 		/// </summary>
-		public virtual elmevio.sybelia.chart.types.Pie setLabel(elmevio.reportschema.@base.VCLabel label)
+		public virtual elmevio.sybelia.chart.types.Pie setLabel(elmevio.sybelia.chart.types.VCLabel label)
 		{
 			SchemaException.ensure((label==null)==false);
 			Pie result=new Pie(x,y,w,h,pieparts,label);
