@@ -26,7 +26,9 @@ namespace Elmevio.Tests
 			RSPar par = RSPar.create(font(size), RSHTabPosArray.EMPTY, RSMargin.create(zero, zero, zero, zero),
 				RSParBorder.create(none, none, none, none), RSTextAlign.createJustify(), RSDirection.createLeftToRight(),
 				RSLineSpacing.createMultiple(1.5), RSTextIndent.createFirstLine(Length.create(1.25, "cm")),
-				RSParElems.EMPTY.add(RSParElem.create(font(size), RSParElemKind.createText(text))).add(RSParElem.create(font(size), RSParElemKind.createBr())),
+				RSParElems.EMPTY.add(RSParElem.create(font(size), RSParElemKind.createText(text))).add(RSParElem.create(font(size), RSParElemKind.createBr()))
+					.add(RSParElem.create(font(size), RSParElemKind.createImage(RSImage.create(2, 3, Length.create(1.0, "cm"), Length.create(1.5, "cm"),
+						schema.runtime.datatypes.SchemaBinary.create(new sbyte[] { 1, 2, -4, 127 }))))),
 				false);
 			RSContent content = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
 				RSContentElems.EMPTY.add(RSContentElem.createPar(par)).add(RSContentElem.createPageBr()));
@@ -41,6 +43,7 @@ namespace Elmevio.Tests
 			return c.dispose();
 		}
 
+		/// <summary>Text, a line break and an image (binary data) inside a paragraph.</summary>
 		[Fact]
 		public void CopiedParagraphPastesBackEqual()
 		{
