@@ -518,7 +518,7 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.VariantLabel.create("easternArabicIndic", null, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("GroupFormat", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("none", null, hints()))
-            .add(schema.runtime.types.VariantLabel.create("group", "string", hints()))), hints(), null));
+            .add(schema.runtime.types.VariantLabel.create("group", "int", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EnumValues", schema.runtime.types.Type.createArray("EnumValue"), hints(javaHint(schema.runtime.types.JavaHint.mkDictionary("key"))), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EnumDefault", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
             .add(schema.runtime.types.VariantLabel.create("none", null, hints()))

@@ -48,8 +48,8 @@ namespace elmevio.reportschema.document {
       return CONST_NONE;
     }
 
-    public static elmevio.reportschema.document.GroupFormat createGroup(string value) {
-      return new GroupFormat(1, value);
+    public static elmevio.reportschema.document.GroupFormat createGroup(int value) {
+      return new GroupFormat(1, new java.lang.Integer(value));
     }
 
     public virtual bool isNone() {
@@ -60,9 +60,9 @@ namespace elmevio.reportschema.document {
       return variant == 1;
     }
 
-    public virtual string asGroup() {
+    public virtual int asGroup() {
       schema.runtime.err.SchemaException.ensure(isGroup());
-      return (string) value;
+      return ((java.lang.Integer) value).intValue();
     }
 
     public virtual void match() {
@@ -185,7 +185,7 @@ namespace elmevio.reportschema.document {
               owner.resultOrNull = elmevio.reportschema.document.GroupFormat.createNone();
               break;
             case 1 :
-              owner.resultOrNull = elmevio.reportschema.document.GroupFormat.createGroup(owner.groupConstr.dispose().asString());
+              owner.resultOrNull = elmevio.reportschema.document.GroupFormat.createGroup(owner.groupConstr.dispose().asInt());
               break;
             default :
               throw schema.runtime.err.SchemaException.err();
@@ -233,7 +233,7 @@ namespace elmevio.reportschema.document {
         private elmevio.reportschema.document.GroupFormat.ChoiceTraverser owner;
 
         public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
-          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asGroup());
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asGroup());
         }
 
         public override bool schemaIsSimple() {
