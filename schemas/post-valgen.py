@@ -1,4 +1,9 @@
-# Run from the project root after valgen has generated the elmevio.reportschema* specs:
+# Generation of the elmevio.reportschema* types, from the project root:
+#   python3 ../shared/valgen/valgen -o OUT schemas/elmevio.reportschema*.vspec schemas/extern/*.vspec
+#   (schemas/extern holds copies of other families' specs, not generated: only types in the
+#   elmevio.reportschema namespaces are kept), move each file of OUT to 003_elmevio/src/reportschema/
+#   (elmevio.reportschema), .../base (@base), .../clipboard, .../document, .../fileFormat or
+#   .../repository by its namespace, then run
 #   python3 schemas/post-valgen.py
 # 1. valgen has no binary fields, so the SchemaBinary field "data" of RSImage and RSChartImage is
 #    turned into a primitive "binary" field (SimpleVal.createBinary / asBinary, and a "binary"
