@@ -1,0 +1,59 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.reportschema.@base;
+
+namespace elmevio.convertschema {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class NodeArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.convertschema.NodeArray EMPTY = new NodeArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private NodeArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public NodeArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(NodeArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is NodeArray && eq((NodeArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.convertschema.NodeArray add(elmevio.convertschema.Node elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new NodeArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.convertschema.Node get(int ix) {
+      return (elmevio.convertschema.Node) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}
