@@ -246,11 +246,11 @@ namespace elmevio.ui.appLogic.dialogs
 			Action ac;
 			if (enabled)
 			{
-				ac = new Action(proc, ImageOption.createNone(), Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(true)), selected);
+				ac = new Action(proc, ImageOption.createNone(), elmevio.ui.compLib.types.Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(true)), selected);
 			}
 			else
 			{
-				ac = new Action(proc, ImageOption.createNone(), Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(false)), selected);
+				ac = new Action(proc, ImageOption.createNone(), elmevio.ui.compLib.types.Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(false)), selected);
 			}
 			
 			return ac;

@@ -39,7 +39,7 @@ namespace com.dalnerix.elmevio.api.v1sdk.dotnet
         {
             // The prompting overload needs a data source built from the server, while the plain
             // overload passes the server itself.
-            elmevio.ui.host.dotnet.intf.types.DataSource ds = elmevio.ui.host.dotnet.intf.helpers.Helpers.createDataSource(conn.getServer());
+            elmevio.odl.intf.ODDLDataSource ds = elmevio.ui.host.dotnet.intf.helpers.Helpers.createDataSource(conn.getServer());
             // The order of the trailing arguments differs from the non-prompting overload: here
             // parent and language come before the two nulls.
             elmevio.renderschema.PrintDoc printDoc = elmevio.ui.host.dotnet.intf.UIIntf.preparePrintout(grsFile, ds, pars.getRSQueryArgs(), parent, langNameOrNull, 
