@@ -320,7 +320,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
         }
         
         private RSClipboard tryMkUFExprClipboard(ExtEntityAttrRef @ref) {
-            UFNUFExprs ufExprs = UFNFactory.createUFExprs();
+            UFExprsIntf ufExprs = UFNFactory.createUFExprs();
             UFExpr ufExpr = ufExprs.tryGetUFExpr(ufs.getExprs(), @ref.getEntity().getEntity(),
                 @ref.getAttr());
             if (ufExpr == null) {

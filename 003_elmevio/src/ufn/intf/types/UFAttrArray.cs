@@ -1,0 +1,65 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.datatypes;
+
+namespace elmevio.ufn.intf.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UFAttrArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.ufn.intf.types.UFAttrArray EMPTY = new UFAttrArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private UFAttrArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public UFAttrArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(UFAttrArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UFAttrArray && eq((UFAttrArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrArray add(elmevio.ufn.intf.types.UFAttrName elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new UFAttrArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrArray remove(int index) {
+      return new UFAttrArray(arr.remove(index));
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrName get(int ix) {
+      return (elmevio.ufn.intf.types.UFAttrName) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

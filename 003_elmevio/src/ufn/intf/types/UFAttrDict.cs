@@ -1,0 +1,152 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.datatypes;
+
+namespace elmevio.ufn.intf.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UFAttrDict : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.ufn.intf.types.UFAttrDict EMPTY = new UFAttrDict();
+
+    private const int TYPE_HASH = -873380104;
+
+    private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
+
+    private int hash;
+
+    private UFAttrDict(schema.runtime.@internal.datatypes.ObjectRecord map) {
+      hash = 0;
+      this.map = map;
+    }
+
+    public UFAttrDict() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
+    }
+
+    public virtual bool eq(UFAttrDict obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      if (map.size() != obj.map.size()) {
+        return false;
+      }
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        elmevio.ufn.intf.types.UFAttrDict.Entry other = obj.tryGetEntry(entry.key);
+        if (other == null || !UFAttrDict.eqElem(UFAttrDict.castElem(entry.value), other.value)) {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    private static bool eqElem(elmevio.ufn.intf.types.UFAttrName o1, elmevio.ufn.intf.types.UFAttrName o2) {
+      if (o1 == null) {
+        return o2 == null;
+      }
+      return o2 != null && o1.eq(o2);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UFAttrDict && eq((UFAttrDict) obj);
+    }
+
+    public virtual bool hasKey(string key) {
+      return map.hasField(key);
+    }
+
+    private static elmevio.ufn.intf.types.UFAttrName castElem(object obj) {
+      return (elmevio.ufn.intf.types.UFAttrName) obj;
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrName tryGet(string key) {
+      return (elmevio.ufn.intf.types.UFAttrName) map.get(key);
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrDict.Entry tryGetEntry(string key) {
+      return hasKey(key) ? new UFAttrDict.Entry(key, UFAttrDict.castElem(map.get(key))) : null;
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrDict.Entry[] getAll() {
+      elmevio.ufn.intf.types.UFAttrDict.Entry[] arr = new elmevio.ufn.intf.types.UFAttrDict.Entry[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        arr[i++] = new UFAttrDict.Entry(entry.key, UFAttrDict.castElem(entry.value));
+      }
+      return arr;
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrName[] getAllValues() {
+      elmevio.ufn.intf.types.UFAttrName[] arr = new elmevio.ufn.intf.types.UFAttrName[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        arr[i++] = UFAttrDict.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+      }
+      return arr;
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrDict put(string key, elmevio.ufn.intf.types.UFAttrName elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null && key != null);
+      return new UFAttrDict(map.put(key, (object) elem));
+    }
+
+    public virtual elmevio.ufn.intf.types.UFAttrDict remove(string key) {
+      schema.runtime.err.SchemaException.ensure(key != null);
+      return new UFAttrDict(map.removeKey(key));
+    }
+
+    public virtual int size() {
+      return map.size();
+    }
+
+    public override string ToString() {
+      elmevio.ufn.intf.types.UFAttrDict.Entry[] all = getAll();
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < all.Length; i++) {
+        buffer.append(new java.lang.StringBuffer().append(all[i].key).append(" = ").append((object) all[i].value).ToString());
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = 1;
+        java.util.Iterator iter = map.iterator();
+        while (iter.hasNext()) {
+          schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+          int keyHash = com.ms.vjsharp.lang.StringImpl.hashCode(entry.key);
+          object value = entry.value;
+          int valueHash = value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+          h ^= valueHash | ~keyHash;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public sealed class Entry {
+      public readonly string key;
+
+      public readonly elmevio.ufn.intf.types.UFAttrName value;
+
+      public Entry(string key, elmevio.ufn.intf.types.UFAttrName value) {
+        this.key = key;
+        this.value = value;
+      }
+    }
+  }
+}

@@ -1,0 +1,65 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.datatypes;
+
+namespace elmevio.ufn.intf.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UFRelArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.ufn.intf.types.UFRelArray EMPTY = new UFRelArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private UFRelArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public UFRelArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(UFRelArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UFRelArray && eq((UFRelArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.ufn.intf.types.UFRelArray add(elmevio.ufn.intf.types.UFRelName elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new UFRelArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.ufn.intf.types.UFRelArray remove(int index) {
+      return new UFRelArray(arr.remove(index));
+    }
+
+    public virtual elmevio.ufn.intf.types.UFRelName get(int ix) {
+      return (elmevio.ufn.intf.types.UFRelName) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

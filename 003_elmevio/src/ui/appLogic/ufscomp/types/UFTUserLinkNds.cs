@@ -1,0 +1,61 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.ufn.intf.types;
+
+namespace elmevio.ui.appLogic.ufscomp.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class UFTUserLinkNds : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.ui.appLogic.ufscomp.types.UFTUserLinkNds EMPTY = new UFTUserLinkNds();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private UFTUserLinkNds(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public UFTUserLinkNds() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(UFTUserLinkNds obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is UFTUserLinkNds && eq((UFTUserLinkNds) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.ui.appLogic.ufscomp.types.UFTUserLinkNds add(elmevio.ui.appLogic.ufscomp.types.UFTUserLinkNd elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new UFTUserLinkNds(arr.add((object) elem));
+    }
+
+    public virtual elmevio.ui.appLogic.ufscomp.types.UFTUserLinkNd get(int ix) {
+      return (elmevio.ui.appLogic.ufscomp.types.UFTUserLinkNd) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}
