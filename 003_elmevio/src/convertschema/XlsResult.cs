@@ -30,7 +30,7 @@ namespace elmevio.convertschema {
       this.value = value;
     }
 
-    public static elmevio.convertschema.XlsResult createOk() {
+    public static elmevio.convertschema.XlsResult createOK() {
       return CONST_OK;
     }
 
@@ -38,7 +38,7 @@ namespace elmevio.convertschema {
       return new XlsResult(1, value);
     }
 
-    public virtual bool isOk() {
+    public virtual bool isOK() {
       return variant == 0;
     }
 
@@ -52,13 +52,13 @@ namespace elmevio.convertschema {
     }
 
     public virtual void match() {
-      if (!isOk() && !isError()) {
+      if (!isOK() && !isError()) {
         throw ocean.common.Err.errM(this);
       }
     }
 
     public virtual void matchUnpack() {
-      if (isOk()) {
+      if (isOK()) {
       } else if (isError()) {
         asError();
       } else {
@@ -68,8 +68,8 @@ namespace elmevio.convertschema {
 
     public override string ToString() {
       string name;
-      if (isOk()) {
-        name = "ok";
+      if (isOK()) {
+        name = "OK";
       } else if (isError()) {
         name = new java.lang.StringBuffer().append("error(").append(asError()).append(")").ToString();
       } else {
