@@ -7,6 +7,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.appliers.helpers;
 using elmevio.ufn.helpers;
 using elmevio.ufn.intf.types;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 using elmevio.ufn;
 using elmevio.odl;
 using elmevio.odl.intf;

@@ -17,6 +17,13 @@ using elmevio.reportschema.fileFormat;
 using elmevio.ufn;
 using elmevio.ufn.helpers;
 using elmevio.ufn.intf.types;
+using DatabaseServer = elmevio.ufn.intf.types.DatabaseServer;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
+using OracleDatabaseServer = elmevio.ufn.intf.types.OracleDatabaseServer;
+using OracleDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDatabaseServerDescriptor;
+using OracleDotnetOleDbDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDotnetOleDbDatabaseServerDescriptor;
+using OracleJdbcThinDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleJdbcThinDatabaseServerDescriptor;
+using XMLFile = elmevio.ufn.intf.types.XMLFile;
 
 namespace elmevio.logic.appliers
 {

@@ -11,6 +11,7 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.ufn.intf.types;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 using elmevio.reportschema.document;
 using elmevio.logic.utils;
 using elmevio.logic.appliers.helpers;

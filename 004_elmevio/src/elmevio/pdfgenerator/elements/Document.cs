@@ -6,6 +6,7 @@ using elmevio.pdfgenerator.errors;
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
 using elmevio.renderschema;
+using Rect = elmevio.renderschema.Rect;
 namespace elmevio.pdfgenerator.elements
 {
 	public class Document

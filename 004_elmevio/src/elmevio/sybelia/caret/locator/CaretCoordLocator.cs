@@ -6,6 +6,7 @@ namespace elmevio.sybelia.caret.locator {
 	using elmevio.sybelia.ldom.intf;
 	using elmevio.reportschema.selAndPtrs;
 	using elmevio.renderschema;
+	using Rect = elmevio.sybelia.sybelia_doc.Rect;
 	using ocean.common;
 
 	/// <summary>

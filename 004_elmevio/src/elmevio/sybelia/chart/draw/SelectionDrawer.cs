@@ -1,5 +1,6 @@
 namespace elmevio.sybelia.chart.draw {
     using elmevio.renderschema;
+    using Rect = elmevio.renderschema.Rect;
     using elmevio.reportschema.document;
     using elmevio.sybelia.chart.types;
     using elmevio.sybelia.chart.intf.types.doc;

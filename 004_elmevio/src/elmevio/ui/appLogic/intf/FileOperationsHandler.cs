@@ -12,6 +12,7 @@ namespace elmevio.ui.appLogic.intf
 	using elmevio.reportschema.fileFormat ;
 	using elmevio.reportschema.repository ;
 	using elmevio.ui.compLib.types ;
+	using FSPath = elmevio.ui.compLib.types.FSPath;
 	
 	[JavaInterface()]
 	public interface FileOperationsHandler

@@ -4,6 +4,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
     using elmevio.ui.framework.types;
     using elmevio.ui.framework;
     using elmevio.ui.compLib.types;
+    using FSPath = elmevio.ui.compLib.types.FSPath;
     using elmevio.ui.compLib.@base;
     using elmevio.ui.lang;
     using elmevio.ui.appLogic.helpers;

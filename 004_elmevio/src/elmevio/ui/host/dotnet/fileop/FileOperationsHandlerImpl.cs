@@ -21,6 +21,7 @@ using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.intf.types;
 using elmevio.ui.compLib.types;
+using FSPath = elmevio.ui.compLib.types.FSPath;
 using elmevio.ui.host.dotnet.parser.css;
 using elmevio.ui.host.dotnet.parser.html;
 using schema.valmetix;

@@ -11,6 +11,7 @@ using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.lang;
 using elmevio.ui.compLib.types;
+using FSPath = elmevio.ui.compLib.types.FSPath;
 using elmevio.ufn.intf.types;
 namespace elmevio.ui.appLogic.portal.repository.impl
 {
