@@ -947,7 +947,7 @@ namespace elmevio.logic.appliers{
 				}
 			}
 
-			public virtual void changeExpressionFormat(ExprFormat exprf)
+			public virtual void changeExpressionFormat(elmevio.reportschema.document.ExprFormat exprf)
 			{
 				if (this.applier.getDls().isNone())
 				{
@@ -1635,7 +1635,7 @@ namespace elmevio.logic.appliers{
 			/// Changes to user-defined names alter the schema stored on the document.
 			/// updateOperation then lets an open report re-evaluate against the new schema.
 			/// </summary>
-			public virtual void setUFName(UFSchemaElem ufElem, UFName name, ExprFormat exprFormat, DefaultFields fields)
+			public virtual void setUFName(UFSchemaElem ufElem, UFName name, elmevio.ufn.intf.types.ExprFormat exprFormat, DefaultFields fields)
 			{
 				UFSchema ufs = UFNFactory.create().setUFName(this.applier.doc.getUfs(), ufElem, name, exprFormat, fields);
 				this.applier.doc = this.applier.doc.setUfs(ufs);

@@ -10,6 +10,7 @@ using elmevio.manip.intf.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
+using LineStyle = elmevio.reportschema.@base.LineStyle;
 using elmevio.reportschema.clipboard;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.query;

@@ -14,6 +14,7 @@ using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.clipboard;
 using elmevio.reportschema.document;
+using ExprFormat = elmevio.reportschema.document.ExprFormat;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf;
 using elmevio.ufn.intf.types;

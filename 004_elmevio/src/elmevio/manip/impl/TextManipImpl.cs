@@ -6,6 +6,7 @@ using elmevio.odl.intf.types.query;
 using elmevio.reportschema;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
+using ExprFormat = elmevio.reportschema.document.ExprFormat;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf.types;
 using elmevio.manip.impl.complex;

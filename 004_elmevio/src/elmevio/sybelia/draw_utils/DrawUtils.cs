@@ -3,6 +3,7 @@ using ocean.common;
 using elmevio.sybelia.impl;
 using elmevio.reportschema.@base;
 using elmevio.renderschema;
+using LineStyle = elmevio.renderschema.LineStyle;
 using elmevio.reportschema.document;
 using schema.runtime.datatypes;
 

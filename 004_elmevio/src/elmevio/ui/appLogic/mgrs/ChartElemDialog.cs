@@ -7,6 +7,7 @@ using ocean.models.collections;
 using elmevio.reportschema.document;
 using elmevio.reportschema.document.types;
 using elmevio.reportschema.@base;
+using Color = elmevio.reportschema.@base.Color;
 using elmevio.logic.intf;
 using elmevio.logic.intf.types;
 using elmevio.ui.framework;

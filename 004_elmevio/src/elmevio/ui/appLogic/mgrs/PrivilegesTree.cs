@@ -7,6 +7,7 @@ namespace elmevio.ui.appLogic.mgrs {
     using elmevio.odl.intf.types.erschema;
     using elmevio.odl.intf.types;
     using elmevio.ui.appLogic.mgrs.types;
+    using Entity = elmevio.odl.intf.types.erschema.Entity;
     using elmevio.ui.appLogic.helpers;
     using schema.runtime.datatypes;
     using ocean.common;

@@ -10,6 +10,9 @@ namespace elmevio.ui.appLogic.mgrs
     using elmevio.ufn.helpers;
     using elmevio.ufn.intf;
     using elmevio.ufn.intf.types;
+    using ExprFormat = elmevio.ufn.intf.types.ExprFormat;
+    using ExprFormatKind = elmevio.ufn.intf.types.ExprFormatKind;
+    using BreakSymbolFormat = elmevio.ufn.intf.types.BreakSymbolFormat;
     using elmevio.ui.appLogic.ctrls.exprcreator;
     using elmevio.ui.appLogic.dialogs;
     using elmevio.ui.appLogic.helpers;

@@ -16,6 +16,7 @@ using elmevio.odl.intf.types.query;
 using ocean.common;
 using elmevio.odl.intf;
 using elmevio.ui.appLogic.mgrs.types;
+using Entity = elmevio.odl.intf.types.erschema.Entity;
 using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.logic.intf;
 using elmevio.ui.lang;

@@ -14,6 +14,7 @@ using elmevio.ui.framework.types;
 using elmevio.ui.appLogic.layouts;
 using elmevio.odl.intf.types.misc;
 using elmevio.ui.appLogic.mgrs.types;
+using Entity = elmevio.odl.intf.types.erschema.Entity;
 using ocean.common;
 using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.odl.intf.types.erschema.spec;

@@ -16,6 +16,8 @@ using elmevio.ufn.helpers;
 using elmevio.ui.appLogic.helpers;
 using elmevio.odl.helpers;
 using ExprFormat = elmevio.reportschema.document.ExprFormat;
+using ExprFormatKind = elmevio.reportschema.document.ExprFormatKind;
+using BreakSymbolFormat = elmevio.reportschema.document.BreakSymbolFormat;
 
 namespace elmevio.ui.appLogic.ufscomp.ufstree
 {
