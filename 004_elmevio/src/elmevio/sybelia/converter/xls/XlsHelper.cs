@@ -13,7 +13,7 @@ public class XlsHelper
   /// <summary>
   /// Used for all four sides of every cell created without a border.
   /// </summary>
-  private static readonly ConvertBorderLine EMPTY_BORDER;
+  private static readonly ConvertBorderLine EMPTY_BORDER = ConvertBorderLine.create(ConvertBorderLineStyle.createNone(), 0.0, ConvertColor.createTransparent());
 
   /// <summary>
   /// A grid's total discrete width is the sum of its column widths. For example, a schema [1, 3, 2]
