@@ -1,5 +1,12 @@
 using ocean.common;
 using elmevio.config;
+using DatabaseServer = elmevio.ufn.intf.types.DatabaseServer;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
+using OracleDatabaseServer = elmevio.ufn.intf.types.OracleDatabaseServer;
+using OracleDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDatabaseServerDescriptor;
+using OracleDotnetOleDbDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDotnetOleDbDatabaseServerDescriptor;
+using OracleJdbcThinDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleJdbcThinDatabaseServerDescriptor;
+using XMLFile = elmevio.ufn.intf.types.XMLFile;
 using elmevio.logic.intf;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
@@ -17,13 +24,6 @@ using elmevio.reportschema.fileFormat;
 using elmevio.ufn;
 using elmevio.ufn.helpers;
 using elmevio.ufn.intf.types;
-using DatabaseServer = elmevio.ufn.intf.types.DatabaseServer;
-using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
-using OracleDatabaseServer = elmevio.ufn.intf.types.OracleDatabaseServer;
-using OracleDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDatabaseServerDescriptor;
-using OracleDotnetOleDbDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDotnetOleDbDatabaseServerDescriptor;
-using OracleJdbcThinDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleJdbcThinDatabaseServerDescriptor;
-using XMLFile = elmevio.ufn.intf.types.XMLFile;
 
 namespace elmevio.logic.appliers
 {
