@@ -13,6 +13,17 @@ namespace elmevio.ufn.helpers
     
     public class UFNHelpers : System.Object
     {
+        static UFNHelpers()
+        {
+            // The same empty collections as UFNCollections builds; the user-defined relations and
+            // expressions of an empty UFNames are left unset, as uncompactify leaves them.
+            EMPTY_UFATTR_COL = UFAttrCol.create(UFAttrArray.EMPTY, UFAttrDictDict.EMPTY, UFAttrArrayDict.EMPTY);
+            EMPTY_UFREL_COL = UFRelCol.create(UFRelArray.EMPTY, UFRelArrayDict.EMPTY, UFRelArrayDict.EMPTY, UFRelDict.EMPTY);
+            EMPTY_UFENTITY_COL = UFEntityCol.create(UFEntityArray.EMPTY, UFEntityDict.EMPTY, UFEntityArrayDict.EMPTY);
+            EMPTY_UFFUN_COL = UFFunCol.create(UFFunArray.EMPTY, UFFunDict.EMPTY, UFFunArrayDict.EMPTY);
+            EMPTY_UFNAMES = UFNames.create(EMPTY_UFENTITY_COL, EMPTY_UFATTR_COL, EMPTY_UFREL_COL, (UFUserDefRelArray)null, (UFExprs)null, EMPTY_UFFUN_COL);
+        }
+        
         private static readonly UFAttrCol EMPTY_UFATTR_COL;
         
         private static readonly UFRelCol EMPTY_UFREL_COL;
