@@ -4,6 +4,7 @@ using ocean.common;
 using ocean.models;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
+using Color = elmevio.reportschema.@base.Color;
 using elmevio.logic.intf;
 using elmevio.logic.intf.types;
 using elmevio.ui.framework;
