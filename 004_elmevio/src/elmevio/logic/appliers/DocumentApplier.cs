@@ -7,6 +7,7 @@ using OracleDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDatabaseServ
 using OracleDotnetOleDbDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDotnetOleDbDatabaseServerDescriptor;
 using OracleJdbcThinDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleJdbcThinDatabaseServerDescriptor;
 using XMLFile = elmevio.ufn.intf.types.XMLFile;
+using DataLimit = elmevio.odl.intf.types.query.DataLimit;
 using elmevio.logic.intf;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
