@@ -243,7 +243,7 @@ namespace elmevio.manip.impl
         private static elmevio.reportschema.SelectedRemapperArray createExprRemapperArray(elmevio.odl.intf.types.erschema.EntityRef entityRef, elmevio.odl.intf.types.query.EnvRef envRef, elmevio.odl.intf.types.query.LinkPath path, elmevio.manip.impl.types.DataEnv env) {
             // The identifier is resolved against the environment before the action is built,
             // because the remap action carries it by name.
-            string idSelectedEx = elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(envRef, env);
+            elmevio.odl.intf.types.query.EnvIdent idSelectedEx = elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(envRef, env);
             elmevio.reportschema.RemapperAction action = elmevio.reportschema.RemapperAction.mkLinkTo(entityRef, envRef, path, idSelectedEx);
             // The single remapper is keyed on the local environment reference at (0, 0), so only
             // references matching that key are remapped.

@@ -14,36 +14,36 @@ namespace elmevio.odl.intf.types.query {
 
     private readonly elmevio.odl.intf.types.datatypes.DataType type;
 
-    private readonly string sqlColumn;
+    private readonly string label;
 
-    private DialogParam(elmevio.odl.intf.types.datatypes.DataType type, string sqlColumn) {
+    private DialogParam(elmevio.odl.intf.types.datatypes.DataType type, string label) {
       hash = 0;
       this.type = type;
-      this.sqlColumn = sqlColumn;
+      this.label = label;
     }
 
-    public static elmevio.odl.intf.types.query.DialogParam create(elmevio.odl.intf.types.datatypes.DataType type, string sqlColumn) {
+    public static elmevio.odl.intf.types.query.DialogParam create(elmevio.odl.intf.types.datatypes.DataType type, string label) {
       schema.runtime.err.SchemaException.ensure(type != null);
-      schema.runtime.err.SchemaException.ensure(sqlColumn != null);
-      return new DialogParam(type, sqlColumn);
+      schema.runtime.err.SchemaException.ensure(label != null);
+      return new DialogParam(type, label);
     }
 
     public virtual elmevio.odl.intf.types.datatypes.DataType getType() {
       return type;
     }
 
-    public virtual string getSqlColumn() {
-      return sqlColumn;
+    public virtual string getLabel() {
+      return label;
     }
 
     public virtual elmevio.odl.intf.types.query.DialogParam setType(elmevio.odl.intf.types.datatypes.DataType type) {
       schema.runtime.err.SchemaException.ensure(type != null);
-      return new DialogParam(type, sqlColumn);
+      return new DialogParam(type, label);
     }
 
-    public virtual elmevio.odl.intf.types.query.DialogParam setSqlColumn(string sqlColumn) {
-      schema.runtime.err.SchemaException.ensure(sqlColumn != null);
-      return new DialogParam(type, sqlColumn);
+    public virtual elmevio.odl.intf.types.query.DialogParam setLabel(string label) {
+      schema.runtime.err.SchemaException.ensure(label != null);
+      return new DialogParam(type, label);
     }
 
     public override bool Equals(object obj) {
@@ -57,7 +57,7 @@ namespace elmevio.odl.intf.types.query {
       if ((object) this == (object) obj) {
         return true;
       }
-      return eqType(this, obj) && eqSqlColumn(this, obj);
+      return eqType(this, obj) && eqLabel(this, obj);
     }
 
     private static bool eqType(elmevio.odl.intf.types.query.DialogParam o1, elmevio.odl.intf.types.query.DialogParam o2) {
@@ -69,13 +69,13 @@ namespace elmevio.odl.intf.types.query {
       return type2 != null && type1.eq(type2);
     }
 
-    private static bool eqSqlColumn(elmevio.odl.intf.types.query.DialogParam o1, elmevio.odl.intf.types.query.DialogParam o2) {
-      string sqlColumn1 = o1.getSqlColumn();
-      string sqlColumn2 = o2.getSqlColumn();
-      if (sqlColumn1 == null) {
-        return sqlColumn2 == null;
+    private static bool eqLabel(elmevio.odl.intf.types.query.DialogParam o1, elmevio.odl.intf.types.query.DialogParam o2) {
+      string label1 = o1.getLabel();
+      string label2 = o2.getLabel();
+      if (label1 == null) {
+        return label2 == null;
       }
-      return sqlColumn2 != null && com.ms.vjsharp.lang.StringImpl.equals(sqlColumn1, (object) sqlColumn2);
+      return label2 != null && com.ms.vjsharp.lang.StringImpl.equals(label1, (object) label2);
     }
 
     public override string ToString() {
@@ -84,8 +84,8 @@ namespace elmevio.odl.intf.types.query {
       buffer.append("type=");
       buffer.append((object) getType());
       buffer.append(", ");
-      buffer.append("sqlColumn=");
-      buffer.append(getSqlColumn());
+      buffer.append("label=");
+      buffer.append(getLabel());
       buffer.append("}");
       return buffer.ToString();
     }
@@ -94,7 +94,7 @@ namespace elmevio.odl.intf.types.query {
       if (hash == 0) {
         int h = TYPE_HASH;
         h ^= type.GetHashCode() + -605623158;
-        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(sqlColumn) + 1819074420;
+        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(label) + -1602565212;
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;

@@ -36,6 +36,11 @@ namespace elmevio.odl.intf.types.query {
       return new EnvItems(arr.add((object) elem));
     }
 
+    public virtual elmevio.odl.intf.types.query.EnvItems insert(int pos, elmevio.odl.intf.types.query.EnvItem elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new EnvItems(arr.insert(pos, (object) elem));
+    }
+
     public virtual elmevio.odl.intf.types.query.EnvItems remove(int index) {
       return new EnvItems(arr.remove(index));
     }

@@ -53,6 +53,10 @@ namespace elmevio.odl.intf.types.query {
       return new GroupItems(arr.put(i, (object) elem));
     }
 
+    public virtual elmevio.odl.intf.types.query.GroupItems remove(int index) {
+      return new GroupItems(arr.remove(index));
+    }
+
     public virtual elmevio.odl.intf.types.query.GroupItem get(int ix) {
       return (elmevio.odl.intf.types.query.GroupItem) arr.get(ix);
     }

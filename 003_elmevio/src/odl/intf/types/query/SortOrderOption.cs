@@ -41,7 +41,7 @@ namespace elmevio.odl.intf.types.query {
       return CONST_EMPTY;
     }
 
-    public static elmevio.odl.intf.types.query.SortOrderOption createSort(string value) {
+    public static elmevio.odl.intf.types.query.SortOrderOption createSort(elmevio.odl.intf.types.query.SortOrder value) {
       return new SortOrderOption(2, value);
     }
 
@@ -57,9 +57,9 @@ namespace elmevio.odl.intf.types.query {
       return variant == 2;
     }
 
-    public virtual string asSort() {
+    public virtual elmevio.odl.intf.types.query.SortOrder asSort() {
       schema.runtime.err.SchemaException.ensure(isSort());
-      return (string) value;
+      return (elmevio.odl.intf.types.query.SortOrder) value;
     }
 
     public virtual void match() {
@@ -85,7 +85,7 @@ namespace elmevio.odl.intf.types.query {
       } else if (isEmpty()) {
         name = "empty";
       } else if (isSort()) {
-        name = new java.lang.StringBuffer().append("sort(").append(asSort()).append(")").ToString();
+        name = new java.lang.StringBuffer().append("sort(").append((object) asSort()).append(")").ToString();
       } else {
         throw schema.runtime.err.SchemaException.err();
       }
