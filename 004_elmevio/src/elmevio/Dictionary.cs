@@ -1,3 +1,4 @@
+using static ocean.dictionary.DictionaryInterface;
 namespace elmevio{namespace ui{namespace lang{
 public partial class  Dictionary
 {

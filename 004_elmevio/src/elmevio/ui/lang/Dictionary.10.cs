@@ -1,3 +1,4 @@
+using static ocean.dictionary.DictionaryInterface;
 #pragma warning disable 109
 using ocean.models;
 

@@ -6,6 +6,17 @@ namespace elmevio.ui.lang
 	/// </summary>
 	public partial class Dictionary
 	{
+		/// <summary>
+		/// Holds the current Lang; every text the getters build follows it.
+		/// </summary>
+		private readonly ocean.models.Model langModel;
+
+		public Dictionary(ocean.models.Model langModel)
+		{
+			ocean.common.Err.errN(langModel);
+			this.langModel = langModel;
+		}
+
 		public new virtual object MemberwiseClone()
 		{
 			// The J# clone call's result is discarded; the copy returned comes from the shallow

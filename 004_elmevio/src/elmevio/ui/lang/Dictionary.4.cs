@@ -1,3 +1,4 @@
+using static ocean.dictionary.DictionaryInterface;
 namespace elmevio.ui.lang {
 	/**
 	 * @class Dictionary

@@ -1,3 +1,4 @@
+using static ocean.dictionary.DictionaryInterface;
 using ocean.models;
 
 namespace elmevio.ui.lang

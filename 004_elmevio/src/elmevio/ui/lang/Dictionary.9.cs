@@ -1,3 +1,4 @@
+using static ocean.dictionary.DictionaryInterface;
 using System.Resources;
 using ocean.models;
 

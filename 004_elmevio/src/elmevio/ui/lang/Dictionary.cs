@@ -1,4 +1,6 @@
+using static ocean.dictionary.DictionaryInterface;
 using ocean.models;
+using ocean.dictionary;
 
 namespace elmevio.ui.lang
 {

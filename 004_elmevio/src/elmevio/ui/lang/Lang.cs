@@ -17,9 +17,9 @@ namespace elmevio.ui.lang
 		/// </summary>
 		private static readonly string[] names = new string[]{"pl", "de", "en"};
 
-		private static readonly Lang PL;
-		private static readonly Lang DE;
-		private static readonly Lang EN;
+		private static readonly Lang PL = new Lang(0);
+		private static readonly Lang DE = new Lang(1);
+		private static readonly Lang EN = new Lang(2);
 		
 		/// <summary>
 		/// Creates new instances in names order, so getLangs()[i].getIndex() == i; each call
