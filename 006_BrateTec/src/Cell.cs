@@ -95,7 +95,7 @@ namespace BrateTec {
         /// remove, move and get are left to ObjectArray.
         /// </summary>
         public class Cells: ImmObject {
-            public static readonly Cells EMPTY;
+            public static readonly Cells EMPTY = new Cells();
             
             /// <summary>
             /// A new list starts from ObjectArray.ZERO.
@@ -407,7 +407,7 @@ namespace BrateTec {
         /// refused, index checks left to ObjectArray.
         /// </summary>
         public class ComboElems: ImmObject {
-            public static readonly ComboElems EMPTY;
+            public static readonly ComboElems EMPTY = new ComboElems();
             
             public ComboElems(): this(ObjectArray.ZERO) {
             }

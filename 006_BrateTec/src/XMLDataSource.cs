@@ -27,7 +27,7 @@ namespace BrateTec {
                 
             }
             
-            public static readonly Schema SCHEMA;
+            public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
             
             /// <summary>
             /// All three fields must be non-null. The setters check the same thing and dispose goes

@@ -15,7 +15,7 @@ namespace BrateTec.ds
 /// </summary>
 public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
 {
-    public static readonly Schema SCHEMA;
+    public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
     public const String TYPE_NAME = "Faktura";
     private const int TYPE_HASH = 580164448;
     /// <summary>

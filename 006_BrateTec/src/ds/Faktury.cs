@@ -74,8 +74,7 @@ public class Faktury :schema.runtime.accessors.traversers.SchemaTraverser ,
     /// </summary>
     public static readonly Faktury EMPTY = new Faktury(schema.runtime.@internal.datatypes.ObjectArray.ZERO);
     public const System.String TYPE_NAME = "Faktury";
-    public static readonly schema.runtime.types.Schema SCHEMA = 
-        schema.runtime.types.Schemas_Fixed.getType("Faktury");
+    public static readonly schema.runtime.types.Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
     private Faktury(schema.runtime.@internal.datatypes.ObjectArray arr) {
         this.arr = arr;
     }

@@ -69,8 +69,7 @@ public class Klienci :schema.runtime.accessors.traversers.SchemaTraverser ,
     }
     public static readonly Klienci EMPTY = new Klienci(schema.runtime.@internal.datatypes.ObjectArray.ZERO);
     public const System.String TYPE_NAME = "Klienci";
-    public static readonly schema.runtime.types.Schema SCHEMA = 
-        schema.runtime.types.Schemas_Fixed.getType("Klienci");
+    public static readonly schema.runtime.types.Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
     private Klienci(schema.runtime.@internal.datatypes.ObjectArray arr) {
         this.arr = arr;
     }

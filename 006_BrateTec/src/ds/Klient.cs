@@ -853,7 +853,7 @@ namespace BrateTec.ds
 			}
 		}
 
-		public static readonly schema.runtime.types.Schema SCHEMA;
+		public static readonly schema.runtime.types.Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 		
 		public const System.String TYPE_NAME = "Klient";
 		

@@ -14,7 +14,7 @@ namespace BrateTec.ds
     /// </summary>
     public class Pozycja : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject
     {
-        public static readonly schema.runtime.types.Schema SCHEMA;
+        public static readonly schema.runtime.types.Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
         public const string TYPE_NAME = "Pozycja";
         private const int TYPE_HASH = 1280059004;
         /// <summary>

@@ -289,7 +289,7 @@ namespace BrateTec.ds
 			}
 		}
 
-		public new static readonly Schema SCHEMA;
+		public new static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
 		public new const string TYPE_NAME = "RepParamType";
 
@@ -297,13 +297,13 @@ namespace BrateTec.ds
 
 		private new int hash;
 
-		private static readonly RepParamType CONST_DECIMAL;
+		private static readonly RepParamType CONST_DECIMAL = new RepParamType(0);
 
-		private static readonly RepParamType CONST_BOOLEAN;
+		private static readonly RepParamType CONST_BOOLEAN = new RepParamType(1);
 
-		private static readonly RepParamType CONST_TEXT;
+		private static readonly RepParamType CONST_TEXT = new RepParamType(2);
 
-		private static readonly RepParamType CONST_DATETIME;
+		private static readonly RepParamType CONST_DATETIME = new RepParamType(3);
 
 		/// <summary>
 		/// The variant codes are decimal = 0, boolean = 1, text = 2, datetime = 3 and entity = 4.

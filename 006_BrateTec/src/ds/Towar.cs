@@ -5,7 +5,6 @@ using schema.runtime.types;
 using schema.runtime.accessors.types;
 using schema.runtime.accessors.constructors;
 using schema.runtime.accessors.traversers;
-using schema.runtime.composers;
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 
@@ -21,7 +20,7 @@ public class Towar: SchemaTraverser,schema.runtime.datatypes.ImmObject {
 	/// Field order in this schema (id, nazwa, jm, cenaNetto, stawkaVAT) must match the indices used
 	/// by the traverser and the builder; reordering one without the others mixes fields up.
 	/// </summary>
-	public static readonly Schema SCHEMA = ConcreteSchema.create("Towar", "Towar", false, (new Schema[] {schema.runtime.SchemaPrim.SimpleSchema.forInt(), ConcreteSchema.create("Nazwa", "String", false, (new Schema[] {schema.runtime.SchemaPrim.SimpleSchema.forString()})), ConcreteSchema.create("Jm", "String", false, (new Schema[] {schema.runtime.SchemaPrim.SimpleSchema.forString()})), schema.runtime.SchemaPrim.SimpleSchema.forDouble(), schema.runtime.SchemaPrim.SimpleSchema.forDouble()}), false, "Towar");
+	public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
 	private const int TYPE_HASH = 81000045;
 	

@@ -4,7 +4,6 @@ using schema.runtime;
 using schema.runtime.types;
 using schema.runtime.accessors.constructors;
 using schema.runtime.accessors.traversers;
-using schema.runtime.composers;
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 
@@ -22,7 +21,7 @@ public class Towary: SchemaTraverser,schema.runtime.datatypes.ImmObject {
 	/// </summary>
 	public static readonly Towary EMPTY = new Towary();
 	
-	public static readonly Schema SCHEMA = ConcreteSchema.create("Towary", "ImmArray", true, (new Schema[] {ConcreteSchema.create("TowarArray", "Towar", false, (new Schema[] {BrateTec.ds.Towar.SCHEMA, schema.runtime.SchemaCons.SchemaNil}))}), false, "Towary");
+	public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
 	public const String TYPE_NAME = "Towary";
 	

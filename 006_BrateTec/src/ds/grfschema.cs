@@ -13,9 +13,9 @@ namespace BrateTec.ds
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class Pozycje : SchemaTraverser, ImmObject
     {
-        public static readonly BrateTec.ds.Pozycje EMPTY;
+        public static readonly BrateTec.ds.Pozycje EMPTY = new BrateTec.ds.Pozycje();
         
-        public static readonly Schema SCHEMA;
+        public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
         public const string TYPE_NAME = "Pozycje";
         
@@ -270,7 +270,7 @@ namespace BrateTec.ds
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class RepParam : SchemaTraverser, ImmObject
     {
-        public static readonly Schema SCHEMA;
+        public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
         public const string TYPE_NAME = "RepParam";
         
@@ -701,9 +701,9 @@ namespace BrateTec.ds
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class RepParams : SchemaTraverser, ImmObject
     {
-        public static readonly BrateTec.ds.RepParams EMPTY;
+        public static readonly BrateTec.ds.RepParams EMPTY = new BrateTec.ds.RepParams();
         
-        public static readonly Schema SCHEMA;
+        public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
         public const string TYPE_NAME = "RepParams";
         

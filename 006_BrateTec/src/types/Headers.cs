@@ -18,7 +18,7 @@ namespace BrateTec.types
 	{
 		private readonly ObjectArray arr;
 
-		public static readonly Headers EMPTY;
+		public static readonly Headers EMPTY = new Headers();
 
 		private Headers(ObjectArray arr)
 		{

@@ -13,7 +13,7 @@ namespace BrateTec.types {
 
 		private int hash;
 
-		private static readonly BrateTec.types.ReportFile CONST_INITIAL;
+		private static readonly BrateTec.types.ReportFile CONST_INITIAL = new BrateTec.types.ReportFile(0);
 
 		private readonly int variant;
 

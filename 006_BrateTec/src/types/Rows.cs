@@ -9,7 +9,7 @@ namespace BrateTec.types {
 
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class Rows : schema.runtime.datatypes.ImmObject {
-		public static readonly BrateTec.types.Rows EMPTY;
+		public static readonly BrateTec.types.Rows EMPTY = new BrateTec.types.Rows();
 
 		private readonly ObjectArray arr;
 
