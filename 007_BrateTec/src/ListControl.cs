@@ -26,7 +26,7 @@ namespace BrateTec{
 		private int sortCol = -1;
 		private int lastSel = -1;
 
-		public ListControl(Headers headers,Model m,SetSelectedId selSetter,StringComparer[] comparators) {
+		public ListControl(Headers headers,Model m,SetSelectedId selSetter,params StringComparer[] comparators) {
 			InitializeComponent();
 			this.SuspendLayout();
 			this.HeaderStyle = ColumnHeaderStyle.Nonclickable;

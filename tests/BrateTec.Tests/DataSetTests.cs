@@ -22,8 +22,22 @@ namespace BrateTec.Tests
 		}
 
 		/// <summary>
+		/// The file must match the XSD the printouts read it by (BuildInRep.XSD).
+		/// </summary>
+		private static void validate(string file)
+		{
+			System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
+			settings.ValidationType = System.Xml.ValidationType.Schema;
+			settings.Schemas.Add(null, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ds.xsd"));
+			settings.ValidationEventHandler += (sender, e) => throw e.Exception;
+			using (System.Xml.XmlReader r = System.Xml.XmlReader.Create(file, settings))
+				while (r.Read()) {}
+		}
+
+		/// <summary>
 		/// A data set with a product and an invoice is saved, a client is added, and it is saved
-		/// and read again; the client without a company name keeps that field absent.
+		/// and read again; the client without a company name keeps that field absent, and the file
+		/// matches the XSD of ds.xml.
 		/// </summary>
 		[Fact]
 		public void ClientAddedToSavedDataSetSurvivesSaveAndReload()
@@ -49,6 +63,7 @@ namespace BrateTec.Tests
 				Assert.Equal(2, reloaded.getKlienci().size());
 				Assert.Null(reloaded.getKlienci().get(1).tryGetNazwa());
 				Assert.Equal(12.2, reloaded.getFaktury().get(0).getPozycje().get(0).getCenaBrutto());
+				validate(file);
 			}
 			finally
 			{
