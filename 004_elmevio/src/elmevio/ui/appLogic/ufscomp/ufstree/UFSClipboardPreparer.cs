@@ -13,6 +13,8 @@ using elmevio.ufn.helpers;
 using elmevio.ui.appLogic.helpers;
 using elmevio.odl.helpers;
 using ExprFormat = elmevio.reportschema.document.ExprFormat;
+using ExprFormatKind = elmevio.reportschema.document.ExprFormatKind;
+using BreakSymbolFormat = elmevio.reportschema.document.BreakSymbolFormat;
 
 namespace elmevio.ui.appLogic.ufscomp.ufstree
 {
@@ -317,7 +319,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
         }
         
         private RSClipboard tryMkUFExprClipboard(ExtEntityAttrRef @ref) {
-            UFNUFExprs ufExprs = UFNFactory.createUFExprs();
+            UFExprsIntf ufExprs = UFNFactory.createUFExprs();
             UFExpr ufExpr = ufExprs.tryGetUFExpr(ufs.getExprs(), @ref.getEntity().getEntity(),
                 @ref.getAttr());
             if (ufExpr == null) {
