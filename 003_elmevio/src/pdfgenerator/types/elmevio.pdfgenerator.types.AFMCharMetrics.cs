@@ -13,6 +13,10 @@ namespace elmevio.pdfgenerator.types
 	public class AFMCharMetrics : ImmObject
 	{
 		public static readonly AFMCharMetrics EMPTY;
+		static AFMCharMetrics()
+		{
+			EMPTY = new AFMCharMetrics();
+		}
 		private readonly ObjectArray arr;
 		private AFMCharMetrics(ObjectArray arr)
 		{

@@ -13,6 +13,10 @@ namespace elmevio.pdfgenerator.types
 	public class AFMKernPairs : ImmObject
 	{
 		public static readonly AFMKernPairs EMPTY;
+		static AFMKernPairs()
+		{
+			EMPTY = new AFMKernPairs();
+		}
 		private readonly ObjectArray arr;
 		private AFMKernPairs(ObjectArray arr)
 		{

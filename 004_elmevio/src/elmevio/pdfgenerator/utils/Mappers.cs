@@ -22,7 +22,8 @@ namespace elmevio.pdfgenerator.utils
 
 			addAfmMapper("Afm/sy______.afm", uMapperSymbTT);
 			
-			addAfmMapper("Afm/d050000l.afm", null);
+			// AFMMapper.create refuses a null mapper; the dingbats' glyph names come from their glyph list.
+			addAfmMapper("Afm/d050000l.afm", createUnicodeMapper(Config.FN_UNICODE_GLYPH_ZAPF, UnicodeMapper.TYPE_SYMBZAPF));
 		}
 		
 		private static UnicodeMapper createUnicodeMapper(System.String fileName, int type)

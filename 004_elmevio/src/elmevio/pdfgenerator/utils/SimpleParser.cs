@@ -34,6 +34,26 @@ namespace elmevio.pdfgenerator.utils {
             }
         }
         /// <summary>
+        /// A decimal integer token; null for null or any other text.
+        /// </summary>
+        public static java.lang.Integer parseInteger(string str) {
+            try {
+                return str != null ? new java.lang.Integer(java.lang.Integer.parseInt(str)) : null;
+            } catch (java.lang.NumberFormatException) {
+                return null;
+            }
+        }
+        /// <summary>
+        /// A number token such as "-12.5"; null for null or any other text.
+        /// </summary>
+        public static java.lang.Double parseDouble(string str) {
+            try {
+                return str != null ? new java.lang.Double(java.lang.Double.parseDouble(str)) : null;
+            } catch (java.lang.NumberFormatException) {
+                return null;
+            }
+        }
+        /// <summary>
         /// Returns the next run of non-blank characters, or null once only blanks remain; the
         /// cursor still advances past those blanks.
         /// </summary>

@@ -43,6 +43,16 @@ namespace elmevio.pdfgenerator.utils {
         private readonly HashMap name2byte;
         private readonly HashMap byte2code;
         private readonly int type;
+        /// <summary>
+        /// A hexadecimal number such as "00C6"; null for any other text, so the line is skipped.
+        /// </summary>
+        private static Integer parseHexString(string str) {
+            try {
+                return new Integer(Integer.parseInt(str, 16));
+            } catch (java.lang.NumberFormatException) {
+                return null;
+            }
+        }
         private class Tuple {
             public readonly Integer code;
             public readonly string name;
