@@ -16,6 +16,13 @@ namespace elmevio.pdfgenerator.elements
 
 		private static String FOOTER;
 
+		static Document()
+		{
+			// Transparency (AlphaChannel) needs PDF 1.4; the trailer ends with startxref.
+			HEADER = "%PDF-1.4\n";
+			FOOTER = "%%EOF\n";
+		}
+
 		public const int BUF_SIZE = 128 * 1024;
 
 		private const int LINE_CAP_BUTT = 0, LINE_CAP_ROUND = 1, LINE_CAP_PR_SQR = 2;

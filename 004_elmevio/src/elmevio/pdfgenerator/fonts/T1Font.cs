@@ -35,6 +35,13 @@ namespace elmevio.pdfgenerator.fonts
 
 		private static readonly HashMap alternativeNames;
 
+		static T1Font()
+		{
+			// A charset's codes are single bytes, 0 to 255, named in its Differences array.
+			CHARSET_SIZE = 256;
+			NOT_DEF = ".notdef";
+		}
+
 		private readonly RefNumberGenerator refNumGen;
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace elmevio.pdfgenerator.fonts {
         /// This map is shared by every instance. addSubstitution writes to it without the lock, so
         /// entries should be added before any lookups start.
         /// </summary>
-        private static readonly HashMap substitutions;
+        private static readonly HashMap substitutions = new HashMap();
         
         private readonly RefNumberGenerator refNumGen;
         

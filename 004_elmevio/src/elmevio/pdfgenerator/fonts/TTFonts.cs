@@ -23,7 +23,7 @@ namespace elmevio.pdfgenerator.fonts {
     /// Shared by every TTFonts instance and filled by the static readers; an entry added for one
     /// report stays visible to all later ones.
     /// </summary>
-    private static readonly HashMap fontCores;
+    private static readonly HashMap fontCores = new HashMap();
     //cores of real fonts read from font dirs
 
     private readonly HashMap fonts;//name => TTFont

@@ -44,6 +44,22 @@ namespace elmevio.pdfgenerator.utils
 			this.entryU = computeEntryU();
 		}
 		
+		/// <summary>
+		/// Null when no MD5 digest is at hand, and the document is then written unencrypted.
+		/// </summary>
+		public static Encryptor tryCreate(System.String ownerPasswd, System.String userPasswd, bool flPrint, bool flModifyCont, bool flCopy, bool flModifyAnnot)
+		{
+			try
+			{
+				return new Encryptor(java.security.MessageDigest.getInstance("MD5"), ownerPasswd, userPasswd, flPrint, flModifyCont, flCopy, flModifyAnnot);
+			}
+			catch (java.security.NoSuchAlgorithmException ex)
+			{
+				ocean.common.Err.info(ex);
+				return null;
+			}
+		}
+		
 		public virtual System.SByte[] getEntryU()
 		{
             return entryU;

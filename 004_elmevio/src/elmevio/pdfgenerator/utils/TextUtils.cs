@@ -37,6 +37,34 @@ namespace elmevio.pdfgenerator.utils {
                 bb.append((sbyte)code);
             }
         }
+        /// <summary>
+        /// The bytes of an ASCII text, one a char.
+        /// </summary>
+        public static sbyte[] asciiSbytes(string str) {
+            sbyte[] result = new sbyte[str.Length];
+            for (int i = 0; i < str.Length; i++) {
+                result[i] = (sbyte)str[i];
+            }
+            return result;
+        }
+        /// <summary>
+        /// A two-byte code (a glyph index of a TrueType font), high byte first, each byte escaped.
+        /// </summary>
+        public static void writeEscapedChar(int code, ByteBufferBuilder bb) {
+            writeEscapedByte((sbyte)((code >> 8) & 0xFF), bb);
+            writeEscapedByte((sbyte)(code & 0xFF), bb);
+        }
+        /// <summary>
+        /// Two lower-case hex digits a byte, e.g. {0x0A, -1} gives "0aff".
+        /// </summary>
+        public static string printHex(sbyte[] bytes) {
+            StringBuilder result = new StringBuilder(bytes.Length * 2);
+            for (int i = 0; i < bytes.Length; i++) {
+                result.Append(BYTES_HEX[(bytes[i] >> 4) & 0xF]);
+                result.Append(BYTES_HEX[bytes[i] & 0xF]);
+            }
+            return result.ToString();
+        }
         public static void writeEscapedBytes(sbyte[] bytes, ByteBufferBuilder bb) {
             int i;
             for (i = 0; i < bytes.Length; i++) {

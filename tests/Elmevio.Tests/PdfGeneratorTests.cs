@@ -1,0 +1,59 @@
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+using elmevio.renderschema;
+using elmevio.pdfgenerator.elements;
+
+namespace Elmevio.Tests
+{
+	/// <summary>
+	/// PDF export: a printout written by pdfgenerator's Document, as PdfGenerator.generate hands it
+	/// on, read back with poppler's pdftotext.
+	/// </summary>
+	public class PdfGeneratorTests
+	{
+		// Print documents measure in 1/65536 inch.
+		private const long INCH = 65536;
+
+		private static string run(string program, string args)
+		{
+			ProcessStartInfo info = new ProcessStartInfo(program, args);
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			info.StandardOutputEncoding = System.Text.Encoding.UTF8;
+			using (Process process = Process.Start(info))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				Assert.Equal(0, process.ExitCode);
+				return output;
+			}
+		}
+
+		/// <summary>
+		/// Standard fonts come from the embedded AFM files and charset maps; a Polish letter goes
+		/// through the ISO-8859 map to its glyph name.
+		/// </summary>
+		[Fact]
+		public void OnePageWithTextInAStandardFont()
+		{
+			DrawCmds cmds = DrawCmds.EMPTY
+				.add(DrawCmd.createText(DrawText.create(INCH, INCH, false, false, "Helvetica", 12 * INCH / 72, 0, "Hello PDF", "#000000")))
+				.add(DrawCmd.createText(DrawText.create(INCH, 2 * INCH, true, false, "Times", 12 * INCH / 72, 0, "Zażółć gęślą jaźń", "#000000")));
+			RenderDocDim dim = RenderDocDim.create(595 * INCH / 72, 842 * INCH / 72, RenderPageOrient.createPortrait(), RenderPageMargin.create(0, 0, 0, 0), 96);
+			PrintDoc printDoc = PrintDoc.create(PrintDocPages.EMPTY.add(PrintDocPage.create(cmds)), dim);
+			string pdf = Path.Combine(Path.GetTempPath(), "elmevio-test-" + System.Guid.NewGuid() + ".pdf");
+			try
+			{
+				Assert.True(new Document(printDoc).generate(pdf).isOk());
+				string text = run("pdftotext", "\"" + pdf + "\" -");
+				Assert.Contains("Hello PDF", text);
+				Assert.Contains("Zażółć gęślą jaźń", text);
+			}
+			finally
+			{
+				File.Delete(pdf);
+			}
+		}
+	}
+}
