@@ -42,7 +42,7 @@ namespace Elmevio.Tests
 				.add(DrawCmd.createText(DrawText.create(INCH, 2 * INCH, true, false, "Times", 12 * INCH / 72, 0, "Zażółć gęślą jaźń", "#000000")));
 			RenderDocDim dim = RenderDocDim.create(595 * INCH / 72, 842 * INCH / 72, RenderPageOrient.createPortrait(), RenderPageMargin.create(0, 0, 0, 0), 96);
 			PrintDoc printDoc = PrintDoc.create(PrintDocPages.EMPTY.add(PrintDocPage.create(cmds)), dim);
-			string pdf = Path.Combine(Path.GetTempPath(), "elmevio-test-" + System.Guid.NewGuid() + ".pdf");
+			string pdf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "elmevio-test-" + System.Guid.NewGuid() + ".pdf");
 			try
 			{
 				Assert.True(new Document(printDoc).generate(pdf).isOk());
