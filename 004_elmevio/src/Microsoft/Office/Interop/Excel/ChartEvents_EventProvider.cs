@@ -918,6 +918,21 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
+		// The events of ChartEvents_Event, each handed to its add_/remove_ method above.
+		event ChartEvents_ActivateEventHandler ChartEvents_Event.Activate { add { add_Activate(value); } remove { remove_Activate(value); } }
+		event ChartEvents_BeforeDoubleClickEventHandler ChartEvents_Event.BeforeDoubleClick { add { add_BeforeDoubleClick(value); } remove { remove_BeforeDoubleClick(value); } }
+		event ChartEvents_BeforeRightClickEventHandler ChartEvents_Event.BeforeRightClick { add { add_BeforeRightClick(value); } remove { remove_BeforeRightClick(value); } }
+		event ChartEvents_CalculateEventHandler ChartEvents_Event.Calculate { add { add_Calculate(value); } remove { remove_Calculate(value); } }
+		event ChartEvents_DeactivateEventHandler ChartEvents_Event.Deactivate { add { add_Deactivate(value); } remove { remove_Deactivate(value); } }
+		event ChartEvents_DragOverEventHandler ChartEvents_Event.DragOver { add { add_DragOver(value); } remove { remove_DragOver(value); } }
+		event ChartEvents_DragPlotEventHandler ChartEvents_Event.DragPlot { add { add_DragPlot(value); } remove { remove_DragPlot(value); } }
+		event ChartEvents_MouseDownEventHandler ChartEvents_Event.MouseDown { add { add_MouseDown(value); } remove { remove_MouseDown(value); } }
+		event ChartEvents_MouseMoveEventHandler ChartEvents_Event.MouseMove { add { add_MouseMove(value); } remove { remove_MouseMove(value); } }
+		event ChartEvents_MouseUpEventHandler ChartEvents_Event.MouseUp { add { add_MouseUp(value); } remove { remove_MouseUp(value); } }
+		event ChartEvents_ResizeEventHandler ChartEvents_Event.Resize { add { add_Resize(value); } remove { remove_Resize(value); } }
+		event ChartEvents_SelectEventHandler ChartEvents_Event.Select { add { add_Select(value); } remove { remove_Select(value); } }
+		event ChartEvents_SeriesChangeEventHandler ChartEvents_Event.SeriesChange { add { add_SeriesChange(value); } remove { remove_SeriesChange(value); } }
+
 		/// <summary>
 		/// param0 must implement UCOMIConnectionPointContainer, or the cast throws
 		/// InvalidCastException. No connection is made here.
@@ -933,8 +948,41 @@ namespace Microsoft.Office.Interop.Excel
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
+			this.Release();
 			GC.SuppressFinalize(this);
+		}
+
+		~ChartEvents_EventProvider()
+		{
+			Release();
+		}
+
+		/// <summary>
+		/// The finalizer's cleanup: unadvises every sink still connected and releases the connection
+		/// point, as the last remove does.
+		/// </summary>
+		private void Release()
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper) m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 		}
 	}
 }
