@@ -17,7 +17,9 @@ namespace org.apache.poi.hssf.usermodel
 			global::System.IO.MemoryStream ms = new global::System.IO.MemoryStream();
 			wb.Write(ms);
 			byte[] bytes = ms.ToArray();
-			stream.write((sbyte[])(object)bytes, 0, bytes.Length);
+			sbyte[] sbytes = new sbyte[bytes.Length];
+			global::System.Buffer.BlockCopy(bytes, 0, sbytes, 0, bytes.Length);
+			stream.write(sbytes, 0, sbytes.Length);
 		}
 	}
 }
