@@ -22,16 +22,16 @@ namespace org.htmlparser
 
 		/// <summary>
 		/// The top-level nodes of the page, each tag holding its children. The text is read in the
-		/// encoding of its byte-order mark, else of its meta charset, else as ISO-8859-1.
+		/// encoding of its byte-order mark, else of its meta charset, else in the platform's default
+		/// encoding, as the runtime reads bytes.
 		/// </summary>
 		public virtual NodeIterator elements()
 		{
 			try
 			{
 				HtmlDocument doc = new HtmlDocument();
-				Encoding latin1 = Encoding.GetEncoding("ISO-8859-1");
-				Encoding encoding = doc.DetectEncodingHtml(latin1.GetString(bytes));
-				if (encoding == null) encoding = latin1;
+				Encoding encoding = doc.DetectEncodingHtml(Encoding.GetEncoding("ISO-8859-1").GetString(bytes));
+				if (encoding == null) encoding = Encoding.Default;
 				doc.Load(new global::System.IO.MemoryStream(bytes), encoding, true);
 				return NodeList.of(doc.DocumentNode).elements();
 			}
