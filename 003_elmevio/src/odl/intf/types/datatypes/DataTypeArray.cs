@@ -1,0 +1,58 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+
+namespace elmevio.odl.intf.types.datatypes {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class DataTypeArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl.intf.types.datatypes.DataTypeArray EMPTY = new DataTypeArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private DataTypeArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public DataTypeArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(DataTypeArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is DataTypeArray && eq((DataTypeArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl.intf.types.datatypes.DataTypeArray add(elmevio.odl.intf.types.datatypes.DataType elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new DataTypeArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.datatypes.DataType get(int ix) {
+      return (elmevio.odl.intf.types.datatypes.DataType) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

@@ -1,0 +1,63 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+
+namespace elmevio.odl.intf.types.datatypes {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class TreeDataLimitsArray : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.odl.intf.types.datatypes.TreeDataLimitsArray EMPTY = new TreeDataLimitsArray();
+
+    private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
+
+    private TreeDataLimitsArray(schema.runtime.@internal.datatypes.ObjectArray arr) {
+      this.arr = arr;
+    }
+
+    public TreeDataLimitsArray() : this(schema.runtime.@internal.datatypes.ObjectArray.ZERO) {
+    }
+
+    public virtual bool eq(TreeDataLimitsArray obj) {
+      return arr.Equals((object) obj.arr);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is TreeDataLimitsArray && eq((TreeDataLimitsArray) obj);
+    }
+
+    public virtual int size() {
+      return arr.size();
+    }
+
+    public virtual elmevio.odl.intf.types.datatypes.TreeDataLimitsArray add(elmevio.odl.intf.types.datatypes.TreeDataLimits elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new TreeDataLimitsArray(arr.add((object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.datatypes.TreeDataLimitsArray put(int i, elmevio.odl.intf.types.datatypes.TreeDataLimits elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null);
+      return new TreeDataLimitsArray(arr.put(i, (object) elem));
+    }
+
+    public virtual elmevio.odl.intf.types.datatypes.TreeDataLimits get(int ix) {
+      return (elmevio.odl.intf.types.datatypes.TreeDataLimits) arr.get(ix);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < size(); i++) {
+        buffer.append((object) get(i));
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      return arr.GetHashCode();
+    }
+  }
+}

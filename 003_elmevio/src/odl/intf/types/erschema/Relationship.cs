@@ -1,0 +1,154 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.odl.intf.types.datatypes;
+
+namespace elmevio.odl.intf.types.erschema {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class Relationship : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -97531304;
+
+    private int hash;
+
+    private readonly elmevio.odl.intf.types.erschema.EntityRef entFrom;
+
+    private readonly elmevio.odl.intf.types.erschema.EntityRef entTo;
+
+    private readonly elmevio.odl.intf.types.erschema.RelQty qtyFrom;
+
+    private readonly elmevio.odl.intf.types.erschema.RelQty qtyTo;
+
+    private Relationship(elmevio.odl.intf.types.erschema.EntityRef entFrom, elmevio.odl.intf.types.erschema.EntityRef entTo, elmevio.odl.intf.types.erschema.RelQty qtyFrom, elmevio.odl.intf.types.erschema.RelQty qtyTo) {
+      hash = 0;
+      this.entFrom = entFrom;
+      this.entTo = entTo;
+      this.qtyFrom = qtyFrom;
+      this.qtyTo = qtyTo;
+    }
+
+    public static elmevio.odl.intf.types.erschema.Relationship create(elmevio.odl.intf.types.erschema.EntityRef entFrom, elmevio.odl.intf.types.erschema.EntityRef entTo, elmevio.odl.intf.types.erschema.RelQty qtyFrom, elmevio.odl.intf.types.erschema.RelQty qtyTo) {
+      schema.runtime.err.SchemaException.ensure(entFrom != null);
+      schema.runtime.err.SchemaException.ensure(entTo != null);
+      schema.runtime.err.SchemaException.ensure(qtyFrom != null);
+      schema.runtime.err.SchemaException.ensure(qtyTo != null);
+      return new Relationship(entFrom, entTo, qtyFrom, qtyTo);
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.EntityRef getEntFrom() {
+      return entFrom;
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.EntityRef getEntTo() {
+      return entTo;
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.RelQty getQtyFrom() {
+      return qtyFrom;
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.RelQty getQtyTo() {
+      return qtyTo;
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.Relationship setEntFrom(elmevio.odl.intf.types.erschema.EntityRef entFrom) {
+      schema.runtime.err.SchemaException.ensure(entFrom != null);
+      return new Relationship(entFrom, entTo, qtyFrom, qtyTo);
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.Relationship setEntTo(elmevio.odl.intf.types.erschema.EntityRef entTo) {
+      schema.runtime.err.SchemaException.ensure(entTo != null);
+      return new Relationship(entFrom, entTo, qtyFrom, qtyTo);
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.Relationship setQtyFrom(elmevio.odl.intf.types.erschema.RelQty qtyFrom) {
+      schema.runtime.err.SchemaException.ensure(qtyFrom != null);
+      return new Relationship(entFrom, entTo, qtyFrom, qtyTo);
+    }
+
+    public virtual elmevio.odl.intf.types.erschema.Relationship setQtyTo(elmevio.odl.intf.types.erschema.RelQty qtyTo) {
+      schema.runtime.err.SchemaException.ensure(qtyTo != null);
+      return new Relationship(entFrom, entTo, qtyFrom, qtyTo);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is Relationship && eq((Relationship) obj);
+    }
+
+    public virtual bool eq(Relationship obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqEntFrom(this, obj) && eqEntTo(this, obj) && eqQtyFrom(this, obj) && eqQtyTo(this, obj);
+    }
+
+    private static bool eqEntFrom(elmevio.odl.intf.types.erschema.Relationship o1, elmevio.odl.intf.types.erschema.Relationship o2) {
+      elmevio.odl.intf.types.erschema.EntityRef entFrom1 = o1.getEntFrom();
+      elmevio.odl.intf.types.erschema.EntityRef entFrom2 = o2.getEntFrom();
+      if (entFrom1 == null) {
+        return entFrom2 == null;
+      }
+      return entFrom2 != null && entFrom1.eq(entFrom2);
+    }
+
+    private static bool eqEntTo(elmevio.odl.intf.types.erschema.Relationship o1, elmevio.odl.intf.types.erschema.Relationship o2) {
+      elmevio.odl.intf.types.erschema.EntityRef entTo1 = o1.getEntTo();
+      elmevio.odl.intf.types.erschema.EntityRef entTo2 = o2.getEntTo();
+      if (entTo1 == null) {
+        return entTo2 == null;
+      }
+      return entTo2 != null && entTo1.eq(entTo2);
+    }
+
+    private static bool eqQtyFrom(elmevio.odl.intf.types.erschema.Relationship o1, elmevio.odl.intf.types.erschema.Relationship o2) {
+      elmevio.odl.intf.types.erschema.RelQty qtyFrom1 = o1.getQtyFrom();
+      elmevio.odl.intf.types.erschema.RelQty qtyFrom2 = o2.getQtyFrom();
+      if (qtyFrom1 == null) {
+        return qtyFrom2 == null;
+      }
+      return qtyFrom2 != null && qtyFrom1.eq(qtyFrom2);
+    }
+
+    private static bool eqQtyTo(elmevio.odl.intf.types.erschema.Relationship o1, elmevio.odl.intf.types.erschema.Relationship o2) {
+      elmevio.odl.intf.types.erschema.RelQty qtyTo1 = o1.getQtyTo();
+      elmevio.odl.intf.types.erschema.RelQty qtyTo2 = o2.getQtyTo();
+      if (qtyTo1 == null) {
+        return qtyTo2 == null;
+      }
+      return qtyTo2 != null && qtyTo1.eq(qtyTo2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("entFrom=");
+      buffer.append((object) getEntFrom());
+      buffer.append(", ");
+      buffer.append("entTo=");
+      buffer.append((object) getEntTo());
+      buffer.append(", ");
+      buffer.append("qtyFrom=");
+      buffer.append((object) getQtyFrom());
+      buffer.append(", ");
+      buffer.append("qtyTo=");
+      buffer.append((object) getQtyTo());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= entFrom.GetHashCode() + 298420197;
+        h ^= entTo.GetHashCode() + -1608625802;
+        h ^= qtyFrom.GetHashCode() + -1760045008;
+        h ^= qtyTo.GetHashCode() + -1597359999;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}
