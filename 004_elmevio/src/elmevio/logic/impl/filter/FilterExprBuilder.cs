@@ -48,14 +48,14 @@ namespace elmevio.logic.impl.filter
 		private elmevio.logic.intf.types.FilterExpr buildFilter(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.logic.intf.types.FilterExpr res, elmevio.odl.intf.types.query.QueryEnv env)
 		{
 			var self = this;
-			var binary = elmevio.odl.helpers.ValueExprHelper.tryAsBinary(expr);
+			var binary = ValueExprHelper.tryAsBinary(expr);
 			elmevio.logic.intf.types.FilterExpr result;
 			if (binary != null)
 			{
 				// AND is split recursively, with the left side added before the right, so basic
 				// and extended entries keep the order in which they appear in the source. Any
 				// other binary operator is treated as a single member.
-				if (elmevio.odl.helpers.ValueExprHelper.isAnd(binary.getKind()))
+				if (ValueExprHelper.isAnd(binary.getKind()))
 				{
 					res = self.buildFilter(binary.getE1(), res, env);
 					result = self.buildFilter(binary.getE2(), res, env);
@@ -69,7 +69,7 @@ namespace elmevio.logic.impl.filter
 			{
 				// A literal true contributes nothing, so an unconditional query yields the empty
 				// filter.
-				if (elmevio.odl.helpers.ValueExprHelper.isTrueExpr(expr))
+				if (ValueExprHelper.isTrueExpr(expr))
 				{
 					result = res;
 				}
@@ -168,7 +168,7 @@ namespace elmevio.logic.impl.filter
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBetween(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
 			var self = this;
-			var binary = elmevio.odl.helpers.ValueExprHelper.tryAsBinary(expr);
+			var binary = ValueExprHelper.tryAsBinary(expr);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (binary == null)
 			{
@@ -176,7 +176,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				if (!elmevio.odl.helpers.ValueExprHelper.isAnd(binary.getKind()))
+				if (!ValueExprHelper.isAnd(binary.getKind()))
 				{
 					result = null;
 				}
@@ -191,13 +191,13 @@ namespace elmevio.logic.impl.filter
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBetween(elmevio.odl.intf.types.query.ValueExpr gtEq, elmevio.odl.intf.types.query.ValueExpr ltEq, elmevio.odl.intf.types.query.QueryEnv env)
 		{
 			var self = this;
-			var lower = elmevio.odl.helpers.ValueExprHelper.tryAsBinary(gtEq);
-			var upper = elmevio.odl.helpers.ValueExprHelper.tryAsBinary(ltEq);
+			var lower = ValueExprHelper.tryAsBinary(gtEq);
+			var upper = ValueExprHelper.tryAsBinary(ltEq);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			// A range is recognised only as "a >= low AND a <= high" with the lower bound first
 			// and the same left operand on both sides. The reversed order or strict comparisons
 			// fall through and are kept as an extended expression.
-			if (lower == null || upper == null || !elmevio.odl.helpers.ValueExprHelper.isGeq(lower.getKind()) || !elmevio.odl.helpers.ValueExprHelper.isLeq(upper.getKind()) || !lower.getE1().eq(upper.getE1()))
+			if (lower == null || upper == null || !ValueExprHelper.isGeq(lower.getKind()) || !ValueExprHelper.isLeq(upper.getKind()) || !lower.getE1().eq(upper.getE1()))
 			{
 				result = null;
 			}
@@ -289,7 +289,7 @@ namespace elmevio.logic.impl.filter
 		{
 			var self = this;
 			var entityType = eu.tryResolveAttrEntity(arg, queryEnv);
-			var local = elmevio.odl.helpers.ValueExprHelper.tryAsLocal(arg.getEnvRef().getRef());
+			var local = ValueExprHelper.tryAsLocal(arg.getEnvRef().getRef());
 			var type = self.tryResolveType(elmevio.odl.intf.types.query.ValueExpr.createAttribute(arg), queryEnv);
 			elmevio.logic.intf.types.AttrRefExpr result;
 			// Only attributes whose environment reference resolves to local index 0 are accepted.
@@ -366,7 +366,7 @@ namespace elmevio.logic.impl.filter
 					}
 					else
 					{
-						var attrExpr = elmevio.odl.helpers.ValueExprHelper.tryAsAttrValueExpr(varExpr);
+						var attrExpr = ValueExprHelper.tryAsAttrValueExpr(varExpr);
 						// A variable that wraps a plain attribute becomes an attribute reference
 						// tagged with the variable's id. Any other typed variable becomes a bare
 						// reference by id and type.
@@ -510,7 +510,7 @@ namespace elmevio.logic.impl.filter
 		{
 			var self = this;
 			elmevio.logic.intf.types.BasicFilterExpr result;
-			if (!elmevio.odl.helpers.ValueExprHelper.isNot(expr.getKind()))
+			if (!ValueExprHelper.isNot(expr.getKind()))
 			{
 				result = null;
 			}
@@ -527,7 +527,7 @@ namespace elmevio.logic.impl.filter
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBinaryFilterMember(elmevio.odl.intf.types.query.BinaryValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
 			var self = this;
-			var cmp = elmevio.odl.helpers.ValueExprHelper.tryAsCmp(expr.getKind());
+			var cmp = ValueExprHelper.tryAsCmp(expr.getKind());
 			var result = cmp != null ? self.tryMatchCmpFilter(cmp, expr.getE1(), expr.getE2(), env) : null;
 			return result;
 		}
@@ -578,7 +578,7 @@ namespace elmevio.logic.impl.filter
 			// Date parts match only with "=" and only on a date-typed field, and only year and
 			// month are supported. Other parts give null, which sends the condition to the
 			// extended list.
-			if (!elmevio.odl.helpers.ValueExprHelper.isEq(kind))
+			if (!ValueExprHelper.isEq(kind))
 			{
 				result = null;
 			}
@@ -586,7 +586,7 @@ namespace elmevio.logic.impl.filter
 			{
 				var type = self.tryResolveType(expr.getExpr(), env);
 				var field = self.tryMatchFilterArg(expr.getExpr(), env);
-				var datePart = elmevio.odl.helpers.ValueExprHelper.tryAsDataPart(expr.getKind());
+				var datePart = ValueExprHelper.tryAsDataPart(expr.getKind());
 				if (type == null || !elmevio.logic.impl.filter.FilterExprHelper.isDate(type) || field == null || datePart == null)
 				{
 					result = null;
@@ -732,7 +732,7 @@ namespace elmevio.logic.impl.filter
 				// negative operators instead of a plain numeric comparison. For example "x > 0"
 				// becomes Positive and "x > 5" becomes NumberGt(5). Neq, Geq and Leq against zero
 				// keep their generic operators.
-				if (elmevio.odl.helpers.ValueExprHelper.isConstZero(re))
+				if (ValueExprHelper.isConstZero(re))
 				{
 					result = elmevio.logic.impl.filter.FilterExprOpFactory.createZero();
 				}
@@ -747,7 +747,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else if (kind.isGt())
 			{
-				if (elmevio.odl.helpers.ValueExprHelper.isConstZero(re))
+				if (ValueExprHelper.isConstZero(re))
 				{
 					result = elmevio.logic.impl.filter.FilterExprOpFactory.createPositive();
 				}
@@ -758,7 +758,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else if (kind.isLt())
 			{
-				if (elmevio.odl.helpers.ValueExprHelper.isConstZero(re))
+				if (ValueExprHelper.isConstZero(re))
 				{
 					result = elmevio.logic.impl.filter.FilterExprOpFactory.createNegative();
 				}
@@ -797,7 +797,7 @@ namespace elmevio.logic.impl.filter
 			var self = this;
 			var field = self.tryMatchFilterArg(le.getE1(), env);
 			elmevio.logic.intf.types.BasicFilterExpr result;
-			if (field == null || !elmevio.odl.helpers.ValueExprHelper.isEq(kind))
+			if (field == null || !ValueExprHelper.isEq(kind))
 			{
 				result = null;
 			}
@@ -806,26 +806,26 @@ namespace elmevio.logic.impl.filter
 				// Prefix and suffix are recognised only as "prefix(field, len(x)) = x" or
 				// "suffix(field, len(x)) = x". The length argument must wrap the same expression
 				// as the right-hand side, checked with eq, or the match is rejected.
-				if (!elmevio.odl.helpers.ValueExprHelper.isStrPrefix(le.getKind()) && !elmevio.odl.helpers.ValueExprHelper.isStrSuffix(le.getKind()))
+				if (!ValueExprHelper.isStrPrefix(le.getKind()) && !ValueExprHelper.isStrSuffix(le.getKind()))
 				{
 					result = null;
 				}
 				else
 				{
-					var lenExpr = elmevio.odl.helpers.ValueExprHelper.tryAsUnary(le.getE2());
-					if (lenExpr == null || !elmevio.odl.helpers.ValueExprHelper.isStrLen(lenExpr.getKind()) || !re.eq(lenExpr.getExpr()))
+					var lenExpr = ValueExprHelper.tryAsUnary(le.getE2());
+					if (lenExpr == null || !ValueExprHelper.isStrLen(lenExpr.getKind()) || !re.eq(lenExpr.getExpr()))
 					{
 						result = null;
 					}
 					else
 					{
-						if (elmevio.odl.helpers.ValueExprHelper.isStrPrefix(le.getKind()))
+						if (ValueExprHelper.isStrPrefix(le.getKind()))
 						{
 							result = elmevio.logic.intf.types.BasicFilterExpr.create(field, elmevio.logic.impl.filter.FilterExprOpFactory.createStartsWith(re));
 						}
 						else
 						{
-							if (elmevio.odl.helpers.ValueExprHelper.isStrSuffix(le.getKind()))
+							if (ValueExprHelper.isStrSuffix(le.getKind()))
 							{
 								result = elmevio.logic.intf.types.BasicFilterExpr.create(field, elmevio.logic.impl.filter.FilterExprOpFactory.createEndsWith(re));
 							}
@@ -845,7 +845,7 @@ namespace elmevio.logic.impl.filter
 			var self = this;
 			var field = self.tryMatchFilterArg(le.getE2(), env);
 			elmevio.logic.intf.types.BasicFilterExpr result;
-			if (field == null || !elmevio.odl.helpers.ValueExprHelper.isNeq(kind) || !elmevio.odl.helpers.ValueExprHelper.isStrPos(le.getKind()) || !elmevio.odl.helpers.ValueExprHelper.isConstZero(re))
+			if (field == null || !ValueExprHelper.isNeq(kind) || !ValueExprHelper.isStrPos(le.getKind()) || !ValueExprHelper.isConstZero(re))
 			{
 				result = null;
 			}

@@ -314,7 +314,7 @@ namespace elmevio.odl.impl.utils
       int k = retColumns.size ();
       for (int i = 0; i < k; ++i) {
         string name;
-        DataTypeRef type;
+        FieldAttrType type;
 
         SPResultCol col = retColumns.get (i);
 

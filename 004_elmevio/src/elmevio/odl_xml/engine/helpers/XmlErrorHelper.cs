@@ -9,10 +9,10 @@ namespace elmevio.odl_xml.engine.helpers
 	public class XmlErrorHelper
 	{
 		public static readonly DataErrorInfo DATA_KIND_MISMATCH = DataErrorInfo.createXml(XmlErrorInfo.createDataKindMismatch());
-		public static readonly DataErrorInfo INCORRECT_USER_RELATION = DataErrorInfo.createXml(XmlErrorInfo.createUser_btn_relations());
-		public static readonly DataErrorInfo DIV_BY_ZERO = DataErrorInfo.createXml(XmlErrorInfo.createDivideByZero());
-		public static readonly DataErrorInfo NO_HIERARCHY = DataErrorInfo.createXml(XmlErrorInfo.createNoHierarchy());
-		public static readonly DataErrorInfo NULL_ARGUMENT = DataErrorInfo.createXml(XmlErrorInfo.createErrorOnNull());
+		public static readonly DataErrorInfo INCORRECT_USER_RELATION = DataErrorInfo.createXml(XmlErrorInfo.createIncorrectUserRelation());
+		public static readonly DataErrorInfo DIV_BY_ZERO = DataErrorInfo.createXml(XmlErrorInfo.createDivByZero());
+		public static readonly DataErrorInfo NO_HIERARCHY = DataErrorInfo.createXml(XmlErrorInfo.createNoHierarchySupported());
+		public static readonly DataErrorInfo NULL_ARGUMENT = DataErrorInfo.createXml(XmlErrorInfo.createNullArgument());
 		public static readonly DataErrorInfo NO_DATA_FOR_ITER = DataErrorInfo.createXml(XmlErrorInfo.createNoDataForIter());
 		public static DataErrorInfo mkNoDataForRelationshipToEntity(string entity)
 		{

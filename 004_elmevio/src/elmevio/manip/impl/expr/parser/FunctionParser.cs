@@ -24,8 +24,8 @@ namespace elmevio.manip.impl.expr.parser
         /// <summary>
         /// The default filter for entities without ":"; its text form is kept alongside the value.
         /// </summary>
-        private static readonly ValueExprWithText TRUE_EXPR_WITH_TEXT = ValueExprWithText.create("true", ValueExpr.createConstVal(TypedValue.createBoolean(true)));
-        private static readonly ValueExpr TRUE_EXPR = ValueExpr.createConstVal(TypedValue.createBoolean(true));
+        private static readonly ValueExprWithText TRUE_EXPR_WITH_TEXT = ValueExprWithText.create("true", ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
+        private static readonly ValueExpr TRUE_EXPR = ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean()));
 
         /// <summary>
         /// Entry point for an identifier token seen as a function call. Without a following "(" it

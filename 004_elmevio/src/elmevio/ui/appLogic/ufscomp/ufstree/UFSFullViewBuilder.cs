@@ -21,7 +21,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
 		/// <summary>
 		/// Shared type for friendly-name-only fields, whose real schema type is unknown.
 		/// </summary>
-		private static readonly FieldAttrType UNKNOWN_FIELD_TYPE = FieldAttrType.createSimple(SimpleType.getString0());
+		private static readonly FieldAttrType UNKNOWN_FIELD_TYPE = FieldAttrType.create(SimpleType.getString0(), false);
 		
 		private readonly EntitiesIndex oddlIndex;
 		
