@@ -263,7 +263,7 @@ namespace elmevio.odl_xml.metadata
                 String newName = getName(name, pkey);
                 FieldAttrType atrib = attrs.tryGet(newName);
                 if (atrib == null) return false;
-                ERTypeVariant atrT = atrib.getType();
+                DataType atrT = atrib.getType();
                 
                 PKColumn xmlPrimKeyCol = PKColumn.create(newName, atrT, "");
                 

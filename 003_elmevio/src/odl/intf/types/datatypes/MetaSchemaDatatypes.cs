@@ -32,6 +32,7 @@ namespace elmevio.odl.intf.types.datatypes {
             .add(schema.runtime.types.VariantLabel.create("string", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("datetime", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("error", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("DataValueArray", schema.runtime.types.Type.createArray("string"), hints(), null));
       return schema.runtime.types.Schema.create("Datatypes", defs, hints(javaHint(schema.runtime.types.JavaHint.createGenerateMeta())));
     }
 

@@ -13,15 +13,15 @@ namespace elmevio.odl.intf.types.erschema {
 
     private readonly string entityName;
 
-    private readonly elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols;
+    private readonly elmevio.odl.intf.types.erschema.PKColumn pkCols;
 
-    private EntityXMLMapping(string entityName, elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols) {
+    private EntityXMLMapping(string entityName, elmevio.odl.intf.types.erschema.PKColumn pkCols) {
       hash = 0;
       this.entityName = entityName;
       this.pkCols = pkCols;
     }
 
-    public static elmevio.odl.intf.types.erschema.EntityXMLMapping create(string entityName, elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols) {
+    public static elmevio.odl.intf.types.erschema.EntityXMLMapping create(string entityName, elmevio.odl.intf.types.erschema.PKColumn pkCols) {
       schema.runtime.err.SchemaException.ensure(entityName != null);
       schema.runtime.err.SchemaException.ensure(pkCols != null);
       return new EntityXMLMapping(entityName, pkCols);
@@ -31,7 +31,7 @@ namespace elmevio.odl.intf.types.erschema {
       return entityName;
     }
 
-    public virtual elmevio.odl.intf.types.erschema.XMLPrimKeys getPkCols() {
+    public virtual elmevio.odl.intf.types.erschema.PKColumn getPkCols() {
       return pkCols;
     }
 
@@ -40,7 +40,7 @@ namespace elmevio.odl.intf.types.erschema {
       return new EntityXMLMapping(entityName, pkCols);
     }
 
-    public virtual elmevio.odl.intf.types.erschema.EntityXMLMapping setPkCols(elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols) {
+    public virtual elmevio.odl.intf.types.erschema.EntityXMLMapping setPkCols(elmevio.odl.intf.types.erschema.PKColumn pkCols) {
       schema.runtime.err.SchemaException.ensure(pkCols != null);
       return new EntityXMLMapping(entityName, pkCols);
     }
@@ -69,8 +69,8 @@ namespace elmevio.odl.intf.types.erschema {
     }
 
     private static bool eqPkCols(elmevio.odl.intf.types.erschema.EntityXMLMapping o1, elmevio.odl.intf.types.erschema.EntityXMLMapping o2) {
-      elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols1 = o1.getPkCols();
-      elmevio.odl.intf.types.erschema.XMLPrimKeys pkCols2 = o2.getPkCols();
+      elmevio.odl.intf.types.erschema.PKColumn pkCols1 = o1.getPkCols();
+      elmevio.odl.intf.types.erschema.PKColumn pkCols2 = o2.getPkCols();
       if (pkCols1 == null) {
         return pkCols2 == null;
       }
