@@ -284,6 +284,7 @@ namespace elmevio.odl.intf.types.datatypes
         {
             // EMPTY is set here and is the starting value for every Constr.
             EMPTY = new TypedValues();
+            SCHEMA = MetaSchemaDatatypes.SCHEMA;
         }
     }
 }

@@ -13,15 +13,15 @@ namespace elmevio.odl.intf.types.erschema {
 
     private readonly elmevio.odl.intf.types.erschema.ElemQty qty;
 
-    private readonly elmevio.odl.intf.types.erschema.XSDElems elems;
+    private readonly elmevio.odl.intf.types.erschema.XSDElemMap elems;
 
-    private XSDComplexGroup(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElems elems) {
+    private XSDComplexGroup(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElemMap elems) {
       hash = 0;
       this.qty = qty;
       this.elems = elems;
     }
 
-    public static elmevio.odl.intf.types.erschema.XSDComplexGroup create(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElems elems) {
+    public static elmevio.odl.intf.types.erschema.XSDComplexGroup create(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElemMap elems) {
       schema.runtime.err.SchemaException.ensure(qty != null);
       schema.runtime.err.SchemaException.ensure(elems != null);
       return new XSDComplexGroup(qty, elems);
@@ -31,7 +31,7 @@ namespace elmevio.odl.intf.types.erschema {
       return qty;
     }
 
-    public virtual elmevio.odl.intf.types.erschema.XSDElems getElems() {
+    public virtual elmevio.odl.intf.types.erschema.XSDElemMap getElems() {
       return elems;
     }
 
@@ -40,7 +40,7 @@ namespace elmevio.odl.intf.types.erschema {
       return new XSDComplexGroup(qty, elems);
     }
 
-    public virtual elmevio.odl.intf.types.erschema.XSDComplexGroup setElems(elmevio.odl.intf.types.erschema.XSDElems elems) {
+    public virtual elmevio.odl.intf.types.erschema.XSDComplexGroup setElems(elmevio.odl.intf.types.erschema.XSDElemMap elems) {
       schema.runtime.err.SchemaException.ensure(elems != null);
       return new XSDComplexGroup(qty, elems);
     }
@@ -69,8 +69,8 @@ namespace elmevio.odl.intf.types.erschema {
     }
 
     private static bool eqElems(elmevio.odl.intf.types.erschema.XSDComplexGroup o1, elmevio.odl.intf.types.erschema.XSDComplexGroup o2) {
-      elmevio.odl.intf.types.erschema.XSDElems elems1 = o1.getElems();
-      elmevio.odl.intf.types.erschema.XSDElems elems2 = o2.getElems();
+      elmevio.odl.intf.types.erschema.XSDElemMap elems1 = o1.getElems();
+      elmevio.odl.intf.types.erschema.XSDElemMap elems2 = o2.getElems();
       if (elems1 == null) {
         return elems2 == null;
       }

@@ -38,11 +38,11 @@ namespace elmevio.odl.intf.types.erschema {
       return new XSDTypeVariant(3, value);
     }
 
-    public static elmevio.odl.intf.types.erschema.XSDTypeVariant mkChoice(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElems elems) {
+    public static elmevio.odl.intf.types.erschema.XSDTypeVariant mkChoice(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElemMap elems) {
       return createChoice(elmevio.odl.intf.types.erschema.XSDComplexGroup.create(qty, elems));
     }
 
-    public static elmevio.odl.intf.types.erschema.XSDTypeVariant mkAll(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElems elems) {
+    public static elmevio.odl.intf.types.erschema.XSDTypeVariant mkAll(elmevio.odl.intf.types.erschema.ElemQty qty, elmevio.odl.intf.types.erschema.XSDElemMap elems) {
       return createAll(elmevio.odl.intf.types.erschema.XSDComplexGroup.create(qty, elems));
     }
 
