@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.odl.intf.types.datatypes {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class DataErrorInfo : schema.runtime.datatypes.ImmObject {
+  public class DataErrorInfo : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "DataErrorInfo";
+
+    static DataErrorInfo() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -677132756;
 
@@ -179,6 +191,177 @@ namespace elmevio.odl.intf.types.datatypes {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new DataErrorInfo.ChoiceTraverser(this);
+    }
+
+    public static DataErrorInfo.Constr constructor() {
+      return new DataErrorInfo.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.fixer.FixerErrorInfo.Constr fixerConstr;
+
+      private elmevio.odl.intf.types.datatypes.SqlErrorInfo.Constr sqlConstr;
+
+      private elmevio.odl.intf.types.datatypes.XmlErrorInfo.Constr xmlConstr;
+
+      private elmevio.odl.intf.types.datatypes.LocalErrorInfo.Constr localConstr;
+
+      private elmevio.odl.intf.types.datatypes.DataErrorInfo resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        fixerConstr = null;
+        sqlConstr = null;
+        xmlConstr = null;
+        localConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new DataErrorInfo.Constr.ChoiceConstr(this);
+      }
+
+      public virtual DataErrorInfo dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.datatypes.DataErrorInfo.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "fixer")) {
+            owner.chosen = 1;
+            owner.fixerConstr = elmevio.odl.intf.types.fixer.FixerErrorInfo.constructor();
+            result = owner.fixerConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "sql")) {
+            owner.chosen = 3;
+            owner.sqlConstr = elmevio.odl.intf.types.datatypes.SqlErrorInfo.constructor();
+            result = owner.sqlConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "xml")) {
+            owner.chosen = 4;
+            owner.xmlConstr = elmevio.odl.intf.types.datatypes.XmlErrorInfo.constructor();
+            result = owner.xmlConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "local")) {
+            owner.chosen = 5;
+            owner.localConstr = elmevio.odl.intf.types.datatypes.LocalErrorInfo.constructor();
+            result = owner.localConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unknown")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "parser")) {
+            owner.chosen = 2;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "dummy")) {
+            owner.chosen = 6;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createUnknown();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createFixer(owner.fixerConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createParser();
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createSql(owner.sqlConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createXml(owner.xmlConstr.dispose());
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createLocal(owner.localConstr.dispose());
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.DataErrorInfo.createDummy();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(DataErrorInfo.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.datatypes.DataErrorInfo obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isUnknown()) {
+          value = null;
+        } else if (obj.isFixer()) {
+          value = obj.asFixer();
+        } else if (obj.isParser()) {
+          value = null;
+        } else if (obj.isSql()) {
+          value = obj.asSql();
+        } else if (obj.isXml()) {
+          value = obj.asXml();
+        } else if (obj.isLocal()) {
+          value = obj.asLocal();
+        } else if (obj.isDummy()) {
+          value = null;
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isUnknown()) {
+          name = "unknown";
+        } else if (obj.isFixer()) {
+          name = "fixer";
+        } else if (obj.isParser()) {
+          name = "parser";
+        } else if (obj.isSql()) {
+          name = "sql";
+        } else if (obj.isXml()) {
+          name = "xml";
+        } else if (obj.isLocal()) {
+          name = "local";
+        } else if (obj.isDummy()) {
+          name = "dummy";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(DataErrorInfo obj) {
+        this.obj = obj;
+      }
     }
   }
 }

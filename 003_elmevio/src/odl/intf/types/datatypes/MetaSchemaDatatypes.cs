@@ -33,6 +33,136 @@ namespace elmevio.odl.intf.types.datatypes {
             .add(schema.runtime.types.VariantLabel.create("datetime", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("error", null, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("DataValueArray", schema.runtime.types.Type.createArray("string"), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("DataErrorInfo", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("unknown", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("fixer", "FixerErrorInfo", hints()))
+            .add(schema.runtime.types.VariantLabel.create("parser", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("sql", "SqlErrorInfo", hints()))
+            .add(schema.runtime.types.VariantLabel.create("xml", "XmlErrorInfo", hints()))
+            .add(schema.runtime.types.VariantLabel.create("local", "LocalErrorInfo", hints()))
+            .add(schema.runtime.types.VariantLabel.create("dummy", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("SqlErrorInfo", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("untyped", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("sqlQueryErr", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noRowsetWithMetaData", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("manyRowsetsWithMetaData", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("diffRowAndColSize", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noSqlQueryProduced", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("XmlErrorInfo", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("dataKindMismatch", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noDataForRelationshipToEntity", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noDataForEntity", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noDataForIter", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("incorrectUserRelation", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("incorrectInteger", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("incorrectDecimal", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("divByZero", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noHierarchySupported", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("nullArgument", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("userFunctionNotAllowed", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("unsupportedExpression", "string", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("LocalErrorInfo", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("wordyValueTooBig", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("wordyExpectNumber", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("folioExpectNumber", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("folioOnlyInsidePageHF", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("folioBeforePageOnlyInsidePageH", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("folioOnlyForNumberExpr", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("FixerErrorInfo", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("msg", "QueryFixerMsg", false, hints()))
+            .add(schema.runtime.types.Field.create("location", "FixerErrorLocation", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("FixerErrorLocation", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("expression", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("filter", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("sortOrder", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("QueryFixerMsg", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("parameters", "ParamFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("privileges", "PrivilegesFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("functions", "FunctionsFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("entities", "EntitiesFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("relationships", "RelationshipsFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("attributes", "AttributesFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("stack", "StackFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("expressions", "ExpressionsFixerMsgType", hints()))
+            .add(schema.runtime.types.VariantLabel.create("types", "TypesFixerMsgType", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("ParamFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("param", "string", false, hints()))
+            .add(schema.runtime.types.Field.create("type", "ParamFixerMsgType", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("ParamFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("unknownEntity", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("unknownValueParam", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("unknownEntityParam", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("PrivilegesFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noSQLAccess", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noSQLWhereAccess", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noFuncAccess", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noEntityAccess", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noAttrAccess", "AttributeFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noGroupDefinition", "string", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("AttributeFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("entity", "string", false, hints()))
+            .add(schema.runtime.types.Field.create("attribute", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("FunctionsFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noFunction", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("incorrectNumberOfArguments", "string", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("EntitiesFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noEntity", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noReference", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("entityExpressionNotAllowed", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("RelationshipsFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noRelationship", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("unkRelationship", "RelationshipFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noHierarchySupported", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("incorrectJoinColumnsType", "JoinFixerMsg", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("RelationshipFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("entity", "string", false, hints()))
+            .add(schema.runtime.types.Field.create("relationship", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("JoinFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("attr1", "AttributeFixerMsg", false, hints()))
+            .add(schema.runtime.types.Field.create("attr2", "AttributeFixerMsg", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("AttributesFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noAttribute", "AttributeFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noSingularLink", "string", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("StackFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("posOutsideStack", "int", hints()))
+            .add(schema.runtime.types.VariantLabel.create("posOutsideItems", "ItemPosFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noGroupAtPos", "int", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noEntityItemAtPos", "ItemPosFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("cannotParamForHierarchy", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noPkEntityItemAtPos", "EntityItemPosFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("unkEntityItemAtPos", "ItemPosFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("vRNoValueItemAtPos", "ItemPosFixerMsg", hints()))
+            .add(schema.runtime.types.VariantLabel.create("vRPosOutsideStack", "int", hints()))
+            .add(schema.runtime.types.VariantLabel.create("vRPosOutsideItems", "ItemPosFixerMsg", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("ItemPosFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("stack", "int", false, hints()))
+            .add(schema.runtime.types.Field.create("item", "int", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("EntityItemPosFixerMsg", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("entity", "string", false, hints()))
+            .add(schema.runtime.types.Field.create("pos", "ItemPosFixerMsg", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("ExpressionsFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("noReference", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("noHierarchySupported", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("noHierarchyEnv", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("cyclicReference", "string", hints()))
+            .add(schema.runtime.types.VariantLabel.create("illegalReference", "string", hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("TypesFixerMsgType", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("incorrect", null, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("EntityRef", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("entityName", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("AttrRef", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("key", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("RelRef", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("relName", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("FunctionRef", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("fn", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("UserDefRel", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("rel", "RelRef", false, hints()))
+            .add(schema.runtime.types.Field.create("eqConds", "EqConds", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("EqConds", schema.runtime.types.Type.createArray("EqCond"), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("EqCond", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("col1", "string", false, hints()))
+            .add(schema.runtime.types.Field.create("col2", "string", false, hints()))), hints(), null));
       return schema.runtime.types.Schema.create("Datatypes", defs, hints(javaHint(schema.runtime.types.JavaHint.createGenerateMeta())));
     }
 

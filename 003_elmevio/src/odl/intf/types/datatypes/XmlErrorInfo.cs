@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.odl.intf.types.datatypes {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class XmlErrorInfo : schema.runtime.datatypes.ImmObject {
+  public class XmlErrorInfo : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "XmlErrorInfo";
+
+    static XmlErrorInfo() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1535232865;
 
@@ -248,6 +260,307 @@ namespace elmevio.odl.intf.types.datatypes {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new XmlErrorInfo.ChoiceTraverser(this);
+    }
+
+    public static XmlErrorInfo.Constr constructor() {
+      return new XmlErrorInfo.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr noDataForRelationshipToEntityConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr noDataForEntityConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr incorrectIntegerConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr incorrectDecimalConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr unsupportedExpressionConstr;
+
+      private elmevio.odl.intf.types.datatypes.XmlErrorInfo resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        noDataForRelationshipToEntityConstr = null;
+        noDataForEntityConstr = null;
+        incorrectIntegerConstr = null;
+        incorrectDecimalConstr = null;
+        unsupportedExpressionConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new XmlErrorInfo.Constr.ChoiceConstr(this);
+      }
+
+      public virtual XmlErrorInfo dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noDataForRelationshipToEntity")) {
+            owner.chosen = 1;
+            owner.noDataForRelationshipToEntityConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.noDataForRelationshipToEntityConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noDataForEntity")) {
+            owner.chosen = 2;
+            owner.noDataForEntityConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.noDataForEntityConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "incorrectInteger")) {
+            owner.chosen = 5;
+            owner.incorrectIntegerConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.incorrectIntegerConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "incorrectDecimal")) {
+            owner.chosen = 6;
+            owner.incorrectDecimalConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.incorrectDecimalConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unsupportedExpression")) {
+            owner.chosen = 11;
+            owner.unsupportedExpressionConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.unsupportedExpressionConstr;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "dataKindMismatch")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noDataForIter")) {
+            owner.chosen = 3;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "incorrectUserRelation")) {
+            owner.chosen = 4;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "divByZero")) {
+            owner.chosen = 7;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noHierarchySupported")) {
+            owner.chosen = 8;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "nullArgument")) {
+            owner.chosen = 9;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "userFunctionNotAllowed")) {
+            owner.chosen = 10;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createDataKindMismatch();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createNoDataForRelationshipToEntity(owner.noDataForRelationshipToEntityConstr.dispose().asString());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createNoDataForEntity(owner.noDataForEntityConstr.dispose().asString());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createNoDataForIter();
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createIncorrectUserRelation();
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createIncorrectInteger(owner.incorrectIntegerConstr.dispose().asString());
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createIncorrectDecimal(owner.incorrectDecimalConstr.dispose().asString());
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createDivByZero();
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createNoHierarchySupported();
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createNullArgument();
+              break;
+            case 10 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createUserFunctionNotAllowed();
+              break;
+            case 11 :
+              owner.resultOrNull = elmevio.odl.intf.types.datatypes.XmlErrorInfo.createUnsupportedExpression(owner.unsupportedExpressionConstr.dispose().asString());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(XmlErrorInfo.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.datatypes.XmlErrorInfo obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isDataKindMismatch()) {
+          value = null;
+        } else if (obj.isNoDataForRelationshipToEntity()) {
+          value = new XmlErrorInfo.ChoiceTraverser.NoDataForRelationshipToEntityTraverser(this);
+        } else if (obj.isNoDataForEntity()) {
+          value = new XmlErrorInfo.ChoiceTraverser.NoDataForEntityTraverser(this);
+        } else if (obj.isNoDataForIter()) {
+          value = null;
+        } else if (obj.isIncorrectUserRelation()) {
+          value = null;
+        } else if (obj.isIncorrectInteger()) {
+          value = new XmlErrorInfo.ChoiceTraverser.IncorrectIntegerTraverser(this);
+        } else if (obj.isIncorrectDecimal()) {
+          value = new XmlErrorInfo.ChoiceTraverser.IncorrectDecimalTraverser(this);
+        } else if (obj.isDivByZero()) {
+          value = null;
+        } else if (obj.isNoHierarchySupported()) {
+          value = null;
+        } else if (obj.isNullArgument()) {
+          value = null;
+        } else if (obj.isUserFunctionNotAllowed()) {
+          value = null;
+        } else if (obj.isUnsupportedExpression()) {
+          value = new XmlErrorInfo.ChoiceTraverser.UnsupportedExpressionTraverser(this);
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isDataKindMismatch()) {
+          name = "dataKindMismatch";
+        } else if (obj.isNoDataForRelationshipToEntity()) {
+          name = "noDataForRelationshipToEntity";
+        } else if (obj.isNoDataForEntity()) {
+          name = "noDataForEntity";
+        } else if (obj.isNoDataForIter()) {
+          name = "noDataForIter";
+        } else if (obj.isIncorrectUserRelation()) {
+          name = "incorrectUserRelation";
+        } else if (obj.isIncorrectInteger()) {
+          name = "incorrectInteger";
+        } else if (obj.isIncorrectDecimal()) {
+          name = "incorrectDecimal";
+        } else if (obj.isDivByZero()) {
+          name = "divByZero";
+        } else if (obj.isNoHierarchySupported()) {
+          name = "noHierarchySupported";
+        } else if (obj.isNullArgument()) {
+          name = "nullArgument";
+        } else if (obj.isUserFunctionNotAllowed()) {
+          name = "userFunctionNotAllowed";
+        } else if (obj.isUnsupportedExpression()) {
+          name = "unsupportedExpression";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(XmlErrorInfo obj) {
+        this.obj = obj;
+      }
+
+      public class NoDataForRelationshipToEntityTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asNoDataForRelationshipToEntity());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public NoDataForRelationshipToEntityTraverser(XmlErrorInfo.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class NoDataForEntityTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asNoDataForEntity());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public NoDataForEntityTraverser(XmlErrorInfo.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class IncorrectIntegerTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asIncorrectInteger());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IncorrectIntegerTraverser(XmlErrorInfo.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class IncorrectDecimalTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asIncorrectDecimal());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public IncorrectDecimalTraverser(XmlErrorInfo.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class UnsupportedExpressionTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.datatypes.XmlErrorInfo.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asUnsupportedExpression());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public UnsupportedExpressionTraverser(XmlErrorInfo.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

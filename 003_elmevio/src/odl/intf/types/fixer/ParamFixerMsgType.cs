@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.odl.intf.types.fixer {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class ParamFixerMsgType : schema.runtime.datatypes.ImmObject {
+  public class ParamFixerMsgType : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "ParamFixerMsgType";
+
+    static ParamFixerMsgType() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -146350714;
 
@@ -115,6 +127,142 @@ namespace elmevio.odl.intf.types.fixer {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new ParamFixerMsgType.ChoiceTraverser(this);
+    }
+
+    public static ParamFixerMsgType.Constr constructor() {
+      return new ParamFixerMsgType.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr unknownEntityConstr;
+
+      private elmevio.odl.intf.types.fixer.ParamFixerMsgType resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        unknownEntityConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new ParamFixerMsgType.Constr.ChoiceConstr(this);
+      }
+
+      public virtual ParamFixerMsgType dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.fixer.ParamFixerMsgType.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unknownEntity")) {
+            owner.chosen = 0;
+            owner.unknownEntityConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.unknownEntityConstr;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unknownValueParam")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unknownEntityParam")) {
+            owner.chosen = 2;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.ParamFixerMsgType.createUnknownEntity(owner.unknownEntityConstr.dispose().asString());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.ParamFixerMsgType.createUnknownValueParam();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.ParamFixerMsgType.createUnknownEntityParam();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(ParamFixerMsgType.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.fixer.ParamFixerMsgType obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isUnknownEntity()) {
+          value = new ParamFixerMsgType.ChoiceTraverser.UnknownEntityTraverser(this);
+        } else if (obj.isUnknownValueParam()) {
+          value = null;
+        } else if (obj.isUnknownEntityParam()) {
+          value = null;
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isUnknownEntity()) {
+          name = "unknownEntity";
+        } else if (obj.isUnknownValueParam()) {
+          name = "unknownValueParam";
+        } else if (obj.isUnknownEntityParam()) {
+          name = "unknownEntityParam";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(ParamFixerMsgType obj) {
+        this.obj = obj;
+      }
+
+      public class UnknownEntityTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.fixer.ParamFixerMsgType.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asUnknownEntity());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public UnknownEntityTraverser(ParamFixerMsgType.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }

@@ -1,10 +1,22 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 
 namespace elmevio.odl.intf.types.fixer {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class StackFixerMsgType : schema.runtime.datatypes.ImmObject {
+  public class StackFixerMsgType : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "StackFixerMsgType";
+
+    static StackFixerMsgType() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1774491903;
 
@@ -244,6 +256,295 @@ namespace elmevio.odl.intf.types.fixer {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new StackFixerMsgType.ChoiceTraverser(this);
+    }
+
+    public static StackFixerMsgType.Constr constructor() {
+      return new StackFixerMsgType.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private schema.runtime.accessors.constructors.SimpleConstr posOutsideStackConstr;
+
+      private elmevio.odl.intf.types.fixer.ItemPosFixerMsg.Constr posOutsideItemsConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr noGroupAtPosConstr;
+
+      private elmevio.odl.intf.types.fixer.ItemPosFixerMsg.Constr noEntityItemAtPosConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr cannotParamForHierarchyConstr;
+
+      private elmevio.odl.intf.types.fixer.EntityItemPosFixerMsg.Constr noPkEntityItemAtPosConstr;
+
+      private elmevio.odl.intf.types.fixer.ItemPosFixerMsg.Constr unkEntityItemAtPosConstr;
+
+      private elmevio.odl.intf.types.fixer.ItemPosFixerMsg.Constr vRNoValueItemAtPosConstr;
+
+      private schema.runtime.accessors.constructors.SimpleConstr vRPosOutsideStackConstr;
+
+      private elmevio.odl.intf.types.fixer.ItemPosFixerMsg.Constr vRPosOutsideItemsConstr;
+
+      private elmevio.odl.intf.types.fixer.StackFixerMsgType resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        posOutsideStackConstr = null;
+        posOutsideItemsConstr = null;
+        noGroupAtPosConstr = null;
+        noEntityItemAtPosConstr = null;
+        cannotParamForHierarchyConstr = null;
+        noPkEntityItemAtPosConstr = null;
+        unkEntityItemAtPosConstr = null;
+        vRNoValueItemAtPosConstr = null;
+        vRPosOutsideStackConstr = null;
+        vRPosOutsideItemsConstr = null;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new StackFixerMsgType.Constr.ChoiceConstr(this);
+      }
+
+      public virtual StackFixerMsgType dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.fixer.StackFixerMsgType.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "posOutsideStack")) {
+            owner.chosen = 0;
+            owner.posOutsideStackConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.posOutsideStackConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "posOutsideItems")) {
+            owner.chosen = 1;
+            owner.posOutsideItemsConstr = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.constructor();
+            result = owner.posOutsideItemsConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noGroupAtPos")) {
+            owner.chosen = 2;
+            owner.noGroupAtPosConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.noGroupAtPosConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noEntityItemAtPos")) {
+            owner.chosen = 3;
+            owner.noEntityItemAtPosConstr = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.constructor();
+            result = owner.noEntityItemAtPosConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "cannotParamForHierarchy")) {
+            owner.chosen = 4;
+            owner.cannotParamForHierarchyConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.cannotParamForHierarchyConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "noPkEntityItemAtPos")) {
+            owner.chosen = 5;
+            owner.noPkEntityItemAtPosConstr = elmevio.odl.intf.types.fixer.EntityItemPosFixerMsg.constructor();
+            result = owner.noPkEntityItemAtPosConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "unkEntityItemAtPos")) {
+            owner.chosen = 6;
+            owner.unkEntityItemAtPosConstr = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.constructor();
+            result = owner.unkEntityItemAtPosConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "vRNoValueItemAtPos")) {
+            owner.chosen = 7;
+            owner.vRNoValueItemAtPosConstr = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.constructor();
+            result = owner.vRNoValueItemAtPosConstr.asUntyped();
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "vRPosOutsideStack")) {
+            owner.chosen = 8;
+            owner.vRPosOutsideStackConstr = schema.runtime.accessors.constructors.SimpleConstr.create();
+            result = owner.vRPosOutsideStackConstr;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "vRPosOutsideItems")) {
+            owner.chosen = 9;
+            owner.vRPosOutsideItemsConstr = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.constructor();
+            result = owner.vRPosOutsideItemsConstr.asUntyped();
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createPosOutsideStack(owner.posOutsideStackConstr.dispose().asInt());
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createPosOutsideItems(owner.posOutsideItemsConstr.dispose());
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createNoGroupAtPos(owner.noGroupAtPosConstr.dispose().asInt());
+              break;
+            case 3 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createNoEntityItemAtPos(owner.noEntityItemAtPosConstr.dispose());
+              break;
+            case 4 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createCannotParamForHierarchy(owner.cannotParamForHierarchyConstr.dispose().asString());
+              break;
+            case 5 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createNoPkEntityItemAtPos(owner.noPkEntityItemAtPosConstr.dispose());
+              break;
+            case 6 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createUnkEntityItemAtPos(owner.unkEntityItemAtPosConstr.dispose());
+              break;
+            case 7 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRNoValueItemAtPos(owner.vRNoValueItemAtPosConstr.dispose());
+              break;
+            case 8 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRPosOutsideStack(owner.vRPosOutsideStackConstr.dispose().asInt());
+              break;
+            case 9 :
+              owner.resultOrNull = elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRPosOutsideItems(owner.vRPosOutsideItemsConstr.dispose());
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(StackFixerMsgType.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.fixer.StackFixerMsgType obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        schema.runtime.accessors.traversers.SchemaTraverser value;
+        if (obj.isPosOutsideStack()) {
+          value = new StackFixerMsgType.ChoiceTraverser.PosOutsideStackTraverser(this);
+        } else if (obj.isPosOutsideItems()) {
+          value = obj.asPosOutsideItems();
+        } else if (obj.isNoGroupAtPos()) {
+          value = new StackFixerMsgType.ChoiceTraverser.NoGroupAtPosTraverser(this);
+        } else if (obj.isNoEntityItemAtPos()) {
+          value = obj.asNoEntityItemAtPos();
+        } else if (obj.isCannotParamForHierarchy()) {
+          value = new StackFixerMsgType.ChoiceTraverser.CannotParamForHierarchyTraverser(this);
+        } else if (obj.isNoPkEntityItemAtPos()) {
+          value = obj.asNoPkEntityItemAtPos();
+        } else if (obj.isUnkEntityItemAtPos()) {
+          value = obj.asUnkEntityItemAtPos();
+        } else if (obj.isVRNoValueItemAtPos()) {
+          value = obj.asVRNoValueItemAtPos();
+        } else if (obj.isVRPosOutsideStack()) {
+          value = new StackFixerMsgType.ChoiceTraverser.VRPosOutsideStackTraverser(this);
+        } else if (obj.isVRPosOutsideItems()) {
+          value = obj.asVRPosOutsideItems();
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return value;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isPosOutsideStack()) {
+          name = "posOutsideStack";
+        } else if (obj.isPosOutsideItems()) {
+          name = "posOutsideItems";
+        } else if (obj.isNoGroupAtPos()) {
+          name = "noGroupAtPos";
+        } else if (obj.isNoEntityItemAtPos()) {
+          name = "noEntityItemAtPos";
+        } else if (obj.isCannotParamForHierarchy()) {
+          name = "cannotParamForHierarchy";
+        } else if (obj.isNoPkEntityItemAtPos()) {
+          name = "noPkEntityItemAtPos";
+        } else if (obj.isUnkEntityItemAtPos()) {
+          name = "unkEntityItemAtPos";
+        } else if (obj.isVRNoValueItemAtPos()) {
+          name = "vRNoValueItemAtPos";
+        } else if (obj.isVRPosOutsideStack()) {
+          name = "vRPosOutsideStack";
+        } else if (obj.isVRPosOutsideItems()) {
+          name = "vRPosOutsideItems";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(StackFixerMsgType obj) {
+        this.obj = obj;
+      }
+
+      public class PosOutsideStackTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.fixer.StackFixerMsgType.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asPosOutsideStack());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public PosOutsideStackTraverser(StackFixerMsgType.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class NoGroupAtPosTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.fixer.StackFixerMsgType.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asNoGroupAtPos());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public NoGroupAtPosTraverser(StackFixerMsgType.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class CannotParamForHierarchyTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.fixer.StackFixerMsgType.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createString(owner.obj.asCannotParamForHierarchy());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public CannotParamForHierarchyTraverser(StackFixerMsgType.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
+
+      public class VRPosOutsideStackTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.odl.intf.types.fixer.StackFixerMsgType.ChoiceTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createInt(owner.obj.asVRPosOutsideStack());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public VRPosOutsideStackTraverser(StackFixerMsgType.ChoiceTraverser owner) {
+          this.owner = owner;
+        }
+      }
     }
   }
 }
