@@ -19,6 +19,7 @@ using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf.types;
+using StringArray = elmevio.manip.impl.types.StringArray;
 
 namespace elmevio.manip.impl.chart {
 	public class ChartCreateManip {

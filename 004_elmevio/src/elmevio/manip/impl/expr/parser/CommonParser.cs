@@ -21,6 +21,7 @@ using elmevio.manip.impl.types;
 using elmevio.manip.impl.expr;
 using elmevio.manip.impl.expr.common;
 using elmevio.manip.impl.expr.parser;
+using StringArray = elmevio.manip.impl.types.StringArray;
 
 namespace elmevio.manip.impl.expr.parser
 {

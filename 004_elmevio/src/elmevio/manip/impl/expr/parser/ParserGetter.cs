@@ -10,6 +10,7 @@ using  elmevio.odl.intf.types.query;
 using  elmevio.odl.intf.types.datatypes;
 using  elmevio.reportschema.document.helpers;
 using  elmevio.ufn.intf.types;
+using StringArray = elmevio.manip.impl.types.StringArray;
 
 
 namespace elmevio.manip.impl.expr.parser

@@ -11,6 +11,7 @@ using elmevio.ufn;
 using elmevio.ufn.intf.types;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.types;
+using StringArray = elmevio.manip.impl.types.StringArray;
 
 namespace elmevio.manip.impl.expr.parser
 {

@@ -2,11 +2,11 @@ using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
 
-namespace elmevio.odl.intf.types.datatypes {
+namespace elmevio.logic.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
   public class DataPtr : schema.runtime.datatypes.ImmObject {
 
-    public static readonly elmevio.odl.intf.types.datatypes.DataPtr EMPTY = new DataPtr();
+    public static readonly elmevio.logic.types.DataPtr EMPTY = new DataPtr();
 
     private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 
@@ -29,12 +29,12 @@ namespace elmevio.odl.intf.types.datatypes {
       return arr.size();
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataPtr add(string elem) {
+    public virtual elmevio.logic.types.DataPtr add(string elem) {
       schema.runtime.err.SchemaException.ensure(elem != null);
       return new DataPtr(arr.add((object) elem));
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataPtr remove(int index) {
+    public virtual elmevio.logic.types.DataPtr remove(int index) {
       return new DataPtr(arr.remove(index));
     }
 

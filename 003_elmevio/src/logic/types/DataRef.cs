@@ -2,7 +2,7 @@ using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
 
-namespace elmevio.odl.intf.types.datatypes {
+namespace elmevio.logic.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
   public class DataRef : schema.runtime.datatypes.ImmObject {
 
@@ -12,15 +12,15 @@ namespace elmevio.odl.intf.types.datatypes {
 
     private readonly string folio;
 
-    private readonly elmevio.odl.intf.types.datatypes.DataPtr ptr;
+    private readonly elmevio.logic.types.DataPtr ptr;
 
-    private DataRef(string folio, elmevio.odl.intf.types.datatypes.DataPtr ptr) {
+    private DataRef(string folio, elmevio.logic.types.DataPtr ptr) {
       hash = 0;
       this.folio = folio;
       this.ptr = ptr;
     }
 
-    public static elmevio.odl.intf.types.datatypes.DataRef create(string folioOrNull, elmevio.odl.intf.types.datatypes.DataPtr ptr) {
+    public static elmevio.logic.types.DataRef create(string folioOrNull, elmevio.logic.types.DataPtr ptr) {
       schema.runtime.err.SchemaException.ensure(ptr != null);
       return new DataRef(folioOrNull, ptr);
     }
@@ -29,15 +29,15 @@ namespace elmevio.odl.intf.types.datatypes {
       return folio;
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataPtr getPtr() {
+    public virtual elmevio.logic.types.DataPtr getPtr() {
       return ptr;
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataRef setFolio(string folioOrNull) {
+    public virtual elmevio.logic.types.DataRef setFolio(string folioOrNull) {
       return new DataRef(folioOrNull, ptr);
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.DataRef setPtr(elmevio.odl.intf.types.datatypes.DataPtr ptr) {
+    public virtual elmevio.logic.types.DataRef setPtr(elmevio.logic.types.DataPtr ptr) {
       schema.runtime.err.SchemaException.ensure(ptr != null);
       return new DataRef(folio, ptr);
     }
@@ -56,7 +56,7 @@ namespace elmevio.odl.intf.types.datatypes {
       return eqFolio(this, obj) && eqPtr(this, obj);
     }
 
-    private static bool eqFolio(elmevio.odl.intf.types.datatypes.DataRef o1, elmevio.odl.intf.types.datatypes.DataRef o2) {
+    private static bool eqFolio(elmevio.logic.types.DataRef o1, elmevio.logic.types.DataRef o2) {
       string folio1 = o1.tryGetFolio();
       string folio2 = o2.tryGetFolio();
       if (folio1 == null) {
@@ -65,9 +65,9 @@ namespace elmevio.odl.intf.types.datatypes {
       return folio2 != null && com.ms.vjsharp.lang.StringImpl.equals(folio1, (object) folio2);
     }
 
-    private static bool eqPtr(elmevio.odl.intf.types.datatypes.DataRef o1, elmevio.odl.intf.types.datatypes.DataRef o2) {
-      elmevio.odl.intf.types.datatypes.DataPtr ptr1 = o1.getPtr();
-      elmevio.odl.intf.types.datatypes.DataPtr ptr2 = o2.getPtr();
+    private static bool eqPtr(elmevio.logic.types.DataRef o1, elmevio.logic.types.DataRef o2) {
+      elmevio.logic.types.DataPtr ptr1 = o1.getPtr();
+      elmevio.logic.types.DataPtr ptr2 = o2.getPtr();
       if (ptr1 == null) {
         return ptr2 == null;
       }
