@@ -24,7 +24,7 @@ namespace elmevio.logic.appliers
 	{
 		public static readonly Document EMPTY;
 		
-		private static readonly ODDLSchema EMPTY_ODDL;
+		private static readonly ODDLSchema EMPTY_ODDL = elmevio.odl.intf.types.erschema.ODDLSchema.create(elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY), elmevio.odl.intf.types.erschema.Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(elmevio.odl.intf.types.erschema.EntitiesSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.RelsSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.FunctionMapping.EMPTY)));
 		
 		private DocumentDoc doc;
 		

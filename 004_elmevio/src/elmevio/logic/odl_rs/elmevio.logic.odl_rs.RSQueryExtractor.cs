@@ -14,9 +14,9 @@ namespace elmevio.logic.odl_rs
 			return str;
 		}
 
-		private static readonly elmevio.odl.intf.types.datatypes.DataErrorInfo INCORRECT_FOLIO_USE;
+		private static readonly elmevio.odl.intf.types.datatypes.DataErrorInfo INCORRECT_FOLIO_USE = elmevio.odl.intf.types.datatypes.DataErrorInfo.createLocal(elmevio.odl.intf.types.datatypes.LocalErrorInfo.createFolioOnlyInsidePageHF());
 
-		private static readonly elmevio.odl.intf.types.datatypes.DataErrorInfo EXPECT_BEFORE_PAGE;
+		private static readonly elmevio.odl.intf.types.datatypes.DataErrorInfo EXPECT_BEFORE_PAGE = elmevio.odl.intf.types.datatypes.DataErrorInfo.createLocal(elmevio.odl.intf.types.datatypes.LocalErrorInfo.createFolioBeforePageOnlyInsidePageH());
 
 		private readonly elmevio.odl.intf.EnvUtilsIntf eu;
 

@@ -187,6 +187,6 @@ namespace elmevio.fileformat.mapper.helpers
 			return paramDataType;
 		}
 
-        public static readonly TypedValue TRUE;
+        public static readonly TypedValue TRUE = TypedValue.create("true", DataType.createBoolean());
 	}
 }

@@ -6,9 +6,9 @@ namespace elmevio.odl.impl.common {
         /// expressions, privileges). Each call builds a new message, and no argument is checked
         /// here.
         /// </summary>
-        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg INCORRECT_TYPES;
-        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg NO_SQL_WHERE_ACCESS;
-        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg NO_SQL_ACCESS;
+        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg INCORRECT_TYPES = elmevio.odl.intf.types.fixer.QueryFixerMsg.createTypes(elmevio.odl.intf.types.fixer.TypesFixerMsgType.createIncorrect());
+        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg NO_SQL_WHERE_ACCESS = elmevio.odl.intf.types.fixer.QueryFixerMsg.createPrivileges(elmevio.odl.intf.types.fixer.PrivilegesFixerMsgType.createNoSQLWhereAccess());
+        public static readonly elmevio.odl.intf.types.fixer.QueryFixerMsg NO_SQL_ACCESS = elmevio.odl.intf.types.fixer.QueryFixerMsg.createPrivileges(elmevio.odl.intf.types.fixer.PrivilegesFixerMsgType.createNoSQLAccess());
         /// <summary>
         /// Builds a functions-category message naming a function the model does not define.
         /// </summary>

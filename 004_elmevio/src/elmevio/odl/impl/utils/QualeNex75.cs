@@ -387,7 +387,7 @@ namespace elmevio.odl.impl.utils
 
 	public class ODDLIndexUtils
 	{
-		private static readonly EntityIndex EMPTY_ENTITY_INDEX;
+		private static readonly EntityIndex EMPTY_ENTITY_INDEX = EntityIndex.create(elmevio.odl.intf.types.erschema.RelRefs.EMPTY, elmevio.odl.intf.types.erschema.RelRefs.EMPTY);
 
 		/// <summary>
 		/// Builds, for each entity, the relationships that start there (from) and end there (to).

@@ -4,7 +4,7 @@ namespace elmevio.ui.appLogic.filter {
     public class FilterArgHelper {
         private const char STRING_ESCAPE = '\\';
         private const char STRING_QUOTE = '"';
-        private static readonly elmevio.odl.intf.types.datatypes.DataValueArray MONTH_ARGS;
+        private static readonly elmevio.odl.intf.types.datatypes.DataValueArray MONTH_ARGS = elmevio.odl.intf.types.datatypes.DataValueArray.EMPTY.add("1").add("2").add("3").add("4").add("5").add("6").add("7").add("8").add("9").add("10").add("11").add("12");
         public static string tryConvertToStringExpr(elmevio.ui.appLogic.filter.types.FilterExprOpArg arg) {
             string value = arg.getValue();
             elmevio.ui.appLogic.filter.types.ArgType type = arg.getArgType();

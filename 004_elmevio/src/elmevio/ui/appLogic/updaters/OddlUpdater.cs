@@ -27,7 +27,7 @@ namespace elmevio.ui.appLogic.updaters
     /// </summary>
     public class OddlUpdater : Disposable
     {
-        private static readonly ODDLSchema EMPTY_SCHEMA;
+        private static readonly ODDLSchema EMPTY_SCHEMA = elmevio.odl.intf.types.erschema.ODDLSchema.create(elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY), elmevio.odl.intf.types.erschema.Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(elmevio.odl.intf.types.erschema.EntitiesSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.RelsSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.FunctionMapping.EMPTY)));
         private readonly DocumentCmd.MMIntf docMM;
         private readonly DocumentMgr docMgr;
         private readonly ODDLDataSource dataSource;

@@ -12,8 +12,8 @@ namespace elmevio.ui.appLogic.models.common {
 	/// the data source state it opens with.
 	/// </summary>
 	public class Consts {
-		private static readonly ODDLSchema EMPTY_ODDL;
-		private static readonly AppODDLSchema EMPTY_APPODDL;
+		private static readonly ODDLSchema EMPTY_ODDL = elmevio.odl.intf.types.erschema.ODDLSchema.create(elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY), elmevio.odl.intf.types.erschema.Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(elmevio.odl.intf.types.erschema.EntitiesSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.RelsSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.FunctionMapping.EMPTY)));
+		private static readonly AppODDLSchema EMPTY_APPODDL = elmevio.odl.intf.types.erschema.AppODDLSchema.create(EMPTY_ODDL, elmevio.odl.intf.types.erschema.EntsWithoutPK.EMPTY);
 		
 		public static FullConfig getInitialConfig(bool readOnly) {
 			// The configuration mode follows readOnly: true gives a read-only config, false a
