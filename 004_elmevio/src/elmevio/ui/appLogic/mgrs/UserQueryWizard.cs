@@ -17,6 +17,7 @@ using elmevio.ui.appLogic.mgrs.types;
 using ocean.common;
 using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.odl.intf.types.erschema.spec;
+using Entity = elmevio.odl.intf.types.erschema.Entity;
 
 namespace elmevio.ui.appLogic.mgrs {
 /// <summary>
