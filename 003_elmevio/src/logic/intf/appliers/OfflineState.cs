@@ -36,7 +36,7 @@ namespace elmevio.logic.intf.appliers {
         /// Each call builds a new instance. Two error states are equal when their ODDLError values
         /// are Equals.
         /// </summary>
-        public static OfflineState createError(elmevio.odl.intf.types.erschema.ODDLError value) {
+        public static OfflineState createError(ODDLError value) {
             OfflineState a = new OfflineState(2, ((object)(value)));
             
             return a;
@@ -72,9 +72,9 @@ namespace elmevio.logic.intf.appliers {
         /// Precondition: isError() must hold. The cast relies on variant 2 being the only variant
         /// that stores a value.
         /// </summary>
-        public virtual elmevio.odl.intf.types.erschema.ODDLError asError() {
+        public virtual ODDLError asError() {
             schema.runtime.err.SchemaException.ensure(this.isError());
-            elmevio.odl.intf.types.erschema.ODDLError a = ((elmevio.odl.intf.types.erschema.ODDLError)(this.value));
+            ODDLError a = ((ODDLError)(this.value));
             
             return a;
         }
