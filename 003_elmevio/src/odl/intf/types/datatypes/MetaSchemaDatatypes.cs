@@ -157,12 +157,21 @@ namespace elmevio.odl.intf.types.datatypes {
       defs = defs.put(schema.runtime.types.TypeDef.create("FunctionRef", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("fn", "string", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("UserDefRel", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("rel", "RelRef", false, hints()))
+            .add(schema.runtime.types.Field.create("rel", "Relationship", false, hints()))
             .add(schema.runtime.types.Field.create("eqConds", "EqConds", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EqConds", schema.runtime.types.Type.createArray("EqCond"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("EqCond", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("col1", "string", false, hints()))
             .add(schema.runtime.types.Field.create("col2", "string", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("Relationship", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
+            .add(schema.runtime.types.Field.create("entFrom", "EntityRef", false, hints()))
+            .add(schema.runtime.types.Field.create("entTo", "EntityRef", false, hints()))
+            .add(schema.runtime.types.Field.create("qtyFrom", "RelQty", false, hints()))
+            .add(schema.runtime.types.Field.create("qtyTo", "RelQty", false, hints()))), hints(), null));
+      defs = defs.put(schema.runtime.types.TypeDef.create("RelQty", schema.runtime.types.Type.createVariant(new schema.runtime.types.VariantLabelArray()
+            .add(schema.runtime.types.VariantLabel.create("one", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("oneOrNone", null, hints()))
+            .add(schema.runtime.types.VariantLabel.create("many", null, hints()))), hints(), null));
       return schema.runtime.types.Schema.create("Datatypes", defs, hints(javaHint(schema.runtime.types.JavaHint.createGenerateMeta())));
     }
 

@@ -15,16 +15,16 @@ namespace elmevio.odl.intf.types.erschema {
 
     private readonly elmevio.odl.intf.types.erschema.RelsCompact rels;
 
-    private readonly elmevio.odl.intf.types.erschema.FunctionDefs functions;
+    private readonly elmevio.odl.intf.types.erschema.FunctionMapping functions;
 
-    private ODDLCompact(elmevio.odl.intf.types.erschema.EntitiesCompact entities, elmevio.odl.intf.types.erschema.RelsCompact rels, elmevio.odl.intf.types.erschema.FunctionDefs functions) {
+    private ODDLCompact(elmevio.odl.intf.types.erschema.EntitiesCompact entities, elmevio.odl.intf.types.erschema.RelsCompact rels, elmevio.odl.intf.types.erschema.FunctionMapping functions) {
       hash = 0;
       this.entities = entities;
       this.rels = rels;
       this.functions = functions;
     }
 
-    public static elmevio.odl.intf.types.erschema.ODDLCompact create(elmevio.odl.intf.types.erschema.EntitiesCompact entities, elmevio.odl.intf.types.erschema.RelsCompact rels, elmevio.odl.intf.types.erschema.FunctionDefs functions) {
+    public static elmevio.odl.intf.types.erschema.ODDLCompact create(elmevio.odl.intf.types.erschema.EntitiesCompact entities, elmevio.odl.intf.types.erschema.RelsCompact rels, elmevio.odl.intf.types.erschema.FunctionMapping functions) {
       schema.runtime.err.SchemaException.ensure(entities != null);
       schema.runtime.err.SchemaException.ensure(rels != null);
       schema.runtime.err.SchemaException.ensure(functions != null);
@@ -39,7 +39,7 @@ namespace elmevio.odl.intf.types.erschema {
       return rels;
     }
 
-    public virtual elmevio.odl.intf.types.erschema.FunctionDefs getFunctions() {
+    public virtual elmevio.odl.intf.types.erschema.FunctionMapping getFunctions() {
       return functions;
     }
 
@@ -53,7 +53,7 @@ namespace elmevio.odl.intf.types.erschema {
       return new ODDLCompact(entities, rels, functions);
     }
 
-    public virtual elmevio.odl.intf.types.erschema.ODDLCompact setFunctions(elmevio.odl.intf.types.erschema.FunctionDefs functions) {
+    public virtual elmevio.odl.intf.types.erschema.ODDLCompact setFunctions(elmevio.odl.intf.types.erschema.FunctionMapping functions) {
       schema.runtime.err.SchemaException.ensure(functions != null);
       return new ODDLCompact(entities, rels, functions);
     }
@@ -91,8 +91,8 @@ namespace elmevio.odl.intf.types.erschema {
     }
 
     private static bool eqFunctions(elmevio.odl.intf.types.erschema.ODDLCompact o1, elmevio.odl.intf.types.erschema.ODDLCompact o2) {
-      elmevio.odl.intf.types.erschema.FunctionDefs functions1 = o1.getFunctions();
-      elmevio.odl.intf.types.erschema.FunctionDefs functions2 = o2.getFunctions();
+      elmevio.odl.intf.types.erschema.FunctionMapping functions1 = o1.getFunctions();
+      elmevio.odl.intf.types.erschema.FunctionMapping functions2 = o2.getFunctions();
       if (functions1 == null) {
         return functions2 == null;
       }

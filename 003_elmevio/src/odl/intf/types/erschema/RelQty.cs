@@ -1,11 +1,23 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 
 namespace elmevio.odl.intf.types.erschema {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class RelQty : schema.runtime.datatypes.ImmObject {
+  public class RelQty : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RelQty";
+
+    static RelQty() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -1850802307;
 
@@ -78,6 +90,106 @@ namespace elmevio.odl.intf.types.erschema {
 
     public override int GetHashCode() {
       return variant * (variant - 79) + 1601 ^ TYPE_HASH;
+    }
+
+    public override bool schemaIsVariant() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.VariantTraverser schemaVariantTrav() {
+      return new RelQty.ChoiceTraverser(this);
+    }
+
+    public static RelQty.Constr constructor() {
+      return new RelQty.Constr();
+    }
+
+    public class Constr {
+      private int chosen;
+
+      private elmevio.odl.intf.types.erschema.RelQty resultOrNull;
+
+      public Constr() {
+        chosen = -1;
+        resultOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RelQty.Constr.ChoiceConstr(this);
+      }
+
+      public virtual RelQty dispose() {
+        schema.runtime.err.SchemaException.errN(resultOrNull);
+        return resultOrNull;
+      }
+
+      public class ChoiceConstr : schema.runtime.accessors.constructors.VariantConstr {
+        private elmevio.odl.intf.types.erschema.RelQty.Constr owner;
+
+        public override schema.runtime.accessors.constructors.UntypedConstr typedVariantConstr(string variantName) {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void untypedVariantConstr(string variantName) {
+          schema.runtime.err.SchemaException.ensure(owner.chosen == -1);
+          if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "one")) {
+            owner.chosen = 0;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "oneOrNone")) {
+            owner.chosen = 1;
+          } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "many")) {
+            owner.chosen = 2;
+          } else {
+            throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(owner.resultOrNull == null);
+          switch (owner.chosen) {
+            case 0 :
+              owner.resultOrNull = elmevio.odl.intf.types.erschema.RelQty.createOne();
+              break;
+            case 1 :
+              owner.resultOrNull = elmevio.odl.intf.types.erschema.RelQty.createOneOrNone();
+              break;
+            case 2 :
+              owner.resultOrNull = elmevio.odl.intf.types.erschema.RelQty.createMany();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public ChoiceConstr(RelQty.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class ChoiceTraverser : schema.runtime.accessors.traversers.VariantTraverser {
+      private elmevio.odl.intf.types.erschema.RelQty obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetValue() {
+        return null;
+      }
+
+      public override string getVariantName() {
+        string name;
+        if (obj.isOne()) {
+          name = "one";
+        } else if (obj.isOneOrNone()) {
+          name = "oneOrNone";
+        } else if (obj.isMany()) {
+          name = "many";
+        } else {
+          throw schema.runtime.err.SchemaException.err();
+        }
+        return name;
+      }
+
+      public ChoiceTraverser(RelQty obj) {
+        this.obj = obj;
+      }
     }
   }
 }

@@ -1,11 +1,23 @@
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
 using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
 using elmevio.odl.intf.types.datatypes;
 
 namespace elmevio.odl.intf.types.erschema {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class Relationship : schema.runtime.datatypes.ImmObject {
+  public class Relationship : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "Relationship";
+
+    static Relationship() {
+      SCHEMA = elmevio.odl.intf.types.datatypes.MetaSchemaDatatypes.SCHEMA;
+    }
 
     private const int TYPE_HASH = -97531304;
 
@@ -149,6 +161,173 @@ namespace elmevio.odl.intf.types.erschema {
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new Relationship.FieldTraverser(this);
+    }
+
+    public static Relationship.Constr constructor() {
+      return new Relationship.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr entFromConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef.Constr entToConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.RelQty.Constr qtyFromConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.RelQty.Constr qtyToConstrOrNull;
+
+      private elmevio.odl.intf.types.erschema.EntityRef entFromVal;
+
+      private elmevio.odl.intf.types.erschema.EntityRef entToVal;
+
+      private elmevio.odl.intf.types.erschema.RelQty qtyFromVal;
+
+      private elmevio.odl.intf.types.erschema.RelQty qtyToVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        entFromConstrOrNull = null;
+        entToConstrOrNull = null;
+        qtyFromConstrOrNull = null;
+        qtyToConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new Relationship.Constr.FieldConstr(this);
+      }
+
+      public virtual Relationship dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return Relationship.create(entFromVal, entToVal, qtyFromVal, qtyToVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.odl.intf.types.erschema.Relationship.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.entFromConstrOrNull);
+              owner.entFromVal = owner.entFromConstrOrNull.dispose();
+              owner.entFromConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.entToConstrOrNull);
+              owner.entToVal = owner.entToConstrOrNull.dispose();
+              owner.entToConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.qtyFromConstrOrNull);
+              owner.qtyFromVal = owner.qtyFromConstrOrNull.dispose();
+              owner.qtyFromConstrOrNull = null;
+              break;
+            case 3 :
+              schema.runtime.err.SchemaException.errN(owner.qtyToConstrOrNull);
+              owner.qtyToVal = owner.qtyToConstrOrNull.dispose();
+              owner.qtyToConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.entFromConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.entFromConstrOrNull.asUntyped();
+              break;
+            case 1 :
+              owner.entToConstrOrNull = elmevio.odl.intf.types.erschema.EntityRef.constructor();
+              result = owner.entToConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.qtyFromConstrOrNull = elmevio.odl.intf.types.erschema.RelQty.constructor();
+              result = owner.qtyFromConstrOrNull.asUntyped();
+              break;
+            case 3 :
+              owner.qtyToConstrOrNull = elmevio.odl.intf.types.erschema.RelQty.constructor();
+              result = owner.qtyToConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 4);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(Relationship.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.odl.intf.types.erschema.Relationship obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = obj.getEntFrom();
+            break;
+          case 1 :
+            result = obj.getEntTo();
+            break;
+          case 2 :
+            result = obj.getQtyFrom();
+            break;
+          case 3 :
+            result = obj.getQtyTo();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(Relationship obj) {
+        this.obj = obj;
+      }
     }
   }
 }

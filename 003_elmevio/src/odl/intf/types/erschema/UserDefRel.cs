@@ -23,23 +23,23 @@ namespace elmevio.odl.intf.types.erschema {
 
     private int hash;
 
-    private readonly elmevio.odl.intf.types.erschema.RelRef rel;
+    private readonly elmevio.odl.intf.types.erschema.Relationship rel;
 
     private readonly elmevio.odl.intf.types.erschema.EqConds eqConds;
 
-    private UserDefRel(elmevio.odl.intf.types.erschema.RelRef rel, elmevio.odl.intf.types.erschema.EqConds eqConds) {
+    private UserDefRel(elmevio.odl.intf.types.erschema.Relationship rel, elmevio.odl.intf.types.erschema.EqConds eqConds) {
       hash = 0;
       this.rel = rel;
       this.eqConds = eqConds;
     }
 
-    public static elmevio.odl.intf.types.erschema.UserDefRel create(elmevio.odl.intf.types.erschema.RelRef rel, elmevio.odl.intf.types.erschema.EqConds eqConds) {
+    public static elmevio.odl.intf.types.erschema.UserDefRel create(elmevio.odl.intf.types.erschema.Relationship rel, elmevio.odl.intf.types.erschema.EqConds eqConds) {
       schema.runtime.err.SchemaException.ensure(rel != null);
       schema.runtime.err.SchemaException.ensure(eqConds != null);
       return new UserDefRel(rel, eqConds);
     }
 
-    public virtual elmevio.odl.intf.types.erschema.RelRef getRel() {
+    public virtual elmevio.odl.intf.types.erschema.Relationship getRel() {
       return rel;
     }
 
@@ -47,7 +47,7 @@ namespace elmevio.odl.intf.types.erschema {
       return eqConds;
     }
 
-    public virtual elmevio.odl.intf.types.erschema.UserDefRel setRel(elmevio.odl.intf.types.erschema.RelRef rel) {
+    public virtual elmevio.odl.intf.types.erschema.UserDefRel setRel(elmevio.odl.intf.types.erschema.Relationship rel) {
       schema.runtime.err.SchemaException.ensure(rel != null);
       return new UserDefRel(rel, eqConds);
     }
@@ -72,8 +72,8 @@ namespace elmevio.odl.intf.types.erschema {
     }
 
     private static bool eqRel(elmevio.odl.intf.types.erschema.UserDefRel o1, elmevio.odl.intf.types.erschema.UserDefRel o2) {
-      elmevio.odl.intf.types.erschema.RelRef rel1 = o1.getRel();
-      elmevio.odl.intf.types.erschema.RelRef rel2 = o2.getRel();
+      elmevio.odl.intf.types.erschema.Relationship rel1 = o1.getRel();
+      elmevio.odl.intf.types.erschema.Relationship rel2 = o2.getRel();
       if (rel1 == null) {
         return rel2 == null;
       }
@@ -128,11 +128,11 @@ namespace elmevio.odl.intf.types.erschema {
 
       private bool isDone;
 
-      private elmevio.odl.intf.types.erschema.RelRef.Constr relConstrOrNull;
+      private elmevio.odl.intf.types.erschema.Relationship.Constr relConstrOrNull;
 
       private elmevio.odl.intf.types.erschema.EqConds.Constr eqCondsConstrOrNull;
 
-      private elmevio.odl.intf.types.erschema.RelRef relVal;
+      private elmevio.odl.intf.types.erschema.Relationship relVal;
 
       private elmevio.odl.intf.types.erschema.EqConds eqCondsVal;
 
@@ -181,7 +181,7 @@ namespace elmevio.odl.intf.types.erschema {
           schema.runtime.accessors.constructors.UntypedConstr result;
           switch (field) {
             case 0 :
-              owner.relConstrOrNull = elmevio.odl.intf.types.erschema.RelRef.constructor();
+              owner.relConstrOrNull = elmevio.odl.intf.types.erschema.Relationship.constructor();
               result = owner.relConstrOrNull.asUntyped();
               break;
             case 1 :
