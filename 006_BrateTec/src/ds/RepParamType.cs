@@ -148,7 +148,7 @@ namespace BrateTec.ds
 
 				[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 				[JavaFlags(4227076)]
-				public override object MemberwiseClone()
+				public new virtual object MemberwiseClone()
 				{
 					ObjectImpl.clone(this);
 					object result = base.MemberwiseClone();
@@ -231,7 +231,7 @@ namespace BrateTec.ds
 
 			[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 			[JavaFlags(4227076)]
-			public override object MemberwiseClone()
+			public new virtual object MemberwiseClone()
 			{
 				ObjectImpl.clone(this);
 				object result = base.MemberwiseClone();
@@ -273,7 +273,7 @@ namespace BrateTec.ds
 
 				[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 				[JavaFlags(4227076)]
-				public override object MemberwiseClone()
+				public new virtual object MemberwiseClone()
 				{
 					ObjectImpl.clone(this);
 					object result = base.MemberwiseClone();
@@ -289,7 +289,7 @@ namespace BrateTec.ds
 			}
 		}
 
-		public new static readonly Schema SCHEMA;
+		public new static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
 		public new const string TYPE_NAME = "RepParamType";
 
@@ -297,13 +297,13 @@ namespace BrateTec.ds
 
 		private new int hash;
 
-		private static readonly RepParamType CONST_DECIMAL;
+		private static readonly RepParamType CONST_DECIMAL = new RepParamType(0);
 
-		private static readonly RepParamType CONST_BOOLEAN;
+		private static readonly RepParamType CONST_BOOLEAN = new RepParamType(1);
 
-		private static readonly RepParamType CONST_TEXT;
+		private static readonly RepParamType CONST_TEXT = new RepParamType(2);
 
-		private static readonly RepParamType CONST_DATETIME;
+		private static readonly RepParamType CONST_DATETIME = new RepParamType(3);
 
 		/// <summary>
 		/// The variant codes are decimal = 0, boolean = 1, text = 2, datetime = 3 and entity = 4.
@@ -360,44 +360,44 @@ namespace BrateTec.ds
 			return result;
 		}
 
-		public override bool isDecimal()
+		public virtual bool isDecimal()
 		{
 			bool result = this.variant == 0;
 			return result;
 		}
 
-		public override bool isBoolean()
+		public virtual bool isBoolean()
 		{
 			bool result = this.variant == 1;
 			return result;
 		}
 
-		public override bool isText()
+		public virtual bool isText()
 		{
 			bool result = this.variant == 2;
 			return result;
 		}
 
-		public override bool isDatetime()
+		public virtual bool isDatetime()
 		{
 			bool result = this.variant == 3;
 			return result;
 		}
 
-		public override bool isEntity()
+		public virtual bool isEntity()
 		{
 			bool result = this.variant == 4;
 			return result;
 		}
 
-		public override string asEntity()
+		public virtual string asEntity()
 		{
 			SchemaException.ensure(this.isEntity());
 			string result = (string)this.value;
 			return result;
 		}
 
-		public override void match()
+		public virtual void match()
 		{
 			if (this.isDecimal())
 			{
@@ -423,7 +423,7 @@ namespace BrateTec.ds
 			throw ocean.common.Err.errM(this);
 		}
 
-		public override void matchUnpack()
+		public virtual void matchUnpack()
 		{
 			if (this.isDecimal())
 			{
@@ -567,7 +567,7 @@ namespace BrateTec.ds
 
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-		public override object MemberwiseClone()
+		public new virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();

@@ -4,13 +4,8 @@ using schema.runtime;
 using schema.runtime.types;
 using schema.runtime.accessors.constructors;
 using schema.runtime.accessors.traversers;
-using schema.runtime.composers;
 using schema.runtime.@internal.datatypes;
 using schema.runtime.err;
-using schema.runtime.functions;
-using schema.runtime.@internal.impl;
-using schema.runtime.@internal.invariants;
-using schema.runtime.mutable;
 
 namespace BrateTec.ds {
 
@@ -26,7 +21,7 @@ public class Towary: SchemaTraverser,schema.runtime.datatypes.ImmObject {
 	/// </summary>
 	public static readonly Towary EMPTY = new Towary();
 	
-	public static readonly Schema SCHEMA = ConcreteSchema.create("Towary", "ImmArray", true, (new Schema[] {ConcreteSchema.create("TowarArray", "Towar", false, (new Schema[] {BrateTec.ds.Towar.SCHEMA, schema.runtime.SchemaCons.SchemaNil}))}), false, "Towary");
+	public static readonly Schema SCHEMA = BrateTec.ds.MetaSchemaDatasource.SCHEMA;
 
 	public const String TYPE_NAME = "Towary";
 	

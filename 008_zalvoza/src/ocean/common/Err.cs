@@ -4,7 +4,6 @@ using System;
 using System.Diagnostics;
 using com.ms.vjsharp.lang;
 using java.awt;
-using java.awt.image;
 using java.util;
 
 namespace ocean.common
@@ -127,6 +126,11 @@ public class Err
   public static void ensure(bool b)
   {
     if (!b) err("ensure");
+  }
+
+  public static void ensureN(Object obj)
+  {
+    if (obj == null) err("ensureN");
   }
 
   public static void info()

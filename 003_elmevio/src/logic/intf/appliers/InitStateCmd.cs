@@ -1,7 +1,6 @@
 namespace elmevio.logic.intf.appliers
 {
 	using com.ms.vjsharp.cor;
-	using com.ms.vjsharp.io;
 	using com.ms.vjsharp.lang;
 	using com.ms.vjsharp.util;
 	using elmevio.config;
@@ -15,7 +14,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable command holding the editor's starting state. Every "set" method returns a new

@@ -1,7 +1,6 @@
 namespace elmevio.logic.intf.appliers
 {
 	using com.ms.vjsharp.cor;
-	using com.ms.vjsharp.io;
 	using com.ms.vjsharp.lang;
 	using com.ms.vjsharp.util;
 	using elmevio.reportschema;
@@ -10,7 +9,6 @@ namespace elmevio.logic.intf.appliers
 	using java.util;
 	using schema.runtime.datatypes;
 	using schema.runtime.err;
-	using schema.runtime.impl;
 
 	/// <summary>
 	/// Immutable pair of an optional title and an optional link destination. Unlike the other

@@ -7,6 +7,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.appliers.helpers;
 using elmevio.ufn.helpers;
 using elmevio.ufn.intf.types;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 using elmevio.ufn;
 using elmevio.odl;
 using elmevio.odl.intf;
@@ -17,6 +18,9 @@ using elmevio.registration.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
+using FSPath = elmevio.logic.intf.appliers.FSPath;
+using FSPathOption = elmevio.logic.intf.appliers.FSPathOption;
+using ServerState = elmevio.logic.intf.appliers.ServerState;
 
 namespace elmevio.logic.appliers
 {

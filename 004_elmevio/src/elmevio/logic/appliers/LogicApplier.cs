@@ -11,18 +11,16 @@ using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.ufn.intf.types;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 using elmevio.reportschema.document;
-using elmevio.logic.utils;
 using elmevio.logic.appliers.helpers;
 using elmevio.logic.internalfactory;
-using elmevio.logic.appliers.logiccmds;
 using elmevio.ufn;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.clipboard;
 using elmevio.convertschema;
 using elmevio.config;
 using elmevio.reportschema;
-using ocean.util;
 
 namespace elmevio.logic.appliers{
 
@@ -946,7 +944,7 @@ namespace elmevio.logic.appliers{
 				}
 			}
 
-			public virtual void changeExpressionFormat(ExprFormat exprf)
+			public virtual void changeExpressionFormat(elmevio.reportschema.document.ExprFormat exprf)
 			{
 				if (this.applier.getDls().isNone())
 				{
@@ -1634,7 +1632,7 @@ namespace elmevio.logic.appliers{
 			/// Changes to user-defined names alter the schema stored on the document.
 			/// updateOperation then lets an open report re-evaluate against the new schema.
 			/// </summary>
-			public virtual void setUFName(UFSchemaElem ufElem, UFName name, ExprFormat exprFormat, DefaultFields fields)
+			public virtual void setUFName(UFSchemaElem ufElem, UFName name, elmevio.ufn.intf.types.ExprFormat exprFormat, DefaultFields fields)
 			{
 				UFSchema ufs = UFNFactory.create().setUFName(this.applier.doc.getUfs(), ufElem, name, exprFormat, fields);
 				this.applier.doc = this.applier.doc.setUfs(ufs);

@@ -10,6 +10,7 @@ using elmevio.manip.intf.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;
+using LineStyle = elmevio.reportschema.@base.LineStyle;
 using elmevio.reportschema.clipboard;
 using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.query;
@@ -22,6 +23,7 @@ using elmevio.sybelia.intf;
 using elmevio.sybelia.intf.types;
 using elmevio.ufn.intf.types;
 using elmevio.renderschema;
+using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
 
 /// <summary>
 /// Recomputes the editor state (ELState) after each edit or navigation step. Every method takes a

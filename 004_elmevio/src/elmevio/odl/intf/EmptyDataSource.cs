@@ -1,4 +1,3 @@
-using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
@@ -7,8 +6,6 @@ using elmevio.odl.intf.types.parameters;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.server;
 using elmevio.odl.intf.types.misc;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.intf
 {

@@ -1,17 +1,12 @@
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
-using com.ms.vjsharp.util.zip;
-using com.ms.vjsharp.io;
-using com.ms.vjsharp.net;
 
 using elmevio;
-using elmevio.czo;
 
 using elmevio.reportschema.selAndPtrs;
 using elmevio.reportschema.document;
 
-using elmevio.Pluss;
 
 using elmevio.manip.impl.types;
 

@@ -1,10 +1,8 @@
 using elmevio.sybelia.common;
-using elmevio.sybelia.rdom.intf.RDOM;
+using static elmevio.sybelia.rdom.intf.RDOM;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
-using ocean.dal;
-using ocean.dotnet.jcl;
 namespace elmevio.sybelia.caret.sel
 {
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using java.util;
 using ocean.common;
 using ocean.models;
-using ocean.runtime;
 using com.ms.vjsharp.lang;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
@@ -10,7 +9,7 @@ using elmevio.ui.framework;
 using elmevio.ui.framework.resources;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
-using ocean.typing;
+using Dictionary = elmevio.ui.lang.Dictionary;
 
 namespace elmevio.ui.appLogic.dialogs
 {
@@ -246,11 +245,11 @@ namespace elmevio.ui.appLogic.dialogs
 			Action ac;
 			if (enabled)
 			{
-				ac = new Action(proc, ImageOption.createNone(), Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(true)), selected);
+				ac = new Action(proc, ImageOption.createNone(), elmevio.ui.compLib.types.Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(true)), selected);
 			}
 			else
 			{
-				ac = new Action(proc, ImageOption.createNone(), Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(false)), selected);
+				ac = new Action(proc, ImageOption.createNone(), elmevio.ui.compLib.types.Shortcut.createNone(), labelM, new ConstModel(new java.lang.Boolean(false)), selected);
 			}
 			
 			return ac;

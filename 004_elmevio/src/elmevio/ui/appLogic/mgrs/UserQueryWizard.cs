@@ -6,7 +6,6 @@ using elmevio.ui.appLogic.helpers;
 using ocean.models;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.framework;
-using elmevio.odl.intf.ifaces;
 using elmevio.odl.intf.types.erschema;
 using elmevio.ui.lang;
 using elmevio.ui.appLogic.comps;
@@ -14,10 +13,12 @@ using elmevio.ui.framework.types;
 using elmevio.ui.appLogic.layouts;
 using elmevio.odl.intf.types.misc;
 using elmevio.ui.appLogic.mgrs.types;
+using Entity = elmevio.odl.intf.types.erschema.Entity;
 using ocean.common;
 using elmevio.ui.appLogic.mgrs.helpers;
-using elmevio.odl.intf.types.erschema.spec;
-using Entity = elmevio.odl.intf.types.erschema.Entity;
+using Dim = elmevio.ui.framework.types.Dim;
+using ValidationResult = elmevio.ui.appLogic.dialog.ValidationResult;
+using Validator = elmevio.ui.appLogic.dialog.Validator;
 
 namespace elmevio.ui.appLogic.mgrs {
 /// <summary>

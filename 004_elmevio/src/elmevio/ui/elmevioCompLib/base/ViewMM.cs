@@ -1,11 +1,11 @@
 using com.ms.vjsharp.cor;
 using schema.runtime;
-using ocean.xml;
 using elmevio.renderschema;
 
 using elmevio.logic.intf.types;
 
 using elmevio.ui.elmevioCompLib.types;
+using Pnt = elmevio.logic.intf.types.Pnt;
 
 namespace elmevio.ui.elmevioCompLib.@base
 {

@@ -2,20 +2,19 @@ using System;
 using ocean.common;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using elmevio.odl.intf.types.type;
 using elmevio.ufn;
 using elmevio.ufn.intf;
 using elmevio.ufn.intf.types;
-using elmevio.ufn.intf.types.odl;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.ufscomp.types;
 using elmevio.reportschema.clipboard;
-using elmevio.reportschema.clipboard.basetypes;
 using elmevio.reportschema.document;
 using elmevio.ufn.helpers;
 using elmevio.ui.appLogic.helpers;
 using elmevio.odl.helpers;
 using ExprFormat = elmevio.reportschema.document.ExprFormat;
+using ExprFormatKind = elmevio.reportschema.document.ExprFormatKind;
+using BreakSymbolFormat = elmevio.reportschema.document.BreakSymbolFormat;
 
 namespace elmevio.ui.appLogic.ufscomp.ufstree
 {
@@ -320,7 +319,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
         }
         
         private RSClipboard tryMkUFExprClipboard(ExtEntityAttrRef @ref) {
-            UFNUFExprs ufExprs = UFNFactory.createUFExprs();
+            UFExprsIntf ufExprs = UFNFactory.createUFExprs();
             UFExpr ufExpr = ufExprs.tryGetUFExpr(ufs.getExprs(), @ref.getEntity().getEntity(),
                 @ref.getAttr());
             if (ufExpr == null) {

@@ -1,0 +1,303 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using schema.runtime.accessors;
+using schema.runtime.accessors.constructors;
+using schema.runtime.accessors.traversers;
+using schema.runtime.accessors.types;
+using elmevio.reportschema.@base;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.erschema;
+
+namespace elmevio.reportschema.document {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class RSChartLegend : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject {
+
+    public static readonly schema.runtime.types.Schema SCHEMA;
+
+    public const string TYPE_NAME = "RSChartLegend";
+
+    static RSChartLegend() {
+      SCHEMA = elmevio.reportschema.clipboard.MetaSchemaRSClipboard.SCHEMA;
+    }
+
+    private const int TYPE_HASH = 171459722;
+
+    private int hash;
+
+    private readonly bool visible;
+
+    private readonly elmevio.reportschema.document.RSChartLegendPos pos;
+
+    private readonly elmevio.reportschema.document.RSAreaFill areaStyle;
+
+    private RSChartLegend(bool visible, elmevio.reportschema.document.RSChartLegendPos pos, elmevio.reportschema.document.RSAreaFill areaStyle) {
+      hash = 0;
+      this.visible = visible;
+      this.pos = pos;
+      this.areaStyle = areaStyle;
+    }
+
+    public static elmevio.reportschema.document.RSChartLegend create(bool visible, elmevio.reportschema.document.RSChartLegendPos pos, elmevio.reportschema.document.RSAreaFill areaStyle) {
+      schema.runtime.err.SchemaException.ensure(true);
+      schema.runtime.err.SchemaException.ensure(pos != null);
+      schema.runtime.err.SchemaException.ensure(areaStyle != null);
+      return new RSChartLegend(visible, pos, areaStyle);
+    }
+
+    public virtual bool getVisible() {
+      return visible;
+    }
+
+    public virtual elmevio.reportschema.document.RSChartLegendPos getPos() {
+      return pos;
+    }
+
+    public virtual elmevio.reportschema.document.RSAreaFill getAreaStyle() {
+      return areaStyle;
+    }
+
+    public virtual elmevio.reportschema.document.RSChartLegend setVisible(bool visible) {
+      schema.runtime.err.SchemaException.ensure(true);
+      return new RSChartLegend(visible, pos, areaStyle);
+    }
+
+    public virtual elmevio.reportschema.document.RSChartLegend setPos(elmevio.reportschema.document.RSChartLegendPos pos) {
+      schema.runtime.err.SchemaException.ensure(pos != null);
+      return new RSChartLegend(visible, pos, areaStyle);
+    }
+
+    public virtual elmevio.reportschema.document.RSChartLegend setAreaStyle(elmevio.reportschema.document.RSAreaFill areaStyle) {
+      schema.runtime.err.SchemaException.ensure(areaStyle != null);
+      return new RSChartLegend(visible, pos, areaStyle);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is RSChartLegend && eq((RSChartLegend) obj);
+    }
+
+    public virtual bool eq(RSChartLegend obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqVisible(this, obj) && eqPos(this, obj) && eqAreaStyle(this, obj);
+    }
+
+    private static bool eqVisible(elmevio.reportschema.document.RSChartLegend o1, elmevio.reportschema.document.RSChartLegend o2) {
+      return o1.getVisible() == o2.getVisible();
+    }
+
+    private static bool eqPos(elmevio.reportschema.document.RSChartLegend o1, elmevio.reportschema.document.RSChartLegend o2) {
+      elmevio.reportschema.document.RSChartLegendPos pos1 = o1.getPos();
+      elmevio.reportschema.document.RSChartLegendPos pos2 = o2.getPos();
+      if (pos1 == null) {
+        return pos2 == null;
+      }
+      return pos2 != null && pos1.eq(pos2);
+    }
+
+    private static bool eqAreaStyle(elmevio.reportschema.document.RSChartLegend o1, elmevio.reportschema.document.RSChartLegend o2) {
+      elmevio.reportschema.document.RSAreaFill areaStyle1 = o1.getAreaStyle();
+      elmevio.reportschema.document.RSAreaFill areaStyle2 = o2.getAreaStyle();
+      if (areaStyle1 == null) {
+        return areaStyle2 == null;
+      }
+      return areaStyle2 != null && areaStyle1.eq(areaStyle2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("visible=");
+      buffer.append(getVisible());
+      buffer.append(", ");
+      buffer.append("pos=");
+      buffer.append((object) getPos());
+      buffer.append(", ");
+      buffer.append("areaStyle=");
+      buffer.append((object) getAreaStyle());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= !visible ? 1936928477 : -1936928478;
+        h ^= pos.GetHashCode() + 1227385604;
+        h ^= areaStyle.GetHashCode() + 652026324;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public override bool schemaIsStruct() {
+      return true;
+    }
+
+    public override schema.runtime.accessors.traversers.StructTraverser schemaStructTrav() {
+      return new RSChartLegend.FieldTraverser(this);
+    }
+
+    public static RSChartLegend.Constr constructor() {
+      return new RSChartLegend.Constr();
+    }
+
+    public class Constr {
+      private int next;
+
+      private bool isDone;
+
+      private schema.runtime.accessors.constructors.SimpleConstr visibleConstrOrNull;
+
+      private elmevio.reportschema.document.RSChartLegendPos.Constr posConstrOrNull;
+
+      private elmevio.reportschema.document.RSAreaFill.Constr areaStyleConstrOrNull;
+
+      private bool visibleVal;
+
+      private elmevio.reportschema.document.RSChartLegendPos posVal;
+
+      private elmevio.reportschema.document.RSAreaFill areaStyleVal;
+
+      public Constr() {
+        next = 0;
+        isDone = false;
+        visibleConstrOrNull = null;
+        posConstrOrNull = null;
+        areaStyleConstrOrNull = null;
+      }
+
+      public virtual schema.runtime.accessors.constructors.UntypedConstr asUntyped() {
+        return new RSChartLegend.Constr.FieldConstr(this);
+      }
+
+      public virtual RSChartLegend dispose() {
+        schema.runtime.err.SchemaException.ensure(isDone);
+        return RSChartLegend.create(visibleVal, posVal, areaStyleVal);
+      }
+
+      public class FieldConstr : schema.runtime.accessors.constructors.StructConstr {
+        private elmevio.reportschema.document.RSChartLegend.Constr owner;
+
+        private void disposePrevious() {
+          switch (owner.next - 1) {
+            case -1 :
+              break;
+            case 0 :
+              schema.runtime.err.SchemaException.errN(owner.visibleConstrOrNull);
+              owner.visibleVal = owner.visibleConstrOrNull.dispose().asBool();
+              owner.visibleConstrOrNull = null;
+              break;
+            case 1 :
+              schema.runtime.err.SchemaException.errN(owner.posConstrOrNull);
+              owner.posVal = owner.posConstrOrNull.dispose();
+              owner.posConstrOrNull = null;
+              break;
+            case 2 :
+              schema.runtime.err.SchemaException.errN(owner.areaStyleConstrOrNull);
+              owner.areaStyleVal = owner.areaStyleConstrOrNull.dispose();
+              owner.areaStyleConstrOrNull = null;
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+        }
+
+        public override schema.runtime.accessors.constructors.UntypedConstr nextFieldConstr() {
+          disposePrevious();
+          int field = owner.next;
+          owner.next = field + 1;
+          schema.runtime.accessors.constructors.UntypedConstr result;
+          switch (field) {
+            case 0 :
+              owner.visibleConstrOrNull = schema.runtime.accessors.constructors.SimpleConstr.create();
+              result = owner.visibleConstrOrNull;
+              break;
+            case 1 :
+              owner.posConstrOrNull = elmevio.reportschema.document.RSChartLegendPos.constructor();
+              result = owner.posConstrOrNull.asUntyped();
+              break;
+            case 2 :
+              owner.areaStyleConstrOrNull = elmevio.reportschema.document.RSAreaFill.constructor();
+              result = owner.areaStyleConstrOrNull.asUntyped();
+              break;
+            default :
+              throw schema.runtime.err.SchemaException.err();
+          }
+          return result;
+        }
+
+        public override void skipNextOptField() {
+          disposePrevious();
+          owner.next = owner.next + 1;
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void skipNextDefField() {
+          throw schema.runtime.err.SchemaException.err();
+        }
+
+        public override void done() {
+          schema.runtime.err.SchemaException.ensure(!owner.isDone);
+          schema.runtime.err.SchemaException.ensure(owner.next == 3);
+          disposePrevious();
+          owner.isDone = true;
+        }
+
+        public FieldConstr(RSChartLegend.Constr owner) {
+          this.owner = owner;
+        }
+      }
+    }
+
+    public class FieldTraverser : schema.runtime.accessors.traversers.StructTraverser {
+      private elmevio.reportschema.document.RSChartLegend obj;
+
+      public override schema.runtime.accessors.traversers.SchemaTraverser tryGetField(int fieldIndex) {
+        schema.runtime.accessors.traversers.SchemaTraverser result;
+        switch (fieldIndex) {
+          case 0 :
+            result = new RSChartLegend.FieldTraverser.VisibleTraverser(this);
+            break;
+          case 1 :
+            result = obj.getPos();
+            break;
+          case 2 :
+            result = obj.getAreaStyle();
+            break;
+          default :
+            throw schema.runtime.err.SchemaException.err();
+        }
+        return result;
+      }
+
+      public override bool isDefault(int fieldIndex) {
+        return false;
+      }
+
+      public FieldTraverser(RSChartLegend obj) {
+        this.obj = obj;
+      }
+
+      public class VisibleTraverser : schema.runtime.accessors.traversers.SchemaTraverser {
+        private elmevio.reportschema.document.RSChartLegend.FieldTraverser owner;
+
+        public override schema.runtime.accessors.types.SimpleVal schemaSimpleTrav() {
+          return schema.runtime.accessors.types.SimpleVal.createBool(owner.obj.getVisible());
+        }
+
+        public override bool schemaIsSimple() {
+          return true;
+        }
+
+        public VisibleTraverser(RSChartLegend.FieldTraverser owner) {
+          this.owner = owner;
+        }
+      }
+    }
+  }
+}
