@@ -14,7 +14,6 @@ namespace elmevio.ui.appLogic.mgrs {
     using elmevio.ufn;
     using elmevio.ufn.intf;
     using elmevio.ufn.intf.types;
-    using Entity = elmevio.odl.intf.types.erschema.Entity;
     
     
     /**

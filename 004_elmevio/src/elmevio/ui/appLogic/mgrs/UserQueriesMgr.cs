@@ -24,7 +24,6 @@ using elmevio.logic.intf.appliers;
 using elmevio.odl.intf.types.server;
 using elmevio.reportschema.document;
 using Action = elmevio.ui.compLib.@base.Action;
-using Entity = elmevio.odl.intf.types.erschema.Entity;
 
 namespace elmevio.ui.appLogic.mgrs;
 
