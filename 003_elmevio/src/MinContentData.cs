@@ -26,12 +26,12 @@ public class MinContentData : global::schema.runtime.datatypes.ImmObject
   /// </summary>
   private  int hash;
 
-  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth width;
+  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth width;
 
   private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent tableContent;
 
   private  MinContentData(
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth width, 
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth width, 
     elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent tableContent)
   {
     this.hash = 0;
@@ -44,7 +44,7 @@ public class MinContentData : global::schema.runtime.datatypes.ImmObject
   /// branches in eqWidth and eqTableContent never see a null field.
   /// </summary>
   public static  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinContentData create(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth width, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth width, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent tableContent)
   {
     schema.runtime.err.SchemaException.ensure(width != null);
@@ -53,7 +53,7 @@ public class MinContentData : global::schema.runtime.datatypes.ImmObject
     tableContent);
   }
 
-  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth getWidth()
+  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth getWidth()
   {
     return this.width;
   }
@@ -68,7 +68,7 @@ public class MinContentData : global::schema.runtime.datatypes.ImmObject
   /// starts with an uncomputed hash.
   /// </summary>
   public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinContentData setWidth(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth width)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth width)
   {
     schema.runtime.err.SchemaException.ensure(width != null);
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinContentData(width, 
@@ -103,8 +103,8 @@ public class MinContentData : global::schema.runtime.datatypes.ImmObject
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinContentData o1, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinContentData o2)
   {
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj1 = o1.getWidth();
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj2 = o2.getWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj1 = o1.getWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj2 = o2.getWidth();
     return ((obj1 == null) ? (obj2 == null) : ((obj2 != null) && obj1.eq(obj2)));
   }
 

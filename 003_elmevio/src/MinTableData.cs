@@ -26,15 +26,15 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
   /// </summary>
   private  int hash;
 
-  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth tableWidth;
+  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth tableWidth;
 
-  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray colWidths;
+  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray colWidths;
 
   private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells cells;
 
   private  MinTableData(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth tableWidth, 
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray colWidths, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth tableWidth, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray colWidths, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells cells)
   {
     this.hash = 0;
@@ -48,8 +48,8 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
   /// ever holds a null field.
   /// </summary>
   public static  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData create(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth tableWidth, 
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray colWidths, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth tableWidth, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray colWidths, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells cells)
   {
     schema.runtime.err.SchemaException.ensure(tableWidth != null);
@@ -60,12 +60,12 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
     cells);
   }
 
-  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth getTableWidth()
+  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth getTableWidth()
   {
     return this.tableWidth;
   }
 
-  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray getColWidths()
+  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray getColWidths()
   {
     return this.colWidths;
   }
@@ -80,7 +80,7 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
   /// never inherits a stale cached value.
   /// </summary>
   public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData setTableWidth(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth tableWidth)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth tableWidth)
   {
     schema.runtime.err.SchemaException.ensure(tableWidth != null);
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData(tableWidth, 
@@ -89,7 +89,7 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
   }
 
   public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData setColWidths(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray colWidths)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray colWidths)
   {
     schema.runtime.err.SchemaException.ensure(colWidths != null);
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData(this.tableWidth, 
@@ -128,8 +128,8 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData o1, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData o2)
   {
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj1 = o1.getTableWidth();
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj2 = o2.getTableWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj1 = o1.getTableWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj2 = o2.getTableWidth();
     return ((obj1 == null) ? (obj2 == null) : ((obj2 != null) && obj1.eq(obj2)));
   }
 
@@ -137,8 +137,8 @@ public class MinTableData : global::schema.runtime.datatypes.ImmObject
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData o1, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData o2)
   {
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray obj1 = o1.getColWidths();
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthArray obj2 = o2.getColWidths();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray obj1 = o1.getColWidths();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray obj2 = o2.getColWidths();
     return ((obj1 == null) ? (obj2 == null) : ((obj2 != null) && obj1.eq(obj2)));
   }
 

@@ -19,7 +19,7 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
 
   private  int hash;
 
-  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth elemWidth;
+  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth elemWidth;
 
   private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData minTableData;
 
@@ -30,7 +30,7 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
   private readonly  int iterTable;
 
   private  MinTableDataAndElemWidth(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth elemWidth, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth elemWidth, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData minTableData, 
       int iterTable)
   {
@@ -44,7 +44,7 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
   /// elemWidth is required. minTableDataOrNull may be null and is stored as given.
   /// </summary>
   public static  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableDataAndElemWidth create(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth elemWidth, 
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth elemWidth, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableData minTableDataOrNull, 
       int iterTable)
   {
@@ -55,7 +55,7 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
     iterTable);
   }
 
-  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth getElemWidth()
+  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth getElemWidth()
   {
     return this.elemWidth;
   }
@@ -74,7 +74,7 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
   }
 
   public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableDataAndElemWidth setElemWidth(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth elemWidth)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth elemWidth)
   {
     schema.runtime.err.SchemaException.ensure(elemWidth != null);
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableDataAndElemWidth(elemWidth, 
@@ -126,8 +126,8 @@ public class MinTableDataAndElemWidth : global::schema.runtime.datatypes.ImmObje
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableDataAndElemWidth o1, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableDataAndElemWidth o2)
   {
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj1 = o1.getElemWidth();
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidth obj2 = o2.getElemWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj1 = o1.getElemWidth();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidth obj2 = o2.getElemWidth();
     return ((obj1 == null) ? (obj2 == null) : ((obj2 != null) && obj1.eq(obj2)));
   }
 

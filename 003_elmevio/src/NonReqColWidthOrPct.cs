@@ -19,10 +19,10 @@ public class NonReqColWidthOrPct : global::schema.runtime.datatypes.ImmObject
 
   private  int hash;
 
-  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct widthOrPct;
+  private readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct widthOrPct;
 
   private  NonReqColWidthOrPct(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct widthOrPct)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct widthOrPct)
   {
     this.hash = 0;
     this.widthOrPct = widthOrPct;
@@ -32,13 +32,13 @@ public class NonReqColWidthOrPct : global::schema.runtime.datatypes.ImmObject
   /// Performs no validation, and null is stored as given.
   /// </summary>
   public static  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct create(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct widthOrPctOrNull)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct widthOrPctOrNull)
   {
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct(
     widthOrPctOrNull);
   }
 
-  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct tryGetWidthOrPct()
+  public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct tryGetWidthOrPct()
   {
     return this.widthOrPct;
   }
@@ -47,7 +47,7 @@ public class NonReqColWidthOrPct : global::schema.runtime.datatypes.ImmObject
   /// Builds a new instance exactly as create does. This one is left unchanged.
   /// </summary>
   public virtual  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct setWidthOrPct(
-      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct widthOrPctOrNull)
+      elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct widthOrPctOrNull)
   {
     return new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct(
     widthOrPctOrNull);
@@ -69,8 +69,8 @@ public class NonReqColWidthOrPct : global::schema.runtime.datatypes.ImmObject
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct o1, 
       elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.NonReqColWidthOrPct o2)
   {
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct obj1 = o1.tryGetWidthOrPct();
-    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ColWidthOrPct obj2 = o2.tryGetWidthOrPct();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct obj1 = o1.tryGetWidthOrPct();
+    elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthOrPct obj2 = o2.tryGetWidthOrPct();
     // Two null values compare equal, while null and a non-null value never do.
     return ((obj1 == null) ? (obj2 == null) : ((obj2 != null) && obj1.eq(obj2)));
   }

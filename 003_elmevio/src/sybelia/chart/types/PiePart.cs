@@ -24,7 +24,7 @@ namespace elmevio.sybelia.chart.types
 		private double startangle;
 		private double stopangle;
 		private long radius;
-		private elmevio.sybelia.chart.FillColor fillcolor;
+		private elmevio.sybelia.chart.types.FillColor fillcolor;
 		private elmevio.reportschema.@base.RSBorderLine lineStyle;
 		private bool addStartEdge;
 		private bool addEndEdge;
@@ -77,7 +77,7 @@ namespace elmevio.sybelia.chart.types
 		/// </summary>
 		private static bool eqFillcolor(elmevio.sybelia.chart.types.PiePart o1, elmevio.sybelia.chart.types.PiePart o2)
 		{
-			elmevio.sybelia.chart.FillColor fillcolor1 = o1.getFillcolor(), fillcolor2 = o2.getFillcolor();
+			elmevio.sybelia.chart.types.FillColor fillcolor1 = o1.getFillcolor(), fillcolor2 = o2.getFillcolor();
 			return !(fillcolor1 == null ? fillcolor2 != null : (fillcolor2 == null || !fillcolor1.eq(fillcolor2)));
 		}
 
@@ -104,7 +104,7 @@ namespace elmevio.sybelia.chart.types
 
 		private const int TYPE_HASH = 1087667071;
 
-		private PiePart(double startangle,double stopangle,long radius,elmevio.sybelia.chart.FillColor fillcolor,elmevio.reportschema.@base.RSBorderLine lineStyle,bool addStartEdge,bool addEndEdge)
+		private PiePart(double startangle,double stopangle,long radius,elmevio.sybelia.chart.types.FillColor fillcolor,elmevio.reportschema.@base.RSBorderLine lineStyle,bool addStartEdge,bool addEndEdge)
 		{
 			this.hash=0;
 			this.startangle = startangle;
@@ -120,7 +120,7 @@ namespace elmevio.sybelia.chart.types
 		/// fillcolor and lineStyle must not be null. The angles, radius and both flags are taken
 		/// without a range check, so a zero or negative radius passes.
 		/// </summary>
-		public static PiePart create(double startangle,double stopangle,long radius,elmevio.sybelia.chart.FillColor fillcolor,elmevio.reportschema.@base.RSBorderLine lineStyle,bool addStartEdge,bool addEndEdge)
+		public static PiePart create(double startangle,double stopangle,long radius,elmevio.sybelia.chart.types.FillColor fillcolor,elmevio.reportschema.@base.RSBorderLine lineStyle,bool addStartEdge,bool addEndEdge)
 		{
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
@@ -151,9 +151,9 @@ namespace elmevio.sybelia.chart.types
 			return result;
 		}
 
-		public virtual elmevio.sybelia.chart.FillColor getFillcolor()
+		public virtual elmevio.sybelia.chart.types.FillColor getFillcolor()
 		{
-			elmevio.sybelia.chart.FillColor result=(this.fillcolor);
+			elmevio.sybelia.chart.types.FillColor result=(this.fillcolor);
 			return result;
 		}
 
@@ -202,7 +202,7 @@ namespace elmevio.sybelia.chart.types
 		/// <summary>
 		/// The replacement colour must not be null, as in create.
 		/// </summary>
-		public virtual elmevio.sybelia.chart.types.PiePart setFillcolor(elmevio.sybelia.chart.FillColor fillcolor)
+		public virtual elmevio.sybelia.chart.types.PiePart setFillcolor(elmevio.sybelia.chart.types.FillColor fillcolor)
 		{
 			SchemaException.ensure((fillcolor==null)==false);
 			PiePart result=new PiePart(startangle,stopangle,radius,fillcolor,lineStyle,addStartEdge,addEndEdge);

@@ -99,7 +99,7 @@ namespace elmevio.sybelia.ldom.impl
 		/// </summary>
 		public LDOM.ContentElemRegion getRegion(int ix)
 		{
-			sybelia_doc.ContentElemRgn crgn = rgn.getRegions().get(ix);
+			sybelia_doc.RCElemRgn crgn = rgn.getRegions().get(ix);
 			long x = getX();
 			long y = getY();
 			LDOM.ContentElemRegion r = new ContentElemRegionImpl(this, crgn, x, y, ix);

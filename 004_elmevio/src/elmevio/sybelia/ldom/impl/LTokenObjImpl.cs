@@ -133,7 +133,7 @@ namespace elmevio.sybelia.ldom.impl
 			}
 			else
 			{
-				LDOM.TextRegion pr = parent.getParent();
+				TextRegion pr = parent.getParent();
 				if (pr.isPar())
 				{
 					// The paragraph position picks the element out of the paragraph node.

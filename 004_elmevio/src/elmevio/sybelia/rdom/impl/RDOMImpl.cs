@@ -7,7 +7,6 @@ using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
 using ocean.common;
 using static elmevio.sybelia.rdom.intf.RDOM;
-using static elmevio.sybelia.rdom.intf.RDOM.TemplateAlternatives;
 
 namespace elmevio.sybelia.rdom.impl {
   /// <summary>

@@ -299,15 +299,15 @@ public class ChartDataLimitedSerie : schema.runtime.datatypes.ImmObject
 	private int hash;
 	
 	private readonly ChartDataSerie serie;
-	private readonly elmevio.sybelia.chart.intf.types.Limit limit;
+	private readonly elmevio.sybelia.chart.intf.types.desc.Limit limit;
 	
-	private ChartDataLimitedSerie(ChartDataSerie serie, elmevio.sybelia.chart.intf.types.Limit limit)
+	private ChartDataLimitedSerie(ChartDataSerie serie, elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		this.serie = serie;
 		this.limit = limit;
 	}
 	
-	public static ChartDataLimitedSerie create(ChartDataSerie serie, elmevio.sybelia.chart.intf.types.Limit limit)
+	public static ChartDataLimitedSerie create(ChartDataSerie serie, elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		SchemaException.ensure(serie != null);
 		SchemaException.ensure(limit != null);
@@ -319,7 +319,7 @@ public class ChartDataLimitedSerie : schema.runtime.datatypes.ImmObject
 		return serie;
 	}
 	
-	public virtual elmevio.sybelia.chart.intf.types.Limit getLimit()
+	public virtual elmevio.sybelia.chart.intf.types.desc.Limit getLimit()
 	{
 		return limit;
 	}
@@ -330,7 +330,7 @@ public class ChartDataLimitedSerie : schema.runtime.datatypes.ImmObject
 		return new ChartDataLimitedSerie(serie, limit);
 	}
 	
-	public virtual ChartDataLimitedSerie setLimit(elmevio.sybelia.chart.intf.types.Limit limit)
+	public virtual ChartDataLimitedSerie setLimit(elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		SchemaException.ensure(limit != null);
 		return new ChartDataLimitedSerie(serie, limit);
@@ -359,8 +359,8 @@ public class ChartDataLimitedSerie : schema.runtime.datatypes.ImmObject
 	
 	private static bool eqLimit(ChartDataLimitedSerie o1, ChartDataLimitedSerie o2)
 	{
-		elmevio.sybelia.chart.intf.types.Limit a = o1.getLimit();
-		elmevio.sybelia.chart.intf.types.Limit b = o2.getLimit();
+		elmevio.sybelia.chart.intf.types.desc.Limit a = o1.getLimit();
+		elmevio.sybelia.chart.intf.types.desc.Limit b = o2.getLimit();
 		return a == null ? b == null : (b != null && a.eq(b));
 	}
 	
@@ -397,15 +397,15 @@ public class ChartDataLimitSerieArray : schema.runtime.datatypes.ImmObject
 	private int hash;
 	
 	private readonly ChartDataSerieArray data;
-	private readonly elmevio.sybelia.chart.intf.types.Limit limit;
+	private readonly elmevio.sybelia.chart.intf.types.desc.Limit limit;
 	
-	private ChartDataLimitSerieArray(ChartDataSerieArray data, elmevio.sybelia.chart.intf.types.Limit limit)
+	private ChartDataLimitSerieArray(ChartDataSerieArray data, elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		this.data = data;
 		this.limit = limit;
 	}
 	
-	public static ChartDataLimitSerieArray create(ChartDataSerieArray data, elmevio.sybelia.chart.intf.types.Limit limit)
+	public static ChartDataLimitSerieArray create(ChartDataSerieArray data, elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		SchemaException.ensure(data != null);
 		SchemaException.ensure(limit != null);
@@ -417,7 +417,7 @@ public class ChartDataLimitSerieArray : schema.runtime.datatypes.ImmObject
 		return data;
 	}
 	
-	public virtual elmevio.sybelia.chart.intf.types.Limit getLimit()
+	public virtual elmevio.sybelia.chart.intf.types.desc.Limit getLimit()
 	{
 		return limit;
 	}
@@ -428,7 +428,7 @@ public class ChartDataLimitSerieArray : schema.runtime.datatypes.ImmObject
 		return new ChartDataLimitSerieArray(data, limit);
 	}
 	
-	public virtual ChartDataLimitSerieArray setLimit(elmevio.sybelia.chart.intf.types.Limit limit)
+	public virtual ChartDataLimitSerieArray setLimit(elmevio.sybelia.chart.intf.types.desc.Limit limit)
 	{
 		SchemaException.ensure(limit != null);
 		return new ChartDataLimitSerieArray(data, limit);
@@ -457,8 +457,8 @@ public class ChartDataLimitSerieArray : schema.runtime.datatypes.ImmObject
 	
 	private static bool eqLimit(ChartDataLimitSerieArray o1, ChartDataLimitSerieArray o2)
 	{
-		elmevio.sybelia.chart.intf.types.Limit a = o1.getLimit();
-		elmevio.sybelia.chart.intf.types.Limit b = o2.getLimit();
+		elmevio.sybelia.chart.intf.types.desc.Limit a = o1.getLimit();
+		elmevio.sybelia.chart.intf.types.desc.Limit b = o2.getLimit();
 		return a == null ? b == null : (b != null && a.eq(b));
 	}
 	

@@ -11,7 +11,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 {
 	public partial class TagWalkerUtils
 	{
-		static readonly SimplifiedHTMLTextStyle NEW_STYLE;
+		static readonly SimplifiedHTMLTextStyle NEW_STYLE = SimplifiedHTMLTextStyle.create(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
 		
 		/// <summary>
 		/// An empty name is returned unchanged. Otherwise only the first character is upper-cased.

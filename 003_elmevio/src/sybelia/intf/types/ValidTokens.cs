@@ -1,0 +1,149 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+
+namespace elmevio.sybelia.intf.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class ValidTokens : schema.runtime.datatypes.ImmObject {
+
+    public static readonly elmevio.sybelia.intf.types.ValidTokens EMPTY = new ValidTokens();
+
+    private const int TYPE_HASH = -59327338;
+
+    private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
+
+    private int hash;
+
+    private ValidTokens(schema.runtime.@internal.datatypes.ObjectRecord map) {
+      hash = 0;
+      this.map = map;
+    }
+
+    public ValidTokens() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
+    }
+
+    public virtual bool eq(ValidTokens obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      if (map.size() != obj.map.size()) {
+        return false;
+      }
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        elmevio.sybelia.intf.types.ValidTokens.Entry other = obj.tryGetEntry(entry.key);
+        if (other == null || !ValidTokens.eqElem(ValidTokens.castElem(entry.value), other.value)) {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    private static bool eqElem(string o1, string o2) {
+      if (o1 == null) {
+        return o2 == null;
+      }
+      return o2 != null && com.ms.vjsharp.lang.StringImpl.equals(o1, (object) o2);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is ValidTokens && eq((ValidTokens) obj);
+    }
+
+    public virtual bool hasKey(string key) {
+      return map.hasField(key);
+    }
+
+    private static string castElem(object obj) {
+      return (string) obj;
+    }
+
+    public virtual string tryGet(string key) {
+      return (string) map.get(key);
+    }
+
+    public virtual elmevio.sybelia.intf.types.ValidTokens.Entry tryGetEntry(string key) {
+      return hasKey(key) ? new ValidTokens.Entry(key, ValidTokens.castElem(map.get(key))) : null;
+    }
+
+    public virtual elmevio.sybelia.intf.types.ValidTokens.Entry[] getAll() {
+      elmevio.sybelia.intf.types.ValidTokens.Entry[] arr = new elmevio.sybelia.intf.types.ValidTokens.Entry[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+        arr[i++] = new ValidTokens.Entry(entry.key, ValidTokens.castElem(entry.value));
+      }
+      return arr;
+    }
+
+    public virtual string[] getAllValues() {
+      string[] arr = new string[map.size()];
+      int i = 0;
+      java.util.Iterator iter = map.iterator();
+      while (iter.hasNext()) {
+        arr[i++] = ValidTokens.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+      }
+      return arr;
+    }
+
+    public virtual elmevio.sybelia.intf.types.ValidTokens put(string key, string elem) {
+      schema.runtime.err.SchemaException.ensure(elem != null && key != null);
+      return new ValidTokens(map.put(key, (object) elem));
+    }
+
+    public virtual elmevio.sybelia.intf.types.ValidTokens remove(string key) {
+      schema.runtime.err.SchemaException.ensure(key != null);
+      return new ValidTokens(map.removeKey(key));
+    }
+
+    public virtual int size() {
+      return map.size();
+    }
+
+    public override string ToString() {
+      elmevio.sybelia.intf.types.ValidTokens.Entry[] all = getAll();
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("[");
+      for (int i = 0; i < all.Length; i++) {
+        buffer.append(new java.lang.StringBuffer().append(all[i].key).append(" = ").append(all[i].value).ToString());
+        if (i < size() - 1) {
+          buffer.append(", ");
+        }
+      }
+      buffer.append("]");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = 1;
+        java.util.Iterator iter = map.iterator();
+        while (iter.hasNext()) {
+          schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next();
+          int keyHash = com.ms.vjsharp.lang.StringImpl.hashCode(entry.key);
+          object value = entry.value;
+          int valueHash = value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string) value) : value.GetHashCode();
+          h ^= valueHash | ~keyHash;
+        }
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+
+    public sealed class Entry {
+      public readonly string key;
+
+      public readonly string value;
+
+      public Entry(string key, string value) {
+        this.key = key;
+        this.value = value;
+      }
+    }
+  }
+}
