@@ -40,6 +40,14 @@ namespace elmevio.sybelia.clipboard.html.importHtml.types {
       return new SimplifiedHTMLTextElems(arr.put(i, (object) elem));
     }
 
+    public virtual elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLTextElems concat(elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLTextElems obj) {
+      elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLTextElems result = this;
+      for (int i = 0; i < obj.size(); i++) {
+        result = result.add(obj.get(i));
+      }
+      return result;
+    }
+
     public virtual elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLTextElem get(int ix) {
       return (elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLTextElem) arr.get(ix);
     }
