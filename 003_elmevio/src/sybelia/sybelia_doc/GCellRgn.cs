@@ -382,7 +382,7 @@ namespace elmevio.sybelia.sybelia_doc
             // Two nulls count as equal and one null as different, so eq is never called on a null
             // reference. Instances built through create or the setters never hold null here. The
             // same pattern is used for content and bgColor.
-            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0)))?1:0);
+            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0))));
             
             return __return__;
         }
@@ -395,7 +395,7 @@ namespace elmevio.sybelia.sybelia_doc
             
             CellRgnContent r2 = o2.getContent();
             
-            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0)))?1:0);
+            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0))));
             
             return __return__;
         }
@@ -408,7 +408,7 @@ namespace elmevio.sybelia.sybelia_doc
             
             elmevio.reportschema.@base.Color r2 = o2.getBgColor();
             
-            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0)))?1:0);
+            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0))));
             
             return __return__;
         }

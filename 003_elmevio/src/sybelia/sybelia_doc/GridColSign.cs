@@ -102,7 +102,7 @@ namespace elmevio.sybelia.sybelia_doc
             
             Rect r2 = o2.getRect();
             
-            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0)))?1:0);
+            __return__ = 0 != (((r1 == null)?((r2 == null)?1:0):((((r2 != null) && r1.eq(r2))?1:0))));
             
             return __return__;
         }

@@ -105,7 +105,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 					}
 					else
 					{
-						throw elmevio.ocean.common.Err.errM(this);
+						throw ocean.common.Err.errM(this);
 					}
 				}
 			}
@@ -130,7 +130,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 					}
 					else
 					{
-						throw elmevio.ocean.common.Err.errM(this);
+						throw ocean.common.Err.errM(this);
 					}
 				}
 			}
