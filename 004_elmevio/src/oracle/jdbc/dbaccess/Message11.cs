@@ -18,5 +18,27 @@ namespace oracle.jdbc.dbaccess
 		public Message11()
 		{
 		}
+
+		/// <summary>
+		/// The text stored under key in the message bundle, followed by the argument when there is
+		/// one. Without the bundle, or without the key in it, the key stands for the text.
+		/// </summary>
+		public virtual System.String msg(System.String key, System.Object arg)
+		{
+			System.String text;
+			try
+			{
+				if (bundle == null)
+					bundle = ResourceBundle.getBundle(messageFile);
+				text = bundle.getString(key);
+			}
+			catch (MissingResourceException)
+			{
+				text = key;
+			}
+			if (arg == null)
+				return text;
+			return text + ": " + arg;
+		}
 	}
 }

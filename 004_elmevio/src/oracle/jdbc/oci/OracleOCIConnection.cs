@@ -10,7 +10,7 @@ namespace oracle.jdbc.oci
     /// An OCI connection that can change a password at logon and hands itself back to its pool on
     /// close.
     /// </summary>
-    public class OracleOCIConnection : OracleConnection
+    public class OracleOCIConnection : oracle.jdbc.driver.OracleConnection
 	{
 		public static readonly string NEW_PASSWORD;
 		private oracle.jdbc.pool.OracleOCIConnectionPool m_connection_pool;

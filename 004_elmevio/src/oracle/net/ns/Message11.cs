@@ -11,6 +11,25 @@ namespace oracle.net.ns
 		public Message11() : base()
 		{
 		}
+
+		/// <summary>
+		/// The bundle text for num followed by usr_msg. Without the bundle, or without the entry
+		/// in it, the symbolic text of Message10 stands for it.
+		/// </summary>
+		public virtual string getMessage(int num, string usr_msg)
+		{
+			try
+			{
+				if (rBundle == null)
+					rBundle = java.util.ResourceBundle.getBundle(messageFile);
+				msg = number2string(num, usr_msg);
+			}
+			catch (java.util.MissingResourceException)
+			{
+				msg = new Message10().getMessage(num, usr_msg);
+			}
+			return msg;
+		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/util/MissingResourceException;")]
 		private string number2string(int Num, string usr_msg)
