@@ -80,5 +80,62 @@ namespace oracle.jdbc.driver
                 throw exception2;
             }
         }
+
+        /// <summary>
+        /// Buffers the characters and writes to the CLOB whenever chunkSize characters are held.
+        /// </summary>
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public override void write(char[] cbuf, int off, int len)
+        {
+            ensureOpen();
+            int index = off;
+            int end = index + java.lang.Math.min(len, cbuf.Length - off);
+            while (index < end)
+            {
+                int size = java.lang.Math.min(this.chunkSize - this.count, end - index);
+                java.lang.System.arraycopy((System.Array) cbuf, index, (System.Array) this.charBuf, this.count, size);
+                index += size;
+                this.count += size;
+                if (this.count >= this.chunkSize)
+                    flushBuffer();
+            }
+        }
+
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public override void flush()
+        {
+            ensureOpen();
+            flushBuffer();
+        }
+
+        /// <summary>
+        /// Writes what is buffered and marks the writer closed; closing twice is harmless.
+        /// </summary>
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        public override void close()
+        {
+            flushBuffer();
+            this.isClosed = true;
+        }
+
+        /// <summary>
+        /// Writes the buffered characters at lob_offset, which moves on by the count written.
+        /// </summary>
+        [JavaThrownExceptions("1;java/io/IOException;")]
+        private void flushBuffer()
+        {
+            try
+            {
+                if (this.count <= 0)
+                    return;
+                this.lob_offset += this.clob.putChars(this.lob_offset, this.charBuf, this.count);
+                this.count = 0;
+            }
+            catch (SQLException e)
+            {
+                IOException exception = new IOException(e.getMessage());
+                throw exception;
+            }
+        }
     }
 }

@@ -535,6 +535,43 @@ namespace oracle.jdbc.driver
 			return getSystemProperty(name, (string) null);
 		}
 
+		/// <summary>
+		/// getSystemProperty returns the named system property, or def when it is not set
+		/// </summary>
+		public static string getSystemProperty(string name, string def)
+		{
+			string value = java.lang.System.getProperty(name);
+			return value == null ? def : value;
+		}
+		/// <summary>
+		/// Opens the physical connection for the subprotocol: "thin" speaks the wire protocol
+		/// itself (TTC7Protocol), "oci8" and "oci" go through the native client library
+		/// (OCIDBAccess). The server-side "kprb" and "ultra" protocols need the database's own
+		/// JVM and are refused like an unknown subprotocol.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		private java.sql.Connection getConnectionInstance(string protocol, string url, string user, string password, string database, Properties info)
+		{
+			DBAccess access = null;
+			if (StringImpl.equals(protocol, "thin"))
+				access = new oracle.jdbc.ttc7.TTC7Protocol();
+			else if (StringImpl.equals(protocol, "oci8") || StringImpl.equals(protocol, "oci"))
+				access = new oracle.jdbc.oci8.OCIDBAccess();
+			else
+				DBError.throwSqlException(67, null);
+			return new OracleConnection(access, url, user, password, database, info);
+		}
+		/// <summary>
+		/// The first driver instance is registered with DriverManager as the class loads, so
+		/// creating an OracleDriver is enough for DriverManager.getConnection to find it. The
+		/// "Optional URI Attributes" strings above hold no value: their values were lost, and no
+		/// code reads them.
+		/// </summary>
+		static OracleDriver()
+		{
+			m_defaultDriver = new OracleDriver();
+			java.sql.DriverManager.registerDriver(m_defaultDriver);
+		}
 		public OracleDriver()
 		{
 		}

@@ -23,13 +23,13 @@ namespace oracle.jdbc.oracore
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Datum toDatum(object obj, OracleConnection connection)
+		public override Datum toDatum(object obj, oracle.jdbc.@internal.OracleConnection connection)
 		{
 			return OracleTypeNUMBER.toNUMBER(obj, connection);
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Datum[] toDatumArray(object obj, OracleConnection connection, long offset, int arraySize)
+		public override Datum[] toDatumArray(object obj, oracle.jdbc.@internal.OracleConnection connection, long offset, int arraySize)
 		{
 			return OracleTypeNUMBER.toNUMBERArray(obj, connection, offset, arraySize);
 		}

@@ -256,6 +256,28 @@ public partial class O3log : TTIfun
         return result;
     }
     
+    /// <summary>
+    /// Takes the client description sent with the logon from the connection properties
+    /// v$session.terminal, v$session.machine, v$session.osuser, v$session.process and
+    /// v$session.program; a missing one is sent empty.
+    /// </summary>
+    [c.JavaThrownExceptions("1;java/sql/SQLException;")]
+    private void setSessionFields(Properties param0){
+        this.terminal = sessionField(param0, "v$session.terminal");
+        this.machine = sessionField(param0, "v$session.machine");
+        this.sysUserName = sessionField(param0, "v$session.osuser");
+        this.processID = sessionField(param0, "v$session.process");
+        this.programName = sessionField(param0, "v$session.program");
+    }
+
+    [c.JavaThrownExceptions("1;java/sql/SQLException;")]
+    private sbyte[] sessionField(Properties param0, string param1){
+        string value = param0 == null ? null : param0.getProperty(param1);
+        if(value == null)
+            return new sbyte[0];
+        return this.meg.conv.StringToCharBytes(value);
+    }
+
     public virtual sbyte[] getSessionKey(){
         return this.sessionKey;
     }

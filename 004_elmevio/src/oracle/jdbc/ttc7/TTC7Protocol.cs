@@ -67,6 +67,71 @@ namespace oracle.jdbc.ttc7
         private oracle.jdbc.driver.OracleConnection m_connection;
         private System.SByte[] EMPTY_BYTE;
 
+        /// <summary>
+        /// Opens the session to database (the default connect string when none is given), agrees
+        /// the protocol and data types with the server, then authenticates in two O3LOGON round
+        /// trips: the first fetches the server's encrypted session key, the second sends the
+        /// password encrypted with it. " as sysdba" or " as sysoper" (internal_logon) set the
+        /// logon mode. Returns the conversion agreed at connect.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override oracle.jdbc.dbaccess.DBConversion logon(System.String user, System.String password, System.String database, Properties info)
+        {
+            if (this.state >= (System.SByte)1)
+            {
+                DBError.throwSqlException(428, null);
+            }
+            if (user == null || password == null)
+            {
+                DBError.throwSqlException(433, null);
+            }
+            if (database == null)
+            {
+                database = DEFAULT_CONNECT_STRING;
+            }
+            try
+            {
+                this.LOGON_MODE = 0;
+                System.String internalLogon = info.getProperty("internal_logon");
+                if (internalLogon != null)
+                {
+                    if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysdba"))
+                        this.LOGON_MODE = SYSDBA;
+                    else if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysoper"))
+                        this.LOGON_MODE = SYSOPER;
+                }
+                connect(database, info);
+                this.dty = new TTIdty(this.MEngine);
+                this.dty.marshal();
+                this.dty.receive();
+                this.log1 = new O3log(this.MEngine, user, info, this.LOGON_MODE);
+                this.log1.marshal();
+                this.log1.receive1st();
+                this.log2 = new O3log(this.MEngine, user, password, this.log1.encryptedSK, info, this.LOGON_MODE);
+                this.log2.marshal();
+                this.log2.receive2nd();
+                this.net.setO3logSessionKey(this.log2.getSessionKey());
+                this.ver = new Oversion(this.MEngine);
+                this.opencall = new Oopen(this.MEngine);
+                this.brq = new v8Odscrarr(this.MEngine);
+                this.all7 = new Oall7(this.MEngine);
+                this.brr = new Oclose(this.MEngine);
+                this.commoncall = new Ocommoncall(this.MEngine);
+                this.bfileMsg = new v8TTIBfile(this.MEngine);
+                this.blobMsg = new v8TTIBlob(this.MEngine);
+                this.clobMsg = new v8TTIClob(this.MEngine);
+                this.rxd = this.all7.rxd;
+                this.ver.marshal();
+                this.ver.receive();
+                this.state = this.TTC_LOGGEDON;
+            }
+            catch (NetException e)
+            {
+                DBError.throwSqlException(new java.io.IOException(e.getMessage()));
+            }
+            return this.MEngine.conv;
+        }
+
         [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
         public override void logoff()
         {

@@ -23,6 +23,67 @@ namespace oracle.net.ns
             this.sAtts.connected = false;
         }
         
+        /// <summary>
+        /// Resolves the address, opens the transport and sends connect packets until the listener
+        /// accepts: a redirect moves to the address it names, a refusal moves to the next resolved
+        /// option (206 when none is left), a resend repeats the request. With the session accepted
+        /// the session streams are built and the ANO services are negotiated.
+        /// </summary>
+        [JavaThrownExceptions("2;java/io/IOException;oracle/net/ns/NetException;")]
+        public virtual void  connect(System.String url, java.util.Properties props)
+        {
+            if (sAtts.connected)
+                throw new NetException(201);
+            if (url == null)
+                throw new NetException(208);
+            addrRes = new oracle.net.resolver.AddrResolution(url, props);
+            if (addrRes.connection_revised)
+                url = addrRes.getTNSAddress();
+            sAtts.profile = new ClientProfile(props);
+            if (establishConnection(url) == null)
+                throw new NetException(20);
+            if (ACTIVATE_ANO)
+            {
+                oracle.net.ano.Ano ano = new oracle.net.ano.Ano();
+                ano.init(sAtts);
+                sAtts.anoEnabled = true;
+            }
+            while (!sAtts.connected)
+            {
+                new ConnectPacket(sAtts).send();
+                packet = new Packet(sAtts, sAtts.getSDU());
+                packet.receive();
+                switch (packet.type)
+                {
+                    case 2:
+                        new AcceptPacket(packet);
+                        setNetStreams();
+                        sAtts.connected = true;
+                        break;
+                    case 4:
+                        RefusePacket refuse = new RefusePacket(packet);
+                        sAtts.cOption.nt.disconnect();
+                        sAtts.cOption = null;
+                        if (establishConnection(null) == null)
+                            throw new NetException(206, refuse.getData());
+                        break;
+                    case 5:
+                        RedirectPacket redirect = new RedirectPacket(packet);
+                        sAtts.cOption.nt.disconnect();
+                        if (establishConnection(redirect.getData()) == null)
+                            throw new NetException(20);
+                        break;
+                    case 11:
+                        break;
+                    default:
+                        sAtts.cOption.nt.disconnect();
+                        throw new NetException(205);
+                }
+            }
+            if (sAtts.anoEnabled)
+                sAtts.ano.negotiation();
+        }
+
         [JavaThrownExceptions("2;java/io/IOException;oracle/net/ns/NetException;")]
         private void  sendMarker(int marker_type)
         {

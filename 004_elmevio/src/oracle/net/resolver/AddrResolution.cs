@@ -291,6 +291,71 @@ namespace oracle.net.resolver
 			return result;
 		}
 		
+		/// <summary>
+		/// The URL form "//host:port/service": one TCP option whose connect data names the
+		/// service. Codes: 103 no host, 104 no port, 116 a port that is not a number, 117 host,
+		/// port or service missing.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/ns/NetException;")]
+		private void resolveUrl(string address)
+		{
+			string rest = com.ms.vjsharp.lang.StringImpl.substring(address, com.ms.vjsharp.lang.StringImpl.indexOf(address, "//") + 2);
+			int slash = com.ms.vjsharp.lang.StringImpl.indexOf(rest, '/');
+			if (slash == -1)
+				throw new oracle.net.ns.NetException(117);
+			string service = com.ms.vjsharp.lang.StringImpl.substring(rest, slash + 1);
+			string hostPort = com.ms.vjsharp.lang.StringImpl.substring(rest, 0, slash);
+			int colon = com.ms.vjsharp.lang.StringImpl.lastIndexOf(hostPort, ':');
+			if (colon == -1)
+				throw new oracle.net.ns.NetException(104);
+			if (colon == 0)
+				throw new oracle.net.ns.NetException(103);
+			if (com.ms.vjsharp.lang.StringImpl.length(service) == 0)
+				throw new oracle.net.ns.NetException(117);
+			addTcpOption(com.ms.vjsharp.lang.StringImpl.substring(hostPort, 0, colon), com.ms.vjsharp.lang.StringImpl.substring(hostPort, colon + 1), "SERVICE_NAME", service);
+		}
+
+		/// <summary>
+		/// The simple form "host:port:sid": one TCP option whose connect data names the SID.
+		/// Code 115 when one of the three parts is missing, 116 when the port is not a number.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/ns/NetException;")]
+		private void resolveSimple(string address)
+		{
+			int first = com.ms.vjsharp.lang.StringImpl.indexOf(address, ':');
+			int second = com.ms.vjsharp.lang.StringImpl.indexOf(address, ':', first + 1);
+			if (first <= 0 || second == -1 || second == first + 1 || second == com.ms.vjsharp.lang.StringImpl.length(address) - 1)
+				throw new oracle.net.ns.NetException(115);
+			addTcpOption(com.ms.vjsharp.lang.StringImpl.substring(address, 0, first), com.ms.vjsharp.lang.StringImpl.substring(address, first + 1, second), "SID", com.ms.vjsharp.lang.StringImpl.substring(address, second + 1));
+		}
+
+		/// <summary>
+		/// Adds a TCP option for host and port whose descriptor carries the client CID, in the
+		/// form that insertCID writes.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/ns/NetException;")]
+		private void addTcpOption(string host, string port, string dataName, string dataValue)
+		{
+			oracle.net.nt.ConnOption option = new oracle.net.nt.ConnOption();
+			option.protocol = "TCP";
+			option.host = host;
+			try
+			{
+				option.port = java.lang.Integer.parseInt(port);
+			}
+			catch (java.lang.NumberFormatException)
+			{
+				throw new oracle.net.ns.NetException(116);
+			}
+			if (com.ms.vjsharp.lang.StringImpl.equals(dataName, "SID"))
+				option.sid = dataValue;
+			else
+				option.service_name = dataValue;
+			option.addr = new java.lang.StringBuffer("(ADDRESS=(PROTOCOL=tcp)(HOST=").append(host).append(")(PORT=").append(option.port).append("))").ToString();
+			option.conn_data = new java.lang.StringBuffer("(DESCRIPTION=").append(option.addr).append("(CONNECT_DATA=(").append(dataName).append("=").append(dataValue).append(")(CID=(PROGRAM=)(HOST=").append(default_proxy_rules).append(")(USER=))))");
+			cs.addOption(option);
+		}
+
 		public virtual java.util.Properties getUp()
 		{
 			return up;
