@@ -2,7 +2,7 @@ using System;
 using java.io;
 using java.sql;
 using oracle.jdbc.dbaccess;
-using oracle.jdbc.util;
+using oracle.net.nl;
 namespace oracle.sql
 {
 	#region RAW Class

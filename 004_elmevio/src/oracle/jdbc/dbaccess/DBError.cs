@@ -3,7 +3,7 @@ using com.ms.vjsharp.lang;
 
 using oracle.jdbc;
 using oracle.jdbc.driver;
-using oracle.jdbc.util;
+using oracle.net.nl;
 
 using oracle.jdbc2;
 

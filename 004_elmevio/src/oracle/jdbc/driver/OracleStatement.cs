@@ -1320,7 +1320,7 @@ namespace oracle.jdbc.driver
                         sbyte[] buffer3 = this.getBytesInternal(param0, param1);
                         if ((buffer3 != null) && (buffer3.Length != 0))
                         {
-                            return oracle.jdbc.util.RepConversion.bArray2String(buffer3);
+                            return oracle.net.nl.RepConversion.bArray2String(buffer3);
                         }
                         return null;
                     }

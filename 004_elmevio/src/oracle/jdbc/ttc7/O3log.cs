@@ -8,7 +8,7 @@ using java.util;
 using oracle.jdbc;
 using oracle.jdbc.dbaccess;
 using oracle.jdbc.driver;
-using oracle.jdbc.util;
+using oracle.net.nl;
 using oracle.net.ns;
 
 public partial class O3log : TTIfun

@@ -19,6 +19,12 @@ namespace oracle.jdbc.ttc7
       public int oacmxl;
       public int oacmal;
       public int oacfl2;
+      /// <summary>
+      /// Type id and type version of an object column; only 8.0.3 and later servers send them
+      /// (v8TTIoac).
+      /// </summary>
+      public sbyte[] oactoid;
+      public int oacvsn;
       private bool oacReadyToUnmarshal;
 
       public TTIoac(int type, MAREngine meg, short is_unsigned)

@@ -14,6 +14,7 @@ namespace oracle.jdbc.ttc7
       public v8TTIuds(MAREngine meg)
          : base(meg)
       {
+         udsoac = new v8TTIoac(meg);
       }
 
       public override void unmarshal()

@@ -53,6 +53,41 @@ namespace oracle.net.resolver
 			}
 		}
 
+		/// <summary>
+		/// Adds one option per address reached, each starting with the DESCRIPTION text and ending
+		/// with this description's CONNECT_DATA. A description holding one plain list of addresses
+		/// gives a single option carrying all of them; with source routing the first child makes
+		/// the option and the others are added to it as text; otherwise the children are chosen
+		/// and ordered by failover and load balance.
+		/// </summary>
+		public virtual void navigate(ConnStrategy strategy, java.lang.StringBuffer prefix)
+		{
+			int length = prefix.length();
+			prefix.append("(DESCRIPTION=");
+			if(this.backwardCompatibilityCase(this.children, strategy))
+			{
+				this.setConnectionOption(strategy, prefix);
+			}
+			else if(this.sourceRoute)
+			{
+				this.activeChildren = this.children;
+				((NavSchemaObject)this.activeChildren.elementAt(0)).navigate(strategy, prefix);
+				for(int i = 1; i < this.activeChildren.size(); i++)
+				{
+					((NavSchemaObject)this.activeChildren.elementAt(i)).addToString(strategy);
+				}
+			}
+			else
+			{
+				this.activeChildren = NavDescriptionList.setActiveChildren(this.children, this.failover, this.loadBalance);
+				for(int i = 0; i < this.activeChildren.size(); i++)
+				{
+					((NavSchemaObject)this.activeChildren.elementAt(i)).navigate(strategy, prefix);
+				}
+			}
+			this.closeNVPair(strategy);
+			prefix.setLength(length);
+		}
 		public virtual void addToString(ConnStrategy strategy)
 		{
 		}
