@@ -383,6 +383,14 @@ namespace oracle.sql
 			return true;
 		}
 
+		/// <summary>
+		/// An array for the JDBC form of ARRAY values, which is the ARRAY itself.
+		/// </summary>
+		public override object makeJdbcArray(int arraySize)
+		{
+			return new ARRAY[arraySize];
+		}
+
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override object toJdbc()
 		{

@@ -149,6 +149,14 @@ namespace oracle.sql
 					DBError.throwSqlException (59, param0);
 		}
 
+		/// <summary>
+		/// An array for the JDBC form of RAW values, which toJdbc gives as bytes.
+		/// </summary>
+		public override Object makeJdbcArray(int arraySize)
+		{
+			return new sbyte[arraySize][];
+		}
+
 		public override Object toJdbc() //throws SQLException
 		{
 			return this.getBytes();

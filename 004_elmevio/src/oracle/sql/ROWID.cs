@@ -14,6 +14,14 @@ namespace oracle.sql
 		}
 
 
+		/// <summary>
+		/// An array for the JDBC form of ROWID values, which is the ROWID itself.
+		/// </summary>
+		public override object makeJdbcArray(int arraySize)
+		{
+			return new ROWID[arraySize];
+		}
+
 		public override object toJdbc() //throws SQLException
 		{
 			return this;

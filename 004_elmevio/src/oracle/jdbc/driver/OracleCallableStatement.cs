@@ -518,12 +518,12 @@ namespace oracle.jdbc.driver
             return ((oracle.sql.Datum)datum).toJdbc();
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getCustomDatum(int parameterIndex, oracle.sql.CustomDatumFactory factory)
+        public virtual object getCustomDatum(int parameterIndex, oracle.sql.CustomDatumFactory factory)
         {
             return this.getCustomDatumValue(false, parameterIndex, factory);
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getORAData(int parameterIndex, oracle.sql.ORADataFactory factory)
+        public virtual object getORAData(int parameterIndex, oracle.sql.ORADataFactory factory)
         {
             return this.getORADataValue(false, parameterIndex, factory);
         }

@@ -1699,6 +1699,22 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	}
 
 
+	/// <summary>
+	/// The server's format descriptor (FDO) that object images are laid out by, as setFDO stored
+	/// it. With none stored, init asks for it: how the connection fetched it from the server is
+	/// lost and no caller determines it, so that is reported as an unsupported feature; without
+	/// init the result is null.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public virtual sbyte[] getFDO(bool init) {
+		if((Object) fdo == null && init) {
+			oracle.jdbc.dbaccess.DBError.throwUnsupportedFeatureSqlException();
+		}
+		return fdo;
+	}
+
+
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public virtual bool getBigEndian() {

@@ -8,6 +8,7 @@ using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using oracle.jdbc.oracore;
 using oracle.jdbc.xa;
+using oracle.jdbc.dbaccess;
 
 namespace oracle.jdbc.xa.client
 {
@@ -52,6 +53,38 @@ namespace oracle.jdbc.xa.client
 			return xaConnection;
 		}
 		
+		/// <summary>
+		/// Without native XA the connection is an OracleXAConnection over a new physical
+		/// connection. With native XA the session is opened through the native XA library under
+		/// this data source's RMID (or the next one of the seed) with the open string built here;
+		/// that library is not part of this build, so do_xa_open fails with UnsatisfiedLinkError.
+		/// How the native session's handles become an OCI connection is not given by any caller.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override XAConnection getXAConnection(string user, string password)
+		{
+			if (!this.m_nativeXA)
+			{
+				return new OracleXAConnection(getPhysicalConnection(user, password));
+			}
+			int rmid = this.m_rmid;
+			if (rmid == -1)
+			{
+				s_rmidSeed = (s_rmidSeed + 1) % MAX_RMID_SEED;
+				rmid = s_rmidSeed;
+			}
+			string tnsEntry = getTNSEntryFromUrl(this.m_url);
+			string dsn = tnsEntry + s_dbSuffix;
+			int status = do_xa_open(generateXAOpenString(dsn, tnsEntry, user, password, 60, 60, true, false, ".", 0, false), rmid, 0, 0);
+			if (status != 0)
+			{
+				DBError.throwSqlException(-1 * status, null);
+			}
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[JavaFlags(32)]
 		public virtual void  setRmid(int rmid)
