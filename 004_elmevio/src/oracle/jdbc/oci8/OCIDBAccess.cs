@@ -87,6 +87,41 @@ namespace oracle.jdbc.oci8
 		}
 		
 		/// <summary>
+		/// Logs on through the native client library: takes the shared environment, builds this
+		/// connection's native state, opens the session for user, password and database (with the
+		/// new password of OCINewPassword when one is given) in the logon mode of internal_logon,
+		/// and reads the client, database and national character sets for the conversion. The
+		/// native library is not part of this build, so its first call fails with
+		/// UnsatisfiedLinkError.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+		public override oracle.jdbc.dbaccess.DBConversion logon(string user, string password, string database, java.util.Properties info)
+		{
+			logon_mode = EOJ_LOGON_MODE_DEFAULT;
+			string internalLogon = info == null ? null : info.getProperty("internal_logon");
+			if (internalLogon != null && com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysdba"))
+				logon_mode = EOJ_LOGON_MODE_SYSDBA;
+			else if (internalLogon != null && com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysoper"))
+				logon_mode = EOJ_LOGON_MODE_SYSOPER;
+			OCIEnvHandle = oracle.jdbc.oci8.OCIEnv.getEnv(this).getEnvHandle();
+			shared_env = true;
+			new_connection = true;
+			check_error(make_c_state(true, false), null);
+			sbyte[] userBytes = com.ms.vjsharp.lang.StringImpl.getBytes(user == null ? "" : user);
+			sbyte[] passwordBytes = com.ms.vjsharp.lang.StringImpl.getBytes(password == null ? "" : password);
+			sbyte[] databaseBytes = com.ms.vjsharp.lang.StringImpl.getBytes(database == null ? "" : database);
+			string newPassword = info == null ? null : info.getProperty(oracle.jdbc.oci.OracleOCIConnection.NEW_PASSWORD);
+			sbyte[] newPasswordBytes = com.ms.vjsharp.lang.StringImpl.getBytes(newPassword == null ? "" : newPassword);
+			check_error(do_open(OCIEnvHandle, userBytes, userBytes.Length, passwordBytes, passwordBytes.Length, databaseBytes, databaseBytes.Length, newPasswordBytes, newPasswordBytes.Length, logon_mode, this), null);
+			char_set = (short)get_char_set(false);
+			db_char_set = (short)get_db_char_set();
+			db_nchar_set = (short)get_db_nchar_set();
+			conversion = new oracle.jdbc.dbaccess.DBConversion(db_char_set, char_set, db_nchar_set);
+			return conversion;
+		}
+
+		/// <summary>
 		/// A connection that created its own session releases it with the true flag. For a shared
 		/// environment it also drops its reference to the environment and clears shared_env so the
 		/// release happens only once.

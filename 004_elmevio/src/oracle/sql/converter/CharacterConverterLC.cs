@@ -142,6 +142,27 @@ namespace oracle.sql.converter
 			return output.toByteArray();
 		}
 
+		/// <summary>
+		/// Every mapped character of one or two bytes and of each leading code's four-byte range,
+		/// as {oracle, unicode} pairs.
+		/// </summary>
+		public override void extractCodepoints(Vector codepoints)
+		{
+			addCodepoints(codepoints, 0);
+			for (int i = 0; i < m_ucsCharLeadingCode.Length; i++)
+				addCodepoints(codepoints, m_ucsCharLeadingCode[i][0] << 16);
+		}
+
+		private void addCodepoints(Vector codepoints, int first)
+		{
+			for (int low = 0; low <= 65535; low++)
+			{
+				int unicode = lookup(first | low);
+				if (unicode != -1)
+					codepoints.addElement(new int[] { first | low, unicode });
+			}
+		}
+
 		public override void extractExtraMappings(Vector mappings)
 		{
 			if (extraUnicodeToOracleMapping == null)

@@ -7,7 +7,8 @@ namespace oracle.sql.converter
 {
 	/// <summary>
 	/// Converter for fixed-width sets: every character is four bytes, big-endian, and its upper
-	/// two bytes are one of the leading codes (as CharacterSetLCFixed reads them).
+	/// two bytes are one of the leading codes (as CharacterSetLCFixed reads them); it has no one-
+	/// or two-byte characters, so only the leading codes' ranges hold code points.
 	/// </summary>
 	[Serializable]
 	public class CharacterConverterLCFixed : CharacterConverterLC
@@ -54,7 +55,7 @@ namespace oracle.sql.converter
 		}
 
 		/// <summary>
-		/// Every character of every leading code that maps, as {oracle, unicode} pairs.
+		/// Every mapped character of the leading codes' ranges, as {oracle, unicode} pairs.
 		/// </summary>
 		public override void extractCodepoints(Vector codepoints)
 		{

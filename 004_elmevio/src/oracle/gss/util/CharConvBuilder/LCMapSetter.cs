@@ -100,5 +100,105 @@ namespace oracle.gss.util.CharConvBuilder
 			base.finish() ;
 		}
 
+		/// <summary>
+		/// Builds the Oracle-to-Unicode tables from the stored mappings. Each lead code gets 256
+		/// level-1 rows (one per high byte of the low 16 bits), the codes without a lead code (lead
+		/// code 0) first; each used row gets a 256-cell block in level 2, unmapped cells -1, unused
+		/// rows 0xFFFF. setLCTable then records every other lead code with the offset of its rows.
+		/// A Unicode value that several Oracle codes map to goes back to the first of them, handed
+		/// to setDuplicateMapping.
+		/// </summary>
+		public virtual void buildMapping()
+		{
+			m_lcOffsets = new int[m_lcCount];
+			int next = 0;
+			for (int pass = 0; pass < 2; pass++)
+			{
+				for (int i = 0; i < m_lcCount; i++)
+				{
+					if ((m_leadingCode[i] == 0) == (pass == 0))
+					{
+						m_lcOffsets[i] = next;
+						next += 256;
+					}
+				}
+			}
+			char[] level1 = new char[next];
+			for (int i = 0; i < level1.Length; i++)
+				level1[i] = (char)0xFFFF;
+			Vector blocks = new Vector();
+			Hashtable firstSource = new Hashtable();
+			Hashtable duplicates = new Hashtable();
+			for (int i = 0; i < m_lcCount; i++)
+			{
+				Vector store = m_mapStores[i];
+				if (store == null)
+					continue;
+				for (int j = 0; j < store.size(); j++)
+				{
+					int[] el = (int[])store.elementAt(j);
+					int row = m_lcOffsets[i] + (el[0] >> 8 & 255);
+					if (level1[row] == 0xFFFF)
+					{
+						level1[row] = (char)(blocks.size() * 256);
+						int[] block = new int[256];
+						for (int k = 0; k < 256; k++)
+							block[k] = -1;
+						blocks.addElement(block);
+					}
+					((int[])blocks.elementAt(level1[row] / 256))[el[0] & 255] = el[1];
+					java.lang.Integer unicode = new java.lang.Integer(el[1]);
+					if (firstSource.get(unicode) == null)
+						firstSource.put(unicode, new java.lang.Integer(el[0]));
+					else if (duplicates.get(unicode) == null)
+						duplicates.put(unicode, firstSource.get(unicode));
+				}
+			}
+			int[] level2 = new int[blocks.size() * 256];
+			for (int b = 0; b < blocks.size(); b++)
+				java.lang.System.arraycopy((Array)blocks.elementAt(b), 0, (Array)level2, b * 256, 256);
+			setArray(level1);
+			setArray2(level2);
+			setLCTable();
+			setDuplicateMapping(duplicates);
+		}
+
+		/// <summary>
+		/// The lead codes other than 0 with the offsets of their level-1 rows, as the converters'
+		/// m_ucsCharLeadingCode holds them.
+		/// </summary>
+		public virtual int[][] getLeadingCodeTable()
+		{
+			int count = 0;
+			for (int i = 0; i < m_lcCount; i++)
+				if (m_leadingCode[i] != 0)
+					count++;
+			int[][] table = new int[count][];
+			count = 0;
+			for (int i = 0; i < m_lcCount; i++)
+				if (m_leadingCode[i] != 0)
+					table[count++] = new int[] { m_leadingCode[i], m_lcOffsets[i] };
+			return table;
+		}
+
+		/// <summary>
+		/// The duplicates as {unicode, oracle} pairs, as the converters' extra mappings hold them;
+		/// null when there are none.
+		/// </summary>
+		public static int[][] toExtraMapping(Hashtable duplicates)
+		{
+			if (duplicates.size() == 0)
+				return null;
+			int[][] mapping = new int[duplicates.size()][];
+			int n = 0;
+			for (Enumeration e = duplicates.keys(); e.hasMoreElements(); )
+			{
+				java.lang.Integer unicode = (java.lang.Integer)e.nextElement();
+				mapping[n++] = new int[] { unicode.intValue(), ((java.lang.Integer)duplicates.get(unicode)).intValue() };
+			}
+			return mapping;
+		}
+
+		private int[] m_lcOffsets = new int[0];
 	}
 }

@@ -177,5 +177,37 @@ namespace oracle.gss.util.CharConvBuilder
 				m_setter.finish();
 			return true;
 		}
+
+		/// <summary>
+		/// Reads the entries of the block up to its closing brace: each entry is two numbers,
+		/// decimal or 0x hex, handed to the setter in the order they stand. A setter that refuses
+		/// an entry, or anything but a number, ends the table with false.
+		/// </summary>
+		/// <exception cref="IOException"/>
+		virtual public bool buildMappingTable(java.io.StreamTokenizer tokenizer, int depth)
+		{
+			while (tokenizer.nextToken() != -1)
+			{
+				if (tokenizer.ttype == '}')
+					return true;
+				if (tokenizer.ttype == StreamTokenizer.TT_EOL || tokenizer.ttype == ',')
+					continue;
+				int first = readValue(tokenizer);
+				tokenizer.nextToken();
+				if (tokenizer.ttype == ',' || tokenizer.ttype == ':')
+					tokenizer.nextToken();
+				int second = readValue(tokenizer);
+				if (!m_setter.set(first, second))
+					return false;
+			}
+			java.lang.System.err.println("Missing '}' at line " + tokenizer.lineno());
+			return false;
+		}
+
+		/// <exception cref="IOException"/>
+		virtual public int readValue(java.io.StreamTokenizer tokenizer)
+		{
+			return TokenParser.getInteger(tokenizer);
+		}
 	}
 }

@@ -45,5 +45,15 @@ namespace oracle.gss.util.CharConvBuilder
 			for (int i = 0; i < len; ++i)
 				m_charConv.m_ucsCharLevel1[i] = charArr[i];
 		}
+
+		public override void setLCTable()
+		{
+			m_charConv.m_ucsCharLeadingCode = getLeadingCodeTable();
+		}
+
+		public override void setDuplicateMapping(Hashtable hashTbl)
+		{
+			m_charConv.extraUnicodeToOracleMapping = toExtraMapping(hashTbl);
+		}
 	}
 }
