@@ -274,6 +274,68 @@ namespace oracle.sql
         }
         
         /// <summary>
+        /// The library the number operations run on: the server library when the driver runs
+        /// inside the database (drvType set), otherwise the thin library.
+        /// </summary>
+        private static LnxLib _getLnxLib()
+        {
+            if ((drvType == null))
+            {
+                return _getThinLib();
+            }
+            return _slnxlib;
+        }
+
+        /// <summary>
+        /// The value as a double, through its exact decimal value; the infinities stay infinite.
+        /// </summary>
+        public static double toDouble(sbyte[] bytes)
+        {
+            if (_isZero(bytes))
+            {
+                return 0.0;
+            }
+            if (_isPosInf(bytes))
+            {
+                return Double.PositiveInfinity;
+            }
+            if (_isNegInf(bytes))
+            {
+                return Double.NegativeInfinity;
+            }
+            return toBigDecimal(bytes).doubleValue();
+        }
+
+        /// <summary>
+        /// The constants. The int bounds follow toInt's range check: a double above
+        /// DOUBLE_MAX_INT (or below DOUBLE_MIN_INT) up to DOUBLE_MAX_INT_2 (DOUBLE_MIN_INT_2) rounds
+        /// to the float bound and so is caught by the second test, which covers the float's half
+        /// step of 128 at 2^31. INT_MAX and DBL_MAX (text lengths) and LANGID lost their values and
+        /// no caller determines them: INT_MAX stays 0, which asks lnxnuc for the whole text, and
+        /// LANGID is read only with drvType set, which nothing here sets. BIGDEC_NEGZERO is read
+        /// by nothing.
+        /// </summary>
+        static NUMBER()
+        {
+            _slnxlib = _getThinLib();
+            BIGDEC_ZERO = new java.math.BigDecimal("0");
+            BIGDEC_ONE = new java.math.BigDecimal("1");
+            BIGINT_ZERO = java.math.BigInteger.ZERO;
+            BIGINT_HUND = java.math.BigInteger.valueOf(100L);
+            FLOAT_MAX_INT = 2147483647f;
+            FLOAT_MIN_INT = -2147483648f;
+            DOUBLE_MAX_INT = 2147483647.0;
+            DOUBLE_MIN_INT = -2147483648.0;
+            DOUBLE_MAX_INT_2 = 2147483648.0 + 128.0;
+            DOUBLE_MIN_INT_2 = -2147483648.0 - 128.0;
+            MAX_LONG = toBytes(long.MaxValue);
+            MIN_LONG = toBytes(long.MinValue);
+            PI = toBytes(Math.PI);
+            E = toBytes(Math.E);
+            LN10 = toBytes(Math.Log(10.0));
+        }
+
+        /// <summary>
         /// The thin library is created on first use and reused afterwards; nothing here guards
         /// concurrent first calls.
         /// </summary>
