@@ -47,6 +47,173 @@ namespace oracle.jdbc.driver
                 this.min_ascii_stream_size = (int)2000;
             }
         }
+        /// <summary>
+        /// Set when the parameter types of a row must match those of earlier rows (see
+        /// checkBindTypes); has_ref_cursors when an out parameter returns a cursor.
+        /// </summary>
+        [JavaFlags(0)]
+        public bool check_bind_types;
+        [JavaFlags(0)]
+        public bool has_ref_cursors;
+        /// <summary>
+        /// 0 no batching chosen yet, 1 Oracle-style (setExecuteBatch), 2 JDBC-style (addBatch).
+        /// </summary>
+        [JavaFlags(0)]
+        public int m_batchStyle;
+        /// <summary>
+        /// The binds of the last execution, for a scrollable result set to run again with.
+        /// </summary>
+        [JavaFlags(0)]
+        public oracle.jdbc.dbaccess.DBDataSet m_binds;
+        [JavaFlags(0)]
+        public bool m_scrollRsetTypeSolved;
+        /// <summary>
+        /// Rows sent early because a parameter type changed within an Oracle-style batch; they
+        /// count towards the next executeUpdate's result.
+        /// </summary>
+        [JavaFlags(0)]
+        public int premature_batch_count;
+        /// <summary>
+        /// Sizes from which binary and character values are bound as streams.
+        /// </summary>
+        [JavaFlags(0)]
+        public int min_binary_stream_size;
+        [JavaFlags(0)]
+        public int min_ascii_stream_size;
+
+        /// <summary>
+        /// Runs the statement with the parameters set and returns its rows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual ResultSet executeQuery() {
+            this.ensureOpen();
+            this.checkIfJdbcBatchExists();
+            this.executionType = OracleStatement.EXECUTE_QUERY;
+            if (!this.isRegularResultSet()) {
+                this.doScrollPstmtExecuteUpdate();
+                return this.m_scrollRset;
+            }
+            this.prepare_for_new_result(true);
+            this.binds_in.rowCompleted((int)this.m_currentRank);
+            if (this.binds_out != null) {
+                this.binds_out.rowCompleted((int)this.m_currentRank);
+            }
+            this.doExecuteWithTimeout();
+            this.m_binds = this.binds_in;
+            this.current_result_set = new OracleResultSetImpl(this.connection,this);
+            return this.current_result_set;
+        }
+
+        /// <summary>
+        /// Adds the current parameters as a row; with Oracle-style batching the rows are sent
+        /// only when the batch is full (the result is 0 until then), otherwise at once. Returns
+        /// the rows processed, including rows sent early by a parameter type change.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual int executeUpdate() {
+            this.ensureOpen();
+            this.checkIfJdbcBatchExists();
+            this.executionType = OracleStatement.EXECUTE_UPDATE;
+            if (!this.isRegularResultSet()) {
+                return this.doScrollPstmtExecuteUpdate();
+            }
+            this.binds_in.rowCompleted((int)this.m_currentRank);
+            if (this.binds_out != null) {
+                this.binds_out.rowCompleted((int)this.m_currentRank);
+            }
+            ++this.m_currentRank;
+            if (this.sql_kind == 2 && this.m_currentRank < this.batch) {
+                return 0;
+            }
+            int count = this.sendBatch() + this.premature_batch_count;
+            this.premature_batch_count = 0;
+            return count;
+        }
+
+        /// <summary>
+        /// True for a query, whose rows getResultSet then gives; other statements run as
+        /// executeUpdate does.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual bool execute() {
+            if (this.sql_kind == 0) {
+                this.executeQuery();
+                return true;
+            }
+            this.executionType = OracleStatement.EXECUTE_NORMAL;
+            this.executeUpdate();
+            return false;
+        }
+
+        /// <summary>
+        /// Sends the queued rows and returns the rows processed; 0 when none are queued.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public override int sendBatch() {
+            if (this.m_currentRank <= 0) {
+                return 0;
+            }
+            try {
+                this.prepare_for_new_result(true);
+                this.doExecuteWithTimeout();
+                this.m_binds = this.binds_in;
+                return (this.sql_kind == 2) ? this.valid_rows : 0;
+            } finally {
+                this.cleanupForBatching();
+            }
+        }
+
+        /// <summary>
+        /// Runs the rows added by addBatch in one round trip. Each row's count is
+        /// SUCCESS_NO_INFO, since the server reports only the total; a failure becomes a
+        /// BatchUpdateException and the batch is cleared either way.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public override int[] executeBatch() {
+            int rows = this.m_currentRank;
+            int[] counts = new int[rows];
+            if (rows == 0) {
+                return counts;
+            }
+            try {
+                this.prepare_for_new_result(true);
+                this.doExecuteWithTimeout();
+                for (int i = 0; i < rows; i++) {
+                    counts[i] = this.SUCCESS_NO_INFO;
+                }
+            } catch (java.sql.SQLException e) {
+                this.clearBatch();
+                oracle.jdbc.dbaccess.DBError.throwBatchUpdateException(e, 0, new int[0]);
+            }
+            this.cleanupForBatching();
+            this.clear_params = true;
+            return counts;
+        }
+
+        /// <summary>
+        /// Closes the statement, or hands it back to the connection's implicit statement cache
+        /// (see privateClose).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public override void close() {
+            this.privateClose((string)null);
+        }
+
+        /// <summary>
+        /// Hands the statement to the connection's explicit statement cache under key.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public override void closeWithKey(string param0) {
+            this.privateClose(param0);
+        }
+
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
         public virtual void enterImplicitCache() {
             this.cacheState = OracleStatement.CACHED;

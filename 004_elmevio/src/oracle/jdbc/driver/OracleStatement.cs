@@ -3862,6 +3862,418 @@ namespace oracle.jdbc.driver
             return 0;
         }
 
+        /// <summary>
+        /// Closes the statement: the server cursor is closed, then the statement leaves the
+        /// connection and drops its buffers (internal_close). Closing twice does nothing.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual void close()
+        {
+            if (this.closed)
+            {
+                return;
+            }
+            if (this.m_isOpen && (this.dbstmt != null))
+            {
+                try
+                {
+                    this.connection.needLine();
+                    this.connection.db_access.close(this.dbstmt);
+                }
+                catch (java.io.IOException exception1)
+                {
+                    oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
+                }
+                this.m_isOpen = false;
+            }
+            this.internal_close();
+        }
+
+        /// <summary>
+        /// Runs sql and returns its rows; a statement that is no query gives an empty result set.
+        /// Scrollable and updatable result set types go through doScrollStmtExecuteQuery.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual java.sql.ResultSet executeQuery(string param0)
+        {
+            this.ensureOpen();
+            this.checkIfJdbcBatchExists();
+            this.executionType = EXECUTE_QUERY;
+            this.setSql(param0);
+            this.prepare_for_new_result(true);
+            if (!this.isRegularResultSet())
+            {
+                return this.doScrollStmtExecuteQuery(param0);
+            }
+            this.doExecuteWithTimeout();
+            this.current_result_set = new OracleResultSetImpl(this.connection, this);
+            return this.current_result_set;
+        }
+
+        /// <summary>
+        /// Runs sql and returns the number of rows it processed (0 for a statement that is no
+        /// DML).
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual int executeUpdate(string param0)
+        {
+            this.ensureOpen();
+            this.checkIfJdbcBatchExists();
+            this.executionType = EXECUTE_UPDATE;
+            this.setSql(param0);
+            this.prepare_for_new_result(true);
+            if (!this.isRegularResultSet())
+            {
+                this.doScrollStmtExecuteQuery(param0);
+            }
+            else
+            {
+                this.doExecuteWithTimeout();
+            }
+            return (this.sql_kind == 2) ? this.valid_rows : 0;
+        }
+
+        /// <summary>
+        /// Runs sql; true when it is a query, whose rows getResultSet then gives, false when
+        /// getUpdateCount gives its result.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual bool execute(string param0)
+        {
+            this.ensureOpen();
+            this.checkIfJdbcBatchExists();
+            this.executionType = EXECUTE_NORMAL;
+            this.setSql(param0);
+            this.prepare_for_new_result(true);
+            if (!this.isRegularResultSet())
+            {
+                return this.doScrollStmtExecuteQuery(param0) != null;
+            }
+            this.doExecuteWithTimeout();
+            return this.sql_kind == 0;
+        }
+
+        /// <summary>
+        /// Runs the commands queued by addBatch in order and returns their update counts. A
+        /// failing command stops the batch with a BatchUpdateException holding the counts so far;
+        /// the queue is emptied either way.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual int[] executeBatch()
+        {
+            int size = this.getBatchSize();
+            int[] counts = new int[size];
+            int i = 0;
+            try
+            {
+                for (; i < size; i++)
+                {
+                    string sql = this.getBatchItem(i);
+                    this.setSql(sql);
+                    this.prepare_for_new_result(true);
+                    this.doExecuteWithTimeout();
+                    counts[i] = (this.sql_kind == 2) ? this.valid_rows : 0;
+                }
+            }
+            catch (java.sql.SQLException exception1)
+            {
+                this.clearBatchItems();
+                int[] done = new int[i];
+                java.lang.System.arraycopy((Array)counts, 0, (Array)done, 0, i);
+                oracle.jdbc.dbaccess.DBError.throwBatchUpdateException(exception1, i, done);
+            }
+            this.clearBatchItems();
+            return counts;
+        }
+
+        /// <summary>
+        /// Describes the select list into dbdescription, parsing the statement first when its
+        /// text is new; the statement is not run.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual void describe()
+        {
+            this.ensureOpen();
+            this.open();
+            if (this.sql_string_changed)
+            {
+                this.parseSqlKind();
+            }
+            try
+            {
+                this.connection.needLine();
+                if (this.need_to_parse)
+                {
+                    this.connection.db_access.parseExecuteFetch(this.dbstmt, this.sql_kind, this.array_sql, null, 0, null, 0);
+                }
+                this.dbdescription = this.connection.db_access.describe(this.dbstmt);
+            }
+            catch (java.io.IOException exception1)
+            {
+                oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
+            }
+        }
+
+        /// <summary>
+        /// Runs the statement as it stands, cancelled from another thread when it takes longer
+        /// than the query timeout.
+        /// </summary>
+        [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual void doExecuteWithTimeout()
+        {
+            OracleCancelThread canceller = null;
+            try
+            {
+                this.m_isExecuting = true;
+                this.noMoreUpdateCounts = false;
+                if (this.m_queryTimeout != 0)
+                {
+                    canceller = new OracleCancelThread(this, this.m_queryTimeout);
+                    canceller.start();
+                }
+                this.doExecute();
+            }
+            finally
+            {
+                if (canceller != null)
+                {
+                    canceller.stopMe();
+                }
+                this.m_isExecuting = false;
+            }
+        }
+
+        /// <summary>
+        /// Opens the server statement, classifies new text, checks that every parameter is set,
+        /// then runs a query with its defines or any other statement with its binds.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        private void doExecute()
+        {
+            this.ensureOpen();
+            this.open();
+            if (this.sql_string_changed)
+            {
+                this.parseSqlKind();
+            }
+            this.checkBindsInAndOut();
+            if (this.sql_kind == 0)
+            {
+                this.doExecuteQuery();
+            }
+            else
+            {
+                this.doExecuteOther(false);
+            }
+        }
+
+        /// <summary>
+        /// Prepares the defines when needed (described and typed by default unless the user
+        /// defined them), then parses, executes and fetches the first rows, or, once parsed,
+        /// executes and fetches.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        private void doExecuteQuery()
+        {
+            this.connection.needLine();
+            if (this.need_to_prepare_define_buffer)
+            {
+                if (!this.columns_defined_by_user)
+                {
+                    if (this.dbdescription == null)
+                    {
+                        this.describe();
+                    }
+                    this.doDefaultTypes();
+                }
+                this.check_defines();
+                this.doDefinesFromTypes();
+                this.need_to_prepare_define_buffer = false;
+                this.need_to_parse = true;
+            }
+            this.check_row_prefetch_changed();
+            this.initializeColumnsToFetch(this.defines);
+            try
+            {
+                oracle.jdbc.dbaccess.DBDataSet binds = this.bindsToSend();
+                if (this.need_to_parse)
+                {
+                    this.valid_rows = this.connection.db_access.parseExecuteFetch(this.dbstmt, this.sql_kind, this.array_sql, binds, this.bindRows(), this.defines, this.row_prefetch);
+                }
+                else
+                {
+                    this.valid_rows = this.connection.db_access.executeFetch(this.dbstmt, this.sql_kind, binds, this.bindRows(), this.defines, this.row_prefetch);
+                }
+            }
+            catch (java.io.IOException exception1)
+            {
+                oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
+            }
+            this.need_to_parse = false;
+            this.fetchedFirstColumns();
+            this.checkValidRowsStatus();
+            this.current_row = -1;
+        }
+
+        /// <summary>
+        /// Runs a statement that is no query with its binds; out binds (of a PL/SQL call) come
+        /// back into binds_out. valid_rows is then the number of rows processed. param0 true sends
+        /// the text again even when the statement is parsed already.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        private void executeNonQuery(bool param0)
+        {
+            try
+            {
+                oracle.jdbc.dbaccess.DBDataSet binds = this.bindsToSend();
+                int outRows = (this.binds_out != null) ? 1 : 0;
+                if (this.need_to_parse || param0)
+                {
+                    this.valid_rows = this.connection.db_access.parseExecuteFetch(this.dbstmt, this.sql_kind, this.array_sql, binds, this.bindRows(), this.binds_out, outRows);
+                }
+                else
+                {
+                    this.valid_rows = this.connection.db_access.executeFetch(this.dbstmt, this.sql_kind, binds, this.bindRows(), this.binds_out, outRows);
+                }
+            }
+            catch (java.io.IOException exception1)
+            {
+                oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
+            }
+        }
+
+        /// <summary>
+        /// Reads the next columns of the current row that lie before the next streamed column;
+        /// called when a stream has been read to its end.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
+        public virtual void fetchNextColumns()
+        {
+            int[] range = this.getNextFetchColumnRange();
+            if (range == null)
+            {
+                return;
+            }
+            try
+            {
+                for (int column = range[0]; column <= range[1]; column++)
+                {
+                    this.connection.db_access.fetch(this.dbstmt, this.m_currentDataSet, this.current_row + 1, column);
+                }
+            }
+            catch (java.io.IOException exception1)
+            {
+                oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
+            }
+        }
+
+        /// <summary>
+        /// The input binds to send, or null when the statement has none.
+        /// </summary>
+        private oracle.jdbc.dbaccess.DBDataSet bindsToSend()
+        {
+            if ((this.binds_in == null) || (this.binds_in.getNoOfArgs() == 0))
+            {
+                return null;
+            }
+            return this.binds_in;
+        }
+
+        /// <summary>
+        /// The rows of binds sent: the queued batch rows, or the one row being executed.
+        /// </summary>
+        private int bindRows()
+        {
+            return (this.m_currentRank > 0) ? this.m_currentRank : 1;
+        }
+
+        /// <summary>
+        /// Takes new statement text: it is classified again and parsed on the next execute.
+        /// </summary>
+        private void setSql(string param0)
+        {
+            this.sql_query = param0;
+            this.m_originalSql = param0;
+            this.sql_string_changed = true;
+            this.need_to_parse = true;
+            if (!this.columns_defined_by_user)
+            {
+                this.need_to_prepare_define_buffer = true;
+            }
+        }
+
+        /// <summary>
+        /// The column or out parameter as a long: character data is parsed as a decimal number
+        /// (any fraction dropped), NUMBER data converted; other types are an error.
+        /// </summary>
+        [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual long getLongValue(bool param0, int param1)
+        {
+            oracle.jdbc.dbaccess.DBDataSet dataSet = param0 ? this.defines : this.binds_out;
+            this.prepare_for_new_get(param0, param1);
+            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            if ((bytesInternal == null) || (bytesInternal.Length == 0))
+            {
+                return 0L;
+            }
+            switch (dataSet.getType(param1 - 1))
+            {
+                case 1:
+                case 8:
+                case 0x60:
+                    return java.lang.Double.valueOf(com.ms.vjsharp.lang.StringImpl.trim(this.connection.conversion.CharBytesToString(bytesInternal, bytesInternal.Length))).longValue();
+                case 2:
+                case 6:
+                    return oracle.sql.NUMBER.toLong(bytesInternal);
+            }
+            oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
+            return 0L;
+        }
+
+        /// <summary>
+        /// Range checked on the long value, like getShortValue.
+        /// </summary>
+        [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual int getIntValue(bool param0, int param1)
+        {
+            long longValue = this.getLongValue(param0, param1);
+            if ((longValue > 2147483647L) || (longValue < -2147483648L))
+            {
+                oracle.jdbc.dbaccess.DBError.throwSqlException(0x1a, null);
+            }
+            return (int)longValue;
+        }
+
+        [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual double getDoubleValue(bool param0, int param1)
+        {
+            oracle.jdbc.dbaccess.DBDataSet dataSet = param0 ? this.defines : this.binds_out;
+            this.prepare_for_new_get(param0, param1);
+            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            if ((bytesInternal == null) || (bytesInternal.Length == 0))
+            {
+                return 0.0;
+            }
+            switch (dataSet.getType(param1 - 1))
+            {
+                case 1:
+                case 8:
+                case 0x60:
+                    return java.lang.Double.valueOf(com.ms.vjsharp.lang.StringImpl.trim(this.connection.conversion.CharBytesToString(bytesInternal, bytesInternal.Length))).doubleValue();
+                case 2:
+                case 6:
+                    return oracle.sql.NUMBER.toDouble(bytesInternal);
+            }
+            oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
+            return 0.0;
+        }
+
+        [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual float getFloatValue(bool param0, int param1)
+        {
+            return (float)this.getDoubleValue(param0, param1);
+        }
+
         [JavaFlags(4227072)]
         public override string ToString()
         {

@@ -280,6 +280,66 @@ namespace oracle.jdbc.ttc7
             return result;
         }
 
+        /// <summary>
+        /// Parses sql on the statement's cursor and, when there is more than parsing to do, runs
+        /// it: with defines and a row count it also fetches the first rows (call 4), otherwise it
+        /// only executes (call 2); with no binds, no defines and no rows it only parses (call 1).
+        /// Returns the rows fetched or processed, -2 when a streamed column holds the line.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override System.Int32 parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, System.SByte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            System.SByte call;
+            if (binds == null && defines == null && rowCount == 0)
+                call = PARSE_CALL;
+            else if (defines != null && rowCount > 0)
+                call = PARSE_EXECUTE_FETCH_CALL;
+            else
+                call = PARSE_EXECUTE_CALL;
+            return runOall7(call, statement, kind, sql, binds, bindRows, defines, rowCount);
+        }
+
+        /// <summary>
+        /// Runs the statement parsed before on its cursor, fetching the first rows into the
+        /// defines the server already knows (call 3).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override System.Int32 executeFetch(oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            return runOall7(EXECUTE_FETCH_CALL, statement, kind, EMPTY_BYTE, binds, bindRows, defines, rowCount);
+        }
+
+        [JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        private System.Int32 runOall7(System.SByte call, oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, System.SByte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            if (statement == null)
+            {
+                DBError.throwSqlException(433, null);
+            }
+            oracle.jdbc.dbaccess.DBType[] bindTypes = null;
+            oracle.jdbc.dbaccess.DBData[] bindData = null;
+            oracle.jdbc.dbaccess.DBType[] defineTypes = null;
+            oracle.jdbc.dbaccess.DBData[] defineData = null;
+            if (binds != null)
+            {
+                bindTypes = ((oracle.jdbc.dbaccess.DBDataSetImpl)binds).getDBTypes();
+                bindData = ((oracle.jdbc.dbaccess.DBDataSetImpl)binds).getDBData();
+            }
+            if (defines != null)
+            {
+                defineTypes = ((oracle.jdbc.dbaccess.DBDataSetImpl)defines).getDBTypes();
+                defineData = ((oracle.jdbc.dbaccess.DBDataSetImpl)defines).getDBData();
+            }
+            int numrows = 0;
+            try
+            {
+                this.doOall7(call, kind, ((TTCStatement)statement).getCursor(), sql, bindTypes, bindData, bindRows, defineTypes, defineData, rowCount);
+                numrows = all7.getNumRows();
+                statement.rows_processed = numrows;
+            }catch(java.io.IOException e){handleIOException(e);}
+            return numrows;
+        }
+
         [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
         public override System.Int32 fetch(oracle.jdbc.dbaccess.DBStatement statement, oracle.jdbc.dbaccess.DBDataSet dataSet, System.Int32 rowCount)
         {
