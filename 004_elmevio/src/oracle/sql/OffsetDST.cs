@@ -334,6 +334,128 @@ namespace oracle.sql
 			this.conn = conn;
 			this.index = 0;
 		}
+		/// <summary>
+		/// Each reader takes the next attribute and converts it as its Datum does; a null
+		/// attribute gives null, false or 0, which wasNull then reports.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual System.String readString()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.stringValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual bool readBoolean()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? false : attribute.booleanValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual sbyte readByte()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? 0 : attribute.byteValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual int readInt()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? 0 : attribute.intValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long readLong()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? 0L : attribute.longValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual float readFloat()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? 0f : attribute.floatValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual double readDouble()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? 0.0 : attribute.doubleValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.math.BigDecimal readBigDecimal()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.bigDecimalValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual sbyte[] readBytes()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.getBytes();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.sql.Date readDate()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.dateValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.sql.Time readTime()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.timeValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.sql.Timestamp readTimestamp()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.timestampValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.io.Reader readCharacterStream()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.characterStreamValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.io.InputStream readAsciiStream()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.asciiStreamValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual java.io.InputStream readBinaryStream()
+		{
+			Datum attribute = (Datum)this.readOracleObject();
+			return attribute == null ? null : attribute.binaryStreamValue();
+		}
+		/// <summary>
+		/// The Oracle readers hand the next attribute over as its own Datum type.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual REF readREF()
+		{
+			return (REF)this.readOracleObject();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual BLOB readBLOB()
+		{
+			return (BLOB)this.readOracleObject();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual CLOB readCLOB()
+		{
+			return (CLOB)this.readOracleObject();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual ARRAY readARRAY()
+		{
+			return (ARRAY)this.readOracleObject();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual STRUCT readSTRUCT()
+		{
+			return (STRUCT)this.readOracleObject();
+		}
 		public virtual short readShort()
 		{
 			long value = this.readLong();
