@@ -180,7 +180,7 @@ namespace oracle.jdbc.oracore
         [JavaThrownExceptions(
             "1;java/sql/SQLException;")]
         [JavaFlags(4)]
-        public override oracle.sql.ARRAY unpickle80(oracle.jdbc.oracore.UnpickleContext context, oracle.sql.ARRAY array, int type, int style, java.util.Dictionary map)
+        public virtual oracle.sql.ARRAY unpickle80(oracle.jdbc.oracore.UnpickleContext context, oracle.sql.ARRAY array, int type, int style, java.util.Dictionary map)
         {
             return this.unpickle80(context, array, 1L, -1, type, style, map);
         }
@@ -188,7 +188,7 @@ namespace oracle.jdbc.oracore
         [JavaThrownExceptions(
             "1;java/sql/SQLException;")]
         [JavaFlags(4)]
-        public override oracle.sql.ARRAY unpickle80(oracle.jdbc.oracore.UnpickleContext context, oracle.sql.ARRAY array, long beginIndex, int count, int type, int style, java.util.Dictionary map)
+        public virtual oracle.sql.ARRAY unpickle80(oracle.jdbc.oracore.UnpickleContext context, oracle.sql.ARRAY array, long beginIndex, int count, int type, int style, java.util.Dictionary map)
         {
             // The caller's array is filled when given; otherwise a new one is created from this
             // type's descriptor.
@@ -627,7 +627,7 @@ namespace oracle.jdbc.oracore
         [JavaThrownExceptions(
             "1;java/sql/SQLException;")]
         [JavaFlags(0)]
-        public override oracle.sql.ARRAY unpickle81(PickleContext context, oracle.sql.ARRAY array, int type, int style, java.util.Dictionary map)
+        public virtual oracle.sql.ARRAY unpickle81(PickleContext context, oracle.sql.ARRAY array, int type, int style, java.util.Dictionary map)
         {
             return this.unpickle81(context, array, 1L, -1, type, style, map);
         }
@@ -635,7 +635,7 @@ namespace oracle.jdbc.oracore
         [JavaThrownExceptions(
             "1;java/sql/SQLException;")]
         [JavaFlags(0)]
-        public override oracle.sql.ARRAY unpickle81(PickleContext context, oracle.sql.ARRAY array, long beginIndex, int count, int type, int style, java.util.Dictionary map)
+        public virtual oracle.sql.ARRAY unpickle81(PickleContext context, oracle.sql.ARRAY array, long beginIndex, int count, int type, int style, java.util.Dictionary map)
         {
             oracle.sql.ARRAY result = array;
             if (result == null)

@@ -131,7 +131,7 @@ namespace oracle.jdbc.oracore{
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		[com.ms.vjsharp.cor.JavaFlags(0)]
-		public override oracle.sql.OPAQUE unpickle81(PickleContext picklecontext,oracle.sql.OPAQUE opaque,int i,Dictionary dictionary)
+		public virtual oracle.sql.OPAQUE unpickle81(PickleContext picklecontext,oracle.sql.OPAQUE opaque,int i,Dictionary dictionary)
 		{
 			OracleTypeOPAQUE oracletypeopaque=this;
 			return oracletypeopaque.unpickle81datum(picklecontext,opaque);
