@@ -288,6 +288,16 @@ public partial class DBError
 		}
 	}
 
+	/// <summary>
+	/// An I/O failure becomes the driver's EOJ_IOEXCEPTION error with the I/O message as its
+	/// argument.
+	/// </summary>
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public static void throwSqlException(java.io.IOException param0)
+	{
+		DBError.throwSqlException(DBError.EOJ_IOEXCEPTION, param0.getMessage());
+	}
+
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static void throwSqlException(int param0)
 	{

@@ -1,1265 +1,844 @@
 using System;
 using com.ms.vjsharp.cor;
 using oracle.jdbc.dbaccess;
+using InputStream = java.io.InputStream;
+using Reader = java.io.Reader;
+using BigDecimal = java.math.BigDecimal;
+using Blob = java.sql.Blob;
+using Clob = java.sql.Clob;
+using Date = java.sql.Date;
+using Ref = java.sql.Ref;
+using ResultSet = java.sql.ResultSet;
+using ResultSetMetaData = java.sql.ResultSetMetaData;
+using SQLWarning = java.sql.SQLWarning;
+using Statement = java.sql.Statement;
+using Time = java.sql.Time;
+using Timestamp = java.sql.Timestamp;
+using Calendar = java.util.Calendar;
+using Dictionary = java.util.Dictionary;
 
 namespace oracle.jdbc.driver
 {
 	/// <summary>
 	/// Base of the driver's result sets (OracleResultSetImpl, ArrayDataResultSet, the scrollable
-	/// and updatable ones). A getter or updater taking a column name finds the column and calls the
-	/// one taking its index; every other member reports an unsupported feature until the result
-	/// set kind that supports it overrides it. The base keeps the warning chain and whether closing
-	/// the result set also closes its statement.
+	/// and updatable ones) on top of OracleResultSet. It is a forward-only, read-only result set
+	/// with no cursor name: moving backwards or to a row, updating, inserting and deleting report
+	/// an unsupported feature until a result set kind that can do them overrides them. It keeps
+	/// the warning chain, the auto-refetch flag, and whether closing the result set also closes
+	/// its statement.
 	/// </summary>
-	[JavaInterfaces("1;oracle/jdbc/internal/OracleResultSet;")]
-	public abstract class BaseResultSet : oracle.jdbc.@internal.OracleResultSet
+	public abstract class BaseResultSet : OracleResultSet
 	{
 		public bool close_statement_on_close;
-		public java.sql.SQLWarning m_warning;
+		public SQLWarning m_warning;
+		public bool m_autoRefetch = true;
 
 		public BaseResultSet()
 		{
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ARRAY getARRAY(int param0)
+		public override void closeStatementOnClose()
 		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
+			this.close_statement_on_close = true;
 		}
 
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ARRAY getARRAY(string param0)
-		{
-			return getARRAY(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBfile(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBFILE(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBfile(string param0)
-		{
-			return getBfile(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBFILE(string param0)
-		{
-			return getBFILE(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BLOB getBLOB(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BLOB getBLOB(string param0)
-		{
-			return getBLOB(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CHAR getCHAR(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CHAR getCHAR(string param0)
-		{
-			return getCHAR(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CLOB getCLOB(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CLOB getCLOB(string param0)
-		{
-			return getCLOB(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.OPAQUE getOPAQUE(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.OPAQUE getOPAQUE(string param0)
-		{
-			return getOPAQUE(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.INTERVALYM getINTERVALYM(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.INTERVALYM getINTERVALYM(string param0)
-		{
-			return getINTERVALYM(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMP getTIMESTAMP(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMP getTIMESTAMP(string param0)
-		{
-			return getTIMESTAMP(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(string param0)
-		{
-			return getTIMESTAMPTZ(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(string param0)
-		{
-			return getTIMESTAMPLTZ(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.ResultSet getCursor(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.ResultSet getCursor(string param0)
-		{
-			return getCursor(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CustomDatum getCustomDatum(string param0, oracle.sql.CustomDatumFactory param1)
-		{
-			return getCustomDatum(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ORAData getORAData(string param0, oracle.sql.ORADataFactory param1)
-		{
-			return getORAData(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.DATE getDATE(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.DATE getDATE(string param0)
-		{
-			return getDATE(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.NUMBER getNUMBER(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.NUMBER getNUMBER(string param0)
-		{
-			return getNUMBER(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.Datum getOracleObject(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.Datum getOracleObject(string param0)
-		{
-			return getOracleObject(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.RAW getRAW(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.RAW getRAW(string param0)
-		{
-			return getRAW(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.REF getREF(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.REF getREF(string param0)
-		{
-			return getREF(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ROWID getROWID(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ROWID getROWID(string param0)
-		{
-			return getROWID(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.STRUCT getSTRUCT(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.STRUCT getSTRUCT(string param0)
-		{
-			return getSTRUCT(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateArray(int param0, oracle.jdbc2.Array param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateARRAY(int param0, oracle.sql.ARRAY param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateArray(string param0, oracle.jdbc2.Array param1)
-		{
-			updateArray(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateARRAY(string param0, oracle.sql.ARRAY param1)
-		{
-			updateARRAY(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBfile(int param0, oracle.sql.BFILE param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBFILE(int param0, oracle.sql.BFILE param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBfile(string param0, oracle.sql.BFILE param1)
-		{
-			updateBfile(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBFILE(string param0, oracle.sql.BFILE param1)
-		{
-			updateBFILE(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBlob(int param0, oracle.jdbc2.Blob param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBLOB(int param0, oracle.sql.BLOB param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBlob(string param0, oracle.jdbc2.Blob param1)
-		{
-			updateBlob(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBLOB(string param0, oracle.sql.BLOB param1)
-		{
-			updateBLOB(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCHAR(int param0, oracle.sql.CHAR param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCHAR(string param0, oracle.sql.CHAR param1)
-		{
-			updateCHAR(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateClob(int param0, oracle.jdbc2.Clob param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCLOB(int param0, oracle.sql.CLOB param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateClob(string param0, oracle.jdbc2.Clob param1)
-		{
-			updateClob(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCLOB(string param0, oracle.sql.CLOB param1)
-		{
-			updateCLOB(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCustomDatum(int param0, oracle.sql.CustomDatum param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateORAData(int param0, oracle.sql.ORAData param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCustomDatum(string param0, oracle.sql.CustomDatum param1)
-		{
-			updateCustomDatum(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateORAData(string param0, oracle.sql.ORAData param1)
-		{
-			updateORAData(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDATE(int param0, oracle.sql.DATE param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDATE(string param0, oracle.sql.DATE param1)
-		{
-			updateDATE(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateNUMBER(int param0, oracle.sql.NUMBER param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateNUMBER(string param0, oracle.sql.NUMBER param1)
-		{
-			updateNUMBER(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateOracleObject(int param0, oracle.sql.Datum param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateOracleObject(string param0, oracle.sql.Datum param1)
-		{
-			updateOracleObject(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateRAW(int param0, oracle.sql.RAW param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateRAW(string param0, oracle.sql.RAW param1)
-		{
-			updateRAW(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateRef(int param0, oracle.jdbc2.Ref param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateREF(int param0, oracle.sql.REF param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateRef(string param0, oracle.jdbc2.Ref param1)
-		{
-			updateRef(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateREF(string param0, oracle.sql.REF param1)
-		{
-			updateREF(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateROWID(int param0, oracle.sql.ROWID param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateROWID(string param0, oracle.sql.ROWID param1)
-		{
-			updateROWID(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateSTRUCT(int param0, oracle.sql.STRUCT param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateSTRUCT(string param0, oracle.sql.STRUCT param1)
-		{
-			updateSTRUCT(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.io.Reader getCharacterStream(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.io.Reader getCharacterStream(string param0)
-		{
-			return getCharacterStream(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.math.BigDecimal getBigDecimal(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.math.BigDecimal getBigDecimal(string param0)
-		{
-			return getBigDecimal(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool isBeforeFirst()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool isAfterLast()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool isFirst()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool isLast()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void beforeFirst()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void afterLast()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool first()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool last()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool absolute(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool relative(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool previous()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void setFetchDirection(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getFetchDirection()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void setFetchSize(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getFetchSize()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getType()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getConcurrency()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool rowUpdated()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool rowInserted()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool rowDeleted()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateNull(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBoolean(int param0, bool param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateByte(int param0, sbyte param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateShort(int param0, short param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateInt(int param0, int param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateLong(int param0, long param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateFloat(int param0, float param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDouble(int param0, double param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBigDecimal(int param0, java.math.BigDecimal param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateString(int param0, string param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBytes(int param0, sbyte[] param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDate(int param0, java.sql.Date param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateTime(int param0, java.sql.Time param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateTimestamp(int param0, java.sql.Timestamp param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateAsciiStream(int param0, java.io.InputStream param1, int param2)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBinaryStream(int param0, java.io.InputStream param1, int param2)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCharacterStream(int param0, java.io.Reader param1, int param2)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateObject(int param0, object param1, int param2)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateObject(int param0, object param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateNull(string param0)
-		{
-			updateNull(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBoolean(string param0, bool param1)
-		{
-			updateBoolean(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateByte(string param0, sbyte param1)
-		{
-			updateByte(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateShort(string param0, short param1)
-		{
-			updateShort(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateInt(string param0, int param1)
-		{
-			updateInt(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateLong(string param0, long param1)
-		{
-			updateLong(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateFloat(string param0, float param1)
-		{
-			updateFloat(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDouble(string param0, double param1)
-		{
-			updateDouble(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBigDecimal(string param0, java.math.BigDecimal param1)
-		{
-			updateBigDecimal(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateString(string param0, string param1)
-		{
-			updateString(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBytes(string param0, sbyte[] param1)
-		{
-			updateBytes(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateDate(string param0, java.sql.Date param1)
-		{
-			updateDate(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateTime(string param0, java.sql.Time param1)
-		{
-			updateTime(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateTimestamp(string param0, java.sql.Timestamp param1)
-		{
-			updateTimestamp(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateAsciiStream(string param0, java.io.InputStream param1, int param2)
-		{
-			updateAsciiStream(findColumn(param0), param1, param2);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateBinaryStream(string param0, java.io.InputStream param1, int param2)
-		{
-			updateBinaryStream(findColumn(param0), param1, param2);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateCharacterStream(string param0, java.io.Reader param1, int param2)
-		{
-			updateCharacterStream(findColumn(param0), param1, param2);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateObject(string param0, object param1, int param2)
-		{
-			updateObject(findColumn(param0), param1, param2);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateObject(string param0, object param1)
-		{
-			updateObject(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void insertRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void deleteRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void refreshRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void cancelRowUpdates()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void moveToInsertRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void moveToCurrentRow()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Statement getStatement()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual object getObject(int param0, java.util.Dictionary param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Ref getRef(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Blob getBlob(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Clob getClob(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Array getArray(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual object getObject(string param0, java.util.Dictionary param1)
-		{
-			return getObject(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Ref getRef(string param0)
-		{
-			return getRef(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Blob getBlob(string param0)
-		{
-			return getBlob(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Clob getClob(string param0)
-		{
-			return getClob(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.jdbc2.Array getArray(string param0)
-		{
-			return getArray(findColumn(param0));
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Date getDate(int param0, java.util.Calendar param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Date getDate(string param0, java.util.Calendar param1)
-		{
-			return getDate(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Time getTime(int param0, java.util.Calendar param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Time getTime(string param0, java.util.Calendar param1)
-		{
-			return getTime(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Timestamp getTimestamp(int param0, java.util.Calendar param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Timestamp getTimestamp(string param0, java.util.Calendar param1)
-		{
-			return getTimestamp(findColumn(param0), param1);
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void closeStatementOnClose()
-		{
-			close_statement_on_close = true;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getFirstUserColumnIndex()
-		{
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool next()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void close()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool wasNull()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual string getString(int columnIndex)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int getInt(int columnIndex)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual sbyte[] getBytes(int columnIndex)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.ResultSetMetaData getMetaData()
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual bool getBoolean(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return false;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual sbyte getByte(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual short getShort(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual long getLong(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual float getFloat(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual double getDouble(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.math.BigDecimal getBigDecimal(int param0, int param1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Date getDate(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Time getTime(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.Timestamp getTimestamp(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.io.InputStream getAsciiStream(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.io.InputStream getUnicodeStream(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.io.InputStream getBinaryStream(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual object getObject(int param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual int findColumn(string param0)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return 0;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.SQLWarning getWarnings()
-		{
-			return m_warning;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void clearWarnings()
-		{
-			m_warning = null;
-		}
-
-		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void updateOPAQUE(int a0, oracle.sql.OPAQUE a1)
-		{
-			DBError.throwUnsupportedFeatureSqlException();
-		}
-
+		/// <summary>
+		/// Drops the row from the result set's row cache and returns the rows left; only result
+		/// sets with a cache support it.
+		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int removeRowInCache(int row)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override ResultSet getCursor(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool wasNull()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override System.Object getObject(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override System.String getString(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool getBoolean(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override sbyte getByte(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override short getShort(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getInt(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override long getLong(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override float getFloat(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override double getDouble(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override BigDecimal getBigDecimal(int param0, int param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override sbyte[] getBytes(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Date getDate(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Time getTime(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Timestamp getTimestamp(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override InputStream getAsciiStream(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override InputStream getUnicodeStream(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override InputStream getBinaryStream(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override System.Object getObject(int param0, Dictionary param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.jdbc2.Ref getRef(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.jdbc2.Blob getBlob(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.jdbc2.Clob getClob(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.jdbc2.Array getArray(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Reader getCharacterStream(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override BigDecimal getBigDecimal(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Date getDate(int param0, Calendar param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Time getTime(int param0, Calendar param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Timestamp getTimestamp(int param0, Calendar param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override ResultSetMetaData getMetaData()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int findColumn(System.String param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void close()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.ROWID getROWID(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.NUMBER getNUMBER(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.DATE getDATE(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.Datum getOracleObject(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.ARRAY getARRAY(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.STRUCT getSTRUCT(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.OPAQUE getOPAQUE(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.REF getREF(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.CHAR getCHAR(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.RAW getRAW(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.BLOB getBLOB(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.CLOB getCLOB(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.BFILE getBFILE(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.BFILE getBfile(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override SQLWarning getWarnings()
+		{
+			return this.m_warning;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void clearWarnings()
+		{
+			this.m_warning = null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override System.String getCursorName()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool first()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool last()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool isBeforeFirst()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool isAfterLast()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool isFirst()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool isLast()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void beforeFirst()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void afterLast()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool absolute(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool relative(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool previous()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void setFetchDirection(int param0)
+		{
+			if (param0 != FETCH_FORWARD)
+				DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getFetchDirection()
+		{
+			return FETCH_FORWARD;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void setFetchSize(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getFetchSize()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return 0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getType()
+		{
+			return TYPE_FORWARD_ONLY;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override int getConcurrency()
+		{
+			return CONCUR_READ_ONLY;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool rowUpdated()
+		{
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool rowInserted()
+		{
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool rowDeleted()
+		{
+			return false;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void insertRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void deleteRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void refreshRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void moveToInsertRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void cancelRowUpdates()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void moveToCurrentRow()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override Statement getStatement()
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+			return null;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateNull(int param0)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBoolean(int param0, bool param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateByte(int param0, sbyte param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateShort(int param0, short param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateInt(int param0, int param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateLong(int param0, long param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateFloat(int param0, float param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateDouble(int param0, double param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBigDecimal(int param0, BigDecimal param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateString(int param0, System.String param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBytes(int param0, sbyte[] param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateDate(int param0, Date param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateTime(int param0, Time param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateTimestamp(int param0, Timestamp param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateAsciiStream(int param0, InputStream param1, int param2)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBinaryStream(int param0, InputStream param1, int param2)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateCharacterStream(int param0, Reader param1, int param2)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateObject(int param0, System.Object param1, int param2)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateObject(int param0, System.Object param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateOracleObject(int param0, oracle.sql.Datum param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateROWID(int param0, oracle.sql.ROWID param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateNUMBER(int param0, oracle.sql.NUMBER param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateDATE(int param0, oracle.sql.DATE param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateARRAY(int param0, oracle.sql.ARRAY param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateSTRUCT(int param0, oracle.sql.STRUCT param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateOPAQUE(int param0, oracle.sql.OPAQUE param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateREF(int param0, oracle.sql.REF param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateCHAR(int param0, oracle.sql.CHAR param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateRAW(int param0, oracle.sql.RAW param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBLOB(int param0, oracle.sql.BLOB param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateCLOB(int param0, oracle.sql.CLOB param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBFILE(int param0, oracle.sql.BFILE param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBfile(int param0, oracle.sql.BFILE param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateCustomDatum(int param0, oracle.sql.CustomDatum param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateORAData(int param0, oracle.sql.ORAData param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateRef(int param0, oracle.jdbc2.Ref param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateBlob(int param0, oracle.jdbc2.Blob param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateClob(int param0, oracle.jdbc2.Clob param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void updateArray(int param0, oracle.jdbc2.Array param1)
+		{
+			DBError.throwUnsupportedFeatureSqlException();
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override void setAutoRefetch(bool param0)
+		{
+			this.m_autoRefetch = param0;
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool getAutoRefetch()
+		{
+			return this.m_autoRefetch;
 		}
 	}
 }

@@ -46,6 +46,57 @@ namespace oracle.jdbc.driver
 			explicitly_closed = true;
 		}
 
+		/// <summary>
+		/// Moves to the next row: first through the rows the last round trip brought, then by
+		/// fetching the next batch (row_prefetch rows) until a short batch was the last. Stops at
+		/// the statement's maximum row count; at the end the cursor is released.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public override bool next()
+		{
+			if (closed)
+			{
+				if (m_emptyRset)
+					return false;
+				oracle.jdbc.dbaccess.DBError.throwSqlException(10, "next");
+			}
+			prepare_for_new_row();
+			if (statement.max_rows != 0 && statement.total_rows_visited >= statement.max_rows)
+			{
+				internal_close();
+				return false;
+			}
+			statement.current_row++;
+			if (statement.current_row >= statement.valid_rows)
+			{
+				if (statement.got_last_batch)
+				{
+					internal_close();
+					return false;
+				}
+				try
+				{
+					statement.connection.needLine();
+					statement.valid_rows = statement.connection.db_access.fetch(statement.dbstmt, statement.defines, statement.row_prefetch);
+				}
+				catch (java.io.IOException ex)
+				{
+					oracle.jdbc.dbaccess.DBError.throwSqlException(ex);
+				}
+				statement.fetchedFirstColumns();
+				statement.checkValidRowsStatus();
+				statement.current_row = 0;
+				if (statement.valid_rows <= 0)
+				{
+					internal_close();
+					return false;
+				}
+			}
+			statement.total_rows_visited++;
+			return true;
+		}
+
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public override bool wasNull()
 		{
