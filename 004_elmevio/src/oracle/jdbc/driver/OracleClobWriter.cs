@@ -93,7 +93,7 @@ namespace oracle.jdbc.driver
             while (index < end)
             {
                 int size = java.lang.Math.min(this.chunkSize - this.count, end - index);
-                java.lang.System.arraycopy((System.Array) cbuf, index, (System.Array) this.charBuf, this.count, size);
+                java.lang.System.arraycopy((global::System.Array) cbuf, index, (global::System.Array) this.charBuf, this.count, size);
                 index += size;
                 this.count += size;
                 if (this.count >= this.chunkSize)

@@ -394,6 +394,35 @@ namespace oracle.jdbc.oracore
 			return length;
 		}
 
+		/// <summary>
+		/// The next byte, unsigned.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public int readByte_pctx()
+		{
+			return m_image[m_offset++] & 0xFF;
+		}
+
+		/// <summary>
+		/// The rest of a length whose first byte the caller has read: that byte itself, or, for
+		/// the 5-byte form, the four big-endian bytes after it (as skipRestOfLength_pctx skips).
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public int readRestOfLength_pctx(sbyte firstByte)
+		{
+			if ((firstByte & 0xFF) > KOPI20_LN_MAXV)
+			{
+				if ((firstByte & 0xFF) == KOPI20_LN_5BLN)
+				{
+					int length = (((m_image[m_offset] & 0xFF) * 256 + (m_image[m_offset + 1] & 0xFF)) * 256 + (m_image[m_offset + 2] & 0xFF)) * 256 + (m_image[m_offset + 3] & 0xFF);
+					m_offset += 4;
+					return length;
+				}
+				DBError.throwSqlException(1, (object)"Invalid first length byte");
+			}
+			return firstByte & 0xFF;
+		}
+
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public void skipLength_pctx()
 		{

@@ -47,6 +47,45 @@ namespace oracle.jdbc.oracore
 			m_index = (int)index;
 		}
 
+		/// <summary>
+		/// The TDS readers take its numbers big-endian; the descriptor's byte order is not given
+		/// by any caller.
+		/// </summary>
+		[JavaFlags(0)]
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual sbyte readByte()
+		{
+			return m_tds[m_index++];
+		}
+
+		[JavaFlags(0)]
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual short readUnsignedByte()
+		{
+			return (short)(m_tds[m_index++] & 0xFF);
+		}
+
+		[JavaFlags(0)]
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual short readShort()
+		{
+			int value = (m_tds[m_index] & 0xFF) << 8 | (m_tds[m_index + 1] & 0xFF);
+			m_index += 2;
+			return (short)value;
+		}
+
+		/// <summary>
+		/// Four bytes as an unsigned number.
+		/// </summary>
+		[JavaFlags(0)]
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long readLong()
+		{
+			long value = (long)(m_tds[m_index] & 0xFF) << 24 | (long)(m_tds[m_index + 1] & 0xFF) << 16 | (long)(m_tds[m_index + 2] & 0xFF) << 8 | (long)(m_tds[m_index + 3] & 0xFF);
+			m_index += 4;
+			return value;
+		}
+
 		[JavaFlags(0)]
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual void skipBytes(int number)

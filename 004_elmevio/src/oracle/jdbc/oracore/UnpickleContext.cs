@@ -30,6 +30,49 @@ namespace oracle.jdbc.oracore
 
 		/// <exception cref="java.sql.SQLException">
 		/// </exception>
+		/// <summary>
+		/// The next byte, unsigned.
+		/// </summary>
+		public System.Int32 read_byte()
+		{
+			return m_image[m_offset++] & 0xFF;
+		}
+
+		/// <summary>
+		/// The next four bytes as an unsigned number, in the image's byte order.
+		/// </summary>
+		public System.Int64 read_long()
+		{
+			System.Int64 b0 = m_image[m_offset] & 0xFF;
+			System.Int64 b1 = m_image[m_offset + 1] & 0xFF;
+			System.Int64 b2 = m_image[m_offset + 2] & 0xFF;
+			System.Int64 b3 = m_image[m_offset + 3] & 0xFF;
+			m_offset += 4;
+			if (m_bigEndian)
+				return b0 << 24 | b1 << 16 | b2 << 8 | b3;
+			return b3 << 24 | b2 << 16 | b1 << 8 | b0;
+		}
+
+		public System.SByte[] read_bytes(System.Int32 length)
+		{
+			System.SByte[] bytes = new System.SByte[length];
+			java.lang.System.arraycopy(m_image, m_offset, bytes, 0, length);
+			m_offset += length;
+			return bytes;
+		}
+
+		/// <summary>
+		/// A NUMBER in its fixed 22-byte field: a length byte, then that many bytes of the value.
+		/// </summary>
+		public System.SByte[] read_varNumBytes()
+		{
+			System.Int32 length = m_image[m_offset] & 0xFF;
+			System.SByte[] bytes = new System.SByte[length];
+			java.lang.System.arraycopy(m_image, m_offset + 1, bytes, 0, length);
+			m_offset += 22;
+			return bytes;
+		}
+
 		public System.SByte[] read_ptrBytes()
 		{
 			// The two-byte big-endian length does not count its own two bytes. For example, 00 05

@@ -156,7 +156,7 @@ namespace oracle.gss.util.CharConvBuilder
 			}
 			int[] level2 = new int[blocks.size() * 256];
 			for (int b = 0; b < blocks.size(); b++)
-				java.lang.System.arraycopy((Array)blocks.elementAt(b), 0, (Array)level2, b * 256, 256);
+				java.lang.System.arraycopy((global::System.Array)blocks.elementAt(b), 0, (global::System.Array)level2, b * 256, 256);
 			setArray(level1);
 			setArray2(level2);
 			setLCTable();
