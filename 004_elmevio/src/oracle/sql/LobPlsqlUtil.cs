@@ -288,6 +288,128 @@ namespace oracle.sql
         }
 
         /// <summary>
+        /// Length of the LOB (bytes, or characters for a CLOB) through DBMS_LOB.GETLENGTH.
+        /// </summary>
+        public static long plsql_length(java.sql.Connection conn, Datum lob, int lobType)
+        {
+            java.sql.CallableStatement call = conn.prepareCall("begin ? := dbms_lob.getLength(?); end;");
+            try
+            {
+                call.registerOutParameter(1, java.sql.Types.NUMERIC);
+                ((oracle.jdbc.driver.OraclePreparedStatement)call).setOracleObject(2, lob);
+                call.execute();
+                return call.getLong(1);
+            }
+            finally
+            {
+                call.close();
+            }
+        }
+
+        /// <summary>
+        /// Chunk size of the LOB through DBMS_LOB.GETCHUNKSIZE.
+        /// </summary>
+        public static long plsql_getChunkSize(java.sql.Connection conn, Datum lob, int lobType)
+        {
+            java.sql.CallableStatement call = conn.prepareCall("begin ? := dbms_lob.getChunkSize(?); end;");
+            try
+            {
+                call.registerOutParameter(1, java.sql.Types.NUMERIC);
+                ((oracle.jdbc.driver.OraclePreparedStatement)call).setOracleObject(2, lob);
+                call.execute();
+                return call.getLong(1);
+            }
+            finally
+            {
+                call.close();
+            }
+        }
+
+        /// <summary>
+        /// Reads up to length bytes from the 1-based offset into buffer through DBMS_LOB.READ, at
+        /// most MAX_PLSQL_SIZE a call; returns the bytes read.
+        /// </summary>
+        public static long plsql_read(java.sql.Connection conn, Datum lob, int lobType, long offset, long length, sbyte[] buffer)
+        {
+            long total = 0L;
+            java.sql.CallableStatement call = conn.prepareCall("begin dbms_lob.read(?, ?, ?, ?); end;");
+            try
+            {
+                while (total < length)
+                {
+                    long amount = java.lang.Math.min(length - total, (long)MAX_PLSQL_SIZE);
+                    ((oracle.jdbc.driver.OraclePreparedStatement)call).setOracleObject(1, lob);
+                    call.setLong(2, amount);
+                    call.registerOutParameter(2, java.sql.Types.NUMERIC);
+                    call.setLong(3, offset + total);
+                    call.registerOutParameter(4, java.sql.Types.VARBINARY);
+                    call.execute();
+                    sbyte[] data = call.getBytes(4);
+                    long read = call.getLong(2);
+                    if (data == null || read <= 0L)
+                        break;
+                    java.lang.System.arraycopy((Array)data, 0, (Array)buffer, (int)total, (int)read);
+                    total += read;
+                    if (read < amount)
+                        break;
+                }
+            }
+            finally
+            {
+                call.close();
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// 1-based position of pattern in the LOB at or after start through DBMS_LOB.INSTR; 0
+        /// when absent.
+        /// </summary>
+        public static long plsql_hasPattern(java.sql.Connection conn, Datum lob, int lobType, sbyte[] pattern, long start)
+        {
+            if (pattern == null || pattern.Length == 0 || start <= 0L)
+                return 0L;
+            java.sql.CallableStatement call = conn.prepareCall("begin ? := dbms_lob.instr(?, ?, ?); end;");
+            try
+            {
+                call.registerOutParameter(1, java.sql.Types.NUMERIC);
+                ((oracle.jdbc.driver.OraclePreparedStatement)call).setOracleObject(2, lob);
+                call.setBytes(3, pattern);
+                call.setLong(4, start);
+                call.execute();
+                return call.getLong(1);
+            }
+            finally
+            {
+                call.close();
+            }
+        }
+
+        /// <summary>
+        /// 1-based character position of pattern in the CLOB at or after start through
+        /// DBMS_LOB.INSTR; 0 when absent.
+        /// </summary>
+        public static long plsql_hasPattern(CLOB clob, char[] pattern, long start)
+        {
+            if (pattern == null || pattern.Length == 0 || start <= 0L)
+                return 0L;
+            java.sql.CallableStatement call = clob.getConnection().prepareCall("begin ? := dbms_lob.instr(?, ?, ?); end;");
+            try
+            {
+                call.registerOutParameter(1, java.sql.Types.NUMERIC);
+                ((oracle.jdbc.driver.OraclePreparedStatement)call).setOracleObject(2, clob);
+                call.setString(3, new string(pattern));
+                call.setLong(4, start);
+                call.execute();
+                return call.getLong(1);
+            }
+            finally
+            {
+                call.close();
+            }
+        }
+
+        /// <summary>
         /// True only for a CLOB that reports itself as national character data. Any other Datum, or
         /// a missing CLOB class, gives false.
         /// </summary>

@@ -74,6 +74,58 @@ namespace oracle.jdbc.dbaccess
 		}
 
 		/// <summary>
+		/// A temporary LOB of the database character set form.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual oracle.sql.Datum createTemporaryLob(java.sql.Connection connection, bool cache, int duration, int lobType)
+		{
+			return createTemporaryLob(connection, cache, duration, lobType, (short)1);
+		}
+
+		/// <summary>
+		/// Searches a LOB on the server (LobPlsqlUtil): the 1-based position of pattern at or
+		/// after start, 0 when absent.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long hasPattern(oracle.sql.BLOB lob, sbyte[] pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_hasPattern(lob, pattern, start);
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long hasPattern(oracle.sql.CLOB lob, char[] pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_hasPattern(lob, pattern, start);
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long hasPattern(oracle.sql.BFILE lob, sbyte[] pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_hasPattern(lob, pattern, start);
+		}
+
+		/// <summary>
+		/// The 1-based position of the LOB pattern inside the LOB at or after start, 0 when absent.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long isSubLob(oracle.sql.BLOB lob, oracle.sql.BLOB pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_isSubLob(lob, pattern, start);
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long isSubLob(oracle.sql.CLOB lob, oracle.sql.CLOB pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_isSubLob(lob, pattern, start);
+		}
+
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual long isSubLob(oracle.sql.BFILE lob, oracle.sql.BFILE pattern, long start)
+		{
+			return oracle.sql.LobPlsqlUtil.plsql_isSubLob(lob, pattern, start);
+		}
+
+		/// <summary>
 		/// A Java class named by an object type; the schema does not take part on the client.
 		/// </summary>
 		[JavaThrownExceptions("1;java/lang/ClassNotFoundException;")]
