@@ -60,6 +60,20 @@ namespace oracle.sql
 
 		private static LdxLib _sldxlib;
 
+		/// <summary>
+		/// The date library, created on first use. LdxLibServer is the only one the driver has:
+		/// it needs the database's own runtime, so the date arithmetic and formatting that go
+		/// through it fail with UnsatisfiedLinkError here.
+		/// </summary>
+		private static LdxLib _getLdxLib()
+		{
+			if (_sldxlib == null)
+			{
+				_sldxlib = new LdxLibServer();
+			}
+			return _sldxlib;
+		}
+
 		public DATE() : base(DATE._initDate())
 		{
 		}

@@ -79,6 +79,16 @@ namespace oracle.sql
 			return this.getPhysicalConnection().getWrapper();
 		}
 		
+		/// <summary>
+		/// The physical connection as the driver's connection class, as the LOB and array types
+		/// use it.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual oracle.jdbc.driver.OracleConnection getConnection()
+		{
+			return (oracle.jdbc.driver.OracleConnection)this.getPhysicalConnection();
+		}
+
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual oracle.jdbc.@internal.OracleConnection getInternalConnection()
 		{

@@ -761,6 +761,12 @@ namespace oracle.jdbc.driver
     	[ JavaFlags(0) ]
     	public string key;
     	
+    	/// <summary>
+    	/// The cached statement.
+    	/// </summary>
+    	[ JavaFlags(0) ]
+    	public OraclePreparedStatement statement;
+    	
     	// ----------------------------------------------------------------
     	[ JavaThrownExceptions("1;java/sql/SQLException;") ]
     	public virtual void print() {

@@ -171,10 +171,10 @@ namespace oracle.net.resolver
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;oracle/net/ns/NetException;")]
 		private void resolveAddrTree(string address)
 		{
-			oracle.net.TNSAddress.NavSchemaObjectFactory factory;
-			factory = new oracle.net.TNSAddress.NavSchemaObjectFactory();
-			oracle.net.TNSAddress.NavServiceAlias alias;
-			alias = (oracle.net.TNSAddress.NavServiceAlias) (factory.create(4));
+			oracle.net.resolver.NavSchemaObjectFactory factory;
+			factory = new oracle.net.resolver.NavSchemaObjectFactory();
+			oracle.net.resolver.NavServiceAlias alias;
+			alias = (oracle.net.resolver.NavServiceAlias) (factory.create(4));
 			java.lang.StringBuffer aliasBuffer;
 			System.String aliasText;
 			oracle.net.ns.NetException error;
