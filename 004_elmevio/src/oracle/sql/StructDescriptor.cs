@@ -453,6 +453,29 @@ namespace oracle.sql
       return @class;
     }
 
+    /// <summary>
+    /// The Java class that the SQLJ object type schema.typeName maps to, from the data
+    /// dictionary; null when it is no SQLJ type.
+    /// </summary>
+    [JavaThrownExceptions("1;java/sql/SQLException;")]
+    public static string getJavaObjectClassName(java.sql.Connection conn, string schema, string typeName)
+    {
+      java.sql.PreparedStatement statement = conn.prepareStatement("SELECT EXTERNAL_NAME FROM ALL_SQLJ_TYPES WHERE OWNER = ? AND TYPE_NAME = ?");
+      try
+      {
+        statement.setString(1, schema);
+        statement.setString(2, typeName);
+        java.sql.ResultSet rows = statement.executeQuery();
+        string name = rows.next() ? rows.getString(1) : null;
+        rows.close();
+        return name;
+      }
+      finally
+      {
+        statement.close();
+      }
+    }
+
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public static string getJavaObjectClassName(java.sql.Connection conn, StructDescriptor descriptor)
     {

@@ -151,11 +151,24 @@ public abstract class TypeDescriptor : java.io.Serializable
 		this.m_conn = oracle.jdbc.driver.OracleConnection.physicalConnectionWithin(conn);
 	}
 
+	/// <summary>
+	/// The descriptor of the type named typeName, from the connection's cache or made and cached.
+	/// </summary>
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public static TypeDescriptor getTypeDescriptor(String typeName, oracle.jdbc.OracleConnection conn)
+	{
+		return getTypeDescriptor(typeName, conn, null, 0L);
+	}
+
+	/// <summary>
+	/// With an object image the descriptor is that of the image's own subtype; without one (null)
+	/// that of typeName.
+	/// </summary>
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static TypeDescriptor getTypeDescriptor(String typeName, oracle.jdbc.OracleConnection conn, sbyte[] image, long offset)
 	{
         Object obj = null;
-		String temp_name = getSubtypeName(conn, image, offset);
+		String temp_name = image == null ? null : getSubtypeName(conn, image, offset);
 		if (temp_name == null)
 			temp_name = typeName;
 		TypeDescriptor ret_val = (TypeDescriptor)conn.getDescriptor(temp_name);

@@ -4,7 +4,7 @@ namespace java.util
 {
 	public class Hashtable : Dictionary, Map
 	{
-		private readonly global::System.Collections.Hashtable table;
+		private global::System.Collections.Hashtable table;
 
 		public Hashtable() { table = new global::System.Collections.Hashtable(); }
 
@@ -17,6 +17,14 @@ namespace java.util
 		}
 
 		private static object nn(object o) { if (o == null) throw new java.lang.NullPointerException(); return o; }
+
+		/// <summary>A shallow copy of the same class: the keys and values themselves are not cloned.</summary>
+		public virtual object clone()
+		{
+			Hashtable copy = (Hashtable)MemberwiseClone();
+			lock (table) copy.table = (global::System.Collections.Hashtable)table.Clone();
+			return copy;
+		}
 
 		public override int size() { lock (table) return table.Count; }
 		public override bool isEmpty() { return size() == 0; }

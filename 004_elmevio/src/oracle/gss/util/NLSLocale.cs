@@ -426,7 +426,7 @@ namespace oracle.gss.util
 
             if (this.m_NLSCharset == null)
 			{
-                this.m_NLSCharset = (Hashtable)this.getNLSCS2JavaCSTable().MemberwiseClone();
+                this.m_NLSCharset = (Hashtable)this.getNLSCS2JavaCSTable().clone();
 				Enumeration enumeration = this.getNLSCS2IANACSTable().keys();
 				while (enumeration.hasMoreElements())
 				{
@@ -443,7 +443,7 @@ namespace oracle.gss.util
 
             if (this.m_JavaCharset == null)
 			{
-                this.m_JavaCharset = (Hashtable)this.getJavaCS2NLSCSTable().MemberwiseClone();
+                this.m_JavaCharset = (Hashtable)this.getJavaCS2NLSCSTable().clone();
 				Enumeration enumeration = this.getJavaCS2IANACSTable().keys();
 				while (enumeration.hasMoreElements())
 				{
@@ -460,7 +460,7 @@ namespace oracle.gss.util
 
             if (this.m_IANACharset == null)
 			{
-                this.m_IANACharset = (Hashtable)this.getIANACS2JavaCSTable().MemberwiseClone();
+                this.m_IANACharset = (Hashtable)this.getIANACS2JavaCSTable().clone();
 				Enumeration enumeration = this.getIANACS2NLSCSTable().keys();
 				while (enumeration.hasMoreElements())
 				{

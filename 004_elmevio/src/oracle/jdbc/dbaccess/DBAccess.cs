@@ -362,8 +362,7 @@ namespace oracle.jdbc.dbaccess
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual oracle.jdbc.dbaccess.DBStatement RefCursorBytesToDBStatement(oracle.jdbc.dbaccess.DBStatement param0, sbyte[] param1)
 		{
-			DBError.throwUnsupportedFeatureSqlException();
-			return null;
+			return RefCursorBytesToDBStatement(param1);
 		}
 
 		[JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]

@@ -1436,7 +1436,7 @@ namespace oracle.jdbc.dbaccess
 
             // The TOID read here is not used. The call still runs the cast to OracleTypeADT, which
             // throws for other OracleType kinds.
-            long oldTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] oldTOID = ((OracleTypeADT)p_oratype).getTOID();
             if (!p_oratype.isInHierarchyOf(type.otype))
             {
                 status = 1;

@@ -263,7 +263,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	 
 			// The properties are copied before the password is removed, so the caller's Properties
 			// object keeps its password. The copy kept here never holds it.
-			connectionProperties = (java.util.Properties) ((java.util.Hashtable) info).MemberwiseClone();
+			connectionProperties = (java.util.Properties) ((java.util.Hashtable) info).clone();
 
 			((java.util.Hashtable) connectionProperties).remove((Object) "password");
 
@@ -1021,6 +1021,54 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public virtual String getCatalog() {
 		return null;
+	}
+
+
+	/// <summary>
+	/// Sets the session's isolation level: 2 (read committed) or 8 (serializable), the two the
+	/// server has; any other level is unsupported. The level is kept only once the server took it.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public virtual void setTransactionIsolation(int level) {
+		String sql = null;
+		if(level == 2) {
+			sql = "ALTER SESSION SET ISOLATION_LEVEL = READ COMMITTED";
+		}
+		else if(level == 8) {
+			sql = "ALTER SESSION SET ISOLATION_LEVEL = SERIALIZABLE";
+		}
+		else {
+			oracle.jdbc.dbaccess.DBError.throwUnsupportedFeatureSqlException();
+		}
+		java.sql.Statement statement = createStatement();
+		try {
+			statement.execute(sql);
+		}
+		finally {
+			statement.close();
+		}
+		trans_level = level;
+	}
+
+
+	/// <summary>
+	/// Asks the server for the session's user when the connection was opened without a user
+	/// name.
+	/// </summary>
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	private void initUserName() {
+		java.sql.Statement statement = createStatement();
+		try {
+			java.sql.ResultSet rows = statement.executeQuery("SELECT USER FROM DUAL");
+			if(rows.next()) {
+				user = rows.getString(1);
+			}
+			rows.close();
+		}
+		finally {
+			statement.close();
+		}
 	}
 
 

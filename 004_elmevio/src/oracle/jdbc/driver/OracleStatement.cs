@@ -121,6 +121,27 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
+        /// A statement over a cursor the server has opened already (a REF CURSOR value): it is a
+        /// query that is not parsed again; its columns are described and defined now, and its
+        /// rows are fetched as its result set is read.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public OracleStatement(OracleConnection param0, oracle.jdbc.dbaccess.DBStatement param1, int param2, int param3) : this(param0, param2, param3)
+        {
+            this.dbstmt = param1;
+            this.m_isOpen = true;
+            this.sql_kind = 0;
+            this.sql_string_changed = false;
+            this.need_to_parse = false;
+            this.describe();
+            this.doDefaultTypes();
+            this.check_defines();
+            this.doDefinesFromTypes();
+            this.need_to_prepare_define_buffer = false;
+            this.prepare_for_new_result(false);
+        }
+
+        /// <summary>
         /// Types 1 and 3 need no added identifier column. Every other type does.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]

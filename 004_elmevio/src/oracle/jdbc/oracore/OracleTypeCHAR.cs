@@ -74,7 +74,7 @@ namespace oracle.jdbc.oracore
 			// descriptor can be built without a working connection.
 			try
 			{
-				pickle_cs_id = ((OracleConnection)conn).getStructAttrCsId();
+				pickle_cs_id = ((oracle.jdbc.driver.OracleConnection)conn).getStructAttrCsId();
 			}
 			catch (java.sql.SQLException)
 			{
@@ -96,7 +96,7 @@ namespace oracle.jdbc.oracore
 			pickle_cs = null;
 			try
 			{
-				pickle_cs_id = ((OracleConnection)conn).getStructAttrCsId();
+				pickle_cs_id = ((oracle.jdbc.driver.OracleConnection)conn).getStructAttrCsId();
 			}
 			catch (java.sql.SQLException)
 			{
