@@ -2163,6 +2163,16 @@ namespace oracle.jdbc
 			return OracleDatabaseMetaData.DRIVER_MINOR_VERSION;
 		}
 
+		/// <summary>
+		/// Whether LOB columns report LOB_MAXSIZE as their precision; off until
+		/// setGetLobPrecision turns it on.
+		/// </summary>
+		public static bool getGetLobPrecision()
+		{
+			java.lang.Boolean value = OracleDatabaseMetaData.s_getLobPrecision;
+			return value != null && value.booleanValue();
+		}
+
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public static void setGetLobPrecision(bool param0)
 		{

@@ -1474,7 +1474,7 @@ namespace oracle.jdbc.dbaccess
             DBItem item = this._createOrGetDBItem(p_index, type, p_offset);
 
 
-            long newTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] newTOID = ((OracleTypeADT)p_oratype).getTOID();
 
             // A max_length of 0 together with a null item marks the column as typed without a
             // value. checkBindTypes treats this as needing a retype unless the statement reports
@@ -1496,7 +1496,7 @@ namespace oracle.jdbc.dbaccess
             DBType type = this._createOrGetBindDBType(p_index, p_type);
             DBItem item = this._createOrGetDBItem(p_index, type, p_offset);
 
-            long newTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] newTOID = ((OracleTypeADT)p_oratype).getTOID();
 
             // Unlike the bytes binds, the length is replaced, not grown, so max_length always
             // equals this value's length. A null p_value throws here.

@@ -728,6 +728,24 @@ namespace oracle.jdbc.driver
 			return categoryName;
 		}
 
+		/// <summary>
+		/// The next message number, followed by a space like the other printed fields.
+		/// </summary>
+		private static string getMessageNumber()
+		{
+			m_msgNumber++;
+			return m_msgNumber + " ";
+		}
+
+		/// <summary>
+		/// Trace settings from system properties. The switches here are the constants TRACE and
+		/// PRIVATE_TRACE, both off, and the names of properties that would override the defaults
+		/// are not given by any caller, so no property is read.
+		/// </summary>
+		private static void setupFromSystemProperties()
+		{
+		}
+
 		private static string getCurrTimeStr()
 		{
 			Date time = new Date();

@@ -442,7 +442,7 @@ namespace oracle.jdbc.driver
             // For character types, the length in characters is scaled to bytes by the
             // character-set ratio. For example, 10 characters with a ratio of 3 reserve 30 bytes.
             // Other types pass their size unchanged.
-            short var4 = this.connection.db_access.getNlsRatio();
+            int var4 = this.connection.db_access.getNlsRatio();
             if (param1 == 1 || param1 == 12) {
                 this.defineParameterTypeBytes(param0,param1,param2 * var4);
             } else {
