@@ -1124,6 +1124,84 @@ namespace oracle.jdbc.pool
 		}
 
 		/// <summary>
+		/// A pooled connection for user and password, which must match the template's: an idle one
+		/// from the cache, else a new one while the scheme allows (the dynamic scheme always, the
+		/// fixed ones below the maximum). At the maximum the fixed-return-null scheme gives null and
+		/// the fixed-wait scheme waits for a connection to come back, up to the fixed wait idle time
+		/// (null when none does). The connection is then active and reports its events to the cache.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual PooledConnection getPooledConnection(String user, String password) //throws SQLException
+		{
+			if (m_cpds != null)
+				checkCredentials(user, password);
+			PooledConnection pc = null;
+			if (m_cache.size() > 0)
+				pc = removeConnectionFromCache();
+			else if (m_cacheSize < _MAX_LIMIT || m_cacheScheme == DYNAMIC_SCHEME)
+			{
+				pc = getNewPoolOrXAConnection();
+				m_cacheSize++;
+			}
+			else if (m_cacheScheme == FIXED_WAIT_SCHEME)
+			{
+				long waitSeconds = m_fixedWaitIdleTime > 0 ? m_fixedWaitIdleTime : DEFAULT_FIXED_WAIT_IDLE_TIME;
+				long until = java.lang.System.currentTimeMillis() + waitSeconds * 1000L;
+				while (m_cache.size() == 0)
+				{
+					long left = until - java.lang.System.currentTimeMillis();
+					if (left <= 0)
+						return null;
+					System.Threading.Monitor.Wait(this, (int)left);
+				}
+				pc = removeConnectionFromCache();
+			}
+			if (pc == null)
+				return null;
+			pc.addConnectionEventListener(m_ocel);
+			m_activeCache.put(pc, pc);
+			m_activeSize = m_activeCache.size();
+			return pc;
+		}
+
+		/// <summary>
+		/// Puts a connection back on the idle stack and wakes a caller waiting for one.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual void putConnectionToCache(PooledConnection pc) //throws SQLException
+		{
+			m_cache.push(pc);
+			System.Threading.Monitor.PulseAll(this);
+		}
+
+		/// <summary>
+		/// Closes every connection of the cache, idle or handed out.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual void closeConnections() //throws SQLException
+		{
+			while (m_cache.size() > 0)
+				closeSingleConnection(removeConnectionFromCache());
+			java.util.Enumeration active = m_activeCache.keys();
+			while (active.hasMoreElements())
+			{
+				PooledConnection pc = (PooledConnection)active.nextElement();
+				detachSingleConnection(pc);
+				closeSingleConnection(pc);
+			}
+		}
+
+		/// <summary>
+		/// Starts the thread that enforces the timeouts, once one is set.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual void checkAndStartTimeOutThread() //throws SQLException
+		{
+			if (m_timeOutThread != null && !m_timeOutThread.isAlive())
+				m_timeOutThread.start();
+		}
+
+		/// <summary>
 		/// Returns the currently available PooledConnection
 		/// </summary>
 		private PooledConnection removeConnectionFromCache() //throws SQLException

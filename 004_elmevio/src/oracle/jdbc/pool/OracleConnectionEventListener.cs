@@ -81,5 +81,29 @@ namespace oracle.jdbc.pool
 			}
 			return ;
 		}
+
+		/// <summary>
+		/// After a fatal connection error the idle connections of the cache are closed as well,
+		/// since they lead to the same failed database.
+		/// </summary>
+		private void cleanupInvalidConnections(java.sql.SQLException e)
+		{
+			OracleConnectionCacheImpl cache = m_ds as OracleConnectionCacheImpl;
+			if (cache == null || !cache.isFatalConnectionError(e))
+				return;
+			lock (cache)
+			{
+				while (cache.m_cache.size() > 0)
+				{
+					try
+					{
+						cache.closeSingleConnection((javax.sql.PooledConnection)cache.m_cache.peek());
+					}
+					catch (java.sql.SQLException)
+					{
+					}
+				}
+			}
+		}
 	}
 }

@@ -144,9 +144,9 @@ namespace oracle.jdbc.pool
 			{
 				connection = this.m_od.connect(this.m_url, properties);
 			}
-			((OracleConnection) connection).setStatementCacheSize(this.m_maxStatements);
-			((OracleConnection) connection).setImplicitCachingEnabled(this.m_implicitCachingEnabled);
-			((OracleConnection) connection).setExplicitCachingEnabled(this.m_explicitCachingEnabled);
+			((oracle.jdbc.driver.OracleConnection) connection).setStatementCacheSize(this.m_maxStatements);
+			((oracle.jdbc.driver.OracleConnection) connection).setImplicitCachingEnabled(this.m_implicitCachingEnabled);
+			((oracle.jdbc.driver.OracleConnection) connection).setExplicitCachingEnabled(this.m_explicitCachingEnabled);
 			// The caching settings are applied to every connection handed out. The cast assumes
 			// the driver returns an OracleConnection.
 			return connection;
