@@ -44,6 +44,10 @@ namespace oracle.jdbc.driver
         private int m_lastRefetchSz;
 
         private global::java.util.Vector m_refetchRowids;
+        /// <summary>
+        /// The statement that reads rows again by their ROWIDs (refreshRowsInCache).
+        /// </summary>
+        private oracle.jdbc.driver.OraclePreparedStatement m_refetchStmt;
 
         private int m_usrFetchDirection;
 
@@ -1255,6 +1259,36 @@ namespace oracle.jdbc.driver
                 cacheAllRows();
             }
             return m_numRowsCached;
+        }
+
+        /// <summary>
+        /// Reads up to fetchSize rows from startRow (forward, or backward for FETCH_REVERSE) from
+        /// the database again by their ROWIDs and stores them in the cache; returns the rows
+        /// refreshed. The refetch statement is kept while the row count stays the same.
+        /// </summary>
+        [global::com.ms.vjsharp.cor.JavaFlags(0)]
+        [global::com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual int refreshRowsInCache(int startRow, int fetchSize, int fetchDirection)
+        {
+            int rowCount = get_refetch_size(startRow, fetchSize, fetchDirection);
+            if (rowCount == 0)
+            {
+                return 0;
+            }
+            if (m_refetchStmt == null || m_lastRefetchSz != rowCount)
+            {
+                if (m_refetchStmt != null)
+                {
+                    m_refetchStmt.close();
+                }
+                m_refetchStmt = prepare_refetch_statement(rowCount);
+                m_lastRefetchSz = rowCount;
+            }
+            prepare_refetch_binds(m_refetchStmt, rowCount);
+            OracleResultSet resultSet = (OracleResultSet)m_refetchStmt.executeQuery();
+            save_refetch_results(resultSet, startRow, rowCount, fetchDirection);
+            resultSet.close();
+            return rowCount;
         }
 
         [global::com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]

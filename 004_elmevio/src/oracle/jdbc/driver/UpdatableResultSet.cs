@@ -36,6 +36,12 @@ namespace oracle.jdbc.driver
         /// slot 1 is ASCII_STREAM or BINARY_STREAM. A character stream stores only slot 0.
         /// </summary>
         private int[][] m_typeInfo = null; // [column][length, stream type]
+        /// <summary>
+        /// The statements that insert, update and delete rows through the result set's query.
+        /// </summary>
+        private OraclePreparedStatement m_insertStmt;
+        private OraclePreparedStatement m_updateStmt;
+        private OraclePreparedStatement m_deleteStmt;
         private bool m_isInserting;
         private bool m_isUpdating;
         /// <summary>
@@ -2522,6 +2528,63 @@ namespace oracle.jdbc.driver
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Stages a value for user column a0 of the current or insert row; a stream or reader
+        /// comes with its length and kind in typeInfo. Outside the insert row the row is then being
+        /// updated. The null indicator is left as it is (see updateNull).
+        /// </summary>
+        private void setRowBufferAt(int a0, object a1, int[] typeInfo)
+        {
+            if (a0 < s_beginColumnIndex || a0 > getColumnCount() - 1)
+            {
+                DBError.throwSqlException(68, "setRowBufferAt");
+            }
+            if (!m_isInserting)
+            {
+                m_isUpdating = true;
+            }
+            if (m_rowBuffer == null)
+            {
+                m_rowBuffer = new object[getColumnCount()];
+            }
+            if (m_nullIndicator == null)
+            {
+                m_nullIndicator = new bool[getColumnCount()];
+            }
+            m_rowBuffer[a0] = a1;
+            if (typeInfo != null)
+            {
+                if (m_typeInfo == null)
+                {
+                    m_typeInfo = new int[getColumnCount()][];
+                }
+                m_typeInfo[a0] = typeInfo;
+            }
+        }
+
+        /// <summary>
+        /// Runs the update of the current row (error 85 when no row was updated); a cached row
+        /// takes the new values, and the staged values are dropped.
+        /// </summary>
+        private void execute_updateRow()
+        {
+            if (m_updateStmt.executeUpdate() == 0)
+            {
+                DBError.throwSqlException(85);
+            }
+            if (m_isCachedRset)
+            {
+                int changed = get_num_columns_changed();
+                for (int i = 0; i < changed; i++)
+                {
+                    int column = m_idxColsChanged[i];
+                    ((ScrollableResultSet)m_rset).setCurrentRowValueAt(this, column + 1, getRowBufferDatumAt(column));
+                }
+            }
+            m_isUpdating = false;
+            clearRowBuffer();
         }
 
         /// <summary>
