@@ -508,10 +508,10 @@ namespace oracle.sql
 
                 if (_count <= 0)
                 {
-                    return this.makeJavaArray(_count, _this.getBaseType());
+                    return makeJavaArray(_count, _this.getBaseType());
                 }
                 
-                result = this.makeJavaArray(_count, _this.getBaseType());
+                result = makeJavaArray(_count, _this.getBaseType());
                 java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)result, 0, _count);
             }
             else
@@ -609,11 +609,11 @@ namespace oracle.sql
 
 			if (_count <= 0)
 			{
-				result = this.makeJavaArray(0, _this.getBaseType());
+				result = makeJavaArray(0, _this.getBaseType());
 			}
 			else
 			{
-				result = this.makeJavaArray(_count, _this.getBaseType());
+				result = makeJavaArray(_count, _this.getBaseType());
                 java.sql.ResultSet _rs = this.toResultSetFromLocator(loc, _index, _count_, _typemap);
 				int i = 0;
 
@@ -797,7 +797,7 @@ namespace oracle.sql
 				_count = 0;
 			}
 
-			object[] _outarr = this.makeJavaArray(_count, this.getBaseType());
+			object[] _outarr = makeJavaArray(_count, this.getBaseType());
 			// fill in refs for structs..and REFs also.
 			if (this.getBaseType() == 2002)
 			{
@@ -825,6 +825,121 @@ namespace oracle.sql
 			}
 
             return _outarr;
+        }
+
+        /// <summary>
+        /// An array for count elements of the Java type the element type code maps to: strings
+        /// for character types, BigDecimal for numbers, Timestamp for dates, the LOB, array and
+        /// reference interfaces, bytes for raw types, and objects otherwise (object types).
+        /// </summary>
+        public static object[] makeJavaArray(int count, int baseType)
+        {
+            if (count < 0)
+                throw new java.lang.NegativeArraySizeException();
+            switch (baseType)
+            {
+                case 1:
+                case 12:
+                case -1:
+                    return new string[count];
+                case 2:
+                case 3:
+                    return new java.math.BigDecimal[count];
+                case 91:
+                case 93:
+                    return new java.sql.Timestamp[count];
+                case 2004:
+                    return new oracle.jdbc2.Blob[count];
+                case 2005:
+                    return new oracle.jdbc2.Clob[count];
+                case -13:
+                    return new BFILE[count];
+                case 2003:
+                    return new oracle.jdbc2.Array[count];
+                case 2006:
+                    return new oracle.jdbc2.Ref[count];
+                case -2:
+                case -3:
+                case -4:
+                    return new sbyte[count][];
+                default:
+                    return new object[count];
+            }
+        }
+
+        /// <summary>
+        /// The elements from the 1-based index (count of them, -1 for all) of datums as a primitive
+        /// array of the requested type: 4 int, 5 double, 6 float, 7 long, 8 short; a null element
+        /// gives 0.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual object toNumericArray(Datum[] datums, long _index, int _count_, int _jdbcty)
+        {
+            int length = datums.Length;
+            int count = _index > length ? 0 : (_count_ != -1 ? (int)java.lang.Math.min(length - _index + 1, (long)_count_) : (int)(length - _index + 1));
+            int first = (int)_index - 1;
+            switch (_jdbcty)
+            {
+                case 4:
+                    int[] ints = new int[count];
+                    for (int i = 0; i < count; i++)
+                        ints[i] = datums[first + i] == null ? 0 : datums[first + i].intValue();
+                    return ints;
+                case 5:
+                    double[] doubles = new double[count];
+                    for (int i = 0; i < count; i++)
+                        doubles[i] = datums[first + i] == null ? 0.0 : datums[first + i].doubleValue();
+                    return doubles;
+                case 6:
+                    float[] floats = new float[count];
+                    for (int i = 0; i < count; i++)
+                        floats[i] = datums[first + i] == null ? 0f : datums[first + i].floatValue();
+                    return floats;
+                case 7:
+                    long[] longs = new long[count];
+                    for (int i = 0; i < count; i++)
+                        longs[i] = datums[first + i] == null ? 0L : datums[first + i].longValue();
+                    return longs;
+                case 8:
+                    short[] shorts = new short[count];
+                    for (int i = 0; i < count; i++)
+                        shorts[i] = datums[first + i] == null ? (short)0 : (short)datums[first + i].intValue();
+                    return shorts;
+            }
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
+            return null;
+        }
+
+        /// <summary>
+        /// As toNumericArray, for an array the server holds behind a locator: its elements are
+        /// read as rows (index, value).
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual object toNumericArrayFromLocator(sbyte[] locator, long _index, int _count_, int _jdbcty)
+        {
+            java.util.Vector values = new java.util.Vector();
+            java.sql.ResultSet rows = this.toResultSetFromLocator(locator, _index, _count_, null);
+            while (rows.next())
+                values.addElement(((oracle.jdbc.OracleResultSet)rows).getOracleObject(2));
+            rows.close();
+            Datum[] datums = new Datum[values.size()];
+            for (int i = 0; i < datums.Length; i++)
+                datums[i] = (Datum)values.elementAt(i);
+            return this.toNumericArray(datums, 1L, -1, _jdbcty);
+        }
+
+        /// <summary>
+        /// Resolves the named collection type into its pickler (see OracleTypeADT.init), which
+        /// then points back to this descriptor.
+        /// </summary>
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        private void initPickler()
+        {
+            oracle.jdbc.oracore.OracleTypeADT pickler = new oracle.jdbc.oracore.OracleTypeADT(this.getName(), (java.sql.Connection)m_conn);
+            ((oracle.jdbc.driver.OracleConnection)m_conn).db_access.getOracleTypeADT(pickler);
+            pickler.init(m_conn);
+            m_pickler = (oracle.jdbc.oracore.OracleTypeCOLLECTION)pickler.cleanup();
+            m_pickler.setDescriptor(this);
         }
 
         /// <summary>

@@ -218,5 +218,47 @@ namespace oracle.sql
 		private void  readObject(java.io.ObjectInputStream param0)
 		{
 		}
+
+		/// <summary>
+		/// Resolves the named opaque type into its pickler (see OracleTypeADT.init), which then
+		/// points back to this descriptor.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		private void initPickler()
+		{
+			oracle.jdbc.oracore.OracleTypeADT pickler = new oracle.jdbc.oracore.OracleTypeADT(this.getName(), (java.sql.Connection)m_conn);
+			((oracle.jdbc.driver.OracleConnection)m_conn).db_access.getOracleTypeADT(pickler);
+			pickler.init(m_conn);
+			m_pickler = (oracle.jdbc.oracore.OracleTypeOPAQUE)pickler.cleanup();
+			m_pickler.setDescriptor(this);
+		}
+
+		/// <summary>
+		/// The image of the opaque value: its own bytes when it has them, else the value pickled.
+		/// keep leaves the image on the value.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual sbyte[] toBytes(OPAQUE opaque, bool keep)
+		{
+			sbyte[] image = ((Datum)opaque).shareBytes();
+			if (image == null)
+			{
+				image = m_pickler.linearize(opaque);
+				if (keep)
+					((Datum)opaque).setShareBytes(image);
+			}
+			return image;
+		}
+
+		/// <summary>
+		/// The value bytes of the opaque: as set, or read out of its image.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual object toValue(OPAQUE opaque, bool keep)
+		{
+			if (opaque.m_value == null && ((Datum)opaque).shareBytes() != null)
+				m_pickler.unlinearize(((Datum)opaque).shareBytes(), opaque.m_imgOffset, opaque, 1, null);
+			return opaque.m_value;
+		}
 	}
 }

@@ -264,8 +264,8 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual java.sql.ResultSetMetaData getMetaData()
     {
-      StructMetaData structMetaData = new StructMetaData(this);
-      StructMetaData structMetaData1 = structMetaData;
+      oracle.jdbc.driver.StructMetaData structMetaData = new oracle.jdbc.driver.StructMetaData(this);
+      oracle.jdbc.driver.StructMetaData structMetaData1 = structMetaData;
       return structMetaData1;
     }
 
@@ -573,6 +573,108 @@ namespace oracle.sql
       STRUCT obj = new STRUCT(this, bytes, (java.sql.Connection)m_conn);
       Datum[] oracleArray = this.toOracleArray(obj, false);
       return oracleArray;
+    }
+
+    /// <summary>
+    /// Resolves the named type into its pickler (see OracleTypeADT.init), which then points
+    /// back to this descriptor.
+    /// </summary>
+    [JavaThrownExceptions("1;java/sql/SQLException;")]
+    private void initPickler()
+    {
+      OracleTypeADT pickler = new OracleTypeADT(this.getName(), (java.sql.Connection)m_conn);
+      ((oracle.jdbc.driver.OracleConnection)m_conn).db_access.getOracleTypeADT(pickler);
+      pickler.init(m_conn);
+      m_pickler = (OracleTypeADT)pickler.cleanup();
+      m_pickler.setDescriptor(this);
+    }
+
+    /// <summary>
+    /// Whether the type is instantiable, its supertype (schema.name, "" for none) and its number
+    /// of local attributes, from the data dictionary.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+    [JavaThrownExceptions("1;java/sql/SQLException;")]
+    private void initMetaData1_9_0()
+    {
+      java.sql.PreparedStatement statement = m_conn.prepareStatement("SELECT INSTANTIABLE, SUPERTYPE_OWNER, SUPERTYPE_NAME, LOCAL_ATTRIBUTES FROM ALL_TYPES WHERE OWNER = ? AND TYPE_NAME = ?");
+      try
+      {
+        statement.setString(1, this.getSchemaName());
+        statement.setString(2, this.getTypeName());
+        java.sql.ResultSet rows = statement.executeQuery();
+        if (rows.next())
+        {
+          m_isInstanciable = new java.lang.Boolean("YES".Equals(rows.getString(1)));
+          string owner = rows.getString(2);
+          string name = rows.getString(3);
+          m_supertype = name == null ? "" : owner + "." + name;
+          string local = rows.getString(4);
+          m_numLocalAttrs = local == null ? 0 : java.lang.Integer.parseInt(local);
+        }
+        else
+          this.initMetaData1_pre_9_0();
+        rows.close();
+      }
+      finally
+      {
+        statement.close();
+      }
+    }
+
+    /// <summary>
+    /// The direct subtypes (schema.name), from the data dictionary.
+    /// </summary>
+    [JavaThrownExceptions("1;java/sql/SQLException;")]
+    private void initMetaData2_9_0()
+    {
+      java.util.Vector names = new java.util.Vector();
+      java.sql.PreparedStatement statement = m_conn.prepareStatement("SELECT OWNER, TYPE_NAME FROM ALL_TYPES WHERE SUPERTYPE_OWNER = ? AND SUPERTYPE_NAME = ?");
+      try
+      {
+        statement.setString(1, this.getSchemaName());
+        statement.setString(2, this.getTypeName());
+        java.sql.ResultSet rows = statement.executeQuery();
+        while (rows.next())
+          names.addElement(rows.getString(1) + "." + rows.getString(2));
+        rows.close();
+      }
+      finally
+      {
+        statement.close();
+      }
+      string[] subtypes = new string[names.size()];
+      for (int i = 0; i < subtypes.Length; i++)
+        subtypes[i] = (string)names.elementAt(i);
+      m_subtypes = subtypes;
+    }
+
+    /// <summary>
+    /// The Java field names of a SQLJ type's attributes, in attribute order, from the data
+    /// dictionary.
+    /// </summary>
+    [JavaThrownExceptions("1;java/sql/SQLException;")]
+    private void initMetaData3()
+    {
+      java.util.Vector names = new java.util.Vector();
+      java.sql.PreparedStatement statement = m_conn.prepareStatement("SELECT EXTERNAL_ATTR_NAME FROM ALL_SQLJ_TYPE_ATTRS WHERE OWNER = ? AND TYPE_NAME = ? ORDER BY ATTR_NO");
+      try
+      {
+        statement.setString(1, this.getSchemaName());
+        statement.setString(2, this.getTypeName());
+        java.sql.ResultSet rows = statement.executeQuery();
+        while (rows.next())
+          names.addElement(rows.getString(1));
+        rows.close();
+      }
+      finally
+      {
+        statement.close();
+      }
+      string[] javaNames = new string[names.size()];
+      for (int i = 0; i < javaNames.Length; i++)
+        javaNames[i] = (string)names.elementAt(i);
+      m_attrJavaNames = javaNames;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -297,6 +297,18 @@ namespace oracle.jdbc.oracore {
 			return this.unpickle80(new UnpickleContext(bytes, (int)offset, (bool[])null, (long[])null, big_endian), (STRUCT)target, 1, style, map);
 		}
 
+		/// <summary>
+		/// The 8.1 image of datum, pickled into a fresh stream (pickle81(PickleContext, Datum)).
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual sbyte[] pickle81(Datum datum)
+		{
+			PickleContext context = new PickleContext();
+			context.initStream_pctx();
+			this.pickle81(context, datum);
+			return context.stream2bytes_pctx();
+		}
+
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override sbyte[] linearize(Datum datum)
 		{

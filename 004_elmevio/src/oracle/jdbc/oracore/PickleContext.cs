@@ -395,12 +395,12 @@ namespace oracle.jdbc.oracore
 		}
 
 		/// <summary>
-		/// The next byte, unsigned.
+		/// The next byte.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public int readByte_pctx()
+		public sbyte readByte_pctx()
 		{
-			return m_image[m_offset++] & 0xFF;
+			return m_image[m_offset++];
 		}
 
 		/// <summary>
