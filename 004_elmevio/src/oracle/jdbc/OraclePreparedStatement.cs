@@ -11,5 +11,7 @@ namespace oracle.jdbc
 	[JavaInterfaces("2;java/sql/PreparedStatement;oracle/jdbc/OracleStatement;")]
 	public interface OraclePreparedStatement : java.sql.PreparedStatement, oracle.jdbc.OracleStatement
 	{
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		void setArray(int param0, oracle.jdbc2.Array param1);
 	}
 }

@@ -354,7 +354,7 @@ namespace oracle.sql
 		public virtual sbyte readByte()
 		{
 			Datum attribute = (Datum)this.readOracleObject();
-			return attribute == null ? 0 : attribute.byteValue();
+			return attribute == null ? (sbyte)0 : attribute.byteValue();
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int readInt()

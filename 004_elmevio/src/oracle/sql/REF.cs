@@ -64,6 +64,28 @@ namespace oracle.sql
 			setPhysicalConnectionOf(param1);
 		}
 
+		/// <summary>
+		/// The object the reference points to, read from the server by dereferencing it; null for
+		/// a dangling reference.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+		public virtual STRUCT getSTRUCT()
+		{
+			oracle.jdbc.driver.OraclePreparedStatement statement = (oracle.jdbc.driver.OraclePreparedStatement)this.getConnection().prepareStatement("SELECT DEREF(?) FROM DUAL");
+			try
+			{
+				statement.setOracleObject(1, this);
+				oracle.jdbc.OracleResultSet rows = (oracle.jdbc.OracleResultSet)statement.executeQuery();
+				STRUCT result = rows.next() ? (STRUCT)rows.getOracleObject(1) : null;
+				rows.close();
+				return result;
+			}
+			finally
+			{
+				statement.close();
+			}
+		}
+
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual object getValue(java.util.Dictionary param0)
 		{

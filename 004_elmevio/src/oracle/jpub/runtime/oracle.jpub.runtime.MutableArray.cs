@@ -225,6 +225,21 @@ public virtual object[] getOracleArray(object[] result) {
 public virtual object[] getObjectArray() {
 	return this.getObjectArray(0L, 2147483647);
 }
+/// <summary>
+/// count elements (fewer at the end) from offset in their plain object form for character, date,
+/// numeric and raw codes, as driver values otherwise; null for an offset past the end.
+/// </summary>
+[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
+public virtual object[] getObjectArray(long offset, int count) {
+int length = this.sliceLength(offset, count);
+if (length < 0) {
+	return null;
+}
+if (this.sqlType == 1 || this.sqlType == 12 || this.sqlType == 91 || this.sqlType == 3 || this.sqlType == 2 || this.sqlType == 8 || this.sqlType == 6 || this.sqlType == 4 || this.sqlType == 5 || this.sqlType == 7 || this.sqlType == -2) {
+	return this.getObjectArray(offset, new object[length]);
+}
+return this.getOracleArray(offset, count);
+}
 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 public virtual object[] getObjectArray(long offset, object[] result) {
 if (result == null) {

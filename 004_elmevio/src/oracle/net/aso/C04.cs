@@ -358,6 +358,31 @@ namespace oracle.net.aso
 
         }
 
+        /// <summary>
+        /// result = base ^ exponent mod modulus, all of length 16-bit words, lowest word first:
+        /// square-and-multiply over the exponent's bits from the highest, reducing with the
+        /// modulus' reciprocal.
+        /// </summary>
+        public static void k(char[] result, char[] baseWords, char[] exponent, char[] modulus, int length)
+        {
+            char[] reciprocal = new char[length + 2];
+            ComputeReciprocal(reciprocal, modulus, length);
+            char[] accumulator = new char[length];
+            char[] scratch = new char[length];
+            SetInt(accumulator, 1, length);
+            for(int bit = BitLength(exponent, length) - 1; bit >= 0; bit--)
+            {
+                ModSquare(scratch, accumulator, modulus, reciprocal, length);
+                Copy(accumulator, scratch, length);
+                if(((exponent[bit / 16] >> (bit % 16)) & 1) != 0)
+                {
+                    ModMultiply(scratch, accumulator, baseWords, modulus, reciprocal, length);
+                    Copy(accumulator, scratch, length);
+                }
+            }
+            Copy(result, accumulator, length);
+        }
+
         public C04()
         {
         }
