@@ -129,6 +129,40 @@ namespace oracle.net.ano
 			return renewKey;
 		}
 
+		/// <summary>
+		/// Creates and configures the services named by SERV_INORDER_CLASSNAME (classes of this
+		/// package) in order, registers each under its service number, and returns the bytes their
+		/// packets take. The names lost their value (see AnoServices); without them no service can
+		/// be made, which is SERVICE_CLASSES_NOT_INSTALLED.
+		/// </summary>
+		[ JavaThrownExceptions("1;oracle/net/ns/NetException;") ]
+		private int e()
+		{
+			string[] names = AnoServices.SERV_INORDER_CLASSNAME;
+			if (names == null)
+			{
+				throw new oracle.net.ns.NetException(oracle.net.ns.NetException.SERVICE_CLASSES_NOT_INSTALLED);
+			}
+			int length = 0;
+			for (int index = 0; index < names.Length && index < services.Length; index++)
+			{
+				Service service = null;
+				try
+				{
+					service = (Service)java.lang.Class.forName("oracle.net.ano." + names[index]).newInstance();
+				}
+				catch (java.lang.Exception)
+				{
+					throw new oracle.net.ns.NetException(oracle.net.ns.NetException.SERVICE_CLASSES_NOT_INSTALLED);
+				}
+				service.a(sAtts);
+				services[index] = service;
+				servicesById[service.service] = service;
+				length += service.n();
+			}
+			return length;
+		}
+
 		[ JavaThrownExceptions("1;oracle/net/ns/NetException;") ]
 		public virtual void init(oracle.net.ns.SessionAtts session)
 		{

@@ -30,7 +30,7 @@ namespace oracle.net.ano
 		/// static readonly fixes only the array reference. Elements can still be overwritten, and
 		/// every user shares the same array.
 		/// </summary>
-		public static readonly System.String[] ENC_CLASSNAME_EX;
+		public static readonly System.String[] ENC_CLASSNAME_EX; // Value lost; no caller determines it.
 		public const int UB2_TYPE = 3;
 		public const int ARRAY_PACKET_HEADER_LENGTH = 10;
 		public const int STATUS_LENGTH = 2;
@@ -54,31 +54,31 @@ namespace oracle.net.ano
 		public const long NA_MAGIC = -559038737L;
 		public const int RAW_TYPE = 1;
 		public const int ENCRYPTION = 2;
-		public static readonly System.String[] AUTH_CLASSNAME;
+		public static readonly System.String[] AUTH_CLASSNAME; // Value lost; no caller determines it.
 		public const int VERSION_LENGTH = 4;
-		public static readonly System.String[] DATAINTEGRITY_CLASSNAME;
-		public static readonly System.String[] ENC_CLASSNAME;
-		public static readonly System.String[] SERV_CLASSNAME;
+		public static readonly System.String[] DATAINTEGRITY_CLASSNAME; // Value lost; no caller determines it.
+		public static readonly System.String[] ENC_CLASSNAME; // Value lost; no caller determines it.
+		public static readonly System.String[] SERV_CLASSNAME; // Value lost; no caller determines it.
 		/// <summary>
 		/// ACCEPTED 0, REJECTED 1, REQUESTED 2 and REQUIRED 3 are distinct codes.
 		/// </summary>
 		public const int ACCEPTED = 0;
 		public const int UB4_LENGTH = 4;
 		public const int STRING_TYPE = 0;
-		public static readonly int[] CRYPTO_LEN;
-		public static readonly sbyte[] ENC_ID;
+		public static readonly int[] CRYPTO_LEN; // Value lost; no caller determines it.
+		public static readonly sbyte[] ENC_ID; // Value lost; no caller determines it.
 		public const int DATAINTEGRITY = 3;
 		public const int STATUS_TYPE = 6;
 		public const bool VERIFYING = false;
 		public const int NULLSERVICE = 0;
 		public const int NA_MAGIC_SIZE = 4;
-		public static readonly System.String[] AUTH_NAME;
-		public static readonly sbyte[] DATAINTEGRITY_ID;
+		public static readonly System.String[] AUTH_NAME; // Value lost; no caller determines it.
+		public static readonly sbyte[] DATAINTEGRITY_ID; // Value lost; no caller determines it.
 		public const int VERSION_TYPE = 5;
 		public const int REQUIRED = 3;
 		public const int MAX_TYPE = 7;
 		public const long DEADBEEF = -559038737L;
-		public static readonly System.String[] SERVICES_INORDER;
+		public static readonly System.String[] SERVICES_INORDER; // Value lost; no caller determines it.
 		public const int VERSION = 8;
 		public const int UB4_TYPE = 4;
 		/// <summary>
@@ -89,10 +89,10 @@ namespace oracle.net.ano
 		public const int SUBPACKET_LENGTH = 4;
 		public const int UPDATE = 5;
 		public const int UB2_LENGTH = 2;
-		public static readonly System.String[] SERVICES;
-		public static readonly sbyte[] AUTH_ID;
+		public static readonly System.String[] SERVICES; // Value lost; no caller determines it.
+		public static readonly sbyte[] AUTH_ID; // Value lost; no caller determines it.
 		public const int UB1_TYPE = 2;
 		public const int ARRAY_TYPE = 7;
-		public static readonly System.String[] SERV_INORDER_CLASSNAME;
+		public static readonly System.String[] SERV_INORDER_CLASSNAME; // Value lost; no caller determines it.
 	}
 }

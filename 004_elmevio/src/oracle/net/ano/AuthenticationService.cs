@@ -57,7 +57,7 @@ namespace oracle.net.ano
 		[JavaFlags(0)]
 		public virtual int configure(SessionAtts param0)
 		{
-			base.configure(param0);		// Call configure of the base Service class
+			base.a(param0);		// Call configure of the base Service class
 			service = 1;				// This Service has the value 1 always.
 			// Three fixed subpackets plus two per selected driver (number and name), e.g. two
 			// drivers give 7.
@@ -69,7 +69,7 @@ namespace oracle.net.ano
 			level = 3;	// The default level of encryption/checksum
 
 			// setup fills selectedDrivers, which must not be null for the subpacket count below.
-			setup(listOfDrivers, AnoServices.AUTH_CLASSNAME, level);
+			k(listOfDrivers, AnoServices.AUTH_CLASSNAME, level);
 
 			// The serviceSubPackets = 3 + 2 for each selected driver.
 			serviceSubPackets = serviceSubPackets + (selectedDrivers.Length * 2);

@@ -196,6 +196,28 @@ namespace oracle.net.ano
 			}
 		}
 
+		/// <summary>
+		/// The drivers of classNames whose classes (packagePrefix + name) are present, in the same
+		/// places; a missing one is "", which k then skips.
+		/// </summary>
+		public virtual string[] j(string packagePrefix, string[] classNames)
+		{
+			string[] available = new string[classNames.Length];
+			for (int index = 0; index < classNames.Length; index++)
+			{
+				try
+				{
+					java.lang.Class.forName(packagePrefix + classNames[index]);
+					available[index] = classNames[index];
+				}
+				catch (java.lang.ClassNotFoundException)
+				{
+					available[index] = "";
+				}
+			}
+			return available;
+		}
+
 		public virtual void d()
 		{
 
