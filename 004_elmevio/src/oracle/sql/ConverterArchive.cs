@@ -86,6 +86,62 @@ namespace oracle.sql
 		
 		
 		/// <summary>
+		/// Writes obj serialized to the file fileName in directory; I/O failures are swallowed,
+		/// as in insertObj.
+		/// </summary>
+		public virtual void  insertObjtoFile(System.String directory, System.String fileName, System.Object obj)
+		{
+			try
+			{
+				java.io.FileOutputStream fileStream = new java.io.FileOutputStream(new java.io.File(directory, fileName).getPath());
+				java.io.ObjectOutputStream objectStream = new java.io.ObjectOutputStream(fileStream);
+				objectStream.writeObject(obj);
+				objectStream.flush();
+				fileStream.close();
+			}
+			catch (java.io.IOException)
+			{
+			}
+		}
+
+		/// <summary>
+		/// Puts obj into the zip file zipName under entryName, keeping its other entries: they are
+		/// copied with the new entry into TEMPFILE, which then replaces the zip file. I/O failures
+		/// are swallowed, as in insertObj.
+		/// </summary>
+		public virtual void  insertSingleObj(System.String zipName, System.Object obj, System.String entryName)
+		{
+			java.io.File target = new java.io.File(zipName);
+			this.openArchiveforInsert(TEMPFILE);
+			try
+			{
+				if (target.exists())
+				{
+					java.io.FileInputStream fileStream = new java.io.FileInputStream(zipName);
+					java.util.zip.ZipInputStream zipStream = new java.util.zip.ZipInputStream(fileStream);
+					sbyte[] buffer = new sbyte[4096];
+					for (java.util.zip.ZipEntry entry = zipStream.getNextEntry(); entry != null; entry = zipStream.getNextEntry())
+					{
+						if (entry.getName().Equals(entryName))
+							continue;
+						this.m_izStream.putNextEntry(new java.util.zip.ZipEntry(entry.getName()));
+						for (int count = zipStream.read(buffer); count > 0; count = zipStream.read(buffer))
+							this.m_izStream.write(buffer, 0, count);
+						this.m_izStream.closeEntry();
+					}
+					zipStream.close();
+				}
+			}
+			catch (java.io.IOException)
+			{
+			}
+			this.insertObj(obj, entryName);
+			this.closeArchiveforInsert();
+			target.delete();
+			new java.io.File(TEMPFILE).renameTo(target);
+		}
+
+		/// <summary>
 		/// Opens the file set by openArchiveforInsert; a failure prints the trace and ends the
 		/// whole process.
 		/// </summary>

@@ -93,6 +93,18 @@ namespace java.io
 			return false;
 		}
 
+		/// <summary>Moves the file to dest's path; false when it cannot be moved.</summary>
+		public virtual bool renameTo(File dest)
+		{
+			try
+			{
+				if (SFile.Exists(path)) { SFile.Move(path, dest.path); return true; }
+				if (SDirectory.Exists(path)) { SDirectory.Move(path, dest.path); return true; }
+			}
+			catch (global::System.Exception) { }
+			return false;
+		}
+
 		/// <summary>Creates an empty file when none exists there; false when one does.</summary>
 		public virtual bool createNewFile()
 		{
