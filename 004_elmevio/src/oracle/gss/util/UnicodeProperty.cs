@@ -311,6 +311,88 @@ public class UnicodeProperty : Serializable {
       lowRanges.put((object) lowKey, (object) byteRange);
    }
    /// <summary>
+   /// Builds the lookup tables read by getProperties from every value set so far. A code point on
+   /// the two-level path gets a 16-cell block in level4 under level1[code &gt;&gt; 4]; one on the
+   /// four-level path goes through 256-cell blocks in level2 and level3 to its 16-cell level4 block.
+   /// Both paths share level1, which they can because the two-level path never reaches the
+   /// surrogate rows the four-level path uses. Empty entries are -1 and unset cells 0.
+   /// </summary>
+   public virtual void finishSet()
+   {
+      Vector blocks4 = new Vector();
+      Vector blocks3 = new Vector();
+      Vector blocks2 = new Vector();
+      Hashtable level4Blocks = new Hashtable();
+      Hashtable level3Blocks = new Hashtable();
+      Hashtable level2Blocks = new Hashtable();
+      int[] top = new Int32[4096];
+      for (int i = 0; i < top.Length; i ++)	top[i] = -1;
+      for (Enumeration keys = unicodeData.keys(); keys.hasMoreElements(); )
+      {
+         java.lang.Integer key = (java.lang.Integer) keys.nextElement();
+         int codePoint = key.intValue();
+         int value = ((int[]) unicodeData.@get((object) key))[0];
+         bool fourLevel = (int) ((uint) codePoint >> 26) == 54;
+         if (!fourLevel && codePoint >= 55296 && codePoint <= 57343)	continue;
+         java.lang.Integer key4 = new java.lang.Integer(fourLevel ? codePoint >> 4 & 268435455 : codePoint >> 4 & 4095);
+         int[] block4 = (int[]) level4Blocks.@get((object) key4);
+         if (block4 == null)
+         {
+            block4 = new Int32[16];
+            level4Blocks.put((object) key4, (object) block4);
+            blocks4.addElement((object) block4);
+            int offset4 = (blocks4.size() - 1) * 16;
+            if (!fourLevel)
+            {
+               top[codePoint >> 4 & 4095] = offset4;
+            }
+            else
+            {
+               java.lang.Integer key3 = new java.lang.Integer(codePoint >> 12 & 1048575);
+               int[] block3 = (int[]) level3Blocks.@get((object) key3);
+               if (block3 == null)
+               {
+                  block3 = newEmptyBlock();
+                  level3Blocks.put((object) key3, (object) block3);
+                  blocks3.addElement((object) block3);
+                  java.lang.Integer key2 = new java.lang.Integer(codePoint >> 20 & 4095);
+                  int[] block2 = (int[]) level2Blocks.@get((object) key2);
+                  if (block2 == null)
+                  {
+                     block2 = newEmptyBlock();
+                     level2Blocks.put((object) key2, (object) block2);
+                     blocks2.addElement((object) block2);
+                     top[codePoint >> 20 & 4095] = (blocks2.size() - 1) * 256;
+                  }
+                  block2[codePoint >> 12 & 255] = (blocks3.size() - 1) * 256;
+               }
+               block3[codePoint >> 4 & 255] = offset4;
+            }
+         }
+         block4[codePoint & 15] = value;
+      }
+      level1 = top;
+      level2 = flatten(blocks2, 256);
+      level3 = flatten(blocks3, 256);
+      level4 = flatten(blocks4, 16);
+   }
+   private static int[] newEmptyBlock()
+   {
+      int[] block = new Int32[256];
+      for (int i = 0; i < block.Length; i ++)	block[i] = -1;
+      return block;
+   }
+   private static int[] flatten(Vector blocks, int width)
+   {
+      int[] all = new Int32[blocks.size() * width];
+      for (int i = 0; i < blocks.size(); i ++)
+      {
+         int[] block = (int[]) blocks.elementAt(i);
+         for (int j = 0; j < width; j ++)	all[i * width + j] = block[j];
+      }
+      return all;
+   }
+   /// <summary>
    /// Assumes second is at least as long as first; extra elements of second are ignored.
    /// </summary>
    private bool compareArray(int[] first, int[] second)

@@ -217,6 +217,66 @@ namespace oracle.gss.util.CharConvBuilder
 			}
 		}
 		
+		/// <summary>
+		/// Reads the mapping entries of the character_data block up to its closing brace, as
+		/// MappingParser does (two numbers per entry, the code first), noting the widest code in
+		/// bytes, whether all codes above one byte share one width, and the distinct lead codes
+		/// (the bits above the low 16) of codes wider than two bytes.
+		/// </summary>
+		/// <exception cref="IOException"/>
+		private bool parseCharInfo(StreamTokenizer tokenizer, int depth)
+		{
+			int multiByteWidth = 0;
+			int leadCount = 0;
+			// isSPECIALRANGE is not set here: the test that marks a special-range set was lost and
+			// no caller determines it, so such sets are not recognised.
+			while (tokenizer.nextToken() != - 1)
+			{
+				if (tokenizer.ttype == '}')
+					return true;
+				if (tokenizer.ttype == StreamTokenizer.TT_EOL || tokenizer.ttype == ',')
+					continue;
+				int code = TokenParser.getInteger(tokenizer);
+				tokenizer.nextToken();
+				if (tokenizer.ttype == ',' || tokenizer.ttype == ':')
+					tokenizer.nextToken();
+				TokenParser.getInteger(tokenizer);
+				int width = 1;
+				if ((code & unchecked((int) 0xFF000000)) != 0)
+					width = 4;
+				else if ((code & 0x00FF0000) != 0)
+					width = 3;
+				else if ((code & 0x0000FF00) != 0)
+					width = 2;
+				if (width > maxByte)
+					maxByte = width;
+				if (width > 1)
+				{
+					if (multiByteWidth == 0)
+						multiByteWidth = width;
+					else if (multiByteWidth != width)
+						fixedWidth = false;
+				}
+				if (width > 2)
+				{
+					char lead = (char) ((code >> 16) & 0xFFFF);
+					bool known = false;
+					for (int i = 0; i < leadCount; i++)
+						if (LeadCode[i] == lead)
+							known = true;
+					if (!known)
+					{
+						if (leadCount < MAXLEADCODE)
+							LeadCode[leadCount++] = lead;
+						else
+							tooManyLeadCode = true;
+					}
+				}
+			}
+			java.lang.System.err.println("Missing '}' at line " + tokenizer.lineno());
+			return false;
+		}
+		
 		/// <exception cref="IOException"/>
 		private bool parseFlagInfo(StreamTokenizer tokenizer, int depth)
 		{

@@ -71,6 +71,55 @@ namespace oracle.gss.util.CharConvBuilder
 		}
 
 		/// <summary>
+		/// Builds the Oracle-to-Unicode tables from the stored pairs: one level-1 entry per high
+		/// byte, 0xFFFF where no code with that high byte is mapped; each used high byte gets a
+		/// 256-cell block in level 2 whose unmapped cells are -1. A Unicode value reached from
+		/// several codes goes back to the first of them, handed to setDuplicateMapping.
+		/// </summary>
+		public virtual void  buildMapping()
+		{
+			char[] level1 = new char[256];
+			for (int i = 0; i < 256; i++)
+				level1[i] = (char) 0xFFFF;
+			Vector blocks = new Vector();
+			Hashtable firstSource = new Hashtable();
+			Hashtable duplicates = new Hashtable();
+			for (int j = 0; j < mapStore.size(); j++)
+			{
+				int[] el = (int[]) mapStore.elementAt(j);
+				int row = el[0] >> 8 & 255;
+				if (level1[row] == 0xFFFF)
+				{
+					level1[row] = (char) (blocks.size() * 256);
+					int[] block = new int[256];
+					for (int k = 0; k < 256; k++)
+						block[k] = - 1;
+					blocks.addElement(block);
+				}
+				((int[]) blocks.elementAt(level1[row] / 256))[el[0] & 255] = el[1];
+				java.lang.Integer unicode = new java.lang.Integer(el[1]);
+				if (firstSource.get(unicode) == null)
+					firstSource.put(unicode, new java.lang.Integer(el[0]));
+				else if (duplicates.get(unicode) == null)
+					duplicates.put(unicode, firstSource.get(unicode));
+			}
+			int[] level2 = new int[blocks.size() * 256];
+			for (int b = 0; b < blocks.size(); b++)
+				java.lang.System.arraycopy((global::System.Array) blocks.elementAt(b), 0, (global::System.Array) level2, b * 256, 256);
+			setArray(level1);
+			setArray2(level2);
+			setDuplicateMapping(duplicates);
+		}
+
+		/// <summary>
+		/// The duplicates become the converter's extra Unicode-to-Oracle pairs.
+		/// </summary>
+		public virtual void  setDuplicateMapping(Hashtable duplicates)
+		{
+			m_charConv.extraUnicodeToOracleMapping = LCMapSetter.toExtraMapping(duplicates);
+		}
+
+		/// <summary>
 		/// The array is copied, so changes to the caller's array do not reach the converter.
 		/// </summary>
 		public virtual void  setArray2(int[] array)

@@ -39,6 +39,11 @@ namespace oracle.gss.util.CharConvBuilder
 			}
 		}
 		
+		public override void  setDuplicateMapping(java.util.Hashtable duplicates)
+		{
+			m_charConv.extraUnicodeToOracleMapping = LCMapSetter.toExtraMapping(duplicates);
+		}
+		
 		public CharacterConverterSJIS m_charConv;
 	}
 }

@@ -73,6 +73,15 @@ namespace oracle.gss.util.CharConvBuilder
 			setDuplicateMapping(duplicates);
 		}
 		
+		/// <summary>
+		/// The duplicates become the converter's extra Unicode-to-Oracle pairs, so each such
+		/// Unicode value goes back to its lowest byte.
+		/// </summary>
+		public virtual void setDuplicateMapping(java.util.Hashtable duplicates)
+		{
+			m_charConv.extraUnicodeToOracleMapping = LCMapSetter.toExtraMapping(duplicates);
+		}
+		
 		public CharacterConverter1Byte m_charConv;
 	}
 }
