@@ -18,6 +18,9 @@ namespace Oracle.Tests
 		{
 			new oracle.jdbc.OracleDriver();
 			SQLException e = Assert.ThrowsAny<SQLException>(() => DriverManager.getConnection(Url));
+			// 17002 is the driver's I/O error (DBError.JDBC_ERROR_BASE + EOJ_IOEXCEPTION), raised when the socket
+			// to the listener cannot be opened.
+			Assert.Equal(17002, e.getErrorCode());
 			Assert.NotNull(e.getMessage());
 		}
 
