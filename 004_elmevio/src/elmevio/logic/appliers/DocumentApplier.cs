@@ -1,5 +1,12 @@
 using ocean.common;
 using elmevio.config;
+using DatabaseServer = elmevio.ufn.intf.types.DatabaseServer;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
+using OracleDatabaseServer = elmevio.ufn.intf.types.OracleDatabaseServer;
+using OracleDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDatabaseServerDescriptor;
+using OracleDotnetOleDbDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleDotnetOleDbDatabaseServerDescriptor;
+using OracleJdbcThinDatabaseServerDescriptor = elmevio.ufn.intf.types.OracleJdbcThinDatabaseServerDescriptor;
+using XMLFile = elmevio.ufn.intf.types.XMLFile;
 using elmevio.logic.intf;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
@@ -27,7 +34,7 @@ namespace elmevio.logic.appliers
 	{
 		public static readonly Document EMPTY;
 		
-		private static readonly ODDLSchema EMPTY_ODDL;
+		private static readonly ODDLSchema EMPTY_ODDL = elmevio.odl.intf.types.erschema.ODDLSchema.create(elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY), elmevio.odl.intf.types.erschema.Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(elmevio.odl.intf.types.erschema.EntitiesSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.RelsSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.FunctionMapping.EMPTY)));
 		
 		private DocumentDoc doc;
 		

@@ -6,6 +6,7 @@ using elmevio.pdfgenerator.errors;
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
 using elmevio.renderschema;
+using Rect = elmevio.renderschema.Rect;
 namespace elmevio.pdfgenerator.elements
 {
 	public class Document
@@ -14,6 +15,13 @@ namespace elmevio.pdfgenerator.elements
 		private static String HEADER;
 
 		private static String FOOTER;
+
+		static Document()
+		{
+			// Transparency (AlphaChannel) needs PDF 1.4; the trailer ends with startxref.
+			HEADER = "%PDF-1.4\n";
+			FOOTER = "%%EOF\n";
+		}
 
 		public const int BUF_SIZE = 128 * 1024;
 
