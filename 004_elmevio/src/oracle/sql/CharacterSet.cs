@@ -506,6 +506,15 @@ namespace oracle.sql
         public static CharacterSetFactory factory;
 
         /// <summary>
+        /// The class initializer was lost; the factory is the default one, the only factory the
+        /// driver bundles besides its thin base (CharacterSetFactoryDefault adds nothing to it).
+        /// </summary>
+        static CharacterSet()
+        {
+            factory = new CharacterSetFactoryDefault();
+        }
+
+        /// <summary>
         /// Decodes four-byte UTF-8 into chars, turning each four-byte sequence into a surrogate
         /// pair. The array is sized by UTFStringLength, which counts 2 chars for every 0xF_ lead
         /// byte. Any malformed sequence raises SQL error 17037.

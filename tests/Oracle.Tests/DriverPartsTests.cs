@@ -1,0 +1,80 @@
+using oracle.net.nl;
+using oracle.sql;
+using Xunit;
+
+namespace Oracle.Tests
+{
+	/// <summary>
+	/// The pieces the connection path relies on before any server answers: the NV-pair form of a
+	/// connect descriptor, the NUMBER wire encoding and the UTF8 character set.
+	/// </summary>
+	public class DriverPartsTests
+	{
+		private const string Descriptor =
+			"(DESCRIPTION=(ADDRESS=(PROTOCOL=tcp)(HOST=127.0.0.1)(PORT=1))(CONNECT_DATA=(SERVICE_NAME=X)))";
+
+		[Fact]
+		public void ConnectDescriptorParsesIntoNvPairs()
+		{
+			NVPair description = new NVFactory().createNVPair(Descriptor);
+			Assert.Equal("DESCRIPTION", description.getName().ToUpperInvariant());
+			Assert.Equal(2, description.getListSize());
+			NVNavigator navigator = new NVNavigator();
+			Assert.Equal("127.0.0.1", navigator.findNVPairRecurse(description, "HOST").getAtom());
+			Assert.Equal("1", navigator.findNVPairRecurse(description, "PORT").getAtom());
+			Assert.Equal("X", navigator.findNVPairRecurse(description, "SERVICE_NAME").getAtom());
+		}
+
+		[Fact]
+		public void NvPairTextParsesBackToTheSameTree()
+		{
+			NVFactory factory = new NVFactory();
+			string text = factory.createNVPair(Descriptor).ToString();
+			Assert.Equal(text, factory.createNVPair(text).ToString());
+		}
+
+		[Theory]
+		[InlineData(1, new sbyte[] { unchecked((sbyte) 0xC1), 0x02 })]
+		[InlineData(100, new sbyte[] { unchecked((sbyte) 0xC2), 0x02 })]
+		[InlineData(-1, new sbyte[] { 0x3E, 0x64, 0x66 })]
+		public void NumberUsesTheOracleWireEncoding(int value, sbyte[] expected)
+		{
+			Assert.Equal(expected, new NUMBER(value).toBytes());
+			Assert.Equal(value, new NUMBER(expected).intValue());
+		}
+
+		[Fact]
+		public void NumberKeepsFractions()
+		{
+			Assert.Equal(-12.5, new NUMBER(-12.5).doubleValue());
+			Assert.Equal("123.45", new NUMBER(new java.math.BigDecimal("123.45")).stringValue());
+		}
+
+		[Fact]
+		public void Utf8CharacterSetRoundTrips()
+		{
+			CharacterSet utf8 = CharacterSet.make(CharacterSet.UTF8_CHARSET);
+			sbyte[] bytes = utf8.convert("a\u00e9\u20ac");
+			Assert.Equal(new sbyte[] { 0x61, unchecked((sbyte) 0xC3), unchecked((sbyte) 0xA9), unchecked((sbyte) 0xE2), unchecked((sbyte) 0x82), unchecked((sbyte) 0xAC) }, bytes);
+			Assert.Equal("a\u00e9\u20ac", utf8.toStringWithReplacement(bytes, 0, bytes.Length));
+		}
+
+		[Fact]
+		public void CharacterSetWithoutConverterDataRefusesConversion()
+		{
+			// Single-byte sets such as US7ASCII need the converter data files, which the driver
+			// does not ship here; the set then refuses with the driver's error 17056.
+			CharacterSet ascii = CharacterSet.make(CharacterSet.US7ASCII_CHARSET);
+			java.sql.SQLException e = Assert.ThrowsAny<java.sql.SQLException>(() => ascii.convert("Oracle 1"));
+			Assert.Equal(17056, e.getErrorCode());
+		}
+
+		[Fact]
+		public void DateUsesTheOracleWireEncoding()
+		{
+			// Century+100, year-in-century+100, month, day, hour+1, minute+1, second+1.
+			sbyte[] bytes = new DATE("2001-02-03 04:05:06").toBytes();
+			Assert.Equal(new sbyte[] { 120, 101, 2, 3, 5, 6, 7 }, bytes);
+		}
+	}
+}
