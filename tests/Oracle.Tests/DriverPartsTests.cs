@@ -76,5 +76,23 @@ namespace Oracle.Tests
 			sbyte[] bytes = new DATE("2001-02-03 04:05:06").toBytes();
 			Assert.Equal(new sbyte[] { 120, 101, 2, 3, 5, 6, 7 }, bytes);
 		}
+			[Fact]
+		public void TimestampUsesTheOracleWireEncoding()
+		{
+			// The seven DATE bytes, then the nanoseconds in four big-endian bytes.
+			sbyte[] bytes = new TIMESTAMP(java.sql.Timestamp.valueOf("2001-02-03 04:05:06.000000007")).toBytes();
+			Assert.Equal(new sbyte[] { 120, 101, 2, 3, 5, 6, 7, 0, 0, 0, 7 }, bytes);
+		}
+
+		[Theory]
+		[InlineData(1003, 1007, 1)]
+		[InlineData(1004, 1008, 4)]
+		[InlineData(1005, 1007, 5)]
+		public void ResultSetTypeCodesFollowTheWrappers(int type, int concurrency, int code)
+		{
+			Assert.Equal(code, oracle.jdbc.driver.ResultSetUtil.getRsetTypeCode(type, concurrency));
+			Assert.Equal(type, oracle.jdbc.driver.ResultSetUtil.getScrollType(code));
+			Assert.Equal(concurrency, oracle.jdbc.driver.ResultSetUtil.getUpdateConcurrency(code));
+		}
 	}
 }

@@ -14,6 +14,7 @@ namespace oracle
 			public static readonly System.String CHAR_CONV_SUPERCLASS_NAME = "oracle.sql.converter.CharacterConverter12Byte";
 
 			[com.ms.vjsharp.cor.JavaFlags(8)]
+			// Value lost; no caller determines it.
 			public static java.lang.Class m_charConvSuperclass;
 
 			[com.ms.vjsharp.cor.JavaFlags(0)]

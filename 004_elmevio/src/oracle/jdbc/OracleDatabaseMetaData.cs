@@ -8,16 +8,22 @@ namespace oracle.jdbc
 	[vjcor.JavaInterfaces("1;java/sql/DatabaseMetaData;")]
 	public partial class OracleDatabaseMetaData : java.sql.DatabaseMetaData
 	{
+		// Value lost; no caller determines it.
 		private static string DRIVER_NAME;
 
+		// Value lost; no caller determines it.
 		private static string DRIVER_VERSION;
 
+		// Value lost; no caller determines it.
 		private static int DRIVER_MAJOR_VERSION;
 
+		// Value lost; no caller determines it.
 		private static int DRIVER_MINOR_VERSION;
 
+		// Value lost; no caller determines it.
 		private static string LOB_MAXSIZE;
 
+		// Value lost; no caller determines it.
 		private static string GET_LOB_PRECISION;
 
 		[vjcor.JavaFlags(0)]

@@ -10,10 +10,12 @@ namespace oracle.sql
     /// </summary>
     public class  CHAR : oracle.sql.Datum
     {
-        public static readonly oracle.sql.CharacterSet DEFAULT_CHARSET;
+        // The initializers of DEFAULT_CHARSET and empty were lost; their names give them: the set
+        // made for CharacterSet.DEFAULT_CHARSET, and an empty byte array.
+        public static readonly oracle.sql.CharacterSet DEFAULT_CHARSET = oracle.sql.CharacterSet.make(oracle.sql.CharacterSet.DEFAULT_CHARSET);
         private oracle.sql.CharacterSet charSet;
         private int oracleId;
-        private static sbyte[] empty;
+        private static sbyte[] empty = new sbyte[0];
 
         public CHAR()
         {

@@ -7,6 +7,7 @@ namespace oracle.sql
 	public class CharacterSet1Byte:CharacterSetWithConverter
 	{
 		public static readonly System.String CHAR_CONV_SUPERCLASS_NAME = "oracle.sql.converter.CharacterConverter1Byte";
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 		public CharacterSet1Byte(int param0, CharacterConverter1Byte param1):base(param0, param1)
 		{

@@ -11,6 +11,7 @@ namespace oracle.sql
 		public const short MIN_8BIT_SB = (short) 161;
 		public const short MAX_8BIT_SB = (short) 223;
 		public const short CHARLENGTH = (short) 2;
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 		public CharacterSet2ByteFixed(int param0, CharacterConverter2ByteFixed param1):base(param0, param1)
 		{

@@ -7,6 +7,7 @@ namespace oracle.sql
 	public class CharacterSetGB18030:CharacterSetWithConverter
 	{
 		public const int MAX_7BIT = 127;
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 		public CharacterSetGB18030(int param0, CharacterConverterGB18030 param1):base(param0, param1)
 		{

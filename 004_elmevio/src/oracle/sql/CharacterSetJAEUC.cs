@@ -9,6 +9,7 @@ namespace oracle.sql
 		public static readonly System.String CHAR_CONV_SUPERCLASS_NAME = "oracle.sql.converter.CharacterConverterJAEUC";
 		public const short MAX_7BIT = (short) 127;
 		public const short LEADINGCODE = (short) 143;
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 		public CharacterSetJAEUC(int param0, CharacterConverterJAEUC param1):base(param0, param1)
 		{

@@ -12,6 +12,7 @@ namespace oracle.sql
 		public const int CHARLENGTH = (int)4;
 
 		[com.ms.vjsharp.cor.JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 
 		[com.ms.vjsharp.cor.JavaFlags(0)]

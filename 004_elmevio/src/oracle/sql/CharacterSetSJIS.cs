@@ -10,6 +10,7 @@ namespace oracle.sql
 		public const short MAX_7BIT = (short) 127;
 		public const short MIN_8BIT_SB = (short) 161;
 		public const short MAX_8BIT_SB = (short) 223;
+		// Value lost; no caller determines it.
 		public static java.lang.Class m_charConvSuperclass;
 		public CharacterSetSJIS(int param0, CharacterConverterSJIS param1):base(param0, param1)
 		{

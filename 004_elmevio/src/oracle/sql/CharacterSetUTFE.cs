@@ -13,7 +13,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 	/// Both tables are indexed by high nibble then low nibble of a byte; utf8m2utfe maps the
 	/// intermediate form to the encoded byte and utfe2utf8m maps back.
 	/// </summary>
+	// Value lost; no caller determines it.
 	[JavaFlags(8)] public static int[][] utf8m2utfe;
+	// Value lost; no caller determines it.
 	[JavaFlags(8)] public static sbyte[][] utfe2utf8m;
 
 	[JavaFlags(0)] public CharacterSetUTFE(int param0): base(param0) {

@@ -11,6 +11,7 @@ public class CharacterSetZHTEUC : CharacterSetWithConverter {
 	[JavaFlags(24)] public const int CHARLENGTH = 4;
 
 	[JavaFlags(8)]
+	// Value lost; no caller determines it.
 	public static java.lang.Class m_charConvSuperclass;
 
 	[JavaFlags(0)]

@@ -10,15 +10,18 @@ namespace oracle.sql
 	/// </summary>
 	public class INTERVALYM : Datum
 	{
-		private static int INTYM3BYTE;
-		private static int INTYM2BYTE;
-		private static int INTYM1BYTE;
-		private static int MASKVAL;
-		private static int INTYMYEAROFFSET;
-		private static int INTYMMONTHOFFSET;
-		private static int INTERVALYMMAXLENGTH;
-		private static int MAXYEARPREC;
-		private static int MAXMONTH;
+		// The class initializer was lost. The shifts, the length and MAXMONTH follow from the
+		// layout the methods below read and write (four big-endian year bytes, one month byte,
+		// months below a year); the others no caller determines.
+		private static int INTYM3BYTE = 24;
+		private static int INTYM2BYTE = 16;
+		private static int INTYM1BYTE = 8;
+		private static int MASKVAL; // Value lost; no caller determines it (and none reads it).
+		private static int INTYMYEAROFFSET; // Value lost; no caller determines it.
+		private static int INTYMMONTHOFFSET; // Value lost; no caller determines it.
+		private static int INTERVALYMMAXLENGTH = 5;
+		private static int MAXYEARPREC; // Value lost; no caller determines it.
+		private static int MAXMONTH = 12;
 		
 		/// <summary>
 		/// Builds the encoding of a zero interval.

@@ -10,6 +10,7 @@ namespace oracle.sql
     public partial class LobPlsqlUtil
     {
         
+        // Value lost; no caller determines it.
         public static bool PLSQL_DEBUG;
         
         public const int MAX_PLSQL_SIZE = 32512;

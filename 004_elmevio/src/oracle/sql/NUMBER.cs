@@ -2496,6 +2496,7 @@ namespace oracle.sql
         
         private static LnxLib _thinlib;
         
+        // Value lost; no caller determines it.
         private static readonly java.math.BigDecimal BIGDEC_NEGZERO;
         
         private static readonly java.math.BigDecimal BIGDEC_ZERO;
@@ -2506,8 +2507,10 @@ namespace oracle.sql
 
         private static readonly java.math.BigInteger BIGINT_HUND;
 
+        // Value lost; no caller determines it.
         private static int DBL_MAX;
 
+        // Value lost; no caller determines it.
         private static int INT_MAX;
 
         private static float FLOAT_MAX_INT;
@@ -2522,8 +2525,10 @@ namespace oracle.sql
         
         private static double DOUBLE_MIN_INT_2;
         
+        // Value lost; no caller determines it.
         private static object drvType;
         
+        // Value lost; no caller determines it.
         private static System.String LANGID;
     }
 }

@@ -10,6 +10,7 @@ namespace oracle.sql
 		SQLName : java.io.Serializable
 	{
 		[com.ms.vjsharp.cor.JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static bool DEBUG;
 		[com.ms.vjsharp.cor.JavaFlags(8)]
 		public static bool s_parseAllFormat;

@@ -27,6 +27,25 @@ public	class SQLUtil
 		private const int TOTAL_CLASSES = 10;
 		private static java.util.Hashtable s_classTbl;
 
+		/// <summary>
+		/// The class initializer was lost. The table maps each class that makeJavaObject's switch
+		/// handles to its CLASS_ number, as the constant names and the switch cases give them.
+		/// </summary>
+		static SQLUtil()
+		{
+			s_classTbl = new java.util.Hashtable(TOTAL_CLASSES);
+			s_classTbl.put(java.lang.Class.FromType(typeof(string)), new java.lang.Integer(CLASS_STRING));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.lang.Boolean)), new java.lang.Integer(CLASS_BOOLEAN));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.lang.Integer)), new java.lang.Integer(CLASS_INTEGER));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.lang.Long)), new java.lang.Integer(CLASS_LONG));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.lang.Float)), new java.lang.Integer(CLASS_FLOAT));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.lang.Double)), new java.lang.Integer(CLASS_DOUBLE));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.math.BigDecimal)), new java.lang.Integer(CLASS_BIGDECIMAL));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.sql.Date)), new java.lang.Integer(CLASS_DATE));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.sql.Time)), new java.lang.Integer(CLASS_TIME));
+			s_classTbl.put(java.lang.Class.FromType(typeof(java.sql.Timestamp)), new java.lang.Integer(CLASS_TIMESTAMP));
+		}
+
 		public   static  System.Object SQLToJava(OracleConnection param0, sbyte[] param1, int param2, System.String param3, java.lang.Class param4  , Dictionary param5 ) //throws SQLException
 			{
 				// The byte-array overloads always call makeDatum with a zero length, so the thin

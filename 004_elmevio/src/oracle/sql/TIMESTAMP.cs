@@ -31,6 +31,25 @@ namespace oracle.sql
 	
 		private static int SIZE_DATE;
 
+		/// <summary>
+		/// The class initializer was lost. The values are those of TIMESTAMPLTZ, which stores the
+		/// same seven date bytes and four nanosecond bytes under the same names.
+		/// </summary>
+		static TIMESTAMP()
+		{
+			CENTURY_DEFAULT = 119;
+			DECADE_DEFAULT = 100;
+			MONTH_DEFAULT = 1;
+			DAY_DEFAULT = 1;
+			DECADE_INIT = 101;
+			JAVA_YEAR = 1900;
+			JAVA_MONTH = 1;
+			JAVA_DATE = 1;
+			SIZE_TIMESTAMP = 11;
+			SIZE_TIMESTAMP_NOFRAC = 7;
+			SIZE_DATE = 7;
+		}
+
 		public TIMESTAMP() : base(initTimestamp())
 		{
 		}

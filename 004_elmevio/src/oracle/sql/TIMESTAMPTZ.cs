@@ -29,6 +29,31 @@ namespace oracle.sql
         private static int SIZE_TIMESTAMP;
         private static int SIZE_TIMESTAMPTZ;
 
+        /// <summary>
+        /// The class initializer was lost. The date and nanosecond values are those of TIMESTAMPLTZ
+        /// and the offset biases those of TIMEZONETAB, which use the same layout; bytes 11 and 12
+        /// make the length 13, and REGIONIDBIT is the one bit of byte 11 that getHighOrderbits
+        /// (mask 0x7f) leaves free.
+        /// </summary>
+        static TIMESTAMPTZ()
+        {
+            CENTURY_DEFAULT = 119;
+            DAY_DEFAULT = 1;
+            DECADE_DEFAULT = 100;
+            DECADE_INIT = 101;
+            HOUR_MILLISECOND = 3600000;
+            JAVA_DATE = 1;
+            JAVA_MONTH = 1;
+            JAVA_YEAR = 1900;
+            MINUTE_MILLISECOND = 60000;
+            MONTH_DEFAULT = 1;
+            OFFSET_HOUR = 20;
+            OFFSET_MINUTE = 60;
+            REGIONIDBIT = unchecked((sbyte) 0x80);
+            SIZE_TIMESTAMP = 11;
+            SIZE_TIMESTAMPTZ = 13;
+        }
+
         public TIMESTAMPTZ() : base(initTimestamptz())
         {
         }

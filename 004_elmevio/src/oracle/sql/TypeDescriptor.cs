@@ -20,6 +20,7 @@ public abstract class TypeDescriptor : java.io.Serializable
 {
 	[JavaFlags(24)]
 	public const long serialVersionUID = (long) 2022598722047823723L;
+    // Value lost; no caller determines it.
     public static bool DEBUG_SERIALIZATION;
 
 	[JavaFlags(0)]

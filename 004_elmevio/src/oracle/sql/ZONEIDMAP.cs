@@ -13,12 +13,14 @@ namespace oracle.sql
 		/// Holds region names as keys and boxed Integer ids as values. getID reads it by name and
 		/// getRegion reads it by id through getKey.
 		/// </summary>
-		public static TableClass zoneid;
+		// The initializer was lost; loadTable fills the table on every call, so it only has to
+		// exist.
+		public static TableClass zoneid = new TableClass();
 		/// <summary>
 		/// Returned by getID for any name not in the table. The shown code never assigns it, so
 		/// callers should compare against this field rather than a literal.
 		/// </summary>
-		public static int INV_ZONEID;
+		public static int INV_ZONEID; // Value lost; no caller determines it.
 
 		// Returns the numeric zone id for a region name, or INV_ZONEID when unknown
 		public static int getID(string regionName)

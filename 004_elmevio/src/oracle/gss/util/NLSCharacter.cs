@@ -19,7 +19,9 @@ namespace oracle.gss.util
 
 		public static XmlValidate xmlValidate;
 
-		private static readonly short[][] m_maxCharWidth;
+		// The rows (character set id, width) were lost and no caller determines them; the table
+		// is empty, so getRatio answers 1 for equal ids and 0 for any other pair.
+		private static readonly short[][] m_maxCharWidth = new short[0][];
 
 		[JavaFlags(0)]
 		public NLSCharacter() : base()

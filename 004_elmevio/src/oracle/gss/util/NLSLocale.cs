@@ -34,8 +34,10 @@ namespace oracle.gss.util
 
 		private const int JDK_LATEST_VERSION = 5;
 
+		// Value lost; no caller determines it.
 		private static readonly string CLASSNAME_PREFIX;
 
+		// Value lost; no caller determines it.
 		private static readonly string CLASSNAME_SUFFIX;
 
 		private const int JDK_VERSION_MAX_LENGTH = 5;
@@ -74,7 +76,9 @@ namespace oracle.gss.util
 
 		private Hashtable m_NLSCharset;
 
-		private static Hashtable m_jdk2NlsVersion;
+		// The entries (Java version to NLS version) were lost and no caller determines them; the
+		// table is empty, so getInstance() falls back to version 5 for every Java version.
+		private static Hashtable m_jdk2NlsVersion = new Hashtable();
 
 		private static Hashtable m_NLSLocaleInstances;
 

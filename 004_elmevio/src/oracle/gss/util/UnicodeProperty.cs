@@ -42,6 +42,7 @@ public class UnicodeProperty : Serializable {
    public const short SO = 30;
    public const short CLASSIFICATION = 0;
    public const short BIDICATEGORY = 1;
+   // Value lost; no caller determines it.
    public static string unicodeVersion;
    /// <summary>
    /// Low byte of the property word holds the general category code listed above.

@@ -34,6 +34,7 @@ namespace oracle.jdbc.dbaccess
 			m_dataSetType = dataSetType;
 		}
 		
+		// Value lost; no caller determines it.
 		private static int _MIN_ARG_COUNT;
 		
 		private const bool DEBUG = false;

@@ -26,8 +26,9 @@ namespace oracle.jdbc.driver
         /// returned null.
         /// </summary>
         private java.lang.Boolean m_wasNull;
-        private static java.lang.Boolean BOOLEAN_TRUE;
-        private static java.lang.Boolean BOOLEAN_FALSE;
+        // The initializers were lost; the names give the values.
+        private static java.lang.Boolean BOOLEAN_TRUE = new java.lang.Boolean(true);
+        private static java.lang.Boolean BOOLEAN_FALSE = new java.lang.Boolean(false);
         private int m_fetchSz;
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public oracle.sql.ARRAY m_array;

@@ -16,6 +16,7 @@ using java.sql;
 public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, ClientDataSupport
 	{
 		
+	// Value lost; no caller determines it.
 	private static String dll_string; 	
 	
 	
@@ -127,6 +128,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	private OracleConnection  m_opc_oc;
 
 	[JavaFlags(8)]
+	// Value lost; no caller determines it.
 	public static int DEFAULT_ROW_PREFETCH;
 
 	private OracleSql  m_osql;
@@ -159,6 +161,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 
 	private java.sql.Statement m_svptStmt;
 
+	// Value lost; no caller determines it.
 	private static readonly String svptPrefix;
 
 

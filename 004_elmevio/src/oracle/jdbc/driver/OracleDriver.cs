@@ -34,162 +34,192 @@ namespace oracle.jdbc.driver
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string oracle_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string user_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string password_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string database_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string server_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string access_string;
 		
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string protocol_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string dll_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string logon_as_internal_str;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string prefetch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string row_prefetch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string default_row_prefetch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string batch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string execute_batch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string default_execute_batch_string;
 		
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string process_escapes_string;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string dms_parent_name_string;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string dms_parent_type_string;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string dms_stmt_metrics_string;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string dms_stmt_caching_metrics_string;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string accumulate_batch_result;
 
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string j2ee_compliance;
 
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string v8compatible_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string remarks_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
 		[JavaFlags(24)]
+		// Value lost; no caller determines it.
 		public static readonly string report_remarks_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string tcp_no_delay;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string synonyms_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string include_synonyms_string;
 		
 		/// <summary>
 		/// Optional URI Attributes
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string restrict_getTables_string;
 		
 		/// <summary>
 		/// Optional URI Attributes 
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static readonly string fixed_string_string;
 		
 		/// <summary>
@@ -207,8 +237,10 @@ namespace oracle.jdbc.driver
 		/// </summary>
 		private const int ACCEPTS_URL_SUCCESS = 3;
 		
+		// Value lost; no caller determines it.
 		private static readonly string DRIVER_ULTRA;
 		
+		// Value lost; no caller determines it.
 		private static Properties m_driverAccess;
 		
 		/// <summary>

@@ -4342,7 +4342,9 @@ namespace oracle.jdbc.driver
         [JavaFlags(0)]
         public int m_realRsetType;
         [JavaFlags(8)]
-        public static int DEFAULT_RSET_TYPE;
+        // The initializer was lost; initialize pairs the default with real type 1 and
+        // isRegularResultSet treats it as the plain result set, so it is code 1.
+        public static int DEFAULT_RSET_TYPE = 1;
         [JavaFlags(0)]
         public string m_originalSql;
         [JavaFlags(0)]
@@ -4352,13 +4354,13 @@ namespace oracle.jdbc.driver
         [JavaFlags(0)]
         public java.sql.SQLWarning m_warning;
         [JavaFlags(8)]
-        public static int CLOSED;
+        public static int CLOSED; // Value lost; no caller determines it (the states only need to differ).
         [JavaFlags(8)]
-        public static int ACTIVE;
+        public static int ACTIVE; // Value lost; no caller determines it (the states only need to differ).
         [JavaFlags(8)]
-        public static int CACHED;
+        public static int CACHED; // Value lost; no caller determines it (the states only need to differ).
         [JavaFlags(8)]
-        public static int NON_CACHED;
+        public static int NON_CACHED; // Value lost; no caller determines it (the states only need to differ).
         [JavaFlags(0)]
         public int cacheState;
         [JavaFlags(0)]

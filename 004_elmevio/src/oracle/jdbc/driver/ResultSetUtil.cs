@@ -187,6 +187,22 @@ namespace oracle.jdbc.driver
 
 			return true;
 		}
-		public static readonly int[][] s_allRsetTypes;
+		/// <summary>
+		/// The scroll type and concurrency of each code. The initializer was lost; the rows follow
+		/// from the code above: 1 is the plain result set, 2 adds updating, 3 scrolls, 4 scrolls
+		/// and updates, 5 is sensitive and 6 sensitive and updatable, codes 1 and 3 being the
+		/// read-only ones. Row 0 (no type chosen) lost its value and no caller determines it; it
+		/// is left as zeros, which no JDBC type or concurrency matches.
+		/// </summary>
+		public static readonly int[][] s_allRsetTypes = new int[][]
+		{
+			new int[] { 0, 0 },
+			new int[] { OracleResultSet.TYPE_FORWARD_ONLY, OracleResultSet.CONCUR_READ_ONLY },
+			new int[] { OracleResultSet.TYPE_FORWARD_ONLY, OracleResultSet.CONCUR_UPDATABLE },
+			new int[] { OracleResultSet.TYPE_SCROLL_INSENSITIVE, OracleResultSet.CONCUR_READ_ONLY },
+			new int[] { OracleResultSet.TYPE_SCROLL_INSENSITIVE, OracleResultSet.CONCUR_UPDATABLE },
+			new int[] { OracleResultSet.TYPE_SCROLL_SENSITIVE, OracleResultSet.CONCUR_READ_ONLY },
+			new int[] { OracleResultSet.TYPE_SCROLL_SENSITIVE, OracleResultSet.CONCUR_UPDATABLE }
+		};
 	}
 }

@@ -18,6 +18,7 @@ namespace oracle.jdbc.driver
         private const int ASCII_STREAM = 1;
         private const int BINARY_STREAM = 2;
         private const int UNICODE_STREAM = 3;
+        // Value lost; no caller determines it.
         private static int _MIN_STREAM_SIZE;
         public OracleConnection m_conn;
         public OracleResultSet m_rset;

@@ -54,6 +54,7 @@ namespace oracle.jdbc.oci8
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		public oracle.jdbc.driver.OracleConnection m_connection;
 
+		// Value lost; no caller determines it.
 		private static bool loaded_library;
 		[com.ms.vjsharp.cor.JavaFlags(24)]
 		public const int EOJ_LOGON_MODE_DEFAULT = 0;

@@ -13,6 +13,7 @@ namespace oracle.jdbc.oci8
 	/// </summary>
 	public class OCIEnv
 	{
+		// Value lost; no caller determines it.
 		private static Class classLock;
 		[JavaFlags(8)]
 		public static OCIEnv environment;

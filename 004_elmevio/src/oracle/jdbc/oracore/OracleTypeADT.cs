@@ -20,6 +20,7 @@ namespace oracle.jdbc.oracore {
 		/// <summary>
 		/// Byte order of 8.0 images: the UnpickleContext of every image is built with it.
 		/// </summary>
+		// Value lost; no caller determines it.
 		public static bool big_endian;
 
 		public sbyte[] m_toid;

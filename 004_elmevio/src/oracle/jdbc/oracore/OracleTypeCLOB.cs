@@ -19,7 +19,9 @@ namespace oracle.jdbc.oracore
 		public const long serialVersionUID = 1122821330765834411L;
 
 		[JavaFlags(8)]
-		public static int fixed_data_size;
+		// The initializer was lost; OracleTypeBLOB and OracleTypeBFILE, unpickled by the same
+		// lobUnpickle80rec, both set 256.
+		public static int fixed_data_size = 256;
 
 		[NonSerialized]
 		[JavaFlags(128)]

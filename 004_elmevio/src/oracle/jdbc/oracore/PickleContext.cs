@@ -20,57 +20,75 @@ namespace oracle.jdbc.oracore
 		private sbyte[] lenbuf_pctx;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_ELNL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_5BLN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_ATMN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_IEMN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_MAXV;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_IS81;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_CMSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_CLSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_DEGN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_COLL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_NOPS;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_ANY;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_NONL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_CMSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_CLSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_INDX;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_NOLN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_VERSION;
 
 		[JavaFlags(24)]

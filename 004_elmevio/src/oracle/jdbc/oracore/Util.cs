@@ -5,6 +5,7 @@ namespace oracle.jdbc.oracore
 
 	public class Util
 	{
+		// Value lost; no caller determines it.
 		private static System.Int32[] LDSRoundtab;
 
 		/// <exception cref="java.sql.SQLException">

@@ -25,6 +25,7 @@ namespace oracle.jdbc.pool
     public class OracleOCIConnectionPool : OracleDataSource
     {
         public OracleOCIConnection m_connection_pool;
+        // Value lost; no caller determines it.
         public static readonly System.String IS_CONNECTION_POOLING;
 
         private int m_conn_min_limit;
@@ -36,32 +37,58 @@ namespace oracle.jdbc.pool
         private System.String m_conn_nowait = "false";
         private int m_is_transactions_distributed;
 
+        // Value lost; no caller determines it.
         public static readonly System.String CONNPOOL_OBJECT;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNPOOL_LOGON_MODE;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNECTION_POOL;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNPOOL_CONNECTION;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNPOOL_PROXY_CONNECTION;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNPOOL_ALIASED_CONNECTION;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_USER_NAME;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_DISTINGUISHED_NAME;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_CERTIFICATE;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_ROLES;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_NUM_ROLES;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXY_PASSWORD;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXYTYPE;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXYTYPE_USER_NAME;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXYTYPE_DISTINGUISHED_NAME;
+        // Value lost; no caller determines it.
         public static readonly System.String PROXYTYPE_CERTIFICATE;
+        // Value lost; no caller determines it.
         public static readonly System.String CONNECTION_ID;
 
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_MIN_LIMIT;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_MAX_LIMIT;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_INCREMENT;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_ACTIVE_SIZE;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_POOL_SIZE;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_TIMEOUT;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_NOWAIT;
+        // Value lost; no caller determines it.
         public static System.String CONNPOOL_IS_POOLCREATED;
+        // Value lost; no caller determines it.
         public static readonly System.String TRANSACTIONS_DISTRIBUTED;
 
         /// <summary>

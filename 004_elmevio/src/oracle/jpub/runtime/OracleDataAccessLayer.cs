@@ -542,11 +542,14 @@ namespace oracle.net.aso
 {
 	public class C01
 	{
+		// Value lost; no caller determines it.
 		private static readonly System.Int16[] keySizeLow;
 		private int suppliedGeneratorLength;
 		private int secretLength;
+		// Value lost; no caller determines it.
 		private static readonly System.Int16[] privateKeyBitsTable;
 		private char[] privateKey;
+		// Value lost; no caller determines it.
 		private static readonly System.Int16[] keySizeHigh;
 		private int publicValueLength;
 		private char[] primeWords;
@@ -555,10 +558,13 @@ namespace oracle.net.aso
 		private sbyte[] sharedSecret;
 		private const int WordBufferLength = 65;
 		private sbyte[] publicValue;
+		// Value lost; no caller determines it.
 		private static readonly System.Int16[] primeBitsTable;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[][] defaultPrimes;
 		private int wordCount;
 		private sbyte[] suppliedGenerator;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[][] defaultGenerators;
 		private sbyte[] suppliedPrime;
 		private int suppliedPrimeLength;

@@ -5,9 +5,13 @@ namespace oracle.net.aso
 	[JavaInterfaces("1;oracle/net/aso/C10;")]
 	public class C02:C08, C10
 	{
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] _OUTPUT_PERMUTATION_BYTES;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] _SECOND_KEY_BYTES;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] _INPUT_PERMUTATION_BYTES;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] _FIRST_KEY_BYTES;
 
 		/// <summary>

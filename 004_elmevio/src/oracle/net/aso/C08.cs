@@ -5,30 +5,44 @@ namespace oracle.net.aso
 	
 	public class C08 : C10
 	{
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox6;
+		// Value lost; no caller determines it.
 		private static readonly short[] bitMask;
 		public bool z = true;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox2;
 		public const int B = 3;
 		public bool C = false;
 		private sbyte[] chainBlock = new sbyte[8];
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox7;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] keyShifts;
 		private int[] encryptKeys = null;
 		public const sbyte H = 0;
 		public const sbyte I = 1;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] pc2;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox3;
 		private int[] decryptKeys = null;
 		public const int M = 1;
 		public const int N = 2;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] pc1;
+		// Value lost; no caller determines it.
 		private static readonly sbyte[] defaultChainBlock;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox8;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox5;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox4;
 		public const int T = 8;
+		// Value lost; no caller determines it.
 		private static readonly int[] spBox1;
+		// Value lost; no caller determines it.
 		private static readonly int[] pc2Bits;
 		public sbyte[] W = new sbyte[8];
 

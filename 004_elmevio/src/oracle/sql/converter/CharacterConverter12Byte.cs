@@ -729,6 +729,7 @@ namespace oracle.sql.converter
 		[JavaFlags(0x18)] public const int BYTEWIDTH = 0x8;
 		[JavaFlags(0x18)] public const int BELOW_CJK = 0x2fff;
 		[JavaFlags(0x18)] public const short MAX_7BIT = 0x7f;
+		// Value lost; no caller determines it.
 		[JavaFlags(0xC)] public static int MAXLIMIT;
 	}
 }

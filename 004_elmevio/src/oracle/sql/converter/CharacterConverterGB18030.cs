@@ -19,6 +19,7 @@ namespace oracle.sql.converter
 	/// </summary>
 	public class CharacterConverterGB18030 : CharacterConverter12Byte
 	{
+			// Value lost; no caller determines it.
 			public static int MAXLIMIT;
 
 			public const int BMPSTART = -2127527632;
@@ -37,6 +38,7 @@ namespace oracle.sql.converter
 
 			public const int GBSUREND = 2924793;
 
+			// Value lost; no caller determines it.
 			public static char[][] gbMapping;
 
 

@@ -12,8 +12,11 @@ namespace oracle.gss.util.CharConvBuilder
 	/// </summary>
 	public class CharConvBuilder
 	{
+		// Value lost; no caller determines it.
 		public static String HEXPREFIX;
+		// Value lost; no caller determines it.
 		public static String CHARCONVSUPERCLASS;
+		// Value lost; no caller determines it.
 		public static String CONVERTERDIR;
 
 		public static String formatCharConvClassName (int charId)

@@ -228,7 +228,9 @@ namespace oracle.gss.util.CharConvBuilder
         }
         private java.io.StreamTokenizer m_tokenizer;
         private static java.util.Hashtable nameMapping;
+        // Value lost; no caller determines it.
         private static readonly System.String UNIPROPNAME;
+        // Value lost; no caller determines it.
         private static readonly System.String UNIPROPDIR;
     }
 }
