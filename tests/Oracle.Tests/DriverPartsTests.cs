@@ -76,7 +76,8 @@ namespace Oracle.Tests
 			sbyte[] bytes = new DATE("2001-02-03 04:05:06").toBytes();
 			Assert.Equal(new sbyte[] { 120, 101, 2, 3, 5, 6, 7 }, bytes);
 		}
-			[Fact]
+
+		[Fact]
 		public void TimestampUsesTheOracleWireEncoding()
 		{
 			// The seven DATE bytes, then the nanoseconds in four big-endian bytes.
