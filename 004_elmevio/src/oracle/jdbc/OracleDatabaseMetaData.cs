@@ -8,16 +8,22 @@ namespace oracle.jdbc
 	[vjcor.JavaInterfaces("1;java/sql/DatabaseMetaData;")]
 	public partial class OracleDatabaseMetaData : java.sql.DatabaseMetaData
 	{
+		// Value lost; no caller determines it.
 		private static string DRIVER_NAME;
 
+		// Value lost; no caller determines it.
 		private static string DRIVER_VERSION;
 
+		// Value lost; no caller determines it.
 		private static int DRIVER_MAJOR_VERSION;
 
+		// Value lost; no caller determines it.
 		private static int DRIVER_MINOR_VERSION;
 
+		// Value lost; no caller determines it.
 		private static string LOB_MAXSIZE;
 
+		// Value lost; no caller determines it.
 		private static string GET_LOB_PRECISION;
 
 		[vjcor.JavaFlags(0)]
@@ -2161,6 +2167,16 @@ namespace oracle.jdbc
 		public static int getDriverMinorVersionInfo()
 		{
 			return OracleDatabaseMetaData.DRIVER_MINOR_VERSION;
+		}
+
+		/// <summary>
+		/// Whether LOB columns report LOB_MAXSIZE as their precision; off until
+		/// setGetLobPrecision turns it on.
+		/// </summary>
+		public static bool getGetLobPrecision()
+		{
+			java.lang.Boolean value = OracleDatabaseMetaData.s_getLobPrecision;
+			return value != null && value.booleanValue();
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]

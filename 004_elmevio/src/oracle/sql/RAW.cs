@@ -2,7 +2,7 @@ using System;
 using java.io;
 using java.sql;
 using oracle.jdbc.dbaccess;
-using oracle.jdbc.util;
+using oracle.net.nl;
 namespace oracle.sql
 {
 	#region RAW Class
@@ -147,6 +147,14 @@ namespace oracle.sql
 				}
 				else
 					DBError.throwSqlException (59, param0);
+		}
+
+		/// <summary>
+		/// An array for the JDBC form of RAW values, which toJdbc gives as bytes.
+		/// </summary>
+		public override Object makeJdbcArray(int arraySize)
+		{
+			return new sbyte[arraySize][];
 		}
 
 		public override Object toJdbc() //throws SQLException

@@ -34,8 +34,10 @@ namespace oracle.gss.util
 
 		private const int JDK_LATEST_VERSION = 5;
 
+		// Value lost; no caller determines it.
 		private static readonly string CLASSNAME_PREFIX;
 
+		// Value lost; no caller determines it.
 		private static readonly string CLASSNAME_SUFFIX;
 
 		private const int JDK_VERSION_MAX_LENGTH = 5;
@@ -74,7 +76,9 @@ namespace oracle.gss.util
 
 		private Hashtable m_NLSCharset;
 
-		private static Hashtable m_jdk2NlsVersion;
+		// The entries (Java version to NLS version) were lost and no caller determines them; the
+		// table is empty, so getInstance() falls back to version 5 for every Java version.
+		private static Hashtable m_jdk2NlsVersion = new Hashtable();
 
 		private static Hashtable m_NLSLocaleInstances;
 
@@ -426,7 +430,7 @@ namespace oracle.gss.util
 
             if (this.m_NLSCharset == null)
 			{
-                this.m_NLSCharset = (Hashtable)this.getNLSCS2JavaCSTable().MemberwiseClone();
+                this.m_NLSCharset = (Hashtable)this.getNLSCS2JavaCSTable().clone();
 				Enumeration enumeration = this.getNLSCS2IANACSTable().keys();
 				while (enumeration.hasMoreElements())
 				{
@@ -443,7 +447,7 @@ namespace oracle.gss.util
 
             if (this.m_JavaCharset == null)
 			{
-                this.m_JavaCharset = (Hashtable)this.getJavaCS2NLSCSTable().MemberwiseClone();
+                this.m_JavaCharset = (Hashtable)this.getJavaCS2NLSCSTable().clone();
 				Enumeration enumeration = this.getJavaCS2IANACSTable().keys();
 				while (enumeration.hasMoreElements())
 				{
@@ -460,7 +464,7 @@ namespace oracle.gss.util
 
             if (this.m_IANACharset == null)
 			{
-                this.m_IANACharset = (Hashtable)this.getIANACS2JavaCSTable().MemberwiseClone();
+                this.m_IANACharset = (Hashtable)this.getIANACS2JavaCSTable().clone();
 				Enumeration enumeration = this.getIANACS2NLSCSTable().keys();
 				while (enumeration.hasMoreElements())
 				{

@@ -34,6 +34,7 @@ namespace oracle.jdbc.dbaccess
 			m_dataSetType = dataSetType;
 		}
 		
+		// Value lost; no caller determines it.
 		private static int _MIN_ARG_COUNT;
 		
 		private const bool DEBUG = false;
@@ -1436,7 +1437,7 @@ namespace oracle.jdbc.dbaccess
 
             // The TOID read here is not used. The call still runs the cast to OracleTypeADT, which
             // throws for other OracleType kinds.
-            long oldTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] oldTOID = ((OracleTypeADT)p_oratype).getTOID();
             if (!p_oratype.isInHierarchyOf(type.otype))
             {
                 status = 1;
@@ -1474,7 +1475,7 @@ namespace oracle.jdbc.dbaccess
             DBItem item = this._createOrGetDBItem(p_index, type, p_offset);
 
 
-            long newTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] newTOID = ((OracleTypeADT)p_oratype).getTOID();
 
             // A max_length of 0 together with a null item marks the column as typed without a
             // value. checkBindTypes treats this as needing a retype unless the statement reports
@@ -1496,7 +1497,7 @@ namespace oracle.jdbc.dbaccess
             DBType type = this._createOrGetBindDBType(p_index, p_type);
             DBItem item = this._createOrGetDBItem(p_index, type, p_offset);
 
-            long newTOID = ((OracleTypeADT)p_oratype).getTOID();
+            sbyte[] newTOID = ((OracleTypeADT)p_oratype).getTOID();
 
             // Unlike the bytes binds, the length is replaced, not grown, so max_length always
             // equals this value's length. A null p_value throws here.

@@ -67,6 +67,71 @@ namespace oracle.jdbc.ttc7
         private oracle.jdbc.driver.OracleConnection m_connection;
         private System.SByte[] EMPTY_BYTE;
 
+        /// <summary>
+        /// Opens the session to database (the default connect string when none is given), agrees
+        /// the protocol and data types with the server, then authenticates in two O3LOGON round
+        /// trips: the first fetches the server's encrypted session key, the second sends the
+        /// password encrypted with it. " as sysdba" or " as sysoper" (internal_logon) set the
+        /// logon mode. Returns the conversion agreed at connect.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override oracle.jdbc.dbaccess.DBConversion logon(System.String user, System.String password, System.String database, Properties info)
+        {
+            if (this.state >= (System.SByte)1)
+            {
+                DBError.throwSqlException(428, null);
+            }
+            if (user == null || password == null)
+            {
+                DBError.throwSqlException(433, null);
+            }
+            if (database == null)
+            {
+                database = DEFAULT_CONNECT_STRING;
+            }
+            try
+            {
+                this.LOGON_MODE = 0;
+                System.String internalLogon = info.getProperty("internal_logon");
+                if (internalLogon != null)
+                {
+                    if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysdba"))
+                        this.LOGON_MODE = SYSDBA;
+                    else if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(internalLogon, "sysoper"))
+                        this.LOGON_MODE = SYSOPER;
+                }
+                connect(database, info);
+                this.dty = new TTIdty(this.MEngine);
+                this.dty.marshal();
+                this.dty.receive();
+                this.log1 = new O3log(this.MEngine, user, info, this.LOGON_MODE);
+                this.log1.marshal();
+                this.log1.receive1st();
+                this.log2 = new O3log(this.MEngine, user, password, this.log1.encryptedSK, info, this.LOGON_MODE);
+                this.log2.marshal();
+                this.log2.receive2nd();
+                this.net.setO3logSessionKey(this.log2.getSessionKey());
+                this.ver = new Oversion(this.MEngine);
+                this.opencall = new Oopen(this.MEngine);
+                this.brq = new v8Odscrarr(this.MEngine);
+                this.all7 = new Oall7(this.MEngine);
+                this.brr = new Oclose(this.MEngine);
+                this.commoncall = new Ocommoncall(this.MEngine);
+                this.bfileMsg = new v8TTIBfile(this.MEngine);
+                this.blobMsg = new v8TTIBlob(this.MEngine);
+                this.clobMsg = new v8TTIClob(this.MEngine);
+                this.rxd = this.all7.rxd;
+                this.ver.marshal();
+                this.ver.receive();
+                this.state = this.TTC_LOGGEDON;
+            }
+            catch (NetException e)
+            {
+                DBError.throwSqlException(new java.io.IOException(e.getMessage()));
+            }
+            return this.MEngine.conv;
+        }
+
         [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
         public override void logoff()
         {
@@ -213,6 +278,66 @@ namespace oracle.jdbc.ttc7
                 } while (offset < result.Length);
             }catch(java.io.IOException e){handleIOException(e);}
             return result;
+        }
+
+        /// <summary>
+        /// Parses sql on the statement's cursor and, when there is more than parsing to do, runs
+        /// it: with defines and a row count it also fetches the first rows (call 4), otherwise it
+        /// only executes (call 2); with no binds, no defines and no rows it only parses (call 1).
+        /// Returns the rows fetched or processed, -2 when a streamed column holds the line.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override System.Int32 parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, System.SByte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            System.SByte call;
+            if (binds == null && defines == null && rowCount == 0)
+                call = PARSE_CALL;
+            else if (defines != null && rowCount > 0)
+                call = PARSE_EXECUTE_FETCH_CALL;
+            else
+                call = PARSE_EXECUTE_CALL;
+            return runOall7(call, statement, kind, sql, binds, bindRows, defines, rowCount);
+        }
+
+        /// <summary>
+        /// Runs the statement parsed before on its cursor, fetching the first rows into the
+        /// defines the server already knows (call 3).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        public override System.Int32 executeFetch(oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            return runOall7(EXECUTE_FETCH_CALL, statement, kind, EMPTY_BYTE, binds, bindRows, defines, rowCount);
+        }
+
+        [JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
+        private System.Int32 runOall7(System.SByte call, oracle.jdbc.dbaccess.DBStatement statement, System.SByte kind, System.SByte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, System.Int32 bindRows, oracle.jdbc.dbaccess.DBDataSet defines, System.Int32 rowCount)
+        {
+            if (statement == null)
+            {
+                DBError.throwSqlException(433, null);
+            }
+            oracle.jdbc.dbaccess.DBType[] bindTypes = null;
+            oracle.jdbc.dbaccess.DBData[] bindData = null;
+            oracle.jdbc.dbaccess.DBType[] defineTypes = null;
+            oracle.jdbc.dbaccess.DBData[] defineData = null;
+            if (binds != null)
+            {
+                bindTypes = ((oracle.jdbc.dbaccess.DBDataSetImpl)binds).getDBTypes();
+                bindData = ((oracle.jdbc.dbaccess.DBDataSetImpl)binds).getDBData();
+            }
+            if (defines != null)
+            {
+                defineTypes = ((oracle.jdbc.dbaccess.DBDataSetImpl)defines).getDBTypes();
+                defineData = ((oracle.jdbc.dbaccess.DBDataSetImpl)defines).getDBData();
+            }
+            int numrows = 0;
+            try
+            {
+                this.doOall7(call, kind, ((TTCStatement)statement).getCursor(), sql, bindTypes, bindData, bindRows, defineTypes, defineData, rowCount);
+                numrows = all7.getNumRows();
+                statement.rows_processed = numrows;
+            }catch(java.io.IOException e){handleIOException(e);}
+            return numrows;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)][JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
