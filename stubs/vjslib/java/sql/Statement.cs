@@ -6,7 +6,6 @@ namespace java.sql
 		ResultSet executeQuery(string sql);
 		int executeUpdate(string sql);
 		bool execute(string sql);
-		int[] executeBatch();
 		ResultSet getResultSet();
 		int getUpdateCount();
 		bool getMoreResults();

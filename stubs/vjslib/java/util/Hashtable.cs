@@ -4,7 +4,7 @@ namespace java.util
 {
 	public class Hashtable : Dictionary, Map
 	{
-		private readonly global::System.Collections.Hashtable table;
+		private global::System.Collections.Hashtable table;
 
 		public Hashtable() { table = new global::System.Collections.Hashtable(); }
 
@@ -60,6 +60,17 @@ namespace java.util
 			global::System.Collections.ArrayList l = new global::System.Collections.ArrayList();
 			lock (table) foreach (global::System.Collections.DictionaryEntry e in table) l.Add(new AbstractMap.Pair(e.Key, e.Value));
 			return l;
+		}
+
+		/// <summary>Java's clone: a new table holding the same keys and values.</summary>
+		public new virtual object MemberwiseClone()
+		{
+			lock (table)
+			{
+				Hashtable c = (Hashtable)base.MemberwiseClone();
+				c.table = (global::System.Collections.Hashtable)table.Clone();
+				return c;
+			}
 		}
 
 		public override string ToString() { return AbstractMap.text(entrySet().iterator()); }
