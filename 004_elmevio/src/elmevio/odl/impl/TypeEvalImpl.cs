@@ -1,12 +1,9 @@
-using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl.impl.common;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl.impl
 {

@@ -1,11 +1,8 @@
-using com.ms.vjsharp.lang.reflect;
 using com.ms.vjsharp.cor;
 using elmevio.odl_sql.engine.impl.virtualdriver;
 using elmevio.odl_sql.sql;
 using elmevio.odl_sql.sql.connection;
 using elmevio.odl_sql.sql.types;
-using ocean.Util;
-using ocean.Util.Cast;
 
 namespace elmevio.odl_sql.engine.impl
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using ElmeVioOS;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
-using com.ms.win32;
-using com.ms.dll;
 using com.ms.com;
 
 using elmevio.reportschema;
