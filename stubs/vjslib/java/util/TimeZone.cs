@@ -35,13 +35,13 @@ namespace java.util
 			lock (typeof(TimeZone)) defaultZone = zone == null ? null : zone.copy();
 		}
 
-		/// <summary>The zone of that ID: "GMT", a custom "GMT+hh:mm", or a platform ID; GMT when unknown.</summary>
+		/// <summary>The zone of that ID: "GMT", a custom "GMT+h[h][[:]mm]" (whose ID is then "Custom", as the Oracle date code expects), or a platform ID; GMT when unknown.</summary>
 		public static TimeZone getTimeZone(string id)
 		{
 			if (id == null) throw new java.lang.NullPointerException();
 			if (id == "GMT" || id == "UTC") return new Zone(id, 0);
 			int custom = parseCustom(id);
-			if (custom != int.MinValue) return new Zone(id, custom);
+			if (custom != int.MinValue) return new Zone("Custom", custom);
 			try { return new Zone(id, TimeZoneInfo.FindSystemTimeZoneById(id)); }
 			catch (global::System.Exception) { return new Zone("GMT", 0); }
 		}
