@@ -31,6 +31,9 @@ namespace Zalvoza.Tests
 			Assert.Equal("1.0E-4", java.lang.Double.toString(0.0001));
 			Assert.Equal("1.0E7", java.lang.Double.toString(1e7));
 			Assert.Equal("-1.25E10", java.lang.Double.toString(-1.25e10));
+			Assert.Equal("0.30000000000000004", java.lang.Double.toString(0.1 + 0.2));
+			Assert.Equal("33.333333333333336", java.lang.Double.toString(100.0 / 3));
+			Assert.Equal("1.1", java.lang.Float.toString(1.1f));
 			Assert.Equal("x=2.5 true null", new java.lang.StringBuffer("x=").append(2.5).append(' ').append(true).append(' ').append((object)null).ToString());
 			// (int) and (long) casts of doubles, and Math.round, follow Java.
 			Assert.Equal(0, com.ms.vjsharp.util.Utilities.doubleToInt(double.NaN));

@@ -31,7 +31,19 @@ namespace java.lang
 
 		public static Double valueOf(string s) { return new Double(parseDouble(s)); }
 
-		public static string toString(double d) { return format(d, d.ToString("R", global::System.Globalization.CultureInfo.InvariantCulture)); }
+		/// <summary>Java's text of a double: the fewest digits (up to 17) that read back as the same value.</summary>
+		public static string toString(double d)
+		{
+			global::System.Globalization.CultureInfo inv = global::System.Globalization.CultureInfo.InvariantCulture;
+			string r = null;
+			if (!double.IsNaN(d) && !double.IsInfinity(d))
+				for (int p = 15; p <= 17; p++)
+				{
+					r = d.ToString("E" + (p - 1), inv);
+					if (double.Parse(r, inv) == d) break;
+				}
+			return format(d, r);
+		}
 
 		public static bool isNaN(double d) { return double.IsNaN(d); }
 

@@ -18,7 +18,19 @@ namespace java.lang
 
 		public static Float valueOf(string s) { return new Float(parseFloat(s)); }
 
-		public static string toString(float f) { return format(f, f.ToString("R", global::System.Globalization.CultureInfo.InvariantCulture)); }
+		/// <summary>Java's text of a float: the fewest digits (up to 9) that read back as the same value.</summary>
+		public static string toString(float f)
+		{
+			global::System.Globalization.CultureInfo inv = global::System.Globalization.CultureInfo.InvariantCulture;
+			string r = null;
+			if (!float.IsNaN(f) && !float.IsInfinity(f))
+				for (int p = 6; p <= 9; p++)
+				{
+					r = f.ToString("E" + (p - 1), inv);
+					if (float.Parse(r, inv) == f) break;
+				}
+			return format(f, r);
+		}
 
 		public static bool isNaN(float f) { return float.IsNaN(f); }
 
