@@ -10,13 +10,17 @@ namespace java.util
 		private static Locale defaultLocale;
 		private readonly string language, country;
 
-		/// <summary>Language lower-cased, country upper-cased, as Java stores them.</summary>
+		/// <summary>Language lower-cased (he, yi and id under their old codes iw, ji and in), country upper-cased, as Java stores them.</summary>
 		public Locale(string language, string country)
 		{
 			if (language == null || country == null) throw new java.lang.NullPointerException();
-			this.language = language.ToLowerInvariant();
+			string l = language.ToLowerInvariant();
+			this.language = l == "he" ? "iw" : l == "yi" ? "ji" : l == "id" ? "in" : l;
 			this.country = country.ToUpperInvariant();
 		}
+
+		/// <summary>The current ISO 639 code of the language, which .NET knows.</summary>
+		private string isoLanguage() { return language == "iw" ? "he" : language == "ji" ? "yi" : language == "in" ? "id" : language; }
 
 		public static Locale getDefault()
 		{
@@ -40,17 +44,17 @@ namespace java.util
 		public string getISO3Language()
 		{
 			if (language.Length == 0) return "";
-			try { return CultureInfo.GetCultureInfo(language).ThreeLetterISOLanguageName; }
+			try { return CultureInfo.GetCultureInfo(isoLanguage()).ThreeLetterISOLanguageName; }
 			catch (global::System.ArgumentException) { throw new MissingResourceException("Couldn't find 3-letter language code for " + language, "Locale", language); }
 		}
 
 		/// <summary>The .NET culture closest to this locale.</summary>
 		internal CultureInfo culture()
 		{
-			try { return CultureInfo.GetCultureInfo(country.Length > 0 ? language + "-" + country : language); }
+			try { return CultureInfo.GetCultureInfo(country.Length > 0 ? isoLanguage() + "-" + country : isoLanguage()); }
 			catch (global::System.ArgumentException)
 			{
-				try { return CultureInfo.GetCultureInfo(language); }
+				try { return CultureInfo.GetCultureInfo(isoLanguage()); }
 				catch (global::System.ArgumentException) { return CultureInfo.InvariantCulture; }
 			}
 		}
