@@ -28,8 +28,9 @@ namespace java.util
 			{
 				CultureInfo c = CultureInfo.CurrentCulture;
 				string n = c.Name;
-				int dash = n.IndexOf('-');
-				defaultLocale = dash < 0 ? new Locale(n, "") : new Locale(n.Substring(0, dash), n.Substring(dash + 1));
+				int dash = n.LastIndexOf('-');
+				string region = dash < 0 ? "" : n.Substring(dash + 1);
+				defaultLocale = new Locale(n.Length == 0 ? "" : c.TwoLetterISOLanguageName, region.Length == 2 ? region : "");
 			}
 			return defaultLocale;
 		}
