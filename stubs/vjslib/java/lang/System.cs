@@ -48,6 +48,9 @@ namespace java.lang
 					props.put("user.name", global::System.Environment.UserName);
 					props.put("os.name", global::System.Environment.OSVersion.Platform == global::System.PlatformID.Win32NT ? "Windows NT" : global::System.Environment.OSVersion.Platform.ToString());
 					props.put("os.version", global::System.Environment.OSVersion.Version.ToString());
+					// J#'s own property: the Windows directory, where there is one.
+					string windir = global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Windows);
+					if (!string.IsNullOrEmpty(windir)) props.put("com.ms.windir", windir);
 				}
 				return props;
 			}
