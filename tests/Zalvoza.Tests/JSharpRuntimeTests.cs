@@ -114,6 +114,9 @@ namespace Zalvoza.Tests
 			Assert.Equal("12.5000", d.setScale(4).ToString());
 			Assert.Throws<java.lang.ArithmeticException>(() => d.setScale(0));
 			Assert.Equal("13", d.setScale(0, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("3.33", new java.math.BigDecimal("10").divide(new java.math.BigDecimal("3"), 2, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("-0.7", new java.math.BigDecimal("-2").divide(new java.math.BigDecimal("3"), 1, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("-2", new java.math.BigDecimal("-2.5").setScale(0, java.math.BigDecimal.ROUND_HALF_EVEN).ToString());
 			// compareTo ignores the scale, equals does not.
 			Assert.Equal(0, new java.math.BigDecimal("2.0").compareTo(new java.math.BigDecimal("2.00")));
 			Assert.False(new java.math.BigDecimal("2.0").Equals(new java.math.BigDecimal("2.00")));

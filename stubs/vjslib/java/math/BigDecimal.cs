@@ -84,30 +84,51 @@ namespace java.math
 		{
 			if (newScale < 0) throw new java.lang.ArithmeticException("Negative scale");
 			if (newScale >= scale_) return new BigDecimal(unscaled * NBig.Pow(10, newScale - scale_), newScale);
-			NBig div = NBig.Pow(10, scale_ - newScale);
-			NBig rem;
-			NBig q = NBig.DivRem(unscaled, div, out rem);
-			if (!rem.IsZero)
-			{
-				int sign = unscaled.Sign;
-				int cmpHalf = (NBig.Abs(rem) * 2).CompareTo(div);
-				bool up;
-				switch (roundingMode)
-				{
-					case ROUND_UP: up = true; break;
-					case ROUND_DOWN: up = false; break;
-					case ROUND_CEILING: up = sign > 0; break;
-					case ROUND_FLOOR: up = sign < 0; break;
-					case ROUND_HALF_UP: up = cmpHalf >= 0; break;
-					case ROUND_HALF_DOWN: up = cmpHalf > 0; break;
-					case ROUND_HALF_EVEN: up = cmpHalf > 0 || (cmpHalf == 0 && !q.IsEven); break;
-					case ROUND_UNNECESSARY: throw new java.lang.ArithmeticException("Rounding necessary");
-					default: throw new java.lang.IllegalArgumentException("Invalid rounding mode");
-				}
-				if (up) q += sign;
-			}
-			return new BigDecimal(q, newScale);
+			return new BigDecimal(divide(unscaled, NBig.Pow(10, scale_ - newScale), roundingMode), newScale);
 		}
+
+		/// <summary>num / den rounded to a whole number by the rounding mode.</summary>
+		private static NBig divide(NBig num, NBig den, int roundingMode)
+		{
+			NBig rem;
+			NBig q = NBig.DivRem(num, den, out rem);
+			if (rem.IsZero) return q;
+			int sign = num.Sign * den.Sign;
+			int cmpHalf = (NBig.Abs(rem) * 2).CompareTo(NBig.Abs(den));
+			bool up;
+			switch (roundingMode)
+			{
+				case ROUND_UP: up = true; break;
+				case ROUND_DOWN: up = false; break;
+				case ROUND_CEILING: up = sign > 0; break;
+				case ROUND_FLOOR: up = sign < 0; break;
+				case ROUND_HALF_UP: up = cmpHalf >= 0; break;
+				case ROUND_HALF_DOWN: up = cmpHalf > 0; break;
+				case ROUND_HALF_EVEN: up = cmpHalf > 0 || (cmpHalf == 0 && !q.IsEven); break;
+				case ROUND_UNNECESSARY: throw new java.lang.ArithmeticException("Rounding necessary");
+				default: throw new java.lang.IllegalArgumentException("Invalid rounding mode");
+			}
+			return up ? q + sign : q;
+		}
+
+		/// <summary>This divided by divisor, with the given scale, rounded by the rounding mode.</summary>
+		public virtual BigDecimal divide(BigDecimal divisor, int scale, int roundingMode)
+		{
+			if (scale < 0) throw new java.lang.ArithmeticException("Negative scale");
+			if (divisor.unscaled.IsZero) throw new java.lang.ArithmeticException("Division by zero");
+			NBig num = unscaled * NBig.Pow(10, divisor.scale_ + scale);
+			NBig den = divisor.unscaled * NBig.Pow(10, scale_);
+			return new BigDecimal(divide(num, den, roundingMode), scale);
+		}
+
+		public static BigDecimal valueOf(long val) { return new BigDecimal(new NBig(val), 0); }
+
+		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
+
+		/// <summary>Sum and difference take the larger scale; the product the sum of the scales.</summary>
+		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }
+		public virtual BigDecimal subtract(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x - y, s); }
+		public virtual BigDecimal multiply(BigDecimal val) { return new BigDecimal(unscaled * val.unscaled, scale_ + val.scale_); }
 
 		private static void align(BigDecimal a, BigDecimal b, out NBig x, out NBig y, out int scale)
 		{

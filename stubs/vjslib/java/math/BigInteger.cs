@@ -51,6 +51,8 @@ namespace java.math
 			value = new NBig(le);
 		}
 
+		public static BigInteger valueOf(long val) { return new BigInteger(new NBig(val)); }
+
 		public virtual BigInteger multiply(BigInteger val) { return new BigInteger(value * val.value); }
 
 		public virtual BigInteger pow(int exponent)

@@ -3,5 +3,9 @@ namespace java.sql
 {
 	public interface CallableStatement : PreparedStatement
 	{
+		void registerOutParameter(int parameterIndex, int sqlType);
+		int getInt(int parameterIndex);
+		long getLong(int parameterIndex);
+		sbyte[] getBytes(int parameterIndex);
 	}
 }

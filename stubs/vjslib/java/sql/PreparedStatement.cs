@@ -4,8 +4,10 @@ namespace java.sql
 	public interface PreparedStatement : Statement
 	{
 		ResultSet executeQuery();
+		bool execute();
 		void setNull(int parameterIndex, int sqlType);
 		void setInt(int parameterIndex, int x);
+		void setLong(int parameterIndex, long x);
 		void setString(int parameterIndex, string x);
 		void setBytes(int parameterIndex, sbyte[] x);
 	}
