@@ -67,36 +67,6 @@ namespace java.math
 			scale_ = scale;
 		}
 
-		public static BigDecimal valueOf(long val) { return new BigDecimal(new NBig(val), 0); }
-
-		/// <summary>The sum, with the larger of the two scales.</summary>
-		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }
-
-		/// <summary>The difference, with the larger of the two scales.</summary>
-		public virtual BigDecimal subtract(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x - y, s); }
-
-		/// <summary>The product, with the sum of the two scales.</summary>
-		public virtual BigDecimal multiply(BigDecimal val) { return new BigDecimal(unscaled * val.unscaled, scale_ + val.scale_); }
-
-		/// <summary>The quotient with the given scale, rounded as roundingMode says.</summary>
-		public virtual BigDecimal divide(BigDecimal val, int scale, int roundingMode)
-		{
-			if (val.unscaled.IsZero) throw new java.lang.ArithmeticException("Division by zero");
-			if (scale < 0) throw new java.lang.ArithmeticException("Negative scale");
-			// this / val = (u1 * 10^(scale + 1 + s2 - s1)) / u2 at scale + 1, then rounded to scale.
-			int shift = scale + 1 + val.scale_ - scale_;
-			NBig num = shift >= 0 ? unscaled * NBig.Pow(10, shift) : NBig.Divide(unscaled, NBig.Pow(10, -shift));
-			NBig rem;
-			NBig q = NBig.DivRem(num, val.unscaled, out rem);
-			if (!rem.IsZero) q = q * 10 + (q.Sign < 0 || (q.IsZero && (num.Sign < 0) != (val.unscaled.Sign < 0)) ? -1 : 1);
-			else q = q * 10;
-			return new BigDecimal(q, scale + 2).setScale(scale, roundingMode);
-		}
-
-		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
-
-		public virtual BigInteger unscaledValue() { return new BigInteger(unscaled); }
-
 		public virtual int scale() { return scale_; }
 		public virtual int signum() { return unscaled.Sign; }
 		public virtual BigDecimal abs() { return unscaled.Sign < 0 ? new BigDecimal(-unscaled, scale_) : this; }
@@ -154,6 +124,8 @@ namespace java.math
 		public static BigDecimal valueOf(long val) { return new BigDecimal(new NBig(val), 0); }
 
 		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
+
+		public virtual BigInteger unscaledValue() { return new BigInteger(unscaled); }
 
 		/// <summary>Sum and difference take the larger scale; the product the sum of the scales.</summary>
 		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }

@@ -12,8 +12,6 @@ namespace java.math
 
 		internal BigInteger(NBig value) { this.value = value; }
 
-		public static BigInteger valueOf(long val) { return new BigInteger(new NBig(val)); }
-
 		public BigInteger(string val) : this(val, 10) { }
 
 		public BigInteger(string val, int radix)

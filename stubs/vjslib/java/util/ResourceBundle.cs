@@ -49,17 +49,5 @@ namespace java.util
 		}
 
 		public string getString(string key) { return (string)getObject(key); }
-
-		/// <summary>The bundle class named baseName; MissingResourceException when there is none.</summary>
-		public static ResourceBundle getBundle(string baseName)
-		{
-			try
-			{
-				object o = java.lang.Class.forName(baseName).newInstance();
-				if (o is ResourceBundle) return (ResourceBundle)o;
-			}
-			catch (java.lang.Exception) { }
-			throw new MissingResourceException("Can't find bundle for base name " + baseName, baseName, "");
-		}
 	}
 }
