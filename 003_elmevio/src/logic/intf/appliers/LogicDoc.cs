@@ -21,11 +21,11 @@ namespace elmevio.logic.intf.appliers
 		/// fills it in on first use.
 		/// </summary>
 		private int hash;
-		private readonly elmevio.logic.DocumentLogicState documentLogicState;
-		private readonly elmevio.logic.ViewportDoc viewport;
+		private readonly elmevio.logic.intf.appliers.DocumentLogicState documentLogicState;
+		private readonly elmevio.logic.intf.appliers.ViewportDoc viewport;
 		private readonly elmevio.ufn.intf.types.UFSchema ufs;
 		
-		private LogicDoc(elmevio.logic.DocumentLogicState documentLogicState, elmevio.logic.ViewportDoc viewport, elmevio.ufn.intf.types.UFSchema ufs)
+		private LogicDoc(elmevio.logic.intf.appliers.DocumentLogicState documentLogicState, elmevio.logic.intf.appliers.ViewportDoc viewport, elmevio.ufn.intf.types.UFSchema ufs)
 		{
 			this.hash = 0;
 			this.documentLogicState = documentLogicState;
@@ -33,7 +33,7 @@ namespace elmevio.logic.intf.appliers
 			this.ufs = ufs;
 		}
 		
-		public static elmevio.logic.intf.appliers.LogicDoc create(elmevio.logic.DocumentLogicState documentLogicState, elmevio.logic.ViewportDoc viewport, elmevio.ufn.intf.types.UFSchema ufs)
+		public static elmevio.logic.intf.appliers.LogicDoc create(elmevio.logic.intf.appliers.DocumentLogicState documentLogicState, elmevio.logic.intf.appliers.ViewportDoc viewport, elmevio.ufn.intf.types.UFSchema ufs)
 		{
 			// A null argument fails here, before any object is built.
 			SchemaException.ensure(documentLogicState != null);
@@ -43,15 +43,15 @@ namespace elmevio.logic.intf.appliers
 			return o;
 		}
 		
-		public virtual elmevio.logic.DocumentLogicState getDocumentLogicState()
+		public virtual elmevio.logic.intf.appliers.DocumentLogicState getDocumentLogicState()
 		{
-			elmevio.logic.DocumentLogicState ret_V = this.documentLogicState;
+			elmevio.logic.intf.appliers.DocumentLogicState ret_V = this.documentLogicState;
 			return ret_V;
 		}
 		
-		public virtual elmevio.logic.ViewportDoc getViewport()
+		public virtual elmevio.logic.intf.appliers.ViewportDoc getViewport()
 		{
-			elmevio.logic.ViewportDoc ret_V = this.viewport;
+			elmevio.logic.intf.appliers.ViewportDoc ret_V = this.viewport;
 			return ret_V;
 		}
 		
@@ -61,7 +61,7 @@ namespace elmevio.logic.intf.appliers
 			return ret_V;
 		}
 		
-		public virtual elmevio.logic.intf.appliers.LogicDoc setDocumentLogicState(elmevio.logic.DocumentLogicState documentLogicState)
+		public virtual elmevio.logic.intf.appliers.LogicDoc setDocumentLogicState(elmevio.logic.intf.appliers.DocumentLogicState documentLogicState)
 		{
 			SchemaException.ensure(documentLogicState != null);
 			// Copy-on-change: the other two field references are shared with this instance.
@@ -69,7 +69,7 @@ namespace elmevio.logic.intf.appliers
 			return o;
 		}
 		
-		public virtual elmevio.logic.intf.appliers.LogicDoc setViewport(elmevio.logic.ViewportDoc viewport)
+		public virtual elmevio.logic.intf.appliers.LogicDoc setViewport(elmevio.logic.intf.appliers.ViewportDoc viewport)
 		{
 			SchemaException.ensure(viewport != null);
 			elmevio.logic.intf.appliers.LogicDoc o = new elmevio.logic.intf.appliers.LogicDoc(this.documentLogicState, viewport, this.ufs);
@@ -112,16 +112,16 @@ namespace elmevio.logic.intf.appliers
 		
 		private static bool eqDocumentLogicState(elmevio.logic.intf.appliers.LogicDoc o1, elmevio.logic.intf.appliers.LogicDoc o2)
 		{
-			elmevio.logic.DocumentLogicState v1 = o1.getDocumentLogicState();
-			elmevio.logic.DocumentLogicState v2 = o2.getDocumentLogicState();
+			elmevio.logic.intf.appliers.DocumentLogicState v1 = o1.getDocumentLogicState();
+			elmevio.logic.intf.appliers.DocumentLogicState v2 = o2.getDocumentLogicState();
 			bool ret_V = ((v1 == null)?v2 == null:v2 != null && v1.eq(v2));
 			return ret_V;
 		}
 		
 		private static bool eqViewport(elmevio.logic.intf.appliers.LogicDoc o1, elmevio.logic.intf.appliers.LogicDoc o2)
 		{
-			elmevio.logic.ViewportDoc v1 = o1.getViewport();
-			elmevio.logic.ViewportDoc v2 = o2.getViewport();
+			elmevio.logic.intf.appliers.ViewportDoc v1 = o1.getViewport();
+			elmevio.logic.intf.appliers.ViewportDoc v2 = o2.getViewport();
 			bool ret_V = ((v1 == null)?v2 == null:v2 != null && v1.eq(v2));
 			return ret_V;
 		}

@@ -44,7 +44,7 @@ namespace elmevio.logic.intf.appliers
 			return ret_V;
 		}
 		
-		public static elmevio.logic.intf.appliers.LogicOption createLogic(elmevio.logic.Logic value)
+		public static elmevio.logic.intf.appliers.LogicOption createLogic(elmevio.logic.intf.appliers.Logic value)
 		{
 			elmevio.logic.intf.appliers.LogicOption ret_V = new elmevio.logic.intf.appliers.LogicOption(1, (System.Object) value);
 			return ret_V;
@@ -54,9 +54,9 @@ namespace elmevio.logic.intf.appliers
 		/// Builds the Logic from its parts and wraps it. Any argument checks happen inside
 		/// Logic.create.
 		/// </summary>
-		public static elmevio.logic.intf.appliers.LogicOption mkLogic(elmevio.logic.LogicState state, elmevio.logic.intf.types.AutoScroll autoScrool, elmevio.logic.intf.types.MouseCursor mouseCursor, elmevio.logic.intf.types.ELOptions options, elmevio.reportschema.document.ReportSchema rs, elmevio.logic.intf.types.ExprInfoOption expr, elmevio.reportschema.document.ContentModifierDataArrays selections, elmevio.reportschema.document.RSContentLinksPath links, elmevio.odl.intf.types.query.EntityStack entityStack, bool isLayoutDirty, bool isSelection, elmevio.reportschema.selAndPtrs.RSChartElemPtr chartSelection)
+		public static elmevio.logic.intf.appliers.LogicOption mkLogic(elmevio.logic.intf.appliers.LogicState state, elmevio.logic.intf.types.AutoScroll autoScrool, elmevio.logic.intf.types.MouseCursor mouseCursor, elmevio.logic.intf.types.ELOptions options, elmevio.reportschema.document.ReportSchema rs, elmevio.logic.intf.types.ExprInfoOption expr, elmevio.reportschema.document.ContentModifierDataArrays selections, elmevio.reportschema.document.RSContentLinksPath links, elmevio.odl.intf.types.query.EntityStack entityStack, bool isLayoutDirty, bool isSelection, elmevio.reportschema.selAndPtrs.RSChartElemPtr chartSelection)
 		{
-			elmevio.logic.intf.appliers.LogicOption ret_V = LogicOption.createLogic(elmevio.logic.Logic.create(state, autoScrool, mouseCursor, options, rs, expr, selections, links, entityStack, isLayoutDirty, isSelection, chartSelection));
+			elmevio.logic.intf.appliers.LogicOption ret_V = LogicOption.createLogic(elmevio.logic.intf.appliers.Logic.create(state, autoScrool, mouseCursor, options, rs, expr, selections, links, entityStack, isLayoutDirty, isSelection, chartSelection));
 			return ret_V;
 		}
 		
@@ -72,11 +72,11 @@ namespace elmevio.logic.intf.appliers
 			return ret_V;
 		}
 		
-		public virtual elmevio.logic.Logic asLogic()
+		public virtual elmevio.logic.intf.appliers.Logic asLogic()
 		{
 			// Calling this on none throws instead of returning null.
 			SchemaException.ensure(this.isLogic());
-			elmevio.logic.Logic ret_V = ((elmevio.logic.Logic) this.value);
+			elmevio.logic.intf.appliers.Logic ret_V = ((elmevio.logic.intf.appliers.Logic) this.value);
 			return ret_V;
 		}
 		

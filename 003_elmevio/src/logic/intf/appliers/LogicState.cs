@@ -27,9 +27,9 @@ namespace elmevio.logic.intf.appliers
 		private readonly elmevio.logic.intf.types.ELStyle style;
 		private readonly elmevio.logic.intf.types.BdStyle bdStyle;
 		private readonly elmevio.logic.intf.types.ActionsEnabled actionsEnabled;
-		private readonly elmevio.logic.ContextMenuState contextMenuState;
+		private readonly elmevio.logic.intf.appliers.ContextMenuState contextMenuState;
 		
-		private LogicState(elmevio.renderschema.RenderDoc view, elmevio.logic.intf.types.CaretState caretState, elmevio.logic.intf.types.ELStyle style, elmevio.logic.intf.types.BdStyle bdStyle, elmevio.logic.intf.types.ActionsEnabled actionsEnabled, elmevio.logic.ContextMenuState contextMenuState)
+		private LogicState(elmevio.renderschema.RenderDoc view, elmevio.logic.intf.types.CaretState caretState, elmevio.logic.intf.types.ELStyle style, elmevio.logic.intf.types.BdStyle bdStyle, elmevio.logic.intf.types.ActionsEnabled actionsEnabled, elmevio.logic.intf.appliers.ContextMenuState contextMenuState)
 		{
 			this.hash = 0;
 			this.view = view;
@@ -40,7 +40,7 @@ namespace elmevio.logic.intf.appliers
 			this.contextMenuState = contextMenuState;
 		}
 		
-		public static elmevio.logic.intf.appliers.LogicState create(elmevio.renderschema.RenderDoc view, elmevio.logic.intf.types.CaretState caretState, elmevio.logic.intf.types.ELStyle style, elmevio.logic.intf.types.BdStyle bdStyle, elmevio.logic.intf.types.ActionsEnabled actionsEnabled, elmevio.logic.ContextMenuState contextMenuState)
+		public static elmevio.logic.intf.appliers.LogicState create(elmevio.renderschema.RenderDoc view, elmevio.logic.intf.types.CaretState caretState, elmevio.logic.intf.types.ELStyle style, elmevio.logic.intf.types.BdStyle bdStyle, elmevio.logic.intf.types.ActionsEnabled actionsEnabled, elmevio.logic.intf.appliers.ContextMenuState contextMenuState)
 		{
 			// All six checks run before construction, so a partly filled instance is never
 			// returned.
@@ -84,9 +84,9 @@ namespace elmevio.logic.intf.appliers
 			return ret_V;
 		}
 		
-		public virtual elmevio.logic.ContextMenuState getContextMenuState()
+		public virtual elmevio.logic.intf.appliers.ContextMenuState getContextMenuState()
 		{
-			elmevio.logic.ContextMenuState ret_V = this.contextMenuState;
+			elmevio.logic.intf.appliers.ContextMenuState ret_V = this.contextMenuState;
 			return ret_V;
 		}
 		
@@ -127,7 +127,7 @@ namespace elmevio.logic.intf.appliers
 			return o;
 		}
 		
-		public virtual elmevio.logic.intf.appliers.LogicState setContextMenuState(elmevio.logic.ContextMenuState contextMenuState)
+		public virtual elmevio.logic.intf.appliers.LogicState setContextMenuState(elmevio.logic.intf.appliers.ContextMenuState contextMenuState)
 		{
 			SchemaException.ensure(contextMenuState != null);
 			elmevio.logic.intf.appliers.LogicState o = new elmevio.logic.intf.appliers.LogicState(this.view, this.caretState, this.style, this.bdStyle, this.actionsEnabled, contextMenuState);
@@ -203,8 +203,8 @@ namespace elmevio.logic.intf.appliers
 		
 		private static bool eqContextMenuState(elmevio.logic.intf.appliers.LogicState o1, elmevio.logic.intf.appliers.LogicState o2)
 		{
-			elmevio.logic.ContextMenuState v1 = o1.getContextMenuState();
-			elmevio.logic.ContextMenuState v2 = o2.getContextMenuState();
+			elmevio.logic.intf.appliers.ContextMenuState v1 = o1.getContextMenuState();
+			elmevio.logic.intf.appliers.ContextMenuState v2 = o2.getContextMenuState();
 			bool ret_V = ((v1 == null)?v2 == null:v2 != null && v1.eq(v2));
 			return ret_V;
 		}

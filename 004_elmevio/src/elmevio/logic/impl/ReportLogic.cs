@@ -465,7 +465,7 @@ namespace elmevio.logic.impl
 		{
 			// The style is read at a caret built from the start of the selection, not from the
 			// whole selection, so a mixed-style range still yields a single style.
-			elmevio.manip.intf.types.FontTextStyle fts = this.manip.getSelectionStyle(els.getState().getReport(), elmevio.reportschema.selAndPtrs.RSSel.createCaret(elmevio.logic.common.ELStateHelper.getCaretPos(els).getBeg()), elmevio.logic.common.FontStyleHelper.convert(els.getStyle()));
+			elmevio.manip.intf.types.ManipStyle fts = this.manip.getSelectionStyle(els.getState().getReport(), elmevio.reportschema.selAndPtrs.RSSel.createCaret(elmevio.logic.common.ELStateHelper.getCaretPos(els).getBeg()), elmevio.logic.common.FontStyleHelper.convert(els.getStyle()));
 			elmevio.logic.intf.types.ELStyle elStyle = elmevio.logic.common.StyleUtils.createCurrentElemStyle(fts, els.getStyle());
 			elmevio.manip.intf.types.NewElemStyle style = elmevio.logic.common.StyleUtils.extractNewElemStyle(elStyle);
 			return style;

@@ -32,7 +32,7 @@ public static elmevio.ui.appLogic.mgrs.types.PageFormatKind createCustom() {
 elmevio.ui.appLogic.mgrs.types.PageFormatKind retVal = PageFormatKind.CONST_CUSTOM;
 return retVal;
 }
-public static elmevio.ui.appLogic.mgrs.types.PageFormatKind mkFixed(elmevio.logic.intf.types.FixedPageFormatKind kind, elmevio.logic.intf.types.Dim size) {
+public static elmevio.ui.appLogic.mgrs.types.PageFormatKind mkFixed(elmevio.ui.appLogic.mgrs.types.FixedPageFormatKind kind, elmevio.ui.appLogic.mgrs.types.Dim size) {
 elmevio.ui.appLogic.mgrs.types.PageFormatKind retVal = PageFormatKind.createFixed(elmevio.ui.appLogic.mgrs.types.FixedPageFormat.create(kind, size));
 return retVal;
 }

@@ -1,0 +1,112 @@
+using schema.runtime.@internal.datatypes;
+using schema.runtime.err;
+using schema.runtime.datatypes;
+using elmevio.manip.intf.types;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
+using elmevio.reportschema;
+using elmevio.reportschema.@base;
+using elmevio.reportschema.clipboard;
+using elmevio.reportschema.document;
+using elmevio.reportschema.selAndPtrs;
+using elmevio.ufn.intf.types;
+using elmevio.sybelia.intf.types;
+
+namespace elmevio.logic.intf.types {
+  [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
+  public class ChangeIterToGridCmd : schema.runtime.datatypes.ImmObject {
+
+    private const int TYPE_HASH = -1679242511;
+
+    private int hash;
+
+    private readonly string userId;
+
+    private readonly NewElemStyle style;
+
+    private ChangeIterToGridCmd(string userId, NewElemStyle style) {
+      hash = 0;
+      this.userId = userId;
+      this.style = style;
+    }
+
+    public static elmevio.logic.intf.types.ChangeIterToGridCmd create(string userId, NewElemStyle style) {
+      schema.runtime.err.SchemaException.ensure(userId != null);
+      schema.runtime.err.SchemaException.ensure(style != null);
+      return new ChangeIterToGridCmd(userId, style);
+    }
+
+    public virtual string getUserId() {
+      return userId;
+    }
+
+    public virtual NewElemStyle getStyle() {
+      return style;
+    }
+
+    public virtual elmevio.logic.intf.types.ChangeIterToGridCmd setUserId(string userId) {
+      schema.runtime.err.SchemaException.ensure(userId != null);
+      return new ChangeIterToGridCmd(userId, style);
+    }
+
+    public virtual elmevio.logic.intf.types.ChangeIterToGridCmd setStyle(NewElemStyle style) {
+      schema.runtime.err.SchemaException.ensure(style != null);
+      return new ChangeIterToGridCmd(userId, style);
+    }
+
+    public override bool Equals(object obj) {
+      return obj is ChangeIterToGridCmd && eq((ChangeIterToGridCmd) obj);
+    }
+
+    public virtual bool eq(ChangeIterToGridCmd obj) {
+      if (obj == null) {
+        return false;
+      }
+      if ((object) this == (object) obj) {
+        return true;
+      }
+      return eqUserId(this, obj) && eqStyle(this, obj);
+    }
+
+    private static bool eqUserId(elmevio.logic.intf.types.ChangeIterToGridCmd o1, elmevio.logic.intf.types.ChangeIterToGridCmd o2) {
+      string userId1 = o1.getUserId();
+      string userId2 = o2.getUserId();
+      if (userId1 == null) {
+        return userId2 == null;
+      }
+      return userId2 != null && com.ms.vjsharp.lang.StringImpl.equals(userId1, (object) userId2);
+    }
+
+    private static bool eqStyle(elmevio.logic.intf.types.ChangeIterToGridCmd o1, elmevio.logic.intf.types.ChangeIterToGridCmd o2) {
+      NewElemStyle style1 = o1.getStyle();
+      NewElemStyle style2 = o2.getStyle();
+      if (style1 == null) {
+        return style2 == null;
+      }
+      return style2 != null && style1.eq(style2);
+    }
+
+    public override string ToString() {
+      java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+      buffer.append("{");
+      buffer.append("userId=");
+      buffer.append(getUserId());
+      buffer.append(", ");
+      buffer.append("style=");
+      buffer.append((object) getStyle());
+      buffer.append("}");
+      return buffer.ToString();
+    }
+
+    public override int GetHashCode() {
+      if (hash == 0) {
+        int h = TYPE_HASH;
+        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598;
+        h ^= style.GetHashCode() + -1595512223;
+        hash = h != 0 ? h : TYPE_HASH;
+      }
+      return hash;
+    }
+  }
+}
