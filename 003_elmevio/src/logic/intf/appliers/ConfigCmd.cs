@@ -105,7 +105,7 @@ namespace elmevio.logic.intf.appliers {
       return CONST_CONFIGTOGGLEMODE;
     }
 
-    public static elmevio.logic.intf.appliers.ConfigCmd createSetUserColors(elmevio.config.RGBColors value) {
+    public static elmevio.logic.intf.appliers.ConfigCmd createSetUserColors(elmevio.logic.intf.types.RGBColors value) {
       return new ConfigCmd(12, value);
     }
 
@@ -211,9 +211,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 12;
     }
 
-    public virtual elmevio.config.RGBColors asSetUserColors() {
+    public virtual elmevio.logic.intf.types.RGBColors asSetUserColors() {
       schema.runtime.err.SchemaException.ensure(isSetUserColors());
-      return (elmevio.config.RGBColors) value;
+      return (elmevio.logic.intf.types.RGBColors) value;
     }
 
     public virtual bool isSetExportPath() {
@@ -393,7 +393,7 @@ namespace elmevio.logic.intf.appliers {
 
       void configToggleMode();
 
-      void setUserColors(elmevio.config.RGBColors value);
+      void setUserColors(elmevio.logic.intf.types.RGBColors value);
 
       void setExportPath(FSPath value);
 
@@ -470,7 +470,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createConfigToggleMode());
         }
 
-        public virtual void setUserColors(elmevio.config.RGBColors value) {
+        public virtual void setUserColors(elmevio.logic.intf.types.RGBColors value) {
           mm.invoke(createSetUserColors(value));
         }
 

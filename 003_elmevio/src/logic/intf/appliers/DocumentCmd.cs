@@ -67,7 +67,7 @@ namespace elmevio.logic.intf.appliers {
       return new DocumentCmd(4, value);
     }
 
-    public static elmevio.logic.intf.appliers.DocumentCmd createSetDataLimit(DataLimit value) {
+    public static elmevio.logic.intf.appliers.DocumentCmd createSetDataLimit(elmevio.odl.intf.types.query.DataLimit value) {
       return new DocumentCmd(5, value);
     }
 
@@ -111,7 +111,7 @@ namespace elmevio.logic.intf.appliers {
       return new DocumentCmd(15, value);
     }
 
-    public static elmevio.logic.intf.appliers.DocumentCmd createExternalDrag(elmevio.logic.intf.appliers.ExternalDragCmd value) {
+    public static elmevio.logic.intf.appliers.DocumentCmd createExternalDrag(elmevio.logic.intf.appliers.ExternalDrag value) {
       return new DocumentCmd(16, value);
     }
 
@@ -163,8 +163,8 @@ namespace elmevio.logic.intf.appliers {
       return createSetODDLAndArgs(elmevio.logic.intf.appliers.ODDLAndArgs.create(state, oddlValue, args));
     }
 
-    public static elmevio.logic.intf.appliers.DocumentCmd mkExternalDrag(Loc loc, RSClipboard clipboard, bool realExternal) {
-      return createExternalDrag(elmevio.logic.intf.appliers.ExternalDragCmd.create(loc, clipboard, realExternal));
+    public static elmevio.logic.intf.appliers.DocumentCmd mkExternalDrag(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd) {
+      return createExternalDrag(elmevio.logic.intf.appliers.ExternalDrag.create(argsToSet, logicCmd));
     }
 
     public static elmevio.logic.intf.appliers.DocumentCmd mkPasteWithParam(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd) {
@@ -228,9 +228,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 5;
     }
 
-    public virtual DataLimit asSetDataLimit() {
+    public virtual elmevio.odl.intf.types.query.DataLimit asSetDataLimit() {
       schema.runtime.err.SchemaException.ensure(isSetDataLimit());
-      return (DataLimit) value;
+      return (elmevio.odl.intf.types.query.DataLimit) value;
     }
 
     public virtual bool isOpenFile() {
@@ -322,9 +322,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 16;
     }
 
-    public virtual elmevio.logic.intf.appliers.ExternalDragCmd asExternalDrag() {
+    public virtual elmevio.logic.intf.appliers.ExternalDrag asExternalDrag() {
       schema.runtime.err.SchemaException.ensure(isExternalDrag());
-      return (elmevio.logic.intf.appliers.ExternalDragCmd) value;
+      return (elmevio.logic.intf.appliers.ExternalDrag) value;
     }
 
     public virtual bool isPasteWithParam() {
@@ -511,7 +511,7 @@ namespace elmevio.logic.intf.appliers {
 
       void setODDLArgs(RSQueryArgs value);
 
-      void setDataLimit(DataLimit value);
+      void setDataLimit(elmevio.odl.intf.types.query.DataLimit value);
 
       void openFile(ElmevioGrs grs, FSPathOption path, SimpleDataDict sdd, DatabaseServerResult dsr, VisualFlags vf);
 
@@ -533,7 +533,7 @@ namespace elmevio.logic.intf.appliers {
 
       void setODDLAndArgs(ServerState state, ODDLValue oddlValue, RSQueryArgs args);
 
-      void externalDrag(Loc loc, RSClipboard clipboard, bool realExternal);
+      void externalDrag(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd);
 
       void pasteWithParam(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd);
 
@@ -582,7 +582,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createSetODDLArgs(value));
         }
 
-        public virtual void setDataLimit(DataLimit value) {
+        public virtual void setDataLimit(elmevio.odl.intf.types.query.DataLimit value) {
           mm.invoke(createSetDataLimit(value));
         }
 
@@ -626,8 +626,8 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(mkSetODDLAndArgs(state, oddlValue, args));
         }
 
-        public virtual void externalDrag(Loc loc, RSClipboard clipboard, bool realExternal) {
-          mm.invoke(mkExternalDrag(loc, clipboard, realExternal));
+        public virtual void externalDrag(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd) {
+          mm.invoke(mkExternalDrag(argsToSet, logicCmd));
         }
 
         public virtual void pasteWithParam(RSQueryArgs argsToSet, elmevio.logic.intf.appliers.LogicCmd logicCmd) {
@@ -696,8 +696,8 @@ namespace elmevio.logic.intf.appliers {
             elmevio.logic.intf.appliers.ODDLAndArgs c = cmd.asSetODDLAndArgs();
             mm.setODDLAndArgs(c.getState(), c.getOddlValue(), c.getArgs());
           } else if (cmd.isExternalDrag()) {
-            elmevio.logic.intf.appliers.ExternalDragCmd c = cmd.asExternalDrag();
-            mm.externalDrag(c.getLoc(), c.getClipboard(), c.getRealExternal());
+            elmevio.logic.intf.appliers.ExternalDrag c = cmd.asExternalDrag();
+            mm.externalDrag(c.getArgsToSet(), c.getLogicCmd());
           } else if (cmd.isPasteWithParam()) {
             elmevio.logic.intf.appliers.PasteWithParam c = cmd.asPasteWithParam();
             mm.pasteWithParam(c.getArgsToSet(), c.getLogicCmd());

@@ -299,7 +299,7 @@ namespace elmevio.logic.intf.appliers {
       return new LogicCmd(42, value);
     }
 
-    public static elmevio.logic.intf.appliers.LogicCmd createChangeExpressionFormat(ExprFormat value) {
+    public static elmevio.logic.intf.appliers.LogicCmd createChangeExpressionFormat(elmevio.ufn.intf.types.ExprFormat value) {
       return new LogicCmd(43, value);
     }
 
@@ -583,7 +583,7 @@ namespace elmevio.logic.intf.appliers {
       return new LogicCmd(113, value);
     }
 
-    public static elmevio.logic.intf.appliers.LogicCmd createSetServerOption(DatabaseServerOption value) {
+    public static elmevio.logic.intf.appliers.LogicCmd createSetServerOption(elmevio.ufn.intf.types.DatabaseServerOption value) {
       return new LogicCmd(114, value);
     }
 
@@ -747,7 +747,7 @@ namespace elmevio.logic.intf.appliers {
       return createSetODDLParams(elmevio.logic.intf.appliers.ODDLParams.create(qparams, vparams));
     }
 
-    public static elmevio.logic.intf.appliers.LogicCmd mkSetUFName(UFSchemaElem elem, UFName name, ExprFormat format, DefaultFields fields) {
+    public static elmevio.logic.intf.appliers.LogicCmd mkSetUFName(UFSchemaElem elem, UFName name, elmevio.ufn.intf.types.ExprFormat format, DefaultFields fields) {
       return createSetUFName(elmevio.logic.intf.appliers.SetUFNameCmd.create(elem, name, format, fields));
     }
 
@@ -1109,9 +1109,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 43;
     }
 
-    public virtual ExprFormat asChangeExpressionFormat() {
+    public virtual elmevio.ufn.intf.types.ExprFormat asChangeExpressionFormat() {
       schema.runtime.err.SchemaException.ensure(isChangeExpressionFormat());
-      return (ExprFormat) value;
+      return (elmevio.ufn.intf.types.ExprFormat) value;
     }
 
     public virtual bool isUpdateView() {
@@ -1618,9 +1618,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 114;
     }
 
-    public virtual DatabaseServerOption asSetServerOption() {
+    public virtual elmevio.ufn.intf.types.DatabaseServerOption asSetServerOption() {
       schema.runtime.err.SchemaException.ensure(isSetServerOption());
-      return (DatabaseServerOption) value;
+      return (elmevio.ufn.intf.types.DatabaseServerOption) value;
     }
 
     public virtual bool isChangeParSettings() {
@@ -2433,7 +2433,7 @@ namespace elmevio.logic.intf.appliers {
 
       void changeExpressionId(string value);
 
-      void changeExpressionFormat(ExprFormat value);
+      void changeExpressionFormat(elmevio.ufn.intf.types.ExprFormat value);
 
       void updateView();
 
@@ -2517,7 +2517,7 @@ namespace elmevio.logic.intf.appliers {
 
       void removeGroupItem();
 
-      void setUFName(UFSchemaElem elem, UFName name, ExprFormat format, DefaultFields fields);
+      void setUFName(UFSchemaElem elem, UFName name, elmevio.ufn.intf.types.ExprFormat format, DefaultFields fields);
 
       void removeUFName(UFSchemaElem value);
 
@@ -2575,7 +2575,7 @@ namespace elmevio.logic.intf.appliers {
 
       void setUFNames(UFNames value);
 
-      void setServerOption(DatabaseServerOption value);
+      void setServerOption(elmevio.ufn.intf.types.DatabaseServerOption value);
 
       void changeParSettings(ParSettingsModify value);
 
@@ -2808,7 +2808,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createChangeExpressionId(value));
         }
 
-        public virtual void changeExpressionFormat(ExprFormat value) {
+        public virtual void changeExpressionFormat(elmevio.ufn.intf.types.ExprFormat value) {
           mm.invoke(createChangeExpressionFormat(value));
         }
 
@@ -2976,7 +2976,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createRemoveGroupItem());
         }
 
-        public virtual void setUFName(UFSchemaElem elem, UFName name, ExprFormat format, DefaultFields fields) {
+        public virtual void setUFName(UFSchemaElem elem, UFName name, elmevio.ufn.intf.types.ExprFormat format, DefaultFields fields) {
           mm.invoke(mkSetUFName(elem, name, format, fields));
         }
 
@@ -3092,7 +3092,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createSetUFNames(value));
         }
 
-        public virtual void setServerOption(DatabaseServerOption value) {
+        public virtual void setServerOption(elmevio.ufn.intf.types.DatabaseServerOption value) {
           mm.invoke(createSetServerOption(value));
         }
 

@@ -23,15 +23,15 @@ namespace elmevio.logic.intf.types {
 
     private readonly string userId;
 
-    private readonly ExprFormat format;
+    private readonly elmevio.reportschema.document.ExprFormat format;
 
-    private ChangeExprFormatCmd(string userId, ExprFormat format) {
+    private ChangeExprFormatCmd(string userId, elmevio.reportschema.document.ExprFormat format) {
       hash = 0;
       this.userId = userId;
       this.format = format;
     }
 
-    public static elmevio.logic.intf.types.ChangeExprFormatCmd create(string userId, ExprFormat format) {
+    public static elmevio.logic.intf.types.ChangeExprFormatCmd create(string userId, elmevio.reportschema.document.ExprFormat format) {
       schema.runtime.err.SchemaException.ensure(userId != null);
       schema.runtime.err.SchemaException.ensure(format != null);
       return new ChangeExprFormatCmd(userId, format);
@@ -41,7 +41,7 @@ namespace elmevio.logic.intf.types {
       return userId;
     }
 
-    public virtual ExprFormat getFormat() {
+    public virtual elmevio.reportschema.document.ExprFormat getFormat() {
       return format;
     }
 
@@ -50,7 +50,7 @@ namespace elmevio.logic.intf.types {
       return new ChangeExprFormatCmd(userId, format);
     }
 
-    public virtual elmevio.logic.intf.types.ChangeExprFormatCmd setFormat(ExprFormat format) {
+    public virtual elmevio.logic.intf.types.ChangeExprFormatCmd setFormat(elmevio.reportschema.document.ExprFormat format) {
       schema.runtime.err.SchemaException.ensure(format != null);
       return new ChangeExprFormatCmd(userId, format);
     }
@@ -79,8 +79,8 @@ namespace elmevio.logic.intf.types {
     }
 
     private static bool eqFormat(elmevio.logic.intf.types.ChangeExprFormatCmd o1, elmevio.logic.intf.types.ChangeExprFormatCmd o2) {
-      ExprFormat format1 = o1.getFormat();
-      ExprFormat format2 = o2.getFormat();
+      elmevio.reportschema.document.ExprFormat format1 = o1.getFormat();
+      elmevio.reportschema.document.ExprFormat format2 = o2.getFormat();
       if (format1 == null) {
         return format2 == null;
       }

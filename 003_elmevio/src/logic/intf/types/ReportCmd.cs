@@ -216,11 +216,11 @@ namespace elmevio.logic.intf.types {
       return new ReportCmd(45, value);
     }
 
-    public static elmevio.logic.intf.types.ReportCmd createRemovePageFooter(string value) {
+    public static elmevio.logic.intf.types.ReportCmd createRemovePageFooter(elmevio.logic.intf.types.RemovePageFooterCmd value) {
       return new ReportCmd(46, value);
     }
 
-    public static elmevio.logic.intf.types.ReportCmd createRemovePageHeader(string value) {
+    public static elmevio.logic.intf.types.ReportCmd createRemovePageHeader(elmevio.logic.intf.types.RemovePageHeaderCmd value) {
       return new ReportCmd(47, value);
     }
 
@@ -260,7 +260,7 @@ namespace elmevio.logic.intf.types {
       return new ReportCmd(56, value);
     }
 
-    public static elmevio.logic.intf.types.ReportCmd createUngroup(string value) {
+    public static elmevio.logic.intf.types.ReportCmd createUngroup(elmevio.logic.intf.types.UngroupCmd value) {
       return new ReportCmd(57, value);
     }
 
@@ -484,7 +484,7 @@ namespace elmevio.logic.intf.types {
       return createInsertExpr(elmevio.logic.intf.types.InsertExprCmd.create(userId, schema, expr, exprIdOrNull, style, ufn));
     }
 
-    public static elmevio.logic.intf.types.ReportCmd mkChangeExprFormat(string userId, ExprFormat format) {
+    public static elmevio.logic.intf.types.ReportCmd mkChangeExprFormat(string userId, elmevio.reportschema.document.ExprFormat format) {
       return createChangeExprFormat(elmevio.logic.intf.types.ChangeExprFormatCmd.create(userId, format));
     }
 
@@ -548,6 +548,14 @@ namespace elmevio.logic.intf.types {
       return createShowHideFirstPageHeader(elmevio.logic.intf.types.ShowHideFirstPageHeaderCmd.create(userId));
     }
 
+    public static elmevio.logic.intf.types.ReportCmd mkRemovePageFooter(string userId) {
+      return createRemovePageFooter(elmevio.logic.intf.types.RemovePageFooterCmd.create(userId));
+    }
+
+    public static elmevio.logic.intf.types.ReportCmd mkRemovePageHeader(string userId) {
+      return createRemovePageHeader(elmevio.logic.intf.types.RemovePageHeaderCmd.create(userId));
+    }
+
     public static elmevio.logic.intf.types.ReportCmd mkRemoveFooter(string userId) {
       return createRemoveFooter(elmevio.logic.intf.types.RemoveFooterCmd.create(userId));
     }
@@ -572,7 +580,7 @@ namespace elmevio.logic.intf.types {
       return createToogleBreakGridRows(elmevio.logic.intf.types.ToogleBreakGridRowsCmd.create(userId));
     }
 
-    public static elmevio.logic.intf.types.ReportCmd mkAddExpr(string userId, RSCaret caret, AdvExprKind kind, NewElemStyle style) {
+    public static elmevio.logic.intf.types.ReportCmd mkAddExpr(string userId, RSCaret caret, elmevio.manip.intf.types.AdvExprKind kind, NewElemStyle style) {
       return createAddExpr(elmevio.logic.intf.types.AddExprCmd.create(userId, caret, kind, style));
     }
 
@@ -582,6 +590,10 @@ namespace elmevio.logic.intf.types {
 
     public static elmevio.logic.intf.types.ReportCmd mkGroupByExpr(string userId, GroupByExpr item, NewElemStyle style, ERSchema erschema) {
       return createGroupByExpr(elmevio.logic.intf.types.GroupByExprCmd.create(userId, item, style, erschema));
+    }
+
+    public static elmevio.logic.intf.types.ReportCmd mkUngroup(string userId) {
+      return createUngroup(elmevio.logic.intf.types.UngroupCmd.create(userId));
     }
 
     public static elmevio.logic.intf.types.ReportCmd mkAddGroupItem(string userId, GroupCmdItem item, NewElemStyle style) {
@@ -1102,18 +1114,18 @@ namespace elmevio.logic.intf.types {
       return variant == 46;
     }
 
-    public virtual string asRemovePageFooter() {
+    public virtual elmevio.logic.intf.types.RemovePageFooterCmd asRemovePageFooter() {
       schema.runtime.err.SchemaException.ensure(isRemovePageFooter());
-      return (string) value;
+      return (elmevio.logic.intf.types.RemovePageFooterCmd) value;
     }
 
     public virtual bool isRemovePageHeader() {
       return variant == 47;
     }
 
-    public virtual string asRemovePageHeader() {
+    public virtual elmevio.logic.intf.types.RemovePageHeaderCmd asRemovePageHeader() {
       schema.runtime.err.SchemaException.ensure(isRemovePageHeader());
-      return (string) value;
+      return (elmevio.logic.intf.types.RemovePageHeaderCmd) value;
     }
 
     public virtual bool isRemoveFooter() {
@@ -1201,9 +1213,9 @@ namespace elmevio.logic.intf.types {
       return variant == 57;
     }
 
-    public virtual string asUngroup() {
+    public virtual elmevio.logic.intf.types.UngroupCmd asUngroup() {
       schema.runtime.err.SchemaException.ensure(isUngroup());
-      return (string) value;
+      return (elmevio.logic.intf.types.UngroupCmd) value;
     }
 
     public virtual bool isAddGroupItem() {
@@ -1704,9 +1716,9 @@ namespace elmevio.logic.intf.types {
       } else if (isShowHideFirstPageHeader()) {
         name = new java.lang.StringBuffer().append("showHideFirstPageHeader(").append((object) asShowHideFirstPageHeader()).append(")").ToString();
       } else if (isRemovePageFooter()) {
-        name = new java.lang.StringBuffer().append("removePageFooter(").append(asRemovePageFooter()).append(")").ToString();
+        name = new java.lang.StringBuffer().append("removePageFooter(").append((object) asRemovePageFooter()).append(")").ToString();
       } else if (isRemovePageHeader()) {
-        name = new java.lang.StringBuffer().append("removePageHeader(").append(asRemovePageHeader()).append(")").ToString();
+        name = new java.lang.StringBuffer().append("removePageHeader(").append((object) asRemovePageHeader()).append(")").ToString();
       } else if (isRemoveFooter()) {
         name = new java.lang.StringBuffer().append("removeFooter(").append((object) asRemoveFooter()).append(")").ToString();
       } else if (isRemoveHeader()) {
@@ -1726,7 +1738,7 @@ namespace elmevio.logic.intf.types {
       } else if (isGroupByExpr()) {
         name = new java.lang.StringBuffer().append("groupByExpr(").append((object) asGroupByExpr()).append(")").ToString();
       } else if (isUngroup()) {
-        name = new java.lang.StringBuffer().append("ungroup(").append(asUngroup()).append(")").ToString();
+        name = new java.lang.StringBuffer().append("ungroup(").append((object) asUngroup()).append(")").ToString();
       } else if (isAddGroupItem()) {
         name = new java.lang.StringBuffer().append("addGroupItem(").append((object) asAddGroupItem()).append(")").ToString();
       } else if (isRemoveGroupItem()) {
@@ -1878,7 +1890,7 @@ namespace elmevio.logic.intf.types {
 
       void insertExpr(string userId, ERSchema schema, string expr, string exprIdOrNull, NewElemStyle style, UFNames ufn);
 
-      void changeExprFormat(string userId, ExprFormat format);
+      void changeExprFormat(string userId, elmevio.reportschema.document.ExprFormat format);
 
       void insertRow(string userId);
 
@@ -1910,9 +1922,9 @@ namespace elmevio.logic.intf.types {
 
       void showHideFirstPageHeader(string userId);
 
-      void removePageFooter(string value);
+      void removePageFooter(string userId);
 
-      void removePageHeader(string value);
+      void removePageHeader(string userId);
 
       void removeFooter(string userId);
 
@@ -1926,13 +1938,13 @@ namespace elmevio.logic.intf.types {
 
       void toogleBreakGridRows(string userId);
 
-      void addExpr(string userId, RSCaret caret, AdvExprKind kind, NewElemStyle style);
+      void addExpr(string userId, RSCaret caret, elmevio.manip.intf.types.AdvExprKind kind, NewElemStyle style);
 
       void groupBy(string userId, GroupCmdItem expr, NewElemStyle style, ERSchema erSchema);
 
       void groupByExpr(string userId, GroupByExpr item, NewElemStyle style, ERSchema erschema);
 
-      void ungroup(string value);
+      void ungroup(string userId);
 
       void addGroupItem(string userId, GroupCmdItem item, NewElemStyle style);
 
@@ -2123,7 +2135,7 @@ namespace elmevio.logic.intf.types {
           mm.invoke(mkInsertExpr(userId, schema, expr, exprIdOrNull, style, ufn));
         }
 
-        public virtual void changeExprFormat(string userId, ExprFormat format) {
+        public virtual void changeExprFormat(string userId, elmevio.reportschema.document.ExprFormat format) {
           mm.invoke(mkChangeExprFormat(userId, format));
         }
 
@@ -2187,12 +2199,12 @@ namespace elmevio.logic.intf.types {
           mm.invoke(mkShowHideFirstPageHeader(userId));
         }
 
-        public virtual void removePageFooter(string value) {
-          mm.invoke(createRemovePageFooter(value));
+        public virtual void removePageFooter(string userId) {
+          mm.invoke(mkRemovePageFooter(userId));
         }
 
-        public virtual void removePageHeader(string value) {
-          mm.invoke(createRemovePageHeader(value));
+        public virtual void removePageHeader(string userId) {
+          mm.invoke(mkRemovePageHeader(userId));
         }
 
         public virtual void removeFooter(string userId) {
@@ -2219,7 +2231,7 @@ namespace elmevio.logic.intf.types {
           mm.invoke(mkToogleBreakGridRows(userId));
         }
 
-        public virtual void addExpr(string userId, RSCaret caret, AdvExprKind kind, NewElemStyle style) {
+        public virtual void addExpr(string userId, RSCaret caret, elmevio.manip.intf.types.AdvExprKind kind, NewElemStyle style) {
           mm.invoke(mkAddExpr(userId, caret, kind, style));
         }
 
@@ -2231,8 +2243,8 @@ namespace elmevio.logic.intf.types {
           mm.invoke(mkGroupByExpr(userId, item, style, erschema));
         }
 
-        public virtual void ungroup(string value) {
-          mm.invoke(createUngroup(value));
+        public virtual void ungroup(string userId) {
+          mm.invoke(mkUngroup(userId));
         }
 
         public virtual void addGroupItem(string userId, GroupCmdItem item, NewElemStyle style) {
@@ -2483,9 +2495,11 @@ namespace elmevio.logic.intf.types {
             elmevio.logic.intf.types.ShowHideFirstPageHeaderCmd c = cmd.asShowHideFirstPageHeader();
             mm.showHideFirstPageHeader(c.getUserId());
           } else if (cmd.isRemovePageFooter()) {
-            mm.removePageFooter(cmd.asRemovePageFooter());
+            elmevio.logic.intf.types.RemovePageFooterCmd c = cmd.asRemovePageFooter();
+            mm.removePageFooter(c.getUserId());
           } else if (cmd.isRemovePageHeader()) {
-            mm.removePageHeader(cmd.asRemovePageHeader());
+            elmevio.logic.intf.types.RemovePageHeaderCmd c = cmd.asRemovePageHeader();
+            mm.removePageHeader(c.getUserId());
           } else if (cmd.isRemoveFooter()) {
             elmevio.logic.intf.types.RemoveFooterCmd c = cmd.asRemoveFooter();
             mm.removeFooter(c.getUserId());
@@ -2514,7 +2528,8 @@ namespace elmevio.logic.intf.types {
             elmevio.logic.intf.types.GroupByExprCmd c = cmd.asGroupByExpr();
             mm.groupByExpr(c.getUserId(), c.getItem(), c.getStyle(), c.getErschema());
           } else if (cmd.isUngroup()) {
-            mm.ungroup(cmd.asUngroup());
+            elmevio.logic.intf.types.UngroupCmd c = cmd.asUngroup();
+            mm.ungroup(c.getUserId());
           } else if (cmd.isAddGroupItem()) {
             elmevio.logic.intf.types.AddGroupItemCmd c = cmd.asAddGroupItem();
             mm.addGroupItem(c.getUserId(), c.getItem(), c.getStyle());

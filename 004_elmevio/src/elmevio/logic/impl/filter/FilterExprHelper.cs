@@ -21,9 +21,9 @@ namespace elmevio.logic.impl.filter
         /// Reference types for equality checks below: isDate, isString and isBoolean compare with
         /// eq against these, so a type only matches if it equals the constructed instance.
         /// </summary>
-        private static readonly DataType DATE = DataType.mkDatetime(Default.dateFormat());
-        private static readonly DataType STRING = DataType.mkString(ScriptDataBase.DEFAULT_STRING_WIDTH);
-        private static readonly DataType BOOLEAN = DataType.mkBoolean();
+        private static readonly DataType DATE = DataType.createDatetime();
+        private static readonly DataType STRING = DataType.createString();
+        private static readonly DataType BOOLEAN = DataType.createBoolean();
 
         public static DataType tryResolveType(ValueExpr expr, ExtendedEnv env, ERSchema er)
         {

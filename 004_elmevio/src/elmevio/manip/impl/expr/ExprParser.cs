@@ -876,7 +876,7 @@ public class ExprParser
         return result;
     }
 
-    private static readonly string WORDY_NONE;
+    private static readonly string WORDY_NONE = "--";
 
 }
 
