@@ -89,7 +89,7 @@ namespace elmevio.logic.intf.appliers {
       return CONST_CONFIGTOGGLETOOLBOXVISIBLE;
     }
 
-    public static elmevio.logic.intf.appliers.ConfigCmd createConfigSetZoom(elmevio.logic.intf.appliers.Zoom value) {
+    public static elmevio.logic.intf.appliers.ConfigCmd createConfigSetZoom(elmevio.config.Zoom value) {
       return new ConfigCmd(8, value);
     }
 
@@ -180,9 +180,9 @@ namespace elmevio.logic.intf.appliers {
       return variant == 8;
     }
 
-    public virtual elmevio.logic.intf.appliers.Zoom asConfigSetZoom() {
+    public virtual elmevio.config.Zoom asConfigSetZoom() {
       schema.runtime.err.SchemaException.ensure(isConfigSetZoom());
-      return (elmevio.logic.intf.appliers.Zoom) value;
+      return (elmevio.config.Zoom) value;
     }
 
     public virtual bool isSetLang() {
@@ -385,7 +385,7 @@ namespace elmevio.logic.intf.appliers {
 
       void configToggleToolboxVisible();
 
-      void configSetZoom(elmevio.logic.intf.appliers.Zoom value);
+      void configSetZoom(elmevio.config.Zoom value);
 
       void setLang(string value);
 
@@ -454,7 +454,7 @@ namespace elmevio.logic.intf.appliers {
           mm.invoke(createConfigToggleToolboxVisible());
         }
 
-        public virtual void configSetZoom(elmevio.logic.intf.appliers.Zoom value) {
+        public virtual void configSetZoom(elmevio.config.Zoom value) {
           mm.invoke(createConfigSetZoom(value));
         }
 

@@ -9,6 +9,7 @@ using elmevio.config;
 using ocean.common;
 using FSPath = elmevio.logic.intf.appliers.FSPath;
 using RGBColors = elmevio.logic.intf.types.RGBColors;
+using Zoom = elmevio.config.Zoom;
 
 /// <summary>
 /// Holds the current FullConfig and applies each settings command by rebuilding it. Setters return

@@ -20,6 +20,7 @@ using elmevio.reportschema.clipboard;
 using elmevio.convertschema;
 using elmevio.config;
 using elmevio.reportschema;
+using Zoom = elmevio.logic.intf.appliers.Zoom;
 
 namespace elmevio.logic.appliers{
 

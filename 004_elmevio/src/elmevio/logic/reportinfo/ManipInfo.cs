@@ -21,6 +21,7 @@ using elmevio.reportschema.selAndPtrs;
 using elmevio.ufn.intf.types;
 using DataType = elmevio.odl.intf.types.datatypes.DataType;
 using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
+using ExprCorrectOption = elmevio.manip.intf.types.ExprCorrectOption;
 
 namespace elmevio.logic.reportinfo
 {

@@ -1,7 +1,7 @@
 using System;
-using ExprErrorType = elmevio.logic.intf.types.ExprErrorType;
-using ExprParseErrorType = elmevio.logic.intf.types.ExprParseErrorType;
-using ExprSyntaxErrorType = elmevio.logic.intf.types.ExprSyntaxErrorType;
+using ExprErrorType = elmevio.manip.intf.types.ExprErrorType;
+using ExprParseErrorType = elmevio.manip.intf.types.ExprParseErrorType;
+using ExprSyntaxErrorType = elmevio.manip.intf.types.ExprSyntaxErrorType;
 
 namespace elmevio.manip.impl.err
 {

@@ -8,6 +8,7 @@ using ocean.common;
 using FSPath = elmevio.logic.intf.appliers.FSPath;
 using FSPathOption = elmevio.logic.intf.appliers.FSPathOption;
 using ServerState = elmevio.logic.intf.appliers.ServerState;
+using Zoom = elmevio.config.Zoom;
 
 namespace elmevio.ui.appLogic.models.common {
 	/// <summary>
