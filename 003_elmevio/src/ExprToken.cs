@@ -14,11 +14,11 @@ public class ExprToken : schema.runtime.datatypes.ImmObject {
 	/// Payload-free kinds are shared instances, so every eof, colon, comma, lPar and rPar token is
 	/// the same object.
 	/// </summary>
-	private static readonly elmevio.manip.impl.types.ExprToken CONST_EOF;
-	private static readonly elmevio.manip.impl.types.ExprToken CONST_COLON;
-	private static readonly elmevio.manip.impl.types.ExprToken CONST_COMMA;
-	private static readonly elmevio.manip.impl.types.ExprToken CONST_LPAR;
-	private static readonly elmevio.manip.impl.types.ExprToken CONST_RPAR;
+	private static readonly elmevio.manip.impl.types.ExprToken CONST_EOF = new ExprToken(0);
+	private static readonly elmevio.manip.impl.types.ExprToken CONST_COLON = new ExprToken(9);
+	private static readonly elmevio.manip.impl.types.ExprToken CONST_COMMA = new ExprToken(10);
+	private static readonly elmevio.manip.impl.types.ExprToken CONST_LPAR = new ExprToken(11);
+	private static readonly elmevio.manip.impl.types.ExprToken CONST_RPAR = new ExprToken(12);
 	private readonly int variant;
 	private readonly object value;
 

@@ -11,9 +11,9 @@ namespace elmevio.logic.intf.appliers {
         
         private int hash;
         
-        private static readonly DatabaseServerResult CONST_CANCEL;
+        private static readonly DatabaseServerResult CONST_CANCEL = new DatabaseServerResult(0);
         
-        private static readonly DatabaseServerResult CONST_SAME;
+        private static readonly DatabaseServerResult CONST_SAME = new DatabaseServerResult(1);
         
         private readonly int variant;
         

@@ -17,7 +17,7 @@ namespace elmevio.logic.intf.appliers
 	{
 		private const int TYPE_HASH = 1691979091;
 		private int hash;
-		private static readonly elmevio.logic.intf.appliers.LogicOption CONST_NONE;
+		private static readonly elmevio.logic.intf.appliers.LogicOption CONST_NONE = new LogicOption(0);
 		private readonly int variant;
 		private readonly System.Object value;
 		

@@ -11,8 +11,8 @@ namespace elmevio.logic.intf.appliers {
     public class ODDLError : schema.runtime.datatypes.ImmObject {
         
         private const int TYPE_HASH = -339207445;
-        private static readonly ODDLError CONST_SERVER;
-        private static readonly ODDLError CONST_OTHER;
+        private static readonly ODDLError CONST_SERVER = new ODDLError(0);
+        private static readonly ODDLError CONST_OTHER = new ODDLError(1);
         private readonly int variant;
 
         private ODDLError(int variant) {

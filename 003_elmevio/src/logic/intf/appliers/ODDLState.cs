@@ -13,8 +13,8 @@ namespace elmevio.logic.intf.appliers {
         
         private const int TYPE_HASH = -326234764;
         private int hash;
-        private static readonly ODDLState CONST_ONLINE;
-        private static readonly ODDLState CONST_NODATASOURCE;
+        private static readonly ODDLState CONST_ONLINE = new ODDLState(0);
+        private static readonly ODDLState CONST_NODATASOURCE = new ODDLState(2);
         private readonly int variant;
         private readonly object value;
 

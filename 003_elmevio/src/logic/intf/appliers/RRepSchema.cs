@@ -171,7 +171,7 @@ namespace elmevio.logic.intf.appliers {
     public class RepositoryDocOption : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = 624316291;
         private int hash;
-        private static readonly elmevio.logic.intf.appliers.RepositoryDocOption CONST_NONE;
+        private static readonly elmevio.logic.intf.appliers.RepositoryDocOption CONST_NONE = new RepositoryDocOption(0);
         private readonly int variant;
         private readonly object value;
         private RepositoryDocOption(int variant) {

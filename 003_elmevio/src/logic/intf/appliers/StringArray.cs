@@ -15,7 +15,7 @@ public class StringArray : ImmObject
   ///----------------------------------
   /// Fields...
   ///----------------------------------
-  public static readonly StringArray EMPTY;
+  public static readonly StringArray EMPTY = new StringArray();
   /// <summary>
   /// Every operation builds a new StringArray around the ObjectArray that the call returns, and
   /// leaves this one unchanged.

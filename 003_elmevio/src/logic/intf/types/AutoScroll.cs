@@ -13,7 +13,7 @@ public class AutoScroll : ImmObject {
 
 private const int TYPE_HASH = 1595100540;
 private int hash;
-private static readonly AutoScroll CONST_NONE;
+private static readonly AutoScroll CONST_NONE = new AutoScroll(0);
 private readonly int variant;
 private readonly Object value;
 

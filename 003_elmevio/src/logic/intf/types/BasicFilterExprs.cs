@@ -13,7 +13,7 @@ namespace elmevio.logic.intf.types
 /// </summary>
 public class BasicFilterExprs : ImmObject {
 
-public static readonly BasicFilterExprs EMPTY;
+public static readonly BasicFilterExprs EMPTY = new BasicFilterExprs();
 private readonly ObjectArray arr;
 
 private BasicFilterExprs(ObjectArray arr)

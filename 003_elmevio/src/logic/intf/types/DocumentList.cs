@@ -133,6 +133,6 @@ return _gen_this_result_;
 
 
 
-	public static readonly DocumentList EMPTY;
+	public static readonly DocumentList EMPTY = new DocumentList();
     }
 }

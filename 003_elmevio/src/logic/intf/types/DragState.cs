@@ -16,7 +16,7 @@ namespace elmevio.logic.intf.types
     [global::com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class DragState : ImmObject
     {
-        private static readonly DragState CONST_NORMAL;
+        private static readonly DragState CONST_NORMAL = new DragState(0);
         private const int TYPE_HASH = 1681581981;
         /// <summary>
         /// Cached hash. 0 means "not computed yet", which is why GetHashCode never stores 0 as a

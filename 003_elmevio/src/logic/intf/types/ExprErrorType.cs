@@ -13,7 +13,7 @@ namespace elmevio.logic.intf.types {
 	public class ExprErrorType: ImmObject {
 		private readonly int variant;
 		private readonly object value;
-		private static readonly ExprErrorType CONST_INTERNALERROR;
+		private static readonly ExprErrorType CONST_INTERNALERROR = new ExprErrorType(0);
 
 		// Constructors
 

@@ -12,7 +12,7 @@ namespace elmevio.logic.intf.types {
 	public class ExprInfoOption: ImmObject {
 		private readonly int variant;
 		private readonly object value;
-		private static readonly ExprInfoOption CONST_NONE;
+		private static readonly ExprInfoOption CONST_NONE = new ExprInfoOption(0);
 
 		// Constructors
 

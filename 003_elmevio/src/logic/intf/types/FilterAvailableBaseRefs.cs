@@ -12,7 +12,7 @@ namespace elmevio.logic.intf.types
   /// </summary>
   public class FilterAvailableBaseRefs : ImmObject
   {
-    public static readonly FilterAvailableBaseRefs EMPTY;
+    public static readonly FilterAvailableBaseRefs EMPTY = new FilterAvailableBaseRefs();
 
     private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -12,7 +12,7 @@ namespace elmevio.logic.intf.types
   /// </summary>
   public class FilterAvailableVarRefArray : ImmObject
   {
-    public static readonly FilterAvailableVarRefArray EMPTY;
+    public static readonly FilterAvailableVarRefArray EMPTY = new FilterAvailableVarRefArray();
 
     private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -18,23 +18,23 @@ namespace elmevio.logic.intf.types
         /// </summary>
         private const  int TYPE_HASH = 996054313;
 
-        private static readonly GroupByContextActionType CONST_SEPARATOR;
+        private static readonly GroupByContextActionType CONST_SEPARATOR = new GroupByContextActionType(0);
 
-        private static readonly GroupByContextActionType CONST_GROUPBYEXPR;
+        private static readonly GroupByContextActionType CONST_GROUPBYEXPR = new GroupByContextActionType(1);
 
-        private static readonly GroupByContextActionType CONST_GROUPBYREL;
+        private static readonly GroupByContextActionType CONST_GROUPBYREL = new GroupByContextActionType(2);
 
-        private static readonly GroupByContextActionType CONST_ADDMULTIGROUPS;
+        private static readonly GroupByContextActionType CONST_ADDMULTIGROUPS = new GroupByContextActionType(3);
 
-        private static readonly GroupByContextActionType CONST_GROUPBYDIALOG;
+        private static readonly GroupByContextActionType CONST_GROUPBYDIALOG = new GroupByContextActionType(4);
 
-        private static readonly GroupByContextActionType CONST_ADDGROUPITEM;
+        private static readonly GroupByContextActionType CONST_ADDGROUPITEM = new GroupByContextActionType(5);
 
-        private static readonly GroupByContextActionType CONST_ADDGROUPBYRELITEM;
+        private static readonly GroupByContextActionType CONST_ADDGROUPBYRELITEM = new GroupByContextActionType(6);
 
-        private static readonly GroupByContextActionType CONST_REMOVEGROUPBY;
+        private static readonly GroupByContextActionType CONST_REMOVEGROUPBY = new GroupByContextActionType(7);
 
-        private static readonly GroupByContextActionType CONST_UNGROUP;
+        private static readonly GroupByContextActionType CONST_UNGROUP = new GroupByContextActionType(8);
 
         /// <summary>
         /// Kind of action, 0 to 8 in the order separator, groupByExpr, groupByRel, addMultiGroups,

@@ -18,7 +18,7 @@ namespace elmevio.logic.intf.types
 	public class RGBColors : ImmObject
 	{
 		/// <summary>The empty sequence.</summary>
-		public static readonly RGBColors EMPTY;
+		public static readonly RGBColors EMPTY = new RGBColors();
 
 		/// <summary>
 		/// The field is readonly. Every modifier wraps the array returned by the ObjectArray

@@ -179,6 +179,6 @@ namespace elmevio.logic.intf.types
 			System.Object res = base.MemberwiseClone();
 			return res;
 		}
-		private static readonly RRepNodeCmd CONST_NONE;
+		private static readonly RRepNodeCmd CONST_NONE = new RRepNodeCmd(0);
 	}
 }

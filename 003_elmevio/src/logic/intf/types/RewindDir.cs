@@ -24,9 +24,9 @@ namespace elmevio.logic.intf.types
 		private const int TYPE_HASH = - 902741582;
 
 		private readonly int variant;
-        private static readonly RewindDir CONST_UP;
-        private static readonly RewindDir CONST_MIDDLE;
-        private static readonly RewindDir CONST_DOWN;
+        private static readonly RewindDir CONST_UP = new RewindDir(0);
+        private static readonly RewindDir CONST_MIDDLE = new RewindDir(1);
+        private static readonly RewindDir CONST_DOWN = new RewindDir(2);
 		private RewindDir(int variant)
 		{
 			this.variant = variant;

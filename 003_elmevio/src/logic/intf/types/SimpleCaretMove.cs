@@ -4,29 +4,29 @@ namespace elmevio.logic.intf.types {
         
         private const int TYPE_HASH = 1320455234;
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_UP;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_UP = new SimpleCaretMove(0);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOWN;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOWN = new SimpleCaretMove(1);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_LEFT;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_LEFT = new SimpleCaretMove(2);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_RIGHT;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_RIGHT = new SimpleCaretMove(3);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_END;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_END = new SimpleCaretMove(4);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_HOME;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_HOME = new SimpleCaretMove(5);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_NEXTWORD;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_NEXTWORD = new SimpleCaretMove(6);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PREVWORD;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PREVWORD = new SimpleCaretMove(7);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOCBEGIN;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOCBEGIN = new SimpleCaretMove(8);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOCEND;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_DOCEND = new SimpleCaretMove(9);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PAGEUP;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PAGEUP = new SimpleCaretMove(10);
         
-        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PAGEDOWN;
+        private static readonly elmevio.logic.intf.types.SimpleCaretMove CONST_PAGEDOWN = new SimpleCaretMove(11);
         
         /// <summary>
         /// Variant numbering: up 0, down 1, left 2, right 3, end 4, home 5, nextWord 6, prevWord 7,

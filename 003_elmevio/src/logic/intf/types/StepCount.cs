@@ -9,7 +9,7 @@ namespace elmevio.logic.intf.types {
         private const int TYPE_HASH = -971974269;
         private int hash;
 
-        private static readonly StepCount CONST_UNKNOWN;
+        private static readonly StepCount CONST_UNKNOWN = new StepCount(0);
 
         private readonly int variant;
         private readonly System.Object value;

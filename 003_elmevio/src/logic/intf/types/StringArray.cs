@@ -6,7 +6,7 @@ namespace elmevio.logic.intf.types {
     /// reference stays as it was.
     /// </summary>
     public class StringArray : schema.runtime.datatypes.ImmObject {
-        public static readonly StringArray EMPTY;
+        public static readonly StringArray EMPTY = new StringArray();
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

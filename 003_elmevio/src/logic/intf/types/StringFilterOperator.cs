@@ -9,15 +9,15 @@ namespace elmevio.logic.intf.types {
     public class StringFilterOperator : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = -1749954867;
 
-        private static readonly StringFilterOperator CONST_EQUAL;
-        private static readonly StringFilterOperator CONST_STARTSWITH;
-        private static readonly StringFilterOperator CONST_ENDSWITH;
-        private static readonly StringFilterOperator CONST_CONTAINS;
-        private static readonly StringFilterOperator CONST_GT;
-        private static readonly StringFilterOperator CONST_GTEQUAL;
-        private static readonly StringFilterOperator CONST_LT;
-        private static readonly StringFilterOperator CONST_LTEQUAL;
-        private static readonly StringFilterOperator CONST_NOTEQUAL;
+        private static readonly StringFilterOperator CONST_EQUAL = new StringFilterOperator(0);
+        private static readonly StringFilterOperator CONST_STARTSWITH = new StringFilterOperator(1);
+        private static readonly StringFilterOperator CONST_ENDSWITH = new StringFilterOperator(2);
+        private static readonly StringFilterOperator CONST_CONTAINS = new StringFilterOperator(3);
+        private static readonly StringFilterOperator CONST_GT = new StringFilterOperator(4);
+        private static readonly StringFilterOperator CONST_GTEQUAL = new StringFilterOperator(5);
+        private static readonly StringFilterOperator CONST_LT = new StringFilterOperator(6);
+        private static readonly StringFilterOperator CONST_LTEQUAL = new StringFilterOperator(7);
+        private static readonly StringFilterOperator CONST_NOTEQUAL = new StringFilterOperator(8);
 
         private readonly int variant;
 

@@ -45,7 +45,7 @@ namespace elmevio.manip.impl.types
             }
         }
 
-        public static readonly AllParams EMPTY;
+        public static readonly AllParams EMPTY = new AllParams();
 
         private const int TYPE_HASH = 1469055591;
         

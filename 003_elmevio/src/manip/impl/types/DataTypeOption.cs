@@ -10,7 +10,7 @@ namespace elmevio.manip.impl.types {
         /// </summary>
         private const int TYPE_HASH = 1622129593;
         private int hash;
-        private static readonly DataTypeOption CONST_NONE;
+        private static readonly DataTypeOption CONST_NONE = new DataTypeOption(0);
         private readonly int variant;
         private readonly object value;
         private DataTypeOption(int variant) {

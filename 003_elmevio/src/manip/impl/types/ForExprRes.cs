@@ -14,36 +14,36 @@ namespace elmevio.manip.impl.types {
 
     private int hash;
 
-    private readonly ForExpr newForExpr;
-
     private readonly ForExpr inlinedForExpr;
 
-    private ForExprRes(ForExpr newForExpr, ForExpr inlinedForExpr) {
+    private readonly ForExprVal newForExpr;
+
+    private ForExprRes(ForExpr inlinedForExpr, ForExprVal newForExpr) {
       hash = 0;
-      this.newForExpr = newForExpr;
       this.inlinedForExpr = inlinedForExpr;
+      this.newForExpr = newForExpr;
     }
 
-    public static elmevio.manip.impl.types.ForExprRes create(ForExpr newForExpr, ForExpr inlinedForExprOrNull) {
+    public static elmevio.manip.impl.types.ForExprRes create(ForExpr inlinedForExprOrNull, ForExprVal newForExpr) {
       schema.runtime.err.SchemaException.ensure(newForExpr != null);
-      return new ForExprRes(newForExpr, inlinedForExprOrNull);
-    }
-
-    public virtual ForExpr getNewForExpr() {
-      return newForExpr;
+      return new ForExprRes(inlinedForExprOrNull, newForExpr);
     }
 
     public virtual ForExpr tryGetInlinedForExpr() {
       return inlinedForExpr;
     }
 
-    public virtual elmevio.manip.impl.types.ForExprRes setNewForExpr(ForExpr newForExpr) {
-      schema.runtime.err.SchemaException.ensure(newForExpr != null);
-      return new ForExprRes(newForExpr, inlinedForExpr);
+    public virtual ForExprVal getNewForExpr() {
+      return newForExpr;
     }
 
     public virtual elmevio.manip.impl.types.ForExprRes setInlinedForExpr(ForExpr inlinedForExprOrNull) {
-      return new ForExprRes(newForExpr, inlinedForExprOrNull);
+      return new ForExprRes(inlinedForExprOrNull, newForExpr);
+    }
+
+    public virtual elmevio.manip.impl.types.ForExprRes setNewForExpr(ForExprVal newForExpr) {
+      schema.runtime.err.SchemaException.ensure(newForExpr != null);
+      return new ForExprRes(inlinedForExpr, newForExpr);
     }
 
     public override bool Equals(object obj) {
@@ -57,16 +57,7 @@ namespace elmevio.manip.impl.types {
       if ((object) this == (object) obj) {
         return true;
       }
-      return eqNewForExpr(this, obj) && eqInlinedForExpr(this, obj);
-    }
-
-    private static bool eqNewForExpr(elmevio.manip.impl.types.ForExprRes o1, elmevio.manip.impl.types.ForExprRes o2) {
-      ForExpr newForExpr1 = o1.getNewForExpr();
-      ForExpr newForExpr2 = o2.getNewForExpr();
-      if (newForExpr1 == null) {
-        return newForExpr2 == null;
-      }
-      return newForExpr2 != null && newForExpr1.eq(newForExpr2);
+      return eqInlinedForExpr(this, obj) && eqNewForExpr(this, obj);
     }
 
     private static bool eqInlinedForExpr(elmevio.manip.impl.types.ForExprRes o1, elmevio.manip.impl.types.ForExprRes o2) {
@@ -78,14 +69,23 @@ namespace elmevio.manip.impl.types {
       return inlinedForExpr2 != null && inlinedForExpr1.eq(inlinedForExpr2);
     }
 
+    private static bool eqNewForExpr(elmevio.manip.impl.types.ForExprRes o1, elmevio.manip.impl.types.ForExprRes o2) {
+      ForExprVal newForExpr1 = o1.getNewForExpr();
+      ForExprVal newForExpr2 = o2.getNewForExpr();
+      if (newForExpr1 == null) {
+        return newForExpr2 == null;
+      }
+      return newForExpr2 != null && newForExpr1.eq(newForExpr2);
+    }
+
     public override string ToString() {
       java.lang.StringBuffer buffer = new java.lang.StringBuffer();
       buffer.append("{");
-      buffer.append("newForExpr=");
-      buffer.append((object) getNewForExpr());
-      buffer.append(", ");
       buffer.append("inlinedForExpr=");
       buffer.append((object) tryGetInlinedForExpr());
+      buffer.append(", ");
+      buffer.append("newForExpr=");
+      buffer.append((object) getNewForExpr());
       buffer.append("}");
       return buffer.ToString();
     }
@@ -93,8 +93,8 @@ namespace elmevio.manip.impl.types {
     public override int GetHashCode() {
       if (hash == 0) {
         int h = TYPE_HASH;
-        h ^= newForExpr.GetHashCode() + 2116626926;
         h ^= inlinedForExpr != null ? inlinedForExpr.GetHashCode() + 1382367299 : 1382367299;
+        h ^= newForExpr.GetHashCode() + 2116626926;
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;

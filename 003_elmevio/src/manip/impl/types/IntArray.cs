@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.types
 	/// </summary>
 	public class IntArray : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly IntArray EMPTY;
+		public static readonly IntArray EMPTY = new IntArray();
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 
 		private IntArray(schema.runtime.@internal.datatypes.ObjectArray arr)

@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.types
 	/// </summary>
 	public class IntDict : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly IntDict EMPTY;
+		public static readonly IntDict EMPTY = new IntDict();
 		private const int TYPE_HASH = -673243099;
 		private readonly schema.runtime.@internal.datatypes.ObjectRecord map;
 		

@@ -16,7 +16,7 @@ namespace elmevio.manip.impl.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class ManipShape : ImmObject
 	{
-		public static readonly ManipShape EMPTY;
+		public static readonly ManipShape EMPTY = new ManipShape();
 
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

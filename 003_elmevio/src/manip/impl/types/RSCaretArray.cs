@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class RSCaretArray : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly RSCaretArray EMPTY;
+		public static readonly RSCaretArray EMPTY = new RSCaretArray();
 		
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 		

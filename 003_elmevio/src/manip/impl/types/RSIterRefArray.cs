@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class RSIterRefArray : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly RSIterRefArray EMPTY;
+		public static readonly RSIterRefArray EMPTY = new RSIterRefArray();
 		
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 		

@@ -16,7 +16,7 @@ namespace elmevio.manip.impl.types {
 /// </summary>
 public class RSQueryBaseRefArray: ImmObject
 {
-	public static readonly RSQueryBaseRefArray EMPTY;
+	public static readonly RSQueryBaseRefArray EMPTY = new RSQueryBaseRefArray();
 	private readonly ObjectArray arr;
 
 	private RSQueryBaseRefArray(ObjectArray arr)

@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class RootPathElems : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly RootPathElems EMPTY;
+		public static readonly RootPathElems EMPTY = new RootPathElems();
 		
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 		

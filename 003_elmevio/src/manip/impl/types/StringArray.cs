@@ -16,7 +16,7 @@ namespace elmevio.manip.impl.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class StringArray : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly elmevio.manip.impl.types.StringArray EMPTY;
+		public static readonly elmevio.manip.impl.types.StringArray EMPTY = new StringArray();
 
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -15,7 +15,7 @@ namespace elmevio.manip.impl.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class StringSet : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly elmevio.manip.impl.types.StringSet EMPTY;
+		public static readonly elmevio.manip.impl.types.StringSet EMPTY = new StringSet();
 
 		private const int TYPE_HASH = 1814675057;
 

@@ -20,7 +20,7 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		private int hash;
 		
-		private static readonly elmevio.manip.intf.types.FilterExprOption CONST_NONE;
+		private static readonly elmevio.manip.intf.types.FilterExprOption CONST_NONE = new FilterExprOption(0);
 		
 		private readonly int variant;
 		

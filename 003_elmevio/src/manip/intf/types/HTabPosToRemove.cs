@@ -19,7 +19,7 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		private int hash;
 		
-		private static readonly elmevio.manip.intf.types.HTabPosToRemove CONST_ALL;
+		private static readonly elmevio.manip.intf.types.HTabPosToRemove CONST_ALL = new HTabPosToRemove(0);
 		
 		private readonly int variant;
 		

@@ -22,9 +22,9 @@ namespace elmevio.manip.intf.types {
 
     private readonly RSHAlign hAlign;
 
-    private readonly RSMargin margin;
+    private readonly RSMargin cellMargin;
 
-    private readonly ParMargin parMargin;
+    private readonly ParMargin margin;
 
     private readonly RSTextAlign textAlign;
 
@@ -32,28 +32,28 @@ namespace elmevio.manip.intf.types {
 
     private readonly RSLineSpacing lineSpacing;
 
-    private readonly RSTextIndent textIndent;
+    private readonly RSTextIndent indentation;
 
-    private ManipStyle(ManipFontStyle font, ManipBorderStyle border, elmevio.reportschema.RSHTabPosStyle hTabPos, RSVAlign vAlign, RSHAlign hAlign, RSMargin margin, ParMargin parMargin, RSTextAlign textAlign, RSDirection direction, RSLineSpacing lineSpacing, RSTextIndent textIndent) {
+    private ManipStyle(ManipFontStyle font, ManipBorderStyle border, elmevio.reportschema.RSHTabPosStyle hTabPos, RSVAlign vAlign, RSHAlign hAlign, RSMargin cellMargin, ParMargin margin, RSTextAlign textAlign, RSDirection direction, RSLineSpacing lineSpacing, RSTextIndent indentation) {
       hash = 0;
       this.font = font;
       this.border = border;
       this.hTabPos = hTabPos;
       this.vAlign = vAlign;
       this.hAlign = hAlign;
+      this.cellMargin = cellMargin;
       this.margin = margin;
-      this.parMargin = parMargin;
       this.textAlign = textAlign;
       this.direction = direction;
       this.lineSpacing = lineSpacing;
-      this.textIndent = textIndent;
+      this.indentation = indentation;
     }
 
-    public static elmevio.manip.intf.types.ManipStyle create(ManipFontStyle font, ManipBorderStyle border, elmevio.reportschema.RSHTabPosStyle hTabPosOrNull, RSVAlign vAlignOrNull, RSHAlign hAlignOrNull, RSMargin marginOrNull, ParMargin parMargin, RSTextAlign textAlignOrNull, RSDirection directionOrNull, RSLineSpacing lineSpacingOrNull, RSTextIndent textIndentOrNull) {
+    public static elmevio.manip.intf.types.ManipStyle create(ManipFontStyle font, ManipBorderStyle border, elmevio.reportschema.RSHTabPosStyle hTabPosOrNull, RSVAlign vAlignOrNull, RSHAlign hAlignOrNull, RSMargin cellMarginOrNull, ParMargin margin, RSTextAlign textAlignOrNull, RSDirection directionOrNull, RSLineSpacing lineSpacingOrNull, RSTextIndent indentationOrNull) {
       schema.runtime.err.SchemaException.ensure(font != null);
       schema.runtime.err.SchemaException.ensure(border != null);
-      schema.runtime.err.SchemaException.ensure(parMargin != null);
-      return new ManipStyle(font, border, hTabPosOrNull, vAlignOrNull, hAlignOrNull, marginOrNull, parMargin, textAlignOrNull, directionOrNull, lineSpacingOrNull, textIndentOrNull);
+      schema.runtime.err.SchemaException.ensure(margin != null);
+      return new ManipStyle(font, border, hTabPosOrNull, vAlignOrNull, hAlignOrNull, cellMarginOrNull, margin, textAlignOrNull, directionOrNull, lineSpacingOrNull, indentationOrNull);
     }
 
     public virtual ManipFontStyle getFont() {
@@ -76,12 +76,12 @@ namespace elmevio.manip.intf.types {
       return hAlign;
     }
 
-    public virtual RSMargin tryGetMargin() {
-      return margin;
+    public virtual RSMargin tryGetCellMargin() {
+      return cellMargin;
     }
 
-    public virtual ParMargin getParMargin() {
-      return parMargin;
+    public virtual ParMargin getMargin() {
+      return margin;
     }
 
     public virtual RSTextAlign tryGetTextAlign() {
@@ -96,55 +96,55 @@ namespace elmevio.manip.intf.types {
       return lineSpacing;
     }
 
-    public virtual RSTextIndent tryGetTextIndent() {
-      return textIndent;
+    public virtual RSTextIndent tryGetIndentation() {
+      return indentation;
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setFont(ManipFontStyle font) {
       schema.runtime.err.SchemaException.ensure(font != null);
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setBorder(ManipBorderStyle border) {
       schema.runtime.err.SchemaException.ensure(border != null);
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setHTabPos(elmevio.reportschema.RSHTabPosStyle hTabPosOrNull) {
-      return new ManipStyle(font, border, hTabPosOrNull, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPosOrNull, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setVAlign(RSVAlign vAlignOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlignOrNull, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlignOrNull, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setHAlign(RSHAlign hAlignOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlignOrNull, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlignOrNull, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
-    public virtual elmevio.manip.intf.types.ManipStyle setMargin(RSMargin marginOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, marginOrNull, parMargin, textAlign, direction, lineSpacing, textIndent);
+    public virtual elmevio.manip.intf.types.ManipStyle setCellMargin(RSMargin cellMarginOrNull) {
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMarginOrNull, margin, textAlign, direction, lineSpacing, indentation);
     }
 
-    public virtual elmevio.manip.intf.types.ManipStyle setParMargin(ParMargin parMargin) {
-      schema.runtime.err.SchemaException.ensure(parMargin != null);
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndent);
+    public virtual elmevio.manip.intf.types.ManipStyle setMargin(ParMargin margin) {
+      schema.runtime.err.SchemaException.ensure(margin != null);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setTextAlign(RSTextAlign textAlignOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlignOrNull, direction, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlignOrNull, direction, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setDirection(RSDirection directionOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, directionOrNull, lineSpacing, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, directionOrNull, lineSpacing, indentation);
     }
 
     public virtual elmevio.manip.intf.types.ManipStyle setLineSpacing(RSLineSpacing lineSpacingOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacingOrNull, textIndent);
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacingOrNull, indentation);
     }
 
-    public virtual elmevio.manip.intf.types.ManipStyle setTextIndent(RSTextIndent textIndentOrNull) {
-      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, margin, parMargin, textAlign, direction, lineSpacing, textIndentOrNull);
+    public virtual elmevio.manip.intf.types.ManipStyle setIndentation(RSTextIndent indentationOrNull) {
+      return new ManipStyle(font, border, hTabPos, vAlign, hAlign, cellMargin, margin, textAlign, direction, lineSpacing, indentationOrNull);
     }
 
     public override bool Equals(object obj) {
@@ -158,7 +158,7 @@ namespace elmevio.manip.intf.types {
       if ((object) this == (object) obj) {
         return true;
       }
-      return eqFont(this, obj) && eqBorder(this, obj) && eqHTabPos(this, obj) && eqVAlign(this, obj) && eqHAlign(this, obj) && eqMargin(this, obj) && eqParMargin(this, obj) && eqTextAlign(this, obj) && eqDirection(this, obj) && eqLineSpacing(this, obj) && eqTextIndent(this, obj);
+      return eqFont(this, obj) && eqBorder(this, obj) && eqHTabPos(this, obj) && eqVAlign(this, obj) && eqHAlign(this, obj) && eqCellMargin(this, obj) && eqMargin(this, obj) && eqTextAlign(this, obj) && eqDirection(this, obj) && eqLineSpacing(this, obj) && eqIndentation(this, obj);
     }
 
     private static bool eqFont(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
@@ -206,22 +206,22 @@ namespace elmevio.manip.intf.types {
       return hAlign2 != null && hAlign1.eq(hAlign2);
     }
 
+    private static bool eqCellMargin(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
+      RSMargin cellMargin1 = o1.tryGetCellMargin();
+      RSMargin cellMargin2 = o2.tryGetCellMargin();
+      if (cellMargin1 == null) {
+        return cellMargin2 == null;
+      }
+      return cellMargin2 != null && cellMargin1.eq(cellMargin2);
+    }
+
     private static bool eqMargin(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
-      RSMargin margin1 = o1.tryGetMargin();
-      RSMargin margin2 = o2.tryGetMargin();
+      ParMargin margin1 = o1.getMargin();
+      ParMargin margin2 = o2.getMargin();
       if (margin1 == null) {
         return margin2 == null;
       }
       return margin2 != null && margin1.eq(margin2);
-    }
-
-    private static bool eqParMargin(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
-      ParMargin parMargin1 = o1.getParMargin();
-      ParMargin parMargin2 = o2.getParMargin();
-      if (parMargin1 == null) {
-        return parMargin2 == null;
-      }
-      return parMargin2 != null && parMargin1.eq(parMargin2);
     }
 
     private static bool eqTextAlign(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
@@ -251,13 +251,13 @@ namespace elmevio.manip.intf.types {
       return lineSpacing2 != null && lineSpacing1.eq(lineSpacing2);
     }
 
-    private static bool eqTextIndent(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
-      RSTextIndent textIndent1 = o1.tryGetTextIndent();
-      RSTextIndent textIndent2 = o2.tryGetTextIndent();
-      if (textIndent1 == null) {
-        return textIndent2 == null;
+    private static bool eqIndentation(elmevio.manip.intf.types.ManipStyle o1, elmevio.manip.intf.types.ManipStyle o2) {
+      RSTextIndent indentation1 = o1.tryGetIndentation();
+      RSTextIndent indentation2 = o2.tryGetIndentation();
+      if (indentation1 == null) {
+        return indentation2 == null;
       }
-      return textIndent2 != null && textIndent1.eq(textIndent2);
+      return indentation2 != null && indentation1.eq(indentation2);
     }
 
     public override string ToString() {
@@ -278,11 +278,11 @@ namespace elmevio.manip.intf.types {
       buffer.append("hAlign=");
       buffer.append((object) tryGetHAlign());
       buffer.append(", ");
-      buffer.append("margin=");
-      buffer.append((object) tryGetMargin());
+      buffer.append("cellMargin=");
+      buffer.append((object) tryGetCellMargin());
       buffer.append(", ");
-      buffer.append("parMargin=");
-      buffer.append((object) getParMargin());
+      buffer.append("margin=");
+      buffer.append((object) getMargin());
       buffer.append(", ");
       buffer.append("textAlign=");
       buffer.append((object) tryGetTextAlign());
@@ -293,8 +293,8 @@ namespace elmevio.manip.intf.types {
       buffer.append("lineSpacing=");
       buffer.append((object) tryGetLineSpacing());
       buffer.append(", ");
-      buffer.append("textIndent=");
-      buffer.append((object) tryGetTextIndent());
+      buffer.append("indentation=");
+      buffer.append((object) tryGetIndentation());
       buffer.append("}");
       return buffer.ToString();
     }
@@ -307,12 +307,12 @@ namespace elmevio.manip.intf.types {
         h ^= hTabPos != null ? hTabPos.GetHashCode() + -2095139401 : -2095139401;
         h ^= vAlign != null ? vAlign.GetHashCode() + 2117126527 : 2117126527;
         h ^= hAlign != null ? hAlign.GetHashCode() + 1716318413 : 1716318413;
-        h ^= margin != null ? margin.GetHashCode() + 1889193726 : 1889193726;
-        h ^= parMargin.GetHashCode() + 2134891103;
+        h ^= cellMargin != null ? cellMargin.GetHashCode() + 664865536 : 664865536;
+        h ^= margin.GetHashCode() + 1889193726;
         h ^= textAlign != null ? textAlign.GetHashCode() + -301790584 : -301790584;
         h ^= direction != null ? direction.GetHashCode() + -198869969 : -198869969;
         h ^= lineSpacing != null ? lineSpacing.GetHashCode() + -2128758177 : -2128758177;
-        h ^= textIndent != null ? textIndent.GetHashCode() + -534844023 : -534844023;
+        h ^= indentation != null ? indentation.GetHashCode() + 1482022521 : 1482022521;
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;

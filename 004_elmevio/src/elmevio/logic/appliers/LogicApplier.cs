@@ -945,7 +945,7 @@ namespace elmevio.logic.appliers{
 				}
 			}
 
-			public virtual void changeExpressionFormat(elmevio.reportschema.document.ExprFormat exprf)
+			public virtual void changeExpressionFormat(elmevio.ufn.intf.types.ExprFormat exprf)
 			{
 				if (this.applier.getDls().isNone())
 				{

@@ -21,7 +21,7 @@ namespace elmevio.logic.impl.filter
 		/// through setBasic and setExtended and rebuild the result from it instead of changing it
 		/// in place.
 		/// </summary>
-		private static readonly elmevio.logic.intf.types.FilterExpr EMPTY = elmevio.logic.impl.filter.FilterExprHelper.getInstance().emptyExpr();
+		private static readonly elmevio.logic.intf.types.FilterExpr EMPTY = elmevio.logic.intf.types.FilterExpr.create(elmevio.logic.intf.types.BasicFilterExprs.EMPTY, elmevio.odl.intf.types.query.ValueExprs.EMPTY);
 		private readonly elmevio.odl.intf.types.erschema.ERSchema er;
 		private readonly elmevio.odl.intf.types.query.ExprDict dict;
 		private readonly elmevio.odl.intf.EnvUtilsIntf eu;

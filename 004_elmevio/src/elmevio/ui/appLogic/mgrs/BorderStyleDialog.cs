@@ -1,6 +1,6 @@
 using ocean.common;
 using ocean.models;
-using elmevio.logic.intf.appliers.ConfigCmd;
+using static elmevio.logic.intf.appliers.ConfigCmd;
 using elmevio.logic.intf.types;
 using elmevio.reportschema.@base;
 using elmevio.ui.appLogic.dialogs;
@@ -194,7 +194,7 @@ public class BorderStyleDialog {
 		
 		private readonly SimpleModel/*!*/ modifySM;
 		
-		private static readonly RSBorderLine/*!*/ noneBorder= RSBorderLine.create(LineStyle.createNone(), 0, elmevio.logic.intf.types.Color.createBlack());
+		private static readonly RSBorderLine/*!*/ noneBorder= RSBorderLine.create(LineStyle.createNone(), 0, elmevio.reportschema.@base.Color.createColor("#000000"));
 		
 		private readonly BorderMM/*!*/ borderStyleMM;
 		
