@@ -20,57 +20,75 @@ namespace oracle.jdbc.oracore
 		private sbyte[] lenbuf_pctx;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_ELNL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_5BLN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_ATMN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_IEMN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_LN_MAXV;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_IS81;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_CMSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_CLSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_DEGN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_COLL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_NOPS;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_ANY;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_IF_NONL;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_CMSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_CLSB;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_INDX;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_CF_NOLN;
 
 		[JavaFlags(8)]
+		// Value lost; no caller determines it.
 		public static short KOPI20_VERSION;
 
 		[JavaFlags(24)]
@@ -392,6 +410,35 @@ namespace oracle.jdbc.oracore
 				m_offset++;
 			}
 			return length;
+		}
+
+		/// <summary>
+		/// The next byte.
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public sbyte readByte_pctx()
+		{
+			return m_image[m_offset++];
+		}
+
+		/// <summary>
+		/// The rest of a length whose first byte the caller has read: that byte itself, or, for
+		/// the 5-byte form, the four big-endian bytes after it (as skipRestOfLength_pctx skips).
+		/// </summary>
+		[JavaThrownExceptions("1;java/sql/SQLException;")]
+		public int readRestOfLength_pctx(sbyte firstByte)
+		{
+			if ((firstByte & 0xFF) > KOPI20_LN_MAXV)
+			{
+				if ((firstByte & 0xFF) == KOPI20_LN_5BLN)
+				{
+					int length = (((m_image[m_offset] & 0xFF) * 256 + (m_image[m_offset + 1] & 0xFF)) * 256 + (m_image[m_offset + 2] & 0xFF)) * 256 + (m_image[m_offset + 3] & 0xFF);
+					m_offset += 4;
+					return length;
+				}
+				DBError.throwSqlException(1, (object)"Invalid first length byte");
+			}
+			return firstByte & 0xFF;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -8,6 +8,7 @@ using  elmevio.odl.intf.types.erschema;
 using  elmevio.odl.intf.types.query;
 using  elmevio.odl.intf.types.datatypes;
 using  elmevio.ufn.intf.types;
+using StringArray = elmevio.manip.impl.types.StringArray;
 
 
 namespace elmevio.manip.impl.expr.parser
