@@ -113,6 +113,17 @@ namespace elmevio.ui.appLogic.models
             public MM(APIAppProxy proxy) {
                 this.proxy = proxy;
             }
+
+            /// <summary>
+            /// As the simple app applier does: an app applier over the proxy's document runs the
+            /// command, and the document it gives back replaces the proxy's.
+            /// </summary>
+            public virtual void invoke(AppCmd cmd) {
+                AppApplierIntf appApplier = LogicFactory.createAppApplier(proxy.appDoc, proxy.fms, proxy.sybeliaDocCache, proxy.dataSource);
+                AppCmd.MMConv.asSimple(appApplier.getMM()).invoke(cmd);
+                proxy.appDoc = appApplier.dispose();
+                Err.ensure(proxy.appDoc != null);
+            }
         }
     }
 }
