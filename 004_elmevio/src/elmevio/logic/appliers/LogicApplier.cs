@@ -21,6 +21,7 @@ using elmevio.reportschema.clipboard;
 using elmevio.convertschema;
 using elmevio.config;
 using elmevio.reportschema;
+using Zoom = elmevio.logic.intf.appliers.Zoom;
 
 namespace elmevio.logic.appliers{
 
@@ -944,7 +945,7 @@ namespace elmevio.logic.appliers{
 				}
 			}
 
-			public virtual void changeExpressionFormat(elmevio.reportschema.document.ExprFormat exprf)
+			public virtual void changeExpressionFormat(elmevio.ufn.intf.types.ExprFormat exprf)
 			{
 				if (this.applier.getDls().isNone())
 				{
