@@ -15,6 +15,7 @@ using elmevio.ui.appLogic.helpers;
 using static elmevio.logic.intf.appliers.ConfigCmd;
 using elmevio.logic.intf.types;
 using Color = elmevio.reportschema.@base.Color;
+using LineStyle = elmevio.reportschema.@base.LineStyle;
 namespace elmevio.ui.appLogic.mgrs
 {
     

@@ -4,7 +4,6 @@ using schema.runtime.datatypes;
 using ocean.common;
 using ocean.models;
 
-using sdk.framework.@base;
 
 
 using elmevio.reportschema;

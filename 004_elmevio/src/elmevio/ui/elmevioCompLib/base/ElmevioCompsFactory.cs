@@ -6,7 +6,6 @@ using elmevio.renderschema;
 using ocean.common;
 using ocean.models;
 
-using sdk.framework.@base;
 
 using elmevio.reportschema;
 

@@ -3,7 +3,6 @@ using schema.runtime;
 using ocean.common;
 using ocean.models;
 
-using sdk.framework.@base;
 
 using elmevio.ui.compLib.types;
 using elmevio.reportschema;

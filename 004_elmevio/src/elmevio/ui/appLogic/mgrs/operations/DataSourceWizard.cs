@@ -26,7 +26,6 @@ namespace elmevio.ui.appLogic.mgrs.operations {
     using Action = elmevio.ui.compLib.@base.Action;
     using ConfigHelper = elmevio.ui.appLogic.mgrs.helpers.ConfigHelper;
     using Dim = elmevio.ui.framework.types.Dim;
-    using FSPath = elmevio.ui.compLib.types.FSPath;
 
     public class DataSourceWizard {
         public static ServerResultOption show(

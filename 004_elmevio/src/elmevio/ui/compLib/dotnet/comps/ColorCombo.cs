@@ -17,6 +17,7 @@ using Boolean = java.lang.Boolean;
 using DashStyle = System.Drawing.Drawing2D.DashStyle;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
+using Color = System.Drawing.Color;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

@@ -9,6 +9,7 @@ using elmevio.ui.compLib.types;
 using elmevio.ui.compLib.dotnet.helpers;
 using System.Drawing.Drawing2D;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {

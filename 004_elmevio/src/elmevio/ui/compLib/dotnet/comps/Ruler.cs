@@ -11,6 +11,7 @@ using ocean.delegates;
 using ocean.models;
 using Orientation = elmevio.ui.compLib.types.Orientation;
 using Size = System.Drawing.Size;
+using Color = System.Drawing.Color;
 
 namespace elmevio.ui.compLib.dotnet.comps {
 /// <summary>

@@ -18,6 +18,7 @@ using System.Drawing;
 
 using Menu = elmevio.ui.compLib.@base.Menu;
 using ComboBox = elmevio.ui.compLib.dotnet.comps.ComboBox;
+using Color = System.Drawing.Color;
 
 namespace elmevio.ui.elmevioCompLib.dotnet.comps
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using elmevio.reportschema.@base;
+using Color = System.Drawing.Color;
 
 namespace elmevio.ui.elmevioCompLib.dotnet.helpers {
     public class UnderlineHelper {
