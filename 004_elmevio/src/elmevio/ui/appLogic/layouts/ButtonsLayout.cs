@@ -86,7 +86,7 @@ public class ButtonsLayout:Layout {
   int x=margin ; // horizontalny posunok zaciatku buttonu
   RectArray r=RectArray.EMPTY ;
   
-  int maxWidth=maxWidth(ldata)+buttonMinusW ;
+  int maxWidth=this.maxWidth(ldata)+buttonMinusW ;
   for(int i=0;i<ldata.size();i++) {  
    Rect button=Rect.create(x,buttonY,maxWidth,buttonH) ;   
    r=r.add(button) ;
@@ -114,7 +114,7 @@ public class ButtonsLayout:Layout {
  /// vrati aka je velkost buttonov
  public virtual Dim getSize(LayoutDataArray ldata) {
   int w=0,h=0 ;
-  int maxWidth=maxWidth(ldata) ;
+  int maxWidth=this.maxWidth(ldata) ;
   for(int i=0;i<ldata.size();i++) {
    LayoutData ld=ldata.get(i) ;
    Dim prefSize=ld.getPrefSize() ;

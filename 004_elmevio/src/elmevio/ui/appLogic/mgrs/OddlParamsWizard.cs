@@ -1101,7 +1101,7 @@ namespace elmevio.ui.appLogic.mgrs
 				CompsHelper.addToPanel(panel, radioGroup);
 				isListA = getIsListAction();
 				checkes = new CheckBoxGroup.CheckBox[1];
-				checkes[0] = new CheckBoxGroup.CheckBox(isListA, (Model) null);
+				checkes[0] = new CheckBoxGroup.CheckBox(isListA, (elmevio.ui.appLogic.comps.SubComponent) null);
 				checkGroup = CheckBoxGroup.create(outerInstance.cFactory, outerInstance.dictionary.getOddlParamSpecialOptions(), checkes);
 				// The newline label is only a vertical gap between the type group and the list
 				// option.

@@ -98,6 +98,19 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			return data.tryGetHtml() != null || data.tryGetOwn() != null || data.tryGetTxt() != null;
 		}
 
+		/// <summary>
+		/// Pastes what the clipboard holds, asking for user names as a drop does; a clipboard with
+		/// nothing that can be pasted pastes nothing.
+		/// </summary>
+		public virtual void doPaste(bool special) 
+		{
+			elmevio.convertschema.ClipboardDataToPaste data = this.clip.tryGetData();
+			if (data != null)
+			{
+				this.doPaste(data, special, true);
+			}
+		}
+
 		public virtual void doPaste(elmevio.convertschema.ClipboardDataToPaste data, bool special, bool askUfn) 
 		{
 			CutAndPasteOperations _ = this;

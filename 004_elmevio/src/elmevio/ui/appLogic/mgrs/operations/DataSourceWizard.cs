@@ -1330,8 +1330,8 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             }
 
             private void doShowHistoryDialog(ArgProc setter, DatabaseServerOption pattern) {
-                String title = dgx.dictionary.getDataSourceHistBrowserTitle();
-                String header = dgx.dictionary.getDataSourceHistBrowserHeader();
+                Model title = dgx.dictionary.getDataSourceHistBrowserTitle();
+                Model header = dgx.dictionary.getDataSourceHistBrowserHeader();
 
                 DatabaseHistoryResult result =
                     DataSourceHistoryBrowser.show(

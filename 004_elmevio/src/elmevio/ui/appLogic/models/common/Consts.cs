@@ -23,7 +23,7 @@ namespace elmevio.ui.appLogic.models.common {
 			// The configuration mode follows readOnly: true gives a read-only config, false a
 			// read-write one. Language starts as "en" and all path and server histories start
 			// empty.
-			var config = FullConfig.create(Configuration.create(ExportPaths.create(FSPathHistory.EMPTY, FSPathHistory.EMPTY), GrsHistory.EMPTY, FSPathHistory.EMPTY, ServerHistory.EMPTY, VisualFlags.create(false, true, false, false, Zoom.createNormal(1), true), ToolbarFlags.create(false, true, true, false, true, true, false, false, false, true), "en", UFSCompConfig.create(false, UFSCompOptions.create(UFSWorkingMode.createFullEdit())), !readOnly ? ConfigMode.createReadWrite() : ConfigMode.createReadOnly(), RGBColors.EMPTY), FSPathOption.createNone(), true);
+			var config = FullConfig.create(Configuration.create(ExportPaths.create(FSPathHistory.EMPTY, FSPathHistory.EMPTY), GrsHistory.EMPTY, FSPathHistory.EMPTY, ServerHistory.EMPTY, VisualFlags.create(false, true, false, false, Zoom.createNormal(1), true), ToolbarFlags.create(false, true, true, false, true, true, false, false, false, true), "en", UFSCompConfig.create(false, UFSCompOptions.create(UFSWorkingMode.createFullEdit())), !readOnly ? ConfigMode.createReadWrite() : ConfigMode.createReadOnly(), RGBColors.EMPTY), elmevio.config.FSPathOption.createNone(), true);
 			return config;
 		}
 		

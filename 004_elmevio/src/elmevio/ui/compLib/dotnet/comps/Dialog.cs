@@ -174,8 +174,8 @@ namespace elmevio.ui.compLib.dotnet.comps
 				
 				// Escape on an open combo box dropdown only closes the list. The dialog closes
 				// only when the list is not dropped down.
-				if (control is ComboBox) {
-					ComboBox comboBox = (ComboBox)control;
+				if (control is System.Windows.Forms.ComboBox) {
+					System.Windows.Forms.ComboBox comboBox = (System.Windows.Forms.ComboBox)control;
 					if (!comboBox.DroppedDown) {
 						close();
 					}
