@@ -19,7 +19,7 @@ namespace elmevio.ui.appLogic.helpers
 	/// </summary>
 	public class ExprErrorHelper
 	{
-		public static readonly ExprErrorType INTERNAL_ERROR = ExprErrorType.internalError();
+		public static readonly ExprErrorType INTERNAL_ERROR = ExprErrorType.createInternalError();
 
 		/// <summary>
 		/// Returns null when the option is OK, and the full multi-line description when it holds an

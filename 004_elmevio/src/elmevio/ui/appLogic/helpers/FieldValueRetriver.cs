@@ -14,7 +14,7 @@ namespace elmevio.ui.appLogic.helpers
         /// Filter that lets every entity row through.
         /// </summary>
         private static readonly ValueExprWithText TRUE_FILTER = ValueExprWithText.create("true",
-                core.types.UFNTypeHelper.getBoolean());
+                ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
         
         /// <summary>
         /// Result tree names: the iterator node and the per-row value variable; query and reader

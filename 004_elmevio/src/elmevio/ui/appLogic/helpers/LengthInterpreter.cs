@@ -48,6 +48,30 @@ namespace elmevio.ui.appLogic.helpers
          return  ret == null ? null : createLength(ret.Value, unit);
       }
 
+      /// <summary>
+      /// Reads a plain decimal number written with decimalPoint as its separator (an optional
+      /// sign, no thousands separators, blanks around it allowed). Returns null when the text is
+      /// not such a number.
+      /// </summary>
+      private static System.Double? tryParseDouble(System.String data, char decimalPoint)
+      {
+         if (decimalPoint != '.' && data.IndexOf('.') != -1)
+         {
+            return null;
+         }
+
+         double value;
+         if (!System.Double.TryParse(data.Replace(decimalPoint, '.'),
+                 NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite
+                 | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint,
+                 CultureInfo.InvariantCulture, out value))
+         {
+            return null;
+         }
+
+         return value;
+      }
+
       public static Length tryParse(System.String data, char decimalPoint)
       {
          return tryParse(data, DEFAULT_UNIT, decimalPoint);

@@ -194,7 +194,7 @@ public class BorderStyleDialog {
 		
 		private readonly SimpleModel/*!*/ modifySM;
 		
-		private static readonly RSBorderLine/*!*/ noneBorder= RSBorderLine.create(LineStyle.createNone(), 0, elmevio.reportschema.@base.Color.createColor("#000000"));
+		private static readonly RSBorderLine/*!*/ noneBorder= RSBorderLine.create(LineStyle.createNone(), Length.createMM(0), elmevio.reportschema.@base.Color.createColor("#000000"));
 		
 		private readonly BorderMM/*!*/ borderStyleMM;
 		

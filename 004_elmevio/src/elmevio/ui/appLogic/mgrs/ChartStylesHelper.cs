@@ -40,22 +40,22 @@ namespace elmevio.ui.appLogic.mgrs {
 			desc = ChartStyleConfig.createChartDescStyle(desc, ChartStyleKind.createForPrinting());
 			// The style name comes from the user's language dictionary, so preset names differ
 			// between languages.
-			ChartStyle c=ChartStyle.create(dictionary.getChartStyleForPrinting().get(), desc);
+			ChartStyle c=ChartStyle.create((string)dictionary.getChartStyleForPrinting().get(), desc);
 			return c;
 		}
 		private static ChartStyle generateStyleClassic(ChartDesc desc, Dictionary dictionary) {
 			desc = ChartStyleConfig.createChartDescStyle(desc, ChartStyleKind.createClassic());
-			ChartStyle c=ChartStyle.create(dictionary.getChartStyleClassic().get(), desc );
+			ChartStyle c=ChartStyle.create((string)dictionary.getChartStyleClassic().get(), desc );
 			return c;
 		}
 		private static ChartStyle generateStyleTurquoise(ChartDesc desc, Dictionary dictionary) {
 			desc = ChartStyleConfig.createChartDescStyle(desc, ChartStyleKind.createTurquoise());
-			ChartStyle c=ChartStyle.create(dictionary.getChartStyleTurquoise().get(), desc );
+			ChartStyle c=ChartStyle.create((string)dictionary.getChartStyleTurquoise().get(), desc );
 			return c;
 		}
 		private static ChartStyle generateDefaultStyle(ChartDesc desc, Dictionary dictionary) {
 			desc = ChartStyleConfig.createChartDescStyle(desc, ChartStyleKind.createDefault());
-			ChartStyle c=ChartStyle.create(dictionary.getChartStyleDefault().get(), desc );
+			ChartStyle c=ChartStyle.create((string)dictionary.getChartStyleDefault().get(), desc );
 			return c;
 		}
 		public static ChartDesc getDefaultDesc(Dictionary dictionary) {
@@ -70,19 +70,19 @@ namespace elmevio.ui.appLogic.mgrs {
 			return desc;
 		}
 		private static RSChartTitle getDefaultTitle(Dictionary dictionary) {
-			RSChartTitle title=RSChartTitle.create(true,RSChartLabel.create(dictionary.getChartDefTitle().get(),ChartConfig.DEFAULT_TITLE_FONT), ChartConfig.DEFAULT_TITLE_AREA_FILL);
+			RSChartTitle title=RSChartTitle.create(true,RSChartLabel.create((string)dictionary.getChartDefTitle().get(),ChartConfig.DEFAULT_TITLE_FONT), ChartConfig.DEFAULT_TITLE_AREA_FILL);
 			return title;
 		}
 		private static ChartLabels getDefaultLabels(Dictionary dictionary) {
-			ChartLabels labels= ChartLabels.create(dictionary.getChartDefLabelsExpr().get(),"#000000");
+			ChartLabels labels= ChartLabels.create((string)dictionary.getChartDefLabelsExpr().get(),"#000000");
 			return labels;
 		}
 		private static Series getDefaultSeries(Dictionary dictionary) {
 			// Starts from the empty collection and adds exactly one series, so a new chart always
 			// has a single data series.
 			Series ss=Series.EMPTY;
-			RSChartLabel ripSeName=RSChartLabel.create(dictionary.getChartNewSerieName().get(), ChartConfig.DEFAULT_SERIE_FONT);
-			ss = ss.add(Serie.create(dictionary.getChartNewSerieExpr().get(), ChartConfig.DEFAULT_SERIE_LINE
+			RSChartLabel ripSeName=RSChartLabel.create((string)dictionary.getChartNewSerieName().get(), ChartConfig.DEFAULT_SERIE_FONT);
+			ss = ss.add(Serie.create((string)dictionary.getChartNewSerieExpr().get(), ChartConfig.DEFAULT_SERIE_LINE
 				, ChartConfig.DEFAULT_SERIE_COLOR, ripSeName));
 			Series s=ss;
 			return s;

@@ -24,8 +24,8 @@ namespace elmevio.ui.appLogic.mgrs
 		private readonly CompHandle handle;
 		private readonly Dictionary dictionary;
 
-		private static readonly ImageOption VALUE_LIST_IMAGE = ImageOption.createImage(ImageId.createValueList());
-		private static readonly ImageOption VALUE_IMAGE = ImageOption.createImage(ImageId.createValue());
+		private static readonly ImageOption VALUE_LIST_IMAGE = ImageOption.createImage(FrameworkCreator.createImage(elmevio.ui.appLogic.resources.Icons.LIST));
+		private static readonly ImageOption VALUE_IMAGE = ImageOption.createImage(FrameworkCreator.createImage(elmevio.ui.appLogic.resources.Icons.VALUE));
 		private readonly Proc nextKindProc;
 
 		public PDEntityParamKindChanger(Model values, Model selectedKind, ArgProc setter, elmevio.ui.compLib.@base.CompsFactory factory, Dictionary dictionary)

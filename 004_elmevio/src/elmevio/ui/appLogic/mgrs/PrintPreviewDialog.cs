@@ -20,7 +20,7 @@ using Action = elmevio.ui.compLib.@base.Action;
 namespace elmevio.ui.appLogic.mgrs {
     public class PrintPreviewDialog {
         
-        private static readonly PanelBorder DEFAULT_TOOLBAR_BORDER = PanelBorder.line(5);
+        private static readonly PanelBorder DEFAULT_TOOLBAR_BORDER = PanelBorder.mkValue(BorderType.createSingle(), Insets.create(5, 5, 5, 5), Insets.create(0, 0, 0, 0));
         private readonly DialogHandle fh;
         private readonly elmevio.ui.framework.Panel mainPanel;
         private readonly InformMsgBox errDialog;

@@ -27,6 +27,10 @@ namespace elmevio.ui.appLogic.mgrs
 		private readonly LogicCmd.MMIntf logicMM;
 		private readonly ocean.models.Model erSchemaM;
 		public readonly elmevio.ui.compLib.@base.Action showPrivilegesDialogAction;
+		/// <summary>
+		/// The empty group has no name, as the expression creator's empty group.
+		/// </summary>
+		public const string EMPTY_GROUP_NAME = "";
 		public static readonly elmevio.odl.intf.types.erschema.PrivilegeGroup EMPTY_GROUP;
 		public PrivilegesMgr(ParentComp pc, elmevio.ui.compLib.@base.CompsFactory cFactory, ocean.models.Model erSchemaM, ocean.models.Model logicModel, LogicCmd.MMIntf logicMM, Dictionary dictionary)
 		{

@@ -134,7 +134,7 @@ namespace elmevio.ui.compLib.dotnet.helpers {
                 SetBoundsDlg lDlg = invokeSetBounds;
                 // The rectangle is captured as the delegate argument so the call can be marshalled
                 // to the UI thread.
-                ArgProc proc = new DelegateWithArgs(lDlg, sync, rect);
+                Proc proc = new DelegateWithArgs(lDlg, sync, rect);
 
                 WinFormsHelper.invokeInsideWinForms(control, proc);
             }

@@ -62,7 +62,7 @@ public class PrintDialog {
 				// Document logical pixels are scaled by the horizontal printer resolution alone; a
 				// different vertical resolution is only logged.
 				DpiTranslator dpiChange = new DpiTranslator(
-                                            doc.getDim().getLogPxDpi(), horzDpi);
+                                            (float) doc.getDim().getLogPxDpi(), horzDpi);
 				PositionTranslator toOrigin = new PositionTranslator(
                                                                 dpiChange, 0, 0, 1);
 				GdiPainter.printPage(g, fms, toOrigin,

@@ -378,7 +378,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
             // Baseline alignment lets TextOut take the text's baseline y directly, and the
             // handle-based paintText relies on this.
             Win32Gdi.SetTextAlign(hdc,
-                (uint) Win32Gdi.TextAlignFlag.TA_BASELINE);
+                (uint) Win32Gdi.TA_BASELINE);
 
             colorCache.resetLast();
             fontCache.resetLast();

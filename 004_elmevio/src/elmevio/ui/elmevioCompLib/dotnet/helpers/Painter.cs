@@ -143,7 +143,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers {
                         g.DrawString(e, font, brush, (int)Math.Round(tr.translatePoint(cx, 0).X), yy, StringFormat.GenericTypographic);
                         // Widths come in font metric units, and density adds spacing in the same
                         // units.
-                        int eWidth = fm.getWidth(e[0]) + text.getDensity();
+                        int eWidth = fm.getWidth(e[0]) + (int) text.getDensity();
 
                         // Metric units are scaled to model units as fontSize times width over
                         // scale. For example, size 10, width 500 and scale 1000 give 5.

@@ -14,7 +14,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers {
 
 
         public static PageSettings getBestPageSettings(PrintDocument printDocument, RenderDocDim dim) {
-            var dpt = new DpiTranslator(dim.getLogPxDpi(), PRINTER_RESOLUTION);
+            var dpt = new DpiTranslator((float) dim.getLogPxDpi(), PRINTER_RESOLUTION);
             PrinterSettings.PaperSizeCollection supportedSizes = printDocument.PrinterSettings.PaperSizes;
 
             return doGetBestPageSettings(supportedSizes, dim, dpt);

@@ -8,15 +8,15 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.helpers
 	/// </summary>
 	public class FunctionHelper
 	{
-		private static readonly ArgType BOOL = ArgType.Bool;
-		private static readonly ArgType INT = ArgType.Int;
-		private static readonly ArgType DEC = ArgType.Dec;
-		private static readonly ArgType DATE = ArgType.Date;
-		private static readonly ArgType STR = ArgType.Str;
-		private static readonly ArgType EXPR = ArgType.Expr;
-		private static readonly ArgType LSTG = ArgType.Lstg;
-		private static readonly ArgType FIELD = ArgType.Field;
-		private static readonly ArgType DSET = ArgType.Dset;
+		private static readonly ArgType BOOL = ArgType.createBool();
+		private static readonly ArgType INT = ArgType.createInteger();
+		private static readonly ArgType DEC = ArgType.createDecimal();
+		private static readonly ArgType DATE = ArgType.createDatetime();
+		private static readonly ArgType STR = ArgType.createString();
+		private static readonly ArgType EXPR = ArgType.createExpr();
+		private static readonly ArgType LSTG = ArgType.createListing();
+		private static readonly ArgType FIELD = ArgType.createField();
+		private static readonly ArgType DSET = ArgType.createDataSet();
 
 		/// <summary> Method that returns the defined functions.
 		/// </summary>
