@@ -458,5 +458,62 @@ public class EmptyLogicMethods : LogicMethodsIntf
         ValueExpr r = createLogicFunc().inline(vExpr, env, schema);
         return r;
     }
+    /// <summary>
+    /// Like the overload without environments: with no document every expression is reported as
+    /// an internal error at position 0.
+    /// </summary>
+    public virtual ExprCorrectOption checkExprCorrect(string expr, ExtendedEnv env, ExtendedEnv folioEnv)
+    {
+        ExprCorrectOption r = checkExprCorrect(expr);
+        return r;
+    }
+
+    public virtual ValueExpr tryParseValueExpr(string text, ExtendedEnv env, UFNames ufn)
+    {
+        ValueExpr r = null;
+        return r;
+    }
+
+    public virtual ForExpr tryParseForExpr(string text, ExtendedEnv env, UFNames ufn)
+    {
+        ForExpr r = null;
+        return r;
+    }
+
+    public virtual string tryPrettyPrintValueExpr(ValueExpr expr, UFNames ufn, ExtendedEnv env)
+    {
+        string r = null;
+        return r;
+    }
+
+    public virtual string tryPrettyPrintExpr(ExprKind expr, ExtendedEnv env, ExtendedEnv folioEnv, UFNames ufn)
+    {
+        string r = null;
+        return r;
+    }
+
+    public virtual string tryPrettyPrintForExpr(ForExpr expr, ExtendedEnv env, UFNames ufn)
+    {
+        string r = null;
+        return r;
+    }
+
+    public virtual DataType tryGetDataType(ValueExpr expr, ExtendedEnv env)
+    {
+        DataType r = null;
+        return r;
+    }
+
+    public virtual ValueExpr tryRemapExpr(ValueExpr expr, EntityRef entityRef, EnvRef envRef, LinkPath path, ExtendedEnv env)
+    {
+        ValueExpr r = null;
+        return r;
+    }
+
+    public virtual GridAccessibleExprs tryGetGridAccessibleExprs(ExtendedEnv env, ExtendedEnv folioEnv)
+    {
+        GridAccessibleExprs r = null;
+        return r;
+    }
 }
 }
