@@ -16,5 +16,23 @@ namespace elmevio.htmlparser
             this.htmlParser = htmlParser;
             this.cssNodeExpander = new CSSNodeExpander(cssParser);
         }
+
+        /// <summary>
+        /// Parses the page, applies its style sheets to the nodes (reading linked sheets through
+        /// urlReader) and loads the images it refers to. Null when the page cannot be parsed.
+        /// </summary>
+        public virtual elmevio.convertschema.HtmlData tryParseHtml(sbyte[] bytes, elmevio.htmlparser.urlreader.intf.URLReader urlReader)
+        {
+            elmevio.convertschema.NodeArray nodes = htmlParser.tryParse(bytes);
+            elmevio.convertschema.HtmlData result = null;
+            if (nodes != null)
+            {
+                elmevio.htmlparser.resourcereader.ResourceReader resReader = elmevio.htmlparser.resourcereader.ResourceReader.create(nodes, urlReader);
+                elmevio.convertschema.NodeArray expanded = cssNodeExpander.expand(nodes, resReader);
+                elmevio.convertschema.Resources resources = elmevio.htmlparser.resourcereader.ResourceLoader.loadResources(expanded, urlReader);
+                result = elmevio.convertschema.HtmlData.create(expanded, resources);
+            }
+            return result;
+        }
     }
 }
