@@ -146,6 +146,16 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			return res;
 		}
 
+		/// <summary>
+		/// The expression the text gives in the report environment, or null when it does not
+		/// parse; the sort dialog keeps it beside the text.
+		/// </summary>
+		public virtual elmevio.odl.intf.types.query.ValueExpr tryParseValueExpr(string expr)
+		{
+			elmevio.odl.intf.types.query.ValueExpr res = textExpr.tryParseValueExpr(expr, getEnv(), getUFNames());
+			return res;
+		}
+
 		public virtual bool checkSemanticExprCorrect(string expr, elmevio.ui.appLogic.ctrls.exprcreator.types.ExpressionCreatorReturnType type)
 		{
 			bool res = true;
