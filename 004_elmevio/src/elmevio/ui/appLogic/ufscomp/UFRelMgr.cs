@@ -50,15 +50,6 @@ namespace elmevio.ui.appLogic.ufscomp {
 			logicMM.addUserDefRel(userDefRel);
 		}
 
-		/// <summary>
-		/// The privileges stored with the user names, or null when none are.
-		/// </summary>
-		private SchemaPrivileges tryGetPrivileges() {
-			ExtLogic logic = (ExtLogic) logicM.get();
-			SchemaPrivileges privileges = logic.getUfs().tryGetPrivileges();
-			return privileges;
-		}
-
 		private UFNames getUfn() {
 			ExtLogic logic = (ExtLogic) logicM.get();
 			UFSchema ufs = logic.getUfs();
