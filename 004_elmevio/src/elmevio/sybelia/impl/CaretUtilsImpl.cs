@@ -9,6 +9,7 @@ using elmevio.sybelia.rdom.@base;
 using elmevio.sybelia.valid;
 using elmevio.sybelia.caret.ptr;
 using elmevio.sybelia.caret.helper;
+using elmevio.sybelia.caret.sel;
 using elmevio.sybelia.common;
 using elmevio.reportschema.selAndPtrs;
 
@@ -20,6 +21,28 @@ namespace elmevio.sybelia.impl
 		private const bool DEBUG = false;
 		private const bool DEBUG_TIME = false;
 		private const bool VALIDATE = true;
+
+		/// <summary>
+		/// The selection the two carets span, rooted at the deepest container they share; the
+		/// caret and the selection are checked when VALIDATE is set.
+		/// </summary>
+		virtual public RSSel interpretCaretAsSelection(ReportWithData rd, CaretPos caret)
+		{
+			if (VALIDATE)
+				CaretValidator.ensureValid(rd, caret, true);
+			RSSel sel = CaretSelection.getRSSel(rd, caret);
+			if (VALIDATE)
+				CaretValidator.ensureValidSel(rd, sel, false);
+			return sel;
+		}
+
+		/// <summary>
+		/// The same carets with the earlier one first.
+		/// </summary>
+		virtual public CaretPos interpretCaretAsOrderedCaret(ReportWithData rd, CaretPos caret)
+		{
+			return CaretSelection.getOrderedCaretPos(rd, caret);
+		}
 
 		/// <summary>
 		/// The comparison is passed through unchanged to CaretCompare.
