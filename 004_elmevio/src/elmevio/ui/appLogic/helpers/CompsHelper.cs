@@ -89,6 +89,30 @@ namespace elmevio.ui.appLogic.helpers
 			public IntegerValidator()
 			{
 			}
+
+			/// <summary>
+			/// A whole number goes on to the setter; an empty text or a lone minus sign is kept in
+			/// the box while the user types; anything else is refused.
+			/// </summary>
+			public virtual ValidationResult validate(object o)
+			{
+				string s = ((string) o).Trim();
+				int value;
+				ValidationResult result;
+				if (int.TryParse(s, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out value))
+				{
+					result = ValidationResult.createValid(new java.lang.Integer(value));
+				}
+				else if (s.Length == 0 || s == "-")
+				{
+					result = ValidationResult.createTemporary(o);
+				}
+				else
+				{
+					result = ValidationResult.createInvalid();
+				}
+				return result;
+			}
 		}
 	}
 }

@@ -428,6 +428,35 @@ namespace elmevio.ui.appLogic.updaters
                 this.owner = owner;
                 this.data = data;
             }
+
+            /// <summary>
+            /// With a report and an online server, fills in the arguments the query still lacks and
+            /// fetches the data; the refreshing flag is set meanwhile, so a manual refresh asked for
+            /// during the fetch is dropped.
+            /// </summary>
+            public virtual void run()
+            {
+                lock (owner.lockRefreshing)
+                {
+                    owner.refreshing = true;
+                }
+                try
+                {
+                    ReportSchema rs = data.tryGetRs();
+                    if (rs != null && owner.canRefresh(data.getServerState()))
+                    {
+                        ODDLSchema oddl = ODLFactory.create().synchERSchemaToMapping(data.getOddl().getSchema(), true);
+                        owner.setOddlArgsAndRefresh(rs, owner.retrieveQueryArgs(rs, data.getArgs(), oddl), data);
+                    }
+                }
+                finally
+                {
+                    lock (owner.lockRefreshing)
+                    {
+                        owner.refreshing = false;
+                    }
+                }
+            }
         }
     }
 }
