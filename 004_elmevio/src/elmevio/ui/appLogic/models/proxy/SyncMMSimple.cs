@@ -38,6 +38,33 @@ public class SyncMMSimple : ModelMMSimple
         }
     }
 
+    /// <summary>
+    /// Runs one command at a time: the applier is connected to the current subject, runs the
+    /// command, and hands back the subject that becomes the model's value. A command that fails
+    /// leaves the subject the applier holds (the one before it) and is reported to the handler.
+    /// </summary>
+    public virtual void invoke(object cmd)
+    {
+        java.lang.Exception excOrNull = null;
+        lock (@lock)
+        {
+            applier.connect(model.get());
+            try
+            {
+                applier.getMM().invoke(cmd);
+            }
+            catch (java.lang.Exception exc)
+            {
+                excOrNull = exc;
+            }
+            finally
+            {
+                model.set(applier.dispose());
+            }
+        }
+        notifyBugReport(excOrNull);
+    }
+
     public virtual Model getModel()
     {
         Model r = model.getModel();
