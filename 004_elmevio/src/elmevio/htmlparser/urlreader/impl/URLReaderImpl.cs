@@ -26,6 +26,75 @@ namespace elmevio.htmlparser.urlreader.impl
 		}
 
 		/// <summary>
+		/// Relative addresses are read from beside baseURL (the page's own file or address).
+		/// </summary>
+		public URLReaderImpl(string baseURL)
+			: base()
+		{
+			baseURLOrNull = baseURL;
+		}
+
+		/// <summary>
+		/// The bytes at uri: a file path (or file: address) is read from the disk, any other address
+		/// through its protocol. Null when it cannot be read.
+		/// </summary>
+		public virtual sbyte[] tryReadResource(string uri)
+		{
+			try
+			{
+				string address = resolve(uri);
+				if (address == null)
+				{
+					return null;
+				}
+				System.Uri parsed;
+				bool isUrl = System.Uri.TryCreate(address, System.UriKind.Absolute, out parsed) && !parsed.IsFile && parsed.Scheme.Length > 1;
+				if (!isUrl)
+				{
+					string path = parsed != null && parsed.IsFile ? parsed.LocalPath : address;
+					File file = new File(path);
+					if (!file.isFile())
+					{
+						return null;
+					}
+					return getBytes(new FileInputStream(file), (int) file.length());
+				}
+				InputStream @is = new java.net.URL(address).openStream();
+				ByteArrayOutputStream bytes = new ByteArrayOutputStream();
+				sbyte[] block = new sbyte[BLOCK_SIZE];
+				for (int n = @is.read(block, 0, BLOCK_SIZE); n >= 0; n = @is.read(block, 0, BLOCK_SIZE))
+				{
+					bytes.write(block, 0, n);
+				}
+				@is.close();
+				return bytes.toByteArray();
+			}
+			catch (System.Exception)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// uri as an address to read: as it is when it is absolute or there is no base, otherwise
+		/// resolved against the base (beside the base file for a file path).
+		/// </summary>
+		private string resolve(string uri)
+		{
+			string baseURL = baseURLOrNull;
+			if (baseURL == null || System.Uri.IsWellFormedUriString(uri, System.UriKind.Absolute) || System.IO.Path.IsPathRooted(uri))
+			{
+				return uri;
+			}
+			if (System.Uri.IsWellFormedUriString(baseURL, System.UriKind.Absolute) && !new System.Uri(baseURL).IsFile)
+			{
+				return URLHelper.tryResolveURL(baseURL, uri);
+			}
+			string dir = System.IO.Path.GetDirectoryName(baseURL);
+			return dir == null ? uri : System.IO.Path.Combine(dir, uri);
+		}
+
+		/// <summary>
 		/// Reads exactly length bytes and closes the stream. It throws if the stream ends early,
 		/// stays idle past the timeout, or ends with a different count.
 		/// </summary>
