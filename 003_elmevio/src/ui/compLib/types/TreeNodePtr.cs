@@ -15,7 +15,7 @@ namespace elmevio.ui.compLib.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class TreeNodePtr : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly TreeNodePtr EMPTY;
+		public static readonly TreeNodePtr EMPTY = new TreeNodePtr();
 		private ObjectArray arr;
 		private TreeNodePtr(ObjectArray arr)
 		{

@@ -15,7 +15,7 @@ namespace elmevio.ui.compLib.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class TreeNodesPtr : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly TreeNodesPtr EMPTY;
+		public static readonly TreeNodesPtr EMPTY = new TreeNodesPtr();
 		private ObjectArray arr;
 		private TreeNodesPtr(ObjectArray arr)
 		{
