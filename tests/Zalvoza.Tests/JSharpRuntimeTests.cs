@@ -31,6 +31,9 @@ namespace Zalvoza.Tests
 			Assert.Equal("1.0E-4", java.lang.Double.toString(0.0001));
 			Assert.Equal("1.0E7", java.lang.Double.toString(1e7));
 			Assert.Equal("-1.25E10", java.lang.Double.toString(-1.25e10));
+			Assert.Equal("0.30000000000000004", java.lang.Double.toString(0.1 + 0.2));
+			Assert.Equal("33.333333333333336", java.lang.Double.toString(100.0 / 3));
+			Assert.Equal("1.1", java.lang.Float.toString(1.1f));
 			Assert.Equal("x=2.5 true null", new java.lang.StringBuffer("x=").append(2.5).append(' ').append(true).append(' ').append((object)null).ToString());
 			// (int) and (long) casts of doubles, and Math.round, follow Java.
 			Assert.Equal(0, com.ms.vjsharp.util.Utilities.doubleToInt(double.NaN));
@@ -111,6 +114,9 @@ namespace Zalvoza.Tests
 			Assert.Equal("12.5000", d.setScale(4).ToString());
 			Assert.Throws<java.lang.ArithmeticException>(() => d.setScale(0));
 			Assert.Equal("13", d.setScale(0, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("3.33", new java.math.BigDecimal("10").divide(new java.math.BigDecimal("3"), 2, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("-0.7", new java.math.BigDecimal("-2").divide(new java.math.BigDecimal("3"), 1, java.math.BigDecimal.ROUND_HALF_UP).ToString());
+			Assert.Equal("-2", new java.math.BigDecimal("-2.5").setScale(0, java.math.BigDecimal.ROUND_HALF_EVEN).ToString());
 			// compareTo ignores the scale, equals does not.
 			Assert.Equal(0, new java.math.BigDecimal("2.0").compareTo(new java.math.BigDecimal("2.00")));
 			Assert.False(new java.math.BigDecimal("2.0").Equals(new java.math.BigDecimal("2.00")));

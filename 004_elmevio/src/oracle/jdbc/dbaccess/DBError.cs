@@ -3,7 +3,7 @@ using com.ms.vjsharp.lang;
 
 using oracle.jdbc;
 using oracle.jdbc.driver;
-using oracle.jdbc.util;
+using oracle.net.nl;
 
 using oracle.jdbc2;
 
@@ -286,6 +286,16 @@ public partial class DBError
 			sqlException2.setNextException(param0);
 			throw sqlException2;
 		}
+	}
+
+	/// <summary>
+	/// An I/O failure becomes the driver's EOJ_IOEXCEPTION error with the I/O message as its
+	/// argument.
+	/// </summary>
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public static void throwSqlException(java.io.IOException param0)
+	{
+		DBError.throwSqlException(DBError.EOJ_IOEXCEPTION, param0.getMessage());
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
