@@ -66,6 +66,29 @@ namespace elmevio.ui.appLogic.dialog
 			return rval;
 		}
 
+		/// <summary>
+		/// The number of a valid or semantically invalid input; a text that is no number has none.
+		/// </summary>
+		public static double getDouble(DoubleInput input)
+		{
+			Err.errN(input);
+			DoubleInputBody body = input.getBody();
+			double rval;
+			if (body.isValid())
+			{
+				rval = body.asValid();
+			}
+			else if (body.isSemInvalid())
+			{
+				rval = body.asSemInvalid().getValue();
+			}
+			else
+			{
+				throw Err.errM(input);
+			}
+			return rval;
+		}
+
 		public static IntInput createValid(int value)
 		{
 			IntInput rval = IntInput.mkValid(value, java.lang.Integer.toString(value));

@@ -19,7 +19,7 @@ namespace elmevio.ui.appLogic.mgrs
 	/// </summary>
 	public class EntityValuerHelper
 	{
-		private static readonly ValueExprWithText TRUE_FILTER = ValueExprWithText.createTrue();
+		private static readonly ValueExprWithText TRUE_FILTER = ValueExprWithText.create("true", ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
 		private const string ITER_KEY = "iter";
 		private const string PK_KEY = "pk";
 		private const string DISPL_KEY = "displ";

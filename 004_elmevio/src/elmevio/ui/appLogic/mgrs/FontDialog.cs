@@ -29,7 +29,7 @@ namespace elmevio.ui.appLogic.mgrs
 		private readonly SimpleModel fontSM;
 		private readonly Panel mainPanel;
 
-		public FontDialog(ParentComp pc, CompsFactory cFactory, ElmevioCompsFactory gFactory, Model fontNames, FontOption font, Dictionary dictionary, Model userColorM, MMIntf configMM)
+		public FontDialog(ParentComp pc, CompsFactory cFactory, ElmevioCompsFactory gFactory, Model fontNames, FontOption font, Dictionary dictionary, Model userColorM, elmevio.logic.intf.appliers.ConfigCmd.MMIntf configMM)
 		{
 			Err.errN(font);
 			this.cFactory = cFactory;

@@ -33,7 +33,7 @@ namespace elmevio.ui.appLogic.mgrs
 			this.alignSM = new SimpleModel(alignOrNull == null ? ObjectOption.createNone() : ObjectOption.createValue(alignOrNull));
 		}
 
-		public static ParSettingsModify tryShow(ParentComp pc, PageDim pageDim, CompsFactory cFactory, ELStyle style, ElmevioCompsFactory gFactory, ErrorDialog errorDialog, Dictionary dictionary, Model userColorM, MMIntf configMM)
+		public static ParSettingsModify tryShow(ParentComp pc, PageDim pageDim, CompsFactory cFactory, ELStyle style, ElmevioCompsFactory gFactory, ErrorDialog errorDialog, Dictionary dictionary, Model userColorM, elmevio.logic.intf.appliers.ConfigCmd.MMIntf configMM)
 		{
 			ParSettingsDialog dialog = new ParSettingsDialog(cFactory, style, dictionary);
 			ParSettingsModify rval = dialog.tryShow(pc);
