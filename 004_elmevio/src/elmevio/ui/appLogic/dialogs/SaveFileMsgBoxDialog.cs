@@ -6,7 +6,6 @@ using com.ms.vjsharp.lang;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.framework;
-using elmevio.ui.framework.resources;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;
 using Dictionary = elmevio.ui.lang.Dictionary;
