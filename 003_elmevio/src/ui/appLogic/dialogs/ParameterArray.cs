@@ -4,7 +4,7 @@ namespace elmevio.ui.appLogic.dialogs {
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ParameterArray : schema.runtime.datatypes.ImmObject {
         
-        public static readonly ParameterArray EMPTY;
+        public static readonly ParameterArray EMPTY = new ParameterArray();
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         
         private ParameterArray(schema.runtime.@internal.datatypes.ObjectArray arr) {

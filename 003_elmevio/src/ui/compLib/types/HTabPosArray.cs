@@ -16,7 +16,7 @@ namespace elmevio.ui.compLib.types
 	/// </summary>
 	public class HTabPosArray:ImmObject
 	{
-		public static readonly HTabPosArray EMPTY;
+		public static readonly HTabPosArray EMPTY = new HTabPosArray();
 
         private readonly ObjectArray arr;
 		

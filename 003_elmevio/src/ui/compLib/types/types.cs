@@ -1254,7 +1254,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 /// </summary>
 public class RGBColors : schema.runtime.datatypes.ImmObject
 {
-  public static readonly RGBColors EMPTY;
+  public static readonly RGBColors EMPTY = new RGBColors();
   
   private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
   

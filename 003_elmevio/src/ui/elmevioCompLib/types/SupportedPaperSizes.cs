@@ -7,7 +7,7 @@ namespace elmevio.ui.elmevioCompLib.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SupportedPaperSizes : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly elmevio.ui.elmevioCompLib.types.SupportedPaperSizes EMPTY;
+		public static readonly elmevio.ui.elmevioCompLib.types.SupportedPaperSizes EMPTY = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes();
 		
 		/// <summary>
 		/// Immutable ordered list of PaperSize. Every change wraps the result of an ObjectArray

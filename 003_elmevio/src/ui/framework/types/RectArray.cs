@@ -14,7 +14,7 @@ namespace elmevio.ui.framework.types
 /// </summary>
 public class RectArray:ImmObject
 {
-public static readonly RectArray EMPTY;
+public static readonly RectArray EMPTY = new RectArray();
 private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 private RectArray(schema.runtime.@internal.datatypes.ObjectArray arr)
 {

@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.filter.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class ArgumentKindArray : ImmObject
 	{
-		public static readonly ArgumentKindArray EMPTY;
+		public static readonly ArgumentKindArray EMPTY = new ArgumentKindArray();
 		private readonly ObjectArray arr;
 
 		private ArgumentKindArray(ObjectArray arr)

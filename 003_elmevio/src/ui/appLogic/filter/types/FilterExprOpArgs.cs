@@ -12,7 +12,7 @@ using java = com.ms.vjsharp;
     /// </summary>
     public class FilterExprOpArgs : ImmObject {
 
-        public static readonly FilterExprOpArgs EMPTY;
+        public static readonly FilterExprOpArgs EMPTY = new FilterExprOpArgs();
         
 	    private readonly ObjectArray arr;
         

@@ -21,7 +21,7 @@ namespace elmevio.ui.appLogic.mgrs.types
   [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
   public class CondSelItems : ImmObject
   {
-    public static readonly CondSelItems EMPTY;
+    public static readonly CondSelItems EMPTY = new CondSelItems();
     private readonly ObjectArray arr;
     public CondSelItems() : this(ObjectArray.ZERO)
     {

@@ -852,7 +852,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             return result;
         }
 
-        public static readonly DatabaseServerOptionList EMPTY;
+        public static readonly DatabaseServerOptionList EMPTY = new DatabaseServerOptionList();
 
         private readonly ObjectArray arr;
 

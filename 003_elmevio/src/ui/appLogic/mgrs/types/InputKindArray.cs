@@ -9,7 +9,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class InputKindArray : schema.runtime.datatypes.ImmObject {
         
-        public static readonly InputKindArray EMPTY;
+        public static readonly InputKindArray EMPTY = new InputKindArray();
         
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         

@@ -14,7 +14,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class PageFormatArray : ImmObject
     {
-        public static readonly PageFormatArray EMPTY;
+        public static readonly PageFormatArray EMPTY = new PageFormatArray();
 
         readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

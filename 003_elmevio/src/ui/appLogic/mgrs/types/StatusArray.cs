@@ -12,7 +12,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     /// </summary>
     public class StatusArray : ImmObject
     {
-        public static readonly StatusArray EMPTY;
+        public static readonly StatusArray EMPTY = new StatusArray();
 
         private readonly ObjectArray arr;
 

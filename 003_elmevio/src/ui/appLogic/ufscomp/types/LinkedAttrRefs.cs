@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class LinkedAttrRefs : ImmObject
 	{
-		public static readonly LinkedAttrRefs EMPTY;
+		public static readonly LinkedAttrRefs EMPTY = new LinkedAttrRefs();
 
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr__;
 

@@ -8,7 +8,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class UFNameableElems : schema.runtime.datatypes.ImmObject
     {
-        public static readonly elmevio.ui.appLogic.ufscomp.types.UFNameableElems EMPTY;
+        public static readonly elmevio.ui.appLogic.ufscomp.types.UFNameableElems EMPTY = new elmevio.ui.appLogic.ufscomp.types.UFNameableElems();
         
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         

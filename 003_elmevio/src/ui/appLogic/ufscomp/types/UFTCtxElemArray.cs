@@ -12,7 +12,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class UFTCtxElemArray : ImmObject
 	{
-		public static readonly UFTCtxElemArray EMPTY;
+		public static readonly UFTCtxElemArray EMPTY = new UFTCtxElemArray();
 		private readonly ObjectArray arr;
 		private UFTCtxElemArray(ObjectArray arr)
 		{

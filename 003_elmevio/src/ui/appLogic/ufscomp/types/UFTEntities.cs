@@ -12,7 +12,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class UFTEntities : ImmObject
 	{
-		public static readonly UFTEntities EMPTY;
+		public static readonly UFTEntities EMPTY = new UFTEntities();
 		private readonly ObjectArray arr;
 		private UFTEntities(ObjectArray arr)
 		{

@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class UFTLinkNds : ImmObject
     {
-        public static readonly UFTLinkNds EMPTY;
+        public static readonly UFTLinkNds EMPTY = new UFTLinkNds();
         private readonly ObjectArray arr;
 
         private UFTLinkNds(ObjectArray arr)

@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class UFTParamNds : ImmObject
     {
-        public static readonly UFTParamNds EMPTY;
+        public static readonly UFTParamNds EMPTY = new UFTParamNds();
         private readonly ObjectArray arr;
 
         private UFTParamNds(ObjectArray arr)

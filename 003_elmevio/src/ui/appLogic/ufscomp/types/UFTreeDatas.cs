@@ -5,7 +5,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
     /// </summary>
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class UFTreeDatas : schema.runtime.datatypes.ImmObject {
-        public static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeDatas EMPTY;
+        public static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeDatas EMPTY = new elmevio.ui.appLogic.ufscomp.types.UFTreeDatas();
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         private UFTreeDatas(schema.runtime.@internal.datatypes.ObjectArray arr) {
             this.arr = arr;

@@ -9,7 +9,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
     /// *array*
     /// </summary>
     public class ArgArr : ImmObject {
-        public static readonly ArgArr EMPTY;
+        public static readonly ArgArr EMPTY = new ArgArr();
 
         private readonly ObjectArray arr;
 

@@ -9,7 +9,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
     /// *array*
     /// </summary>
     public class ArgSpecArr : ImmObject {
-        public static readonly ArgSpecArr EMPTY;
+        public static readonly ArgSpecArr EMPTY = new ArgSpecArr();
 
         private readonly ObjectArray arr;
 

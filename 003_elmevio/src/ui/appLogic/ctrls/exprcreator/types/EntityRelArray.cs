@@ -17,7 +17,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class EntityRelArray : ImmObject
     {
-        public static readonly EntityRelArray EMPTY;
+        public static readonly EntityRelArray EMPTY = new EntityRelArray();
 
         private readonly ObjectArray arr;
         
