@@ -8,7 +8,7 @@ namespace elmevio.config {
 /// </summary>
 public class FSPathHistory
 	: schema.runtime.datatypes.ImmObject {
-	public static readonly FSPathHistory EMPTY;
+	public static readonly FSPathHistory EMPTY = new FSPathHistory();
 	
 	private readonly ObjectArray arr;
 	

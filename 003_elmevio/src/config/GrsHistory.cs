@@ -9,7 +9,7 @@ namespace elmevio.config {
 /// </summary>
 public class GrsHistory
 	: schema.runtime.datatypes.ImmObject {
-	public static readonly GrsHistory EMPTY;
+	public static readonly GrsHistory EMPTY = new GrsHistory();
 	
 	private readonly ObjectArray arr;
 	

@@ -18,7 +18,7 @@ namespace elmevio.config
     public class RGBColors : ImmObject
     {
         
-        public static readonly RGBColors EMPTY;
+        public static readonly RGBColors EMPTY = new RGBColors();
         
         private readonly ObjectArray arr;
         

@@ -9,7 +9,7 @@ namespace elmevio.reportschema
     /// </summary>
     public class DataRemapperArray : schema.runtime.datatypes.ImmObject
     {
-        public static readonly DataRemapperArray EMPTY;
+        public static readonly DataRemapperArray EMPTY = new DataRemapperArray();
         private readonly ObjectArray arr;
 
         private DataRemapperArray(ObjectArray arr)

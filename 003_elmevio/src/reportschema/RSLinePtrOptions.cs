@@ -10,7 +10,7 @@ namespace elmevio.reportschema {
 /// </summary>
 public class RSLinePtrOptions:ImmObject
 {
-    public static readonly RSLinePtrOptions EMPTY;
+    public static readonly RSLinePtrOptions EMPTY = new RSLinePtrOptions();
     private readonly ObjectArray arr;
     private RSLinePtrOptions(ObjectArray arr)
     {

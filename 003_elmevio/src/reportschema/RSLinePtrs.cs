@@ -10,7 +10,7 @@ namespace elmevio.reportschema {
 /// </summary>
 public class RSLinePtrs:ImmObject
 {
-    public static readonly RSLinePtrs EMPTY;
+    public static readonly RSLinePtrs EMPTY = new RSLinePtrs();
     private readonly ObjectArray arr;
     private RSLinePtrs(ObjectArray arr)
     {

@@ -25,7 +25,7 @@ namespace elmevio.reportschema
 		}
 		// -- END   fields & constructors ----------------------------------
 		
-		public static readonly RemapperActionArray EMPTY;
+		public static readonly RemapperActionArray EMPTY = new RemapperActionArray();
 		
 		// -- CONSTRUCTORS ---------------------------------------------------------
 		public RemapperActionArray(): this(ObjectArray.ZERO)

@@ -10,7 +10,7 @@ namespace elmevio.reportschema {
 /// </summary>
 public class SelectedRemapperArray:ImmObject
 {
-    public static readonly SelectedRemapperArray EMPTY;
+    public static readonly SelectedRemapperArray EMPTY = new SelectedRemapperArray();
     private readonly ObjectArray arr;
     private SelectedRemapperArray(ObjectArray arr)
     {

@@ -12,7 +12,7 @@ namespace elmevio.pdfgenerator.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class AFMCharMetrics : ImmObject
 	{
-		public static readonly AFMCharMetrics EMPTY;
+		public static readonly AFMCharMetrics EMPTY = new AFMCharMetrics();
 		static AFMCharMetrics()
 		{
 			EMPTY = new AFMCharMetrics();

@@ -12,7 +12,7 @@ namespace elmevio.pdfgenerator.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class AFMKernPairs : ImmObject
 	{
-		public static readonly AFMKernPairs EMPTY;
+		public static readonly AFMKernPairs EMPTY = new AFMKernPairs();
 		static AFMKernPairs()
 		{
 			EMPTY = new AFMKernPairs();

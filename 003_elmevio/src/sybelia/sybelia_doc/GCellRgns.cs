@@ -13,7 +13,7 @@ namespace elmevio.sybelia.sybelia_doc
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class GCellRgns : ImmObject
     {
-        public static readonly GCellRgns EMPTY;
+        public static readonly GCellRgns EMPTY = new GCellRgns();
         
         private readonly ListObjectArray arr;
         

@@ -13,7 +13,7 @@ namespace elmevio.sybelia.sybelia_doc
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class GridColSigns : ImmObject
     {
-        public static readonly GridColSigns EMPTY;
+        public static readonly GridColSigns EMPTY = new GridColSigns();
         
         private readonly ListObjectArray arr;
         

@@ -21,7 +21,7 @@ namespace elmevio.sybelia.sybelia_doc
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class PosTokens : ImmObject
 	{
-		public static readonly PosTokens EMPTY;
+		public static readonly PosTokens EMPTY = new PosTokens();
 		public PosTokens() : this(ListObjectArray.ZERO)
 		{
 		}

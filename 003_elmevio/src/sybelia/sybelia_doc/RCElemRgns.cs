@@ -21,7 +21,7 @@ namespace elmevio.sybelia.sybelia_doc
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class RCElemRgns : ImmObject
 	{
-		public static readonly RCElemRgns EMPTY;
+		public static readonly RCElemRgns EMPTY = new RCElemRgns();
 		public RCElemRgns() : this(ListObjectArray.ZERO)
 		{
 		}

@@ -22,7 +22,7 @@ namespace elmevio.sybelia.sybelia_doc
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class RenderLines : ImmObject
 	{
-		public static readonly RenderLines EMPTY;
+		public static readonly RenderLines EMPTY = new RenderLines();
 		/// <summary>
 		/// Backed by ObjectArray rather than ListObjectArray. That array type supplies the put,
 		/// insert, remove and move used below.

@@ -13,7 +13,7 @@ namespace elmevio.sybelia.sybelia_doc
 	public class TCellRgns : ImmObject
 	{
 		private readonly ListObjectArray arr;
-		public static readonly TCellRgns EMPTY;
+		public static readonly TCellRgns EMPTY = new TCellRgns();
 		
 		private TCellRgns(ListObjectArray arr)
 		{

@@ -7,7 +7,7 @@ namespace elmevio.manip.impl.types {
         /// <summary>
         /// Shared empty instance over ObjectRecord.ZERO, assigned in the static constructor.
         /// </summary>
-        public static readonly Enters EMPTY;
+        public static readonly Enters EMPTY = new Enters();
         private const int TYPE_HASH = 2080555195;
         /// <summary>
         /// Maps string keys to NodePath values. put and remove return a new Enters built on the

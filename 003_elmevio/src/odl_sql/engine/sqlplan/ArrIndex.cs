@@ -14,7 +14,7 @@ namespace elmevio.odl_sql.engine.sqlplan{
     [cor::JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ArrIndex : schema.runtime.datatypes.ImmObject{
         private const int TYPE_HASH = -1250724079;
-        public static readonly ArrIndex EMPTY;
+        public static readonly ArrIndex EMPTY = new ArrIndex();
 
         /// <summary>
         /// Detached key/value pair built on demand. Later changes to an index do not reach it.

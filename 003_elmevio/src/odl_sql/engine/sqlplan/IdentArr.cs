@@ -12,7 +12,7 @@ namespace elmevio.odl_sql.engine.sqlplan{
     /// </summary>
     [cor::JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class IdentArr : schema.runtime.datatypes.ImmObject{
-        public static readonly IdentArr EMPTY;
+        public static readonly IdentArr EMPTY = new IdentArr();
 
         public IdentArr() : this(intern::datatypes.ObjectArray.ZERO) {}
 

@@ -13,7 +13,7 @@ using schema.runtime.err;
 public class ConstraintsRowset
 	: ImmObject
 {
-	public static readonly ConstraintsRowset EMPTY;
+	public static readonly ConstraintsRowset EMPTY = new ConstraintsRowset();
 
 	private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -13,7 +13,7 @@ using schema.runtime.err;
 public class ForeignKeysRowset
 	: ImmObject
 {
-	public static readonly ForeignKeysRowset EMPTY;
+	public static readonly ForeignKeysRowset EMPTY = new ForeignKeysRowset();
 
 	private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

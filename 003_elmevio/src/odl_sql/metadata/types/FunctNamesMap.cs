@@ -13,7 +13,7 @@ using java.util;
 public class FunctNamesMap
 	: ImmObject
 {
-	public static readonly FunctNamesMap EMPTY;
+	public static readonly FunctNamesMap EMPTY = new FunctNamesMap();
 	private const int TYPE_HASH = -816887004;
 
 	private readonly schema.runtime.@internal.datatypes.ObjectRecord map;

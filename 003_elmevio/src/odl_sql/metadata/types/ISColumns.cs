@@ -112,7 +112,7 @@ return base.MemberwiseClone();
 }
 
 
-public static readonly ISColumns EMPTY;
+public static readonly ISColumns EMPTY = new ISColumns();
 private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 private ISColumns(schema.runtime.@internal.datatypes.ObjectArray arr)
 {

@@ -112,7 +112,7 @@ return base.MemberwiseClone();
 }
 
 
-public static readonly ISFunctions EMPTY;
+public static readonly ISFunctions EMPTY = new ISFunctions();
 private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 private ISFunctions(schema.runtime.@internal.datatypes.ObjectArray arr)
 {

@@ -10,7 +10,7 @@ namespace elmevio.odl_sql.metadata.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class Names : schema.runtime.datatypes.ImmObject
     {
-        public static readonly Names EMPTY;
+        public static readonly Names EMPTY = new Names();
         
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         

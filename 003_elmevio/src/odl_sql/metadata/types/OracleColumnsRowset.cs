@@ -10,7 +10,7 @@ namespace elmevio.odl_sql.metadata.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class OracleColumnsRowset : schema.runtime.datatypes.ImmObject {
         
-        public static readonly OracleColumnsRowset EMPTY;
+        public static readonly OracleColumnsRowset EMPTY = new OracleColumnsRowset();
         
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
         

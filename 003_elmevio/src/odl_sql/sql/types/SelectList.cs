@@ -17,7 +17,7 @@ namespace elmevio.odl_sql.sql.types
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class SelectList : ImmObject
 {
-    public static readonly SelectList EMPTY;
+    public static readonly SelectList EMPTY = new SelectList();
     private readonly ObjectArray arr;
     
     private SelectList(ObjectArray arr)

@@ -17,7 +17,7 @@ namespace elmevio.odl_sql.sql.types
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class SelectStmts : ImmObject
 {
-    public static readonly SelectStmts EMPTY;
+    public static readonly SelectStmts EMPTY = new SelectStmts();
     private readonly ObjectArray arr;
     
     private SelectStmts(ObjectArray arr)

@@ -17,7 +17,7 @@ namespace elmevio.odl_sql.sql.types
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class SimpleColTypes : ImmObject
 {
-    public static readonly SimpleColTypes EMPTY;
+    public static readonly SimpleColTypes EMPTY = new SimpleColTypes();
     private readonly ObjectArray arr;
     
     private SimpleColTypes(ObjectArray arr)

@@ -14,7 +14,7 @@ namespace elmevio.odl_sql.sql.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SqlExprList:schema.runtime.datatypes.ImmObject
 	{
-		public static readonly SqlExprList EMPTY;
+		public static readonly SqlExprList EMPTY = new SqlExprList();
 
 		private readonly ObjectArray arr;
 

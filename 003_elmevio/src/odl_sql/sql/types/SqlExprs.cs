@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.sql.types
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SqlExprs:schema.runtime.datatypes.ImmObject
 	{
-		public static readonly SqlExprs EMPTY;
+		public static readonly SqlExprs EMPTY = new SqlExprs();
 
 		private readonly ObjectArray arr;
 

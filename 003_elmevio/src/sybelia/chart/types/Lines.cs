@@ -19,7 +19,7 @@ public class Lines : ImmObject {
     /// Shared empty list. The public constructor yields an equal one, as both wrap
     /// ObjectArray.ZERO.
     /// </summary>
-    public static readonly Lines EMPTY;
+    public static readonly Lines EMPTY = new Lines();
 
     private readonly ObjectArray arr;
     static Lines()

@@ -19,7 +19,7 @@ public class LinesWithDepth : ImmObject {
     /// Shared empty instance. It equals any list made with the public constructor, since both start
     /// from ObjectArray.ZERO.
     /// </summary>
-    public static readonly LinesWithDepth EMPTY;
+    public static readonly LinesWithDepth EMPTY = new LinesWithDepth();
 
     private readonly ObjectArray arr;
     static LinesWithDepth()

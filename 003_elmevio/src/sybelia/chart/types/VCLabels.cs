@@ -16,7 +16,7 @@ namespace elmevio.sybelia.chart.types
 	public class VCLabels : schema.runtime.datatypes.ImmObject
 	{
 		
-		public static readonly VCLabels EMPTY;
+		public static readonly VCLabels EMPTY = new VCLabels();
 		
 		private readonly ObjectArray arr;
 		

@@ -8,7 +8,7 @@ namespace elmevio.sybelia.data.types
 /// </summary>
 public class StringArray : schema.runtime.datatypes.ImmObject
 {
-public static readonly StringArray EMPTY;
+public static readonly StringArray EMPTY = new StringArray();
 
 private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

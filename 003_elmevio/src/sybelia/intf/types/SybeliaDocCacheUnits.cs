@@ -15,7 +15,7 @@ namespace elmevio.sybelia.intf.types {
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class SybeliaDocCacheUnits : schema.runtime.datatypes.ImmObject {
   
-  public static readonly SybeliaDocCacheUnits EMPTY;
+  public static readonly SybeliaDocCacheUnits EMPTY = new SybeliaDocCacheUnits();
   
   private readonly ObjectArray arr;
   

@@ -9,7 +9,7 @@ namespace elmevio.sybelia.layout.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]public class IntArray:ImmObject
 	{
 		/// IntArray.EMPTY
-		public static readonly IntArray EMPTY;
+		public static readonly IntArray EMPTY = new IntArray();
 
 		private readonly ListObjectArray arr;
 

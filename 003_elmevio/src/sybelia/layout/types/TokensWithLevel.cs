@@ -12,7 +12,7 @@ namespace elmevio.sybelia.layout.types
 	public class TokensWithLevel : schema.runtime.datatypes.ImmObject
 	{
 		
-		public static readonly TokensWithLevel EMPTY;
+		public static readonly TokensWithLevel EMPTY = new TokensWithLevel();
 		
 		private readonly ListObjectArray arr;
 		

@@ -12,7 +12,7 @@ namespace elmevio.sybelia.layout.types
 	public class TokensWithLevelArray : schema.runtime.datatypes.ImmObject
 	{
 		
-		public static readonly TokensWithLevelArray EMPTY;
+		public static readonly TokensWithLevelArray EMPTY = new TokensWithLevelArray();
 		
 		private readonly ListObjectArray arr;
 		

@@ -12,7 +12,7 @@ namespace elmevio.sybelia.layout.types
 	public class WeightTextArray : schema.runtime.datatypes.ImmObject
 	{
 		
-		public static readonly WeightTextArray EMPTY;
+		public static readonly WeightTextArray EMPTY = new WeightTextArray();
 		
 		private readonly ListObjectArray arr;
 		

@@ -20,7 +20,7 @@ namespace schema.runtime.types
         /// <summary>
         /// Shared empty instance. It is the starting point of every array constructor.
         /// </summary>
-        public static readonly VariantLabelArray EMPTY;
+        public static readonly VariantLabelArray EMPTY = new VariantLabelArray();
         public static Schema SCHEMA { get { return MetaSchemaMetaSchema.SCHEMA; } }
         public const string TYPE_NAME = "VariantLabelArray";
         static VariantLabelArray()

@@ -8,7 +8,7 @@ namespace elmevio.odl.intf.types.datatypes
     /// </summary>
     public class TypedValues : schema.runtime.accessors.traversers.SchemaTraverser, schema.runtime.datatypes.ImmObject
     {
-        public static readonly TypedValues EMPTY;
+        public static readonly TypedValues EMPTY = new TypedValues();
         
         public static readonly schema.runtime.types.Schema SCHEMA;
         

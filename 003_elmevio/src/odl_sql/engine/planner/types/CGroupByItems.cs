@@ -11,7 +11,7 @@ namespace elmevio.odl_sql.engine.planner.types
     /// </summary>
     public class CGroupByItems : schema.runtime.datatypes.ImmObject
     {
-        public static readonly CGroupByItems EMPTY;
+        public static readonly CGroupByItems EMPTY = new CGroupByItems();
 
 
         readonly ObjectArray arr;

@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class CSimpleAggrExprs : ImmObject
 	{
-		public static readonly CSimpleAggrExprs EMPTY;
+		public static readonly CSimpleAggrExprs EMPTY = new CSimpleAggrExprs();
 
 		
 		private CSimpleAggrExprs(ObjectArray arr) : base()

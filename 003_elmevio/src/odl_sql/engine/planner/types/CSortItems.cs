@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class CSortItems : ImmObject
 	{
-		public static readonly CSortItems EMPTY;
+		public static readonly CSortItems EMPTY = new CSortItems();
 
 		
 		private CSortItems(ObjectArray arr) : base()

@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class CTableDeps : ImmObject
 	{
-		public static readonly CTableDeps EMPTY;
+		public static readonly CTableDeps EMPTY = new CTableDeps();
 
 		
 		private CTableDeps(ObjectArray arr) : base()

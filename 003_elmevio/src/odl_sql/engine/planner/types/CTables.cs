@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class CTables : ImmObject
 	{
-		public static readonly CTables EMPTY;
+		public static readonly CTables EMPTY = new CTables();
 
 		
 		private CTables(ObjectArray arr) : base()

@@ -13,7 +13,7 @@ namespace elmevio.odl_sql.engine.planner.types
 		//--------------------------------------------------------------------------
 		// Member variables
 		//--------------------------------------------------------------------------
-		public static readonly CValues EMPTY;
+		public static readonly CValues EMPTY = new CValues();
 		/// <summary>
 		/// Holds CValue elements. Every change returns a new CValues over a new array and leaves
 		/// this one unchanged.

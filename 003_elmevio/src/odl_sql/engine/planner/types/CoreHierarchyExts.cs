@@ -9,7 +9,7 @@ namespace elmevio.odl_sql.engine.planner.types
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class CoreHierarchyExts : schema.runtime.datatypes.ImmObject
 {
-	public static readonly CoreHierarchyExts EMPTY;
+	public static readonly CoreHierarchyExts EMPTY = new CoreHierarchyExts();
 	private readonly ObjectArray arr;
 	private CoreHierarchyExts(ObjectArray arr)
 	{

@@ -9,7 +9,7 @@ namespace elmevio.odl_sql.engine.planner.types
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class Cores : schema.runtime.datatypes.ImmObject
 {
-	public static readonly Cores EMPTY;
+	public static readonly Cores EMPTY = new Cores();
 	private readonly ObjectArray arr;
 	private Cores(ObjectArray arr)
 	{

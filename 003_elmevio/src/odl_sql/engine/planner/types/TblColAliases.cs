@@ -11,7 +11,7 @@ namespace elmevio.odl_sql.engine.planner.types
 	/// </summary>
 	public class TblColAliases : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly TblColAliases EMPTY;
+		public static readonly TblColAliases EMPTY = new TblColAliases();
 		private readonly ObjectArray arr;
 		
 		static TblColAliases()

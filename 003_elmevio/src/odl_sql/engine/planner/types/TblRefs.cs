@@ -11,7 +11,7 @@ namespace elmevio.odl_sql.engine.planner.types
 	/// </summary>
 	public class TblRefs : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly TblRefs EMPTY;
+		public static readonly TblRefs EMPTY = new TblRefs();
 		private readonly ObjectArray arr;
 
 		static TblRefs()

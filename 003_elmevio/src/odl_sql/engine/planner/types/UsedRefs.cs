@@ -11,7 +11,7 @@ namespace elmevio.odl_sql.engine.planner.types
 	/// </summary>
 	public class UsedRefs : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly UsedRefs EMPTY;
+		public static readonly UsedRefs EMPTY = new UsedRefs();
 		private const int TYPE_HASH = -214829123;
 		private readonly ObjectRecord map;
 		private int hash;

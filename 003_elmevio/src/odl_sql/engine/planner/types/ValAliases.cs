@@ -11,7 +11,7 @@ namespace elmevio.odl_sql.engine.planner.types
 	/// </summary>
 	public class ValAliases : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly ValAliases EMPTY;
+		public static readonly ValAliases EMPTY = new ValAliases();
 		private readonly ObjectArray arr;
 
 		static ValAliases()

@@ -12,7 +12,7 @@ namespace elmevio.odl_sql.engine.planner.types{
     /// </summary>
     [cor::JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ValRefs : schema.runtime.datatypes.ImmObject{
-        public static readonly ValRefs EMPTY;
+        public static readonly ValRefs EMPTY = new ValRefs();
         
         public ValRefs() : this(intern::datatypes.ObjectArray.ZERO) {}
 

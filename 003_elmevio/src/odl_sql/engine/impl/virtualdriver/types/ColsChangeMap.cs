@@ -13,7 +13,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
     public class ColsChangeMap
         : ImmObject
     {
-        public static readonly ColsChangeMap EMPTY;
+        public static readonly ColsChangeMap EMPTY = new ColsChangeMap();
         private const int TYPE_HASH = 502922681;
         private readonly ObjectRecord map;
         /// <summary>

@@ -14,7 +14,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
     public class ColumnArray
         : ImmObject
     {
-        public static readonly ColumnArray EMPTY;
+        public static readonly ColumnArray EMPTY = new ColumnArray();
         private readonly ObjectArray arr;
         private ColumnArray(ObjectArray arr)
         {

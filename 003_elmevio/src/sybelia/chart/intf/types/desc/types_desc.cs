@@ -178,7 +178,7 @@ public class ChartData : schema.runtime.datatypes.ImmObject
 /// <summary>Pack multiple labels into a container</summary>
 public class ChartDataLabels : schema.runtime.datatypes.ImmObject
 {
-	public static readonly ChartDataLabels EMPTY;
+	public static readonly ChartDataLabels EMPTY = new ChartDataLabels();
 	
 	private readonly ObjectArray arr;
 	

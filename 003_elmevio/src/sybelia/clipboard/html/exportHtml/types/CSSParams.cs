@@ -16,7 +16,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class CSSParams : ImmObject
     {
-        public static readonly CSSParams EMPTY;
+        public static readonly CSSParams EMPTY = new CSSParams();
         private readonly ObjectArray arr;
         
         private CSSParams(ObjectArray arr)

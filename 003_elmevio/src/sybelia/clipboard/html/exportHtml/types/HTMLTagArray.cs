@@ -15,7 +15,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class HTMLTagArray : ImmObject
     {
-        public static readonly HTMLTagArray EMPTY;
+        public static readonly HTMLTagArray EMPTY = new HTMLTagArray();
         private readonly ObjectArray arr;
         
         private HTMLTagArray(ObjectArray arr)

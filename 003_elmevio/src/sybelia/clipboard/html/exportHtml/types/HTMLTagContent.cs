@@ -16,7 +16,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class HTMLTagContent : ImmObject
     {
-        public static readonly HTMLTagContent EMPTY;
+        public static readonly HTMLTagContent EMPTY = new HTMLTagContent();
         private readonly ObjectArray arr;
         
         private HTMLTagContent(ObjectArray arr)

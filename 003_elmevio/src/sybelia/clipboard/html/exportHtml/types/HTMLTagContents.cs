@@ -15,7 +15,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.types
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class HTMLTagContents : ImmObject
     {
-        public static readonly HTMLTagContents EMPTY;
+        public static readonly HTMLTagContents EMPTY = new HTMLTagContents();
         private readonly ObjectArray arr;
         
         private HTMLTagContents(ObjectArray arr)

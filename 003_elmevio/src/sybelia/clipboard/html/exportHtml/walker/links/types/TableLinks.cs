@@ -9,7 +9,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types {
 	/// A class representing an immutable array of TableLink.
 	/// </summary>
 	public class TableLinks : ImmObject {
-	    public static readonly TableLinks EMPTY;
+	    public static readonly TableLinks EMPTY = new TableLinks();
 	    readonly ObjectArray arr;
 
 	    TableLinks(ObjectArray arr) {

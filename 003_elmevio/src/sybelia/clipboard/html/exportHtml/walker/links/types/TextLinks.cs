@@ -15,7 +15,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
         ///     the array of TextLink initialized to
         ///     <code>new TextLink[0]</code>
         /// </summary>
-        public static readonly TextLinks EMPTY;
+        public static readonly TextLinks EMPTY = new TextLinks();
         readonly ObjectArray arr;
 
         TextLinks(ObjectArray arr)

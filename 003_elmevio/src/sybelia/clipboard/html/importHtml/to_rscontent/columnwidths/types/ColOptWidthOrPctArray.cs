@@ -14,7 +14,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 		
 		
 		// COMMON OPERATIONS FOR ARRAY TYPES
-		public static readonly ColOptWidthOrPctArray EMPTY;
+		public static readonly ColOptWidthOrPctArray EMPTY = new ColOptWidthOrPctArray();
 		
 		#endregion
 		#region "Normal fields"

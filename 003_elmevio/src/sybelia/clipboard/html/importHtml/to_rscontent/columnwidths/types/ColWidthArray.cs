@@ -13,7 +13,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 		
 		
 		// COMMON OPERATIONS FOR ARRAY TYPES
-		public static readonly ColWidthArray EMPTY;
+		public static readonly ColWidthArray EMPTY = new ColWidthArray();
 		
 		#endregion
 		#region "Normal fields"

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         /** Singleton EMPTY instance. */
 
-        public static readonly NonReqColWidthOrPctArray EMPTY;
+        public static readonly NonReqColWidthOrPctArray EMPTY = new NonReqColWidthOrPctArray();
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

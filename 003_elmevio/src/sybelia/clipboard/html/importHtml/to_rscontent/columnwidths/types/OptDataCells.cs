@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         /** Singleton EMPTY instance. */
 
-        public static readonly OptDataCells EMPTY;
+        public static readonly OptDataCells EMPTY = new OptDataCells();
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         /** Singleton EMPTY instance. */
 
-        public static readonly OptDataRow EMPTY;
+        public static readonly OptDataRow EMPTY = new OptDataRow();
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         /** Singleton EMPTY instance. */
 
-        public static readonly OptTableContent EMPTY;
+        public static readonly OptTableContent EMPTY = new OptTableContent();
 
         private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 

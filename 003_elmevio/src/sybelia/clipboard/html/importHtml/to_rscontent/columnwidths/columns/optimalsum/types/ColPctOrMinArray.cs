@@ -11,7 +11,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
     /// </summary>
     public class ColPctOrMinArray : ImmObject
     {
-        public static readonly ColPctOrMinArray EMPTY;
+        public static readonly ColPctOrMinArray EMPTY = new ColPctOrMinArray();
         readonly ObjectArray arr;
 
         ColPctOrMinArray(ObjectArray arr)

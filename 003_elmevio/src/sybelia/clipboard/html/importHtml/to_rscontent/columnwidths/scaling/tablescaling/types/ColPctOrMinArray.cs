@@ -17,7 +17,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class ColPctOrMinArray : ImmObject
 	{
-		public static readonly ColPctOrMinArray EMPTY;
+		public static readonly ColPctOrMinArray EMPTY = new ColPctOrMinArray();
 		/// <summary>
 		/// Never reassigned. Every change returns a new ColPctOrMinArray that wraps the ObjectArray
 		/// result and leaves this one as it was.

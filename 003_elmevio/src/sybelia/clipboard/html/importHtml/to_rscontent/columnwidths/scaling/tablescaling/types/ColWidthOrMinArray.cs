@@ -17,7 +17,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class ColWidthOrMinArray : ImmObject
 	{
-		public static readonly ColWidthOrMinArray EMPTY;
+		public static readonly ColWidthOrMinArray EMPTY = new ColWidthOrMinArray();
 		/// <summary>
 		/// Never reassigned. Each operation returns a new ColWidthOrMinArray and leaves this one
 		/// unchanged.
