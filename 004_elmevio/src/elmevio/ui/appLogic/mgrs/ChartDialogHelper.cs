@@ -59,11 +59,11 @@ using DrawBgFillRect = elmevio.renderschema.DrawBgFillRect;
 public class ChartDialogHelper {
     private const string DUMMY_SERIE_COLOR = "#FFFFFF";
 
-    public static readonly Dim GRADIENT_VIEW_SIZE = Dim.create(440L, 125L);
+    public static readonly Dim GRADIENT_VIEW_SIZE = Dim.create(440, 125);
 
-    public static readonly Dim BACKGROUND_VIEW_SIZE = Dim.create(130L, 125L);
+    public static readonly Dim BACKGROUND_VIEW_SIZE = Dim.create(130, 125);
 
-    public static readonly Dim IMAGE_VIEW_SIZE = Dim.create(310L, 125L);
+    public static readonly Dim IMAGE_VIEW_SIZE = Dim.create(310, 125);
 
     private const string WHITE = "#ffffff";
 
@@ -189,7 +189,7 @@ public class ChartDialogHelper {
     public static ChartInputs createChartInputsFromDesc(ChartDesc desc, Dictionary dictionary) {
         // Only the first character of the dictionary's decimal-point string is used. The string is
         // assumed to be non-empty, because charAt(0) fails otherwise.
-        char localeDecimalChar = com.ms.vjsharp.lang.StringImpl.charAt(dictionary.getDecimalPoint().@get(), 0);
+        char localeDecimalChar = com.ms.vjsharp.lang.StringImpl.charAt((string) dictionary.getDecimalPoint().@get(), 0);
         // Every field starts out valid except the base reference. The selected series index starts
         // at 0.
         ChartInputs chartInput = ChartInputs.create(desc.getTitle().getVisible(), StringInput.createValid(getTitleText(desc)), getTitleColor(desc), getBackgroundInput(desc.getBackground().getBackground()), desc.getType(), StringInput.createValid(LengthInterpreter.print(desc.getWidth(), localeDecimalChar)), StringInput.createValid(LengthInterpreter.print(desc.getHeight(), localeDecimalChar)), getBaseRefInput(desc.getBase()), desc.getBaseChanged(), desc.getBase(), StringInput.createValid(desc.getLabels().getLabels()), desc.getLabels().getLabelsColor(), getSerieInputs(desc), 0, desc.getLegend().getVisible(), desc.getAxes().getX().getVisible(), StringInput.createValid(desc.getAxes().getX().getLabel().getText()), desc.getAxes().getX().getLabelVisible(), StringInput.createValid(desc.getAxes().getY().getLabel().getText()), desc.getAxes().getY().getLabelVisible(), desc.getAutoscale(), desc.getIs3D(), desc.getDataArea().getHGridVisible(), desc.getDataArea().getVGridVisible(), desc.getRotation(), createGridWallInput(desc.getVGridWall()), createGridWallInput(desc.getHGridWall()), StringInput.createValid(LengthInterpreter.print(desc.getIndent(), localeDecimalChar)), desc.getSortOrder());

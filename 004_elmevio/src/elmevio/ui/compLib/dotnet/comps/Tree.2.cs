@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using elmevio.ui.compLib.types;
+using Size = System.Drawing.Size;
 
 namespace elmevio.ui.compLib.dotnet.comps
 {
