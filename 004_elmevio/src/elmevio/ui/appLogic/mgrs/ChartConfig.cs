@@ -11,34 +11,34 @@ namespace elmevio.ui.appLogic.mgrs
 		/// Static fields initialise in textual order, so every field used below must stay declared
 		/// above its first use or it will still be null when read.
 		/// </summary>
-		private static readonly Length ZERO_LENGTH = Length.ZERO_PX;
-		private static readonly RSBorderLine NO_LINE = RSBorderLine.NO_LINE;
+		private static readonly Length ZERO_LENGTH = LengthHelper.createPx(0);
+		private static readonly RSBorderLine NO_LINE = RSBorderLine.createDefault();
 		private const String DEFAULT_FONTNAME = "Arial";
-		private static readonly Length DEFAULT_FONTLENGTH = Length.createLength("11", "pt");
-		private static readonly Length DEFAULT_AXE_LABEL_FONTLENGTH = Length.createLength("11", "pt");
-		private static readonly Length DEFAULT_TITLE_FONTLENGTH = Length.createLength("13", "pt");
-		private static readonly Length DEFAULT_DENSITY = Length.createLength("130", "%");
-		private static readonly Color DEFAULT_FONTCOLOR = Color.WHITE;
-		private static readonly Color DEFAULT_BGCOLOR = Color.WHITE;
+		private static readonly Length DEFAULT_FONTLENGTH = LengthHelper.createPt(11);
+		private static readonly Length DEFAULT_AXE_LABEL_FONTLENGTH = LengthHelper.createPt(11);
+		private static readonly Length DEFAULT_TITLE_FONTLENGTH = LengthHelper.createPt(13);
+		private static readonly Length DEFAULT_DENSITY = LengthHelper.createPt(0); // the fonts' letter spacing
+		private static readonly Color DEFAULT_FONTCOLOR = Color.createColor("#FFFFFF");
+		private static readonly Color DEFAULT_BGCOLOR = Color.createColor("#FFFFFF");
 		private static readonly Underline DEFAULT_UNDERLINE = Underline.NONE;
 		private static readonly Strike DEFAULT_STRIKE = Strike.NONE;
-		private static readonly SubSup DEFAULT_SUBSUP = SubSup.NONE;
-		private static readonly Shade DEFAULT_SHADE = Shade.NONE;
+		private static readonly SubSup DEFAULT_SUBSUP = SubSup.createNone();
+		private static readonly Shade DEFAULT_SHADE = Shade.createNone();
 
-		public static readonly RSHAlign DEFAULT_HALIGN = RSHAlign.CENTER;
+		public static readonly RSHAlign DEFAULT_HALIGN = RSHAlign.createCenter();
 		/// <summary>
 		/// Reads the font fields above, which is why they are declared first.
 		/// </summary>
-		public static readonly RSFont DEFAULT_RSFONT = RSFont.create(DEFAULT_FONTLENGTH, DEFAULT_FONTNAME, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_SHADE);
+		public static readonly RSFont DEFAULT_RSFONT = RSFont.create(DEFAULT_FONTNAME, DEFAULT_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
 
 		public static readonly RSMargin DEFAULT_MARGIN = ConfigFactory.createMargin(ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH);
 		public static readonly RSParBorder DEFAULT_BORDER = RSParBorder.create(NO_LINE, NO_LINE, NO_LINE, NO_LINE);
-		public static readonly RSTextAlign DEFAULT_ALIGN = RSTextAlign.create(DEFAULT_DENSITY, RSBDirection.TB, RSHAlign.CENTER);
-		public static readonly RSTextAlign DEFAULT_SERIE_NAME_ALIGN = RSTextAlign.create(DEFAULT_DENSITY, RSBDirection.TB, RSHAlign.CENTER);
+		public static readonly RSTextAlign DEFAULT_ALIGN = RSTextAlign.createCenter();
+		public static readonly RSTextAlign DEFAULT_SERIE_NAME_ALIGN = RSTextAlign.createCenter();
 
-		private static readonly LineStyle DEFAULT_LINE_STYLE = LineStyle.SOLID;
-		private static readonly Length DEFAULT_LINE_THICKNESS = Length.createLength("1", "px");
-		private static readonly Color DEFAULT_LINE_COLOR = Color.createColor("#00FF00", true);
+		private static readonly LineStyle DEFAULT_LINE_STYLE = LineStyle.createSolid();
+		private static readonly Length DEFAULT_LINE_THICKNESS = LengthHelper.createPx(1);
+		private static readonly Color DEFAULT_LINE_COLOR = Color.createColor("#00FF00");
 		public static readonly RSBorderLine DEFAULT_BORDER_LINE = RSBorderLine.create(DEFAULT_LINE_STYLE, DEFAULT_LINE_THICKNESS, DEFAULT_LINE_COLOR);
 		/// <summary>
 		/// This is the same instance as DEFAULT_BORDER_LINE, not a copy, so axis and border
@@ -46,22 +46,22 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		public static readonly RSBorderLine DEFAULT_AXE_LINE = DEFAULT_BORDER_LINE;
 		private const bool IS_ALPHA = true;
-		public static readonly RSSerieStyle DEFAULT_SERIE_COLOR = RSSerieStyle.create("#FFFFFF", IS_ALPHA, LineStyle.SOLID, Length.ZERO_PX, Color.BLACK);
+		public static readonly RSSerieStyle DEFAULT_SERIE_COLOR = RSSerieStyle.create(RSChartSerieColor.createCustom("#FFFFFF"), IS_ALPHA);
 		/// <summary>
 		/// Same style and colour as the border line, but with zero thickness.
 		/// </summary>
-		public static readonly RSBorderLine DEFAULT_BORDER_AREA_FILL = RSBorderLine.create(DEFAULT_LINE_STYLE, Length.ZERO_PX, DEFAULT_LINE_COLOR);
+		public static readonly RSBorderLine DEFAULT_BORDER_AREA_FILL = RSBorderLine.create(DEFAULT_LINE_STYLE, ZERO_LENGTH, DEFAULT_LINE_COLOR);
 
 		public const bool DEFAULT_HGRID_VISIBLE = true;
-		private static readonly LineStyle DEFAULT_HGRID_LINESTYLE = LineStyle.SOLID;
+		private static readonly LineStyle DEFAULT_HGRID_LINESTYLE = LineStyle.createSolid();
 		private static readonly Color DEFAULT_HGRID_BORDERLINE_COLOR = Color.createColor("#DCDCDC");
-		private static readonly Length DEFAULT_HGRID_BORDERLINE_THICKNESS = Length.createLength("1", "px");
+		private static readonly Length DEFAULT_HGRID_BORDERLINE_THICKNESS = LengthHelper.createPx(1);
 		public static readonly RSBorderLine DEFAULT_HLINE = RSBorderLine.create(DEFAULT_HGRID_LINESTYLE, DEFAULT_HGRID_BORDERLINE_THICKNESS, DEFAULT_HGRID_BORDERLINE_COLOR);
 
 		public const bool DEFAULT_VGRID_VISIBLE = false;
-		private static readonly LineStyle DEFAULT_VGRID_LINESTYLE = LineStyle.SOLID;
+		private static readonly LineStyle DEFAULT_VGRID_LINESTYLE = LineStyle.createSolid();
 		private static readonly Color DEFAULT_VGRID_BORDERLINE_COLOR = Color.createColor("#DCDCDC");
-		private static readonly Length DEFAULT_VGRID_BORDERLINE_THICKNESS = Length.createLength("1", "px");
+		private static readonly Length DEFAULT_VGRID_BORDERLINE_THICKNESS = LengthHelper.createPx(1);
 		public static readonly RSBorderLine DEFAULT_VLINE = RSBorderLine.create(DEFAULT_VGRID_LINESTYLE, DEFAULT_VGRID_BORDERLINE_THICKNESS, DEFAULT_VGRID_BORDERLINE_COLOR);
 
 		/// <summary>
@@ -69,25 +69,18 @@ namespace elmevio.ui.appLogic.mgrs
 		/// data area, legend, background and title fills together.
 		/// </summary>
 		public const string DEFAULT_COLOR = "#FFFFFF";
-		private static readonly RSBorderLine DEFAULT_DATA_AREA_BORDERLINE = RSBorderLine.create(LineStyle.SOLID, Length.ZERO_PX, Color.createColor("#DCDCDC"));
+		private static readonly RSBorderLine DEFAULT_DATA_AREA_BORDERLINE = RSBorderLine.create(LineStyle.createSolid(), ZERO_LENGTH, Color.createColor("#DCDCDC"));
 		/// <summary>
-		/// The two-character suffix is appended directly to DEFAULT_COLOR, so the result depends on
-		/// DEFAULT_COLOR keeping its present format.
+		/// A report colour is "#rrggbb" (the painter takes no other form), so the fills below carry
+		/// DEFAULT_COLOR as it is, with no alpha suffix.
 		/// </summary>
-		public static readonly RSAreaFill DEFAULT_DATA_AREA_FILL = RSAreaFill.getRowAreaFill(Color.createColor(true, DEFAULT_COLOR + "FF"), DEFAULT_DATA_AREA_BORDERLINE);
-		private static readonly RSBorderLine DEFAULT_TITLE_BORDERLINE = RSBorderLine.create(DEFAULT_LINE_STYLE, Length.ZERO_PX);
-		/// <summary>
-		/// Same concatenation as the data area fill, with a different suffix.
-		/// </summary>
-		private static readonly RSAreaFill DEFAULT_LEGEND_AREA = RSAreaFill.getRowAreaFill(Color.createColor(true, DEFAULT_COLOR + "c8"), DEFAULT_TITLE_BORDERLINE);
+		public static readonly RSAreaFill DEFAULT_DATA_AREA_FILL = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_DATA_AREA_BORDERLINE);
+		private static readonly RSBorderLine DEFAULT_TITLE_BORDERLINE = RSBorderLine.create(DEFAULT_LINE_STYLE, ZERO_LENGTH, DEFAULT_LINE_COLOR);
+		private static readonly RSAreaFill DEFAULT_LEGEND_AREA = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_TITLE_BORDERLINE);
 
-		private static readonly RSBorderLine DEFAULT_BACKGROUND_BORDERLINE = RSBorderLine.create(LineStyle.SOLID, Length.ZERO_PX, Color.createColor("#DCDCDC"));
-		private static readonly RSAreaFill DEFAULT_BACKGROUND_AREA_FILL = RSAreaFill.getRowAreaFill(Color.createColor(true, DEFAULT_COLOR + "D5"), DEFAULT_BACKGROUND_BORDERLINE);
-		/// <summary>
-		/// Unlike the fills above, this passes DEFAULT_COLOR with no suffix and uses the
-		/// single-argument overload.
-		/// </summary>
-		public static readonly RSAreaFill DEFAULT_TITLE_AREA_FILL = RSAreaFill.getRowAreaFill(Color.createColor(DEFAULT_COLOR), DEFAULT_TITLE_BORDERLINE);
+		private static readonly RSBorderLine DEFAULT_BACKGROUND_BORDERLINE = RSBorderLine.create(LineStyle.createSolid(), ZERO_LENGTH, Color.createColor("#DCDCDC"));
+		private static readonly RSAreaFill DEFAULT_BACKGROUND_AREA_FILL = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_BACKGROUND_BORDERLINE);
+		public static readonly RSAreaFill DEFAULT_TITLE_AREA_FILL = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_TITLE_BORDERLINE);
 
 		/// <summary>
 		/// This is the same instance as DEFAULT_BORDER_LINE.
@@ -97,9 +90,9 @@ namespace elmevio.ui.appLogic.mgrs
 		/// This is the same instance as DEFAULT_RSFONT.
 		/// </summary>
 		public static readonly RSFont DEFAULT_SERIE_FONT = DEFAULT_RSFONT;
-		public static readonly RSFont DEFAULT_TITLE_FONT = RSFont.create(DEFAULT_TITLE_FONTLENGTH, DEFAULT_FONTNAME, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_SHADE);
+		public static readonly RSFont DEFAULT_TITLE_FONT = RSFont.create(DEFAULT_FONTNAME, DEFAULT_TITLE_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
 		public const bool IS_CHART_3D = false;
-		public static readonly RSFont DEFAULT_AXE_LABEL_RSFONT = RSFont.create(DEFAULT_AXE_LABEL_FONTLENGTH, DEFAULT_FONTNAME, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_SHADE);
+		public static readonly RSFont DEFAULT_AXE_LABEL_RSFONT = RSFont.create(DEFAULT_FONTNAME, DEFAULT_AXE_LABEL_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
 		/// <summary>
 		/// Callers see this only through getMaxDataSize.
 		/// </summary>
@@ -108,13 +101,13 @@ namespace elmevio.ui.appLogic.mgrs
 		public const bool ROTATION = true;
 
 		private static readonly Color GRID_WALL_LINE_COLOR = Color.createColor("#DCDCDC");
-		private static readonly Length GRID_WALL_LINE_THICKNESS = Length.createLength("1", "px"); 
-		private static readonly LineStyle GRID_WALL_LINE_STYLE = LineStyle.SOLID;
+		private static readonly Length GRID_WALL_LINE_THICKNESS = LengthHelper.createPx(1); 
+		private static readonly LineStyle GRID_WALL_LINE_STYLE = LineStyle.createSolid();
 		
 		public const String GRID_WALL_COLOR = "#DCDCDC";
 		private const bool GRID_WALL_IS_ALPHA = true;
 
-		public static readonly Length DEFAULT_INDENT = Length.createLength("2", "px");
+		public static readonly Length DEFAULT_INDENT = LengthHelper.createPx(2);
 
 		public static ChartDataSizeLimit getMaxDataSize()
 		{		

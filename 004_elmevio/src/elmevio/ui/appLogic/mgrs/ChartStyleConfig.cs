@@ -13,13 +13,13 @@ namespace elmevio.ui.appLogic.mgrs
     public class ChartStyleConfig
     {
 
-        private readonly static Color DEFAULT_BGCOLOR = Color.createWHITE();
-        private readonly static Underline DEFAULT_UNDERLINE = Underline.createUNDERLINE_NO();
-        private readonly static Strike DEFAULT_STRIKE = Strike.createSTRIKE_NO();
-        private readonly static SubSup DEFAULT_SUBSUP = SubSup.createSUBSUP_NO();
-        private readonly static Shade DEFAULT_SHADE = Shade.createZero();
-        private readonly static Length DEFAULT_DENSITY = Length.create(100);
-        private readonly static LineStyle SOLID_LINE = LineStyle.createSOLID();
+        private readonly static Color DEFAULT_BGCOLOR = Color.createColor("#FFFFFF");
+        private readonly static Underline DEFAULT_UNDERLINE = Underline.createNone();
+        private readonly static Strike DEFAULT_STRIKE = Strike.createNone();
+        private readonly static SubSup DEFAULT_SUBSUP = SubSup.createNone();
+        private readonly static Shade DEFAULT_SHADE = Shade.createNone();
+        private readonly static Length DEFAULT_DENSITY = LengthHelper.createPt(0); // the fonts' letter spacing
+        private readonly static LineStyle SOLID_LINE = LineStyle.createSolid();
         private const string BLACK_COLOR_STRING = "#000000";
         private const string WHITE_COLOR_STRING = "#ffffff";
 
@@ -32,39 +32,39 @@ namespace elmevio.ui.appLogic.mgrs
         /// </summary>
         static ChartStyleConfig()
         {
-            BLACK_COLOR = Color.create(0, 0, 0);
-            WHITE_COLOR = Color.create(255, 255, 255);
-            TRANSPARENT_COLOR = Color.createWHITE();
-            ZERO_LENGTH = Length.create(0);
-            ONE_LENGTH = Length.create(1);
-            FAT_LENGTH = Length.create(10);
-            THIN_LENGTH = Length.create(2);
+            BLACK_COLOR = Color.createColor("#000000");
+            WHITE_COLOR = Color.createColor("#FFFFFF");
+            TRANSPARENT_COLOR = Color.createColor("#FFFFFF");
+            ZERO_LENGTH = LengthHelper.createPx(0);
+            ONE_LENGTH = LengthHelper.createPx(1);
+            FAT_LENGTH = LengthHelper.createPx(10);
+            THIN_LENGTH = LengthHelper.createPx(2);
             // A zero-width line; fills that take it draw no visible border.
-            NO_LINE = RSBorderLine.create(SOLID_LINE, TRANSPARENT_COLOR, ZERO_LENGTH, false);
-            BLACK_LINE = RSBorderLine.create(SOLID_LINE, BLACK_COLOR, ONE_LENGTH, true);
-            TRANSPARENT_BACKGROUND = RSChartBackground.createTransparent(NO_LINE);
-            WHITE_BACKGROUND = RSChartBackground.createWhite(BLACK_LINE);
+            NO_LINE = RSBorderLine.create(SOLID_LINE, ZERO_LENGTH, TRANSPARENT_COLOR);
+            BLACK_LINE = RSBorderLine.create(SOLID_LINE, ONE_LENGTH, BLACK_COLOR);
+            TRANSPARENT_BACKGROUND = RSChartBackground.createColor(Color.createTransparent());
+            WHITE_BACKGROUND = RSChartBackground.createColor(WHITE_COLOR);
             TRANSPARENT_FILL = RSAreaFill.create(TRANSPARENT_BACKGROUND, NO_LINE);
             TRANSPARENT_FILL_WITH_LINE = RSAreaFill.create(TRANSPARENT_BACKGROUND, BLACK_LINE);
             WHITE_FILL = RSAreaFill.create(WHITE_BACKGROUND, BLACK_LINE);
             WHITE_FILL_WITH_LINE = RSAreaFill.create(WHITE_BACKGROUND, BLACK_LINE);
-            FONTLENGTH_18 = Length.createRelative(18.0F);
-            FONTLENGTH_12 = Length.createRelative(12.0F);
-            FONTLENGTH_16 = Length.createRelative(16.0F);
+            FONTLENGTH_18 = LengthHelper.createPt(18);
+            FONTLENGTH_12 = LengthHelper.createPt(12);
+            FONTLENGTH_16 = LengthHelper.createPt(16);
             // The first argument is DEFAULT_BGCOLOR, so title and label text in the classic and
             // printing looks is drawn in white.
-            TITLE_FONT = RSFont.create(DEFAULT_BGCOLOR, "Arial", FONTLENGTH_16, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_NOT_LANGUAGE_POST_GENERATION_ATTRIBUTES);
-            LABEL_FONT = RSFont.create(DEFAULT_BGCOLOR, "Arial", FONTLENGTH_12, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_NOT_LANGUAGE_POST_GENERATION_ATTRIBUTES);
-            DEFAULT_GRID_LINESTYLE = LineStyle.createDOT();
-            DEFAULT_GRID_BORDERLINE_COLOR = Color.create2(70, 80, 80);
-            DEFAULT_GRID_LINE = RSBorderLine.create(DEFAULT_GRID_LINESTYLE, DEFAULT_GRID_BORDERLINE_COLOR, THIN_LENGTH, false);
-            BAR_CHART = RSChartType.createBAR();
+            TITLE_FONT = RSFont.create("Arial", FONTLENGTH_16, DEFAULT_DENSITY, DEFAULT_BGCOLOR, Color.createTransparent(), false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
+            LABEL_FONT = RSFont.create("Arial", FONTLENGTH_12, DEFAULT_DENSITY, DEFAULT_BGCOLOR, Color.createTransparent(), false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
+            DEFAULT_GRID_LINESTYLE = LineStyle.createDotted();
+            DEFAULT_GRID_BORDERLINE_COLOR = Color.createColor("#465050");
+            DEFAULT_GRID_LINE = RSBorderLine.create(DEFAULT_GRID_LINESTYLE, THIN_LENGTH, DEFAULT_GRID_BORDERLINE_COLOR);
+            BAR_CHART = RSChartType.createBar();
             // Uses FONTNAME_ARIAL, whose value is "Arial Black", not the plain "Arial" passed to
             // TITLE_FONT and LABEL_FONT above.
-            STYLE_TITLE_FONT = RSFont.create(Color.create(255, 128, 255), FONTNAME_ARIAL, FONTLENGTH_18, DEFAULT_UNDERLINE, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_NOT_LANGUAGE_POST_GENERATION_ATTRIBUTES);
-            BACKGROUND_BORDERLINE = RSBorderLine.create(SOLID_LINE, BORDERLINE_COLOR, FAT_LENGTH, true);
-            LEGEND_BORDERLINE = RSBorderLine.create(SOLID_LINE, BORDERLINE_COLOR, THIN_LENGTH, true);
-            GRID_LINE = RSBorderLine.create(SOLID_LINE, GRID_BORDERLINE_COLOR, ONE_LENGTH, true);
+            STYLE_TITLE_FONT = RSFont.create(FONTNAME_ARIAL, FONTLENGTH_18, DEFAULT_DENSITY, Color.createColor("#FF80FF"), Color.createTransparent(), false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
+            BACKGROUND_BORDERLINE = RSBorderLine.create(SOLID_LINE, FAT_LENGTH, BORDERLINE_COLOR);
+            LEGEND_BORDERLINE = RSBorderLine.create(SOLID_LINE, THIN_LENGTH, BORDERLINE_COLOR);
+            GRID_LINE = RSBorderLine.create(SOLID_LINE, ONE_LENGTH, GRID_BORDERLINE_COLOR);
         }
 
         private static readonly Length ZERO_LENGTH;
@@ -229,33 +229,33 @@ namespace elmevio.ui.appLogic.mgrs
 
         private static readonly RSFont STYLE_TITLE_FONT;
 
-        private static readonly Color BORDERLINE_COLOR = Color.create(0, 0, 0);
+        private static readonly Color BORDERLINE_COLOR = Color.createColor("#000000");
 
         private static readonly RSBorderLine BACKGROUND_BORDERLINE;
 
         private static readonly RSBorderLine LEGEND_BORDERLINE;
 
-        private static readonly Color GRID_BORDERLINE_COLOR = Color.create(128, 153, 150);
+        private static readonly Color GRID_BORDERLINE_COLOR = Color.createColor("#809996");
 
         public static readonly RSBorderLine GRID_LINE;
 
         private const string STYLE_BACKGROUND_COLOR = "#006699";
 
-        private static readonly Color CLASSIC_STYLE_BACKGROUND_COLOR = Color.create(204, 204, 255);
+        private static readonly Color CLASSIC_STYLE_BACKGROUND_COLOR = Color.createColor("#CCCCFF");
 
         /// <summary>
         /// Needs CLASSIC_STYLE_BACKGROUND_COLOR, declared just above, to be initialised first;
         /// textual order of the initialisers guarantees that.
         /// </summary>
-        private static readonly RSChartBackground CLASSIC_STYLE_BACKGROUND = RSChartBackground.createBrick(CLASSIC_STYLE_BACKGROUND_COLOR);
+        private static readonly RSChartBackground CLASSIC_STYLE_BACKGROUND = RSChartBackground.createColor(CLASSIC_STYLE_BACKGROUND_COLOR);
 
         /// <summary>
         /// Takes the colour as a literal string equal to STYLE_BACKGROUND_COLOR; changing one does
         /// not change the other.
         /// </summary>
-        private static readonly RSChartBackground STYLE_BACKGROUND = RSChartBackground.createBrick("#006699");
+        private static readonly RSChartBackground STYLE_BACKGROUND = RSChartBackground.createColor(Color.createColor("#006699"));
 
-        private static readonly RSChartBackground LEGEND_BACKGROUND = RSChartBackground.createStone("#006699");
+        private static readonly RSChartBackground LEGEND_BACKGROUND = RSChartBackground.createColor(Color.createColor("#006699"));
 
         private static RSAreaFill createBackgroundStyle()
         {
