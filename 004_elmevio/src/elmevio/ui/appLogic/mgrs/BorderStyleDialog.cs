@@ -1,6 +1,6 @@
 using ocean.common;
 using ocean.models;
-using elmevio.logic.intf.appliers.ConfigCmd;
+using static elmevio.logic.intf.appliers.ConfigCmd;
 using elmevio.logic.intf.types;
 using elmevio.reportschema.@base;
 using elmevio.ui.appLogic.dialogs;

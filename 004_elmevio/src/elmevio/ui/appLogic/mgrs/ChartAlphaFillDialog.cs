@@ -12,7 +12,7 @@ using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.appLogic.helpers;
-using elmevio.logic.intf.appliers.ConfigCmd;
+using static elmevio.logic.intf.appliers.ConfigCmd;
 using elmevio.logic.intf.types;
 using Color = elmevio.reportschema.@base.Color;
 namespace elmevio.ui.appLogic.mgrs

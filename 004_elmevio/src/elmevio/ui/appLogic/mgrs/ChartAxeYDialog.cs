@@ -2,7 +2,7 @@ using elmevio.ui.lang;
 using java.lang;
 using ocean.common;
 using ocean.models;
-using elmevio.logic.intf.appliers.ConfigCmd;
+using static elmevio.logic.intf.appliers.ConfigCmd;
 using elmevio.logic.intf.types;
 using elmevio.reportschema.document;
 using elmevio.reportschema.@base;

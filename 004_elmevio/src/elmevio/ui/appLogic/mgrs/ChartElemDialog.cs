@@ -18,7 +18,7 @@ using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.lang;
 using elmevio.ui.appLogic;
-using elmevio.logic.intf.appliers.ConfigCmd;
+using static elmevio.logic.intf.appliers.ConfigCmd;
 namespace elmevio.ui.appLogic.mgrs
 {
     public class ChartElemDialog

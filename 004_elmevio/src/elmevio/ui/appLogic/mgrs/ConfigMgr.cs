@@ -1,7 +1,7 @@
 namespace elmevio.ui.appLogic.mgrs
 {
 	using com.ms.vjsharp.util;
-	using elmevio.logic.intf.appliers.ConfigCmd;
+	using static elmevio.logic.intf.appliers.ConfigCmd;
 	using elmevio.ui.appLogic.helpers;
 	using elmevio.ui.appLogic.mgrs.operations;
 	using elmevio.ui.compLib.@base;

@@ -2,7 +2,7 @@ namespace elmevio.ui.appLogic.mgrs
 {
 	using com.ms.vjsharp.util;
 	using elmevio.logic.intf.appliers;
-	using elmevio.logic.intf.appliers.DocumentCmd;
+	using static elmevio.logic.intf.appliers.DocumentCmd;
 	using elmevio.odl.intf.types.query;
 	using elmevio.ui.appLogic.dialog;
 	using elmevio.ui.compLib.@base;

@@ -1,6 +1,6 @@
 using System;
 using elmevio.logic.intf;
-using elmevio.logic.intf.appliers.AppCmd;
+using static elmevio.logic.intf.appliers.AppCmd;
 using elmevio.logic.intf.types;
 using elmevio.renderschema;
 using elmevio.ui.appLogic.intf;

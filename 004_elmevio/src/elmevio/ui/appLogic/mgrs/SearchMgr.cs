@@ -1,6 +1,6 @@
 using ocean.common;
 using ocean.models;
-using elmevio.logic.intf.appliers.LogicCmd;
+using static elmevio.logic.intf.appliers.LogicCmd;
 using elmevio.logic.intf.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
