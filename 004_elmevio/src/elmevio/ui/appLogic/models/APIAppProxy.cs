@@ -46,7 +46,13 @@ namespace elmevio.ui.appLogic.models
         }
 
         public virtual ExtLogic getLogic() {
-            LogicDoc logicDoc = appDoc.getDocument().getLogic();
+            return toExtLogic(appDoc.getDocument().getLogic());
+        }
+
+        /// <summary>
+        /// The external view of a logic document; the designer's logic model shows the same view.
+        /// </summary>
+        public static ExtLogic toExtLogic(LogicDoc logicDoc) {
             DocumentLogicState documentLogicState = logicDoc.getDocumentLogicState();
             // Only the none and logic states are mapped; any other state throws rather than
             // returning a partial view.
@@ -64,7 +70,7 @@ namespace elmevio.ui.appLogic.models
         /// selections, links and entity stack come from the report logic state, while the report
         /// itself comes from the general state.
         /// </summary>
-        private Logic convertToLogic(ELState els) {
+        private static Logic convertToLogic(ELState els) {
             LogicState ls = LogicState.create(
                 els.getView(),
                 els.getCaretState(),
@@ -92,7 +98,7 @@ namespace elmevio.ui.appLogic.models
             return logic;
         }
 
-        private ContextMenuState convertContextMenuState(ContextMenuInternalState contextMenuState) {
+        private static ContextMenuState convertContextMenuState(ContextMenuInternalState contextMenuState) {
             if (contextMenuState.isClosed()) {
                 return ContextMenuState.createClosed();
             } else if (contextMenuState.isOpening()) {
