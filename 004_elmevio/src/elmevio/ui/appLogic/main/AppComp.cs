@@ -99,6 +99,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly Model enabledM;
 		private readonly Model registrationM;
 		private readonly Model userColorM;
+		private readonly Model ufsOptionsM;
 		private readonly Model erSchemaM;
 		private readonly Model updaterDataM;
 		private readonly SimpleModel dndSM;
@@ -335,6 +336,7 @@ namespace elmevio.ui.appLogic.main
 			bdStyleM = cached(new FilterModel(logicM, new BdStyleFilter()));
 			enabledM = cached(new FilterModel(logicM, new EnabledFilter()));
 			userColorM = cached(new FilterModel(configM, new UserColorFilter()));
+			ufsOptionsM = cached(new FilterModel(configM, new UfsOptionsFilter()));
 			erSchemaM = cached(new FilterModel(docM, new ERSchemaFilter()));
 			updaterDataM = cached(new MultiFilterModel(new Model[] { docM, logicDocM }, new UpdaterDataFilter()));
 			dndSM = new SimpleModel(null);
@@ -352,10 +354,11 @@ namespace elmevio.ui.appLogic.main
 			viewMgr = new ViewportMgr(this);
 			registrationMgr = new RegistrationMgr(this);
 
-			ufNameMgr = new UFNameMgr(cFactory, pc, logicM, logicMM, docM, configM, errorDialog, dictionary);
+			ufNameMgr = new UFNameMgr(cFactory, pc, logicM, logicMM, docM, ufsOptionsM, errorDialog, dictionary);
 			simpleOperations = new SimpleOperations(logicMM, styleM);
 			cutAndPasteOperations = new CutAndPasteOperations(clip, docM, docMM, functions, new AppSelectRemapperDialog(this),
-				new AppFunctionArgsDialog(this), errorDialog, logicMM, ufNameMgr, new AppSelectEntityFieldDialog(this), logicM, userMode);
+				new FunctionArgsMgr(pc, cFactory, docM, logicM, functions, ecFactory, dictionary).getFunctionArgsDialog(), errorDialog, logicMM,
+				ufNameMgr, new GridFieldsMgr(pc, cFactory, logicM, docM, logicMM, dictionary).getSelectEntityFiledsDialog(), logicM, userMode);
 
 			styleMgr = new StyleMgr(this);
 			borderMgr = new BorderMgr(this);
@@ -369,7 +372,7 @@ namespace elmevio.ui.appLogic.main
 			spMgr = new StoredProcMgr(this);
 			repositoryMgrOrNull = repositoryStatus && appletHandlerOrNull == null ? new ReportRepositoryMgr(this) : null;
 
-			ufExprWizard = new UFExprWizard(docM, logicM, logicMM, pc, cFactory, configM, enabledM, functions, functions, dictionary);
+			ufExprWizard = new UFExprWizard(docM, logicM, logicMM, pc, cFactory, ufsOptionsM, enabledM, functions, functions, dictionary);
 			oddlParamsMgr = new OddlParamsMgr(pc, cFactory, ecFactory, functions, docM, docMM, logicM, logicMM, enabledM,
 				new ConstModel(java.lang.Boolean.TRUE), dataSource, functions, logicDocM, new RefreshDataProc(this), dictionary, userMode);
 			dataLimitMgr = new DataLimitMgr(pc, cFactory, docM, enabledM, docMM, dictionary);
@@ -572,6 +575,8 @@ namespace elmevio.ui.appLogic.main
 		/// <summary>Boolean: a report is open, so the editing actions are enabled.</summary>
 		public virtual Model getEnabledM() { return enabledM; }
 		public virtual Model getUserColorM() { return userColorM; }
+		/// <summary>The data tree options (ufscomp.types.UFSCompOptions) kept in the configuration.</summary>
+		public virtual Model getUfsOptionsM() { return ufsOptionsM; }
 		public virtual Model getERSchemaM() { return erSchemaM; }
 		public virtual Model getUpdaterDataM() { return updaterDataM; }
 		public virtual SimpleModel getDndSM() { return dndSM; }
@@ -609,20 +614,21 @@ namespace elmevio.ui.appLogic.main
 		public virtual Action getShowToolboxAction() { return showToolboxAction; }
 
 		/// <summary>
-		/// The logic methods over the current report, null when no report is open.
+		/// The logic methods over the current report; without a report, the empty ones over the
+		/// data source schema.
 		/// </summary>
-		public virtual LogicMethodsIntf tryGetLogicMethods()
+		public virtual LogicMethodsIntf getLogicMethods()
 		{
 			AppDoc ad = (AppDoc)appM.get();
 			LogicDoc logicDoc = ad.getDocument().getLogic();
 			DocumentLogicState state = logicDoc.getDocumentLogicState();
-			if (!state.isLogic()) {
-				return null;
+			AppODDLSchema schema = ad.getDocument().getDocument().getStore().getOddlValue().getSchema();
+			if (state.isLogic()) {
+				return new LogicMethods(state.asLogic(), logicDoc.getUfs(), fms, schema.getSchema().getEr(), cache, dictionary,
+					schema.getEntsWithoutPK(), userMode);
+			} else {
+				return new EmptyLogicMethods(logicDoc.getUfs(), fms, schema.getSchema().getEr(), cache, schema.getEntsWithoutPK());
 			}
-			ODDLValue oddl = ad.getDocument().getDocument().getStore().getOddlValue();
-			AppODDLSchema schema = oddl.getSchema();
-			return new LogicMethods(state.asLogic(), logicDoc.getUfs(), fms, schema.getSchema().getEr(), cache, dictionary,
-				schema.getEntsWithoutPK(), userMode);
 		}
 
 		/// <summary>
@@ -788,11 +794,19 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o) { return ((FullConfig)o).getConfig().getColors(); }
 		}
 
+		private class UfsOptionsFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				return UFSConfigConverter.convert(((FullConfig)o).getConfig().getUfsCompConfig().getCompOpts());
+			}
+		}
+
 		private class ToolboxVisibleFilter : Filter
 		{
 			public virtual object filter(object o)
 			{
-				return BoolOptionHelper.getOption(((FullConfig)o).getConfig().getVisualFlags().getToolboxVisible());
+				return BoolOptionHelper.getOption(((FullConfig)o).getConfig().getVisualFlags().getShowToolbox());
 			}
 		}
 
@@ -814,7 +828,7 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o)
 			{
 				ViewportDoc vd = (ViewportDoc)o;
-				return new java.lang.Integer(vd.isShown() ? vd.asShown().getPageNo() : 0);
+				return new java.lang.Integer(vd.isShown() ? vd.asShown().getFirstPageNo() : 0);
 			}
 		}
 
@@ -823,7 +837,7 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o)
 			{
 				ViewportDoc vd = (ViewportDoc)o;
-				return new java.lang.Integer(vd.isShown() ? vd.asShown().getPagesCount() : 0);
+				return new java.lang.Integer(vd.isShown() ? vd.asShown().getRenderView().getPagesCount() : 0);
 			}
 		}
 
@@ -844,11 +858,20 @@ namespace elmevio.ui.appLogic.main
 				if (state.isLogic()) {
 					ELState els = state.asLogic();
 					rsOrNull = els.getState().getReport();
-					argsToUpdate = els.getArgsToUpdate();
+					argsToUpdate = els.getQueryArgsToUpdate();
+				}
+				// No limit stored means all rows; no privileges stored means no group restricts the
+				// schema.
+				elmevio.odl.intf.types.query.DataLimit limit = d != null ? d.tryGetDataLimit() : null;
+				if (limit == null) {
+					limit = elmevio.odl.intf.types.query.DataLimit.createFetchAll();
+				}
+				SchemaPrivileges privileges = logicDoc.getUfs().tryGetPrivileges();
+				if (privileges == null) {
+					privileges = SchemaPrivileges.create(GroupOption.createNone(), PrivilegeGroups.EMPTY);
 				}
 				return UpdaterData.create(rsOrNull, doc.getStore().getServerState(), doc.getStore().getOddlValue().getSchema(),
-					d != null ? d.getQueryArgs() : elmevio.odl.intf.types.query.RSQueryArgs.EMPTY, argsToUpdate,
-					d != null ? d.tryGetDataLimit() : null, logicDoc.getUfs().getPrivileges());
+					d != null ? d.getQueryArgs() : elmevio.odl.intf.types.query.RSQueryArgs.EMPTY, argsToUpdate, limit, privileges);
 			}
 		}
 
@@ -909,6 +932,21 @@ namespace elmevio.ui.appLogic.main
 			{
 				exc.printStackTrace();
 				owner.errorDialog.showOperationFailed();
+			}
+		}
+
+		/// <summary>
+		/// Lets the user pick how pasted data maps onto the report's entities.
+		/// </summary>
+		private class AppSelectRemapperDialog : SelectRemapperDialog
+		{
+			private readonly AppComp owner;
+			public AppSelectRemapperDialog(AppComp owner) { this.owner = owner; }
+			public virtual elmevio.reportschema.SelectedRemapperArray trySelectRemapper(elmevio.reportschema.DataRemapperArray remaper)
+			{
+				ExtLogic logic = (ExtLogic)owner.logicM.get();
+				return elmevio.ui.appLogic.fd.RemapperDialog.tryShow(owner.pc, owner.cFactory, remaper, (ERSchema)owner.erSchemaM.get(),
+					logic.getUfs(), owner.dictionary);
 			}
 		}
 
