@@ -124,6 +124,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly CondSelMgr selMgr;
 		private readonly UFSMgr ufsMgr;
 		private readonly ReportRepositoryMgr repositoryMgrOrNull;
+		private readonly RepositoryFileOperations repositoryFileOpsOrNull;
 		private readonly StoredProcMgr spMgr;
 		private readonly OddlParamsMgr oddlParamsMgr;
 		private readonly DataLimitMgr dataLimitMgr;
@@ -349,6 +350,10 @@ namespace elmevio.ui.appLogic.main
 			statusBar = new AppStatusBar(pc, focusTransfer, cFactory, dictionary);
 
 			fileOperations = new FileOperations(this);
+			// The repository works on files through the desktop file handler only.
+			repositoryFileOpsOrNull = repositoryStatus && fileOperationsHandlerOrNull != null
+				? new RepositoryFileOperations(pc, cFactory, repositoryM, docMM, docM, logicDocM, repositoryMM, appMM, fileOperationsHandlerOrNull, dictionary)
+				: null;
 			docMgr = new DocumentMgr(this);
 			logicMgr = new LogicMgr(this);
 			viewMgr = new ViewportMgr(this);
@@ -370,7 +375,7 @@ namespace elmevio.ui.appLogic.main
 			selMgr = new CondSelMgr(this);
 			ufsMgr = new UFSMgr(this);
 			spMgr = new StoredProcMgr(this);
-			repositoryMgrOrNull = repositoryStatus && appletHandlerOrNull == null ? new ReportRepositoryMgr(this) : null;
+			repositoryMgrOrNull = repositoryFileOpsOrNull != null ? new ReportRepositoryMgr(this) : null;
 
 			ufExprWizard = new UFExprWizard(docM, logicM, logicMM, pc, cFactory, ufsOptionsM, enabledM, functions, functions, dictionary);
 			oddlParamsMgr = new OddlParamsMgr(pc, cFactory, ecFactory, functions, docM, docMM, logicM, logicMM, enabledM,
@@ -394,7 +399,9 @@ namespace elmevio.ui.appLogic.main
 			toolbox = new AppToolbox(cFactory);
 			toolbox.addTab(new Tab(dictionary.getUfsToolbox(), ImageOption.createNone(), new UFSComp(cFactory, ufsMgr, focusTransfer, dictionary, userMode).getHandle()));
 			if (repositoryMgrOrNull != null) {
-				toolbox.addTab(new Tab(dictionary.getToolbox(), ImageOption.createNone(), repositoryMgrOrNull.createComp()));
+				RepositoryComp repositoryComp = new RepositoryComp(functions, repositoryM, docM, logicM, logicMM, repositoryMM, appMM, ecFactory,
+					repositoryFileOpsOrNull.createReposedReportHandler(), new FilterModel(logicM, new LinkActiveFilter()), cFactory, pc, dictionary);
+				toolbox.addTab(new Tab(dictionary.getToolbox(), ImageOption.createNone(), repositoryComp.getHandle()));
 			}
 			showToolboxAction = new Action(new ToggleToolboxProc(this), ImageOption.createNone(), Shortcut.createNone(),
 				dictionary.getToolboxAppmenu(), new ConstModel(java.lang.Boolean.TRUE), new FilterModel(configM, new ToolboxVisibleFilter()));
@@ -497,8 +504,8 @@ namespace elmevio.ui.appLogic.main
 		{
 			docMgr.openDocuments(docs);
 			string repositoryFile = docs.tryGetRepositoryFile();
-			if (repositoryFile != null && repositoryMgrOrNull != null) {
-				repositoryMgrOrNull.openRepository(repositoryFile);
+			if (repositoryFile != null && repositoryFileOpsOrNull != null) {
+				repositoryFileOpsOrNull.openRepository(repositoryFile);
 			}
 		}
 
@@ -599,6 +606,8 @@ namespace elmevio.ui.appLogic.main
 		public virtual UFSMgr getUfsMgr() { return ufsMgr; }
 		public virtual StoredProcMgr getSpMgr() { return spMgr; }
 		public virtual ReportRepositoryMgr tryGetRepositoryMgr() { return repositoryMgrOrNull; }
+		/// <summary>The repository's file operations; null in the embedded designer or without -r.</summary>
+		public virtual RepositoryFileOperations tryGetRepositoryFileOperations() { return repositoryFileOpsOrNull; }
 		public virtual OddlParamsMgr getOddlParamsMgr() { return oddlParamsMgr; }
 		public virtual DataLimitMgr getDataLimitMgr() { return dataLimitMgr; }
 		public virtual FormatMgr getFormatMgr() { return formatMgr; }
@@ -799,6 +808,16 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o)
 			{
 				return UFSConfigConverter.convert(((FullConfig)o).getConfig().getUfsCompConfig().getCompOpts());
+			}
+		}
+
+		private class LinkActiveFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogic();
+				bool active = lo.isLogic() && lo.asLogic().getState().getActionsEnabled().getRepositoryLinkActive();
+				return active ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
 			}
 		}
 
