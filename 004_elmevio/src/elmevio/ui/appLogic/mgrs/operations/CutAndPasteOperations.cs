@@ -98,6 +98,18 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			return data.tryGetHtml() != null || data.tryGetOwn() != null || data.tryGetTxt() != null;
 		}
 
+		/// <summary>
+		/// Pastes what the clipboard holds at the caret; an empty clipboard pastes nothing.
+		/// </summary>
+		public virtual void doPaste(bool special)
+		{
+			elmevio.convertschema.ClipboardDataToPaste data = clip.tryGetData();
+			if (data != null)
+			{
+				doPaste(data, special, false);
+			}
+		}
+
 		public virtual void doPaste(elmevio.convertschema.ClipboardDataToPaste data, bool special, bool askUfn) 
 		{
 			CutAndPasteOperations _ = this;
