@@ -1,0 +1,103 @@
+using System.IO;
+using Xunit;
+using elmevio.logic.appliers;
+using elmevio.logic.intf.appliers;
+using elmevio.odl.intf;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.query;
+using elmevio.reportschema.fileFormat;
+using elmevio.ufn.intf.types;
+using elmevio.ui.appLogic.appargs.types;
+using elmevio.ui.appLogic.fmtr;
+using elmevio.ui.appLogic.intf;
+using elmevio.ui.appLogic.main;
+using elmevio.ui.appLogic.systempaths;
+using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.dotnet.intf;
+using elmevio.ui.elmevioCompLib.dotnet.image;
+using elmevio.ui.elmevioCompLib.dotnet.intf;
+using elmevio.ui.framework;
+using elmevio.ui.host.converter.xls;
+using elmevio.ui.host.dotnet.fileop;
+using elmevio.ui.host.dotnet.fmtr;
+using elmevio.ui.host.dotnet.help;
+using elmevio.ui.host.dotnet.mail;
+using elmevio.ui.host.dotnet.registration;
+using elmevio.ui.host.dotnet.sqldriver;
+using elmevio.ui.host.dotnet.xml;
+using elmevio.ui.host.resources;
+using ocean.common;
+using ocean.models;
+using CompFSPath = elmevio.ui.compLib.types.FSPath;
+
+namespace Elmevio.Tests
+{
+	/// <summary>
+	/// The designer's root as the desktop program builds it (AppMain: frame, AppComp, menu and
+	/// content, then the documents of the command line), with the licence handler the program
+	/// uses.
+	/// </summary>
+	public class DesignerTests
+	{
+		private class FrameMMImpl : FrameMM
+		{
+			public virtual void closing() { }
+		}
+
+		private class NoExit : Proc
+		{
+			public virtual void run() { }
+		}
+
+		/// <summary>
+		/// A report file given on the command line opens with its path; typing marks it changed;
+		/// File › Save writes it back to that path, unchanged again, and the text is in the file.
+		/// </summary>
+		[Fact]
+		public void OpenChangeAndSaveAReportFile()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "elmevio-designer-" + System.Guid.NewGuid() + ".grs");
+			FileOperationsHandler fop = new FileOperationsHandlerImpl(new ErrorFuncImpl());
+			ElmevioGrs empty = ElmevioGrs.create(DocumentHelper.createInitReportSchema(), TreeData.EMPTY, null, null, null,
+				RSQueryArgs.EMPTY, null, DatabaseServerOption.createNone(), null);
+			Assert.True(fop.saveGrs(CompFSPath.create(path), empty));
+			try
+			{
+				ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
+					Images.getIcons(), Images.getAppImages());
+				FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
+				CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
+				SimpleModel titleSM = new SimpleModel("");
+				FrameHandle frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
+				ODDLDataSource dataSource = elmevio.ui.appLogic.main.UniversalDataSource.createDefaultDataSource(
+					DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null);
+
+				AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
+					WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
+					new NoExit(), dataSource, "cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(),
+					new XlsSheetRenderer(), fop, false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
+				app.setLang("en");
+				frame.setMenuM(app.getMenuM());
+				frame.setContent(app.getComp());
+				app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(), ArgsOpenGrs.createFile(path), null));
+
+				Document doc = ((DocumentOption)app.getDocM().get()).tryGetDocument();
+				Assert.NotNull(doc);
+				Assert.Equal(path, doc.tryGetFilePath().getPath());
+				Assert.False(doc.getIsChanged());
+
+				app.getLogicMM().processKey("Hello designer");
+				Assert.True(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
+
+				app.getDocMgr().saveGrsAction.run();
+				Assert.False(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
+				Assert.Contains("Hello designer", File.ReadAllText(path));
+				frame.dispose();
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+	}
+}
