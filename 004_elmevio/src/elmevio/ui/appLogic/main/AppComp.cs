@@ -447,9 +447,9 @@ namespace elmevio.ui.appLogic.main
 
 		// ---- what the hosts call ----
 
-		public virtual CompHandle getComp()
+		public virtual Comp getComp()
 		{
-			return mainPanel.getHandle();
+			return mainPanel.getHandle().getComp();
 		}
 
 		public virtual Model getMenuM()
