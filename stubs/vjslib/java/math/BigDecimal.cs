@@ -67,36 +67,6 @@ namespace java.math
 			scale_ = scale;
 		}
 
-		public static BigDecimal valueOf(long val) { return new BigDecimal(new NBig(val), 0); }
-
-		/// <summary>The sum, with the larger of the two scales.</summary>
-		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }
-
-		/// <summary>The difference, with the larger of the two scales.</summary>
-		public virtual BigDecimal subtract(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x - y, s); }
-
-		/// <summary>The product, with the sum of the two scales.</summary>
-		public virtual BigDecimal multiply(BigDecimal val) { return new BigDecimal(unscaled * val.unscaled, scale_ + val.scale_); }
-
-		/// <summary>The quotient with the given scale, rounded as roundingMode says.</summary>
-		public virtual BigDecimal divide(BigDecimal val, int scale, int roundingMode)
-		{
-			if (val.unscaled.IsZero) throw new java.lang.ArithmeticException("Division by zero");
-			if (scale < 0) throw new java.lang.ArithmeticException("Negative scale");
-			// this / val = (u1 * 10^(scale + 1 + s2 - s1)) / u2 at scale + 1, then rounded to scale.
-			int shift = scale + 1 + val.scale_ - scale_;
-			NBig num = shift >= 0 ? unscaled * NBig.Pow(10, shift) : NBig.Divide(unscaled, NBig.Pow(10, -shift));
-			NBig rem;
-			NBig q = NBig.DivRem(num, val.unscaled, out rem);
-			if (!rem.IsZero) q = q * 10 + (q.Sign < 0 || (q.IsZero && (num.Sign < 0) != (val.unscaled.Sign < 0)) ? -1 : 1);
-			else q = q * 10;
-			return new BigDecimal(q, scale + 2).setScale(scale, roundingMode);
-		}
-
-		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
-
-		public virtual BigInteger unscaledValue() { return new BigInteger(unscaled); }
-
 		public virtual int scale() { return scale_; }
 		public virtual int signum() { return unscaled.Sign; }
 		public virtual BigDecimal abs() { return unscaled.Sign < 0 ? new BigDecimal(-unscaled, scale_) : this; }
@@ -114,30 +84,53 @@ namespace java.math
 		{
 			if (newScale < 0) throw new java.lang.ArithmeticException("Negative scale");
 			if (newScale >= scale_) return new BigDecimal(unscaled * NBig.Pow(10, newScale - scale_), newScale);
-			NBig div = NBig.Pow(10, scale_ - newScale);
-			NBig rem;
-			NBig q = NBig.DivRem(unscaled, div, out rem);
-			if (!rem.IsZero)
-			{
-				int sign = unscaled.Sign;
-				int cmpHalf = (NBig.Abs(rem) * 2).CompareTo(div);
-				bool up;
-				switch (roundingMode)
-				{
-					case ROUND_UP: up = true; break;
-					case ROUND_DOWN: up = false; break;
-					case ROUND_CEILING: up = sign > 0; break;
-					case ROUND_FLOOR: up = sign < 0; break;
-					case ROUND_HALF_UP: up = cmpHalf >= 0; break;
-					case ROUND_HALF_DOWN: up = cmpHalf > 0; break;
-					case ROUND_HALF_EVEN: up = cmpHalf > 0 || (cmpHalf == 0 && !q.IsEven); break;
-					case ROUND_UNNECESSARY: throw new java.lang.ArithmeticException("Rounding necessary");
-					default: throw new java.lang.IllegalArgumentException("Invalid rounding mode");
-				}
-				if (up) q += sign;
-			}
-			return new BigDecimal(q, newScale);
+			return new BigDecimal(divide(unscaled, NBig.Pow(10, scale_ - newScale), roundingMode), newScale);
 		}
+
+		/// <summary>num / den rounded to a whole number by the rounding mode.</summary>
+		private static NBig divide(NBig num, NBig den, int roundingMode)
+		{
+			NBig rem;
+			NBig q = NBig.DivRem(num, den, out rem);
+			if (rem.IsZero) return q;
+			int sign = num.Sign * den.Sign;
+			int cmpHalf = (NBig.Abs(rem) * 2).CompareTo(NBig.Abs(den));
+			bool up;
+			switch (roundingMode)
+			{
+				case ROUND_UP: up = true; break;
+				case ROUND_DOWN: up = false; break;
+				case ROUND_CEILING: up = sign > 0; break;
+				case ROUND_FLOOR: up = sign < 0; break;
+				case ROUND_HALF_UP: up = cmpHalf >= 0; break;
+				case ROUND_HALF_DOWN: up = cmpHalf > 0; break;
+				case ROUND_HALF_EVEN: up = cmpHalf > 0 || (cmpHalf == 0 && !q.IsEven); break;
+				case ROUND_UNNECESSARY: throw new java.lang.ArithmeticException("Rounding necessary");
+				default: throw new java.lang.IllegalArgumentException("Invalid rounding mode");
+			}
+			return up ? q + sign : q;
+		}
+
+		/// <summary>This divided by divisor, with the given scale, rounded by the rounding mode.</summary>
+		public virtual BigDecimal divide(BigDecimal divisor, int scale, int roundingMode)
+		{
+			if (scale < 0) throw new java.lang.ArithmeticException("Negative scale");
+			if (divisor.unscaled.IsZero) throw new java.lang.ArithmeticException("Division by zero");
+			NBig num = unscaled * NBig.Pow(10, divisor.scale_ + scale);
+			NBig den = divisor.unscaled * NBig.Pow(10, scale_);
+			return new BigDecimal(divide(num, den, roundingMode), scale);
+		}
+
+		public static BigDecimal valueOf(long val) { return new BigDecimal(new NBig(val), 0); }
+
+		public virtual BigDecimal negate() { return new BigDecimal(-unscaled, scale_); }
+
+		public virtual BigInteger unscaledValue() { return new BigInteger(unscaled); }
+
+		/// <summary>Sum and difference take the larger scale; the product the sum of the scales.</summary>
+		public virtual BigDecimal add(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x + y, s); }
+		public virtual BigDecimal subtract(BigDecimal val) { NBig x, y; int s; align(this, val, out x, out y, out s); return new BigDecimal(x - y, s); }
+		public virtual BigDecimal multiply(BigDecimal val) { return new BigDecimal(unscaled * val.unscaled, scale_ + val.scale_); }
 
 		private static void align(BigDecimal a, BigDecimal b, out NBig x, out NBig y, out int scale)
 		{

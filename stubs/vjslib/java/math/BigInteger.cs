@@ -12,8 +12,6 @@ namespace java.math
 
 		internal BigInteger(NBig value) { this.value = value; }
 
-		public static BigInteger valueOf(long val) { return new BigInteger(new NBig(val)); }
-
 		public BigInteger(string val) : this(val, 10) { }
 
 		public BigInteger(string val, int radix)
@@ -52,6 +50,8 @@ namespace java.math
 			for (int i = 0; i < val.Length; i++) le[i] = (byte)val[val.Length - 1 - i];
 			value = new NBig(le);
 		}
+
+		public static BigInteger valueOf(long val) { return new BigInteger(new NBig(val)); }
 
 		public virtual BigInteger multiply(BigInteger val) { return new BigInteger(value * val.value); }
 

@@ -70,6 +70,17 @@ namespace java.util
 			return l;
 		}
 
+		/// <summary>Java's clone: a new table holding the same keys and values.</summary>
+		public new virtual object MemberwiseClone()
+		{
+			lock (table)
+			{
+				Hashtable c = (Hashtable)base.MemberwiseClone();
+				c.table = (global::System.Collections.Hashtable)table.Clone();
+				return c;
+			}
+		}
+
 		public override string ToString() { return AbstractMap.text(entrySet().iterator()); }
 	}
 }
