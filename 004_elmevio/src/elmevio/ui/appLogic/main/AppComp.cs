@@ -16,6 +16,7 @@ using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.intf.converter.xls;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.appLogic.mgrs;
+using elmevio.ui.appLogic.mgrs.helpers;
 using elmevio.ui.appLogic.mgrs.operations;
 using elmevio.ui.appLogic.models;
 using elmevio.ui.appLogic.models.common;

@@ -1,7 +1,6 @@
 using System;
 using elmevio.convertschema;
 using elmevio.logic.intf.types;
-using elmevio.manip.intf.types;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
@@ -9,7 +8,6 @@ using elmevio.renderschema;
 using elmevio.reportschema;
 using elmevio.reportschema.clipboard;
 using elmevio.reportschema.document;
-using elmevio.sybelia.intf.types;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.intf.types;
