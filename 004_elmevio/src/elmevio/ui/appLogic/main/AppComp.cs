@@ -26,6 +26,7 @@ using elmevio.ui.appLogic.portal.repository;
 using elmevio.ui.appLogic.ufscomp;
 using elmevio.ui.appLogic.updaters;
 using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.types;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
@@ -109,6 +110,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly AppFunctions functions;
 		private readonly ExpressionCreatorFactory ecFactory;
 		private readonly AppStatusBar statusBar;
+		private readonly ViewStatusUpdater viewStatusUpdater;
 
 		private readonly FileOperations fileOperations;
 		private readonly DocumentMgr docMgr;
@@ -273,7 +275,8 @@ namespace elmevio.ui.appLogic.main
 			SystemPathsRetrieverIntf sysPathsRetr,
 			RegistrationHandler registrationHandler)
 		{
-			Err.errN(pc, cFactory, gFactory, fms);
+			Err.errN(pc, cFactory);
+			Err.errN(gFactory, fms);
 			Err.errN(dataSource, registrationHandler);
 			this.pc = pc;
 			this.cFactory = cFactory;
@@ -428,8 +431,8 @@ namespace elmevio.ui.appLogic.main
 			disposer.add(new OddlUpdater(pc, cFactory, appStateM, docM, docMM, docMgr, spMgr, logicM, dataSource, errorDialog, dictionary,
 				userQueriesMgr, updaterDataM));
 			disposer.add(new RenderingUpdater(logicM, logicMM));
-			disposer.add(new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
-				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter())));
+			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
+				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
 			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(new Monitor())), new TitleProc(this)));
 
 			mainPanel = FrameworkCreator.createPanel(new GridLayout());
@@ -513,6 +516,8 @@ namespace elmevio.ui.appLogic.main
 		public virtual void dispose()
 		{
 			disposer.dispose();
+			viewStatusUpdater.dispose();
+			toolbar.dispose();
 		}
 
 		// ---- what the managers read ----
@@ -777,7 +782,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				return lo.isLogic() ? (object)lo.asLogic().getState().getStyle() : null;
 			}
 		}
@@ -786,7 +791,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				return lo.isLogic() ? (object)lo.asLogic().getState().getBdStyle() : null;
 			}
 		}
@@ -795,7 +800,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				return ((ExtLogic)o).getLogic().isLogic() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+				return ((ExtLogic)o).getLogicOption().isLogic() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
 			}
 		}
 
@@ -816,7 +821,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				bool active = lo.isLogic() && lo.asLogic().getState().getActionsEnabled().getRepositoryLinkActive();
 				return active ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
 			}

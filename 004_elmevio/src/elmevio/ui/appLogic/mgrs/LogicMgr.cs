@@ -15,7 +15,8 @@ using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;
 using Action = elmevio.ui.compLib.@base.Action;
-using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
+using AdvExprKind = elmevio.logic.intf.types.AdvExprKind;
+using RSImage = elmevio.reportschema.@base.RSImage;
 using FSPath = elmevio.ui.compLib.types.FSPath;
 
 namespace elmevio.ui.appLogic.mgrs
@@ -139,7 +140,7 @@ namespace elmevio.ui.appLogic.mgrs
 				case 13: logicMM.addExpr(AdvExprKind.createMax()); break;
 				case 14: logicMM.addExpr(AdvExprKind.createCount()); break;
 				case 15: logicMM.addExpr(AdvExprKind.createExists()); break;
-				case 16: logicMM.addExpr(AdvExprKind.createFolioSum(FolioSumKind.createCurPage())); break;
+				case 16: logicMM.addExpr(AdvExprKind.createFolioSum(elmevio.reportschema.document.FolioSumKind.createCurPage())); break;
 				case 17: logicMM.expandOuter(); break;
 				case 18: logicMM.expandInner(); break;
 				case 19: configMM.configToggleShowTableLines(); logicMM.toggleShowTableLines(); break;
@@ -192,7 +193,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public LangChangedProc(LogicMgr owner) { this.owner = owner; }
 			public virtual void run()
 			{
-				LogicOption lo = ((ExtLogic)owner.app.getLogicM().get()).getLogic();
+				LogicOption lo = ((ExtLogic)owner.app.getLogicM().get()).getLogicOption();
 				if (lo.isLogic()) {
 					owner.logicMM.changeSimpleDataDict(SimpleDataDictHelper.getSimpleDataDict(owner.dictionary));
 				}
@@ -208,7 +209,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public CanFilter(int what) { this.what = what; }
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				bool can = false;
 				if (lo.isLogic()) {
 					ActionsEnabled ae = lo.asLogic().getState().getActionsEnabled();

@@ -45,7 +45,7 @@ namespace elmevio.ui.appLogic.mgrs
 					zoom = Zoom.createNormal(p.intValue() / 100.0);
 				}
 				app.getViewportMM().setZoom(zoom);
-				app.getConfigMM().configSetZoom(ConfigHelper.convertToConf(zoom));
+				app.getConfigMM().configSetZoom(elmevio.ui.appLogic.helpers.ConfigHelper.convertToConf(zoom));
 				return;
 			}
 		}

@@ -4,6 +4,7 @@ using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.helpers.types;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
 using elmevio.ui.lang;

@@ -24,6 +24,9 @@ using ocean.models;
 using Boolean = java.lang.Boolean;
 using FSPath = elmevio.ui.compLib.types.FSPath;
 using ConfigInfo = elmevio.ui.appLogic.appargs.types.ConfigInfo;
+using ConfigHelper = elmevio.ui.appLogic.helpers.ConfigHelper;
+using ConfigMode = elmevio.config.ConfigMode;
+using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 
 namespace elmevio.ui.appLogic.mgrs.operations
 {
