@@ -105,7 +105,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly Model erSchemaM;
 		private readonly Model updaterDataM;
 		private readonly SimpleModel dndSM;
-		private readonly SimpleModel contextActionSM;
+		private readonly Model contextMenuStateM;
 
 		private readonly AppFunctions functions;
 		private readonly ExpressionCreatorFactory ecFactory;
@@ -345,7 +345,7 @@ namespace elmevio.ui.appLogic.main
 			erSchemaM = cached(new FilterModel(docM, new ERSchemaFilter()));
 			updaterDataM = cached(new MultiFilterModel(new Model[] { docM, logicDocM }, new UpdaterDataFilter()));
 			dndSM = new SimpleModel(null);
-			contextActionSM = new SimpleModel(null);
+			contextMenuStateM = cached(new FilterModel(logicM, new ContextMenuStateFilter()));
 
 			functions = new AppFunctions(this);
 			ecFactory = new ExpressionCreatorFactory(docM, logicM, functions, functions, dictionary, userMode);
@@ -397,7 +397,7 @@ namespace elmevio.ui.appLogic.main
 			helpMgr = help != null ? new HelpMgr(pc, cFactory, help, dictionary, langSM.getModel()) : null;
 			configMgr = new ConfigMgr(configM, configMM, fileOperations, dictionary);
 
-			contextActionMgr = new DocumentContextActionMgr(contextActionSM.getModel(), logicMgr, styleMgr, iterManipMgr, groupByMgr, exprMgr,
+			contextActionMgr = new DocumentContextActionMgr(contextMenuStateM, logicMgr, styleMgr, iterManipMgr, groupByMgr, exprMgr,
 				ufExprWizard, marginMgr, chartMgr, imageMgr, borderMgr, dictionary, anchorMgr, userMode);
 
 			toolbox = new AppToolbox(cFactory);
@@ -411,7 +411,7 @@ namespace elmevio.ui.appLogic.main
 				dictionary.getToolboxAppmenu(), new ConstModel(java.lang.Boolean.TRUE), new FilterModel(configM, new ToolboxVisibleFilter()));
 
 			view = new AppView(pc, cFactory, gFactory, viewportM, viewportMM, logicM, logicMM, dndSM, functions, this.fms, errorDialog,
-				docMM, docM, appMM, functions, styleM, simpleOperations, cutAndPasteOperations, docMgr, contextActionSM.getModel(), imageSet,
+				docMM, docM, appMM, functions, styleM, simpleOperations, cutAndPasteOperations, docMgr, contextActionMgr.getActionModel(), imageSet,
 				searchMgr.showSearchDialogAction.handler, docMgr.showPrintDialogAction.handler, viewMgr.showSelectPageDialogAction.handler,
 				docMgr.showPrintPreviewDialogAction.handler, chartMgr.createChartAction.handler, styleMgr.showFontDialogAction.handler,
 				oddlParamsMgr.refreshDataAction, helpMgr != null ? helpMgr.helpContentsAction.handler : null);
@@ -433,7 +433,9 @@ namespace elmevio.ui.appLogic.main
 			disposer.add(new RenderingUpdater(logicM, logicMM));
 			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
 				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
-			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(new Monitor())), new TitleProc(this)));
+			Monitor titleLock = new Monitor();
+			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
+			disposer.add(registrationM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 
 			mainPanel = FrameworkCreator.createPanel(new GridLayout());
 			mainPanel.add(toolbar.createHandle(), GridLayout.createLocation(GridLocation.createTop()));
@@ -593,7 +595,8 @@ namespace elmevio.ui.appLogic.main
 		public virtual Model getERSchemaM() { return erSchemaM; }
 		public virtual Model getUpdaterDataM() { return updaterDataM; }
 		public virtual SimpleModel getDndSM() { return dndSM; }
-		public virtual Model getContextActionM() { return contextActionSM.getModel(); }
+		/// <summary>The context menu the view shows (ContextMenu), from the logic's context-menu state.</summary>
+		public virtual Model getContextActionM() { return contextActionMgr.getActionModel(); }
 		public virtual BorderMM getBorderMM() { return new LogicBorderMM(logicMM); }
 
 		public virtual FileOperations getFileOperations() { return fileOperations; }
@@ -814,6 +817,18 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o)
 			{
 				return UFSConfigConverter.convert(((FullConfig)o).getConfig().getUfsCompConfig().getCompOpts());
+			}
+		}
+
+		/// <summary>
+		/// Without a report the context menu is closed.
+		/// </summary>
+		private class ContextMenuStateFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
+				return lo.isLogic() ? lo.asLogic().getState().getContextMenuState() : ContextMenuState.createClosed();
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using elmevio.registration.types;
+using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.compLib.@base;
@@ -53,7 +54,7 @@ namespace elmevio.ui.appLogic.mgrs
 				return;
 			}
 			app.getAppMM().addRegistrationKey(key);
-			app.getErrorDialog().show(d.getRegisterDialogTitle(), d.getSuccessfulRegistrationMesg());
+			MsgBox.getInformMsgBox(app.getCFactory(), d).showInform(app.getParentComp(), d.getRegisterDialogTitle(), (string)d.getSuccessfulRegistrationMesg().get());
 		}
 
 		private class RegisterProc : Proc
