@@ -463,9 +463,12 @@ namespace elmevio.ui.appLogic.main
 			return menu.getMenuM();
 		}
 
+		/// <summary>
+		/// Moves the keyboard focus to the report view; usable before the view exists.
+		/// </summary>
 		public virtual Proc getFocusTransfer()
 		{
-			return view.getFocusTransfer();
+			return new FocusTransferProc(this);
 		}
 
 		/// <summary>
