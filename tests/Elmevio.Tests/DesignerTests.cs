@@ -86,12 +86,12 @@ namespace Elmevio.Tests
 				Assert.Equal(path, doc.tryGetFilePath().getPath());
 				Assert.False(doc.getIsChanged());
 
-				app.getLogicMM().processKey("Hello designer");
+				app.getLogicMM().processKey("HelloDesigner");
 				Assert.True(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
 
 				app.getDocMgr().saveGrsAction.run();
 				Assert.False(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
-				Assert.Contains("Hello designer", File.ReadAllText(path));
+				Assert.Contains("HelloDesigner", File.ReadAllText(path));
 				frame.dispose();
 			}
 			finally
