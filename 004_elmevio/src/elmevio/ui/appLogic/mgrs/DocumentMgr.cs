@@ -201,10 +201,7 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private void toggleAssociate()
 		{
-			Document doc = ((DocumentOption)app.getDocM().get()).tryGetDocument();
-			if (doc != null) {
-				app.getDocMM().setIsAssociatedWithChangeDocument(!doc.getIsAssociate());
-			}
+			fileOps.toggleAssociate();
 		}
 
 		private void toggleStorePasswd()

@@ -201,6 +201,10 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			return ensureGrsSaved() && openGrsFile(filePath);
 		}
 
+		/// <summary>
+		/// A report associated with a data definition file opens that file first (unless it is
+		/// the one open) and stays associated with it.
+		/// </summary>
 		private bool openGrsFile(string filePath)
 		{
 			FSPath path = FSPath.create(filePath);
@@ -208,8 +212,58 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			if (grs == null) {
 				return false;
 			}
+			string ufnPathOrNull = tryGetAssociatedUfnPath(grs, filePath);
+			if (ufnPathOrNull != null && !ufnPathOrNull.Equals(getUfnPathOrNull())) {
+				if (!ensureUfnSaved() || !openUfnFile(ufnPathOrNull)) {
+					ufnPathOrNull = null;
+				}
+			}
 			app.getAppMM().openGrs(grs, elmevio.logic.intf.appliers.FSPath.create(filePath), getSdd(), DatabaseServerResult.createSame());
+			if (ufnPathOrNull != null) {
+				app.getDocMM().setIsAssociated(true);
+			}
 			return true;
+		}
+
+		private string getUfnPathOrNull()
+		{
+			elmevio.logic.intf.appliers.FSPath p = getDocument().getUfn().tryGetUfsFilePath();
+			return p != null ? p.getPath() : null;
+		}
+
+		/// <summary>
+		/// The data definition file the report names: in its stored directory, or else beside the
+		/// report. Null when it names none or neither file exists.
+		/// </summary>
+		private string tryGetAssociatedUfnPath(ElmevioGrs grs, string grsPath)
+		{
+			UFNFilePath ufnFile = grs.tryGetUfnFile();
+			if (ufnFile == null) {
+				return null;
+			}
+			string stored = System.IO.Path.Combine(ufnFile.getUfnPath(), ufnFile.getUfnFile());
+			if (handlerOrNull.fileExists(stored)) {
+				return stored;
+			}
+			string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(grsPath));
+			string beside = System.IO.Path.Combine(dir != null ? dir : "", ufnFile.getUfnFile());
+			return handlerOrNull.fileExists(beside) ? beside : null;
+		}
+
+		/// <summary>
+		/// Ties the report to the data definition's file, which must be saved first; or loosens
+		/// the tie. The report is changed either way.
+		/// </summary>
+		public virtual void toggleAssociate()
+		{
+			Document doc = getDocument().tryGetDocument();
+			if (doc == null) {
+				return;
+			}
+			if (!doc.getIsAssociate() && getUfnPathOrNull() == null && !saveUfnAs()) {
+				return;
+			}
+			app.getDocMM().setIsAssociatedWithChangeDocument(!doc.getIsAssociate());
 		}
 
 		private ElmevioGrs tryReadGrs(FSPath path)
@@ -248,7 +302,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 				app.getDocMM().setIsChangedDocument(false);
 				return true;
 			}
-			elmevio.logic.intf.appliers.FSPath path = getDocument().tryGetDocument().tryGetFilePath();
+			Document doc = getDocument().tryGetDocument();
+			// An associated data definition is kept in its own file, saved with the report.
+			if (doc.getIsAssociate() && getDocument().getUfn().getIsChanged() && !saveUfn()) {
+				return false;
+			}
+			elmevio.logic.intf.appliers.FSPath path = doc.tryGetFilePath();
 			if (path == null) {
 				return saveGrsAs();
 			}
@@ -312,9 +371,8 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			UFNFilePath ufnFileOrNull = null;
 			elmevio.logic.intf.appliers.FSPath ufnPath = docOpt.getUfn().tryGetUfsFilePath();
 			if (doc.getIsAssociate() && ufnPath != null) {
-				string p = ufnPath.getPath();
-				int ix = Math.Max(p.LastIndexOf('/'), p.LastIndexOf('\\'));
-				ufnFileOrNull = UFNFilePath.create(ix >= 0 ? p.Substring(0, ix) : "", ix >= 0 ? p.Substring(ix + 1) : p);
+				string p = System.IO.Path.GetFullPath(ufnPath.getPath());
+				ufnFileOrNull = UFNFilePath.create(System.IO.Path.GetDirectoryName(p), System.IO.Path.GetFileName(p));
 			}
 			return ElmevioGrs.create(rs, els.getData().getData(), els.getData().getLimits(), null, oddl, doc.getQueryArgs(),
 				doc.tryGetDataLimit(), server, ufnFileOrNull);
