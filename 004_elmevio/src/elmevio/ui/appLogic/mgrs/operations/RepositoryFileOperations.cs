@@ -468,6 +468,23 @@ namespace elmevio.ui.appLogic.mgrs.operations
          choosePathAndOpen();
       }
 
+      /// <summary>
+      /// Asks for a repository file and opens it; a cancelled dialog opens nothing.
+      /// </summary>
+      private void choosePathAndOpen()
+      {
+         ExtensionFilter filter = FileHelper.createSingleExtFilter(dictionary.getReportFileFilterDescr(), REPOS_EXT);
+         FileDialogResult file = cFactory.showOpenFileDialog(parentComp, FSPath.create("./"), filter, dictionary);
+         if (file.isOK())
+         {
+            open(file.asOK());
+         }
+         else if (!file.isCANCEL())
+         {
+            throw Err.errM(file);
+         }
+      }
+
       private bool open(FSPath path)
       {
          // When the read fails, the error message has already been shown, so this only reports
