@@ -154,6 +154,7 @@ namespace elmevio.ui.appLogic.main
 
 		private readonly Panel mainPanel;
 		private readonly SplitHandle split;
+		private Disposable toolboxShownOrNull;
 		private readonly MultiDisposer disposer;
 
 		public AppComp(
@@ -440,7 +441,10 @@ namespace elmevio.ui.appLogic.main
 			mainPanel = FrameworkCreator.createPanel(new GridLayout());
 			mainPanel.add(toolbar.createHandle(), GridLayout.createLocation(GridLocation.createTop()));
 			split = cFactory.createSplitPanel();
-			split.addLeft(toolbox.createHandle());
+			// The toolbox is shown while the configuration says so (View › Toolbox).
+			Model toolboxVisibleM = cached(new FilterModel(configM, new ToolboxShownFilter()));
+			disposer.add(toolboxVisibleM.addListener(new CachedProcQueue(new ProcQueue(new Monitor())), new ToolboxProc(this, toolboxVisibleM)));
+			showToolbox(((java.lang.Boolean)toolboxVisibleM.get()).booleanValue());
 			split.addRigth(view.getHandle());
 			mainPanel.add(split.getHandle(), GridLayout.createLocation(GridLocation.createCenter()));
 			mainPanel.add(statusBar.getHandle(), GridLayout.createLocation(GridLocation.createBottom()));
@@ -845,6 +849,14 @@ namespace elmevio.ui.appLogic.main
 			}
 		}
 
+		private class ToolboxShownFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				return ((FullConfig)o).getConfig().getVisualFlags().getShowToolbox() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+			}
+		}
+
 		private class ToolboxVisibleFilter : Filter
 		{
 			public virtual object filter(object o)
@@ -930,6 +942,26 @@ namespace elmevio.ui.appLogic.main
 					owner.view.getFocusTransfer().run();
 				}
 			}
+		}
+
+		private void showToolbox(bool visible)
+		{
+			lock (toolbox) {
+				if (visible && toolboxShownOrNull == null) {
+					toolboxShownOrNull = split.addLeft(toolbox.createHandle());
+				} else if (!visible && toolboxShownOrNull != null) {
+					toolboxShownOrNull.dispose();
+					toolboxShownOrNull = null;
+				}
+			}
+		}
+
+		private class ToolboxProc : Proc
+		{
+			private readonly AppComp owner;
+			private readonly Model visibleM;
+			public ToolboxProc(AppComp owner, Model visibleM) { this.owner = owner; this.visibleM = visibleM; }
+			public virtual void run() { owner.showToolbox(((java.lang.Boolean)visibleM.get()).booleanValue()); }
 		}
 
 		private class TitleProc : Proc
