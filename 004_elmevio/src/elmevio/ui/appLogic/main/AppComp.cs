@@ -382,9 +382,14 @@ namespace elmevio.ui.appLogic.main
 			spMgr = new StoredProcMgr(this);
 			repositoryMgrOrNull = repositoryFileOpsOrNull != null ? new ReportRepositoryMgr(this) : null;
 
+			// Data is fetched again whenever the query changes, and on View › Refresh.
+			DataUpdater dataUpdater = DataUpdater.create(pc, cFactory, updaterDataM, logicMM, docMM, statusBar.getStatusBarOperation(), dataSource,
+				new DataUpdaterCache(), dictionary);
+			disposer.add(dataUpdater);
+
 			ufExprWizard = new UFExprWizard(docM, logicM, logicMM, pc, cFactory, ufsOptionsM, enabledM, functions, functions, dictionary);
 			oddlParamsMgr = new OddlParamsMgr(pc, cFactory, ecFactory, functions, docM, docMM, logicM, logicMM, enabledM,
-				new ConstModel(java.lang.Boolean.TRUE), dataSource, functions, logicDocM, new RefreshDataProc(this), dictionary, userMode);
+				enabledM, dataSource, functions, logicDocM, dataUpdater.doRefreshDataProc(), dictionary, userMode);
 			dataLimitMgr = new DataLimitMgr(pc, cFactory, docM, enabledM, docMM, dictionary);
 			formatMgr = new FormatMgr(pc, cFactory, gFactory, functions, bdStyleM, new LogicBorderMM(logicMM), logicM, logicMM, styleM,
 				enabledM, errorDialog, dictionary, userColorM, configMM);
@@ -425,10 +430,7 @@ namespace elmevio.ui.appLogic.main
 				aboutMgr, registrationMgr, helpMgr, configMgr, userMode, focusTransfer);
 			disposer.add(menu.getDisposer());
 
-			// The updaters follow the models: data is fetched when the query changes, the data
-			// source schema when the server changes, and the layout is refreshed on demand.
-			disposer.add(DataUpdater.create(pc, cFactory, updaterDataM, logicMM, docMM, statusBar.getStatusBarOperation(), dataSource,
-				new DataUpdaterCache(), dictionary));
+			// The schema is fetched when the server changes, and the layout is refreshed on demand.
 			disposer.add(new OddlUpdater(pc, cFactory, appStateM, docM, docMM, docMgr, spMgr, logicM, dataSource, errorDialog, dictionary,
 				userQueriesMgr, updaterDataM));
 			disposer.add(new RenderingUpdater(logicM, logicMM));
@@ -976,13 +978,6 @@ namespace elmevio.ui.appLogic.main
 			private readonly AppComp owner;
 			public ToggleToolboxProc(AppComp owner) { this.owner = owner; }
 			public virtual void run() { owner.configMM.configToggleToolboxVisible(); }
-		}
-
-		private class RefreshDataProc : Proc
-		{
-			private readonly AppComp owner;
-			public RefreshDataProc(AppComp owner) { this.owner = owner; }
-			public virtual void run() { owner.logicMM.updateView(); }
 		}
 
 		private class LangSetterProc : ArgProc
