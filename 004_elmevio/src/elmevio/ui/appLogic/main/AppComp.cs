@@ -434,6 +434,9 @@ namespace elmevio.ui.appLogic.main
 			disposer.add(new OddlUpdater(pc, cFactory, appStateM, docM, docMM, docMgr, spMgr, logicM, dataSource, errorDialog, dictionary,
 				userQueriesMgr, updaterDataM));
 			disposer.add(new RenderingUpdater(logicM, logicMM));
+			// The status bar shows the expression at the caret.
+			disposer.add(new ExpressionUpdater(cached(new FilterModel(logicM, new ExprFilter())), logicM,
+				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
 			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
 				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
 			Monitor titleLock = new Monitor();
@@ -838,6 +841,15 @@ namespace elmevio.ui.appLogic.main
 			{
 				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				return lo.isLogic() ? lo.asLogic().getState().getContextMenuState() : ContextMenuState.createClosed();
+			}
+		}
+
+		private class ExprFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
+				return lo.isLogic() ? lo.asLogic().getExpr() : ExprInfoOption.createNone();
 			}
 		}
 
