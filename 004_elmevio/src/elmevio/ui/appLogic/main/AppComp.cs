@@ -284,8 +284,9 @@ namespace elmevio.ui.appLogic.main
 			this.chartFactory = chartFactory;
 			this.iFactory = iFactory;
 			this.gFactory = gFactory;
-			this.fontsMetrics = fms;
-			this.fms = fms.getFontMS(65536);
+			// Font directories given with -ttfs measure the report with those TrueType fonts.
+			this.fontsMetrics = ttfPathsOrNull != null ? elmevio.ui.host.@base.ttf_fmtr.TTFFmtrFactory.createTTFFontsMetrics(ttfPathsOrNull) : fms;
+			this.fms = fontsMetrics.getFontMS(65536);
 			this.clip = clip;
 			this.titleSetter = titleSetter;
 			this.exitingProc = exitingProc;
