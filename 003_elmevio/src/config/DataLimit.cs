@@ -12,7 +12,7 @@ public class DataLimit
 	private const int	TYPE_HASH = 1622722065;
 	private 	int hash;
 	
-	private static readonly DataLimit CONST_FETCHALL;
+	private static readonly DataLimit CONST_FETCHALL = new DataLimit(0);
 	private readonly int variant;
 	private readonly object value;
 	

@@ -18,7 +18,7 @@ namespace elmevio.config
 
 		private readonly System.Object value_;
 
-		private static readonly elmevio.config.DatabaseServerOption CONST_NONE;
+		private static readonly elmevio.config.DatabaseServerOption CONST_NONE = new DatabaseServerOption(0);
 
 		private DatabaseServerOption(int variant)
 		{

@@ -11,7 +11,7 @@ public class FSPathOption
 	private const int	TYPE_HASH = 39481767;
 	private 	int hash;
 	
-	private static readonly FSPathOption CONST_NONE;
+	private static readonly FSPathOption CONST_NONE = new FSPathOption(0);
 	private readonly int variant;
 	private readonly object value;
 	

@@ -20,11 +20,11 @@ namespace elmevio.config
         
         private const int TYPE_HASH = 469792186;
         
-        private static readonly SeparateUFN CONST_YES;
+        private static readonly SeparateUFN CONST_YES = new SeparateUFN(0);
         
-        private static readonly SeparateUFN CONST_NO;
+        private static readonly SeparateUFN CONST_NO = new SeparateUFN(1);
         
-        private static readonly SeparateUFN CONST_BOTH;
+        private static readonly SeparateUFN CONST_BOTH = new SeparateUFN(2);
         
         private readonly int variant;
         

@@ -6,11 +6,11 @@ public class ServerState : schema.runtime.datatypes.ImmObject
 {
 	private const int TYPE_HASH = 898195182;
 
-	private static readonly elmevio.config.ServerState CONST_ONLINE;
+	private static readonly elmevio.config.ServerState CONST_ONLINE = new ServerState(0);
 
-	private static readonly elmevio.config.ServerState CONST_OFFLINE;
+	private static readonly elmevio.config.ServerState CONST_OFFLINE = new ServerState(1);
 
-	private static readonly elmevio.config.ServerState CONST_NODATASOURCE;
+	private static readonly elmevio.config.ServerState CONST_NODATASOURCE = new ServerState(2);
 
 	private readonly int variant;
 

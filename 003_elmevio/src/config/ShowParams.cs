@@ -6,9 +6,9 @@ public class ShowParams : schema.runtime.datatypes.ImmObject
 {
 	private const int TYPE_HASH = - 1621841149;
 
-	private static readonly elmevio.config.ShowParams CONST_NONE;
+	private static readonly elmevio.config.ShowParams CONST_NONE = new ShowParams(0);
 
-	private static readonly elmevio.config.ShowParams CONST_FOLDER;
+	private static readonly elmevio.config.ShowParams CONST_FOLDER = new ShowParams(1);
 
 	private readonly int variant;
 

@@ -17,8 +17,8 @@ namespace elmevio.reportschema
 		// -- BEGIN fields & constructors ----------------------------------
 		
 		private const int TYPE_HASH = -1546027353;
-		private static readonly RefKind CONST_VARREF;
-		private static readonly RefKind CONST_BASEREF;
+		private static readonly RefKind CONST_VARREF = new RefKind(0);
+		private static readonly RefKind CONST_BASEREF = new RefKind(1);
 		
 		// Fields:
 		private int hash;

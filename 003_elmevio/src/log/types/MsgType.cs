@@ -25,7 +25,7 @@ namespace elmevio.log.types {
         
         private int hash;
         
-        private static readonly MsgType CONST_ERROR;
+        private static readonly MsgType CONST_ERROR = new MsgType(0);
         
         private readonly int variant;
         

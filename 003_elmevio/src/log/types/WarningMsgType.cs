@@ -22,13 +22,13 @@ namespace elmevio.log.types {
         /// </summary>
         private const int TYPE_HASH = -271175873;
         
-        private static readonly WarningMsgType CONST_ODLSQL;
+        private static readonly WarningMsgType CONST_ODLSQL = new WarningMsgType(0);
         
-        private static readonly WarningMsgType CONST_ODL;
+        private static readonly WarningMsgType CONST_ODL = new WarningMsgType(1);
         
-        private static readonly WarningMsgType CONST_INCONSISTENTDATA;
+        private static readonly WarningMsgType CONST_INCONSISTENTDATA = new WarningMsgType(2);
         
-        private static readonly WarningMsgType CONST_PDFGENERATION;
+        private static readonly WarningMsgType CONST_PDFGENERATION = new WarningMsgType(3);
         
         private readonly int variant;
         

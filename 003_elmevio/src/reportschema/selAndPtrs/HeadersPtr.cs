@@ -142,8 +142,8 @@ public class HeadersPtr:
    }
    private const int TYPE_HASH = -323079768;
    private /*int*/ int hash;
-   private /*constfinal ReportSchema.selAndPtrs.HeadersPtr*/ static readonly HeadersPtr CONST_FIRSTPAGE;
-   private /*constfinal ReportSchema.selAndPtrs.HeadersPtr*/ static readonly HeadersPtr CONST_LASTPAGE;
+   private /*constfinal ReportSchema.selAndPtrs.HeadersPtr*/ static readonly HeadersPtr CONST_FIRSTPAGE = new HeadersPtr(1);
+   private /*constfinal ReportSchema.selAndPtrs.HeadersPtr*/ static readonly HeadersPtr CONST_LASTPAGE = new HeadersPtr(2);
    private /*final int*/ readonly int variant;
    private /*final Object*/ readonly object value;
 }

@@ -141,8 +141,8 @@ public class RSCaretElemPtr:
    }
    private const int TYPE_HASH = 1971559613;
    private /*int*/ int hash;
-   private /*constfinal ReportSchema.selAndPtrs.RSCaretElemPtr*/ static readonly RSCaretElemPtr CONST_BEFOREELEM;
-   private /*constfinal ReportSchema.selAndPtrs.RSCaretElemPtr*/ static readonly RSCaretElemPtr CONST_AFTERELEM;
+   private /*constfinal ReportSchema.selAndPtrs.RSCaretElemPtr*/ static readonly RSCaretElemPtr CONST_BEFOREELEM = new RSCaretElemPtr(0);
+   private /*constfinal ReportSchema.selAndPtrs.RSCaretElemPtr*/ static readonly RSCaretElemPtr CONST_AFTERELEM = new RSCaretElemPtr(1);
    private /*final int*/ readonly int variant;
    private /*final Object*/ readonly object value;
 }

@@ -131,7 +131,7 @@ public class RSCaretParPtr:
    }
    private const int TYPE_HASH = -185468177;
    private /*int*/ int hash;
-   private /*constfinal ReportSchema.selAndPtrs.RSCaretParPtr*/ static readonly RSCaretParPtr CONST_PAREND;
+   private /*constfinal ReportSchema.selAndPtrs.RSCaretParPtr*/ static readonly RSCaretParPtr CONST_PAREND = new RSCaretParPtr(0);
    private /*final int*/ readonly int variant;
    private /*final Object*/ readonly object value;
 }

@@ -150,7 +150,7 @@ public class ReportElemPtr:
    }
    private const int TYPE_HASH = -1752055573;
    private /*int*/ int hash;
-   private /*constfinal ReportSchema.selAndPtrs.ReportElemPtr*/ static readonly ReportElemPtr CONST_MAINCONTENT;
+   private /*constfinal ReportSchema.selAndPtrs.ReportElemPtr*/ static readonly ReportElemPtr CONST_MAINCONTENT = new ReportElemPtr(0);
    private /*final int*/ readonly int variant;
    private /*final Object*/ readonly object value;
 }

@@ -12,7 +12,7 @@ private const int TYPE_HASH = 1810529410;
 
 private int hash;
 
-private static readonly CellRgnContent CONST_EMPTYCONTINUATION;
+private static readonly CellRgnContent CONST_EMPTYCONTINUATION = new CellRgnContent(1);
 
 private readonly int variant;
 

@@ -31,7 +31,7 @@ namespace elmevio.sybelia.sybelia_doc
 			return OceanTmpVar__172;
 		}
 
-		private static readonly RenderLine CONST_PAGEBR;
+		private static readonly RenderLine CONST_PAGEBR = new RenderLine(0);
 		public static RenderLine createLine(PosTokenLine value)
 		{
 			RenderLine OceanTmpVar__173 = new RenderLine(1, value);

@@ -21,7 +21,7 @@ namespace elmevio.odl_sql.engine.sqlplan
 		
 			// static const part:
 
-			private static readonly PlanNodeExecRes CONST_CONNECTIONERROR;
+			private static readonly PlanNodeExecRes CONST_CONNECTIONERROR = new PlanNodeExecRes(0);
 
 			// dynamic part:
 

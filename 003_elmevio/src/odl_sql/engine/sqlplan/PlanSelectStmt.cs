@@ -21,7 +21,7 @@ namespace elmevio.odl_sql.engine.sqlplan
 		
 			// static const part:
 
-			private static readonly PlanSelectStmt CONST_EMPTY;
+			private static readonly PlanSelectStmt CONST_EMPTY = new PlanSelectStmt(1);
 
 			// dynamic part:
 

@@ -20,8 +20,8 @@ namespace elmevio.odl_sql.sql.types {
   public class OrderKind : ImmObject {
     private const int TYPE_HASH = 1612120034;
 
-    private static readonly OrderKind CONST_ASC;
-    private static readonly OrderKind CONST_DESC;
+    private static readonly OrderKind CONST_ASC = new OrderKind(0);
+    private static readonly OrderKind CONST_DESC = new OrderKind(1);
 
     private readonly int variant;
 

@@ -27,7 +27,7 @@ namespace elmevio.odl_sql.sql.types
 		/// Two variants: Func (0), which has no payload and which createFunc returns as this one
 		/// shared instance, and Proc (1), which carries a RetColOrder.
 		/// </summary>
-		private static readonly SQLFunctKind CONST_FUNC;
+		private static readonly SQLFunctKind CONST_FUNC = new SQLFunctKind(0);
 
 		// { constant, hash of typename }
 		// Invariant: value instanceof class(getType())

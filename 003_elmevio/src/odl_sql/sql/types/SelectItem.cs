@@ -26,7 +26,7 @@ public class SelectItem : ImmObject
     /// </summary>
     private int hash;
     
-    private static readonly SelectItem CONST_MATCHALLSTAR;
+    private static readonly SelectItem CONST_MATCHALLSTAR = new SelectItem(2);
     
     private readonly int variant;
     private readonly System.Object value;

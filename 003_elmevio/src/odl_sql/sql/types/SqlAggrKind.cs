@@ -18,14 +18,14 @@ namespace elmevio.odl_sql.sql.types
 public class SqlAggrKind : ImmObject
 {
     private const int TYPE_HASH = 107692691;
-    private static readonly SqlAggrKind CONST_SUM;
-    private static readonly SqlAggrKind CONST_AVG;
-    private static readonly SqlAggrKind CONST_COUNT;
-    private static readonly SqlAggrKind CONST_MAX;
-    private static readonly SqlAggrKind CONST_MIN;
-    private static readonly SqlAggrKind CONST_SUMDISTINCT;
-    private static readonly SqlAggrKind CONST_AVGDISTINCT;
-    private static readonly SqlAggrKind CONST_COUNTDISTINCT;
+    private static readonly SqlAggrKind CONST_SUM = new SqlAggrKind(0);
+    private static readonly SqlAggrKind CONST_AVG = new SqlAggrKind(1);
+    private static readonly SqlAggrKind CONST_COUNT = new SqlAggrKind(2);
+    private static readonly SqlAggrKind CONST_MAX = new SqlAggrKind(3);
+    private static readonly SqlAggrKind CONST_MIN = new SqlAggrKind(4);
+    private static readonly SqlAggrKind CONST_SUMDISTINCT = new SqlAggrKind(5);
+    private static readonly SqlAggrKind CONST_AVGDISTINCT = new SqlAggrKind(6);
+    private static readonly SqlAggrKind CONST_COUNTDISTINCT = new SqlAggrKind(7);
     private readonly int variant;
     
     private SqlAggrKind(int variant)

@@ -17,11 +17,11 @@ namespace elmevio.odl_sql.sql.types
 public class SqlArithOp : ImmObject
 {
     private const int TYPE_HASH = -1342239681;
-    private static readonly SqlArithOp CONST_ADD;
-    private static readonly SqlArithOp CONST_SUBTRACT;
-    private static readonly SqlArithOp CONST_MULTIPLY;
-    private static readonly SqlArithOp CONST_DIVIDE;
-    private static readonly SqlArithOp CONST_MODULO;
+    private static readonly SqlArithOp CONST_ADD = new SqlArithOp(0);
+    private static readonly SqlArithOp CONST_SUBTRACT = new SqlArithOp(1);
+    private static readonly SqlArithOp CONST_MULTIPLY = new SqlArithOp(2);
+    private static readonly SqlArithOp CONST_DIVIDE = new SqlArithOp(3);
+    private static readonly SqlArithOp CONST_MODULO = new SqlArithOp(4);
     private readonly int variant;
     
     private SqlArithOp(int variant)

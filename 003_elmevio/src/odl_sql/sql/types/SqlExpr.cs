@@ -36,7 +36,7 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		private int hash = 0;
 
-		private static readonly SqlExpr CONST_LEVEL;
+		private static readonly SqlExpr CONST_LEVEL = new SqlExpr(14);
 
 		// { constant, hash of typename }
 		// Invariant: value instanceof class(getType())

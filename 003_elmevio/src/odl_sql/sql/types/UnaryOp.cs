@@ -15,7 +15,7 @@ namespace elmevio.odl_sql.sql.types
 /// </summary>
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")] public class SqlUnaryOp : ImmObject {
 	private const int TYPE_HASH = -893983262;
-	private static readonly elmevio.odl_sql.sql.types.SqlUnaryOp CONST_NEGATION;
+	private static readonly elmevio.odl_sql.sql.types.SqlUnaryOp CONST_NEGATION = new SqlUnaryOp(0);
 	private static readonly elmevio.odl_sql.sql.types.SqlUnaryOp
 		CONST_COMPLEMENT;
 	private readonly int variant;

@@ -17,7 +17,7 @@ namespace elmevio.sybelia.chart.types
 
         private int hash;
 
-        private static readonly FillColor CONST_TRANSPARENT;
+        private static readonly FillColor CONST_TRANSPARENT = new FillColor(3);
 
         private readonly int variant;
 

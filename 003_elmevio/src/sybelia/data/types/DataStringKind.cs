@@ -24,9 +24,9 @@ namespace elmevio.sybelia.data.types {
 		private const int TYPE_HASH = 1589652143;
 		private int hash;
 		
-		private static readonly elmevio.sybelia.data.types.DataStringKind CONST_NORMAL;
+		private static readonly elmevio.sybelia.data.types.DataStringKind CONST_NORMAL = new DataStringKind(0);
 		
-		private static readonly elmevio.sybelia.data.types.DataStringKind CONST_ERR;
+		private static readonly elmevio.sybelia.data.types.DataStringKind CONST_ERR = new DataStringKind(2);
 		
 		private readonly int variant;
 		private readonly Object value;

@@ -23,9 +23,9 @@ namespace elmevio.sybelia.data.types {
 	public class Info : ImmObject {
 		private const int TYPE_HASH = 2283726;
 		
-		private static readonly elmevio.sybelia.data.types.Info CONST_MOREDATA;
+		private static readonly elmevio.sybelia.data.types.Info CONST_MOREDATA = new Info(0);
 		
-		private static readonly elmevio.sybelia.data.types.Info CONST_OTHER;
+		private static readonly elmevio.sybelia.data.types.Info CONST_OTHER = new Info(1);
 		
 		private readonly int variant;
 		

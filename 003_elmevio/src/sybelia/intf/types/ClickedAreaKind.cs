@@ -10,9 +10,9 @@ namespace elmevio.sybelia.intf.types {
         
         private const int TYPE_HASH = -1019148568
         ;
-        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_HEADER;
-        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_FOOTER;
-        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_MAINCONTENT;
+        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_HEADER = new ClickedAreaKind(0);
+        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_FOOTER = new ClickedAreaKind(1);
+        private static readonly elmevio.sybelia.intf.types.ClickedAreaKind CONST_MAINCONTENT = new ClickedAreaKind(2);
         private readonly int variant;
         
         private ClickedAreaKind(int variant) {

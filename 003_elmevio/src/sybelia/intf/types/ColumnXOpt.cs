@@ -11,7 +11,7 @@ namespace elmevio.sybelia.intf.types {
         private const int TYPE_HASH = -111916111
         ;
         private int hash = 0;
-        private static readonly elmevio.sybelia.intf.types.ColumnXOpt CONST_NONE;
+        private static readonly elmevio.sybelia.intf.types.ColumnXOpt CONST_NONE = new ColumnXOpt(1);
         private readonly int variant;
         private readonly System.Object value;
         private ColumnXOpt(int variant) {

@@ -9,10 +9,10 @@ namespace elmevio.sybelia.intf.types {
     public class DataModeBody : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = 871283663;
         private int hash = 0;
-        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_SHOWFORMULAS;
-        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_ERRORINDATA;
-        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_EMPTYDATA;
-        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_MOREDATA;
+        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_SHOWFORMULAS = new DataModeBody(1);
+        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_ERRORINDATA = new DataModeBody(2);
+        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_EMPTYDATA = new DataModeBody(3);
+        private static readonly elmevio.sybelia.intf.types.DataModeBody CONST_MOREDATA = new DataModeBody(4);
         private readonly int variant;
         private readonly System.Object value;
 

@@ -8,8 +8,8 @@ namespace elmevio.sybelia.intf.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class DataModeKind : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = 871546305;
-        private static readonly elmevio.sybelia.intf.types.DataModeKind CONST_NORMAL;
-        private static readonly elmevio.sybelia.intf.types.DataModeKind CONST_FORPRINTING;
+        private static readonly elmevio.sybelia.intf.types.DataModeKind CONST_NORMAL = new DataModeKind(0);
+        private static readonly elmevio.sybelia.intf.types.DataModeKind CONST_FORPRINTING = new DataModeKind(1);
         private readonly int variant;
 
         private DataModeKind(int variant) {

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.intf.types
 		/// <summary>
 		/// createNone returns this field rather than allocating a new instance on each call.
 		/// </summary>
-		private static readonly PositionOrSizeOpt CONST_NONE;
+		private static readonly PositionOrSizeOpt CONST_NONE = new PositionOrSizeOpt(2);
 
 		private readonly int variant;
 

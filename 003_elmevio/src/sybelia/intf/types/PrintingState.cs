@@ -20,7 +20,7 @@ namespace elmevio.sybelia.intf.types
 		/// <summary>
 		/// createInit returns this field rather than a new instance.
 		/// </summary>
-		private static readonly PrintingState CONST_INIT;
+		private static readonly PrintingState CONST_INIT = new PrintingState(0);
 
 		private readonly int variant;
 

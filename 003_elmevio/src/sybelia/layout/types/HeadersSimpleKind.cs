@@ -12,9 +12,9 @@ namespace elmevio.sybelia.layout.types
 		/// <summary>
 		/// The create methods return these shared instances rather than building new ones.
 		/// </summary>
-		private static readonly HeadersSimpleKind CONST_FIRST;
-		private static readonly HeadersSimpleKind CONST_LAST;
-		private static readonly HeadersSimpleKind CONST_NORMAL;
+		private static readonly HeadersSimpleKind CONST_FIRST = new HeadersSimpleKind(0);
+		private static readonly HeadersSimpleKind CONST_LAST = new HeadersSimpleKind(1);
+		private static readonly HeadersSimpleKind CONST_NORMAL = new HeadersSimpleKind(2);
 
 		private readonly int variant;
 

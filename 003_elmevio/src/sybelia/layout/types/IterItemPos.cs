@@ -15,7 +15,7 @@ namespace elmevio.sybelia.layout.types
 		/// Cached hash code, 0 meaning not computed yet.
 		/// </summary>
 		private int hash = 0;
-		private static readonly IterItemPos CONST_LAST;
+		private static readonly IterItemPos CONST_LAST = new IterItemPos(1);
 
 		private readonly int variant;
 		private readonly object value;

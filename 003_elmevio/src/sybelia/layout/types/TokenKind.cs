@@ -11,9 +11,9 @@ namespace elmevio.sybelia.layout.types
 	public class TokenKind : schema.runtime.datatypes.ImmObject
 	{
 		private const int TYPE_HASH = 2145182989;
-		private static readonly TokenKind CONST_SPACE;
-		private static readonly TokenKind CONST_NEWLINE;
-		private static readonly TokenKind CONST_TEXT;
+		private static readonly TokenKind CONST_SPACE = new TokenKind(0);
+		private static readonly TokenKind CONST_NEWLINE = new TokenKind(1);
+		private static readonly TokenKind CONST_TEXT = new TokenKind(2);
 		private readonly int variant;
 		
 		private TokenKind(int variant)

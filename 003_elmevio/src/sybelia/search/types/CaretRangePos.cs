@@ -11,9 +11,9 @@ namespace elmevio.sybelia.search.types
 	public class CaretRangePos : schema.runtime.datatypes.ImmObject
 	{
 		private const int TYPE_HASH = 1197106266;
-		private static readonly CaretRangePos CONST_BEFORE;
-		private static readonly CaretRangePos CONST_INSIDE;
-		private static readonly CaretRangePos CONST_AFTER;
+		private static readonly CaretRangePos CONST_BEFORE = new CaretRangePos(0);
+		private static readonly CaretRangePos CONST_INSIDE = new CaretRangePos(1);
+		private static readonly CaretRangePos CONST_AFTER = new CaretRangePos(2);
 		private readonly int variant;
 		
 		private CaretRangePos(int variant)

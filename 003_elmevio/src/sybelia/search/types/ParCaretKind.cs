@@ -15,8 +15,8 @@ namespace elmevio.sybelia.search.types
 	{
 		private const int TYPE_HASH = 109119030;
 		private int hash;
-		private static readonly ParCaretKind CONST_PAREND;
-		private static readonly ParCaretKind CONST_NOTPARCARET;
+		private static readonly ParCaretKind CONST_PAREND = new ParCaretKind(0);
+		private static readonly ParCaretKind CONST_NOTPARCARET = new ParCaretKind(3);
 		private readonly int variant;
 		private readonly System.Object value;
 		

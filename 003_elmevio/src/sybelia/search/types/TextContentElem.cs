@@ -15,8 +15,8 @@ namespace elmevio.sybelia.search.types
 	{
 		private const int TYPE_HASH = 781868059;
 		private int hash;
-		private static readonly TextContentElem CONST_BREAK;
-		private static readonly TextContentElem CONST_WHITESPACE;
+		private static readonly TextContentElem CONST_BREAK = new TextContentElem(1);
+		private static readonly TextContentElem CONST_WHITESPACE = new TextContentElem(2);
 		private readonly int variant;
 		private readonly System.Object value;
 		

@@ -15,23 +15,23 @@ namespace elmevio.ui.appLogic.layouts {
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class GridLocation : ImmObject {
         
-        private static readonly GridLocation CONST_TOP;
+        private static readonly GridLocation CONST_TOP = new GridLocation(0);
         
-        private static readonly GridLocation CONST_TOPRIGHT;
+        private static readonly GridLocation CONST_TOPRIGHT = new GridLocation(1);
         
-        private static readonly GridLocation CONST_RIGHT;
+        private static readonly GridLocation CONST_RIGHT = new GridLocation(2);
         
-        private static readonly GridLocation CONST_BOTTOMRIGHT;
+        private static readonly GridLocation CONST_BOTTOMRIGHT = new GridLocation(3);
         
-        private static readonly GridLocation CONST_BOTTOM;
+        private static readonly GridLocation CONST_BOTTOM = new GridLocation(4);
         
-        private static readonly GridLocation CONST_BOTTOMLEFT;
+        private static readonly GridLocation CONST_BOTTOMLEFT = new GridLocation(5);
         
-        private static readonly GridLocation CONST_LEFT;
+        private static readonly GridLocation CONST_LEFT = new GridLocation(6);
         
-        private static readonly GridLocation CONST_TOPLEFT;
+        private static readonly GridLocation CONST_TOPLEFT = new GridLocation(7);
         
-        private static readonly GridLocation CONST_CENTER;
+        private static readonly GridLocation CONST_CENTER = new GridLocation(8);
         
         private const int TYPE_HASH = 35732795;
         

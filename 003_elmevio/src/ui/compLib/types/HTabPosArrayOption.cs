@@ -22,7 +22,7 @@ namespace elmevio.ui.compLib.types
         /// </summary>
         private int hash;
 
-        private static readonly HTabPosArrayOption CONST_NONE;
+        private static readonly HTabPosArrayOption CONST_NONE = new HTabPosArrayOption(0);
 		
 		private readonly int variant;
 		

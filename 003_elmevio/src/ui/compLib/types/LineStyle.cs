@@ -16,13 +16,13 @@ namespace elmevio.ui.compLib.types
 		
 		private const int TYPE_HASH = 196834813;
 
-        private static readonly LineStyle CONST_SOLID;
+        private static readonly LineStyle CONST_SOLID = new LineStyle(0);
 		
-		private static readonly LineStyle CONST_DOTTED;
+		private static readonly LineStyle CONST_DOTTED = new LineStyle(1);
 		
-		private static readonly LineStyle CONST_DASHED;
+		private static readonly LineStyle CONST_DASHED = new LineStyle(2);
 		
-		private static readonly LineStyle CONST_DOTDASH;
+		private static readonly LineStyle CONST_DOTDASH = new LineStyle(3);
 
         private readonly int variant;
 		

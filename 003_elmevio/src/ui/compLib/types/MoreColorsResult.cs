@@ -19,7 +19,7 @@ namespace elmevio.ui.compLib.types
 
         private int hash;
 
-        private static readonly MoreColorsResult CONST_CANCEL;
+        private static readonly MoreColorsResult CONST_CANCEL = new MoreColorsResult(0);
 
         private readonly int variant;
 

@@ -43,13 +43,13 @@ namespace elmevio.ui.compLib.types
 		/// Lazily cached hash, where zero means not yet computed.
 		/// </summary>
 		private int hash;
-		private static readonly MouseGesture CONST_MOVE;
-		private static readonly MouseGesture CONST_LEFTCLICK;
-		private static readonly MouseGesture CONST_RIGHTCLICK;
-		private static readonly MouseGesture CONST_DOUBLECLICK;
-		private static readonly MouseGesture CONST_DRAGSTART;
-		private static readonly MouseGesture CONST_DRAGMOVE;
-		private static readonly MouseGesture CONST_DRAGEND;
+		private static readonly MouseGesture CONST_MOVE = new MouseGesture(0);
+		private static readonly MouseGesture CONST_LEFTCLICK = new MouseGesture(1);
+		private static readonly MouseGesture CONST_RIGHTCLICK = new MouseGesture(2);
+		private static readonly MouseGesture CONST_DOUBLECLICK = new MouseGesture(3);
+		private static readonly MouseGesture CONST_DRAGSTART = new MouseGesture(5);
+		private static readonly MouseGesture CONST_DRAGMOVE = new MouseGesture(6);
+		private static readonly MouseGesture CONST_DRAGEND = new MouseGesture(7);
 		private readonly int variant;
 		private readonly object value;
 

@@ -34,8 +34,8 @@ namespace elmevio.ui.compLib.types
 		/// it.
 		/// </summary>
 		private const int TYPE_HASH = 228367792;
-		private static readonly Orientation CONST_VERTICAL;
-		private static readonly Orientation CONST_HORIZONTAL;
+		private static readonly Orientation CONST_VERTICAL = new Orientation(0);
+		private static readonly Orientation CONST_HORIZONTAL = new Orientation(1);
 		private readonly int variant;
 
 		/**

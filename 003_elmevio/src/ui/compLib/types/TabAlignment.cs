@@ -16,10 +16,10 @@ namespace elmevio.ui.compLib.types
 	public class TabAlignment : schema.runtime.datatypes.ImmObject
 	{
 		private const int TYPE_HASH = 1440812526;
-		private static readonly TabAlignment CONST_BOTTOM;
-		private static readonly TabAlignment CONST_LEFT;
-		private static readonly TabAlignment CONST_RIGHT;
-		private static readonly TabAlignment CONST_TOP;
+		private static readonly TabAlignment CONST_BOTTOM = new TabAlignment(0);
+		private static readonly TabAlignment CONST_LEFT = new TabAlignment(1);
+		private static readonly TabAlignment CONST_RIGHT = new TabAlignment(2);
+		private static readonly TabAlignment CONST_TOP = new TabAlignment(3);
 		private System.Int32 variant;
 		private TabAlignment(System.Int32 variant)
 		{

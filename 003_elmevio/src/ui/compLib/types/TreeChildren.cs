@@ -17,8 +17,8 @@ namespace elmevio.ui.compLib.types
 	{
 		private const int TYPE_HASH = 450890717;
 		private int hash;
-		private static readonly TreeChildren CONST_NONE;
-		private static readonly TreeChildren CONST_LAZY;
+		private static readonly TreeChildren CONST_NONE = new TreeChildren(0);
+		private static readonly TreeChildren CONST_LAZY = new TreeChildren(1);
 		private int variant;
 		/// <summary>
 		/// Null for none and lazy. For children it is non-null, which the two-argument constructor

@@ -16,10 +16,10 @@ namespace elmevio.ui.compLib.types
 	public class TreeKey : schema.runtime.datatypes.ImmObject
 	{
 		private const int TYPE_HASH = 600980929;
-		private static readonly TreeKey CONST_CTRLS;
-		private static readonly TreeKey CONST_ESCAPE;
-		private static readonly TreeKey CONST_DELETE;
-		private static readonly TreeKey CONST_F3;
+		private static readonly TreeKey CONST_CTRLS = new TreeKey(0);
+		private static readonly TreeKey CONST_ESCAPE = new TreeKey(1);
+		private static readonly TreeKey CONST_DELETE = new TreeKey(2);
+		private static readonly TreeKey CONST_F3 = new TreeKey(3);
 		private System.Int32 variant;
 		private TreeKey(System.Int32 variant)
 		{

@@ -948,7 +948,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
   private static readonly int TYPE_HASH = 303561419;
   private int hash;
   
-  private static readonly RGBColorOption CONST_NONE;
+  private static readonly RGBColorOption CONST_NONE = new RGBColorOption(0);
   
   private readonly int variant;
   

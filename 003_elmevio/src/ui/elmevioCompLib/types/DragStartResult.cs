@@ -31,9 +31,9 @@ public static DragStartResult createError()
 	DragStartResult obj = CONST_ERROR;
 	return obj;
 } //End createError
-private static readonly DragStartResult CONST_DRAG;
-private static readonly DragStartResult CONST_NOTDRAG;
-private static readonly DragStartResult CONST_ERROR;
+private static readonly DragStartResult CONST_DRAG = new DragStartResult(0);
+private static readonly DragStartResult CONST_NOTDRAG = new DragStartResult(1);
+private static readonly DragStartResult CONST_ERROR = new DragStartResult(2);
 private readonly int variant;
 private DragStartResult(int variant)
 {

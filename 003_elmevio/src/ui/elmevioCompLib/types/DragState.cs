@@ -41,11 +41,11 @@ public static DragState createAfterFocusLost()
 	DragState obj = CONST_AFTERFOCUSLOST;
 	return obj;
 } //End createAfterFocusLost
-private static readonly DragState CONST_NONE;
-private static readonly DragState CONST_ISDRAGGED;
-private static readonly DragState CONST_SHOULDDRAGGED;
-private static readonly DragState CONST_ISREWIND;
-private static readonly DragState CONST_AFTERFOCUSLOST;
+private static readonly DragState CONST_NONE = new DragState(0);
+private static readonly DragState CONST_ISDRAGGED = new DragState(1);
+private static readonly DragState CONST_SHOULDDRAGGED = new DragState(2);
+private static readonly DragState CONST_ISREWIND = new DragState(3);
+private static readonly DragState CONST_AFTERFOCUSLOST = new DragState(4);
 private readonly int variant;
 private DragState(int variant)
 {

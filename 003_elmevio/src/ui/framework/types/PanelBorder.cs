@@ -35,7 +35,7 @@ public static PanelBorder mkValue(BorderType type,Insets innerMargin,Insets oute
 	return res;
 } //End mkValue
  private int hash;
-private static readonly PanelBorder CONST_NONE;
+private static readonly PanelBorder CONST_NONE = new PanelBorder(0);
 private readonly int variant;
 private readonly Object value;
 private PanelBorder(int variant)

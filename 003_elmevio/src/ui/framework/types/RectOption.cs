@@ -38,7 +38,7 @@ public static RectOption mkRect(int x,int y,int w,int h)
 	return res;
 } //End mkRect
  private int hash;
-private static readonly RectOption CONST_NONE;
+private static readonly RectOption CONST_NONE = new RectOption(0);
 private readonly int variant;
 private readonly Object value;
 private RectOption(int variant)

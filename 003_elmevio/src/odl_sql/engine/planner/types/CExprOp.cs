@@ -8,7 +8,7 @@ namespace elmevio.odl_sql.engine.planner.types
 	public class CExprOp : schema.runtime.datatypes.ImmObject
 	{
 		private const int TYPE_HASH = 1422887129;
-		private static readonly CExprOp CONST_MULTIAND;
+		private static readonly CExprOp CONST_MULTIAND = new CExprOp(3);
 		private int hash;
 		
 		/// <summary>

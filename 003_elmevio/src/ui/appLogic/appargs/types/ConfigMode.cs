@@ -16,8 +16,8 @@ namespace elmevio.ui.appLogic.appargs.types {
         /// making any other variant.
         /// </summary>
         private const int TYPE_HASH = -1470194651;
-        private static readonly ConfigMode CONST_READONLY;
-        private static readonly ConfigMode CONST_READWRITE;
+        private static readonly ConfigMode CONST_READONLY = new ConfigMode(0);
+        private static readonly ConfigMode CONST_READWRITE = new ConfigMode(1);
 
         private readonly int variant;
 

@@ -13,8 +13,8 @@ namespace elmevio.ui.appLogic.comps.types {
         /// Variant 0 is LEFT and 1 is BOTTOM; instances come only from the two factories.
         /// </summary>
         private const int TYPE_HASH = 63350501;
-        private static readonly Align CONST_LEFT;
-        private static readonly Align CONST_BOTTOM;
+        private static readonly Align CONST_LEFT = new Align(0);
+        private static readonly Align CONST_BOTTOM = new Align(1);
 
         private readonly int variant;
 

@@ -16,9 +16,9 @@ namespace elmevio.ui.appLogic.dialog.types{
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public  class Gender : ImmObject{
 	private const int TYPE_HASH = 2129321697;
-	private static readonly Gender CONST_MASCULINUM;
-	private static readonly Gender CONST_FEMININUM;
-	private static readonly Gender CONST_NEUTRUM;
+	private static readonly Gender CONST_MASCULINUM = new Gender(0);
+	private static readonly Gender CONST_FEMININUM = new Gender(1);
+	private static readonly Gender CONST_NEUTRUM = new Gender(2);
 	private readonly int variant;
 	private Gender(int variant){
 		this.variant=variant;

@@ -16,9 +16,9 @@ namespace elmevio.ui.appLogic.dialog.types{
 [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public  class InputFiledType : ImmObject{
 	private const int TYPE_HASH = 692453688;
-	private static readonly InputFiledType CONST_STRING;
-	private static readonly InputFiledType CONST_INT;
-	private static readonly InputFiledType CONST_DOUBLE;
+	private static readonly InputFiledType CONST_STRING = new InputFiledType(0);
+	private static readonly InputFiledType CONST_INT = new InputFiledType(1);
+	private static readonly InputFiledType CONST_DOUBLE = new InputFiledType(2);
 	private readonly int variant;
 	private InputFiledType(int variant){
 		this.variant=variant;

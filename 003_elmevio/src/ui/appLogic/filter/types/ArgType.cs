@@ -25,12 +25,12 @@ namespace elmevio.ui.appLogic.filter.types {
         /// <summary>
         /// ArgType - member field
         /// </summary>
-        private static readonly ArgType CONST_MONTH;
+        private static readonly ArgType CONST_MONTH = new ArgType(1);
         
         /// <summary>
         /// ArgType - member field
         /// </summary>
-        private static readonly ArgType CONST_YEAR;
+        private static readonly ArgType CONST_YEAR = new ArgType(2);
         
         /// <summary>
         /// ArgType - member field

@@ -25,17 +25,17 @@ namespace elmevio.ui.appLogic.filter.types {
         /// <summary>
         /// ArgumentKind - member field
         /// </summary>
-        private static readonly ArgumentKind CONST_VALUE;
+        private static readonly ArgumentKind CONST_VALUE = new ArgumentKind(1);
         
         /// <summary>
         /// ArgumentKind - member field
         /// </summary>
-        private static readonly ArgumentKind CONST_PARAM;
+        private static readonly ArgumentKind CONST_PARAM = new ArgumentKind(2);
         
         /// <summary>
         /// ArgumentKind - member field
         /// </summary>
-        private static readonly ArgumentKind CONST_EXPRESION;
+        private static readonly ArgumentKind CONST_EXPRESION = new ArgumentKind(3);
         
         /// <summary>
         /// ArgumentKind - member field

@@ -12,8 +12,8 @@ namespace elmevio.ui.appLogic.filter.types
 	public class BooleanOpKind : ImmObject
 	{
 		private const int TYPE_HASH = -1789939907;
-		private static readonly BooleanOpKind CONST_ISTRUE;
-		private static readonly BooleanOpKind CONST_ISFALSE;
+		private static readonly BooleanOpKind CONST_ISTRUE = new BooleanOpKind(0);
+		private static readonly BooleanOpKind CONST_ISFALSE = new BooleanOpKind(1);
 
 		private readonly int variant;
 

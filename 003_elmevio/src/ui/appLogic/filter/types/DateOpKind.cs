@@ -13,13 +13,13 @@ namespace elmevio.ui.appLogic.filter.types
 	public class DateOpKind : ImmObject
 	{
 		private const int TYPE_HASH = -1888836989;
-		private static readonly DateOpKind CONST_BETWEEN;
-		private static readonly DateOpKind CONST_AFTER;
-		private static readonly DateOpKind CONST_BEFORE;
-		private static readonly DateOpKind CONST_YEAR;
-		private static readonly DateOpKind CONST_MONTH;
-		private static readonly DateOpKind CONST_EQUAL;
-		private static readonly DateOpKind CONST_NOTEQUAL;
+		private static readonly DateOpKind CONST_BETWEEN = new DateOpKind(0);
+		private static readonly DateOpKind CONST_AFTER = new DateOpKind(1);
+		private static readonly DateOpKind CONST_BEFORE = new DateOpKind(2);
+		private static readonly DateOpKind CONST_YEAR = new DateOpKind(3);
+		private static readonly DateOpKind CONST_MONTH = new DateOpKind(4);
+		private static readonly DateOpKind CONST_EQUAL = new DateOpKind(5);
+		private static readonly DateOpKind CONST_NOTEQUAL = new DateOpKind(6);
 
 		private readonly int variant;
 

@@ -15,7 +15,7 @@ using java = com.ms.vjsharp;
         private const int TYPE_HASH = 131926071;
 	    private int hash;
 	    
-	    private static readonly FilterExprOpKindOption CONST_NONE;
+	    private static readonly FilterExprOpKindOption CONST_NONE = new FilterExprOpKindOption(0);
 
 	    private readonly int variant;
 	    private readonly Object value;

@@ -29,10 +29,10 @@ namespace elmevio.ui.appLogic.filter.types
         /// </summary>
         private int hash = 0;
 
-        private static readonly FilterTreeNode CONST_ENTITY;
-        private static readonly FilterTreeNode CONST_RELTOMANY;
-        private static readonly FilterTreeNode CONST_AGGREGATIONS;
-        private static readonly FilterTreeNode CONST_EXPR;
+        private static readonly FilterTreeNode CONST_ENTITY = new FilterTreeNode(0);
+        private static readonly FilterTreeNode CONST_RELTOMANY = new FilterTreeNode(3);
+        private static readonly FilterTreeNode CONST_AGGREGATIONS = new FilterTreeNode(4);
+        private static readonly FilterTreeNode CONST_EXPR = new FilterTreeNode(7);
 
         /// <summary>
         /// The parameterless kinds come from static fields. Equality never relies on sharing them,

@@ -19,7 +19,7 @@ namespace elmevio.ui.appLogic.filter.types
         private const int TYPE_HASH = 6247693;
         private int hash = 0;
 
-        private static readonly FilterTreeNodeOption CONST_NONE;
+        private static readonly FilterTreeNodeOption CONST_NONE = new FilterTreeNodeOption(1);
 
         /// <summary>
         /// A null node is rejected; absence must be expressed with createNone, not

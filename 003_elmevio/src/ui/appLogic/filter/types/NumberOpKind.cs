@@ -20,16 +20,16 @@ namespace elmevio.ui.appLogic.filter.types
 
         private const int TYPE_HASH = 1100457438;
 
-        private static readonly NumberOpKind CONST_POSITIVE;
-        private static readonly NumberOpKind CONST_NEGATIVE;
-        private static readonly NumberOpKind CONST_ZERO;
-        private static readonly NumberOpKind CONST_BETWEEN;
-        private static readonly NumberOpKind CONST_EQUAL;
-        private static readonly NumberOpKind CONST_GT;
-        private static readonly NumberOpKind CONST_LT;
-        private static readonly NumberOpKind CONST_GTEQUAL;
-        private static readonly NumberOpKind CONST_LTEQUAL;
-        private static readonly NumberOpKind CONST_NOTEQUAL;
+        private static readonly NumberOpKind CONST_POSITIVE = new NumberOpKind(0);
+        private static readonly NumberOpKind CONST_NEGATIVE = new NumberOpKind(1);
+        private static readonly NumberOpKind CONST_ZERO = new NumberOpKind(2);
+        private static readonly NumberOpKind CONST_BETWEEN = new NumberOpKind(3);
+        private static readonly NumberOpKind CONST_EQUAL = new NumberOpKind(4);
+        private static readonly NumberOpKind CONST_GT = new NumberOpKind(5);
+        private static readonly NumberOpKind CONST_LT = new NumberOpKind(6);
+        private static readonly NumberOpKind CONST_GTEQUAL = new NumberOpKind(7);
+        private static readonly NumberOpKind CONST_LTEQUAL = new NumberOpKind(8);
+        private static readonly NumberOpKind CONST_NOTEQUAL = new NumberOpKind(9);
 
         /// <summary>
         /// The create methods hand out a static field instead of allocating. Compare kinds with eq,

@@ -14,15 +14,15 @@ namespace elmevio.ui.appLogic.filter.types
 
         private const int TYPE_HASH = 125793446;
 
-        private static readonly StringOpKind CONST_EQUAL;
-        private static readonly StringOpKind CONST_STARTSWITH;
-        private static readonly StringOpKind CONST_ENDSWITH;
-        private static readonly StringOpKind CONST_CONTAINS;
-        private static readonly StringOpKind CONST_GT;
-        private static readonly StringOpKind CONST_GTEQUAL;
-        private static readonly StringOpKind CONST_LT;
-        private static readonly StringOpKind CONST_LTEQUAL;
-        private static readonly StringOpKind CONST_NOTEQUAL;
+        private static readonly StringOpKind CONST_EQUAL = new StringOpKind(0);
+        private static readonly StringOpKind CONST_STARTSWITH = new StringOpKind(1);
+        private static readonly StringOpKind CONST_ENDSWITH = new StringOpKind(2);
+        private static readonly StringOpKind CONST_CONTAINS = new StringOpKind(3);
+        private static readonly StringOpKind CONST_GT = new StringOpKind(4);
+        private static readonly StringOpKind CONST_GTEQUAL = new StringOpKind(5);
+        private static readonly StringOpKind CONST_LT = new StringOpKind(6);
+        private static readonly StringOpKind CONST_LTEQUAL = new StringOpKind(7);
+        private static readonly StringOpKind CONST_NOTEQUAL = new StringOpKind(8);
 
         /// <summary>
         /// The create methods return a static field. Instance identity is not relied on, because eq

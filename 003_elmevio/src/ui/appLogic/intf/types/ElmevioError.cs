@@ -19,49 +19,49 @@ public class ElmevioError : schema.runtime.datatypes.ImmObject
 		/// never stores 0.
 		/// </summary>
 		private int hash;
-	private static readonly ElmevioError CONST_GRSREADERROR;
+	private static readonly ElmevioError CONST_GRSREADERROR = new ElmevioError(0);
 	
-	private static readonly ElmevioError CONST_GRSWRITEERROR;
+	private static readonly ElmevioError CONST_GRSWRITEERROR = new ElmevioError(1);
 	
-	private static readonly ElmevioError CONST_REPREADERROR;
+	private static readonly ElmevioError CONST_REPREADERROR = new ElmevioError(2);
 	
-	private static readonly ElmevioError CONST_REPWRITEERROR;
+	private static readonly ElmevioError CONST_REPWRITEERROR = new ElmevioError(3);
 	
-	private static readonly ElmevioError CONST_UFNREADERROR;
+	private static readonly ElmevioError CONST_UFNREADERROR = new ElmevioError(4);
 	
-	private static readonly ElmevioError CONST_UFNWRITEERROR;
+	private static readonly ElmevioError CONST_UFNWRITEERROR = new ElmevioError(5);
 	
-	private static readonly ElmevioError CONST_XMLREADERROR;
+	private static readonly ElmevioError CONST_XMLREADERROR = new ElmevioError(6);
 	
-	private static readonly ElmevioError CONST_XSDBADMAINELEMERROR;
+	private static readonly ElmevioError CONST_XSDBADMAINELEMERROR = new ElmevioError(12);
 	
-	private static readonly ElmevioError CONST_XSDEMPTYSCHEMAERROR;
+	private static readonly ElmevioError CONST_XSDEMPTYSCHEMAERROR = new ElmevioError(13);
 	
-	private static readonly ElmevioError CONST_XSDBADREFERENCEERROR;
+	private static readonly ElmevioError CONST_XSDBADREFERENCEERROR = new ElmevioError(14);
 	
-	private static readonly ElmevioError CONST_XSDNODEEXPECTEDERROR;
+	private static readonly ElmevioError CONST_XSDNODEEXPECTEDERROR = new ElmevioError(16);
 	
-	private static readonly ElmevioError CONST_XSDNOATTRIBUTESERROR;
+	private static readonly ElmevioError CONST_XSDNOATTRIBUTESERROR = new ElmevioError(17);
 	
-	private static readonly ElmevioError CONST_XSDMISSINGNAMESPACEERROR;
+	private static readonly ElmevioError CONST_XSDMISSINGNAMESPACEERROR = new ElmevioError(18);
 	
-	private static readonly ElmevioError CONST_XSDBADCOMPLEXTYPEERROR;
+	private static readonly ElmevioError CONST_XSDBADCOMPLEXTYPEERROR = new ElmevioError(20);
 	
-	private static readonly ElmevioError CONST_XSDINVALIDKEYERROR;
+	private static readonly ElmevioError CONST_XSDINVALIDKEYERROR = new ElmevioError(21);
 	
-	private static readonly ElmevioError CONST_XSDNOFIELDERROR;
+	private static readonly ElmevioError CONST_XSDNOFIELDERROR = new ElmevioError(22);
 	
-	private static readonly ElmevioError CONST_XSDBADXPATHERROR;
+	private static readonly ElmevioError CONST_XSDBADXPATHERROR = new ElmevioError(23);
 	
-	private static readonly ElmevioError CONST_UNSUPPORTEDENCODING;
+	private static readonly ElmevioError CONST_UNSUPPORTEDENCODING = new ElmevioError(27);
 	
-	private static readonly ElmevioError CONST_DATASOURCEREADERROR;
+	private static readonly ElmevioError CONST_DATASOURCEREADERROR = new ElmevioError(28);
 	
-	private static readonly ElmevioError CONST_INCORRECTREPORTPARAMETERS;
+	private static readonly ElmevioError CONST_INCORRECTREPORTPARAMETERS = new ElmevioError(29);
 	
-	private static readonly ElmevioError CONST_CONFIGREADERROR;
+	private static readonly ElmevioError CONST_CONFIGREADERROR = new ElmevioError(30);
 	
-	private static readonly ElmevioError CONST_CONFIGWRITEERROR;
+	private static readonly ElmevioError CONST_CONFIGWRITEERROR = new ElmevioError(31);
 	
 	/// <summary>
 	/// Kind tag, 0 to 31. The same number must be used by the matching create method, the is* test

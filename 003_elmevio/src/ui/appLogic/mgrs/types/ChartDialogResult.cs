@@ -13,7 +13,7 @@ public class ChartDialogResult : ImmObject {
     private  readonly int variant;
     private  readonly Object value;
 
-    private  static readonly ChartDialogResult CONST_CANCEL;
+    private  static readonly ChartDialogResult CONST_CANCEL = new ChartDialogResult(1);
 
     private ChartDialogResult(int variant) {
         

@@ -127,10 +127,10 @@ namespace elmevio.ui.appLogic.mgrs.types
 		}
 		
 		private static readonly int TYPE_HASH = -826434873;
-		private static readonly ChartStyleKind CONST_DEFAULT;
-		private static readonly ChartStyleKind CONST_CLASSIC;
-		private static readonly ChartStyleKind CONST_TURQUOISE;
-		private static readonly ChartStyleKind CONST_FORPRINTING;
+		private static readonly ChartStyleKind CONST_DEFAULT = new ChartStyleKind(0);
+		private static readonly ChartStyleKind CONST_CLASSIC = new ChartStyleKind(1);
+		private static readonly ChartStyleKind CONST_TURQUOISE = new ChartStyleKind(2);
+		private static readonly ChartStyleKind CONST_FORPRINTING = new ChartStyleKind(3);
 		private readonly int variant;
 	}
 }

@@ -28,7 +28,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     /// Cached hash. Zero means not yet computed, which is why GetHashCode never stores 0.
     /// </summary>
     private int hash;
-    private static readonly ClipboardOption CONST_CANCEL;
+    private static readonly ClipboardOption CONST_CANCEL = new ClipboardOption(2);
     private readonly int variant;
     private readonly object @value;
     public static ClipboardOption createClipboard(RSClipboard value)

@@ -24,7 +24,7 @@ namespace elmevio.ui.appLogic.mgrs.types
   {
     private const int TYPE_HASH = -1763052136;
     private int hash;
-    private static readonly ColorOption CONST_NONE;
+    private static readonly ColorOption CONST_NONE = new ColorOption(0);
     private readonly int variant;
     private readonly object @value;
     public static ColorOption createNone()

@@ -676,7 +676,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             return result;
         }
 
-        private static readonly DatabaseHistoryResult CONST_CANCEL;
+        private static readonly DatabaseHistoryResult CONST_CANCEL = new DatabaseHistoryResult(0);
 
         [JavaThrownExceptions(new System.String[] { "1;java/lang/CloneNotSupportedException;"})]
         [JavaFlags(4227076)]

@@ -16,14 +16,14 @@ namespace elmevio.ui.appLogic.mgrs.types
 public class FixedPageFormatKind : ImmObject
 {
     private const int TYPE_HASH = 437374094;
-    private static readonly FixedPageFormatKind CONST_A3;
-	private static readonly FixedPageFormatKind CONST_A4;
-	private static readonly FixedPageFormatKind CONST_A5;
-	private static readonly FixedPageFormatKind CONST_B4_JIS;
-	private static readonly FixedPageFormatKind CONST_B5_JIS;
-	private static readonly FixedPageFormatKind CONST_B5_ISO;
-	private static readonly FixedPageFormatKind CONST_LETTER;
-	private static readonly FixedPageFormatKind CONST_LEGAL;
+    private static readonly FixedPageFormatKind CONST_A3 = new FixedPageFormatKind(0);
+	private static readonly FixedPageFormatKind CONST_A4 = new FixedPageFormatKind(1);
+	private static readonly FixedPageFormatKind CONST_A5 = new FixedPageFormatKind(2);
+	private static readonly FixedPageFormatKind CONST_B4_JIS = new FixedPageFormatKind(3);
+	private static readonly FixedPageFormatKind CONST_B5_JIS = new FixedPageFormatKind(4);
+	private static readonly FixedPageFormatKind CONST_B5_ISO = new FixedPageFormatKind(5);
+	private static readonly FixedPageFormatKind CONST_LETTER = new FixedPageFormatKind(6);
+	private static readonly FixedPageFormatKind CONST_LEGAL = new FixedPageFormatKind(7);
     private readonly int variant;
     //variants are
     // * A3

@@ -18,13 +18,13 @@ public class FontModifyCmd : ImmObject
 {
     private const int TYPE_HASH = 1066388081;
     private int hash;
-    private static readonly FontModifyCmd CONST_BOLD;
-    private static readonly FontModifyCmd CONST_ITALIC;
-    private static readonly FontModifyCmd CONST_SUBSCRIPT;
-    private static readonly FontModifyCmd CONST_SUPSCRIPT;
-    private static readonly FontModifyCmd CONST_SINGLESTRIKE;
-    private static readonly FontModifyCmd CONST_DOUBLESTRIKE;
-    private static readonly FontModifyCmd CONST_SHADE;
+    private static readonly FontModifyCmd CONST_BOLD = new FontModifyCmd(0);
+    private static readonly FontModifyCmd CONST_ITALIC = new FontModifyCmd(1);
+    private static readonly FontModifyCmd CONST_SUBSCRIPT = new FontModifyCmd(2);
+    private static readonly FontModifyCmd CONST_SUPSCRIPT = new FontModifyCmd(3);
+    private static readonly FontModifyCmd CONST_SINGLESTRIKE = new FontModifyCmd(4);
+    private static readonly FontModifyCmd CONST_DOUBLESTRIKE = new FontModifyCmd(5);
+    private static readonly FontModifyCmd CONST_SHADE = new FontModifyCmd(6);
     private readonly int variant;
     //variants are
     // * bold

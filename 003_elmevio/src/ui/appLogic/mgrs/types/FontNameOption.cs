@@ -17,7 +17,7 @@ public class FontNameOption : ImmObject
 {
     private const int TYPE_HASH = 916355247;
     private int hash;
-    private static readonly FontNameOption CONST_NONE;
+    private static readonly FontNameOption CONST_NONE = new FontNameOption(0);
     private readonly int variant;
     //variants are
     // * none

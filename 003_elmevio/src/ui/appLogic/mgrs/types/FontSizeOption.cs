@@ -17,7 +17,7 @@ public class FontSizeOption : ImmObject
 {
     private const int TYPE_HASH = -459248219;
     private int hash;
-    private static readonly FontSizeOption CONST_NONE;
+    private static readonly FontSizeOption CONST_NONE = new FontSizeOption(0);
     private readonly int variant;
     //variants are
     // * none

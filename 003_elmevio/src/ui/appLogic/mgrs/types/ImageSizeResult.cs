@@ -25,8 +25,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		int hash;
 
-		private static readonly elmevio.ui.appLogic.mgrs.types.ImageSizeResult CONST_CANCEL;
-		private static readonly elmevio.ui.appLogic.mgrs.types.ImageSizeResult CONST_ERROR;
+		private static readonly elmevio.ui.appLogic.mgrs.types.ImageSizeResult CONST_CANCEL = new ImageSizeResult(1);
+		private static readonly elmevio.ui.appLogic.mgrs.types.ImageSizeResult CONST_ERROR = new ImageSizeResult(2);
 
 		/// <summary>
 		/// 0 is OK, 1 is CANCEL and 2 is ERROR. Any other value makes match, matchUnpack and

@@ -18,10 +18,10 @@ namespace elmevio.ui.appLogic.mgrs.types
 	{
 		private const int TYPE_HASH = 1118777565;
 		
-		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_NOCHANGES;
-		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_NONE;
-		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_FIRSTLINE;
-		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_HANGING;
+		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_NOCHANGES = new IndentationKind(0);
+		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_NONE = new IndentationKind(1);
+		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_FIRSTLINE = new IndentationKind(2);
+		private static readonly elmevio.ui.appLogic.mgrs.types.IndentationKind CONST_HANGING = new IndentationKind(3);
 
 		readonly int variant;
 

@@ -18,9 +18,9 @@ namespace elmevio.ui.appLogic.mgrs.types
 	{
 		private const int TYPE_HASH = -764239530;
 		
-		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_COLOR;
-		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_GRADIENT;
-		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_IMAGE;
+		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_COLOR = new InputChartBackgroundKind(0);
+		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_GRADIENT = new InputChartBackgroundKind(1);
+		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartBackgroundKind CONST_IMAGE = new InputChartBackgroundKind(2);
 
 		readonly int variant;
 

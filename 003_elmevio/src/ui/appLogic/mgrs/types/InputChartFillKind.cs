@@ -18,8 +18,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 	{
 		private const int TYPE_HASH = -1755007445;
 		
-		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartFillKind CONST_COLOR;
-		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartFillKind CONST_MORE;
+		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartFillKind CONST_COLOR = new InputChartFillKind(0);
+		private static readonly elmevio.ui.appLogic.mgrs.types.InputChartFillKind CONST_MORE = new InputChartFillKind(1);
 
 		readonly int variant;
 

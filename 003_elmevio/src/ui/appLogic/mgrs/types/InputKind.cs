@@ -11,9 +11,9 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         private const int TYPE_HASH = -584306082;
         
-        private static readonly InputKind CONST_COMBOBOX;
+        private static readonly InputKind CONST_COMBOBOX = new InputKind(0);
         
-        private static readonly InputKind CONST_INPUTFIELD;
+        private static readonly InputKind CONST_INPUTFIELD = new InputKind(1);
         
         private readonly int variant;
         

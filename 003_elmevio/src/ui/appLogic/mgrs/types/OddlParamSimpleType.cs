@@ -15,11 +15,11 @@ namespace elmevio.ui.appLogic.mgrs.types
     public class OddlParamSimpleType : ImmObject
     {
         const int TYPE_HASH = 1033239932;
-        static readonly OddlParamSimpleType CONST_TEXT;
-        static readonly OddlParamSimpleType CONST_NUMBER;
-        static readonly OddlParamSimpleType CONST_DATE;
-        static readonly OddlParamSimpleType CONST_BOOL;
-        static readonly OddlParamSimpleType CONST_ENTITY;
+        static readonly OddlParamSimpleType CONST_TEXT = new OddlParamSimpleType(0);
+        static readonly OddlParamSimpleType CONST_NUMBER = new OddlParamSimpleType(1);
+        static readonly OddlParamSimpleType CONST_DATE = new OddlParamSimpleType(2);
+        static readonly OddlParamSimpleType CONST_BOOL = new OddlParamSimpleType(3);
+        static readonly OddlParamSimpleType CONST_ENTITY = new OddlParamSimpleType(4);
 
         readonly int variant;
 

@@ -12,7 +12,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     {
         private const int TYPE_HASH = -1963257762;
         private int hash;
-        private static readonly ParamsWithArgsOption CONST_NONE;
+        private static readonly ParamsWithArgsOption CONST_NONE = new ParamsWithArgsOption(1);
 
         private readonly int variant;
         private readonly object value;

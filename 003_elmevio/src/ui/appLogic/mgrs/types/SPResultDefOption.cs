@@ -17,7 +17,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private int hash;
 
-        private static readonly SPResultDefOption CONST_NONE;
+        private static readonly SPResultDefOption CONST_NONE = new SPResultDefOption(0);
 
         private readonly int variant;
 

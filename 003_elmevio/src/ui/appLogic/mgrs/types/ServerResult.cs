@@ -16,7 +16,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private int hash;
 
-        private static readonly ServerResult CONST_NONE;
+        private static readonly ServerResult CONST_NONE = new ServerResult(2);
 
         /// <summary>
         /// 0 is connect, 1 offline, 2 none; the is and as methods and GetHashCode all depend on

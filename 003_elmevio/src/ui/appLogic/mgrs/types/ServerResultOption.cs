@@ -15,7 +15,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private int hash;
 
-        private static readonly ServerResultOption CONST_NONE;
+        private static readonly ServerResultOption CONST_NONE = new ServerResultOption(1);
 
         private readonly int variant;
 

@@ -12,19 +12,19 @@ namespace elmevio.ui.appLogic.mgrs.types
     {
         private const int TYPE_HASH = -197369257;
 
-        private static readonly SpacingKind CONST_NOCHANGES;
+        private static readonly SpacingKind CONST_NOCHANGES = new SpacingKind(0);
 
-        private static readonly SpacingKind CONST_SINGLE;
+        private static readonly SpacingKind CONST_SINGLE = new SpacingKind(1);
 
-        private static readonly SpacingKind CONST_ONEANDAHALFLINE;
+        private static readonly SpacingKind CONST_ONEANDAHALFLINE = new SpacingKind(2);
 
-        private static readonly SpacingKind CONST_DOUBLE;
+        private static readonly SpacingKind CONST_DOUBLE = new SpacingKind(3);
 
-        private static readonly SpacingKind CONST_MULTIPLE;
+        private static readonly SpacingKind CONST_MULTIPLE = new SpacingKind(4);
 
-        private static readonly SpacingKind CONST_ACCURATE;
+        private static readonly SpacingKind CONST_ACCURATE = new SpacingKind(5);
 
-        private static readonly SpacingKind CONST_ATLEAST;
+        private static readonly SpacingKind CONST_ATLEAST = new SpacingKind(6);
 
         /// <summary>
         /// 0 noChanges, 1 single, 2 oneAndAHalfLine, 3 double, 4 multiple, 5 accurate, 6 atLeast;

@@ -16,7 +16,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 
 		private int hash__;
 
-		private static readonly SelEntityKind CONST_OTHER;
+		private static readonly SelEntityKind CONST_OTHER = new SelEntityKind(2);
 
 		private readonly int variant__;
 

@@ -17,7 +17,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 
 		private int hash__;
 
-		private static readonly SelFunctionAttr CONST_NONE;
+		private static readonly SelFunctionAttr CONST_NONE = new SelFunctionAttr(2);
 
 		private readonly int variant__;
 

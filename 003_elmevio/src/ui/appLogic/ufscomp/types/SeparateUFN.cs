@@ -12,11 +12,11 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         private const int TYPE_HASH = 469792186;
         private readonly int variant;
         private static readonly int VARIANT_CONST_YES = 0;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_YES;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_YES = new SeparateUFN(0);
         private static readonly int VARIANT_CONST_NO = 1;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_NO;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_NO = new SeparateUFN(1);
         private static readonly int VARIANT_CONST_BOTH = 2;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_BOTH;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.SeparateUFN CONST_BOTH = new SeparateUFN(2);
         private SeparateUFN(int variant) {
             this.variant = variant;
         }

@@ -12,9 +12,9 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         private const int TYPE_HASH = -1621841149;
         private readonly int variant;
         private static readonly int VARIANT_CONST_NONE = 0;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.ShowParams CONST_NONE;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.ShowParams CONST_NONE = new ShowParams(0);
         private static readonly int VARIANT_CONST_FOLDER = 1;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.ShowParams CONST_FOLDER;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.ShowParams CONST_FOLDER = new ShowParams(1);
         private ShowParams(int variant) {
             this.variant = variant;
         }

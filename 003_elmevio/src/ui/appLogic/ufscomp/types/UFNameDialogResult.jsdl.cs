@@ -14,8 +14,8 @@ namespace elmevio.ui.appLogic.ufscomp.types
         private const int TYPE_HASH = 2101280353;
         
         private int hash;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFNameDialogResult CONST_NONE;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFNameDialogResult CONST_ABORT;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFNameDialogResult CONST_NONE = new UFNameDialogResult(1);
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFNameDialogResult CONST_ABORT = new UFNameDialogResult(2);
         
         private readonly int variant;
         

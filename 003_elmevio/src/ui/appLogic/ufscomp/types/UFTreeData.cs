@@ -14,7 +14,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         /// this is filled it is not recomputed.
         /// </summary>
         private int hash_;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeData CONST_OTHER;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeData CONST_OTHER = new UFTreeData(10);
         private readonly int @variant;
         private readonly object value_;
         /// <summary>

@@ -8,7 +8,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
     public class UFTreeDataOption : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = 1304552430;
         private int hash_;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeDataOption CONST_NONE;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeDataOption CONST_NONE = new UFTreeDataOption(0);
         private readonly int @variant;
         private readonly object value_;
         private UFTreeDataOption(int variant) {

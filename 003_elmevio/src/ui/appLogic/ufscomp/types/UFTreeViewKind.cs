@@ -6,9 +6,9 @@ namespace elmevio.ui.appLogic.ufscomp.types {
     [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class UFTreeViewKind : schema.runtime.datatypes.ImmObject {
         private const int TYPE_HASH = 900757192;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_UFN;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_UFNUSER;
-        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_ODDL;
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_UFN = new UFTreeViewKind(0);
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_UFNUSER = new UFTreeViewKind(1);
+        private static readonly elmevio.ui.appLogic.ufscomp.types.UFTreeViewKind CONST_ODDL = new UFTreeViewKind(2);
         private readonly int @variant;
         private UFTreeViewKind(int variant) {
             this.@variant = @variant;

@@ -17,8 +17,8 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
 		private const int TYPE_HASH = 1593367264;
 		 
 		private int hash;
-		private static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem CONST_NONE;
-		private static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem CONST_GROUPELEM;
+		private static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem CONST_NONE = new AggrElem(0);
+		private static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem CONST_GROUPELEM = new AggrElem(1);
 		private readonly int variant;
 		private readonly object value;
 		

@@ -19,7 +19,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.types
     {
         private const int TYPE_HASH = 2126169123;
         private int hash;
-        private static readonly HTMLTagKind CONST_BEGIN;
+        private static readonly HTMLTagKind CONST_BEGIN = new HTMLTagKind(1);
         private readonly int variant;
         private readonly object value;
         

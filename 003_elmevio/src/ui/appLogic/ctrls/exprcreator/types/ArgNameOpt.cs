@@ -17,7 +17,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
         /// Cached hash; 0 means not yet computed.
         /// </summary>
         private int hash;
-        private static readonly ArgNameOpt CONST_NONE;
+        private static readonly ArgNameOpt CONST_NONE = new ArgNameOpt(0);
         private readonly int variant;
         private readonly Object value;
 

@@ -7,15 +7,15 @@ using schema.runtime.err;
 namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
     [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
     public class ArgType : ImmObject {
-        private static readonly ArgType CONST_EXPR;
-        private static readonly ArgType CONST_INTEGER;
-        private static readonly ArgType CONST_BOOL;
-        private static readonly ArgType CONST_DECIMAL;
-        private static readonly ArgType CONST_STRING;
-        private static readonly ArgType CONST_DATETIME;
-        private static readonly ArgType CONST_LISTING;
-        private static readonly ArgType CONST_FIELD;
-        private static readonly ArgType CONST_DATASET;
+        private static readonly ArgType CONST_EXPR = new ArgType(0);
+        private static readonly ArgType CONST_INTEGER = new ArgType(1);
+        private static readonly ArgType CONST_BOOL = new ArgType(2);
+        private static readonly ArgType CONST_DECIMAL = new ArgType(3);
+        private static readonly ArgType CONST_STRING = new ArgType(4);
+        private static readonly ArgType CONST_DATETIME = new ArgType(5);
+        private static readonly ArgType CONST_LISTING = new ArgType(6);
+        private static readonly ArgType CONST_FIELD = new ArgType(7);
+        private static readonly ArgType CONST_DATASET = new ArgType(8);
         private readonly int variant;
         private const int TYPE_HASH = 919665296;
         private ArgType(int variant) {

@@ -18,14 +18,14 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
     public class ExpressionCreatorReturnType : ImmObject
     {
         private const int TYPE_HASH = 1973310974;
-        private static readonly ExpressionCreatorReturnType CONST_EXPR;
-        private static readonly ExpressionCreatorReturnType CONST_ENTITY;
-        private static readonly ExpressionCreatorReturnType CONST_NONENTITY;
-        private static readonly ExpressionCreatorReturnType CONST_INTEGER;
-        private static readonly ExpressionCreatorReturnType CONST_BOOLEAN;
-        private static readonly ExpressionCreatorReturnType CONST_DECIMAL;
-        private static readonly ExpressionCreatorReturnType CONST_STRING;
-        private static readonly ExpressionCreatorReturnType CONST_DATETIME;
+        private static readonly ExpressionCreatorReturnType CONST_EXPR = new ExpressionCreatorReturnType(0);
+        private static readonly ExpressionCreatorReturnType CONST_ENTITY = new ExpressionCreatorReturnType(1);
+        private static readonly ExpressionCreatorReturnType CONST_NONENTITY = new ExpressionCreatorReturnType(2);
+        private static readonly ExpressionCreatorReturnType CONST_INTEGER = new ExpressionCreatorReturnType(3);
+        private static readonly ExpressionCreatorReturnType CONST_BOOLEAN = new ExpressionCreatorReturnType(4);
+        private static readonly ExpressionCreatorReturnType CONST_DECIMAL = new ExpressionCreatorReturnType(5);
+        private static readonly ExpressionCreatorReturnType CONST_STRING = new ExpressionCreatorReturnType(6);
+        private static readonly ExpressionCreatorReturnType CONST_DATETIME = new ExpressionCreatorReturnType(7);
         private readonly int variant;
 
         private ExpressionCreatorReturnType(int variant)

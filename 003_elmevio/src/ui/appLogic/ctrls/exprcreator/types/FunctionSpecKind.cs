@@ -29,7 +29,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
         private readonly Object value;
 
 
-        private static readonly FunctionSpecKind CONST_VALUE;
+        private static readonly FunctionSpecKind CONST_VALUE = new FunctionSpecKind(0);
         /// <summary>
         /// The only constructor that leaves value null. Every other variant must carry a payload.
         /// </summary>

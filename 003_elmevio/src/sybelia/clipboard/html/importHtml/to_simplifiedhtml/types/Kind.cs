@@ -9,8 +9,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types {
 /// </summary>
 public class Kind : ImmObject {
 private const int TYPE_HASH = 1273437869; // 1273437869 
-private static readonly Kind CONST_OL;
-private static readonly Kind CONST_UL;
+private static readonly Kind CONST_OL = new Kind(0);
+private static readonly Kind CONST_UL = new Kind(1);
 private readonly int variant;
 private Kind(int variant) {
 this.variant = variant;

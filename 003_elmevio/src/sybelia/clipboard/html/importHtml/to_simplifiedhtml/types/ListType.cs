@@ -12,15 +12,15 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types {
 public class ListType : ImmObject {
 private const int TYPE_HASH = 1410308376; // 1410308376 
 private int hash = 0;
-private static readonly ListType CONST_NUMBER;
-private static readonly ListType CONST_LOWERALPHA;
-private static readonly ListType CONST_UPPERALPHA;
-private static readonly ListType CONST_LOWERROMAN;
-private static readonly ListType CONST_UPPERROMAN;
-private static readonly ListType CONST_CIRCLE;
-private static readonly ListType CONST_SQUARE;
-private static readonly ListType CONST_DISC;
-private static readonly ListType CONST_NONE;
+private static readonly ListType CONST_NUMBER = new ListType(0);
+private static readonly ListType CONST_LOWERALPHA = new ListType(1);
+private static readonly ListType CONST_UPPERALPHA = new ListType(2);
+private static readonly ListType CONST_LOWERROMAN = new ListType(3);
+private static readonly ListType CONST_UPPERROMAN = new ListType(4);
+private static readonly ListType CONST_CIRCLE = new ListType(5);
+private static readonly ListType CONST_SQUARE = new ListType(6);
+private static readonly ListType CONST_DISC = new ListType(7);
+private static readonly ListType CONST_NONE = new ListType(9);
 private readonly int variant;
 private readonly object value;
 private ListType (int variant) {

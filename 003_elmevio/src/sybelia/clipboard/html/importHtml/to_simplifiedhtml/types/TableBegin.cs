@@ -9,9 +9,9 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types {
 /// </summary>
 public class TableBegin : ImmObject {
 private const int TYPE_HASH = 461789595; // 461789595 
-private static readonly TableBegin CONST_TABLE;
-private static readonly TableBegin CONST_TR;
-private static readonly TableBegin CONST_TD;
+private static readonly TableBegin CONST_TABLE = new TableBegin(0);
+private static readonly TableBegin CONST_TR = new TableBegin(1);
+private static readonly TableBegin CONST_TD = new TableBegin(2);
 private readonly int variant;
 private TableBegin (int variant) {
 this.variant = variant;

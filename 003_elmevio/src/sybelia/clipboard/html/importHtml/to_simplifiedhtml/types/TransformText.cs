@@ -12,10 +12,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types
     public class TransformText : schema.runtime.datatypes.ImmObject
     {
         private const int TYPE_HASH = 1273437868;
-        private static readonly TransformText CONST_LOWERCASE;
-        private static readonly TransformText CONST_UPPERCASE;
-        private static readonly TransformText CONST_CAPITALIZE;
-        private static readonly TransformText CONST_NONE;
+        private static readonly TransformText CONST_LOWERCASE = new TransformText(0);
+        private static readonly TransformText CONST_UPPERCASE = new TransformText(1);
+        private static readonly TransformText CONST_CAPITALIZE = new TransformText(2);
+        private static readonly TransformText CONST_NONE = new TransformText(3);
         private readonly int variant;
 
         private TransformText(int variant)

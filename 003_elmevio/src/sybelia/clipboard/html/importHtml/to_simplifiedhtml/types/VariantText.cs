@@ -12,8 +12,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types
     public class VariantText : schema.runtime.datatypes.ImmObject
     {
         private const int TYPE_HASH = 733815308;
-        private static readonly VariantText CONST_SMALLCAPS;
-        private static readonly VariantText CONST_NORMAL;
+        private static readonly VariantText CONST_SMALLCAPS = new VariantText(0);
+        private static readonly VariantText CONST_NORMAL = new VariantText(1);
         private readonly int variant;
 
         private VariantText(int variant)

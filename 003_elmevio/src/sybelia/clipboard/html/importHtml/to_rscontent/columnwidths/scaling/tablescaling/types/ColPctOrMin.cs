@@ -33,7 +33,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 		/// Zero means the hash has not been computed yet, so GetHashCode never stores zero here.
 		/// </summary>
 		private int hash;
-		private static readonly ColPctOrMin CONST_NONE;
+		private static readonly ColPctOrMin CONST_NONE = new ColPctOrMin(2);
 		private readonly int variant;
 		private readonly System.Object value;
 		/// <summary>

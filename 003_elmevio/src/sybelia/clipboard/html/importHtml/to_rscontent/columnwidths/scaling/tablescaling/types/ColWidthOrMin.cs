@@ -30,7 +30,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 		/// </summary>
 		private const int TYPE_HASH = -1440584503;
 		private int hash;
-		private static readonly ColWidthOrMin CONST_NONE;
+		private static readonly ColWidthOrMin CONST_NONE = new ColWidthOrMin(2);
 		private readonly int variant;
 		private readonly System.Object value;
 		/// <summary>
