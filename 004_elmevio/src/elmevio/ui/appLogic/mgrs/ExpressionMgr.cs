@@ -1,6 +1,7 @@
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.ui.appLogic.helpers;
+using elmevio.ui.appLogic.main;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
@@ -24,14 +25,13 @@ namespace elmevio.ui.appLogic.mgrs
 
 		public readonly Action showFormatDialogAction;
 
-		public ExpressionMgr(ParentComp pc, CompsFactory cFactory, Model logicM,
-				LogicCmd.MMIntf logicMM, Dictionary dictionary)
+		public ExpressionMgr(AppComp app)
 		{
-			this.parentComp = pc;
-			this.cFactory = cFactory;
-			this.logicM = logicM;
-			this.logicMM = logicMM;
-			this.dictionary = dictionary;
+			this.parentComp = app.getParentComp();
+			this.cFactory = app.getCFactory();
+			this.logicM = app.getLogicM();
+			this.logicMM = app.getLogicMM();
+			this.dictionary = app.getDictionary();
 
 			showFormatDialogAction = new Action(new ShowFormatDialogProc(this), ImageOption.createNone(),
 				Shortcut.createNone(), dictionary.getShowFormatDialog(),

@@ -2,6 +2,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.helpers;
+using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.resources;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
@@ -31,22 +32,21 @@ namespace elmevio.ui.appLogic.mgrs
 
 		public readonly Action showFontDialogAction;
 
-		public StyleMgr(ParentComp pc, CompsFactory cFactory, ElmevioCompsFactory gFactory,
-				Model styleM, Model fontNamesM, LogicCmd.MMIntf logicMM, Model enabled,
-				Dictionary dictionary, Model userColorM, ConfigCmd.MMIntf configMM)
+		public StyleMgr(AppComp app)
 		{
-			this.parentComp = pc;
-			this.cFactory = cFactory;
-			this.gFactory = gFactory;
-			this.styleM = styleM;
-			this.fontNamesM = fontNamesM;
-			this.logicMM = logicMM;
-			this.dictionary = dictionary;
-			this.userColorM = userColorM;
-			this.configMM = configMM;
+			this.parentComp = app.getParentComp();
+			this.cFactory = app.getCFactory();
+			this.gFactory = app.getGFactory();
+			this.styleM = app.getStyleM();
+			// The font list of the machine, as the font metrics know it.
+			this.fontNamesM = new ConstModel(app.getFontsMetrics().getFonts());
+			this.logicMM = app.getLogicMM();
+			this.dictionary = app.getDictionary();
+			this.userColorM = app.getUserColorM();
+			this.configMM = app.getConfigMM();
 
 			showFontDialogAction = new Action(new ShowFontDialogProc(this), ImageOption.createNone(),
-				Shortcut.createNone(), dictionary.getFontActionName(), enabled, null);
+				Shortcut.createNone(), dictionary.getFontActionName(), app.getEnabledM(), null);
 		}
 
 		/// <summary>

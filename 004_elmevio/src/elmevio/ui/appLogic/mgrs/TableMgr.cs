@@ -2,6 +2,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
+using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.resources;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
@@ -30,16 +31,15 @@ namespace elmevio.ui.appLogic.mgrs
 
 		public readonly Action createTableAction;
 
-		public TableMgr(ParentComp pc, CompsFactory cFactory, LogicCmd.MMIntf logicMM,
-				Model enabled, Dictionary dictionary)
+		public TableMgr(AppComp app)
 		{
-			this.parentComp = pc;
-			this.cFactory = cFactory;
-			this.logicMM = logicMM;
-			this.dictionary = dictionary;
+			this.parentComp = app.getParentComp();
+			this.cFactory = app.getCFactory();
+			this.logicMM = app.getLogicMM();
+			this.dictionary = app.getDictionary();
 
 			createTableAction = new Action(new CreateTableProc(this), ImageHelper.getImage(Icons.TABLE),
-				Shortcut.createNone(), dictionary.getInsertTableTitle(), enabled, null);
+				Shortcut.createNone(), dictionary.getInsertTableTitle(), app.getEnabledM(), null);
 		}
 
 		private static object[] createValues(int max)
@@ -85,7 +85,6 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				throw Err.errM(res);
 			}
-			panel.dispose();
 		}
 
 		public class SetCountProc : ArgProc
