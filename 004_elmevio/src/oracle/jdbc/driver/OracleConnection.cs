@@ -16,6 +16,7 @@ using java.sql;
 public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, ClientDataSupport
 	{
 		
+	// Value lost; no caller determines it.
 	private static String dll_string; 	
 	
 	
@@ -127,6 +128,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	private OracleConnection  m_opc_oc;
 
 	[JavaFlags(8)]
+	// Value lost; no caller determines it.
 	public static int DEFAULT_ROW_PREFETCH;
 
 	private OracleSql  m_osql;
@@ -159,6 +161,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 
 	private java.sql.Statement m_svptStmt;
 
+	// Value lost; no caller determines it.
 	private static readonly String svptPrefix;
 
 
@@ -263,7 +266,7 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	 
 			// The properties are copied before the password is removed, so the caller's Properties
 			// object keeps its password. The copy kept here never holds it.
-			connectionProperties = (java.util.Properties) ((java.util.Hashtable) info).MemberwiseClone();
+			connectionProperties = (java.util.Properties) ((java.util.Hashtable) info).clone();
 
 			((java.util.Hashtable) connectionProperties).remove((Object) "password");
 
@@ -1024,6 +1027,54 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	}
 
 
+	/// <summary>
+	/// Sets the session's isolation level: 2 (read committed) or 8 (serializable), the two the
+	/// server has; any other level is unsupported. The level is kept only once the server took it.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public virtual void setTransactionIsolation(int level) {
+		String sql = null;
+		if(level == 2) {
+			sql = "ALTER SESSION SET ISOLATION_LEVEL = READ COMMITTED";
+		}
+		else if(level == 8) {
+			sql = "ALTER SESSION SET ISOLATION_LEVEL = SERIALIZABLE";
+		}
+		else {
+			oracle.jdbc.dbaccess.DBError.throwUnsupportedFeatureSqlException();
+		}
+		java.sql.Statement statement = createStatement();
+		try {
+			statement.execute(sql);
+		}
+		finally {
+			statement.close();
+		}
+		trans_level = level;
+	}
+
+
+	/// <summary>
+	/// Asks the server for the session's user when the connection was opened without a user
+	/// name.
+	/// </summary>
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	private void initUserName() {
+		java.sql.Statement statement = createStatement();
+		try {
+			java.sql.ResultSet rows = statement.executeQuery("SELECT USER FROM DUAL");
+			if(rows.next()) {
+				user = rows.getString(1);
+			}
+			rows.close();
+		}
+		finally {
+			statement.close();
+		}
+	}
+
+
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public virtual int getTransactionIsolation() {
 		return trans_level;
@@ -1696,6 +1747,22 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public virtual void setFDO(sbyte[]  fdoBytes) {
 		fdo = fdoBytes;
+	}
+
+
+	/// <summary>
+	/// The server's format descriptor (FDO) that object images are laid out by, as setFDO stored
+	/// it. With none stored, init asks for it: how the connection fetched it from the server is
+	/// lost and no caller determines it, so that is reported as an unsupported feature; without
+	/// init the result is null.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	[JavaThrownExceptions("1;java/sql/SQLException;")]
+	public virtual sbyte[] getFDO(bool init) {
+		if((Object) fdo == null && init) {
+			oracle.jdbc.dbaccess.DBError.throwUnsupportedFeatureSqlException();
+		}
+		return fdo;
 	}
 
 
