@@ -16,6 +16,7 @@ using ocean.models;
 using Action = elmevio.ui.compLib.@base.Action;
 using Color = elmevio.reportschema.@base.Color;
 using LineStyle = elmevio.reportschema.@base.LineStyle;
+using RGBColors = elmevio.ui.compLib.types.RGBColors;
 
 namespace elmevio.ui.appLogic.mgrs
 {

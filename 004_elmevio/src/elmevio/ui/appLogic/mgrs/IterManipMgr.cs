@@ -14,6 +14,7 @@ using elmevio.ui.appLogic.ufscomp.ufstree;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
+using elmevio.ui.framework.types;
 using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;
@@ -118,7 +119,7 @@ namespace elmevio.ui.appLogic.mgrs
 				return;
 			}
 			SortOrder order = current.isSort() ? current.asSort() : SortOrder.EMPTY;
-			SortOrder res = SortOrderDialog.tryShow(parentComp, cFactory, errorDialog, fields, functions.getExprTextFunc(),
+			SortOrder res = SortOrderDialog.tryShow(parentComp, cFactory, errorDialog, fields, functions.getExpressionFunc(),
 				order, dictionary, app.getExpressionCreatorFactory().create());
 			if (res != null)
 			{

@@ -5,6 +5,7 @@ using elmevio.ui.appLogic.mgrs.operations;
 using elmevio.ui.appLogic.resources;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
+using elmevio.ui.framework.types;
 using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;

@@ -17,6 +17,9 @@ using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;
 using Action = elmevio.ui.compLib.@base.Action;
+using TreeNodePtr = elmevio.ui.compLib.types.TreeNodePtr;
+using TreeNodesPtr = elmevio.ui.compLib.types.TreeNodesPtr;
+using TreeViewNodes = elmevio.ui.compLib.types.TreeViewNodes;
 using UFSCompOptions = elmevio.ui.appLogic.ufscomp.types.UFSCompOptions;
 
 namespace elmevio.ui.appLogic.ufscomp

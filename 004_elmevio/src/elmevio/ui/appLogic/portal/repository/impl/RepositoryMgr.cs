@@ -14,8 +14,12 @@ using elmevio.ui.appLogic.resources;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
+using elmevio.ui.framework.types;
 using elmevio.ui.lang;
 using Action = elmevio.ui.compLib.@base.Action;
+using TreeNodePtr = elmevio.ui.compLib.types.TreeNodePtr;
+using TreeNodesPtr = elmevio.ui.compLib.types.TreeNodesPtr;
+using TreeViewNodes = elmevio.ui.compLib.types.TreeViewNodes;
 using FSPath = elmevio.ui.compLib.types.FSPath;
 
 namespace elmevio.ui.appLogic.portal.repository.impl
@@ -208,8 +212,9 @@ namespace elmevio.ui.appLogic.portal.repository.impl
 			}
 			else if (which == 4)
 			{
+				string name = ReportsTreeHelper.tryFindTreeNodeName(rep.getRoot(), sel);
 				MsgBoxResult res = MsgBox.show(parentComp, cFactory, MsgBoxIcon.createWARNING(), dictionary.getDeleteActionName(),
-					dictionary.getAskDeleteRepositoryNode(), ButtonsConsts.YES_NO, dictionary);
+					dictionary.getAskDeleteRepositoryNode(new ConstModel(name == null ? "" : name)), ButtonsConsts.YES_NO, dictionary);
 				if (res.isYES())
 				{
 					handler.delete(sel);
