@@ -162,13 +162,42 @@ namespace elmevio.ui.appLogic.mgrs
 			}
 			ContentModifierData data = getData(ptr);
 			RSContentModifier mod = data.getModifier();
-			string exprText = data.tryGetValue() == null ? "" : data.tryGetValue();
+			string exprText = printExpr(mod.getExpr(), ptr);
 			CondSelModifierInfo info = tryShowDialog(mod.getTitle(), exprText, mod.getModifier(),
 				mod.getSelection().isGridCells(), style.getFont());
 			if (info != null)
 			{
 				logicMM.changeCondSel(ptr[0], ptr[1], info);
 			}
+		}
+
+		/// <summary>
+		/// The condition as the user writes it, in the environment of the selection; an
+		/// expression that does not parse keeps its text.
+		/// </summary>
+		private string printExpr(Expr expr, int[] ptr)
+		{
+			string text = null;
+			if (expr.isError())
+			{
+				text = expr.asError();
+			}
+			else if (expr.isExprWithId())
+			{
+				ExprKind kind = expr.asExprWithId().getExpr();
+				if (kind.isError())
+				{
+					text = kind.asError();
+				}
+				else
+				{
+					elmevio.odl.intf.types.query.ExtendedEnv env = app.getFunctions().getExpressionFunc().tryGetExprEnvForCondSel(ptr[0], ptr[1]);
+					elmevio.ufn.intf.types.UFNames ufn = elmevio.ufn.helpers.UFNHelpers.getEnhancedUFNames(((ExtLogic)logicM.get()).getUfs());
+					text = env == null ? null : app.getFunctions().getExprTextFunc().tryPrettyPrintExpr(kind, env,
+						app.getFunctions().getExprTextFunc().tryGetCurrentFolioEnv(), ufn);
+				}
+			}
+			return text == null ? "" : text;
 		}
 
 		/// <summary>
