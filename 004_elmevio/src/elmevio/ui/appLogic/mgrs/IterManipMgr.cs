@@ -68,8 +68,8 @@ namespace elmevio.ui.appLogic.mgrs
 			this.dictionary = app.getDictionary();
 
 			showSortDialogAction = createAction(new SortProc(this), Icons.SORT_ASCENDING, dictionary.getSortOrder(), flag(CAN_SORT), null);
-			showFilterDialogAction = createAction(new FilterProc(this), -1, dictionary.getFilterDialogTitle(), flag(CAN_FILTER), null);
-			showFilterForExpressionDialogAction = createAction(new FilterProc(this), -1, dictionary.getFilterForExprDialogTitle(), flag(CAN_EXPR_FILTER), null);
+			showFilterDialogAction = createAction(new FilterProc(this, true), -1, dictionary.getFilterDialogTitle(), flag(CAN_FILTER), null);
+			showFilterForExpressionDialogAction = createAction(new FilterProc(this, false), -1, dictionary.getFilterForExprDialogTitle(), flag(CAN_EXPR_FILTER), null);
 			showHeaderFooterDialogAction = createAction(new HeaderFooterProc(this), -1, dictionary.getGridHeaderFooterTitle(), flag(IS_GRID), null);
 			insertRowNumberAction = createAction(new RowNumberProc(this), -1, dictionary.getInsertRowNumberMenu(), flag(IS_GRID), null);
 			avoidBreakingGridRows = createAction(new AvoidBreakingProc(this), -1, dictionary.getAvoidBreakingRows(), flag(IS_GRID), flag(AVOID_BREAKING));
@@ -130,10 +130,11 @@ namespace elmevio.ui.appLogic.mgrs
 		// ---- filter ----
 
 		/// <summary>
-		/// The filter of the grid, edited for the field at the caret; the other conditions of the
-		/// filter are kept as they are.
+		/// The filter of the grid, edited one field at a time: the conditions on the chosen field
+		/// are edited and the other conditions of the filter are kept. The field is the one at the
+		/// caret; with chooseField the user first picks it from the fields the grid can filter on.
 		/// </summary>
-		private void doShowFilterDialog()
+		private void doShowFilterDialog(bool chooseField)
 		{
 			FilterFunc filterFunc = functions.getFilterFunc();
 			FilterExprsOption current = filterFunc.tryGetFilterExpr();
@@ -141,22 +142,65 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				return;
 			}
+			UFSCompOptions options = (UFSCompOptions)app.getUfsOptionsM().get();
+			bool cropToUFN = options != null && new OptionsHelper(options).showValidOnly();
+			FilterMgr filterMgr = new FilterMgr(app.getDataSource(), app.getDocM(), logicM, functions.getExprTextFunc(),
+				functions.getExpressionFunc(), dictionary, cropToUFN);
 			ValueRefExpr field = filterFunc.tryGetCurrentExprForFilter();
+			if (chooseField)
+			{
+				FilterAvailableFields fields = filterFunc.tryGetAvailableFilds();
+				if (fields != null && fields.getVarRefs().size() > 0)
+				{
+					field = tryChooseField(fields.getVarRefs(), field, filterMgr.getEntityLabelFunc());
+					if (field == null)
+					{
+						return;
+					}
+				}
+			}
 			if (field == null)
 			{
 				errorDialog.show(dictionary.getMessageError(), dictionary.getFormatExprNotSelected());
 				return;
 			}
-			UFSCompOptions options = (UFSCompOptions)app.getUfsOptionsM().get();
-			bool cropToUFN = options != null && new OptionsHelper(options).showValidOnly();
-			FilterMgr filterMgr = new FilterMgr(app.getDataSource(), app.getDocM(), logicM, functions.getExprTextFunc(),
-				functions.getExpressionFunc(), dictionary, cropToUFN);
 			FilterExprsOption res = FilterForExprDialog.show(parentComp, cFactory, current.asFilter(), field,
 				filterMgr.getEntityFunc(), filterMgr.getEntityLabelFunc(), dictionary, app.getExpressionCreatorFactory().create());
 			if (res != null && res.isFilter())
 			{
 				logicMM.changeBaseRefFilterExpr(res.asFilter());
 			}
+		}
+
+		/// <summary>
+		/// A list of the fields by their names, the caret's field chosen first; null on cancel.
+		/// </summary>
+		private ValueRefExpr tryChooseField(FilterAvailableVarRefArray refs, ValueRefExpr initOrNull, FilterMgr.EntityLabelFunc labels)
+		{
+			object[] names = new object[refs.size()];
+			int init = 0;
+			for (int i = 0; i < refs.size(); i++)
+			{
+				names[i] = labels.getFilterName(BasicFilterField.createRefExpr(refs.get(i)));
+				if (initOrNull != null && refs.get(i).eq(initOrNull))
+				{
+					init = i;
+				}
+			}
+			SimpleModel chosenSM = new SimpleModel(names[init]);
+			ListAction la = new ListAction(new CondSelMgr.ValueSetter(chosenSM), CompsHelper.MODEL_TRUE, chosenSM.getModel(),
+				new ConstModel(names), FilterHelper.getToStringFilter());
+			Panel panel = FrameworkCreator.createPanel(new TableLayout(1));
+			CompsHelper.addToPanel(panel, CompsHelper.createTextLabel(cFactory, dictionary.getFilterAvailableFields()));
+			CompsHelper.addToPanel(panel, cFactory.createList(System.Math.Min(names.Length, 12), 300, la, null));
+			MsgBoxResult res = CustomMsgBox.show(parentComp, cFactory, dictionary.getFilterDialogTitle(), panel.getHandle(),
+				ButtonsConsts.OK_CANCEL, dictionary);
+			if (!res.isOK())
+			{
+				return null;
+			}
+			int ix = System.Array.IndexOf(names, chosenSM.get());
+			return ix < 0 ? null : refs.get(ix);
 		}
 
 		// ---- headers and footers ----
@@ -283,8 +327,9 @@ namespace elmevio.ui.appLogic.mgrs
 		public class FilterProc : Proc
 		{
 			private readonly IterManipMgr owner;
-			public FilterProc(IterManipMgr owner) { this.owner = owner; }
-			public virtual void run() { owner.doShowFilterDialog(); }
+			private readonly bool chooseField;
+			public FilterProc(IterManipMgr owner, bool chooseField) { this.owner = owner; this.chooseField = chooseField; }
+			public virtual void run() { owner.doShowFilterDialog(chooseField); }
 		}
 
 		public class HeaderFooterProc : Proc
