@@ -185,7 +185,13 @@ namespace elmevio.ui.appLogic.mgrs
 			if (p.isHGridStyle()) return format ? editChartHGridAction : deleteChartHGridAction;
 			if (p.isVGridWall()) return format ? editChartVGridWallAction : deleteChartVGridWallAction;
 			if (p.isHGridWall()) return format ? editChartHGridWallAction : deleteChartHGridWallAction;
-			// Series, value labels and the vertical grid lines are edited in the chart dialog.
+			if (p.isSerie() && format)
+			{
+				return new Action(new FormatProc(this, p), ImageOption.createNone(), Shortcut.createNone(),
+					dictionary.getEditChartSerieContextMenu(), new ConstModel(java.lang.Boolean.TRUE), null);
+			}
+			// Value labels and the vertical grid lines are edited in the chart dialog; a series is
+			// removed there too.
 			return null;
 		}
 
@@ -372,6 +378,14 @@ namespace elmevio.ui.appLogic.mgrs
 				mod = ChartAlphaFillDialog.tryShowForWall(parentComp, cFactory, app.getGFactory(), wall.getFillColor(), wall.getLineStyle(),
 					new ConstModel(line), line, dictionary, errorDialog,
 					p.isVGridWall() ? dictionary.getEditChartVgridWall() : dictionary.getEditChartGridWall(),
+					desc.getType(), desc.getIs3D(), app.getUserColorM(), app.getConfigMM());
+			}
+			else if (p.isSerie())
+			{
+				Serie serie = desc.getSeries().get(p.asSerie());
+				BdStyle line = ChartDialogHelper.createLineDesc(serie.getLineStyle());
+				mod = ChartAlphaFillDialog.tryShowForSerie(parentComp, cFactory, app.getGFactory(), serie.getFillColor(), serie.getLineStyle(),
+					new ConstModel(line), line, dictionary, errorDialog, dictionary.getEditChartSerie(),
 					desc.getType(), desc.getIs3D(), app.getUserColorM(), app.getConfigMM());
 			}
 			else
