@@ -271,7 +271,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl
 			DocumentOption doc = (DocumentOption)docM.get();
 			ERSchema er = doc.getStore().getOddlValue().getSchema().getSchema().getEr();
 			RepositoryLinkSpec spec = CreateLinkWizard.tryShow(cFactory, dictionary, parentComp, ecFact.create(), func.getReportParamsFunc(),
-				er, el.getUfs(), rep, isReport(rep, sel) ? sel : null, (string)dictionary.getNewLinkName().get());
+				er, el.getUfs(), rep, isReport(rep, sel) ? sel : ReposedReportPath.EMPTY.add(rep.getRoot().getId()), (string)dictionary.getNewLinkName().get());
 			if (spec != null)
 			{
 				logicMM.createRptLink(spec.getName(), RptLinkDest.mkRepository(spec.getDest(), spec.getParams()));
