@@ -948,7 +948,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
   private static readonly int TYPE_HASH = 303561419;
   private int hash;
   
-  private static readonly RGBColorOption CONST_NONE;
+  private static readonly RGBColorOption CONST_NONE = new RGBColorOption(0);
   
   private readonly int variant;
   
@@ -1254,7 +1254,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 /// </summary>
 public class RGBColors : schema.runtime.datatypes.ImmObject
 {
-  public static readonly RGBColors EMPTY;
+  public static readonly RGBColors EMPTY = new RGBColors();
   
   private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
   

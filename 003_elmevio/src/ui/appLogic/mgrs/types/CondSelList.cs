@@ -676,7 +676,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             return result;
         }
 
-        private static readonly DatabaseHistoryResult CONST_CANCEL;
+        private static readonly DatabaseHistoryResult CONST_CANCEL = new DatabaseHistoryResult(0);
 
         [JavaThrownExceptions(new System.String[] { "1;java/lang/CloneNotSupportedException;"})]
         [JavaFlags(4227076)]
@@ -852,7 +852,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             return result;
         }
 
-        public static readonly DatabaseServerOptionList EMPTY;
+        public static readonly DatabaseServerOptionList EMPTY = new DatabaseServerOptionList();
 
         private readonly ObjectArray arr;
 
