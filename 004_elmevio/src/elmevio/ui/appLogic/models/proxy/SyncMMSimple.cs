@@ -70,32 +70,5 @@ public class SyncMMSimple : ModelMMSimple
         Model r = model.getModel();
         return r;
     }
-
-    /// <summary>
-    /// Runs one command against the current subject under the lock and stores the result. The
-    /// applier is always released, so a failed command leaves the previous subject in the model;
-    /// an exception is reported to the handler after the lock is left.
-    /// </summary>
-    public virtual void invoke(object cmd)
-    {
-        java.lang.Exception excOrNull = null;
-        lock (@lock)
-        {
-            applier.connect(model.get());
-            try
-            {
-                applier.getMM().invoke(cmd);
-            }
-            catch (java.lang.Exception e)
-            {
-                excOrNull = e;
-            }
-            finally
-            {
-                model.set(applier.dispose());
-            }
-        }
-        notifyBugReport(excOrNull);
-    }
 }
 }
