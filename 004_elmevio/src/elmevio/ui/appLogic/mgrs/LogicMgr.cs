@@ -25,7 +25,7 @@ namespace elmevio.ui.appLogic.mgrs
 	/// The editing actions on the open report: clipboard, select all, rows and columns,
 	/// aggregate functions, expansion, page numbers, dates, images, the view flags, the header
 	/// and footer editing mode, tab stops and the page setup. Each goes to the logic's command
-	/// interface (the view flags also to the configuration, which keeps them).
+	/// interface (the view flags are kept in the configuration and applied to the report).
 	/// </summary>
 	public class LogicMgr
 	{
@@ -143,15 +143,23 @@ namespace elmevio.ui.appLogic.mgrs
 				case 16: logicMM.addExpr(AdvExprKind.createFolioSum(elmevio.reportschema.document.FolioSumKind.createCurPage())); break;
 				case 17: logicMM.expandOuter(); break;
 				case 18: logicMM.expandInner(); break;
-				case 19: configMM.configToggleShowTableLines(); logicMM.toggleShowTableLines(); break;
-				case 20: configMM.configToggleShowSpecialSigns(); logicMM.toggleShowSpecialSigns(); break;
-				case 21: configMM.configToggleShowAllVariables(); logicMM.toggleShowAllVariables(); break;
-				case 22: configMM.configToggleShowFormulas(); logicMM.toggleShowFormulas(); break;
+				case 19: configMM.configToggleShowTableLines(); applyVisualFlags(); break;
+				case 20: configMM.configToggleShowSpecialSigns(); applyVisualFlags(); break;
+				case 21: configMM.configToggleShowAllVariables(); applyVisualFlags(); break;
+				case 22: configMM.configToggleShowFormulas(); applyVisualFlags(); break;
 				case 23: logicMM.toggleEditHeaderFooter(); break;
 				case 24: HTabPosDialog.tryShowAndApply(app); break;
 				case 25: PageSetupDialog.tryShowAndApply(app); break;
 				default: throw Err.err();
 			}
+		}
+
+		/// <summary>
+		/// The configuration keeps the view flags; the open report is shown with them.
+		/// </summary>
+		private void applyVisualFlags()
+		{
+			logicMM.setVisualFlags(((elmevio.config.FullConfig)app.getConfigM().get()).getConfig().getVisualFlags());
 		}
 
 		private void insertPageNumber()

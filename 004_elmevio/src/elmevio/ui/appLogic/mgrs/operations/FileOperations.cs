@@ -503,6 +503,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			}
 			app.getConfigMM().openConfig(FullConfig.create(conf, elmevio.config.FSPathOption.mkPath(path.getPath()), getConfig().getQuietMode()));
 			app.setLang(conf.getLang());
+			app.getLogicMM().setVisualFlags(conf.getVisualFlags());
 		}
 
 		/// <summary>
@@ -534,6 +535,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			Configuration initial = Consts.getInitialConfig(false).getConfig().setMode(config.getConfig().getMode());
 			app.getConfigMM().openConfig(config.setConfig(initial));
 			app.setLang(initial.getLang());
+			app.getLogicMM().setVisualFlags(initial.getVisualFlags());
 		}
 
 		/// <summary>
