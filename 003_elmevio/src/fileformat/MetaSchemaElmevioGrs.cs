@@ -267,8 +267,8 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("header", "RSGridHeader", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("cells", "RSCells", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints()))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSCells", schema.runtime.types.Type.createArray("RSCell"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSCell", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("vAlign", "RSVAlign", false, hints()))
@@ -488,7 +488,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.VariantLabel.create("line", null, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSVChartSerieArray", schema.runtime.types.Type.createArray("RSVChartSerie"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSVChartSerie", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("expr", "FormatExpr", false, hints()))
+            .add(schema.runtime.types.Field.create("expr", "Expr", false, hints()))
             .add(schema.runtime.types.Field.create("lineStyle", "RSBorderLine", false, hints()))
             .add(schema.runtime.types.Field.create("fillColor", "RSVChartSerieColor", false, hints()))
             .add(schema.runtime.types.Field.create("label", "RSVChartLabel", false, hints()))), hints(), null));
@@ -573,7 +573,7 @@ namespace elmevio.fileformat {
       defs = defs.put(schema.runtime.types.TypeDef.create("RSChartSerieArray", schema.runtime.types.Type.createArray("RSChartSerie"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSChartSerie", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("name", "string", false, hints()))
-            .add(schema.runtime.types.Field.create("expr", "FormatExpr", false, hints()))
+            .add(schema.runtime.types.Field.create("expr", "Expr", false, hints()))
             .add(schema.runtime.types.Field.create("color", "RSChartSerieColor", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSChartLabels", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("expr", "Expr", false, hints()))

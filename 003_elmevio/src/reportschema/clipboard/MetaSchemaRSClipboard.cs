@@ -406,8 +406,8 @@ namespace elmevio.reportschema.clipboard {
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridColumns", schema.runtime.types.Type.createArray("RSGridColumn"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("cells", "RSCells", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints()))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridPageHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("always", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("header", "RSGridHeader", false, hints()))), hints(), null));
@@ -568,7 +568,7 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.Field.create("text", "string", false, hints()))
             .add(schema.runtime.types.Field.create("font", "RSFont", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSChartSerie", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("expr", "FormatExpr", false, hints()))
+            .add(schema.runtime.types.Field.create("expr", "Expr", false, hints()))
             .add(schema.runtime.types.Field.create("lineStyle", "RSBorderLine", false, hints()))
             .add(schema.runtime.types.Field.create("fillColor", "RSSerieStyle", false, hints()))
             .add(schema.runtime.types.Field.create("label", "RSChartLabel", false, hints()))), hints(), null));

@@ -25,7 +25,7 @@ namespace elmevio.reportschema.document {
 
     private int hash;
 
-    private readonly elmevio.reportschema.document.FormatExpr expr;
+    private readonly elmevio.reportschema.document.Expr expr;
 
     private readonly elmevio.reportschema.@base.RSBorderLine lineStyle;
 
@@ -33,7 +33,7 @@ namespace elmevio.reportschema.document {
 
     private readonly elmevio.reportschema.document.RSChartLabel label;
 
-    private RSChartSerie(elmevio.reportschema.document.FormatExpr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
+    private RSChartSerie(elmevio.reportschema.document.Expr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
       hash = 0;
       this.expr = expr;
       this.lineStyle = lineStyle;
@@ -41,7 +41,7 @@ namespace elmevio.reportschema.document {
       this.label = label;
     }
 
-    public static elmevio.reportschema.document.RSChartSerie create(elmevio.reportschema.document.FormatExpr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
+    public static elmevio.reportschema.document.RSChartSerie create(elmevio.reportschema.document.Expr expr, elmevio.reportschema.@base.RSBorderLine lineStyle, elmevio.reportschema.document.RSSerieStyle fillColor, elmevio.reportschema.document.RSChartLabel label) {
       schema.runtime.err.SchemaException.ensure(expr != null);
       schema.runtime.err.SchemaException.ensure(lineStyle != null);
       schema.runtime.err.SchemaException.ensure(fillColor != null);
@@ -49,7 +49,7 @@ namespace elmevio.reportschema.document {
       return new RSChartSerie(expr, lineStyle, fillColor, label);
     }
 
-    public virtual elmevio.reportschema.document.FormatExpr getExpr() {
+    public virtual elmevio.reportschema.document.Expr getExpr() {
       return expr;
     }
 
@@ -65,7 +65,7 @@ namespace elmevio.reportschema.document {
       return label;
     }
 
-    public virtual elmevio.reportschema.document.RSChartSerie setExpr(elmevio.reportschema.document.FormatExpr expr) {
+    public virtual elmevio.reportschema.document.RSChartSerie setExpr(elmevio.reportschema.document.Expr expr) {
       schema.runtime.err.SchemaException.ensure(expr != null);
       return new RSChartSerie(expr, lineStyle, fillColor, label);
     }
@@ -100,8 +100,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqExpr(elmevio.reportschema.document.RSChartSerie o1, elmevio.reportschema.document.RSChartSerie o2) {
-      elmevio.reportschema.document.FormatExpr expr1 = o1.getExpr();
-      elmevio.reportschema.document.FormatExpr expr2 = o2.getExpr();
+      elmevio.reportschema.document.Expr expr1 = o1.getExpr();
+      elmevio.reportschema.document.Expr expr2 = o2.getExpr();
       if (expr1 == null) {
         return expr2 == null;
       }
@@ -182,7 +182,7 @@ namespace elmevio.reportschema.document {
 
       private bool isDone;
 
-      private elmevio.reportschema.document.FormatExpr.Constr exprConstrOrNull;
+      private elmevio.reportschema.document.Expr.Constr exprConstrOrNull;
 
       private elmevio.reportschema.@base.RSBorderLine.Constr lineStyleConstrOrNull;
 
@@ -190,7 +190,7 @@ namespace elmevio.reportschema.document {
 
       private elmevio.reportschema.document.RSChartLabel.Constr labelConstrOrNull;
 
-      private elmevio.reportschema.document.FormatExpr exprVal;
+      private elmevio.reportschema.document.Expr exprVal;
 
       private elmevio.reportschema.@base.RSBorderLine lineStyleVal;
 
@@ -255,7 +255,7 @@ namespace elmevio.reportschema.document {
           schema.runtime.accessors.constructors.UntypedConstr result;
           switch (field) {
             case 0 :
-              owner.exprConstrOrNull = elmevio.reportschema.document.FormatExpr.constructor();
+              owner.exprConstrOrNull = elmevio.reportschema.document.Expr.constructor();
               result = owner.exprConstrOrNull.asUntyped();
               break;
             case 1 :

@@ -64,6 +64,10 @@ namespace elmevio.reportschema.document {
       return createGrid(elmevio.reportschema.document.RSGridCondSel.create(pos, begin, end));
     }
 
+    public static elmevio.reportschema.document.RSCondSel mkTable(int pos, elmevio.reportschema.document.RSTableSelPtr begin, elmevio.reportschema.document.RSTableSelPtr end) {
+      return createTable(elmevio.reportschema.document.RSTableCondSel.create(pos, begin, end));
+    }
+
     public virtual bool isNormal() {
       return variant == 0;
     }

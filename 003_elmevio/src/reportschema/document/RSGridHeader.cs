@@ -27,18 +27,18 @@ namespace elmevio.reportschema.document {
 
     private readonly elmevio.reportschema.document.RSCells cells;
 
-    private readonly elmevio.reportschema.document.RSBorderLinesArray horizBorders;
+    private readonly elmevio.reportschema.document.RSBorderLines horizBorders;
 
-    private readonly elmevio.reportschema.document.RSBorderLinesArray vertBorders;
+    private readonly elmevio.reportschema.document.RSBorderLines vertBorders;
 
-    private RSGridHeader(elmevio.reportschema.document.RSCells cells, elmevio.reportschema.document.RSBorderLinesArray horizBorders, elmevio.reportschema.document.RSBorderLinesArray vertBorders) {
+    private RSGridHeader(elmevio.reportschema.document.RSCells cells, elmevio.reportschema.document.RSBorderLines horizBorders, elmevio.reportschema.document.RSBorderLines vertBorders) {
       hash = 0;
       this.cells = cells;
       this.horizBorders = horizBorders;
       this.vertBorders = vertBorders;
     }
 
-    public static elmevio.reportschema.document.RSGridHeader create(elmevio.reportschema.document.RSCells cells, elmevio.reportschema.document.RSBorderLinesArray horizBorders, elmevio.reportschema.document.RSBorderLinesArray vertBorders) {
+    public static elmevio.reportschema.document.RSGridHeader create(elmevio.reportschema.document.RSCells cells, elmevio.reportschema.document.RSBorderLines horizBorders, elmevio.reportschema.document.RSBorderLines vertBorders) {
       schema.runtime.err.SchemaException.ensure(cells != null);
       schema.runtime.err.SchemaException.ensure(horizBorders != null);
       schema.runtime.err.SchemaException.ensure(vertBorders != null);
@@ -49,11 +49,11 @@ namespace elmevio.reportschema.document {
       return cells;
     }
 
-    public virtual elmevio.reportschema.document.RSBorderLinesArray getHorizBorders() {
+    public virtual elmevio.reportschema.document.RSBorderLines getHorizBorders() {
       return horizBorders;
     }
 
-    public virtual elmevio.reportschema.document.RSBorderLinesArray getVertBorders() {
+    public virtual elmevio.reportschema.document.RSBorderLines getVertBorders() {
       return vertBorders;
     }
 
@@ -62,12 +62,12 @@ namespace elmevio.reportschema.document {
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
 
-    public virtual elmevio.reportschema.document.RSGridHeader setHorizBorders(elmevio.reportschema.document.RSBorderLinesArray horizBorders) {
+    public virtual elmevio.reportschema.document.RSGridHeader setHorizBorders(elmevio.reportschema.document.RSBorderLines horizBorders) {
       schema.runtime.err.SchemaException.ensure(horizBorders != null);
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
 
-    public virtual elmevio.reportschema.document.RSGridHeader setVertBorders(elmevio.reportschema.document.RSBorderLinesArray vertBorders) {
+    public virtual elmevio.reportschema.document.RSGridHeader setVertBorders(elmevio.reportschema.document.RSBorderLines vertBorders) {
       schema.runtime.err.SchemaException.ensure(vertBorders != null);
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
@@ -96,8 +96,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqHorizBorders(elmevio.reportschema.document.RSGridHeader o1, elmevio.reportschema.document.RSGridHeader o2) {
-      elmevio.reportschema.document.RSBorderLinesArray horizBorders1 = o1.getHorizBorders();
-      elmevio.reportschema.document.RSBorderLinesArray horizBorders2 = o2.getHorizBorders();
+      elmevio.reportschema.document.RSBorderLines horizBorders1 = o1.getHorizBorders();
+      elmevio.reportschema.document.RSBorderLines horizBorders2 = o2.getHorizBorders();
       if (horizBorders1 == null) {
         return horizBorders2 == null;
       }
@@ -105,8 +105,8 @@ namespace elmevio.reportschema.document {
     }
 
     private static bool eqVertBorders(elmevio.reportschema.document.RSGridHeader o1, elmevio.reportschema.document.RSGridHeader o2) {
-      elmevio.reportschema.document.RSBorderLinesArray vertBorders1 = o1.getVertBorders();
-      elmevio.reportschema.document.RSBorderLinesArray vertBorders2 = o2.getVertBorders();
+      elmevio.reportschema.document.RSBorderLines vertBorders1 = o1.getVertBorders();
+      elmevio.reportschema.document.RSBorderLines vertBorders2 = o2.getVertBorders();
       if (vertBorders1 == null) {
         return vertBorders2 == null;
       }
@@ -158,15 +158,15 @@ namespace elmevio.reportschema.document {
 
       private elmevio.reportschema.document.RSCells.Constr cellsConstrOrNull;
 
-      private elmevio.reportschema.document.RSBorderLinesArray.Constr horizBordersConstrOrNull;
+      private elmevio.reportschema.document.RSBorderLines.Constr horizBordersConstrOrNull;
 
-      private elmevio.reportschema.document.RSBorderLinesArray.Constr vertBordersConstrOrNull;
+      private elmevio.reportschema.document.RSBorderLines.Constr vertBordersConstrOrNull;
 
       private elmevio.reportschema.document.RSCells cellsVal;
 
-      private elmevio.reportschema.document.RSBorderLinesArray horizBordersVal;
+      private elmevio.reportschema.document.RSBorderLines horizBordersVal;
 
-      private elmevio.reportschema.document.RSBorderLinesArray vertBordersVal;
+      private elmevio.reportschema.document.RSBorderLines vertBordersVal;
 
       public Constr() {
         next = 0;
@@ -223,11 +223,11 @@ namespace elmevio.reportschema.document {
               result = owner.cellsConstrOrNull.asUntyped();
               break;
             case 1 :
-              owner.horizBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              owner.horizBordersConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
               result = owner.horizBordersConstrOrNull.asUntyped();
               break;
             case 2 :
-              owner.vertBordersConstrOrNull = elmevio.reportschema.document.RSBorderLinesArray.constructor();
+              owner.vertBordersConstrOrNull = elmevio.reportschema.document.RSBorderLines.constructor();
               result = owner.vertBordersConstrOrNull.asUntyped();
               break;
             default :

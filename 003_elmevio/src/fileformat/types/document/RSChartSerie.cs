@@ -25,18 +25,18 @@ namespace elmevio.fileformat.types.document {
 
     private readonly string name;
 
-    private readonly elmevio.fileformat.types.document.FormatExpr expr;
+    private readonly elmevio.fileformat.types.document.Expr expr;
 
     private readonly elmevio.fileformat.types.document.RSChartSerieColor color;
 
-    private RSChartSerie(string name, elmevio.fileformat.types.document.FormatExpr expr, elmevio.fileformat.types.document.RSChartSerieColor color) {
+    private RSChartSerie(string name, elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.document.RSChartSerieColor color) {
       hash = 0;
       this.name = name;
       this.expr = expr;
       this.color = color;
     }
 
-    public static elmevio.fileformat.types.document.RSChartSerie create(string name, elmevio.fileformat.types.document.FormatExpr expr, elmevio.fileformat.types.document.RSChartSerieColor color) {
+    public static elmevio.fileformat.types.document.RSChartSerie create(string name, elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.document.RSChartSerieColor color) {
       schema.runtime.err.SchemaException.ensure(name != null);
       schema.runtime.err.SchemaException.ensure(expr != null);
       schema.runtime.err.SchemaException.ensure(color != null);
@@ -47,7 +47,7 @@ namespace elmevio.fileformat.types.document {
       return name;
     }
 
-    public virtual elmevio.fileformat.types.document.FormatExpr getExpr() {
+    public virtual elmevio.fileformat.types.document.Expr getExpr() {
       return expr;
     }
 
@@ -60,7 +60,7 @@ namespace elmevio.fileformat.types.document {
       return new RSChartSerie(name, expr, color);
     }
 
-    public virtual elmevio.fileformat.types.document.RSChartSerie setExpr(elmevio.fileformat.types.document.FormatExpr expr) {
+    public virtual elmevio.fileformat.types.document.RSChartSerie setExpr(elmevio.fileformat.types.document.Expr expr) {
       schema.runtime.err.SchemaException.ensure(expr != null);
       return new RSChartSerie(name, expr, color);
     }
@@ -94,8 +94,8 @@ namespace elmevio.fileformat.types.document {
     }
 
     private static bool eqExpr(elmevio.fileformat.types.document.RSChartSerie o1, elmevio.fileformat.types.document.RSChartSerie o2) {
-      elmevio.fileformat.types.document.FormatExpr expr1 = o1.getExpr();
-      elmevio.fileformat.types.document.FormatExpr expr2 = o2.getExpr();
+      elmevio.fileformat.types.document.Expr expr1 = o1.getExpr();
+      elmevio.fileformat.types.document.Expr expr2 = o2.getExpr();
       if (expr1 == null) {
         return expr2 == null;
       }
@@ -156,13 +156,13 @@ namespace elmevio.fileformat.types.document {
 
       private schema.runtime.accessors.constructors.SimpleConstr nameConstrOrNull;
 
-      private elmevio.fileformat.types.document.FormatExpr.Constr exprConstrOrNull;
+      private elmevio.fileformat.types.document.Expr.Constr exprConstrOrNull;
 
       private elmevio.fileformat.types.document.RSChartSerieColor.Constr colorConstrOrNull;
 
       private string nameVal;
 
-      private elmevio.fileformat.types.document.FormatExpr exprVal;
+      private elmevio.fileformat.types.document.Expr exprVal;
 
       private elmevio.fileformat.types.document.RSChartSerieColor colorVal;
 
@@ -221,7 +221,7 @@ namespace elmevio.fileformat.types.document {
               result = owner.nameConstrOrNull;
               break;
             case 1 :
-              owner.exprConstrOrNull = elmevio.fileformat.types.document.FormatExpr.constructor();
+              owner.exprConstrOrNull = elmevio.fileformat.types.document.Expr.constructor();
               result = owner.exprConstrOrNull.asUntyped();
               break;
             case 2 :

@@ -25,18 +25,18 @@ namespace elmevio.fileformat.types.document {
 
     private readonly elmevio.fileformat.types.document.RSCells cells;
 
-    private readonly elmevio.fileformat.types.document.RSBorderLinesArray horizBorders;
+    private readonly elmevio.fileformat.types.document.RSBorderLines horizBorders;
 
-    private readonly elmevio.fileformat.types.document.RSBorderLinesArray vertBorders;
+    private readonly elmevio.fileformat.types.document.RSBorderLines vertBorders;
 
-    private RSGridHeader(elmevio.fileformat.types.document.RSCells cells, elmevio.fileformat.types.document.RSBorderLinesArray horizBorders, elmevio.fileformat.types.document.RSBorderLinesArray vertBorders) {
+    private RSGridHeader(elmevio.fileformat.types.document.RSCells cells, elmevio.fileformat.types.document.RSBorderLines horizBorders, elmevio.fileformat.types.document.RSBorderLines vertBorders) {
       hash = 0;
       this.cells = cells;
       this.horizBorders = horizBorders;
       this.vertBorders = vertBorders;
     }
 
-    public static elmevio.fileformat.types.document.RSGridHeader create(elmevio.fileformat.types.document.RSCells cells, elmevio.fileformat.types.document.RSBorderLinesArray horizBorders, elmevio.fileformat.types.document.RSBorderLinesArray vertBorders) {
+    public static elmevio.fileformat.types.document.RSGridHeader create(elmevio.fileformat.types.document.RSCells cells, elmevio.fileformat.types.document.RSBorderLines horizBorders, elmevio.fileformat.types.document.RSBorderLines vertBorders) {
       schema.runtime.err.SchemaException.ensure(cells != null);
       schema.runtime.err.SchemaException.ensure(horizBorders != null);
       schema.runtime.err.SchemaException.ensure(vertBorders != null);
@@ -47,11 +47,11 @@ namespace elmevio.fileformat.types.document {
       return cells;
     }
 
-    public virtual elmevio.fileformat.types.document.RSBorderLinesArray getHorizBorders() {
+    public virtual elmevio.fileformat.types.document.RSBorderLines getHorizBorders() {
       return horizBorders;
     }
 
-    public virtual elmevio.fileformat.types.document.RSBorderLinesArray getVertBorders() {
+    public virtual elmevio.fileformat.types.document.RSBorderLines getVertBorders() {
       return vertBorders;
     }
 
@@ -60,12 +60,12 @@ namespace elmevio.fileformat.types.document {
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
 
-    public virtual elmevio.fileformat.types.document.RSGridHeader setHorizBorders(elmevio.fileformat.types.document.RSBorderLinesArray horizBorders) {
+    public virtual elmevio.fileformat.types.document.RSGridHeader setHorizBorders(elmevio.fileformat.types.document.RSBorderLines horizBorders) {
       schema.runtime.err.SchemaException.ensure(horizBorders != null);
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
 
-    public virtual elmevio.fileformat.types.document.RSGridHeader setVertBorders(elmevio.fileformat.types.document.RSBorderLinesArray vertBorders) {
+    public virtual elmevio.fileformat.types.document.RSGridHeader setVertBorders(elmevio.fileformat.types.document.RSBorderLines vertBorders) {
       schema.runtime.err.SchemaException.ensure(vertBorders != null);
       return new RSGridHeader(cells, horizBorders, vertBorders);
     }
@@ -94,8 +94,8 @@ namespace elmevio.fileformat.types.document {
     }
 
     private static bool eqHorizBorders(elmevio.fileformat.types.document.RSGridHeader o1, elmevio.fileformat.types.document.RSGridHeader o2) {
-      elmevio.fileformat.types.document.RSBorderLinesArray horizBorders1 = o1.getHorizBorders();
-      elmevio.fileformat.types.document.RSBorderLinesArray horizBorders2 = o2.getHorizBorders();
+      elmevio.fileformat.types.document.RSBorderLines horizBorders1 = o1.getHorizBorders();
+      elmevio.fileformat.types.document.RSBorderLines horizBorders2 = o2.getHorizBorders();
       if (horizBorders1 == null) {
         return horizBorders2 == null;
       }
@@ -103,8 +103,8 @@ namespace elmevio.fileformat.types.document {
     }
 
     private static bool eqVertBorders(elmevio.fileformat.types.document.RSGridHeader o1, elmevio.fileformat.types.document.RSGridHeader o2) {
-      elmevio.fileformat.types.document.RSBorderLinesArray vertBorders1 = o1.getVertBorders();
-      elmevio.fileformat.types.document.RSBorderLinesArray vertBorders2 = o2.getVertBorders();
+      elmevio.fileformat.types.document.RSBorderLines vertBorders1 = o1.getVertBorders();
+      elmevio.fileformat.types.document.RSBorderLines vertBorders2 = o2.getVertBorders();
       if (vertBorders1 == null) {
         return vertBorders2 == null;
       }
@@ -156,15 +156,15 @@ namespace elmevio.fileformat.types.document {
 
       private elmevio.fileformat.types.document.RSCells.Constr cellsConstrOrNull;
 
-      private elmevio.fileformat.types.document.RSBorderLinesArray.Constr horizBordersConstrOrNull;
+      private elmevio.fileformat.types.document.RSBorderLines.Constr horizBordersConstrOrNull;
 
-      private elmevio.fileformat.types.document.RSBorderLinesArray.Constr vertBordersConstrOrNull;
+      private elmevio.fileformat.types.document.RSBorderLines.Constr vertBordersConstrOrNull;
 
       private elmevio.fileformat.types.document.RSCells cellsVal;
 
-      private elmevio.fileformat.types.document.RSBorderLinesArray horizBordersVal;
+      private elmevio.fileformat.types.document.RSBorderLines horizBordersVal;
 
-      private elmevio.fileformat.types.document.RSBorderLinesArray vertBordersVal;
+      private elmevio.fileformat.types.document.RSBorderLines vertBordersVal;
 
       public Constr() {
         next = 0;
@@ -221,11 +221,11 @@ namespace elmevio.fileformat.types.document {
               result = owner.cellsConstrOrNull.asUntyped();
               break;
             case 1 :
-              owner.horizBordersConstrOrNull = elmevio.fileformat.types.document.RSBorderLinesArray.constructor();
+              owner.horizBordersConstrOrNull = elmevio.fileformat.types.document.RSBorderLines.constructor();
               result = owner.horizBordersConstrOrNull.asUntyped();
               break;
             case 2 :
-              owner.vertBordersConstrOrNull = elmevio.fileformat.types.document.RSBorderLinesArray.constructor();
+              owner.vertBordersConstrOrNull = elmevio.fileformat.types.document.RSBorderLines.constructor();
               result = owner.vertBordersConstrOrNull.asUntyped();
               break;
             default :

@@ -23,7 +23,7 @@ namespace elmevio.fileformat.types.document {
 
     private int hash;
 
-    private readonly elmevio.fileformat.types.document.FormatExpr expr;
+    private readonly elmevio.fileformat.types.document.Expr expr;
 
     private readonly elmevio.fileformat.types.@base.RSBorderLine lineStyle;
 
@@ -31,7 +31,7 @@ namespace elmevio.fileformat.types.document {
 
     private readonly elmevio.fileformat.types.document.RSVChartLabel label;
 
-    private RSVChartSerie(elmevio.fileformat.types.document.FormatExpr expr, elmevio.fileformat.types.@base.RSBorderLine lineStyle, elmevio.fileformat.types.document.RSVChartSerieColor fillColor, elmevio.fileformat.types.document.RSVChartLabel label) {
+    private RSVChartSerie(elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.@base.RSBorderLine lineStyle, elmevio.fileformat.types.document.RSVChartSerieColor fillColor, elmevio.fileformat.types.document.RSVChartLabel label) {
       hash = 0;
       this.expr = expr;
       this.lineStyle = lineStyle;
@@ -39,7 +39,7 @@ namespace elmevio.fileformat.types.document {
       this.label = label;
     }
 
-    public static elmevio.fileformat.types.document.RSVChartSerie create(elmevio.fileformat.types.document.FormatExpr expr, elmevio.fileformat.types.@base.RSBorderLine lineStyle, elmevio.fileformat.types.document.RSVChartSerieColor fillColor, elmevio.fileformat.types.document.RSVChartLabel label) {
+    public static elmevio.fileformat.types.document.RSVChartSerie create(elmevio.fileformat.types.document.Expr expr, elmevio.fileformat.types.@base.RSBorderLine lineStyle, elmevio.fileformat.types.document.RSVChartSerieColor fillColor, elmevio.fileformat.types.document.RSVChartLabel label) {
       schema.runtime.err.SchemaException.ensure(expr != null);
       schema.runtime.err.SchemaException.ensure(lineStyle != null);
       schema.runtime.err.SchemaException.ensure(fillColor != null);
@@ -47,7 +47,7 @@ namespace elmevio.fileformat.types.document {
       return new RSVChartSerie(expr, lineStyle, fillColor, label);
     }
 
-    public virtual elmevio.fileformat.types.document.FormatExpr getExpr() {
+    public virtual elmevio.fileformat.types.document.Expr getExpr() {
       return expr;
     }
 
@@ -63,7 +63,7 @@ namespace elmevio.fileformat.types.document {
       return label;
     }
 
-    public virtual elmevio.fileformat.types.document.RSVChartSerie setExpr(elmevio.fileformat.types.document.FormatExpr expr) {
+    public virtual elmevio.fileformat.types.document.RSVChartSerie setExpr(elmevio.fileformat.types.document.Expr expr) {
       schema.runtime.err.SchemaException.ensure(expr != null);
       return new RSVChartSerie(expr, lineStyle, fillColor, label);
     }
@@ -98,8 +98,8 @@ namespace elmevio.fileformat.types.document {
     }
 
     private static bool eqExpr(elmevio.fileformat.types.document.RSVChartSerie o1, elmevio.fileformat.types.document.RSVChartSerie o2) {
-      elmevio.fileformat.types.document.FormatExpr expr1 = o1.getExpr();
-      elmevio.fileformat.types.document.FormatExpr expr2 = o2.getExpr();
+      elmevio.fileformat.types.document.Expr expr1 = o1.getExpr();
+      elmevio.fileformat.types.document.Expr expr2 = o2.getExpr();
       if (expr1 == null) {
         return expr2 == null;
       }
@@ -180,7 +180,7 @@ namespace elmevio.fileformat.types.document {
 
       private bool isDone;
 
-      private elmevio.fileformat.types.document.FormatExpr.Constr exprConstrOrNull;
+      private elmevio.fileformat.types.document.Expr.Constr exprConstrOrNull;
 
       private elmevio.fileformat.types.@base.RSBorderLine.Constr lineStyleConstrOrNull;
 
@@ -188,7 +188,7 @@ namespace elmevio.fileformat.types.document {
 
       private elmevio.fileformat.types.document.RSVChartLabel.Constr labelConstrOrNull;
 
-      private elmevio.fileformat.types.document.FormatExpr exprVal;
+      private elmevio.fileformat.types.document.Expr exprVal;
 
       private elmevio.fileformat.types.@base.RSBorderLine lineStyleVal;
 
@@ -253,7 +253,7 @@ namespace elmevio.fileformat.types.document {
           schema.runtime.accessors.constructors.UntypedConstr result;
           switch (field) {
             case 0 :
-              owner.exprConstrOrNull = elmevio.fileformat.types.document.FormatExpr.constructor();
+              owner.exprConstrOrNull = elmevio.fileformat.types.document.Expr.constructor();
               result = owner.exprConstrOrNull.asUntyped();
               break;
             case 1 :
