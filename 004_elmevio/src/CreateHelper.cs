@@ -9,17 +9,17 @@ using System.Text;namespace elmevio.manip.impl.helpers
 		
 		private static readonly elmevio.reportschema.document.RSVAlign defaultVAlign = elmevio.reportschema.document.RSVAlign.createTop();
 		
-		private static readonly elmevio.reportschema.@base.Length DEFAULT_TABLE_INDENT = elmevio.reportschema.@base.Length.NIL;
+		private static readonly elmevio.reportschema.@base.Length DEFAULT_TABLE_INDENT = elmevio.reportschema.@base.Length.create(0.0, "cm");
 		
-		private static readonly elmevio.reportschema.@base.Length defaultUpDownMargin = elmevio.reportschema.@base.Length.createCm(.1);
+		private static readonly elmevio.reportschema.@base.Length defaultUpDownMargin = elmevio.reportschema.@base.Length.create(.1, "cm");
 		
-		private static readonly elmevio.reportschema.@base.Length defaultLeftRightMargin = elmevio.reportschema.@base.Length.createCm(.1);
+		private static readonly elmevio.reportschema.@base.Length defaultLeftRightMargin = elmevio.reportschema.@base.Length.create(.1, "cm");
 		
-		private static readonly elmevio.reportschema.@base.Color defaultBgColor = elmevio.reportschema.@base.Color.createWhite();
+		private static readonly elmevio.reportschema.@base.Color defaultBgColor = elmevio.reportschema.@base.Color.createColor("#FFFFFF");
 		
-		private static readonly elmevio.reportschema.@base.Color defaultColor = elmevio.impl.util.color.ColorConvert.fromHex("#000000");
+		private static readonly elmevio.reportschema.@base.Color defaultColor = elmevio.reportschema.@base.Color.createColor("#000000");
 		
-		private static readonly elmevio.reportschema.@base.RSBorderLine defaultBorder = elmevio.reportschema.@base.RSBorderLine.create(elmevio.reportschema.@base.Length.createCm(.05), CreateHelper.defaultColor, elmevio.reportschema.@base.RSBorderLineType.createLine());
+		private static readonly elmevio.reportschema.@base.RSBorderLine defaultBorder = elmevio.reportschema.@base.RSBorderLine.create(elmevio.reportschema.@base.LineStyle.createSolid(), elmevio.reportschema.@base.Length.create(.05, "cm"), CreateHelper.defaultColor);
 		private const bool defaultAddBorderThickness = false;
 		
 		/// <summary>

@@ -121,13 +121,13 @@ namespace elmevio.manip.impl.chart
 
 		private static RSAreaFill getEmptyAreaFill()
 		{
-			RSAreaFill fill = RSAreaFill.create(RSChartBackground.createColor(Color.createTransparent()), RSBorderLine.createNoLine());
+			RSAreaFill fill = RSAreaFill.create(RSChartBackground.createColor(Color.createTransparent()), RSBorderLine.createDefault());
 			return fill;
 		}
 
 		private static RSChartGridWall getEmptyGridWall()
 		{
-			RSChartGridWall wall = RSChartGridWall.create(RSChartWallColor.create(Color.createTransparent(), false), RSBorderLine.createNoLine());
+			RSChartGridWall wall = RSChartGridWall.create(RSChartWallColor.create(Color.createTransparent(), false), RSBorderLine.createDefault());
 			return wall;
 		}
 	}

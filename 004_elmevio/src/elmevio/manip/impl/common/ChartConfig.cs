@@ -14,47 +14,47 @@ namespace elmevio.manip.impl.common
         /// <summary>
         /// Shared by margin and indent, so every default margin and indent is zero points.
         /// </summary>
-        private static readonly Length ZERO_LENGTH = Length.createPoints(elmevio.reportschema.@base.Double.valueOf(0));
-        private static readonly RSBorderLine NO_LINE = RSBorderLine.getNoLine();
+        private static readonly Length ZERO_LENGTH = Length.create(0, "pt");
+        private static readonly RSBorderLine NO_LINE = RSBorderLine.createDefault();
 
         private const string DEFAULT_FONTNAME = "Arial";
-        public static readonly RSFont DEFAULT_RSFONT = RSFont.create(DEFAULT_FONTNAME);
         public static readonly RSMargin DEFAULT_MARGIN = RSMargin.create(ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH);
-        public static readonly RSLineSpacing DEFAULT_LINE_SPACING = RSLineSpacing.create(Spacing.SINGLE, null);
-        public static readonly RSTextIndent DEFAULT_TEXT_INDENT = RSTextIndent.create(ZERO_LENGTH);
+        public static readonly RSLineSpacing DEFAULT_LINE_SPACING = RSLineSpacing.createMultiple(1.0);
+        public static readonly RSTextIndent DEFAULT_TEXT_INDENT = RSTextIndent.createNone();
         public static readonly RSParBorder DEFAULT_BORDER = RSParBorder.create(NO_LINE, NO_LINE, NO_LINE, NO_LINE);
-        public static readonly RSTextAlign DEFAULT_ALIGN = RSTextAlign.create(Align.LEFT, null);
-        public static readonly RSTextAlign DEFAULT_SERIE_NAME_ALIGN = RSTextAlign.create(Align.RIGHT, null);
-        public static readonly RSTextAlign DEFAULT_VALUE_LABEL_ALIGN = RSTextAlign.create(Align.CENTER, null);
+        public static readonly RSTextAlign DEFAULT_ALIGN = RSTextAlign.createLeft();
+        public static readonly RSTextAlign DEFAULT_SERIE_NAME_ALIGN = RSTextAlign.createRight();
+        public static readonly RSTextAlign DEFAULT_VALUE_LABEL_ALIGN = RSTextAlign.createCenter();
 
-        private static readonly Length DEFAULT_FONTLENGTH = Length.createPoints(elmevio.reportschema.@base.Double.valueOf(9));
-        private static readonly Length DEFAULT_TITLE_FONTLENGTH = Length.createPoints(elmevio.reportschema.@base.Double.valueOf(12));
-        private static readonly Length DEFAULT_DENSITY = Length.createPoints(elmevio.reportschema.@base.Double.valueOf(0));
-        private static readonly Color DEFAULT_FONTCOLOR = Color.createColor(Color.BLACK);
-        private static readonly Color DEFAULT_BGCOLOR = Color.createColor(Color.WHITE);
+        private static readonly Length DEFAULT_FONTLENGTH = Length.create(9, "pt");
+        private static readonly Length DEFAULT_TITLE_FONTLENGTH = Length.create(12, "pt");
+        private static readonly Length DEFAULT_DENSITY = Length.create(0, "pt");
+        private static readonly Color DEFAULT_FONTCOLOR = Color.createColor("#000000");
+        private static readonly Color DEFAULT_BGCOLOR = Color.createColor("#FFFFFF");
         private static readonly Underline DEFAULT_UNDERLINE = Underline.NONE;
         private static readonly Strike DEFAULT_STRIKE = Strike.NONE;
-        private static readonly SubSup DEFAULT_SUBSUP = SubSup.NORMAL;
-        private static readonly Shade DEFAULT_SHADE = Shade.NONE;
+        private static readonly SubSup DEFAULT_SUBSUP = SubSup.createNone();
+        private static readonly Shade DEFAULT_SHADE = Shade.createNone();
+        public static readonly RSFont DEFAULT_RSFONT = RSFont.create(DEFAULT_FONTNAME, DEFAULT_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
 
-        private static readonly LineStyle DEFAULT_LINE_STYLE = LineStyle.SOLID;
+        private static readonly LineStyle DEFAULT_LINE_STYLE = LineStyle.createSolid();
         /// <summary>
         /// Centimetre based, unlike the point based font sizes. All the default borders, axis and
         /// series lines and grid walls get this thickness.
         /// </summary>
-        private static readonly Length DEFAULT_LINE_THICKNESS = Length.createCm(elmevio.reportschema.@base.Double.valueOf((double)0.75));
+        private static readonly Length DEFAULT_LINE_THICKNESS = Length.create(0.75, "cm");
         private static readonly Color DEFAULT_LINE_COLOR = Color.createColor("#000000");
         private static readonly RSBorderLine DEFAULT_BORDER_LINE = RSBorderLine.create(DEFAULT_LINE_STYLE, DEFAULT_LINE_THICKNESS, DEFAULT_LINE_COLOR) ;
         public static readonly RSBorderLine DEFAULT_BORDER_AREA_FILL = DEFAULT_BORDER_LINE;
 
         public const bool DEFAULT_HGRID_VISIBLE = true;
-        private static readonly LineStyle DEFAULT_HGRID_LINESTYLE = LineStyle.DOTTED;
+        private static readonly LineStyle DEFAULT_HGRID_LINESTYLE = LineStyle.createDotted();
         private static readonly Color DEFAULT_HGRID_BORDERLINE_COLOR = DEFAULT_LINE_COLOR;
         private static readonly Length DEFAULT_HGRID_BORDERLINE_THICKNESS = DEFAULT_LINE_THICKNESS;
         public static readonly RSBorderLine DEFAULT_HLINE = RSBorderLine.create(DEFAULT_HGRID_LINESTYLE, DEFAULT_HGRID_BORDERLINE_THICKNESS, DEFAULT_HGRID_BORDERLINE_COLOR);
 
         public const bool DEFAULT_VGRID_VISIBLE = false;
-        private static readonly LineStyle DEFAULT_VGRID_LINESTYLE = LineStyle.DOTTED;
+        private static readonly LineStyle DEFAULT_VGRID_LINESTYLE = LineStyle.createDotted();
         private static readonly Color DEFAULT_VGRID_BORDERLINE_COLOR = DEFAULT_LINE_COLOR;
         private static readonly Length DEFAULT_VGRID_BORDERLINE_THICKNESS = DEFAULT_LINE_THICKNESS;
         public static readonly RSBorderLine DEFAULT_VLINE = RSBorderLine.create(DEFAULT_VGRID_LINESTYLE, DEFAULT_VGRID_BORDERLINE_THICKNESS, DEFAULT_VGRID_BORDERLINE_COLOR);
@@ -68,7 +68,7 @@ namespace elmevio.manip.impl.common
         /// black.
         /// </summary>
         private static readonly RSBorderLine DEFAULT_DATA_AREA_BORDERLINE = RSBorderLine.create(DEFAULT_LINE_STYLE, DEFAULT_LINE_THICKNESS, Color.createColor(DEFAULT_COLOR));
-        public static readonly RSAreaFill DEFAULT_LEGEND_AREA = RSAreaFill.create(RSChartBackground.createColor(Color.createColor("#EEEEEE")), RSBorderLine.createNoLine());
+        public static readonly RSAreaFill DEFAULT_LEGEND_AREA = RSAreaFill.create(RSChartBackground.createColor(Color.createColor("#EEEEEE")), RSBorderLine.createDefault());
         public static readonly RSAreaFill DEFAULT_BACKGROUND_AREA_FILL = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_BORDER_LINE);
        
         /// <summary>
@@ -106,7 +106,7 @@ namespace elmevio.manip.impl.common
         }
 
 
-        private static readonly LineStyle DEFAULT_TITLE_LINE = LineStyle.SOLID;
+        private static readonly LineStyle DEFAULT_TITLE_LINE = LineStyle.createSolid();
         private static readonly RSBorderLine DEFAULT_TITLE_BORDERLINE = RSBorderLine.create(DEFAULT_TITLE_LINE, DEFAULT_LINE_THICKNESS, DEFAULT_LINE_COLOR);
         public static readonly RSAreaFill DEFAULT_TITLE_AREA_FILL = RSAreaFill.create(RSChartBackground.createColor(Color.createColor(DEFAULT_COLOR)), DEFAULT_TITLE_BORDERLINE);
         public const bool AXE_X_VISIBLE = true;
@@ -118,7 +118,7 @@ namespace elmevio.manip.impl.common
         /// line runs: Arial, 12pt, bold.
         /// </summary>
         public static readonly RSFont DEFAULT_TITLE_FONT = DEFAULT_RSFONT.setFontSize(DEFAULT_TITLE_FONTLENGTH).setBold(true);
-        public static readonly Length DEFAULT_INDENT = Length.createPoints(elmevio.reportschema.@base.Double.valueOf(40));
+        public static readonly Length DEFAULT_INDENT = Length.create(40, "pt");
 
 
         public const bool IS_CHART_3D = false;

@@ -53,7 +53,7 @@ public class ContentLinks {
     /// </summary>
     private static RSContentLinkDest createLinkDest(RptLinkDest linkDestSpec, ReportSchema report, RSReportContPtr ptr, ERSchema erSchema, UFNames ufn) {
         if (linkDestSpec.isRepository()) {
-            RepositoryLink repositoryLink = linkDestSpec.asRepository();
+            elmevio.reportschema.RepositoryLink repositoryLink = linkDestSpec.asRepository();
             RSLinkParams linkParams = prepareParams(repositoryLink.getParamMappings(), erSchema, ufn, report, ptr);
             return RSContentLinkDest.mkRepository(repositoryLink.getPath(), linkParams);            
         } else if (linkDestSpec.isExternal()) {

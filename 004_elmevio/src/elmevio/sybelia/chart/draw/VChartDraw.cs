@@ -8,6 +8,7 @@ using elmevio.reportschema.document;
 using ocean.common;
 using System;
 using Color = elmevio.reportschema.@base.Color;
+using Double = System.Double;
 using FillColor = elmevio.sybelia.chart.types.FillColor;
 using Gradient = elmevio.reportschema.document.Gradient;
 using LineStyle = elmevio.renderschema.LineStyle;

@@ -373,7 +373,7 @@ namespace elmevio.manip.impl.common.visitors
         private System.String change(System.String name, NamesDict dict)
         {
             var newName = dict.tryGet(name);
-            return newName == null ? name : newName.getValue();
+            return newName == null ? name : newName.getName();
         }
 
         private EnvRefKind change(EnvRefKind expr)

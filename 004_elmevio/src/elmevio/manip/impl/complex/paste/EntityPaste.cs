@@ -6,7 +6,7 @@ namespace elmevio.manip.impl.complex.paste
 		/// This is shared by every empty border line and grid margin: transparent, with no length.
 		/// </summary>
 		private static readonly elmevio.reportschema.@base.RSBorderLine EMPTY_BORDER = 
-			elmevio.reportschema.@base.RSBorderLine.create(elmevio.reportschema.@base.Color.createTransparent(), (elmevio.reportschema.@base.Length)null);
+			elmevio.reportschema.@base.RSBorderLine.createDefault();
 		private const string TRUE_BOOLEAN = "\"true\"";
 		private static readonly elmevio.odl.intf.types.query.ValueExprWithText TRUE_FILTER = 
 			elmevio.odl.intf.types.query.ValueExprWithText.create("\"true\"", elmevio.odl.intf.types.query.ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("true", elmevio.odl.intf.types.datatypes.DataType.createBoolean())));
@@ -14,9 +14,9 @@ namespace elmevio.manip.impl.complex.paste
 		/// The grid indent is 10 in centimetre units.
 		/// </summary>
 		private static readonly elmevio.reportschema.@base.Length DEFAULT_GRID_INDENT = 
-			elmevio.reportschema.@base.Length.create(elmevio.reportschema.@base.LengthUnit.createCm(), 10L);
+			elmevio.reportschema.@base.Length.create(10.0, "cm");
 		private static readonly elmevio.reportschema.document.RSMargin DEFAULT_GRID_MARGINS = 
-			elmevio.reportschema.document.RSMargin.create(EMPTY_BORDER, EMPTY_BORDER, EMPTY_BORDER, EMPTY_BORDER);
+			elmevio.reportschema.document.RSMargin.create(EMPTY_BORDER.getThickness(), EMPTY_BORDER.getThickness(), EMPTY_BORDER.getThickness(), EMPTY_BORDER.getThickness());
 		private const bool DEFAULT_AVOID_BREAKING_ROWS = false;
 		private const bool DEFAULT_ADD_BORDER_THICK = false;
 		

@@ -8,6 +8,7 @@ using ocean.common;
 using java.lang;
 
 using StringBuffer = java.lang.StringBuffer;
+using Double = java.lang.Double;
 
 
 public class HTMLTagHelper {

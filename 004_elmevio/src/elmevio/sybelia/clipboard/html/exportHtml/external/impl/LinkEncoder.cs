@@ -68,7 +68,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.external.impl
 			return results;
 		}
 		
-		private System.String encode(RepositoryLink link, RSReportContPtr contentPtr)
+		private System.String encode(elmevio.reportschema.document.RepositoryLink link, RSReportContPtr contentPtr)
 		{
 			RSLinkParams linkParams = link.getParams();
 			ReposedReportPath destRep = link.getDestRep();
