@@ -40,6 +40,10 @@ namespace elmevio.odl.intf.types.erschema {
       return new Fathers(arr.insert(pos, (object) elem));
     }
 
+    public virtual elmevio.odl.intf.types.erschema.Fathers remove(int index) {
+      return new Fathers(arr.remove(index));
+    }
+
     public virtual elmevio.odl.intf.types.datatypes.NamedTreeData get(int ix) {
       return (elmevio.odl.intf.types.datatypes.NamedTreeData) arr.get(ix);
     }

@@ -39,6 +39,10 @@ namespace elmevio.odl.intf.types.erschema {
       return (elmevio.odl.intf.types.erschema.FunctionRef) arr.get(ix);
     }
 
+    public virtual int find(elmevio.odl.intf.types.erschema.FunctionRef elem) {
+      return arr.find((object) elem);
+    }
+
     public override string ToString() {
       java.lang.StringBuffer buffer = new java.lang.StringBuffer();
       buffer.append("[");
