@@ -343,6 +343,24 @@ namespace elmevio.pdfgenerator.fonts
 			public readonly int searchRange;
 			public readonly int entrySelector;
 			public readonly int rangeShift;
+
+			/// <summary>
+			/// The binary-search fields of the table directory: the largest power of two not above
+			/// numTables, times 16; its base-2 logarithm; and the remaining table bytes.
+			/// </summary>
+			public Ranges(int numTables)
+			{
+				int pow = 1;
+				int log = 0;
+				while (pow * 2 <= numTables)
+				{
+					pow *= 2;
+					log++;
+				}
+				searchRange = pow * 16;
+				entrySelector = log;
+				rangeShift = numTables * 16 - searchRange;
+			}
 		}
 	}
 }

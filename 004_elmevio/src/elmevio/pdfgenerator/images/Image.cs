@@ -38,6 +38,48 @@ namespace elmevio.pdfgenerator.images {
       return refNumber;
     }
 
+    /// <summary>
+    /// The pixels of the stored image (PNG or any other form System.Drawing reads), scaled to
+    /// width x height and laid over white, as 8-bit RGB rows from the top: 3 bytes per pixel.
+    /// Null when the data cannot be decoded or the size is empty.
+    /// </summary>
+    private ByteArrayContainer tryPrepareData() {
+      if (width <= 0 || height <= 0)
+        return null;
+      sbyte[] src = image.get();
+      byte[] bytes = new byte[src.Length];
+      System.Buffer.BlockCopy(src, 0, bytes, 0, src.Length);
+      System.Drawing.Bitmap decoded;
+      try {
+        decoded = new System.Drawing.Bitmap(new System.IO.MemoryStream(bytes));
+      } catch (ArgumentException) {
+        return null;
+      }
+      using (decoded)
+      using (System.Drawing.Bitmap rgb = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb)) {
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(rgb)) {
+          g.Clear(System.Drawing.Color.White);
+          g.DrawImage(decoded, 0, 0, width, height);
+        }
+        System.Drawing.Imaging.BitmapData bd = rgb.LockBits(new System.Drawing.Rectangle(0, 0, width, height),
+          System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+        byte[] row = new byte[bd.Stride];
+        sbyte[] data = new sbyte[width * height * 3];
+        for (int y = 0; y < height; y++) {
+          System.Runtime.InteropServices.Marshal.Copy(bd.Scan0 + y * bd.Stride, row, 0, bd.Stride);
+          for (int x = 0; x < width; x++) {
+            // GDI+ keeps 24-bit pixels as blue, green, red.
+            int o = (y * width + x) * 3;
+            data[o] = (sbyte) row[x * 3 + 2];
+            data[o + 1] = (sbyte) row[x * 3 + 1];
+            data[o + 2] = (sbyte) row[x * 3];
+          }
+        }
+        rgb.UnlockBits(bd);
+        return new ByteArrayContainer(data, 0, data.Length);
+      }
+    }
+
     //--------------------------------------------------------------------
     public virtual SimpleReference write(TextFileWriter writer, Encryptor encrOrNull) {
       lock(@lock) {

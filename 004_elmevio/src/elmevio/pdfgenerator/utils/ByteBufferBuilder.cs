@@ -183,6 +183,30 @@ namespace elmevio.pdfgenerator.utils
 			return result;
 		}
 		
+		/// <summary>
+		/// Four bytes, high byte first, as the font tables store them.
+		/// </summary>
+		public virtual ByteBufferBuilder appendInt(int v)
+		{
+			ensureCapacity(4);
+			contents[size++] = (sbyte)(v >> 24);
+			contents[size++] = (sbyte)(v >> 16);
+			contents[size++] = (sbyte)(v >> 8);
+			contents[size++] = (sbyte)v;
+			return this;
+		}
+		
+		/// <summary>
+		/// The low two bytes of v, high byte first.
+		/// </summary>
+		public virtual ByteBufferBuilder appendShort(int v)
+		{
+			ensureCapacity(2);
+			contents[size++] = (sbyte)(v >> 8);
+			contents[size++] = (sbyte)v;
+			return this;
+		}
+		
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);

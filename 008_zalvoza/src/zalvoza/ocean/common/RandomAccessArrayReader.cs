@@ -101,6 +101,41 @@ public partial class RandomAccessArrayReader
     }
   }
 
+  /// <summary>
+  /// Two bytes, high byte first, as a signed value (the FWord/int16 fields of the font tables).
+  /// </summary>
+  public virtual short readShort()
+  {
+    lock (lock_)
+    {
+      return (short)readCharInner();
+    }
+  }
+
+  /// <summary>
+  /// Two bytes, high byte first, as 0..65535 (the uint16 fields of the font tables).
+  /// </summary>
+  public virtual int readUnsignedShort()
+  {
+    lock (lock_)
+    {
+      return readCharInner();
+    }
+  }
+
+  /// <summary>
+  /// Four bytes, high byte first.
+  /// </summary>
+  public virtual int readInt()
+  {
+    lock (lock_)
+    {
+      int hi = readCharInner();
+      int lo = readCharInner();
+      return (hi << 16) | lo;
+    }
+  }
+
   public virtual bool readBytes(sbyte[] b, int bOff, int bToProc)
   {
     lock (lock_)
