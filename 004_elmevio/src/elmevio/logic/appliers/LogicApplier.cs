@@ -137,10 +137,8 @@ namespace elmevio.logic.appliers{
 		private ArgNamesDict addQueryArgsToUpdate(ArgNamesDict args, ArgNamesDict argsToAdd)
 		{
 			ArgNamesDict argNamesDict = args;
-			ArgNamesIter argNamesIter = argsToAdd.getAll();
-			while (argNamesIter.hasNext())
+			foreach (ArgName argName in argsToAdd.getAll())
 			{
-				ArgName argName = argNamesIter.next();
 				Err.errN(argName);
 				argNamesDict = argNamesDict.put(argName);
 			}
@@ -154,10 +152,8 @@ namespace elmevio.logic.appliers{
 		private ArgNamesDict removeQueryArgsToUpdate(ArgNamesDict args, ArgNamesDict argsToRemove)
 		{
 			ArgNamesDict argNamesDict = args;
-			ArgNamesIter argNamesIter = argsToRemove.getAll();
-			while (argNamesIter.hasNext())
+			foreach (ArgName argName in argsToRemove.getAll())
 			{
-				ArgName argName = argNamesIter.next();
 				Err.errN(argName);
 				argNamesDict = argNamesDict.remove(argName.getName());
 			}

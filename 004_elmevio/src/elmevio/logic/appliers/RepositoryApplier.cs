@@ -229,7 +229,7 @@ namespace elmevio.logic.appliers
 					
 					pref = pref.add(path.get(i));
 				}
-				elmevio.reportschema.repository.RRepDirectory parent = RepositoryTreeHelper.tryDeleteTreeNode(root, pref, (elmevio.reportschema.document.ReposedReportId) path.get(path.size() - 1));
+				elmevio.reportschema.repository.RRepDirectory parent = RepositoryTreeHelper.tryDeleteTreeNode(root, pref, path.get(path.size() - 1));
 				if (parent != null)
 				{
 					
@@ -246,7 +246,7 @@ namespace elmevio.logic.appliers
 			{
 				
 				elmevio.reportschema.document.ReposedReportPath parentPath = path.remove(path.size() - 1);
-				elmevio.reportschema.repository.RRepDirectory parent = RepositoryTreeHelper.trySetLabelTreeNode(root, parentPath, (elmevio.reportschema.document.ReposedReportId) path.get(path.size() - 1), label);
+				elmevio.reportschema.repository.RRepDirectory parent = RepositoryTreeHelper.trySetLabelTreeNode(root, parentPath, path.get(path.size() - 1), label);
 				if (parent != null)
 				{
 					

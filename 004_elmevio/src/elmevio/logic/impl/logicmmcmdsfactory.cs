@@ -538,7 +538,7 @@ namespace elmevio.logic.impl
 		{
 			// The format comes in as a UFN type and has to be mapped to the report schema type
 			// before it goes into the remote command.
-			elmevio.reportschema.document.RSExprFormat ef = logic.impl.helpers.ExprFormatUFNToRSMapper.convert(exprf);
+			elmevio.reportschema.document.ExprFormat ef = logic.impl.helpers.ExprFormatUFNToRSMapper.convert(exprf);
 			elmevio.logic.types.ExecuteCmd r = elmevio.logic.types.ExecuteCmd.create(logic.types.LogicCmds.EMPTY, elmevio.logic.intf.types.RemoteCmd.createReportCmd(elmevio.logic.intf.types.ReportCmd.mkChangeExprFormat(els.getUserId(), ef)));
 			return r;
 		}

@@ -68,6 +68,21 @@ namespace elmevio.odl_xml.engine {
             return result;
         }
 
+        public static int toInteger(String value) {
+            int result = java.lang.Integer.parseInt(value);
+            return result;
+        }
+
+        public static long toLong(String value) {
+            long result = java.lang.Long.parseLong(value);
+            return result;
+        }
+
+        public static float toNumeric(String value) {
+            float result = java.lang.Float.parseFloat(value);
+            return result;
+        }
+
         public static Calendar toCalendar(String dateTime) {
             // The text is first expanded to the full date-time form, so the fixed offsets below
             // apply to shorter inputs too.

@@ -61,6 +61,12 @@ namespace elmevio.odl.impl.utils
         /// Parses the rest of str from ix and returns 0 when ix is at or past the end, so optional
         /// trailing fields need no separate length check.
         /// </summary>
+        private static int getInt(String str)
+        {
+            int res = java.lang.Integer.parseInt(str);
+            return res;
+        }
+
         private static int getInt(String str, int ix)
         {
             int res;

@@ -1,5 +1,6 @@
 using elmevio.odl.intf.types.erschema;
 using ocean.common;
+using elmevio.odl.impl.utils.types;
 
 namespace elmevio.odl.impl.utils
 {

@@ -21,6 +21,16 @@ namespace elmevio.odl_sql.engine.planner
 	public partial class NodeSqlPreparer {
 		private const bool DEBUG_SEPARATOR_ENABLED = false;
 		private static readonly SelectItem SEPARATOR = createSeparator();
+
+		/// <summary>
+		/// The marker column put between the column groups of a node when DEBUG_SEPARATOR_ENABLED
+		/// is set: a NULL named SEPARATOR.
+		/// </summary>
+		private static SelectItem createSeparator()
+		{
+			SelectItem result = SelectItem.mkColAlias("SEPARATOR", ColumnItem.createExpr(SqlExpr.createKeyword("NULL")));
+			return result;
+		}
 	
 		private readonly ODDL oddl;
 

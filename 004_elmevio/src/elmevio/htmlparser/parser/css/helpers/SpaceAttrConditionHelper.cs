@@ -1,3 +1,4 @@
+using StringArray = elmevio.odl.intf.types.datatypes.StringArray;
 using System;
 
 using elmevio.convertschema;

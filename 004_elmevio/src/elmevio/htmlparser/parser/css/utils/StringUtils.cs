@@ -1,3 +1,4 @@
+using StringArray = elmevio.odl.intf.types.datatypes.StringArray;
 using elmevio.htmlparser.parser.css.types;
 
 namespace elmevio.htmlparser.parser.css.utils

@@ -292,7 +292,7 @@ namespace  elmevio.manip.impl.expr.common{
 				int outerPath = countOuterPath(arr);
 				arr = cutOuterPath(arr);
 				if (arr.size() > 0 && isDigits(arr.get(0))){
-					int digit = parseInt(arr.get(0));
+					int digit = java.lang.Integer.parseInt(arr.get(0));
 					arr = arr.remove(0);
 					path = VarRefPath.create(EnvRefKind.mkLocal(outerPath, digit), arr);
 				}else{

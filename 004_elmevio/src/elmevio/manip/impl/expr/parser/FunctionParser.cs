@@ -397,7 +397,7 @@ namespace elmevio.manip.impl.expr.parser
             ManipErrors.errN(constVal);
             // The constant text is parsed as an int here. Only its const-ness is checked above,
             // not that it is numeric.
-            int parId = parseInt(constVal);
+            int parId = java.lang.Integer.parseInt(constVal);
             if (valExprs.size() == 2)
             {
                 ValueExpr expr4 = valExprs.get(1);
@@ -407,7 +407,7 @@ namespace elmevio.manip.impl.expr.parser
                 }
                 string val = expr4.asConstVal().tryGetValue();
                 ManipErrors.errN(val);
-                int valueId = parseInt(val);
+                int valueId = java.lang.Integer.parseInt(val);
                 return ExprCreateHelper.createValueExprOpt(ValueExpr.mkValueRef(parId, valueId), @params.getIx());
             }
             return ExprCreateHelper.createValueExprOpt(ValueExpr.mkValueRef(parId, 0), @params.getIx());
@@ -582,7 +582,7 @@ namespace elmevio.manip.impl.expr.parser
                         return ExprCreateHelper.createForExprOptError(stream.getString(), pos4.getIx(), ErrorMessages.PARSE_ERR_EXPECT_CONST_1_PAR);
                     }
                     string constant = TokenHelper.asConstNumber(pos4.getToken());
-                    num = parseInt(constant);
+                    num = java.lang.Integer.parseInt(constant);
                     // The token after the number is consumed whether or not it is ")".
                     if (!isRPar(stream.next().getToken()))
                     {
@@ -717,7 +717,7 @@ namespace elmevio.manip.impl.expr.parser
                 {
                     return ExprCreateHelper.createForExprOptError(stream.getString(), pos.getIx(), ErrorMessages.PARSE_ERR_EXPECT_GROUP_ITEM);
                 }
-                num = parseInt(constant);
+                num = java.lang.Integer.parseInt(constant);
             }
             else if (!pos.getToken().isRPar())
             {

@@ -5,6 +5,12 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 	{
 		private static readonly elmevio.odl_sql.engine.planner.types.CExprOp infixConcat = getInfixConcat();
 
+		private static elmevio.odl_sql.engine.planner.types.CExprOp getInfixConcat()
+		{
+			elmevio.odl_sql.engine.planner.types.CExprOp result = elmevio.odl_sql.engine.planner.types.CExprOp.createMulti(elmevio.odl.intf.types.query.MultiExprKind.createInfixStrCat());
+			return result;
+		}
+
 		/// <summary>
 		/// Only the infix concatenation operator triggers casting. Every operand that is not
 		/// already string-typed is wrapped in a to-string cast. Other operators get exprs back

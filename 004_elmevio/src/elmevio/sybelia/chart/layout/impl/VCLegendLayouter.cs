@@ -90,7 +90,7 @@ namespace elmevio.sybelia.chart.layout.impl {
             VCLegendElemRgns elems1 = this.layoutLegendElems(elemCount, pictdim, dim_el, isPieChart, 0);
             double unifiedfsz = this.getUnifiedFontSize(elems1);
 
-	    /*final*/RSLegend/*@Nullable*/ rsLegend = rsChart.getLegend();
+	    /*final*/RSChartLegend/*@Nullable*/ rsLegend = rsChart.getLegend();
 
 	    // With autoscale on, the labels are laid out again at the smallest size found, so every
 	    // entry shows at one size instead of each shrinking on its own.
