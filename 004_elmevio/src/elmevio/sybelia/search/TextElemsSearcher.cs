@@ -11,7 +11,7 @@ namespace elmevio.sybelia.search
 /// </summary>
 public class TextElemsSearcher
   {
-  private static readonly SearchResult NOT_FOUND = SearchResult.NOT_FOUND;
+  private static readonly SearchResult NOT_FOUND = SearchResult.createNotFound();
 
   private readonly ParCaretKind caretKind;
 

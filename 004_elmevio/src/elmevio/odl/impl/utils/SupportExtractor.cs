@@ -109,6 +109,13 @@ namespace elmevio.odl.impl.utils
         /// custom SQL get back all their fields. Key columns come last so that every entity
         /// collected by then gets them, including entities reached only as relationship ends.
         /// </summary>
+        public static ERSchema extractSupport(RSQuery query, ODDLSchema oddl)
+        {
+            SupportExtractor extractor = new SupportExtractor(oddl, query);
+            ERSchema result = extractor.extractSupport();
+            return result;
+        }
+
         private ERSchema extractSupport()
         {
             process(query.getParams());

@@ -122,14 +122,14 @@ namespace elmevio.sybelia.caret.locator {
 			else
 			{
 				// Any edge that cannot be resolved makes the whole lookup fail with null.
-				LDOM.ContentRegion tryFindCREdge = tryFindCREdge(region, ptr.get(0));
-				if (tryFindCREdge == null)
+				LDOM.ContentRegion edgeRegion = tryFindCREdge(region, ptr.get(0));
+				if (edgeRegion == null)
 				{
 					ret = null;
 				}
 				else
 				{
-					ret = tryFindCR(tryFindCREdge, ptr.remove(0));
+					ret = tryFindCR(edgeRegion, ptr.remove(0));
 				}
 			}
 

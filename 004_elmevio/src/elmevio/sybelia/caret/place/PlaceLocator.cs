@@ -193,7 +193,7 @@ namespace elmevio.sybelia.caret.place
 		{
 			// The vertical range is half-open [y0, y0 + h), so at the boundary shared by two
 			// stacked cells only the lower cell matches.
-			return System.Math.Abs(x0 - x) <= MAX_D && (y >= y0) && (y < y0 + h);
+			return global::System.Math.Abs(x0 - x) <= MAX_D && (y >= y0) && (y < y0 + h);
 		}
 		
 		private bool isNear(long x0, long y0)

@@ -113,7 +113,7 @@ var ctx = this;
 var txt = ctx.node.getElem(parPos).tryGetText();
 // A text pointer must refer to an element that has text.
 Err.errN(txt);
-int len = jcl.length(txt);
+int len = com.ms.vjsharp.lang.StringImpl.length(txt);
 if (left) {
 // Right side of char k equals left side of char k+1. For "abc", right of index 1 becomes left of
 // index 2; right of index 2 moves to the next element.
@@ -179,7 +179,7 @@ throw SybeliaErr.errM(kind);
 private static int getTextLength(ParElemNode node)
 {
 string txt = node.tryGetText();
-int len = txt == null ? 0 : jcl.length(txt);
+int len = txt == null ? 0 : com.ms.vjsharp.lang.StringImpl.length(txt);
 return len;
 }
 bool isLeft(RSCaretParPtr ptr)

@@ -91,8 +91,8 @@ namespace elmevio.sybelia.ldom.impl
 		{
 			long x = getX();
 			long y = getY();
-			uint w = rgn.getW();
-			uint h = rgn.getH();
+			long w = rgn.getW();
+			long h = rgn.getH();
 			sybelia_doc.Rect r = sybelia_doc.Rect.create(x, y, w, h);
 			return r;
 		}

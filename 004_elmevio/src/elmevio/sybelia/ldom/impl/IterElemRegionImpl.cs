@@ -51,8 +51,8 @@ namespace elmevio.sybelia.ldom.impl
 		{
 			long x = getX();
 			long y = getY();
-			uint w = rgn.getContent().getW();
-			uint h = rgn.getContent().getH();
+			long w = rgn.getContent().getW();
+			long h = rgn.getContent().getH();
 			sybelia_doc.Rect r = sybelia_doc.Rect.create(x, y, w, h);
 			return r;
 		}

@@ -48,8 +48,8 @@ namespace elmevio.sybelia.ldom.impl
 		{
 			long x = getX();
 			long y = getY();
-			uint w = token.getW();
-			uint h = token.getH();
+			long w = token.getW();
+			long h = token.getH();
 			sybelia_doc.Rect r = sybelia_doc.Rect.create(x, y, w, h);
 			return r;
 		}

@@ -547,7 +547,7 @@ namespace elmevio.manip.impl.complex.text
 		{
 			ForExpr result;
 			if (e.isExprWithId())
-				((result = tryGetForExpr(e.asExprWithId().getExpr(), schema, env, report, ufn, context)));
+				result = tryGetForExpr(e.asExprWithId().getExpr(), schema, env, report, ufn, context);
 			else if (e.isGlobal() || e.isLocal() || e.isError())
 				throw elmevio.manip.impl.err.ManipErrors.wrongData();
 			else
@@ -560,7 +560,7 @@ namespace elmevio.manip.impl.complex.text
 		{
 			ForExpr result;
 			if (expr.isGlobal())
-				((result = tryGetForExpr(expr.asGlobal().getExpr().getExpr(), schema, env, report, ufn, context)));
+				result = tryGetForExpr(expr.asGlobal().getExpr().getExpr(), schema, env, report, ufn, context);
 			else if (expr.isLocal() || expr.isError())
 				result = null;
 			else

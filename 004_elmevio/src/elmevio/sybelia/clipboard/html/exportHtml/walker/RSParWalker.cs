@@ -84,9 +84,9 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker {
             if (elems.size() == 0) {
                 return HTMLTagContent.EMPTY.add(createNBSP());
             }
-            HTMLTagContents formattedElems = formattedElems(elems);
+            HTMLTagContents formatted = formattedElems(elems);
             ElemsLinks wholeLinkRanges = getWholeLinkRanges(elems.size());
-            return addLinks(formattedElems, wholeLinkRanges);
+            return addLinks(formatted, wholeLinkRanges);
         }        
         
         private ElemsLinks getWholeLinkRanges(int numElems) {
@@ -274,8 +274,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker {
             FormattedParElem firstElem = elems.get(beg.getParElemPos());
             if (!firstElem.getIsHidden()) {
                 if (beg.getParElemPos() == end.getParElemPos()) {
-                    RSParElem extract = extract(firstElem.getElem(), beg.getCharPos(), end.getCharPos());
-                    return res.add(extract);
+                    RSParElem extracted = extract(firstElem.getElem(), beg.getCharPos(), end.getCharPos());
+                    return res.add(extracted);
                 }
                 RSParElem from = extractFrom(firstElem.getElem(), beg.getCharPos());
                 res = res.add(from);

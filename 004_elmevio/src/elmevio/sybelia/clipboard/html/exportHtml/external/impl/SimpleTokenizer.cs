@@ -38,7 +38,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.external.impl
 				intBuff.Append(c);
 			}
 
-			int asInt = this.asInt(intBuff.ToString());
+			int asInt = java.lang.Integer.parseInt(intBuff.ToString());
 			return asInt;
 		}
 
