@@ -121,6 +121,19 @@ namespace elmevio.odl_sql.engine.impl
 			return result;
 		}
 
+		/// <summary>
+		/// The number the text stands for, or def when it is no number.
+		/// </summary>
+		private static double asDouble(String s, double def)
+		{
+			double result;
+			if (s == null || !double.TryParse(s.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result))
+			{
+				result = def;
+			}
+			return result;
+		}
+
 		private static int cmpDouble(double d, double e)
 		{
 			int result;

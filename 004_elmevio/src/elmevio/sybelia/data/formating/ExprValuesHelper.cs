@@ -9,8 +9,8 @@ public class ExprValuesHelper {
 		foreach (ExprValues.Entry entry in newValues.getAll()) {
 			// Null entries are skipped.
 			if (entry == null) continue;
-			object key = entry.key;
-			object val = entry.value;
+			var key = entry.key;
+			var val = entry.value;
 			
 			if (!presentValues.hasKey(key)) {
 				// put returns the updated values, so the result must be stored back.

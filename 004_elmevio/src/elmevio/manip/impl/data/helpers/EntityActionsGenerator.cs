@@ -227,6 +227,19 @@ namespace elmevio.manip.impl.data.helpers
 			return ret.add(act);
 		}
 		
+		/// <summary>
+		/// The search stops for good once MAX_PATH_COUNT paths are found or MAX_TIME has passed
+		/// since extractRemapperActions began.
+		/// </summary>
+		private bool isStop()
+		{
+			if (!stop && (pathsCount >= MAX_PATH_COUNT || stopper.getTime() - beginTime > MAX_TIME))
+			{
+				stop = true;
+			}
+			return stop;
+		}
+		
 		private NodeMap cleanMapNode(NodeMap map, int ix)
 		{
 			NodeMap map2 = map.put(ix, NodeInfo.create(map.get(ix).getEntity(), NodeInfoType.createNode(elmevio.manip.impl.types.Enters.EMPTY)));

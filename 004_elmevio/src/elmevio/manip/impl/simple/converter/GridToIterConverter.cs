@@ -38,7 +38,7 @@ namespace elmevio.manip.impl.simple.converter
 			
 			RSContent cont = ReportManip.getContent(report, superCont);
 			
-			int? superPos = SelHelper.tryGetGridSuperPos(sel, false);
+			int? superPos = SelHelper.tryGetGridSuperPos(sel, false)?.intValue();
 			if (superPos == null)
 			{
 				throw ManipErrors.internalError();

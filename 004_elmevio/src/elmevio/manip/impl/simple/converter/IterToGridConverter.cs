@@ -52,7 +52,7 @@ namespace elmevio.manip.impl.simple.converter
 			
 			RSContent cont = ReportManip.getContent(report, superCont);
 			
-			int? superPos = SelHelper.tryGetIterSuperPos(sel, false);
+			int? superPos = SelHelper.tryGetIterSuperPos(sel, false)?.intValue();
 			if (superPos == null)
 			{
 				throw ManipErrors.internalError();
@@ -134,7 +134,7 @@ namespace elmevio.manip.impl.simple.converter
 			
 			RSContent cont = ReportManip.getContent(report, superCont);
 			
-			int? superPos = SelHelper.tryGetIterSuperPos(sel, false);
+			int? superPos = SelHelper.tryGetIterSuperPos(sel, false)?.intValue();
 			ContentManip manip = new ContentManip(cont, superCont);
 			
 			// The position was already checked non-null when the section was found, so these casts
