@@ -384,6 +384,19 @@ namespace elmevio.sybelia.data
 			return serie;
 		}
 		
+		/// <summary>
+		/// The number a chart value stands for; null when the text is no number.
+		/// </summary>
+		private static Float tryGetValue(string val)
+		{
+			double d;
+			if (val == null || !double.TryParse(val.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+			{
+				return null;
+			}
+			return new Float(d);
+		}
+		
 		private static elmevio.sybelia.chart.intf.types.desc.ChartDataLimitedSerie evaluateChartSerie(RSChartSerie serie, DataContextArray dataArr, SimpleDataDict sdd, int dataSize)
 		{
 			elmevio.sybelia.chart.intf.types.desc.NumberArray nums = elmevio.sybelia.chart.intf.types.desc.NumberArray.EMPTY;

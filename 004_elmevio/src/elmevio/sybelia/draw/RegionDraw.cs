@@ -76,7 +76,7 @@ public class RegionDraw {
     private static readonly LineStyle LINE_STYLE = LineStyle.createDotted();
 
 	private static readonly LineStyle HEADRES_SURROUNDER_LINE = LineStyle.createSolid();
-    private static readonly long HEADRES_SURROUNDER_THICKNESS = LengthHelper.calcPhysicalPx(LengthHelper.createPt(1d));
+    private static readonly long HEADRES_SURROUNDER_THICKNESS = LengthHelper.calcLogPx(LengthHelper.createPt(1d));
     private static readonly Color HEADRES_SURROUNDER_COLOR = Color.createColor("#ff0000");
 
     private DrawUtils utils;

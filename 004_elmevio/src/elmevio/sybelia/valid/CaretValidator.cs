@@ -155,6 +155,14 @@ namespace elmevio.sybelia.valid {
             Report report = new Report(rd);
             return report;
         }
+        /// <summary>
+        /// The prefix must lead to an existing content and the suffix to a position inside it.
+        /// </summary>
+        private void check(RSCaret caret) {
+            CaretValidator t = this;
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(caret.getPrefix());
+            t.check(content, caret.getSufix());
+        }
         private void check(elmevio.sybelia.intf.types.CaretPos caret) {
             CaretValidator t = this;
             t.check(caret.getBeg());

@@ -140,6 +140,32 @@ namespace elmevio.sybelia.layout.typeset
 		}
 		
 		
+		/// <summary>
+		/// The x of the first token: the left edge for left and justified lines, the right edge
+		/// less the line width for right, the middle of the free space for center.
+		/// </summary>
+		private static double calcStartX(long minX, long maxX, long lineWidth, RSTextAlign align)
+		{
+			double startX;
+			if (align.isRight())
+			{
+				startX = maxX - lineWidth;
+			}
+			else if (align.isCenter())
+			{
+				startX = minX + (maxX - minX - lineWidth) / 2.0;
+			}
+			else if (align.isLeft() || align.isJustify())
+			{
+				startX = minX;
+			}
+			else
+			{
+				throw ocean.common.Err.errM(align);
+			}
+			return startX;
+		}
+		
 		/**
 		* aliniaza - startX e xpos-ul primului token
 		*/
