@@ -238,6 +238,51 @@ namespace elmevio.sybelia.chart.draw.impl {
 			return y;
 		}
 
+		/// <summary>
+		/// The arc as cubic Bézier curves, one for each quarter turn or part of one (the error stays
+		/// far below a pixel at that span); a pie slice starts at the centre, runs out to the arc and
+		/// is closed back to the centre.
+		/// </summary>
+		public virtual BezierPath ConvertToBezier() {
+			double x0 = getStartPointX();
+			double y0 = getStartPointY();
+			BezierPath path;
+			if (isPieSlice) {
+				path = new BezierPath(cx, cy);
+				path.lineTo(x0, y0);
+			} else {
+				path = new BezierPath(x0, y0);
+			}
+			int n = (int) java.lang.Math.ceil((eta2 - eta1) / (0.5 * 3.141592653589793));
+			if (n < 1)
+				n = 1;
+			double dEta = (eta2 - eta1) / n;
+			double t = global::System.Math.Tan(0.5 * dEta);
+			double alpha = java.lang.Math.sin(dEta) * (java.lang.Math.sqrt(4d + 3d * t * t) - 1d) / 3d;
+			double etaA = eta1;
+			double xA = x0;
+			double yA = y0;
+			// The derivative of the point (cx + a cos eta, cy - b sin eta).
+			double dxA = -a * java.lang.Math.sin(etaA);
+			double dyA = -b * java.lang.Math.cos(etaA);
+			for (int i = 0; i < n; i++) {
+				double etaB = etaA + dEta;
+				double xB = cx + a * java.lang.Math.cos(etaB);
+				double yB = cy - b * java.lang.Math.sin(etaB);
+				double dxB = -a * java.lang.Math.sin(etaB);
+				double dyB = -b * java.lang.Math.cos(etaB);
+				path.curveTo(xA + alpha * dxA, yA + alpha * dyA, xB - alpha * dxB, yB - alpha * dyB, xB, yB);
+				etaA = etaB;
+				xA = xB;
+				yA = yB;
+				dxA = dxB;
+				dyA = dyB;
+			}
+			if (isPieSlice)
+				path.closePath();
+			return path;
+		}
+
 		public virtual object MemberwiseClone() {
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object clone = base.MemberwiseClone();
