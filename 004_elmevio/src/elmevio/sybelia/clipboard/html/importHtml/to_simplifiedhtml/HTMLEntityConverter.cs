@@ -7,6 +7,26 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 {
 	public partial class HTMLEntityConverter
 	{
+		/// <summary>
+		/// The character code of an entity such as "&amp;#160;", "&amp;#xA0;" or "&amp;amp;"; 0
+		/// when it names none. Named entities are decoded by System.Net.WebUtility.
+		/// </summary>
+		private static int getDecimal(System.String s)
+		{
+			System.String body = s.EndsWith(";") ? s.Substring(1, s.Length - 2) : s.Substring(1);
+			int code;
+			if (body.StartsWith("#x") || body.StartsWith("#X"))
+			{
+				return int.TryParse(body.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, System.Globalization.CultureInfo.InvariantCulture, out code) ? code : 0;
+			}
+			if (body.StartsWith("#"))
+			{
+				return int.TryParse(body.Substring(1), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out code) ? code : 0;
+			}
+			System.String decoded = System.Net.WebUtility.HtmlDecode("&" + body + ";");
+			return decoded.Length == 1 ? decoded[0] : 0;
+		}
+		
 		
 		/// <summary>
 		/// Decodes an entity string to a single character. Unknown entities, and any whose value is

@@ -10,6 +10,40 @@ using com.ms.vjsharp.cor;
 namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml {
 	public partial class ImageTagWalker {
 		/// <summary>
+		/// The integer at the start of value ("12px" gives 12, "-3" gives -3); null when value
+		/// does not start with one.
+		/// </summary>
+		private static java.lang.Integer tryLeadingInt(string value)
+		{
+			if (value == null)
+				return null;
+			string s = value.Trim();
+			int i = 0;
+			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
+				i++;
+			int digits = i;
+			while (i < s.Length && s[i] >= '0' && s[i] <= '9')
+				i++;
+			if (i == digits)
+				return null;
+			int n;
+			if (!int.TryParse(s.Substring(0, i), System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out n))
+				return null;
+			return new java.lang.Integer(n);
+		}
+		
+		/// <summary>
+		/// An image height or width in pixels ("120" or "120px"); null for a percentage or no number.
+		/// </summary>
+		private static java.lang.Integer tryGetImageHeightWidth(String value)
+		{
+			if (value == null || value.Trim().EndsWith("%"))
+				return null;
+			java.lang.Integer n = tryLeadingInt(value);
+			return n != null && n.intValue() >= 0 ? n : null;
+		}
+
+		/// <summary>
 		/// Returns an element holding one image, or EMPTY when the source has no stored picture.
 		/// </summary>
 		public  static SimplifiedHTMLNode walkImageTag(Tag tag, Context context, Resources resources) {

@@ -13,6 +13,64 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 {
 public partial class TableTagWalker
 {
+		/// <summary>
+		/// The integer at the start of value ("12px" gives 12, "-3" gives -3); null when value
+		/// does not start with one.
+		/// </summary>
+		private static java.lang.Integer tryLeadingInt(string value)
+		{
+			if (value == null)
+				return null;
+			string s = value.Trim();
+			int i = 0;
+			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
+				i++;
+			int digits = i;
+			while (i < s.Length && s[i] >= '0' && s[i] <= '9')
+				i++;
+			if (i == digits)
+				return null;
+			int n;
+			if (!int.TryParse(s.Substring(0, i), System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out n))
+				return null;
+			return new java.lang.Integer(n);
+		}
+		
+	/// <summary>
+	/// A colspan or rowspan: a positive count, else null.
+	/// </summary>
+	static java.lang.Integer tryGetNumber(string value)
+	{
+		java.lang.Integer n = tryLeadingInt(value);
+		return n != null && n.intValue() > 0 ? n : null;
+	}
+
+	/// <summary>
+	/// The table attributes width, align and bgcolor; any other attribute leaves the style as
+	/// it is.
+	/// </summary>
+	static SimplifiedHTMLTableStyle trySetTableStyle(SimplifiedHTMLTableStyle style, string name, string value)
+	{
+		if (StringImpl.equals(name, "width"))
+		{
+			style = style.setWidth(TableTagHelper.tryGetWidth(value));
+		}
+		else if (StringImpl.equals(name, "align"))
+		{
+			if (StringImpl.equals(value, "left"))
+				style = style.setHAlign(RSHAlign.createLeft());
+			else if (StringImpl.equals(value, "right"))
+				style = style.setHAlign(RSHAlign.createRight());
+			else if (StringImpl.equals(value, "center"))
+				style = style.setHAlign(RSHAlign.createCenter());
+		}
+		else if (StringImpl.equals(name, "bgcolor"))
+		{
+			style = style.setBgColor(SimplifiedHTMLUtils.strToColor(value));
+		}
+		return style;
+	}
+
 	/// <summary>
 	/// Attributes are read first and inline CSS second, so CSS wins over HTML attributes. Inherited
 	/// values only fill what both of them leave empty.

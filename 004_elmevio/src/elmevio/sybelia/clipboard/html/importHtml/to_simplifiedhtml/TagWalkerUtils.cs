@@ -11,6 +11,52 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 {
 	public partial class TagWalkerUtils
 	{
+		/// <summary>
+		/// The integer at the start of value ("12px" gives 12, "-3" gives -3); null when value
+		/// does not start with one.
+		/// </summary>
+		private static java.lang.Integer tryLeadingInt(string value)
+		{
+			if (value == null)
+				return null;
+			string s = value.Trim();
+			int i = 0;
+			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
+				i++;
+			int digits = i;
+			while (i < s.Length && s[i] >= '0' && s[i] <= '9')
+				i++;
+			if (i == digits)
+				return null;
+			int n;
+			if (!int.TryParse(s.Substring(0, i), System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out n))
+				return null;
+			return new java.lang.Integer(n);
+		}
+		
+		/// <summary>
+		/// A font size attribute: with sign set a leading '+' marks a size relative upward ("+2"),
+		/// a leading '-' gives a negative size ("-1"), digits alone an absolute size; no size when
+		/// the text holds no number.
+		/// </summary>
+		static SimplifiedHTMLFontSize StrToInt(String size, bool sign)
+		{
+			bool plus = sign && size != null && size.Trim().StartsWith("+");
+			return SimplifiedHTMLFontSize.create(tryLeadingInt(size), plus);
+		}
+
+		/// <summary>
+		/// The first family of a font list such as "'Times New Roman', serif", without quotes and
+		/// with its first letter upper-cased.
+		/// </summary>
+		public static String selectFontName(String value)
+		{
+			if (value == null)
+				return null;
+			String first = value.Split(',')[0].Trim().Trim('"', '\'').Trim();
+			return changeFirstLetter(first);
+		}
+
 		static readonly SimplifiedHTMLTextStyle NEW_STYLE = SimplifiedHTMLTextStyle.create(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
 		
 		/// <summary>

@@ -3,6 +3,13 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
     public partial class TextStyleHelper
     {
         /// <summary>
+        /// An empty family name sets no font.
+        /// </summary>
+        private static string checkFontName(string fontName) {
+            return fontName == null || fontName.Length == 0 ? null : fontName;
+        }
+
+        /// <summary>
         /// These four flags are written only by the "font" shorthand path; a fresh instance per
         /// call keeps them from leaking between declarations.
         /// </summary>

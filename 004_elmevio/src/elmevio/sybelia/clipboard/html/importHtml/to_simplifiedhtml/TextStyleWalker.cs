@@ -11,6 +11,21 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
     public partial class TextStyleWalker
     {
         /// <summary>
+        /// The number in value, without its trailing '%' when percentageValue is set; null when it
+        /// is no number.
+        /// </summary>
+        private static java.lang.Double tryCalcPercentage(String value, bool percentageValue)
+        {
+            String s = value.Trim();
+            if (percentageValue)
+                s = s.Substring(0, s.Length - 1).Trim();
+            double d;
+            if (!double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                return null;
+            return new java.lang.Double(d);
+        }
+
+        /// <summary>
         /// Returned by setMarginStyle when a single-side margin property carries no length value.
         /// </summary>
         private static readonly Length DEFAULT_MARGIN;

@@ -5,6 +5,38 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 {
 	public partial class TextTagWalker
 	{
+		/// <summary>
+		/// The integer at the start of value ("12px" gives 12, "-3" gives -3); null when value
+		/// does not start with one.
+		/// </summary>
+		private static java.lang.Integer tryLeadingInt(string value)
+		{
+			if (value == null)
+				return null;
+			string s = value.Trim();
+			int i = 0;
+			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
+				i++;
+			int digits = i;
+			while (i < s.Length && s[i] >= '0' && s[i] <= '9')
+				i++;
+			if (i == digits)
+				return null;
+			int n;
+			if (!int.TryParse(s.Substring(0, i), System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out n))
+				return null;
+			return new java.lang.Integer(n);
+		}
+		
+		/// <summary>
+		/// A body margin attribute in points; def when it holds no number.
+		/// </summary>
+		private static int setMargin(string value, int def)
+		{
+			java.lang.Integer n = tryLeadingInt(value);
+			return n == null ? def : n.intValue();
+		}
+
 		private static readonly elmevio.reportschema.@base.Length zeroMargin;
 		private static readonly elmevio.reportschema.@base.Length parMargin;
 
