@@ -52,25 +52,6 @@ namespace elmevio.sybelia.impl
 			return CaretCompare.cmpCaret(ptr1, ptr2);
 		}
 		
-		/// <summary>
-		/// The selection the caret's two ends span; both ends are checked first when VALIDATE is set.
-		/// </summary>
-		virtual public RSSel interpretCaretAsSelection(ReportWithData rd, CaretPos caret)
-		{
-			if (VALIDATE)
-				CaretValidator.ensureValid(rd, caret, false);
-			RSSel result = elmevio.sybelia.caret.sel.CaretSelection.getRSSel(rd, caret);
-			return result;
-		}
-		
-		virtual public CaretPos interpretCaretAsOrderedCaret(ReportWithData rd, CaretPos caret)
-		{
-			if (VALIDATE)
-				CaretValidator.ensureValid(rd, caret, false);
-			CaretPos result = elmevio.sybelia.caret.sel.CaretSelection.getOrderedCaretPos(rd, caret);
-			return result;
-		}
-		
 		virtual public CaretPos getSelectAllCaretPos(ReportWithData rd, ReportElemPtr kind)
 		{
 			

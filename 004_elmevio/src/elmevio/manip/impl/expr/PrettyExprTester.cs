@@ -17,6 +17,41 @@ static bool eq(string text,string text2){
 return(text.Equals(text2));
 }/*eq*/
 
+/// <summary>
+/// The printed text must read back as an expression that prints the same text again; any
+/// difference, or text that does not parse, is logged and the text is used all the same.
+/// </summary>
+public static void checkExprText(string text, elmevio.reportschema.document.ExprKind expr, elmevio.ufn.intf.types.UFNames ufn, elmevio.odl.intf.types.erschema.ERSchema er, elmevio.manip.impl.types.DataEnv env, elmevio.manip.impl.types.DataEnv folioEnv, elmevio.manip.impl.types.NewExprDict exprDict){
+ExprParser parser=new ExprParser(er, env, folioEnv, ufn, "", exprDict);
+elmevio.reportschema.document.Expr parsed=parser.parse(text).getExpr();
+if(!parsed.isExprWithId()){
+info(new java.lang.Exception("expression text does not parse: "+text));
+return;
+}
+string text2=PrettyExprWriter.printWithoutTest(parsed.asExprWithId().getExpr(), ufn, er, env, folioEnv, exprDict);
+if(!eq(text, text2)){
+info(new java.lang.Exception("expression text \""+text+"\" reads back as \""+text2+"\""));
+}
+return;
+}/*checkExprText*/
+
+/// <summary>
+/// The same check for an iteration expression.
+/// </summary>
+public static void checkForExprText(string text, elmevio.odl.intf.types.query.ForExpr expr, elmevio.ufn.intf.types.UFNames ufn, elmevio.odl.intf.types.erschema.ERSchema er, elmevio.manip.impl.types.DataEnv env, elmevio.manip.impl.types.NewExprDict exprDict){
+ExprParser parser=new ExprParser(er, env, env, ufn, "", exprDict);
+elmevio.manip.impl.types.ForExprOption parsed=parser.parseForExpr(text);
+if(!parsed.isExpr() || !parsed.asExpr().getForExpr().isForExpr()){
+info(new java.lang.Exception("iteration text does not parse: "+text));
+return;
+}
+string text2=PrettyExprWriter.printWithoutTest(parsed.asExpr().getForExpr().asForExpr(), ufn, er, env, exprDict);
+if(!eq(text, text2)){
+info(new java.lang.Exception("iteration text \""+text+"\" reads back as \""+text2+"\""));
+}
+return;
+}/*checkForExprText*/
+
 public PrettyExprTester() {
 }/*<init>*/
 

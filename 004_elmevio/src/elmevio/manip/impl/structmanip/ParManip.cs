@@ -222,7 +222,7 @@ namespace elmevio.manip.impl.structmanip
             parElems = parElems.insert(parPos + 1, parElem.setKind(elmevio.reportschema.document.RSParElemKind.createText(txt.Substring(cPos))));
             this.par = this.par.setElems(parElems);
             SplitTextInPar combiner = new SplitTextInPar(context, contentPos, parPos, cPos);
-            this.shape = this.shape.add(ManipAction.create(context, ActionKind.createSplitTextInPar(SplitTextInParAction.create(contentPos, parPos, cPos))));
+            this.shape = this.shape.add(ManipAction.create(context, ActionKind.createSplitTextInPar(elmevio.manip.impl.types.SplitTextInParAction.create(contentPos, parPos, cPos))));
             this.mapper = new MapperCombiner(this.mapper, combiner);
             return SplitInfo.create(true, parPos + 1);  
         }

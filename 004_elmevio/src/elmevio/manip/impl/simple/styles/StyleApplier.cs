@@ -1268,10 +1268,10 @@ namespace elmevio.manip.impl.simple.styles
 		static StyleApplier()
 		{
 			// Tab stops closer than half a point count as the same position.
-			HTAB_REMOVE_TOLERANCE = Length.create(elmevio.reportschema.@base.UnitX.PT, 0.5);
+			HTAB_REMOVE_TOLERANCE = Length.create(0.5, elmevio.reportschema.@base.UnitX.PT);
 			// A modifier with all fields null, used only for the temporary selection-tracking
 			// modifier.
-			emptyModifier = RSStyleModifier.create(null, null, null, null, null, null, null, null, null, null);
+			emptyModifier = RSStyleModifier.create(RSFontModifier.create(null, null, null, null, null, null, null, null, null, null, null), null, null, null);
 		}
 	}
 }
