@@ -137,18 +137,6 @@ namespace java.io
 			catch (global::System.Exception) { return false; }
 		}
 
-		/// <summary>Moves the file or directory to dest's path; false when that fails.</summary>
-		public virtual bool renameTo(File dest)
-		{
-			try
-			{
-				if (SDirectory.Exists(path)) SDirectory.Move(path, dest.path);
-				else SFile.Move(path, dest.path);
-				return true;
-			}
-			catch (global::System.Exception) { return false; }
-		}
-
 		/// <summary>The names in this directory, or null when it is not one.</summary>
 		public virtual string[] list()
 		{
