@@ -99,15 +99,14 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		/// <summary>
-		/// Pastes what the clipboard holds, asking for user names as a drop does; a clipboard with
-		/// nothing that can be pasted pastes nothing.
+		/// Pastes what the clipboard holds at the caret; an empty clipboard pastes nothing.
 		/// </summary>
-		public virtual void doPaste(bool special) 
+		public virtual void doPaste(bool special)
 		{
-			elmevio.convertschema.ClipboardDataToPaste data = this.clip.tryGetData();
+			elmevio.convertschema.ClipboardDataToPaste data = clip.tryGetData();
 			if (data != null)
 			{
-				this.doPaste(data, special, true);
+				doPaste(data, special, false);
 			}
 		}
 
