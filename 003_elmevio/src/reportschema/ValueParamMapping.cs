@@ -13,15 +13,15 @@ namespace elmevio.reportschema {
 
     private readonly string name;
 
-    private readonly string value;
+    private readonly elmevio.ui.appLogic.dialog.types.StringInput value;
 
-    private ValueParamMapping(string name, string value) {
+    private ValueParamMapping(string name, elmevio.ui.appLogic.dialog.types.StringInput value) {
       hash = 0;
       this.name = name;
       this.value = value;
     }
 
-    public static elmevio.reportschema.ValueParamMapping create(string name, string value) {
+    public static elmevio.reportschema.ValueParamMapping create(string name, elmevio.ui.appLogic.dialog.types.StringInput value) {
       schema.runtime.err.SchemaException.ensure(name != null);
       schema.runtime.err.SchemaException.ensure(value != null);
       return new ValueParamMapping(name, value);
@@ -31,7 +31,7 @@ namespace elmevio.reportschema {
       return name;
     }
 
-    public virtual string getValue() {
+    public virtual elmevio.ui.appLogic.dialog.types.StringInput getValue() {
       return value;
     }
 
@@ -40,7 +40,7 @@ namespace elmevio.reportschema {
       return new ValueParamMapping(name, value);
     }
 
-    public virtual elmevio.reportschema.ValueParamMapping setValue(string value) {
+    public virtual elmevio.reportschema.ValueParamMapping setValue(elmevio.ui.appLogic.dialog.types.StringInput value) {
       schema.runtime.err.SchemaException.ensure(value != null);
       return new ValueParamMapping(name, value);
     }
@@ -69,12 +69,12 @@ namespace elmevio.reportschema {
     }
 
     private static bool eqValue(elmevio.reportschema.ValueParamMapping o1, elmevio.reportschema.ValueParamMapping o2) {
-      string value1 = o1.getValue();
-      string value2 = o2.getValue();
+      elmevio.ui.appLogic.dialog.types.StringInput value1 = o1.getValue();
+      elmevio.ui.appLogic.dialog.types.StringInput value2 = o2.getValue();
       if (value1 == null) {
         return value2 == null;
       }
-      return value2 != null && com.ms.vjsharp.lang.StringImpl.equals(value1, (object) value2);
+      return value2 != null && value1.eq(value2);
     }
 
     public override string ToString() {
@@ -84,7 +84,7 @@ namespace elmevio.reportschema {
       buffer.append(getName());
       buffer.append(", ");
       buffer.append("value=");
-      buffer.append(getValue());
+      buffer.append((object) getValue());
       buffer.append("}");
       return buffer.ToString();
     }
@@ -93,7 +93,7 @@ namespace elmevio.reportschema {
       if (hash == 0) {
         int h = TYPE_HASH;
         h ^= com.ms.vjsharp.lang.StringImpl.hashCode(name) + -605825061;
-        h ^= com.ms.vjsharp.lang.StringImpl.hashCode(value) + -1593319903;
+        h ^= value.GetHashCode() + -1593319903;
         hash = h != 0 ? h : TYPE_HASH;
       }
       return hash;

@@ -119,7 +119,7 @@ public class CreateLinkWizard  {
     // The stored value is the text read from the input by InputHelper.getString, whatever state
     // the input is in.
     string value = InputHelper.getString(map.getValue());
-    return elmevio.reportschema.ValueParamMapping.create(map.getName(), value);
+    return elmevio.reportschema.ValueParamMapping.create(map.getName(), StringInput.createValid(value));
   }
   private ReposedReport tryGetReport(ReposedReportPath path)
   {
