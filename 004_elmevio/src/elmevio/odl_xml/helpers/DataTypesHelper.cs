@@ -38,6 +38,82 @@ namespace elmevio.odl_xml.helpers
 			cal.add(Calendar.MILLISECOND, cal.get(Calendar.ZONE_OFFSET));
 			return cal;
 		}
+		/// <summary>
+		/// An XML Schema date-time, "yyyy-mm-ddThh:mm:ss" with optional fraction and zone ("Z",
+		/// "+02:00"); null for any other text or out-of-range fields.
+		/// </summary>
+		public static Calendar tryAsDateTimeCalender(string value)
+		{
+			string s = value.Trim();
+			if (s.Length < 19 || (s[10] != 'T' && s[10] != ' ') || !isPattern(s, 0, "0000-00-00") || !isPattern(s, 11, "00:00:00"))
+				return null;
+			int ix = 19;
+			int ms = -1;
+			if (ix < s.Length && s[ix] == '.')
+			{
+				ix++;
+				int start = ix;
+				while (ix < s.Length && s[ix] >= '0' && s[ix] <= '9')
+					ix++;
+				if (ix == start)
+					return null;
+				string frac = (s.Substring(start, ix - start) + "00").Substring(0, 3);
+				ms = java.lang.Integer.parseInt(frac);
+			}
+			Calendar cal = tryMkCalendar(s, num(s, 11, 2), num(s, 14, 2), num(s, 17, 2));
+			if (cal == null)
+				return null;
+			if (ms >= 0)
+				cal.set(Calendar.MILLISECOND, ms);
+			return tryApplyZone(cal, s.Substring(ix));
+		}
+		/// <summary>
+		/// An XML Schema date, "yyyy-mm-dd" with an optional zone; null for any other text.
+		/// </summary>
+		public static Calendar tryAsDateCalender(string value)
+		{
+			string s = value.Trim();
+			if (s.Length < 10 || !isPattern(s, 0, "0000-00-00"))
+				return null;
+			Calendar cal = tryMkCalendar(s, 0, 0, 0);
+			if (cal == null)
+				return null;
+			return tryApplyZone(cal, s.Substring(10));
+		}
+		private static Calendar tryMkCalendar(string s, int hour, int minute, int second)
+		{
+			int y = num(s, 0, 4);
+			int m = num(s, 5, 2);
+			int d = num(s, 8, 2);
+			if (m < 1 || m > 12 || d < 1 || d > 31 || hour > 23 || minute > 59 || second > 59)
+				return null;
+			return new GregorianCalendar(y, m - 1, d, hour, minute, second);
+		}
+		private static Calendar tryApplyZone(Calendar cal, string zone)
+		{
+			if (zone.Length == 0)
+				return cal;
+			return tryAddTimeZone(cal, zone == "Z" ? "+00:00" : zone);
+		}
+		/// <summary>
+		/// A '0' in pat stands for a digit; any other character must match.
+		/// </summary>
+		private static bool isPattern(string s, int at, string pat)
+		{
+			if (s.Length < at + pat.Length)
+				return false;
+			for (int i = 0; i < pat.Length; i++)
+			{
+				char c = s[at + i];
+				if (pat[i] == '0' ? (c < '0' || c > '9') : c != pat[i])
+					return false;
+			}
+			return true;
+		}
+		private static int num(string s, int at, int len)
+		{
+			return java.lang.Integer.parseInt(s.Substring(at, len));
+		}
 		public static Calendar tryAsTimeCalender(string time)
 		{
 			// A bare time is parsed as a date-time on the fixed DATE.

@@ -22,8 +22,8 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
         /// TRUE_EXPR and FALSE_EXPR are compared by value in trySimplify, so a predicate equal to
         /// either becomes the plain text constant instead of a CASE.
         /// </summary>
-        public static readonly SqlExpr TRUE_EXPR = SqlExpr.createPredicate(Predicate.createIsTrue());
-        public static readonly SqlExpr FALSE_EXPR = SqlExpr.createPredicate(Predicate.createIsFalse());
+        public static readonly SqlExpr TRUE_EXPR = SqlExpr.createPredicate(Predicate.mkComparision(SqlExpr.createConstant(SqlConstant.createIntValue("1")), SqlExpr.createConstant(SqlConstant.createIntValue("1")), CmpKind.createEq()));
+        public static readonly SqlExpr FALSE_EXPR = SqlExpr.createPredicate(Predicate.mkComparision(SqlExpr.createConstant(SqlConstant.createIntValue("1")), SqlExpr.createConstant(SqlConstant.createIntValue("0")), CmpKind.createEq()));
         public static readonly SqlExpr ONE_EXPR = SqlExpr.createPredicate(Predicate.createExpr(ONE));
         /// <summary>
         /// Booleans are shown as the text constants TRUE and FALSE; getPredicate compares
