@@ -1057,7 +1057,7 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.VariantLabel.create("arr", "ArrData", hints()))
             .add(schema.runtime.types.VariantLabel.create("null", null, hints()))
             .add(schema.runtime.types.VariantLabel.create("error", null, hints()))
-            .add(schema.runtime.types.VariantLabel.create("ident", "TreeData", hints()))), hints(), null));
+            .add(schema.runtime.types.VariantLabel.create("ident", "DataValueArray", hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("DataValueArray", schema.runtime.types.Type.createArray("string"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("ArrData", schema.runtime.types.Type.createArray("TreeData"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("TreeDataLimits", schema.runtime.types.Type.createDictExtKey("ArrDataLimits"), hints(), null));

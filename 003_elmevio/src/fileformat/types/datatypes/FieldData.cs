@@ -59,7 +59,7 @@ namespace elmevio.fileformat.types.datatypes {
       return CONST_ERROR;
     }
 
-    public static elmevio.fileformat.types.datatypes.FieldData createIdent(elmevio.fileformat.types.datatypes.TreeData value) {
+    public static elmevio.fileformat.types.datatypes.FieldData createIdent(elmevio.fileformat.types.datatypes.DataValueArray value) {
       return new FieldData(4, value);
     }
 
@@ -93,9 +93,9 @@ namespace elmevio.fileformat.types.datatypes {
       return variant == 4;
     }
 
-    public virtual elmevio.fileformat.types.datatypes.TreeData asIdent() {
+    public virtual elmevio.fileformat.types.datatypes.DataValueArray asIdent() {
       schema.runtime.err.SchemaException.ensure(isIdent());
-      return (elmevio.fileformat.types.datatypes.TreeData) value;
+      return (elmevio.fileformat.types.datatypes.DataValueArray) value;
     }
 
     public virtual void match() {
@@ -182,7 +182,7 @@ namespace elmevio.fileformat.types.datatypes {
 
       private elmevio.fileformat.types.datatypes.ArrData.Constr arrConstr;
 
-      private elmevio.fileformat.types.datatypes.TreeData.Constr identConstr;
+      private elmevio.fileformat.types.datatypes.DataValueArray.Constr identConstr;
 
       private elmevio.fileformat.types.datatypes.FieldData resultOrNull;
 
@@ -219,7 +219,7 @@ namespace elmevio.fileformat.types.datatypes {
             result = owner.arrConstr.asUntyped();
           } else if (com.ms.vjsharp.lang.StringImpl.equals(variantName, (object) "ident")) {
             owner.chosen = 4;
-            owner.identConstr = elmevio.fileformat.types.datatypes.TreeData.constructor();
+            owner.identConstr = elmevio.fileformat.types.datatypes.DataValueArray.constructor();
             result = owner.identConstr.asUntyped();
           } else {
             throw schema.runtime.err.SchemaException.err();

@@ -33,7 +33,7 @@ namespace elmevio.odl.intf.types.datatypes {
       return new FieldData(0, value);
     }
 
-    public static elmevio.odl.intf.types.datatypes.FieldData createIdent(elmevio.odl.intf.types.datatypes.TreeData value) {
+    public static elmevio.odl.intf.types.datatypes.FieldData createIdent(elmevio.odl.intf.types.datatypes.DataValueArray value) {
       return new FieldData(1, value);
     }
 
@@ -62,9 +62,9 @@ namespace elmevio.odl.intf.types.datatypes {
       return variant == 1;
     }
 
-    public virtual elmevio.odl.intf.types.datatypes.TreeData asIdent() {
+    public virtual elmevio.odl.intf.types.datatypes.DataValueArray asIdent() {
       schema.runtime.err.SchemaException.ensure(isIdent());
-      return (elmevio.odl.intf.types.datatypes.TreeData) value;
+      return (elmevio.odl.intf.types.datatypes.DataValueArray) value;
     }
 
     public virtual bool isArr() {
