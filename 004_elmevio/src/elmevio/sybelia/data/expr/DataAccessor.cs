@@ -81,10 +81,9 @@ namespace elmevio.sybelia.data.expr
 			if (!dm.getMode().isData())
 				return new Array(new DataAccessor[] { new DataAccessor(dm, null, this) });
 			FieldData field = tryFind(ident);
-			if (field == null || !(field.isArr() || field.isIdent()))
+			// An identifier field holds the key values of one record, not records to iterate.
+			if (field == null || !field.isArr())
 				return new Array(new DataAccessor[0]);
-			if (field.isIdent())
-				return new Array(new DataAccessor[] { new DataAccessor(dm, field.asIdent(), this) });
 			ArrData arr = field.asArr();
 			DataAccessor[] records = new DataAccessor[arr.size()];
 			for (int i = 0; i < records.Length; i++)
