@@ -56,6 +56,64 @@ namespace elmevio.manip
 		}
 
 		/// <summary>
+		/// Each check below passes when the validator it runs raises nothing.
+		/// </summary>
+		private static bool validate(ReportSchema rpt)
+		{
+			try
+			{
+				elmevio.manip.impl.validator.Validator.validate(rpt);
+				return true;
+			}
+			catch (System.Exception)
+			{
+				return false;
+			}
+		}
+
+		private static bool validate(ODDLSchema oddl)
+		{
+			try
+			{
+				elmevio.odl.impl.validator.ODDLValidator.validateOddl(oddl);
+				return true;
+			}
+			catch (System.Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The query arguments must fit the report's entity and value parameters and the schema.
+		/// </summary>
+		private static bool validate(elmevio.odl.intf.types.query.RSQueryArgs args, ReportSchema rpt, ODDLSchema oddl)
+		{
+			try
+			{
+				elmevio.odl.impl.validator.RSQueryArgsValidator.validateArgs(args, extractQueryParamFromEntityParams(rpt.getEntityParams()), rpt.getValueParams(), oddl);
+				return true;
+			}
+			catch (System.Exception)
+			{
+				return false;
+			}
+		}
+
+		private static bool validate(elmevio.ufn.intf.types.UFSchema ufn)
+		{
+			try
+			{
+				elmevio.manip.impl.validator.Validator.validate(ufn.getExprs());
+				return true;
+			}
+			catch (System.Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// Copies each entity parameter's key and reference into query parameters, keeping their
 		/// order.
 		/// </summary>
