@@ -26,6 +26,7 @@ using elmevio.ui.appLogic.portal.repository;
 using elmevio.ui.appLogic.ufscomp;
 using elmevio.ui.appLogic.updaters;
 using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.types;
 using elmevio.ui.elmevioCompLib.@base;
 using elmevio.ui.framework;
 using elmevio.ui.framework.types;
@@ -104,11 +105,12 @@ namespace elmevio.ui.appLogic.main
 		private readonly Model erSchemaM;
 		private readonly Model updaterDataM;
 		private readonly SimpleModel dndSM;
-		private readonly SimpleModel contextActionSM;
+		private readonly Model contextMenuStateM;
 
 		private readonly AppFunctions functions;
 		private readonly ExpressionCreatorFactory ecFactory;
 		private readonly AppStatusBar statusBar;
+		private readonly ViewStatusUpdater viewStatusUpdater;
 
 		private readonly FileOperations fileOperations;
 		private readonly DocumentMgr docMgr;
@@ -152,6 +154,7 @@ namespace elmevio.ui.appLogic.main
 
 		private readonly Panel mainPanel;
 		private readonly SplitHandle split;
+		private Disposable toolboxShownOrNull;
 		private readonly MultiDisposer disposer;
 
 		public AppComp(
@@ -273,15 +276,17 @@ namespace elmevio.ui.appLogic.main
 			SystemPathsRetrieverIntf sysPathsRetr,
 			RegistrationHandler registrationHandler)
 		{
-			Err.errN(pc, cFactory, gFactory, fms);
+			Err.errN(pc, cFactory);
+			Err.errN(gFactory, fms);
 			Err.errN(dataSource, registrationHandler);
 			this.pc = pc;
 			this.cFactory = cFactory;
 			this.chartFactory = chartFactory;
 			this.iFactory = iFactory;
 			this.gFactory = gFactory;
-			this.fontsMetrics = fms;
-			this.fms = fms.getFontMS(65536);
+			// Font directories given with -ttfs measure the report with those TrueType fonts.
+			this.fontsMetrics = ttfPathsOrNull != null ? elmevio.ui.host.@base.ttf_fmtr.TTFFmtrFactory.createTTFFontsMetrics(ttfPathsOrNull) : fms;
+			this.fms = fontsMetrics.getFontMS(65536);
 			this.clip = clip;
 			this.titleSetter = titleSetter;
 			this.exitingProc = exitingProc;
@@ -342,7 +347,7 @@ namespace elmevio.ui.appLogic.main
 			erSchemaM = cached(new FilterModel(docM, new ERSchemaFilter()));
 			updaterDataM = cached(new MultiFilterModel(new Model[] { docM, logicDocM }, new UpdaterDataFilter()));
 			dndSM = new SimpleModel(null);
-			contextActionSM = new SimpleModel(null);
+			contextMenuStateM = cached(new FilterModel(logicM, new ContextMenuStateFilter()));
 
 			functions = new AppFunctions(this);
 			ecFactory = new ExpressionCreatorFactory(docM, logicM, functions, functions, dictionary, userMode);
@@ -378,9 +383,14 @@ namespace elmevio.ui.appLogic.main
 			spMgr = new StoredProcMgr(this);
 			repositoryMgrOrNull = repositoryFileOpsOrNull != null ? new ReportRepositoryMgr(this) : null;
 
+			// Data is fetched again whenever the query changes, and on View › Refresh.
+			DataUpdater dataUpdater = DataUpdater.create(pc, cFactory, updaterDataM, logicMM, docMM, statusBar.getStatusBarOperation(), dataSource,
+				new DataUpdaterCache(), dictionary);
+			disposer.add(dataUpdater);
+
 			ufExprWizard = new UFExprWizard(docM, logicM, logicMM, pc, cFactory, ufsOptionsM, enabledM, functions, functions, dictionary);
 			oddlParamsMgr = new OddlParamsMgr(pc, cFactory, ecFactory, functions, docM, docMM, logicM, logicMM, enabledM,
-				new ConstModel(java.lang.Boolean.TRUE), dataSource, functions, logicDocM, new RefreshDataProc(this), dictionary, userMode);
+				enabledM, dataSource, functions, logicDocM, dataUpdater.doRefreshDataProc(), dictionary, userMode);
 			dataLimitMgr = new DataLimitMgr(pc, cFactory, docM, enabledM, docMM, dictionary);
 			formatMgr = new FormatMgr(pc, cFactory, gFactory, functions, bdStyleM, new LogicBorderMM(logicMM), logicM, logicMM, styleM,
 				enabledM, errorDialog, dictionary, userColorM, configMM);
@@ -394,7 +404,7 @@ namespace elmevio.ui.appLogic.main
 			helpMgr = help != null ? new HelpMgr(pc, cFactory, help, dictionary, langSM.getModel()) : null;
 			configMgr = new ConfigMgr(configM, configMM, fileOperations, dictionary);
 
-			contextActionMgr = new DocumentContextActionMgr(contextActionSM.getModel(), logicMgr, styleMgr, iterManipMgr, groupByMgr, exprMgr,
+			contextActionMgr = new DocumentContextActionMgr(contextMenuStateM, logicMgr, styleMgr, iterManipMgr, groupByMgr, exprMgr,
 				ufExprWizard, marginMgr, chartMgr, imageMgr, borderMgr, dictionary, anchorMgr, userMode);
 
 			toolbox = new AppToolbox(cFactory);
@@ -408,7 +418,7 @@ namespace elmevio.ui.appLogic.main
 				dictionary.getToolboxAppmenu(), new ConstModel(java.lang.Boolean.TRUE), new FilterModel(configM, new ToolboxVisibleFilter()));
 
 			view = new AppView(pc, cFactory, gFactory, viewportM, viewportMM, logicM, logicMM, dndSM, functions, this.fms, errorDialog,
-				docMM, docM, appMM, functions, styleM, simpleOperations, cutAndPasteOperations, docMgr, contextActionSM.getModel(), imageSet,
+				docMM, docM, appMM, functions, styleM, simpleOperations, cutAndPasteOperations, docMgr, contextActionMgr.getActionModel(), imageSet,
 				searchMgr.showSearchDialogAction.handler, docMgr.showPrintDialogAction.handler, viewMgr.showSelectPageDialogAction.handler,
 				docMgr.showPrintPreviewDialogAction.handler, chartMgr.createChartAction.handler, styleMgr.showFontDialogAction.handler,
 				oddlParamsMgr.refreshDataAction, helpMgr != null ? helpMgr.helpContentsAction.handler : null);
@@ -421,21 +431,26 @@ namespace elmevio.ui.appLogic.main
 				aboutMgr, registrationMgr, helpMgr, configMgr, userMode, focusTransfer);
 			disposer.add(menu.getDisposer());
 
-			// The updaters follow the models: data is fetched when the query changes, the data
-			// source schema when the server changes, and the layout is refreshed on demand.
-			disposer.add(DataUpdater.create(pc, cFactory, updaterDataM, logicMM, docMM, statusBar.getStatusBarOperation(), dataSource,
-				new DataUpdaterCache(), dictionary));
+			// The schema is fetched when the server changes, and the layout is refreshed on demand.
 			disposer.add(new OddlUpdater(pc, cFactory, appStateM, docM, docMM, docMgr, spMgr, logicM, dataSource, errorDialog, dictionary,
 				userQueriesMgr, updaterDataM));
 			disposer.add(new RenderingUpdater(logicM, logicMM));
-			disposer.add(new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
-				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter())));
-			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(new Monitor())), new TitleProc(this)));
+			// The status bar shows the expression at the caret.
+			disposer.add(new ExpressionUpdater(cached(new FilterModel(logicM, new ExprFilter())), logicM,
+				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
+			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
+				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
+			Monitor titleLock = new Monitor();
+			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
+			disposer.add(registrationM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 
 			mainPanel = FrameworkCreator.createPanel(new GridLayout());
 			mainPanel.add(toolbar.createHandle(), GridLayout.createLocation(GridLocation.createTop()));
 			split = cFactory.createSplitPanel();
-			split.addLeft(toolbox.createHandle());
+			// The toolbox is shown while the configuration says so (View › Toolbox).
+			Model toolboxVisibleM = cached(new FilterModel(configM, new ToolboxShownFilter()));
+			disposer.add(toolboxVisibleM.addListener(new CachedProcQueue(new ProcQueue(new Monitor())), new ToolboxProc(this, toolboxVisibleM)));
+			showToolbox(((java.lang.Boolean)toolboxVisibleM.get()).booleanValue());
 			split.addRigth(view.getHandle());
 			mainPanel.add(split.getHandle(), GridLayout.createLocation(GridLocation.createCenter()));
 			mainPanel.add(statusBar.getHandle(), GridLayout.createLocation(GridLocation.createBottom()));
@@ -458,9 +473,12 @@ namespace elmevio.ui.appLogic.main
 			return menu.getMenuM();
 		}
 
+		/// <summary>
+		/// Moves the keyboard focus to the report view; usable before the view exists.
+		/// </summary>
 		public virtual Proc getFocusTransfer()
 		{
-			return view.getFocusTransfer();
+			return new FocusTransferProc(this);
 		}
 
 		/// <summary>
@@ -513,6 +531,8 @@ namespace elmevio.ui.appLogic.main
 		public virtual void dispose()
 		{
 			disposer.dispose();
+			viewStatusUpdater.dispose();
+			toolbar.dispose();
 		}
 
 		// ---- what the managers read ----
@@ -588,7 +608,8 @@ namespace elmevio.ui.appLogic.main
 		public virtual Model getERSchemaM() { return erSchemaM; }
 		public virtual Model getUpdaterDataM() { return updaterDataM; }
 		public virtual SimpleModel getDndSM() { return dndSM; }
-		public virtual Model getContextActionM() { return contextActionSM.getModel(); }
+		/// <summary>The context menu the view shows (ContextMenu), from the logic's context-menu state.</summary>
+		public virtual Model getContextActionM() { return contextActionMgr.getActionModel(); }
 		public virtual BorderMM getBorderMM() { return new LogicBorderMM(logicMM); }
 
 		public virtual FileOperations getFileOperations() { return fileOperations; }
@@ -777,7 +798,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				return lo.isLogic() ? (object)lo.asLogic().getState().getStyle() : null;
 			}
 		}
@@ -786,7 +807,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				return lo.isLogic() ? (object)lo.asLogic().getState().getBdStyle() : null;
 			}
 		}
@@ -795,7 +816,7 @@ namespace elmevio.ui.appLogic.main
 		{
 			public virtual object filter(object o)
 			{
-				return ((ExtLogic)o).getLogic().isLogic() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+				return ((ExtLogic)o).getLogicOption().isLogic() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
 			}
 		}
 
@@ -812,13 +833,42 @@ namespace elmevio.ui.appLogic.main
 			}
 		}
 
+		/// <summary>
+		/// Without a report the context menu is closed.
+		/// </summary>
+		private class ContextMenuStateFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
+				return lo.isLogic() ? lo.asLogic().getState().getContextMenuState() : ContextMenuState.createClosed();
+			}
+		}
+
+		private class ExprFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
+				return lo.isLogic() ? lo.asLogic().getExpr() : ExprInfoOption.createNone();
+			}
+		}
+
 		private class LinkActiveFilter : Filter
 		{
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				bool active = lo.isLogic() && lo.asLogic().getState().getActionsEnabled().getRepositoryLinkActive();
 				return active ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+			}
+		}
+
+		private class ToolboxShownFilter : Filter
+		{
+			public virtual object filter(object o)
+			{
+				return ((FullConfig)o).getConfig().getVisualFlags().getShowToolbox() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
 			}
 		}
 
@@ -909,6 +959,26 @@ namespace elmevio.ui.appLogic.main
 			}
 		}
 
+		private void showToolbox(bool visible)
+		{
+			lock (toolbox) {
+				if (visible && toolboxShownOrNull == null) {
+					toolboxShownOrNull = split.addLeft(toolbox.createHandle());
+				} else if (!visible && toolboxShownOrNull != null) {
+					toolboxShownOrNull.dispose();
+					toolboxShownOrNull = null;
+				}
+			}
+		}
+
+		private class ToolboxProc : Proc
+		{
+			private readonly AppComp owner;
+			private readonly Model visibleM;
+			public ToolboxProc(AppComp owner, Model visibleM) { this.owner = owner; this.visibleM = visibleM; }
+			public virtual void run() { owner.showToolbox(((java.lang.Boolean)visibleM.get()).booleanValue()); }
+		}
+
 		private class TitleProc : Proc
 		{
 			private readonly AppComp owner;
@@ -921,13 +991,6 @@ namespace elmevio.ui.appLogic.main
 			private readonly AppComp owner;
 			public ToggleToolboxProc(AppComp owner) { this.owner = owner; }
 			public virtual void run() { owner.configMM.configToggleToolboxVisible(); }
-		}
-
-		private class RefreshDataProc : Proc
-		{
-			private readonly AppComp owner;
-			public RefreshDataProc(AppComp owner) { this.owner = owner; }
-			public virtual void run() { owner.logicMM.updateView(); }
 		}
 
 		private class LangSetterProc : ArgProc

@@ -26,7 +26,6 @@ namespace elmevio.ui.appLogic.mgrs.operations {
     using Action = elmevio.ui.compLib.@base.Action;
     using ConfigHelper = elmevio.ui.appLogic.mgrs.helpers.ConfigHelper;
     using Dim = elmevio.ui.framework.types.Dim;
-    using FSPath = elmevio.ui.compLib.types.FSPath;
 
     public class DataSourceWizard {
         public static ServerResultOption show(
@@ -1331,8 +1330,8 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             }
 
             private void doShowHistoryDialog(ArgProc setter, DatabaseServerOption pattern) {
-                String title = dgx.dictionary.getDataSourceHistBrowserTitle();
-                String header = dgx.dictionary.getDataSourceHistBrowserHeader();
+                Model title = dgx.dictionary.getDataSourceHistBrowserTitle();
+                Model header = dgx.dictionary.getDataSourceHistBrowserHeader();
 
                 DatabaseHistoryResult result =
                     DataSourceHistoryBrowser.show(
