@@ -1,7 +1,7 @@
 /*
 
     SQLProcQuerySimpleResult :=
-        connectionError | sqlError(SqlErrorInfo) | data(SqlRowsetWithMetadata).
+        connectionError | sqlError(SqlErrorInfo) | data(SqlRowsetWithMetadata) | noSql.
 
     public static SQLProcQuerySimpleResult
         mkData( ColsMetadata colsMetadata,
@@ -38,12 +38,14 @@ public class SQLProcQuerySimpleResult : ImmObject
     // The constant is made accessible through a static method accessor.
     private static readonly SQLProcQuerySimpleResult
         CONST_CONNECTIONERROR = new SQLProcQuerySimpleResult(0);
+    private static readonly SQLProcQuerySimpleResult
+        CONST_NOSQL = new SQLProcQuerySimpleResult(3);
 
-    private readonly int variant;  // 0..2
-    private readonly object value;  // connectionError | sqlError | data
+    private readonly int variant;  // 0..3
+    private readonly object value;  // connectionError | sqlError | data | noSql
 
     /// <summary>
-    /// Built only for the connectionError constant, which is the one instance with a null value.
+    /// Built only for the connectionError and noSql constants, the instances with a null value.
     /// </summary>
     private SQLProcQuerySimpleResult(
                 int variant)
@@ -69,6 +71,15 @@ public class SQLProcQuerySimpleResult : ImmObject
     public static SQLProcQuerySimpleResult createConnectionError()
     {
         SQLProcQuerySimpleResult r = CONST_CONNECTIONERROR;
+        return r;
+    }
+
+    /// <summary>
+    /// The label TableExecutor reads as a procedure call that produced no SQL.
+    /// </summary>
+    public static SQLProcQuerySimpleResult createNoSql()
+    {
+        SQLProcQuerySimpleResult r = CONST_NOSQL;
         return r;
     }
 
@@ -126,6 +137,12 @@ public class SQLProcQuerySimpleResult : ImmObject
         bool b = variant==2;
         return b;
     }
+
+    public virtual bool isNoSql()
+    {
+        bool b = variant==3;
+        return b;
+    }
     public virtual SqlRowsetWithMetadata asData()
     {
         SchemaException.ensure( this.isData() );
@@ -142,6 +159,9 @@ public class SQLProcQuerySimpleResult : ImmObject
         {
         }
         else if( this.isData() )
+        {
+        }
+        else if( this.isNoSql() )
         {
         }
         else
@@ -166,6 +186,9 @@ public class SQLProcQuerySimpleResult : ImmObject
         {
             this.asData();
         }
+        else if( this.isNoSql() )
+        {
+        }
         else
         {
             throw Err.errM( this );
@@ -188,6 +211,10 @@ public class SQLProcQuerySimpleResult : ImmObject
         {
             r = "data(" + this.asData() + ")";
         }
+        else if( this.isNoSql() )
+        {
+            r = "noSql";
+        }
         else
         {
             throw SchemaException.err();
@@ -208,7 +235,7 @@ public class SQLProcQuerySimpleResult : ImmObject
         }
         else
         {
-            // A null value on both sides happens only for connectionError. Otherwise the payload's
+            // A null value on both sides happens only for connectionError and noSql. Otherwise the payload's
             // Equals decides.
             r = (variant==obj.variant &&
             (value==null ? obj.value==null : obj.value!=null && value.Equals(obj.value)));
