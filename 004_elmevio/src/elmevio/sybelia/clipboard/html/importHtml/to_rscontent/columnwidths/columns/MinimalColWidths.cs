@@ -352,6 +352,89 @@ return result;
 }
 
 /// <summary>
+/// Minimal widths of a table: each column is as wide as its widest single-column cell, a cell
+/// spanning several columns widens them evenly by what they lack, an explicit column width
+/// raises its column, and the table is the sum of its columns, raised by an explicit table width.
+/// The cells' own minimal data is kept row by row.
+/// </summary>
+private MinTableData getMinimalContentWidths(RSTable table, ExplicitTableData explData)
+{
+MinimalColWidths thisMinimalColWidths = this;
+int numCols = table.getCols().size();
+long[] colMin = new long[numCols];
+RSTableRows rows = table.getRows();
+MinContentData[][] cells = new MinContentData[rows.size()][];
+ExplicitDataCells explCells = explData.getDataCells();
+int I;
+
+// First the single-column cells, then the spanning ones against the widths so found.
+for (int pass = 0; pass < 2; ++pass)
+{
+for (I = 0; I < rows.size(); ++I)
+{
+RSTableCells rowCells = rows.get(I).getCells();
+if (pass == 0)
+{
+cells[I] = new MinContentData[rowCells.size()];
+}
+int col = 0;
+int J;
+
+for (J = 0; J < rowCells.size() && col < numCols; ++J)
+{
+RSTableCell cell = rowCells.get(J);
+int span = cell.getColspan() < 1 ? 1 : cell.getColspan();
+if (col + span > numCols)
+{
+span = numCols - col;
+}
+if (pass == 0)
+{
+cells[I][J] = thisMinimalColWidths.getMinimalContentData(cell.getCell().getContent(), explCells.get(I).get(J));
+}
+long w = cells[I][J].getWidth().getLen();
+if (span == 1 && pass == 0)
+{
+colMin[col] = Math.max(colMin[col], w);
+}
+else if (span > 1 && pass == 1)
+{
+long sum = 0;
+for (int K = col; K < col + span; ++K)
+{
+sum += colMin[K];
+}
+long lack = w - sum;
+for (int K = col; lack > 0 && K < col + span; ++K)
+{
+// The remainder of the even share goes to the last spanned column.
+long share = K == col + span - 1 ? lack - (lack / span) * (span - 1) : lack / span;
+colMin[K] += share;
+}
+}
+col += span;
+}
+}
+}
+
+ColWidthArray colWidths = ColWidthArray.EMPTY;
+NonReqColWidthOrPctArray explCols = explData.getColWidths();
+long total = 0;
+
+for (I = 0; I < numCols; ++I)
+{
+ColWidthOrPct explColOrNull = I < explCols.size() ? explCols.get(I).tryGetWidthOrPct() : null;
+ColWidth colWidth = thisMinimalColWidths.selectMinWidth(ColWidth.create(colMin[I]), explColOrNull);
+colWidths = colWidths.add(colWidth);
+total += colWidth.getLen();
+}
+
+ColWidth tableWidth = thisMinimalColWidths.selectMinWidth(ColWidth.create(total), explData.tryGetTableWidth());
+MinTableData result = MinTableData.create(tableWidth, colWidths, thisMinimalColWidths.createFromMutable(cells));
+return result;
+}
+
+/// <summary>
 /// Every row and cell must be filled; a null row or cell raises an error rather than being skipped.
 /// </summary>
 private MinDataCells createFromMutable(MinContentData[][] mutableMinDataTable)

@@ -184,6 +184,73 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		}
 
 		/// <summary>
+		/// Optimal widths of a table, cell by cell as the minimal ones were found: a column is as
+		/// wide as its widest single-column cell wants, a spanning cell widens its columns evenly by
+		/// what they lack, and explicit widths and the minimal widths bound the result. The table's
+		/// content width is the sum of its columns; a percentage column can grow it without bound.
+		/// </summary>
+		private OptTableData getOptimalContentWidths(RSTable table, MinTableData minData, ExplicitTableData explData) {
+			OptimalColWidths optC = this;
+			int numCols = table.getCols().size();
+			long[] colOpt = new long[numCols];
+			RSTableRows rows = table.getRows();
+			OptContentData[][] cells = new OptContentData[rows.size()][];
+			// Single-column cells first, then the spanning ones against the widths so found.
+			for (int pass = 0; pass < 2; pass++) {
+				for (int r = 0; r < rows.size(); r++) {
+					RSTableCells rowCells = rows.get(r).getCells();
+					if (pass == 0) {
+						cells[r] = new OptContentData[rowCells.size()];
+					}
+					int col = 0;
+					for (int c = 0; c < rowCells.size() && col < numCols; c++) {
+						RSTableCell cell = rowCells.get(c);
+						int span = cell.getColspan() < 1 ? 1 : cell.getColspan();
+						if (col + span > numCols) {
+							span = numCols - col;
+						}
+						if (pass == 0) {
+							cells[r][c] = optC.getOptimalContentData(cell.getCell().getContent(), minData.getCells().get(r).get(c), explData.getDataCells().get(r).get(c));
+						}
+						long w = cells[r][c].getWidth().getLen();
+						if (span == 1 && pass == 0) {
+							colOpt[col] = Math.max(colOpt[col], w);
+						}
+						else if (span > 1 && pass == 1) {
+							long sum = 0;
+							for (int k = col; k < col + span; k++) {
+								sum += colOpt[k];
+							}
+							long lack = w - sum;
+							for (int k = col; lack > 0 && k < col + span; k++) {
+								colOpt[k] += k == col + span - 1 ? lack - (lack / span) * (span - 1) : lack / span;
+							}
+						}
+						col += span;
+					}
+				}
+			}
+			ColOptWidthOrPctArray colWidths = ColOptWidthOrPctArray.EMPTY;
+			NonReqColWidthOrPctArray explCols = explData.getColWidths();
+			long total = 0;
+			bool growing = false;
+			for (int i = 0; i < numCols; i++) {
+				ColWidthOrPct explColOrNull = i < explCols.size() ? explCols.get(i).tryGetWidthOrPct() : null;
+				ColWidth minWidth = minData.getColWidths().get(i);
+				// A column never gets less than its minimal width.
+				ColWidth contentWidth = Utils.lesser(ColWidth.create(colOpt[i]), minWidth) ? minWidth : ColWidth.create(colOpt[i]);
+				ColOptWidthOrPct colWidth = optC.selectOptColWidth(contentWidth, minWidth, explColOrNull);
+				colWidths = colWidths.add(colWidth);
+				total += contentWidth.getLen();
+				growing = growing || colWidth.isExplicitPct();
+			}
+			ColOptTableContentWidth tableContentWidth = growing ? ColOptTableContentWidth.mkContentWidthPotentiallyInfinite(total) : ColOptTableContentWidth.mkContentWidth(total);
+			ColOptTableWidthOrPct tableWidth = optC.selectOptTableWidth(tableContentWidth, minData.getTableWidth(), explData.tryGetTableWidth());
+			OptTableData result = OptTableData.create(tableWidth, colWidths, optC.createFromMutable(cells));
+			return result;
+		}
+
+		/// <summary>
 		/// With no explicit width the content result is kept as is, whether finite or potentially
 		/// infinite.
 		/// </summary>
