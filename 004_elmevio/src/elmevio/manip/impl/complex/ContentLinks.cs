@@ -166,7 +166,7 @@ public class ContentLinks {
         RSLinkParams res = RSLinkParams.EMPTY;
         for (int i = 0; i < valueParams.size(); i++) {
             ValueParamMapping param = valueParams.get(i);
-            ExprWithId expr = parseExpr(param.getValue(), parser, idGen);
+            ExprWithId expr = parseExpr(param.getValue().asValid(), parser, idGen);
             res = res.add(RSLinkParam.create(param.getName(), expr.getId(), RSLinkParamExpr.createValueExpr(expr.getExpr())));
         }
         return res;

@@ -99,6 +99,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly Model styleM;
 		private readonly Model bdStyleM;
 		private readonly Model enabledM;
+		private readonly Model actionsEnabledM;
 		private readonly Model registrationM;
 		private readonly Model userColorM;
 		private readonly Model ufsOptionsM;
@@ -342,6 +343,7 @@ namespace elmevio.ui.appLogic.main
 			styleM = cached(new FilterModel(logicM, new StyleFilter()));
 			bdStyleM = cached(new FilterModel(logicM, new BdStyleFilter()));
 			enabledM = cached(new FilterModel(logicM, new EnabledFilter()));
+			actionsEnabledM = cached(new FilterModel(logicM, new ActionsEnabledFilter()));
 			userColorM = cached(new FilterModel(configM, new UserColorFilter()));
 			ufsOptionsM = cached(new FilterModel(configM, new UfsOptionsFilter()));
 			erSchemaM = cached(new FilterModel(docM, new ERSchemaFilter()));
@@ -396,9 +398,9 @@ namespace elmevio.ui.appLogic.main
 				enabledM, errorDialog, dictionary, userColorM, configMM);
 			searchMgr = new SearchMgr(pc, cFactory, dictionary, enabledM, functions, logicMM);
 			privilegesMgr = new PrivilegesMgr(pc, cFactory, erSchemaM, logicM, logicMM, dictionary);
-			marginMgr = new MarginMgr(pc, cFactory, logicMM, enabledM, functions, dictionary);
+			marginMgr = new MarginMgr(pc, cFactory, logicMM, actionsEnabledM, functions, dictionary);
 			userQueriesMgr = new UserQueriesMgr(pc, cFactory, docM, docMM, logicM, dataSource, errorDialog, dictionary);
-			imageMgr = new ImageMgr(pc, cFactory, logicM, logicMM, enabledM, functions, dictionary);
+			imageMgr = new ImageMgr(pc, cFactory, logicM, logicMM, actionsEnabledM, functions, dictionary);
 			anchorMgr = new AnchorMgr(pc, cFactory, logicM, logicMM, functions, enabledM, dictionary);
 			aboutMgr = new AboutMgr(pc, cFactory, iFactory, gFactory, new ConstModel(java.lang.Boolean.TRUE), dictionary, version, registrationM);
 			helpMgr = help != null ? new HelpMgr(pc, cFactory, help, dictionary, langSM.getModel()) : null;
@@ -817,6 +819,23 @@ namespace elmevio.ui.appLogic.main
 			public virtual object filter(object o)
 			{
 				return ((ExtLogic)o).getLogicOption().isLogic() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+			}
+		}
+
+		/// <summary>
+		/// The actions the open report allows; without a report none is.
+		/// </summary>
+		private class ActionsEnabledFilter : Filter
+		{
+			private static readonly elmevio.reportschema.document.Enabled NONE = elmevio.reportschema.document.Enabled.create(ActionsEnabled.create(
+				false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+				false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+				InsertState.create(false, false), UndoState.create(false, false), false, false));
+
+			public virtual object filter(object o)
+			{
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
+				return lo.isLogic() ? elmevio.reportschema.document.Enabled.create(lo.asLogic().getState().getActionsEnabled()) : NONE;
 			}
 		}
 
