@@ -20,7 +20,6 @@ using elmevio.odl.intf.types;
 using elmevio.odl.intf.types.query;
 using java.lang;
 
-using schema.petri.manager;
 using schema.valmetix;
 using schema.runtime.datatypes;
 
