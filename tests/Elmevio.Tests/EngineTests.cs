@@ -1,0 +1,189 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+using com.dalnerix.elmevio.api.v1sdk.dotnet;
+using elmevio.engine;
+using elmevio.logic.intf.appliers;
+using elmevio.odl.intf;
+using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.query;
+using elmevio.odl.intf.types.server;
+using elmevio.reportschema.document;
+using elmevio.reportschema.fileFormat;
+using elmevio.ufn.intf.types;
+using elmevio.ui.appLogic.helpers;
+using elmevio.ui.appLogic.intf;
+using elmevio.ui.appLogic.mgrs.helpers;
+using elmevio.ui.appLogic.models;
+using elmevio.ui.host.dotnet.fileop;
+using elmevio.ui.host.dotnet.intf.helpers;
+using elmevio.ui.lang;
+using ocean.models;
+using CompFSPath = elmevio.ui.compLib.types.FSPath;
+
+namespace Elmevio.Tests
+{
+	/// <summary>
+	/// ElmeVioEngineImpl as BrateTec and COM hosts drive it: properties, then an operation that
+	/// ends with Quit. The report is a new one listing an entity with an entity parameter, as the
+	/// SDK's designer opens it (openNewGrsWithEntity), stored as the designer's Save stores it.
+	/// </summary>
+	public class EngineTests : IDisposable
+	{
+		private const string XSD =
+			"<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Sklep\"><xs:complexType><xs:sequence>" +
+			"<xs:element name=\"Towar\" minOccurs=\"0\" maxOccurs=\"unbounded\"><xs:complexType>" +
+			"<xs:attribute name=\"id\" type=\"xs:int\" use=\"required\"/><xs:attribute name=\"nazwa\" type=\"xs:string\" use=\"required\"/>" +
+			"</xs:complexType></xs:element></xs:sequence></xs:complexType>" +
+			"<xs:key name=\"TowarKey\"><xs:selector xpath=\"Towar\"/><xs:field xpath=\"@id\"/></xs:key></xs:element></xs:schema>";
+
+		private const string XML = "<Sklep><Towar id=\"1\" nazwa=\"Jabłka\"/><Towar id=\"2\" nazwa=\"Gruszki\"/></Sklep>";
+
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "elmevio-engine-" + Guid.NewGuid());
+		private readonly string dataSource;
+		private readonly string grs;
+
+		public EngineTests()
+		{
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "ds.xsd"), XSD);
+			File.WriteAllText(Path.Combine(dir, "ds.xml"), XML);
+			dataSource = "xml::uri=" + Path.Combine(dir, "ds.xml") + ";xsd=" + Path.Combine(dir, "ds.xsd") + ";";
+			grs = Path.Combine(dir, "towar.grs");
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>
+		/// A report with a grid of Towar's names and the entity parameter "Towar", written to grs.
+		/// </summary>
+		private void writeReport()
+		{
+			Server server = DBConnection.createXMLDataSource(Path.Combine(dir, "ds.xml"), Path.Combine(dir, "ds.xsd")).getServer();
+			ODDLDataSource ds = Helpers.createDataSource(server);
+			APIAppProxy proxy = new APIAppProxy(server, Helpers.createFontMS(), null, ds);
+			Dictionary dict = new Dictionary(new SimpleModel(new Lang("en")).getModel());
+			proxy.getMM().openNewGrsWithEntity(EntityWithAttrs.create("Towar", elmevio.logic.intf.appliers.StringArray.EMPTY.add("nazwa"), "Towar"),
+				RSQueryArgs.EMPTY, SimpleDataDictHelper.getSimpleDataDict(dict));
+			ReportSchema rs = proxy.getLogic().getLogicOption().asLogic().getRs();
+			ElmevioGrs report = ElmevioGrs.create(rs, TreeData.EMPTY, null, null,
+				OddlExtractor.extractSupportODDL(ds.tryRetrieveODDL(), false, rs), RSQueryArgs.EMPTY, null,
+				DatabaseServerOption.createNone(), null);
+			ds.close();
+			Assert.True(new FileOperationsHandlerImpl(new ErrorFuncImpl()).saveGrs(CompFSPath.create(grs), report));
+		}
+
+		private ElmeVioEngineImpl engineOnReport(string outFile)
+		{
+			writeReport();
+			ElmeVioEngineImpl engine = new ElmeVioEngineImpl();
+			engine.DataSource = dataSource;
+			engine.ReportFilePath = grs;
+			engine.ExportOutFilePath = outFile;
+			engine.Language = "en";
+			Assert.Equal(0, engine.GetValueParametersCount());
+			Assert.Equal(1, engine.GetEntityParametersCount());
+			Assert.Equal("Towar", engine.GetEntityParameterName(0));
+			Assert.Equal(1, engine.GetEntityParameterKeysCount(0));
+			Assert.Equal("id", engine.GetEntityParameterKeyName(0, 0));
+			engine.SetEntityParameterKeyValue(0, 0, "2");
+			Assert.Equal("2", engine.GetEntityParameterKeyValue(0, 0));
+			return engine;
+		}
+
+		/// <summary>
+		/// ExportToPDF renders in the background and raises Quit once the file is written; the
+		/// entity parameter set through the engine picks the one product.
+		/// </summary>
+		[Fact]
+		public void ExportToPdfShowsTheChosenRecord()
+		{
+			string pdf = Path.Combine(dir, "out.pdf");
+			ElmeVioEngineImpl engine = engineOnReport(pdf);
+			ManualResetEvent quit = new ManualResetEvent(false);
+			engine.Quit += delegate { quit.Set(); };
+
+			engine.ExportToPDF();
+
+			Assert.True(quit.WaitOne(60000));
+			Assert.False(engine.InProgress);
+			ProcessStartInfo info = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -");
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			info.StandardOutputEncoding = System.Text.Encoding.UTF8;
+			string text;
+			using (Process p = Process.Start(info))
+			{
+				text = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+			}
+			Assert.Contains("Gruszki", text);
+			Assert.DoesNotContain("Jabłka", text);
+		}
+
+		[Fact]
+		public void ExportToXlsWritesTheChosenRecord()
+		{
+			string xls = Path.Combine(dir, "out.xls");
+			ElmeVioEngineImpl engine = engineOnReport(xls);
+			int quits = 0;
+			engine.Quit += delegate { quits++; };
+
+			engine.ExportToXLS();
+
+			Assert.Equal(1, quits);
+			NPOI.SS.UserModel.ISheet sheet;
+			using (FileStream s = File.OpenRead(xls))
+			{
+				sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(s).GetSheetAt(0);
+			}
+			string cells = "";
+			for (int r = sheet.FirstRowNum; r <= sheet.LastRowNum; r++)
+			{
+				NPOI.SS.UserModel.IRow row = sheet.GetRow(r);
+				if (row == null) continue;
+				foreach (NPOI.SS.UserModel.ICell c in row.Cells)
+					cells += c.ToString() + "|";
+			}
+			Assert.Contains("Gruszki", cells);
+			Assert.DoesNotContain("Jabłka", cells);
+		}
+
+		/// <summary>
+		/// A data source the engine cannot parse (no ";" after pwd) is refused with Quit, and the
+		/// password is masked in the message.
+		/// </summary>
+		[Fact]
+		public void AnIncorrectDataSourceQuitsAndMasksThePassword()
+		{
+			ElmeVioEngineImpl engine = new ElmeVioEngineImpl();
+			int quits = 0;
+			engine.Quit += delegate { quits++; };
+			engine.DataSource = "mssql::server=db;database=d;uid=u;pwd=secret";
+			engine.ReportFilePath = grs;
+			engine.ExportOutFilePath = Path.Combine(dir, "x.pdf");
+
+			Exception e = Assert.Throws<Exception>(() => engine.ExportToPDF());
+
+			Assert.StartsWith("Incorrect DataSource: ", e.Message);
+			Assert.Contains("pwd=***", e.Message);
+			Assert.DoesNotContain("secret", e.Message);
+			Assert.Equal(1, quits);
+			Assert.False(engine.InProgress);
+		}
+
+		/// <summary>
+		/// Without a licence key (and without the strong-named designer) editing is not offered.
+		/// </summary>
+		[Fact]
+		public void EditIsNotEnabledWhenUnregistered()
+		{
+			Assert.False(new ElmeVioEngineImpl().EditEnabled);
+		}
+	}
+}
