@@ -53,7 +53,7 @@ public class ContentLinks {
     /// </summary>
     private static RSContentLinkDest createLinkDest(RptLinkDest linkDestSpec, ReportSchema report, RSReportContPtr ptr, ERSchema erSchema, UFNames ufn) {
         if (linkDestSpec.isRepository()) {
-            RepositoryLink repositoryLink = linkDestSpec.asRepository();
+            elmevio.reportschema.RepositoryLink repositoryLink = linkDestSpec.asRepository();
             RSLinkParams linkParams = prepareParams(repositoryLink.getParamMappings(), erSchema, ufn, report, ptr);
             return RSContentLinkDest.mkRepository(repositoryLink.getPath(), linkParams);            
         } else if (linkDestSpec.isExternal()) {
@@ -166,7 +166,7 @@ public class ContentLinks {
         RSLinkParams res = RSLinkParams.EMPTY;
         for (int i = 0; i < valueParams.size(); i++) {
             ValueParamMapping param = valueParams.get(i);
-            ExprWithId expr = parseExpr(param.getValue(), parser, idGen);
+            ExprWithId expr = parseExpr(param.getValue().asValid(), parser, idGen);
             res = res.add(RSLinkParam.create(param.getName(), expr.getId(), RSLinkParamExpr.createValueExpr(expr.getExpr())));
         }
         return res;

@@ -15,7 +15,8 @@ using elmevio.ui.lang;
 using ocean.common;
 using ocean.models;
 using Action = elmevio.ui.compLib.@base.Action;
-using AdvExprKind = elmevio.manip.intf.types.AdvExprKind;
+using AdvExprKind = elmevio.logic.intf.types.AdvExprKind;
+using RSImage = elmevio.reportschema.@base.RSImage;
 using FSPath = elmevio.ui.compLib.types.FSPath;
 
 namespace elmevio.ui.appLogic.mgrs
@@ -24,7 +25,7 @@ namespace elmevio.ui.appLogic.mgrs
 	/// The editing actions on the open report: clipboard, select all, rows and columns,
 	/// aggregate functions, expansion, page numbers, dates, images, the view flags, the header
 	/// and footer editing mode, tab stops and the page setup. Each goes to the logic's command
-	/// interface (the view flags also to the configuration, which keeps them).
+	/// interface (the view flags are kept in the configuration and applied to the report).
 	/// </summary>
 	public class LogicMgr
 	{
@@ -139,18 +140,26 @@ namespace elmevio.ui.appLogic.mgrs
 				case 13: logicMM.addExpr(AdvExprKind.createMax()); break;
 				case 14: logicMM.addExpr(AdvExprKind.createCount()); break;
 				case 15: logicMM.addExpr(AdvExprKind.createExists()); break;
-				case 16: logicMM.addExpr(AdvExprKind.createFolioSum(FolioSumKind.createCurPage())); break;
+				case 16: logicMM.addExpr(AdvExprKind.createFolioSum(elmevio.reportschema.document.FolioSumKind.createCurPage())); break;
 				case 17: logicMM.expandOuter(); break;
 				case 18: logicMM.expandInner(); break;
-				case 19: configMM.configToggleShowTableLines(); logicMM.toggleShowTableLines(); break;
-				case 20: configMM.configToggleShowSpecialSigns(); logicMM.toggleShowSpecialSigns(); break;
-				case 21: configMM.configToggleShowAllVariables(); logicMM.toggleShowAllVariables(); break;
-				case 22: configMM.configToggleShowFormulas(); logicMM.toggleShowFormulas(); break;
+				case 19: configMM.configToggleShowTableLines(); applyVisualFlags(); break;
+				case 20: configMM.configToggleShowSpecialSigns(); applyVisualFlags(); break;
+				case 21: configMM.configToggleShowAllVariables(); applyVisualFlags(); break;
+				case 22: configMM.configToggleShowFormulas(); applyVisualFlags(); break;
 				case 23: logicMM.toggleEditHeaderFooter(); break;
 				case 24: HTabPosDialog.tryShowAndApply(app); break;
 				case 25: PageSetupDialog.tryShowAndApply(app); break;
 				default: throw Err.err();
 			}
+		}
+
+		/// <summary>
+		/// The configuration keeps the view flags; the open report is shown with them.
+		/// </summary>
+		private void applyVisualFlags()
+		{
+			logicMM.setVisualFlags(((elmevio.config.FullConfig)app.getConfigM().get()).getConfig().getVisualFlags());
 		}
 
 		private void insertPageNumber()
@@ -192,7 +201,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public LangChangedProc(LogicMgr owner) { this.owner = owner; }
 			public virtual void run()
 			{
-				LogicOption lo = ((ExtLogic)owner.app.getLogicM().get()).getLogic();
+				LogicOption lo = ((ExtLogic)owner.app.getLogicM().get()).getLogicOption();
 				if (lo.isLogic()) {
 					owner.logicMM.changeSimpleDataDict(SimpleDataDictHelper.getSimpleDataDict(owner.dictionary));
 				}
@@ -208,7 +217,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public CanFilter(int what) { this.what = what; }
 			public virtual object filter(object o)
 			{
-				LogicOption lo = ((ExtLogic)o).getLogic();
+				LogicOption lo = ((ExtLogic)o).getLogicOption();
 				bool can = false;
 				if (lo.isLogic()) {
 					ActionsEnabled ae = lo.asLogic().getState().getActionsEnabled();
