@@ -70,10 +70,12 @@ namespace Elmevio.Tests
 			Dictionary dict = new Dictionary(new SimpleModel(new Lang("en")).getModel());
 			proxy.getMM().openNewGrsWithEntity(EntityWithAttrs.create("Towar", elmevio.logic.intf.appliers.StringArray.EMPTY.add("nazwa"), "Towar"),
 				RSQueryArgs.EMPTY, SimpleDataDictHelper.getSimpleDataDict(dict));
+			// As the designer's File › Save prepares it (FileOperations.tryPrepareGrs).
+			DocumentOption docOpt = proxy.getAppDoc().getDocument().getDocument();
 			ReportSchema rs = proxy.getLogic().getLogicOption().asLogic().getRs();
 			ElmevioGrs report = ElmevioGrs.create(rs, TreeData.EMPTY, null, null,
-				OddlExtractor.extractSupportODDL(ds.tryRetrieveODDL(), false, rs), RSQueryArgs.EMPTY, null,
-				DatabaseServerOption.createNone(), null);
+				OddlExtractor.extractSupportODDL(ds.tryRetrieveODDL(), ODDLHelper.getHierarchySupport(docOpt), rs),
+				docOpt.tryGetDocument().getQueryArgs(), null, DatabaseServerOption.createNone(), null);
 			ds.close();
 			Assert.True(new FileOperationsHandlerImpl(new ErrorFuncImpl()).saveGrs(CompFSPath.create(grs), report));
 		}
