@@ -133,12 +133,12 @@ namespace elmevio.ui.host.dotnet.debug {
 			string personalDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			
 			DirectoryInfo dirInfo = new DirectoryInfo(personalDir);
-			return dirInfo.Parent.FullName + "\\.scmlogs";
+			return Path.Combine(dirInfo.Parent.FullName, ".scmlogs");
 		}
 		
 		private static string GetDebugDirectory(string dirName) {
 			DirectoryInfo dirInfo = new DirectoryInfo(dirName);
-			return dirInfo.FullName + "\\.scmlogs";
+			return Path.Combine(dirInfo.FullName, ".scmlogs");
 		}
 
 		public static string GetText(int value, int chars) {

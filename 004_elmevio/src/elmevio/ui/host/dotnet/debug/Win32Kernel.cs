@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Diagnostics;
 
 namespace elmevio.ui.host.dotnet.debug {
 	public class Win32Kernel
@@ -10,19 +11,15 @@ namespace elmevio.ui.host.dotnet.debug {
 		private extern static bool QueryPerformanceFrequency(ref long lpFrequency);
 			
 		/// <summary>
-		/// Returns 0 if the counter is unavailable, since the result of the call is ignored and the
-		/// value starts at 0.
+		/// The same performance counter, read through Stopwatch, which has it wherever Kernel32 is
+		/// missing (Mono on Linux).
 		/// </summary>
 		public static long getCounterFrequency() {
-			long value = 0;
-			QueryPerformanceFrequency(ref value);
-			return value;
+			return Stopwatch.Frequency;
 		}
 
 		public static long getCounterTicks() {
-			long value = 0;
-			QueryPerformanceCounter(ref value);
-			return value;
+			return Stopwatch.GetTimestamp();
 		}
 	}
 }
