@@ -20,41 +20,40 @@ using RSTextIndent=elmevio.reportschema.document.RSTextIndent;
 using FontOption=elmevio.logic.intf.types.FontOption;
 using Boolean=java.lang.Boolean;
 using RSDirection=elmevio.reportschema.document.RSDirection;
+using LengthHelper=elmevio.reportschema.@base.LengthHelper;
+using LineStyle=elmevio.reportschema.@base.LineStyle;
+using MarginModify=elmevio.logic.intf.types.MarginModify;
 
 /// <summary>
 /// Shared default formatting values for report text, borders and margins.
 /// </summary>
 public class Defaults{
-    /// <summary>
-    /// These static readonly fields get no initializer here, so the getters return whatever the
-    /// static state holds when they are called.
-    /// </summary>
-    private static readonly Length ZERO_LENGTH;
-    private static readonly Length ZERO_COMA_ONE_LENGTH;
-    private static readonly RSBorderLine NO_LINE;
-    private static readonly RSBorderLine DEFAULT_LINE;
-    private static readonly BorderLine DEFAULT_BORDER_LINE;
-    private static readonly ELStyle EMPTY;
+    private static readonly Length ZERO_LENGTH = LengthHelper.createZero();
+    private static readonly Length ZERO_COMA_ONE_LENGTH = LengthHelper.createCm(0.1); // the 0.1 cm of CreateHelper's cell margins
+    private static readonly RSBorderLine NO_LINE = RSBorderLine.createDefault();
+    private static readonly RSBorderLine DEFAULT_LINE = RSBorderLine.create(LineStyle.createSolid(), LengthHelper.createCm(0.05), Color.createColor("#000000")); // CreateHelper's default table border
+    private static readonly BorderLine DEFAULT_BORDER_LINE = BorderLine.create(DEFAULT_LINE.getLineStyle(), DEFAULT_LINE.getThickness(), DEFAULT_LINE.getColor());
+    private static readonly ELStyle EMPTY = ELStyle.create(FontOption.create(null, null, null, null, null, null, null, null, null, null, null), null, null, null, null, null, MarginModify.create(null, null, null, null), null, null, null, null);
     private const string DEFAULT_FONTNAME="Times New Roman";
-    private static readonly Length DEFAULT_FONTLENGTH;
-    private static readonly Length DEFAULT_DENSITY;
-    private static readonly Color DEFAULT_FONTCOLOR;
-    private static readonly Color DEFAULT_BGCOLOR;
-    private static readonly Underline DEFAULT_UNDERLINE;
-    private static readonly Strike DEFAULT_STRIKE;
-    private static readonly SubSup DEFAULT_SUBSUP;
-    private static readonly Shade DEFAULT_SHADE;
-    private static readonly RSMargin DEFAULT_CELL_MARGIN;
-    private static readonly Length MARGIN_LENGTH;
-    private static readonly RSMargin DEFAULT_TEXT_MARGIN;
-    private static readonly RSParBorder DEFAULT_BORDER;
-    private static readonly RSTextAlign DEFAULT_ALIGN;
-    private static readonly RSHTabPosArray DEFAULT_HTABPOS;
+    private static readonly Length DEFAULT_FONTLENGTH = LengthHelper.createPt(12); // 12 pt Times New Roman, black on transparent, as the HTML import's baseline font
+    private static readonly Length DEFAULT_DENSITY = LengthHelper.createPt(0);
+    private static readonly Color DEFAULT_FONTCOLOR = Color.createColor("#000000");
+    private static readonly Color DEFAULT_BGCOLOR = Color.createTransparent();
+    private static readonly Underline DEFAULT_UNDERLINE = Underline.createNone();
+    private static readonly Strike DEFAULT_STRIKE = Strike.createNone();
+    private static readonly SubSup DEFAULT_SUBSUP = SubSup.createNone();
+    private static readonly Shade DEFAULT_SHADE = Shade.createNone();
+    private static readonly RSMargin DEFAULT_CELL_MARGIN = RSMargin.create(ZERO_COMA_ONE_LENGTH, ZERO_COMA_ONE_LENGTH, ZERO_COMA_ONE_LENGTH, ZERO_COMA_ONE_LENGTH);
+    private static readonly Length MARGIN_LENGTH = LengthHelper.createZero(); // not stated anywhere: paragraphs get no margin
+    private static readonly RSMargin DEFAULT_TEXT_MARGIN = RSMargin.create(MARGIN_LENGTH, MARGIN_LENGTH, MARGIN_LENGTH, MARGIN_LENGTH);
+    private static readonly RSParBorder DEFAULT_BORDER = RSParBorder.create(NO_LINE, NO_LINE, NO_LINE, NO_LINE);
+    private static readonly RSTextAlign DEFAULT_ALIGN = RSTextAlign.createLeft();
+    private static readonly RSHTabPosArray DEFAULT_HTABPOS = RSHTabPosArray.EMPTY;
     private const bool DEFAULT_BORDER_THICKNESS=true;
-    private static readonly RSLineSpacing DEFAULT_LINESPACING;
-    private static readonly RSTextIndent DEFAULT_TEXTINDENT;
-    private static readonly Boolean False;
-    private static readonly FontOption DEFAULT_FONT;
+    private static readonly RSLineSpacing DEFAULT_LINESPACING = RSLineSpacing.createMultiple(1.0);
+    private static readonly RSTextIndent DEFAULT_TEXTINDENT = RSTextIndent.createNone();
+    private static readonly Boolean False = Boolean.FALSE;
+    private static readonly FontOption DEFAULT_FONT = FontOption.create(DEFAULT_FONTNAME, DEFAULT_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, False, False, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
 	public static RSTextAlign getDefaultTextAlign(){
         RSTextAlign res=Defaults.DEFAULT_ALIGN;
         return res;
