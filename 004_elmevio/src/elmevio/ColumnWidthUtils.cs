@@ -18,7 +18,7 @@ namespace elmevio
             {
                 public class ColumnWidthUtils
                 {
-                    private static readonly long MIN_WIDTH;
+                    private static readonly long MIN_WIDTH = LengthHelper.calcLogPx(LengthHelper.createCm(0.2)); // not stated: room for the default 0.1 cm cell margins on both sides
 
                     private readonly ColumnPtr ptr;
                     private readonly LDOM.ContentElemRegion cer;

@@ -11,7 +11,7 @@ namespace elmevio.log.fact
     public class ElmevioLogFact
     {
 
-        private static readonly MyLog instance;
+        private static readonly MyLog instance = new MyLog(new NullElmevioLog()); // discards messages until initLog sets the real log
 
         public static void initLog(LogConfig config)
         {

@@ -18,7 +18,7 @@ namespace elmevio.logic.appliers
 		
 		private elmevio.logic.intf.appliers.RepositoryDocOption repDocOpt;
 		
-		private static readonly elmevio.reportschema.repository.ReposedReport EMPTY_REPOSED_REPORT;
+		private static readonly elmevio.reportschema.repository.ReposedReport EMPTY_REPOSED_REPORT = elmevio.reportschema.repository.ReposedReport.create(DocumentHelper.createInitReportSchema(), elmevio.odl.intf.types.datatypes.TreeData.EMPTY, null, elmevio.odl.intf.types.query.RSQueryArgs.EMPTY);
 		
 		public RepositoryApplier(elmevio.logic.intf.appliers.RepositoryDocOption repDocOpt)
 		{

@@ -15,9 +15,9 @@ namespace elmevio.logic.appliers
     public class ViewportApplier
     {
         
-        private static readonly RenderDocPage emptyPage;
+        private static readonly RenderDocPage emptyPage = RenderDocPage.create(DrawCmds.EMPTY, SelectionArea.EMPTY, SelectionArea.EMPTY, null);
         
-        private static readonly Viewport EMPTY_VIEWPORT;
+        private static readonly Viewport EMPTY_VIEWPORT = Viewport.create(0L, 0L, 0L, 0L, 0, 1.0, ZoomVariant.createNormal(), 0L, 0L, 0, RenderDoc.create(RenderDocPages.EMPTY.add(emptyPage), RenderDocDim.create(0L, 0L, RenderPageOrient.createPortrait(), RenderPageMargin.create(0L, 0L, 0L, 0L), 65536.0), 1, 0), CaretOption.createNone(), MouseCursor.createArrow(), 0, false, false, null); // one empty page of no size; show() sets zoom and size
         
         private ViewportDoc doc;
         

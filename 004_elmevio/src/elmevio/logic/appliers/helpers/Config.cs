@@ -10,13 +10,13 @@ namespace elmevio.logic.appliers.helpers
     public class Config
     {
         
-        public static readonly long SCROLL_HORIZONTAL_SPACE;
+        public static readonly long SCROLL_HORIZONTAL_SPACE = 0L; // not stated: the caret may come to the view's edge
         
-        public static readonly long SCROLL_VERTICAL_SPACE;
+        public static readonly long SCROLL_VERTICAL_SPACE = 0L; // not stated: the caret may come to the view's edge
         
-        public static readonly long MIN_VIEWPORT_MARGIN_X;
+        public static readonly long MIN_VIEWPORT_MARGIN_X = 40L; // as ui/appLogic/helpers/MarginHelper
         
-        public static readonly long MIN_VIEWPORT_MARGIN_Y;
+        public static readonly long MIN_VIEWPORT_MARGIN_Y = 20L; // as ui/appLogic/helpers/MarginHelper
         
         public const double PAGE_CM_WIDTH = 21.0;
         
