@@ -48,7 +48,7 @@ public class Updating {
     /// mkInitialState stamps it onto every report it opens, so all newly opened reports start from
     /// the same seed.
     /// </summary>
-    static readonly IdentGenSeed DEFAULT_SEED;
+    static readonly IdentGenSeed DEFAULT_SEED = IdentGenSeed.create("unique", 10000); // the seed DocumentHelper gives a new report
 
     readonly RenderAutomaton render;
     readonly CaretUpdater cupdater;

@@ -5,7 +5,7 @@ namespace elmevio.manip.impl
     /// expressions.
     /// </summary>
     public class OldReportFixer {
-      private static readonly elmevio.reportschema.document.IdentGenSeed DEFAULT_SEED;
+      private static readonly elmevio.reportschema.document.IdentGenSeed DEFAULT_SEED = elmevio.reportschema.document.IdentGenSeed.create("unique", 10000); // the seed DocumentHelper gives a new report
 
       public static elmevio.reportschema.document.ReportSchema fix(elmevio.reportschema.document.ReportSchema rs, elmevio.odl.intf.types.erschema.ERSchema schema, elmevio.ufn.intf.types.UFSchema ufSchemaOrNull) {
         // The seed is reset before conversion, so identifiers created while converting come from

@@ -2,11 +2,11 @@ namespace elmevio.odl.impl {
     [com.ms.vjsharp.cor.JavaInterfaces("1;elmevio/odl/intf/QueryFixerIntf;")]
     public class QueryFixer : elmevio.odl.intf.QueryFixerIntf {
         
-        private static readonly elmevio.odl.intf.types.query.ValueExpr VALUE_ERROR;
+        private static readonly elmevio.odl.intf.types.query.ValueExpr VALUE_ERROR = elmevio.odl.intf.types.query.ValueExpr.createError(elmevio.odl.intf.types.datatypes.DataErrorInfo.createUnknown());
         
-        private static readonly elmevio.odl.intf.types.query.ForExpr FOREXPR_ERROR;
+        private static readonly elmevio.odl.intf.types.query.ForExpr FOREXPR_ERROR = elmevio.odl.intf.types.query.ForExpr.createError(elmevio.odl.intf.types.datatypes.DataErrorInfo.createUnknown());
         
-        private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN;
+        private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN = elmevio.odl.intf.types.query.EnvIdent.createUnknown();
         
         private readonly elmevio.odl.intf.types.erschema.ERSchema schema;
         

@@ -14,7 +14,7 @@ namespace elmevio.odl_xml.client_side_data_source
 	/// </summary>
 	public class ODDLSchemaAndComputer
 	{
-		private static readonly DataLimit DEFAULT_DATA_LIMIT;
+		private static readonly DataLimit DEFAULT_DATA_LIMIT = DataLimit.createFetchAll();
 		private readonly ODDLSchema schema;
 		private readonly XmlQueryComputer computer;
 		private readonly DataLimit dataLimit;
@@ -28,7 +28,7 @@ namespace elmevio.odl_xml.client_side_data_source
 		}
 
 		/// <summary>
-		/// Builds with DEFAULT_DATA_LIMIT, which is never assigned in the shown code.
+		/// Builds with DEFAULT_DATA_LIMIT, which fetches all rows.
 		/// </summary>
 		public static ODDLSchemaAndComputer tryCreateSchemaAndComputer(ResultSetsReader rs)
 		{

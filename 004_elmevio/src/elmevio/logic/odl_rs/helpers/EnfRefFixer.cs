@@ -9,7 +9,7 @@ namespace elmevio.logic.odl_rs.helpers {
 
       private readonly elmevio.odl.intf.EnvUtilsIntf eu;
 
-      private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN;
+      private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN = elmevio.odl.intf.types.query.EnvIdent.createUnknown();
 
 
       public EnfRefFixer(int depthChange, int agrEnvSize, elmevio.odl.intf.EnvUtilsIntf eu) {

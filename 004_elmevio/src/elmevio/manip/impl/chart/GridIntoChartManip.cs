@@ -86,8 +86,8 @@ namespace elmevio.manip.impl.chart
 		///Il faut aussi verifier qu'il n'y a pas plusieurs elements TDB ce qui ferait plusieurs graphiques et clairement ce n'est pas souhaite.
 		///Enfin et c'est la verif la plus importante, il faut verifier qu'il n'y a pas d'autres elements qu'un seul element TVO dans chaque cellule du grid.
 		/// </summary>
-		public static readonly Length DEFAULT_CHART_WIDTH;
-		public static readonly Length DEFAULT_CHART_HEIGHT;
+		public static readonly Length DEFAULT_CHART_WIDTH = elmevio.reportschema.@base.LengthHelper.createCm(16); // ui/appLogic/resources/Config.DEFAULT_CHART_WIDTH (cm)
+		public static readonly Length DEFAULT_CHART_HEIGHT = elmevio.reportschema.@base.LengthHelper.createCm(10); // ui/appLogic/resources/Config.DEFAULT_CHART_HEIGHT (cm)
 		
 		/// <summary>
 		/// A grid selection is converted only when the enclosing element really is a grid that

@@ -14,8 +14,8 @@ namespace elmevio.manip.impl.helpers {
     /// same row, and the text from an expression id.
     /// </summary>
     public class GridColNameHelper {
-        private static readonly RSBorderLine EMPTY_BORDER;
-        private static readonly RSMargin DEF_CELL_MARGIN;
+        private static readonly RSBorderLine EMPTY_BORDER = RSBorderLine.createDefault();
+        private static readonly RSMargin DEF_CELL_MARGIN = RSMargin.create(LengthHelper.createCm(0.1), LengthHelper.createCm(0.1), LengthHelper.createCm(0.1), LengthHelper.createCm(0.1)); // CreateHelper's 0.1 cm cell margins
 
         /// <summary>
         /// Returns null when no other cell in hCells holds a paragraph to copy the style from.

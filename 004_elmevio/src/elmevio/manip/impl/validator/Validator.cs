@@ -15,7 +15,7 @@ namespace elmevio.manip.impl.validator {
     /// </summary>
     public class Validator {
         private const bool VALID = true;
-        private static readonly IdentGenSeed DEFAULT_SEED;
+        private static readonly IdentGenSeed DEFAULT_SEED = IdentGenSeed.create("unique", 10000); // the seed DocumentHelper gives a new report
         /// <summary>
         /// Per-element paragraph rules: font size must be strictly positive (0 is rejected), and
         /// text runs must be non-empty. Empty text must be removed rather than kept, so caret and

@@ -14,15 +14,15 @@ namespace elmevio.odl_sql.engine.planner
 {
 	public class CoreProcessing
 	{
-		private static readonly ValueExpr TRUE_VEXPR;
+		private static readonly ValueExpr TRUE_VEXPR = ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean()));
 
-		private static readonly CExprOp OR_OP;
+		private static readonly CExprOp OR_OP = CExprOp.createBinary(BinaryExprKind.createOr());
 
-		private static readonly CExprOp IS_NULL_OP;
+		private static readonly CExprOp IS_NULL_OP = CExprOp.createUnary(UnaryExprKind.createIsNull());
 
-		private static readonly CExprOp AND_OP;
+		private static readonly CExprOp AND_OP = CExprOp.createBinary(BinaryExprKind.createAnd());
 
-		private static readonly CExprOp CMP_OP;
+		private static readonly CExprOp CMP_OP = CExprOp.createBinary(BinaryExprKind.createCmp(CmpExprKind.createEq()));
 
 		private readonly VParamArgs args;
 

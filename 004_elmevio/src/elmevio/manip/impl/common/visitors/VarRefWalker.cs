@@ -22,7 +22,7 @@ namespace elmevio.manip.impl.common.visitors
 
 		private readonly ERSchema schemaOrNull;
 
-		private static readonly EnvIdent UNKNOWN;
+		private static readonly EnvIdent UNKNOWN = EnvIdent.createUnknown();
 
 		readonly bool walkHierarchy;
 		readonly bool inline;

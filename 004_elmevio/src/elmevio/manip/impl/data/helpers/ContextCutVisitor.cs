@@ -67,7 +67,7 @@ namespace elmevio.manip.impl.data.helpers
     /// </summary>
     public class ContextCutVisitor : DataWalkerVisitor
 	{
-		private static readonly EnvIdent UNKNOWN;
+		private static readonly EnvIdent UNKNOWN = EnvIdent.createUnknown();
 
 		private RemapperKeys keys;
 

@@ -14,8 +14,8 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
     /// </summary>
     public class ConstStatementProcessor
     {
-        private static readonly SimplePredRes NOT_SIMPLE;
-        private static readonly SimplePredRes SIMPLE_TRUE;
+        private static readonly SimplePredRes NOT_SIMPLE = SimplePredRes.createNotSimple();
+        private static readonly SimplePredRes SIMPLE_TRUE = SimplePredRes.createSimple(true);
         private readonly bool simple;
         private ConstStatementProcessor()
         {
