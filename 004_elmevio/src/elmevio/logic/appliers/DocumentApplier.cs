@@ -33,7 +33,7 @@ namespace elmevio.logic.appliers
 {
 	public class DocumentApplier
 	{
-		public static readonly Document EMPTY;
+		public static readonly Document EMPTY = Document.create(null, false, RSQueryArgs.EMPTY, null, false);
 		
 		private static readonly ODDLSchema EMPTY_ODDL = elmevio.odl.intf.types.erschema.ODDLSchema.create(elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY), elmevio.odl.intf.types.erschema.Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(elmevio.odl.intf.types.erschema.EntitiesSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.RelsSQLMapping.EMPTY, elmevio.odl.intf.types.erschema.FunctionMapping.EMPTY)));
 		

@@ -37,7 +37,7 @@ namespace elmevio.manip.impl.data
 
 		private bool insideHExpr = false;
 
-		private static readonly ValueExpr TRUE_EXPR;
+		private static readonly ValueExpr TRUE_EXPR = ValueExpr.createConstVal(elmevio.odl.intf.types.datatypes.TypedValue.create("true", elmevio.odl.intf.types.datatypes.DataType.createBoolean()));
 
 		public RemapperVisitor(ERSchema schema, int clipStackSize, SelectedRemapperArray remapper, NewExprDict exprs)
 		{
