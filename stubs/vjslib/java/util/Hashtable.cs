@@ -18,13 +18,8 @@ namespace java.util
 
 		private static object nn(object o) { if (o == null) throw new java.lang.NullPointerException(); return o; }
 
-		/// <summary>A shallow copy of the same class: the keys and values themselves are not cloned.</summary>
-		public virtual object clone()
-		{
-			Hashtable copy = (Hashtable)MemberwiseClone();
-			lock (table) copy.table = (global::System.Collections.Hashtable)table.Clone();
-			return copy;
-		}
+		/// <summary>Java's clone under its Java name, as the Oracle code calls it; the same as MemberwiseClone.</summary>
+		public virtual object clone() { return MemberwiseClone(); }
 
 		public override int size() { lock (table) return table.Count; }
 		public override bool isEmpty() { return size() == 0; }
