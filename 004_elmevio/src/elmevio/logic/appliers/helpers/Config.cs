@@ -30,7 +30,7 @@ namespace elmevio.logic.appliers.helpers
         
         public const double FOOTER_SPACE_CM = 1.5;
         
-        public static readonly RSPageOrient PAGE_ORIENT;
+        public static readonly RSPageOrient PAGE_ORIENT = RSPageOrient.PORTRAIT;
         
         public const int MAX_HISTORY_SIZE = 10;
         
