@@ -14,7 +14,7 @@ namespace elmevio.logic.intf.appliers
 [JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class FSPathOption:ImmObject
 {
-static private readonly FSPathOption CONST_NONE;
+static private readonly FSPathOption CONST_NONE = new FSPathOption(0);
 private readonly int variant;
 private readonly Object value;
 
