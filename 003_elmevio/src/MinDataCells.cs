@@ -15,7 +15,7 @@ namespace types {
 [global::com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class MinDataCells : global::schema.runtime.datatypes.ImmObject
 {
-  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells EMPTY;
+  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells EMPTY = new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataCells();
 
   /// <summary>
   /// Holds only MinDataRow instances. It starts from ObjectArray.ZERO, and elements enter only

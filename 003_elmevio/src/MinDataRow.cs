@@ -15,7 +15,7 @@ namespace types {
 [global::com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class MinDataRow : global::schema.runtime.datatypes.ImmObject
 {
-  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataRow EMPTY;
+  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataRow EMPTY = new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinDataRow();
 
   /// <summary>
   /// Holds only MinContentData instances, because only add, put and insert store elements and they

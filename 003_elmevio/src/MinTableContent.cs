@@ -15,7 +15,7 @@ namespace types {
 [global::com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 public class MinTableContent : global::schema.runtime.datatypes.ImmObject
 {
-  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent EMPTY;
+  public static readonly  elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent EMPTY = new elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.MinTableContent();
 
   /// <summary>
   /// Only MinTableData instances are ever stored, because add, put and insert are the sole entry

@@ -34,9 +34,10 @@ namespace ocean.common
 	
 	private static readonly string FILE_SEPARATOR = ((string) java.lang.System.getProperties().get("file.separator"));
 	
-	private static readonly string BASE_DIR;
+	// nothing names the folders: the user's home, one folder for the program, one per VERSION below it
+	private static readonly string BASE_DIR = ((string) java.lang.System.getProperties().get("user.home"))+FILE_SEPARATOR+"ElmeVio";
 	
-	private static readonly string REGISTRATION_DIR;
+	private static readonly string REGISTRATION_DIR = BASE_DIR+FILE_SEPARATOR+VERSION;
 	
     }
 }

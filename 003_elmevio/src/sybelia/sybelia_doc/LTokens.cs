@@ -5,7 +5,7 @@ namespace elmevio.sybelia.sybelia_doc {
 /// </summary>
 public class LTokens: schema.runtime.datatypes.ImmObject {
     
-    public static readonly elmevio.sybelia.sybelia_doc.LTokens EMPTY;
+    public static readonly elmevio.sybelia.sybelia_doc.LTokens EMPTY = new elmevio.sybelia.sybelia_doc.LTokens();
     
     private readonly schema.runtime.@internal.datatypes.ListObjectArray arr;
     

@@ -12,10 +12,10 @@ namespace elmevio.logic.intf.types
 	public class MarginSide : ImmObject
 	{
 		private const  int TYPE_HASH = -330355643;
-		private static readonly  MarginSide CONST_LEFT;
-		private static readonly  MarginSide CONST_RIGHT;
-		private static readonly  MarginSide CONST_TOP;
-		private static readonly  MarginSide CONST_BOTTOM;
+		private static readonly  MarginSide CONST_LEFT = new MarginSide(0);
+		private static readonly  MarginSide CONST_RIGHT = new MarginSide(1);
+		private static readonly  MarginSide CONST_TOP = new MarginSide(2);
+		private static readonly  MarginSide CONST_BOTTOM = new MarginSide(3);
 		private readonly        int variant;
 		private   MarginSide( int variant)
 		  {

@@ -17,7 +17,7 @@ namespace elmevio.odl_sql.sql.types
 	private const int TYPE_HASH = -893983262;
 	private static readonly elmevio.odl_sql.sql.types.SqlUnaryOp CONST_NEGATION = new SqlUnaryOp(0);
 	private static readonly elmevio.odl_sql.sql.types.SqlUnaryOp
-		CONST_COMPLEMENT;
+		CONST_COMPLEMENT = new SqlUnaryOp(1);
 	private readonly int variant;
 	private SqlUnaryOp(int variant)
 	{this.variant = variant;}

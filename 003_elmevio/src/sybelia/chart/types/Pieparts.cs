@@ -20,7 +20,7 @@ namespace elmevio.sybelia.chart.types
 	/// </summary>
 	public class Pieparts : ImmObject
 	{
-		public static readonly elmevio.sybelia.chart.types.Pieparts EMPTY;
+		public static readonly elmevio.sybelia.chart.types.Pieparts EMPTY = new elmevio.sybelia.chart.types.Pieparts();
 		private schema.runtime.@internal.datatypes.ObjectArray arr;
 
 		private Pieparts(schema.runtime.@internal.datatypes.ObjectArray arr)

@@ -20,7 +20,7 @@ namespace elmevio.sybelia.chart.types
 	/// </summary>
 	public class Pies : ImmObject
 	{
-		public static readonly elmevio.sybelia.chart.types.Pies EMPTY;
+		public static readonly elmevio.sybelia.chart.types.Pies EMPTY = new elmevio.sybelia.chart.types.Pies();
 		private schema.runtime.@internal.datatypes.ObjectArray arr;
 
 		private Pies(schema.runtime.@internal.datatypes.ObjectArray arr)

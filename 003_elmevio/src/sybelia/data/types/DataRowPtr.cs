@@ -21,7 +21,7 @@ namespace elmevio.sybelia.data.types {
 	/// DataRowPtr wrapping the array's result and leaves this one untouched.
 	/// </summary>
 	public class DataRowPtr : ImmObject {
-		public static readonly elmevio.sybelia.data.types.DataRowPtr EMPTY;
+		public static readonly elmevio.sybelia.data.types.DataRowPtr EMPTY = new elmevio.sybelia.data.types.DataRowPtr();
 		
 		private readonly ObjectArray arr;
 		

@@ -21,7 +21,7 @@ namespace elmevio.sybelia.data.types {
 	/// put and remove return new instances and leave this one unchanged.
 	/// </summary>
 	public class ExprValues : ImmObject {
-		public static readonly elmevio.sybelia.data.types.ExprValues EMPTY;
+		public static readonly elmevio.sybelia.data.types.ExprValues EMPTY = new elmevio.sybelia.data.types.ExprValues();
 		
 		private const int TYPE_HASH = -248245353;
 		private int hash;

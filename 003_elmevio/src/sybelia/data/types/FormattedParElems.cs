@@ -20,7 +20,7 @@ namespace elmevio.sybelia.data.types {
 	/// new FormattedParElems and leaves this one untouched.
 	/// </summary>
 	public class FormattedParElems : ImmObject {
-		public static readonly elmevio.sybelia.data.types.FormattedParElems EMPTY;
+		public static readonly elmevio.sybelia.data.types.FormattedParElems EMPTY = new elmevio.sybelia.data.types.FormattedParElems();
 		
 		private readonly ObjectArray arr;
 		

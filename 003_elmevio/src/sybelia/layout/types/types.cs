@@ -236,7 +236,7 @@ namespace elmevio.sybelia.layout.types {
 	/// </summary>
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SingleContentRgns : schema.runtime.datatypes.ImmObject {
-		public static readonly elmevio.sybelia.layout.types.SingleContentRgns EMPTY;
+		public static readonly elmevio.sybelia.layout.types.SingleContentRgns EMPTY = new elmevio.sybelia.layout.types.SingleContentRgns();
 		private readonly schema.runtime.@internal.datatypes.ListObjectArray arr;
 		
 		private SingleContentRgns(schema.runtime.@internal.datatypes.ListObjectArray arr)
@@ -756,7 +756,7 @@ namespace elmevio.sybelia.layout.types {
 	/// </summary>
 	[JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class SingleGCellRgns : schema.runtime.datatypes.ImmObject {
-		public static readonly elmevio.sybelia.layout.types.SingleGCellRgns EMPTY;
+		public static readonly elmevio.sybelia.layout.types.SingleGCellRgns EMPTY = new elmevio.sybelia.layout.types.SingleGCellRgns();
 		private readonly schema.runtime.@internal.datatypes.ListObjectArray arr;
 		
 		private SingleGCellRgns(schema.runtime.@internal.datatypes.ListObjectArray arr)

@@ -40,6 +40,7 @@ namespace elmevio.pdfgenerator.fonts
 			// A charset's codes are single bytes, 0 to 255, named in its Differences array.
 			CHARSET_SIZE = 256;
 			NOT_DEF = ".notdef";
+			alternativeNames = new HashMap(); // nothing reads it: left empty
 		}
 
 		private readonly RefNumberGenerator refNumGen;

@@ -41,6 +41,20 @@ namespace elmevio.pdfgenerator.resources {
 		/// </summary>
 		public const int SCALE_FACTOR = 1000;
 				
+		/// <summary>
+		/// TrueType folders searched for every report (each is read without its subfolders; a
+		/// missing one is skipped): the Windows fonts folder under com.ms.windir, and the Debian
+		/// ones under /usr/share/fonts/truetype.
+		/// </summary>
 		public static readonly String[] TT_FONTS_COMMON_DIRS;
+		
+		static Config() {
+			String windir = (String) java.lang.System.getProperties().get("com.ms.windir");
+			TT_FONTS_COMMON_DIRS = new String[] {
+				(windir != null ? windir : "C:\\WINDOWS") + File.separator + "Fonts",
+				"/usr/share/fonts/truetype/msttcorefonts",
+				"/usr/share/fonts/truetype/liberation",
+				"/usr/share/fonts/truetype/dejavu" };
+		}
 	}		
 }

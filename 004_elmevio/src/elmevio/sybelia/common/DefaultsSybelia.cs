@@ -37,6 +37,27 @@ namespace elmevio.sybelia.common
 		private static readonly RSLineSpacing DEFAULT_LINESPACING;
 		private static readonly RSTextIndent DEFAULT_TEXTINDENT;
 		
+		static DefaultsSybelia()
+		{
+			ZERO_LENGTH = Length.create(0, "pt");
+			NO_LINE = RSBorderLine.createDefault();
+			DEFAULT_FONTLENGTH = Length.create(10, "pt"); // nothing sets the size: a plain 10pt text font
+			DEFAULT_DENSITY = Length.create(0, "pt");
+			DEFAULT_FONTCOLOR = Color.createColor("#000000");
+			DEFAULT_BGCOLOR = Color.createTransparent();
+			DEFAULT_UNDERLINE = Underline.NONE;
+			DEFAULT_STRIKE = Strike.NONE;
+			DEFAULT_SUBSUP = SubSup.createNone();
+			DEFAULT_SHADE = Shade.createNone();
+			False = java.lang.Boolean.FALSE;
+			DEFAULT_RSFONT = RSFont.create(DEFAULT_FONTNAME, DEFAULT_FONTLENGTH, DEFAULT_DENSITY, DEFAULT_FONTCOLOR, DEFAULT_BGCOLOR, false, false, DEFAULT_STRIKE, DEFAULT_SUBSUP, DEFAULT_UNDERLINE, DEFAULT_SHADE);
+			DEFAULT_MARGIN = RSMargin.create(ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH, ZERO_LENGTH);
+			DEFAULT_BORDER = RSParBorder.create(NO_LINE, NO_LINE, NO_LINE, NO_LINE);
+			DEFAULT_ALIGN = RSTextAlign.createLeft();
+			DEFAULT_LINESPACING = RSLineSpacing.createMultiple(1.0);
+			DEFAULT_TEXTINDENT = RSTextIndent.createNone();
+		}
+		
 		
 		public static RSLineSpacing getDefaultLineSpacing()
 		{

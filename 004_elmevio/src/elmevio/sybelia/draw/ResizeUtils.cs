@@ -14,7 +14,7 @@ namespace elmevio.sybelia.draw
 		/// Lower bound for a resized object's width and height. Every border and corner routine
 		/// applies it before the page limit, so the page limit wins when both cannot hold.
 		/// </summary>
-		private static readonly long MIN_SIZE;
+		private static readonly long MIN_SIZE = elmevio.reportschema.@base.LengthHelper.calcLogPx(elmevio.reportschema.@base.LengthHelper.createPt(5)); // nothing sets it: a plain 5pt
 		
 		private readonly long width;
 		

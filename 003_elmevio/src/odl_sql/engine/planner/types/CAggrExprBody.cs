@@ -19,7 +19,7 @@ public class CAggrExprBody:ImmObject {
 	private const  int ctr_Count = 1;
 
 	private int hash;
-	private  static readonly  CAggrExprBody CONST_COUNT;
+	private  static readonly  CAggrExprBody CONST_COUNT = new CAggrExprBody(ctr_Count);
 	private readonly int variant;
 	private readonly object value;
 

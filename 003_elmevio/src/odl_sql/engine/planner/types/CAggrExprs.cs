@@ -13,7 +13,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 /// ObjectArray operation in a new list. Hash and equality are delegated to that array.
 /// </summary>
 public class CAggrExprs:ImmObject {
-	public  static readonly  CAggrExprs EMPTY;
+	public  static readonly  CAggrExprs EMPTY = new CAggrExprs();
 	readonly  ObjectArray arr;
 
 	private CAggrExprs(ObjectArray arr) {

@@ -10,10 +10,7 @@ using zalvoza.ocean.util;
 namespace elmevio.sybelia.caret.column {
 	
 	public class ColumnLocator {
-        /// <summary>
-        /// Never assigned here, so it keeps its default of 0.
-        /// </summary>
-        private static readonly long MAX_D;
+        private static readonly long MAX_D = elmevio.reportschema.@base.LengthHelper.calcLogPx(elmevio.reportschema.@base.LengthHelper.createPt(2)); // nothing sets the hit tolerance: a plain 2pt
 
         /// <summary>
         /// Returns the column border under the point, or null; header and footer are searched only

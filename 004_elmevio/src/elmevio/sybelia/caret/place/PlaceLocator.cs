@@ -13,7 +13,7 @@ namespace elmevio.sybelia.caret.place
 	public class PlaceLocator
 	{
 		/// <summary> максимальное расстояние до корректной позиции</summary>
-		private static readonly long MAX_D;
+		private static readonly long MAX_D = elmevio.reportschema.@base.LengthHelper.calcLogPx(elmevio.reportschema.@base.LengthHelper.createPt(2)); // nothing sets the hit tolerance: a plain 2pt, as ColumnLocator
 		private readonly long x;
 		private readonly long y;
 		private readonly bool editHeaderFooter;

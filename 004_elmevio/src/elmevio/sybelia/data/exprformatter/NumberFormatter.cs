@@ -10,7 +10,7 @@ public class NumberFormatter {
  /// Zero code points for the non-European digit sets; index 0 is Arabic-Indic and 1 is Eastern
  /// Arabic-Indic.
  /// </summary>
- private static readonly int[] OTHER_ZEROS;
+ private static readonly int[] OTHER_ZEROS = new int[] { 0x0660, 0x06F0 };
 
  private const int EUROPEAN_ZERO = 48;
 

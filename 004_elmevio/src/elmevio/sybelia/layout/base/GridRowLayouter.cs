@@ -30,6 +30,18 @@ namespace elmevio.sybelia.layout.@base {
         private const int STARTS_SIZE = 6;
         private static readonly RSLinePtrOption CELL_START;
         /// <summary>
+        /// A cell starts before its first element; STARTS[k] holds k such starts.
+        /// </summary>
+        static GridRowLayouter() {
+            CELL_START = RSLinePtrOption.mkLine(0, LineType.createBeforeElem());
+            STARTS = new RSLinePtrOptions[STARTS_SIZE];
+            RSLinePtrOptions starts = RSLinePtrOptions.EMPTY;
+            for (int i = 0; i < STARTS_SIZE; i++) {
+                STARTS[i] = starts;
+                starts = starts.add(CELL_START);
+            }
+        }
+        /// <summary>
         /// Returns null when any line-started cell fails to fit, so the caller must treat null as
         /// "row does not fit here". The cellStarts list is indexed by column, hidden columns
         /// included.

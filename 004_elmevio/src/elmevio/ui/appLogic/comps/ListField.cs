@@ -21,7 +21,7 @@ namespace elmevio.ui.appLogic.comps {
         private readonly SimpleModel textSM;
         private readonly ArgProc typedValue;
 
-        private static readonly Model TRUE_MODEL;
+        private static readonly Model TRUE_MODEL = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
         private readonly bool incremental;
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace elmevio.ui.appLogic.dialogs
     /// </summary>
     public class EmptyMsgBoxValidator : MsgBoxValidator
     {
-        public static readonly MsgBoxValidator INSTANCE;
+        public static readonly MsgBoxValidator INSTANCE = new EmptyMsgBoxValidator();
 
         public virtual bool isValid(MsgBoxResult result)
         {

@@ -13,15 +13,15 @@ namespace elmevio.ui.appLogic.helpers
 	public class ColorHelper
 	{
 		
-		public static readonly Color RED;
+		public static readonly Color RED = Color.createColor(RGB.create(255, 0, 0));
 		
-		public static readonly Color BLACK;
+		public static readonly Color BLACK = Color.createColor(RGB.create(0, 0, 0));
 		
-		public static readonly RGBColorOption DEFAULT_BG_COLOR_OPT;
+		public static readonly RGBColorOption DEFAULT_BG_COLOR_OPT = RGBColorOption.createNone(); // a default background is transparent
 		
-		public static readonly RGBColorOption DEFAULT_BORDER_COLOR_OPT;
+		public static readonly RGBColorOption DEFAULT_BORDER_COLOR_OPT = RGBColorOption.mkRgb(0, 0, 0);
 		
-		public static readonly RGBColorOption DEFAULT_FG_COLOR_OPT;
+		public static readonly RGBColorOption DEFAULT_FG_COLOR_OPT = RGBColorOption.mkRgb(0, 0, 0);
 		
 		/// <summary>
 		/// Accepts only a '#' followed by six hex digits, e.g. "#FF8000" gives r=255, g=128, b=0.

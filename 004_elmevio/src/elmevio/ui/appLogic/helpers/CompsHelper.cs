@@ -13,9 +13,9 @@ namespace elmevio.ui.appLogic.helpers
 	public class CompsHelper
 	{
 		
-		public static readonly Model MODEL_TRUE;
+		public static readonly Model MODEL_TRUE = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
 		
-		public static readonly Proc EMPTY_PROC;
+		public static readonly Proc EMPTY_PROC = new EmptyProc();
 		
 		public static CompHandle createButton(CompsFactory cFactory, Action action)
 		{

@@ -36,8 +36,8 @@ namespace elmevio.ui.appLogic.mgrs
 	{
 		#region Fields
 		
-		private static readonly Model TRUE_M;
-		private static readonly Model FALSE_M;
+		private static readonly Model TRUE_M = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
+		private static readonly Model FALSE_M = new ocean.models.ConstModel(java.lang.Boolean.FALSE);
 		private const int length = 20;
 		private readonly CompsFactory cFactory;
 		private readonly Dictionary dictionary;
@@ -60,8 +60,8 @@ namespace elmevio.ui.appLogic.mgrs
 		private readonly ExpressionCreatorFactory ecFactory;
 		private readonly ExprTextFunc efunc;
 		private readonly ODDLDataSource dataSource;
-		private static readonly OddlParamType DEFAULT_TYPE;
-		private static readonly OddlParamType ENTITY_TYPE;
+		private static readonly OddlParamType DEFAULT_TYPE = OddlParamType.create(OddlParamSimpleType.createText(), false); // the first of the type buttons
+		private static readonly OddlParamType ENTITY_TYPE = OddlParamType.create(OddlParamSimpleType.createEntity(), false);
 		
 		public class EntitiesFilter : Filter
 		{

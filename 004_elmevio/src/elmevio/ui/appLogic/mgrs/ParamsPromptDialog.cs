@@ -4,7 +4,7 @@ namespace elmevio.ui.appLogic.mgrs
 {
 	public class ParamsPromptDialog
 	{
-		private static readonly ocean.models.Model TRUE_M;
+		private static readonly ocean.models.Model TRUE_M = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
 		private const  int INPUT_GAP = 3;
 		private const  int INPUT_LABEL_HEIGHT = 15;
 		private const  int INPUT_FIELD_HEIGHT = 22;

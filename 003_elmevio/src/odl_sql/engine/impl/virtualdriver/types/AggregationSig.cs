@@ -13,7 +13,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class AggregationSig : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig EMPTY;
+		public static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig EMPTY = new elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig();
 		
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 		

@@ -12,7 +12,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
 	[com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class ColNames : schema.runtime.datatypes.ImmObject
 	{
-		public static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.ColNames EMPTY;
+		public static readonly elmevio.odl_sql.engine.impl.virtualdriver.types.ColNames EMPTY = new elmevio.odl_sql.engine.impl.virtualdriver.types.ColNames();
 		
 		private readonly schema.runtime.@internal.datatypes.ObjectArray arr;
 		

@@ -18,11 +18,33 @@ namespace elmevio.sybelia.chart.draw.impl {
 		/// </summary>
 		private const double twoPi = 6.283185307179586;
 
-		private static readonly double[][] coeffs0Low;
-		private static readonly double[][] coeffs1Low;
-		private static readonly double[][] coeffs0High;
-		private static readonly double[][] coeffs1High;
-		private static readonly double[] safety;
+		/// <summary>
+		/// Error estimation for cubic Bezier curves, from L. Maisonobe's paper "Drawing an elliptical
+		/// arc using polylines, quadratic or cubic Bezier curves" (2003): the Low sets are for
+		/// 0 &lt; b/a &lt; 1/4, the High sets for 1/4 &lt;= b/a &lt;= 1; safety turns the best
+		/// estimate into an upper bound.
+		/// </summary>
+		private static readonly double[][] coeffs0Low = new double[][] {
+			new double[] {  3.85268,   -21.229,      -0.330434,    0.0127842  },
+			new double[] { -1.61486,     0.706564,    0.225945,    0.263682   },
+			new double[] { -0.910164,    0.388383,    0.00551445,  0.00671814 },
+			new double[] { -0.630184,    0.192402,    0.0098871,   0.0102527  } };
+		private static readonly double[][] coeffs1Low = new double[][] {
+			new double[] { -0.162211,    9.94329,     0.13723,     0.0124084  },
+			new double[] { -0.253135,    0.00187735,  0.0230286,   0.01264    },
+			new double[] { -0.0695069,  -0.0437594,   0.0120636,   0.0163087  },
+			new double[] { -0.0328856,  -0.00926032, -0.00173573,  0.00527385 } };
+		private static readonly double[][] coeffs0High = new double[][] {
+			new double[] {  0.0899116, -19.2349,     -4.11711,     0.183362   },
+			new double[] {  0.138148,   -1.45804,     1.32044,     1.38474    },
+			new double[] {  0.230903,   -0.450262,    0.219963,    0.414038   },
+			new double[] {  0.0590565,  -0.101062,    0.0430592,   0.0204699  } };
+		private static readonly double[][] coeffs1High = new double[][] {
+			new double[] {  0.0164649,   9.89394,     0.0919496,   0.00760802 },
+			new double[] {  0.0191603,  -0.0322058,   0.0134667,  -0.0825018  },
+			new double[] {  0.0156192,  -0.017535,    0.00326508, -0.228157   },
+			new double[] { -0.0236752,   0.0405821,  -0.0173086,   0.176187   } };
+		private static readonly double[] safety = new double[] { 0.001, 4.98, 0.207, 0.0067 };
 		private const double defaultFlatness = 0.1;
 
 		public EllipseArcUtils(

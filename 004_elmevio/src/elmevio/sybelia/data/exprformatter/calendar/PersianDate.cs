@@ -22,7 +22,8 @@ public class PersianDate {
 	/// </summary>
 	private const int dayNumberOffset = -28775;
 	private const int lowestDayNumber = -28774;
-	private static readonly int highestDayNumber;
+	// nothing sets the end of the scope: nine whole 33-year cycles from 1200, up to the last day of 1496
+	private static readonly int highestDayNumber = lowestDayNumber + 9 * cycleLength - 1;
 	
 	private const int daysInNormalYear = 365;
 	private const int daysInLeapYear = 366;

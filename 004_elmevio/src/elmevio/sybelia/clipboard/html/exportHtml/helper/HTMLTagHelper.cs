@@ -433,7 +433,7 @@ public class HTMLTagHelper {
         return ret;
     }
 
-    private static readonly string MARGIN;
+    private static readonly string MARGIN = "0pt"; // DefaultsSybelia's zero margin, in place of the browser's own
     
     /// <summary>
     /// These are the base declarations shared by normal and empty (nbsp) paragraphs: margin, the

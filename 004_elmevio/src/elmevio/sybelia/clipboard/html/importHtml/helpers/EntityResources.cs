@@ -16,7 +16,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.helpers
 		/// Static, so every caller shares one table; instances of EntityResources hold no state of
 		/// their own.
 		/// </summary>
-		public static readonly java.util.Hashtable entities;
+		public static readonly java.util.Hashtable entities = new java.util.Hashtable(); // nothing fills it: HTMLEntityConverter.getDecimal decodes the names
 		
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -23,8 +23,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.helpers
 		public const System.String TIMES_NEW_ROMAN = "Times New Roman";
 		public const System.String COURIER_NEW = "Courier New";
 		
-		public static readonly char[] ONES;
-		public static readonly char[] FIVES;
+		public static readonly char[] ONES = new char[] { 'i', 'x', 'c', 'm' };
+		public static readonly char[] FIVES = new char[] { 'v', 'l', 'd' };
 		
 		/* elements */
 		public const System.String BODY = "BODY";

@@ -15,12 +15,14 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 	/// </summary>
 	public class BorderStyle
 	{
-		private static readonly LineStyle DEFAULT_STYLE;
-		private static readonly Color DEFAULT_COLOR;
-		private static readonly Length THIN_WIDTH;
-		private static readonly Length MEDIUM_WIDTH;
-		private static readonly Length THICK_WIDTH;
-		private static readonly Length DEFAULT_WIDTH;
+		// CSS's own initial values: no border, black, and the usual 1/3/5 pixel keyword widths
+		// with medium as the initial width.
+		private static readonly LineStyle DEFAULT_STYLE = LineStyle.createNone();
+		private static readonly Color DEFAULT_COLOR = Color.createColor("#000000");
+		private static readonly Length THIN_WIDTH = LengthHelper.createPx(1);
+		private static readonly Length MEDIUM_WIDTH = LengthHelper.createPx(3);
+		private static readonly Length THICK_WIDTH = LengthHelper.createPx(5);
+		private static readonly Length DEFAULT_WIDTH = MEDIUM_WIDTH;
 		/// <summary>
 		/// Applies one CSS border declaration to the paragraph style and returns the updated style.
 		/// The name is lower-cased first, so matching is case-insensitive; any name not starting

@@ -34,9 +34,9 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml {
             return n == null ? 1 : n.intValue();
         }
 
-        private static readonly string disc;
-        private static readonly string square;
-        private static readonly string circle;
+        private static readonly string disc = "disc";
+        private static readonly string square = "square";
+        private static readonly string circle = "circle";
 
         public static elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLNode walkULTag(elmevio.convertschema.Tag tag, elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types.Context context, elmevio.convertschema.Resources resources) {
             elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLNode result = elmevio.sybelia.clipboard.html.importHtml.types.SimplifiedHTMLNode.EMPTY;

@@ -28,7 +28,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
         /// <summary>
         /// Returned by setMarginStyle when a single-side margin property carries no length value.
         /// </summary>
-        private static readonly Length DEFAULT_MARGIN;
+        private static readonly Length DEFAULT_MARGIN = LengthHelper.createPt(0); // CSS's initial margin
 
         /// <summary>
         /// Applies each declaration in the order it appears, so a later property overrides an

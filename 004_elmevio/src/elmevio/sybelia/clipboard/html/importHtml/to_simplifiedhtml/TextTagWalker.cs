@@ -37,8 +37,9 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 			return n == null ? def : n.intValue();
 		}
 
-		private static readonly elmevio.reportschema.@base.Length zeroMargin;
-		private static readonly elmevio.reportschema.@base.Length parMargin;
+		private static readonly elmevio.reportschema.@base.Length zeroMargin = elmevio.reportschema.@base.LengthHelper.createPt(0);
+		// nothing sets it: one em of the default 10pt font, as browsers space paragraphs
+		private static readonly elmevio.reportschema.@base.Length parMargin = elmevio.reportschema.@base.LengthHelper.createPt(10);
 
 		/// <summary>
 		/// Converts the root tag. Attributes are applied first, then the link colour goes into the
