@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.helpers
 		/// <summary>
 		/// Read by tryToDialogParamValues for the type check.
 		/// </summary>
-		private static readonly elmevio.odl.intf.ODLValidatorIntf odlValidator;
+		private static readonly elmevio.odl.intf.ODLValidatorIntf odlValidator = elmevio.odl.ODLFactory.createValidator();
 		
 		/// <summary>
 		/// Gives one dialog parameter per primary key column, in column order. An SQL entity

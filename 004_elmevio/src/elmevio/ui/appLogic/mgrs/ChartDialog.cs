@@ -50,7 +50,7 @@ namespace elmevio.ui.appLogic.mgrs {
 		
 		private readonly elmevio.ui.elmevioCompLib.@base.ImageFactory iFactory;
 		
-		private static readonly elmevio.ui.framework.types.Dim DIALOG_DIM;
+		private static readonly elmevio.ui.framework.types.Dim DIALOG_DIM = elmevio.ui.framework.types.Dim.create(660, 250); // nothing sets it: UserQueryWizard's size
 		
 		private elmevio.ui.appLogic.mgrs.types.ChartStyles chartStyles;
 		

@@ -11,13 +11,13 @@ namespace elmevio.ui.appLogic.mgrs
     /// </summary>
     public class DataUpdaterCache
     {
-        private static readonly RSQuery EMPTY_QUERY;
+        private static readonly RSQuery EMPTY_QUERY = RSQuery.create(RSQueryParams.EMPTY, RSQueryValueParams.EMPTY, RSQueryNode.create(QueryVars.EMPTY, QueryIters.EMPTY));
         
-        private static readonly ServerState EMPTY_SERVER_STATE;
+        private static readonly ServerState EMPTY_SERVER_STATE = ServerState.create(elmevio.odl.intf.types.server.Server.createNone(), ODDLState.createNoDataSource(), false);
         
-        private static readonly RSQueryArgs EMPTY_ARGS;
+        private static readonly RSQueryArgs EMPTY_ARGS = RSQueryArgs.EMPTY;
         
-        private static readonly DataLimit DEFAULT_LIMIT;
+        private static readonly DataLimit DEFAULT_LIMIT = DataLimit.createRowLimit(5000); // DataLimitMgr's default
         
         private readonly Monitor @lock;
         

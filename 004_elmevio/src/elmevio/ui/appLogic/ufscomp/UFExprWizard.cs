@@ -316,7 +316,7 @@ namespace elmevio.ui.appLogic.ufscomp
 
 	public class UFExprWizardDialog
 	{
-		private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN;
+		private static readonly elmevio.odl.intf.types.query.EnvIdent UNKNOWN = elmevio.odl.intf.types.query.EnvIdent.createUnknown();
 
 		public static UFPotExpr tryShowDialog(elmevio.ui.framework.ParentComp pc,
 			elmevio.ui.compLib.@base.CompsFactory cf, UFPotExpr expr,

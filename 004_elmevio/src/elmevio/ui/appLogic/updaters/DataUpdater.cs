@@ -28,8 +28,8 @@ namespace elmevio.ui.appLogic.updaters
 {
     public partial class DataUpdater : Disposable
     {
-        private static readonly RSQuery EMPTY_QUERY;
-        private static readonly ServerState EMPTY_SERVER_STATE;
+        private static readonly RSQuery EMPTY_QUERY = RSQuery.create(RSQueryParams.EMPTY, RSQueryValueParams.EMPTY, RSQueryNode.create(QueryVars.EMPTY, QueryIters.EMPTY));
+        private static readonly ServerState EMPTY_SERVER_STATE = ServerState.create(elmevio.odl.intf.types.server.Server.createNone(), ODDLState.createNoDataSource(), false);
 
         private readonly ParentComp parentComp;
         private readonly CompsFactory cFactory;

@@ -18,7 +18,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree {
     /// </summary>
     public class UFSTreeView {
         
-        private static readonly schema.runtime.datatypes.ImmObject OTHER_TREE_DATA;
+        private static readonly schema.runtime.datatypes.ImmObject OTHER_TREE_DATA = null; // no data, as the entity folders carry: UFSFunc reads any data as a UFSTreeNode
         
         private const int COLUMNS_IMG = 25;
         
@@ -60,7 +60,7 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree {
         
         private const int COLAPSED_FUNC_WITH_UFNAME = 105;
         
-        private static readonly elmevio.odl.intf.types.query.LinkPath ROOT_PATH;
+        private static readonly elmevio.odl.intf.types.query.LinkPath ROOT_PATH = elmevio.odl.intf.types.query.LinkPath.EMPTY;
         
         private readonly OptionsHelper oHelp;
         
