@@ -132,8 +132,11 @@ namespace elmevio.ui.appLogic.main
 					if (visible && shown[i] == null) {
 						ToolbarHandle tb = cFactory.createToolbar();
 						Proc focus = app.getFocusTransfer();
+						// A toolbar button needs an icon: an action without one is left to the menu.
 						for (int j = 0; j < contents[i].Length; j++) {
-							tb.add(cFactory.createTextToolbarButton(contents[i][j], focus));
+							if (contents[i][j].image.isImage()) {
+								tb.add(cFactory.createToolbarButton(contents[i][j], focus));
+							}
 						}
 						shown[i] = strip.add(tb.getHandle(), ImmOption.createNone());
 					} else if (!visible && shown[i] != null) {

@@ -1,3 +1,4 @@
+using elmevio.ui.appLogic.resources;
 using System;
 using elmevio.convertschema;
 using elmevio.logic.intf;
@@ -85,10 +86,10 @@ namespace elmevio.ui.appLogic.mgrs
 			Model docOpen = app.getEnabledM();
 			Model notApplet = new ConstModel(appletMode ? java.lang.Boolean.FALSE : java.lang.Boolean.TRUE);
 
-			newGrsAction = LogicMgr.createAction(new Run(this, 0), -1, dictionary.getNewGrsActionName(), null, notApplet);
-			openGrsAction = LogicMgr.createAction(new Run(this, 1), -1, dictionary.getOpenGrsActionName(), null, always);
+			newGrsAction = LogicMgr.createAction(new Run(this, 0), Icons.NEW_FILE, dictionary.getNewGrsActionName(), null, notApplet);
+			openGrsAction = LogicMgr.createAction(new Run(this, 1), Icons.OPEN_FILE, dictionary.getOpenGrsActionName(), null, always);
 			closeGrsAction = LogicMgr.createAction(new Run(this, 2), -1, dictionary.getCloseGrsActionName(), null, docOpen);
-			saveGrsAction = LogicMgr.createAction(new Run(this, 3), -1, dictionary.getSaveGrsActionName(), null, docOpen);
+			saveGrsAction = LogicMgr.createAction(new Run(this, 3), Icons.SAVE_FILE, dictionary.getSaveGrsActionName(), null, docOpen);
 			// The host decides whether it can store a report under another name.
 			bool saveAs = !appletMode || app.tryGetAppletHandler().isSaveAsSupported();
 			saveAsGrsActionOrNull = saveAs ? LogicMgr.createAction(new Run(this, 4), -1, dictionary.getSaveAsGrsActionName(), null, docOpen) : null;
@@ -100,17 +101,17 @@ namespace elmevio.ui.appLogic.mgrs
 				new FilterModel(app.getDocM(), new AssociatedFilter()), docOpen);
 			saveServerPasswdAction = LogicMgr.createAction(new Run(this, 10), -1, dictionary.getPasswdStoreMenuItem(),
 				new FilterModel(app.getAppStateM(), new StorePasswdFilter()), always);
-			generatePDFAdvancedAction = LogicMgr.createAction(new Run(this, 11), -1, dictionary.getGeneratePdfActionName(), null, docOpen);
+			generatePDFAdvancedAction = LogicMgr.createAction(new Run(this, 11), Icons.GENERATE_PDF, dictionary.getGeneratePdfActionName(), null, docOpen);
 			generateHTMLAction = LogicMgr.createAction(new Run(this, 12), -1, dictionary.getGenerateHtmlActionName(), null, docOpen);
-			generateXLSAction = LogicMgr.createAction(new Run(this, 13), -1, dictionary.getGenerateXlsActionName(), null,
+			generateXLSAction = LogicMgr.createAction(new Run(this, 13), Icons.XLS, dictionary.getGenerateXlsActionName(), null,
 				app.getXlsRenderer() != null && app.getXlsRenderer().isGenerateAvailable() ? docOpen : new ConstModel(java.lang.Boolean.FALSE));
 			openXLSAction = LogicMgr.createAction(new Run(this, 14), -1, dictionary.getOpenXlsActionName(), null,
 				app.getXlsRenderer() != null && app.getXlsRenderer().isOpenAvailable() ? docOpen : new ConstModel(java.lang.Boolean.FALSE));
 			importHTMLAction = LogicMgr.createAction(new Run(this, 15), -1, dictionary.getImportHmtlActionName(), null, notApplet);
-			showPrintPreviewDialogAction = LogicMgr.createAction(new Run(this, 16), -1, dictionary.getPrintPreviewActionName(), null, docOpen);
-			showPrintDialogAction = LogicMgr.createAction(new Run(this, 17), -1, dictionary.getPrint(), null, docOpen);
-			undoAction = LogicMgr.createAction(new Run(this, 18), -1, dictionary.getUndoActionName(), null, docOpen);
-			redoAction = LogicMgr.createAction(new Run(this, 19), -1, dictionary.getRedoActionName(), null, docOpen);
+			showPrintPreviewDialogAction = LogicMgr.createAction(new Run(this, 16), Icons.PREVIEW, dictionary.getPrintPreviewActionName(), null, docOpen);
+			showPrintDialogAction = LogicMgr.createAction(new Run(this, 17), Icons.PRINT, dictionary.getPrint(), null, docOpen);
+			undoAction = LogicMgr.createAction(new Run(this, 18), Icons.UNDO, dictionary.getUndoActionName(), null, docOpen);
+			redoAction = LogicMgr.createAction(new Run(this, 19), Icons.REDO, dictionary.getRedoActionName(), null, docOpen);
 			showServerDialogAction = LogicMgr.createAction(new Run(this, 20), -1, dictionary.getDataSourceAppmenu(), null, always);
 			offlineAction = LogicMgr.createAction(new Run(this, 21), -1, dictionary.getOfflineActionName(),
 				new FilterModel(app.getDocM(), new OfflineFilter()), always);

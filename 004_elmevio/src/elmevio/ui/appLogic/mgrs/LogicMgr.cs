@@ -1,3 +1,4 @@
+using elmevio.ui.appLogic.resources;
 using System;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
@@ -72,9 +73,9 @@ namespace elmevio.ui.appLogic.mgrs
 			Model logicM = app.getLogicM();
 			Model configM = app.getConfigM();
 
-			cutAction = createAction(new Run(this, 0), -1, dictionary.getCutActionName(), null, new FilterModel(logicM, new CanFilter(0)));
-			copyAction = createAction(new Run(this, 1), -1, dictionary.getCopyActionName(), null, new FilterModel(logicM, new CanFilter(1)));
-			pasteAction = createAction(new Run(this, 2), -1, dictionary.getPasteActionName(), null, enabled);
+			cutAction = createAction(new Run(this, 0), Icons.CUT, dictionary.getCutActionName(), null, new FilterModel(logicM, new CanFilter(0)));
+			copyAction = createAction(new Run(this, 1), Icons.COPY, dictionary.getCopyActionName(), null, new FilterModel(logicM, new CanFilter(1)));
+			pasteAction = createAction(new Run(this, 2), Icons.PASTE, dictionary.getPasteActionName(), null, enabled);
 			pasteSpecialAction = createAction(new Run(this, 3), -1, dictionary.getPasteSpecialActionName(), null, enabled);
 			selectAllAction = createAction(new Run(this, 4), -1, dictionary.getSelectAllActionName(), null, enabled);
 			insertRowAction = createAction(new Run(this, 5), -1, dictionary.getRowAppmenu(), null, enabled);
@@ -83,19 +84,19 @@ namespace elmevio.ui.appLogic.mgrs
 			insertCurrentDateAction = createAction(new Run(this, 8), -1, dictionary.getInsertDateAppmenu(), null, enabled);
 			insertImage = createAction(new Run(this, 9), -1, dictionary.getInsertImage(), null, enabled);
 			Model aggr = new FilterModel(logicM, new CanFilter(2));
-			addSumAction = createAction(new Run(this, 10), -1, dictionary.getAddSumActionName(), null, aggr);
-			addAvgAction = createAction(new Run(this, 11), -1, dictionary.getAddAvgActionName(), null, aggr);
-			addMinAction = createAction(new Run(this, 12), -1, dictionary.getAddMinActionName(), null, aggr);
-			addMaxAction = createAction(new Run(this, 13), -1, dictionary.getAddMaxActionName(), null, aggr);
-			addCountAction = createAction(new Run(this, 14), -1, dictionary.getAddCountActionName(), null, new FilterModel(logicM, new CanFilter(3)));
-			addExistsAction = createAction(new Run(this, 15), -1, dictionary.getAddExistsActionName(), null, new FilterModel(logicM, new CanFilter(3)));
-			addFolioSumAction = createAction(new Run(this, 16), -1, dictionary.getAddFolioSumActionName(), null, aggr);
+			addSumAction = createAction(new Run(this, 10), Icons.SIGMA, dictionary.getAddSumActionName(), null, aggr);
+			addAvgAction = createAction(new Run(this, 11), Icons.AVG, dictionary.getAddAvgActionName(), null, aggr);
+			addMinAction = createAction(new Run(this, 12), Icons.MIN, dictionary.getAddMinActionName(), null, aggr);
+			addMaxAction = createAction(new Run(this, 13), Icons.MAX, dictionary.getAddMaxActionName(), null, aggr);
+			addCountAction = createAction(new Run(this, 14), Icons.COUNT, dictionary.getAddCountActionName(), null, new FilterModel(logicM, new CanFilter(3)));
+			addExistsAction = createAction(new Run(this, 15), Icons.EXISTS, dictionary.getAddExistsActionName(), null, new FilterModel(logicM, new CanFilter(3)));
+			addFolioSumAction = createAction(new Run(this, 16), Icons.SIGMA_FOLIO, dictionary.getAddFolioSumActionName(), null, aggr);
 			expand = createAction(new Run(this, 17), -1, dictionary.getExpandOuterActionName(), null, enabled);
 			expandInner = createAction(new Run(this, 18), -1, dictionary.getExpandInnerActionName(), null, enabled);
-			showTableLines = createAction(new Run(this, 19), -1, dictionary.getGridLinesAppmenu(), new FilterModel(configM, new FlagFilter(0)), enabled);
-			showSpecialSignsAction = createAction(new Run(this, 20), -1, dictionary.getSpecialSignsAppmenu(), new FilterModel(configM, new FlagFilter(1)), enabled);
+			showTableLines = createAction(new Run(this, 19), Icons.SHOW_LINES, dictionary.getGridLinesAppmenu(), new FilterModel(configM, new FlagFilter(0)), enabled);
+			showSpecialSignsAction = createAction(new Run(this, 20), Icons.PILCROW_SIGN, dictionary.getSpecialSignsAppmenu(), new FilterModel(configM, new FlagFilter(1)), enabled);
 			showAllVariables = createAction(new Run(this, 21), -1, dictionary.getHighlightExprAppmenu(), new FilterModel(configM, new FlagFilter(2)), enabled);
-			showFormulasAction = createAction(new Run(this, 22), -1, dictionary.getExprBodyAppmenu(), new FilterModel(configM, new FlagFilter(3)), enabled);
+			showFormulasAction = createAction(new Run(this, 22), Icons.SHOW_BODIES, dictionary.getExprBodyAppmenu(), new FilterModel(configM, new FlagFilter(3)), enabled);
 			editHeaderFooterAction = createAction(new Run(this, 23), -1, dictionary.getHeaderFooterAppmenu(), null, enabled);
 			showHTabPosDialogAction = createAction(new Run(this, 24), -1, dictionary.getHtabPosActionName(), null, enabled);
 			showPageSetupDialogAction = createAction(new Run(this, 25), -1, dictionary.getPageSetupActionName(), null, enabled);

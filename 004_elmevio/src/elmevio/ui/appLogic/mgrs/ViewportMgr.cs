@@ -1,3 +1,4 @@
+using elmevio.ui.appLogic.resources;
 using elmevio.logic.intf.appliers;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.compLib.@base;
@@ -26,8 +27,8 @@ namespace elmevio.ui.appLogic.mgrs
 			this.app = app;
 			Dictionary d = app.getDictionary();
 			Model shown = new FilterModel(app.getViewportM(), new ShownFilter());
-			nextPageAction = LogicMgr.createAction(new Run(this, 0), -1, d.getNextPageAppmenu(), null, shown);
-			prevPageAction = LogicMgr.createAction(new Run(this, 1), -1, d.getPrevPageAppmenu(), null, shown);
+			nextPageAction = LogicMgr.createAction(new Run(this, 0), Icons.NEXT_PAGE, d.getNextPageAppmenu(), null, shown);
+			prevPageAction = LogicMgr.createAction(new Run(this, 1), Icons.PREV_PAGE, d.getPrevPageAppmenu(), null, shown);
 			showSelectPageDialogAction = LogicMgr.createAction(new Run(this, 2), -1, d.getSelectPageActionName(), null, shown);
 			showSelectZoomDialogAction = LogicMgr.createAction(new Run(this, 3), -1, d.getSelectZoomActionName(), null, shown);
 		}
