@@ -298,6 +298,11 @@ namespace elmevio.ui.appLogic.mgrs
 				{
 					throw Err.err();
 				}
+				// AVOID_BREAKING is the check mark of its menu entry, which reads a BoolOption.
+				if (which == AVOID_BREAKING)
+				{
+					return BoolOptionHelper.getOption(res);
+				}
 				return new java.lang.Boolean(res);
 			}
 		}
