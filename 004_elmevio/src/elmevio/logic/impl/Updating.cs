@@ -44,11 +44,11 @@ public class Updating {
     const string initID = "localUser";
 
     /// <summary>
-    /// This field is never assigned here, so it keeps the default value for a reference field.
     /// mkInitialState stamps it onto every report it opens, so all newly opened reports start from
-    /// the same seed.
+    /// the same seed. Its initialiser was lost; this is the seed a new report gets
+    /// (DocumentHelper.createInitReportSchema: prefix "unique", from 10000).
     /// </summary>
-    static readonly IdentGenSeed DEFAULT_SEED;
+    static readonly IdentGenSeed DEFAULT_SEED = IdentGenSeed.create("unique", 10000);
 
     readonly RenderAutomaton render;
     readonly CaretUpdater cupdater;

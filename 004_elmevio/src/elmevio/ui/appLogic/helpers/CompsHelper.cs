@@ -15,7 +15,7 @@ namespace elmevio.ui.appLogic.helpers
 		
 		public static readonly Model MODEL_TRUE;
 		
-		public static readonly Proc EMPTY_PROC;
+		public static readonly Proc EMPTY_PROC = new EmptyProc();
 		
 		public static CompHandle createButton(CompsFactory cFactory, Action action)
 		{
