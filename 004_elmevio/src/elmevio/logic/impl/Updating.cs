@@ -45,8 +45,7 @@ public class Updating {
 
     /// <summary>
     /// mkInitialState stamps it onto every report it opens, so all newly opened reports start from
-    /// the same seed. Its initialiser was lost; this is the seed a new report gets
-    /// (DocumentHelper.createInitReportSchema: prefix "unique", from 10000).
+    /// the same seed: the one a new report gets (DocumentHelper.createInitReportSchema).
     /// </summary>
     static readonly IdentGenSeed DEFAULT_SEED = IdentGenSeed.create("unique", 10000);
 
