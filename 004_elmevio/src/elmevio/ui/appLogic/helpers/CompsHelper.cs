@@ -13,7 +13,7 @@ namespace elmevio.ui.appLogic.helpers
 	public class CompsHelper
 	{
 		
-		public static readonly Model MODEL_TRUE;
+		public static readonly Model MODEL_TRUE = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
 		
 		public static readonly Proc EMPTY_PROC = new EmptyProc();
 		
