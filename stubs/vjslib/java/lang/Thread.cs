@@ -51,7 +51,7 @@ namespace java.lang
 			catch (global::System.Threading.ThreadAbortException) { global::System.Threading.Thread.ResetAbort(); }
 			catch (global::System.Exception e)
 			{
-				err().println("Exception in thread \"" + name + "\" " + Throwable.describe(e));
+				err().println("Exception in thread \"" + name + "\" " + Throwable.stackText(e));
 			}
 		}
 

@@ -36,7 +36,7 @@ namespace java.lang
 			return m == null ? n : n + ": " + m;
 		}
 
-		private static string stackText(global::System.Exception e)
+		internal static string stackText(global::System.Exception e)
 		{
 			string s = describe(e);
 			if (e.StackTrace != null) s += global::System.Environment.NewLine + e.StackTrace;
