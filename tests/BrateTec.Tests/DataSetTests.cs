@@ -1,26 +1,14 @@
+using System.IO;
 using BrateTec.ds;
-using schema.valmetix;
 using Xunit;
 
 namespace BrateTec.Tests
 {
 	/// <summary>
-	/// ds.xml written and read as the program's DataSet does (XMLDataSource through ValmeTix).
+	/// ds.xml written and read by the program's DataSet (XMLDataSource through ValmeTix).
 	/// </summary>
 	public class DataSetTests
 	{
-		private static void write(XMLDataSource xds, string file)
-		{
-			ValmeTix.writeXMLFile(xds, file, XMLDataSource.SCHEMA, "XMLDataSource");
-		}
-
-		private static XMLDataSource read(string file)
-		{
-			XMLDataSource.Constr constr = XMLDataSource.constructor();
-			ValmeTix.readXMLFile(file, XMLDataSource.SCHEMA, "XMLDataSource", constr.asUntyped());
-			return constr.dispose();
-		}
-
 		/// <summary>
 		/// The file must match the XSD the printouts read it by (BuildInRep.XSD).
 		/// </summary>
@@ -28,46 +16,57 @@ namespace BrateTec.Tests
 		{
 			System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
 			settings.ValidationType = System.Xml.ValidationType.Schema;
-			settings.Schemas.Add(null, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ds.xsd"));
+			using (System.Xml.XmlReader xsd = System.Xml.XmlReader.Create(new MemoryStream(BuildInRep.XSD)))
+				settings.Schemas.Add(null, xsd);
 			settings.ValidationEventHandler += (sender, e) => throw e.Exception;
 			using (System.Xml.XmlReader r = System.Xml.XmlReader.Create(file, settings))
 				while (r.Read()) {}
 		}
 
 		/// <summary>
-		/// A data set with a product and an invoice is saved, a client is added, and it is saved
-		/// and read again; the client without a company name keeps that field absent, and the file
-		/// matches the XSD of ds.xml.
+		/// A data set with a client, a product and an invoice is written and loaded; a client is
+		/// added with the id the data set's generator gives, and it is saved and loaded again. The
+		/// client without a company name keeps that field absent, and the file matches the XSD.
 		/// </summary>
 		[Fact]
 		public void ClientAddedToSavedDataSetSurvivesSaveAndReload()
 		{
-			Pozycje lines = Pozycje.EMPTY.add(Pozycja.create(1, 1, 1, 2.5, 22, 12.2, 10));
-			XMLDataSource first = XMLDataSource.create(
-				Klienci.EMPTY.add(Klient.create(1, "Jan", "Kowalski", "Kowalski i S-ka", "Polna", "1", "2", "Łódź", "90-001", "123-456-78-90")),
-				Faktury.EMPTY.add(Faktura.create(1, "FV 1/2026", "2026-12-01", "2026-12-15", 1, 1, 1, lines)),
-				Towary.EMPTY.add(Towar.create(1, "Śruba", "szt", 10, 22)));
-			string file = System.IO.Path.GetTempFileName();
+			string file = Path.GetTempFileName();
+			DataSet first = DataSet.createDataSet(file, "pl");
+			DataSet loaded = null, reloaded = null;
 			try
 			{
-				write(first, file);
-				XMLDataSource loaded = read(file);
-				Assert.True(first.eq(loaded));
+				Pozycje lines = Pozycje.EMPTY.add(Pozycja.create(1, 1, 1, 2.5, 22, 12.2, 10));
+				first = first.setClients(Klienci.EMPTY.add(Klient.create(1, "Jan", "Kowalski", "Kowalski i S-ka", "Polna", "1", "2", "Łódź", "90-001", "123-456-78-90")))
+					.setProducts(Towary.EMPTY.add(Towar.create(1, "Śruba", "szt", 10, 22)))
+					.setInvoices(Faktury.EMPTY.add(Faktura.create(1, "FV 1/2026", "2026-12-01", "2026-12-15", 1, 1, 1, lines)));
+				first.writeXML(file);
+				loaded = DataSet.createDataSet(file, "pl");
+				Assert.True(first.getClients().eq(loaded.getClients()));
+				Assert.True(first.getInvoices().eq(loaded.getInvoices()));
 
-				Klient added = Klient.create(2, "Anna", "Nowak", null, "Leśna", "5", "", "Kraków", "30-002", "987-654-32-10");
-				XMLDataSource second = loaded.setKlienci(loaded.getKlienci().add(added));
-				write(second, file);
-				XMLDataSource reloaded = read(file);
+				int id = loaded.getClientsSeedGen().next();
+				Assert.Equal(2, id);
+				DataSet second = loaded.setClients(TypeHelper.addClient(loaded.getClients(),
+					Klient.create(id, "Anna", "Nowak", null, "Leśna", "5", "", "Kraków", "30-002", "987-654-32-10")));
+				second.writeXML(file);
+				reloaded = DataSet.createDataSet(file, "pl");
 
-				Assert.True(second.eq(reloaded));
-				Assert.Equal(2, reloaded.getKlienci().size());
-				Assert.Null(reloaded.getKlienci().get(1).tryGetNazwa());
-				Assert.Equal(12.2, reloaded.getFaktury().get(0).getPozycje().get(0).getCenaBrutto());
+				Assert.True(second.getClients().eq(reloaded.getClients()));
+				Assert.True(second.getProducts().eq(reloaded.getProducts()));
+				Assert.Equal(2, reloaded.getClients().size());
+				Assert.Null(reloaded.getClients().get(1).tryGetNazwa());
+				Assert.Equal(12.2, reloaded.getInvoices().get(0).getPozycje().get(0).getCenaBrutto());
+				Assert.False(reloaded.canRemoveClient(1));
+				Assert.True(reloaded.canRemoveClient(2));
 				validate(file);
 			}
 			finally
 			{
-				System.IO.File.Delete(file);
+				first.dispose();
+				if (loaded != null) loaded.dispose();
+				if (reloaded != null) reloaded.dispose();
+				File.Delete(file);
 			}
 		}
 	}
