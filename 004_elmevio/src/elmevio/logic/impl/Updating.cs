@@ -44,11 +44,10 @@ public class Updating {
     const string initID = "localUser";
 
     /// <summary>
-    /// This field is never assigned here, so it keeps the default value for a reference field.
     /// mkInitialState stamps it onto every report it opens, so all newly opened reports start from
-    /// the same seed.
+    /// the same seed: the one a new report gets (DocumentHelper.createInitReportSchema).
     /// </summary>
-    static readonly IdentGenSeed DEFAULT_SEED;
+    static readonly IdentGenSeed DEFAULT_SEED = IdentGenSeed.create("unique", 10000);
 
     readonly RenderAutomaton render;
     readonly CaretUpdater cupdater;
