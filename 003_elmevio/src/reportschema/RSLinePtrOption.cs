@@ -11,7 +11,7 @@ public class RSLinePtrOption:ImmObject
 {
     private const int TYPE_HASH = -665684306;
     private int hash;
-    private readonly static RSLinePtrOption CONST_NONE;
+    private readonly static RSLinePtrOption CONST_NONE = new RSLinePtrOption(1);
     private readonly System.Int32 variant;
     private readonly System.Object value;
     private RSLinePtrOption(System.Int32 variant)

@@ -21,7 +21,7 @@ namespace elmevio.pdfgenerator.fonts
 	public class TTFont:Font
 	{
 		private const int SUBSET_PREFIX_SIZE = 6;
-		private static int CHARSET_SIZE;
+		private static int CHARSET_SIZE = 256; // nothing sets the subset size: T1Font's 256
 		
 		private readonly LinkedList charsets = new LinkedList();
 		private readonly HashMap charRefs = new HashMap();

@@ -19,11 +19,12 @@ namespace elmevio.ui.compLib.dotnet.resources
 		public  const int RULER_HANDLER_SIZE = 10;
 		
 		/// <summary>
-		/// These are not constants: they hold 0 and null until assigned at run time.
+		/// Not constants, though nothing changes them: the ruler's font, at a size in pixels that
+		/// fits a toolbar label (nothing else sets it).
 		/// </summary>
-		public  static int TOOLBUTTON_FONT_SIZE;
+		public  static int TOOLBUTTON_FONT_SIZE = 11;
 		
-		public  static string TOOLBUTTON_FONT_NAME;
+		public  static string TOOLBUTTON_FONT_NAME = RULER_FONT_NAME;
 		
 		public  const int TOOLBUTTON_LABEL_SPACE = 5;
 	}
