@@ -50,6 +50,24 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// The document as the window reads it. AppComp's models are cached and follow the
+		/// application state on a worker queue, so a command's result shows there shortly after
+		/// the command returns; this waits (at most 10 s) until it does.
+		/// </summary>
+		private static Document settled(AppComp app, System.Func<Document, bool> done)
+		{
+			Document doc = null;
+			for (int i = 0; i < 200; i++) {
+				doc = ((DocumentOption)app.getDocM().get()).tryGetDocument();
+				if (doc != null && done(doc)) {
+					break;
+				}
+				System.Threading.Thread.Sleep(50);
+			}
+			return doc;
+		}
+
+		/// <summary>
 		/// A report file given on the command line opens with its path; typing marks it changed;
 		/// File › Save writes it back to that path, unchanged again, and the text is in the file.
 		/// </summary>
@@ -81,16 +99,16 @@ namespace Elmevio.Tests
 				frame.setContent(app.getComp());
 				app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(), ArgsOpenGrs.createFile(path), null));
 
-				Document doc = ((DocumentOption)app.getDocM().get()).tryGetDocument();
+				Document doc = settled(app, d => d != null);
 				Assert.NotNull(doc);
 				Assert.Equal(path, doc.tryGetFilePath().getPath());
 				Assert.False(doc.getIsChanged());
 
 				app.getLogicMM().processKey("HelloDesigner");
-				Assert.True(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
+				Assert.True(settled(app, d => d.getIsChanged()).getIsChanged());
 
 				app.getDocMgr().saveGrsAction.run();
-				Assert.False(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
+				Assert.False(settled(app, d => !d.getIsChanged()).getIsChanged());
 				Assert.Contains("HelloDesigner", File.ReadAllText(path));
 				frame.dispose();
 			}
