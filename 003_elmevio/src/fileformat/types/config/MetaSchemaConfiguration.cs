@@ -37,8 +37,8 @@ namespace elmevio.fileformat.types.config {
             .add(schema.runtime.types.Field.create("configFile", "FSPathOption", false, hints()))
             .add(schema.runtime.types.Field.create("quietMode", "boolean", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("ExportPaths", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("exportPathHistory", "FSPathHistory", false, hints()))
-            .add(schema.runtime.types.Field.create("imagesPathHistory", "FSPathHistory", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("exportPathHistory", "FSPathHistory", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("imagesPathHistory", "FSPathHistory", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("FSPathHistory", schema.runtime.types.Type.createArray("FSPath"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("FSPath", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("path", "string", false, hints()))), hints(), null));
