@@ -254,10 +254,10 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("pageFooter", "RSGridPageHeader", true, hints()))
             .add(schema.runtime.types.Field.create("addBorderThickness", "boolean", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridBorder", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("top", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("middle", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("bottom", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("vertical", "RSBorderLines", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("top", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("middle", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("bottom", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertical", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridColumns", schema.runtime.types.Type.createArray("RSGridColumn"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridColumn", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("width", "Length", true, hints()))
@@ -267,8 +267,8 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("header", "RSGridHeader", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("cells", "RSCells", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSCells", schema.runtime.types.Type.createArray("RSCell"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSCell", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("vAlign", "RSVAlign", false, hints()))
@@ -278,8 +278,8 @@ namespace elmevio.fileformat {
             .add(schema.runtime.types.Field.create("hAlign", "RSHAlign", false, hints()))
             .add(schema.runtime.types.Field.create("indent", "Length", false, hints()))
             .add(schema.runtime.types.Field.create("margin", "RSMargin", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints()))
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
             .add(schema.runtime.types.Field.create("cols", "RSTableCols", false, hints()))
             .add(schema.runtime.types.Field.create("rows", "RSTableRows", false, hints()))
             .add(schema.runtime.types.Field.create("addBorderThickness", "boolean", false, hints()))), hints(), null));
