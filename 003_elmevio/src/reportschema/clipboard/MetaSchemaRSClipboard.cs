@@ -45,9 +45,9 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.Field.create("kind", "TailKind", false, hints()))
             .add(schema.runtime.types.Field.create("ident", "TailIdent", false, hints()))
             .add(schema.runtime.types.Field.create("tailType", "EntityRef", false, hints()))
-            .add(schema.runtime.types.Field.create("cutPath", "LinkPath", false, hints()))
+            .add(schema.runtime.types.Field.create("cutPath", "LinkPath", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
             .add(schema.runtime.types.Field.create("iterate", "boolean", false, hints()))
-            .add(schema.runtime.types.Field.create("rootPath", "LinkPath", false, hints()))
+            .add(schema.runtime.types.Field.create("rootPath", "LinkPath", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
             .add(schema.runtime.types.Field.create("maxTailQty", "Qty", false, hints()))
             .add(schema.runtime.types.Field.create("allowIterGroup", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("ufname", "string", true, hints()))), hints(), null));
@@ -130,8 +130,8 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.Field.create("hAlign", "RSHAlign", false, hints()))
             .add(schema.runtime.types.Field.create("indent", "Length", false, hints()))
             .add(schema.runtime.types.Field.create("margin", "RSMargin", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints()))
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLinesArray", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLinesArray", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
             .add(schema.runtime.types.Field.create("cols", "RSTableCols", false, hints()))
             .add(schema.runtime.types.Field.create("rows", "RSTableRows", false, hints()))
             .add(schema.runtime.types.Field.create("addBorderThickness", "boolean", false, hints()))), hints(), null));
@@ -399,15 +399,15 @@ namespace elmevio.reportschema.clipboard {
             .add(schema.runtime.types.Field.create("always", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("header", "RSContent", false, hints()))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridBorder", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
-            .add(schema.runtime.types.Field.create("top", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("middle", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("bottom", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("vertical", "RSBorderLines", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("top", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("middle", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("bottom", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertical", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridColumns", schema.runtime.types.Type.createArray("RSGridColumn"), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("cells", "RSCells", false, hints()))
-            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints()))
-            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints()))), hints(), null));
+            .add(schema.runtime.types.Field.create("horizBorders", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))
+            .add(schema.runtime.types.Field.create("vertBorders", "RSBorderLines", false, hints(xmlHint(schema.runtime.types.XmlHint.createNoInline()))))), hints(), null));
       defs = defs.put(schema.runtime.types.TypeDef.create("RSGridPageHeader", schema.runtime.types.Type.createStruct(new schema.runtime.types.FieldArray()
             .add(schema.runtime.types.Field.create("always", "boolean", false, hints()))
             .add(schema.runtime.types.Field.create("header", "RSGridHeader", false, hints()))), hints(), null));
