@@ -17,7 +17,7 @@ using System.Text;namespace elmevio.manip.impl.helpers
 		
 		private static readonly elmevio.reportschema.@base.Color defaultBgColor = elmevio.reportschema.@base.Color.createColor("#FFFFFF");
 		
-		private static readonly elmevio.reportschema.@base.Color defaultColor = elmevio.reportschema.@base.Color.createColor("#000000");
+		private static readonly elmevio.reportschema.@base.Color defaultColor = elmevio.impl.util.color.ColorConvert.fromHex("#000000");
 		
 		private static readonly elmevio.reportschema.@base.RSBorderLine defaultBorder = elmevio.reportschema.@base.RSBorderLine.create(elmevio.reportschema.@base.LineStyle.createSolid(), elmevio.reportschema.@base.Length.create(.05, "cm"), CreateHelper.defaultColor);
 		private const bool defaultAddBorderThickness = false;

@@ -21,8 +21,8 @@ namespace elmevio.ui.appLogic.mgrs.helpers
 	/// </summary>
 	public class FormDialogHelper
 	{
-		private static readonly Model TRUE_M = new ConstModel(java.lang.Boolean.TRUE);
-		private static readonly Proc NO_FOCUS = new NoFocus();
+		private static readonly Model TRUE_M = ocean.@base.Util.TRUE_M;
+		private static readonly Proc NO_FOCUS = ocean.@base.Util.EMPTY_PROC;
 
 		public static Panel createForm()
 		{
@@ -105,11 +105,6 @@ namespace elmevio.ui.appLogic.mgrs.helpers
 				return new java.lang.Integer(v);
 			}
 			return null;
-		}
-
-		private class NoFocus : Proc
-		{
-			public virtual void run() { }
 		}
 
 		private class SetProc : Proc
