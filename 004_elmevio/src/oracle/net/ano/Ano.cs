@@ -132,17 +132,12 @@ namespace oracle.net.ano
 		/// <summary>
 		/// Creates and configures the services named by SERV_INORDER_CLASSNAME (classes of this
 		/// package) in order, registers each under its service number, and returns the bytes their
-		/// packets take. The names lost their value (see AnoServices); without them no service can
-		/// be made, which is SERVICE_CLASSES_NOT_INSTALLED.
+		/// packets take. A name whose class cannot be made is SERVICE_CLASSES_NOT_INSTALLED.
 		/// </summary>
 		[ JavaThrownExceptions("1;oracle/net/ns/NetException;") ]
 		private int e()
 		{
 			string[] names = AnoServices.SERV_INORDER_CLASSNAME;
-			if (names == null)
-			{
-				throw new oracle.net.ns.NetException(oracle.net.ns.NetException.SERVICE_CLASSES_NOT_INSTALLED);
-			}
 			int length = 0;
 			for (int index = 0; index < names.Length && index < services.Length; index++)
 			{

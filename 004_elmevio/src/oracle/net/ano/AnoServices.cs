@@ -54,11 +54,11 @@ namespace oracle.net.ano
 		public const long NA_MAGIC = -559038737L;
 		public const int RAW_TYPE = 1;
 		public const int ENCRYPTION = 2;
-		public static readonly System.String[] AUTH_CLASSNAME; // Value lost; no caller determines it.
+		public static readonly System.String[] AUTH_CLASSNAME;
 		public const int VERSION_LENGTH = 4;
-		public static readonly System.String[] DATAINTEGRITY_CLASSNAME; // Value lost; no caller determines it.
-		public static readonly System.String[] ENC_CLASSNAME; // Value lost; no caller determines it.
-		public static readonly System.String[] SERV_CLASSNAME; // Value lost; no caller determines it.
+		public static readonly System.String[] DATAINTEGRITY_CLASSNAME;
+		public static readonly System.String[] ENC_CLASSNAME;
+		public static readonly System.String[] SERV_CLASSNAME;
 		/// <summary>
 		/// ACCEPTED 0, REJECTED 1, REQUESTED 2 and REQUIRED 3 are distinct codes.
 		/// </summary>
@@ -78,7 +78,7 @@ namespace oracle.net.ano
 		public const int REQUIRED = 3;
 		public const int MAX_TYPE = 7;
 		public const long DEADBEEF = -559038737L;
-		public static readonly System.String[] SERVICES_INORDER; // Value lost; no caller determines it.
+		public static readonly System.String[] SERVICES_INORDER;
 		public const int VERSION = 8;
 		public const int UB4_TYPE = 4;
 		/// <summary>
@@ -93,6 +93,33 @@ namespace oracle.net.ano
 		public static readonly sbyte[] AUTH_ID; // Value lost; no caller determines it.
 		public const int UB1_TYPE = 2;
 		public const int ARRAY_TYPE = 7;
-		public static readonly System.String[] SERV_INORDER_CLASSNAME; // Value lost; no caller determines it.
+		public static readonly System.String[] SERV_INORDER_CLASSNAME;
+
+		/// <summary>
+		/// The class initializer was lost; the tables below are what their callers determine.
+		/// Every driver list is indexed by the number sent for its entry, and 0 is "none": k puts
+		/// 0 first (ACCEPTED) or last (REQUESTED), so entry 0 is no driver and holds "". The
+		/// supervisor offers SERV_CLASSNAME, classes of oracle.net.ano, by index, and looks the ""
+		/// that Service.j gives for an absent class up in it again, so entry 0 must be "" and each
+		/// service stands at its own number (NULLSERVICE 0 to SUPERVISOR 4, as servicesById is
+		/// sized). Its k sends the last entry first, which is the order Ano sends the services in:
+		/// the supervisor, then the others by number; Ano takes slots 2 and 3 as the two that
+		/// encrypt (encryption and data integrity), and names them as Service.getServiceName does.
+		/// No authentication, encryption or data-integrity driver class is in the tree under a name
+		/// a profile could give (no C07 implementation exists, and no code turns a negotiated C10
+		/// on), so those lists hold only the "none" entry and are offered as none. ENC_CLASSNAME_EX
+		/// (read only when 168-bit DES is allowed, which nothing allows), AUTH_NAME (read only for
+		/// a selected authentication driver), SERVICES and the id tables have no reader on the
+		/// connection path and keep no value.
+		/// </summary>
+		static AnoServices()
+		{
+			SERV_CLASSNAME = new System.String[] { "", "AuthenticationService", "EncryptionService", "DataIntegrityService", "SupervisorService" };
+			SERV_INORDER_CLASSNAME = new System.String[] { "SupervisorService", "AuthenticationService", "EncryptionService", "DataIntegrityService" };
+			SERVICES_INORDER = new System.String[] { "SUPERVISOR", "AUTHENTICATION", "ENCRYPTION", "DATAINTEGRITY" };
+			AUTH_CLASSNAME = new System.String[] { "" };
+			ENC_CLASSNAME = new System.String[] { "" };
+			DATAINTEGRITY_CLASSNAME = new System.String[] { "" };
+		}
 	}
 }

@@ -54,8 +54,13 @@ namespace oracle.net.ano
 			authentication_active = false;
 		}
 
+		/// <summary>
+		/// a (configure), b (the bytes sent), e (send) and d (receive) are the members Ano and
+		/// Service call; under other names they were never called, and the service went out as
+		/// number 0.
+		/// </summary>
 		[JavaFlags(0)]
-		public virtual int configure(SessionAtts param0)
+		public override int a(SessionAtts param0)
 		{
 			base.a(param0);		// Call configure of the base Service class
 			service = 1;				// This Service has the value 1 always.
@@ -82,7 +87,7 @@ namespace oracle.net.ano
 		/// bytes.
 		/// </summary>
 		[JavaFlags(0)]
-		public virtual int prepareToSend()
+		public override int b()
 		{
 			// numBytes is the number of bytes we are sending in the packet.
 			int numBytes = 20;	
@@ -102,7 +107,7 @@ namespace oracle.net.ano
 		}
 
 		[JavaFlags(0)]
-		public virtual void send()
+		public override void e()
 		{
 			comm.sendVersion();  // Version
 			// The order version, marker, status, then driver pairs must match what the peer
@@ -118,7 +123,7 @@ namespace oracle.net.ano
 		}
 
 		[JavaFlags(0)]
-		public virtual void receive() 
+		public override void d() 
 		{
 			// Only the two-subpacket reply (version and status) is accepted; anything else raises
 			// error 305.
