@@ -2525,7 +2525,9 @@ namespace oracle.sql
         
         private static double DOUBLE_MIN_INT_2;
         
-        // Value lost; no caller determines it.
+        // The initializer was lost. Set, it picks LnxLibServer, the library of a driver running
+        // inside the database (kprb), which getConnectionInstance refuses; so it stays null and
+        // LnxLibThin serves every NUMBER the thin driver reads.
         private static object drvType;
         
         // Value lost; no caller determines it.

@@ -34,7 +34,9 @@ namespace oracle.jdbc.dbaccess
 			m_dataSetType = dataSetType;
 		}
 		
-		// Value lost; no caller determines it.
+		// Value lost; no caller determines it. Binding reads it, but only as a lower bound on the
+		// first staging size beside p_index + 1, so any value serves, 0 (the size the index needs)
+		// included.
 		private static int _MIN_ARG_COUNT;
 		
 		private const bool DEBUG = false;

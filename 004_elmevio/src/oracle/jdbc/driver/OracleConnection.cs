@@ -127,9 +127,10 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 
 	private OracleConnection  m_opc_oc;
 
+	// The initializer was lost. initialize reads it before logon, which replaces it with the
+	// DBAccess default; both DBAccess classes (TTC7Protocol, OCIDBAccess) give 10.
 	[JavaFlags(8)]
-	// Value lost; no caller determines it.
-	public static int DEFAULT_ROW_PREFETCH;
+	public static int DEFAULT_ROW_PREFETCH = 10;
 
 	private OracleSql  m_osql;
 
