@@ -206,7 +206,7 @@ namespace elmevio.ui.appLogic.ufscomp
 				UFSchemaElem elem = UFSMgrHelper.tryAsSchemaElem(single, validOnly());
 				if (elem != null)
 				{
-					app.getUfNameMgr().promptForUFName(elem);
+					app.getUfNameMgr().editUFName(elem);
 				}
 			}
 			else if (which == REMOVE_UFNAME)
