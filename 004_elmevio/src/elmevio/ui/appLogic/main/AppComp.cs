@@ -442,6 +442,9 @@ namespace elmevio.ui.appLogic.main
 				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
 			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
 				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
+			// Each data source connected to goes first in the data source history.
+			disposer.add(cached(new FilterModel(docM, new ServerStateFilter())).addListener(new CachedProcQueue(new ProcQueue(new Monitor())),
+				new ServerHistoryProc(this)));
 			Monitor titleLock = new Monitor();
 			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 			disposer.add(registrationM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
@@ -1003,6 +1006,25 @@ namespace elmevio.ui.appLogic.main
 			private readonly AppComp owner;
 			public TitleProc(AppComp owner) { this.owner = owner; }
 			public virtual void run() { owner.updateTitle(); }
+		}
+
+		/// <summary>
+		/// A connection succeeded when its data source's schema came (the state is online); the
+		/// source is kept in the configuration without its password.
+		/// </summary>
+		private class ServerHistoryProc : Proc
+		{
+			private readonly AppComp owner;
+			public ServerHistoryProc(AppComp owner) { this.owner = owner; }
+			public virtual void run()
+			{
+				elmevio.logic.intf.appliers.ServerState state = ((DocumentOption)owner.docM.get()).getStore().getServerState();
+				elmevio.config.DatabaseServerOption server = elmevio.ui.appLogic.helpers.ConfigHelper.convert(
+					elmevio.ufn.helpers.ServerHelpers.convertServer(state.getServer()));
+				if (state.getOddlState().isOnline() && !server.isNone()) {
+					owner.configMM.addServerToHistory(ServerWithState.create(server, elmevio.config.ServerState.createOnline()));
+				}
+			}
 		}
 
 		private class ToggleToolboxProc : Proc
