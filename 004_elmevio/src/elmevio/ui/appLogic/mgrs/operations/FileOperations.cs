@@ -212,17 +212,47 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			if (grs == null) {
 				return false;
 			}
+			DatabaseServerResult dsr = getServerResult(grs);
+			if (ODDLHelper.isCancel(dsr)) {
+				return false;
+			}
 			string ufnPathOrNull = tryGetAssociatedUfnPath(grs, filePath);
 			if (ufnPathOrNull != null && !ufnPathOrNull.Equals(getUfnPathOrNull())) {
 				if (!ensureUfnSaved() || !openUfnFile(ufnPathOrNull)) {
 					ufnPathOrNull = null;
 				}
 			}
-			app.getAppMM().openGrs(grs, elmevio.logic.intf.appliers.FSPath.create(filePath), getSdd(), DatabaseServerResult.createSame());
+			app.getAppMM().openGrs(grs, elmevio.logic.intf.appliers.FSPath.create(filePath), getSdd(), dsr);
 			if (ufnPathOrNull != null) {
 				app.getDocMM().setIsAssociated(true);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// The data source the report was saved with is connected to when there is none; when
+		/// another one is connected, the user chooses to change to it, to keep the current one,
+		/// or not to open the report. Sources are compared without their passwords.
+		/// </summary>
+		private DatabaseServerResult getServerResult(ElmevioGrs grs)
+		{
+			DatabaseServerOption stored = grs.getServer();
+			elmevio.config.DatabaseServerOption current = ConfigHelper.convert(elmevio.ufn.helpers.ServerHelpers.convertServer(
+				getDocument().getStore().getServerState().getServer()));
+			if (stored.isNone() || current.eq(ConfigHelper.convert(stored))) {
+				return DatabaseServerResult.createSame();
+			} else if (current.isNone()) {
+				return DatabaseServerResult.createOther(stored);
+			}
+			MsgBoxResult res = MsgBox.show(parentComp, cFactory, MsgBoxIcon.createQUESTION(), dictionary.getChangeServerTitle(),
+				dictionary.getChangeServerQuestion(), ButtonsConsts.YES_NO_CANCEL, dictionary);
+			if (res.isYES()) {
+				return DatabaseServerResult.createOther(stored);
+			} else if (res.isNO()) {
+				return DatabaseServerResult.createSame();
+			} else {
+				return DatabaseServerResult.createCancel();
+			}
 		}
 
 		private string getUfnPathOrNull()
