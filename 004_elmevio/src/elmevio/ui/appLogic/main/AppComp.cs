@@ -1042,7 +1042,8 @@ namespace elmevio.ui.appLogic.main
 		}
 
 		/// <summary>
-		/// A failed command is an internal error: it is logged and the user is told.
+		/// A failed command is an internal error: it is logged, and the user is offered to send
+		/// the bug report, with its stack trace, to the feedback address by e-mail.
 		/// </summary>
 		private class AppErrorHandler : ErrorHandler
 		{
@@ -1055,7 +1056,12 @@ namespace elmevio.ui.appLogic.main
 			public virtual void notifyBugReport(java.lang.Exception exc)
 			{
 				exc.printStackTrace();
-				owner.errorDialog.showOperationFailed();
+				EmailMsgBoxResult res = EmailMsgBox.show(owner.pc, owner.cFactory, owner.dictionary.getEmailSendDialogTitle(),
+					owner.dictionary.getEmailSendDialogMessage(), owner.dictionary);
+				if (res.isSEND()) {
+					owner.mailSender.sendBugReport(elmevio.ui.appLogic.resources.Config.FEEDBACK_MAIL_ADDRESS,
+						(string)owner.dictionary.getEmailSendDialogSubject().get(), (string)owner.dictionary.getEmailSendDialogBody().get(), exc);
+				}
 			}
 		}
 
