@@ -86,10 +86,15 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent {
                 rsTableBody = this.getDefaultRSTable();
             }
             else {
-                // The column count comes from the first row only. The border arrays below are
-                // sized from it and every row is read up to that count.
+                // The column count comes from the first row only. The columns and the border
+                // arrays below are sized from it, and every row is read up to that count; the
+                // columns' widths come in the second pass.
                 int totCol = dataRows.get(0).getCells().size();
-                rTable = rTable.setRows(dataRows);
+                RSTableCols cols = RSTableCols.EMPTY;
+                for (int col = 0; (col < totCol); col++) {
+                    cols = cols.add(RSTableCol.create(null));
+                }
+                rTable = rTable.setRows(dataRows).setCols(cols);
                 rTable = this.setRSTableLines(table, rTable, rowsIndex, totCol);
                 rsTableBody = rTable;
             }
