@@ -218,7 +218,7 @@ public partial class DBError
 	/// </summary>
 	private static bool m_loadedMessages = false;
 	private static Message m_message;
-	private static string m_msgClassName = "oracle.jdbc.dbaccess.Message";
+	private static string m_msgClassName = "oracle.jdbc.dbaccess.Message11";
 	
 	[JavaFlags(24)]
 	public static readonly SQLStateMapping[] mappings = new SQLStateMapping[]{new SQLStateMapping(0, "00000"), new SQLStateMapping(32, "08000"), new SQLStateMapping(902, "22018"), new SQLStateMapping(909, "21000"), new SQLStateMapping(911, "42000"), new SQLStateMapping(917, "42000"), new SQLStateMapping(923, "42000"), new SQLStateMapping(942, "42000"), new SQLStateMapping(955, "42000"), new SQLStateMapping(00600, "XX000"), new SQLStateMapping(01401, "22001"), new SQLStateMapping(01407, "23000"), new SQLStateMapping(01408, "23000"), new SQLStateMapping(01722, "22018"), new SQLStateMapping(01843, "22008"), new SQLStateMapping(01847, "22008")};
