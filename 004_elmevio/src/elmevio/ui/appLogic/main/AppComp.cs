@@ -414,7 +414,7 @@ namespace elmevio.ui.appLogic.main
 			if (repositoryMgrOrNull != null) {
 				RepositoryComp repositoryComp = new RepositoryComp(functions, repositoryM, docM, logicM, logicMM, repositoryMM, appMM, ecFactory,
 					repositoryFileOpsOrNull.createReposedReportHandler(), new FilterModel(logicM, new LinkActiveFilter()), cFactory, pc, dictionary);
-				toolbox.addTab(new Tab(dictionary.getToolbox(), ImageOption.createNone(), repositoryComp.getHandle()));
+				toolbox.addTab(new Tab(dictionary.getRepToolbox(), ImageOption.createNone(), repositoryComp.getHandle()));
 			}
 			showToolboxAction = new Action(new ToggleToolboxProc(this), ImageOption.createNone(), Shortcut.createNone(),
 				dictionary.getToolboxAppmenu(), new ConstModel(java.lang.Boolean.TRUE), new FilterModel(configM, new ToolboxVisibleFilter()));

@@ -188,7 +188,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl
 			}
 			else if (which == 1)
 			{
-				label = TreeLabelDialog.tryShow(cFactory, parentComp, (string)dictionary.getEmptyDocumentRepName().get(), dictionary);
+				label = TreeLabelDialog.tryShow(cFactory, parentComp, (string)dictionary.getEmptyDocumentGrsName().get(), dictionary);
 				if (label != null)
 				{
 					handler.createEmptyReport(getTargetDir(rep), label);
