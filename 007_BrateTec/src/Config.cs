@@ -12,15 +12,15 @@ public class Config {
 	public static readonly String XSD_FILE_NAME   = "ds.xsd";
 	
 	/// <summary>
-	/// Relative, backslash-separated paths. CLIENT_LIST_PATH is passed to PreviewContext for the
-	/// client list report.
+	/// Relative paths separated by '/', which Windows reads as well. CLIENT_LIST_PATH is passed
+	/// to PreviewContext for the client list report.
 	/// </summary>
-	public static readonly String CLIENT_LIST_PATH = ".\\klient\\lista";
-	public static readonly String CLIENT_EDIT_PATH = ".\\klient\\edycja";
-	public static readonly String PROD_LIST_PATH   = ".\\towar\\lista";
-	public static readonly String PROD_EDIT_PATH   = ".\\towar\\edycja";
-	public static readonly String INV_LIST_PATH    = ".\\faktura\\lista";
-	public static readonly String INV_EDIT_PATH    = ".\\faktura\\edycja";
+	public static readonly String CLIENT_LIST_PATH = "./klient/lista";
+	public static readonly String CLIENT_EDIT_PATH = "./klient/edycja";
+	public static readonly String PROD_LIST_PATH   = "./towar/lista";
+	public static readonly String PROD_EDIT_PATH   = "./towar/edycja";
+	public static readonly String INV_LIST_PATH    = "./faktura/lista";
+	public static readonly String INV_EDIT_PATH    = "./faktura/edycja";
 
 	public static readonly String BUILD_IN_REP      = "Systemowe";
 	public static readonly String USER_IN_REP       = "Użytkownika";

@@ -13,15 +13,15 @@ namespace BrateTec
       public static readonly string SRC_FILE_NAME = "ds_en.xml";
       public static readonly string XSD_FILE_NAME = "ds_en.xsd";
       /// <summary>
-      /// These paths start with ".\\", so they resolve against the process's current directory,
+      /// These paths start with "./", so they resolve against the process's current directory,
       /// which may differ from the executable's folder.
       /// </summary>
-      public static readonly string CLIENT_LIST_PATH = ".\\en\\klient\\lista";
-      public static readonly string CLIENT_EDIT_PATH = ".\\en\\klient\\edycja";
-      public static readonly string PROD_LIST_PATH = ".\\en\\towar\\lista";
-      public static readonly string PROD_EDIT_PATH = ".\\en\\towar\\edycja";
-      public static readonly string INV_LIST_PATH = ".\\en\\faktura\\lista";
-      public static readonly string INV_EDIT_PATH = ".\\en\\faktura\\edycja";
+      public static readonly string CLIENT_LIST_PATH = "./en/klient/lista";
+      public static readonly string CLIENT_EDIT_PATH = "./en/klient/edycja";
+      public static readonly string PROD_LIST_PATH = "./en/towar/lista";
+      public static readonly string PROD_EDIT_PATH = "./en/towar/edycja";
+      public static readonly string INV_LIST_PATH = "./en/faktura/lista";
+      public static readonly string INV_EDIT_PATH = "./en/faktura/edycja";
       public static readonly string BUILD_IN_REP = "Built In";
       public static readonly string USER_IN_REP = "User";
 

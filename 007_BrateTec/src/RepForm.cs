@@ -771,10 +771,10 @@ namespace BrateTec
                 private static String trimToReportName(String fullPath)
                 {
                         // Assumes a four-character extension, e.g. "C:\ctx\Faktura.grs" gives
-                        // "C:\ctx\Faktura", then "Faktura".
+                        // "C:\ctx\Faktura", then "Faktura" (the system's separator: '/' on Linux).
                         fullPath = fullPath.Substring(0, fullPath.Length - 4);
 
-                        int begin = fullPath.LastIndexOf('\\') + 1;
+                        int begin = fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                         if (begin > 0) fullPath = fullPath.Substring(begin);
 
                         return fullPath;
@@ -784,7 +784,7 @@ namespace BrateTec
                 {
                         // Inverse of trimToReportName, e.g. context "C:\ctx" and name "Faktura"
                         // give "C:\ctx\Faktura.grs".
-                        return ctx.getCtxPath() + "\\" + name + ".grs";
+                        return ctx.getCtxPath() + Path.DirectorySeparatorChar + name + ".grs";
                 }
 
                 private String[] getUserRepNames()
