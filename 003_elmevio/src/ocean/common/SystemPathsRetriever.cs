@@ -34,10 +34,11 @@ namespace ocean.common
 	
 	private static readonly string FILE_SEPARATOR = ((string) java.lang.System.getProperties().get("file.separator"));
 	
-	// nothing names the folders: the user's home, one folder for the program, one per VERSION below it
+	// nothing names the folders: the user's home, one folder for the program, one per VERSION below it;
+	// the user data folder ends with the separator, as the licence files' names are appended to it
 	private static readonly string BASE_DIR = ((string) java.lang.System.getProperties().get("user.home"))+FILE_SEPARATOR+"ElmeVio";
 	
-	private static readonly string REGISTRATION_DIR = BASE_DIR+FILE_SEPARATOR+VERSION;
+	private static readonly string REGISTRATION_DIR = BASE_DIR+FILE_SEPARATOR+VERSION+FILE_SEPARATOR;
 	
     }
 }
