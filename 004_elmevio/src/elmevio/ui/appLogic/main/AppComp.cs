@@ -414,7 +414,7 @@ namespace elmevio.ui.appLogic.main
 			if (repositoryMgrOrNull != null) {
 				RepositoryComp repositoryComp = new RepositoryComp(functions, repositoryM, docM, logicM, logicMM, repositoryMM, appMM, ecFactory,
 					repositoryFileOpsOrNull.createReposedReportHandler(), new FilterModel(logicM, new LinkActiveFilter()), cFactory, pc, dictionary);
-				toolbox.addTab(new Tab(dictionary.getToolbox(), ImageOption.createNone(), repositoryComp.getHandle()));
+				toolbox.addTab(new Tab(dictionary.getRepToolbox(), ImageOption.createNone(), repositoryComp.getHandle()));
 			}
 			showToolboxAction = new Action(new ToggleToolboxProc(this), ImageOption.createNone(), Shortcut.createNone(),
 				dictionary.getToolboxAppmenu(), new ConstModel(java.lang.Boolean.TRUE), new FilterModel(configM, new ToolboxVisibleFilter()));
@@ -442,6 +442,9 @@ namespace elmevio.ui.appLogic.main
 				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
 			viewStatusUpdater = new ViewStatusUpdater(statusBar.getStatusBarOperation(), new FilterModel(docM, new ServerStateFilter()),
 				new FilterModel(viewportM, new PageNoFilter()), new FilterModel(viewportM, new PagesCountFilter()));
+			// Each data source connected to goes first in the data source history.
+			disposer.add(cached(new FilterModel(docM, new ServerStateFilter())).addListener(new CachedProcQueue(new ProcQueue(new Monitor())),
+				new ServerHistoryProc(this)));
 			Monitor titleLock = new Monitor();
 			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 			disposer.add(registrationM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
@@ -1005,6 +1008,25 @@ namespace elmevio.ui.appLogic.main
 			public virtual void run() { owner.updateTitle(); }
 		}
 
+		/// <summary>
+		/// A connection succeeded when its data source's schema came (the state is online); the
+		/// source is kept in the configuration without its password.
+		/// </summary>
+		private class ServerHistoryProc : Proc
+		{
+			private readonly AppComp owner;
+			public ServerHistoryProc(AppComp owner) { this.owner = owner; }
+			public virtual void run()
+			{
+				elmevio.logic.intf.appliers.ServerState state = ((DocumentOption)owner.docM.get()).getStore().getServerState();
+				elmevio.config.DatabaseServerOption server = elmevio.ui.appLogic.helpers.ConfigHelper.convert(
+					elmevio.ufn.helpers.ServerHelpers.convertServer(state.getServer()));
+				if (state.getOddlState().isOnline() && !server.isNone()) {
+					owner.configMM.addServerToHistory(ServerWithState.create(server, elmevio.config.ServerState.createOnline()));
+				}
+			}
+		}
+
 		private class ToggleToolboxProc : Proc
 		{
 			private readonly AppComp owner;
@@ -1020,7 +1042,8 @@ namespace elmevio.ui.appLogic.main
 		}
 
 		/// <summary>
-		/// A failed command is an internal error: it is logged and the user is told.
+		/// A failed command is an internal error: it is logged, and the user is offered to send
+		/// the bug report, with its stack trace, to the feedback address by e-mail.
 		/// </summary>
 		private class AppErrorHandler : ErrorHandler
 		{
@@ -1033,7 +1056,12 @@ namespace elmevio.ui.appLogic.main
 			public virtual void notifyBugReport(java.lang.Exception exc)
 			{
 				exc.printStackTrace();
-				owner.errorDialog.showOperationFailed();
+				EmailMsgBoxResult res = EmailMsgBox.show(owner.pc, owner.cFactory, owner.dictionary.getEmailSendDialogTitle(),
+					owner.dictionary.getEmailSendDialogMessage(), owner.dictionary);
+				if (res.isSEND()) {
+					owner.mailSender.sendBugReport(elmevio.ui.appLogic.resources.Config.FEEDBACK_MAIL_ADDRESS,
+						(string)owner.dictionary.getEmailSendDialogSubject().get(), (string)owner.dictionary.getEmailSendDialogBody().get(), exc);
+				}
 			}
 		}
 
