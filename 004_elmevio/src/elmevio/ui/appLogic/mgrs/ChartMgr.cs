@@ -124,7 +124,7 @@ namespace elmevio.ui.appLogic.mgrs
 			deleteChartLegendAction = action(new DeleteProc(this, ChartElemPtr.createLegend()), -1, dictionary.getDelChartLegendAppmenu(), F_LEGEND);
 			deleteChartBackgroundAction = action(new DeleteProc(this, ChartElemPtr.createBackground()), -1, dictionary.getDelChartBackgroudAppmenu(), F_BACKGROUND);
 			deleteChartAxeXAction = action(new DeleteProc(this, ChartElemPtr.createAxeX()), -1, dictionary.getDelChartAxeXAppmenu(), F_AXE_X);
-			deleteChartAxeYAction = action(new DeleteProc(this, ChartElemPtr.createAxeY()), -1, dictionary.getDelChartAxeXAppmenu(), F_AXE_Y);
+			deleteChartAxeYAction = action(new DeleteProc(this, ChartElemPtr.createAxeY()), -1, dictionary.getDelChartAxeYAppmenu(), F_AXE_Y);
 			deleteChartXLabelAction = action(new DeleteProc(this, ChartElemPtr.createAxeXLabel()), -1, dictionary.getDelChartXLabelAppmenu(), F_X_LABEL);
 			deleteChartYLabelAction = action(new DeleteProc(this, ChartElemPtr.createAxeYLabel()), -1, dictionary.getDelChartYLabelAppmenu(), F_Y_LABEL);
 			deleteChartDataAreaAction = action(new DeleteProc(this, ChartElemPtr.createDataArea()), -1, dictionary.getDelChartDataAreaAppmenu(), F_DATA_AREA);

@@ -721,7 +721,7 @@ public class ChartDataSerie : schema.runtime.datatypes.ImmObject
 /// <summary>Everything what you need to pack multiple DataSerie into a container</summary>
 public class ChartDataSerieArray : schema.runtime.datatypes.ImmObject
 {
-	public static readonly ChartDataSerieArray EMPTY;
+	public static readonly ChartDataSerieArray EMPTY = new ChartDataSerieArray();
 	
 	private readonly ObjectArray arr;
 	
