@@ -19,9 +19,10 @@ namespace elmevio.ui.appLogic.fd
 	/// <summary>
 	/// The format of an expression: general, number, percent, currency or date, with the thousands
 	/// separator, decimal places, digit grouping (0 for none), currency symbol and date pattern
-	/// they use. The digits, the calendar and the line break symbol are kept from the format given,
-	/// and so is an enumeration format while no other kind is chosen. OK is refused, with the
-	/// reason shown, while a number field does not hold a number; Cancel gives null.
+	/// they use; Advanced chooses the digits, and the calendar of a date, in the number format
+	/// dialog. The line break symbol is kept from the format given, and so is an enumeration
+	/// format while no other kind is chosen. OK is refused, with the reason shown, while a number
+	/// field does not hold a number; Cancel gives null.
 	/// </summary>
 	public class ExprFormatDialog
 	{
@@ -34,8 +35,8 @@ namespace elmevio.ui.appLogic.fd
 		private readonly SimpleModel groupSM;
 		private readonly SimpleModel currencySM;
 		private readonly SimpleModel datesSM;
-		private readonly NumberFormat numbers;
-		private readonly CalendarKind calendar;
+		private NumberFormat numbers;
+		private CalendarKind calendar;
 
 		private ExprFormatDialog(CompsFactory cFactory, ExprFormat previous, Dictionary dictionary)
 		{
@@ -121,6 +122,7 @@ namespace elmevio.ui.appLogic.fd
 			Panel main = FrameworkCreator.createPanelWithInsets(Insets.create(5, 5, 5, 5), new UniLayout(1, 0, 0, 10));
 			CompsHelper.addToPanel(main, cFactory.createTextLabel(dictionary.getExprFormatHeader(new ConstModel(exprName))));
 			CompsHelper.addToPanel(main, columns.getHandle());
+			CompsHelper.addToPanel(main, CompsHelper.createButton(cFactory, new Action(new AdvancedProc(this, pc), ImageOption.createNone(), Shortcut.createNone(), dictionary.getAdvancedButtonName(), enabled, null)));
 
 			MsgBoxResult r = CustomMsgBox.show(pc, cFactory, dictionary.getExprFormatTitle(), main.getHandle(), ButtonsConsts.OK_CANCEL, new FormatValidator(this, pc), dictionary);
 			ExprFormat rval;
@@ -137,6 +139,22 @@ namespace elmevio.ui.appLogic.fd
 				throw Err.errM(r);
 			}
 			return rval;
+		}
+
+		/// <summary>
+		/// The number format dialog on the digits, with the calendar while the date format is
+		/// chosen; Cancel keeps both.
+		/// </summary>
+		private void showAdvanced(ParentComp pc)
+		{
+			ObjectOption kind = (ObjectOption) kindSM.get();
+			bool date = kind.isValue() && ((ExpressionFormat) kind.asValue()).isDate();
+			AdvancedDialogRes res = NumberFormatDialog.tryShow(pc, cFactory, numbers, date ? CalendarOption.createCalendar(calendar) : CalendarOption.createNone(), dictionary);
+			if (res != null)
+			{
+				numbers = res.getNumberFormat();
+				calendar = date ? res.getCalendarOption().asCalendar() : calendar;
+			}
 		}
 
 		private void addKind(Panel panel, ExpressionFormat format, Model labelM)
@@ -246,6 +264,23 @@ namespace elmevio.ui.appLogic.fd
 					MsgBox.getInformMsgBox(dialog.cFactory, dialog.dictionary).showError(pc, dialog.dictionary.getExprFormatTitle(), (string) errorOrNull.get());
 				}
 				return errorOrNull == null;
+			}
+		}
+
+		private class AdvancedProc : Proc
+		{
+			private readonly ExprFormatDialog dialog;
+			private readonly ParentComp pc;
+
+			public AdvancedProc(ExprFormatDialog dialog, ParentComp pc)
+			{
+				this.dialog = dialog;
+				this.pc = pc;
+			}
+
+			public virtual void run()
+			{
+				dialog.showAdvanced(pc);
 			}
 		}
 
