@@ -12,7 +12,8 @@ namespace elmevio.ui.appLogic.mgrs
 {
 	/// <summary>
 	/// File › Page setup: the page size and orientation and the four page margins, in
-	/// millimetres. The header and footer spaces and the special headers stay as they are.
+	/// millimetres; a new orientation turns the page. The header and footer spaces and the special
+	/// headers stay as they are.
 	/// </summary>
 	public class PageSetupDialog
 	{
@@ -54,6 +55,13 @@ namespace elmevio.ui.appLogic.mgrs
 					continue;
 				}
 				RSPageOrient orient = ((java.lang.Boolean)portraitSM.get()).booleanValue() ? RSPageOrient.createPortrait() : RSPageOrient.createLandscape();
+				// A change of orientation turns the page: its sides swap unless they were typed
+				// turned already. Layout, PDF and print take the width and height as they stand.
+				if (!orient.eq(dim.getOrient()) && orient.isLandscape() == LengthHelper.calcLogPx(w) < LengthHelper.calcLogPx(h)) {
+					Length turned = w;
+					w = h;
+					h = turned;
+				}
 				RSReportHeaders headers = rs.getHeaders();
 				PageSetup setup = PageSetup.create(PageDim.create(w, h, orient), RSMargin.create(l, r, t, b),
 					HeaderFooterStyle.create(headers.getTopSpace(), headers.getBottomSpace()),
