@@ -19,7 +19,7 @@ namespace Elmevio.Tests
 				Underline.createSingle(), Shade.createNone());
 		}
 
-		private static RSClipboard paragraph(Length size, string text)
+		internal static RSClipboard paragraph(Length size, string text)
 		{
 			RSBorderLine none = RSBorderLine.create(LineStyle.createNone(), Length.create(0.0, "pt"), Color.createTransparent());
 			Length zero = Length.create(0.0, "cm");

@@ -1,0 +1,72 @@
+using System.Drawing;
+using Xunit;
+using elmevio.convertschema;
+using elmevio.renderschema;
+using elmevio.reportschema;
+using elmevio.reportschema.clipboard;
+using elmevio.ui.elmevioCompLib.dotnet.helpers;
+using elmevio.ui.elmevioCompLib.dotnet.image;
+using elmevio.ui.host.dotnet.api;
+
+namespace Elmevio.Tests
+{
+	/// <summary>
+	/// What goes through native Windows calls (gdi32, user32), which run on the stand-in here:
+	/// pages painted through a Graphics' device context, and the designer's own clipboard format.
+	/// </summary>
+	public class PageAndClipboardTests
+	{
+		private const long INCH = 65536;
+
+		/// <summary>
+		/// A page as File › Print paints it (PrintDialog's page printer), here onto a 96 dpi bitmap:
+		/// text with its baseline one inch down, and a red line two points thick two inches down.
+		/// </summary>
+		[Fact]
+		public void PrintedPageHasItsTextAndLine()
+		{
+			DrawCmds cmds = DrawCmds.EMPTY
+				.add(DrawCmd.createText(DrawText.create(INCH, INCH, false, false, "Arial", 24 * INCH / 72, 0, "Hello", "#000000")))
+				.add(DrawCmd.createLine(DrawLine.create(INCH, 2 * INCH, 3 * INCH, 2 * INCH, LineStyle.createSolid(), 2 * INCH / 72, "#FF0000")));
+			RenderDocDim dim = RenderDocDim.create(4 * INCH, 3 * INCH, RenderPageOrient.createPortrait(), RenderPageMargin.create(0, 0, 0, 0), 65536.0);
+			using (Bitmap page = new Bitmap(384, 288))
+			{
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					PositionTranslator toOrigin = new PositionTranslator(new DpiTranslator((float)dim.getLogPxDpi(), g.DpiX), 0, 0, 1);
+					GdiPainter.printPage(g, Helpers.createFontMS(), toOrigin, PrintDocPage.create(cmds), WinImageCache.create());
+				}
+				int above = 0, below = 0;
+				for (int x = 0; x < 384; x++)
+					for (int y = 0; y < 288; y++)
+						if (page.GetPixel(x, y).GetBrightness() < 0.3f)
+							if (x >= 96 && x < 250 && y >= 96 - 32 && y <= 96)
+								above++;
+							else if (y > 100)
+								below++;
+				Assert.True(above > 50, "text pixels above the baseline: " + above);
+				Assert.Equal(0, below);
+				Assert.Equal(Color.Red.ToArgb(), page.GetPixel(192, 192).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), page.GetPixel(192, 200).ToArgb());
+			}
+		}
+
+		/// <summary>
+		/// Edit › Copy then Edit › Paste: the designer's own format goes beside the copied text and
+		/// comes back first, unchanged (the host Clipboard, as AppComp takes it).
+		/// </summary>
+		[Fact]
+		public void CopiedContentPastesBackInTheOwnFormat()
+		{
+			RSClipboard own = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "Faktura nr 7 zażółć <&>");
+			elmevio.ui.host.dotnet.clipboard.Clipboard clipboard = new elmevio.ui.host.dotnet.clipboard.Clipboard();
+
+			clipboard.setData(RSClipboardData.create(own, null, "Faktura nr 7"));
+			ClipboardDataToPaste pasted = clipboard.tryGetData();
+
+			Assert.True(pasted.isOwn());
+			Assert.True(pasted.asOwn().eq(own));
+		}
+	}
+}
