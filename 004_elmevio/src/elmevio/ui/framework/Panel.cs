@@ -415,7 +415,7 @@ namespace elmevio.ui.framework
 			private void doLayout(Object sender, LayoutEventArgs e) {
 				// Only reacts to a bounds change of this panel itself while it has a parent; child
 				// layouts and other properties are ignored.
-				if (e.AffectedControl == comp && hasParent() && e.AffectedProperty != null && e.AffectedProperty.ToString() == "Bounds") {
+				if (e.AffectedComponent == comp && hasParent() && e.AffectedProperty != null && e.AffectedProperty.ToString() == "Bounds") {
 					parent.invalidate();
 				}
 			}

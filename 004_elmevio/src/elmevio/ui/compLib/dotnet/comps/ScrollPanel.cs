@@ -122,8 +122,9 @@ public class ScrollPanel {
         scrollPanel.AutoScroll = true;
         scrollPanel.ParentChanged
             += new EventHandler(doParentChanged);
-        scrollPanel.Layout += new LayoutEventHandler(doLayout);
         scrollPanel.Controls.Add(FrameworkGetter.getNativeComp(view));
+        // Listened to only now: the Add above lays out before the field scrollPanel is set.
+        scrollPanel.Layout += new LayoutEventHandler(doLayout);
         CompHelper.initControl(scrollPanel);
         return scrollPanel;
     }
@@ -169,7 +170,7 @@ public class ScrollPanel {
     private void doLayout(Object sender, LayoutEventArgs e) {
         // When a new component is added the size of the other components is also afected. 
         // This guarantees an update.
-        if (e.AffectedControl == scrollPanel     
+        if (e.AffectedComponent == scrollPanel
             && scrollPanel.Parent != null 
             && e.AffectedProperty != null && e.AffectedProperty.ToString() == "Bounds" ) {
             invalidate();

@@ -627,7 +627,7 @@ namespace elmevio.ui.compLib.dotnet.comps
         // Only bound changes of the container itself while it has a parent trigger a relayout;
         // other layout events are ignored.
         if(
-          e.AffectedControl == comp
+          e.AffectedComponent == comp
           && comp.Parent != null 
           && e.AffectedProperty != null 
           && "Bounds".Equals(e.AffectedProperty.ToString()))
