@@ -22,6 +22,14 @@ namespace Elmevio.Tests
 	/// </summary>
 	public class LayoutTests
 	{
+		private class NoTreeMM : SingleTreeMM
+		{
+			public virtual void setSelectedNode(TreeNodePtr ptr) { }
+			public virtual bool startDrag(bool special) { return false; }
+			public virtual void expand(TreeNodePtr ptr) { }
+			public virtual void handleDoubleClick(TreeNodePtr ptr) { }
+		}
+
 		/// <summary>
 		/// A panel lays its children out again when its own bounds change (as the main window's
 		/// split panel follows the window): the centre of a grid takes the new size.
@@ -38,6 +46,30 @@ namespace Elmevio.Tests
 				native.SetBounds(0, 0, 300, 200);
 				Assert.Equal(new Size(300, 200), FrameworkGetter.getNativeComp(centre.getHandle().getComp()).Size);
 			}
+		}
+
+		/// <summary>
+		/// A tree made before it is in any window, its model selecting a child of a closed branch
+		/// (as Insert › Data… and Add link… make theirs): the branch opens and the child is
+		/// highlighted.
+		/// </summary>
+		[Fact]
+		public void TreeShowsItsSelectedChild()
+		{
+			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
+				Images.getIcons(), Images.getAppImages());
+			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+			TreeViewNode child = TreeViewNode.create("b", "child", EditableOption.createNo(), 0, 0, null, null, TreeChildren.createNone());
+			TreeViewNode root = TreeViewNode.create("a", "root", EditableOption.createNo(), 0, 0, null, null,
+				TreeChildren.createChildren(TreeViewNodes.EMPTY.add(child)));
+			TreeView model = TreeView.create(TreeNodePtr.EMPTY.add("a").add("b"), TreeViewNodes.EMPTY.add(root));
+
+			CompHandle tree = cFactory.createSingleTree(Dim.create(120, 100), new ConstModel(model), new NoTreeMM(), null);
+
+			TreeNode rootNode = ((System.Windows.Forms.TreeView)FrameworkGetter.getNativeComp(tree.getComp())).Nodes[0];
+			Assert.True(rootNode.IsExpanded);
+			Assert.Equal(SystemColors.HighlightText, rootNode.Nodes[0].ForeColor);
+			tree.dispose();
 		}
 	}
 }

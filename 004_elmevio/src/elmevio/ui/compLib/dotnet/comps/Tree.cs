@@ -514,6 +514,8 @@ namespace elmevio.ui.compLib.dotnet.comps
 			{
 				disposer.add(menuMOrNull.addListener(updater, new ProcDelegate(updateMenu)));
 			}
+			// The menu is built once here too; its model may never change.
+			setMenu();
 			comp.CreateControl();
 		}
 
@@ -670,7 +672,18 @@ namespace elmevio.ui.compLib.dotnet.comps
 					// At the moment when name of the clicked node is not the same.
 					// Because when we rename a node, an unwanted scroll happen.
 					if (differentSelections && (!tNode.IsVisible))
-						tNode.EnsureVisible();
+					{
+						// Mono's EnsureVisible opens the parents from the node up, and opening one
+						// reloads its children (DoPrepareNodes), dropping the node below it. The
+						// parents are opened from the root down instead, each one found anew.
+						TreeNodePtr ptr = TreeNodePtr.EMPTY;
+						for (int k = 0; k < selection.get(j).size() - 1; k++)
+						{
+							ptr = ptr.add(selection.get(j).get(k));
+							FindTreeNode(ptr).Expand();
+						}
+						FindTreeNode(selection.get(j)).EnsureVisible();
+					}
 				}
 			}
 
