@@ -620,7 +620,9 @@ namespace elmevio.ui.framework
 		{
 			try {
 				Control control = containerH.getContianer().getNativeComp();
-				if (control.InvokeRequired) {
+				// Mono answers InvokeRequired for a control whose handle is gone (its dialog closed)
+				// as well; .NET then answers false and the delegate runs here.
+				if (control.InvokeRequired && control.IsHandleCreated) {
 					DlgProc proc = new DlgProc(dlg, objs);
 					WinFormsQueue queue = new WinFormsQueue(control);
 					queue.postProc(proc);

@@ -14,8 +14,9 @@ namespace elmevio.ui.compLib.dotnet.helpers
         public static Object invokeInsideWinFormsR(System.Windows.Forms.Control ctrl, ResultProc rproc)
         {
             // Off the interface thread, the work is queued to the control's thread and the caller
-            // blocks until it finishes. On that thread, it runs directly.
-            if (ctrl.InvokeRequired) 
+            // blocks until it finishes. On that thread, or (as .NET does, unlike Mono) when the
+            // control's handle is gone, it runs directly.
+            if (ctrl.InvokeRequired && ctrl.IsHandleCreated) 
             {
                 WaitableResultProc wrproc = new WaitableResultProc(rproc);
                 new WinFormsQueue(ctrl).postProc(wrproc);
@@ -72,7 +73,7 @@ namespace elmevio.ui.compLib.dotnet.helpers
         /// </summary>
         public static void invokeInsideWinForms(System.Windows.Forms.Control ctrl, Proc proc)
         {
-            if (ctrl.InvokeRequired) 
+            if (ctrl.InvokeRequired && ctrl.IsHandleCreated) 
             {
                 new WinFormsQueue(ctrl).postProc(proc);
             }
