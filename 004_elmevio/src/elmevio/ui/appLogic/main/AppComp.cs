@@ -445,6 +445,7 @@ namespace elmevio.ui.appLogic.main
 			Monitor titleLock = new Monitor();
 			disposer.add(docM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 			disposer.add(registrationM.addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
+			disposer.add(langSM.getModel().addListener(new CachedProcQueue(new ProcQueue(titleLock)), new TitleProc(this)));
 
 			mainPanel = FrameworkCreator.createPanel(new GridLayout());
 			mainPanel.add(toolbar.createHandle(), GridLayout.createLocation(GridLocation.createTop()));
