@@ -415,7 +415,7 @@ namespace elmevio.ui.framework
 			private void doLayout(Object sender, LayoutEventArgs e) {
 				// Only reacts to a bounds change of this panel itself while it has a parent; child
 				// layouts and other properties are ignored.
-				if (e.AffectedControl == comp && hasParent() && e.AffectedProperty != null && e.AffectedProperty.ToString() == "Bounds") {
+				if (e.AffectedComponent == comp && hasParent() && e.AffectedProperty != null && e.AffectedProperty.ToString() == "Bounds") {
 					parent.invalidate();
 				}
 			}
@@ -620,7 +620,9 @@ namespace elmevio.ui.framework
 		{
 			try {
 				Control control = containerH.getContianer().getNativeComp();
-				if (control.InvokeRequired) {
+				// Mono answers InvokeRequired for a control whose handle is gone (its dialog closed)
+				// as well; .NET then answers false and the delegate runs here.
+				if (control.InvokeRequired && control.IsHandleCreated) {
 					DlgProc proc = new DlgProc(dlg, objs);
 					WinFormsQueue queue = new WinFormsQueue(control);
 					queue.postProc(proc);
