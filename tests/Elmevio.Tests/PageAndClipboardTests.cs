@@ -21,6 +21,7 @@ namespace Elmevio.Tests
 		/// <summary>
 		/// A page as File › Print paints it (PrintDialog's page printer), here onto a 96 dpi bitmap:
 		/// text with its baseline one inch down, and a red line two points thick two inches down.
+		/// The letters stand as far apart as the font's widths (about 65 px for "Hello" at 32 px).
 		/// </summary>
 		[Fact]
 		public void PrintedPageHasItsTextAndLine()
@@ -37,16 +38,19 @@ namespace Elmevio.Tests
 					PositionTranslator toOrigin = new PositionTranslator(new DpiTranslator((float)dim.getLogPxDpi(), g.DpiX), 0, 0, 1);
 					GdiPainter.printPage(g, Helpers.createFontMS(), toOrigin, PrintDocPage.create(cmds), WinImageCache.create());
 				}
-				int above = 0, below = 0;
+				int above = 0, below = 0, right = 0;
 				for (int x = 0; x < 384; x++)
 					for (int y = 0; y < 288; y++)
 						if (page.GetPixel(x, y).GetBrightness() < 0.3f)
-							if (x >= 96 && x < 250 && y >= 96 - 32 && y <= 96)
+							if (x >= 96 && x < 250 && y >= 96 - 32 && y <= 96) {
 								above++;
+								right = System.Math.Max(right, x);
+							}
 							else if (y > 100)
 								below++;
 				Assert.True(above > 50, "text pixels above the baseline: " + above);
 				Assert.Equal(0, below);
+				Assert.InRange(right, 96 + 50, 96 + 80);
 				Assert.Equal(Color.Red.ToArgb(), page.GetPixel(192, 192).ToArgb());
 				Assert.Equal(Color.White.ToArgb(), page.GetPixel(192, 200).ToArgb());
 			}

@@ -8,8 +8,10 @@ using ocean.common;
 namespace elmevio.ui.host.dotnet.fmtr.impl
 {
 	/// <summary>
-	/// Measures single characters with a 1-pixel font on a Panel's Graphics, then multiplies by the
-	/// scale so that results are integers in scaled units.
+	/// Measures single characters with a font of MEASURE_SIZE pixels on a Panel's Graphics, then
+	/// divides by that size and multiplies by the scale so that results are integers in scaled
+	/// units. The widths are those of a 1-pixel font; measured at 1 pixel, libgdiplus (Mono) rounds
+	/// each of them to a whole pixel.
 	/// </summary>
 	public class FontMetricsRetriever : System.IDisposable
 	{
@@ -18,6 +20,7 @@ namespace elmevio.ui.host.dotnet.fmtr.impl
 		private double scale;
 		private Graphics graphics;
 		private Font font;
+		private const float MEASURE_SIZE = 1000.0f;
 
 		public FontMetricsRetriever(System.String name, 
 			bool bold, bool italic, double scale)
@@ -29,7 +32,7 @@ namespace elmevio.ui.host.dotnet.fmtr.impl
 			this.scale = scale;
 			panel = new Panel();
 			graphics = panel.CreateGraphics();
-			font = FontFactory.createFont(name, 1.0f, 
+			font = FontFactory.createFont(name, MEASURE_SIZE, 
 				getFontStyle(bold, italic), GraphicsUnit.Pixel);
 		}
 
@@ -53,7 +56,7 @@ namespace elmevio.ui.host.dotnet.fmtr.impl
 			SizeF sizeF = graphics.MeasureString(s, font, int.MaxValue, format);
 			double width = sizeF.Width;
 			
-			width *= (double)scale;
+			width *= (double)scale / MEASURE_SIZE;
 			// Rejects negative or out-of-range widths before the checked cast; the cast also
 			// throws on overflow.
 			Err.errB(width < 0 || width > 2147483647d);
