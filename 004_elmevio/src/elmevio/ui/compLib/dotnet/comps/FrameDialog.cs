@@ -91,6 +91,9 @@ namespace elmevio.ui.compLib.dotnet.comps{
             // ShowDialog blocks until the dialog closes, which is why the handle uses syncPostDlg
             // here.
             frame.ShowDialog(parentFrame);
+            // The form is disposed while it closes (doClosing); Mono then leaves the owner disabled,
+            // where .NET enables it again.
+            parentFrame.Enabled = true;
          } else {
             ocean.common.Err.err("parentComp should be Frame");
          }
