@@ -32,7 +32,7 @@ namespace Elmevio.Tests
 
 		private static bool selected(elmevio.ui.compLib.@base.Action a)
 		{
-			return ((java.lang.Boolean)a.selectedOrNull.get()).booleanValue();
+			return ((elmevio.ui.framework.types.BoolOption)a.selectedOrNull.get()).isTrue();
 		}
 
 		[Fact]

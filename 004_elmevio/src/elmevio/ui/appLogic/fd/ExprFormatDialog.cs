@@ -261,7 +261,7 @@ namespace elmevio.ui.appLogic.fd
 			public virtual object filter(object o)
 			{
 				ObjectOption option = (ObjectOption) o;
-				return java.lang.Boolean.valueOf(option.isValue() && format.Equals(option.asValue()));
+				return BoolOptionHelper.getOption(option.isValue() && format.Equals(option.asValue()));
 			}
 		}
 

@@ -231,7 +231,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual object filter(object o)
 			{
 				BdStyle style = (BdStyle)o;
-				return new java.lang.Boolean(style != null && isPresent(style, qualifier));
+				return BoolOptionHelper.getOption(style != null && isPresent(style, qualifier));
 			}
 		}
 

@@ -2,6 +2,7 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.reportschema;
 using elmevio.reportschema.document;
+using elmevio.ui.appLogic.comps;
 using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
@@ -245,7 +246,7 @@ namespace elmevio.ui.appLogic.mgrs
 			CompsHelper.addToPanel(panel, CompsHelper.createTextLabel(cFactory, dictionary.getCondSelExpr()));
 			CompsHelper.addToPanel(panel, cFactory.createTextBox(3, TEXT_COLUMNS, exprSM.getModel(), new ValueSetter(exprSM), CompsHelper.MODEL_TRUE));
 			CompsHelper.addToPanel(panel, cFactory.createCheckBox(new Action(new IterManipMgr.ToggleProc(gridCellsSM), ImageOption.createNone(),
-				Shortcut.createNone(), dictionary.getCondSelGridCells(), CompsHelper.MODEL_TRUE, gridCellsSM.getModel()), CompsHelper.EMPTY_PROC));
+				Shortcut.createNone(), dictionary.getCondSelGridCells(), CompsHelper.MODEL_TRUE, new FilterModel(gridCellsSM.getModel(), new CheckBoxHelper.SelectedFilter())), CompsHelper.EMPTY_PROC));
 			CompsHelper.addToPanel(panel, CompsHelper.createTextLabel(cFactory, dictionary.getCondSelFormat()));
 			CompsHelper.addToPanel(panel, fontDialog.getMainPanel().getHandle());
 

@@ -90,7 +90,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual object filter(object o)
 			{
 				ObjectOption option = (ObjectOption) o;
-				return java.lang.Boolean.valueOf(option.isValue() && align.Equals(option.asValue()));
+				return BoolOptionHelper.getOption(option.isValue() && align.Equals(option.asValue()));
 			}
 		}
 

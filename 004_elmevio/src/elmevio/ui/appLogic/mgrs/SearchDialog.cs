@@ -1,4 +1,5 @@
 using elmevio.logic.intf.types;
+using elmevio.ui.appLogic.comps;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
@@ -86,7 +87,7 @@ namespace elmevio.ui.appLogic.mgrs
 		private void addCheckBox(Panel panel, SimpleModel sm, Model labelM)
 		{
 			Model enabled = new ConstModel(java.lang.Boolean.TRUE);
-			Action action = new Action(new ToggleProc(sm), ImageOption.createNone(), Shortcut.createNone(), labelM, enabled, sm.getModel());
+			Action action = new Action(new ToggleProc(sm), ImageOption.createNone(), Shortcut.createNone(), labelM, enabled, new FilterModel(sm.getModel(), new CheckBoxHelper.SelectedFilter()));
 			CompsHelper.addToPanel(panel, CompsHelper.createCheckBox(cFactory, action));
 		}
 
@@ -94,7 +95,7 @@ namespace elmevio.ui.appLogic.mgrs
 		{
 			Model enabled = new ConstModel(java.lang.Boolean.TRUE);
 			Model selected = forward ? fwdSM.getModel() : new FilterModel(fwdSM.getModel(), new NotFilter());
-			Action action = new Action(new SetProc(fwdSM, java.lang.Boolean.valueOf(forward)), ImageOption.createNone(), Shortcut.createNone(), labelM, enabled, selected);
+			Action action = new Action(new SetProc(fwdSM, java.lang.Boolean.valueOf(forward)), ImageOption.createNone(), Shortcut.createNone(), labelM, enabled, new FilterModel(selected, new CheckBoxHelper.SelectedFilter()));
 			CompsHelper.addToPanel(panel, CompsHelper.createRadioButton(cFactory, action));
 		}
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using elmevio.odl.intf.types.query;
+using elmevio.ui.appLogic.comps;
 using elmevio.ui.appLogic.ctrls.exprcreator;
 using elmevio.ui.appLogic.ctrls.exprcreator.types;
 using elmevio.ui.appLogic.dialogs;
@@ -114,7 +115,7 @@ namespace elmevio.ui.appLogic.mgrs
 			Model enabled = new ConstModel(java.lang.Boolean.TRUE);
 			Panel panel = FrameworkCreator.createPanel(new UniLayout(3, 0, 5, 0));
 			CompsHelper.addToPanel(panel, cFactory.createTextBox(1, 40, row.textSM.getModel(), row.textSM.getSetter(), enabled));
-			Action asc = new Action(new ToggleProc(row.ascSM), ImageOption.createNone(), Shortcut.createNone(), dictionary.getAscendingSort(), enabled, row.ascSM.getModel());
+			Action asc = new Action(new ToggleProc(row.ascSM), ImageOption.createNone(), Shortcut.createNone(), dictionary.getAscendingSort(), enabled, new FilterModel(row.ascSM.getModel(), new CheckBoxHelper.SelectedFilter()));
 			CompsHelper.addToPanel(panel, CompsHelper.createCheckBox(cFactory, asc));
 			CompsHelper.addToPanel(panel, CompsHelper.createButton(cFactory, new Action(new RemoveProc(this, row), new ConstModel("X"), ImageOption.createNone())));
 			row.handleOrNull = rowsPanel.add(panel.getHandle(), ImmOption.createNone());
