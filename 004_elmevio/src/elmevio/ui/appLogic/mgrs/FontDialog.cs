@@ -94,7 +94,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual object filter(object o)
 			{
 				string name = ((FontOption) o).tryGetFontName();
-				return name == null ? "" : name;
+				return name == null ? ObjectOption.createNone() : ObjectOption.createValue(name);
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual object filter(object o)
 			{
 				Length size = ((FontOption) o).tryGetFontSize();
-				return size == null ? "" : java.lang.Long.toString(LengthHelper.calcPt(size));
+				return size == null ? ObjectOption.createNone() : ObjectOption.createValue(java.lang.Long.toString(LengthHelper.calcPt(size)));
 			}
 		}
 
@@ -120,7 +120,7 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				FontOption font = (FontOption) o;
 				java.lang.Boolean b = bold ? font.tryGetBold() : font.tryGetItalic();
-				return b == null ? java.lang.Boolean.FALSE : b;
+				return BoolOptionHelper.getOption(b != null && b.booleanValue());
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 			public virtual void run(object o)
 			{
-				dialog.fontSM.set(dialog.getFont().setFontName((string) o));
+				dialog.fontSM.set(dialog.getFont().setFontName((string) ((ObjectOption) o).asValue()));
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 			public virtual void run(object o)
 			{
-				java.lang.Integer pt = ValidatorHelper.tryParseInt((string) o);
+				java.lang.Integer pt = ValidatorHelper.tryParseInt((string) ((ObjectOption) o).asValue());
 				if (pt != null && pt.intValue() > 0)
 				{
 					dialog.fontSM.set(dialog.getFont().setFontSize(LengthHelper.createPt(pt.intValue())));

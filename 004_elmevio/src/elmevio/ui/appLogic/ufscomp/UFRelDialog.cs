@@ -48,10 +48,10 @@ namespace elmevio.ui.appLogic.ufscomp
 			string ent1 = entOrNull == null ? "" : entOrNull.getEntityName();
 			this.nameSM = new SimpleModel(relOrNull == null ? (string) dictionary.getUserDefRelDefaultName().get() : relOrNull.getName());
 			this.nameBkwSM = new SimpleModel(relOrNull == null ? (string) dictionary.getUserDefRelDefaultBkwName().get() : relOrNull.getNameBkw());
-			this.ent1SM = new SimpleModel(relOrNull == null ? ent1 : relOrNull.getRel().getRel().getEntFrom().getEntityName());
-			this.ent2SM = new SimpleModel(relOrNull == null ? ent1 : relOrNull.getRel().getRel().getEntTo().getEntityName());
-			this.many1SM = new SimpleModel(java.lang.Boolean.valueOf(relOrNull != null && relOrNull.getRel().getRel().getQtyFrom().isMany()));
-			this.many2SM = new SimpleModel(java.lang.Boolean.valueOf(relOrNull == null || relOrNull.getRel().getRel().getQtyTo().isMany()));
+			this.ent1SM = new SimpleModel(ObjectOption.createValue(relOrNull == null ? ent1 : relOrNull.getRel().getRel().getEntFrom().getEntityName()));
+			this.ent2SM = new SimpleModel(ObjectOption.createValue(relOrNull == null ? ent1 : relOrNull.getRel().getRel().getEntTo().getEntityName()));
+			this.many1SM = new SimpleModel(ObjectOption.createValue(java.lang.Boolean.valueOf(relOrNull != null && relOrNull.getRel().getRel().getQtyFrom().isMany())));
+			this.many2SM = new SimpleModel(ObjectOption.createValue(java.lang.Boolean.valueOf(relOrNull == null || relOrNull.getRel().getRel().getQtyTo().isMany())));
 			this.condsSM = new SimpleModel(relOrNull == null ? "" : printConds(relOrNull.getRel().getEqConds()));
 		}
 
@@ -130,9 +130,17 @@ namespace elmevio.ui.appLogic.ufscomp
 			return ((string) sm.get()).Trim();
 		}
 
+		/// <summary>
+		/// The value a combo box's model holds as its chosen option.
+		/// </summary>
+		private static object chosen(SimpleModel sm)
+		{
+			return ((ObjectOption) sm.get()).asValue();
+		}
+
 		private static RelQty qty(SimpleModel sm)
 		{
-			return ((java.lang.Boolean) sm.get()).booleanValue() ? RelQty.createMany() : RelQty.createOne();
+			return ((java.lang.Boolean) chosen(sm)).booleanValue() ? RelQty.createMany() : RelQty.createOne();
 		}
 
 		/// <summary>
@@ -142,8 +150,8 @@ namespace elmevio.ui.appLogic.ufscomp
 		private UFUserDefRel tryGetResult(bool report)
 		{
 			string name = text(nameSM);
-			string ent1 = text(ent1SM);
-			string ent2 = text(ent2SM);
+			string ent1 = ((string) chosen(ent1SM)).Trim();
+			string ent2 = ((string) chosen(ent2SM)).Trim();
 			Entity e1 = erSchema.getEntities().tryGet(ent1);
 			Entity e2 = erSchema.getEntities().tryGet(ent2);
 			Model errorOrNull = null;
