@@ -841,7 +841,7 @@ namespace elmevio.ui.appLogic.main
 
 		private class UserColorFilter : Filter
 		{
-			public virtual object filter(object o) { return ((FullConfig)o).getConfig().getColors(); }
+			public virtual object filter(object o) { return elmevio.ui.appLogic.helpers.ConfigHelper.convert(((FullConfig)o).getConfig().getColors()); }
 		}
 
 		private class UfsOptionsFilter : Filter
