@@ -78,19 +78,20 @@ namespace elmevio.sybelia.data.expr
 
 		public virtual Array getArray(string ident)
 		{
+			DataAccessor blank = new DataAccessor(dm, null, this);
 			if (!dm.getMode().isData())
-				return new Array(new DataAccessor[] { new DataAccessor(dm, null, this) });
+				return new Array(new DataAccessor[] { blank }, blank);
 			FieldData field = tryFind(ident);
 			// An identifier field holds the key values of one record, not records to iterate.
 			if (field == null || !field.isArr())
-				return new Array(new DataAccessor[0]);
+				return new Array(new DataAccessor[0], blank);
 			ArrData arr = field.asArr();
 			DataAccessor[] records = new DataAccessor[arr.size()];
 			for (int i = 0; i < records.Length; i++)
 			{
 				records[i] = new DataAccessor(dm, arr.get(i), this);
 			}
-			return new Array(records);
+			return new Array(records, blank);
 		}
 
 		private FieldData tryFind(string id)
@@ -129,15 +130,20 @@ namespace elmevio.sybelia.data.expr
 		}
 
 		/// <summary>
-		/// The records of one iteration, in their order in the data.
+		/// The records of one iteration, in their order in the data. A row past them is a record
+		/// without values: the report logic checks the carets against a report built without data
+		/// (ReportApplierMM), where a grid's detail row the caret is in has no record.
 		/// </summary>
 		public class Array
 		{
 			private readonly DataAccessor[] records;
 
-			public Array(DataAccessor[] records)
+			private readonly DataAccessor blank;
+
+			public Array(DataAccessor[] records, DataAccessor blank)
 			{
 				this.records = records;
+				this.blank = blank;
 			}
 
 			public virtual int size()
@@ -147,7 +153,7 @@ namespace elmevio.sybelia.data.expr
 
 			public virtual DataAccessor get(int ix)
 			{
-				return records[ix];
+				return ix < records.Length ? records[ix] : blank;
 			}
 		}
 	}
