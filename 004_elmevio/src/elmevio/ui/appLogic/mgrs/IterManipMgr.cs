@@ -1,6 +1,7 @@
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.odl.intf.types.query;
+using elmevio.ui.appLogic.comps;
 using elmevio.ui.appLogic.ctrls.exprcreator;
 using elmevio.ui.appLogic.dialogs;
 using elmevio.ui.appLogic.filter;
@@ -39,6 +40,11 @@ namespace elmevio.ui.appLogic.mgrs
 		/// The row number of the current iteration, as the expression language names it.
 		/// </summary>
 		private const string ROW_NUMBER_EXPR = "#row";
+		/// <summary>
+		/// The id the row number is inserted under (made unique by the logic), the name the
+		/// expressions give #row.
+		/// </summary>
+		private const string ROW_NUMBER_ID = "row";
 
 		private readonly AppComp app;
 		private readonly ParentComp parentComp;
@@ -207,7 +213,8 @@ namespace elmevio.ui.appLogic.mgrs
 
 		/// <summary>
 		/// Check boxes for the six header and footer parts of the grid; only the parts the user
-		/// changed are sent.
+		/// changed are sent, as the logic reads them: true removes a header or footer and false
+		/// shows it, true toggles the first page header and the last page footer.
 		/// </summary>
 		private void doShowHeaderFooterDialog()
 		{
@@ -226,7 +233,7 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				sms[i] = new SimpleModel(new java.lang.Boolean(init[i]));
 				Action a = new Action(new ToggleProc(sms[i]), ImageOption.createNone(), Shortcut.createNone(), labels[i],
-					CompsHelper.MODEL_TRUE, sms[i].getModel());
+					CompsHelper.MODEL_TRUE, new FilterModel(sms[i].getModel(), new CheckBoxHelper.SelectedFilter()));
 				CompsHelper.addToPanel(panel, cFactory.createCheckBox(a, CompsHelper.EMPTY_PROC));
 			}
 			MsgBoxResult res = CustomMsgBox.show(parentComp, cFactory, dictionary.getGridHeaderFooterTitle(),
@@ -238,7 +245,7 @@ namespace elmevio.ui.appLogic.mgrs
 				for (int i = 0; i < init.Length; i++)
 				{
 					bool now = ((java.lang.Boolean)sms[i].get()).booleanValue();
-					ch[i] = now == init[i] ? null : new java.lang.Boolean(now);
+					ch[i] = now == init[i] ? null : new java.lang.Boolean(i < 4 ? !now : true);
 					any = any || ch[i] != null;
 				}
 				if (any)
@@ -348,7 +355,7 @@ namespace elmevio.ui.appLogic.mgrs
 		{
 			private readonly IterManipMgr owner;
 			public RowNumberProc(IterManipMgr owner) { this.owner = owner; }
-			public virtual void run() { owner.logicMM.addExpression(ROW_NUMBER_EXPR, null); }
+			public virtual void run() { owner.logicMM.addExpression(ROW_NUMBER_EXPR, ROW_NUMBER_ID); }
 		}
 
 		public class AvoidBreakingProc : Proc
