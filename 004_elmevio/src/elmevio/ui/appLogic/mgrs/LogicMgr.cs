@@ -78,8 +78,8 @@ namespace elmevio.ui.appLogic.mgrs
 			pasteAction = createAction(new Run(this, 2), Icons.PASTE, dictionary.getPasteActionName(), null, enabled);
 			pasteSpecialAction = createAction(new Run(this, 3), -1, dictionary.getPasteSpecialActionName(), null, enabled);
 			selectAllAction = createAction(new Run(this, 4), -1, dictionary.getSelectAllActionName(), null, enabled);
-			insertRowAction = createAction(new Run(this, 5), -1, dictionary.getRowAppmenu(), null, enabled);
-			insertColAction = createAction(new Run(this, 6), -1, dictionary.getColumnAppmenu(), null, enabled);
+			insertRowAction = createAction(new Run(this, 5), -1, dictionary.getRowAppmenu(), null, new FilterModel(logicM, new CanFilter(4)));
+			insertColAction = createAction(new Run(this, 6), -1, dictionary.getColumnAppmenu(), null, new FilterModel(logicM, new CanFilter(5)));
 			insertPageNumberAction = createAction(new Run(this, 7), -1, dictionary.getInsertPageNumberMenu(), null, enabled);
 			insertCurrentDateAction = createAction(new Run(this, 8), -1, dictionary.getInsertDateAppmenu(), null, enabled);
 			insertImage = createAction(new Run(this, 9), -1, dictionary.getInsertImage(), null, enabled);
@@ -133,7 +133,7 @@ namespace elmevio.ui.appLogic.mgrs
 				case 5: logicMM.insertRow(); break;
 				case 6: logicMM.insertCol(); break;
 				case 7: insertPageNumber(); break;
-				case 8: logicMM.insertConstDate(DateTime.Now.ToShortDateString()); break;
+				case 8: logicMM.insertConstDate(DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture)); break;
 				case 9: doInsertImage(); break;
 				case 10: logicMM.addExpr(AdvExprKind.createSum()); break;
 				case 11: logicMM.addExpr(AdvExprKind.createAvg()); break;
@@ -210,7 +210,8 @@ namespace elmevio.ui.appLogic.mgrs
 		}
 
 		/// <summary>
-		/// 0 cut, 1 copy, 2 general aggregates, 3 count/exists; false without a report.
+		/// 0 cut, 1 copy, 2 general aggregates, 3 count/exists, 4 insert row, 5 insert column; false
+		/// without a report.
 		/// </summary>
 		private class CanFilter : Filter
 		{
@@ -227,6 +228,8 @@ namespace elmevio.ui.appLogic.mgrs
 						case 1: can = ae.getCanCopy(); break;
 						case 2: can = ae.getCanAddAgrFuncMath(); break;
 						case 3: can = ae.getCanAddAgrFuncGeneral(); break;
+						case 4: can = ae.getInsert().getCanInsertRow(); break;
+						case 5: can = ae.getInsert().getCanInsertCol(); break;
 					}
 				}
 				return can ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
