@@ -15,7 +15,7 @@ public class TextWithMarkers
   {
   public const string WORDS_SEPARATOR = " ";
 
-  private static readonly string BREAK_SEPARATOR = "\n"; // nothing names it: a line break, so no search runs across it as across a space
+  private static readonly string BREAK_SEPARATOR = " "; // a word before a break ends on it as on a space (tryFindCaret)
 
   public readonly string text;
 
