@@ -179,7 +179,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 			public virtual object filter(object o)
 			{
-				return getPart((InputChartRange) o, part).getKind().isAuto() ? java.lang.Boolean.TRUE : java.lang.Boolean.FALSE;
+				return getPart((InputChartRange) o, part).getKind().isAuto() ? BoolOption.createTrue() : BoolOption.createFalse();
 			}
 		}
 

@@ -119,7 +119,7 @@ namespace elmevio.ui.appLogic.mgrs
 		{
 			public virtual object filter(object o)
 			{
-				return java.lang.Boolean.valueOf(o != null && ((SPResultCol) o).getIsKeyCol());
+				return BoolOptionHelper.getOption(o != null && ((SPResultCol) o).getIsKeyCol());
 			}
 		}
 

@@ -69,7 +69,7 @@ namespace elmevio.ui.appLogic.ufscomp
 			Model enabled = new ConstModel(java.lang.Boolean.TRUE);
 			string defaultText = oldUFName != null && oldUFName.isNormal() ? (string) dictionary.getDefault().get() + " (" + oldUFName.asNormal() + ")" : (string) dictionary.getDefault().get();
 			Action def = new Action(new SetProc(customSM, java.lang.Boolean.FALSE), ImageOption.createNone(), Shortcut.createNone(), new ConstModel(defaultText), enabled, new FilterModel(customSM.getModel(), new NotFilter()));
-			Action custom = new Action(new SetProc(customSM, java.lang.Boolean.TRUE), ImageOption.createNone(), Shortcut.createNone(), dictionary.getUfnameLabel(), isRelName() ? (Model) new ConstModel(java.lang.Boolean.valueOf(preset.isCustom())) : enabled, customSM.getModel());
+			Action custom = new Action(new SetProc(customSM, java.lang.Boolean.TRUE), ImageOption.createNone(), Shortcut.createNone(), dictionary.getUfnameLabel(), isRelName() ? (Model) new ConstModel(java.lang.Boolean.valueOf(preset.isCustom())) : enabled, new FilterModel(customSM.getModel(), new elmevio.ui.appLogic.comps.CheckBoxHelper.SelectedFilter()));
 			Panel custPanel = FrameworkCreator.createPanel(new UniLayout(2, 0, 5, 0));
 			CompsHelper.addToPanel(custPanel, CompsHelper.createRadioButton(cf, custom));
 			Model textEnabled = isRelName() ? (Model) new ConstModel(java.lang.Boolean.FALSE) : customSM.getModel();
@@ -185,7 +185,7 @@ namespace elmevio.ui.appLogic.ufscomp
 		{
 			public virtual object filter(object o)
 			{
-				return java.lang.Boolean.valueOf(!((java.lang.Boolean) o).booleanValue());
+				return BoolOptionHelper.getOption(!((java.lang.Boolean) o).booleanValue());
 			}
 		}
 	}

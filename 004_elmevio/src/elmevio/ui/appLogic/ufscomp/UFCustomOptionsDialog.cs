@@ -106,7 +106,7 @@ namespace elmevio.ui.appLogic.ufscomp
 
 			public virtual object filter(object o)
 			{
-				return java.lang.Boolean.valueOf(get((CustomOptions) o, option));
+				return BoolOptionHelper.getOption(get((CustomOptions) o, option));
 			}
 		}
 
