@@ -128,12 +128,13 @@ public class ProductEditForm : EditForm
     }
 
     /// <summary>
-    /// The product id is passed as a decimal string. The parameter name and entity come from Config
-    /// in both languages.
+    /// The product id is passed as a decimal string. The parameter name and entity come from the
+    /// language's Config.
     /// </summary>
     private RepParams getParameters()  {
-        return ds.RepParams.EMPTY.add(ds.RepParam.create(Config.PROD_PARAM_NAME
-                                                        , "" + prodId, RepParamType.createEntity(Config.PROD_ENTITY)));
+        bool en = lang.Equals("en");
+        return ds.RepParams.EMPTY.add(ds.RepParam.create(en ? Config_en.PROD_PARAM_NAME : Config.PROD_PARAM_NAME
+                                                        , "" + prodId, RepParamType.createEntity(en ? Config_en.PROD_ENTITY : Config.PROD_ENTITY)));
     }
 
     /// <summary>
