@@ -14,6 +14,7 @@ using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.api;
 using elmevio.ui.appLogic.appargs.types;
 using elmevio.ui.appLogic.fmtr;
+using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.systempaths;
@@ -108,10 +109,10 @@ namespace Elmevio.Tests
 
 		/// <summary>
 		/// A report saved with its data source opens (as from the command line, File › Open or a
-		/// recent file) connected to that source, not with "No data source".
+		/// recent file) connected to that source, not with "No data source", and is saved with it.
 		/// </summary>
 		[Fact]
-		public void ReportOpensConnectedToItsOwnDataSource()
+		public void ReportOpensConnectedToItsOwnDataSourceAndIsSavedWithIt()
 		{
 			string[] src = writeSource();
 			string path = Path.Combine(src[2], "shop.grs");
@@ -124,8 +125,30 @@ namespace Elmevio.Tests
 
 			Assert.True(settled(() => serverState(app).getOddlState().isOnline()));
 			Assert.Equal(src[0], serverState(app).getServer().asXml().getUri());
+			Assert.True(app.getFileOperations().saveGrs());
+			Assert.Equal(src[0], fop.tryReadGrs(CompFSPath.create(path)).getServer().asXml().getUri());
 			frame.dispose();
 			Directory.Delete(src[2], true);
+		}
+
+		/// <summary>
+		/// A report over a SQL Server source is saved without its password until File › My data ›
+		/// Remember password is checked.
+		/// </summary>
+		[Fact]
+		public void SourcePasswordIsSavedOnlyWhenRemembered()
+		{
+			FrameHandle frame;
+			AppComp app = createApp(new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
+			app.getDocMM().setServerState(ServerState.create(Server.createSql(SQLServer.create("db1", "Shop", "sa", "pw")),
+				ODDLState.createOffline(OfflineState.createNormal()), false));
+			app.getAppMM().openEmptyGrs(SimpleDataDictHelper.getSimpleDataDict(app.getDictionary()));
+
+			Assert.True(settled(() => app.getFileOperations().tryPrepareGrs() != null));
+			Assert.Null(app.getFileOperations().tryPrepareGrs().getServer().asServer().tryGetPassword());
+			app.getDocMgr().saveServerPasswdAction.run();
+			Assert.True(settled(() => "pw".Equals(app.getFileOperations().tryPrepareGrs().getServer().asServer().tryGetPassword())));
+			frame.dispose();
 		}
 
 		/// <summary>

@@ -437,6 +437,9 @@ namespace elmevio.logic.appliers
 					limits = TreeDataLimits.EMPTY;
 				LimitedTreeData data = LimitedTreeData.create(grs.getData(), limits);
 				logicApplier.getMM().initState(grs.getRpt(), data, emptySchema, false, ERSchema.create(EntityDefs.EMPTY, RelationshipDefs.EMPTY, FunctionDefs.EMPTY), sdd, vf);
+				// The data definition keeps the server the rows come from, as setServerState does.
+				if (changeServer)
+					logicApplier.getMM().setServerOption(ServerHelpers.convertServer(newServer));
 				applier.doc = applier.doc.setLogic(logicApplier.dispose());
 				// changeDocument above always sets the changed flag, so it is cleared last to
 				// leave a freshly opened file marked unchanged.

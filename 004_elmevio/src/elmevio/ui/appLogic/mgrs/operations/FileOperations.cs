@@ -216,6 +216,13 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			if (ODDLHelper.isCancel(dsr)) {
 				return false;
 			}
+			if (dsr.isOther()) {
+				DatabaseServerOption server = tryAddPassword(dsr.asOther());
+				if (server == null) {
+					return false;
+				}
+				dsr = DatabaseServerResult.createOther(server);
+			}
 			string ufnPathOrNull = tryGetAssociatedUfnPath(grs, filePath);
 			if (ufnPathOrNull != null && !ufnPathOrNull.Equals(getUfnPathOrNull())) {
 				if (!ensureUfnSaved() || !openUfnFile(ufnPathOrNull)) {
@@ -397,7 +404,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			ReportSchema rs = els.getState().getReport();
 			ODDLSchema oddl = OddlExtractor.extractSupportODDL(getODDL(), ODDLHelper.getHierarchySupport(docOpt), rs);
 			UFSchema ufs = getLogicDoc().getUfs();
-			DatabaseServerOption server = ufs.tryGetServer() != null ? ufs.tryGetServer() : DatabaseServerOption.createNone();
+			DatabaseServerOption server = ufs.tryGetServer() != null ? toStored(ufs.tryGetServer()) : DatabaseServerOption.createNone();
 			UFNFilePath ufnFileOrNull = null;
 			elmevio.logic.intf.appliers.FSPath ufnPath = docOpt.getUfn().tryGetUfsFilePath();
 			if (doc.getIsAssociate() && ufnPath != null) {
@@ -406,6 +413,40 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			}
 			return ElmevioGrs.create(rs, els.getData().getData(), els.getData().getLimits(), null, oddl, doc.getQueryArgs(),
 				doc.tryGetDataLimit(), server, ufnFileOrNull);
+		}
+
+		/// <summary>
+		/// A SQL Server or Oracle source is written without its password unless the user chose
+		/// File › My data › Remember password.
+		/// </summary>
+		private DatabaseServerOption toStored(DatabaseServerOption server)
+		{
+			if (((AppState)app.getAppStateM().get()).getStoreServerPasswd()) {
+				return server;
+			} else if (server.isServer()) {
+				return DatabaseServerOption.createServer(server.asServer().setPassword(null));
+			} else if (server.isOracle()) {
+				return DatabaseServerOption.createOracle(server.asOracle().setPassword(null));
+			}
+			return server;
+		}
+
+		/// <summary>
+		/// A SQL Server or Oracle source read without its password gets the one the user types
+		/// before it is connected to. Null when the user cancelled.
+		/// </summary>
+		private DatabaseServerOption tryAddPassword(DatabaseServerOption server)
+		{
+			bool sql = server.isServer() && server.asServer().tryGetPassword() == null;
+			if (!sql && !(server.isOracle() && server.asOracle().tryGetPassword() == null)) {
+				return server;
+			}
+			string password = DataSourcePasswdDialog.tryShow(parentComp, cFactory, dictionary);
+			if (password == null) {
+				return null;
+			}
+			return sql ? DatabaseServerOption.createServer(server.asServer().setPassword(password))
+				: DatabaseServerOption.createOracle(server.asOracle().setPassword(password));
 		}
 
 		// ---- data definition ----
@@ -446,7 +487,15 @@ namespace elmevio.ui.appLogic.mgrs.operations
 				showErrMsg(dictionary.getIncorrectFileType());
 				return false;
 			}
-			app.getAppMM().openUfn(ufn.getUfn(), elmevio.logic.intf.appliers.FSPath.create(filePath), getODDL());
+			UFSchemaCompact ufs = ufn.getUfn();
+			if (ufs.tryGetServer() != null) {
+				DatabaseServerOption server = tryAddPassword(ufs.tryGetServer());
+				if (server == null) {
+					return false;
+				}
+				ufs = ufs.setServer(server);
+			}
+			app.getAppMM().openUfn(ufs, elmevio.logic.intf.appliers.FSPath.create(filePath), getODDL());
 			return true;
 		}
 
@@ -467,7 +516,8 @@ namespace elmevio.ui.appLogic.mgrs.operations
 
 		private bool writeUfn(FSPath path)
 		{
-			UFSchemaCompact compact = UFNFactory.create().compactify(getLogicDoc().getUfs());
+			UFSchema ufs = getLogicDoc().getUfs();
+			UFSchemaCompact compact = UFNFactory.create().compactify(ufs.tryGetServer() != null ? ufs.setServer(toStored(ufs.tryGetServer())) : ufs);
 			bool saved;
 			try {
 				saved = handlerOrNull.saveUfn(path, ElmevioUfn.create(compact));
