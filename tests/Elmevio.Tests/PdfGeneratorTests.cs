@@ -55,5 +55,30 @@ namespace Elmevio.Tests
 				File.Delete(pdf);
 			}
 		}
+
+		/// <summary>
+		/// A Times New Roman paragraph, its words placed apart by the report's Times metrics (as the
+		/// layout places each word and space), goes out in Times-Roman, and the space between the
+		/// words stays (Helvetica's wider "Chosen" ran into "product:").
+		/// </summary>
+		[Fact]
+		public void TimesNewRomanGoesOutInTimesRoman()
+		{
+			DrawCmds cmds = DrawCmds.EMPTY
+				.add(DrawCmd.createText(DrawText.create(INCH, INCH, false, false, "Times New Roman", 12 * INCH / 72, 0, "Chosen", "#000000")))
+				.add(DrawCmd.createText(DrawText.create(INCH + 39 * INCH / 72, INCH, false, false, "Times New Roman", 12 * INCH / 72, 0, "product:", "#000000")));
+			RenderDocDim dim = RenderDocDim.create(595 * INCH / 72, 842 * INCH / 72, RenderPageOrient.createPortrait(), RenderPageMargin.create(0, 0, 0, 0), 96);
+			string pdf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "elmevio-test-" + System.Guid.NewGuid() + ".pdf");
+			try
+			{
+				Assert.True(new Document(PrintDoc.create(PrintDocPages.EMPTY.add(PrintDocPage.create(cmds)), dim)).generate(pdf).isOk());
+				Assert.Contains("Times-Roman", run("pdffonts", "\"" + pdf + "\""));
+				Assert.Contains("Chosen product:", run("pdftotext", "\"" + pdf + "\" -"));
+			}
+			finally
+			{
+				File.Delete(pdf);
+			}
+		}
 	}
 }

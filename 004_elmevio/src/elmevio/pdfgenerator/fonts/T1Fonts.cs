@@ -25,6 +25,25 @@ namespace elmevio.pdfgenerator.fonts {
         private readonly Monitor @lock;
         
         /// <summary>
+        /// The TrueType fonts of reports and templates go out in the Type 1 family of like metrics
+        /// that Mappers registers.
+        /// </summary>
+        static T1Fonts() {
+            addSubstitution("Times New Roman", "Times", false, false);
+            addSubstitution("Times New Roman", "Times", true, false);
+            addSubstitution("Times New Roman", "Times", false, true);
+            addSubstitution("Times New Roman", "Times", true, true);
+            addSubstitution("Arial", "Helvetica", false, false);
+            addSubstitution("Arial", "Helvetica", true, false);
+            addSubstitution("Arial", "Helvetica", false, true);
+            addSubstitution("Arial", "Helvetica", true, true);
+            addSubstitution("Courier New", "Courier", false, false);
+            addSubstitution("Courier New", "Courier", true, false);
+            addSubstitution("Courier New", "Courier", false, true);
+            addSubstitution("Courier New", "Courier", true, true);
+        }
+        
+        /// <summary>
         /// Both entries keep the same bold/italic flags, so a style maps to the same style under
         /// the new name.
         /// </summary>
