@@ -25,9 +25,9 @@ namespace elmevio.ui.appLogic.mgrs
 {
 	/// <summary>
 	/// The print preview's parts: the page view, page and zoom controls, scroll bars, the
-	/// progress text while the document is still being laid out, printing and closing. One page
-	/// is shown at a time; the zoom is a factor, or fits the page width or the whole page into
-	/// the view.
+	/// progress text while the document is still being laid out, printing and closing. The pages
+	/// stand one under another and scroll through the view; the zoom is a factor, or fits the
+	/// page width or the whole page into the view.
 	/// </summary>
 	public class PrintPreviewMgr
 	{
@@ -66,7 +66,7 @@ namespace elmevio.ui.appLogic.mgrs
 			this.imageSet = imageSet;
 
 			printSM = new SimpleModel(access.isProcess() ? access.asProcess().getProgressivePrintDoc() : null);
-			stateSM = new SimpleModel(new State(0, 1.0, 0, 0, 0));
+			stateSM = new SimpleModel(new State(0, 1.0, 0, 0, 0, 0));
 			docM = new FilterModel(printSM.getModel(), new DocFilter(this));
 
 			Model hasDoc = new FilterModel(docM, new NotNullFilter());
@@ -170,7 +170,24 @@ namespace elmevio.ui.appLogic.mgrs
 			}
 			State s = getState();
 			int page = Math.Max(0, Math.Min(doc.getPages().size() - 1, s.page + delta));
-			stateSM.set(new State(page, s.zoom, s.x, s.w, s.h));
+			stateSM.set(new State(page, s.zoom, s.x, 0, s.w, s.h));
+		}
+
+		/// <summary>
+		/// Moves the view to y pixels below the first page's top, or by y when by is set: the page
+		/// holding that position and the offset inside it.
+		/// </summary>
+		private void scrollTo(int y, bool by)
+		{
+			PrintDoc doc = getDoc();
+			if (doc == null) {
+				return;
+			}
+			State s = getState();
+			int ph = Math.Max(1, pagePx(doc, s.zoom, true));
+			y = Math.Max(0, Math.Min(ph * doc.getPages().size() + 2 * GAP - s.h, by ? ph * s.page + s.y + y : y));
+			int page = Math.Min(doc.getPages().size() - 1, y / ph);
+			stateSM.set(new State(page, s.zoom, s.x, y - ph * page, s.w, s.h));
 		}
 
 		/// <summary>
@@ -192,21 +209,22 @@ namespace elmevio.ui.appLogic.mgrs
 					}
 				}
 			}
-			stateSM.set(new State(s.page, z, 0, s.w, s.h));
+			stateSM.set(new State(s.page, z, 0, 0, s.w, s.h));
 		}
 
 		/// <summary>
-		/// Where the preview is: the page shown, the zoom, the horizontal scroll and the size of
-		/// the view.
+		/// Where the preview is: the page shown, the zoom, the horizontal scroll, the offset inside
+		/// the page and the size of the view.
 		/// </summary>
 		private class State
 		{
 			public readonly int page;
 			public readonly double zoom;
 			public readonly int x;
+			public readonly int y;
 			public readonly int w;
 			public readonly int h;
-			public State(int page, double zoom, int x, int w, int h) { this.page = page; this.zoom = zoom; this.x = x; this.w = w; this.h = h; }
+			public State(int page, double zoom, int x, int y, int w, int h) { this.page = page; this.zoom = zoom; this.x = x; this.y = y; this.w = w; this.h = h; }
 		}
 
 		private static int pagePx(PrintDoc doc, double zoom, bool height)
@@ -230,9 +248,12 @@ namespace elmevio.ui.appLogic.mgrs
 				int ph = pagePx(doc, s.zoom, true);
 				RenderDocPages pages = RenderDocPages.EMPTY.add(RenderDocPage.create(doc.getPages().get(page).getCmds(),
 					SelectionArea.EMPTY, SelectionArea.EMPTY, null));
+				for (int i = page + 1; i < count && ph * (i - page) - s.y < s.h; i++) {
+					pages = pages.add(RenderDocPage.create(doc.getPages().get(i).getCmds(), SelectionArea.EMPTY, SelectionArea.EMPTY, null));
+				}
 				int offset = ph * page;
-				return ViewOption.mkView(pw, ph, page, GAP, GAP, s.x, offset, s.zoom, doc.getDim().getLogPxDpi(), pages,
-					RectOption.createNone(), MouseCursor.createArrow(), count, 1, offset, page, offset, null);
+				return ViewOption.mkView(pw, ph, page, GAP, GAP, s.x, offset + s.y, s.zoom, doc.getDim().getLogPxDpi(), pages,
+					RectOption.createNone(), MouseCursor.createArrow(), count, pages.size(), offset, page, offset, null);
 			}
 		}
 
@@ -249,7 +270,7 @@ namespace elmevio.ui.appLogic.mgrs
 				}
 				if (vertical) {
 					int ph = Math.Max(1, pagePx(doc, s.zoom, true));
-					return Scroll.create(ph * doc.getPages().size() + 2 * GAP, ph * s.page, Math.Max(1, s.h), 4);
+					return Scroll.create(ph * doc.getPages().size() + 2 * GAP, ph * s.page + s.y, Math.Max(1, s.h), 4);
 				}
 				return Scroll.create(pagePx(doc, s.zoom, false) + 2 * GAP, s.x, Math.Max(1, s.w), 4);
 			}
@@ -326,13 +347,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public VScrollProc(PrintPreviewMgr owner) { this.owner = owner; }
 			public virtual void run(object o)
 			{
-				PrintDoc doc = owner.getDoc();
-				if (doc == null) {
-					return;
-				}
-				State s = owner.getState();
-				int ph = Math.Max(1, pagePx(doc, s.zoom, true));
-				owner.goPage(((java.lang.Integer)o).intValue() / ph - s.page);
+				owner.scrollTo(((java.lang.Integer)o).intValue(), false);
 			}
 		}
 
@@ -343,12 +358,12 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual void run(object o)
 			{
 				State s = owner.getState();
-				owner.stateSM.set(new State(s.page, s.zoom, ((java.lang.Integer)o).intValue(), s.w, s.h));
+				owner.stateSM.set(new State(s.page, s.zoom, ((java.lang.Integer)o).intValue(), s.y, s.w, s.h));
 			}
 		}
 
 		/// <summary>
-		/// The preview only follows its size and the wheel (a page per notch); nothing is edited
+		/// The preview only follows its size and the wheel (through the page); nothing is edited
 		/// or dragged.
 		/// </summary>
 		private class PreviewViewMM : ViewMM
@@ -358,7 +373,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual void setSize(int width, int height)
 			{
 				State s = owner.getState();
-				owner.stateSM.set(new State(s.page, s.zoom, s.x, width, height));
+				owner.stateSM.set(new State(s.page, s.zoom, s.x, s.y, width, height));
 			}
 			public virtual void processMouseEvent(ELMouseEvent @event) { }
 			public virtual void processKeyEvent(ELKeyboardEvent @event) { }
@@ -369,7 +384,7 @@ namespace elmevio.ui.appLogic.mgrs
 			public virtual void dndCancel() { }
 			public virtual void dndStopInside(Loc loc, bool delete) { }
 			public virtual void dropStopOutside(bool delete) { }
-			public virtual void scrollVertical(int px) { owner.goPage(px > 0 ? 1 : px < 0 ? -1 : 0); }
+			public virtual void scrollVertical(int px) { owner.scrollTo(px, true); }
 			public virtual void setRewindBase(Pnt pntOrNull) { }
 			public virtual void scrollVerticalContinuously(java.lang.Integer pxOrNull) { }
 			public virtual void setAutoScroll(AutoScroll autoScroll) { }
