@@ -2230,7 +2230,7 @@ namespace elmevio.ui.appLogic.mgrs
 						// disabled. A single value is always editable.
 						elmevio.ui.appLogic.mgrs.types.PDValueListParam valueList = arg.asValueList();
 						int valuesSize = valueList.getValues().size();
-						object result = (System.Boolean) (valuesSize < 1?false:true);
+						object result = new java.lang.Boolean(valuesSize < 1?false:true);
 						return result;
 					}
 					else if (arg.isEntity())
@@ -2239,7 +2239,7 @@ namespace elmevio.ui.appLogic.mgrs
 					}
 					else if (arg.isValue())
 					{
-						object result = (System.Boolean) true;
+						object result = java.lang.Boolean.TRUE;
 						return result;
 					}
 					else
@@ -2407,7 +2407,7 @@ namespace elmevio.ui.appLogic.mgrs
 						elmevio.ui.appLogic.mgrs.types.PDValueListParam valueList = arg.asValueList();
 						// Adding is blocked while any row holds an invalid value, so at most one
 						// bad row exists at a time.
-						object result = (System.Boolean) this.enclosingInstance.isListOk(valueList.getValues());
+						object result = new java.lang.Boolean(this.enclosingInstance.isListOk(valueList.getValues()));
 						return result;
 					}
 					else if (arg.isEntity() || arg.isValue())
@@ -2452,7 +2452,7 @@ namespace elmevio.ui.appLogic.mgrs
 						{
 							bool0 = 1;
 						}
-						object result = (System.Boolean) (bool0 != 0?true:false);
+						object result = new java.lang.Boolean(bool0 != 0?true:false);
 						return result;
 					}
 					else if (arg.isEntity() || arg.isValue())
