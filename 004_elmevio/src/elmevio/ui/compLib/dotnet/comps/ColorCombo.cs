@@ -292,8 +292,33 @@ namespace elmevio.ui.compLib.dotnet.comps
 
 				this.isToolbarComp = isToolbarComp;
 
-				disp1 = sel.addListener(new WinFormsQueue(this), new ProcDelegate(new ProcHandler(changeSel)));
+				// The box is as wide and high as it paints itself, so the layout gives it that room.
+				this.Size = new Size(parent.COMBO_WIDTH, 21);
+
+				// The arrow sits in the button column drawArrowRect fills, as ToolbarCombo's in its own.
+				int x = parent.COMBO_WIDTH - LIST_BUTTON_WIDTH - 1;
+				polygon = new Point[] { new Point(x + 3, 10), new Point(x + 9, 10), new Point(x + 6, 13) };
+				polygonWidhShadow = new Point[] { new Point(x + 2, 8), new Point(x + 8, 8), new Point(x + 5, 11) };
+
+				SetStyle(ControlStyles.Selectable, true);
+				SetStyle(ControlStyles.ResizeRedraw, true);
+				SetStyle(ControlStyles.UserPaint, true);
+
+				// The hover, popup and focus state is set by the handlers below; its change repaints.
+				disp1 = sel.addListener(new WinFormsQueue(this), new ProcDelegate(new ProcHandler(refresh)));
 				disp2 = focusM.addListener(new WinFormsQueue(this), new ProcDelegate(new ProcHandler(changeFocus)));
+
+				Paint += new PaintEventHandler(doPaint);
+				MouseDown += new MouseEventHandler(mouseDown);
+				MouseEnter += new EventHandler(doMouseEnter);
+				MouseLeave += new EventHandler(mouseExit);
+				KeyDown += new KeyEventHandler(keyDown);
+				GotFocus += new EventHandler(gotFocus);
+				LostFocus += new EventHandler(lostFocus);
+				SystemColorsChanged += new EventHandler(sysColorsChanged);
+				parent.popupHelper.PopupCancel += new PopupCancelEventHandler(popupCancel);
+
+				CompHelper.initControl(this);
 			}
 
 			/// <summary>
