@@ -6,7 +6,11 @@
  * object, locked while the handle is out. Each drawing call unlocks it, draws through the GDI+ flat
  * API in device pixels with no world transform (as a DC ignores the Graphics' transform) and locks
  * it again. The DC's own settings (selected objects, text colour and alignment, background mode,
- * current position) are kept here per handle. The clipboard keeps its formats in process memory. */
+ * current position) are kept here per handle. The clipboard keeps its formats in process memory.
+ *
+ * On a printer's page the cairo surface is PostScript in points. libgdiplus draws a pen's width
+ * and places and sizes text in the surface's units, whatever the page unit and the pen's or font's
+ * unit, so these are given as device pixels times pixel(). */
 #include <pthread.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -31,6 +35,7 @@ int GdipSetPageScale(void *g, float scale);
 int GdipGetDpiX(void *g, float *dpi);
 int GdipGetDpiY(void *g, float *dpi);
 int GdipCreatePen1(unsigned argb, float width, int unit, void **pen);
+int GdipSetPenWidth(void *pen, float width);
 int GdipSetPenDashStyle(void *pen, int style);
 int GdipSetPenLineCap197819(void *pen, int start, int end, int dash);
 int GdipSetPenLineJoin(void *pen, int join);
@@ -64,16 +69,16 @@ void cairo_fill(void *ct);
 void *cairo_get_target(void *ct);
 int cairo_surface_get_type(void *surface);
 
-enum { UnitPixel = 2, UnitPoint = 3, CAIRO_OPERATOR_DIFFERENCE = 23, CAIRO_SURFACE_TYPE_PDF = 1, CAIRO_SURFACE_TYPE_PS = 2 };
+enum { UnitPixel = 2, CAIRO_OPERATOR_DIFFERENCE = 23, CAIRO_SURFACE_TYPE_PDF = 1, CAIRO_SURFACE_TYPE_PS = 2 };
 enum { OBJ_PEN = 1, OBJ_BRUSH, OBJ_FONT, MAX_DCS = 16 };
 enum { OPAQUE = 2, TA_BOTTOM = 8, TA_BASELINE = 24 };
 
 typedef struct Obj {
 	int kind, stock, selected;
-	void *gdip;              /* GpPen, GpBrush, or GpFont made for the resolution dpi */
+	void *gdip;              /* GpPen, GpBrush, or GpFont made for the surface's unit */
 	void *family;            /* of a font, with its style and its sizes in pixels */
 	int style;
-	float size, ascent, descent, dpi;
+	float size, ascent, descent, unit; /* a pen's size is its width in pixels */
 } Obj;
 
 typedef struct Dc {
@@ -85,8 +90,11 @@ typedef struct Dc {
 } Dc;
 
 static Dc *dcs;
-/* Pages are painted on the UI thread and printed on a worker. */
-static pthread_mutex_t dcsLock = PTHREAD_MUTEX_INITIALIZER, stockLock = PTHREAD_MUTEX_INITIALIZER;
+/* Pages are painted on the UI thread and printed on a worker. libgdiplus's fonts (one pango font
+ * map for all) are not thread-safe: drawing, and making and deleting fonts, hold drawLock, which is
+ * taken last. */
+static pthread_mutex_t dcsLock = PTHREAD_MUTEX_INITIALIZER, stockLock = PTHREAD_MUTEX_INITIALIZER,
+	drawLock = PTHREAD_MUTEX_INITIALIZER;
 
 /* COLORREF 0x00BBGGRR to opaque ARGB */
 static unsigned argb(int c)
@@ -107,11 +115,13 @@ static Obj *makeFont(const WCHAR *face, int height, int bold, int italic, int un
 	void *family = NULL;
 	uint16_t em = 1, asc = 0, desc = 0;
 	int style = (bold ? 1 : 0) | (italic ? 2 : 0) | (underline ? 4 : 0) | (strike ? 8 : 0);
+	pthread_mutex_lock(&drawLock);
 	if (!face || GdipCreateFontFamilyFromName(face, NULL, &family) != 0)
 		GdipGetGenericFontFamilySansSerif(&family);
 	GdipGetEmHeight(family, style, &em);
 	GdipGetCellAscent(family, style, &asc);
 	GdipGetCellDescent(family, style, &desc);
+	pthread_mutex_unlock(&drawLock);
 	/* A negative height is the em height; a positive one the cell height, ascent plus descent. */
 	float size = height < 0 ? -height : height * (float)em / (asc + desc);
 	if (size == 0)
@@ -142,6 +152,7 @@ HGDIOBJ GetStockObject(int i)
 		} else if (i == 6 || i == 7) { /* WHITE_PEN, BLACK_PEN */
 			GdipCreatePen1(i == 6 ? 0xFFFFFFFFu : 0xFF000000u, 1, UnitPixel, &p);
 			stock[i] = newObj(OBJ_PEN, p);
+			stock[i]->size = 1;
 		} else if (i == 8) { /* NULL_PEN */
 			stock[i] = newObj(OBJ_PEN, NULL);
 		} else if (i == 13) { /* SYSTEM_FONT */
@@ -194,12 +205,30 @@ static void *context(HDC hdc)
 	return ((void **)hdc)[1];
 }
 
+/* A device pixel in the surface's units: points on a printer's PostScript or PDF surface, else 1. */
+static float pixel(HDC hdc)
+{
+	float dpi = 96;
+	int surface = cairo_surface_get_type(cairo_get_target(context(hdc)));
+	GdipGetDpiX(hdc, &dpi);
+	return surface == CAIRO_SURFACE_TYPE_PDF || surface == CAIRO_SURFACE_TYPE_PS ? 72 / dpi : 1;
+}
+
+/* The pen with its width in the surface's units. */
+static void *pen(HDC hdc, Obj *o)
+{
+	if (o->gdip)
+		GdipSetPenWidth(o->gdip, o->size * pixel(hdc));
+	return o->gdip;
+}
+
 /* Unlocks the graphics and sets device pixels with no transform; 0 when hdc is not a locked
  * graphics. */
 static int begin(HDC hdc, unsigned *state)
 {
 	if (!hdc || GdipReleaseDC(hdc, hdc) != 0)
 		return 0;
+	pthread_mutex_lock(&drawLock);
 	GdipSaveGraphics(hdc, state);
 	GdipResetWorldTransform(hdc);
 	GdipSetPageUnit(hdc, UnitPixel);
@@ -211,6 +240,7 @@ static BOOL end(HDC hdc, unsigned state, int status)
 {
 	void *h;
 	GdipRestoreGraphics(hdc, state);
+	pthread_mutex_unlock(&drawLock);
 	GdipGetDC(hdc, &h);
 	return status == 0;
 }
@@ -257,7 +287,8 @@ HGDIOBJ ExtCreatePen(int style, int width, const LOGBRUSH *lb, int count, const 
 	void *p = NULL;
 	if (dash == 5)
 		return newObj(OBJ_PEN, NULL);
-	GdipCreatePen1(argb(lb ? lb->color : 0), geometric && width > 1 ? width : 1, UnitPixel, &p);
+	width = geometric && width > 1 ? width : 1;
+	GdipCreatePen1(argb(lb ? lb->color : 0), width, UnitPixel, &p);
 	GdipSetPenDashStyle(p, dash <= 4 ? dash : 0);
 	/* libgdiplus caps every dash as well as the ends, so only a solid pen takes its caps: square
 	 * caps would close a dashed pen's gaps. */
@@ -266,7 +297,9 @@ HGDIOBJ ExtCreatePen(int style, int width, const LOGBRUSH *lb, int count, const 
 		GdipSetPenLineCap197819(p, cap, cap, 0);
 		GdipSetPenLineJoin(p, joins[(style >> 12 & 0xF) % 3]);
 	}
-	return newObj(OBJ_PEN, p);
+	Obj *o = newObj(OBJ_PEN, p);
+	o->size = width;
+	return o;
 }
 
 HGDIOBJ CreateFontA(int height, int width, int esc, int orient, int weight, unsigned italic,
@@ -301,10 +334,12 @@ BOOL DeleteObject(HGDIOBJ h)
 	Obj *o = h;
 	if (!o || o->stock || o->selected)
 		return 0;
+	pthread_mutex_lock(&drawLock);
 	if (o->gdip)
 		o->kind == OBJ_PEN ? GdipDeletePen(o->gdip) : o->kind == OBJ_BRUSH ? GdipDeleteBrush(o->gdip) : GdipDeleteFont(o->gdip);
 	if (o->family)
 		GdipDeleteFontFamily(o->family);
+	pthread_mutex_unlock(&drawLock);
 	free(o);
 	return 1;
 }
@@ -326,7 +361,7 @@ BOOL LineTo(HDC hdc, int x, int y)
 	int status = 0;
 	if (!begin(hdc, &st))
 		return 0;
-	if (d->pen->gdip)
+	if (pen(hdc, d->pen))
 		status = GdipDrawLineI(hdc, d->pen->gdip, d->x, d->y, x, y);
 	d->x = x;
 	d->y = y;
@@ -344,7 +379,7 @@ BOOL Rectangle(HDC hdc, int left, int top, int right, int bottom)
 		return 0;
 	if (d->brush->gdip)
 		status = GdipFillRectangleI(hdc, d->brush->gdip, left, top, right - left, bottom - top);
-	if (d->pen->gdip)
+	if (pen(hdc, d->pen))
 		status |= GdipDrawRectangleI(hdc, d->pen->gdip, left, top, right - left - 1, bottom - top - 1);
 	return end(hdc, st, status);
 }
@@ -376,38 +411,32 @@ BOOL InvertRect(HDC hdc, const RECT *r)
 }
 
 /* The selected font and text colour; y is the top, the baseline or the bottom by the alignment.
- * In opaque mode the cell is first filled white, the default background colour. libgdiplus places
- * text in its cairo surface's units, whatever the page unit: pixels, but points on a printer's
- * PostScript surface; and it sizes a font right when given in points. */
+ * In opaque mode the cell is first filled white, the default background colour. */
 BOOL TextOutW(HDC hdc, int x, int y, const WCHAR *s, int n)
 {
 	static void *format;
 	Dc *d = dc(hdc);
-	Obj *f = d->font;
+	Obj *f = d->font, *white = GetStockObject(0);
 	unsigned st;
-	float dpi = 96;
 	int status;
-	if (!format)
-		GdipStringFormatGetGenericTypographic(&format);
 	if (!begin(hdc, &st))
 		return 0;
-	GdipGetDpiX(hdc, &dpi);
-	if (f->dpi != dpi) {
+	if (!format)
+		GdipStringFormatGetGenericTypographic(&format);
+	float unit = pixel(hdc);
+	if (f->unit != unit) {
 		if (f->gdip)
 			GdipDeleteFont(f->gdip);
-		GdipCreateFont(f->family, f->size * 72 / dpi, f->style, UnitPoint, &f->gdip);
-		f->dpi = dpi;
+		GdipCreateFont(f->family, f->size * unit, f->style, UnitPixel, &f->gdip);
+		f->unit = unit;
 	}
-	int surface = cairo_surface_get_type(cairo_get_target(context(hdc)));
-	float unit = surface == CAIRO_SURFACE_TYPE_PDF || surface == CAIRO_SURFACE_TYPE_PS ? 72 / dpi : 1;
 	float top = (d->align & TA_BASELINE) == TA_BASELINE ? y - f->ascent
 		: d->align & TA_BOTTOM ? y - f->ascent - f->descent : y;
 	RectF at = { x * unit, top * unit, 0, 0 };
 	if (d->bkMode == OPAQUE) {
 		RectF box;
-		void *white = GetStockObject(0);
 		GdipMeasureString(hdc, s, n, f->gdip, &at, format, &box, NULL, NULL);
-		GdipFillRectangle(hdc, ((Obj *)white)->gdip, x, top, box.w / unit, f->ascent + f->descent);
+		GdipFillRectangle(hdc, white->gdip, x, top, box.w / unit, f->ascent + f->descent);
 	}
 	status = GdipDrawString(hdc, s, n, f->gdip, &at, format, d->textBrush);
 	return end(hdc, st, status);
