@@ -109,8 +109,8 @@ namespace elmevio.ui.appLogic.dialog {
         }
 
         /// <summary>
-        /// After the modal loop returns, the panel and the current step are disposed here, so a
-        /// step may already have been disposed by a button or close handler before this call.
+        /// After the modal loop returns, the panel and the current step are disposed here, whichever
+        /// way the dialog was closed (Finish, Cancel, Escape or the window frame), once.
         /// </summary>
         private DialogResult showModal(ParentComp pc) {
             dialog.showModal(pc, true);
@@ -157,8 +157,8 @@ namespace elmevio.ui.appLogic.dialog {
 
 
         /// <summary>
-        /// Runs when the window is closed from the frame; it disposes the step and always allows
-        /// the close, leaving the result as CANCEL.
+        /// Runs when the window is closed from the frame; it always allows the close, leaving the
+        /// result as CANCEL.
         /// </summary>
         private class MyCloseHandler : CloseHandler {
             private Wizard parent;
@@ -170,7 +170,6 @@ namespace elmevio.ui.appLogic.dialog {
             }
 
             public virtual bool close() {
-                wizard.step.dispose();
                 return true;
             }
 
@@ -192,7 +191,6 @@ namespace elmevio.ui.appLogic.dialog {
                 WizardStep newStep = wizard.step.tryGetAfterOk();
 
                 if (newStep==null) {
-                    wizard.step.dispose();
                     wizard.doClose(DialogResult.createOK());
                 } else if (wizard.step!=newStep) {
                     wizard.step.dispose();
@@ -210,7 +208,6 @@ namespace elmevio.ui.appLogic.dialog {
             }
 
             public virtual void run() {
-                wizard.step.dispose();
                 wizard.doClose(DialogResult.createCANCEL());
             }
         }

@@ -730,8 +730,9 @@ public class CreateLinkWizard  {
       Panel valuesPanel = FrameworkCreator.createPanelWithInsets(Insets.create(5, 5, 5, 5), new UniLayout(1, 0, 0, 0));
       wizard.addValueParamControls(getValueParamsDef(report), valuesPanel, content);
       // The scroll area is 5 narrower and 137 lower than the wizard, leaving room for the header
-      // and the entity mapper; with 450x350 it is 445x213.
-      CompHandle paramsGroup = wizard.cFactory.createScrollPanel(valuesPanel.getHandle(), WIZARD_DIM.getW()-5, WIZARD_DIM.getH()-137);
+      // and the entity mapper; with 450x350 it is 445x213. It keeps that size (not resizable), as a
+      // resizable one would shrink to the value fields (30 high with none).
+      CompHandle paramsGroup = wizard.cFactory.createScrollPanel(valuesPanel.getHandle(), WIZARD_DIM.getW()-5, WIZARD_DIM.getH()-137, false);
       CompsHelper.addToPanel(panel, paramsGroup);
       if (entityMappingHandleOrNull != null)
       {
