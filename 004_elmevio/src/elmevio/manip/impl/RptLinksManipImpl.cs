@@ -105,13 +105,13 @@ namespace elmevio.manip.impl
             elmevio.reportschema.document.RSEntityParams paramsToMap ,
             elmevio.ufn.intf.types.UFNames ufn)
         {
-            // Each parameter adds one remapper, in the same order as getAllValues. No parameters
+            // Each parameter adds one remapper, in the same order as getAll. No parameters
             // gives the empty array.
             elmevio.reportschema.DataRemapperArray remappers = elmevio.reportschema.DataRemapperArray.EMPTY;
-            elmevio.reportschema.document.RSEntityParam[] tmp0 = paramsToMap.getAllValues();
+            elmevio.reportschema.document.RSEntityParams.Entry[] tmp0 = paramsToMap.getAll();
             for( int tpc0 = 0; tpc0 < tmp0.Length ; tpc0++ )
             {
-                elmevio.reportschema.document.RSEntityParam p = tmp0[tpc0];
+                elmevio.reportschema.document.RSEntityParams.Entry p = tmp0[tpc0];
                 // A null entry in the parameter values is treated as an internal error and aborts
                 // the whole mapping.
                 if ( p == null )
@@ -119,7 +119,7 @@ namespace elmevio.manip.impl
                     throw elmevio.manip.impl.err.ManipErrors.internalError();
                 }
                 elmevio.reportschema.DataRemapper remapper = elmevio.manip.impl.data.DataContextUtil.getRemapper(
-                    ufErSchema , curSel , report , p , ufn);
+                    ufErSchema , curSel , report , p.key , p.value , ufn);
                     remappers = remappers.@add(remapper );
             }
             elmevio.reportschema.DataRemapperArray returnObj = remappers;

@@ -1269,16 +1269,18 @@ namespace elmevio.manip.impl.data
 
         /// <summary>
         /// Builds the remapper for an existing report parameter in special mode, so all actions are
-        /// ranked rather than filtered. Exactly one remapper is built, so index 0 always exists.
+        /// ranked rather than filtered. Exactly one remapper is built, so index 0 always exists. It
+        /// is keyed by the parameter's name, which the link's argument carries, as a pasted
+        /// parameter's is (getEntKey); its entity's name may differ (Client of Klient).
         /// </summary>
-        public static DataRemapper getRemapper(UserdefERSchema ufErSchema, RSSel curSel, ReportSchema report, RSEntityParam param, UFNames ufn)
+        public static DataRemapper getRemapper(UserdefERSchema ufErSchema, RSSel curSel, ReportSchema report, string paramName, RSEntityParam param, UFNames ufn)
         {
             DataContext context = getDataContext(report, SelHelper.getContext(curSel));
             bool special = true;
             bool isAttribute = false;
             EntityTail tail = createTailForParam(param.getRef());
             RemapperActionArray actions = getAvailableActions(tail, ufErSchema, context, special, isAttribute, false, ufn);
-            DataRemapperArray res = filterUniqueRemapperNames(report.getEntityParams(), report.getValueParams(), DataRemapperArray.EMPTY.add(DataRemapper.create(getEntityKey(tail), tail.getTailType().getEntityName(), RefKind.createParam(param.getTitle()), actions)));
+            DataRemapperArray res = filterUniqueRemapperNames(report.getEntityParams(), report.getValueParams(), DataRemapperArray.EMPTY.add(DataRemapper.create(getEntKey(paramName, tail.getIterate()), tail.getTailType().getEntityName(), RefKind.createParam(param.getTitle()), actions)));
             DataRemapper remapper = res.get(0);
             return remapper;
         }

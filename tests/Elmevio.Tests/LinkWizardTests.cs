@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using elmevio.logic.intf.appliers;
+using elmevio.logic.intf.types;
+using elmevio.reportschema;
+using elmevio.reportschema.document;
+using elmevio.reportschema.repository;
+using elmevio.ui.appLogic.appargs.types;
+using elmevio.ui.appLogic.fmtr;
+using elmevio.ui.appLogic.intf;
+using elmevio.ui.appLogic.main;
+using elmevio.ui.appLogic.portal.repository.impl;
+using elmevio.ui.appLogic.systempaths;
+using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.dotnet.intf;
+using elmevio.ui.elmevioCompLib.dotnet.image;
+using elmevio.ui.elmevioCompLib.dotnet.intf;
+using elmevio.ui.framework;
+using elmevio.ui.host.converter.xls;
+using elmevio.ui.host.dotnet.api;
+using elmevio.ui.host.dotnet.fileop;
+using elmevio.ui.host.dotnet.fmtr;
+using elmevio.ui.host.dotnet.help;
+using elmevio.ui.host.dotnet.mail;
+using elmevio.ui.host.dotnet.registration;
+using elmevio.ui.host.resources;
+using ocean.common;
+using ocean.models;
+using CompFSPath = elmevio.ui.compLib.types.FSPath;
+using Size = System.Drawing.Size;
+using MyButton = elmevio.ui.compLib.dotnet.comps.Button.MyButton;
+
+namespace Elmevio.Tests
+{
+	/// <summary>
+	/// Repository › Add link… from BrateTec's client list (a client row selected) to its client
+	/// card, whose entity parameter Client is of the entity Klient, as RepositoryMgr.doAddLink runs
+	/// the wizard: Next, the parameter mapping page, Finish.
+	/// </summary>
+	public class LinkWizardTests : IDisposable
+	{
+		private class FrameMMImpl : FrameMM
+		{
+			public virtual void closing() { }
+		}
+
+		private class NoExit : Proc
+		{
+			public virtual void run() { }
+		}
+
+		private readonly string xml = Path.GetTempFileName();
+		private FrameHandle frame;
+
+		public void Dispose()
+		{
+			frame.dispose();
+			File.Delete(xml);
+		}
+
+		private static string repoFile(string path)
+		{
+			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+			while (!File.Exists(Path.Combine(dir.FullName, path)))
+				dir = dir.Parent;
+			return Path.Combine(dir.FullName, path);
+		}
+
+		private static bool settled(Func<bool> done)
+		{
+			for (int i = 0; i < 200 && !done(); i++)
+				System.Threading.Thread.Sleep(50);
+			return done();
+		}
+
+		private static Control find(Control c, Func<Control, bool> what)
+		{
+			if (what(c))
+				return c;
+			foreach (Control child in c.Controls)
+			{
+				Control found = find(child, what);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The steps are disposed once (the mapping page's second dispose threw and no link came
+		/// back); the page's value area keeps the 445x213 asked for; the link passes the row's
+		/// client as the card's parameter Client, by that name (it was named after the entity).
+		/// </summary>
+		[Fact]
+		public void LinkToTheClientCardIsMadeWithItsParameter()
+		{
+			File.WriteAllText(xml, "<XMLDataSource><Klient id=\"1\" imie=\"Anna\" nazwisko=\"Zielinska\" ulica=\"a\" nrDomu=\"1\" " +
+				"nrLokalu=\"1\" miasto=\"Krakow\" kodPocztowy=\"1\" nip=\"111\"/></XMLDataSource>");
+			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
+				Images.getIcons(), Images.getAppImages());
+			FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
+			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
+			SimpleModel titleSM = new SimpleModel("");
+			frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
+			FileOperationsHandlerImpl fop = new FileOperationsHandlerImpl(new ErrorFuncImpl());
+			AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
+				WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
+				new NoExit(), Helpers.createDataSource(DBConnection.createXMLDataSource(xml, repoFile("007_BrateTec/reports/ds.xsd"))),
+				"cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(), new XlsSheetRenderer(),
+				fop, false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
+			app.setLang("en");
+			frame.setContent(app.getComp());
+			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(),
+				ArgsOpenGrs.createFile(repoFile("007_BrateTec/reports/en/klient_lista/Client list.grs")), null));
+			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
+			app.getLogicMM().processCaretMove(CaretMove.createMove(SimpleCaretMove.createDown()));
+			app.getLogicMM().processCaretMove(CaretMove.createSelect(SelectCaretMove.createEnd()));
+
+			var card = fop.tryReadGrs(CompFSPath.create(repoFile("007_BrateTec/reports/en/klient_edycja/Client card.grs")));
+			ReportRepository rep = ReportRepository.create(RRepDirectory.create("0", RRepDataNodes.EMPTY.add(RRepDataNode.create("1001",
+				ReposedReport.create(card.getRpt(), card.getData(), card.tryGetOddlSchema(), card.getArgs()), "card")), RRepDirectories.EMPTY, "rep"), 1002);
+			Size valuesArea = Size.Empty;
+			using (Timer timer = new Timer())
+			{
+				timer.Tick += delegate {
+					foreach (Form f in Application.OpenForms)
+					{
+						Control next = find(f, c => c is MyButton && c.Text == "Next >" && c.Enabled);
+						Control finish = find(f, c => c is MyButton && c.Text == "Finish" && c.Enabled);
+						if (next != null)
+						{
+							((MyButton)next).PerformAction();
+							return;
+						}
+						if (finish != null)
+						{
+							valuesArea = find(f, c => c is ScrollableControl && ((ScrollableControl)c).AutoScroll && !(c is Form)).Size;
+							((MyButton)finish).PerformAction();
+							return;
+						}
+					}
+				};
+				timer.Start();
+				RepositoryLinkSpec spec = CreateLinkWizard.tryShow(cFactory, app.getDictionary(), app.getParentComp(), null,
+					app.getFunctions().getReportParamsFunc(), ((DocumentOption)app.getDocM().get()).getStore().getOddlValue().getSchema().getSchema().getEr(),
+					((ExtLogic)app.getLogicM().get()).getUfs(), rep, ReposedReportPath.EMPTY.add("0").add("1001"), "New link");
+				timer.Stop();
+				Assert.Equal(new Size(445, 213), valuesArea);
+				app.getLogicMM().createRptLink(spec.getName(), RptLinkDest.mkRepository(spec.getDest(), spec.getParams()));
+			}
+			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs().getContent().ToString()
+				.Contains("paramName=Client,")));
+		}
+	}
+}
