@@ -25,16 +25,22 @@ namespace Elmevio.Tests
 		private readonly CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(FrameworkCreator.createImageSet(Images.getImages(),
 			Images.getImages32x32(), Images.getCursors(), Images.getIcons(), Images.getAppImages()), 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
 
-		private static void typeInto(Control c)
+		private bool scrolls;
+
+		private void typeInto(Control c)
 		{
 			if (c is TextBox)
 				c.Text = c.Text == "Value" ? "Gdansk" : "2027-03-04";
+			if (c is ScrollableControl && ((ScrollableControl) c).AutoScroll)
+				scrolls = ((ScrollableControl) c).HorizontalScroll.Visible || ((ScrollableControl) c).VerticalScroll.Visible;
 			foreach (Control child in c.Controls)
 				typeInto(child);
 		}
 
 		/// <summary>
-		/// A Text and a Date parameter each get a text box; what is typed there comes back.
+		/// A Text and a Date parameter each get a text box, both in view without scroll bars (the
+		/// area left out the gap between rows, and the box was wider than the area under Mono); what
+		/// is typed there comes back.
 		/// </summary>
 		[Fact]
 		public void TypedValuesComeBack()
@@ -53,6 +59,7 @@ namespace Elmevio.Tests
 					FrameworkCreator.createParentCompFromFrame(owner), dictionary, null, null, false);
 				Assert.Contains("Gdansk", args.ToString());
 				Assert.Contains("2027-03-04", args.ToString());
+				Assert.False(scrolls);
 			}
 		}
 

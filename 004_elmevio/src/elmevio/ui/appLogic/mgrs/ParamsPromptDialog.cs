@@ -6,6 +6,7 @@ namespace elmevio.ui.appLogic.mgrs
 	{
 		private static readonly ocean.models.Model TRUE_M = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
 		private const  int INPUT_GAP = 3;
+		private const  int INPUT_ROW_GAP = 8;
 		private const  int INPUT_LABEL_HEIGHT = 15;
 		private const  int INPUT_FIELD_HEIGHT = 22;
 		private const  int INPUT_HEIGHT = INPUT_LABEL_HEIGHT + INPUT_FIELD_HEIGHT;
@@ -70,7 +71,7 @@ namespace elmevio.ui.appLogic.mgrs
 			// This spacer gives the scroll area its height. The width spacer above fixes its width
 			// at SCROLLED_CONTENT_WIDTH.
 			elmevio.ui.appLogic.helpers.CompsHelper.addToPanel(panel, elmevio.ui.framework.FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.PlainLayout(0, this.getContentHeight())).getHandle());
-			elmevio.ui.framework.Panel panelParams = elmevio.ui.framework.FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.UniLayout(1, 0, 0, 8));
+			elmevio.ui.framework.Panel panelParams = elmevio.ui.framework.FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.UniLayout(1, 0, 0, INPUT_ROW_GAP));
 			elmevio.ui.framework.CompHandle scrollableContent = this.cFactory.createScrollPanel(panelParams.getHandle(), 0, 0);
 			elmevio.ui.appLogic.helpers.CompsHelper.addToPanel(panel, scrollableContent);
 			this.content = new elmevio.ui.appLogic.dialog.DialogContent(dictionary.getChangeOddlArgs(), panel.getHandle());
@@ -78,9 +79,9 @@ namespace elmevio.ui.appLogic.mgrs
 		}
 		
 		/// <summary>
-		/// The scroll area is as tall as all rows together, capped at SCROLLED_CONTENT_HEIGHT_MAX.
-		/// For example, three single values give 3 * 37 = 111. One list plus one value gives 162 +
-		/// 37 = 199. Two lists give 324, which is capped to 200.
+		/// The scroll area is as tall as all rows together with the INPUT_ROW_GAP between them,
+		/// capped at SCROLLED_CONTENT_HEIGHT_MAX. For example, three single values give 3 * 37 + 2 *
+		/// 8 = 127. One list plus one value gives 162 + 8 + 37 = 207, capped to 200.
 		/// </summary>
 		private  int getContentHeight()
 		{
@@ -90,7 +91,7 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				elmevio.ui.appLogic.mgrs.ParamsPromptDialog.ParameterEntry parameter = parameters[i];
 				ocean.common.Err.errN(parameter);
-				height += parameter.getVisualHeight();
+				height += (i > 0 ? INPUT_ROW_GAP : 0) + parameter.getVisualHeight();
 			}
 			// Above the cap the scroll panel scrolls instead of growing the dialog.
 			return height <= SCROLLED_CONTENT_HEIGHT_MAX?height:SCROLLED_CONTENT_HEIGHT_MAX;
@@ -1964,7 +1965,9 @@ namespace elmevio.ui.appLogic.mgrs
 				}
 				else
 				{
-					input = elmevio.ui.appLogic.dialog.InputField.createStr(valueM, valueSetter, null, validValueOrNull, 30, updateM, elmevio.ui.appLogic.dialog.ToStringFilterHelper.getFromAny(), this.enclosingInstance.content);
+					// 25 columns of "m" stay within INPUT_WIDTH, to which the box is stretched, with
+					// an "m" up to 11 pixels wide (Mono's font); 30 made it 330, wider than the area.
+					input = elmevio.ui.appLogic.dialog.InputField.createStr(valueM, valueSetter, null, validValueOrNull, 25, updateM, elmevio.ui.appLogic.dialog.ToStringFilterHelper.getFromAny(), this.enclosingInstance.content);
 				}
 				elmevio.ui.framework.CompHandle listContent = null;
 				if (isList)
