@@ -53,6 +53,7 @@ int GdipDeleteFontFamily(void *family);
 int GdipGetEmHeight(void *family, int style, uint16_t *h);
 int GdipGetCellAscent(void *family, int style, uint16_t *h);
 int GdipGetCellDescent(void *family, int style, uint16_t *h);
+int GdipGetFamilyName(void *family, WCHAR *name, int language);
 int GdipCreateFont(void *family, float size, int style, int unit, void **font);
 int GdipDeleteFont(void *font);
 int GdipStringFormatGetGenericTypographic(void **format);
@@ -68,6 +69,19 @@ void cairo_rectangle(void *ct, double x, double y, double w, double h);
 void cairo_fill(void *ct);
 void *cairo_get_target(void *ct);
 int cairo_surface_get_type(void *surface);
+/* pango: the ascent that libgdiplus lays text out with */
+void *pango_cairo_create_context(void *ct);
+void *pango_font_description_new(void);
+void pango_font_description_set_family(void *desc, const char *family);
+void pango_font_description_set_style(void *desc, int style);
+void pango_font_description_set_weight(void *desc, int weight);
+void pango_font_description_set_absolute_size(void *desc, double size);
+void pango_font_description_free(void *desc);
+void *pango_context_get_metrics(void *context, void *desc, void *language);
+int pango_font_metrics_get_ascent(void *metrics);
+int pango_font_metrics_get_descent(void *metrics);
+void pango_font_metrics_unref(void *metrics);
+void g_object_unref(void *object);
 
 enum { UnitPixel = 2, CAIRO_OPERATOR_DIFFERENCE = 23, CAIRO_SURFACE_TYPE_PDF = 1, CAIRO_SURFACE_TYPE_PS = 2 };
 enum { OBJ_PEN = 1, OBJ_BRUSH, OBJ_FONT, MAX_DCS = 16 };
@@ -130,8 +144,6 @@ static Obj *makeFont(const WCHAR *face, int height, int bold, int italic, int un
 	o->family = family;
 	o->style = style;
 	o->size = size;
-	o->ascent = size * asc / em;
-	o->descent = size * desc / em;
 	return o;
 }
 
@@ -429,10 +441,29 @@ BOOL TextOutW(HDC hdc, int x, int y, const WCHAR *s, int n)
 			GdipDeleteFont(f->gdip);
 		GdipCreateFont(f->family, f->size * unit, f->style, UnitPixel, &f->gdip);
 		f->unit = unit;
+		/* libgdiplus draws through pango on this surface, whose baseline lies its font's ascent
+		 * (not the cell ascent) below the top. */
+		WCHAR wname[32] = { 0 };
+		char name[32];
+		GdipGetFamilyName(f->family, wname, 0);
+		for (int i = 0; i < 32; i++)
+			name[i] = wname[i];
+		void *pc = pango_cairo_create_context(context(hdc)), *pd = pango_font_description_new(), *m;
+		pango_font_description_set_family(pd, name);
+		pango_font_description_set_style(pd, f->style & 2);
+		pango_font_description_set_weight(pd, f->style & 1 ? 700 : 400);
+		pango_font_description_set_absolute_size(pd, f->size * unit * 1024);
+		m = pango_context_get_metrics(pc, pd, NULL);
+		f->ascent = pango_font_metrics_get_ascent(m) / 1024.f / unit;
+		f->descent = pango_font_metrics_get_descent(m) / 1024.f / unit;
+		pango_font_metrics_unref(m);
+		pango_font_description_free(pd);
+		g_object_unref(pc);
 	}
 	float top = (d->align & TA_BASELINE) == TA_BASELINE ? y - f->ascent
 		: d->align & TA_BOTTOM ? y - f->ascent - f->descent : y;
-	RectF at = { x * unit, top * unit, 0, 0 };
+	/* libgdiplus moves text half a unit of the surface right and down. */
+	RectF at = { x * unit - .5f, top * unit - .5f, 0, 0 };
 	if (d->bkMode == OPAQUE) {
 		RectF box;
 		GdipMeasureString(hdc, s, n, f->gdip, &at, format, &box, NULL, NULL);
