@@ -8,26 +8,13 @@ using elmevio.odl.intf.types.query;
 using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.appargs.types;
-using elmevio.ui.appLogic.fmtr;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
-using elmevio.ui.appLogic.systempaths;
 using elmevio.ui.compLib.@base;
-using elmevio.ui.compLib.dotnet.intf;
-using elmevio.ui.elmevioCompLib.dotnet.image;
-using elmevio.ui.elmevioCompLib.dotnet.intf;
 using elmevio.ui.framework;
-using elmevio.ui.host.converter.xls;
 using elmevio.ui.host.dotnet.fileop;
-using elmevio.ui.host.dotnet.fmtr;
-using elmevio.ui.host.dotnet.help;
-using elmevio.ui.host.dotnet.mail;
-using elmevio.ui.host.dotnet.registration;
 using elmevio.ui.host.dotnet.sqldriver;
 using elmevio.ui.host.dotnet.xml;
-using elmevio.ui.host.resources;
-using ocean.common;
-using ocean.models;
 using CompFSPath = elmevio.ui.compLib.types.FSPath;
 
 namespace Elmevio.Tests
@@ -39,16 +26,6 @@ namespace Elmevio.Tests
 	/// </summary>
 	public class DesignerTests
 	{
-		private class FrameMMImpl : FrameMM
-		{
-			public virtual void closing() { }
-		}
-
-		private class NoExit : Proc
-		{
-			public virtual void run() { }
-		}
-
 		/// <summary>
 		/// The document as the window reads it. AppComp's models are cached and follow the
 		/// application state on a worker queue, so a command's result shows there shortly after
@@ -81,22 +58,9 @@ namespace Elmevio.Tests
 			Assert.True(fop.saveGrs(CompFSPath.create(path), empty));
 			try
 			{
-				ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-					Images.getIcons(), Images.getAppImages());
-				FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
-				CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
-				SimpleModel titleSM = new SimpleModel("");
-				FrameHandle frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
-				ODDLDataSource dataSource = elmevio.ui.appLogic.main.UniversalDataSource.createDefaultDataSource(
-					DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null);
-
-				AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
-					WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
-					new NoExit(), dataSource, "cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(),
-					new XlsSheetRenderer(), fop, false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
-				app.setLang("en");
-				frame.setMenuM(app.getMenuM());
-				frame.setContent(app.getComp());
+				FrameHandle frame;
+				AppComp app = DesignerApp.create(elmevio.ui.appLogic.main.UniversalDataSource.createDefaultDataSource(
+					DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null), fop, out frame);
 				app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(), ArgsOpenGrs.createFile(path), null));
 
 				Document doc = settled(app, d => d != null);

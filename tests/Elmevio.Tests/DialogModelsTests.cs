@@ -5,27 +5,14 @@ using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.reportschema.@base;
 using elmevio.ui.appLogic.appargs.types;
-using elmevio.ui.appLogic.fmtr;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.mgrs;
-using elmevio.ui.appLogic.systempaths;
 using elmevio.ui.compLib.@base;
-using elmevio.ui.compLib.dotnet.intf;
-using elmevio.ui.elmevioCompLib.dotnet.image;
-using elmevio.ui.elmevioCompLib.dotnet.intf;
 using elmevio.ui.framework;
-using elmevio.ui.host.converter.xls;
-using elmevio.ui.host.dotnet.api;
 using elmevio.ui.host.dotnet.fileop;
-using elmevio.ui.host.dotnet.fmtr;
-using elmevio.ui.host.dotnet.help;
-using elmevio.ui.host.dotnet.mail;
-using elmevio.ui.host.dotnet.registration;
-using elmevio.ui.host.resources;
 using elmevio.ui.lang;
-using ocean.common;
 using ocean.models;
 
 namespace Elmevio.Tests
@@ -41,16 +28,6 @@ namespace Elmevio.Tests
 			"<Klient id=\"2\" imie=\"Bogdan\" nazwisko=\"Adamski\" ulica=\"b\" nrDomu=\"2\" nrLokalu=\"2\" miasto=\"Gdansk\" kodPocztowy=\"2\" nip=\"222\"/>" +
 			"</XMLDataSource>";
 
-		private class FrameMMImpl : FrameMM
-		{
-			public virtual void closing() { }
-		}
-
-		private class NoExit : Proc
-		{
-			public virtual void run() { }
-		}
-
 		private readonly string xml = Path.GetTempFileName();
 		private FrameHandle frame;
 
@@ -63,54 +40,11 @@ namespace Elmevio.Tests
 			File.Delete(xml);
 		}
 
-		private static string repoFile(string path)
-		{
-			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while (!File.Exists(Path.Combine(dir.FullName, path)))
-			{
-				dir = dir.Parent;
-			}
-			return Path.Combine(dir.FullName, path);
-		}
-
-		/// <summary>
-		/// The designer as AppMain builds it, on the XML source, with the client list open and the
-		/// caret moved down from the grid's header into its first detail row.
-		/// </summary>
+		/// <summary>The designer on the XML source with the client list open (DesignerApp).</summary>
 		private AppComp openClientList()
 		{
 			File.WriteAllText(xml, XML);
-			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-				Images.getIcons(), Images.getAppImages());
-			FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
-			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
-			SimpleModel titleSM = new SimpleModel("");
-			frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
-			AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
-				WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
-				new NoExit(), Helpers.createDataSource(DBConnection.createXMLDataSource(xml, repoFile("007_BrateTec/reports/ds.xsd"))),
-				"cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(), new XlsSheetRenderer(),
-				new FileOperationsHandlerImpl(new ErrorFuncImpl()), false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
-			app.setLang("en");
-			frame.setMenuM(app.getMenuM());
-			frame.setContent(app.getComp());
-			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(),
-				ArgsOpenGrs.createFile(repoFile("007_BrateTec/reports/en/klient_lista/Client list.grs")), null));
-			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
-			app.getLogicMM().processCaretMove(CaretMove.createMove(SimpleCaretMove.createDown()));
-			return app;
-		}
-
-		/// <summary>
-		/// AppComp's models follow the logic on a worker queue: waits (at most 10 s) until done.
-		/// </summary>
-		private static bool settled(Func<bool> done)
-		{
-			for (int i = 0; i < 200 && !done(); i++)
-			{
-				System.Threading.Thread.Sleep(50);
-			}
-			return done();
+			return DesignerApp.openClientList(xml, new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
 		}
 
 		private static string content(AppComp app)
@@ -127,7 +61,7 @@ namespace Elmevio.Tests
 		{
 			AppComp app = openClientList();
 			app.getIterManipMgr().avoidBreakingGridRows.handler.run();
-			Assert.True(settled(() => content(app).Contains("avoidBreakingRows=true")));
+			Assert.True(DesignerApp.settled(() => content(app).Contains("avoidBreakingRows=true")));
 		}
 
 		[Fact]
@@ -135,7 +69,7 @@ namespace Elmevio.Tests
 		{
 			AppComp app = openClientList();
 			app.getIterManipMgr().insertRowNumberAction.handler.run();
-			Assert.True(settled(() => content(app).Contains("exprWithId({id=row")));
+			Assert.True(DesignerApp.settled(() => content(app).Contains("exprWithId({id=row")));
 		}
 
 		/// <summary>
@@ -147,14 +81,14 @@ namespace Elmevio.Tests
 		{
 			AppComp app = openClientList();
 			app.getLogicMgr().insertCurrentDateAction.handler.run();
-			Assert.True(settled(() => content(app).Contains("value=" + DateTime.Now.ToString("yyyy-MM-dd") + ", type=datetime")));
+			Assert.True(DesignerApp.settled(() => content(app).Contains("value=" + DateTime.Now.ToString("yyyy-MM-dd") + ", type=datetime")));
 		}
 
 		[Fact]
 		public void InsertRowOnlyInATable()
 		{
 			AppComp app = openClientList();
-			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getState().getActionsEnabled().getIsGrid()));
+			Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getState().getActionsEnabled().getIsGrid()));
 			Assert.False(((java.lang.Boolean)app.getLogicMgr().insertRowAction.enabled.get()).booleanValue());
 		}
 

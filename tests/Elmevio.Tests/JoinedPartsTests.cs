@@ -13,27 +13,15 @@ using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.api;
 using elmevio.ui.appLogic.appargs.types;
-using elmevio.ui.appLogic.fmtr;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
-using elmevio.ui.appLogic.systempaths;
 using elmevio.ui.compLib.@base;
-using elmevio.ui.compLib.dotnet.intf;
-using elmevio.ui.elmevioCompLib.dotnet.image;
-using elmevio.ui.elmevioCompLib.dotnet.intf;
 using elmevio.ui.framework;
-using elmevio.ui.host.converter.xls;
 using elmevio.ui.host.dotnet.fileop;
 using elmevio.ui.host.dotnet.fmtr;
-using elmevio.ui.host.dotnet.help;
-using elmevio.ui.host.dotnet.mail;
-using elmevio.ui.host.dotnet.registration;
 using elmevio.ui.host.dotnet.sqldriver;
 using elmevio.ui.host.dotnet.xml;
-using elmevio.ui.host.resources;
-using ocean.common;
-using ocean.models;
 using CompFSPath = elmevio.ui.compLib.types.FSPath;
 using DatabaseServerOption = elmevio.ufn.intf.types.DatabaseServerOption;
 using ServerState = elmevio.logic.intf.appliers.ServerState;
@@ -46,16 +34,6 @@ namespace Elmevio.Tests
 	/// </summary>
 	public class JoinedPartsTests
 	{
-		private class FrameMMImpl : FrameMM
-		{
-			public virtual void closing() { }
-		}
-
-		private class NoExit : Proc
-		{
-			public virtual void run() { }
-		}
-
 		private const string Xsd = "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Shop\"><xs:complexType><xs:sequence>"
 			+ "<xs:element name=\"Customer\" minOccurs=\"0\" maxOccurs=\"unbounded\"><xs:complexType><xs:attribute name=\"id\" type=\"xs:int\" use=\"required\"/>"
 			+ "<xs:attribute name=\"name\" type=\"xs:string\" use=\"required\"/></xs:complexType></xs:element></xs:sequence></xs:complexType>"
@@ -75,31 +53,8 @@ namespace Elmevio.Tests
 		/// <summary>The desktop designer as AppMain builds it, with no document open yet.</summary>
 		private static AppComp createApp(FileOperationsHandler fop, out FrameHandle frame)
 		{
-			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-				Images.getIcons(), Images.getAppImages());
-			FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
-			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
-			SimpleModel titleSM = new SimpleModel("");
-			frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
-			ODDLDataSource dataSource = UniversalDataSource.createDefaultDataSource(
-				DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null);
-			AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
-				WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
-				new NoExit(), dataSource, "cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(),
-				new XlsSheetRenderer(), fop, false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
-			app.setLang("en");
-			frame.setMenuM(app.getMenuM());
-			frame.setContent(app.getComp());
-			return app;
-		}
-
-		/// <summary>Waits (at most 10 s) for the designer's models to follow its worker queues.</summary>
-		private static bool settled(System.Func<bool> done)
-		{
-			for (int i = 0; i < 200 && !done(); i++) {
-				System.Threading.Thread.Sleep(50);
-			}
-			return done();
+			return DesignerApp.create(UniversalDataSource.createDefaultDataSource(
+				DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null), fop, out frame);
 		}
 
 		private static ServerState serverState(AppComp app)
@@ -123,7 +78,7 @@ namespace Elmevio.Tests
 			AppComp app = createApp(fop, out frame);
 			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(), ArgsOpenGrs.createFile(path), null));
 
-			Assert.True(settled(() => serverState(app).getOddlState().isOnline()));
+			Assert.True(DesignerApp.settled(() => serverState(app).getOddlState().isOnline()));
 			Assert.Equal(src[0], serverState(app).getServer().asXml().getUri());
 			Assert.True(app.getFileOperations().saveGrs());
 			Assert.Equal(src[0], fop.tryReadGrs(CompFSPath.create(path)).getServer().asXml().getUri());
@@ -144,10 +99,10 @@ namespace Elmevio.Tests
 				ODDLState.createOffline(OfflineState.createNormal()), false));
 			app.getAppMM().openEmptyGrs(SimpleDataDictHelper.getSimpleDataDict(app.getDictionary()));
 
-			Assert.True(settled(() => app.getFileOperations().tryPrepareGrs() != null));
+			Assert.True(DesignerApp.settled(() => app.getFileOperations().tryPrepareGrs() != null));
 			Assert.Null(app.getFileOperations().tryPrepareGrs().getServer().asServer().tryGetPassword());
 			app.getDocMgr().saveServerPasswdAction.run();
-			Assert.True(settled(() => "pw".Equals(app.getFileOperations().tryPrepareGrs().getServer().asServer().tryGetPassword())));
+			Assert.True(DesignerApp.settled(() => "pw".Equals(app.getFileOperations().tryPrepareGrs().getServer().asServer().tryGetPassword())));
 			frame.dispose();
 		}
 
@@ -164,7 +119,7 @@ namespace Elmevio.Tests
 			app.getDocMM().setServerState(ServerState.create(Server.createXml(XMLServer.create(src[0], src[1])),
 				ODDLState.createOffline(OfflineState.createRetrieving()), false));
 
-			Assert.True(settled(() => ((FullConfig)app.getConfigM().get()).getConfig().getServerHistory().size() == 1));
+			Assert.True(DesignerApp.settled(() => ((FullConfig)app.getConfigM().get()).getConfig().getServerHistory().size() == 1));
 			ServerWithState entry = ((FullConfig)app.getConfigM().get()).getConfig().getServerHistory().get(0);
 			Assert.Equal(src[1], entry.getServer().asXml().getXsd());
 			Assert.True(entry.getState().isOnline());

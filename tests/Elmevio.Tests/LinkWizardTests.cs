@@ -8,26 +8,12 @@ using elmevio.reportschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.repository;
 using elmevio.ui.appLogic.appargs.types;
-using elmevio.ui.appLogic.fmtr;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.portal.repository.impl;
-using elmevio.ui.appLogic.systempaths;
 using elmevio.ui.compLib.@base;
-using elmevio.ui.compLib.dotnet.intf;
-using elmevio.ui.elmevioCompLib.dotnet.image;
-using elmevio.ui.elmevioCompLib.dotnet.intf;
 using elmevio.ui.framework;
-using elmevio.ui.host.converter.xls;
-using elmevio.ui.host.dotnet.api;
 using elmevio.ui.host.dotnet.fileop;
-using elmevio.ui.host.dotnet.fmtr;
-using elmevio.ui.host.dotnet.help;
-using elmevio.ui.host.dotnet.mail;
-using elmevio.ui.host.dotnet.registration;
-using elmevio.ui.host.resources;
-using ocean.common;
-using ocean.models;
 using CompFSPath = elmevio.ui.compLib.types.FSPath;
 using Size = System.Drawing.Size;
 using MyButton = elmevio.ui.compLib.dotnet.comps.Button.MyButton;
@@ -41,16 +27,6 @@ namespace Elmevio.Tests
 	/// </summary>
 	public class LinkWizardTests : IDisposable
 	{
-		private class FrameMMImpl : FrameMM
-		{
-			public virtual void closing() { }
-		}
-
-		private class NoExit : Proc
-		{
-			public virtual void run() { }
-		}
-
 		private readonly string xml = Path.GetTempFileName();
 		private FrameHandle frame;
 
@@ -58,21 +34,6 @@ namespace Elmevio.Tests
 		{
 			frame.dispose();
 			File.Delete(xml);
-		}
-
-		private static string repoFile(string path)
-		{
-			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while (!File.Exists(Path.Combine(dir.FullName, path)))
-				dir = dir.Parent;
-			return Path.Combine(dir.FullName, path);
-		}
-
-		private static bool settled(Func<bool> done)
-		{
-			for (int i = 0; i < 200 && !done(); i++)
-				System.Threading.Thread.Sleep(50);
-			return done();
 		}
 
 		private static Control find(Control c, Func<Control, bool> what)
@@ -98,27 +59,11 @@ namespace Elmevio.Tests
 		{
 			File.WriteAllText(xml, "<XMLDataSource><Klient id=\"1\" imie=\"Anna\" nazwisko=\"Zielinska\" ulica=\"a\" nrDomu=\"1\" " +
 				"nrLokalu=\"1\" miasto=\"Krakow\" kodPocztowy=\"1\" nip=\"111\"/></XMLDataSource>");
-			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-				Images.getIcons(), Images.getAppImages());
-			FontsMetrics fms = FmtrFactory.createSystemFontsMetrics();
-			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, fms.getFontMS(65536));
-			SimpleModel titleSM = new SimpleModel("");
-			frame = cFactory.createFrame(new FrameMMImpl(), titleSM.getModel());
 			FileOperationsHandlerImpl fop = new FileOperationsHandlerImpl(new ErrorFuncImpl());
-			AppComp app = new AppComp(frame.getParentComp(), cFactory, WinChartFactory.create(), WinImageFactory.create(NetImageIO.create()),
-				WinFormsElmevioCompsFactory.createCompsFactory(), fms, new elmevio.ui.host.dotnet.clipboard.Clipboard(), titleSM.getSetter(),
-				new NoExit(), Helpers.createDataSource(DBConnection.createXMLDataSource(xml, repoFile("007_BrateTec/reports/ds.xsd"))),
-				"cur11_200601181026_dotnet", imageSet, new HelpFuncImpl(), false, new MailSenderImpl(), new XlsSheetRenderer(),
-				fop, false, false, null, SystemPathsFactory.create(), new RegistrationHandlerImpl());
-			app.setLang("en");
-			frame.setContent(app.getComp());
-			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(),
-				ArgsOpenGrs.createFile(repoFile("007_BrateTec/reports/en/klient_lista/Client list.grs")), null));
-			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
-			app.getLogicMM().processCaretMove(CaretMove.createMove(SimpleCaretMove.createDown()));
+			AppComp app = DesignerApp.openClientList(xml, fop, out frame);
 			app.getLogicMM().processCaretMove(CaretMove.createSelect(SelectCaretMove.createEnd()));
 
-			var card = fop.tryReadGrs(CompFSPath.create(repoFile("007_BrateTec/reports/en/klient_edycja/Client card.grs")));
+			var card = fop.tryReadGrs(CompFSPath.create(DesignerApp.repoFile("007_BrateTec/reports/en/klient_edycja/Client card.grs")));
 			ReportRepository rep = ReportRepository.create(RRepDirectory.create("0", RRepDataNodes.EMPTY.add(RRepDataNode.create("1001",
 				ReposedReport.create(card.getRpt(), card.getData(), card.tryGetOddlSchema(), card.getArgs()), "card")), RRepDirectories.EMPTY, "rep"), 1002);
 			Size valuesArea = Size.Empty;
@@ -143,14 +88,14 @@ namespace Elmevio.Tests
 					}
 				};
 				timer.Start();
-				RepositoryLinkSpec spec = CreateLinkWizard.tryShow(cFactory, app.getDictionary(), app.getParentComp(), null,
+				RepositoryLinkSpec spec = CreateLinkWizard.tryShow(app.getCFactory(), app.getDictionary(), app.getParentComp(), null,
 					app.getFunctions().getReportParamsFunc(), ((DocumentOption)app.getDocM().get()).getStore().getOddlValue().getSchema().getSchema().getEr(),
 					((ExtLogic)app.getLogicM().get()).getUfs(), rep, ReposedReportPath.EMPTY.add("0").add("1001"), "New link");
 				timer.Stop();
 				Assert.Equal(new Size(445, 213), valuesArea);
 				app.getLogicMM().createRptLink(spec.getName(), RptLinkDest.mkRepository(spec.getDest(), spec.getParams()));
 			}
-			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs().getContent().ToString()
+			Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs().getContent().ToString()
 				.Contains("paramName=Client,")));
 		}
 	}
