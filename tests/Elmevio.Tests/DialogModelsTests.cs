@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
@@ -14,6 +16,8 @@ using elmevio.ui.framework;
 using elmevio.ui.host.dotnet.fileop;
 using elmevio.ui.lang;
 using ocean.models;
+using MyButton = elmevio.ui.compLib.dotnet.comps.Button.MyButton;
+using FontDialog = elmevio.ui.appLogic.mgrs.FontDialog;
 
 namespace Elmevio.Tests
 {
@@ -124,6 +128,49 @@ namespace Elmevio.Tests
 		{
 			AppComp app = openClientList();
 			Assert.True(app.getFunctions().getSearchFunc().tryIsFound("Gdansk", true, true, true).booleanValue());
+		}
+
+		/// <summary>
+		/// Tools › Parameters, a new parameter made a list of values: Add selects the new item, so
+		/// the value typed next goes into it (the item before it was selected and overwritten).
+		/// </summary>
+		[Fact]
+		public void ValueListAddSelectsTheNewItem()
+		{
+			AppComp app = openClientList();
+			ListBox values = null;
+			using (Timer timer = new Timer())
+			{
+				timer.Tick += delegate {
+					foreach (Form f in Application.OpenForms)
+					{
+						Control isList = LinkWizardTests.find(f, c => c is CheckBox && c.Text == "List of values" && !((CheckBox)c).Checked);
+						Control next = LinkWizardTests.find(f, c => c is MyButton && c.Text == "Next >" && c.Enabled);
+						Control add = LinkWizardTests.find(f, c => c is MyButton && c.Text == "Add" && c.Enabled);
+						if (isList != null)
+							typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(isList, new object[] { EventArgs.Empty });
+						else if (next != null)
+							((MyButton)next).PerformAction();
+						else if (add != null && values == null)
+						{
+							((MyButton)add).PerformAction();
+							values = (ListBox)LinkWizardTests.find(f, c => c is ListBox);
+						}
+						else if (values != null && add != null)
+						{
+							timer.Stop();
+							f.Close();
+						}
+						else
+							continue;
+						return;
+					}
+				};
+				timer.Start();
+				app.getOddlParamsMgr().doShowParamsDialog(null, null);
+			}
+			Assert.Equal(2, values.Items.Count);
+			Assert.Equal(1, values.SelectedIndex);
 		}
 
 		[Fact]

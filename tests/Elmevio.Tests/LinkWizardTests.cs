@@ -36,7 +36,7 @@ namespace Elmevio.Tests
 			File.Delete(xml);
 		}
 
-		private static Control find(Control c, Func<Control, bool> what)
+		internal static Control find(Control c, Func<Control, bool> what)
 		{
 			if (what(c))
 				return c;

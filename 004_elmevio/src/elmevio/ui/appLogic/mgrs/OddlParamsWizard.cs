@@ -3336,10 +3336,9 @@ namespace elmevio.ui.appLogic.mgrs
 						if (options.isValue())
 						{
 							vp = vp.setValues(ValueArrayOption.createValue(options.asValue().add(StringInput.createValid(outerInstance.outerInstance.getDefaultValue(itsType)))));
-							// Note the index arithmetic here. It uses the size of the array before
-							// the add, so with 2 items the new array has 3 items (indices 0..2)
-							// and the current index becomes 1.
-							vp = vp.setCurrentValue(options.asValue().size() - 1);
+							// The size of the array before the add is the new item's index: with 2
+							// items the new array has 3 (indices 0..2) and the new item, 2, is current.
+							vp = vp.setCurrentValue(options.asValue().size());
 						}
 						else if (options.isNone())
 						{
