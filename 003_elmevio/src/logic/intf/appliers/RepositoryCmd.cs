@@ -367,7 +367,7 @@ namespace elmevio.logic.intf.appliers {
       return hash;
     }
 
-    // Hand-written (not generated, appended by schemas/elmevio.logic.post-valgen.py): the
+    // Hand-written (not generated): the
     // model-manipulator views of this command. MM takes a whole command; MMIntf has one method per
     // label, a record payload given by its fields; MMConv turns one view into the other.
     public interface MM {
