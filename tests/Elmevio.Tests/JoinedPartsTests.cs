@@ -64,10 +64,11 @@ namespace Elmevio.Tests
 
 		/// <summary>
 		/// A report saved with its data source opens (as from the command line, File › Open or a
-		/// recent file) connected to that source, not with "No data source", and is saved with it.
+		/// recent file) connected to that source, not with "No data source", unchanged (Exit does
+		/// not offer to save it), and is saved with it.
 		/// </summary>
 		[Fact]
-		public void ReportOpensConnectedToItsOwnDataSourceAndIsSavedWithIt()
+		public void ReportOpensConnectedToItsOwnDataSourceUnchangedAndIsSavedWithIt()
 		{
 			string[] src = writeSource();
 			string path = Path.Combine(src[2], "shop.grs");
@@ -80,6 +81,7 @@ namespace Elmevio.Tests
 
 			Assert.True(DesignerApp.settled(() => serverState(app).getOddlState().isOnline()));
 			Assert.Equal(src[0], serverState(app).getServer().asXml().getUri());
+			Assert.False(((DocumentOption)app.getDocM().get()).tryGetDocument().getIsChanged());
 			Assert.True(app.getFileOperations().saveGrs());
 			Assert.Equal(src[0], fop.tryReadGrs(CompFSPath.create(path)).getServer().asXml().getUri());
 			frame.dispose();

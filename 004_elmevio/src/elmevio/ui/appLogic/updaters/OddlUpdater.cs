@@ -149,8 +149,8 @@ namespace elmevio.ui.appLogic.updaters
                 ODDLIndex index = ODLFactory.create().getIndex(dataSourceSch);
                 RSQueryArgs queryArgs = oddlUpdater.tryCorrectEntityArgs(dataSourceSch);
                 ODDLValue value = ODDLValue.create(AppODDLSchema.create(dataSourceSch, PrimaryKeyHelper.createEntsWithoutPK(dataSourceSch.getMapping())), index, oldSchema);
-                // Query arguments are only written back when the document and its logic exist,
-                // otherwise only the schema and state change.
+                // Query arguments are only written back when the document and its logic exist and
+                // they were corrected, otherwise only the schema and state change.
                 if (queryArgs != null)
                     this.docMM.setODDLAndArgs(serverState.setOddlState(ODDLState.createOnline()).setHierarchySupport(this.dataSource.hierarchySupport()), value, queryArgs);
                 else
@@ -159,7 +159,8 @@ namespace elmevio.ui.appLogic.updaters
         }
 
         /// <summary>
-        /// Returns null when there is no document or no logic, which callers read as leaving the
+        /// Returns null when there is no document or no logic, or when the arguments need no
+        /// correction (setting them marks the document changed), which callers read as leaving the
         /// query arguments unchanged.
         /// </summary>
         private RSQueryArgs tryCorrectEntityArgs(ODDLSchema oddl)
@@ -181,7 +182,8 @@ namespace elmevio.ui.appLogic.updaters
             if (logicOption.isLogic())
             {
                 RSEntityParams entityParams = logicOption.asLogic().getRs().getEntityParams();
-                return oDLValidatorIntf.correctEntityArgs(queryArgs, extractRSQueryParams(entityParams), oddl);
+                RSQueryArgs corrected = oDLValidatorIntf.correctEntityArgs(queryArgs, extractRSQueryParams(entityParams), oddl);
+                return corrected.eq(queryArgs) ? null : corrected;
             }
 
             throw Err.errM((object)logicOption);
