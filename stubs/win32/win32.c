@@ -6,7 +6,8 @@
  * object, locked while the handle is out. Each drawing call unlocks it, draws through the GDI+ flat
  * API in device pixels with no world transform (as a DC ignores the Graphics' transform) and locks
  * it again. The DC's own settings (selected objects, text colour and alignment, background mode,
- * current position) are kept here per handle. The clipboard keeps its formats in process memory.
+ * current position) are kept here per handle. The clipboard keeps its formats in process memory,
+ * while X's CLIPBOARD selection is this process's.
  *
  * On a printer's page the cairo surface is PostScript in points. libgdiplus draws a pen's width
  * and places and sizes text in the surface's units, whatever the page unit and the pen's or font's
@@ -15,6 +16,8 @@
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/uio.h>
+#include <unistd.h>
 
 typedef int BOOL;
 typedef void *HDC, *HGDIOBJ;
@@ -82,6 +85,18 @@ int pango_font_metrics_get_ascent(void *metrics);
 int pango_font_metrics_get_descent(void *metrics);
 void pango_font_metrics_unref(void *metrics);
 void g_object_unref(void *object);
+/* xcb: the CLIPBOARD selection's owner, and the process of the client that made it (X-Resource) */
+typedef struct { unsigned sequence; } XcbCookie;
+typedef struct { const char *name; int id; } XcbExtension;
+typedef struct { size_t count; XcbExtension *ext; uint8_t opcode, isvoid; } XcbRequest;
+void *xcb_connect(const char *display, int *screen);
+int xcb_connection_has_error(void *c);
+XcbCookie xcb_intern_atom(void *c, uint8_t onlyIfExists, uint16_t length, const char *name);
+uint32_t *xcb_intern_atom_reply(void *c, XcbCookie cookie, void **error);
+XcbCookie xcb_get_selection_owner(void *c, uint32_t selection);
+uint32_t *xcb_get_selection_owner_reply(void *c, XcbCookie cookie, void **error);
+unsigned xcb_send_request(void *c, int flags, struct iovec *vector, const XcbRequest *request);
+void *xcb_wait_for_reply(void *c, unsigned request, void **error);
 
 enum { UnitPixel = 2, CAIRO_OPERATOR_DIFFERENCE = 23, CAIRO_SURFACE_TYPE_PDF = 1, CAIRO_SURFACE_TYPE_PS = 2 };
 enum { OBJ_PEN = 1, OBJ_BRUSH, OBJ_FONT, MAX_DCS = 16 };
@@ -499,7 +514,14 @@ int GetSystemMetrics(int index)
 }
 
 /* The clipboard: formats registered by name from 0xC000 on, and one block of data per format,
- * owned by the clipboard once set (allocated by Marshal.AllocHGlobal, which is malloc here). */
+ * owned by the clipboard once set (allocated by Marshal.AllocHGlobal, which is malloc here).
+ * Plain text and HTML are WinForms': its SetDataObject claims X's CLIPBOARD selection just before
+ * the own format is set, with a window of Mono's connection (the request leaves at Mono's next
+ * flush) and, for the text, of GTK's; so the owner is told by its process, not by its window. As
+ * on Windows, where another program's copy empties the clipboard, the formats kept here are
+ * dropped on opening once the selection is another process's, or no one's. The X server is asked
+ * on a connection of this stand-in's own (xcb; X-Resource's client ids give the owner's process).
+ * Without a display, or where the server can't tell the process, they stay. */
 enum { ERROR_CLIPBOARD_NOT_OPEN = 1418, ERROR_INVALID_PARAMETER = 87, MAX_FORMATS = 256 };
 
 static WCHAR *names[MAX_FORMATS];
@@ -513,17 +535,52 @@ unsigned GetLastError(void)
 	return lastError;
 }
 
+static void *xcb;
+static uint32_t clipboardAtom;
+static XcbExtension xres = { "X-Resource", 0 };
+
+/* 1 while the CLIPBOARD selection's owner is a window that a client of this process made, or
+ * while that can't be told. */
+static int ownsClipboard(void)
+{
+	/* QueryClientIds: the header (xcb fills it), one spec: the owner, XRES_CLIENT_ID_PID_MASK */
+	uint32_t *reply, spec[4] = { 0, 1, 0, 2 };
+	struct iovec parts[3];
+	XcbRequest query = { 1, &xres, 4 /* X_XResQueryClientIds */, 0 };
+	void *error = NULL;
+	int own = 1;
+	if (!xcb)
+		xcb = xcb_connect(NULL, NULL);
+	if (xcb_connection_has_error(xcb))
+		return 1;
+	if (!clipboardAtom && (reply = xcb_intern_atom_reply(xcb, xcb_intern_atom(xcb, 0, 9, "CLIPBOARD"), NULL))) {
+		clipboardAtom = reply[2];
+		free(reply);
+	}
+	if (!(reply = xcb_get_selection_owner_reply(xcb, xcb_get_selection_owner(xcb, clipboardAtom), NULL)))
+		return 1;
+	spec[2] = reply[2];
+	free(reply);
+	if (!spec[2])
+		return 0;
+	parts[2].iov_base = spec;
+	parts[2].iov_len = sizeof spec;
+	/* The reply: numIds at 2; the first id's spec (client, mask) at 8, its length in bytes at 10,
+	 * the pid at 11 (none where the server can't tell it). */
+	if ((reply = xcb_wait_for_reply(xcb, xcb_send_request(xcb, 0, parts + 2, &query), &error))) {
+		if (reply[2] > 0 && reply[10] == 4)
+			own = reply[11] == (uint32_t)getpid();
+		free(reply);
+	}
+	free(error);
+	return own;
+}
+
 static int notOpen(void)
 {
 	if (!isOpen)
 		lastError = ERROR_CLIPBOARD_NOT_OPEN;
 	return !isOpen;
-}
-
-BOOL OpenClipboard(void *owner)
-{
-	isOpen = 1;
-	return 1;
 }
 
 BOOL CloseClipboard(void)
@@ -540,6 +597,14 @@ BOOL EmptyClipboard(void)
 		return 0;
 	while (itemCount > 0)
 		free(items[--itemCount].data);
+	return 1;
+}
+
+BOOL OpenClipboard(void *owner)
+{
+	isOpen = 1;
+	if (itemCount > 0 && !ownsClipboard())
+		EmptyClipboard();
 	return 1;
 }
 
