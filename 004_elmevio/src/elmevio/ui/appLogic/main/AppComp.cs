@@ -1067,7 +1067,8 @@ namespace elmevio.ui.appLogic.main
 		}
 
 		/// <summary>
-		/// Lets the user pick how pasted data maps onto the report's entities.
+		/// Lets the user pick how pasted data maps onto the report's entities; where nothing maps
+		/// (text, HTML, content with no data), nothing is asked.
 		/// </summary>
 		private class AppSelectRemapperDialog : SelectRemapperDialog
 		{
@@ -1075,6 +1076,10 @@ namespace elmevio.ui.appLogic.main
 			public AppSelectRemapperDialog(AppComp owner) { this.owner = owner; }
 			public virtual elmevio.reportschema.SelectedRemapperArray trySelectRemapper(elmevio.reportschema.DataRemapperArray remaper)
 			{
+				if (remaper.size() == 0)
+				{
+					return elmevio.reportschema.SelectedRemapperArray.EMPTY;
+				}
 				ExtLogic logic = (ExtLogic)owner.logicM.get();
 				return elmevio.ui.appLogic.fd.RemapperDialog.tryShow(owner.pc, owner.cFactory, remaper, (ERSchema)owner.erSchemaM.get(),
 					logic.getUfs(), owner.dictionary);
