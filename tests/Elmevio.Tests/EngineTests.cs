@@ -113,7 +113,8 @@ namespace Elmevio.Tests
 			engine.ExportToPDF();
 
 			Assert.True(quit.WaitOne(60000));
-			Assert.False(engine.InProgress);
+			// Quit's handlers run before InProgress is cleared, on the export's thread.
+			Assert.True(DesignerApp.settled(() => !engine.InProgress));
 			ProcessStartInfo info = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -");
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
