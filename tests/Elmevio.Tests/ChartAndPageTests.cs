@@ -17,8 +17,10 @@ using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
+using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.mgrs;
 using elmevio.ui.appLogic.mgrs.helpers;
+using elmevio.ui.compLib.@base;
 using elmevio.ui.appLogic.models;
 using elmevio.ui.host.dotnet.fileop;
 using elmevio.ui.host.dotnet.intf.helpers;
@@ -31,7 +33,8 @@ namespace Elmevio.Tests
 {
 	/// <summary>
 	/// A report changed as Chart › Chart… and File › Page setup send their results to the logic,
-	/// saved as the designer saves it and exported to PDF by the engine, read back with poppler.
+	/// saved as the designer saves it and exported to PDF by the engine, read back with poppler;
+	/// and the designer's page drawn to the end after Chart data….
 	/// </summary>
 	public class ChartAndPageTests : IDisposable
 	{
@@ -136,6 +139,39 @@ namespace Elmevio.Tests
 			string info = run("pdfinfo", "\"" + exportWith(LogicCmd.createChangePageSetup(setup)) + "\"");
 
 			Assert.Contains("842 x 595 pts", info);
+		}
+
+		private static bool isLayoutClean(AppComp app)
+		{
+			LogicOption lo = ((ExtLogic)app.getLogicM().get()).getLogicOption();
+			return lo.isLogic() && !lo.asLogic().getIsLayoutDirty();
+		}
+
+		/// <summary>
+		/// Chart data… adding a series, as its OK sends it: the designer lays the page out and
+		/// draws it until the layout is clean, also through steps that change only the render
+		/// state or the data (before, it stopped there, and the page kept the old chart).
+		/// </summary>
+		[Fact]
+		public void TheDesignerDrawsThePageToTheEndAfterChartData()
+		{
+			FrameHandle frame;
+			AppComp app = DesignerApp.create(Helpers.createDataSource(DBConnection.createXMLDataSource(Path.Combine(dir, "ds.xml"),
+				Path.Combine(dir, "ds.xsd")).getServer()), new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
+			app.getAppMM().openEmptyGrs(SimpleDataDictHelper.getSimpleDataDict(app.getDictionary()));
+			ChartDesc desc = ChartStylesHelper.getDefaultDesc(app.getDictionary());
+			desc = desc.setBase("Towar").setLabels(desc.getLabels().setLabels("[./nazwa]"))
+				.setSeries(desc.getSeries().put(0, desc.getSeries().get(0).setExpr("[./cena]")));
+			app.getLogicMM().createChart(desc);
+			Assert.True(DesignerApp.settled(() => isLayoutClean(app)));
+
+			desc = app.getFunctions().getSelFunc().tryGetCurrentChartDesc();
+			Serie price = desc.getSeries().get(0);
+			app.getLogicMM().editChart(desc.setSeries(desc.getSeries().add(price.setName(price.getName().setText("Id")).setExpr("[./id]"))));
+
+			Assert.True(DesignerApp.settled(() => isLayoutClean(app)));
+			Assert.Equal(2, app.getFunctions().getSelFunc().tryGetCurrentChartDesc().getSeries().size());
+			frame.dispose();
 		}
 	}
 }

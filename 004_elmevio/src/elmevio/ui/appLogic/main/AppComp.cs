@@ -436,7 +436,10 @@ namespace elmevio.ui.appLogic.main
 			// The schema is fetched when the server changes, and the layout is refreshed on demand.
 			disposer.add(new OddlUpdater(pc, cFactory, appStateM, docM, docMM, docMgr, spMgr, logicM, dataSource, errorDialog, dictionary,
 				userQueriesMgr, updaterDataM));
-			disposer.add(new RenderingUpdater(logicM, logicMM));
+			// The page is laid out and drawn one step per updateView, each step woken by the change
+			// the last one made. Those changes are to the render state and the data, which ExtLogic
+			// does not carry, so the updater follows the whole logic document, not logicM.
+			disposer.add(new RenderingUpdater(new FilterModel(logicDocM, new ExtLogicFilter()), logicMM));
 			// The status bar shows the expression at the caret.
 			disposer.add(new ExpressionUpdater(cached(new FilterModel(logicM, new ExprFilter())), logicM,
 				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
