@@ -334,7 +334,9 @@ namespace elmevio.ui.appLogic.main
 
 			docM = cached(new FilterModel(appM, new DocFilter()));
 			logicDocM = cached(new FilterModel(appM, new LogicDocFilter()));
-			logicM = cached(new FilterModel(logicDocM, new ExtLogicFilter()));
+			// Every change of the logic document, as ExtLogic; logicM passes on only those that change it.
+			Model extLogicM = new FilterModel(logicDocM, new ExtLogicFilter());
+			logicM = cached(extLogicM);
 			viewportM = cached(new FilterModel(logicDocM, new ViewportFilter()));
 			configM = cached(new FilterModel(appM, new ConfigFilter()));
 			appStateM = cached(new FilterModel(appM, new AppStateFilter()));
@@ -439,7 +441,7 @@ namespace elmevio.ui.appLogic.main
 			// The page is laid out and drawn one step per updateView, each step woken by the change
 			// the last one made. Those changes are to the render state and the data, which ExtLogic
 			// does not carry, so the updater follows the whole logic document, not logicM.
-			disposer.add(new RenderingUpdater(new FilterModel(logicDocM, new ExtLogicFilter()), logicMM));
+			disposer.add(new RenderingUpdater(extLogicM, logicMM));
 			// The status bar shows the expression at the caret.
 			disposer.add(new ExpressionUpdater(cached(new FilterModel(logicM, new ExprFilter())), logicM,
 				statusBar.getStatusBarOperation().getNewInfoInstance(), dictionary, langSM.getModel()));
