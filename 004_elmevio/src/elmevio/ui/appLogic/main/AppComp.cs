@@ -349,7 +349,7 @@ namespace elmevio.ui.appLogic.main
 			userColorM = cached(new FilterModel(configM, new UserColorFilter()));
 			ufsOptionsM = cached(new FilterModel(configM, new UfsOptionsFilter()));
 			erSchemaM = cached(new FilterModel(docM, new ERSchemaFilter()));
-			updaterDataM = cached(new MultiFilterModel(new Model[] { docM, logicDocM }, new UpdaterDataFilter()));
+			updaterDataM = cached(new FilterModel(appM, new UpdaterDataFilter()));
 			dndSM = new SimpleModel(null);
 			contextMenuStateM = cached(new FilterModel(logicM, new ContextMenuStateFilter()));
 
@@ -941,14 +941,15 @@ namespace elmevio.ui.appLogic.main
 
 		/// <summary>
 		/// What the data and schema updaters need: the report with its query arguments, the
-		/// server and its schema. Without a report the report is null.
+		/// server and its schema. Without a report the report is null. Both are read from one
+		/// AppDoc, so the arguments always belong to the report.
 		/// </summary>
-		private class UpdaterDataFilter : MultiFilter
+		private class UpdaterDataFilter : Filter
 		{
-			public virtual object filter(object[] os)
+			public virtual object filter(object o)
 			{
-				DocumentOption doc = (DocumentOption)os[0];
-				LogicDoc logicDoc = (LogicDoc)os[1];
+				DocumentOption doc = ((AppDoc)o).getDocument().getDocument();
+				LogicDoc logicDoc = ((AppDoc)o).getDocument().getLogic();
 				DocumentLogicState state = logicDoc.getDocumentLogicState();
 				Document d = doc.tryGetDocument();
 				elmevio.reportschema.document.ReportSchema rsOrNull = null;
