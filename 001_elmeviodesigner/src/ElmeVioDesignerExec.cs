@@ -73,6 +73,12 @@ public class ElmeVioDesignerExec {
       
       designerComp =
           ElmevioAPI.runDesigner(reportData, ufnData, handler, db, parameters, language, true);
+      lock(sync) {
+          if (exited && designerComp != null) {
+              designerComp.dispose();
+              designerComp = null;
+          }
+      }
   }
 
   
@@ -129,8 +135,10 @@ public class ElmeVioDesignerExec {
       /// </summary>
       public void close() {
           lock(sync) {
-              grmain.designerComp.dispose();
-              grmain.designerComp = null;
+              if (grmain.designerComp != null) {
+                  grmain.designerComp.dispose();
+                  grmain.designerComp = null;
+              }
                           
               grmain.Exit(0);                                            
           }
