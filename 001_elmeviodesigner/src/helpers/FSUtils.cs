@@ -28,8 +28,7 @@ namespace elmevio.designer.helpers {
       }
       
       /// <summary>
-      /// File.Create truncates any existing file. Errors are only logged, so the caller cannot tell
-      /// that a save failed.
+      /// File.Create truncates any existing file. Errors are logged and then rethrown to the caller.
       /// </summary>
       public static void saveFile(string fileName, byte[] content) {
           try {
@@ -43,6 +42,7 @@ namespace elmevio.designer.helpers {
 
             } catch (Exception e) {
               Err.info(e);             
+              throw;
             }
       }
   }
