@@ -258,6 +258,28 @@ public class Previewport : ImmObject
 			// Null and objects of other types give false; eq is reached only with a Previewport.
 			return obj is Previewport && eq((Previewport) obj);
 		}
+		/// <seealso cref='Object.GetHashCode()'/>
+		public override int GetHashCode()
+		{
+			if (hash == 0)
+			{
+				unchecked
+				{
+					long h = TYPE_HASH;
+					h = h * 31 + logX;
+					h = h * 31 + logY;
+					h = h * 31 + logW;
+					h = h * 31 + logH;
+					h = h * 31 + firstPageNo;
+					double z = zoom == 0.0 ? 0.0 : zoom;
+					h = h * 31 + z.GetHashCode();
+					h = h * 31 + logXGap;
+					h = h * 31 + logYGap;
+					hash = (int) (h ^ (h >> 32));
+				}
+			}
+			return hash;
+		}
 		/// <seealso cref='ImmObject.eq(ImmObject)'/>
 		public virtual bool eq(Previewport obj)
 		{
