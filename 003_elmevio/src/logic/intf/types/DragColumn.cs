@@ -82,6 +82,20 @@ namespace elmevio.logic.intf.types
 			
 			return retValue;
 		}
+		public override int GetHashCode()
+		{
+			if (this.hash == 0)
+			{
+				int h = TYPE_HASH;
+				h = h * 31 + (this.ptr == null ? 0 : this.ptr.GetHashCode());
+				h = h * 31 + this.x.GetHashCode();
+				this.hash = h;
+			}
+			int retValue;
+			retValue = this.hash;
+			
+			return retValue;
+		}
 		/// <summary>
 		/// Null is never equal and the same reference is equal at once; otherwise ptr is compared
 		/// with ColumnPtr.eq and x by value.
