@@ -1396,6 +1396,27 @@ public virtual bool eq( Loc obj )
 		private readonly long y;
 		private readonly int pageIx;
 		
+		
+public override int GetHashCode()
+		{
+			
+			if (hash == 0)
+				// Need to compute hashcode.
+			
+			{
+				int tmp;
+				
+				tmp = TYPE_HASH;
+				tmp ^= this.getX().GetHashCode();
+				tmp = tmp * 31 ^ this.getY().GetHashCode();
+				tmp = tmp * 31 ^ this.getPageIx();
+				
+				hash = tmp == 0?TYPE_HASH:tmp;
+			}
+			
+			return hash;
+		}
+		
 /// <summary> Makes a copy of the value.
 /// 
 /// </summary>
