@@ -116,6 +116,20 @@ namespace elmevio.sybelia.chart.types {
             return obj is VCAxisLabelRgn && eq((VCAxisLabelRgn) obj);
         }
 
+        public override int GetHashCode() {
+            if(hash == 0) {
+                unchecked {
+                    int h = TYPE_HASH;
+                    h = h * 31 + x.GetHashCode();
+                    h = h * 31 + y.GetHashCode();
+                    h = h * 31 + w.GetHashCode();
+                    h = h * 31 + this.h.GetHashCode();
+                    hash = h;
+                }
+            }
+            return hash;
+        }
+
         // using eqX etc.
         public virtual bool eq(VCAxisLabelRgn obj) {
             // Null is never equal, and the same reference returns true before any field is
