@@ -66,6 +66,21 @@ namespace elmevio.sybelia.intf.types
 					this.eq((HeadersLimit)obj);
 			return r;
 		}
+		public override /* ;MethodFlagsModifier; */ int GetHashCode() 
+		{
+			int h = this.hash;
+			if (h == 0)
+			{
+				unchecked
+				{
+					h = TYPE_HASH;
+					h = h * 31 + this.headerH.GetHashCode();
+					h = h * 31 + this.footerH.GetHashCode();
+				}
+				this.hash = h;
+			}
+			return h;
+		}
 		/// <summary>
 		/// A null argument gives false, and the same reference is equal at once. Otherwise both
 		/// heights must match exactly.
