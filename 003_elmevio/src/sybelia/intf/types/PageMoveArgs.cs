@@ -69,6 +69,22 @@ namespace elmevio.sybelia.intf.types
 			return v;
 		}
 
+		public override int GetHashCode()
+		{
+			int v = hash;
+			if (v == 0)
+			{
+				unchecked
+				{
+					v = TYPE_HASH;
+					v = 31 * v + x.GetHashCode();
+					v = 31 * v + h.GetHashCode();
+				}
+				hash = v;
+			}
+			return v;
+		}
+
 		public virtual bool eq(PageMoveArgs obj)
 		{
 			bool v;
