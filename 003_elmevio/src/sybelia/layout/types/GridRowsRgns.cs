@@ -75,6 +75,23 @@ namespace elmevio.sybelia.layout.types
 			return obj is GridRowsRgns && eq((GridRowsRgns)obj);
 		}
 
+		public override int GetHashCode()
+		{
+			int h = hash;
+			if (h == 0)
+			{
+				unchecked
+				{
+					h = TYPE_HASH;
+					h = h * 31 + cells.GetHashCode();
+					h = h * 31 + (int)(totalH ^ (long)((ulong)totalH >> 32));
+					h = h * 31 + rowsNum;
+				}
+				hash = h;
+			}
+			return h;
+		}
+
 		public virtual bool eq(GridRowsRgns obj)
 		{
 			if (obj == null) return false;
