@@ -70,6 +70,15 @@ namespace elmevio.sybelia.sybelia_doc
 			return new TokenHTabPtr( this.parPos, this.signWidth, signFont );
 		}
 
+		public override int GetHashCode()
+		{
+			if ( this.hash == 0 )
+			{
+				this.hash = TYPE_HASH ^ ( this.parPos * 31 ) ^ this.signWidth.GetHashCode();
+			}
+			return this.hash;
+		}
+
 		public override bool Equals( System.Object obj )
 		{
 			if ( ( ( System.Object) obj is TokenHTabPtr ) && this.eq( (TokenHTabPtr) ( (System.Object) obj ) ) )
