@@ -128,9 +128,9 @@ namespace elmevio.htmlparser.parser.css
             }
             if (styleAttrDeclarationOrNull != null)
             {
-                // Inline style is merged last with specificity 100, the same value an ID condition
-                // scores in ConditionalSelectorHelper.
-                edecl = ExtendedStyleDeclarationHelper.mergeStyleDeclaration(edecl, styleAttrDeclarationOrNull, 100);
+                // Inline style is merged last with the highest specificity, so it outweighs any
+                // selector.
+                edecl = ExtendedStyleDeclarationHelper.mergeStyleDeclaration(edecl, styleAttrDeclarationOrNull, int.MaxValue);
             }
             StyleDeclaration decl = ExtendedStyleDeclarationHelper.convertToStyleDeclaration(edecl);
             return decl;
