@@ -661,6 +661,8 @@ namespace elmevio.logic.appliers
 				DocumentOption option = applier.doc.getDocument();
 				DocumentStore store = option.getStore();
 				store = store.setOddlValue(oddlVal);
+				ServerState serverState = store.getServerState();
+				store = store.setServerState(ServerState.create(serverState.getServer(), state, serverState.getHierarchySupport()));
 				option = option.setStore(store);
 				applier.doc = applier.doc.setDocument(option);
 			}
