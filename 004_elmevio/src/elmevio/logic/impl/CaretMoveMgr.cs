@@ -232,8 +232,8 @@ namespace elmevio.logic.impl
         }
 
         /// <summary>
-        /// Unlike the plain-move version, vertical moves take X from beg for up and end for down as
-        /// stored, without ordering the two ends first.
+        /// Unlike the plain-move version, vertical moves take X from the moving end as stored,
+        /// without ordering the two ends first.
         /// </summary>
         private MoveCmd convert(ELState els, elmevio.logic.intf.types.SelectCaretMove move)
         {
@@ -272,8 +272,8 @@ namespace elmevio.logic.impl
             }
             else if (move.isUp())
             {
-                RSCaret beg = ELStateHelper.getCaretPos(els).getBeg();
-                moveCmd = MoveCmd.createUp(getWalkX(els, beg));
+                RSCaret end = ELStateHelper.getCaretPos(els).getEnd();
+                moveCmd = MoveCmd.createUp(getWalkX(els, end));
             }
             else if (move.isDown())
             {
@@ -282,8 +282,8 @@ namespace elmevio.logic.impl
             }
             else if (move.isPageUp())
             {
-                RSCaret beg = ELStateHelper.getCaretPos(els).getBeg();
-                moveCmd = MoveCmd.createPageUp(PageMoveArgs.create(getWalkX(els, beg), 0L));
+                RSCaret end = ELStateHelper.getCaretPos(els).getEnd();
+                moveCmd = MoveCmd.createPageUp(PageMoveArgs.create(getWalkX(els, end), 0L));
             }
             else if (move.isPageDown())
             {
