@@ -769,8 +769,8 @@ namespace elmevio.logic.impl
 		}
 		/// <summary>
 		/// One step of a drag. When isDragEnd is true, the drag state is reset to normal, except in
-		/// normal-state drags, which only extend the selection. Internal drags that end inside the
-		/// selection reset too, but those that end outside it produce no commands at all.
+		/// normal-state drags, which only extend the selection. Internal drags reset too, whether
+		/// they end inside or outside the selection.
 		/// </summary>
 		private ExecuteCmd processDrag(ELState els, Loc loc, bool isDragEnd, SybeliaDoc sybeliaDoc, LogicCmds cmds)
 		{
@@ -1013,7 +1013,7 @@ namespace elmevio.logic.impl
 				{
 					DropPlace place = sel.tryFindDropPlace(els, loc, sybeliaDoc);
 					if (place == null)
-						r = createEmptyComand();
+						r = updateDragState(els, DragState.createNormal(), cmds);
 					else
 						r = dragMoveContent(els, content, place, cmds);
 				}
@@ -1092,7 +1092,7 @@ namespace elmevio.logic.impl
 				DropPlace place = sel.tryFindDropPlace(els, loc, sybeliaDoc);
 				if (place == null)
 				{
-					r = createEmptyComand();
+					r = updateDragState(els, DragState.createNormal(), cmds);
 				}
 				else
 				{
