@@ -430,7 +430,7 @@ namespace elmevio.logic.impl
 				int pageToDraw = drawState.getCurrentPage().getPage();
 				// While drawing, the caret counts as valid only if its page is at or after the
 				// window's first page and before the first page plus the current progress.
-				b = pageToDraw + drawState.getProgress() > caretState.getPage() && pageToDraw >= caretState.getPage();
+				b = pageToDraw + drawState.getProgress() > caretState.getPage() && pageToDraw <= caretState.getPage();
 			}
 			else
 			{
