@@ -171,9 +171,13 @@ namespace elmevio.logic.impl.expr
                 {
                     res = ident1.asIdent().Equals(ident2.asIdent());
                 }
+                else if (ident2.isUnknown())
+                {
+                    res = false;
+                }
                 else
                 {
-                    // A named ident compared against a non-ident is treated as an invalid state
+                    // A named ident compared against any other kind is treated as an invalid state
                     // and throws.
                     throw Err.errM(ident2);
                 }
