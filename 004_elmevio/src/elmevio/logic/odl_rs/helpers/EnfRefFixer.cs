@@ -117,7 +117,7 @@ namespace elmevio.logic.odl_rs.helpers {
          // The identifier is read before the iterator is rewritten. The value expression is fixed
          // in the outer environment, and only the inner expression sees the iterator.
          elmevio.odl.intf.types.query.EnvIdent ident = this.getIdent(expr.getIter());
-         expr = expr.setValueExpr(tryFix(expr.getValueExpr(), env));
+         expr = expr.setValueExpr(fix(expr.getValueExpr(), env));
          expr = expr.setIter(fix(expr.getIter(), env));
          // A named iterator reference yields no ForExpr, so the environment is not extended and
          // the inner expression is fixed at the current depth.
@@ -133,7 +133,7 @@ namespace elmevio.logic.odl_rs.helpers {
 
          }
 
-         expr = expr.setExpr(tryFix(expr.getExpr(), env));
+         expr = expr.setExpr(fix(expr.getExpr(), env));
          return expr;
       }
 
@@ -294,7 +294,7 @@ namespace elmevio.logic.odl_rs.helpers {
          // The group-by iterator is converted to a ForExpr so that the ForExpr rewriting can be
          // reused, and then converted back.
          elmevio.odl.intf.types.query.ForExpr expr1 = elmevio.odl.helpers.ForExprHelpers.toForExpr(iter);;
-         expr1 = !fixDomain ? fixForExpr(expr1, env, ident) : fix(expr1, env, ident);
+         expr1 = fixDomain ? fixForExpr(expr1, env, ident) : fix(expr1, env, ident);
          elmevio.odl.intf.types.query.GroupByForExpr iter2 = elmevio.odl.helpers.ForExprHelpers.toGroupByForExpr(expr1);
          return iter2;
       }
