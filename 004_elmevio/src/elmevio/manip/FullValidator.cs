@@ -38,6 +38,8 @@ namespace elmevio.manip
 						, Mapping.createSql(elmevio.odl.intf.types.erschema.SQLMapping.create(EntitiesSQLMapping.EMPTY, RelsSQLMapping.EMPTY
 
 							, FunctionMapping.EMPTY)));
+				else
+					success = success && FullValidator.validate(odc);
 			}
 			success = success && FullValidator.validate(grs.getArgs()
 				, grs.getRpt(), odc);
