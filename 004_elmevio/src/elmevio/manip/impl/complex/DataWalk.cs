@@ -109,8 +109,8 @@ namespace elmevio.manip.impl.complex
 				}
 
 
-				// The grid's base identifier is paired with its position in the content, not with
-				// a row index.
+				// The grid's base identifier is paired with array index 0, because no row of the
+				// grid's data is selected.
 				int pos = gridPtr.getPos();
 				string iden = tryGetGridIden(content, pos);
 				if (iden == null)
@@ -119,7 +119,7 @@ namespace elmevio.manip.impl.complex
 				}
 				else
 				{
-					return addArrPtr(pos, iden);
+					return addArrPtr(0, iden);
 				}
 			}
 			else if (sel.isTable())
