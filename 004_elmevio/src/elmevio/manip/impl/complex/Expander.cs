@@ -17,11 +17,11 @@ namespace elmevio.manip.impl.complex
 		public static elmevio.manip.impl.types.NewManipResult expandInner(elmevio.reportschema.selAndPtrs.RSSel sel, elmevio.reportschema.document.ReportSchema report, elmevio.odl.intf.types.erschema.ERSchema schema)
 		{
 			elmevio.manip.impl.types.CutResult res = elmevio.manip.impl.complex.Cut.copyAndCutSelWithPlace(schema, report, sel, null);
-			// The result of createEmpty is dropped here, so an empty cut still goes on to the
+			// An empty cut returns an empty result here and skips the
 			// inlining below.
 			if (isEmpty(res))
 			{
-				elmevio.manip.impl.helpers.ResultHelper.createEmpty(report);
+				return elmevio.manip.impl.helpers.ResultHelper.createEmpty(report);
 			}
 
 
@@ -50,7 +50,7 @@ namespace elmevio.manip.impl.complex
 			elmevio.manip.impl.types.CutResult res = elmevio.manip.impl.complex.Cut.copyAndCutSelWithPlace(schema, report, sel, null);
 			if (isEmpty(res))
 			{
-				elmevio.manip.impl.helpers.ResultHelper.createEmpty(report);
+				return elmevio.manip.impl.helpers.ResultHelper.createEmpty(report);
 			}
 
 
