@@ -116,8 +116,8 @@ namespace elmevio.manip.impl.complex
 				{
 					NewLocalExpr nle = expr.asLocal();
 					// Folio sums resolve against the folio environment, not the current data
-					// environment.
-					NewLocalExprKind kind = this.changeLocalExprKind(folioEnv, nle.getKind());
+					// environment; wordy expressions resolve against the current data environment.
+					NewLocalExprKind kind = this.changeLocalExprKind(nle.getKind().isWordy() ? env : folioEnv, nle.getKind());
 					res = ExprKind.createLocal(NewLocalExpr.create(nle.getText(), kind));
 				}
 				else if (expr.isError())
@@ -149,11 +149,11 @@ namespace elmevio.manip.impl.complex
 				else if (kind.isWordy())
 				{
 					Wordy w = kind.asWordy();
-					// Wordy parts are resolved against the changer's starting environment and
-					// ignore the walker-supplied env.
-					w = w.setValue(this.mapVarRef(dtg.env, w.getValue()));
-					w = w.setMajorText(this.mapVarRef(dtg.env, w.getMajorText()));
-					w = w.setMinorText(this.mapVarRef(dtg.env, w.getMinorText()));
+					// Wordy parts are resolved against the environment supplied by the caller,
+					// which is the current data environment for wordy expressions.
+					w = w.setValue(this.mapVarRef(folioEnv, w.getValue()));
+					w = w.setMajorText(this.mapVarRef(folioEnv, w.getMajorText()));
+					w = w.setMinorText(this.mapVarRef(folioEnv, w.getMinorText()));
 					res = NewLocalExprKind.createWordy(w);
 				}
 				else
