@@ -36,12 +36,16 @@ namespace elmevio.manip.impl.complex
 				if (ref_Renamed.getStackIx() == DataEnvHelpers.getStackSize(env) - dth.stackSize)
 				{
 					int itemIx = ref_Renamed.getItemIx();
-					// Unlike tryMapRef, a value reference to the removed item itself is also moved
-					// down by one rather than dropped. Index 0 is never decremented, so it cannot
-					// go negative.
-					if (itemIx >= dth.itemIx && itemIx > 0)
+					// As in tryMapRef, later items are moved down by one; a value reference to the
+					// removed item itself becomes the same placeholder as in walkAttr. Index 0 is
+					// never decremented, so it cannot go negative.
+					if (itemIx > dth.itemIx && itemIx > 0)
 					{
 						return VExpr.createValueRef(ref_Renamed.setItemIx(itemIx - 1));
+					}
+					else if (itemIx == dth.itemIx)
+					{
+						return VExpr.createExprRef("removed_group_item");
 					}
 				}
 				return VExpr.createValueRef(ref_Renamed);
