@@ -172,7 +172,7 @@ namespace elmevio.manip.impl.complex.common
             {
                 RSCaretParPtr caretParPtr = null;
                 RSCaretElemPtr caretElemPtr = insidePtr.getElemPtr();
-                if(caretElemPtr.isAfterElem() || caretElemPtr.isAfterElem())
+                if(caretElemPtr.isAfterElem() || caretElemPtr.isBeforeElem())
                 {
                     return false;
                 }
