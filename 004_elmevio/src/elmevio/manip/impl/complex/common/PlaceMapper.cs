@@ -131,8 +131,8 @@ namespace elmevio.manip.impl.complex.common {
                             // Only reached for col > ixCB. Example: cut 1..2, cross at col 5 gives
                             // 3.
                             int newCol = col - (ixCE-ixCB+1);
-                            if (newCol < 0) {
-                                // A negative result falls back to the cut start rather than zero.
+                            if (newCol < ixCB) {
+                                // A result before the cut start falls back to the cut start.
                                 newCol = ixCB;
                             }
 
@@ -255,11 +255,11 @@ namespace elmevio.manip.impl.complex.common {
                         RSTablePlace tablePlace = place.asTableCross();
                         int row = tablePlace.getRow();
                         // Here rows equal to ixRB are shifted too. Example: cut rows 3..4 and a
-                        // cross at row 3 gives 1.
+                        // cross at row 3 gives 3.
                         if (row >= ixRB) {
                             int newRow = row - (ixRE-ixRB+1);
-                            if (newRow < 0) {
-                                // A row shifted below zero is reset to ixRB.
+                            if (newRow < ixRB) {
+                                // A row shifted before the cut start is reset to ixRB.
                                 newRow = ixRB;
                             }
 
