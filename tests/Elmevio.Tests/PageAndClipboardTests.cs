@@ -7,6 +7,12 @@ using elmevio.reportschema.clipboard;
 using elmevio.ui.elmevioCompLib.dotnet.helpers;
 using elmevio.ui.elmevioCompLib.dotnet.image;
 using elmevio.ui.host.dotnet.api;
+using elmevio.logic.appliers;
+using elmevio.manip.impl.complex;
+using elmevio.manip.impl.types;
+using elmevio.odl.intf.types.erschema;
+using elmevio.reportschema.document;
+using elmevio.reportschema.selAndPtrs;
 
 namespace Elmevio.Tests
 {
@@ -71,6 +77,30 @@ namespace Elmevio.Tests
 
 			Assert.True(pasted.isOwn());
 			Assert.True(pasted.asOwn().eq(own));
+		}
+
+		/// <summary>
+		/// Edit › Paste of a copied empty line between the two letters of the first paragraph: the
+		/// empty paragraph joins both halves again and the caret stays there, in that paragraph.
+		/// </summary>
+		[Fact]
+		public void EmptyLinePastedInsideTheFirstParagraphKeepsTheCaretThere()
+		{
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "xy").asContent().getContent().getElems().get(0).asPar();
+			RSContent text = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
+			RSContent emptyLine = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY))));
+			RSCaret caret = RSCaret.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY),
+				RSCaretPtr.mkInside(0, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(1, Side.createLeft())))));
+
+			NewManipResult result = Paste.paste(ERSchema.create(EntityDefs.EMPTY, RelationshipDefs.EMPTY, FunctionDefs.EMPTY),
+				RSClipboard.mkContent(ClipboardDataContext.create(EntityTails.EMPTY, ValueTails.EMPTY), emptyLine, true, null),
+				SelectedRemapperArray.EMPTY, DocumentHelper.createInitReportSchema().setContent(text), RSPlace.createCaret(caret), null);
+
+			Assert.Equal(1, result.getReport().getContent().getElems().size());
+			Assert.True(result.getCaret().isCaret());
+			Assert.Equal(0, result.getCaret().asCaret().getSufix().asInside().getPos());
 		}
 	}
 }

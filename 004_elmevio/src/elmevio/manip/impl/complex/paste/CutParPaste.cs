@@ -143,7 +143,7 @@ namespace elmevio.manip.impl.complex.paste {
                 // to the previous element; otherwise the merged paragraph is optimised.
                 if ((ix_new_last < (cm.getResult().getElems().size() - 1)) && cm.getResult().getElems().get(ix_new_last).isPar() && !isEmptyContentOnEnd) {
                     cm.joinPar(ix_new_last, isSufixBefore);
-                    if (isEmptyParOnEnd(contentElems)) {
+                    if (isEmptyParOnEnd(contentElems) && !(optimizeFirst && contentElems.size() == 1)) {
                         rposN += -1;
                         sufix = CaretHelper.createSuffixAtEndOfContentElem(cm.getResult(), rposN);
                     } else {
