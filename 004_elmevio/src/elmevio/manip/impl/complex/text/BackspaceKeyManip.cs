@@ -150,6 +150,7 @@ namespace elmevio.manip.impl.complex.text
                 // refers to positions before the first.
                 parManip.split(elmevio.reportschema.selAndPtrs.RSCaretParPtr.createInside(delElem));
                 elmevio.manip.impl.types.SplitInfo split = parManip.split(elmevio.reportschema.selAndPtrs.RSCaretParPtr.createInside(prevElem));
+                elmevio.reportschema.document.RSPar splitPar = parManip.getResult();
                 // Deletes exactly the one isolated element (range from ix to ix).
                 parManip.deleteElems(split.getIx(), split.getIx());
                 elmevio.manip.impl.types.DataEnv env = elmevio.manip.impl.data.DataContextUtil.createInitialEnv(schema, elmevio.manip.impl.data.DataContextUtil.getDataContext(report, context));
@@ -157,7 +158,7 @@ namespace elmevio.manip.impl.complex.text
                 // the edit is applied to the report, so CutInliner can tell which ones are still
                 // used outside the removed part.
                 elmevio.manip.impl.types.NewExprDict reportDict = elmevio.manip.impl.common.ExpressionExtractor.extract(report, schema);
-                elmevio.manip.impl.types.NewExprDict replacedDict = elmevio.manip.impl.common.ExpressionExtractor.extract(par, split.getIx(), schema, env);
+                elmevio.manip.impl.types.NewExprDict replacedDict = elmevio.manip.impl.common.ExpressionExtractor.extract(splitPar, split.getIx(), schema, env);
                 elmevio.manip.impl.types.NewExprDict outsideDict = elmevio.manip.impl.common.ExpressionExtractor.extractOuter(reportDict, replacedDict);
                 elmevio.reportschema.selAndPtrs.RSCaret newCaret = null;
                 elmevio.reportschema.document.RSPar newPar = parManip.getResult();
