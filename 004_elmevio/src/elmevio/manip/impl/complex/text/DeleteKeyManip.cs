@@ -150,13 +150,13 @@ namespace elmevio.manip.impl.complex.text
                 // the same place after that split.
                 b.split(elmevio.reportschema.selAndPtrs.RSCaretParPtr.createInside(d));
                 elmevio.manip.impl.types.SplitInfo e = b.split(elmevio.reportschema.selAndPtrs.RSCaretParPtr.createInside(c));
-                b.deleteElems(e.getIx(), e.getIx());
                 elmevio.manip.impl.types.DataEnv f = elmevio.manip.impl.data.DataContextUtil.createInitialEnv(schema, elmevio.manip.impl.data.DataContextUtil.getDataContext(report, context));
                 elmevio.manip.impl.types.NewExprDict g = elmevio.manip.impl.common.ExpressionExtractor.extract(report, schema);
                 // Only the item being removed is scanned for expressions, using the data
                 // environment of this content, so that CutInliner can reconcile what it
                 // referenced.
-                elmevio.manip.impl.types.NewExprDict h = elmevio.manip.impl.common.ExpressionExtractor.extract(par, e.getIx(), schema, f);
+                elmevio.manip.impl.types.NewExprDict h = elmevio.manip.impl.common.ExpressionExtractor.extract(b.getResult(), e.getIx(), schema, f);
+                b.deleteElems(e.getIx(), e.getIx());
                 elmevio.manip.impl.types.NewExprDict i = elmevio.manip.impl.common.ExpressionExtractor.extractOuter(g, h);
                 elmevio.reportschema.selAndPtrs.RSCaret j = null;
                 elmevio.reportschema.document.RSPar k = b.getResult();
