@@ -237,6 +237,7 @@ namespace elmevio.manip.impl.complex.text
 		{
 			RSIterRefArray result = RSIterRefArray.EMPTY;
 			RSIterRefArray stack = result.add(mkIterRef(DomainExpr.createAll(entity)));
+			result = stack;
 			int i = rootPath.size();
 			for (int pos = i - 1; pos >= 0; pos--)
 			{
