@@ -31,10 +31,10 @@ namespace elmevio.manip.impl.data
 			DataEnv initEnv = DataContextUtil.createInitialEnv(schema, initDataContext);
 			DataWalker replacementsExtractor = new DataWalker(schema);
 			ExpressionExtractorVisitor extractor = new ExpressionExtractorVisitor();
-			// The whole target report is walked first to collect its existing expressions. The
-			// remapper is built from that result, so this walk must come before the walk over the
+			// The clipboard content is walked first to collect its expressions. The remapper is
+			// built from that result, so this walk must come before the remapping walk over the
 			// clipboard content.
-			replacementsExtractor.walk(initEnv, report, extractor);
+			replacementsExtractor.walk(initEnv, clipContent, extractor);
 			// The stack size of the initial environment tells the remapper how many context levels
 			// already sit outside the pasted content.
 			RemapperVisitor rv = new RemapperVisitor(schema, DataEnvHelpers.getStackSize(initEnv), remapper, extractor.getResult());
