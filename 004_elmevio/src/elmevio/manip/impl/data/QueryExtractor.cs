@@ -529,7 +529,6 @@ namespace elmevio.manip.impl.data
 			}
 			else if (kind.isPageNr() || kind.isPagesCount() || kind.isRowNr() || kind.isRowsCount())
 			{
-				throw this.errM();
 			}
 		}
 
