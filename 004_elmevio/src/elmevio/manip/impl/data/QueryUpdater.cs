@@ -470,6 +470,10 @@ namespace elmevio.manip.impl.data
 		private elmevio.odl.intf.types.query.RSQueryVarRef updateVarRef(elmevio.odl.intf.types.query.RSQueryVarRef @ref, String id)
 		{
 			elmevio.odl.intf.types.query.QueryVar queryVar = tryGetQueryVar(node, id);
+			if (queryVar == null)
+			{
+				throw err();
+			}
 	
 			elmevio.odl.intf.types.query.ValueExprWithText queryReference	= @ref.getExpr();
 			elmevio.odl.intf.types.query.QueryVarExpr	queryVariableExpression = queryVar.getExpr();
