@@ -192,8 +192,10 @@ public class RemoveEntityCheckerVisitor : DataWalkerVisitor {
             check(expr.asExists());
         else if (expr.isMultiExpr())
             check(expr.asMultiExpr());
-        else if (expr.isSpecialSql() || expr.isForExpr()) {
-        } else if (expr.isUnary())
+        else if (expr.isSpecialSql()) {
+        } else if (expr.isForExpr())
+            check(expr.asForExpr());
+        else if (expr.isUnary())
             check(expr.asUnary());
         else if (expr.isValueParam()) {
         } else if (expr.isParentheses())
