@@ -1637,10 +1637,10 @@ namespace elmevio.manip.impl.expr
 				buffer.mark();
 			}
 			ForExpr iter = ForExprHelpers.toForExpr(expr.getIter());
-			// The groupby source is printed in the environment that already contains itself, and
-			// the group expressions resolve in that same iterEnv.
+			// The groupby source is printed in the outer environment, and the group expressions
+			// resolve in iterEnv, which contains the source.
 			DataEnv iterEnv = DataEnvManip.push(er, env, iter, EnvIdent.createUnknown());
-			printForExpr(iter, iterEnv);
+			printForExpr(iter, env);
 			GroupItems items = expr.getGroupItems();
 			for (int i = 0; i < items.size(); i++)
 			{
