@@ -242,9 +242,9 @@ namespace elmevio.manip.impl.fixer.visitors
                 {
                     result = getFixId(diff,id);
                      diff = ++diff;
-                } while (exprs.hasKey(result) || idMap.hasKey(result));
-                // The new name is not added to ids. A later real declaration with that same name
-                // is therefore not seen as a duplicate.
+                } while (exprs.hasKey(result) || idMap.hasKey(result) || ids.hasKey(result));
+                // The new name is added to ids, so no later repeat is given the same name.
+                ids = ids.put(result,result);
                 _this.updateIdMap(id,result);
 			    return result;
 		    }
