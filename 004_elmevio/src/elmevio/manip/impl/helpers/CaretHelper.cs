@@ -94,16 +94,16 @@ public class CaretHelper
 			{
 				par = RSParElemPtr.createOther(Side.createLeft());
 			}
-			else if (fstPar.isAnchor())
+			else if (fstPar.isAnchor() || fstPar.isNbsp())
 			{
 				par = RSParElemPtr.createOther(Side.createLeft());
 			}
 			else
 			{
-				ManipErrors.inconsistentSchema();
+				throw ManipErrors.inconsistentSchema();
 			}
-			// If the kind is none of the listed ones, par stays null after the schema error call,
-			// because that call's result is not thrown here.
+			// If the kind is none of the listed ones, the schema error is thrown before any caret
+			// is made.
 			ret = RSCaretPtr.createInside(RSCaretInsidePtr.create(pos, RSCaretElemPtr.createPar(RSCaretParPtr.createInside(RSCaretElemPar.create(0, par)))));
 		}
 		return ret;
@@ -156,7 +156,7 @@ public class CaretHelper
 	private static RSParElemPtr createAfterParElemPtr(RSParElem elem)
 	{
 	RSParElemPtr ret;
-		if (elem.getKind().isBr() || elem.getKind().isExpr() || elem.getKind().isImage() || elem.getKind().isHTab() || elem.getKind().isAnchor())
+		if (elem.getKind().isBr() || elem.getKind().isExpr() || elem.getKind().isImage() || elem.getKind().isHTab() || elem.getKind().isAnchor() || elem.getKind().isNbsp())
 		{
 			ret = RSParElemPtr.createOther(Side.createRight());
 		}
@@ -187,7 +187,7 @@ public class CaretHelper
 		{
 			ret = RSParElemPtr.createOther(Side.createLeft());
 		}
-		else if (elem.getKind().isHTab())
+		else if (elem.getKind().isHTab() || elem.getKind().isAnchor() || elem.getKind().isNbsp())
 		{
 			ret = RSParElemPtr.createOther(Side.createLeft());
 		}
