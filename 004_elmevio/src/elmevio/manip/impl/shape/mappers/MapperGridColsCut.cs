@@ -100,7 +100,7 @@ namespace elmevio.manip.impl.shape.mappers {
                     int edgeCol = gridEdge.getCol();
                     // A caret in a removed column moves to the start of a neighbouring cell.
                     // Normally that is the column to the left, ixCB - 1. When the cut starts at 0
-                    // it goes to column 0. Carets outside the range are left as they were.
+                    // it goes to column 0. Carets before the range stay; carets after it shift left by the cut width.
                     if (edgeCol >= this.ixCB && edgeCol <= this.ixCE) {
                         int ix;
                         if (this.ixCB == 0) {
@@ -112,6 +112,9 @@ namespace elmevio.manip.impl.shape.mappers {
                         RSContent content = my.getEdgeContent(gridEdge.getRow());
                         caret = caret.setSufix(CaretHelper.createSuffixAtBeginOfContent(content));
                         caret = caret.setPrefix(ContextHelper.addEdge(this.context, contEdge.setElemEdge(RSContentElemEdge.createGrid(gridEdge))));
+                    } else if (edgeCol > this.ixCE) {
+                        gridEdge = gridEdge.setCol(edgeCol - (this.ixCE - this.ixCB + 1));
+                        caret = caret.setPrefix(ContextHelper.setElemEdge(prefix, elemKind, contEdge.setElemEdge(RSContentElemEdge.createGrid(gridEdge))));
                     }
                     mapped = caret;
                 } else {
