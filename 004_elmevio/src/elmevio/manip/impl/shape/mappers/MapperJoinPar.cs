@@ -2,6 +2,8 @@ namespace elmevio.manip.impl.shape.mappers
 {
 	using AllMapper = elmevio.manip.impl.shape.intf.AllMapper;
 	using ContextComparator = elmevio.manip.impl.helpers.ContextComparator;
+	using ContextHelper = elmevio.manip.impl.helpers.ContextHelper;
+	using RSContentEdge = elmevio.reportschema.selAndPtrs.RSContentEdge;
 	using ManipErrors = elmevio.manip.impl.err.ManipErrors;
 	using ParLinePtr = elmevio.reportschema.ParLinePtr;
 	using RSLinePtr = elmevio.reportschema.RSLinePtr;
@@ -81,17 +83,17 @@ namespace elmevio.manip.impl.shape.mappers
 				if (s.isInside())
 				{
 					RSCaretInsidePtr i = s.asInside();
-					// Only a caret in the second paragraph moves; carets in the first one keep
-					// their element indices.
+					// A caret in the second paragraph moves to pos and later ones shift up by one;
+					// carets in the first one keep their element indices.
 					if (i.getPos() == pos + 1)
 					{
 						if (i.getElemPtr().isPar())
 						{
 							RSCaretParPtr p = i.getElemPtr().asPar();
-							// A caret at the end of the second paragraph is left as it is.
+							// A caret at the end of the second paragraph goes to the end of the joined one.
 							if (p.isParEnd())
 							{
-								// nedotknuty
+								s = RSCaretPtr.createInside(RSCaretInsidePtr.create(pos, i.getElemPtr()));
 							}
 							else if (p.isInside())
 							{
@@ -111,12 +113,25 @@ namespace elmevio.manip.impl.shape.mappers
 							throw ManipErrors.inconsistentSchema();
 						}
 					} // caret na nasi nasledujucim elemente
+					else if (i.getPos() > pos + 1)
+					{
+						s = RSCaretPtr.createInside(RSCaretInsidePtr.create(i.getPos() - 1, i.getElemPtr()));
+					}
 				} // sufix je inside
 				else
 				{
 					throw ManipErrors.inconsistentSchema();
 				} // mapping context je rodic caretu
 				caret = caret.setSufix(s);
+			}
+			else
+			{
+				// A caret nested inside a later element follows that element's shift by one.
+				RSContentEdge e = ContextHelper.tryGetEdge(caret.getPrefix(), context);
+				if (e != null && e.getPos() > pos + 1)
+				{
+					caret = caret.setPrefix(ContextHelper.setElemEdge(caret.getPrefix(), context, e.setPos(e.getPos() - 1)));
+				}
 			}
 			return caret;
 		}
