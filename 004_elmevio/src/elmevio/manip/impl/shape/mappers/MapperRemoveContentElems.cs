@@ -125,6 +125,7 @@ namespace elmevio.manip.impl.shape.mappers {
                 // neighbour.
                 if (pos >= from && pos <= to) {
                     sufix = this.mkSufix();
+                    caret = caret.setPrefix(context);
                     caret = caret.setSufix(sufix);
 
                 } else if (pos > to) {
