@@ -94,14 +94,13 @@ namespace elmevio.manip.impl.shape.mappers {
             }
             
             // A break inside the removed run moves to the preceding element when one exists,
-            // otherwise to the first element after the run, still indexed to + 1 against the old
-            // list.
+            // otherwise to the first element after the run, which now sits at index 0.
             if (from > 0) {
                 return LineType.createPar(ptr.setParPos(from - 1));
             }
 
             if (to < (elems.size() - 1)) {
-                return LineType.createPar(ptr.setParPos(to + 1));
+                return LineType.createPar(ptr.setParPos(0));
             }
             
             // The whole paragraph was emptied, so the break falls back to before the element.
