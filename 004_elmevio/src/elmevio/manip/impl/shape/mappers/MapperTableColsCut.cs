@@ -55,7 +55,8 @@ public class MapperTableColsCut : AllMapper{
 
 	/// <summary>
 	/// Moves a caret that sat in a cut column to the start of a neighbouring cell in the same row.
-	/// A caret in a column that is not cut is left as it is.
+	/// A caret in a column right of the cut keeps its place; only its column index shifts left by
+	/// the number of cut columns. A caret in a column left of the cut is left as it is.
 	/// </summary>
 	public virtual RSCaret map(RSCaret caret){
 		RSReportContPtr sufixContext = caret.getPrefix();
@@ -77,6 +78,9 @@ public class MapperTableColsCut : AllMapper{
 				// The prefix is rebuilt from context plus the adjusted edge, so any deeper context
 				// into the cut cell is dropped.
 				caret = caret.setPrefix(ContextHelper.addEdge(context,edge.setElemEdge(RSContentElemEdge.createTable(te))));}
+			else if(te.getCol() > ixCE){
+				te = te.setCol(te.getCol() - (ixCE - ixCB + 1));
+				caret = caret.setPrefix(ContextHelper.setElemEdge(sufixContext,cep,edge.setElemEdge(RSContentElemEdge.createTable(te))));}
 			return caret;}
 		if(edge.getElemEdge().isIter() || edge.getElemEdge().isGrid()) throw ManipErrors.internalError();
 		throw ManipErrors.inconsistentSchema();}
