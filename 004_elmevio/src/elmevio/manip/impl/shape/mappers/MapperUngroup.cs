@@ -48,7 +48,7 @@ public class MapperUngroup
                     insidePrefix = insidePrefix.put(0, insidePrefix.get(0).setPos(pos));
                     return caret.setPrefix(ContextHelper.concatEdges(context, insidePrefix));
                 } else {
-                    return RSCaret.create(prefix, RSCaretPtr.mkInside(pos, RSCaretElemPtr.createBeforeElem()));
+                    return RSCaret.create(context, RSCaretPtr.mkInside(pos, RSCaretElemPtr.createBeforeElem()));
                 }
             }
         }
