@@ -176,13 +176,13 @@ namespace elmevio.manip.impl.simple.headers
         public static NewManipResult removeHeader(ReportSchema report, RSSel sel, RSIterEdge row)
         {
             RSIter it = tryGetIter(report, sel);
-            RSReportContPtr context = elmevio.manip.impl.helpers.SelHelper.tryGetGridSuperContext(sel, false);
+            RSReportContPtr context = elmevio.manip.impl.helpers.SelHelper.tryGetIterSuperContext(sel, false);
             if (context == null)
             {
                 throw elmevio.manip.impl.err.ManipErrors.wrongData();
             }
             RSContent content = elmevio.manip.impl.structmanip.ReportManip.getContent(report, context);
-            Integer pos = elmevio.manip.impl.helpers.SelHelper.tryGetGridSuperPos(sel, false);
+            Integer pos = elmevio.manip.impl.helpers.SelHelper.tryGetIterSuperPos(sel, false);
             if (pos == null)
             {
                 throw elmevio.manip.impl.err.ManipErrors.wrongData();
@@ -255,13 +255,13 @@ namespace elmevio.manip.impl.simple.headers
         private static NewManipResult showHide(ReportSchema report, RSSel sel, bool first)
         {
             RSIter it = tryGetIter(report, sel);
-            RSReportContPtr context = elmevio.manip.impl.helpers.SelHelper.tryGetGridSuperContext(sel, false);
+            RSReportContPtr context = elmevio.manip.impl.helpers.SelHelper.tryGetIterSuperContext(sel, false);
             if (context == null)
             {
                 throw elmevio.manip.impl.err.ManipErrors.wrongData();
             }
             RSContent content = elmevio.manip.impl.structmanip.ReportManip.getContent(report, context);
-            Integer pos = elmevio.manip.impl.helpers.SelHelper.tryGetGridSuperPos(sel, false);
+            Integer pos = elmevio.manip.impl.helpers.SelHelper.tryGetIterSuperPos(sel, false);
             if (pos == null)
             {
                 throw elmevio.manip.impl.err.ManipErrors.wrongData();
