@@ -65,7 +65,7 @@ namespace elmevio.manip.impl.structmanip
 			this.iter = this.iter.setHeaders(iterHeaders);
 			// Flags (true, false) select the normal header.
 			IterHeadersCutCond iterCutter = new IterHeadersCutCond(context, pos, iter, before, after, true, false);
-			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, false, false, pos))));
+			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, true, false, pos))));
 			this.mapper = new CombinerCond(this.mapper, iterCutter);
 		}
 
@@ -78,7 +78,7 @@ namespace elmevio.manip.impl.structmanip
 			this.iter = this.iter.setHeaders(iterHeaders);
 			// Flags (false, true) select the page footer.
 			IterHeadersCutCond iterCutter = new IterHeadersCutCond(context, pos, iter, before, after, false, true);
-			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, false, false, pos))));
+			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, false, true, pos))));
 			this.mapper = new CombinerCond(this.mapper, iterCutter);
 		}
 
@@ -91,7 +91,7 @@ namespace elmevio.manip.impl.structmanip
 			this.iter = this.iter.setHeaders(iterHeaders);
 			// Flags (true, true) select the page header.
 			IterHeadersCutCond iterCutter = new IterHeadersCutCond(context, pos, iter, before, after, true, true);
-			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, false, false, pos))));
+			this.shape = this.shape.add(ManipAction.create(context, ActionKind.createIterHeadersCut(IterHeadersCutAction.create(iter, true, true, pos))));
 			this.mapper = new CombinerCond(this.mapper, iterCutter);
 		}
 
