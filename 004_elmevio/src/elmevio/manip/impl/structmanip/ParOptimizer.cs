@@ -121,6 +121,7 @@ namespace elmevio.manip.impl.structmanip
                 caret = caretMapper.map(caret);
                 mapper = new MapperCombiner(mapper, cond);
                 outer.join(from, to - 1);
+                max -= to - 1 - from;
             }
         }
 
