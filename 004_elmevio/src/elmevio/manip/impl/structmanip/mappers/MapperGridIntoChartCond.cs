@@ -14,7 +14,7 @@ using RSGridSelPtr = elmevio.reportschema.document.RSGridSelPtr;
 using RSSelPtr = elmevio.reportschema.document.RSSelPtr;
 /// <summary>
 /// Converts the grid at pos into a chart. A selection keeps a link to the chart only if it covers
-/// the detail row. Table and iteration selections are dropped.
+/// the detail row. Selections of other elements are kept unchanged.
 /// </summary>
 public class MapperGridIntoChartCond : CondSelMapper
 {
@@ -42,15 +42,15 @@ public class MapperGridIntoChartCond : CondSelMapper
         else if ((selOrNull).isGrid())
         {
             RSGridCondSel gs = selOrNull.asGrid();
-            result = this.tryMapGridCondSel(gs);
+            result = gs.getPos() == this.pos ? this.tryMapGridCondSel(gs) : selOrNull;
         }
         else if ((selOrNull).isGridCells())
         {
             RSGridCondSel gs = selOrNull.asGridCells();
-            result = this.tryMapGridCondSel(gs);
+            result = gs.getPos() == this.pos ? this.tryMapGridCondSel(gs) : selOrNull;
         }
         else if ((selOrNull).isTable() || (selOrNull).isIter())
-            result = null;
+            result = selOrNull;
         else
         {
             throw ManipErrors.inconsistentSchema();
