@@ -77,7 +77,10 @@ namespace elmevio.manip.impl.structmanip.mappers
 
 			// The end is remapped before the offset is added, because the paste may have merged
 			// the last pasted paragraph with the paragraph that follows it.
-			end = this.mapEndPtr(end);
+			if (endPos == pasteContent.getElems().size() - 1)
+			{
+				end = this.mapEndPtr(end);
+			}
 
 			end = RSSelPtr.create(endPos + contentPosOffset, end.getElemPtr());
             
