@@ -89,7 +89,7 @@ namespace elmevio.manip.impl.structmanip.mappers
         }
 
         /// <summary>
-        /// An end pointing into the iterator moves back to the nearest valid row before it. If no
+        /// An end pointing at the cut iterator row moves back to the nearest valid row before it. If no
         /// such row exists, it moves to the end of the element before the iterator, which sits one
         /// content position lower (pos - 1).
         /// </summary>
@@ -99,7 +99,13 @@ namespace elmevio.manip.impl.structmanip.mappers
                 return end;
             } else if (endElem.isIter()) {
                 RSIterRow next = endElem.asIter();
-                next = getFirstBefore(next);
+                if (PosHelper.getIterPos(next) != cutPos) {
+                    return end;
+                } else if (PosHelper.getBegin(it) < cutPos) {
+                    next = getFirstBefore(next);
+                } else {
+                    next = null;
+                }
                 if (next != null) {
                     return end.setElemPtr(RSSelElemPtr.createIter(next));
                 } else if (before != null) {
@@ -113,8 +119,8 @@ namespace elmevio.manip.impl.structmanip.mappers
         }
 
         /// <summary>
-        /// Mirror of tryMapRightNormal: a begin moves forward to the next valid row, or to the
-        /// start of `after` at pos - 1. With no `after`, the selection is dropped.
+        /// Mirror of tryMapRightNormal: a begin at the cut iterator row moves forward to the next valid row, or to the
+        /// start of `after` at pos + 1. With no `after`, the selection is dropped.
         /// </summary>
         private RSSelPtr tryMapLeftNormal(RSSelPtr begin) {
             RSSelElemPtr beginElem = begin.getElemPtr();
@@ -122,11 +128,17 @@ namespace elmevio.manip.impl.structmanip.mappers
                 return begin;
             } else if (beginElem.isIter()) {
                 RSIterRow next = beginElem.asIter();
-                next = getFirstAfter(next);
+                if (PosHelper.getIterPos(next) != cutPos) {
+                    return begin;
+                } else if (PosHelper.getEnd(it) > cutPos) {
+                    next = getFirstAfter(next);
+                } else {
+                    next = null;
+                }
                 if (next != null) {
                     return begin.setElemPtr(RSSelElemPtr.createIter(next));
                 } else if (after != null) {
-                    return SelHelper.createPtrToBeginOfContentElem(after, begin.getPos() - 1);
+                    return SelHelper.createPtrToBeginOfContentElem(after, begin.getPos() + 1);
                 } else {
                     return null;
                 }
@@ -169,7 +181,7 @@ namespace elmevio.manip.impl.structmanip.mappers
             // iterator's first position, there is nothing before it, so the selection is dropped.
             if (PosHelper.getIterPos(end) != PosHelper.getPos(isHeader, isPage)) {
                 return end;
-            } else if (PosHelper.getBegin(it) == PosHelper.getPos(isHeader, isPage)) {
+            } else if (PosHelper.getBegin(it) >= PosHelper.getPos(isHeader, isPage)) {
                 return null;
             } else {
                 return getFirstBefore(end);
@@ -195,7 +207,7 @@ namespace elmevio.manip.impl.structmanip.mappers
             // position, nothing follows it, so the selection is dropped.
             if (PosHelper.getIterPos(begin) != PosHelper.getPos(isHeader, isPage)) {
                 return begin;
-            } else if (PosHelper.getEnd(it) == PosHelper.getPos(isHeader, isPage)) {
+            } else if (PosHelper.getEnd(it) <= PosHelper.getPos(isHeader, isPage)) {
                 return null;
             } else {
                 return getFirstAfter(begin);
