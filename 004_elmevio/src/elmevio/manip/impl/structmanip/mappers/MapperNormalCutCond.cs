@@ -149,14 +149,16 @@ namespace elmevio.manip.impl.structmanip.mappers
                 return null;
             } else {
                 // Table rows are renumbered from the cut's first row. Example: with beginBegin = 2
-                // and rows 1..5, the result is 0..3. The end is only shifted when the begin was
-                // clipped.
+                // and rows 1..5, the result is 0..3. The begin and end are both shifted; a begin
+                // before the cut's first row is clipped to 0.
                 if (selPos == begin.getPos()) {
                     int beginBegin = getTableRow(begin.getElemPtr());
                     if (beginRow < beginBegin) {
                         sel = sel.setBegin(sel.getBegin().setRow(0));
-                        sel = sel.setEnd(sel.getEnd().setRow(endRow - beginBegin));
+                    } else {
+                        sel = sel.setBegin(sel.getBegin().setRow(beginRow - beginBegin));
                     }
+                    sel = sel.setEnd(sel.getEnd().setRow(endRow - beginBegin));
                 }
                 if (selPos == end.getPos()) {
                     int endEnd = getTableRow(end.getElemPtr());
