@@ -137,7 +137,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			if (!this.cross)
 			{
 				//wklejamy na row i col od danego wiec przesuwamy ta sama wartosc o ile przesunelismy begin
-				if (selRow > this.row)
+				if (selRow >= this.row)
 				{
 					selRow += this.newRows;
 				}
