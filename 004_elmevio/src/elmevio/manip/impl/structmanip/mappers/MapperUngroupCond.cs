@@ -62,8 +62,8 @@ namespace elmevio.manip.impl.structmanip.mappers
 			}
 			else if (sel.isIter())
 			{
-				// An iterator selection is read through asGrid here to get its position.
-				if (sel.asGrid().getPos() == pos)
+				// An iterator selection is read through asIter here to get its position.
+				if (sel.asIter().getPos() == pos)
 					return null;
 				else
 					return sel;
