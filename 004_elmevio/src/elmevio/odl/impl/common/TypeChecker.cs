@@ -86,8 +86,7 @@ namespace elmevio.odl.impl.common
             try
             {
                 TypeChecker ch = new TypeChecker(err, er);
-                ch.check(expr, env, ident);
-                return true;
+                return ch.check(expr, env, ident);
             }
             catch (MyException e)
             {
