@@ -25,9 +25,9 @@ namespace elmevio.odl.impl.utils
                 int hour = getInt(str.Substring(11, 2));
                 int minute = getInt(str.Substring(14, 2));
                 int second = getInt(str.Substring(17, 2));
-                // Everything from index 20 on is read as milliseconds, so "2001-02-03
-                // 04:05:06.123" gives 123. A string ending right after the seconds gives 0.
-                int milisec = getInt(str, 20);
+                // Everything from index 20 on is read as a fraction of a second, so "2001-02-03
+                // 04:05:06.1" gives 100 ms. A string ending right after the seconds gives 0.
+                int milisec = getFractionMillis(str, 20);
                 res = Datetime.create(year, month, day, hour, minute, second, milisec);
 
 
@@ -67,6 +67,21 @@ namespace elmevio.odl.impl.utils
             return res;
         }
 
+        private static int getFractionMillis(String str, int ix)
+        {
+            int res;
+            if (ix >= str.Length)
+            {
+                res = 0;
+            }
+            else
+            {
+                String frac = str.Substring(ix);
+                frac = frac.Length > 3 ? frac.Substring(0, 3) : frac.PadRight(3, '0');
+                res = getInt(frac);
+            }
+            return res;
+        }
         private static int getInt(String str, int ix)
         {
             int res;
