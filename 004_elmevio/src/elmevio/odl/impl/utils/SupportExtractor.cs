@@ -295,7 +295,7 @@ namespace elmevio.odl.impl.utils
             LinkPath path = expr.getLinkPath();
             for (int i = 0; i < path.size(); i++)
             {
-                addSupport(path.get(i).getRelRef());
+                addSupport(path.get(i));
             }
         }
 
