@@ -72,6 +72,8 @@ namespace elmevio.odl.impl.validator
 					// пробуем обрезать пробелы в начле и конце - если после этого все верно, вернем иначе нет
 					DataValueArray array = DataValueArray.EMPTY;
 					DataValueArray av = value.asValue();
+					if(!type.getList() && av.size()>1)
+						return null;
 					// All elements must pass after trimming. One bad element rejects the whole arg
 					// instead of dropping that element, e.g. [" 2005-12-30 ", "x"] gives null.
 					for(int i=0;i<av.size();i++) {
