@@ -370,9 +370,9 @@ namespace elmevio.odl_sql.engine.impl
 				if (i > beg)
 					sb.Append(",");
 				String value_Renamed = row.get(i).tryGetValue();
-				// A SQL null and the literal text "null" both produce the same unquoted null, so
-				// they yield identical ids.
-				if (value_Renamed == null || String.Equals(value_Renamed, "null"))
+				// A SQL null produces an unquoted null; the literal text "null" is quoted, so they
+				// yield different ids.
+				if (value_Renamed == null)
 				{
 					sb.Append("null");
 				}
