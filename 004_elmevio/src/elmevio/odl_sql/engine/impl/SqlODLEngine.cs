@@ -259,7 +259,7 @@ namespace elmevio.odl_sql.engine.impl
 		*/
 		private LimitedSqlRowsetRes executeNodeQuery(SqlStmtsDict stmts, NamedParams @params, DataLimit limit, string @ref)
 		{
-			int rowLimit = this.getRowLimit(limit) + 1;
+			int rowLimit = this.getRowLimit(limit);
 			PlanSelectStmt query = stmts.tryGet(@ref);
 			// A node without a statement is reported as an SQL error on that node, not as an
 			// exception.
