@@ -338,8 +338,9 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			return result;
 		}
 		
-		public static elmevio.odl_sql.sql.types.SqlRowset process(elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig sig, elmevio.odl_sql.sql.types.SqlRowset ret) {
-			elmevio.odl_sql.sql.types.SqlRowsetArray groups = group(sig, ret);
+		public static elmevio.odl_sql.sql.types.SqlRowset process(elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig sig, elmevio.odl_sql.sql.types.SqlRowset ret, bool hasGroupBy) {
+			// With GROUP BY, zero rows give zero groups and so an empty result.
+			elmevio.odl_sql.sql.types.SqlRowsetArray groups = hasGroupBy && ret.size() == 0 ? elmevio.odl_sql.sql.types.SqlRowsetArray.EMPTY : group(sig, ret);
 			elmevio.odl_sql.sql.types.SqlRowset result = computeAggrs(groups, sig);
 			return result;
 		}
@@ -367,8 +368,8 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			elmevio.odl_sql.engine.impl.virtualdriver.types.ColumnArray groupColumns = getGroupColumns(sig);
 			elmevio.odl_sql.sql.types.SqlRow ret = getEmpltyRow(sig.size());
 			int size = groupColumns.size();
-			// An empty rowset reaches this method only when there are no group columns, because
-			// group() never produces an empty group otherwise.
+			// An empty rowset reaches this method only without GROUP BY, because process() passes
+			// no empty group otherwise.
 			if (rowset.size() != 0) {
 				elmevio.odl_sql.sql.types.SqlRow curRow = rowset.get(0);
 				int i;

@@ -93,7 +93,7 @@ public class SimplifiedQueryExecutor
 		ret = execute(executeRes, rootNodes, neededSize);
 		if (hasAggrs)
 		{
-			ret = AggregationProcessor.process(aggrSig, ret);
+			ret = AggregationProcessor.process(aggrSig, ret, stmt.getQueryExpr().asSelect().tryGetGroupBy() != null);
 		}
 		// DISTINCT runs after aggregation, so duplicates are removed from the final aggregated
 		// rows.
