@@ -1151,7 +1151,10 @@ namespace elmevio.odl_sql.engine.planner.common
             else if (expr.isSimple())
             {
                 var exprs = expr.asSimple().getExprs();
-                usedRefs = that.getUsedRefs(exprs);
+                for (var i = 0; i < exprs.size(); i++)
+                {
+                    usedRefs = that.concat(usedRefs, that.getUsedRefs(exprs.get(i), coreRef));
+                }
             }
             else if (expr.isValue())
             {
