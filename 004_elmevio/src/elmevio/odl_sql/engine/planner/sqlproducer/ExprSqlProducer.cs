@@ -413,7 +413,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				if (isOracle)
 				{
-					string formatTime = _this.getOracleTimeFormatElement();
+					string formatTime = _this.getOracleTimestampTimeFormatElement();
 						string formatWhole = _this.getOracleTimestampFormatElement();
 
 						elmevio.odl_sql.sql.types.SqlConstant constant = elmevio.odl_sql.sql.types.SqlConstant.createStringValue(ORACLE_EXTRACT_TIME_CONST);
