@@ -215,8 +215,8 @@ public class GroupListGetter
         {
             hasCol = hasCol || GroupListGetter.hasCol(else_result);
         }
-        // The ELSE result is checked first; the rules are checked only when it has no column. Only
-        // each rule's result is inspected, not its condition.
+        // The ELSE result is checked first; the rules are checked only when it has no column. Both
+        // each rule's condition and its result are inspected.
         return hasCol || GroupListGetter.hasCol(expr.getRules());
     }
     private static bool hasCol(CaseSearchedRules rules)
@@ -226,9 +226,9 @@ public class GroupListGetter
         {
             while (i < len)
             {
-                // Only the result branch of each rule is examined here; returns at the first
-                // result with a column, and an empty rule list gives false.
-                if (GroupListGetter.hasCol(rules.@get(i).getResult()))
+                // The condition and the result of each rule are examined here; returns at the first
+                // rule with a column, and an empty rule list gives false.
+                if (GroupListGetter.hasCol(rules.@get(i).getWhen()) || GroupListGetter.hasCol(rules.@get(i).getResult()))
                 {
                     return true;
                 }
@@ -252,8 +252,8 @@ public class GroupListGetter
                 while (i < len)
                 {
                     CaseSimpleRule rule = rules.@get(i);
-                    // Both the WHEN value and the result of each rule are examined, unlike the
-                    // searched form, which looks only at results.
+                    // Both the WHEN value and the result of each rule are examined, as in the
+                    // searched form.
                     if (GroupListGetter.hasCol(rule.getWhen()) || GroupListGetter.hasCol(rule.getResult()))
                     {
                         return true;
