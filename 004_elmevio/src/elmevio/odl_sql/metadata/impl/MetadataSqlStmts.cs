@@ -46,8 +46,8 @@ namespace elmevio.odl_sql.metadata.impl
 		/// <summary>
 		/// Lists the primary and unique key columns straight from the system tables rather than
 		/// through information_schema.key_column_usage. Its column order, constraint then table
-		/// then column and position, differs from the foreign key column query, yet both go through
-		/// the same converter. Rows are limited to user tables the caller has permission on, and
+		/// then column and position, differs from the foreign key column query, so it is wrapped to
+		/// match that layout and order before use. Rows are limited to user tables the caller has permission on, and
 		/// key positions run from 1 to the index key count.
 		/// </summary>
 		private const System.String BUGFIXED_KEY_COLUMN_USAGE = 
@@ -107,7 +107,11 @@ namespace elmevio.odl_sql.metadata.impl
 			" FROM information_schema.routine_columns" + "\n" + " ORDER By table_schema, table_name";
 		static MetadataSqlStmts()
 		{
-			LIST_PK_COLUMNS_SQL = BUGFIXED_KEY_COLUMN_USAGE;
+			LIST_PK_COLUMNS_SQL = 
+				"SELECT   kcu.CONSTRAINT_NAME fk_name, kcu.CONSTRAINT_SCHEMA fk_sch," + 
+				"\n" + "  kcu.ORDINAL_POSITION lp, kcu.COLUMN_NAME colname" + "\n" + 
+				" FROM (" + BUGFIXED_KEY_COLUMN_USAGE + "\n" + " ) kcu" + "\n" + 
+				" ORDER BY fk_name, fk_sch, lp";
 		}
 	}
 }
