@@ -359,9 +359,9 @@ namespace elmevio.odl_sql.metadata.impl
 			string[] sqlvariant = new string[]{"sql_variant",
 				"timestamp", "uniqueidentifier"};
 
-			// Integers are tried first, so a column of type "interval" is returned as integer and
-			// never reaches the interval branch below.
-			if (find(sqlType, integers)) {
+			// Integers are tried first, but a column of type "interval" is kept out of them so it
+			// reaches the interval branch below.
+			if (find(sqlType, integers) && !find(sqlType, interval)) {
 				return DataType.createInteger();	
 			} else if (find(sqlType, numerics)) {
 				return DataType.createDecimal();	
