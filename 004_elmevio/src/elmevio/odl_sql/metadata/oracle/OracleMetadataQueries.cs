@@ -10,13 +10,13 @@ namespace elmevio.odl_sql.metadata.oracle
 		" FROM user_tab_columns";
 
 		/// <summary>
-		/// Foreign keys report the referenced owner (r_owner) as table_owner, so the target can be
-		/// looked up across schemas.
+		/// Every constraint reports the owner of its own table as table_owner, foreign keys
+		/// included.
 		/// </summary>
 		public const string LIST_CONSTRAINTS_SQL = 	
 
 		"SELECT constraint_name, user u, constraint_type, table_name, \n" +
-		" CASE WHEN constraint_type='R' THEN r_owner ELSE owner END table_owner\n" +
+		" owner table_owner\n" +
 		" FROM user_constraints\n" +
 		" WHERE constraint_type in ('P', 'U', 'R')\n" +
 		" ORDER BY constraint_name, u";
