@@ -16,7 +16,7 @@ private const string NULLABLE_YES="Y";
 public static elmevio.odl_sql.metadata.types.InformationSchema tryRetrieveMetadata(elmevio.odl_sql.sql.connection.OracleDriverIntf driver) {
 string[] queries = new string[8];
 queries[0] = "SELECT table_name, user, column_name, nullable, data_type, data_precision\n FROM user_tab_columns";
-queries[1] = "SELECT constraint_name, user u, constraint_type, table_name, \n CASE WHEN constraint_type='R' THEN r_owner ELSE owner END table_owner\n FROM user_constraints\n WHERE constraint_type in (\'P\', \'U\', \'R\')\n ORDER BY constraint_name, u";
+queries[1] = "SELECT constraint_name, user u, constraint_type, table_name, \n owner table_owner\n FROM user_constraints\n WHERE constraint_type in (\'P\', \'U\', \'R\')\n ORDER BY constraint_name, u";
 queries[2] = "SELECT constraint_name fk_name, user fk_sch,\n r_constraint_name uq_name, r_owner uq_sch\n  FROM user_constraints                  \n  WHERE constraint_type = \'R\' \n ORDER BY constraint_name, fk_sch";
 queries[3] = "SELECT cc.constraint_name c_name, user c_own, \n cc.position lp, cc.column_name colname, cs.constraint_type c_type\n FROM user_cons_columns cc JOIN user_constraints cs ON\n (cc.constraint_name = cs.constraint_name\n AND cc.owner= cs.owner)                      \n WHERE cs.constraint_type = \'R\'        \n ORDER BY cc.constraint_name, c_own, cc.position";
 queries[4] = "\n SELECT cc.constraint_name c_name, user c_own, \n cc.position lp, cc.column_name colname, cs.constraint_type c_type\n FROM user_cons_columns cc JOIN user_constraints cs ON\n (cc.constraint_name = cs.constraint_name\n AND cc.owner= cs.owner)                     \n WHERE cs.constraint_type in (\'P\', \'U\')\n ORDER BY cc.constraint_name, c_own, cc.position";
@@ -249,8 +249,11 @@ tableColumns = tableColumns.add(getISColumn(row));
 };};
 };
 } else { 
-// Clearing the flag here drops any pending table for an earlier function whose name was already
-// indexed.
+// A pending table of the previous function is added before the flag is cleared for this already
+// indexed name.
+if (addTable) { 
+indexed = OracleMetadataRetriever.addTable(indexed, ISTable.create(prevName, tableColumns, true));
+};
 addTable = false;
 };
 ParameterTableResult yield = ParameterTableResult.create(returnArgs, addTable, indexed, tableColumns);
