@@ -98,8 +98,8 @@ namespace elmevio.odl_xml.client_side_data_source
                         ODDLSchema odSc = xmlReader.tryRetriveODDLSchema();
                         this.schemaOrNull = odSc;
 
-                        // With no schema, the computer keeps its previous value, so b may be true
-                        // from an earlier load.
+                        // With no schema, the computer is cleared, so b is false.
+                        this.computerOrNull = null;
                         if(odSc != null)
                         {
                             this.computerOrNull = XmlQueryComputer.tryCreateXmlQueryComputer(data, odSc.getEr(), odSc.getMapping());
@@ -137,6 +137,7 @@ namespace elmevio.odl_xml.client_side_data_source
                 this.dataOrNull = uData;
                 ODDLSchema odSc = uxmlReader.tryRetriveODDLSchema();
                 this.schemaOrNull = odSc;
+                this.computerOrNull = null;
                 if(odSc != null)
                 {
                     this.computerOrNull = XmlQueryComputer.tryCreateXmlQueryComputer(uData, odSc.getEr(), odSc.getMapping());
@@ -251,8 +252,7 @@ namespace elmevio.odl_xml.client_side_data_source
                 else 
                 {
                     this.dataOrNull = data;
-                    // Unlike setServer, this assigns unconditionally, so a failed build clears the
-                    // old computer.
+                    // As in setServer, a failed build clears the old computer.
                     computerOrNull = XmlQueryComputer.tryCreateXmlQueryComputer(data, schema.getEr(), schema.getMapping());
                     b = computerOrNull != null;
                 }
