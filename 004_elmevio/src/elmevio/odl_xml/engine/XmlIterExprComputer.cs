@@ -242,9 +242,9 @@ public class XmlIterExprComputer {
     /// Compares two sorted items key by key, using each key's direction from the first item. With
     /// an ascending key a null key sorts before a non-null one, and with a descending key it sorts
     /// after. A value that is less returns -1 when ascending and 1 when descending. XOR with true
-    /// flips the direction flag, so one helper gives both signs. When both keys are null, or a
-    /// comparison yields an error, the method returns 0 straight away and later keys are not
-    /// consulted.
+    /// flips the direction flag, so one helper gives both signs. When both keys are null, the next
+    /// key decides. When a comparison yields an error, the method returns 0 straight away and later
+    /// keys are not consulted.
     /// </summary>
     private int doCompare(XmlForSorter o1, XmlForSorter o2) {
         bool threeVariationsOfSort = true;
@@ -253,7 +253,7 @@ public class XmlIterExprComputer {
             String stringOrNull2 = StringNullOrErrorHelper.tryConvert(o2.getSortKey().get(i).getVal());
             if (stringOrNull1 == null) {
                 if (stringOrNull2 == null) {
-                    return 0;
+                    continue;
                 } else {
                     // o1 is null and o2 is not: ascending gives true^true, so -1 and the null
                     // comes first; descending gives 1.
