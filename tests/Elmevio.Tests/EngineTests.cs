@@ -158,6 +158,24 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// LEFT over the XML data source with a count longer than the text gives the whole text.
+		/// </summary>
+		[Fact]
+		public void LeftLongerThanTheTextGivesTheWholeText()
+		{
+			ODDLDataSource ds = Helpers.createDataSource(DBConnection.createXMLDataSource(Path.Combine(dir, "ds.xml"), Path.Combine(dir, "ds.xsd")).getServer());
+			ValueExpr left = ValueExpr.mkBinaryExpr(ValueExpr.createConstVal(TypedValue.create("Gruszki", DataType.createString())),
+				ValueExpr.createConstVal(TypedValue.create("10", DataType.createInteger())), BinaryExprKind.createStrPrefix());
+			RSQuery query = RSQuery.create(RSQueryParams.EMPTY, RSQueryValueParams.EMPTY,
+				RSQueryNode.create(QueryVars.EMPTY.add(QueryVar.create("v", QueryVarExpr.createValueExpr(left))), QueryIters.EMPTY));
+
+			LimitedTreeData data = ds.tryFetchData(ds.tryRetrieveODDL(), query, RSQueryArgs.EMPTY, DataLimit.createFetchAll());
+
+			ds.close();
+			Assert.Equal("Gruszki", data.getData().tryGet("v").asScalar());
+		}
+
+		/// <summary>
 		/// A data source the engine cannot parse (no ";" after pwd) is refused with Quit, and the
 		/// password is masked in the message.
 		/// </summary>

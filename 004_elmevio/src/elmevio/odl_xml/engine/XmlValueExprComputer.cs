@@ -524,7 +524,7 @@ namespace elmevio.odl_xml.engine {
                 return XmlArithmeticComputer.computeCmp(V1, V2, kind.asCmp(), leftType);
             } else if (kind.isStrPrefix()) {
                 // This takes the first N characters: "abcdef" with 3 gives "abc".
-                return mkStr(com.ms.vjsharp.lang.StringImpl.substring(V1, 0, (int) DataTypesTranslation.toLong(V2)));
+                return mkStr(com.ms.vjsharp.lang.StringImpl.substring(V1, 0, this.getNum((int) DataTypesTranslation.toLong(V2), 0, com.ms.vjsharp.lang.StringImpl.length(V1))));
             } else if (kind.isStrSuffix()) {
                 // This takes the last N characters: "abcdef" with 2 starts at 6-2 = 4 and gives
                 // "ef". When N exceeds the length, the result is "".
