@@ -189,7 +189,7 @@ namespace elmevio.odl_xml.helpers
 				{
 					hh = hh * 10 + c - 48;
 				}
-				else
+				else if (c != '\0')
 				{
 					// The one-digit hour form puts the unread character back for the minute step.
 					rewind();
