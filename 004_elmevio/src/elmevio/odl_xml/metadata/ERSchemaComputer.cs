@@ -50,6 +50,10 @@ namespace elmevio.odl_xml.metadata
             // Instance state fills in during this walk, so the mapping is read only after it
             // returns.
             er = erComputer.tryAddElemNoParent(er, elemOrNull, xmlSchema.getElems(), pkMap);
+            if(er == null)
+            {
+                return(null);
+            }
             
             return(ODDLSchema.create(er, Mapping.createXml(XMLMapping.create(erComputer.mapping,
                                            erComputer.changedNames,
@@ -122,6 +126,10 @@ namespace elmevio.odl_xml.metadata
                     // is that child.
                     elem = getElems(type).get(0);
                     defElem = XMLSchemaHelper.tryResolveDefElem(elem, elemMap);
+                    if(defElem == null)
+                    {
+                        return(null);
+                    }
                 }
                 else
                 {
@@ -206,6 +214,10 @@ namespace elmevio.odl_xml.metadata
                         {
                             // addField returns null when the element cannot be resolved.
                             attrs = addField(attrs, elems.get(i), elemMap);
+                            if(attrs == null)
+                            {
+                                return(null);
+                            }
                         }
                         else
                         {
