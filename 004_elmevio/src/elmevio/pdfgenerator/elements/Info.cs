@@ -51,9 +51,9 @@ namespace elmevio.pdfgenerator.elements
 			int hour = cal.get(11);
 			int minute = cal.get(12);
 			int second = cal.get(13);
-			// Field 15 is the zone offset in milliseconds; it is negated here, so the sign written
-			// below is the reverse of the raw offset's sign.
-			int zone = -(cal.get(15));
+			// Field 15 is the zone offset in milliseconds; the sign written below matches the raw
+			// offset's sign.
+			int zone = cal.get(15);
 			int zhours = zone / (60 * 60 * 1000);
 			// Example: a zone of 5,400,000 ms gives 1 hour and 30 minutes.
 			int zmins = (zone % (60 * 60 * 1000)) / 60000;
