@@ -16,8 +16,8 @@ namespace elmevio.pdfgenerator.fonts {
             refNumber = refNumGen.getRefNumber();
             ByteBufferBuilder buf;
             buf = new ByteBufferBuilder(1024);
-            // The literal strings inside the stream are encrypted before compression, and then the
-            // compressed bytes are encrypted again under the same object number.
+            // The literal strings inside the stream are written plain, and the compressed bytes
+            // are encrypted under the object number.
             buf.append((("" + refNumber) + " 0 obj\n"));
             ByteArrayContainer stuff;
             stuff = TTCmap.generateCmapContents(fontItems, refNumber, encrOrNull);
@@ -62,10 +62,10 @@ namespace elmevio.pdfgenerator.fonts {
             buf = new ByteBufferBuilder(1024);
             buf.append("/CIDInit /ProcSet findresource begin\n").append("12 dict begin\n").append("begincmap\n").append("/CIDSystemInfo\n");
             buf.append("<< /Registry (");
-            TextUtils.writeEncString("Adobe", buf, encrOrNull, refNumber, 0);
+            buf.append("Adobe");
             buf.append(")\n");
             buf.append("/Ordering (");
-            TextUtils.writeEncString("UCS", buf, encrOrNull, refNumber, 0);
+            buf.append("UCS");
             buf.append(")\n");
             buf.append("/Supplement 0\n").append(">> def\n").append("/CMapName /Adobe-Identity-UCS def\n").append("/CMapType 2 def\n").append("1 begincodespacerange\n");
             // The codespace runs from the first item's glyph to the last item's glyph, which
