@@ -12,7 +12,7 @@ namespace elmevio.pdfgenerator.fonts
 {
 	public partial class TTFontProgram
 	{
-		private static readonly System.String[] TT_PROG_TABLES = new System.String[]{"cvt ", "fpgm", "glyf", "head", "hhea", "hmtx", "loca", "maxp", "prep"};
+		private static readonly System.String[] TT_PROG_TABLES = new System.String[]{"cvt ", "fpgm", "head", "hhea", "hmtx", "maxp", "prep"};
 		
 		private const int ARG_1_AND_2_ARE_WORDS = 1;
 
@@ -54,7 +54,7 @@ namespace elmevio.pdfgenerator.fonts
 			ZipDeflater zipDeflater = new ZipDeflater();
 			int outLen = zipDeflater.deflate(ba, outBuf);
 
-			dataBuilder.append(reference + " 0 obj\n").append("<</Length " + outLen + "\n").append("/Length1 " + ba.count + "\n").append("/Filter /FlateDecode\n").append(">>\n").
+			dataBuilder.append(reference + " 0 obj\n").append("<</Length " + (os_2.getFsType() == 2 ? 0 : outLen) + "\n").append("/Length1 " + (os_2.getFsType() == 2 ? 0 : ba.count) + "\n").append("/Filter /FlateDecode\n").append(">>\n").
 				append("stream\n");
 
 			if (os_2.getFsType() == 2)
