@@ -32,11 +32,11 @@ namespace elmevio.pdfgenerator.tttables
 		{
 			lock (lock_Renamed)
 			{
-				// Indices past the stored count fall back to entry 0, so an out-of-range glyph
-				// gets the first glyph's width.
+				// Indices past the stored count fall back to the last entry, so an out-of-range glyph
+				// gets the last stored advance width.
 				if (ind >= length)
 				{
-					ind = 0;
+					ind = length - 1;
 				}
 				
 				reader.seek(ind * 4);
