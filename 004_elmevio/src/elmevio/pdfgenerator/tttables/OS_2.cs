@@ -61,7 +61,7 @@ namespace elmevio.pdfgenerator.tttables
 			// Only versions above 1 hold a cap height; older ones use the scaled estimate.
 			if (version > 1)
 			{
-				capHeight = this_Renamed.readShort(80);
+				capHeight = this_Renamed.readShort(88);
 			}
 			else
 			{
