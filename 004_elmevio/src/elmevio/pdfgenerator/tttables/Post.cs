@@ -13,7 +13,7 @@ namespace elmevio.pdfgenerator.tttables
 	/// </summary>
 	public class Post
 	{
-		private const double ITALIC_ANGLE_FACTOR = 16384.0;
+		private const double ITALIC_ANGLE_FACTOR = 65536.0;
 		
 		private readonly double italicAngle;
 		private readonly bool isFixedPitch;
@@ -32,8 +32,8 @@ namespace elmevio.pdfgenerator.tttables
 				RandomAccessArrayReader reader = new RandomAccessArrayReader(contents);
 				reader.seek(4);
 				int ia = reader.readShort();
-				int ib = reader.readShort();
-				// The angle is a 16.16 fixed value; the fraction is divided by 16384 here, e.g. ia
+				int ib = reader.readShort() & 0xFFFF;
+				// The angle is a 16.16 fixed value; the fraction is divided by 65536 here, e.g. ia
 				// -12, ib 0 gives -12.0.
 				italicAngle = ib / ITALIC_ANGLE_FACTOR + ia;
 				reader.skipBytes(4);
