@@ -184,9 +184,12 @@ public class SybeliaWalk
 
   private static RSCaretPtr getStart(int contentPos, ContentElemRegion region)
 	{
-		// Only paragraphs are expected here, because the loop in getBeginRegion stops only on
-		// paragraphs when the content is non-empty.
-		return getParStart(contentPos, region.asPar());
+		// The loop in getBeginRegion stops on a paragraph, page break or chart; a non-paragraph
+		// element gets a caret before the element.
+		if (region.isPar()) {
+			return getParStart(contentPos, region.asPar());
+		}
+		return CaretBuilder.mkBeforeElem(contentPos);
 	}
 
 	private static RSCaretPtr getParStart(int contentPos, ParRegion region)
