@@ -453,7 +453,7 @@ namespace elmevio.sybelia.caret.walk
 					}
 					else
 					{
-						ret = null;
+						ret = curRegion.getRgn().getIsLastBreaked() ? RSIterEdge.createDetail(rowIx) : null;
 					}
 				}
 				else
