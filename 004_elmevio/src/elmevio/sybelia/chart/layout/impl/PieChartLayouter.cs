@@ -123,7 +123,8 @@ namespace elmevio.sybelia.chart.layout.impl
                     // The last slice is forced to close at 360 so that rounding in the sum cannot
                     // leave a gap or an overlap.
                     if (i == (l - 1)) endtime = 360;	//at end set endtime to 100%, to prevent rounding errors
-                    pieParts = addPiePart(pieParts, starttime, endtime, piesize, VCLayoutHelper.createFillColor(isAlpha, i), borderLine, depth);
+                    if (serie.get(i) != 0)
+                        pieParts = addPiePart(pieParts, starttime, endtime, piesize, VCLayoutHelper.createFillColor(isAlpha, i), borderLine, depth);
                     starttime = endtime;
                 }
 
@@ -171,8 +172,8 @@ namespace elmevio.sybelia.chart.layout.impl
 
         /// <summary>
         /// This converts values to degrees of a full circle, using absolute values. Zero entries
-        /// are dropped, so the result can be shorter than the input. If every value is zero the
-        /// total is zero, but nothing is added, so the result is empty.
+        /// give zero degrees, so the result has the same length as the input. If every value is
+        /// zero the total is zero, and every entry of the result is zero.
         /// </summary>
         private NumberArray calcPercents(NumberArray serie)
         {
@@ -186,6 +187,8 @@ namespace elmevio.sybelia.chart.layout.impl
             {
                 if (serie.get(i) != 0)
                     percentage = percentage.add((Math.Abs(serie.get(i)) / total) * 360);
+                else
+                    percentage = percentage.add(0);
 				
             }
 
