@@ -127,6 +127,30 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A chart whose value range is given with its minimum above its maximum, as the axis
+		/// dialog takes it, is still drawn (before, working out the scale unit never ended).
+		/// </summary>
+		[Fact]
+		public void AChartWithItsMinimumAboveItsMaximumIsDrawn()
+		{
+			Dictionary dict = new Dictionary(new SimpleModel(new Lang("en")).getModel());
+			ChartDesc desc = ChartStylesHelper.getDefaultDesc(dict);
+			desc = desc.setBase("Towar").setLabels(desc.getLabels().setLabels("[./nazwa]"))
+				.setSeries(desc.getSeries().put(0, desc.getSeries().get(0).setExpr("[./cena]")))
+				.setValueRange(RSChartRange.create(RSChartRangeValue.createValue(1300), RSChartRangeValue.createValue(100), RSChartRangeValue.createAuto()));
+
+			string pdf = null;
+			Exception error = null;
+			Thread export = new Thread(() => { try { pdf = exportWith(LogicCmd.createCreateChart(CreateChartCmd.create(desc))); } catch (Exception e) { error = e; } });
+			export.IsBackground = true;
+			export.Start();
+			Assert.True(export.Join(120000));
+			Assert.Null(error);
+
+			Assert.Contains("Apples", run("pdftotext", "\"" + pdf + "\" -"));
+		}
+
+		/// <summary>
 		/// A landscape A4 page, as Page setup sends it, is a landscape page of the PDF.
 		/// </summary>
 		[Fact]

@@ -1005,7 +1005,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 // The pie gets the area inside the margins, centred by half of each margin.
                 datadim = datadim.setH(datadim.getH() - topMargin);
                 datadim = datadim.setW(datadim.getW() - leftMargin);
-                tmp = PieChartLayouter.layout(x + leftMargin / 2, y - topMargin / 2, datadim, dataOpt, rsChart, tm);
+                tmp = PieChartLayouter.layout(x + leftMargin / 2, y + topMargin / 2, datadim, dataOpt, rsChart, tm);
             }
             else if (type.isBar())
             {
@@ -1443,6 +1443,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 {
                     return ;
                 }
+                value = System.Math.Abs(value);
                 
                 // Scales value up until it exceeds 10, then down until it is below 50, and records
                 // the power of ten in scaleFactor. Zero keeps factor 1, since the loops would
