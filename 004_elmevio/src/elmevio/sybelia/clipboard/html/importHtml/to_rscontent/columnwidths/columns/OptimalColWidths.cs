@@ -35,11 +35,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 			int j = 0;
 			ColWidth contentWidth;
 
-			// Widths of sibling elements are added, not maxed, so the result is the sum of all
-			// paragraphs plus table widths in this content; the update runs after each element,
-			// including skipped ones, which add zero.
+			// Widths of sibling elements are maxed, not added, so the result is the widest of all
+			// paragraphs and table widths in this content; the update runs after each element,
+			// including skipped ones, which contribute zero.
 			for ( ; i < rscontentelems1.size();
-							paraWidth = Utils.addWidths(paraWidth, contentWidth), i++) {
+							paraWidth = Utils.lesser(paraWidth, contentWidth) ? contentWidth : paraWidth, i++) {
 				RSContentElem rscontentelem = rscontentelems1.get(i);
 				contentWidth = ColWidth.create(0);
 				if (rscontentelem.isPar()) {
