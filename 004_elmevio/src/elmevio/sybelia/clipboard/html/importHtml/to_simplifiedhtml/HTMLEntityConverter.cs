@@ -30,7 +30,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 		
 		/// <summary>
 		/// Decodes an entity string to a single character. Unknown entities, and any whose value is
-		/// 0, yield an empty string, so they are dropped from the text.
+		/// 0, yield an empty string.
 		/// </summary>
 		public static System.String convert(System.String s)
 		{
@@ -84,7 +84,14 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 					System.String store = s.Substring(pos, System.Math.Min(end + 1, s.Length) - pos);
 					if (!System.String.Equals(store, "&nbsp;"))
 					{
-						buffer = buffer.append(HTMLEntityConverter.convert(store));
+						System.String converted = HTMLEntityConverter.convert(store);
+						if (converted.Length == 0)
+						{
+							// Not a known entity: keep the '&' as plain text and continue after it.
+							converted = "&";
+							end = pos;
+						}
+						buffer = buffer.append(converted);
 					}
 					else
 					{
