@@ -108,9 +108,9 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 			for (int i = 0; i < rows.size(); i++)
 			{
 				SimplifiedHTMLTableRow row = rows.get(i);
-				for (int j = 0; j < row.size(); j++)
+				for (int j = 0; j < table.getCells().get(i).size(); j++)
 				{
-					SimplifiedHTMLTableCell oldCell = row.get(j);
+					SimplifiedHTMLTableCell oldCell = table.getCells().get(i).get(j);
 					SimplifiedHTMLTableCellStyle style = oldCell.tryGetStyle();
 					if (style != null)
 					{
