@@ -285,7 +285,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 				{
 					// Whitespace right before a line-breaking tag would only add a trailing space,
 					// so it is suppressed.
-					if (isNextNewLineTag(inArray, k))
+					if (isNextNewLineTag(inArray, k) && node.asText().Trim(' ', '\r', '\n', '\t').Length == 0)
 					{
 					    whiteSpace = true;
 					}
@@ -298,6 +298,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 						if (!text.Equals(" ") || k != inArray.size() - 1)
 						{
 							result = result.add(Node.createText(text));
+						}
+						else
+						{
+							whiteSpace = false;
 						}
 					}
 				}
