@@ -443,6 +443,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 			{
 				returnSizeValue = currentTextSize.intValue() + newTextSizeSize.intValue();
 			}
+			else
+			{
+				returnSizeValue = newTextSizeSize.intValue();
+			}
 			// Clamp so that stacked relative sizes such as "+5" on a current size of 4 (giving 9)
 			// stay within 7.
 			if (returnSizeValue > 7)
