@@ -568,9 +568,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
                 {
                     if (temp_PropertyValue7.isLen())
                     {
-                        // Any length in the shorthand sets the size, so a line-height after "/"
-                        // also overwrites it; the last length seen wins.
-                        result = result.setFontSize(temp_PropertyValue7.asLen());
+                        // A length sets the size unless it follows "/", where it is the line-height
+                        // and is skipped; the last size length seen wins.
+                        if (!(i > 0 && values.get(i - 1).isStr() && values.get(i - 1).asStr().Equals("/")))
+                        {
+                            result = result.setFontSize(temp_PropertyValue7.asLen());
+                        }
                     }
                     else
                     {
