@@ -155,5 +155,33 @@ namespace Elmevio.Tests
 			Assert.Equal(2, table.getRows().size());
 			Assert.Equal(2, table.getCols().size());
 		}
+
+		/// <summary>
+		/// File › Import of a page whose text has an ampersand: the paragraph keeps it.
+		/// </summary>
+		[Fact]
+		public void HtmlPageWithAnAmpersandImportsIt()
+		{
+			string page = Path.GetTempFileName();
+			File.WriteAllText(page, "<html><body><p>Fish &amp; Chips</p></body></html>");
+			HtmlData html = new FileOperationsHandlerImpl(new ErrorFuncImpl()).tryParseHTML(CompFSPath.create(page));
+			ElmevioGrs grs = PrintoutPreparer.tryGenerateGrsFromHtml(html, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+			File.Delete(page);
+
+			Assert.NotNull(grs);
+			RSContentElems elems = grs.getRpt().getContent().getElems();
+			string text = "";
+			for (int i = 0; i < elems.size(); i++) {
+				if (elems.get(i).isPar()) {
+					RSParElems parElems = elems.get(i).asPar().getElems();
+					for (int j = 0; j < parElems.size(); j++) {
+						if (parElems.get(j).getKind().isText()) {
+							text += parElems.get(j).getKind().asText();
+						}
+					}
+				}
+			}
+			Assert.Equal("Fish & Chips", text);
+		}
 	}
 }

@@ -1365,6 +1365,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 						// ';'.
 						i = i + "&nbsp;".Length - 1;
 					}
+					else
+					{
+						textString = textString + character;
+					}
 				}
 				else if (character == '\r' || character == '\n' || character == '\t')
 				{
