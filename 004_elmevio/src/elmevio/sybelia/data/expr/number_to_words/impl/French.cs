@@ -98,6 +98,9 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 			// The magnitude word is prepended before any early return, so "mille" is kept even
 			// when its "un" is dropped.
 			soFar = majorNames[place] + soFar;
+			// "mille" never takes the plural and ends the word that lower groups could pluralize.
+			if (place == 1)
+				pluralPossible = false;
 			
 			// special case for "one" and the group of magnitude (thousand)
 			if (StringImpl.equals(StringImpl.trim(s), "un") && place == 1)
@@ -137,7 +140,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		// **********************************************************************
 		
 		// names of powers of 1000
-		private static readonly System.String[] majorNames = new System.String[]{"", "mille ", "million ", "milliard ", "billion ", "billiard ", "trillion ", "trilliard ", "quadrillion ", "quadrilliard ", "quintillion ", "quintilliard ", "sextillion ", "sextilliard ", "septillion ", "septilliard "};
+		private static readonly System.String[] majorNames = new System.String[]{"", " mille", " million", " milliard", " billion", " billiard", " trillion", " trilliard", " quadrillion", " quadrilliard", " quintillion", " quintilliard", " sextillion", " sextilliard", " septillion", " septilliard"};
 
 		
 		private static readonly System.String[] tensNames = new System.String[]{"", " dix", " vingt", " trente", " quarante", " cinquante", " soixante", 
