@@ -53,7 +53,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 				return einerResult;
 			// A lone "eins" above the first group becomes the singular noun, e.g. 1000000 gives
 			// "million", not "einsmillionen".
-			if (thousands > 0 && StringImpl.compareTo(einerResult, "eins") == 0)
+			if (thousands > 0 && 1 == zahl)
 			{
 				einerResult = SINGULAR[thousands];
 				SybeliaErr.errN(einerResult);
