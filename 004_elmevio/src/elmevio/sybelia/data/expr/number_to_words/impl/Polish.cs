@@ -228,7 +228,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		/// </summary>
 		private static readonly System.String[] LESS_20_FOR_MORE_100_DESCR = changePrefix("stu", LESS_20_FOR_MORE_100);
 
-		private static readonly System.String[] TENS = new System.String[]{null, null, "dwadzieścia", "trzydzieści", "czterdzieście", "pięćdziesiąt", "sześćdziesiąt", "siedemdziesiąt", "osiemdziesiąt", "dziewięćdziesiąt"}
+		private static readonly System.String[] TENS = new System.String[]{null, "dziesięć", "dwadzieścia", "trzydzieści", "czterdzieście", "pięćdziesiąt", "sześćdziesiąt", "siedemdziesiąt", "osiemdziesiąt", "dziewięćdziesiąt"}
 		;
 		
 		private static readonly System.String[] TENS_DESCR = changePrefix("dziesię", TENS);
@@ -238,7 +238,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		
 		private static readonly System.String[] HUNDREDS_DESCR = changePrefix("dzie", HUNDREDS);
 		
-		private static readonly System.String[][] BASIC_DESCR = new System.String[][]{FIGURES_DESCR, LESS_20_FOR_LESS_100_DESCR, LESS_20_FOR_LESS_100, LESS_20_FOR_MORE_100_DESCR, TENS_DESCR, HUNDREDS_DESCR}
+		private static readonly System.String[][] BASIC_DESCR = new System.String[][]{EMPTY10, EMPTY20, LESS_20_FOR_LESS_100, EMPTY20, EMPTY10, EMPTY10}
 		;
 		
 		
@@ -261,9 +261,8 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		private static readonly System.String[] THS_HUNDREDS_DESCR = EMPTY10;
 		
 		/// <summary>
-		/// For the thousands group the four tables fill slots 0 to 3 only; since isFullTen(1) is
-		/// false and 1 &lt; 20, a group of 1 reads slots 2 and 1 and gives "jedna tysiąc" in
-		/// reading order.
+		/// For the thousands group the four tables hold, at index 1, the word for one, the singular
+		/// and the two plurals; withSixSlots makes the six tables of printLessThan1000 from them.
 		/// </summary>
 		private static readonly System.String[][] THS_DESCR = new System.String[][]{new System.String[]{null, "jedna", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null}, new System.String[]{null, "tysiąc", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null}, new System.String[]{null, "tysiące", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null}, new System.String[]{null, "tysięcy", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null}}
 		;
@@ -310,8 +309,34 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		/// Index j is the power of 1000; the six entries after THS reuse the million and milliard
 		/// tables.
 		/// </summary>
-		private static readonly System.String[][][] QUANTITY_DESCR = new System.String[][][]{BASIC_DESCR, THS_DESCR, MLNS_DESCR, MRDS_DESCR, BLNS_DESCR, BRDS_DESCR, TRNS_DESCR, TRDS_DESCR}
+		private static readonly System.String[][][] QUANTITY_DESCR = new System.String[][][]{BASIC_DESCR, withSixSlots(THS_DESCR), withSixSlots(MLNS_DESCR), withSixSlots(MRDS_DESCR), withSixSlots(BLNS_DESCR), withSixSlots(BRDS_DESCR), withSixSlots(TRNS_DESCR), withSixSlots(TRDS_DESCR)}
 		;
+
+		/// <summary>
+		/// A count of 1 takes the singular without "jeden", a count ending in 2 to 4 (not 12 to 14)
+		/// the first plural and any other count the second; e.g. 1000 gives "tysiąc", 22000
+		/// "dwadzieścia dwa tysiące" and 101000 "sto jeden tysięcy".
+		/// </summary>
+		private static System.String[][] withSixSlots(System.String[][] tables)
+		{
+			System.String[] figures = new System.String[10];
+			System.String[] tens = new System.String[10];
+			System.String[] less20 = new System.String[20];
+			System.String[] numbers = copy(null, LESS_20_FOR_LESS_100);
+			for (int i = 1; i < 20; ++i)
+			{
+				less20[i] = (i >= 2 && i <= 4) ? tables[2][1] : tables[3][1];
+				if (i < 10)
+				{
+					figures[i] = less20[i];
+					tens[i] = tables[3][1];
+				}
+			}
+			numbers[1] = null;
+			System.String[] less20ForLess100 = copy(null, less20);
+			less20ForLess100[1] = tables[1][1];
+			return new System.String[][]{figures, numbers, less20ForLess100, less20, tens, tens};
+		}
 
 		
 		private static System.String[] changePrefix(System.String prefix, System.String[] elems)
@@ -321,6 +346,8 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 			for (int i = 0; i < elems.Length; ++i)
 			{
 				System.String elem = elems[i];
+				if (elem == null)
+					continue;
 				SybeliaErr.errN(elem);
 				if (StringImpl.length(elem) > 2)
 					result[i] = prefix + StringImpl.substring(elem, 2);
