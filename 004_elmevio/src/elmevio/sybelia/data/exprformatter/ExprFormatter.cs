@@ -342,8 +342,8 @@ public class ExprFormatter {
    result = new java.lang.StringBuffer().append("").append(fillZeros(dateVal.getSec(), 2, true)).ToString();
   }
   else if (com.ms.vjsharp.lang.StringImpl.equals(val, "SSS")) {
-   // Milliseconds are padded at the end like a fraction, so 5 gives "500", not "005".
-   result = new java.lang.StringBuffer().append("").append(fillZeros(dateVal.getMsec(), 3, false)).ToString();
+   // Milliseconds are padded at the front, so 5 gives "005" and 250 gives "250".
+   result = new java.lang.StringBuffer().append("").append(fillZeros(dateVal.getMsec(), 3, true)).ToString();
   }
   else {
    result = "";
@@ -485,6 +485,9 @@ public class ExprFormatter {
         int sec = res.getVal();
         pos = res.getLastPos();
         // Milliseconds run to the end of the string; trailing text makes the parse fail.
+        if (pos < com.ms.vjsharp.lang.StringImpl.length(value)) {
+         value = new java.lang.StringBuffer().append(com.ms.vjsharp.lang.StringImpl.substring(value, 0, pos)).append(fillZeros(com.ms.vjsharp.lang.StringImpl.trim(com.ms.vjsharp.lang.StringImpl.substring(value, pos)), 3, false)).ToString();
+        }
         res = tryGetVal(value, pos);
         if (res == null) {
          result = null;
