@@ -36,7 +36,7 @@ namespace elmevio.sybelia.impl {
 
         private static CaretPos convertIter(ReportWithData rd, RSIterSel sel) {
             RSReportContPtr beginContext = addIterEdge(rd, sel.getIterPtr().getContent(), sel.getBegin(), sel.getIterPtr().getPos());
-            RSReportContPtr endContext = addIterEdge(rd, sel.getIterPtr().getContent(), sel.getBegin(), sel.getIterPtr().getPos());
+            RSReportContPtr endContext = addIterEdge(rd, sel.getIterPtr().getContent(), sel.getEnd(), sel.getIterPtr().getPos());
             CaretPos res = makeCaret(rd, beginContext, endContext);
             return res;
         }
@@ -370,8 +370,8 @@ namespace elmevio.sybelia.impl {
 
         /// <summary>
         /// For elements that sit directly in the content, the element index from the selection is
-        /// used. For rows the context has already descended into a cell, so the last element index
-        /// of that cell is used; a cell with 4 elements gives 3.
+        /// used. For rows the context has already descended into a cell, so the given index in that
+        /// cell (its first element for the begin end, its last for the end end) is used.
         /// </summary>
         private static int getPos(RSSelElemPtr ptr, int normalPos, int parPos) {
             int res;
@@ -440,7 +440,7 @@ namespace elmevio.sybelia.impl {
             if (content.getElems().size() == 0) {
                 res = RSCaretPtr.createEmptyContent(true);
             } else {
-                res = RSCaretPtr.createInside(RSCaretInsidePtr.create(getPos(begin.getElemPtr(), content.getElems().size() - 1, begin.getPos()), mapLeftCaretElem(begin.getElemPtr())));
+                res = RSCaretPtr.createInside(RSCaretInsidePtr.create(getPos(begin.getElemPtr(), 0, begin.getPos()), mapLeftCaretElem(begin.getElemPtr())));
             }
             return res;
         }
