@@ -231,6 +231,7 @@ public class TextTokenizer{
       if(fitsInLine(tokenLevel.getToken())){
         par = par.add(tokenLevel);
         availableW -= tokenLevel.getToken().getMeasure().getWidth();
+        isFirstInLine = false;
       }else{
         // A word too wide for an empty line is cut at the width limit, but never shorter than its
         // undivided-characters count, so the line gets at least some text.
