@@ -312,13 +312,9 @@ namespace elmevio.sybelia.pbreaks {
                 RSParTextPtr textPtr = cur.asTextPos();
                 int charPos = textPtr.getCharPos();
                 Side side = textPtr.getSide();
-                // A caret on the right side of a character sits before the next one, so the bound
-                // drops by one. With charPos 5: on the left side, text from 6 counts as after; on
-                // the right side, text from 5 does.
-                if (side.isRight()) {
-                    charPos--;
-                }
-                else if (!side.isLeft()) {
+                // On either side of a character the caret stays on the line holding that
+                // character, so the bound is the same. With charPos 5, text from 6 counts as after.
+                if (!side.isRight() && !side.isLeft()) {
                     throw SybeliaErr.err();
                 }
                 if (ptr.isText()) {
