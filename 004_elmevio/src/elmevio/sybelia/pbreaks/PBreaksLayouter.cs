@@ -202,7 +202,7 @@ namespace elmevio.sybelia.pbreaks
 				// Header numbers are 1-based and clamped to the last existing page; for example
 				// number 5 with 3 breaks gives index 2.
 				page = kind.asNormal() - 1;
-				if (size >= 0 && page > size)
+				if (page > size)
 				{
 					page = size;
 				}
