@@ -728,9 +728,8 @@ namespace elmevio.sybelia.valid {
                 int col = edge.asTable().getCol();
                 int row = edge.asTable().getRow();
                 elmevio.sybelia.rdom.intf.RDOM.TableNode table = node.asTable();
-                // The column and row are reset to 0 when out of range, but only after this check.
-                // The check fails first on a bad column.
-                err.ensure(t.within(col, table.getNumCols()), "invalid table col");
+                // The column and row are reset to 0 when out of range, and the column is then
+                // checked.
                 if (!t.within(col, table.getNumCols())) {
                     col = 0;
                     edge = RSContentElemEdge.createTable(edge.asTable().setCol(col));
@@ -738,6 +737,7 @@ namespace elmevio.sybelia.valid {
                         throw SybeliaErr.err();
                     }
                 }
+                err.ensure(t.within(col, table.getNumCols()), "invalid table col");
                 if (!t.within(row, table.getNumRows())) {
                     row = 0;
                     edge = RSContentElemEdge.createTable(edge.asTable().setRow(row));
@@ -824,7 +824,7 @@ namespace elmevio.sybelia.valid {
             } else if (beginPtr.isIter()) {
             } else if (beginPtr.isPageBr()) {
                 err.ensure(endPtr.isPageBr(), "ptr on equal pos should point equal elem");
-            } else if (beginPtr.isGridRow() || beginPtr.isTableRow()) {
+            } else if (beginPtr.isGridRow()) {
                 err.ensure(beginPtr.isGridRow() ^ VALID, "grid sel expected");
             } else if (beginPtr.isTableRow()) {
                 err.ensure(beginPtr.isTableRow() ^ VALID, "table sel expected");
@@ -873,7 +873,7 @@ namespace elmevio.sybelia.valid {
             int parPos1 = t.getParPos(ptr1);
             int parPos2 = t.getParPos(ptr2);
             err.ensure(parPos1 <= parPos2, "parPos1 > parPos2 in normal sel");
-            if (parPos1 <= parPos2) {
+            if (parPos1 < parPos2) {
             } else {
                 if (ptr1.isParEnd()) {
                     return;
