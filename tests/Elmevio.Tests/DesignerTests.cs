@@ -4,6 +4,7 @@ using elmevio.logic.appliers;
 using elmevio.logic.intf.appliers;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
+using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
 using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
@@ -74,6 +75,41 @@ namespace Elmevio.Tests
 				app.getDocMgr().saveGrsAction.run();
 				Assert.False(settled(app, d => !d.getIsChanged()).getIsChanged());
 				Assert.Contains("HelloDesigner", File.ReadAllText(path));
+				frame.dispose();
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		/// <summary>
+		/// Removing a user query (UserQueriesMgr's Remove sends removeUserDefEnt) takes every
+		/// calculated column of that query out of the data definition, not only the last one.
+		/// </summary>
+		[Fact]
+		public void RemovedUserQueryTakesAllItsCalculatedColumns()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "elmevio-designer-" + System.Guid.NewGuid() + ".grs");
+			FileOperationsHandler fop = new FileOperationsHandlerImpl(new ErrorFuncImpl());
+			ElmevioGrs empty = ElmevioGrs.create(DocumentHelper.createInitReportSchema(), TreeData.EMPTY, null, null, null,
+				RSQueryArgs.EMPTY, null, DatabaseServerOption.createNone(), null);
+			Assert.True(fop.saveGrs(CompFSPath.create(path), empty));
+			try
+			{
+				FrameHandle frame;
+				AppComp app = DesignerApp.create(elmevio.ui.appLogic.main.UniversalDataSource.createDefaultDataSource(
+					DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null), fop, out frame);
+				app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(), ArgsOpenGrs.createFile(path), null));
+				Assert.NotNull(settled(app, d => d != null));
+
+				ValueExpr one = ValueExpr.createConstVal(TypedValue.create("1", DataType.createInteger()));
+				app.getLogicMM().setUFExpr(UFExpr.create(EntityRef.create("Orders"), AttrRef.create("first"), one, DataType.createInteger(), null));
+				app.getLogicMM().setUFExpr(UFExpr.create(EntityRef.create("Orders"), AttrRef.create("second"), one, DataType.createInteger(), null));
+				Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getUfs().getExprs().size() == 2));
+
+				app.getLogicMM().removeUserDefEnt("Orders");
+				Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getUfs().getExprs().size() == 0));
 				frame.dispose();
 			}
 			finally

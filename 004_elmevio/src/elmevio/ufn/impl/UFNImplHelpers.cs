@@ -1094,14 +1094,14 @@ namespace elmevio.ufn.impl
         private static UFExprs removeFromExprs(UFExprs exprs, string entName)
         {
             int size = exprs.size();
-            // Only the last expression of the entity is removed, because the method returns on the
-            // first match found from the end. Earlier expressions of the same entity stay.
+            // Every expression of the entity is removed. The loop runs from the end, so removing
+            // item i does not shift the indices still to be visited.
             for (int i = size - 1; i >= 0; i--)
             {
                 UFExpr expr = exprs.get(i);
                 if (entName==expr.getEntity().getEntityName())
                 {
-                    return exprs.remove(i);
+                    exprs = exprs.remove(i);
                 }
             }
             return exprs;
