@@ -183,8 +183,8 @@ namespace elmevio.ui.appLogic.api
                                        ElmevioUfn ufnOrNull, SchemaPrivileges privilegesOrNull)
         {
             var appLogic = createReportAndLogicFunc(grs, fsPath, dataSource, fms, ufnOrNull, dictionary);
-            // The privilegesOrNull argument of this overload is not forwarded: the helper
-            // prompting overload always passes null privileges on.
+            // The privilegesOrNull argument of this overload is forwarded: the helper
+            // prompting overload passes the privileges on.
             queryArgs = parametersPrompting(grs, appLogic, dataSource, queryArgs, dictionary,
                                             factory, parentComp, privilegesOrNull);
             var rsArgs = doValidateAndCorrectArgs(queryArgs, grs.getRpt().getEntityParams(),
@@ -554,7 +554,7 @@ namespace elmevio.ui.appLogic.api
 
         /// <summary>
         /// Resolves the user function names and the schema, falling back to the data source, then
-        /// prompts with privileges always null.
+        /// prompts with the given privileges.
         /// </summary>
         private static RSQueryArgs parametersPrompting(ElmevioGrs grs,
                                                        ReportAndLogicFunc reportAndLogicFunc,
@@ -577,7 +577,7 @@ namespace elmevio.ui.appLogic.api
 
             return parametersPrompting(grs.getRpt(), dataSource, oddl,
                                        initRSArgs, passedQueryArgs, dictionary, cFactory,
-                                       parentComp, ufn, null);
+                                       parentComp, ufn, privilegesOrNull);
         }
 
         private static RSQueryArgs parametersPrompting(ReportSchema rs, ODDLDataSource ds, ODDLSchema oddl,
