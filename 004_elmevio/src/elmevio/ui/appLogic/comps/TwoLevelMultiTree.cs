@@ -94,6 +94,10 @@ namespace elmevio.ui.appLogic.comps
                     TreeViewNodes siblings =  findSiblings( ptr );
                     int anchorIx = findAmongSiblings( anchor, siblings );
                     int selectedIx = findAmongSiblings( ptr, siblings );
+                    if (anchorIx == -1) {
+                        this.selectAsSingle( ptr );
+                        return;
+                    }
                     TreeNodesPtr sel;
                     // The bounds are ordered so that selectRange always walks upward, whichever
                     // end was clicked first. The anchor stays put, so shift-clicks keep pivoting
