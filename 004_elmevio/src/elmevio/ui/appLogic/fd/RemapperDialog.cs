@@ -228,9 +228,11 @@ namespace elmevio.ui.appLogic.fd {
 				// remapper id, and any other kind throws.
 				if (!children.isNone() && !children.isLazy()) {
 					if (children.isChildren()) {
-						// With an empty child list, get(0) is reached with no element; the
-						// privilege checks can leave a remapper with no children.
-						ptr = ptr.add(children.asChildren().get(0).getId());
+						// The privilege checks can leave a remapper with no children; then only
+						// the remapper id is kept.
+						if (children.asChildren().size() > 0) {
+							ptr = ptr.add(children.asChildren().get(0).getId());
+						}
 					} else {
 						throw Err.errM(children);
 					}
