@@ -89,7 +89,7 @@ namespace elmevio.ui.appLogic.filter {
                 char ch = value[i];
                 // A backslash makes the next character literal. So \" becomes " and \\ becomes \,
                 // which reverses getEscapedString.
-                if (ch == '\\') {
+                if (ch == '\\' && i + 1 < value.Length) {
                     i++;
                     builder.append(value[i]);
                 } else {
