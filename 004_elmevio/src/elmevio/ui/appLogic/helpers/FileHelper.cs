@@ -78,11 +78,12 @@ namespace elmevio.ui.appLogic.helpers
             String pathString = str.ToLower();
             int dotIdx = pathString.LastIndexOf('.');
             int pwdFileIdx = pathString.LastIndexOf("./", StringComparison.Ordinal);  // to prevent ./a/b.c case
+            int sepIdx = pathString.LastIndexOfAny(new char[] { '/', '\\' });
             StringBuilder sb = new StringBuilder();
             sb.Append(str);
-            // Appends the extension when there is no dot, the dot is the last character, or the
-            // dot belongs to a "./" segment, e.g. "x." becomes "x..rep".
-            if (dotIdx == -1 || (dotIdx > pathString.Length - (2)) || (dotIdx == pwdFileIdx)) {
+            // Appends the extension when there is no dot, the dot is the last character, the
+            // dot belongs to a "./" segment or lies before the last separator, e.g. "x." becomes "x..rep".
+            if (dotIdx == -1 || (dotIdx > pathString.Length - (2)) || (dotIdx == pwdFileIdx) || (dotIdx < sepIdx)) {
                 sb.Append(".");
                 sb.Append(ext);
             }
