@@ -20,7 +20,7 @@ public class TypeHelper {
    r=(String)dictionary.getDecimal().get() ;
   else
   if (type.isInteger())
-   r=(String)dictionary.getDecimal().get() ;
+   r=(String)dictionary.getInteger().get() ;
   else
   if (type.isString())
    r=(String)dictionary.getString().get() ;
