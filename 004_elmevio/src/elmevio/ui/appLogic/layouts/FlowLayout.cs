@@ -148,9 +148,10 @@ namespace elmevio.ui.appLogic.layouts
 	{
 	  // next row
 	  curX = 0;
-	  // The row height is never reset after a wrap, so each new row advances by the tallest child
-	  // seen so far, not just the previous row's tallest.
+	  // The row height is reset after a wrap, so each new row advances by the previous row's
+	  // tallest child only.
 	  curY = curY + maxH + vGap;
+	  maxH = 0;
 	  x = 0;
 	}
 
