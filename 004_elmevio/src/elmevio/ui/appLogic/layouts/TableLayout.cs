@@ -108,6 +108,11 @@ namespace elmevio.ui.appLogic.layouts
 								height += rows_height[i];
 								max_width = System.Math.Max(max_width, rw);
 						}
+						max_width = 0;
+						foreach (int column_width in columns_width)
+						{
+								max_width += column_width;
+						}
 						Dimensions retval = new Dimensions(this, max_width, height, columns_width, rows_height);
 						return retval;
 				}
