@@ -75,7 +75,7 @@ lock (this.lock_Renamed)
 
 		/// <summary>
 		/// The old source is closed before the branches run, so on the error returns and the None
-		/// case the closed source stays current and later calls still reach it.
+		/// case an empty source becomes current in its place.
 		/// </summary>
 		public virtual SetServerResult setServer(Server server)
 		{
@@ -100,10 +100,11 @@ lock (this.lock_Renamed)
 					}
 					else
 					{
-						// External Oracle and external XML servers are refused here without a
-						// replacement source.
+						// External Oracle and external XML servers are refused here and leave an
+						// empty source current.
 						if (server.isExternalOracle() || server.isExternalXml())
 						{
+							currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 							return SetServerResult.createError(SetServerError.createInvalidServer());
 						}
 						else
@@ -115,6 +116,7 @@ lock (this.lock_Renamed)
 								// none, the server is reported invalid.
 								if (rs == null)
 								{
+									currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 									return SetServerResult.createError(SetServerError.createInvalidServer());
 								}
 								currentDataSource = new elmevio.odl_xml.ClientSideDataSource(rs);
@@ -124,6 +126,7 @@ lock (this.lock_Renamed)
 								 // None returns Ok without calling setServer on any source.
 								 if (server.isNone())
 								{
+									currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 									return SetServerResult.createOk();
 								}
 								else
