@@ -101,7 +101,7 @@ namespace elmevio.ui.appLogic.mgrs
         {             
             String text = exprTextFunc.tryPrettyPrintLinkExpr(
                             LinkExpr.create(EnvRef.create(EnvRefKind.mkLocal(0,0), EntityRef.create("")), path), 
-                            ufn, env);
+                            ufn, iterEnv);
             // A link that cannot be printed shows as empty text, so the dialog always receives a
             // string.
             return text == null ? "" : text;
