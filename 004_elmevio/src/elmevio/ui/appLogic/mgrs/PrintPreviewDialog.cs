@@ -166,11 +166,15 @@ namespace elmevio.ui.appLogic.mgrs {
             return b;
         }
         /// <summary>
-        /// Runs from the frame's close handler. Unlike ClosingProc it does not close the print
-        /// process, and it always returns true, so the close is never vetoed.
+        /// Runs from the frame's close handler. Like ClosingProc it closes the print process when
+        /// one was created, and it always returns true, so the close is never vetoed.
         /// </summary>
         private bool close() {
             mainPanel.getHandle().dispose();
+            PrintPreviewProc pp = printProcOrNull;
+            if (pp != null){
+                pp.close();
+            }
             closeCallback.run();
             return true;
         }
