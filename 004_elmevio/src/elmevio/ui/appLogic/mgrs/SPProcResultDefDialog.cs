@@ -421,16 +421,16 @@ public class SPProcResultDefDialog {
     }
     
     /// <summary>
-    /// The result of syncResult is discarded, so this call only runs the lookup. The columns shown
-    /// come from the resColumns passed to the constructor.
+    /// The key selector is refreshed with the passed columns, or with the stored definition when
+    /// no columns are passed. Names are made unique first.
     /// </summary>
     private void fill(SPResultColArray resColumns) {
       if (resColumns.size() > 0)
-        this.syncResult(SPResultDef.create(resColumns));
+        pkSel.refreshCols(this.syncResult(SPResultDef.create(resColumns)));
       else {
         SPResultDef curRet = StoredProcHelper.tryGetCurRet(isReturnEntity, fName, oddlSchema);
         if (curRet != null)
-          this.syncResult(curRet);
+          pkSel.refreshCols(this.syncResult(curRet));
       }
     }
 
