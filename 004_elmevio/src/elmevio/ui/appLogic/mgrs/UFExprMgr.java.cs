@@ -265,6 +265,7 @@ namespace elmevio.ui.appLogic.mgrs
             
             // A rename happens only when the dialog returns a different, non-empty name. An empty
             // name keeps the old attribute key instead of being rejected as it is when adding.
+            bool renamed = false;
             if (ufe.getAttr().getKey().Equals(name) == false && name.Length > 0)
             {
                 ufe = ufe.setAttr(AttrRef.create(name));
@@ -273,26 +274,25 @@ namespace elmevio.ui.appLogic.mgrs
                 // calls below.
                 ufs = ufeIntf.removeUFExpr(ufs, EntityAttrRef.create(oldUfe.getEntity(), oldUfe.getAttr()));
                 ufs = ufeIntf.setUFExpr(ufs, ufe);
-                logicMM.removeUFExpr(EntityAttrRef.create(oldUfe.getEntity(), oldUfe.getAttr()));
-                // The display name is keyed by the old attribute and is dropped here. A new one
-                // under the new name is written only if the cycle check passes.
-                this.removeAttrUFName(ent, attr);
-                logicMM.setUFExpr(ufe);
-            }
-            else
-            {
-                logicMM.setUFExpr(ufe);
+                renamed = true;
             }
 
             // The cycle check runs against the locally rebuilt schema copy in ufs, which reflects
-            // any rename done above, while the model changes above have already been applied
-            // through logicMM.
-            if (this.checkDAG(oldUfe, er, ufs.getExprs()) == false)
+            // any rename done above, before any model change is applied through logicMM.
+            if (this.checkDAG(ufe, er, ufs.getExprs()) == false)
             {
                 errDialog.show(dictionary.getFailureCaption(), dictionary.getExprCreateCycle());
             }
             else
             {
+                if (renamed)
+                {
+                    logicMM.removeUFExpr(EntityAttrRef.create(oldUfe.getEntity(), oldUfe.getAttr()));
+                    // The display name is keyed by the old attribute and is dropped here. A new one
+                    // under the new name is written below.
+                    this.removeAttrUFName(ent, attr);
+                }
+                logicMM.setUFExpr(ufe);
                 UFNIntf ufnIntf = UFNFactory.create();
                 UFSchemaElem elem = UFSchemaElem.createAttr(
                     EntityAttrRef.create(ent, AttrRef.create(name)));
