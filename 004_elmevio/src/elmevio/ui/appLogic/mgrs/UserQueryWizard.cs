@@ -227,6 +227,7 @@ public class UserQueryWizard {
 						header=(string)wizard.dictionary.getUserQueryNoConn().get();
 					} else if(queryMetaRes.isResult()) {
 						wizard.oldQueryOrNull=newQuery;
+						wizard.oldQueryValid=true;
 						wizard.columnsSM.set(queryMetaRes.asResult());
 						return new UserQueryWizard.SecondStep(wizard);
 					} else if(queryMetaRes.isQueryErr()) {
