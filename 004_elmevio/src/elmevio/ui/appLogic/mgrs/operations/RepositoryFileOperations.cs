@@ -211,7 +211,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
       {
          RRepFileState fState = tryGetFileState();
          bool savedOrRejected;
-         if (fState == null || !fState.getIsChanged())
+         if (fState == null || (!fState.getIsChanged() && !hasUfnChanged()))
          {
             savedOrRejected = true;
          }
