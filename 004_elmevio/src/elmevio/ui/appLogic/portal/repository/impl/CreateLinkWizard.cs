@@ -206,7 +206,7 @@ public class CreateLinkWizard  {
       string valueS = tryAsValid(value);
       if (valueS == null)
       {
-        return false;
+        return true;
       }
       ParamDataType type = paramsDef.tryGet(mapping.getName());
       Err.errN(type);
