@@ -35,7 +35,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl {
             return soFar;
         }
         /// <summary>
-        /// Groups of three digits are joined with ", ", e.g. 1002003 gives "one million, two
+        /// Groups of three digits are joined with a comma, e.g. 1002003 gives "one million, two
         /// thousand, three".
         /// </summary>
         public virtual string tryConvert(long number) {
@@ -60,7 +60,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl {
                 int n = ((int)(number % 1000));
                 if (n != 0) {
                     string tc = English.convertLessThanOneThousand(n);
-                    soFar = (tc + English.majorNames[place]) + ((soFar.Length != 0) ? ", " : "") + soFar;
+                    soFar = (tc + English.majorNames[place]) + ((soFar.Length != 0) ? "," : "") + soFar;
                 }
                 place++;
                 number /= 1000;
