@@ -74,14 +74,15 @@ lock (this.lock_Renamed)
 		}
 
 		/// <summary>
-		/// The old source is closed before the branches run, so on the error returns and the None
-		/// case an empty source becomes current in its place.
+		/// The old source is closed and an empty source takes its place before the branches run, so
+		/// on the error returns and the None case the empty source stays current.
 		/// </summary>
 		public virtual SetServerResult setServer(Server server)
 		{
 lock (this.lock_Renamed)
 {
 			currentDataSource.close();
+			currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 			if (server.isSql())
 			{
 				currentDataSource = new elmevio.odl_sql.SQLDataSource(driver);
@@ -104,7 +105,6 @@ lock (this.lock_Renamed)
 						// empty source current.
 						if (server.isExternalOracle() || server.isExternalXml())
 						{
-							currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 							return SetServerResult.createError(SetServerError.createInvalidServer());
 						}
 						else
@@ -116,7 +116,6 @@ lock (this.lock_Renamed)
 								// none, the server is reported invalid.
 								if (rs == null)
 								{
-									currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 									return SetServerResult.createError(SetServerError.createInvalidServer());
 								}
 								currentDataSource = new elmevio.odl_xml.ClientSideDataSource(rs);
@@ -126,7 +125,6 @@ lock (this.lock_Renamed)
 								 // None returns Ok without calling setServer on any source.
 								 if (server.isNone())
 								{
-									currentDataSource = new elmevio.odl.intf.EmptyDataSource();
 									return SetServerResult.createOk();
 								}
 								else
