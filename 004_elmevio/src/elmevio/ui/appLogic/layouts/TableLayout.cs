@@ -91,7 +91,6 @@ namespace elmevio.ui.appLogic.layouts
 						int[] rows_height = new int[rows_count];
 						for (int i = 0; i < rows_count; i++)
 						{
-								int rw = 0;
 								for (int j = 0; j < this.columns; j++)
 								{
 										if (index >= array.size())
@@ -101,14 +100,11 @@ namespace elmevio.ui.appLogic.layouts
 										LayoutData data = array.get(index);
 										Dim dim = getSize(data);
 										columns_width[j] = System.Math.Max(columns_width[j], dim.getW());
-										rw += columns_width[j];
 										rows_height[i] = System.Math.Max(rows_height[i], dim.getH());
 										index++;
 								}
 								height += rows_height[i];
-								max_width = System.Math.Max(max_width, rw);
 						}
-						max_width = 0;
 						foreach (int column_width in columns_width)
 						{
 								max_width += column_width;
