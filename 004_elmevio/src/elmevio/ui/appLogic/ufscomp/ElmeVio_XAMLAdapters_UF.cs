@@ -180,9 +180,8 @@ public class UFSWorkingModeDialog {
         } else if (newMode.isOnlyUFN()) {
             newWM = UFSWorkingMode.createOnlyUFN();
         } else if (newMode.isCustom()) {
-            // Custom with no options edited in this dialog gives the default tree view options,
-            // not the options the caller came in with. Opening in Custom and pressing OK without
-            // the button resets them.
+            // Custom with no options edited in this dialog keeps the options the caller came in
+            // with, or the default tree view options when the caller was not in Custom.
             CustomOptions custOptions = this.getNewCustomOptions();
             newWM = UFSWorkingMode.createCustom(custOptions);
         } else {
@@ -196,7 +195,7 @@ public class UFSWorkingModeDialog {
 
     CustomOptions getNewCustomOptions() {
         CustomOptions newO = this.newCustomOptionsOrNull;
-        CustomOptions newOrDefault = (null != newO) ? newO : UFSOptionsHelper.getDefaultTreeViewOptions();
+        CustomOptions newOrDefault = (null != newO) ? newO : this.getOldTVOptions();
         return newOrDefault;
     }
 
@@ -285,9 +284,10 @@ public class UFSWorkingModeDialog {
         public virtual void run() {
             CustomOptions oldCustomOptions = dialog.getOldTVOptions();
             CustomOptions custOptionsOrNull = UFCustomOptionsDialog.show(dialog.cf, oldCustomOptions, dialog.pc, dialog.dictionary, false);
-            // Cancelling the options dialog stores null here if that dialog returns null on
-            // cancel. An earlier edit would then be dropped, and OK falls back to the defaults.
-            dialog.newCustomOptionsOrNull = custOptionsOrNull;
+            // Cancelling the options dialog returns null, which leaves an earlier edit in place.
+            if (null != custOptionsOrNull) {
+                dialog.newCustomOptionsOrNull = custOptionsOrNull;
+            }
         }
     }
 
