@@ -119,12 +119,12 @@ namespace elmevio.ui.appLogic.ufscomp
 					if (entityAttrRef == null)
 					{
 						this.logicMM.setUFName(elem, preset.asCustom(), exprFormat, df);
+						self.waitForModelUpdate(elem, preset.asCustom());
 					}
 					else
 					{
 						self.udpateNameForUFExpr(entityAttrRef, preset.asCustom(), exprFormat, df);
 					}
-					self.waitForModelUpdate(elem, preset.asCustom());
 				}
 				else if (preset.isDefault())
 				{
@@ -186,7 +186,9 @@ namespace elmevio.ui.appLogic.ufscomp
 			UFSchemaElem newUfExprElem = UFSchemaElem.createUfExpr(EntityAttrRef.create(entityRef, AttrRef.create(attrName)));
 			// The new display name equals the new key, so the display name and the attribute key
 			// always stay in step for calculated fields.
-			this.logicMM.setUFName(newUfExprElem, UFName.createNormal(attrName), exprFormat, df);
+			UFName newName = UFName.createNormal(attrName);
+			this.logicMM.setUFName(newUfExprElem, newName, exprFormat, df);
+			self.waitForModelUpdate(newUfExprElem, newName);
 		}
 		
 		private void  removeAttrUFName(EntityRef ent, AttrRef attr)
