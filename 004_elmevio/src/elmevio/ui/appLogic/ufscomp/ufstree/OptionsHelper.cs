@@ -21,10 +21,9 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
 			if (om.isWithReady()) return true;
 			if (om.isReadOnly()) return false;
 			if (om.isOnlyUFN()) return true;
-			// In custom mode the tree counts as editable only when both the tree flag and the
-			// name-editing flag are set, so a tree marked editable with name editing off stays
-			// read-only.
-			if (om.isCustom()) return om.asCustom().getIsTreeEditable() && om.asCustom().getCanEditUFNames();
+			// In custom mode the tree counts as editable when the tree flag is set, whatever the
+			// name-editing flag says.
+			if (om.isCustom()) return om.asCustom().getIsTreeEditable();
 			throw Err.errM(om);
 		}
 
