@@ -234,11 +234,12 @@ namespace elmevio.ui.appLogic.ufscomp.ufstree
         }
 
         /// <summary>
-        /// Unlike the attribute overload, the display name and format are taken from ent directly,
-        /// without following the link path.
+        /// Like the attribute overload, the display name and format are taken from the entity at
+        /// the end of the link path.
         /// </summary>
         private SelectedEntityField getSelectedField(ExprWithName expr, ScalarLinkPath spath, EntityRef ent) {
-            return SelectedEntityField.create(SelectedAttrOrExpr.createExpr(expr.getExpr()), spath, UFNFactory.create().getAttrUFName(ufn, ent, AttrRef.create(expr.getName())), getFormating(expr, ent));
+            EntityRef lastEnt = getLastEntity(spath, ent);
+            return SelectedEntityField.create(SelectedAttrOrExpr.createExpr(expr.getExpr()), spath, UFNFactory.create().getAttrUFName(ufn, lastEnt, AttrRef.create(expr.getName())), getFormating(expr, lastEnt));
         }
         
         /// <summary>
