@@ -253,7 +253,7 @@ namespace elmevio.ui.appLogic.updaters
         }
 
         /// <summary>
-        /// Entity parameters whose empty dialog value list is non-empty are skipped; others get an
+        /// Entity parameters whose empty dialog value list is empty are skipped; others get an
         /// entity argument added only when no argument with the same name exists, so existing
         /// values are never replaced.
         /// </summary>
@@ -264,7 +264,7 @@ namespace elmevio.ui.appLogic.updaters
             {
                 Err.errN(entry);
                 DialogParamValues emptyValues = QueryParamsHelper.getDialogEmptyParamValues(entry.value.getRef(), oddl);
-                if (emptyValues.size() != 0)
+                if (emptyValues.size() == 0)
                 {
                     continue;
                 }
