@@ -147,7 +147,7 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 					// entries.
 					if (userColors.find(choosenColor) == -1) 
 					{
-						if (numUserColors < columns) 
+						if (userColors.size() < columns) 
 						{
 							userColors = userColors.add(choosenColor);
 						}
