@@ -34,10 +34,10 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
      // each side. For example, 8 columns give 8 * 18 + 20 = 164 px.
      colorChooserWidth = state.getNumColorsInColumn() * (COLSQ + SPACEBETWEENCOLORS) + BORDERSPACE + BORDERSPACE;
 
- // The row count is the base colour count divided by the column count, rounded to the nearest
- // whole number. For example, 40 / 8 gives 5 rows, and 42 / 8 = 5.25 also gives 5.
+ // The row count is the base colour count divided by the column count, rounded up to the next
+ // whole number. For example, 40 / 8 gives 5 rows, and 42 / 8 = 5.25 gives 6.
  calculatedNumRows = (double)numTotalColors / (double)state.getNumColorsInColumn();
- calculatedNumRows = java.lang.Math.round(calculatedNumRows);
+ calculatedNumRows = System.Math.Ceiling(calculatedNumRows);
 
  state = state.setNumColorsInRow(Utilities.doubleToInt(calculatedNumRows));
 
