@@ -55,7 +55,7 @@ namespace  elmevio.ui.compLib.dotnet.comps {
 						RGB rgb = c.asColor();
 						// A Color with any RGB also equals the "more colours" entry, so a custom
 						// colour not in the preset list still matches that last entry.
-						return color.Equals(rgb) || moreColors;
+						return !transparent && (color.Equals(rgb) || moreColors);
 					} else
 						throw Err.err();
 				} else {
