@@ -287,9 +287,9 @@ namespace elmevio.ui.compLib.dotnet.comps
          public void setMenuM(ocean.models.Model menuM) {
             ocean.common.Proc doInvokeInFramework = new helpers.DelegateWithArgs(
                new SetMenuDlg(setMenuProc), sync, menuM);
-            // Run once directly so the current menu is shown immediately, then again on every
-            // change of menuM.
-            doInvokeInFramework.run();
+            // Run once now on the UI thread so the current menu is shown immediately, then again
+            // on every change of menuM.
+            helpers.WinFormsHelper.invokeInsideWinForms(parent.comp, doInvokeInFramework);
             ocean.common.ProcDispatcher queue = new ocean.common.WinFormsQueue(parent.comp);
             this.disposer.add(menuM.addListener(queue, doInvokeInFramework));
          }
