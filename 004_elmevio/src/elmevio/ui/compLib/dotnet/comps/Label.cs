@@ -66,6 +66,7 @@ namespace elmevio.ui.compLib.dotnet.comps{
          System.Drawing.GraphicsUnit unit = fontSize == -1 ? baseFont.Unit : System.Drawing.GraphicsUnit.Pixel;
          baseFont = FontFactory.createFont(baseFont.Name, size, bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular, unit);
          comp.Font = baseFont;
+         doTextChanged();
 
          ocean.common.ProcDispatcher queue = new ocean.common.WinFormsQueue(comp);
          ocean.common.Proc procBg = new ocean.delegates.ProcDelegate(new ocean.delegates.ProcHandler(doBgColorChanged));
