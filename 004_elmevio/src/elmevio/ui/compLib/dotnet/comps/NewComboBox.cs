@@ -233,7 +233,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
         /// Leaving the control discards unconfirmed typing and shows the last accepted value again.
         /// </summary>
         private void LostFocus(Object sender, EventArgs e) {
-            cb.Text = itemReminder.ToString();
+            if(itemReminder != null) cb.Text = itemReminder.ToString();
 	}
 
        
@@ -268,7 +268,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
                             return;
                     } 
                 } else if(e.KeyCode.Equals(Keys.Escape)) {
-                    cb.Text = itemReminder.ToString();
+                    if(itemReminder != null) cb.Text = itemReminder.ToString();
                     focusTransfer.run();
                     return;
                 } else if(e.Control && e.KeyCode.Equals(Keys.A)) {
@@ -286,7 +286,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
 		    return;
                 } else if(e.KeyCode.Equals(Keys.Escape)) {
                     cb.SelectedItem = itemReminder;
-                    cb.Text = itemReminder.ToString();
+                    if(itemReminder != null) cb.Text = itemReminder.ToString();
                     focusTransfer.run();
                     return;
 		} else if(e.KeyCode.Equals(Keys.Left)) {
@@ -312,13 +312,12 @@ namespace elmevio.ui.compLib.dotnet.comps {
                     Object result = (Object) parserOrNull.tryGetParserResult(cb.Text);
                     if(result != null) {
                         MyItem item = new MyItem(this, result);
-                        // Here the raw value is passed, while DoCompSelectionChanged wraps the
-                        // value in ObjectOption.
-                        lcs.selectValue.run(item.item);
+                        // As in DoCompSelectionChanged, the value is wrapped in ObjectOption.
+                        lcs.selectValue.run(ObjectOption.createValue(item.item));
                         itemReminder = item;
                         focusTransfer.run();
                     } else {
-                        cb.Text = itemReminder.ToString();
+                        if(itemReminder != null) cb.Text = itemReminder.ToString();
                         focusTransfer.run();
                     }
                 } else {
@@ -403,10 +402,12 @@ namespace elmevio.ui.compLib.dotnet.comps {
 	
 	private void DoDropDown(Object sender, EventArgs e) {
 	    int maxWidth = 0;
+	    using(Graphics g = cb.CreateGraphics()) {
 	    foreach(Object o in cb.Items) {
-		int width = StringMeasure.measureDisplayStringWidth(cb.CreateGraphics(), o.ToString(), cb.Font);
+		int width = StringMeasure.measureDisplayStringWidth(g, o.ToString(), cb.Font);
 		if (width > maxWidth)
 		    maxWidth = width;
+	    }
 	    }
 	    // Frame pixels are added, and a scrollbar's width is added when there are more items than
 	    // MaxDropDownItems rows; the list is never narrower than the combo box.
