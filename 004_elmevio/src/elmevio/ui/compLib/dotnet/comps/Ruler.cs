@@ -405,7 +405,12 @@ public class Ruler {
                 // - 6) / 2 = 7 pixels.
                 int tabPlace = (size - 6) / 2;
                 int pos = convertToTabPos(mouse);
-                int at = getTabPosIndexAt(orig, pos, tabPlace);
+                // The stops are kept in pixels at zoom 1 and drawn scaled by the zoom, while
+                // rulerMM takes ruler pixels at the current zoom (it divides by the zoom), so the
+                // hit test runs at zoom 1 and a found stop goes back to the current zoom.
+                double zoom = getZoomFactor(getRulerData().getUnit());
+                int at = getTabPosIndexAt(orig, (int) System.Math.Round(pos / zoom),
+                    (int) System.Math.Round(tabPlace / zoom));
                 if (at == -1) {
                     // A new tab snaps to the nearest 0.3 unit; with unit 40 a click at 50 becomes
                     // round(50 / 12) * 12 = 48.
@@ -413,7 +418,7 @@ public class Ruler {
                     pos = (int) (System.Math.Round(pos / cm) * cm);
                     rulerMM.insertTabPos(pos);
                 } else {
-                    pos = orig.get(at).getPos();
+                    pos = (int) System.Math.Round(orig.get(at).getPos() * zoom);
                     // Clicking an existing stop removes it only when all paragraphs share the same
                     // stops; otherwise it is inserted so it applies to every paragraph.
                     if (equalInAllPar) {
