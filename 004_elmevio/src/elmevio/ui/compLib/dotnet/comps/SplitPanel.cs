@@ -43,12 +43,13 @@ namespace elmevio.ui.compLib.dotnet.comps
       // width, and below at minus the left preferred width, so the left pane never gets a negative
       // width. With a 400 wide container, a 5 wide bar and a 120 wide left pane the range is -120
       // to 285.
+      int leftPrefW = left == null ? 0 : left.getLayoutData().getPrefSize().getW();
       int splitPos = System.Math.Min(dragOff,
         (containerH.getContianer().getSize().getW() +
         split.getLayoutData().getPrefSize().getW() - 
-        left.getLayoutData().getPrefSize().getW()));
+        leftPrefW));
      this.splitPos = System.Math.Max(splitPos, 
-        0 - left.getLayoutData().getPrefSize().getW());
+        0 - leftPrefW);
       invalidateLater();
     }
 
@@ -384,6 +385,7 @@ namespace elmevio.ui.compLib.dotnet.comps
       private readonly System.Delegate dlg;
       private readonly object[] objs;
       private WaitableResult result;
+      private volatile System.Exception error;
       public DlgProc(System.Delegate dlg, object[] objs) 
       {
         this.dlg = dlg;
@@ -398,12 +400,24 @@ namespace elmevio.ui.compLib.dotnet.comps
           dlg.DynamicInvoke(objs);
           return;
         }
-        result.setResult(dlg.DynamicInvoke(objs));
+        // A failure is kept for the waiting caller, who would otherwise wait for a result that
+        // never comes.
+        object value = null;
+        try
+        {
+          value = dlg.DynamicInvoke(objs);
+        } catch (System.Exception e)
+        {
+          error = e;
+        }
+        result.setResult(value);
       }
       public object getResult() 
       {
         if(result == null) return null;
-        return result.getResult();
+        object value = result.getResult();
+        if(error != null) throw Err.err(error);
+        return value;
       }
     }
     public class SplitBar 
@@ -458,6 +472,7 @@ namespace elmevio.ui.compLib.dotnet.comps
         splitMove = true;
         comp.BackColor = Color.DarkGray;
         srcX = e.X;
+        oldLoc = Point.Empty;
         initDrag.run();
       }
       private void mouseReleased(object sender, MouseEventArgs e)
