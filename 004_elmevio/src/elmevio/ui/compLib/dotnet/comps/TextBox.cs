@@ -41,24 +41,25 @@ namespace elmevio.ui.compLib.dotnet.comps {
 
     private delegate TextBoxHandle CreateRich(int rows, int columns, 
       Model textM, ArgProc setText, Model enabled,
-      Proc enterKeyActionOrNull, Proc keyActionOrNull, bool preserveSelection);
+      Proc enterKeyActionOrNull, Proc keyActionOrNull, bool preserveSelection,
+      Model editable);
     public static TextBoxHandle createRich(int rows, int columns, 
       Model textM, ArgProc setText, Model enabled,
       Proc enterKeyActionOrNull, Proc keyActionOrNull, bool preserveSelection,
       Model editable) {
-      // The editable argument is not forwarded. invokeCreateRich always uses a constant true
-      // model.
+      // The editable argument is passed on to the new text box.
       return (TextBoxHandle) UIThread.postDlg(new CreateRich(
         invokeCreateRich), rows, columns, textM, setText, enabled, 
-        enterKeyActionOrNull, keyActionOrNull, preserveSelection);
+        enterKeyActionOrNull, keyActionOrNull, preserveSelection, editable);
     }
 
     private static TextBoxHandle invokeCreateRich(int rows, 
       int columns, Model textM, ArgProc setText, Model enabled,
-      Proc enterKeyActionOrNull, Proc keyActionOrNull, bool preserveSelection) {
+      Proc enterKeyActionOrNull, Proc keyActionOrNull, bool preserveSelection,
+      Model editable) {
       return new TextBox(rows, columns, textM, setText, enabled,
         enterKeyActionOrNull, false, keyActionOrNull, preserveSelection,
-        new ConstModel(Boolean.TRUE)).getTextBoxHandle();
+        editable).getTextBoxHandle();
     }
     private readonly Model textM;
     private readonly ArgProc setText;
@@ -132,7 +133,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
       disposer.add(enabled.addListener(queue, enabledChanged));
       
       Proc editableChanged = new ProcDelegate(doEditableChanged);        
-      // If setText is null, the editable model can clear the read-only state set above.
+      // If setText is null, the box stays read-only whatever the editable model says.
       doEditableChanged(); // sets 'editable'      
       disposer.add(editable.addListener(queue, editableChanged));
       
@@ -245,7 +246,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
     private void doEditableChanged() {
       if (disposed) return;
       Boolean state = (Boolean) editable.get();            
-      if (state.booleanValue()) comp.ReadOnly = false;
+      if (state.booleanValue() && setText != null) comp.ReadOnly = false;
       else comp.ReadOnly = true;      
     }
 
@@ -270,9 +271,10 @@ namespace elmevio.ui.compLib.dotnet.comps {
     private void moveCursor(int chars, bool relative) {    
       if (disposed) return;
       // An absolute move counts from the start of the text.
-      int p = relative ? position : 0;
+      int start = relative ? System.Math.Min(position, previous.Length) : 0;
+      int p = previous.Substring(0, start).Replace("\r\n", "\n").Length;
       // p is position of last used char, not position of cursor itself
-      int newP = p;
+      int newP = start;
       int dir = 1;
       if (chars < 0) {
         p += chars;
@@ -284,9 +286,8 @@ namespace elmevio.ui.compLib.dotnet.comps {
       // only one newline is shown when setting them in textfield. Number
       // of characters we can skip for the cursor must be adjusted for newlines.        
       string text = previous.Replace("\r\n", "\n");
-      // Moves that go past the end of the text are ignored. A negative move that goes before the
-      // start makes Substring throw.
-      if (p + chars <= text.Length) {
+      // Moves that go past either end of the text are ignored.
+      if (p >= 0 && p + chars <= text.Length) {
         // Converts a count of logical characters into control characters. For example, moving 3
         // over "a\nb" advances by 4.
         newP += dir * text.Substring(p, chars).Replace("\n", "\r\n").Length;
