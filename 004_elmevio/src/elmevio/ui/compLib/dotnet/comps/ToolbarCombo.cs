@@ -35,6 +35,8 @@ namespace elmevio.ui.compLib.dotnet.comps
     private readonly  Combo combo;
     private           elmevio.ui.compLib.@base.Action actionOrNull;
     private           bool actionKeyDown=false;
+    private           WinFormsQueue queue;
+    private           Disposable enabledDisp;
     private readonly  SimpleModel activeM = new SimpleModel(java.lang.Boolean.FALSE);
     private readonly  SimpleModel contentFocusM = new SimpleModel(java.lang.Boolean.FALSE);
 
@@ -90,14 +92,14 @@ namespace elmevio.ui.compLib.dotnet.comps
       combo.Dock   = DockStyle.Right;
       panel.Controls.Add(combo);
 
-      WinFormsQueue queue = new WinFormsQueue(panel);
+      queue = new WinFormsQueue(panel);
 
       disposer.add(selected.addListener(queue, createSelectedChanged()));
-      // Only the enabled model of the action chosen at construction is observed; enabling changes
-      // of an action chosen later do not trigger a rebuild through this listener.
-      disposer.add(
+      // The enabled model of the current action is observed; the selected listener moves this
+      // subscription to each newly chosen action.
+      enabledDisp =
                    ((Action) selected.get()).enabled.addListener(queue,
-                                                                 createEnabledChanged()));
+                                                                 createEnabledChanged());
       disposer.add(
           contentFocusM.getModel().addListener(queue, createFocusChanged()));
 
@@ -238,6 +240,12 @@ namespace elmevio.ui.compLib.dotnet.comps
 
     private void doDispose()
     {
+      if (enabledDisp != null)
+      {
+        enabledDisp.dispose();
+        enabledDisp = null;
+      }
+
       disposeButton();
       combo.dispose();
     }
@@ -326,11 +334,15 @@ namespace elmevio.ui.compLib.dotnet.comps
 
       button = createToolbarButton(actionTuned, focusTransfer);
 
-      // actionOrNull is only replaced when the new action is enabled; otherwise it keeps the
-      // previous value, so Enter or Space may still run an earlier action.
+      // actionOrNull is only set when the new action is enabled; otherwise it is cleared, so
+      // Enter or Space runs nothing.
       if (enabled)
       {
         actionOrNull = actionTuned;
+      }
+      else
+      {
+        actionOrNull = null;
       }
 
       Control comp = getNativeComponent(button);
@@ -408,7 +420,23 @@ namespace elmevio.ui.compLib.dotnet.comps
 
     private Proc createSelectedChanged()
     {
-      return new ProcDelegate(updateButtonComp);
+      return new ProcDelegate(doSelectedChanged);
+    }
+
+    private void doSelectedChanged()
+    {
+      if (disposed)
+      {
+        return;
+      }
+
+      if (enabledDisp != null)
+      {
+        enabledDisp.dispose();
+      }
+
+      enabledDisp = ((Action) selected.get()).enabled.addListener(queue, createEnabledChanged());
+      updateButtonComp();
     }
 
     private void updateAction()
