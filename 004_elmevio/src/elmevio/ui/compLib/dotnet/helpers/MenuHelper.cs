@@ -309,7 +309,7 @@ namespace elmevio.ui.compLib.dotnet.helpers
                                 MenuHelper.MyMenuItem omi = (MenuHelper.MyMenuItem)other;
 
                                 omi.caption = cleanLabel(omi.caption);
-                                omi.Text = omi.caption;
+                                omi.Text = omi.caption + omi.shortcut;
                             }
                             else
                             {
@@ -350,7 +350,7 @@ namespace elmevio.ui.compLib.dotnet.helpers
                     return;
                 }
 
-                menu.Text = (String)this.m.get();
+                menu.Text = (String)this.m.get() + menu.shortcut;
 
                 // Toggling OwnerDraw around the caption change makes Windows Forms re-measure the
                 // item for the new text width.
