@@ -124,8 +124,6 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps {
 			// Order matters: shadow first, then background, underline, text and strike, so that
 			// later layers cover earlier ones.
 			drawShade(g, fo, text, f, x, (int)f.GetHeight(), y + sub - ascent);
-			g.DrawString(caption, f, new SolidBrush(System.Drawing.Color.Black),
-				(float)x, y + sub - ascent);
 			int baseline = y + sub;
 			drawBackground(g, fo, x, baseline - ascent, width, ascent + decent);
 			drawUnderline(g, fo, f, x, width, baseline);
