@@ -51,12 +51,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.gdi
       {
          lock (sync)
          {
-            if (color != lastColor)
-            {
-               lastColor = color;
-               lastBrush = cacheBrush(color);
-            }
-            return lastBrush;
+            if (color == lastColor)
+               return lastBrush;
+            return cacheBrush(color);
          }
       }
 
