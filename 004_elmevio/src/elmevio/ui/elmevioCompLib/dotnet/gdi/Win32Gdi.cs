@@ -32,7 +32,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.gdi
       private const int PROOF_QUALITY = 2;
       private const int FF_DONTCARE = 0;
 
-      public const int TRANSPARENT = 0;
+      public const int TRANSPARENT = 1;
 
       public const int TA_BASELINE = 24;
 
