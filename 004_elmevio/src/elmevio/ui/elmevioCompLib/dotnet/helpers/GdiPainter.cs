@@ -300,6 +300,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
                 (float)System.Math.Cos(angle),
                 increasedX, increasedY);
 
+            Matrix previousTransform = g.Transform;
             g.MultiplyTransform(matrix);
 
             // After the transform, ClipBounds is given in rotated coordinates, so culling inside
@@ -308,10 +309,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
 
             DrawCmds cmds = rCmds.getCmds();
             paintRotatedCmds(g, cmds, fms, tr, wic, clipRect, printing);
-            // ResetTransform clears the whole transform, not only this rotation; a nested group
-            // resets its parent's rotation as well, so commands that follow it in the parent group
-            // are drawn unrotated.
-            g.ResetTransform();
+            // The transform in place before this rotation is restored, so a nested group hands
+            // back its parent's rotation to the commands that follow it.
+            g.Transform = previousTransform;
         }
 
         /// <summary>
@@ -371,9 +371,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
         {
             IntPtr hdc = g.GetHdc();
 
-            // Background mode 0 is passed to SetBkMode so that TextOut leaves the background
-            // behind the glyphs unfilled.
-            Win32Gdi.SetBkMode(hdc, 0);
+            // Transparent background mode, so that TextOut leaves the background behind the
+            // glyphs unfilled.
+            Win32Gdi.SetBkMode(hdc, Win32Gdi.TRANSPARENT);
 
             // Baseline alignment lets TextOut take the text's baseline y directly, and the
             // handle-based paintText relies on this.
@@ -667,9 +667,10 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
                 {
                     charWidth = fm.getWidth(' ');
                 }
-                // Here density is added in font units before scaling, whereas the handle-based
-                // version adds it after scaling.
-                float w = (float)(sz * (charWidth + text.getDensity()) / fm.getScale());
+                // Density is converted like a length and added after scaling, as in the
+                // handle-based version.
+                float w = (float)(sz * charWidth / fm.getScale()) +
+                    (float)(tr.dpt.GetPx((float)text.getDensity()) * tr.zoom);
 
                 // Glyphs below 1 pixel are not drawn, but the pen still advances.
                 if (hitHorizontalClip(clip, atrx, atrx + w) && f.Size >= 1)
