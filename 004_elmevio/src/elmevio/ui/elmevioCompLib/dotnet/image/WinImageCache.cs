@@ -49,7 +49,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.image {
             // The cache cost is estimated at 4 bytes per pixel. For example, 100 by 50 gives
             // 20000.
             var cacheable = new ImageCacheEntry(loaded, h * w * 4);
-            return gc.tryPut(data, cacheable);
+            return gc.tryPut(binaryData, cacheable);
         }
 
         private Image tryGetImage(byte[] data) {
@@ -65,7 +65,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.image {
                 }
             }
             finally {
-                if (ms != null)
+                if (ms != null && img == null)
                     try {
                         ms.Close();
                     } catch (IOException) {
