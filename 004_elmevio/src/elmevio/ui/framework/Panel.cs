@@ -96,6 +96,9 @@ namespace elmevio.ui.framework
 		/// </summary>
 		public Disposable add(CompHandle handle, ImmOption constrain)
 		{
+			if (!containerH.getContianer().getNativeComp().InvokeRequired) {
+				return (Disposable) invokeNowInsideWinForms(new AddCompDlg(addLayoutComp), new Object[] { handle, constrain });
+			}
 			lock (sync)
 			{
 				System.Delegate addCompDel = new AddCompDlg(addLayoutComp);
@@ -105,6 +108,9 @@ namespace elmevio.ui.framework
 
 		public CompHandle getHandle()
 		{
+			if (!containerH.getContianer().getNativeComp().InvokeRequired) {
+				return (CompHandle) invokeNowInsideWinForms(new GetHandleDlg(getContainerHandle));
+			}
 			lock (sync)
 			{
 				System.Delegate getHandleDel = new GetHandleDlg(getContainerHandle);
@@ -126,6 +132,7 @@ namespace elmevio.ui.framework
 			private readonly System.Delegate dlg;
 			private readonly Object[] objs;
 			private WaitableResult result;
+			private volatile System.Exception error;
 
 			public DlgProc(Delegate dlg, Object[] objs)
 			{
@@ -142,7 +149,14 @@ namespace elmevio.ui.framework
 					dlg.DynamicInvoke(objs);
 					return;
 				}
-				result.setResult(dlg.DynamicInvoke(objs));
+				Object value = null;
+				try {
+					value = dlg.DynamicInvoke(objs);
+				}
+				catch (System.Exception exc) {
+					error = exc;
+				}
+				result.setResult(value);
 			}
 
 			public Object getResult()
@@ -150,7 +164,11 @@ namespace elmevio.ui.framework
 				if (result == null) {
 					return null;
 				}
-				return result.getResult();
+				Object value = result.getResult();
+				if (error != null) {
+					throw Err.err(error);
+				}
+				return value;
 			}
 		}
 	
