@@ -63,6 +63,7 @@ namespace elmevio.ui.host.converter.xls {
                 
                 currCol=0;
                 currRow=0;
+                useExcel=false;
 			
                 Err.errN(xlsCellOrNull);
                 render(xlsCellOrNull);
@@ -116,20 +117,29 @@ namespace elmevio.ui.host.converter.xls {
 		   // width, so the root grid itself never gets a border here.
 		   tryProcessCell(xlsCell,0,0,null);
 		   oXL.Visible = true;
-		   // The flag is only reset on success. If rendering throws, useExcel stays true for the
-		   // next call on this instance.
+		   // The flag is only reset on success. If rendering throws, useExcel stays true until
+		   // renderSheet resets it.
 		   useExcel=false;
                } catch (System.Exception e) {
                    throw e;
                } finally {
                    // ReleaseComObject returns the remaining reference count, so each loop drops
                    // every runtime reference to that object.
+                   if (oWS!=null) {
                    do {
                    } while (System.Runtime.InteropServices.Marshal.ReleaseComObject(oWS) > 0);
+                   oWS=null;
+                   }
+                   if (oWB!=null) {
                    do {
                    } while (System.Runtime.InteropServices.Marshal.ReleaseComObject(oWB) > 0);
+                   oWB=null;
+                   }
+                   if (oXL!=null) {
                    do {
                    } while (System.Runtime.InteropServices.Marshal.ReleaseComObject(oXL) > 0);
+                   oXL=null;
+                   }
 
                    // The collect and wait force release of any COM wrappers that are still only
                    // waiting for finalisation.
@@ -510,7 +520,9 @@ namespace elmevio.ui.host.converter.xls {
                 }
                 
                 private void addTextToCell(HSSFCell cell,string txt) {
-                    string current=cell.getStringCellValue();
+                    string current=cell.getCellType()==HSSFCell.CELL_TYPE_NUMERIC
+                        ? cell.getNumericCellValue().ToString()
+                        : cell.getStringCellValue();
                     string s=current+txt;
                     // The combined text is tested, so appending digits to a numeric cell keeps it
                     // numeric. Cells with any other character are stored as UTF-16 strings.

@@ -5,6 +5,7 @@ namespace org.apache.poi.hssf.usermodel
 	{
 		public const short ENCODING_COMPRESSED_UNICODE = 0;
 		public const short ENCODING_UTF_16 = 1;
+		public const int CELL_TYPE_NUMERIC = 0;
 
 		internal readonly NPOI.SS.UserModel.ICell cell;
 
@@ -13,6 +14,11 @@ namespace org.apache.poi.hssf.usermodel
 		public virtual void setCellValue(double value) { cell.SetCellValue(value); }
 
 		public virtual void setCellValue(string value) { cell.SetCellValue(value); }
+
+		/// <summary>NPOI numbers its cell types as POI does.</summary>
+		public virtual int getCellType() { return (int)cell.CellType; }
+
+		public virtual double getNumericCellValue() { return cell.NumericCellValue; }
 
 		/// <summary>"" for a blank cell; a numeric cell has no string value and throws.</summary>
 		public virtual string getStringCellValue() { return cell.StringCellValue; }
