@@ -637,6 +637,19 @@ void *GetClipboardData(unsigned format)
 	return NULL;
 }
 
+/* A block here is plain memory (Marshal.AllocHGlobal is malloc), so its handle is its address and
+ * it is never locked: unlocking answers 0 with no error, as for a block whose lock count is 0. */
+void *GlobalLock(void *mem)
+{
+	return mem;
+}
+
+BOOL GlobalUnlock(void *mem)
+{
+	lastError = 0;
+	return 0;
+}
+
 int CountClipboardFormats(void)
 {
 	return itemCount;

@@ -38,6 +38,12 @@ namespace elmevio.ui.host.dotnet.clipboard
         [DllImport("kernel32.dll")]
         static extern uint GetLastError();
 
+        [DllImport("kernel32.dll")]
+        static extern IntPtr GlobalLock(IntPtr hMem);
+
+        [DllImport("kernel32.dll")]
+        static extern bool GlobalUnlock(IntPtr hMem);
+
         [DllImport("user32.dll")]
         private static extern int CountClipboardFormats();
 
@@ -58,17 +64,17 @@ namespace elmevio.ui.host.dotnet.clipboard
             for (Int32 i = 0; i < count; i++)
             {
                 format = EnumClipboardFormats(format);
-                // The buffer holds strFormat.Length+1 wide characters. Longer names are cut short,
+                // The buffer holds strFormat.Length+2 wide characters. Longer names are cut short,
                 // so they can't match.
-                IntPtr tstptr = Marshal.AllocHGlobal((strFormat.Length + 1) * 2);
-                int check = GetClipboardFormatName(format, tstptr, strFormat.Length + 1);
+                IntPtr tstptr = Marshal.AllocHGlobal((strFormat.Length + 2) * 2);
+                int check = GetClipboardFormatName(format, tstptr, strFormat.Length + 2);
 
                 char[] res;
                 if (check == 0)
                 {
                     // Retries with the ANSI call when the Unicode one returns 0, widening each
                     // byte into one character.
-                    check = GetClipboardFormatNameA(format, tstptr, strFormat.Length + 1);
+                    check = GetClipboardFormatNameA(format, tstptr, strFormat.Length + 2);
                     if (check != 0)
                     {
                         byte[] resORG = new byte[check];
@@ -170,7 +176,13 @@ namespace elmevio.ui.host.dotnet.clipboard
                 return null;
 
             OpenClipboard(IntPtr.Zero);
-            IntPtr ptr = GetClipboardData(format);
+            IntPtr handle = GetClipboardData(format);
+            IntPtr ptr = handle == IntPtr.Zero ? IntPtr.Zero : GlobalLock(handle);
+            if (ptr == IntPtr.Zero)
+            {
+                CloseClipboard();
+                return null;
+            }
             // The length is the count of bytes before the first 0, matching the terminator that
             // addZero writes.
             int length = 0;
@@ -178,6 +190,7 @@ namespace elmevio.ui.host.dotnet.clipboard
 
             byte[] data = new byte[length];
             Marshal.Copy(ptr, data, 0, length);
+            GlobalUnlock(handle);
             CloseClipboard();
             return data;
         }
