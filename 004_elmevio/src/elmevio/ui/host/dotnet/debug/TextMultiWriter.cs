@@ -122,7 +122,7 @@ namespace elmevio.ui.host.dotnet.debug {
 					counterLastTmpTicks = Win32Kernel.getCounterTicks();
 					// The leading newline puts a blank line before each header, and the message
 					// then starts on its own line under it.
-					StringBuilder buff = new StringBuilder(80 + value.Length);
+					StringBuilder buff = new StringBuilder(80 + (value == null ? 0 : value.Length));
 					buff.Append('\n');
 					GetLogLine(buff);
 					buff.Append('\n');
