@@ -205,7 +205,7 @@ namespace elmevio.ui.host.dotnet.parser.css
 				}
 				case LexicalUnit.SAC_PIXEL:
 				{
-					int intVal = lexUnit.getIntegerValue();
+					int intVal = (int) System.Math.Round( lexUnit.getFloatValue() );
 					elmevio.reportschema.@base.Length length = elmevio.reportschema.@base.LengthHelper.createPx( intVal );
 					result = convertschema.PropertyValue.createLen( length );
 					break;
