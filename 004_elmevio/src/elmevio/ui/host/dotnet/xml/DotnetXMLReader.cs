@@ -45,9 +45,8 @@ namespace elmevio.ui.host.dotnet.xml {
 		}
 
 		private bool loadXsdDOM() {
-			// An empty xsd location fails the load even when xsd bytes are set, so byte input also
-			// needs a non-empty xsd.
-			if (xsd.Equals(""))
+			// An empty xsd location fails the load unless xsd bytes are set.
+			if (xsdDataOrNull == null && xsd.Equals(""))
 				return false;
 
 			try {
@@ -149,7 +148,7 @@ namespace elmevio.ui.host.dotnet.xml {
 		}
 
 		/// <summary>
-		/// Only stores the data; the XML DOM is not loaded, so tryComputeTreeData uses whatever DOM
+		/// Loads the XML DOM from the given bytes; with no bytes, tryComputeTreeData uses whatever DOM
 		/// a previous load left.
 		/// </summary>
 		public bool trySetData(
@@ -161,6 +160,8 @@ namespace elmevio.ui.host.dotnet.xml {
 				this.xmlDataOrNull = null;
 			this.xsdDataOrNull = null;
 			this.xmlSchema = xmlSchema;
+			if (this.xmlDataOrNull != null && !loadXmlDOM())
+				return false;
 
 			return true;
 		}
@@ -168,6 +169,8 @@ namespace elmevio.ui.host.dotnet.xml {
 		public bool trySetUri(string uri, string xsd) {
 			this.uri = uri;
 			this.xsd = xsd;
+			this.xmlDataOrNull = null;
+			this.xsdDataOrNull = null;
 
 			if (!loadXmlDOM())
 				return false;
