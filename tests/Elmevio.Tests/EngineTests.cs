@@ -176,6 +176,25 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// An element of a simple type that may repeat is a record of its own; its text is read.
+		/// </summary>
+		[Fact]
+		public void ARepeatedSimpleElementOfTheXmlDataIsRead()
+		{
+			File.WriteAllText(Path.Combine(dir, "kolory.xsd"),
+				"<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Towar\"><xs:complexType><xs:sequence>" +
+				"<xs:element name=\"Kolor\" type=\"xs:string\" maxOccurs=\"unbounded\"/></xs:sequence></xs:complexType></xs:element></xs:schema>");
+			File.WriteAllText(Path.Combine(dir, "kolory.xml"), "<Towar><Kolor>zielony</Kolor><Kolor>czerwony</Kolor></Towar>");
+			elmevio.ui.host.dotnet.xml.DotnetXMLReader reader = new elmevio.ui.host.dotnet.xml.DotnetXMLReader();
+			Assert.True(reader.trySetUri(Path.Combine(dir, "kolory.xml"), Path.Combine(dir, "kolory.xsd")));
+
+			TreeData data = reader.tryComputeTreeData();
+
+			Assert.NotNull(data);
+			Assert.Contains("czerwony", data.ToString());
+		}
+
+		/// <summary>
 		/// A data source the engine cannot parse (no ";" after pwd) is refused with Quit, and the
 		/// password is masked in the message.
 		/// </summary>

@@ -95,9 +95,9 @@ namespace elmevio.ui.host.dotnet.xml
 			if (typeVariant.isSimple())
 			{
 				XMLType xmlType = typeVariant.asSimple();
-				// For an element node, XmlNode.Value is null, so the simple-type conversion
-				// receives null here.
-				string value = elem.Value;
+				// For an element node, XmlNode.Value is null, so the text content is read from
+				// the first text or CDATA child instead.
+				string value = getText(elem);
 
 				value = XMLTypeTransformation.tryCheckTransform(value, xmlType);
 				if (value == null)
@@ -511,7 +511,7 @@ namespace elmevio.ui.host.dotnet.xml
 			XmlNodeList children = node.ChildNodes;
 			for (int i = 0; i < children.Count; i++)
 			{
-				if (children[i].NodeType == XmlNodeType.Text)
+				if (children[i].NodeType == XmlNodeType.Text || children[i].NodeType == XmlNodeType.CDATA)
 				{
 					return children[i].Value;
 				}
