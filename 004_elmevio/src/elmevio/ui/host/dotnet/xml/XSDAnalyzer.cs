@@ -361,6 +361,8 @@ namespace elmevio.ui.host.dotnet.xml
                 if (xsdElems == null)
                     return null;
                 XSDAttributes xsdAttrs = tryComputeAttrs(nodeList);
+                if (xsdAttrs == null)
+                    return null;
 
                 return XSDType.create(XSDTypeVariant.createSequence(xsdElems), xsdAttrs, primaryKey);
             }
@@ -371,7 +373,11 @@ namespace elmevio.ui.host.dotnet.xml
                     return null;
 
                 ElemQty qty = this.getQty(fstElement.Attributes);
+                if (qty == null)
+                    return null;
                 XSDAttributes xsdAttrs = tryComputeAttrs(nodeList);
+                if (xsdAttrs == null)
+                    return null;
                 XSDElemMap elemMap = this.getElemsMap(xsdElems);
                 // Under all, a child with maxOccurs above 1 or unbounded rejects the whole
                 // element.
@@ -389,7 +395,11 @@ namespace elmevio.ui.host.dotnet.xml
                     return null;
 
                 ElemQty qty = this.getQty(fstElement.Attributes);
+                if (qty == null)
+                    return null;
                 XSDAttributes xsdAttrs = tryComputeAttrs(nodeList);
+                if (xsdAttrs == null)
+                    return null;
 
                 return XSDType.create(XSDTypeVariant.mkChoice(qty, this.getElemsMap(xsdElems)),
                     xsdAttrs, primaryKey);
@@ -403,6 +413,8 @@ namespace elmevio.ui.host.dotnet.xml
                 // With no recognised compositor, for example only attributes, the result is an
                 // empty sequence.
                 XSDAttributes xsdAttrs = tryComputeAttrs(nodeList);
+                if (xsdAttrs == null)
+                    return null;
                 return XSDType.create(XSDTypeVariant.createSequence(XSDElems.EMPTY),
                     xsdAttrs, primaryKey);
             }
@@ -485,7 +497,9 @@ namespace elmevio.ui.host.dotnet.xml
                 return null;
             if (nodeList.Count == 0)
                 return null;
-            XmlNode fstElement = nodeList[0];
+            XmlNode fstElement = tryGetFirstELEMENTNode(nodeList);
+            if (fstElement == null)
+                return null;
             if (fstElement.LocalName.Equals("extension"))
             {
                 XmlNode base_ = fstElement.Attributes.GetNamedItem("base");
@@ -494,6 +508,8 @@ namespace elmevio.ui.host.dotnet.xml
                     return null;
                 }
                 XMLType valueType = XSDAnalyzer.tryCreateXMLType(base_.Value);
+                if (valueType == null)
+                    return null;
                 XSDAttributes xsdAttrs = tryComputeAttrs(fstElement.ChildNodes);
                 if (xsdAttrs == null)
                     return null;
@@ -565,6 +581,8 @@ namespace elmevio.ui.host.dotnet.xml
                 Err.info("<attribute> should contain \"type\" attribute"); return null;
             }
             XMLType typeType = tryCreateXMLType(type.Value);
+            if (typeType == null)
+                return null;
             return XSDAttribute.create(nameString, typeType);
         }
 
