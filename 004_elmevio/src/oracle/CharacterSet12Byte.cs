@@ -71,7 +71,7 @@ namespace oracle
 			{
 				int shift = 0;
 				int byteCount;
-				for (byteCount = 1; (param1 >> shift) != 0; byteCount++)
+				for (byteCount = 1; ((uint) param1 >> shift) > 255; byteCount++)
 				{
 					shift = (short) (shift + 8);
 				}
