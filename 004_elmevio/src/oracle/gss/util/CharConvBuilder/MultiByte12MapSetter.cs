@@ -40,6 +40,7 @@ namespace oracle.gss.util.CharConvBuilder
 		
 		public MultiByte12MapSetter(int charConv, int charConvID, int ucsCharReplacement):base(charConvID)
 		{
+			m_ucsReplacement = ucsCharReplacement;
 		}
 		
 		/// <summary>
