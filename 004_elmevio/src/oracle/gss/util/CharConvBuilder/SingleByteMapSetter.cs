@@ -42,6 +42,7 @@ namespace oracle.gss.util.CharConvBuilder
 			{
 				java.lang.StringBuffer message = new java.lang.StringBuffer("***** Error: source code point ");
 				printErrorMsg(message.append(MappingSetter.intToHex8(sourceCodePoint)).append(" is too big for 1 byte converter").ToString());
+				return false;
 			}
 			// The mask widens the target to an unsigned 32-bit value before conversion, so a
 			// negative int is read as a large UTF-32 code point rather than a negative one.
