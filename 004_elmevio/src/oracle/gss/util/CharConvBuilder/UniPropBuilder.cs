@@ -190,10 +190,10 @@ namespace oracle.gss.util.CharConvBuilder
         {
             java.util.Hashtable table = new java.util.Hashtable(50);
 
-            // Values are category codes stored in the property table; the three surrogate names
-            // share one code.
-            table.put("LOWERCASE_LETTER", new java.lang.Integer(19));
-            table.put("UPPERCASE_LETTER", new java.lang.Integer(2));
+            // Values are the category codes of UnicodeProperty (LU 1, LL 2, ...); the three
+            // surrogate names share one code.
+            table.put("LOWERCASE_LETTER", new java.lang.Integer(2));
+            table.put("UPPERCASE_LETTER", new java.lang.Integer(1));
             table.put("TITLECASE_LETTER", new java.lang.Integer(3));
             table.put("NON_SPACING_MARK", new java.lang.Integer(4));
             table.put("COMBINING_SPACING_MARK", new java.lang.Integer(5));
