@@ -269,6 +269,11 @@ public class XmlValidate : Serializable {
             if (current == 95)
             {
                escaping = 0;
+               if (hex.Length == 0)
+               {
+                  result = result + "_x_";
+                  continue;
+               }
                int hexLength;
                // More than four digits means a surrogate pair: leading digits give the high unit
                // and the last four the low one, so D83DDE00 gives D83D then DE00.
@@ -309,6 +314,10 @@ public class XmlValidate : Serializable {
             continue;
          }
          result = result + (char) current;
+      }
+      if (escaping != 0)
+      {
+         result = result + "_x" + hex;
       }
       return result;
    }
