@@ -85,6 +85,19 @@ namespace Oracle.Tests
 			Assert.Equal(new sbyte[] { 120, 101, 2, 3, 5, 6, 7, 0, 0, 0, 7 }, bytes);
 		}
 
+		[Fact]
+		public void NcharStreamChunkDecodesAl16Utf16()
+		{
+			// An NCHAR/NCLOB stream is read chunk by chunk; an odd trailing byte is carried over.
+			var conversion = new oracle.jdbc.dbaccess.DBConversion(oracle.jdbc.dbaccess.DBConversion.UTF8_CHARSET,
+				oracle.jdbc.dbaccess.DBConversion.UTF8_CHARSET, oracle.jdbc.dbaccess.DBConversion.AL16UTF16_CHARSET);
+			int[] count = { 5 };
+			char[] chars = new char[5];
+			int decoded = conversion.NCHARBytesToJavaChars(new sbyte[] { 0, 0x61, 0, 0x62, 0 }, count, chars);
+			Assert.Equal("ab", new string(chars, 0, decoded));
+			Assert.Equal(1, count[0]);
+		}
+
 		[Theory]
 		[InlineData(1003, 1007, 1)]
 		[InlineData(1004, 1008, 4)]

@@ -409,6 +409,7 @@ namespace oracle.jdbc.dbaccess {
             int charCount = 0;
             switch (charSet) {
                 case UCS2_CHARSET:
+                case AL16UTF16_CHARSET:
                     charCount = ucs2BytesToJavaChars(bytes, byteCount[0], chars);
                     // Odd trailing byte of a UTF-16 pair; for 7 bytes this stores 1.
                     byteCount[0] = byteCount[0] % 2;
@@ -1140,7 +1141,7 @@ namespace oracle.jdbc.dbaccess {
                                 DBError.throwSqlException(55,
                                                           "failAL32UTF8Conv");
                             }
-                            bytes[pos++] = ((sbyte) (plane >> 2 & 2 | 240));
+                            bytes[pos++] = ((sbyte) (plane >> 2 & 7 | 240));
                             bytes[pos++] = ((sbyte) ((plane & 3) << 4
                                                      | value >> 2 & 15
                                                      | 128));
