@@ -1945,10 +1945,13 @@ namespace oracle.jdbc.dbaccess
                     }
                 }
 
-                // The loop stops at the first null column, so columns after a gap are not cleared.
-                for (int i = 0; i < data.Length && data[i] != null; i++)
+                // Columns with no container are skipped, and every other column is cleared.
+                for (int i = 0; i < data.Length; i++)
                 {
-                    data[i].clearItem(index);
+                    if (data[i] != null)
+                    {
+                        data[i].clearItem(index);
+                    }
                 }
                 m_cleanedData = true;
             }
