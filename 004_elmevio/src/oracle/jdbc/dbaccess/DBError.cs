@@ -559,7 +559,7 @@ public partial class DBError
 		num2 = 0;
 		while (num2 < DBError.ranges.Length)
 		{
-			if ((param0 > DBError.ranges[num2].low) && (param0 <= DBError.ranges[num2].high))
+			if ((param0 >= DBError.ranges[num2].low) && (param0 <= DBError.ranges[num2].high))
 				return DBError.ranges[num2].SQLState;
 			num2++;
 		}
