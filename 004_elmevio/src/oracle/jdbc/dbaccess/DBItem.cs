@@ -60,6 +60,7 @@ public class DBItem : ICloneable
 			int num2 = this.byte_value.Length;
 		
 			dBItem1.byte_value = new sbyte[num2];
+			Array.Copy(this.byte_value, 0, dBItem1.byte_value, 0, num2);
 		}
 		else
 		{
