@@ -98,6 +98,13 @@ namespace Oracle.Tests
 			Assert.Equal(1, count[0]);
 		}
 
+		[Fact]
+		public void LocateEscapeBecomesInstrWithSwappedArguments()
+		{
+			string sql = new oracle.jdbc.driver.OracleSql().parse("SELECT {fn LOCATE('b', NAME)} FROM T");
+			Assert.Equal("SELECT INSTR( NAME, 'b') FROM T", sql);
+		}
+
 		[Theory]
 		[InlineData(1003, 1007, 1)]
 		[InlineData(1004, 1008, 4)]

@@ -45,6 +45,7 @@ namespace oracle.jdbc.driver
     		this.i = 0;
     		this.first = true;
     		this.in_string = false;
+    		this.isLocate = false;
     
     		// The buffer keeps its capacity across calls, and only its length is reset, so the
     		// previous output is discarded.
@@ -81,7 +82,10 @@ namespace oracle.jdbc.driver
     			// straight away.
     			if (this.in_string)
     			{
-    				this.oracle_sql.append(this.c);
+    				if (this.isLocate && inParamSB != null)
+    					(isOutParam == 0 ? inParamSB : outParamSB).append(this.c);
+    				else
+    					this.oracle_sql.append(this.c);
     				if (this.c == '\'')
     					this.in_string = false;
     				this.i++;
@@ -92,7 +96,17 @@ namespace oracle.jdbc.driver
     				{
     				
     					case '\'': 
-    						this.oracle_sql.append(this.c);
+    						if (this.isLocate)
+    						{
+    							if (inParamSB == null)
+    							{
+    								inParamSB = new java.lang.StringBuffer();
+    								outParamSB = new java.lang.StringBuffer();
+    							}
+    							(isOutParam == 0 ? inParamSB : outParamSB).append(this.c);
+    						}
+    						else
+    							this.oracle_sql.append(this.c);
     						this.in_string = true;
     						this.i++;
     						this.first = false;
@@ -168,12 +182,12 @@ namespace oracle.jdbc.driver
     								this.first = false;
     								continue;
     							}
-    							// Buffered characters bypass appendChar, so a '?' inside a LOCATE
-    							// argument is copied as-is and is not numbered.
+    							// Buffered characters go through appendChar, so a '?' inside a
+    							// LOCATE argument is numbered like any other marker.
     							if (isOutParam == 0)
-    								inParamSB.append(this.c);
+    								appendChar(inParamSB, this.c);
     							else
-    								outParamSB.append(this.c);
+    								appendChar(outParamSB, this.c);
     						}
     						else
     							appendChar(this.oracle_sql, this.c);
