@@ -1434,10 +1434,12 @@ public partial class OracleConnection : oracle.jdbc.@internal.OracleConnection, 
 		try {
 			if(sqlName != null && (Object) map != null) {
 				java.lang.Class javaClass = (java.lang.Class) (Object) map.get((Object) sqlName);
-				// This assumes the name is in the map: a missing entry gives a null class here.
+				// A name missing from the map gives a null class here, and the method returns null.
 				// Access and instantiation failures only print a trace, and the method then
 				// returns null.
-				javaObject = javaClass.newInstance();
+				if((Object) javaClass != null) {
+					javaObject = javaClass.newInstance();
+				}
 			}
 		}
 		catch (java.lang.IllegalAccessException illegalAccess) {
