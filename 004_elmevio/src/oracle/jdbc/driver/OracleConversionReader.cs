@@ -152,13 +152,17 @@ namespace oracle.jdbc.driver
                                     break;
                             }
 
-                            // A fill that decodes no chars returns false, even though the stream
-                            // may not have ended.
+                            // A fill that decodes no chars reads again while the stream has not
+                            // ended.
                             if (this.count > 0)
                             {
                                 this.pos = 0;
 
                                 return true;
+                            }
+                            else if (!this.endOfStream)
+                            {
+                                return this.needChars();
                             }
                         }
                     }
