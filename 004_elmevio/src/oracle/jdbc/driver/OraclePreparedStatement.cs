@@ -966,9 +966,8 @@ namespace oracle.jdbc.driver
                             throw new java.lang.NegativeArraySizeException();
                         }
                         sbyte[] var4 = new sbyte[count];
-                        // A single read call may return fewer bytes than requested. Any unread
-                        // tail stays zero in the buffer.
-                        param1.read(var4,0,param2);
+                        // Reads repeat until the declared length is filled or the stream ends.
+                        for (int n = 0, r = 0; n < param2 && (r = param1.read(var4,n,param2 - n)) != -1; n += r) { }
                         sbyte[] var7 = this.connection.conversion.asciiBytesToCHARBytes(var4);
                         this.setItem(var5,1,var7);
                     } catch (java.io.IOException var8) {
@@ -997,7 +996,7 @@ namespace oracle.jdbc.driver
                             throw new java.lang.NegativeArraySizeException();
                         }
                         sbyte[] var4 = new sbyte[count];
-                        param1.read(var4,0,param2);
+                        for (int n = 0, r = 0; n < param2 && (r = param1.read(var4,n,param2 - n)) != -1; n += r) { }
                         this.setItem(var5,23,var4);
                     } catch (java.io.IOException var6) {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(var6);
