@@ -1034,7 +1034,7 @@ namespace oracle.jdbc.driver
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual BigDecimal getBigDecimal(System.String colName, int scale)
 		{
-			return getBigDecimal(findColumn(colName));
+			return getBigDecimal(findColumn(colName), scale);
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual sbyte[] getBytes(System.String colName)
