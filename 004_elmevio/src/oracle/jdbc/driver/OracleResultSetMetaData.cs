@@ -361,6 +361,8 @@ namespace oracle.jdbc.driver
 				return "LONG";
 			case TYPE_NUMERIC:
 				return "NUMBER";
+			case TYPE_FLOAT:
+				return "FLOAT";
 			case TYPE_VARCHAR:
 				return "VARCHAR2";
 			case TYPE_ROWID:
