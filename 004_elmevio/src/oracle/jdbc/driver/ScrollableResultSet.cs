@@ -496,7 +496,7 @@ namespace oracle.jdbc.driver
         public override short getShort(int columnIndex)
         {
             long value = getLong(columnIndex);
-            if (value > 65537L || value < -65538L)
+            if (value > 32767L || value < -32768L)
             {
                 global::oracle.jdbc.dbaccess.DBError.throwSqlException(26, "getShort");
             }
@@ -1217,7 +1217,7 @@ namespace oracle.jdbc.driver
             // from the statement wins; otherwise the metadata is asked.
             if (m_columnCount == 0)
             {
-                int defineCount = m_rset.statement.defines.getNoOfArgs();
+                int defineCount = m_rset.statement.defines != null ? m_rset.statement.defines.getNoOfArgs() : 0;
                 if (m_rset.statement.defines != null && defineCount > 0)
                 {
                     m_columnCount = defineCount;
@@ -1374,8 +1374,8 @@ namespace oracle.jdbc.driver
                         hasOrderBy = 1;
                         // The ORDER BY tail is kept aside, and the text before it starts the new
                         // query, so the rowid filter lands ahead of the ordering.
-                        remaining = remaining.Substring(orderIndex, remaining.Length - orderIndex);
-                        sql.Append(upperSql.Substring(0, orderIndex));
+                        remaining = m_scrollStmt.getRevisedSql().Substring(orderIndex, m_scrollStmt.getRevisedSql().Length - orderIndex);
+                        sql.Append(m_scrollStmt.getRevisedSql().Substring(0, orderIndex));
                         break;
                     }
                     position = orderIndex + 1;
