@@ -2085,10 +2085,15 @@ namespace oracle.jdbc.driver
                     try
                     {
                         sbyte[] abyte0 = new sbyte[a2];
-                        // Only the bytes actually read become the string, so a stream shorter than
-                        // a2 yields a shorter value. The stream is closed here because it is fully
-                        // consumed.
-                        int i = a1.read(abyte0);
+                        // Reads repeat until a2 bytes or end of stream. Only the bytes actually read
+                        // become the string, so a stream shorter than a2 yields a shorter value. The
+                        // stream is closed here because it is fully consumed.
+                        int i = 0;
+                        int r;
+                        while (i < a2 && (r = a1.read(abyte0, i, a2 - i)) > 0)
+                        {
+                            i += r;
+                        }
                         a1.close();
                         string s = com.ms.vjsharp.lang.StringImpl.createString(abyte0, 0, i);
                         updateString(a0, s);
@@ -2124,10 +2129,21 @@ namespace oracle.jdbc.driver
                     try
                     {
                         sbyte[] abyte0 = new sbyte[a2];
-                        // The array is allocated at the full declared length, so a stream shorter
-                        // than a2 leaves trailing zero bytes in the staged value.
-                        a1.read(abyte0);
+                        // Reads repeat until a2 bytes or end of stream. A stream shorter than a2
+                        // yields a shorter staged value.
+                        int n = 0;
+                        int r;
+                        while (n < a2 && (r = a1.read(abyte0, n, a2 - n)) > 0)
+                        {
+                            n += r;
+                        }
                         a1.close();
+                        if (n < a2)
+                        {
+                            sbyte[] abyte1 = new sbyte[n];
+                            System.Array.Copy(abyte0, abyte1, n);
+                            abyte0 = abyte1;
+                        }
                         updateBytes(a0, abyte0);
                     }
                     catch (java.io.IOException ioexception)
@@ -2162,11 +2178,16 @@ namespace oracle.jdbc.driver
                     try
                     {
                         char[] ac = new char[a2];
-                        a1.read(ac);
+                        int n = 0;
+                        int r;
+                        while (n < a2 && (r = a1.read(ac, n, a2 - n)) > 0)
+                        {
+                            n += r;
+                        }
                         a1.close();
-                        // The whole char array is used, so a reader that returns fewer than a2
-                        // characters leaves trailing zero characters in the string.
-                        updateString(a0, com.ms.vjsharp.lang.StringImpl.createString(ac));
+                        // Only the characters actually read are used, so a reader that returns
+                        // fewer than a2 characters yields a shorter string.
+                        updateString(a0, new string(ac, 0, n));
                     }
                     catch (java.io.IOException ioexception)
                     {
