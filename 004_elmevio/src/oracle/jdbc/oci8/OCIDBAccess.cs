@@ -601,7 +601,7 @@ namespace oracle.jdbc.oci8
 					num_binds = 0;
 				if (num_binds != 0)
 				{
-					if (((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized != OK_to_proceed)
+					if ((((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized != OK_to_proceed) || (((oracle.jdbc.oci8.OCIDBStatement) param0).row_prefetch != param5))
 					{
 						check_error(initialize_define_columns((oracle.jdbc.oci8.OCIDBStatement) param0, define_types.Length, param5), null);
 						for (int i = 0; i < define_types.Length; i = i + 1)
@@ -725,7 +725,7 @@ namespace oracle.jdbc.oci8
 					copy_back_to_next_stream((oracle.jdbc.oci8.OCIDBStatement) param0, fetch_status);
 				}
 			}
-			if ((fetch_status != -2) || (fetch_status < param2))
+			if ((fetch_status != -2) && (fetch_status < param2))
 				free_temp_alloc();
 
 			return fetch_status;
