@@ -24,12 +24,16 @@ namespace oracle.jdbc.pool {
 			
 			try {
 				while (running != 0) {
-					if ((timeToLive = m_occi.getCacheTimeToLiveTimeout()) > 0) {
-						runTimeToLiveTimeOut(timeToLive);
-					}
-				
-					if ((inactivity = m_occi.getCacheInactivityTimeout()) > 0) {
-						runInactivityTimeOut(inactivity);
+					try {
+						if ((timeToLive = m_occi.getCacheTimeToLiveTimeout()) > 0) {
+							runTimeToLiveTimeOut(timeToLive);
+						}
+					
+						if ((inactivity = m_occi.getCacheInactivityTimeout()) > 0) {
+							runInactivityTimeOut(inactivity);
+						}
+					} catch (java.sql.SQLException) {
+						// Ignored; the sweep runs again after the next sleep.
 					}
 				
 					// Sleeps between sweeps. The wake-up interval is given in seconds.
