@@ -96,12 +96,12 @@ namespace oracle.jdbc.pool
 				{
 					transactionsDistributed = (string) addr.getContent();
 				}
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_MIN_LIMIT, (object) minLimit);
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_MAX_LIMIT, (object) maxLimit);
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_INCREMENT, (object) increment);
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_ACTIVE_SIZE, (object) activeSize);
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_POOL_SIZE, (object) poolSize);
-				poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_TIMEOUT, (object) timeout);
+				if (minLimit != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_MIN_LIMIT, (object) minLimit);
+				if (maxLimit != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_MAX_LIMIT, (object) maxLimit);
+				if (increment != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_INCREMENT, (object) increment);
+				if (activeSize != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_ACTIVE_SIZE, (object) activeSize);
+				if (poolSize != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_POOL_SIZE, (object) poolSize);
+				if (timeout != null) poolConfig.put((object) OracleOCIConnectionPool.CONNPOOL_TIMEOUT, (object) timeout);
 				// The no-wait entry is added only for the exact, case-sensitive value "true". Any
 				// other value, or none, leaves it out of the settings.
 				if (noWait == "true")
