@@ -151,7 +151,7 @@ public partial class O3log : TTIfun
                     this.oer.init();
                     this.oer.unmarshalWarning();
                     this.oer.processWarning();
-                    return;
+                    continue;
                 case 4:
                     this.oer.init();
                     this.oer.unmarshal();
