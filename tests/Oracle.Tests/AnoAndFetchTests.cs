@@ -78,6 +78,30 @@ namespace Oracle.Tests
 			Assert.Equal("2001-02-03 04:05:06.0", conversion.DateBytesToTimestamp(date, date.Length).ToString());
 		}
 
+		[Fact]
+		public void CursorCloseAcceptsTheServersSuccessStatus()
+		{
+			// The server answers a close with the status block (code 4) and a zero return code.
+			sbyte[] reply = new sbyte[64];
+			reply[0] = 4;
+			var close = new oracle.jdbc.ttc7.Oclose(new oracle.jdbc.ttc7.MAREngine(new Replay(reply)));
+			close.receive();
+		}
+
+		/// <summary>A session whose input is a recorded server reply.</summary>
+		private class Replay : Communication
+		{
+			private readonly java.io.InputStream input;
+			public Replay(sbyte[] reply) { input = new java.io.ByteArrayInputStream(reply); }
+			public void connect(string url, java.util.Properties properties) { }
+			public void disconnect() { }
+			public void sendBreak() { }
+			public void sendReset() { }
+			public java.io.InputStream getInputStream() { return input; }
+			public java.io.OutputStream getOutputStream() { return new java.io.ByteArrayOutputStream(); }
+			public void setO3logSessionKey(sbyte[] key) { }
+		}
+
 		private static long read(sbyte[] bytes, ref int at, int size)
 		{
 			long value = 0;

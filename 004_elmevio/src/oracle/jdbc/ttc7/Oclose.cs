@@ -45,7 +45,8 @@ namespace oracle.jdbc.ttc7
                         oer.init();
                         oer.unmarshal();
                         oer.processError();
-                        break;
+                        vJ = 1;
+                        continue;
                 }
                 DBError.throwSqlException(401, null);
             }
