@@ -48,11 +48,12 @@ namespace oracle.jdbc.ttc7
                         value_item.unmarshal();
                         break;
 
-                    // Code 4 carries the error/status block; it is unmarshalled but not passed to
-                    // processError here, so it ends the loop without raising.
+                    // Code 4 carries the error/status block; processError raises if it reports an
+                    // error, otherwise it ends the loop.
                     case 4:
                         oer.init();
                         oer.unmarshal();
+                        oer.processError();
                         return;
 
                     // Any other code raises SQL error 401; the throw does not return, so the break
