@@ -600,7 +600,7 @@ namespace oracle.net.aso
 			C00 random;
 			random = new C00();
 			random.c(privateKeyBytes, privateKeyLength);
-			privateKeyBytes[0] = (sbyte) (privateKeyBytes[0] & 255 >> privateKeyLength - 8 * privateKeyBits);
+			privateKeyBytes[0] = (sbyte) (privateKeyBytes[0] & 255 >> 8 * privateKeyLength - privateKeyBits);
 			C04.d(generatorWords, wordCount, generator, primeLength);
 			C04.d(privateKey, wordCount, privateKeyBytes, privateKeyLength);
 			C04.d(primeWords, wordCount, prime, primeLength);
