@@ -374,8 +374,8 @@ namespace oracle.net.aso
 		public virtual void  o(sbyte[] key, sbyte direction)
 		{
 			Array.Copy(key, 0, W, 0, 8);
-			encryptKeys = v(W, direction);
-			decryptKeys = v(W, direction);
+			encryptKeys = v(W, H);
+			decryptKeys = v(W, I);
 			if (z)
 			{
 				l(chainBlock, defaultChainBlock, null, 3);
