@@ -54,16 +54,16 @@ namespace oracle.net.ns
 			if (p.containsKey("oracle.net.profile") == true)
 				this.put("oracle.net.profile", p.getProperty("oracle.net.profile"));
 			
-			// The provider URL is always set, either from the settings or from the fixed fallback
-			// shown here.
+			// The provider URL is copied only when supplied, so it may be absent.
 			if (p.containsKey("java.naming.provider.url") == true)
 				this.put("java.naming.provider.url", p.getProperty("java.naming.provider.url"));
-			else
-				this.put("java.naming.provider.url", "com.sun.jndi.ldap.LdapCtxFactory");
 			
-			// The factory is copied only when supplied, so it may be absent.
+			// The factory is copied when supplied; otherwise it falls back to the fixed class shown
+			// here.
 			if (p.containsKey("java.naming.factory.initial") == true)
 				this.put("java.naming.factory.initial", p.getProperty("java.naming.factory.initial"));
+			else
+				this.put("java.naming.factory.initial", "com.sun.jndi.ldap.LdapCtxFactory");
 		}
 		
 		public virtual System.String[] getAuthenticationServices()
