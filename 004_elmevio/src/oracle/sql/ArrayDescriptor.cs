@@ -496,7 +496,11 @@ namespace oracle.sql
 
             object[] result = null;
 
-            if (arr.m_objArray != null)
+            if (arr.m_objArray != null && !(arr.m_objArray is object[]))
+            {
+                result = (object[])_this.toJavaArray(_this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _typemap);
+            }
+            else if (arr.m_objArray != null)
             {
                 object[] _this0 = (object[])arr.m_objArray;
                 result = (object[])_this0.Clone();
@@ -1065,6 +1069,10 @@ namespace oracle.sql
                     short[] _shorts = new short[_count];
                     java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)_shorts, 0, _count);
                     result = _shorts;
+                }
+                else
+                {
+                    result = _this.toNumericArray(_this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _jdbcty);
                 }
             }
             else
