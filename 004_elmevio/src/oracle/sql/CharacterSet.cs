@@ -1312,7 +1312,7 @@ namespace oracle.sql
             if (size + bytes_offset > bytes.Length)
                 oracle.gss.util.NLSError.throwSQLException(17038, "JavaCharsToCHARBytes");
 
-            int tmp = 0;
+            int tmp = bytes_offset;
 
             for (int i = first; i < end; i++)
             {
@@ -1337,7 +1337,7 @@ namespace oracle.sql
                 }
             }
 
-            return tmp;
+            return tmp - bytes_offset;
         }
 
         // Convert from Java character array to UTF
@@ -1365,7 +1365,7 @@ namespace oracle.sql
 
                 if ((ch >= 0) && (ch <= 127))
                     size++;
-                else if (ch >= 0xd800 && ch <= 0xdbff)
+                else if (ch >= 0xd800 && ch <= 0xdbff && i + 1 < end)
                 {
                     size += 4;
                     ++i;
@@ -1379,7 +1379,7 @@ namespace oracle.sql
             if (size + bytes_offset > bytes.Length )
                 oracle.gss.util.NLSError.throwSQLException(17038, "JavaCharsToCHARBytes");
 
-            int idx = 0;
+            int idx = bytes_offset;
 
             for (int i = first; i < end; i++)
             {
@@ -1440,6 +1440,12 @@ namespace oracle.sql
                             i++;
                         }
                     }
+                    else
+                    {
+                        bytes[idx++] = (sbyte)(0xE0 | ((ch >> 12) & 0x0F ));
+                        bytes[idx++] = (sbyte)(0x80 | ((ch >>  6) & 0x3F ));
+                        bytes[idx++] = (sbyte)(0x80 | ((ch >>  0) & 0x3F ));
+                    }
                 }
                 else if (ch > 2047)
                 {
@@ -1454,7 +1460,7 @@ namespace oracle.sql
                 }
             }
 
-            return idx;
+            return idx - bytes_offset;
         }
 
         // Compute string length in UTF encoding
