@@ -104,9 +104,9 @@ namespace oracle.sql
 			sbyte[] bytes = walker.bytes;
 			int next = walker.next;
 			int end = walker.end;
-			// This check also rejects a pair that ends exactly at end. With next = 4 and end = 6,
-			// the two bytes at 4 and 5 are refused.
-			if (next + 2 >= end)
+			// This check rejects a pair that runs past end. With next = 4 and end = 6,
+			// the two bytes at 4 and 5 are accepted.
+			if (next + 2 > end)
 			{
 				oracle.gss.util.NLSError.throwSQLException(17037, "failUTFConversion");
 			}
