@@ -96,17 +96,16 @@ namespace oracle.sql
 			sbyte[] bytes = walker.bytes;
 			int next = walker.next;
 			int end = walker.end;
-			// A pair that ends exactly at end is rejected here, the same as in the big-endian
-			// class.
-			if (next + 2 >= end)
+			// A pair that runs past end is rejected here.
+			if (next + 2 > end)
 			{
 				oracle.gss.util.NLSError.throwSQLException(17037, "failUTFConversion");
 			}
-			int high = bytes[next];
-			next++;
 			int low = bytes[next] & 255;
 			next++;
-			// The first byte read here is placed in the high half.
+			int high = bytes[next];
+			next++;
+			// The second byte read here is placed in the high half.
 			int character = high << 8 & 65280 | low;
 			walker.next = next;
 			return character;
@@ -121,9 +120,9 @@ namespace oracle.sql
 				return ;
 			}
 			CharacterSet.need(buffer, 2);
-			// The high byte is written first here, the same as in the big-endian encoder.
-			buffer.bytes[buffer.next++] = (sbyte) (character >> 8 & 255);
+			// The low byte is written first here.
 			buffer.bytes[buffer.next++] = (sbyte) (character & 255);
+			buffer.bytes[buffer.next++] = (sbyte) (character >> 8 & 255);
 		}
 		
 		
