@@ -304,11 +304,23 @@ namespace oracle.sql
 		[JavaFlags(0)]
 		public override void encode(CharacterBuffer buffer, int character)
 		{
-			// encode accepts only a single code unit. A packed surrogate pair from decode would be
-			// rejected here.
-			if (character > 65535)
+			// encode accepts a single code unit or a surrogate pair packed as high << 16 | low,
+			// as returned by decode.
+			if ((uint) character > 65535)
 			{
-				oracle.gss.util.NLSError.throwSQLException(17037, "failUTFConversion");
+				int high = character >> 16 & 65535;
+				int low = character & 65535;
+				if (high < 55296 || high > 56319 || low < 56320 || low > 57343)
+				{
+					oracle.gss.util.NLSError.throwSQLException(17037, "failUTFConversion");
+					return ;
+				}
+				int codePoint = ((high - 55296) << 10) + (low - 56320) + 65536;
+				CharacterSet.need(buffer, 4);
+				buffer.bytes[buffer.next++] = (sbyte) (240 | codePoint >> 18);
+				buffer.bytes[buffer.next++] = (sbyte) (128 | codePoint >> 12 & 63);
+				buffer.bytes[buffer.next++] = (sbyte) (128 | codePoint >> 6 & 63);
+				buffer.bytes[buffer.next++] = (sbyte) (128 | codePoint & 63);
 				return ;
 			}
 			// Three bytes is the most one char needs in UTF-8.
