@@ -78,7 +78,7 @@ namespace oracle.sql
 		{
 			int i = 0;
 			int j = 0;
-			while ((param1 >> i) != 0)
+			while (i < 32 && (param1 >> i) != 0)
 			{
 				i = (short) (i + 8);
 				j = (short) (j + 1);
