@@ -58,7 +58,7 @@ namespace oracle.sql
 			{
 				// Peeks at the first two bytes without advancing next, so they are read again
 				// below as part of the character.
-				int leadingCode = 0 | (W.bytes[W.next] << 8 | W.bytes[W.next + 1]);
+				int leadingCode = 0 | ((W.bytes[W.next] & 0xFF) << 8 | (W.bytes[W.next + 1] & 0xFF));
 				for (int i = 0; i < (int)m_leadingCodes.Length; i = i + 1)
 				{
 					if (leadingCode == (int)m_leadingCodes[i])
@@ -68,7 +68,7 @@ namespace oracle.sql
 						{
 							// Consumes all four bytes big-endian, leading code included; bytes 12
 							// 34 56 78 give 0x12345678 and leave next four further on.
-							value = value << 8 | (int)W.bytes[(W.next = W.next + 1) - 1];
+							value = value << 8 | ((int)W.bytes[(W.next = W.next + 1) - 1] & 0xFF);
 						}
 						return value;
 					}
@@ -82,8 +82,9 @@ namespace oracle.sql
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override void encode(CharacterBuffer buffer, int character)
 		{
-			// The top 16 bits are the leading code; 0x12345678 gives 0x1234.
-			int leadingCode = character >> 16;
+			// The top 16 bits are the leading code, masked as decode builds it; 0x12345678 gives
+			// 0x1234.
+			int leadingCode = character >> 16 & 0xFFFF;
 			for (int i = 0; i < (int)m_leadingCodes.Length; i = i + 1)
 			{
 				if (leadingCode == (int)m_leadingCodes[i])
