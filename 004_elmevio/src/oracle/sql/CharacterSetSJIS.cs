@@ -54,9 +54,9 @@ namespace oracle.sql
 		{
 			int i = 0;
 			int j = 1;
-			// For 0x82A0 the loop ends with i=16 and j=3. need reserves j bytes, and bytes are
+			// For 0x82A0 the loop ends with i=8 and j=2. need reserves j bytes, and bytes are
 			// written from bit i down to bit 0.
-			while ((param1 >> i) != 0)
+			while ((param1 >> (i + 8)) != 0)
 			{
 				i = (short) (i + 8);
 				j = (short) (j + 1);
