@@ -71,7 +71,7 @@ namespace oracle.sql
 			}
 			int k = 0;
 			int m = 1;
-			while ((param1 >> k) != 0)
+			while ((param1 >> (k + 8)) != 0)
 			{
 				k = (short) (k + 8);
 				m = (short) (m + 1);
