@@ -69,8 +69,9 @@ namespace oracle.sql
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override string toString(sbyte[] bytes, int offset, int length)
 		{
-			// toString delegates to the lenient path, so it never reports malformed input.
-			return toStringWithReplacement(bytes, offset, length);
+			// toString reports malformed input by throwing.
+			char[] chars = CharacterSet.UTFToJavaChar(bytes, offset, length);
+			return StringImpl.createString(chars);
 		}
 		
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
