@@ -126,6 +126,10 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 				case 12:
 				case 13: {
 					f = (sbyte)(f & 31);
+					if (b >= c) {
+						h = this;
+						oracle.gss.util.NLSError.throwSQLException(17055, h);
+					}
 					sbyte[][] u = CharacterSetUTFE.utfe2utf8m;
 					e = (int)param0[b];
 					sbyte[] v = u[e >> 4 & 15];
@@ -150,6 +154,10 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 				
 				case 14: {
 					f = (sbyte)(f & 15);
+					if (b + 1 >= c) {
+						h = this;
+						oracle.gss.util.NLSError.throwSQLException(17055, h);
+					}
 					sbyte[][] ab = CharacterSetUTFE.utfe2utf8m;
 					e = (int)param0[b];
 					sbyte[] ad = ab[e >> 4 & 15];
@@ -183,6 +191,10 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 				
 				case 15: {
 					f = (sbyte)(f & 1);
+					if (b + 2 >= c) {
+						h = this;
+						oracle.gss.util.NLSError.throwSQLException(17055, h);
+					}
 					sbyte[][] bg = CharacterSetUTFE.utfe2utf8m;
 					e = (int)param0[b];
 					sbyte[] bl = bg[e >> 4 & 15];
