@@ -86,9 +86,9 @@ public class CharacterSetZHTEUC : CharacterSetWithConverter {
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	[JavaFlags(0)]
 	public override void encode(CharacterBuffer param0, int param1) {
-		// Only characters whose upper 16 bits are a leading code are written; every other value
-		// throws an SQLException.
-		int a = param1 >> 16;
+		// Characters whose upper 16 bits are a leading code are written as four bytes; one-byte
+		// and two-byte values are written as they are, and every other value throws an SQLException.
+		int a = param1 >> 16 & 65535;
 		int b, c, d;
 		CharacterBuffer e;
 		for (b = 0; b < this.m_leadingCodes.Length; b ++) {
@@ -101,13 +101,24 @@ public class CharacterSetZHTEUC : CharacterSetWithConverter {
 					e = h;
 					int i = d;
 					e.next = d + 1;
-					// Bytes are written low byte first, the reverse of the order decode reads
+					// Bytes are written high byte first, the order decode reads
 					// them.
-					g[i] = (sbyte)param1;
-					param1 >>= 8;
+					g[i] = (sbyte)(param1 >> 24);
+					param1 <<= 8;
 				}
 				return;
 			}
+		}
+		if ((uint)param1 <= 65535) {
+			if (param1 > 255) {
+				CharacterSet.need(param0, 2);
+				param0.bytes[param0.next ++] = (sbyte)(param1 >> 8);
+			}
+			else {
+				CharacterSet.need(param0, 1);
+			}
+			param0.bytes[param0.next ++] = (sbyte)param1;
+			return;
 		}
 		java.sql.SQLException f = new java.sql.SQLException();
 		throw f;
