@@ -59,8 +59,8 @@ namespace oracle.sql
 		
 		
 		/// <summary>
-		/// Each object gets its own entry named by param1; I/O failures are swallowed, so a failed
-		/// insert leaves no trace for the caller.
+		/// Each object gets its own entry named by param1; an I/O failure is passed on to the
+		/// caller, whose IOException handler reports it.
 		/// </summary>
 		public virtual void  insertObj(System.Object param0, System.String param1)
 		{
@@ -80,14 +80,14 @@ namespace oracle.sql
 			}
 			catch (java.io.IOException)
 			{
+				throw;
 			}
 		}
 		
 		
 		
 		/// <summary>
-		/// Writes obj serialized to the file fileName in directory; I/O failures are swallowed,
-		/// as in insertObj.
+		/// Writes obj serialized to the file fileName in directory; I/O failures are swallowed.
 		/// </summary>
 		public virtual void  insertObjtoFile(System.String directory, System.String fileName, System.Object obj)
 		{
@@ -107,7 +107,7 @@ namespace oracle.sql
 		/// <summary>
 		/// Puts obj into the zip file zipName under entryName, keeping its other entries: they are
 		/// copied with the new entry into TEMPFILE, which then replaces the zip file. I/O failures
-		/// are swallowed, as in insertObj.
+		/// while copying are swallowed; one while writing the new entry is passed on by insertObj.
 		/// </summary>
 		public virtual void  insertSingleObj(System.String zipName, System.Object obj, System.String entryName)
 		{
