@@ -2,6 +2,7 @@ using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.sql;
 using java.util;
+using System.Runtime.CompilerServices;
 using Date = java.sql.Date;
 
 namespace oracle.sql
@@ -499,6 +500,7 @@ namespace oracle.sql
 			return new Date(year - 1900, array[2] - 1, array[3]);
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static Date toDate(sbyte[] bytes, Calendar calendar)
 		{
 			int[] array = new int[7];
@@ -594,6 +596,7 @@ namespace oracle.sql
 			return new Time(array[4] - 1, array[5] - 1, array[6] - 1);
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static Time toTime(sbyte[] bytes, Calendar calendar)
 		{
 			int[] array = new int[7];
@@ -636,6 +639,7 @@ namespace oracle.sql
 			return new Timestamp(year - 1900, array[2] - 1, array[3], array[4] - 1, array[5] - 1, array[6] - 1, 0);
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static Timestamp toTimestamp(sbyte[] bytes, Calendar calendar)
 		{
 			int[] array = new int[7];
