@@ -51,6 +51,20 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void NumberTextSkipsLeadingZeros()
+		{
+			Assert.Equal(new NUMBER(123).toBytes(), new NUMBER("00123", 0).toBytes());
+		}
+
+		[Fact]
+		public void NumberRoundsALongBigIntegerOnTheFirstDroppedPair()
+		{
+			// 19 base-100 digits are kept; the 20th (50) rounds the last kept one up.
+			java.math.BigInteger value = new java.math.BigInteger("1234567890123456789012345678901234567850");
+			Assert.Equal("1234567890123456789012345678901234567900", new NUMBER(value).stringValue());
+		}
+
+		[Fact]
 		public void Utf8CharacterSetRoundTrips()
 		{
 			CharacterSet utf8 = CharacterSet.make(CharacterSet.UTF8_CHARSET);

@@ -1526,7 +1526,8 @@ namespace oracle.sql
                 {
                     integerDigits = (end - start);
                 }
-                if ((leadingZeros > 0))
+                if (((leadingZeros > 0) 
+                            && (fractionDigits != 0)))
                 {
                     integerDigits = (integerDigits - leadingZeros);
                 }
@@ -2119,7 +2120,7 @@ namespace oracle.sql
             // carries propagate as in the BigDecimal overload.
             if ((digitCount > 19))
             {
-                index = 20;
+                index = 19;
                 digitCount = 19;
                 if ((hundreds[index] >= 50))
                 {
