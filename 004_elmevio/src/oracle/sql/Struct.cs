@@ -87,15 +87,15 @@ namespace oracle.sql
 				error = new SQLException("Cannot construct STRUCT instance for a non-instantiable object type");
 				throw error;
 			}
-			// A null attribute list gives an empty datum array rather than null, so later reads
-			// see zero attributes.
+			// A null attribute list gives a datum array of the descriptor's length with every
+			// entry null.
 			if (attributes != null)
 			{
 				this.m_datumArray = this.m_descriptor.toArray(attributes);
 			}
 			else
 			{
-				this.m_datumArray = new Datum[0];
+				this.m_datumArray = new Datum[this.m_descriptor.getLength()];
 			}
 		}
 		
@@ -123,7 +123,7 @@ namespace oracle.sql
 			this.m_descriptor = descriptor;
 			((DatumWithConnection)this).setPhysicalConnectionOf(connection);
 			// Null marks that no attributes have been unpacked from the bytes yet, unlike the
-			// empty array the other constructor uses.
+			// descriptor-length array the other constructor always makes.
 			this.m_datumArray = null;
 		}
 		
