@@ -132,9 +132,16 @@ namespace oracle.sql
 			// Milliseconds are cleared because Calendar.getInstance starts from the current time,
 			// and the fraction comes only from the nanosecond bytes.
 			instance.@set(14, 0);
-			TIMESTAMPLTZ.TimeZoneAdjust(param0, instance, instance2);
-			long time = instance2.getTime().getTime();
-			TimeZone.setDefault(timeZone);
+			long time;
+			try
+			{
+				TIMESTAMPLTZ.TimeZoneAdjust(param0, instance, instance2);
+				time = instance2.getTime().getTime();
+			}
+			finally
+			{
+				TimeZone.setDefault(timeZone);
+			}
 			Timestamp timestamp = new Timestamp(time);
 			// The result is built from the adjusted target calendar, so the original fraction is
 			// carried over unchanged by the zone move.
