@@ -866,13 +866,15 @@ namespace oracle.sql
 
             dbCalendar.set(java.util.Calendar.SECOND, values[6] - 1);
 
-            TimeZoneAdjust(connection, dbCalendar, sessCalendar);
-
-            // Milliseconds are taken from the session calendar, which TimeZoneAdjust filled with
-            // the converted fields.
-            long millis = sessCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(defaultZone);
+            long millis;
+            try {
+                TimeZoneAdjust(connection, dbCalendar, sessCalendar);
+                // Milliseconds are taken from the session calendar, which TimeZoneAdjust filled
+                // with the converted fields.
+                millis = sessCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(defaultZone);
+            }
 
             java.sql.Date date = new java.sql.Date(millis);
 
@@ -905,13 +907,15 @@ namespace oracle.sql
             calendar.set(java.util.Calendar.MINUTE, values[5] - 1);
             calendar.set(java.util.Calendar.SECOND, values[6] - 1);
 
-            TimeZoneAdjust(connection, calendar, localCalendar);
-
-            long millis = localCalendar.getTime().getTime();
-
-            // Leaves the default zone set to localCalendar's zone, which is the zone that was in
-            // effect on entry.
-            java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            long millis;
+            try {
+                TimeZoneAdjust(connection, calendar, localCalendar);
+                millis = localCalendar.getTime().getTime();
+            } finally {
+                // Leaves the default zone set to localCalendar's zone, which is the zone that was
+                // in effect on entry.
+                java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            }
 
             java.sql.Date date = new java.sql.Date(millis);
 
@@ -969,11 +973,13 @@ namespace oracle.sql
             // leak into the result.
             dbCalendar.set(java.util.Calendar.MILLISECOND, 0);
 
-            TimeZoneAdjust(connection, dbCalendar, sessCalendar);
-
-            long millis = sessCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(defaultZone);
+            long millis;
+            try {
+                TimeZoneAdjust(connection, dbCalendar, sessCalendar);
+                millis = sessCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(defaultZone);
+            }
 
             java.sql.Date date = new java.sql.Date(millis);
 
@@ -1010,11 +1016,13 @@ namespace oracle.sql
             // not carry over.
             calendar.set(java.util.Calendar.MILLISECOND, 0);
 
-            TimeZoneAdjust(connection, calendar, localCalendar);
-
-            long millis = localCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            long millis;
+            try {
+                TimeZoneAdjust(connection, calendar, localCalendar);
+                millis = localCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            }
 
             java.sql.Date date = new java.sql.Date(millis);
 
@@ -1151,12 +1159,15 @@ namespace oracle.sql
             dbCalendar.set(java.util.Calendar.MINUTE, values[5] - 1);
 
             dbCalendar.set(java.util.Calendar.SECOND, values[6] - 1);
+            dbCalendar.set(java.util.Calendar.MILLISECOND, 0);
 
-            TimeZoneAdjust(connection, dbCalendar, sessCalendar);
-
-            long millis = sessCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(defaultZone);
+            long millis;
+            try {
+                TimeZoneAdjust(connection, dbCalendar, sessCalendar);
+                millis = sessCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(defaultZone);
+            }
 
             java.sql.Time time = new java.sql.Time(millis);
 
@@ -1189,12 +1200,15 @@ namespace oracle.sql
             calendar.set(java.util.Calendar.HOUR_OF_DAY, values[4] - 1);
             calendar.set(java.util.Calendar.MINUTE, values[5] - 1);
             calendar.set(java.util.Calendar.SECOND, values[6] - 1);
+            calendar.set(java.util.Calendar.MILLISECOND, 0);
 
-            TimeZoneAdjust(connection, calendar, localCalendar);
-
-            long millis = localCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            long millis;
+            try {
+                TimeZoneAdjust(connection, calendar, localCalendar);
+                millis = localCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            }
 
             java.sql.Time time = new java.sql.Time(millis);
 
@@ -1250,11 +1264,13 @@ namespace oracle.sql
 
             // Milliseconds were zeroed above, so the Timestamp built below carries whole seconds
             // until setNanos adds the stored fraction.
-            TimeZoneAdjust(connection, dbCalendar, sessCalendar);
-
-            long millis = sessCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(defaultZone);
+            long millis;
+            try {
+                TimeZoneAdjust(connection, dbCalendar, sessCalendar);
+                millis = sessCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(defaultZone);
+            }
 
             java.sql.Timestamp timestamp = new java.sql.Timestamp(millis);
 
@@ -1313,11 +1329,13 @@ namespace oracle.sql
             calendar.set(java.util.Calendar.SECOND, values[6] - 1);
             calendar.set(java.util.Calendar.MILLISECOND, 0);
 
-            TimeZoneAdjust(connection, calendar, localCalendar);
-
-            long millis = localCalendar.getTime().getTime();
-
-            java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            long millis;
+            try {
+                TimeZoneAdjust(connection, calendar, localCalendar);
+                millis = localCalendar.getTime().getTime();
+            } finally {
+                java.util.TimeZone.setDefault(localCalendar.getTimeZone());
+            }
 
             java.sql.Timestamp timestamp = new java.sql.Timestamp(millis);
 
