@@ -663,9 +663,8 @@ namespace oracle.sql
                 }
                 OffsetDST dst = new OffsetDST();
                 OffsetDST dst2 = dst;
-                // The offset lookup is given c itself rather than cal, so it sees the caller's
-                // calendar state.
-                int num5 = TIMEZONETAB.getLocalOffset(c, id, dst2);
+                // The offset lookup is given cal, which holds the time of the timestamp itself.
+                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
                 offset = dst2.getOFFSET();
                 if ((num3 != 0) && (num5 == 1))
                 {
