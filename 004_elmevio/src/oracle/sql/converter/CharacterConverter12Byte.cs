@@ -340,7 +340,7 @@ namespace oracle.sql.converter
 				{
 					if (index + 0x1 < length && chars[index + 0x1] >= 0xdc00u && chars[index + 0x1] <= 0xdfffu)
 					{
-						oracleChar = this.toOracleCharacterWithReplacement(chars[index], chars[index + 0x1]);
+						oracleChar = this.toOracleCharacter(chars[index], chars[index + 0x1]);
 						++index;
 					}
 					else
