@@ -165,9 +165,8 @@ namespace oracle.sql.converter
             for (int i = offset; (i < end); i++)
             {
                 int ucsChar = m_ucsChar[(bytes[i] & 0xff)];
-                // Only a byte that decodes to exactly m_ucsReplacement is rejected here; the -1
-                // check used by toUnicode is not repeated.
-                if ((ucsChar == m_ucsReplacement))
+                // A byte whose entry is -1 is rejected here, as in toUnicode.
+                if ((ucsChar == -1))
                 {
                     throw new java.sql.SQLException("Cannot map Oracle character to Unicode.");
                 }
@@ -190,8 +189,7 @@ namespace oracle.sql.converter
         }
 
         /// <summary>
-        /// Lenient decode; no entry is rejected, and a -1 entry is split as a packed pair by the
-        /// check below.
+        /// Lenient decode; no entry is rejected, and a -1 entry becomes m_ucsReplacement.
         /// </summary>
         public override string toUnicodeStringWithReplacement(sbyte[] bytes, int offset, int count)
         {
@@ -200,6 +198,10 @@ namespace oracle.sql.converter
             for (int i = offset; (i < end); i++)
             {
                 int ucsChar = m_ucsChar[(bytes[i] & 0xff)];
+                if ((ucsChar == -1))
+                {
+                    ucsChar = m_ucsReplacement;
+                }
                 if (((ucsChar & 0xffffffffL) > 0xffffL))
                 {
                     buffer.Append(((char)(((uint)ucsChar) >> 16)));
@@ -241,9 +243,9 @@ namespace oracle.sql.converter
                 {
                     if ((((i + 1) < length) && ((chars[(i + 1)] >= 56320) && (chars[(i + 1)] <= 57343))))
                     {
-                        // Surrogate pairs go through the lenient lookup here, so an unmapped pair
-                        // becomes m_oraCharReplacement rather than throwing.
-                        oraChar = toOracleCharacterWithReplacement(chars[i], chars[(i + 1)]);
+                        // Surrogate pairs go through the strict lookup here, so an unmapped pair
+                        // throws.
+                        oraChar = toOracleCharacter(chars[i], chars[(i + 1)]);
                         // Skip the low surrogate already consumed.
                         i++;
                     }
