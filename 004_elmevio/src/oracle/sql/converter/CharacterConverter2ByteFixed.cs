@@ -105,9 +105,9 @@ namespace oracle.sql.converter
                 {
                     if ((((i + 1) < length) && ((chars[(i + 1)] >= 56320) && (chars[(i + 1)] <= 57343))))
                     {
-                        // Surrogate pairs use the lenient lookup, so an unmapped pair becomes the
-                        // replacement instead of throwing.
-                        oraChar = toOracleCharacterWithReplacement(chars[i], chars[(i + 1)]);
+                        // Surrogate pairs use the strict lookup, so an unmapped pair throws like
+                        // any other unmapped character.
+                        oraChar = toOracleCharacter(chars[i], chars[(i + 1)]);
                         i++;
                     }
                     else
