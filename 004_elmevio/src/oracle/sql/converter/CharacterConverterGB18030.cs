@@ -56,10 +56,11 @@ namespace oracle.sql.converter
 				CharacterConverterGB18030 LocalThis = this;
 				int ucsChar;
 
-				// Linear indexes from 39419 up are computed by formula rather than looked up.
+				// Linear indexes from 189000 (GBSURSTART - GBBMPSTART) up are computed by formula
+				// rather than looked up.
 				// Example: linear 189000 gives 1752754 + 189000 - 1876218 = 65536, which is packed
 				// as 0xD800DC00.
-				if (LocalThis.bMPLinear(param0) >= 39419)
+				if (LocalThis.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
 				{
 					ucsChar = 1752754 + LocalThis.bMPLinear(param0) - GBSURSTART;
 					return ((ucsChar - USURSTART >> 10 | 55296) << 16 | (ucsChar & 1023 | 56320));
@@ -113,7 +114,7 @@ namespace oracle.sql.converter
         public override int toUnicodeWithReplacement(int param0)
         {
             CharacterConverterGB18030 LocalThis = this;
-            if (LocalThis.bMPLinear(param0) >= 39419)
+            if (LocalThis.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
             {
                 int ucsChar = 1752754 + LocalThis.bMPLinear(param0) - GBSURSTART;
                 
