@@ -195,7 +195,7 @@ namespace oracle.sql.converter
 				{
 					if ((offset + 1) < len && charBuf[offset + 1] >= 0xdc00 && charBuf[offset + 1] <= 0xdfff)
 					{
-						oraCh = toOracleCharacterWithReplacement(charBuf[offset], charBuf[offset + 1]);
+						oraCh = toOracleCharacter(charBuf[offset], charBuf[offset + 1]);
 						offset++;
 					}
 					else
@@ -231,8 +231,13 @@ namespace oracle.sql.converter
 					rawBytes[bytesUsed++] = (sbyte)oraCh;
 				}
 			}
-			// Here the output is not closed with SHIFT_IN, so a string ending on a two-byte code
-			// leaves the stream in double-byte mode.
+			// Close the output with SHIFT_IN, so a string ending on a two-byte code does not
+			// leave the stream in double-byte mode.
+			if (shiftState == SHIFT_OUT)
+			{
+				shiftState = SHIFT_IN;
+				rawBytes[bytesUsed++] = SHIFT_IN;
+			}
 			if (bytesUsed < rawBytes.Length)
 			{
 				sbyte[] result = new sbyte[bytesUsed];
@@ -252,8 +257,8 @@ namespace oracle.sql.converter
 			char[] charBuf = new char[len];
 			str.CopyTo(0, charBuf, 0, len);
 			sbyte[] rawBytes = new sbyte[len * 4];
-			// oraCh keeps its last value across iterations, so it is written again after the
-			// replacement for an unpaired surrogate.
+			// oraCh is set on every iteration, including to the replacement for an unpaired
+			// surrogate.
 			int oraCh = 0xffff;
 			int bytesUsed = 0;
 			sbyte shiftState = SHIFT_IN;
@@ -271,9 +276,8 @@ namespace oracle.sql.converter
 					else
 					{
 						// For an unpaired high surrogate the two-byte replacement is written
-						// directly, without checking the shift state.
-						rawBytes[bytesUsed++] = (sbyte)(m_2ByteOraCharReplacement >> 8);
-						rawBytes[bytesUsed++] = (sbyte)(m_2ByteOraCharReplacement);
+						// below, with the shift state handled there.
+						oraCh = (int)m_2ByteOraCharReplacement;
 					}
 
 				}
