@@ -59,6 +59,7 @@ namespace BrateTec{
 		/// </summary>
 		private void doUpdate(){
 			ContentData data = (ContentData)model.get();
+			this.lastSel = -1;
 			this.Items.Clear();
 			this.lastSel = data.getSelectedId();
 			this.addItems(data.getRows(),data.getSelectedId());
