@@ -715,6 +715,12 @@ namespace BrateTec
                                         // exists.
                                         File.Move(getFullFileName(oldName), newNameFull);                                
                                         e.Node.Tag = ReportFile.createUser(newName);                                
+                                        if (e.Node == tree.SelectedNode)
+                                        {
+                                                if (reportFile != null)
+                                                        reportFile.dispose();
+                                                reportFile = tryCreateReportHandle();
+                                        }
                                 }
                                 catch (Exception)
                                 {
