@@ -111,7 +111,16 @@ namespace BrateTec {
 		[STAThreadAttribute]
 		static void Main(string[] args) {
 			string lang = getLang(args);
-			Application.Run(new MainForm(lang));
+			MainForm form;
+			try {
+				form = new MainForm(lang);
+			}
+			catch (Exception e) {
+				// A data file that cannot be read is left as it is, and the program does not start.
+				Dialogs.errorMsg(e.Message, lang);
+				return;
+			}
+			Application.Run(form);
 		}
 
 		/// <summary>

@@ -69,5 +69,32 @@ namespace BrateTec.Tests
 				File.Delete(file);
 			}
 		}
+
+		/// <summary>
+		/// A saved file cut off halfway is not loaded as an empty data set, which the program
+		/// would write over it at close: loading fails and the file stays as it was.
+		/// </summary>
+		[Fact]
+		public void CutOffDataFileIsNotLoadedAsEmpty()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				DataSet ds = DataSet.createDataSet(file, "pl").setClients(Klienci.EMPTY.add(Klient.create(1, "Jan", "Kowalski", null, "Polna", "1", "2", "Łódź", "90-001", "123-456-78-90")));
+				ds.writeXML(file);
+				ds.dispose();
+				byte[] saved = File.ReadAllBytes(file);
+				byte[] cut = new byte[saved.Length / 2];
+				System.Array.Copy(saved, cut, cut.Length);
+				File.WriteAllBytes(file, cut);
+
+				Assert.Throws<IOException>(() => DataSet.createDataSet(file, "pl"));
+				Assert.Equal(cut, File.ReadAllBytes(file));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }

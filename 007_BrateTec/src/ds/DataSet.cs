@@ -99,8 +99,9 @@ namespace BrateTec.ds
 
         private static XMLDataSource readXML( String fileName )
         {
-            // Any read or parse failure is logged and turned into an empty data set, so callers
-            // never see an exception from loading.
+            // A missing or empty file is logged and turned into an empty data set. Any other read
+            // or parse failure is logged and thrown on as an IOException naming the file, so a file
+            // holding data is never replaced by empty data.
             try
             {
                XMLDataSource.Constr constr = XMLDataSource.constructor();
@@ -112,6 +113,8 @@ namespace BrateTec.ds
             catch( Exception e )
             {
                 ocean.common.Err.info(e);
+                if (File.Exists(fileName) && new FileInfo(fileName).Length > 0)
+                    throw new IOException(Path.GetFullPath(fileName) + ": " + e.Message, e);
                 return XMLDataSource.create(Klienci.EMPTY, Faktury.EMPTY, Towary.EMPTY);
             }
         }
