@@ -73,6 +73,7 @@ namespace ocean.models
 				// disposes it in decreaseListeners. For example, three adds and three disposes
 				// give one subscribe and one dispose.
 				listenerDispose = baseModel.addListener(new ProcQueue(new Monitor()), modelListener);
+				last = baseModel.get();
 			}
 		}
 
