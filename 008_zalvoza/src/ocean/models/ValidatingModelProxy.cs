@@ -136,9 +136,16 @@ namespace ocean.models
 				ValidationResult result = this.owner.validator.validate( o );
 
 				// A valid value goes only to the setter; the held value changes when the base
-				// model reports the change back, and only while a listener is attached.
+				// model reports the change back, or is reread from it when no listener is attached.
 				if (result.isValid()) {
 					this.owner.setter.run( result.asValid() );
+					bool detached;
+					lock (this.owner.@lock) {
+						detached = this.owner.listenersCount == 0;
+					}
+					if (detached) {
+						this.owner.set( this.owner.baseModel.get() );
+					}
 				} else if (result.isTemporary()) {
 					this.owner.set( result.asTemporary() );
 				} else if (result.isInvalid()) {
