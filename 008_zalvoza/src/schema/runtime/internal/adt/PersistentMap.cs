@@ -219,8 +219,9 @@ namespace schema.runtime.@internal.adt
 			while (iterator2.hasNext())
 			{
 				PersistentMapEntry persistentMapEntry2 = (PersistentMapEntry)iterator2.next();
-				// A null value stored under a key in this map throws here instead of comparing.
-				if (!this.contains(persistentMapEntry2.key) || !this.@get(persistentMapEntry2.key).Equals(persistentMapEntry2.value))
+				// A null value stored under a key in this map matches only a null value in the other map.
+				Object value = this.@get(persistentMapEntry2.key);
+				if (!this.contains(persistentMapEntry2.key) || (value == null ? persistentMapEntry2.value != null : !value.Equals(persistentMapEntry2.value)))
 				{
 					bool result2 = false;
 					return result2;
