@@ -194,7 +194,7 @@ namespace schema.runtime.@internal.datatypes
                     obj = enumerator.next();
                     // Strings use the Java string hash rather than the .NET one. Example: elements
                     // hashing to 2 then 3 give 31*0+2 = 2, then 31*2+3 = 65.
-                    num = (31 * num) + (!(obj is string) ? ((int)obj.GetHashCode()) : com.ms.vjsharp.lang.StringImpl.hashCode((string)obj));
+                    num = (31 * num) + (obj == null ? 0 : (!(obj is string) ? ((int)obj.GetHashCode()) : com.ms.vjsharp.lang.StringImpl.hashCode((string)obj)));
                 }
                 // A total of 0 is stored as 1; otherwise the cache check would recompute on every
                 // call.
