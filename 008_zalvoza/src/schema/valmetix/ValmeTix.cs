@@ -54,6 +54,7 @@ namespace schema.valmetix {
             }
             catch (IOException ex) {
                 Err.info(ex);
+                throw new XmlIOException(ex);
             }
         }
         
