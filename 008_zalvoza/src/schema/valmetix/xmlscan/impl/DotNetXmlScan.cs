@@ -101,7 +101,7 @@ public class DotNetXmlScan
 
   private XMLToken readToken() 
   {
-    // Node types not checked here, such as comments, processing instructions, CDATA and
+    // Node types not checked here, such as comments, processing instructions and
     // declarations, are skipped.
     while (xml.Read()) {
         if (xml.NodeType.Equals(System.Xml.XmlNodeType.EndElement)) {
@@ -111,6 +111,7 @@ public class DotNetXmlScan
         return readStartTag();
       }
       if (xml.NodeType.Equals(System.Xml.XmlNodeType.Text) ||
+          xml.NodeType.Equals(System.Xml.XmlNodeType.CDATA) ||
           xml.NodeType.Equals(System.Xml.XmlNodeType.Whitespace) ||
           xml.NodeType.Equals(System.Xml.XmlNodeType.SignificantWhitespace)) {
         return XMLToken.createChars(xml.Value);
