@@ -143,10 +143,6 @@ namespace zalvoza.ocean.common
 
 		public override void close()
 		{
-			// Close first starts a flush so buffered bytes are written before the stream is
-			// closed.
-			flush();
-			
 			OutputStream o;
 
 			Monitor __monitor13 = this.@lock;
@@ -154,6 +150,14 @@ namespace zalvoza.ocean.common
 			try {
 				if (@out == null)
 					return;
+
+				// Close first starts a flush so buffered bytes are written before the stream is
+				// closed.
+				try {
+					flush();
+				} catch (IOException) {
+					// A stored background error is rethrown by checkExc after closing.
+				}
 				
 				// Waits with lock held; flushProc only takes flushLock, so no deadlock arises.
 				waitForFlush();
