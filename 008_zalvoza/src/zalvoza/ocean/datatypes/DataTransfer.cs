@@ -90,8 +90,8 @@ namespace zalvoza.ocean.datatypes
                     {
                         // The name is escaped first, so any characters in ILLEGAL_CHARS cannot
                         // break the temp file path.
-                        @file = TempFS.generateTempFile(convertNameToFilename(getName()));
-                        OutputStream output = new FileOutputStream(@file);
+                        File tmp = TempFS.generateTempFile(convertNameToFilename(getName()));
+                        OutputStream output = new FileOutputStream(tmp);
                         try
                         {
                             ScmUtils.copy(input, output, 65536);
@@ -100,6 +100,7 @@ namespace zalvoza.ocean.datatypes
                         {
                             output.close();
                         }
+                        @file = tmp;
                     }
                     finally
                     {
