@@ -25,7 +25,9 @@ public class FileCacheUtils {
 		else {
 			Path dir = destFile.getParent();
 			fs.mkdirs(dir);
-			fs.copyFile(file, destFile);
+			if (!fs.copyFile(file, destFile)) {
+				return false;
+			}
 			// Once a folder holds 16 entries it gets the .full marker, and later names go one
 			// level deeper. The marker counts toward the 16.
 			if (fs.listFiles(dir).Length >= MAX_FILES_PER_DIR) {
@@ -45,8 +47,7 @@ public class FileCacheUtils {
 		}
 		else {
 			fs.mkdirs(destFile);
-			fs.copyFile(file, new Path(destFile, file_name));
-			return true;
+			return fs.copyFile(file, new Path(destFile, file_name));
 		}
 	}
 
