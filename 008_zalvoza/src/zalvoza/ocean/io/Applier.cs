@@ -54,9 +54,9 @@ public virtual zalvoza.ocean.datatypes.ImmObj tryApply(zalvoza.ocean.datatypes.I
     try
         {
         invoker.invoke(proxy, msg);
-        // If the action made no change, this is whatever the lvalue holds; apply falls back to obj
-        // only when it is null.
-        a = lvalue.get();
+        // If the action made no change, the lvalue still holds obj and null is returned; apply falls
+        // back to obj when it is null.
+        a = System.Object.ReferenceEquals(lvalue.get(), obj) ? null : lvalue.get();
     } catch (java.lang.reflect.InvocationTargetException e)
         {
         zalvoza.ocean.common.Err.info(e, "Cannot apply " + msg + " to " + obj + " due to:");
