@@ -36,6 +36,7 @@ public virtual void run(net.ScmSocket socket)
     catch (java.io.IOException e)
 	    {
 	        zalvoza.ocean.common.Err.info(e);
+	        return;
     }
     
     proc.run(socket);
