@@ -37,7 +37,14 @@ public class RandomPixelAccessor
     MemoryStream ms=new MemoryStream(unsigned);
     Bitmap bitmap;
     
-    bitmap = new Bitmap(ms);
+    try
+    {
+      bitmap = new Bitmap(ms);
+    }
+    catch (System.ArgumentException)
+    {
+      bitmap = null;
+    }
     
     ms.Close();
 
