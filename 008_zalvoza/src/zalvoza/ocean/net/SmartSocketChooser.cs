@@ -60,6 +60,7 @@ namespace zalvoza.ocean.net
 			{
 				if (ret != null)
 					return ret;
+				cnt = 0;
 				startConnect(ssf1, protocol1);
 				// The wait releases the lock, letting connect threads record a result and bump
 				// cnt.
