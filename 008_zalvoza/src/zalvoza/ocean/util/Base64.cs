@@ -239,6 +239,9 @@ public partial class Base64
         public virtual void close() 
            
         {
+            if (closed) {
+                return;
+            }
             // Rounds a partial group up to four so the remaining characters decode as whole
             // groups.
             if (nChars % 4 != 0) {
