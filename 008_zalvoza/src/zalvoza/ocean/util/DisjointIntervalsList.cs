@@ -55,7 +55,10 @@ public sealed  class DisjointIntervalsList
 
             // Below all points gives index -1; above all gives the last index, both with exact
             // false.
-            if (x < a.xlist[minIdx]) {
+            if (maxIdx < 0) {
+                index = -1;
+                exact = false;
+            } else if (x < a.xlist[minIdx]) {
                 index = minIdx - 1;
                 exact = false;
             } else if (x > a.xlist[maxIdx]) {
@@ -203,6 +206,9 @@ public sealed  class DisjointIntervalsList
     /// </summary>
     public DisjointIntervalsList trim(Interval intvl)
     {
+        if (isEmpty()) {
+            return this;
+        }
         Location left = new Location(this, intvl.begin);
         Location right = new Location(this, intvl.end);
 
