@@ -463,12 +463,15 @@ namespace elmevio.ui.compLib.dotnet.comps
 		private void DoDropDown(object sender, EventArgs e)
 		{
 			int requiredWidth = 0;
-			foreach(object item in cb.Items)
+			using(drawing.Graphics graphics = cb.CreateGraphics())
 			{
-				int itemWidth = StringMeasure.measureDisplayStringWidth(cb.CreateGraphics(),item.ToString(),cb.Font);
-				if(itemWidth > requiredWidth)
+				foreach(object item in cb.Items)
 				{
-					requiredWidth = itemWidth;
+					int itemWidth = StringMeasure.measureDisplayStringWidth(graphics,item.ToString(),cb.Font);
+					if(itemWidth > requiredWidth)
+					{
+						requiredWidth = itemWidth;
+					}
 				}
 			}
 			requiredWidth += CONST_MARGIN_WIDTH;
