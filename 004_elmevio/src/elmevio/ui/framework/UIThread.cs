@@ -78,6 +78,7 @@ namespace elmevio.ui.framework
             private readonly Delegate dlg;
             private readonly object[] objs;
             private WaitableResult result;
+            private volatile Exception error;
 
             public DlgProc(Delegate dlg, object[] objs)
             {
@@ -97,7 +98,18 @@ namespace elmevio.ui.framework
                 }
                 else
                 {
-                    result.setResult(dlg.DynamicInvoke(objs));
+                    // A failure is kept for the waiting caller, who would otherwise wait for a
+                    // result that never comes.
+                    object value = null;
+                    try
+                    {
+                        value = dlg.DynamicInvoke(objs);
+                    }
+                    catch (Exception exc)
+                    {
+                        error = exc;
+                    }
+                    result.setResult(value);
                 }
             }
 
@@ -110,7 +122,10 @@ namespace elmevio.ui.framework
             {
                 if (result == null)
                     return null;
-                return result.getResult();
+                object value = result.getResult();
+                if (error != null)
+                    throw Err.err(error);
+                return value;
             }
         }
 
