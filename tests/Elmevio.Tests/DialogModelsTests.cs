@@ -127,7 +127,7 @@ namespace Elmevio.Tests
 		public void FindReachesTheLastWordOfAParagraph()
 		{
 			AppComp app = openClientList();
-			Assert.True(app.getFunctions().getSearchFunc().tryIsFound("Gdansk", true, true, true).booleanValue());
+			Assert.True(DesignerApp.settled(() => app.getFunctions().getSearchFunc().tryIsFound("Gdansk", true, true, true).booleanValue()));
 		}
 
 		/// <summary>
