@@ -1218,7 +1218,7 @@ namespace oracle.jdbc.driver
             if (m_columnCount == 0)
             {
                 int defineCount = m_rset.statement.defines != null ? m_rset.statement.defines.getNoOfArgs() : 0;
-                if (m_rset.statement.defines != null && defineCount > 0)
+                if (defineCount > 0)
                 {
                     m_columnCount = defineCount;
                 }
@@ -1330,7 +1330,8 @@ namespace oracle.jdbc.driver
             global::System.Text.StringBuilder sql = builder;
             // Keywords are searched in an upper-cased copy, so ORDER, BY and WHERE match in any
             // letter case.
-            string upperSql = m_scrollStmt.getRevisedSql().ToUpper();
+            string revisedSql = m_scrollStmt.getRevisedSql();
+            string upperSql = revisedSql.ToUpper();
             string remaining = upperSql;
             int orderIndex = 0;
             int byIndex = 0;
@@ -1374,8 +1375,8 @@ namespace oracle.jdbc.driver
                         hasOrderBy = 1;
                         // The ORDER BY tail is kept aside, and the text before it starts the new
                         // query, so the rowid filter lands ahead of the ordering.
-                        remaining = m_scrollStmt.getRevisedSql().Substring(orderIndex, m_scrollStmt.getRevisedSql().Length - orderIndex);
-                        sql.Append(m_scrollStmt.getRevisedSql().Substring(0, orderIndex));
+                        remaining = revisedSql.Substring(orderIndex, revisedSql.Length - orderIndex);
+                        sql.Append(revisedSql.Substring(0, orderIndex));
                         break;
                     }
                     position = orderIndex + 1;
