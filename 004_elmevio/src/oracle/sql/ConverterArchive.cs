@@ -66,22 +66,15 @@ namespace oracle.sql
 		{
 			java.util.zip.ZipEntry entry = new java.util.zip.ZipEntry(param1);
 			java.io.ObjectOutputStream objectStream;
-			try
-			{
-				this.m_izStream.putNextEntry(entry);
-				// A fresh ObjectOutputStream per entry writes its own stream header, which is what
-				// lets each entry be read back alone.
-				objectStream = new java.io.ObjectOutputStream(this.m_izStream);
-				objectStream.writeObject(param0);
-				// Flush before closeEntry so the buffered object bytes land inside this entry and
-				// not the next one.
-				objectStream.flush();
-				this.m_izStream.closeEntry();
-			}
-			catch (java.io.IOException)
-			{
-				throw;
-			}
+			this.m_izStream.putNextEntry(entry);
+			// A fresh ObjectOutputStream per entry writes its own stream header, which is what
+			// lets each entry be read back alone.
+			objectStream = new java.io.ObjectOutputStream(this.m_izStream);
+			objectStream.writeObject(param0);
+			// Flush before closeEntry so the buffered object bytes land inside this entry and
+			// not the next one.
+			objectStream.flush();
+			this.m_izStream.closeEntry();
 		}
 		
 		
