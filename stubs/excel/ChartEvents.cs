@@ -1,5 +1,5 @@
 // Plain stand-in for Excel automation (Microsoft.Office.Interop.Excel), written from the project's callers:
-// the chart event delegates and the sink helper that 004's ChartEvents_EventProvider advises on a connection point.
+// the chart event delegates and the sink helper that Elmevio's ChartEvents_EventProvider advises on a connection point.
 // No Excel runs here to raise the events, so the delegates carry no event arguments and the sink only holds them.
 namespace Microsoft.Office.Interop.Excel
 {

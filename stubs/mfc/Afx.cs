@@ -1,4 +1,4 @@
-// Plain placeholders for the native MFC classes that 005_part/src/Module.cs names (afx.h, afxwin.h,
+// Plain placeholders for the native MFC classes that ElmeVioViewer/src/Module.cs names (afx.h, afxwin.h,
 // afxdisp.h, afxctl.h, afxocc.h, afxwinforms.h, afxstat_.h). MFC cannot be had here: each is an opaque
 // struct that Module.cs only points at; the offsets it reads belong to the real 32-bit MFC layout.
 

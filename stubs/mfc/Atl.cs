@@ -1,4 +1,4 @@
-// Plain placeholders for the native ATL types that 005_part/src/Module.cs names (atlsimpstr.h, atlstr.h,
+// Plain placeholders for the native ATL types that ElmeVioViewer/src/Module.cs names (atlsimpstr.h, atlstr.h,
 // atltime.h, atlcomcli.h, atlalloc.h, atlbase.h). ATL cannot be had here: each is an opaque struct that
 // Module.cs only points at. The short names are the decompiler's for template instances; what each one
 // stands for is read from how Module.cs uses it.

@@ -1,5 +1,5 @@
 // Plain placeholders for the viewer control's own native C++ classes and the template instances of its
-// native half that 005_part/src/Module.cs names. That half (an MFC OLE control built by C++/CLI) is not
+// native half that ElmeVioViewer/src/Module.cs names. That half (an MFC OLE control built by C++/CLI) is not
 // in the decompiled C# and cannot be built or run here: each type is an opaque struct that Module.cs
 // only points at.
 

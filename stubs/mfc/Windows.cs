@@ -1,4 +1,4 @@
-// Plain placeholders for the native Windows SDK and C++ runtime types that 005_part/src/Module.cs names
+// Plain placeholders for the native Windows SDK and C++ runtime types that ElmeVioViewer/src/Module.cs names
 // (windef.h, winuser.h, wingdi.h, winbase.h, guiddef.h, unknwn.h, oaidl.h, oleidl.h, the C++ throw info).
 // The viewer's native half (MFC, COM, x86 Windows) cannot be had here: each type is an opaque struct
 // that Module.cs only points at, never sized or read through a member.

@@ -68,10 +68,10 @@ namespace Elmevio.Tests
 		/// </summary>
 		public static AppComp openClientList(string xml, FileOperationsHandler fop, out FrameHandle frame)
 		{
-			AppComp app = create(Helpers.createDataSource(DBConnection.createXMLDataSource(xml, repoFile("007_BrateTec/reports/ds.xsd"))),
+			AppComp app = create(Helpers.createDataSource(DBConnection.createXMLDataSource(xml, repoFile("BrateTec/reports/ds.xsd"))),
 				fop, out frame);
 			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(),
-				ArgsOpenGrs.createFile(repoFile("007_BrateTec/reports/en/klient_lista/Client list.grs")), null));
+				ArgsOpenGrs.createFile(repoFile("BrateTec/reports/en/klient_lista/Client list.grs")), null));
 			Assert.True(settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
 			app.getLogicMM().processCaretMove(CaretMove.createMove(SimpleCaretMove.createDown()));
 			return app;

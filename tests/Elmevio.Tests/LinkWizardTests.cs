@@ -63,7 +63,7 @@ namespace Elmevio.Tests
 			AppComp app = DesignerApp.openClientList(xml, fop, out frame);
 			app.getLogicMM().processCaretMove(CaretMove.createSelect(SelectCaretMove.createEnd()));
 
-			var card = fop.tryReadGrs(CompFSPath.create(DesignerApp.repoFile("007_BrateTec/reports/en/klient_edycja/Client card.grs")));
+			var card = fop.tryReadGrs(CompFSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_edycja/Client card.grs")));
 			ReportRepository rep = ReportRepository.create(RRepDirectory.create("0", RRepDataNodes.EMPTY.add(RRepDataNode.create("1001",
 				ReposedReport.create(card.getRpt(), card.getData(), card.tryGetOddlSchema(), card.getArgs()), "card")), RRepDirectories.EMPTY, "rep"), 1002);
 			Size valuesArea = Size.Empty;

@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace BrateTec {
 /// <summary>
-/// The built-in printouts and the files every printout needs, shipped in 007_BrateTec/reports and
+/// The built-in printouts and the files every printout needs, shipped in BrateTec/reports and
 /// embedded in the program as BrateTec.reports.&lt;path&gt;:
 /// - reports/{pl,en}/&lt;kind&gt;/*.grs: the built-in reports of a list or edit form, named by their
 ///   file names (kind: klient_lista, klient_edycja, towar_lista, towar_edycja, faktura_lista,
