@@ -293,8 +293,7 @@ namespace BrateTec.ds
             int v0 = 0;
             if (this.hash == 0)
             {
-                // The seed has the same value as TYPE_HASH.
-                v0 = 1280059004;
+                v0 = TYPE_HASH;
                 v0 = v0 ^ (this.id - 1345880469);
                 v0 = v0 ^ (this.fakturaId + -2047958677);
                 v0 = v0 ^ (this.towarId + 758276408);
@@ -307,7 +306,7 @@ namespace BrateTec.ds
                 v0 = v0 ^ ((com.ms.vjsharp.util.Utilities.doubleToInt(this.cenaNetto) ^ com.ms.vjsharp.util.Utilities.doubleToInt((this.cenaNetto * -2.147483648e+009))) + -457083661);
                 // A computed hash of 0 would look like "not cached" and be recomputed on every
                 // call, so it is replaced by the seed.
-                this.hash = (v0 == 0 ? 1280059004 : v0);
+                this.hash = (v0 == 0 ? TYPE_HASH : v0);
             }
             v = this.hash;
             return v;

@@ -536,11 +536,11 @@ namespace BrateTec.ds
 				{
 					// Payload-free variants mix in TYPE_HASH so that they do not hash to the bare
 					// seed.
-					num ^= 19671402;
+					num ^= TYPE_HASH;
 				}
 				// Zero marks "not yet computed" in the cache, so a real zero is replaced by
 				// TYPE_HASH. Caching is sound because variant and value are readonly.
-				this.hash = ((num != 0) ? num : 19671402);
+				this.hash = ((num != 0) ? num : TYPE_HASH);
 			}
 			int result = this.hash;
 			return result;

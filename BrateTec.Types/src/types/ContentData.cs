@@ -136,12 +136,12 @@ namespace BrateTec.types
 			if (this.hash == 0)
 			{
 				int h;
-				h = 1278237603;
+				h = TYPE_HASH;
 				h ^= this.rows.GetHashCode() + -605692119;
 				h ^= this.selectedId + 545055334;
 				// A combined value of 0 is stored as the type constant, so the cache test does not
 				// mistake it for missing and recompute on every call.
-				this.hash = (h != 0) ? h : 1278237603;
+				this.hash = (h != 0) ? h : TYPE_HASH;
 			}
 
 			result = this.hash;

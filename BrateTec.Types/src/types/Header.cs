@@ -129,14 +129,14 @@ namespace BrateTec.types
 			if (this.hash == 0)
 			{
 				int h;
-				h = -2137403731;
+				h = TYPE_HASH;
 				// In the default unchecked context this sum wraps. For example, width -1000000000
 				// plus -1592165770 gives -2592165770, which wraps to 1702801526.
 				h ^= this.width + -1592165770;
 				h ^= StringImpl.hashCode(this.text) + -605642115;
 				// A zero result is replaced by the type constant so that 0 keeps meaning "not yet
 				// computed".
-				this.hash = (h != 0) ? h : -2137403731;
+				this.hash = (h != 0) ? h : TYPE_HASH;
 			}
 
 			result = this.hash;

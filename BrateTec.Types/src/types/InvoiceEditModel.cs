@@ -304,7 +304,7 @@ namespace BrateTec.types
 			if (this.hash == 0)
 			{
 				int h;
-				h = -1704249678;
+				h = TYPE_HASH;
 				h ^= this.salesmen + 437610138;
 				h ^= this.buyer + -1611182493;
 				h ^= this.customer + -893209298;
@@ -316,7 +316,7 @@ namespace BrateTec.types
 				h ^= this.selPosId + -326850651;
 				// A zero result is replaced by the type constant so the cache test never treats a
 				// computed hash as missing.
-				this.hash = (h != 0) ? h : -1704249678;
+				this.hash = (h != 0) ? h : TYPE_HASH;
 			}
 
 			result = this.hash;

@@ -132,14 +132,14 @@ namespace BrateTec.types
 			if (this.hash == 0)
 			{
 				int h;
-				h = -275016951;
+				h = TYPE_HASH;
 				// Each part is offset by its own constant before the XOR. Because of this, equal
 				// hashes in headers and content do not cancel to nothing, as a plain XOR would.
 				h ^= this.headers.GetHashCode() + -1608363978;
 				h ^= this.content.GetHashCode() + -1452141271;
 				// A zero result is replaced by the type constant so that 0 keeps meaning "not yet
 				// computed".
-				this.hash = (h != 0) ? h : -275016951;
+				this.hash = (h != 0) ? h : TYPE_HASH;
 			}
 
 			result = this.hash;

@@ -140,12 +140,12 @@ namespace BrateTec.types
 			if (this.hash == 0)
 			{
 				int h;
-				h = -838215690;
+				h = TYPE_HASH;
 				h ^= this.positions.GetHashCode() + -1824128742;
 				// With positions fixed, distinct selId values give distinct hashes. The one
 				// exception is the value yielding 0, which shares the substitute constant.
 				h ^= this.selId + -1595972667;
-				this.hash = (h != 0) ? h : -838215690;
+				this.hash = (h != 0) ? h : TYPE_HASH;
 			}
 
 			result = this.hash;

@@ -157,10 +157,10 @@ namespace BrateTec.types {
 					num = num2 ^ num3;
 				} else {
 					// Only the initial variant has a null value.
-					num ^= -370548496;
+					num ^= TYPE_HASH;
 				}
 				// 0 marks "not computed", so a zero result is replaced to keep the cache working.
-				this.hash = ((num == 0) ? -370548496 : num);
+				this.hash = ((num == 0) ? TYPE_HASH : num);
 			}
 			int rcvr = this.hash;
 			return rcvr;

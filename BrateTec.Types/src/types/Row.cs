@@ -112,12 +112,12 @@ namespace BrateTec.types {
 
 		public override int GetHashCode() {
 			if (this.hash == 0) {
-				int num = 82362;
+				int num = TYPE_HASH;
 				num ^= this.cells.GetHashCode() + -1610747903;
 				num ^= this.contentId + 356612132;
-				// A zero mix falls back to 82362, so the 0 marker is never stored and the hash is
+				// A zero mix falls back to TYPE_HASH, so the 0 marker is never stored and the hash is
 				// computed only once.
-				this.hash = ((num != 0) ? num : 82362);
+				this.hash = ((num != 0) ? num : TYPE_HASH);
 			}
 			int tmpr = this.hash;
 			return tmpr;
