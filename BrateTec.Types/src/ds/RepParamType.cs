@@ -525,12 +525,11 @@ namespace BrateTec.ds
 				int num = this.variant * (this.variant - 79) + 1601;
 				if (this.value != null)
 				{
-					int num2 = num;
 					object @object;
 					// Strings hash through StringImpl.hashCode so that entity names hash the same
 					// way on the J# side. Other payloads use their own GetHashCode.
-					int num3 = ((!((@object = this.value) is string)) ? @object.GetHashCode() : StringImpl.hashCode((string)@object));
-					num = (num2 ^ num3);
+					int valueHash = ((!((@object = this.value) is string)) ? @object.GetHashCode() : StringImpl.hashCode((string)@object));
+					num ^= valueHash;
 				}
 				else
 				{

@@ -87,9 +87,9 @@ namespace BrateTec.types {
 		}
 
 		private static bool eqSelId(BrateTec.types.ProductListModel o1, BrateTec.types.ProductListModel o2) {
-			int num = o1.getSelId();
-			int num2 = o2.getSelId();
-			bool tmpr = num == num2;
+			int v1 = o1.getSelId();
+			int v2 = o2.getSelId();
+			bool tmpr = v1 == v2;
 			return tmpr;
 		}
 

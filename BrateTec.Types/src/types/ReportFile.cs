@@ -147,14 +147,13 @@ namespace BrateTec.types {
 				int num = this.variant * (this.variant - 79) + 1601;
 				if (this.value != null) {
 					Object obj = this.value;
-					int num2 = num;
-					int num3;
+					int valueHash;
 					if (obj is String) {
-						num3 = StringImpl.hashCode((String)obj);
+						valueHash = StringImpl.hashCode((String)obj);
 					} else {
-						num3 = obj.GetHashCode();
+						valueHash = obj.GetHashCode();
 					}
-					num = num2 ^ num3;
+					num ^= valueHash;
 				} else {
 					// Only the initial variant has a null value.
 					num ^= TYPE_HASH;

@@ -91,9 +91,9 @@ namespace BrateTec.types {
 		}
 
 		private static bool eqContentId(BrateTec.types.Row o1, BrateTec.types.Row o2) {
-			int num = o1.getContentId();
-			int num2 = o2.getContentId();
-			bool tmpr = num == num2;
+			int v1 = o1.getContentId();
+			int v2 = o2.getContentId();
+			bool tmpr = v1 == v2;
 			return tmpr;
 		}
 
