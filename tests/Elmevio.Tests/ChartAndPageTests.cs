@@ -128,7 +128,7 @@ namespace Elmevio.Tests
 
 		/// <summary>
 		/// A chart whose value range is given with its minimum above its maximum, as the axis
-		/// dialog takes it, is still drawn (before, working out the scale unit never ended).
+		/// dialog takes it, is still drawn: working out the scale unit ends.
 		/// </summary>
 		[Fact]
 		public void AChartWithItsMinimumAboveItsMaximumIsDrawn()
@@ -174,7 +174,7 @@ namespace Elmevio.Tests
 		/// <summary>
 		/// Chart data… adding a series, as its OK sends it: the designer lays the page out and
 		/// draws it until the layout is clean, also through steps that change only the render
-		/// state or the data (before, it stopped there, and the page kept the old chart).
+		/// state or the data, so the page shows the new chart.
 		/// </summary>
 		[Fact]
 		public void TheDesignerDrawsThePageToTheEndAfterChartData()

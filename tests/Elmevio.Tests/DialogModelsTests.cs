@@ -77,8 +77,7 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
-		/// Today goes in as a datetime constant in the form the data reads ("1900-01-01 12/13/2026"
-		/// came out of the short date).
+		/// Today goes in as a datetime constant in the form the data reads, not as a short date.
 		/// </summary>
 		[Fact]
 		public void DateGoesInAsTheDataReadsIt()
@@ -132,7 +131,7 @@ namespace Elmevio.Tests
 
 		/// <summary>
 		/// Tools › Parameters, a new parameter made a list of values: Add selects the new item, so
-		/// the value typed next goes into it (the item before it was selected and overwritten).
+		/// the value typed next goes into it and not into the item before it.
 		/// </summary>
 		[Fact]
 		public void ValueListAddSelectsTheNewItem()

@@ -50,9 +50,9 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
-		/// The steps are disposed once (the mapping page's second dispose threw and no link came
-		/// back); the page's value area keeps the 445x213 asked for; the link passes the row's
-		/// client as the card's parameter Client, by that name (it was named after the entity).
+		/// The steps are disposed once (a second dispose of the mapping page throws, and no link
+		/// comes back); the page's value area keeps the 445x213 asked for; the link passes the row's
+		/// client as the card's parameter Client, by that name, not by the entity's.
 		/// </summary>
 		[Fact]
 		public void LinkToTheClientCardIsMadeWithItsParameter()

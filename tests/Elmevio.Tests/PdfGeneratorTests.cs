@@ -59,7 +59,7 @@ namespace Elmevio.Tests
 		/// <summary>
 		/// A Times New Roman paragraph, its words placed apart by the report's Times metrics (as the
 		/// layout places each word and space), goes out in Times-Roman, and the space between the
-		/// words stays (Helvetica's wider "Chosen" ran into "product:").
+		/// words stays (in Helvetica's wider letters "Chosen" would run into "product:").
 		/// </summary>
 		[Fact]
 		public void TimesNewRomanGoesOutInTimesRoman()

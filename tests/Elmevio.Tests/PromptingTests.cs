@@ -39,7 +39,7 @@ namespace Elmevio.Tests
 
 		/// <summary>
 		/// A Text and a Date parameter each get a text box, both in view without scroll bars (the
-		/// area left out the gap between rows, and the box was wider than the area under Mono); what
+		/// area counts the gap between rows, and the box is no wider than the area under Mono); what
 		/// is typed there comes back.
 		/// </summary>
 		[Fact]
@@ -64,7 +64,7 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
-		/// The colour box is as wide as asked and as high as it paints itself (it was laid out 1x1).
+		/// The colour box is as wide as asked and as high as it paints itself, not 1x1.
 		/// </summary>
 		[Fact]
 		public void ColourBoxTakesItsSize()
