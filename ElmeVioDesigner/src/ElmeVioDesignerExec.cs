@@ -101,8 +101,8 @@ public class ElmeVioDesignerExec {
   /// </summary>
   class MyDesignerHandler: DesignerHandler, elmevio.ui.host.dotnet.intf.DesignerHandler {
 
-      public MyDesignerHandler(ElmeVioDesignerExec grmain, string reportFile, byte[] reportDataOrNull) { 
-          this.grmain = grmain;
+      public MyDesignerHandler(ElmeVioDesignerExec exec, string reportFile, byte[] reportDataOrNull) { 
+          this.exec = exec;
           this.reportFile  = reportFile;
           this.reportDataOrNull  = reportDataOrNull;
       }
@@ -135,16 +135,16 @@ public class ElmeVioDesignerExec {
       /// </summary>
       public void close() {
           lock(sync) {
-              if (grmain.designerComp != null) {
-                  grmain.designerComp.dispose();
-                  grmain.designerComp = null;
+              if (exec.designerComp != null) {
+                  exec.designerComp.dispose();
+                  exec.designerComp = null;
               }
                           
-              grmain.Exit(0);                                            
+              exec.Exit(0);                                            
           }
       }
       
-      private readonly ElmeVioDesignerExec grmain;
+      private readonly ElmeVioDesignerExec exec;
       private readonly string reportFile;      
       private byte[] reportDataOrNull;
       
