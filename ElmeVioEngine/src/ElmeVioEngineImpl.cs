@@ -536,7 +536,7 @@ namespace elmevio.engine
 		private static int getIntNonNull(Long num, int def)
 		{
 			if (num != null)
-				return ((Number) num).intValue();
+				return num.intValue();
 
 			return def;
 		}
