@@ -332,26 +332,22 @@ namespace BrateTec.ds
 
 		public static RepParamType createDecimal()
 		{
-			RepParamType cONST_DECIMAL = BrateTec.ds.RepParamType.CONST_DECIMAL;
-			return cONST_DECIMAL;
+			return BrateTec.ds.RepParamType.CONST_DECIMAL;
 		}
 
 		public static RepParamType createBoolean()
 		{
-			RepParamType cONST_BOOLEAN = BrateTec.ds.RepParamType.CONST_BOOLEAN;
-			return cONST_BOOLEAN;
+			return BrateTec.ds.RepParamType.CONST_BOOLEAN;
 		}
 
 		public static RepParamType createText()
 		{
-			RepParamType cONST_TEXT = BrateTec.ds.RepParamType.CONST_TEXT;
-			return cONST_TEXT;
+			return BrateTec.ds.RepParamType.CONST_TEXT;
 		}
 
 		public static RepParamType createDatetime()
 		{
-			RepParamType cONST_DATETIME = BrateTec.ds.RepParamType.CONST_DATETIME;
-			return cONST_DATETIME;
+			return BrateTec.ds.RepParamType.CONST_DATETIME;
 		}
 
 		public static RepParamType createEntity(string value)
