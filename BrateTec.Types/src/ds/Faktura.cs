@@ -273,7 +273,7 @@ public class Faktura : SchemaTraverser, schema.runtime.datatypes.ImmObject
         buffer.append(", ");
         buffer.append("pozycje=");
         // The cast sends Pozycje to the object overload of append, which prints its ToString.
-        buffer.append((object) getPozycje());
+        buffer.append(getPozycje());
         buffer.append("}");
         return buffer.ToString();
     }

@@ -19,15 +19,15 @@ public class Faktury :schema.runtime.accessors.traversers.SchemaTraverser ,
     }
     public virtual Faktury add(Faktura elem) {
         // Null elements are rejected before the new list is built, so get never returns null.
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Faktury(((this).arr).add(elem));
     }
     public virtual Faktury put(int i,Faktura elem) {
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Faktury(((this).arr).put(i,  elem));
     }
     public virtual Faktury insert(int pos,Faktura elem) {
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Faktury(((this).arr).insert(pos,  elem));
     }
     public virtual Faktury remove(int index) {

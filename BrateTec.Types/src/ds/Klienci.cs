@@ -19,15 +19,15 @@ public class Klienci :schema.runtime.accessors.traversers.SchemaTraverser ,
     }
     public virtual Klienci add(Klient elem) {
         // A null element is refused here, keeping every stored element non-null.
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Klienci(((this).arr).add(elem));
     }
     public virtual Klienci put(int i,Klient elem) {
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Klienci(((this).arr).put(i,  elem));
     }
     public virtual Klienci insert(int pos,Klient elem) {
-        schema.runtime.err.SchemaException.ensure(!(((object)elem) == null));
+        schema.runtime.err.SchemaException.ensure(!(elem == null));
         return new Klienci(((this).arr).insert(pos,  elem));
     }
     public virtual Klienci remove(int index) {

@@ -40,14 +40,14 @@ namespace BrateTec.ds
 			
 			public virtual System.Object MemberwiseClone()
 			{
-				com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+				com.ms.vjsharp.lang.ObjectImpl.clone(this);
 				System.Object obj = base.MemberwiseClone();
 				return obj;
 			}
 			
 			override public System.String ToString()
 			{
-				System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+				System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 				return str;
 			}
 			
@@ -140,21 +140,21 @@ namespace BrateTec.ds
 						}
 						case 0:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.idConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.idConstrOrNull);
 							this.constr.idVal = this.constr.idConstrOrNull.dispose().asInt();
 							this.constr.idConstrOrNull = null;
 							break;
 						}
 						case 1:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.imieConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.imieConstrOrNull);
 							this.constr.imieVal = this.constr.imieConstrOrNull.dispose().asString();
 							this.constr.imieConstrOrNull = null;
 							break;
 						}
 						case 2:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.nazwiskoConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.nazwiskoConstrOrNull);
 							this.constr.nazwiskoVal = this.constr.nazwiskoConstrOrNull.dispose().asString();
 							this.constr.nazwiskoConstrOrNull = null;
 							break;
@@ -174,42 +174,42 @@ namespace BrateTec.ds
 						}
 						case 4:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.ulicaConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.ulicaConstrOrNull);
 							this.constr.ulicaVal = this.constr.ulicaConstrOrNull.dispose().asString();
 							this.constr.ulicaConstrOrNull = null;
 							break;
 						}
 						case 5:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.nrDomuConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.nrDomuConstrOrNull);
 							this.constr.nrDomuVal = this.constr.nrDomuConstrOrNull.dispose().asString();
 							this.constr.nrDomuConstrOrNull = null;
 							break;
 						}
 						case 6:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.nrLokaluConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.nrLokaluConstrOrNull);
 							this.constr.nrLokaluVal = this.constr.nrLokaluConstrOrNull.dispose().asString();
 							this.constr.nrLokaluConstrOrNull = null;
 							break;
 						}
 						case 7:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.miastoConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.miastoConstrOrNull);
 							this.constr.miastoVal = this.constr.miastoConstrOrNull.dispose().asString();
 							this.constr.miastoConstrOrNull = null;
 							break;
 						}
 						case 8:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.kodPocztowyConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.kodPocztowyConstrOrNull);
 							this.constr.kodPocztowyVal = this.constr.kodPocztowyConstrOrNull.dispose().asString();
 							this.constr.kodPocztowyConstrOrNull = null;
 							break;
 						}
 						case 9:
 						{
-							schema.runtime.err.SchemaException.errN(( System.Object )this.constr.nipConstrOrNull);
+							schema.runtime.err.SchemaException.errN(this.constr.nipConstrOrNull);
 							this.constr.nipVal = this.constr.nipConstrOrNull.dispose().asString();
 							this.constr.nipConstrOrNull = null;
 							break;
@@ -355,19 +355,19 @@ namespace BrateTec.ds
 				public StructConstrImpl(BrateTec.ds.Klient.Constr constr)
 				{
 					this.constr = constr;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )constr);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(constr);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -468,19 +468,19 @@ namespace BrateTec.ds
 			public FieldsTraverser(BrateTec.ds.Klient klient)
 			{
 				this.klient = klient;
-				com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )klient);
+				com.ms.vjsharp.lang.ObjectImpl.getClass(klient);
 			}
 			
 			new virtual public System.Object MemberwiseClone()
 			{
-				com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+				com.ms.vjsharp.lang.ObjectImpl.clone(this);
 				System.Object obj = base.MemberwiseClone();
 				return obj;
 			}
 			
 			override public System.String ToString()
 			{
-				System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+				System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 				return str;
 			}
 			
@@ -507,19 +507,19 @@ namespace BrateTec.ds
 				public IdTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -543,19 +543,19 @@ namespace BrateTec.ds
 				public ImieTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -579,19 +579,19 @@ namespace BrateTec.ds
 				public NazwiskoTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -619,19 +619,19 @@ namespace BrateTec.ds
 				public NazwaTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -655,19 +655,19 @@ namespace BrateTec.ds
 				public UlicaTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -691,19 +691,19 @@ namespace BrateTec.ds
 				public NrDomuTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -727,19 +727,19 @@ namespace BrateTec.ds
 				public NrLokaluTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -763,19 +763,19 @@ namespace BrateTec.ds
 				public MiastoTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -799,19 +799,19 @@ namespace BrateTec.ds
 				public KodPocztowyTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -835,19 +835,19 @@ namespace BrateTec.ds
 				public NipTraverser(BrateTec.ds.Klient.FieldsTraverser owner)
 				{
 					this.owner = owner;
-					com.ms.vjsharp.lang.ObjectImpl.getClass(( System.Object )owner);
+					com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
 				}
 				
 				new virtual public System.Object MemberwiseClone()
 				{
-					com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+					com.ms.vjsharp.lang.ObjectImpl.clone(this);
 					System.Object obj = base.MemberwiseClone();
 					return obj;
 				}
 				
 				override public System.String ToString()
 				{
-					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(( System.Object )this);
+					System.String str = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 					return str;
 				}
 			}
@@ -1094,11 +1094,11 @@ namespace BrateTec.ds
 		public virtual bool eq(BrateTec.ds.Klient obj)
 		{
 			bool flag;
-			if ( ( System.Object )obj == null )
+			if ( obj == null )
 			{
 				flag = false;
 			}
-			else if ( ( System.Object )this == ( System.Object )obj )
+			else if ( this == obj )
 			{
 				flag = true;
 			}
@@ -1138,7 +1138,7 @@ namespace BrateTec.ds
 				}
 				
 			}
-			else if ( ( second == null ) || ( !com.ms.vjsharp.lang.StringImpl.equals(first, ( System.Object )second) ) )
+			else if ( ( second == null ) || ( !com.ms.vjsharp.lang.StringImpl.equals(first, second) ) )
 			{
 				result = 0;
 			}
@@ -1312,7 +1312,7 @@ namespace BrateTec.ds
 		
 		new virtual public System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone(( System.Object )this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			System.Object obj = base.MemberwiseClone();
 			return obj;
 		}

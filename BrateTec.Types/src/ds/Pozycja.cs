@@ -180,13 +180,13 @@ namespace BrateTec.ds
         {
             System.Boolean v = false;
             int v0_20;
-            if ((object)obj == null)
+            if (obj == null)
             {
                 v = false;
             }
             else
             {
-                if ((object)this != (object)obj)
+                if (this != obj)
                 {
                     // The checks stop at the first differing field, so the order only affects
                     // speed, not the result.

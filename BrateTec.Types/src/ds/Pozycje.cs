@@ -100,7 +100,7 @@ namespace BrateTec.ds
             buffer.append("[");
             for (int index = 0; index < size(); index++)
             {
-                buffer.append((object) get(index));
+                buffer.append(get(index));
                 // Leaves out the separator after the last element, so three items print as "[a, b,
                 // c]" and an empty list prints as "[]".
                 if (index < size() - 1)
@@ -344,11 +344,11 @@ namespace BrateTec.ds
         {
             // Mirrors Equals so that eq can be called directly with null and return false instead
             // of throwing.
-            if ((object) obj == null)
+            if (obj == null)
             {
                 return false;
             }
-            if ((object) this == (object) obj)
+            if (this == obj)
             {
                 return true;
             }
@@ -380,11 +380,11 @@ namespace BrateTec.ds
         {
             BrateTec.ds.RepParamType first = o1.getType();
             BrateTec.ds.RepParamType second = o2.getType();
-            if ((object) first == null)
+            if (first == null)
             {
-                return (object) second == null;
+                return second == null;
             }
-            return (object) second != null && first.eq(second);
+            return second != null && first.eq(second);
         }
         public override string ToString()
         {
@@ -397,7 +397,7 @@ namespace BrateTec.ds
             buffer.append(getValue());
             buffer.append(", ");
             buffer.append("type=");
-            buffer.append((object) getType());
+            buffer.append(getType());
             buffer.append("}");
             return buffer.ToString();
         }
@@ -784,7 +784,7 @@ namespace BrateTec.ds
             {
                 // RepParam.ToString prints each element in braces, so the result reads like
                 // "[{name=a, value=b, type=...}]".
-                buffer.append((object) get(index));
+                buffer.append(get(index));
                 if (index < size() - 1)
                 {
                     buffer.append(", ");

@@ -120,7 +120,7 @@ namespace BrateTec.types
 			b = new StringBuffer();
 			b.append("{");
 			b.append("rows=");
-			b.append((object) this.getRows());
+			b.append(this.getRows());
 			b.append(", ");
 			b.append("selectedId=");
 			b.append(this.getSelectedId());

@@ -103,7 +103,7 @@ namespace BrateTec.types
 			v2 = o2.getText();
 			bool result;
 			// Texts are compared by content through StringImpl.equals, not by reference.
-			result = (v1 == null) ? v2 == null : v2 == null ? false : (StringImpl.equals(v1, (object) v2) ? 1 : 0) != 0;
+			result = (v1 == null) ? v2 == null : v2 == null ? false : (StringImpl.equals(v1, v2) ? 1 : 0) != 0;
 			return result;
 		}
 

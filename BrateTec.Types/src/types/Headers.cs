@@ -37,7 +37,7 @@ namespace BrateTec.types
 		public virtual bool eq(Headers obj)
 		{
 			bool result;
-			result = this.arr.Equals((object) obj.arr);
+			result = this.arr.Equals(obj.arr);
 			return result;
 		}
 
@@ -63,7 +63,7 @@ namespace BrateTec.types
 		{
 			SchemaException.ensure(elem != null);
 			Headers @__obj;
-			@__obj = new Headers(this.arr.add((object) elem));
+			@__obj = new Headers(this.arr.add(elem));
 			return @__obj;
 		}
 
@@ -71,7 +71,7 @@ namespace BrateTec.types
 		{
 			SchemaException.ensure(elem != null);
 			Headers res;
-			res = new Headers(this.arr.put(i, (object) elem));
+			res = new Headers(this.arr.put(i, elem));
 			return res;
 		}
 
@@ -79,7 +79,7 @@ namespace BrateTec.types
 		{
 			SchemaException.ensure(elem != null);
 			Headers res;
-			res = new Headers(this.arr.insert(pos, (object) elem));
+			res = new Headers(this.arr.insert(pos, elem));
 			return res;
 		}
 
@@ -124,7 +124,7 @@ namespace BrateTec.types
 		public virtual int find(Header elem)
 		{
 			int result;
-			result = this.arr.find((object) elem);
+			result = this.arr.find(elem);
 			return result;
 		}
 
@@ -135,7 +135,7 @@ namespace BrateTec.types
 			buff.append("[");
 			for (int i = 0; i < this.size(); ++i)
 			{
-				buff.append((object) this.get(i));
+				buff.append(this.get(i));
 				// The separator goes only between elements, so an empty list prints [].
 				if (i < this.size() - 1)
 				{

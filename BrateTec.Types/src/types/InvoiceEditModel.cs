@@ -53,9 +53,9 @@ namespace BrateTec.types
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
-			SchemaException.ensure((object) clients != null);
-			SchemaException.ensure((object) products != null);
-			SchemaException.ensure((object) positions != null);
+			SchemaException.ensure(clients != null);
+			SchemaException.ensure(products != null);
+			SchemaException.ensure(positions != null);
 			SchemaException.ensure(true);
 			InvoiceEditModel obj;
 			obj = new InvoiceEditModel(salesmen, buyer, customer, clients, products, positions, selPosId);
@@ -137,7 +137,7 @@ namespace BrateTec.types
 
 		public virtual InvoiceEditModel setClients(Klienci clients)
 		{
-			SchemaException.ensure((object) clients != null);
+			SchemaException.ensure(clients != null);
 			InvoiceEditModel res;
 			res = new InvoiceEditModel(this.salesmen, this.buyer, this.customer, clients, this.products, this.positions, this.selPosId);
 			return res;
@@ -145,7 +145,7 @@ namespace BrateTec.types
 
 		public virtual InvoiceEditModel setProducts(Towary products)
 		{
-			SchemaException.ensure((object) products != null);
+			SchemaException.ensure(products != null);
 			InvoiceEditModel res;
 			res = new InvoiceEditModel(this.salesmen, this.buyer, this.customer, this.clients, products, this.positions, this.selPosId);
 			return res;
@@ -157,7 +157,7 @@ namespace BrateTec.types
 		/// </summary>
 		public virtual InvoiceEditModel setPositions(Pozycje positions)
 		{
-			SchemaException.ensure((object) positions != null);
+			SchemaException.ensure(positions != null);
 			InvoiceEditModel res;
 			res = new InvoiceEditModel(this.salesmen, this.buyer, this.customer, this.clients, this.products, positions, this.selPosId);
 			return res;
@@ -230,7 +230,7 @@ namespace BrateTec.types
 			bool result;
 			// The casts to object make these null tests plain reference comparisons, so an ==
 			// operator defined on Klienci, Towary or Pozycje takes no part.
-			result = (object) v1 == null ? (object) v2 == null : (object) v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
+			result = v1 == null ? v2 == null : v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
 			return result;
 		}
 
@@ -241,7 +241,7 @@ namespace BrateTec.types
 			v1 = o1.getProducts();
 			v2 = o2.getProducts();
 			bool result;
-			result = (object) v1 == null ? (object) v2 == null : (object) v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
+			result = v1 == null ? v2 == null : v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
 			return result;
 		}
 
@@ -252,7 +252,7 @@ namespace BrateTec.types
 			v1 = o1.getPositions();
 			v2 = o2.getPositions();
 			bool result;
-			result = (object) v1 == null ? (object) v2 == null : (object) v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
+			result = v1 == null ? v2 == null : v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
 			return result;
 		}
 
@@ -282,13 +282,13 @@ namespace BrateTec.types
 			b.append(this.getCustomer());
 			b.append(", ");
 			b.append("clients=");
-			b.append((object) this.getClients());
+			b.append(this.getClients());
 			b.append(", ");
 			b.append("products=");
-			b.append((object) this.getProducts());
+			b.append(this.getProducts());
 			b.append(", ");
 			b.append("positions=");
-			b.append((object) this.getPositions());
+			b.append(this.getPositions());
 			b.append(", ");
 			b.append("selPosId=");
 			b.append(this.getSelPosId());

@@ -116,10 +116,10 @@ namespace BrateTec.types
 			b = new StringBuffer();
 			b.append("{");
 			b.append("headers=");
-			b.append((object) this.getHeaders());
+			b.append(this.getHeaders());
 			b.append(", ");
 			b.append("content=");
-			b.append((object) this.getContent());
+			b.append(this.getContent());
 			b.append("}");
 			string result;
 			result = b.ToString();

@@ -38,7 +38,7 @@ namespace BrateTec.types
 		/// </summary>
 		public static PositionEditModel create(Pozycje positions, int selId)
 		{
-			SchemaException.ensure((object) positions != null);
+			SchemaException.ensure(positions != null);
 			SchemaException.ensure(true);
 			PositionEditModel obj;
 			obj = new PositionEditModel(positions, selId);
@@ -65,7 +65,7 @@ namespace BrateTec.types
 		/// </summary>
 		public virtual PositionEditModel setPositions(Pozycje positions)
 		{
-			SchemaException.ensure((object) positions != null);
+			SchemaException.ensure(positions != null);
 			PositionEditModel res;
 			res = new PositionEditModel(positions, this.selId);
 			return res;
@@ -103,7 +103,7 @@ namespace BrateTec.types
 			bool result;
 			// The casts to object keep these null tests as reference comparisons, so any ==
 			// operator on Pozycje is ignored.
-			result = (object) v1 == null ? (object) v2 == null : (object) v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
+			result = v1 == null ? v2 == null : v2 == null ? false : (v1.eq(v2) ? 1 : 0) != 0;
 			return result;
 		}
 
@@ -124,7 +124,7 @@ namespace BrateTec.types
 			b = new StringBuffer();
 			b.append("{");
 			b.append("positions=");
-			b.append((object) this.getPositions());
+			b.append(this.getPositions());
 			b.append(", ");
 			b.append("selId=");
 			b.append(this.getSelId());
