@@ -62,9 +62,9 @@ namespace BrateTec.types
 		public virtual Headers add(Header elem)
 		{
 			SchemaException.ensure(elem != null);
-			Headers @__obj;
-			@__obj = new Headers(this.arr.add(elem));
-			return @__obj;
+			Headers res;
+			res = new Headers(this.arr.add(elem));
+			return res;
 		}
 
 		public virtual Headers put(int i, Header elem)
