@@ -1036,12 +1036,12 @@ namespace BrateTec
 
                                 // FileMode.Create overwrites an existing file; callers rely on
                                 // asUniqueName to avoid that.
-                                FileStream out0 = File.Open(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                                toDisposeOnError = out0;
-                                out0.Write(content, 0, content.Length);
+                                FileStream output = File.Open(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+                                toDisposeOnError = output;
+                                output.Write(content, 0, content.Length);
                                 // wszystko ok więc nie będziemu zabijać
                                 toDisposeOnError = null;
-                                out0.Close();
+                                output.Close();
                         }
                         catch (Exception e)
                         {
