@@ -169,7 +169,7 @@ namespace elmevio.ui.appLogic.ufscomp
 		private UFNameDialogResult doShow(ParentComp pc)
 		{
 			UFNameDialog uf = this;
-			MsgBoxResult mbRes = CustomMsgBox.show(pc, cf, dictionary.getUfnameDialogTitle(), this.main, ButtonsConsts.YES_NO_CANCEL, new baz(this), dictionary);
+			MsgBoxResult mbRes = CustomMsgBox.show(pc, cf, dictionary.getUfnameDialogTitle(), this.main, ButtonsConsts.YES_NO_CANCEL, new NameValidator(this), dictionary);
 			UFNameDialogResult ufRes;
 			// Every closing button except YES and NO aborts; NO is the only choice that clears the
 			// name by returning createNone.
@@ -216,7 +216,7 @@ namespace elmevio.ui.appLogic.ufscomp
 			return tmpRetValue;
 		}
 
-		public class baz : MsgBoxValidator
+		public class NameValidator : MsgBoxValidator
 		{
 			public virtual bool isValid(MsgBoxResult msgBoxRes)
 			{
@@ -239,7 +239,7 @@ namespace elmevio.ui.appLogic.ufscomp
 				return res;
 			}
 
-			public baz(UFNameDialog paramUFNameDialog)
+			public NameValidator(UFNameDialog paramUFNameDialog)
 			{
 				this.uf = paramUFNameDialog;
 			}
