@@ -29,7 +29,7 @@ public class BorderStyleDialog {
 	/// <summary>
 	/// A shared no-op callback for controls that need a Proc but have nothing to run.
 	/// </summary>
-	private static readonly Proc/*!*/ EMPTY_PROC= new pz();
+	private static readonly Proc/*!*/ EMPTY_PROC= new EmptyProc();
 	
 	public virtual Panel/*!*/ getPanel() {
 		return mainPanel;
@@ -380,10 +380,10 @@ public class BorderStyleDialog {
 	/// <summary>
 	/// A Proc whose run does nothing; backs EMPTY_PROC.
 	/// </summary>
-	public class pz:Proc {
+	public class EmptyProc:Proc {
 		public virtual void run() {}
 		
-		public pz() {}
+		public EmptyProc() {}
 		}
 
 }
