@@ -73,7 +73,7 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		private Proc getAddUFExprProc()
 		{
-			return new ProcA(this);
+			return new AddUFExprProc(this);
 		}
 		
 
@@ -98,7 +98,7 @@ namespace elmevio.ui.appLogic.ufscomp
 		/// </summary>
 		private Model getAddUFEXprEnabledModel()
 		{
-			return new MultiFilterModel(new Model[] { enabled, optionsM },new ProcB(this) );
+			return new MultiFilterModel(new Model[] { enabled, optionsM },new AddUFExprEnabledFilter(this) );
 		}
 
 		/// <summary>
@@ -273,11 +273,11 @@ namespace elmevio.ui.appLogic.ufscomp
 			return new elmevio.ui.appLogic.ufscomp.ufstree.OptionsHelper(options);
 		}
 
-		private class ProcA : Proc {
+		private class AddUFExprProc : Proc {
 
 			private UFExprWizard wizard;
 
-			public ProcA(UFExprWizard wizard) {
+			public AddUFExprProc(UFExprWizard wizard) {
 				this.wizard = wizard;
 			}
 
@@ -286,11 +286,11 @@ namespace elmevio.ui.appLogic.ufscomp
 			}
 		}
 		
-		private class ProcB : MultiFilter {
+		private class AddUFExprEnabledFilter : MultiFilter {
 
 			private UFExprWizard wizard;
 
-			public ProcB(UFExprWizard wizard) {
+			public AddUFExprEnabledFilter(UFExprWizard wizard) {
 				this.wizard = wizard;
 			}
 
