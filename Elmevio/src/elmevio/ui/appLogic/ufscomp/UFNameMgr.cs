@@ -390,14 +390,14 @@ namespace elmevio.ui.appLogic.ufscomp
 		/// </summary>
 		private void  waitForModelUpdate(UFSchemaElem ufElem, UFName name)
 		{
-			Filter filter = new Filter_AnonymousInnerClassHelper(this, ufElem, name);
+			Filter filter = new NameUpdatedFilter(this, ufElem, name);
 			ModelUpdate mu = new ModelUpdate(this, this.logicM, filter);
 			mu.waitFiveSecond();
 		}
 
-		public class Filter_AnonymousInnerClassHelper:Filter
+		public class NameUpdatedFilter:Filter
 		{
-			public Filter_AnonymousInnerClassHelper(UFNameMgr enclosingInstance, UFSchemaElem ufElem, UFName name)
+			public NameUpdatedFilter(UFNameMgr enclosingInstance, UFSchemaElem ufElem, UFName name)
 			{
 				this.enclosingInstance = enclosingInstance;
 				this.ufElem = ufElem;

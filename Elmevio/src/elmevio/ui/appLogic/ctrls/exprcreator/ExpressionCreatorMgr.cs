@@ -47,14 +47,14 @@ public class ExpressionCreatorMgr {
  }
 
  private Proc doCreateProc() {
-  Proc proc = new ProcAnonymousInnerClass(this);
+  Proc proc = new ExprCreatorProc(this);
   return proc;
  }
 
- public class ProcAnonymousInnerClass : Proc {
+ public class ExprCreatorProc : Proc {
   private readonly ExpressionCreatorMgr outer ;
 
-  public ProcAnonymousInnerClass(ExpressionCreatorMgr outer) {
+  public ExprCreatorProc(ExpressionCreatorMgr outer) {
    this.outer = outer ;
   }
 

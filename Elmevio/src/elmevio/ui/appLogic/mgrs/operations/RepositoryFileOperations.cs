@@ -43,7 +43,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
 
       public virtual ReposedReportFileHandler createReposedReportHandler()
       {
-         ReposedReportFileHandler handler = new RepositoryFileOperationsAnonymous1(this);
+         ReposedReportFileHandler handler = new MyReposedReportFileHandler(this);
          return handler;
       }
 
@@ -173,7 +173,7 @@ namespace elmevio.ui.appLogic.mgrs.operations
          return qb;
       }
 
-      /// <seealso cref="RepositoryFileOperationsAnonymous1.saveGrs(ElmevioGrs)" />
+      /// <seealso cref="MyReposedReportFileHandler.saveGrs(ElmevioGrs)" />
       private bool saveReportFile(ReposedReport rep)
       {
          // A report with no current path has no place in the tree yet, so the user picks a
@@ -709,11 +709,11 @@ namespace elmevio.ui.appLogic.mgrs.operations
       /// Lets the reposed report machinery save into, close, and read from the enclosing repository
       /// operations.
       /// </summary>
-      private class RepositoryFileOperationsAnonymous1 : ReposedReportFileHandler
+      private class MyReposedReportFileHandler : ReposedReportFileHandler
       {
          private readonly RepositoryFileOperations OuterInstance;
 
-         public RepositoryFileOperationsAnonymous1(RepositoryFileOperations outerInstance)
+         public MyReposedReportFileHandler(RepositoryFileOperations outerInstance)
          {
             OuterInstance = outerInstance;
          }
