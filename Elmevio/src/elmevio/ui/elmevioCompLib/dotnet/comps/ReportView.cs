@@ -244,25 +244,25 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
         {
             // Converts a client point to a page location. Subtract the left margin and add the
             // vertical scroll; the page loop then walks down from the first visible page.
-            long num = checked(pnt.X - this.marginW);
+            long x = checked(pnt.X - this.marginW);
             // The Y value is relative to the top of the first visible page. It adds the vertical
             // scroll and removes the top margin and that page's offset.
-            int num2 = checked(this.viewY + pnt.Y - this.marginH - this.firstPageOffset);
-            int num3 = this.firstPage;
+            int y = checked(this.viewY + pnt.Y - this.marginH - this.firstPageOffset);
+            int page = this.firstPage;
             // With a pageH of zero or less the loop would never end, so the point stays on
             // firstPage.
             if (this.pageH > 0)
             {
                 // Uses a strict '>' test, so a point exactly on a boundary stays on the upper
-                // page. With pageH 1000 and num2 2500, the loop ends at num2 500 on firstPage+2.
-                while (num2 > this.pageH)
+                // page. With pageH 1000 and y 2500, the loop ends at y 500 on firstPage+2.
+                while (y > this.pageH)
                 {
-                    num2 = checked(num2 - this.pageH);
-                    num3 = checked(num3 + 1);
+                    y = checked(y - this.pageH);
+                    page = checked(page + 1);
                 }
             }
-            long num4 = 0L;
-            long num5 = 0L;
+            long logX = 0L;
+            long logY = 0L;
             // Before the first view model arrives (or after None), tr is null. The location is
             // then (0,0) on the computed page.
             if (this.tr != null)
@@ -270,10 +270,10 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 PositionTranslator positionTranslator = this.tr;
                 // Device pixels become logical units through the DPI translator, then are divided
                 // by the zoom. The int cast drops the fraction before widening to long.
-                num4 = checked((long) ((int) (positionTranslator.dpt.GetLogPx(checked(num + this.viewX)) / this.zoom)));
-                num5 = checked((long) ((int) (positionTranslator.dpt.GetLogPx((long) num2) / this.zoom)));
+                logX = checked((long) ((int) (positionTranslator.dpt.GetLogPx(checked(x + this.viewX)) / this.zoom)));
+                logY = checked((long) ((int) (positionTranslator.dpt.GetLogPx((long) y) / this.zoom)));
             }
-            return Loc.create(num4, num5, num3);
+            return Loc.create(logX, logY, page);
         }
 
         /// <exception cref="System.Exception"/>
@@ -369,11 +369,11 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 Image image32x = imageSet.getImage32x32(contScrollIcon);
                 // The icon is centred on the rewind point. With a 32x32 image the top-left corner
                 // sits at (x-16, y-16).
-                int num = image32x.Size.Width / 2;
-                int num2 = image32x.Size.Height / 2;
+                int halfW = image32x.Size.Width / 2;
+                int halfH = image32x.Size.Height / 2;
                 checked
                 {
-                    g.DrawImage(image32x, pointOrNull.getX() - num, pointOrNull.getY() - num2);
+                    g.DrawImage(image32x, pointOrNull.getX() - halfW, pointOrNull.getY() - halfH);
                 }
             }
         }
@@ -428,16 +428,16 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
             }
             // A repaint is done only when PainterFunc sees a relevant change. The first
             // notification, which the constructor triggers, always repaints.
-            bool flag = PainterFunc.needRepaint(this.lastView, viewModel);
+            bool repaint = PainterFunc.needRepaint(this.lastView, viewModel);
             if (this.first)
             {
-                flag = true;
+                repaint = true;
                 this.first = false;
             }
             // lastView is kept even when no repaint happens, so the next comparison is against the
             // latest state.
             this.lastView = viewModel;
-            if (flag)
+            if (repaint)
             {
                 this.Repaint();
             }
@@ -456,8 +456,8 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
             }
             if (caret.isRect())
             {
-                int num = findCaretPageIx(v.getPages());
-                if (num < 0)
+                int pageIx = findCaretPageIx(v.getPages());
+                if (pageIx < 0)
                 {
                     return Rectangle.Empty;
                 }
@@ -465,9 +465,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 int firstPageOffset = v.getFirstPageOffset();
                 // Vertical offset of the caret's page: first page offset plus pageHeight times the
                 // page index. With offset 10, height 1000 and index 2, that is 2010.
-                int num2 = checked(firstPageOffset + pageHeight * num);
+                int pageY = checked(firstPageOffset + pageHeight * pageIx);
                 Rect rect = caret.asRect();
-                RectangleF rectangleF = tr.translateRelativeRectangle(rect.getX(), checked(rect.getY() + num2), rect.getW(), rect.getH());
+                RectangleF rectangleF = tr.translateRelativeRectangle(rect.getX(), checked(rect.getY() + pageY), rect.getW(), rect.getH());
                 // The width is taken from the caret rect unscaled, while X, Y and height go
                 // through the translator.
                 return checked(new Rectangle((int) Math.Round((double) rectangleF.X), (int) Math.Round((double) rectangleF.Y), rect.getW(), (int) Math.Round((double) rectangleF.Height)));
@@ -727,9 +727,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     // dragInside is read and cleared now, because the posted work runs after
                     // DragDrop may already have changed it.
-                    bool flag = this.parent.dragInside;
+                    bool wasInside = this.parent.dragInside;
                     this.parent.dragInside = false;
-                    Proc delegateWithArgs = new DelegateWithArgs(new DoDragQueryDlg(this.InvokeDoDragQuery), new Monitor(), new object[] { flag, e });
+                    Proc delegateWithArgs = new DelegateWithArgs(new DoDragQueryDlg(this.InvokeDoDragQuery), new Monitor(), new object[] { wasInside, e });
                     // Posting defers the model call until after the drag operation has unwound.
                     new WinFormsQueue(this.parent.view).postProc(delegateWithArgs);
                 }
@@ -891,11 +891,11 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 Keys modifierKeys = Control.ModifierKeys;
                 // Exact equality, so a combination such as Ctrl+Shift sets none of the three
                 // flags. KeyDown tests bits instead.
-                bool flag = modifierKeys == Keys.Alt;
-                bool flag2 = modifierKeys == Keys.Control;
-                bool flag3 = modifierKeys == Keys.Shift;
+                bool alt = modifierKeys == Keys.Alt;
+                bool ctrl = modifierKeys == Keys.Control;
+                bool shift = modifierKeys == Keys.Shift;
                 Loc loc = this.parent.getLoc(pnt);
-                this.parent.GetViewMM().processMouseEvent(ELMouseEvent.create(flag, flag2, flag3, gesture, loc, Pnt.create(pnt.X, pnt.Y)));
+                this.parent.GetViewMM().processMouseEvent(ELMouseEvent.create(alt, ctrl, shift, gesture, loc, Pnt.create(pnt.X, pnt.Y)));
             }
 
             private void LostFocus(object sender, EventArgs e)
@@ -932,11 +932,11 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     // One step is 8 font points in pixels. If no view has arrived yet, tr is null
                     // and the throw below drops the wheel event.
-                    int num = checked((int) this.parent.tr.dpt.GetFontPx(8f));
+                    int step = checked((int) this.parent.tr.dpt.GetFontPx(8f));
                     // Scroll amount is -step × delta × lines ÷ 120. For a step of 11 px, one notch
                     // (120) and 3 lines, that gives -33, scrolling up for a positive delta.
-                    int num2 = checked(((0 - num) * e.Delta) * SystemInformation.MouseWheelScrollLines) / WHEEL_DATA;
-                    this.parent.viewMM.scrollVertical(num2);
+                    int amount = checked(((0 - step) * e.Delta) * SystemInformation.MouseWheelScrollLines) / WHEEL_DATA;
+                    this.parent.viewMM.scrollVertical(amount);
                 }
                 catch (NullReferenceException)
                 {
@@ -995,11 +995,11 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                         if (this.state.isShouldDragged())
                         {
                             Size dragSize = SystemInformation.DragSize;
-                            int num = Math.Abs(checked(e.X - this.dragStartPnt.X));
-                            int num2 = Math.Abs(checked(e.Y - this.dragStartPnt.Y));
+                            int dx = Math.Abs(checked(e.X - this.dragStartPnt.X));
+                            int dy = Math.Abs(checked(e.Y - this.dragStartPnt.Y));
                             // The OLE drag starts only after the pointer leaves the system drag
                             // rectangle around the press point.
-                            if (num > dragSize.Width || num2 > dragSize.Height)
+                            if (dx > dragSize.Width || dy > dragSize.Height)
                             {
                                 // DoDragDrop blocks until the drag ends, so the button flags and
                                 // state are reset afterwards. The matching mouse up is not seen.
@@ -1132,11 +1132,11 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     Point curPos = new Point(e.X, e.Y);
                     Err.errN(curPos);
-                    int num2 = ReportViewHelper.yDif(pnt, curPos);
-                    this.ProcessMouseEvent(MouseGesture.createRewind(ReportViewHelper.getRewindDir(num2)), new Point(e.X, e.Y));
+                    int dist = ReportViewHelper.yDif(pnt, curPos);
+                    this.ProcessMouseEvent(MouseGesture.createRewind(ReportViewHelper.getRewindDir(dist)), new Point(e.X, e.Y));
                     // The speed of continuous scrolling follows the vertical distance from the
                     // rewind base. Passing null in mouseRewindEnd stops it.
-                    this.parent.viewMM.scrollVerticalContinuously(new Integer(num2));
+                    this.parent.viewMM.scrollVerticalContinuously(new Integer(dist));
                 }
             }
 
@@ -1168,9 +1168,9 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 Keys modifierKeys = Control.ModifierKeys;
                 // Modifiers here are tested per bit, unlike ProcessMouseEvent. F12 ignores Ctrl
                 // completely.
-                bool flag = (modifierKeys & Keys.Alt) != 0;
-                bool flag2 = (modifierKeys & Keys.Control) != 0;
-                bool flag3 = (modifierKeys & Keys.Shift) != 0;
+                bool alt = (modifierKeys & Keys.Alt) != 0;
+                bool ctrl = (modifierKeys & Keys.Control) != 0;
+                bool shift = (modifierKeys & Keys.Shift) != 0;
                 if (keyCode == Keys.Space)
                 {
                     specialKey = SpecialKey.createSpacebar();
@@ -1227,111 +1227,111 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     specialKey = SpecialKey.createDown();
                 }
-                else if (keyCode == Keys.A && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.A && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("a");
                 }
-                else if (keyCode == Keys.C && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.C && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("c");
                 }
-                else if (keyCode == Keys.V && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.V && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("v");
                 }
-                else if (keyCode == Keys.N && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.N && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("n");
                 }
-                else if (keyCode == Keys.O && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.O && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("o");
                 }
-                else if (keyCode == Keys.S && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.S && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("s");
                 }
-                else if (keyCode == Keys.Z && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.Z && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("z");
                 }
-                else if (keyCode == Keys.Y && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.Y && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("y");
                 }
-                else if (keyCode == Keys.X && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.X && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("x");
                 }
-                else if (keyCode == Keys.B && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.B && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("b");
                 }
-                else if (keyCode == Keys.I && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.I && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("i");
                 }
-                else if (keyCode == Keys.W && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.W && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("w");
                 }
-                else if (keyCode == Keys.F && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.F && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("f");
                 }
-                else if (keyCode == Keys.P && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.P && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("p");
                 }
-                else if (keyCode == Keys.G && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.G && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("g");
                 }
-                else if (keyCode == Keys.D && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.D && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("d");
                 }
-                else if (keyCode == Keys.U && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.U && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("u");
                 }
-                else if (keyCode == Keys.L && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.L && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("l");
                 }
-                else if (keyCode == Keys.R && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.R && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("r");
                 }
-                else if (keyCode == Keys.E && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.E && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("e");
                 }
-                else if (keyCode == Keys.J && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.J && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("j");
                 }
-                else if (keyCode == Keys.F1 && (flag2 == false) && !flag3 && !flag)
+                else if (keyCode == Keys.F1 && (ctrl == false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF1();
                 }
-                else if (keyCode == Keys.F2 && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.F2 && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF2();
                 }
-                else if (keyCode == Keys.F4 && (flag2 != false) && !flag3 && !flag)
+                else if (keyCode == Keys.F4 && (ctrl != false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF4();
                 }
-                else if (keyCode == Keys.F5 && (flag2 == false) && !flag3 && !flag)
+                else if (keyCode == Keys.F5 && (ctrl == false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF5();
                 }
-                else if (keyCode == Keys.F11 && (flag2 == false) && !flag3 && !flag)
+                else if (keyCode == Keys.F11 && (ctrl == false) && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF11();
                 }
-                else if (keyCode == Keys.F12 && !flag3 && !flag)
+                else if (keyCode == Keys.F12 && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF12();
                 }
@@ -1340,7 +1340,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                     // A flag set here stops the KeyPress that follows the same key from sending it
                     // a second time as ordinary text.
                     this.keyHandled = true;
-                    this.parent.GetViewMM().processKeyEvent(ELKeyboardEvent.createSpecial(ELSpecialKey.create(flag, flag2, flag3, specialKey)));
+                    this.parent.GetViewMM().processKeyEvent(ELKeyboardEvent.createSpecial(ELSpecialKey.create(alt, ctrl, shift, specialKey)));
                 }
                 else
                 {
@@ -1508,19 +1508,19 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     global::System.Threading.Monitor.Exit(monitor);
                 }
-                bool flag = this.show;
+                bool newShow = this.show;
                 // Without focus the caret is held visible and does not blink.
                 if (this.parent.view.Focused)
                 {
-                    flag = !flag;
+                    newShow = !newShow;
                 }
                 else
                 {
-                    flag = true;
+                    newShow = true;
                 }
-                if (this.show != flag)
+                if (this.show != newShow)
                 {
-                    this.show = flag;
+                    this.show = newShow;
                     // Only the caret rectangle is invalidated; the repaint redraws that page area
                     // and inverts it again.
                     this.parent.invalidate(this.caretPos);
