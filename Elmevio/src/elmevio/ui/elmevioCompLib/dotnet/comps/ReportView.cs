@@ -1227,107 +1227,107 @@ namespace elmevio.ui.elmevioCompLib.dotnet.comps
                 {
                     specialKey = SpecialKey.createDown();
                 }
-                else if (keyCode == Keys.A && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.A && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("a");
                 }
-                else if (keyCode == Keys.C && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.C && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("c");
                 }
-                else if (keyCode == Keys.V && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.V && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("v");
                 }
-                else if (keyCode == Keys.N && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.N && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("n");
                 }
-                else if (keyCode == Keys.O && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.O && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("o");
                 }
-                else if (keyCode == Keys.S && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.S && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("s");
                 }
-                else if (keyCode == Keys.Z && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.Z && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("z");
                 }
-                else if (keyCode == Keys.Y && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.Y && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("y");
                 }
-                else if (keyCode == Keys.X && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.X && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("x");
                 }
-                else if (keyCode == Keys.B && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.B && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("b");
                 }
-                else if (keyCode == Keys.I && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.I && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("i");
                 }
-                else if (keyCode == Keys.W && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.W && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("w");
                 }
-                else if (keyCode == Keys.F && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.F && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("f");
                 }
-                else if (keyCode == Keys.P && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.P && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("p");
                 }
-                else if (keyCode == Keys.G && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.G && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("g");
                 }
-                else if (keyCode == Keys.D && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.D && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("d");
                 }
-                else if (keyCode == Keys.U && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.U && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("u");
                 }
-                else if (keyCode == Keys.L && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.L && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("l");
                 }
-                else if (keyCode == Keys.R && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.R && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("r");
                 }
-                else if (keyCode == Keys.E && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.E && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("e");
                 }
-                else if (keyCode == Keys.J && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.J && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createOrdinary("j");
                 }
-                else if (keyCode == Keys.F1 && (ctrl == false) && !shift && !alt)
+                else if (keyCode == Keys.F1 && !ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF1();
                 }
-                else if (keyCode == Keys.F2 && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.F2 && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF2();
                 }
-                else if (keyCode == Keys.F4 && (ctrl != false) && !shift && !alt)
+                else if (keyCode == Keys.F4 && ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF4();
                 }
-                else if (keyCode == Keys.F5 && (ctrl == false) && !shift && !alt)
+                else if (keyCode == Keys.F5 && !ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF5();
                 }
-                else if (keyCode == Keys.F11 && (ctrl == false) && !shift && !alt)
+                else if (keyCode == Keys.F11 && !ctrl && !shift && !alt)
                 {
                     specialKey = SpecialKey.createF11();
                 }
