@@ -82,7 +82,7 @@ namespace elmevio.ui.appLogic.comps {
         }
 
         private Action getButtonAction() {
-            Image icon = FrameworkCreator.createImage(48);
+            Image icon = FrameworkCreator.createImage(elmevio.ui.appLogic.resources.Icons.DETAILS_INFO);
 
             Model enableModel = this.getTextEnabledModel();
             Action buttonAction = new Action(this.getTextInfoProc(), ImageOption.createImage(icon), Shortcut.createNone(), dictionary.getInformation(), enableModel, null);

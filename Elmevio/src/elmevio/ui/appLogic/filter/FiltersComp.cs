@@ -164,7 +164,7 @@ namespace elmevio.ui.appLogic.filter
 		{
 			 Proc deleteProc =  new DeleteFilterProc (
 			 this, id);
-			 ImageOption img =  ImageHelper.getImage(35);
+			 ImageOption img =  ImageHelper.getImage(elmevio.ui.appLogic.resources.Icons.DELETE);
 			 Action action =  new Action(deleteProc, this.dictionary.getDel(),  img);
 			 Panel panel =  FrameworkCreator.createPanel( new FlowLayout());
 			 panel.add(this.cFactory.createToolbarButton( action,  EMPTY_PROC),  FlowLayout.createPosition(0));

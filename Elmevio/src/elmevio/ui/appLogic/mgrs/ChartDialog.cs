@@ -1830,7 +1830,7 @@ namespace elmevio.ui.appLogic.mgrs {
 				ocean.common.Proc sortProc = new ChartDialog.ChartDataStep.SortProc(this);
 				// The sort button's selected model is constantly false, so it acts as a plain
 				// button.
-				elmevio.ui.compLib.@base.Action action = new elmevio.ui.compLib.@base.Action(sortProc, elmevio.ui.framework.types.ImageOption.mkImage(22), elmevio.ui.compLib.types.Shortcut.createNone(), dialog.dictionary.getSortAppmenu(), dialog.enabled, new ocean.models.ConstModel(elmevio.ui.framework.types.BoolOption.createFalse()));
+				elmevio.ui.compLib.@base.Action action = new elmevio.ui.compLib.@base.Action(sortProc, elmevio.ui.framework.types.ImageOption.mkImage(elmevio.ui.appLogic.resources.Icons.SORT_ASCENDING), elmevio.ui.compLib.types.Shortcut.createNone(), dialog.dictionary.getSortAppmenu(), dialog.enabled, new ocean.models.ConstModel(elmevio.ui.framework.types.BoolOption.createFalse()));
 				return dialog.cFactory.createToolbarButton(action, elmevio.ui.appLogic.helpers.CompsHelper.EMPTY_PROC);
 			}
 			

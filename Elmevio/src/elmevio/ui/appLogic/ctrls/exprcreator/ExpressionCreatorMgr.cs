@@ -42,7 +42,7 @@ public class ExpressionCreatorMgr {
   Proc proc = this.doCreateProc();
   // The action is never shown as checked, since its selection state is a constant false.
   Model model = new ConstModel(BoolOption.createFalse());
-  ImageOption image = ImageHelper.getImage(36);
+  ImageOption image = ImageHelper.getImage(elmevio.ui.appLogic.resources.Icons.EXPRESSION_CREATOR);
   this.creatorAction = new Action(proc , image , Shortcut.createNone() , dict.getExpressionCreator() , enabled , model);
  }
 

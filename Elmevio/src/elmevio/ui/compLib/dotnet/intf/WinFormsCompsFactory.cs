@@ -66,7 +66,7 @@ namespace elmevio.ui.compLib.dotnet.intf
         {
             // Uses the image at index 61 of imageSet, so reordering the set changes this toolbar's
             // image.
-            return Toolbar.create(getNativeImage(61));
+            return Toolbar.create(getNativeImage(elmevio.ui.appLogic.resources.Icons.TOOLBAR_SPACE));
         }
 
         public CompHandle createColorSel(ParentComp pc, Model selected, ArgProc setter, Model enabled, RGBColorOption defaultColor, RGBColors baseColors, Proc focusTransfer, Model colorOpt, Dictionary dictionary, int comboWidth)
