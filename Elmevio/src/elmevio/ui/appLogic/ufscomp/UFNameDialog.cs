@@ -206,14 +206,12 @@ namespace elmevio.ui.appLogic.ufscomp
 		public new virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object tmpRetValue = base.MemberwiseClone();
-			return tmpRetValue;
+			return base.MemberwiseClone();
 		}
 
 		public override string ToString()
 		{
-			string tmpRetValue = ObjectImpl.jloToString(this);
-			return tmpRetValue;
+			return ObjectImpl.jloToString(this);
 		}
 
 		public class NameValidator : MsgBoxValidator
@@ -247,14 +245,12 @@ namespace elmevio.ui.appLogic.ufscomp
 			public new virtual object MemberwiseClone()
 			{
 				ObjectImpl.clone(this);
-				object tmpRetValue = base.MemberwiseClone();
-				return tmpRetValue;
+				return base.MemberwiseClone();
 			}
 
 			public override string ToString()
 			{
-				string tmpRetValue = ObjectImpl.jloToString(this);
-				return tmpRetValue;
+				return ObjectImpl.jloToString(this);
 			}
 			private UFNameDialog uf;
 		}
