@@ -131,7 +131,7 @@ namespace elmevio.ui.appLogic.mgrs {
             // no one because the callback does nothing.
             PrintPreviewDialog d =  new PrintPreviewDialog(cFactory, gFactory, settings, null, dialog,
                                                         PrintDocAccess.createData(pDoc), fms, dictionary,
-                                                        new CloseProc2(), null, true, imageSet); 
+                                                        new CloseProc(), null, true, imageSet); 
             d.show(parentComp);
         }
         
@@ -311,13 +311,9 @@ namespace elmevio.ui.appLogic.mgrs {
         
         
         /// <summary>
-        /// No-op close callbacks. These are separate types, but their behaviour is identical.
+        /// No-op close callback.
         /// </summary>
         internal class CloseProc:Proc {
-            public void run(){}
-        }
-        
-        internal class CloseProc2:Proc {
             public void run(){}
         }
     }
