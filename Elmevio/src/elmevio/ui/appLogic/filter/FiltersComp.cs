@@ -240,23 +240,22 @@ namespace elmevio.ui.appLogic.filter
 			public virtual RectArray layout(LayoutDataArray ldata, Dim area)
 			{
 				RectArray rectArray = this.@base.layout(ldata, area);
-				RectArray rectArray2 = RectArray.EMPTY;
+				RectArray widened = RectArray.EMPTY;
 				int i = 0;
-				for (int num = rectArray.size(); i < num; i++)
+				for (int count = rectArray.size(); i < count; i++)
 				{
 					Rect rect = rectArray.get(i);
 					// Widens a child only when its right edge falls short of minW; a right edge of
 					// 300 with minW 445 gives -145, so the width grows by 145 and the edge lands
 					// exactly on 445. Wider children are left as they are.
-					int num2 = rect.getX() + rect.getW() - this.minW;
-					if (num2 < 0)
+					int excess = rect.getX() + rect.getW() - this.minW;
+					if (excess < 0)
 					{
-						rect = rect.setW(rect.getW() - num2);
+						rect = rect.setW(rect.getW() - excess);
 					}
-					rectArray2 = rectArray2.add(rect);
+					widened = widened.add(rect);
 				}
-				RectArray result = rectArray2;
-				return result;
+				return widened;
 			}
 		}
 

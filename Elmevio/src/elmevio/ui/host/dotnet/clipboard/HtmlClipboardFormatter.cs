@@ -42,15 +42,15 @@ namespace elmevio.ui.host.dotnet.clipboard
 			String result = "Version:0.9\r\nStartHTML:-1\r\nEndHTML:-1\r\nStartFragment:";
 			// The 10-digit StartFragment and EndFragment numbers are counted in the header length.
 			// StartHTML and EndHTML are set to -1, meaning there is no HTML context.
-			long num = (long)(result.Length + "\r\nEndFragment:".Length + "\r\n<!--StartFragment-->\r\n".Length + HtmlClipboardFormatter.numberSize*2);
+			long startFragment = (long)(result.Length + "\r\nEndFragment:".Length + "\r\n<!--StartFragment-->\r\n".Length + HtmlClipboardFormatter.numberSize*2);
 			// For example, a 5-byte UTF-8 fragment ends at StartFragment plus 5.
-			long num2 = num + byteCount;
+			long endFragment = startFragment + byteCount;
 			return string.Concat(new String[]
 								 {
 									 result, 
-			                         HtmlClipboardFormatter.fillWithZeros(num), 
+			                         HtmlClipboardFormatter.fillWithZeros(startFragment), 
 			                         "\r\nEndFragment:", 
-			                         HtmlClipboardFormatter.fillWithZeros(num2), 
+			                         HtmlClipboardFormatter.fillWithZeros(endFragment), 
 			                         "\r\n<!--StartFragment-->\r\n", 
 			                         s, 
 			                         "<!--EndFragment-->"
