@@ -262,10 +262,10 @@ namespace elmevio.ui.elmevioCompLib.dotnet.gdi
       public static IntPtr createFont(string fontName, int fontHeight, bool bold, bool italic)
       {
          int weight = bold ? Win32Gdi.FW_BOLD : Win32Gdi.FW_NORMAL;
-         uint it = (uint)(italic ? Win32Gdi.TRUE : Win32Gdi.FALSE);
+         uint it = italic ? Win32Gdi.TRUE : Win32Gdi.FALSE;
          
          // Negating font height is essential !
-         return Win32Gdi.CreateFont(-fontHeight, 0, 0, 0, weight, it, 0, 0, (uint)DEFAULT_CHARSET, OUT_DEFAULT_PRECIS, CLIP_DEFAULT_PRECIS, PROOF_QUALITY, FF_DONTCARE, fontName);
+         return Win32Gdi.CreateFont(-fontHeight, 0, 0, 0, weight, it, FALSE, FALSE, (uint)DEFAULT_CHARSET, OUT_DEFAULT_PRECIS, CLIP_DEFAULT_PRECIS, PROOF_QUALITY, FF_DONTCARE, fontName);
       }
 
       /// <summary>
