@@ -325,7 +325,7 @@ namespace elmevio.ui.appLogic.main
             itemsAr = itemsAr.add(new Menu.Item(groupByMgr.groupByExprs));
             itemsAr = itemsAr.add(new Menu.Item(groupByMgr.groupByEntity));
             itemsAr = itemsAr.add(new Menu.Item(groupByMgr.addMultlipleGroupItems));
-            itemsAr = itemsAr.add(new Menu.Item(groupByMgr.bqf));
+            itemsAr = itemsAr.add(new Menu.Item(groupByMgr.showGroupByDialog));
             itemsAr = itemsAr.add(Menu.Item.createSeparator());
             itemsAr = itemsAr.add(new Menu.Item(groupByMgr.addGroupItemByExpr));
             itemsAr = itemsAr.add(new Menu.Item(groupByMgr.addGroupItemByEntity));

@@ -302,7 +302,7 @@ namespace elmevio.ui.appLogic.mgrs
             }
             else if (ca.isGroupByDialog())
             {
-                mi = new elmevio.ui.compLib.@base.Menu.Item(groupByMgr.bqf);
+                mi = new elmevio.ui.compLib.@base.Menu.Item(groupByMgr.showGroupByDialog);
             }
             else if (ca.isAddGroupItem())
             {

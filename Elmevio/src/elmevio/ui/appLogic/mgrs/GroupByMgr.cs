@@ -50,7 +50,7 @@ namespace elmevio.ui.appLogic.mgrs
 		public readonly Action groupByExprs;
 		public readonly Action groupByEntity;
 		public readonly Action addMultlipleGroupItems;
-		public readonly Action bqf;
+		public readonly Action showGroupByDialog;
 		public readonly Action addGroupItemByExpr;
 		public readonly Action addGroupItemByEntity;
 		public readonly Action removeGroupItem;
@@ -70,7 +70,7 @@ namespace elmevio.ui.appLogic.mgrs
 			groupByExprs = createAction(GROUP_BY_EXPR, Icons.GROUP, dictionary.getGroupByExprsMenu());
 			groupByEntity = createAction(GROUP_BY_ENTITY, -1, dictionary.getGroupByEntityMenu());
 			addMultlipleGroupItems = createAction(ADD_MULTIPLE, -1, dictionary.getAddMultipleGroupItemsMenu());
-			bqf = createAction(SHOW_DIALOG, -1, dictionary.getShowGroupByDialogMenu());
+			showGroupByDialog = createAction(SHOW_DIALOG, -1, dictionary.getShowGroupByDialogMenu());
 			addGroupItemByExpr = createAction(ADD_ITEM_BY_EXPR, -1, dictionary.getAddGroupItemByExprMenu());
 			addGroupItemByEntity = createAction(ADD_ITEM_BY_ENTITY, -1, dictionary.getAddGroupItemByEntityMenu());
 			removeGroupItem = createAction(REMOVE_ITEM, -1, dictionary.getRemoveGroupItemMenu());

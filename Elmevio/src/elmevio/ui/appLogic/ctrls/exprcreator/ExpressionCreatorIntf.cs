@@ -12,7 +12,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 	public class ExpressionCreatorIntf
 	{
 		private readonly elmevio.ui.appLogic.intf.ExprTextFunc textExpr;
-		private readonly elmevio.ui.appLogic.intf.ExpressionFunc bqe;
+		private readonly elmevio.ui.appLogic.intf.ExpressionFunc exprFunc;
 		private readonly Model documentM;
 		private readonly Model privilegeGroupM;
 		private readonly elmevio.ui.lang.Dictionary dict;
@@ -27,7 +27,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		{
 			this.documentM = documentM;
 			this.dict = dict;
-			this.bqe = checkExpr;
+			this.exprFunc = checkExpr;
 			this.textExpr = textExpr;
 			// Each instance creates its own user-facing name service.
 			this.ufnIntf = elmevio.ufn.UFNFactory.create();
@@ -142,7 +142,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			ExpressionCreatorIntf t = this;
 			// Syntax checking uses both the report and folio environments, while the semantic
 			// check only uses the report environment.
-			elmevio.logic.intf.types.ExprCorrectOption res = bqe.checkExprCorrect(expr, t.getEnv(), t.getFolioEnv());
+			elmevio.logic.intf.types.ExprCorrectOption res = exprFunc.checkExprCorrect(expr, t.getEnv(), t.getFolioEnv());
 			return res;
 		}
 
@@ -270,7 +270,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		public virtual elmevio.logic.intf.types.GridAccessibleExprs tryGetAvlFields()
 		{
 			ExpressionCreatorIntf t = this;
-			elmevio.logic.intf.types.GridAccessibleExprs gae = bqe.tryGetGridAccessibleExprs(t.getEnv(), t.getFolioEnv());
+			elmevio.logic.intf.types.GridAccessibleExprs gae = exprFunc.tryGetGridAccessibleExprs(t.getEnv(), t.getFolioEnv());
 			return gae;
 		}
 
