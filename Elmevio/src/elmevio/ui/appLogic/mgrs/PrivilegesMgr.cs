@@ -249,17 +249,17 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		public class ShowDialogProc : ocean.common.Proc
 		{
-			private PrivilegesMgr dcd;
+			private PrivilegesMgr mgr;
 			
-			public ShowDialogProc(PrivilegesMgr dcd)
+			public ShowDialogProc(PrivilegesMgr mgr)
 				: base()
 			{
-				this.dcd = dcd;
+				this.mgr = mgr;
 			}
 			
 			public virtual void run()
 			{
-				this.dcd.doShowPrivilegeDialog();
+				this.mgr.doShowPrivilegeDialog();
 			}
 		}
 	}

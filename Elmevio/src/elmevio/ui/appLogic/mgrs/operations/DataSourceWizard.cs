@@ -39,7 +39,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             AppCmd.MMIntf appMM
         ) {
 
-            DataSourceWizard dgw =
+            DataSourceWizard wizard =
                 new DataSourceWizard(
                     parentComp,
                     documentM,
@@ -50,7 +50,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                     configM,
                     appMM
                 );
-            ServerResultOption result = dgw.doShow();
+            ServerResultOption result = wizard.doShow();
 
             return result;
         }
@@ -619,24 +619,24 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             public virtual void dispose() {
                 this.engine.dispose();
             }
-            private DataSourceWizard dgw;
-            public FirstStep(DataSourceWizard arg_dgw): base() {
-                dgw = arg_dgw;
+            private DataSourceWizard wizard;
+            public FirstStep(DataSourceWizard arg_wizard): base() {
+                wizard = arg_wizard;
 
                 CompHandle contentPanel = this.createContentPanel();
                 DialogContent content =
                     new DialogContent(
-                        dgw.dictionary.getDataSourceHeader(),
+                        wizard.dictionary.getDataSourceHeader(),
                         contentPanel
                     );
-                engine = new DialogEngine(dgw.cFactory, content);
+                engine = new DialogEngine(wizard.cFactory, content);
             }
 
             public virtual WizardStep getNext() {
                 // Step two is built afresh from the current choice each time, so going back and
                 // picking another kind rebuilds its panel; the entered values stay in the wizard's
                 // shared models.
-                WizardStep result = new SecondStep(dgw, (DataSourceKind)dgw.choice.get());
+                WizardStep result = new SecondStep(wizard, (DataSourceKind)wizard.choice.get());
                 return result;
             }
 
@@ -647,7 +647,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             public virtual Model getNextEnabled() {
                 // The filter reads os[0] as the choice and os[1] as the validity of step one's
                 // fields.
-                Model[] ms = { dgw.choice.getModel(), engine.getValidGetter() };
+                Model[] ms = { wizard.choice.getModel(), engine.getValidGetter() };
 
                 Model result =
                     new MultiFilterModel(ms,
@@ -663,7 +663,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
             public virtual Model getOkEnabled() {
                 // The filter reads os[0] as the choice and os[1] as the changes-enabled flag.
-                Model[] ms = { dgw.choice.getModel(), dgw.changesEnabledM };
+                Model[] ms = { wizard.choice.getModel(), wizard.changesEnabledM };
 
                 Model result = new MultiFilterModel(ms, new MultiFilter_ChoiceAndChangesEnabledToOkEnabled(this));
 
@@ -686,21 +686,21 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         new UniLayout(UniLayout.RIGHT, UniLayout.NONE)
                     );
 
-                Model enabled = dgw.changesEnabledM;
+                Model enabled = wizard.changesEnabledM;
 
                 // Every radio button, offline included, is disabled when changes are disabled, so
                 // the stored choice cannot be changed.
-                NewRadioButtonGroup.RadioButton[] buttons = { new NewRadioButtonGroup.RadioButton(DataSourceKind.createMs(), dgw.dictionary.getImportWizardSourceMssql(), enabled, null),
-                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createOracle(), dgw.dictionary.getImportWizardSourceOracle(), enabled, null),
-                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createXml(), dgw.dictionary.getImportWizardSourceXml(), enabled, null),
-                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createNone(), dgw.dictionary.getImportWizardWorkOffline(), enabled, null)
+                NewRadioButtonGroup.RadioButton[] buttons = { new NewRadioButtonGroup.RadioButton(DataSourceKind.createMs(), wizard.dictionary.getImportWizardSourceMssql(), enabled, null),
+                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createOracle(), wizard.dictionary.getImportWizardSourceOracle(), enabled, null),
+                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createXml(), wizard.dictionary.getImportWizardSourceXml(), enabled, null),
+                                                 new NewRadioButtonGroup.RadioButton(DataSourceKind.createNone(), wizard.dictionary.getImportWizardWorkOffline(), enabled, null)
                                                };
                 CompHandle buttonGroup =
                     NewRadioButtonGroup.create(
-                        dgw.cFactory,
-                        dgw.dictionary.getDataSourceLabel(),
-                        dgw.choice.getModel(),
-                        dgw.choice.getSetter(),
+                        wizard.cFactory,
+                        wizard.dictionary.getDataSourceLabel(),
+                        wizard.choice.getModel(),
+                        wizard.choice.getSetter(),
                         buttons
                     );
 
@@ -798,7 +798,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
             private readonly Model enabled;
 
-            private DataSourceWizard dgx;
+            private DataSourceWizard wizard;
 
             private DialogContent createSqlContent() {
                 Model getSqlServer =
@@ -824,7 +824,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 DialogContent content =
                     new DialogContent(
-                        dgx.dictionary.getImportWizardMssqlMsg(),
+                        wizard.dictionary.getImportWizardMssqlMsg(),
                         panel.getHandle()
                     );
 
@@ -836,11 +836,11 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         setSqlPassword
                     );
 
-                Model histListM = createMSSqlHistM(this.dgx.configM);
+                Model histListM = createMSSqlHistM(this.wizard.configM);
                 DatabaseServerOption pattern = getDefValue(histListM);
 
                 CompHandle servDescr =
-                    dgx.cFactory.createTextLabel(dgx.dictionary.getServerMssqlDescr());
+                    wizard.cFactory.createTextLabel(wizard.dictionary.getServerMssqlDescr());
 
                 Model histButtonEnabled = createHistoryEnabledM(histListM, this.enabled);
                 CompHandle histButton = createHistoryButton(unfiller, pattern, true, histButtonEnabled);
@@ -877,7 +877,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 DialogContent content =
                     new DialogContent(
-                        dgx.dictionary.getImportWizardOracleMsg(),
+                        wizard.dictionary.getImportWizardOracleMsg(),
                         panel.getHandle()
                     );
 
@@ -891,7 +891,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         setOraUser
                     );
 
-                Model thinHistM = createOraThinHistM(this.dgx.configM);
+                Model thinHistM = createOraThinHistM(this.wizard.configM);
                 DatabaseServerOption thinPattern = getDefValue(thinHistM);
 
                 ArgProc dotnetOleDbUnfiller =
@@ -902,15 +902,15 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         setOraUser
                     );
 
-                Model oleDbHistM = createOraOleDbM(this.dgx.configM);
+                Model oleDbHistM = createOraOleDbM(this.wizard.configM);
                 DatabaseServerOption oleDbPattern = getDefValue(oleDbHistM);
 
                 // Only the history, pattern and unfiller for the active Oracle flavour are wired
                 // to the button; the other flavour's are built but not used.
-                ArgProc unfiller = this.dgx.isOracleDotnet ? dotnetOleDbUnfiller : jdbcThinUnfiller;
-                DatabaseServerOption pattern = this.dgx.isOracleDotnet ? oleDbPattern : thinPattern;
+                ArgProc unfiller = this.wizard.isOracleDotnet ? dotnetOleDbUnfiller : jdbcThinUnfiller;
+                DatabaseServerOption pattern = this.wizard.isOracleDotnet ? oleDbPattern : thinPattern;
 
-                Model histListM = this.dgx.isOracleDotnet ? oleDbHistM : thinHistM;
+                Model histListM = this.wizard.isOracleDotnet ? oleDbHistM : thinHistM;
                 Model histButtonEnabled = createHistoryEnabledM(histListM, this.enabled);
                 CompHandle histButton = createHistoryButton(unfiller, pattern, true, histButtonEnabled);
 
@@ -938,7 +938,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 DialogContent content =
                     new DialogContent(
-                        dgx.dictionary.getImportWizardXmlMsg(),
+                        wizard.dictionary.getImportWizardXmlMsg(),
                         panel.getHandle()
                     );
 
@@ -948,7 +948,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         setXsd
                     );
 
-                Model xmlHistM = createXMLHistM(this.dgx.configM);
+                Model xmlHistM = createXMLHistM(this.wizard.configM);
                 DatabaseServerOption pattern = getDefValue(xmlHistM);
 
                 Model histButtonEnabled = createHistoryEnabledM(xmlHistM, this.enabled);
@@ -961,27 +961,27 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 return content;
             }
 
-            public SecondStep(DataSourceWizard arg_dgx, DataSourceKind dsk) : base() {
-                dgx = arg_dgx;
-                this.enabled = this.dgx.changesEnabledM;
+            public SecondStep(DataSourceWizard arg_wizard, DataSourceKind dsk) : base() {
+                wizard = arg_wizard;
+                this.enabled = this.wizard.changesEnabledM;
 
                 // Each step view wraps the wizard's shared input model in a cache that uses value
                 // equality, so an update that leaves the inputs equal is not treated as a change.
                 this.sqlInputsM =
                     new CachedModelBeta(
-                        this.dgx.sqlInputsSM.getModel(),
+                        this.wizard.sqlInputsSM.getModel(),
                         new Comparator_SqlInputs_Beta()
                     );
 
                 this.oraInputsM =
                     new CachedModelBeta(
-                        this.dgx.oraInputsSM.getModel(),
+                        this.wizard.oraInputsSM.getModel(),
                         new Comparator_OraInputs_Beta()
                     );
 
                 this.xmlInputsM =
                     new CachedModelBeta(
-                        this.dgx.xmlInputsSM.getModel(),
+                        this.wizard.xmlInputsSM.getModel(),
                         new Comparator_XmlInputs_Beta()
                     );
 
@@ -1004,7 +1004,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 this.engine =
-                    new DialogEngine(dgx.cFactory, this.content);
+                    new DialogEngine(wizard.cFactory, this.content);
             }
 
             public virtual WizardStep getNext() {
@@ -1014,7 +1014,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             public virtual WizardStep getPrev() {
                 // A new first step is created, bound to the same wizard, so the choice and inputs
                 // survive going back.
-                WizardStep result = new FirstStep(dgx);
+                WizardStep result = new FirstStep(wizard);
                 return result;
             }
 
@@ -1030,7 +1030,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
             }
 
             public virtual Model getOkEnabled() {
-                Model[] ms = { this.dgx.changesEnabledM, this.engine.getValidGetter() };
+                Model[] ms = { this.wizard.changesEnabledM, this.engine.getValidGetter() };
 
                 Model result =
                     new MultiFilterModel(ms,
@@ -1069,8 +1069,8 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 StringValidator serverValidator =
                     ValidatorHelper.getStringValidator(
-                        dgx.dictionary.getServerObject(),
-                        dgx.dictionary
+                        wizard.dictionary.getServerObject(),
+                        wizard.dictionary
                     );
 
                 InputField serverField;
@@ -1079,7 +1079,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         InputField.createStr(
                             serverGetter,
                             serverSetter,
-                            dgx.dictionary.getServerField(),
+                            wizard.dictionary.getServerField(),
                             serverValidator,
                             labelWidth,
                             this.enabled,
@@ -1092,7 +1092,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         InputField.createStrWithBottomNeighbour(
                             serverGetter,
                             serverSetter,
-                            dgx.dictionary.getServerField(),
+                            wizard.dictionary.getServerField(),
                             serverValidator,
                             labelWidth,
                             this.enabled,
@@ -1104,14 +1104,14 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 StringValidator dbValidator =
                     ValidatorHelper.getStringValidator(
-                        dgx.dictionary.getDbObject(),
-                        dgx.dictionary
+                        wizard.dictionary.getDbObject(),
+                        wizard.dictionary
                     );
                 InputField dbField =
                     InputField.createStr(
                         dbGetter,
                         dbSetter,
-                        dgx.dictionary.getDbField(),
+                        wizard.dictionary.getDbField(),
                         dbValidator,
                         labelWidth,
                         this.enabled,
@@ -1121,14 +1121,14 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 StringValidator userValidator =
                     ValidatorHelper.getStringValidator(
-                        dgx.dictionary.getUserObject(),
-                        dgx.dictionary
+                        wizard.dictionary.getUserObject(),
+                        wizard.dictionary
                     );
                 InputField userField =
                     InputField.createStr(
                         userGetter,
                         userSetter,
-                        dgx.dictionary.getUserField(),
+                        wizard.dictionary.getUserField(),
                         userValidator,
                         labelWidth,
                         this.enabled,
@@ -1144,7 +1144,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                     InputField.createPassword(
                         passGetter,
                         passSetter,
-                        dgx.dictionary.getPassField(),
+                        wizard.dictionary.getPassField(),
                         passValidator,
                         labelWidth,
                         this.enabled,
@@ -1160,7 +1160,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 fields = fields.add(passField);
 
                 CompHandle group =
-                    EditBox.createGroup(dgx.cFactory, fields, Insets.create(0, 0, 0, 0));
+                    EditBox.createGroup(wizard.cFactory, fields, Insets.create(0, 0, 0, 0));
                 
                 CompsHelper.addToPanel(panel, group);
 
@@ -1191,14 +1191,14 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 StringValidator xmlValidator =
                     ValidatorHelper.getStringValidator(
-                        dgx.dictionary.getXmlObject(),
-                        dgx.dictionary
+                        wizard.dictionary.getXmlObject(),
+                        wizard.dictionary
                     );
                 InputField xmlField =
                     InputField.createStrWithNeighbour(
                         xmlGetter,
                         xmlSetter,
-                        dgx.dictionary.getXmlField(),
+                        wizard.dictionary.getXmlField(),
                         xmlValidator,
                         labelWidth,
                         this.enabled,
@@ -1209,14 +1209,14 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                 StringValidator xsdValidator =
                     ValidatorHelper.getStringValidator(
-                        dgx.dictionary.getXsdObject(),
-                        dgx.dictionary
+                        wizard.dictionary.getXsdObject(),
+                        wizard.dictionary
                     );
                 InputField xsdField =
                     InputField.createStrWithNeighbour(
                         xsdGetter,
                         xsdSetter,
-                        dgx.dictionary.getXsdField(),
+                        wizard.dictionary.getXsdField(),
                         xsdValidator,
                         labelWidth,
                         this.enabled,
@@ -1230,7 +1230,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 fields = fields.add(xsdField);
 
                 CompHandle group =
-                    EditBox.createGroup(dgx.cFactory, fields, Insets.create(0, 0, 0, 0));
+                    EditBox.createGroup(wizard.cFactory, fields, Insets.create(0, 0, 0, 0));
                 CompsHelper.addToPanel(panel, group);
 
                 if( histButtonOrNull != null ) {
@@ -1253,12 +1253,12 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         new Action_ShowFileDialog(this, setter, xml),
                         ImageOption.createNone(),
                         Shortcut.createNone(),
-                        this.dgx.dictionary.getImportWizardButtonView(),
+                        this.wizard.dictionary.getImportWizardButtonView(),
                         enabled,
                         (Model)null
                     );
 
-                CompHandle browseButton = CompsHelper.createButton(dgx.cFactory, act);
+                CompHandle browseButton = CompsHelper.createButton(wizard.cFactory, act);
 
                 return browseButton;
             }
@@ -1268,22 +1268,22 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 if ( xml ) {
                     filter =
                         FileHelper.createSingleExtFilter(
-                            (String)dgx.dictionary.getXmlDataFileFilterDescr().get(),
+                            (String)wizard.dictionary.getXmlDataFileFilterDescr().get(),
                             "xml"
                         );
                 }
                 else {
                     filter =
                         FileHelper.createSingleExtFilter(
-                            (String)dgx.dictionary.getXsdSchemaFileFilterDescr().get(),
+                            (String)wizard.dictionary.getXsdSchemaFileFilterDescr().get(),
                             "xsd"
                         );
                 }
 
                 // The file dialog starts at the first XML history entry when one exists, else at
                 // the last path picked in this wizard, which starts out as an empty string.
-                XMLFile xmlPattern = dgx.tryGetXmlDataSourceFromHistory();
-                FSPath initial = FSPath.create((String)dgx.xmlSearchPathSM.getModel().get());
+                XMLFile xmlPattern = wizard.tryGetXmlDataSourceFromHistory();
+                FSPath initial = FSPath.create((String)wizard.xmlSearchPathSM.getModel().get());
 
                 if ( xmlPattern != null ) {
                     // The same history entry gives the XML path or the XSD path, according to
@@ -1292,7 +1292,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 FileDialogResult fileDialogResult =
-                    dgx.cFactory.showOpenFileDialog(new ParentComp(), initial, filter, dgx.dictionary);
+                    wizard.cFactory.showOpenFileDialog(new ParentComp(), initial, filter, wizard.dictionary);
 
                 if ( fileDialogResult.isOK() ) {
                     FSPath result = fileDialogResult.asOK();
@@ -1300,7 +1300,7 @@ namespace elmevio.ui.appLogic.mgrs.operations {
 
                     // Remembers the chosen path for the next browse, though a history entry still
                     // takes precedence.
-                    dgx.xmlSearchPathSM.set(result.getPath());
+                    wizard.xmlSearchPathSM.set(result.getPath());
                 }
                 else if ( fileDialogResult.isCANCEL() ) {
                     // do nothing
@@ -1316,31 +1316,31 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                         new Action_ShowHistoryDialog(this, setter, pattern),
                         ImageOption.createImage(Image.create(HISTORY_ICON)),
                         Shortcut.createNone(),
-                        this.dgx.dictionary.getDataSourceHistButton(),
+                        this.wizard.dictionary.getDataSourceHistButton(),
                         histEnabledM,
                         (Model)null
                     );
 
                 CompHandle result =
                     toolbarStyle ?
-                    dgx.cFactory.createToolbarButton(act, CompsHelper.EMPTY_PROC) :
-                    CompsHelper.createButton(dgx.cFactory, act);
+                    wizard.cFactory.createToolbarButton(act, CompsHelper.EMPTY_PROC) :
+                    CompsHelper.createButton(wizard.cFactory, act);
 
                 return result;
             }
 
             private void doShowHistoryDialog(ArgProc setter, DatabaseServerOption pattern) {
-                Model title = dgx.dictionary.getDataSourceHistBrowserTitle();
-                Model header = dgx.dictionary.getDataSourceHistBrowserHeader();
+                Model title = wizard.dictionary.getDataSourceHistBrowserTitle();
+                Model header = wizard.dictionary.getDataSourceHistBrowserHeader();
 
                 DatabaseHistoryResult result =
                     DataSourceHistoryBrowser.show(
-                        dgx.pc,
-                        dgx.cFactory,
+                        wizard.pc,
+                        wizard.cFactory,
                         title,
                         header,
-                        dgx.configM,
-                        dgx.dictionary,
+                        wizard.configM,
+                        wizard.dictionary,
                         pattern
                     );
 
@@ -1424,9 +1424,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 public virtual void run(object o) {
                     // Inputs are immutable values: each setter reads the shared model, replaces
                     // one field and writes the whole record back.
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.sqlInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.sqlInputsSM.get();
                     inputs = inputs.setServer((StringInput)o);
-                    step.dgx.sqlInputsSM.set(inputs);
+                    step.wizard.sqlInputsSM.set(inputs);
                 }
             }
 
@@ -1438,9 +1438,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.sqlInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.sqlInputsSM.get();
                     inputs = inputs.setDb((StringInput)o);
-                    step.dgx.sqlInputsSM.set(inputs);
+                    step.wizard.sqlInputsSM.set(inputs);
                 }
             }
 
@@ -1452,9 +1452,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.sqlInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.sqlInputsSM.get();
                     inputs = inputs.setUser((StringInput)o);
-                    step.dgx.sqlInputsSM.set(inputs);
+                    step.wizard.sqlInputsSM.set(inputs);
                 }
             }
 
@@ -1466,9 +1466,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.sqlInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.sqlInputsSM.get();
                     inputs = inputs.setPassword((StringInput)o);
-                    step.dgx.sqlInputsSM.set(inputs);
+                    step.wizard.sqlInputsSM.set(inputs);
                 }
             }
 
@@ -1540,9 +1540,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.oraInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.oraInputsSM.get();
                     inputs = inputs.setServer((StringInput)o);
-                    step.dgx.oraInputsSM.set(inputs);
+                    step.wizard.oraInputsSM.set(inputs);
                 }
             }
 
@@ -1554,9 +1554,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.oraInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.oraInputsSM.get();
                     inputs = inputs.setDb((StringInput)o);
-                    step.dgx.oraInputsSM.set(inputs);
+                    step.wizard.oraInputsSM.set(inputs);
                 }
             }
 
@@ -1568,9 +1568,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.oraInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.oraInputsSM.get();
                     inputs = inputs.setUser((StringInput)o);
-                    step.dgx.oraInputsSM.set(inputs);
+                    step.wizard.oraInputsSM.set(inputs);
                 }
             }
 
@@ -1582,9 +1582,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.dgx.oraInputsSM.get();
+                    DBDataSourceInputs inputs = (DBDataSourceInputs)step.wizard.oraInputsSM.get();
                     inputs = inputs.setPassword((StringInput)o);
-                    step.dgx.oraInputsSM.set(inputs);
+                    step.wizard.oraInputsSM.set(inputs);
                 }
             }
 
@@ -1670,9 +1670,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    XMLDataSourceInputs inputs = (XMLDataSourceInputs)step.dgx.xmlInputsSM.get();
+                    XMLDataSourceInputs inputs = (XMLDataSourceInputs)step.wizard.xmlInputsSM.get();
                     inputs = inputs.setXml((StringInput)o);
-                    step.dgx.xmlInputsSM.set(inputs);
+                    step.wizard.xmlInputsSM.set(inputs);
                 }
             }
 
@@ -1691,9 +1691,9 @@ namespace elmevio.ui.appLogic.mgrs.operations {
                 }
 
                 public virtual void run(object o) {
-                    XMLDataSourceInputs inputs = (XMLDataSourceInputs)step.dgx.xmlInputsSM.get();
+                    XMLDataSourceInputs inputs = (XMLDataSourceInputs)step.wizard.xmlInputsSM.get();
                     inputs = inputs.setXsd((StringInput)o);
-                    step.dgx.xmlInputsSM.set(inputs);
+                    step.wizard.xmlInputsSM.set(inputs);
                 }
             }
 

@@ -45,11 +45,11 @@ using ocean.common;
 
         public class AppDocMM : ModelMMSimple
         {
-            private AppSimpleApplier dsa;
+            private AppSimpleApplier applier;
 
             public AppDocMM(AppSimpleApplier a)
             {
-                this.dsa = a;
+                this.applier = a;
             }
 
 
@@ -60,12 +60,12 @@ using ocean.common;
             /// </summary>
             public virtual void invoke(object cmd)
             {
-                Err.ensure(dsa.subject != null);
+                Err.ensure(applier.subject != null);
                 Err.ensure(cmd is AppCmd);
-                AppApplierIntf appApplier = LogicFactory.createAppApplier(dsa.subject, dsa.fontms, dsa.cache, dsa.dataSource);
+                AppApplierIntf appApplier = LogicFactory.createAppApplier(applier.subject, applier.fontms, applier.cache, applier.dataSource);
                 AppCmd.MMConv.asSimple(appApplier.getMM()).invoke((AppCmd)cmd);
-                dsa.subject = appApplier.dispose();
-                Err.ensure(dsa.subject != null);
+                applier.subject = appApplier.dispose();
+                Err.ensure(applier.subject != null);
             }
         }
 

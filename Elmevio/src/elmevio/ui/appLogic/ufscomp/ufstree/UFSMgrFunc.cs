@@ -106,11 +106,11 @@ public class UFSMgrFunc {
   }
 
   public class TreeViewNodesFilter : MultiFilter {
-    public TreeViewNodesFilter(elmevio.ui.lang.Dictionary drs) {
-      this.drs = drs;
+    public TreeViewNodesFilter(elmevio.ui.lang.Dictionary dictionary) {
+      this.dictionary = dictionary;
     }
 
-    public readonly elmevio.ui.lang.Dictionary drs;
+    public readonly elmevio.ui.lang.Dictionary dictionary;
 
     public virtual any filter(any[] os) {
       UFSFullView ufsFullView = (UFSFullView)os[0];
@@ -119,7 +119,7 @@ public class UFSMgrFunc {
       // Inputs must all be present; a null here throws instead of producing an empty tree.
       if(ufsFullView == null || options == null || expandedNodes == null)
         throw Err.err();
-      return UFSFunc.getTreeViewNodes(ufsFullView, options, expandedNodes, this.drs);
+      return UFSFunc.getTreeViewNodes(ufsFullView, options, expandedNodes, this.dictionary);
     }
   }
 
