@@ -21,13 +21,13 @@ namespace elmevio.ui.lang
 		{
 			// The J# clone call's result is discarded; the copy returned comes from the shallow
 			// base MemberwiseClone.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 
 		public override string ToString()
 		{
-			return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 }

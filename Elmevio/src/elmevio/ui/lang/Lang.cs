@@ -70,7 +70,7 @@ namespace elmevio.ui.lang
 		public virtual string getName()
 		{
 			string name = elmevio.ui.lang.Lang.names[variant];
-            Err.errN((object)name);
+            Err.errN(name);
 			return name;
 		}
 		
@@ -101,13 +101,13 @@ namespace elmevio.ui.lang
 
 		public new virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 
 		public override string ToString()
 		{
-			return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 } // namespace elmevio.ui.lang

@@ -160,7 +160,7 @@ namespace elmevio.ui.appLogic.dialog
 			{
 				DataLimitInputs limits = (DataLimitInputs) enclosing_Renamed.dataLimitSM.get();
 				limits = limits.setKind((DataLimitKind) o);
-				enclosing_Renamed.dataLimitSM.set((object) limits);
+				enclosing_Renamed.dataLimitSM.set(limits);
 			}
 
 			public FillMainPanelKindSetter(DataLimitDialog enclosing_Renamed)
@@ -219,7 +219,7 @@ namespace elmevio.ui.appLogic.dialog
 			{
 				DataLimitInputs limits = (DataLimitInputs) enclosing_Renamed.dataLimitSM.get();
 				limits = limits.setLimit((elmevio.ui.appLogic.dialog.types.IntInput) o);
-				enclosing_Renamed.dataLimitSM.set((object) limits);
+				enclosing_Renamed.dataLimitSM.set(limits);
 			}
 
 			public CreateRowLimitPanelLimitSetter(DataLimitDialog enclosing_Renamed)

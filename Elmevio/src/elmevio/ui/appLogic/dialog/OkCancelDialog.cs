@@ -311,7 +311,7 @@ namespace elmevio.ui.appLogic.dialog
         private CompHandle getCancelButton() {
             Proc proc = new CancelProc(this);
             // A constant TRUE model keeps Cancel always enabled, regardless of validation.
-            Model constModel = (Model)new ConstModel((object)java.lang.Boolean.TRUE);
+            Model constModel = (Model)new ConstModel(java.lang.Boolean.TRUE);
             Action action = new Action(proc, ImageOption.createNone(),
                                          Shortcut.createNone(), dictionary.getCancel(),
                                          constModel, (Model)null);

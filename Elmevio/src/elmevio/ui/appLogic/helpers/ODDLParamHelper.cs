@@ -53,7 +53,7 @@ namespace elmevio.ui.appLogic.helpers
 					}
 					else
 					{
-						throw ocean.common.Err.errM((object) resultArgs);
+						throw ocean.common.Err.errM(resultArgs);
 					}
 				}
 			}
@@ -174,7 +174,7 @@ namespace elmevio.ui.appLogic.helpers
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) resultArgs);
+					throw ocean.common.Err.errM(resultArgs);
 				}
 			}
 			
@@ -199,7 +199,7 @@ namespace elmevio.ui.appLogic.helpers
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) values);
+					throw ocean.common.Err.errM(values);
 				}
 			}
 			
@@ -273,7 +273,7 @@ namespace elmevio.ui.appLogic.helpers
 								}
 								else
 								{
-									throw ocean.common.Err.errM((object) argValue);
+									throw ocean.common.Err.errM(argValue);
 								}
 							}
 							
@@ -509,7 +509,7 @@ namespace elmevio.ui.appLogic.helpers
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) logicOption);
+					throw ocean.common.Err.errM(logicOption);
 				}
 			}
 			

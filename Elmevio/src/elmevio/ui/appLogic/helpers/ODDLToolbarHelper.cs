@@ -46,7 +46,7 @@ namespace elmevio.ui.appLogic.helpers
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) arg);
+					throw ocean.common.Err.errM(arg);
 				}
 			}
 			

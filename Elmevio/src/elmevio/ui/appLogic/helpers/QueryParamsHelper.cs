@@ -115,7 +115,7 @@ namespace elmevio.ui.appLogic.helpers
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) arg);
+					throw ocean.common.Err.errM(arg);
 				}
 			}
 			

@@ -71,7 +71,7 @@ namespace elmevio.ui.appLogic.mgrs
 				
 				// The model gets the new document before the local copy moves on, so readers
 				// always see the latest finished step.
-				this.model.set((object)nextPrint);
+				this.model.set(nextPrint);
 				this.print = nextPrint;
 				
 				object lockObj = this.lockVJ;

@@ -101,11 +101,11 @@ namespace elmevio.ui.appLogic.updaters
                     return false;
                 if (offlineState.isRetrieving())
                     return true;
-                throw Err.errM((object)offlineState);
+                throw Err.errM(offlineState);
             }
             if (state.isNoDataSource())
                 return true;
-            throw Err.errM((object)state);
+            throw Err.errM(state);
         }
 
         private static Model getCachedStoreModel(Model docM)
@@ -186,7 +186,7 @@ namespace elmevio.ui.appLogic.updaters
                 return corrected.eq(queryArgs) ? null : corrected;
             }
 
-            throw Err.errM((object)logicOption);
+            throw Err.errM(logicOption);
         }
 
         private UFSchema getUFSchema()
@@ -218,7 +218,7 @@ namespace elmevio.ui.appLogic.updaters
                 RSEntityParams.Entry entry = all[i];
                 // Each entry is checked before use, so a null entry fails here rather than deep in
                 // the map.
-                Err.errN((object)entry);
+                Err.errN(entry);
                 rsQueryParams = rsQueryParams.put(entry.key, entry.value.getRef());
             }
             return rsQueryParams;
@@ -232,7 +232,7 @@ namespace elmevio.ui.appLogic.updaters
                 return false;
             if (state.isNoDataSource())
                 return true;
-            throw Err.errM((object)state);
+            throw Err.errM(state);
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace elmevio.ui.appLogic.updaters
                 return false;
             if (server.isNone())
                 return true;
-            throw Err.errM((object)server);
+            throw Err.errM(server);
         }
 
         public class ServerChangedProc : Proc
@@ -329,7 +329,7 @@ namespace elmevio.ui.appLogic.updaters
                 }
                 else
                 {
-                    throw Err.errM((object)result);
+                    throw Err.errM(result);
                 }
             }
         }

@@ -50,7 +50,7 @@ namespace elmevio.ui.appLogic.portal.repository
 			// The context menu is wrapped in a ConstModel, so the menu is fixed once here and does
 			// not change with the selection.
 			elmevio.ui.framework.CompHandle c = cFactory.createSingleTree(elmevio.ui.appLogic.resources.Config.TREE_SIZE, b.getTreeModel(), b.getTreeMM(), 
-				new ocean.models.ConstModel((object)d.createTreeContextMenu(b)));
+				new ocean.models.ConstModel(d.createTreeContextMenu(b)));
 
 			mainPanel = elmevio.ui.framework.FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.GridLayout());
 			// The toolbar and the tree share the manager's action objects, so enabling or

@@ -44,10 +44,10 @@ namespace elmevio.ui.appLogic.portal.repository
 			this.parentComp = parentComp;
 			// The tree view is built from root with no preselected report path; the true flag is
 			// passed on to RepositoryTreeFunc as is.
-			treeSM = new ocean.models.SimpleModel((object)elmevio.ui.appLogic.portal.repository.impl.RepositoryTreeFunc.createTreeView(root, (elmevio.reportschema.document.ReposedReportPath)null, true));
+			treeSM = new ocean.models.SimpleModel(elmevio.ui.appLogic.portal.repository.impl.RepositoryTreeFunc.createTreeView(root, (elmevio.reportschema.document.ReposedReportPath)null, true));
 			// The name starts as empty and invalid, so the dialog cannot be confirmed until a
 			// valid name is typed.
-			textSM = new ocean.models.SimpleModel((object)elmevio.ui.appLogic.dialog.types.StringInput.mkSynInvalid("error", ""));
+			textSM = new ocean.models.SimpleModel(elmevio.ui.appLogic.dialog.types.StringInput.mkSynInvalid("error", ""));
 			dictionary = dict;
 		}
 
@@ -64,7 +64,7 @@ namespace elmevio.ui.appLogic.portal.repository
 			// The dialog tree gets an empty context menu, so right-clicking offers no actions.
 			elmevio.ui.compLib.@base.Menu emptyMenu = new elmevio.ui.compLib.@base.Menu(elmevio.ui.compLib.@base.Menu.ItemArray.ZERO);
 			elmevio.ui.framework.CompHandle tree = cFactory.createSingleTree(elmevio.ui.appLogic.resources.Config.REPOSITORY_TREE_DIALOG_SIZE, treeSM.getModel(), getTreeMM(),
-				new ocean.models.ConstModel((object)emptyMenu));
+				new ocean.models.ConstModel(emptyMenu));
 
 			return tree;
 		}
@@ -148,7 +148,7 @@ namespace elmevio.ui.appLogic.portal.repository
 				// The tree view is replaced by a copy with the new pointer and written back to the
 				// model, since setNodePtr returns a new view.
 				elmevio.ui.compLib.types.TreeView a = owner.getTreeView().setNodePtr(ptr);
-				owner.treeSM.set((object)a);
+				owner.treeSM.set(a);
 			}
 
 			public virtual bool startDrag(bool special)

@@ -32,7 +32,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl
 			else 
 			{
 				// A result that is neither correct nor incorrect is treated as an error.
-				throw ocean.common.Err.errM((object)b);
+				throw ocean.common.Err.errM(b);
 			}
 
 			// Defaults are applied after correction, so they also cover arguments the validator
@@ -54,7 +54,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl
 			{
 				d = a[c];
 				// Each entry must be non-null; a null entry is treated as an error.
-				ocean.common.Err.errN((object)d);
+				ocean.common.Err.errN(d);
 				// Only each value's reference is passed on; RSQueryParams.put returns a new map,
 				// so the result is assigned back.
 				b = b.put(d.key, d.value.getRef());
