@@ -125,12 +125,12 @@ namespace elmevio.ui.appLogic.dialog
 				return result;
 			}
 
-			public FillMainPanelComparator(DataLimitDialog enclosing_Renamed)
+			public FillMainPanelComparator(DataLimitDialog enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitDialog enclosing_Renamed;
+			DataLimitDialog enclosing;
 		}
 
 		public class FillMainPanelKindMFilter : Filter
@@ -142,12 +142,12 @@ namespace elmevio.ui.appLogic.dialog
 				return result;
 			}
 
-			public FillMainPanelKindMFilter(DataLimitDialog enclosing_Renamed)
+			public FillMainPanelKindMFilter(DataLimitDialog enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitDialog enclosing_Renamed;
+			DataLimitDialog enclosing;
 		}
 
 		/// <summary>
@@ -158,17 +158,17 @@ namespace elmevio.ui.appLogic.dialog
 		{
 			public virtual void run(object o)
 			{
-				DataLimitInputs limits = (DataLimitInputs) enclosing_Renamed.dataLimitSM.get();
+				DataLimitInputs limits = (DataLimitInputs) enclosing.dataLimitSM.get();
 				limits = limits.setKind((DataLimitKind) o);
-				enclosing_Renamed.dataLimitSM.set(limits);
+				enclosing.dataLimitSM.set(limits);
 			}
 
-			public FillMainPanelKindSetter(DataLimitDialog enclosing_Renamed)
+			public FillMainPanelKindSetter(DataLimitDialog enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitDialog enclosing_Renamed;
+			DataLimitDialog enclosing;
 		}
 
 		elmevio.ui.framework.Panel createRowLimitPanel(Model dataLimitM, Model enabled)
@@ -202,12 +202,12 @@ namespace elmevio.ui.appLogic.dialog
 				return result;
 			}
 
-			public CreateRowLimitPanelLimitMFilter(DataLimitDialog enclosing_Renamed)
+			public CreateRowLimitPanelLimitMFilter(DataLimitDialog enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitDialog enclosing_Renamed;
+			DataLimitDialog enclosing;
 		}
 
 		/// <summary>
@@ -217,17 +217,17 @@ namespace elmevio.ui.appLogic.dialog
 		{
 			public virtual void run(object o)
 			{
-				DataLimitInputs limits = (DataLimitInputs) enclosing_Renamed.dataLimitSM.get();
+				DataLimitInputs limits = (DataLimitInputs) enclosing.dataLimitSM.get();
 				limits = limits.setLimit((elmevio.ui.appLogic.dialog.types.IntInput) o);
-				enclosing_Renamed.dataLimitSM.set(limits);
+				enclosing.dataLimitSM.set(limits);
 			}
 
-			public CreateRowLimitPanelLimitSetter(DataLimitDialog enclosing_Renamed)
+			public CreateRowLimitPanelLimitSetter(DataLimitDialog enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitDialog enclosing_Renamed;
+			DataLimitDialog enclosing;
 		}
 
 		static void addToPanel(elmevio.ui.framework.Panel panel, CompHandle handle)

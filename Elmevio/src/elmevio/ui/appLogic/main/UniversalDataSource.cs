@@ -23,7 +23,7 @@ namespace elmevio.ui.appLogic.main
 		private readonly SQLDriver driver;
 		private readonly OracleSQLDriverIntf oracleDriver;
 		private readonly XMLReader reader;
-		private readonly Monitor lock_Renamed;
+		private readonly Monitor monitor;
 		private readonly ResultSetsReader rsOrNull;
 
 		public static ODDLDataSource createSqlDataSource(SQLDriver driver, XMLReader reader, OracleSQLDriverIntf oracleDriver, ResultSetsReader rsOrNull)
@@ -57,7 +57,7 @@ namespace elmevio.ui.appLogic.main
 		}
 
 		private UniversalDataSource(ODDLDataSource dataSource, SQLDriver driver, XMLReader reader, OracleSQLDriverIntf oracleDriver, ResultSetsReader rsOrNull):base()
-		{this.lock_Renamed = new Monitor();
+		{this.monitor = new Monitor();
 			this.currentDataSource = dataSource;
 			this.driver = driver;
 			this.reader = reader;
@@ -67,7 +67,7 @@ namespace elmevio.ui.appLogic.main
 
 		public virtual ODDLSchema tryRetrieveODDL()
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.tryRetrieveODDL();
 }
@@ -79,7 +79,7 @@ lock (this.lock_Renamed)
 		/// </summary>
 		public virtual SetServerResult setServer(Server server)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			currentDataSource.close();
 			currentDataSource = new elmevio.odl.intf.EmptyDataSource();
@@ -146,7 +146,7 @@ lock (this.lock_Renamed)
 
 		public virtual Server getServer()
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.getServer();
 }
@@ -154,7 +154,7 @@ lock (this.lock_Renamed)
 
 		public virtual LimitedTreeData tryFetchData(ODDLSchema schema, RSQuery query, RSQueryArgs args, DataLimit limit)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.tryFetchData(schema, query, args, limit);
 }
@@ -162,7 +162,7 @@ lock (this.lock_Renamed)
 
 		public virtual OddlParameterArrayOption getFirstArgValue(string @ref, ODDLSchema oddl)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.getFirstArgValue(@ref, oddl);
 }
@@ -170,7 +170,7 @@ lock (this.lock_Renamed)
 
 		public virtual OddlParameterArrayOption getPreviousArgValue(OddlParameterArray currVal, string @ref, ODDLSchema oddl)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.getPreviousArgValue(currVal, @ref, oddl);
 }
@@ -178,7 +178,7 @@ lock (this.lock_Renamed)
 
 		public virtual OddlParameterArrayOption getNextArgValue(OddlParameterArray currVal, string @ref, ODDLSchema oddl)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.getNextArgValue(currVal, @ref, oddl);
 }
@@ -186,7 +186,7 @@ lock (this.lock_Renamed)
 
 		public virtual OddlParameterArrayOption getLastArgValue(string @ref, ODDLSchema oddl)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.getLastArgValue(@ref, oddl);
 }
@@ -194,7 +194,7 @@ lock (this.lock_Renamed)
 
 		public virtual SPResultDef tryRetrieveProcRetType(ODDLSchema schema, elmevio.odl.intf.types.query.UserProcCall proc)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.tryRetrieveProcRetType(schema, proc);
 }
@@ -202,7 +202,7 @@ lock (this.lock_Renamed)
 
 		public virtual QueryMetaRes tryRetrieveQueryMetadata(ODDLSchema schema, string query)
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.tryRetrieveQueryMetadata(schema, query);
 }
@@ -210,7 +210,7 @@ lock (this.lock_Renamed)
 
 		public virtual bool hierarchySupport()
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.hierarchySupport();
 }
@@ -218,7 +218,7 @@ lock (this.lock_Renamed)
 
 		public virtual bool reloadData()
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			return currentDataSource.reloadData();
 }
@@ -230,7 +230,7 @@ lock (this.lock_Renamed)
 		/// </summary>
 		public virtual void close()
 		{
-lock (this.lock_Renamed)
+lock (this.monitor)
 {
 			currentDataSource.close();
 }

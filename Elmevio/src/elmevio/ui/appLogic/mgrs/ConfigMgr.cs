@@ -116,9 +116,9 @@ namespace elmevio.ui.appLogic.mgrs
 
 		public class GetSaveOnExitMFilter : Filter
 		{
-			public GetSaveOnExitMFilter(ConfigMgr enclosing_Renamed)
+			public GetSaveOnExitMFilter(ConfigMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
 			/// <summary>
@@ -145,7 +145,7 @@ namespace elmevio.ui.appLogic.mgrs
 				return result;
 			}
 
-			private ConfigMgr enclosing_Renamed;
+			private ConfigMgr enclosing;
 		}
 
 		/// <summary>
@@ -174,60 +174,60 @@ namespace elmevio.ui.appLogic.mgrs
 		{
 			public virtual void run()
 			{
-				enclosing_Renamed.doOpenConfig();
+				enclosing.doOpenConfig();
 			}
 
-			public DoOpenConfigProc(ConfigMgr enclosing_Renamed)
+			public DoOpenConfigProc(ConfigMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			ConfigMgr enclosing_Renamed;
+			ConfigMgr enclosing;
 		}
 
 		public class DoSaveConfigProc : Proc
 		{
 			public virtual void run()
 			{
-				enclosing_Renamed.doSaveConfig();
+				enclosing.doSaveConfig();
 			}
 
-			public DoSaveConfigProc(ConfigMgr enclosing_Renamed)
+			public DoSaveConfigProc(ConfigMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			ConfigMgr enclosing_Renamed;
+			ConfigMgr enclosing;
 		}
 
 		public class DoResetConfigProc : Proc
 		{
 			public virtual void run()
 			{
-				enclosing_Renamed.doResetConfig();
+				enclosing.doResetConfig();
 			}
 
-			public DoResetConfigProc(ConfigMgr enclosing_Renamed)
+			public DoResetConfigProc(ConfigMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			ConfigMgr enclosing_Renamed;
+			ConfigMgr enclosing;
 		}
 
 		public class DoSetSaveOnExitProc : Proc
 		{
 			public virtual void run()
 			{
-				enclosing_Renamed.doSetSaveOnExit();
+				enclosing.doSetSaveOnExit();
 			}
 
-			public DoSetSaveOnExitProc(ConfigMgr enclosing_Renamed)
+			public DoSetSaveOnExitProc(ConfigMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			ConfigMgr enclosing_Renamed;
+			ConfigMgr enclosing;
 		}
 	}
 }

@@ -91,15 +91,15 @@ namespace elmevio.ui.appLogic.mgrs
 		{
 			public virtual void run()
 			{
-				enclosing_Renamed.showDataLimitDialog();
+				enclosing.showDataLimitDialog();
 			}
 
-			public ShowDataLimitDialogProc(DataLimitMgr enclosing_Renamed)
+			public ShowDataLimitDialogProc(DataLimitMgr enclosing)
 			{
-				this.enclosing_Renamed = enclosing_Renamed;
+				this.enclosing = enclosing;
 			}
 
-			DataLimitMgr enclosing_Renamed;
+			DataLimitMgr enclosing;
 		}
 	}
 }

@@ -359,22 +359,22 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else if (expr.isAttrRefExpr())
 			{
-				elmevio.logic.intf.types.AttrRefExpr ref_Renamed = expr.asAttrRefExpr();
-				string id = ref_Renamed.tryGetId();
+				elmevio.logic.intf.types.AttrRefExpr refExpr = expr.asAttrRefExpr();
+				string id = refExpr.tryGetId();
 				if (id != null)
 				{
 					name = id;
 				}
 				else
 				{
-					elmevio.logic.intf.types.AttrExpr attrE = ref_Renamed.getAttrExpr();
+					elmevio.logic.intf.types.AttrExpr attrE = refExpr.getAttrExpr();
 					if (attrE.isAttrValueExpr())
 					{
-						name = t.getLabelForAttr(attrE.asAttrValueExpr(), ref_Renamed.getEntity());
+						name = t.getLabelForAttr(attrE.asAttrValueExpr(), refExpr.getEntity());
 					}
 					else if (attrE.isUserExpr())
 					{
-						name = t.getLabelForUserExpr(attrE.asUserExpr(), ref_Renamed.getEntity());
+						name = t.getLabelForUserExpr(attrE.asUserExpr(), refExpr.getEntity());
 					}
 					else
 					{
@@ -404,8 +404,8 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else if (expr.isAttrRefExpr())
 			{
-				elmevio.logic.intf.types.AttrRefExpr ref_Renamed = expr.asAttrRefExpr();
-				res = t.getExprForAttr(ref_Renamed);
+				elmevio.logic.intf.types.AttrRefExpr refExpr = expr.asAttrRefExpr();
+				res = t.getExprForAttr(refExpr);
 			}
 			else
 			{
@@ -664,15 +664,15 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		private string getLabel(elmevio.odl.intf.types.query.EnvRef envRef)
 		{
-			elmevio.odl.intf.types.query.EnvRefKind ref_Renamed = envRef.getRef();
+			elmevio.odl.intf.types.query.EnvRefKind refKind = envRef.getRef();
 			string label;
-			if (ref_Renamed.isParam())
+			if (refKind.isParam())
 			{
-				label = "/" + ref_Renamed.asParam() + "/";
+				label = "/" + refKind.asParam() + "/";
 			}
-			else if (ref_Renamed.isLocal())
+			else if (refKind.isLocal())
 			{
-				elmevio.odl.intf.types.query.LocalEnvRef loc = ref_Renamed.asLocal();
+				elmevio.odl.intf.types.query.LocalEnvRef loc = refKind.asLocal();
 				string relStr = "./";
 				for (int i = 0, cnt = loc.getStackIx(); i < cnt; i++)
 				{
@@ -686,7 +686,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else
 			{
-				throw ocean.common.Err.errM(ref_Renamed);
+				throw ocean.common.Err.errM(refKind);
 			}
 			return label;
 		}
