@@ -60,36 +60,34 @@ namespace elmevio.ui.appLogic.mgrs.operations
 
 		public virtual void doCopy() 
 		{
-			CutAndPasteOperations _ = this;
-			elmevio.reportschema.RSClipboardData data = _.func.getSelFunc().tryGetClipboardData();
+			elmevio.reportschema.RSClipboardData data = this.func.getSelFunc().tryGetClipboardData();
 			if (data != null)
 			{
 				// A selection with no HTML, own-format or text data is silently ignored rather
 				// than reported.
 				if (isNotEmpty(data)) {
-					_.clip.setData(data);
+					this.clip.setData(data);
 				}
 			}
 			else {
-				_.dialog.showOperationFailed();
+				this.dialog.showOperationFailed();
 			}
 		}
 
 		public virtual void doCut() 
 		{
-			CutAndPasteOperations _ = this;
-			elmevio.reportschema.RSClipboardData data = _.func.getSelFunc().tryGetClipboardData();
+			elmevio.reportschema.RSClipboardData data = this.func.getSelFunc().tryGetClipboardData();
 			if (data != null)
 			{
 				if (isNotEmpty(data)) {
 					// Cut runs before the data goes to the clipboard; data was captured before the
 					// cut, so removal does not affect it.
-					_.logicMM.cut();
-					_.clip.setData(data);
+					this.logicMM.cut();
+					this.clip.setData(data);
 				}
 			}
 			else {
-				_.dialog.showOperationFailed();
+				this.dialog.showOperationFailed();
 			}
 		}
 
@@ -112,13 +110,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 
 		public virtual void doPaste(elmevio.convertschema.ClipboardDataToPaste data, bool special, bool askUfn) 
 		{
-			CutAndPasteOperations _ = this;
 			// Text data is stripped of invalid characters before remappers are chosen.
 			data = validate(data);
-			elmevio.reportschema.DataRemapperArray remaperArray = _.func.getRemapperFunc().tryGetDataRemapper(data, special);
+			elmevio.reportschema.DataRemapperArray remaperArray = this.func.getRemapperFunc().tryGetDataRemapper(data, special);
 			if (remaperArray != null)
 			{
-				elmevio.reportschema.SelectedRemapperArray sarr = _.remap.trySelectRemapper(remaperArray);
+				elmevio.reportschema.SelectedRemapperArray sarr = this.remap.trySelectRemapper(remaperArray);
 				if (sarr != null)
 				{
 					if (data.isOwn())
@@ -126,12 +123,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 						elmevio.reportschema.clipboard.RSClipboard clipboard = data.asOwn();
 						// Own-format pastes need an expression environment; without one the paste
 						// is abandoned without a message.
-						elmevio.odl.intf.types.query.ExtendedEnv dropEnv = _.func.getExprTextFunc().tryGetCurrentExprEnv();
+						elmevio.odl.intf.types.query.ExtendedEnv dropEnv = this.func.getExprTextFunc().tryGetCurrentExprEnv();
 						if (dropEnv != null)
 						{
 							if (clipboard != null)
 							{
-								clipboard = _.tryPrepareClipboard(clipboard, dropEnv, sarr, askUfn, special);
+								clipboard = this.tryPrepareClipboard(clipboard, dropEnv, sarr, askUfn, special);
 								// Null means the user cancelled a prompt (fields, arguments or
 								// display name), so nothing is pasted.
 								if (clipboard == null)
@@ -154,71 +151,68 @@ namespace elmevio.ui.appLogic.mgrs.operations
 						else {
 							throw ocean.common.Err.errM(data);
 						}
-					_.docMM.pasteWithParam(_.getArgsForAction(sarr), elmevio.logic.intf.appliers.LogicCmd.createPaste(elmevio.logic.intf.appliers.PasteCmd.create(data, sarr)));
+					this.docMM.pasteWithParam(this.getArgsForAction(sarr), elmevio.logic.intf.appliers.LogicCmd.createPaste(elmevio.logic.intf.appliers.PasteCmd.create(data, sarr)));
 				}
 			}
 		}
 
 		public virtual void doDndStop(elmevio.logic.intf.types.DragContent dcont, elmevio.logic.intf.types.Loc loc, bool delete) 
 		{
-			CutAndPasteOperations _ = this;
 			bool special = dcont.getSpecial();
-			elmevio.reportschema.DataRemapperArray remaperArray = _.func.getRemapperFunc().tryGetDataRemapperForLoc(loc, dcont.getClip(), special);
-			elmevio.odl.intf.types.query.ExtendedEnv dropEnv = _.func.getExprTextFunc().tryGetDropExprEnv(loc);
+			elmevio.reportschema.DataRemapperArray remaperArray = this.func.getRemapperFunc().tryGetDataRemapperForLoc(loc, dcont.getClip(), special);
+			elmevio.odl.intf.types.query.ExtendedEnv dropEnv = this.func.getExprTextFunc().tryGetDropExprEnv(loc);
 			elmevio.reportschema.clipboard.RSClipboard clipboard = dcont.getClip();
 			// Any missing remapper, drop environment or selection cancels the drag so the external
 			// drag state is cleared.
 			if (remaperArray != null && dropEnv != null)
 			{
-				elmevio.reportschema.SelectedRemapperArray sarr = _.remap.trySelectRemapper(remaperArray);
+				elmevio.reportschema.SelectedRemapperArray sarr = this.remap.trySelectRemapper(remaperArray);
 				if (sarr != null)
 				{
-					clipboard = _.tryPrepareClipboard(clipboard, dropEnv, sarr, true, special);
+					clipboard = this.tryPrepareClipboard(clipboard, dropEnv, sarr, true, special);
 					if (clipboard != null)
 					{
 						// delete ^ true passes the negation of delete.
-						_.docMM.externalDrag(_.getArgsForAction(sarr), elmevio.logic.intf.appliers.LogicCmd.createExternalDragStop(elmevio.logic.intf.appliers.ExternalDragStopCmd.create(loc, clipboard, sarr, dcont.getRealExternal(), delete ^ true)));
+						this.docMM.externalDrag(this.getArgsForAction(sarr), elmevio.logic.intf.appliers.LogicCmd.createExternalDragStop(elmevio.logic.intf.appliers.ExternalDragStopCmd.create(loc, clipboard, sarr, dcont.getRealExternal(), delete ^ true)));
 					}
 					else {
-						_.logicMM.externalDragCancel();
+						this.logicMM.externalDragCancel();
 					}
 				}
 				else {
-					_.logicMM.externalDragCancel();
+					this.logicMM.externalDragCancel();
 				}
 			}
 			else {
-				_.logicMM.externalDragCancel();
+				this.logicMM.externalDragCancel();
 			}
 		}
 
 		private RSQueryArgs getArgsForAction(elmevio.reportschema.SelectedRemapperArray remaperArray) {
-			CutAndPasteOperations _ = this;
 			elmevio.odl.intf.types.query.RSQueryArgs args = elmevio.odl.intf.types.query.RSQueryArgs.EMPTY;
 			int j;
 			int length = remaperArray.size();
 			for (int i = 0; i < length; i = j) {
 				// Each selected remapper can add a query argument, and add-parameter actions
 				// resolve their entity against the current ODDL schema.
-				args = _.addODDLParamForAction(((elmevio.logic.intf.appliers.ODDLValue)(object)_.oddlM.get()).getSchema().getSchema(), args, remaperArray.get(i));
+				args = this.addODDLParamForAction(((elmevio.logic.intf.appliers.ODDLValue)(object)this.oddlM.get()).getSchema().getSchema(), args, remaperArray.get(i));
 				j = i + 1;
 			}
 			return args;
 		}
 
 		private RSQueryArgs addODDLParamForAction(elmevio.odl.intf.types.erschema.ODDLSchema oddl, elmevio.odl.intf.types.query.RSQueryArgs args, elmevio.reportschema.SelectedRemapper remapper) {
-			CutAndPasteOperations _ = this;
 			elmevio.reportschema.RemapperAction action = remapper.getAction();
 			if (action.isAddParam()) {
-				args = args.add(_.getODDLEntityArg(action.asAddParam().getRef(), action.asAddParam().getEntity(), oddl));
+				args = args.add(this.getODDLEntityArg(action.asAddParam().getRef(), action.asAddParam().getEntity(), oddl));
 			}
 			else 
 				if (action.isAddOptParam()) {
-				args = args.add(_.getODDLEntityArg(action.asAddOptParam().getRef(), action.asAddOptParam().getEntity(), oddl));
+				args = args.add(this.getODDLEntityArg(action.asAddOptParam().getRef(), action.asAddOptParam().getEntity(), oddl));
 			}
 			else 
 				if (action.isAddVParam()) {
-				args = args.add(_.getValueArg(action.asAddVParam().getName()));
+				args = args.add(this.getValueArg(action.asAddVParam().getName()));
 			}
 			else 
 				if (action.isLinkTo() || action.isDomainAll() || action.isIterGroup() || action.isLinkToValue() || action.isFunction()) {
@@ -239,27 +233,26 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private elmevio.reportschema.clipboard.RSClipboard tryPrepareClipboard(elmevio.reportschema.clipboard.RSClipboard clipboard, elmevio.odl.intf.types.query.ExtendedEnv dropEnv, elmevio.reportschema.SelectedRemapperArray sarr, bool askUfn, bool special) {
-			CutAndPasteOperations _ = this;
-			elmevio.reportschema.clipboard.EntityPart elem = _.tryGetElem(clipboard);
+			elmevio.reportschema.clipboard.EntityPart elem = this.tryGetElem(clipboard);
 			if (elem == null)
 			{
 				return clipboard;
 			}
 			else 
-				if (!_.promptForUFName(askUfn, elem)) {
+				if (!this.promptForUFName(askUfn, elem)) {
 				return null;
 			}
 			else 
 				if (elem.isEntity()) {
-				return _.tryUpdateEntityClip(elem.asEntity(), special);
+				return this.tryUpdateEntityClip(elem.asEntity(), special);
 			}
 			else 
 				if (elem.isFun()) {
-				return _.tryUpdateFunClip(elem.asFun(), dropEnv, special, sarr);
+				return this.tryUpdateFunClip(elem.asFun(), dropEnv, special, sarr);
 			}
 			else 
 				if (elem.isAttr()) {
-				return _.setAttrUFName(clipboard);
+				return this.setAttrUFName(clipboard);
 			}
 			else {
 				throw ocean.common.Err.err();
@@ -267,9 +260,8 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private elmevio.reportschema.clipboard.RSClipboard tryUpdateEntityClip(elmevio.reportschema.clipboard.EntityClipboardExt entity, bool special) {
-			CutAndPasteOperations _ = this;
-			string name = _.getEntityRef(entity.getTail()).getEntityName();
-			elmevio.reportschema.clipboard.SelectedEntityFieldArray fields = _.tryGetSelEntFields(special, entity.tryGetFileds(), name, _.userMode);
+			string name = this.getEntityRef(entity.getTail()).getEntityName();
+			elmevio.reportschema.clipboard.SelectedEntityFieldArray fields = this.tryGetSelEntFields(special, entity.tryGetFileds(), name, this.userMode);
 			// An empty field selection is treated the same as cancelling.
 			if (fields == null || fields.size() == 0)
 			{
@@ -277,40 +269,38 @@ namespace elmevio.ui.appLogic.mgrs.operations
 			}
 			else {
 				EntityTail tail = entity.getTail();
-				tail = tail.setUfname(_.getEntityUFName(name));
+				tail = tail.setUfname(this.getEntityUFName(name));
 				return RSClipboard.createEntityPart(EntityPart.mkEntity(tail, fields));
 			}
 		}
 
 		private elmevio.reportschema.clipboard.RSClipboard tryUpdateFunClip(elmevio.reportschema.clipboard.FunctionClipboardExt selFun, elmevio.odl.intf.types.query.ExtendedEnv dropEnv, bool special, elmevio.reportschema.SelectedRemapperArray sarr) {
-			CutAndPasteOperations _ = this;
 			// Table functions need selected fields; if the chosen remapping is not a function
 			// mapping, arguments are not requested.
-			if (PasteHelper.isTableFun(selFun.getRef(), _.getERSchema()))
+			if (PasteHelper.isTableFun(selFun.getRef(), this.getERSchema()))
 			{
-				selFun = _.tryUpdateSelectedFields(special, selFun);
+				selFun = this.tryUpdateSelectedFields(special, selFun);
 				if (selFun == null)
 				{
 					return null;
 				}
 				if (!PasteHelper.isFunctionMapping(sarr))
 				{
-					return _.asRSClipboard(selFun);
+					return this.asRSClipboard(selFun);
 				}
 			}
-			selFun = _.tryUpdateFunctionArgs(selFun, dropEnv);
+			selFun = this.tryUpdateFunctionArgs(selFun, dropEnv);
 			if (selFun == null)
 			{
 				return null;
 			}
 			else {
-				return _.asRSClipboard(selFun);
+				return this.asRSClipboard(selFun);
 			}
 		}
 
 		private elmevio.reportschema.clipboard.FunctionClipboardExt tryUpdateSelectedFields(bool special, elmevio.reportschema.clipboard.FunctionClipboardExt selFun) {
-			CutAndPasteOperations _ = this;
-			elmevio.reportschema.clipboard.SelectedEntityFieldArray fields = _.tryGetSelEntFields(special, selFun.tryGetFileds(), selFun.getRef().getFn(), false);
+			elmevio.reportschema.clipboard.SelectedEntityFieldArray fields = this.tryGetSelEntFields(special, selFun.tryGetFileds(), selFun.getRef().getFn(), false);
 			if (fields == null || fields.size() == 0)
 			{
 				return null;
@@ -321,13 +311,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private elmevio.reportschema.clipboard.FunctionClipboardExt tryUpdateFunctionArgs(elmevio.reportschema.clipboard.FunctionClipboardExt selFun, elmevio.odl.intf.types.query.ExtendedEnv dropEnv) {
-			CutAndPasteOperations _ = this;
 			elmevio.odl.intf.types.query.ValueExprs args = selFun.tryGetArgs();
 			// Arguments already on the clipboard are kept; only missing ones prompt the user, and
 			// cancelling returns null.
 			if (args == null)
 			{
-				args = _.fArgsDialog.tryGetArgs(selFun.getRef().getFn(), dropEnv, false);
+				args = this.fArgsDialog.tryGetArgs(selFun.getRef().getFn(), dropEnv, false);
 				return args != null ? selFun.setArgs(args) : null;
 			}
 			else {
@@ -351,43 +340,41 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private bool promptForUFName(bool askUfn, elmevio.reportschema.clipboard.EntityPart elem) {
-			CutAndPasteOperations _ = this;
 			// In user mode no display-name prompt is shown.
-			if (_.userMode)
+			if (this.userMode)
 			{
 				return true;
 			}
 			else {
-				elmevio.ufn.intf.types.UFSchemaElem item = _.tryAsUFSchemaElem(elem);
+				elmevio.ufn.intf.types.UFSchemaElem item = this.tryAsUFSchemaElem(elem);
 				if (item == null)
 				{
 					return true;
 				}
 				else {
 					// When askUfn is false the paste proceeds without prompting.
-					return !askUfn || _.ufNameMgr.promptForUFName(item);
+					return !askUfn || this.ufNameMgr.promptForUFName(item);
 				}
 			}
 		}
 
 		private elmevio.ufn.intf.types.UFSchemaElem tryAsUFSchemaElem(elmevio.reportschema.clipboard.EntityPart elem) {
-			CutAndPasteOperations _ = this;
 			if (elem.isEntity())
 			{
 				elmevio.reportschema.clipboard.EntityTail tail = elem.asEntity().getTail();
-				return elmevio.ufn.intf.types.UFSchemaElem.createEntity(_.getEntityRef(tail));
+				return elmevio.ufn.intf.types.UFSchemaElem.createEntity(this.getEntityRef(tail));
 			}
 			else 
 				if (elem.isAttr())
 			{
 				elmevio.reportschema.clipboard.AttributeClipboardExt attr = elem.asAttr();
-				elmevio.odl.intf.types.erschema.AttrRef attrRef = _.tryAsAttrRef(attr.getAttribute());
+				elmevio.odl.intf.types.erschema.AttrRef attrRef = this.tryAsAttrRef(attr.getAttribute());
 				if (attrRef == null)
 				{
 					return null;
 				}
 				else {
-					return elmevio.ufn.intf.types.UFSchemaElem.createAttr(elmevio.odl.intf.types.erschema.EntityAttrRef.create(_.getEntityRef(attr.getTail()), attrRef));
+					return elmevio.ufn.intf.types.UFSchemaElem.createAttr(elmevio.odl.intf.types.erschema.EntityAttrRef.create(this.getEntityRef(attr.getTail()), attrRef));
 				}
 			}
 			else 
@@ -424,7 +411,6 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private elmevio.reportschema.clipboard.RSClipboard setAttrUFName(elmevio.reportschema.clipboard.RSClipboard clip) {
-			CutAndPasteOperations _ = this;
 			if (clip.isEmpty() || clip.isContent() || clip.isValue()) {
 				return clip;
 			}
@@ -440,12 +426,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 				{
 					elmevio.reportschema.clipboard.AttributeClipboardExt attr = elem.asAttr();
 					elmevio.reportschema.clipboard.EntityTail tail = attr.getTail();
-					tail = tail.setUfname(_.getEntityUFName(_.getEntityRef(tail).getEntityName()));
+					tail = tail.setUfname(this.getEntityUFName(this.getEntityRef(tail).getEntityName()));
 					elmevio.reportschema.clipboard.SelectedEntityField field = attr.getAttribute();
-					elmevio.odl.intf.types.erschema.AttrRef attrRef = _.tryAsAttrRef(field);
+					elmevio.odl.intf.types.erschema.AttrRef attrRef = this.tryAsAttrRef(field);
 					if (attrRef != null)
 					{
-						field = field.setName(_.getAttrUFName(_.getEntityRef(tail).getEntityName(), attrRef.getKey()));
+						field = field.setName(this.getAttrUFName(this.getEntityRef(tail).getEntityName(), attrRef.getKey()));
 					}
 					return RSClipboard.createEntityPart(EntityPart.mkAttr(tail, field));
 				}
@@ -532,14 +518,12 @@ namespace elmevio.ui.appLogic.mgrs.operations
 		}
 
 		private string getEntityUFName(string entityName) {
-			CutAndPasteOperations _ = this;
-			elmevio.ufn.intf.types.UFNames ufNames = _.getUFNames();
+			elmevio.ufn.intf.types.UFNames ufNames = this.getUFNames();
 			return elmevio.ufn.helpers.UFNHelpers.getEntityUFName(ufNames, entityName);
 		}
 
 		private string getAttrUFName(string entityName, string attrName) {
-			CutAndPasteOperations _ = this;
-			elmevio.ufn.intf.types.UFNames ufNames = _.getUFNames();
+			elmevio.ufn.intf.types.UFNames ufNames = this.getUFNames();
 			return elmevio.ufn.helpers.UFNHelpers.getAttrUFName(ufNames, entityName, attrName);
 		}
 
