@@ -63,7 +63,7 @@ namespace elmevio.pdfgenerator.fonts
 		public virtual int getKerning(char c1, char c2)
 		{
 			object obj = @lock;
-			__n3dd5e814ad6b667eca28007b.Enter(obj);
+			System.Threading.Monitor.Enter(obj);
 			try
 			{
 				return afmMapper.getKerning(c1, c2);
@@ -77,7 +77,7 @@ namespace elmevio.pdfgenerator.fonts
 		public virtual FontItem tryAddChar(int uCode)
 		{
 			object obj = @lock;
-			__n3dd5e814ad6b667eca28007b.Enter(obj);
+			System.Threading.Monitor.Enter(obj);
 			try
 			{
 				// A code already cached returns its existing item, so each code is placed only
@@ -148,7 +148,7 @@ namespace elmevio.pdfgenerator.fonts
 		public virtual FontReference[] write(TextFileWriter writer, Encryptor encrOrNull)
 		{
 			object obj = @lock;
-			__n3dd5e814ad6b667eca28007b.Enter(obj);
+			System.Threading.Monitor.Enter(obj);
 			try
 			{
 				int createSize0 = charsets.size();

@@ -77,7 +77,7 @@ namespace zalvoza.ocean.common {
                 /// </summary>
                 private long genNext() {
                         object sync = lastFileLock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 this.lastFile++;
                                 return this.lastFile;

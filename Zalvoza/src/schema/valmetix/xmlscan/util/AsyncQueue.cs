@@ -33,7 +33,7 @@ namespace schema.valmetix.xmlscan.util {
                                 return false;
                         }
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 // The slot was already taken from writeSem, so adding the item
                                 // here cannot go over max.
@@ -53,7 +53,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         object item;
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 item = queue.removeFirst();
                         } finally {
@@ -109,7 +109,7 @@ namespace schema.valmetix.xmlscan.util {
                 }
                 public virtual bool waitSem() {
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 if(c == int.MinValue) {
                                         return false;
@@ -132,7 +132,7 @@ namespace schema.valmetix.xmlscan.util {
                 }
                 public virtual void release() {
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 if(c == int.MinValue) {
                                         return;
@@ -149,7 +149,7 @@ namespace schema.valmetix.xmlscan.util {
                 }
                 public virtual void close() {
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 // Setting the closed marker and waking every waiter means no
                                 // thread stays blocked after close.
@@ -164,7 +164,7 @@ namespace schema.valmetix.xmlscan.util {
                 /// </summary>
                 public virtual int getLevel() {
                         object sync = @lock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 return this.c;
                         } finally {

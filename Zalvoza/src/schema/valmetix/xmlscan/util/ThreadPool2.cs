@@ -11,7 +11,7 @@ namespace schema.valmetix.xmlscan.util {
                         private ThreadPool pool;
                         public virtual void push(MyThread thread) {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         list.addFirst(((object)(thread)));
                                 } finally {
@@ -20,7 +20,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         public virtual MyThread pop() {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         // Dead or closed workers are dropped while searching, so
                                         // the list does not keep retired threads.
@@ -80,7 +80,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         public virtual bool isAlive() {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         // A null thread means close has already run, so the worker
                                         // counts as dead.
@@ -98,7 +98,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         public virtual bool start(Runnable r) {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         // A worker must be idle with no pending job when it is
                                         // given a new one.
@@ -120,7 +120,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         public virtual Runnable goIlde() {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         if((object)this.nextJob == null) {
                                                 try {
@@ -155,7 +155,7 @@ namespace schema.valmetix.xmlscan.util {
                         }
                         public virtual void close() {
                                 object sync = @lock;
-                                com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                                System.Threading.Monitor.Enter(sync);
                                 try {
                                         if((object)this.thread == null) {
                                                 return;
@@ -230,7 +230,7 @@ namespace schema.valmetix.xmlscan.util {
                 /// </summary>
                 private long genId() {
                         object sync = lastIdLock;
-                        com.ms.vjsharp.lang.__n3dd5e814ad6b667eca28007b.Enter(sync);
+                        System.Threading.Monitor.Enter(sync);
                         try {
                                 this.lastId++;
                                 return this.lastId;
