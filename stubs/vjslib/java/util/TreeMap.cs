@@ -50,7 +50,7 @@ namespace java.util
 			public int Compare(object a, object b)
 			{
 				if (c != null) return c.compare(a, b);
-				return com.ms.vjsharp.util.Utilities.callCompareTo(com.ms.vjsharp.lang.__n214b0f1c28eed475ce67c68b.genCastToComparable(a), b);
+				return com.ms.vjsharp.util.Utilities.callCompareTo(com.ms.vjsharp.lang.ComparableCast.genCastToComparable(a), b);
 			}
 		}
 	}

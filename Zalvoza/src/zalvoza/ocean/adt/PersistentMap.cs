@@ -24,7 +24,7 @@ public class PersistentMap {
   private class DefaultComparator : java.util.Comparator {
   public virtual int compare (Object o1, Object o2) {
     int result = com.ms.vjsharp.util.Utilities.callCompareTo(
-        com.ms.vjsharp.lang.__n214b0f1c28eed475ce67c68b.genCastToComparable(o1),
+        com.ms.vjsharp.lang.ComparableCast.genCastToComparable(o1),
         o2);
     return result;
   }
