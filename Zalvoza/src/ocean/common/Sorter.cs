@@ -13,24 +13,24 @@ public class Sorter
 {
   public static void sort(Object[] arr, FullComparator comp)
   {
-    Array.Sort(arr, new ourComp(comp));
+    Array.Sort(arr, new ComparatorAdapter(comp));
   }
 
   /// <summary>
   /// Adapts the Java-style comparator to the .NET IComparer interface that Array.Sort requires.
   /// </summary>
-  public class ourComp : IComparer
+  public class ComparatorAdapter : IComparer
   {
-    public readonly FullComparator mm;
+    public readonly FullComparator comp;
 
     public virtual int Compare(Object arg0, Object arg1)
     {
-      return this.mm.compare(arg0, arg1);
+      return this.comp.compare(arg0, arg1);
     }
 
-    public ourComp(FullComparator a)
+    public ComparatorAdapter(FullComparator comp)
     {
-      this.mm = a;
+      this.comp = comp;
     }
   }
 }
