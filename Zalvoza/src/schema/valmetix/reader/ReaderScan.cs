@@ -11,14 +11,14 @@ namespace schema.valmetix.reader
 		/// </summary>
 		private readonly XMLScan xml;
 
-		private readonly bool fz;
+		private readonly bool debugOn;
 
 		private XMLToken cur;
 
 		public ReaderScan(XMLScan xml, bool debug)
 		{
 			this.xml = xml;
-			fz = debug;
+			debugOn = debug;
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace schema.valmetix.reader
 
 		public virtual void debug(string @string)
 		{
-			if (fz)
+			if (debugOn)
 			{
 				java.lang.System.err.println(@string);
 			}
