@@ -2,20 +2,20 @@ using com.ms.vjsharp.cor;
 namespace ocean.common
 {
 	/// <summary>
-	/// Measures wall-clock milliseconds from construction; st is fixed and lt marks the last
+	/// Measures wall-clock milliseconds from construction; startTime is fixed and lastTime marks the last
 	/// ToString call.
 	/// </summary>
 	public class Stopper
 	{
 		private readonly Monitor @lock;
-		private readonly long st;
-		private long lt;
+		private readonly long startTime;
+		private long lastTime;
 		public Stopper()
 			: base()
 		{
 			this.@lock = new Monitor();
-			this.st = java.lang.System.currentTimeMillis();
-			this.lt = this.st;
+			this.startTime = java.lang.System.currentTimeMillis();
+			this.lastTime = this.startTime;
 		}
 		public virtual long getTime()
 		{
@@ -24,7 +24,7 @@ namespace ocean.common
 			long result;
 			try
 			{
-				result = java.lang.System.currentTimeMillis() - this.st;
+				result = java.lang.System.currentTimeMillis() - this.startTime;
 			}
 			finally
 			{
@@ -60,7 +60,7 @@ namespace ocean.common
 		}
 		/// <summary>
 		/// Reports time since the last call, plus total since start in brackets from the second
-		/// call on, e.g. "120 (450) ms". This resets lt, so calling it has a side effect.
+		/// call on, e.g. "120 (450) ms". This resets lastTime, so calling it has a side effect.
 		/// </summary>
 		public override string ToString()
 		{
@@ -70,10 +70,10 @@ namespace ocean.common
 			try
 			{
 				long num = java.lang.System.currentTimeMillis();
-				string value = "" + ((object)(num - this.lt));
-				string value2 = (this.lt != this.st) ? (" (" + ((object)(num - this.st)) + ")") : "";
+				string value = "" + ((object)(num - this.lastTime));
+				string value2 = (this.lastTime != this.startTime) ? (" (" + ((object)(num - this.startTime)) + ")") : "";
 				string value3 = value + value2 + " ms";
-				this.lt = num;
+				this.lastTime = num;
 				result = value3;
 			}
 			finally
