@@ -193,7 +193,7 @@ namespace schema.runtime.@internal.tree
         private static int getColor(BalancedTree tree)
         {
             int num;
-            num = ((tree != null) ? tree.color : 1);
+            num = ((tree != null) ? tree.color : BLACK);
             return (int)num;
         }
 
@@ -214,7 +214,7 @@ namespace schema.runtime.@internal.tree
             // parent.
             if (tree == null)
             {
-                balancedTree2 = BalancedTree.create(0, (BalancedTree)null, (BalancedTree)null, @object);
+                balancedTree2 = BalancedTree.create(RED, (BalancedTree)null, (BalancedTree)null, @object);
                 insertRes2 = new InsertRes(balancedTree2, false, false);
             }
             else
@@ -222,7 +222,7 @@ namespace schema.runtime.@internal.tree
                 answer = guide.whereToGo(tree);
                 // HERE replaces the object in place, keeping color and children, so a matching
                 // position never adds a node.
-                if (answer.where == 0)
+                if (answer.where == BalancedTreeGuide.HERE)
                 {
                     num = tree.color;
                     balancedTree = BalancedTree.create(num, tree.left, tree.right, @object);
@@ -231,7 +231,7 @@ namespace schema.runtime.@internal.tree
                 else
                 {
                     // Any answer other than LEFT goes right.
-                    flag = answer.where == -1;
+                    flag = answer.where == BalancedTreeGuide.LEFT;
                     insertRes = BalancedTree.processInsert(tree.getSon(flag), answer.guide, @object);
                     if (insertRes.doubleRed)
                     {
@@ -239,11 +239,11 @@ namespace schema.runtime.@internal.tree
                         // Red uncle: push the red upward by painting both children black and this
                         // node red. This node may now sit under a red parent, and that parent
                         // detects it through its own color check.
-                        if (BalancedTree.getColor(balancedTree3) == 0)
+                        if (BalancedTree.getColor(balancedTree3) == RED)
                         {
-                            balancedTree4 = tree.overwrite(flag, insertRes.tree.changeColor(1));
-                            balancedTree4 = balancedTree4.overwrite(flag ^ true, balancedTree3.changeColor(1));
-                            balancedTree4 = balancedTree4.changeColor(0);
+                            balancedTree4 = tree.overwrite(flag, insertRes.tree.changeColor(BLACK));
+                            balancedTree4 = balancedTree4.overwrite(flag ^ true, balancedTree3.changeColor(BLACK));
+                            balancedTree4 = balancedTree4.changeColor(RED);
                             insertRes2 = new InsertRes(balancedTree4, false, flag);
                         }
                         else
@@ -252,8 +252,8 @@ namespace schema.runtime.@internal.tree
                             // rotate the child so both reds line up on the outer side. Then rotate
                             // this node the other way, with the new top black and this node red.
                             balancedTree5 = ((insertRes.left == flag) ? insertRes.tree : insertRes.tree.rotate(flag));
-                            balancedTree5 = balancedTree5.changeColor(1);
-                            balancedTree6 = tree.changeColor(0);
+                            balancedTree5 = balancedTree5.changeColor(BLACK);
+                            balancedTree6 = tree.changeColor(RED);
                             balancedTree6 = balancedTree6.overwrite(flag, balancedTree5);
                             balancedTree6 = balancedTree6.rotate(flag ^ true);
                             insertRes2 = new InsertRes(balancedTree6, false, flag);
@@ -268,7 +268,7 @@ namespace schema.runtime.@internal.tree
                         bool flag2;
                         // Report a red-red pair only when this node and its new child are both
                         // red.
-                        flag2 = (tree.color != 0 || insertRes.tree.color != 0) ? false : true;
+                        flag2 = (tree.color != RED || insertRes.tree.color != RED) ? false : true;
                         insertRes2 = new InsertRes(a2, flag2, flag);
                     }
                 }
@@ -283,7 +283,7 @@ namespace schema.runtime.@internal.tree
             BalancedTree a;
             // The root is always repainted black, which absorbs a red root left by the recoloring
             // case.
-            a = insertRes.tree.changeColor(1);
+            a = insertRes.tree.changeColor(BLACK);
             return (BalancedTree)a;
         }
 
@@ -319,7 +319,7 @@ namespace schema.runtime.@internal.tree
             else
             {
                 answer = guide.whereToGo(tree);
-                if (answer.where == 0)
+                if (answer.where == BalancedTreeGuide.HERE)
                 {
                     // At most one child: splice the node out. In a valid tree a lone child is red,
                     // so a black node with a child is replaced by that child painted black,
@@ -329,9 +329,9 @@ namespace schema.runtime.@internal.tree
                     {
                         balancedTree = ((tree.left != null) ? tree.left : tree.right);
                         int num;
-                        num = ((tree.color != 1 || BalancedTree.getColor(balancedTree) != 1) ? 0 : 1);
+                        num = ((tree.color != BLACK || BalancedTree.getColor(balancedTree) != BLACK) ? 0 : 1);
                         flag = num != 0;
-                        balancedTree2 = ((tree.color != 1 || balancedTree == null) ? balancedTree : balancedTree.changeColor(1));
+                        balancedTree2 = ((tree.color != BLACK || balancedTree == null) ? balancedTree : balancedTree.changeColor(BLACK));
                         removeRes6 = new RemoveRes(balancedTree2, null, flag);
                     }
                     else
@@ -352,7 +352,7 @@ namespace schema.runtime.@internal.tree
                 }
                 else
                 {
-                    flag2 = answer.where == -1;
+                    flag2 = answer.where == BalancedTreeGuide.LEFT;
                     removeRes4 = BalancedTree.processRemove(tree.getSon(flag2), answer.guide);
                     balancedTree4 = tree.overwrite(flag2, removeRes4.tree);
                     removeRes5 = new RemoveRes(balancedTree4, null, false);
@@ -385,11 +385,11 @@ namespace schema.runtime.@internal.tree
             {
                 balancedTree = tree.right;
                 int num;
-                num = ((BalancedTree.getColor(balancedTree) != 1 || tree.color != 1) ? 0 : 1);
+                num = ((BalancedTree.getColor(balancedTree) != BLACK || tree.color != BLACK) ? 0 : 1);
                 flag = num != 0;
-                if (tree.color == 1 && balancedTree != null)
+                if (tree.color == BLACK && balancedTree != null)
                 {
-                    balancedTree = balancedTree.changeColor(1);
+                    balancedTree = balancedTree.changeColor(BLACK);
                 }
                 removeRes4 = new RemoveRes(balancedTree, tree.@object, flag);
             }
@@ -424,10 +424,10 @@ namespace schema.runtime.@internal.tree
             // Red sibling: make the sibling black and this node red, then rotate toward the short
             // side. The short side now has a black sibling and is fixed by the call below. If that
             // call still reports a shortfall, the new root is repaired again.
-            if (BalancedTree.getColor(balancedTree) == 0)
+            if (BalancedTree.getColor(balancedTree) == RED)
             {
-                balancedTree = balancedTree.changeColor(1);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree).changeColor(0);
+                balancedTree = balancedTree.changeColor(BLACK);
+                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree).changeColor(RED);
                 balancedTree2 = balancedTree2.rotate(left);
                 removeRes = BalancedTree.validate(balancedTree2.getSon(left), left);
                 balancedTree2 = balancedTree2.overwrite(left, removeRes.tree);
@@ -440,29 +440,29 @@ namespace schema.runtime.@internal.tree
                     removeRes2 = new RemoveRes(balancedTree2, null, false);
                 }
             }
-            else if (BalancedTree.getColor(balancedTree.left) == 1 && BalancedTree.getColor(balancedTree.right) == 1)
+            else if (BalancedTree.getColor(balancedTree.left) == BLACK && BalancedTree.getColor(balancedTree.right) == BLACK)
             {
                 // Black sibling with two black children: the sibling turns red so both sides are
                 // one short, and this node turns black. If this node was red, that black makes up
                 // the loss. If it was already black, the whole subtree is now one short and the
                 // shortfall moves up.
-                balancedTree = balancedTree.changeColor(0);
+                balancedTree = balancedTree.changeColor(RED);
                 balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
-                balancedTree2 = balancedTree2.changeColor(1);
+                balancedTree2 = balancedTree2.changeColor(BLACK);
                 BalancedTree a3;
                 a3 = balancedTree2;
-                removeRes2 = new RemoveRes(a3, null, (tree.color == 1) ? true : false);
+                removeRes2 = new RemoveRes(a3, null, (tree.color == BLACK) ? true : false);
             }
             else
             {
                 // Black sibling with a red child. If the far child is black, the near one is red,
                 // so rotate the near child up over the sibling to put the red on the far side.
-                if (BalancedTree.getColor(balancedTree.getSon(left ^ right)) == 1)
+                if (BalancedTree.getColor(balancedTree.getSon(left ^ right)) == BLACK)
                 {
                     BalancedTree balancedTree3;
-                    balancedTree3 = balancedTree.getSon(left).changeColor(1);
+                    balancedTree3 = balancedTree.getSon(left).changeColor(BLACK);
                     balancedTree = balancedTree.overwrite(left, balancedTree3);
-                    balancedTree = balancedTree.changeColor(0);
+                    balancedTree = balancedTree.changeColor(RED);
                     balancedTree = balancedTree.rotate(left ^ right);
                     balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
                 }
@@ -471,9 +471,9 @@ namespace schema.runtime.@internal.tree
                 // black restores the other side, so no shortfall remains.
                 balancedTree = balancedTree.changeColor(balancedTree2.color);
                 balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
-                balancedTree2 = balancedTree2.changeColor(1);
+                balancedTree2 = balancedTree2.changeColor(BLACK);
                 balancedTree2 = balancedTree2.rotate(left);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree2.getSon(left ^ right).changeColor(1));
+                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree2.getSon(left ^ right).changeColor(BLACK));
                 removeRes2 = new RemoveRes(balancedTree2, null, false);
             }
             return (RemoveRes)removeRes2;
@@ -498,7 +498,7 @@ namespace schema.runtime.@internal.tree
             {
                 answer = guide.whereToGo(tree);
                 Object obj2;
-                if (answer.where == 0)
+                if (answer.where == BalancedTreeGuide.HERE)
                 {
                     BalancedTreeObject content;
                     content = tree.@object;
@@ -506,7 +506,7 @@ namespace schema.runtime.@internal.tree
                 }
                 else
                 {
-                    obj2 = BalancedTree.get(tree.getSon((answer.where == -1) ? true : false), answer.guide);
+                    obj2 = BalancedTree.get(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide);
                 }
                 obj = obj2;
             }
@@ -528,7 +528,7 @@ namespace schema.runtime.@internal.tree
             {
                 answer = guide.whereToGo(tree);
                 bool flag2;
-                flag2 = ((answer.where != 0) ? BalancedTree.contains(tree.getSon((answer.where == -1) ? true : false), answer.guide) : true);
+                flag2 = ((answer.where != BalancedTreeGuide.HERE) ? BalancedTree.contains(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide) : true);
                 flag = flag2;
             }
             else
