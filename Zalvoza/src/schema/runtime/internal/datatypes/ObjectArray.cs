@@ -34,7 +34,7 @@ namespace schema.runtime.@internal.datatypes
         {
             ObjectArray a;
             a = this;
-            return (ObjectArray)a;
+            return a;
         }
 
         /// <summary>
@@ -51,14 +51,14 @@ namespace schema.runtime.@internal.datatypes
             {
                 a = a.add(java.lang.reflect.Array.get(arr, num));
             }
-            return (ObjectArray)a;
+            return a;
         }
 
         public int size()
         {
             int num;
             num = this.arr.size();
-            return (int)num;
+            return num;
         }
 
         public Object get(int i)
@@ -77,35 +77,35 @@ namespace schema.runtime.@internal.datatypes
             SchemaException.ensure(num != 0);
             Object obj;
             obj = this.arr.get(i);
-            return (Object)obj;
+            return obj;
         }
 
         public ObjectArray put(int i, Object v)
         {
             ObjectArray a;
             a = new ObjectArray(this.arr.set(i, v));
-            return (ObjectArray)a;
+            return a;
         }
 
         public ObjectArray add(Object o)
         {
             ObjectArray a;
             a = new ObjectArray(this.arr.insert(this.size(), o));
-            return (ObjectArray)a;
+            return a;
         }
 
         public ObjectArray insert(int pos, Object o)
         {
             ObjectArray a;
             a = new ObjectArray(this.arr.insert(pos, o));
-            return (ObjectArray)a;
+            return a;
         }
 
         public ObjectArray remove(int index)
         {
             ObjectArray a;
             a = new ObjectArray(this.arr.remove(index));
-            return (ObjectArray)a;
+            return a;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace schema.runtime.@internal.datatypes
             ObjectArray a;
             obj = this.get(oldpos);
             a = this.remove(oldpos).insert(newpos, obj);
-            return (ObjectArray)a;
+            return a;
         }
 
         public int find(Object o)
@@ -194,7 +194,7 @@ namespace schema.runtime.@internal.datatypes
                     obj = enumerator.next();
                     // Strings use the Java string hash rather than the .NET one. Example: elements
                     // hashing to 2 then 3 give 31*0+2 = 2, then 31*2+3 = 65.
-                    num = (31 * num) + (obj == null ? 0 : (!(obj is string) ? ((int)obj.GetHashCode()) : com.ms.vjsharp.lang.StringImpl.hashCode((string)obj)));
+                    num = (31 * num) + (obj == null ? 0 : (!(obj is string) ? obj.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string)obj)));
                 }
                 // A total of 0 is stored as 1; otherwise the cache check would recompute on every
                 // call.
@@ -202,7 +202,7 @@ namespace schema.runtime.@internal.datatypes
             }
             int num2;
             num2 = this.hash;
-            return (int)num2;
+            return num2;
         }
 
         public new Object MemberwiseClone()
@@ -210,14 +210,14 @@ namespace schema.runtime.@internal.datatypes
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
     }
 }

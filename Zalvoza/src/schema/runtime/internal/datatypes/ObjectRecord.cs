@@ -31,14 +31,14 @@ namespace schema.runtime.@internal.datatypes
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 
@@ -86,14 +86,14 @@ namespace schema.runtime.@internal.datatypes
             {
                 a = new ObjectRecord(this.map.put(key, value), this.count + 1);
             }
-            return (ObjectRecord)a;
+            return a;
         }
 
         public virtual Object get(string key)
         {
             Object obj;
             obj = this.map.get(key);
-            return (Object)obj;
+            return obj;
         }
 
         public virtual ObjectRecord removeKey(string key)
@@ -109,14 +109,14 @@ namespace schema.runtime.@internal.datatypes
             {
                 a = new ObjectRecord(this.map.remove(key), this.count);
             }
-            return (ObjectRecord)a;
+            return a;
         }
 
         public virtual Iterator iterator()
         {
             ObjectRecord.EntryIterator a;
             a = new ObjectRecord.EntryIterator(this);
-            return (Iterator)a;
+            return a;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace schema.runtime.@internal.datatypes
             int num;
             // Equality looks only at the maps. count is not compared because it follows from the
             // map's keys.
-            if (objOrNull != (object)this && (objOrNull == null || !(objOrNull is ObjectRecord) || !(((ObjectRecord)objOrNull).map.Equals((Object)this.map))))
+            if (objOrNull != (object)this && (objOrNull == null || !(objOrNull is ObjectRecord) || !(((ObjectRecord)objOrNull).map.Equals(this.map))))
             {
                 num = 0;
             }
@@ -160,7 +160,7 @@ namespace schema.runtime.@internal.datatypes
         {
             int num;
             num = this.count;
-            return (int)num;
+            return num;
         }
 
         public new virtual Object MemberwiseClone()
@@ -168,14 +168,14 @@ namespace schema.runtime.@internal.datatypes
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace schema.runtime.@internal.datatypes
             {
                 int num;
                 num = com.ms.vjsharp.lang.StringImpl.compareTo((string)o1OrNull, (string)o2OrNull);
-                return (int)num;
+                return num;
             }
 
             public new virtual Object MemberwiseClone()
@@ -196,14 +196,14 @@ namespace schema.runtime.@internal.datatypes
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 
@@ -225,7 +225,7 @@ namespace schema.runtime.@internal.datatypes
             {
                 bool flag;
                 flag = this.iter.hasNext();
-                return (bool)flag;
+                return flag;
             }
 
             public virtual Object next()
@@ -243,7 +243,7 @@ namespace schema.runtime.@internal.datatypes
                 {
                     obj = new ObjectRecord.Entry((string)persistentMapEntry.key, persistentMapEntry.value);
                 }
-                return (Object)obj;
+                return obj;
             }
 
             public EntryIterator(ObjectRecord r1)
@@ -258,14 +258,14 @@ namespace schema.runtime.@internal.datatypes
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
     }

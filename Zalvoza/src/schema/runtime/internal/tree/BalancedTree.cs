@@ -32,14 +32,14 @@ namespace schema.runtime.@internal.tree
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 
@@ -66,14 +66,14 @@ namespace schema.runtime.@internal.tree
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 
@@ -104,14 +104,14 @@ namespace schema.runtime.@internal.tree
         {
             BalancedTree a;
             a = new BalancedTree(color, left, right, @object);
-            return (BalancedTree)a;
+            return a;
         }
 
         private static BalancedTree create(BalancedTree old, BalancedTree left, BalancedTree right)
         {
             BalancedTree a;
             a = BalancedTree.create(old.color, left, right, old.@object);
-            return (BalancedTree)a;
+            return a;
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace schema.runtime.@internal.tree
             a4 = BalancedTree.create(this, a, a2);
             BalancedTree a5;
             a5 = BalancedTree.create(this.right, a4, a3);
-            return (BalancedTree)a5;
+            return a5;
         }
 
         private BalancedTree rightRotate()
@@ -145,7 +145,7 @@ namespace schema.runtime.@internal.tree
             a4 = BalancedTree.create(this, a2, a3);
             BalancedTree a5;
             a5 = BalancedTree.create(this.left, a, a4);
-            return (BalancedTree)a5;
+            return a5;
         }
 
         private BalancedTree rotate(bool left)
@@ -161,7 +161,7 @@ namespace schema.runtime.@internal.tree
             {
                 a = r0.rightRotate();
             }
-            return (BalancedTree)a;
+            return a;
         }
 
         private BalancedTree overwrite(bool left, BalancedTree newSon)
@@ -173,28 +173,28 @@ namespace schema.runtime.@internal.tree
             a = (!left) ? this.left : newSon;
             a2 = (!left) ? newSon : this.right;
             a3 = BalancedTree.create(this, a, a2);
-            return (BalancedTree)a3;
+            return a3;
         }
 
         private BalancedTree getSon(bool left)
         {
             BalancedTree a;
             a = (!left) ? this.right : this.left;
-            return (BalancedTree)a;
+            return a;
         }
 
         private BalancedTree changeColor(int color)
         {
             BalancedTree a;
             a = BalancedTree.create(color, this.left, this.right, this.@object);
-            return (BalancedTree)a;
+            return a;
         }
 
         private static int getColor(BalancedTree tree)
         {
             int num;
             num = ((tree != null) ? tree.color : BLACK);
-            return (int)num;
+            return num;
         }
 
         private static InsertRes processInsert(BalancedTree tree, BalancedTreeGuide guide, BalancedTreeObject @object)
@@ -214,7 +214,7 @@ namespace schema.runtime.@internal.tree
             // parent.
             if (tree == null)
             {
-                balancedTree2 = BalancedTree.create(RED, (BalancedTree)null, (BalancedTree)null, @object);
+                balancedTree2 = BalancedTree.create(RED, null, null, @object);
                 insertRes2 = new InsertRes(balancedTree2, false, false);
             }
             else
@@ -273,7 +273,7 @@ namespace schema.runtime.@internal.tree
                     }
                 }
             }
-            return (InsertRes)insertRes2;
+            return insertRes2;
         }
 
         public static BalancedTree insert(BalancedTree tree, BalancedTreeGuide guide, BalancedTreeObject @object)
@@ -284,7 +284,7 @@ namespace schema.runtime.@internal.tree
             // The root is always repainted black, which absorbs a red root left by the recoloring
             // case.
             a = insertRes.tree.changeColor(BLACK);
-            return (BalancedTree)a;
+            return a;
         }
 
         public static BalancedTree remove(BalancedTree tree, BalancedTreeGuide guide)
@@ -293,7 +293,7 @@ namespace schema.runtime.@internal.tree
             removeRes = BalancedTree.processRemove(tree, guide);
             BalancedTree a;
             a = removeRes.tree;
-            return (BalancedTree)a;
+            return a;
         }
 
         private static RemoveRes processRemove(BalancedTree tree, BalancedTreeGuide guide)
@@ -365,7 +365,7 @@ namespace schema.runtime.@internal.tree
                     removeRes6 = removeRes5;
                 }
             }
-            return (RemoveRes)removeRes6;
+            return removeRes6;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace schema.runtime.@internal.tree
                 }
                 removeRes4 = removeRes2;
             }
-            return (RemoveRes)removeRes4;
+            return removeRes4;
         }
 
         /// <summary>
@@ -476,14 +476,14 @@ namespace schema.runtime.@internal.tree
                 balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree2.getSon(left ^ right).changeColor(BLACK));
                 removeRes2 = new RemoveRes(balancedTree2, null, false);
             }
-            return (RemoveRes)removeRes2;
+            return removeRes2;
         }
 
         public static BalancedTreeIterator getIterator(BalancedTree tree)
         {
             BalancedTreeIterator a;
             a = new BalancedTreeIterator(tree);
-            return (BalancedTreeIterator)a;
+            return a;
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace schema.runtime.@internal.tree
             {
                 obj = null;
             }
-            return (Object)obj;
+            return obj;
         }
 
         /// <summary>
@@ -535,7 +535,7 @@ namespace schema.runtime.@internal.tree
             {
                 flag = false;
             }
-            return (bool)flag;
+            return flag;
         }
 
         public new virtual Object MemberwiseClone()
@@ -543,14 +543,14 @@ namespace schema.runtime.@internal.tree
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
     }
 }

@@ -25,14 +25,14 @@ namespace schema.runtime.@internal.tree
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 

@@ -61,14 +61,14 @@ namespace schema.runtime.@internal.tree
         {
             BalancedTreeIterator a;
             a = new BalancedTreeIterator(this.root, new Stack(), true);
-            return (BalancedTreeIterator)a;
+            return a;
         }
 
         public virtual BalancedTreeIterator getAfterLast()
         {
             BalancedTreeIterator a;
             a = new BalancedTreeIterator(this.root, new Stack(), false);
-            return (BalancedTreeIterator)a;
+            return a;
         }
 
         public virtual Object current()
@@ -83,14 +83,14 @@ namespace schema.runtime.@internal.tree
             content = r1.@object;
             Object obj;
             obj = content.getContent();
-            return (Object)obj;
+            return obj;
         }
 
         private BalancedTree getSon(BalancedTree t, bool left)
         {
             BalancedTree a;
             a = ((!left) ? t.right : t.left);
-            return (BalancedTree)a;
+            return a;
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace schema.runtime.@internal.tree
             }
             Stack a;
             a = s;
-            return (Stack)a;
+            return a;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace schema.runtime.@internal.tree
                     a2 = s;
                 }
             }
-            return (Stack)a2;
+            return a2;
         }
 
         public virtual BalancedTreeIterator next()
@@ -155,7 +155,7 @@ namespace schema.runtime.@internal.tree
             // Passing false makes an emptied stack read as after-last, so stepping past the
             // largest element lands there. prev does the same with before-first.
             a = new BalancedTreeIterator(this.root, this.go(this.stack, false), false);
-            return (BalancedTreeIterator)a;
+            return a;
         }
 
         public virtual BalancedTreeIterator prev()
@@ -165,7 +165,7 @@ namespace schema.runtime.@internal.tree
             SchemaException.ensure(this.isBeforeFirst() ^ flag);
             BalancedTreeIterator a;
             a = new BalancedTreeIterator(this.root, this.go(this.stack, true), true);
-            return (BalancedTreeIterator)a;
+            return a;
         }
 
         public new virtual Object MemberwiseClone()
@@ -173,14 +173,14 @@ namespace schema.runtime.@internal.tree
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace schema.runtime.@internal.tree
             // once.
             obj = this.iterator.current();
             this.iterator = this.iterator.next();
-            return (Object)obj;
+            return obj;
         }
 
         public new virtual Object MemberwiseClone()
@@ -49,14 +49,14 @@ namespace schema.runtime.@internal.tree
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
     }
 }

@@ -24,14 +24,14 @@ namespace schema.runtime.@internal.tree
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 Object obj;
                 obj = base.MemberwiseClone();
-                return (Object)obj;
+                return obj;
             }
 
             public override string ToString()
             {
                 string text;
                 text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return (string)text;
+                return text;
             }
         }
 
@@ -67,7 +67,7 @@ namespace schema.runtime.@internal.tree
         {
             Object obj;
             obj = this.list.@object;
-            return (Object)obj;
+            return obj;
         }
 
         /// <summary>
@@ -77,14 +77,14 @@ namespace schema.runtime.@internal.tree
         {
             Stack a;
             a = new Stack(new Stack.List(@object, this.list));
-            return (Stack)a;
+            return a;
         }
 
         public virtual Stack pop()
         {
             Stack a;
             a = new Stack(this.list.prev);
-            return (Stack)a;
+            return a;
         }
 
         public new virtual Object MemberwiseClone()
@@ -92,14 +92,14 @@ namespace schema.runtime.@internal.tree
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             Object obj;
             obj = base.MemberwiseClone();
-            return (Object)obj;
+            return obj;
         }
 
         public override string ToString()
         {
             string text;
             text = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return (string)text;
+            return text;
         }
     }
 }
