@@ -120,60 +120,58 @@ namespace schema.runtime.@internal.tree
         /// </summary>
         private BalancedTree leftRotate()
         {
-            BalancedTree a;
-            BalancedTree a2;
-            BalancedTree a3;
-            BalancedTree a4;
-            a = this.left;
-            a2 = this.right.left;
-            a3 = this.right.right;
-            a4 = BalancedTree.create(this, a, a2);
-            BalancedTree a5;
-            a5 = BalancedTree.create(this.right, a4, a3);
-            return a5;
+            BalancedTree tA;
+            BalancedTree tB;
+            BalancedTree tC;
+            BalancedTree newLeft;
+            tA = this.left;
+            tB = this.right.left;
+            tC = this.right.right;
+            newLeft = BalancedTree.create(this, tA, tB);
+            BalancedTree newTree;
+            newTree = BalancedTree.create(this.right, newLeft, tC);
+            return newTree;
         }
 
         private BalancedTree rightRotate()
         {
-            BalancedTree a;
-            BalancedTree a2;
-            BalancedTree a3;
-            BalancedTree a4;
-            a = this.left.left;
-            a2 = this.left.right;
-            a3 = this.right;
-            a4 = BalancedTree.create(this, a2, a3);
-            BalancedTree a5;
-            a5 = BalancedTree.create(this.left, a, a4);
-            return a5;
+            BalancedTree tA;
+            BalancedTree tB;
+            BalancedTree tC;
+            BalancedTree newRight;
+            tA = this.left.left;
+            tB = this.left.right;
+            tC = this.right;
+            newRight = BalancedTree.create(this, tB, tC);
+            BalancedTree newTree;
+            newTree = BalancedTree.create(this.left, tA, newRight);
+            return newTree;
         }
 
         private BalancedTree rotate(bool left)
         {
             BalancedTree a;
-            BalancedTree r0;
-            r0 = this;
             if (left)
             {
-                a = r0.leftRotate();
+                a = this.leftRotate();
             }
             else
             {
-                a = r0.rightRotate();
+                a = this.rightRotate();
             }
             return a;
         }
 
         private BalancedTree overwrite(bool left, BalancedTree newSon)
         {
-            BalancedTree a;
-            BalancedTree a2;
-            BalancedTree a3;
+            BalancedTree newLeft;
+            BalancedTree newRight;
+            BalancedTree newTree;
             // A true left replaces the left child; false replaces the right.
-            a = (!left) ? this.left : newSon;
-            a2 = (!left) ? newSon : this.right;
-            a3 = BalancedTree.create(this, a, a2);
-            return a3;
+            newLeft = (!left) ? this.left : newSon;
+            newRight = (!left) ? newSon : this.right;
+            newTree = BalancedTree.create(this, newLeft, newRight);
+            return newTree;
         }
 
         private BalancedTree getSon(bool left)
@@ -200,22 +198,22 @@ namespace schema.runtime.@internal.tree
         private static InsertRes processInsert(BalancedTree tree, BalancedTreeGuide guide, BalancedTreeObject @object)
         {
             BalancedTreeGuide.Answer answer;
-            int num;
-            BalancedTree balancedTree;
-            bool flag;
-            InsertRes insertRes;
-            BalancedTree balancedTree2;
-            BalancedTree balancedTree3;
-            BalancedTree balancedTree4;
-            BalancedTree balancedTree5;
-            BalancedTree balancedTree6;
-            InsertRes insertRes2;
+            int color;
+            BalancedTree replaced;
+            bool left;
+            InsertRes res;
+            BalancedTree leaf;
+            BalancedTree uncle;
+            BalancedTree repainted;
+            BalancedTree toSon;
+            BalancedTree rotated;
+            InsertRes ret;
             // Inserting at an empty spot makes a red leaf; the caller then checks for a red
             // parent.
             if (tree == null)
             {
-                balancedTree2 = BalancedTree.create(RED, null, null, @object);
-                insertRes2 = new InsertRes(balancedTree2, false, false);
+                leaf = BalancedTree.create(RED, null, null, @object);
+                ret = new InsertRes(leaf, false, false);
             }
             else
             {
@@ -224,56 +222,54 @@ namespace schema.runtime.@internal.tree
                 // position never adds a node.
                 if (answer.where == BalancedTreeGuide.HERE)
                 {
-                    num = tree.color;
-                    balancedTree = BalancedTree.create(num, tree.left, tree.right, @object);
-                    insertRes2 = new InsertRes(balancedTree, false, false);
+                    color = tree.color;
+                    replaced = BalancedTree.create(color, tree.left, tree.right, @object);
+                    ret = new InsertRes(replaced, false, false);
                 }
                 else
                 {
                     // Any answer other than LEFT goes right.
-                    flag = answer.where == BalancedTreeGuide.LEFT;
-                    insertRes = BalancedTree.processInsert(tree.getSon(flag), answer.guide, @object);
-                    if (insertRes.doubleRed)
+                    left = answer.where == BalancedTreeGuide.LEFT;
+                    res = BalancedTree.processInsert(tree.getSon(left), answer.guide, @object);
+                    if (res.doubleRed)
                     {
-                        balancedTree3 = tree.getSon(flag ^ true);
+                        uncle = tree.getSon(left ^ true);
                         // Red uncle: push the red upward by painting both children black and this
                         // node red. This node may now sit under a red parent, and that parent
                         // detects it through its own color check.
-                        if (BalancedTree.getColor(balancedTree3) == RED)
+                        if (BalancedTree.getColor(uncle) == RED)
                         {
-                            balancedTree4 = tree.overwrite(flag, insertRes.tree.changeColor(BLACK));
-                            balancedTree4 = balancedTree4.overwrite(flag ^ true, balancedTree3.changeColor(BLACK));
-                            balancedTree4 = balancedTree4.changeColor(RED);
-                            insertRes2 = new InsertRes(balancedTree4, false, flag);
+                            repainted = tree.overwrite(left, res.tree.changeColor(BLACK));
+                            repainted = repainted.overwrite(left ^ true, uncle.changeColor(BLACK));
+                            repainted = repainted.changeColor(RED);
+                            ret = new InsertRes(repainted, false, left);
                         }
                         else
                         {
                             // Black uncle: if the red grandchild is on the inner side, first
                             // rotate the child so both reds line up on the outer side. Then rotate
                             // this node the other way, with the new top black and this node red.
-                            balancedTree5 = ((insertRes.left == flag) ? insertRes.tree : insertRes.tree.rotate(flag));
-                            balancedTree5 = balancedTree5.changeColor(BLACK);
-                            balancedTree6 = tree.changeColor(RED);
-                            balancedTree6 = balancedTree6.overwrite(flag, balancedTree5);
-                            balancedTree6 = balancedTree6.rotate(flag ^ true);
-                            insertRes2 = new InsertRes(balancedTree6, false, flag);
+                            toSon = ((res.left == left) ? res.tree : res.tree.rotate(left));
+                            toSon = toSon.changeColor(BLACK);
+                            rotated = tree.changeColor(RED);
+                            rotated = rotated.overwrite(left, toSon);
+                            rotated = rotated.rotate(left ^ true);
+                            ret = new InsertRes(rotated, false, left);
                         }
                     }
                     else
                     {
-                        BalancedTree a;
-                        a = tree.overwrite(flag, insertRes.tree);
-                        BalancedTree a2;
-                        a2 = a;
-                        bool flag2;
+                        BalancedTree newTree;
+                        newTree = tree.overwrite(left, res.tree);
+                        bool doubleRed;
                         // Report a red-red pair only when this node and its new child are both
                         // red.
-                        flag2 = (tree.color != RED || insertRes.tree.color != RED) ? false : true;
-                        insertRes2 = new InsertRes(a2, flag2, flag);
+                        doubleRed = (tree.color != RED || res.tree.color != RED) ? false : true;
+                        ret = new InsertRes(newTree, doubleRed, left);
                     }
                 }
             }
-            return insertRes2;
+            return ret;
         }
 
         public static BalancedTree insert(BalancedTree tree, BalancedTreeGuide guide, BalancedTreeObject @object)
@@ -299,22 +295,22 @@ namespace schema.runtime.@internal.tree
         private static RemoveRes processRemove(BalancedTree tree, BalancedTreeGuide guide)
         {
             BalancedTreeGuide.Answer answer;
-            BalancedTree balancedTree;
-            bool flag;
-            BalancedTree balancedTree2;
-            RemoveRes removeRes;
-            RemoveRes removeRes2;
-            BalancedTree balancedTree3;
-            RemoveRes removeRes3;
-            bool flag2;
-            RemoveRes removeRes4;
-            BalancedTree balancedTree4;
-            RemoveRes removeRes5;
-            RemoveRes removeRes6;
+            BalancedTree child;
+            bool blackLoss;
+            BalancedTree newChild;
+            RemoveRes fill;
+            RemoveRes filledRes;
+            BalancedTree filledTree;
+            RemoveRes fillMultiRes;
+            bool left;
+            RemoveRes res;
+            BalancedTree newTree;
+            RemoveRes newRes;
+            RemoveRes ret;
             // Nothing found: nothing is removed and the black height is unchanged.
             if (tree == null)
             {
-                removeRes6 = new RemoveRes(null, null, false);
+                ret = new RemoveRes(null, null, false);
             }
             else
             {
@@ -327,45 +323,45 @@ namespace schema.runtime.@internal.tree
                     // short, which is reported as doubleBlack.
                     if (tree.left == null || tree.right == null)
                     {
-                        balancedTree = ((tree.left != null) ? tree.left : tree.right);
+                        child = ((tree.left != null) ? tree.left : tree.right);
                         int num;
-                        num = ((tree.color != BLACK || BalancedTree.getColor(balancedTree) != BLACK) ? 0 : 1);
-                        flag = num != 0;
-                        balancedTree2 = ((tree.color != BLACK || balancedTree == null) ? balancedTree : balancedTree.changeColor(BLACK));
-                        removeRes6 = new RemoveRes(balancedTree2, null, flag);
+                        num = ((tree.color != BLACK || BalancedTree.getColor(child) != BLACK) ? 0 : 1);
+                        blackLoss = num != 0;
+                        newChild = ((tree.color != BLACK || child == null) ? child : child.changeColor(BLACK));
+                        ret = new RemoveRes(newChild, null, blackLoss);
                     }
                     else
                     {
                         // Two children: take the leftmost node of the right subtree and move its
                         // object here. This node keeps its color and position.
-                        removeRes = BalancedTree.getFill(tree.right);
-                        balancedTree3 = BalancedTree.create(tree.color, tree.left, removeRes.tree, removeRes.@object);
-                        removeRes2 = new RemoveRes(balancedTree3, null, false);
-                        if (removeRes.doubleBlack)
+                        fill = BalancedTree.getFill(tree.right);
+                        filledTree = BalancedTree.create(tree.color, tree.left, fill.tree, fill.@object);
+                        filledRes = new RemoveRes(filledTree, null, false);
+                        if (fill.doubleBlack)
                         {
                             // The shortfall is on the right side, hence false.
-                            removeRes3 = BalancedTree.validate(balancedTree3, false);
-                            removeRes2 = new RemoveRes(removeRes3.tree, null, removeRes3.doubleBlack);
+                            fillMultiRes = BalancedTree.validate(filledTree, false);
+                            filledRes = new RemoveRes(fillMultiRes.tree, null, fillMultiRes.doubleBlack);
                         }
-                        removeRes6 = removeRes2;
+                        ret = filledRes;
                     }
                 }
                 else
                 {
-                    flag2 = answer.where == BalancedTreeGuide.LEFT;
-                    removeRes4 = BalancedTree.processRemove(tree.getSon(flag2), answer.guide);
-                    balancedTree4 = tree.overwrite(flag2, removeRes4.tree);
-                    removeRes5 = new RemoveRes(balancedTree4, null, false);
-                    if (removeRes4.doubleBlack)
+                    left = answer.where == BalancedTreeGuide.LEFT;
+                    res = BalancedTree.processRemove(tree.getSon(left), answer.guide);
+                    newTree = tree.overwrite(left, res.tree);
+                    newRes = new RemoveRes(newTree, null, false);
+                    if (res.doubleBlack)
                     {
-                        RemoveRes a;
-                        a = BalancedTree.validate(balancedTree4, flag2);
-                        removeRes5 = new RemoveRes(a.tree, null, a.doubleBlack);
+                        RemoveRes multiRes;
+                        multiRes = BalancedTree.validate(newTree, left);
+                        newRes = new RemoveRes(multiRes.tree, null, multiRes.doubleBlack);
                     }
-                    removeRes6 = removeRes5;
+                    ret = newRes;
                 }
             }
-            return removeRes6;
+            return ret;
         }
 
         /// <summary>
@@ -374,38 +370,38 @@ namespace schema.runtime.@internal.tree
         /// </summary>
         private static RemoveRes getFill(BalancedTree tree)
         {
-            BalancedTree balancedTree;
-            bool flag;
-            RemoveRes removeRes;
-            BalancedTree balancedTree2;
-            RemoveRes removeRes2;
-            RemoveRes removeRes3;
-            RemoveRes removeRes4;
+            BalancedTree child;
+            bool blackLoss;
+            RemoveRes res;
+            BalancedTree newTree;
+            RemoveRes newRes;
+            RemoveRes multiRes;
+            RemoveRes ret;
             if (tree.left == null)
             {
-                balancedTree = tree.right;
+                child = tree.right;
                 int num;
-                num = ((BalancedTree.getColor(balancedTree) != BLACK || tree.color != BLACK) ? 0 : 1);
-                flag = num != 0;
-                if (tree.color == BLACK && balancedTree != null)
+                num = ((BalancedTree.getColor(child) != BLACK || tree.color != BLACK) ? 0 : 1);
+                blackLoss = num != 0;
+                if (tree.color == BLACK && child != null)
                 {
-                    balancedTree = balancedTree.changeColor(BLACK);
+                    child = child.changeColor(BLACK);
                 }
-                removeRes4 = new RemoveRes(balancedTree, tree.@object, flag);
+                ret = new RemoveRes(child, tree.@object, blackLoss);
             }
             else
             {
-                removeRes = BalancedTree.getFill(tree.left);
-                balancedTree2 = tree.overwrite(true, removeRes.tree);
-                removeRes2 = new RemoveRes(balancedTree2, removeRes.@object, false);
-                if (removeRes.doubleBlack)
+                res = BalancedTree.getFill(tree.left);
+                newTree = tree.overwrite(true, res.tree);
+                newRes = new RemoveRes(newTree, res.@object, false);
+                if (res.doubleBlack)
                 {
-                    removeRes3 = BalancedTree.validate(balancedTree2, true);
-                    removeRes2 = new RemoveRes(removeRes3.tree, removeRes.@object, removeRes3.doubleBlack);
+                    multiRes = BalancedTree.validate(newTree, true);
+                    newRes = new RemoveRes(multiRes.tree, res.@object, multiRes.doubleBlack);
                 }
-                removeRes4 = removeRes2;
+                ret = newRes;
             }
-            return removeRes4;
+            return ret;
         }
 
         /// <summary>
@@ -415,68 +411,66 @@ namespace schema.runtime.@internal.tree
         private static RemoveRes validate(BalancedTree tree, bool left)
         {
             bool right = true;
-            BalancedTree balancedTree;
-            balancedTree = tree.getSon(left ^ right);
-            BalancedTree balancedTree2;
-            balancedTree2 = tree;
-            RemoveRes removeRes;
-            RemoveRes removeRes2;
+            BalancedTree otherSon;
+            otherSon = tree.getSon(left ^ right);
+            BalancedTree newTree;
+            newTree = tree;
+            RemoveRes newRes;
+            RemoveRes ret;
             // Red sibling: make the sibling black and this node red, then rotate toward the short
             // side. The short side now has a black sibling and is fixed by the call below. If that
             // call still reports a shortfall, the new root is repaired again.
-            if (BalancedTree.getColor(balancedTree) == RED)
+            if (BalancedTree.getColor(otherSon) == RED)
             {
-                balancedTree = balancedTree.changeColor(BLACK);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree).changeColor(RED);
-                balancedTree2 = balancedTree2.rotate(left);
-                removeRes = BalancedTree.validate(balancedTree2.getSon(left), left);
-                balancedTree2 = balancedTree2.overwrite(left, removeRes.tree);
-                if (removeRes.doubleBlack)
+                otherSon = otherSon.changeColor(BLACK);
+                newTree = newTree.overwrite(left ^ right, otherSon).changeColor(RED);
+                newTree = newTree.rotate(left);
+                newRes = BalancedTree.validate(newTree.getSon(left), left);
+                newTree = newTree.overwrite(left, newRes.tree);
+                if (newRes.doubleBlack)
                 {
-                    removeRes2 = BalancedTree.validate(balancedTree2, left);
+                    ret = BalancedTree.validate(newTree, left);
                 }
                 else
                 {
-                    removeRes2 = new RemoveRes(balancedTree2, null, false);
+                    ret = new RemoveRes(newTree, null, false);
                 }
             }
-            else if (BalancedTree.getColor(balancedTree.left) == BLACK && BalancedTree.getColor(balancedTree.right) == BLACK)
+            else if (BalancedTree.getColor(otherSon.left) == BLACK && BalancedTree.getColor(otherSon.right) == BLACK)
             {
                 // Black sibling with two black children: the sibling turns red so both sides are
                 // one short, and this node turns black. If this node was red, that black makes up
                 // the loss. If it was already black, the whole subtree is now one short and the
                 // shortfall moves up.
-                balancedTree = balancedTree.changeColor(RED);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
-                balancedTree2 = balancedTree2.changeColor(BLACK);
-                BalancedTree a3;
-                a3 = balancedTree2;
-                removeRes2 = new RemoveRes(a3, null, (tree.color == BLACK) ? true : false);
+                otherSon = otherSon.changeColor(RED);
+                newTree = newTree.overwrite(left ^ right, otherSon);
+                newTree = newTree.changeColor(BLACK);
+                ret = new RemoveRes(newTree, null, (tree.color == BLACK) ? true : false);
             }
             else
             {
                 // Black sibling with a red child. If the far child is black, the near one is red,
                 // so rotate the near child up over the sibling to put the red on the far side.
-                if (BalancedTree.getColor(balancedTree.getSon(left ^ right)) == BLACK)
+                if (BalancedTree.getColor(otherSon.getSon(left ^ right)) == BLACK)
                 {
-                    BalancedTree balancedTree3;
-                    balancedTree3 = balancedTree.getSon(left).changeColor(BLACK);
-                    balancedTree = balancedTree.overwrite(left, balancedTree3);
-                    balancedTree = balancedTree.changeColor(RED);
-                    balancedTree = balancedTree.rotate(left ^ right);
-                    balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
+                    BalancedTree newSon;
+                    newSon = otherSon.getSon(left).changeColor(BLACK);
+                    otherSon = otherSon.overwrite(left, newSon);
+                    otherSon = otherSon.changeColor(RED);
+                    otherSon = otherSon.rotate(left ^ right);
+                    newTree = newTree.overwrite(left ^ right, otherSon);
                 }
                 // The sibling takes this node's color and this node turns black. The rotation
                 // toward the short side then adds one black there, and painting the far child
                 // black restores the other side, so no shortfall remains.
-                balancedTree = balancedTree.changeColor(balancedTree2.color);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree);
-                balancedTree2 = balancedTree2.changeColor(BLACK);
-                balancedTree2 = balancedTree2.rotate(left);
-                balancedTree2 = balancedTree2.overwrite(left ^ right, balancedTree2.getSon(left ^ right).changeColor(BLACK));
-                removeRes2 = new RemoveRes(balancedTree2, null, false);
+                otherSon = otherSon.changeColor(newTree.color);
+                newTree = newTree.overwrite(left ^ right, otherSon);
+                newTree = newTree.changeColor(BLACK);
+                newTree = newTree.rotate(left);
+                newTree = newTree.overwrite(left ^ right, newTree.getSon(left ^ right).changeColor(BLACK));
+                ret = new RemoveRes(newTree, null, false);
             }
-            return removeRes2;
+            return ret;
         }
 
         public static BalancedTreeIterator getIterator(BalancedTree tree)
@@ -493,28 +487,28 @@ namespace schema.runtime.@internal.tree
         public static Object get(BalancedTree tree, BalancedTreeGuide guide)
         {
             BalancedTreeGuide.Answer answer;
-            Object obj;
+            Object ret;
             if (tree != null)
             {
                 answer = guide.whereToGo(tree);
-                Object obj2;
+                Object value;
                 if (answer.where == BalancedTreeGuide.HERE)
                 {
                     BalancedTreeObject content;
                     content = tree.@object;
-                    obj2 = content.getContent();
+                    value = content.getContent();
                 }
                 else
                 {
-                    obj2 = BalancedTree.get(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide);
+                    value = BalancedTree.get(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide);
                 }
-                obj = obj2;
+                ret = value;
             }
             else
             {
-                obj = null;
+                ret = null;
             }
-            return obj;
+            return ret;
         }
 
         /// <summary>
@@ -523,19 +517,19 @@ namespace schema.runtime.@internal.tree
         public static bool contains(BalancedTree tree, BalancedTreeGuide guide)
         {
             BalancedTreeGuide.Answer answer;
-            bool flag;
+            bool ret;
             if (tree != null)
             {
                 answer = guide.whereToGo(tree);
-                bool flag2;
-                flag2 = ((answer.where != BalancedTreeGuide.HERE) ? BalancedTree.contains(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide) : true);
-                flag = flag2;
+                bool found;
+                found = ((answer.where != BalancedTreeGuide.HERE) ? BalancedTree.contains(tree.getSon((answer.where == BalancedTreeGuide.LEFT) ? true : false), answer.guide) : true);
+                ret = found;
             }
             else
             {
-                flag = false;
+                ret = false;
             }
-            return flag;
+            return ret;
         }
 
         public new virtual Object MemberwiseClone()
