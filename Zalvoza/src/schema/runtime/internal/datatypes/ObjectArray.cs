@@ -44,12 +44,12 @@ namespace schema.runtime.@internal.datatypes
         public static ObjectArray fromJavaArray(Object arr)
         {
             ObjectArray a;
-            int num;
-            int num2;
+            int i;
+            int length;
             a = ZERO;
-            for (num = 0, num2 = java.lang.reflect.Array.getLength(arr); num < num2; num++)
+            for (i = 0, length = java.lang.reflect.Array.getLength(arr); i < length; i++)
             {
-                a = a.add(java.lang.reflect.Array.get(arr, num));
+                a = a.add(java.lang.reflect.Array.get(arr, i));
             }
             return a;
         }
@@ -159,25 +159,25 @@ namespace schema.runtime.@internal.datatypes
 
         private bool equalsAllElem(ObjectArray arr)
         {
-            Iterator iterator;
-            Iterator iterator2;
-            Object obj;
-            Object obj2;
-            iterator = arr.arr.getIterator();
-            iterator2 = this.arr.getIterator();
-            while (iterator.hasNext() && iterator2.hasNext())
+            Iterator otherIterator;
+            Iterator thisIterator;
+            Object otherObj;
+            Object thisObj;
+            otherIterator = arr.arr.getIterator();
+            thisIterator = this.arr.getIterator();
+            while (otherIterator.hasNext() && thisIterator.hasNext())
             {
-                obj = iterator.next();
-                obj2 = iterator2.next();
+                otherObj = otherIterator.next();
+                thisObj = thisIterator.next();
                 // Two nulls count as equal, and a null never equals a non-null.
-                if (obj == null && obj2 != null || obj2 == null && obj != null || obj != null && !(obj.Equals(obj2)))
+                if (otherObj == null && thisObj != null || thisObj == null && otherObj != null || otherObj != null && !(otherObj.Equals(thisObj)))
                 {
                     return false;
                 }
             }
             // Both iterators must run out together; a leftover element on either side means
             // unequal.
-            return iterator.hasNext() == iterator2.hasNext();
+            return otherIterator.hasNext() == thisIterator.hasNext();
         }
 
         public override int GetHashCode()
@@ -200,9 +200,7 @@ namespace schema.runtime.@internal.datatypes
                 // call.
                 this.hash = ((num != 0) ? num : 1);
             }
-            int num2;
-            num2 = this.hash;
-            return num2;
+            return this.hash;
         }
 
         public new Object MemberwiseClone()
