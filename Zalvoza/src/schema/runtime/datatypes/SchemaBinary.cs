@@ -54,12 +54,12 @@ namespace schema.runtime.datatypes
 				i = i + arr[j].getLength();
 			}
 			SByte[] data = new SByte[i];
-			int num = 0;
-			for (int num2 = 0; num2 < arr.Length; num2++)
+			int offset = 0;
+			for (int j = 0; j < arr.Length; j++)
 			{
-				int num3 = arr[num2].getLength();
-				arr[num2].read(0, data, num, num3);
-				num += num3;
+				int length = arr[j].getLength();
+				arr[j].read(0, data, offset, length);
+				offset += length;
 			}
 			// The buffer was built here and escapes nowhere else, so it is kept without copying.
 			SchemaBinary schemaBinary = new SchemaBinary(data, false);

@@ -51,12 +51,12 @@ namespace schema.runtime.types {
                     schema.runtime.types.TypeDef elem = TypeDefMap.castElem(elemObj);
                     // Entries are matched by key, the TypeDef name, not by position, so iteration
                     // order does not matter.
-                    schema.runtime.types.TypeDef obj2 = obj.tryGet(this.getKey(elem));
-                    if ((obj2 == null)) {
+                    schema.runtime.types.TypeDef otherElem = obj.tryGet(this.getKey(elem));
+                    if ((otherElem == null)) {
                         ret = false;
                         break;
                     }
-                    if ((!TypeDefMap.eqElem(elem, obj2))) {
+                    if ((!TypeDefMap.eqElem(elem, otherElem))) {
                         ret = false;
                         break;
                     }

@@ -43,15 +43,15 @@ namespace schema.runtime.@internal.datatypes
 					{
 						num = 123;
 					}
-					int num2 = s * (s - 1) + 41;
+					int sizeHash = s * (s - 1) + 41;
 					Object o = this.o;
 					// Strings use the Java string hash so the result follows Java rules, not the
 					// .NET string hash.
-					int num3 = (o == null) ? 0 : (!(o is string)) ? o.GetHashCode() : StringImpl.hashCode((string)o);
-					num ^= num & num3 | (num ^ -1) & num2;
+					int elemHash = (o == null) ? 0 : (!(o is string)) ? o.GetHashCode() : StringImpl.hashCode((string)o);
+					num ^= num & elemHash | (num ^ -1) & sizeHash;
 					// Zero marks not yet computed, so a zero result is replaced by s*(s-1)+41 to
 					// keep the cache; for s = 1 that is 41.
-					this.hash = ((num != 0) ? num : num2);
+					this.hash = ((num != 0) ? num : sizeHash);
 				}
 				int result = this.hash;
 				return result;
