@@ -47,15 +47,15 @@ namespace ocean.common
 			{
 				ProcDispatcher cachedProcQueue = new CachedProcQueue(queue);
 				this.list.add(new ListenerList.Elem(cachedProcQueue, proc));
-				object obj2;
-				System.Threading.Monitor.Enter(obj2 = ocean.common.ListenerList.listnersLock);
+				object countSync;
+				System.Threading.Monitor.Enter(countSync = ocean.common.ListenerList.listnersLock);
 				try
 				{
 					ocean.common.ListenerList.listnersCount++;
 				}
 				finally
 				{
-					System.Threading.Monitor.Exit(obj2);
+					System.Threading.Monitor.Exit(countSync);
 				}
 				result = new ListenerList.DisposableImpl(this, cachedProcQueue, proc);
 			}
@@ -71,7 +71,7 @@ namespace ocean.common
 		/// </summary>
 		private void remove(ProcDispatcher queue, Proc proc)
 		{
-			bool flag = false;
+			bool found = false;
 			java.util.Iterator iterator = this.list.iterator();
 			while (iterator.hasNext())
 			{
@@ -79,10 +79,10 @@ namespace ocean.common
 				if (elem.queue == queue && elem.proc == proc)
 				{
 					iterator.remove();
-					flag = true;
+					found = true;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				Err.err("Trying to dispose Proc that doesn't exist in the queue!!");
 			}
@@ -172,15 +172,15 @@ namespace ocean.common
 				try
 				{
 					this__outer.remove(this.queue, this.proc);
-					object obj2;
-					System.Threading.Monitor.Enter(obj2 = ocean.common.ListenerList.listnersLock);
+					object countSync;
+					System.Threading.Monitor.Enter(countSync = ocean.common.ListenerList.listnersLock);
 					try
 					{
 						ocean.common.ListenerList.listnersCount--;
 					}
 					finally
 					{
-						System.Threading.Monitor.Exit(obj2);
+						System.Threading.Monitor.Exit(countSync);
 					}
 				}
 				finally
