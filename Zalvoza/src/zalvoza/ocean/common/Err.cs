@@ -15,12 +15,12 @@ namespace zalvoza.ocean.common
 		
 		public static Error err(Throwable e)
 		{
-			throw global::ocean.common.Err.err((System.Exception)e);
+			throw global::ocean.common.Err.err(e);
 		}
 		
 		public static Error err(string s, Throwable e)
 		{
-			throw global::ocean.common.Err.err(s, (System.Exception)e);
+			throw global::ocean.common.Err.err(s, e);
 		}
 		
 		/// <summary>
@@ -85,7 +85,7 @@ namespace zalvoza.ocean.common
 		
 		public static void info(Throwable e, string msg)
 		{
-			global::ocean.common.Err.info((System.Exception)e, msg);
+			global::ocean.common.Err.info(e, msg);
 		}
 
 		public Err()
