@@ -154,13 +154,13 @@ namespace schema.runtime.types {
       [com.ms.vjsharp.cor.JavaFlags(4227076)]
       [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
       public virtual object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
       }
 
       [com.ms.vjsharp.cor.JavaFlags(4227073)]
       public override string ToString() {
-        return com.ms.vjsharp.lang.ObjectImpl.jloToString((object) this);
+        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
       }
 
       [com.ms.vjsharp.cor.InnerAttribute]
@@ -197,7 +197,7 @@ namespace schema.runtime.types {
 
         public ElemConstr(JavaHints.Constr owner) {
           this.owner = owner;
-          com.ms.vjsharp.lang.ObjectImpl.getClass((object) owner);
+          com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
           nextOrNull = null;
         }
       }
@@ -226,7 +226,7 @@ namespace schema.runtime.types {
 
       public ElemTraverser(JavaHints hints) {
         this.hints = hints;
-        com.ms.vjsharp.lang.ObjectImpl.getClass((object) hints);
+        com.ms.vjsharp.lang.ObjectImpl.getClass(hints);
         index = 0;
       }
     }

@@ -173,13 +173,13 @@ namespace schema.runtime.types {
       [com.ms.vjsharp.cor.JavaFlags(4227076)]
       [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
       public virtual object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
       }
 
       [com.ms.vjsharp.cor.JavaFlags(4227073)]
       public override string ToString() {
-        return com.ms.vjsharp.lang.ObjectImpl.jloToString((object) this);
+        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
       }
 
       [com.ms.vjsharp.cor.InnerAttribute]
@@ -244,7 +244,7 @@ namespace schema.runtime.types {
 
         public ChoiceConstr(JavaSimpleTypeHint.Constr owner) {
           this.owner = owner;
-          com.ms.vjsharp.lang.ObjectImpl.getClass((object) owner);
+          com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
         }
       }
     }
@@ -281,7 +281,7 @@ namespace schema.runtime.types {
 
       public ChoiceTraverser(JavaSimpleTypeHint hint) {
         this.hint = hint;
-        com.ms.vjsharp.lang.ObjectImpl.getClass((object) hint);
+        com.ms.vjsharp.lang.ObjectImpl.getClass(hint);
       }
     }
   }

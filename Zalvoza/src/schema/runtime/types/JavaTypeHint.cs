@@ -161,13 +161,13 @@ namespace schema.runtime.types {
       [com.ms.vjsharp.cor.JavaFlags(4227076)]
       [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
       public virtual object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
       }
 
       [com.ms.vjsharp.cor.JavaFlags(4227073)]
       public override string ToString() {
-        return com.ms.vjsharp.lang.ObjectImpl.jloToString((object) this);
+        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
       }
 
       [com.ms.vjsharp.cor.JavaFlags(32)]
@@ -246,7 +246,7 @@ namespace schema.runtime.types {
 
         public FieldConstr(JavaTypeHint.Constr owner) {
           this.owner = owner;
-          com.ms.vjsharp.lang.ObjectImpl.getClass((object) owner);
+          com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
         }
       }
     }
@@ -284,7 +284,7 @@ namespace schema.runtime.types {
 
       public FieldTraverser(JavaTypeHint hint) {
         this.hint = hint;
-        com.ms.vjsharp.lang.ObjectImpl.getClass((object) hint);
+        com.ms.vjsharp.lang.ObjectImpl.getClass(hint);
       }
 
       [com.ms.vjsharp.cor.InnerAttribute]
@@ -302,7 +302,7 @@ namespace schema.runtime.types {
 
         public IsBoxedTraverser(JavaTypeHint.FieldTraverser owner) {
           this.owner = owner;
-          com.ms.vjsharp.lang.ObjectImpl.getClass((object) owner);
+          com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
         }
       }
     }

@@ -140,13 +140,13 @@ namespace schema.runtime.types {
     [com.ms.vjsharp.cor.JavaFlags(4227076)]
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public virtual object MemberwiseClone() {
-      com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+      com.ms.vjsharp.lang.ObjectImpl.clone(this);
       return base.MemberwiseClone();
     }
 
     [com.ms.vjsharp.cor.JavaFlags(4227073)]
     public override string ToString() {
-      return com.ms.vjsharp.lang.ObjectImpl.jloToString((object) this);
+      return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
     }
   }
 }

@@ -206,14 +206,14 @@ namespace schema.runtime.types
             [JavaFlags(4227076)]
             public virtual object MemberwiseClone()
             {
-                com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 object result = base.MemberwiseClone();
                 return result;
             }
             [JavaFlags(4227073)]
             public override string ToString()
             {
-                string result = com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+                string result = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 return result;
             }
             [InnerAttribute]

@@ -24,13 +24,13 @@ namespace zalvoza.ocean.common {
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
         }
 }

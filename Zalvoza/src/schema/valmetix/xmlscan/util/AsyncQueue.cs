@@ -81,13 +81,13 @@ namespace schema.valmetix.xmlscan.util {
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
         }
         /// <summary>
@@ -140,7 +140,7 @@ namespace schema.valmetix.xmlscan.util {
                                 // A negative count means someone is waiting, so exactly one waiter
                                 // is woken for this one permit.
                                 if(c < 0) {
-                                        com.ms.vjsharp.lang.ObjectImpl.notify((object)@lock);
+                                        com.ms.vjsharp.lang.ObjectImpl.notify(@lock);
                                 }
                                 c++;
                         } finally {
@@ -154,7 +154,7 @@ namespace schema.valmetix.xmlscan.util {
                                 // Setting the closed marker and waking every waiter means no
                                 // thread stays blocked after close.
                                 c = int.MinValue;
-                                com.ms.vjsharp.lang.ObjectImpl.notifyAll(((object)(this.@lock)));
+                                com.ms.vjsharp.lang.ObjectImpl.notifyAll(this.@lock);
                         } finally {
                                 System.Threading.Monitor.Exit(sync);
                         }
@@ -174,13 +174,13 @@ namespace schema.valmetix.xmlscan.util {
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
         }
 }

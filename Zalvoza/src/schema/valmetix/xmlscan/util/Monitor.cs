@@ -17,7 +17,7 @@ namespace schema.valmetix.xmlscan.util {
                 /// </summary>
                 public virtual void waitFully() {
                         try {
-                                com.ms.vjsharp.lang.ObjectImpl.wait((object)this);
+                                com.ms.vjsharp.lang.ObjectImpl.wait(this);
                         } catch(InterruptedException interruptedException) {
                                 throw new Monitor.InterruptedError(interruptedException
                                                 );
@@ -28,7 +28,7 @@ namespace schema.valmetix.xmlscan.util {
                 /// </summary>
                 public virtual void waitFully(long t) {
                         try {
-                                com.ms.vjsharp.lang.ObjectImpl.wait((object)this, t);
+                                com.ms.vjsharp.lang.ObjectImpl.wait(this, t);
                         } catch(InterruptedException interruptedException) {
                                 throw new Monitor.InterruptedError(interruptedException
                                                 );
@@ -37,13 +37,13 @@ namespace schema.valmetix.xmlscan.util {
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
         }
 }

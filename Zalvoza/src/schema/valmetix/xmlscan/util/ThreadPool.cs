@@ -13,7 +13,7 @@ namespace schema.valmetix.xmlscan.util {
                                 object sync = @lock;
                                 System.Threading.Monitor.Enter(sync);
                                 try {
-                                        list.addFirst(((object)(thread)));
+                                        list.addFirst(thread);
                                 } finally {
                                         System.Threading.Monitor.Exit(sync);
                                 }
@@ -46,13 +46,13 @@ namespace schema.valmetix.xmlscan.util {
                         [com.ms.vjsharp.cor.JavaFlags(4227076)]
                         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                         public virtual object MemberwiseClone() {
-                                com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                                 object clone = base.MemberwiseClone();
                                 return clone;
                         }
                         [com.ms.vjsharp.cor.JavaFlags(4227073)]
                         public override string ToString() {
-                                return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                                return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                         }
                 }
                 [com.ms.vjsharp.cor.InnerAttribute]
@@ -84,7 +84,7 @@ namespace schema.valmetix.xmlscan.util {
                                 try {
                                         // A null thread means close has already run, so the worker
                                         // counts as dead.
-                                        if((object)thread == null) {
+                                        if(thread == null) {
                                                 return false;
                                         }
                                         if(!thread.isAlive()) {
@@ -102,7 +102,7 @@ namespace schema.valmetix.xmlscan.util {
                                 try {
                                         // A worker must be idle with no pending job when it is
                                         // given a new one.
-                                        ocean.common.Err.ensure((object)this.nextJob == null);
+                                        ocean.common.Err.ensure(this.nextJob == null);
                                         // A worker popped as alive may retire before this point;
                                         // false tells the caller to try another worker.
                                         if(!this.isAlive()) {
@@ -112,7 +112,7 @@ namespace schema.valmetix.xmlscan.util {
                                         nextJob = r;
                                         // Wakes the worker waiting in goIlde; the wait there is on
                                         // the same lock, which is held here.
-                                        com.ms.vjsharp.lang.ObjectImpl.notify(((object)(this.@lock)));
+                                        com.ms.vjsharp.lang.ObjectImpl.notify(this.@lock);
                                         return true;
                                 } finally {
                                         System.Threading.Monitor.Exit(sync);
@@ -122,7 +122,7 @@ namespace schema.valmetix.xmlscan.util {
                                 object sync = @lock;
                                 System.Threading.Monitor.Enter(sync);
                                 try {
-                                        if((object)this.nextJob == null) {
+                                        if(this.nextJob == null) {
                                                 try {
                                                         this.debugInfo("went idle");
                                                         // Joins the idle list before waiting, so a job can
@@ -131,8 +131,8 @@ namespace schema.valmetix.xmlscan.util {
                                                         // Waits at most RECLAIM_DELAY (3000 ms); waiting
                                                         // releases the lock, which lets start hand over a
                                                         // job.
-                                                        com.ms.vjsharp.lang.ObjectImpl.wait(((object)(this.@lock)), RECLAIM_DELAY);
-                                                        if((object)this.nextJob == null) {
+                                                        com.ms.vjsharp.lang.ObjectImpl.wait(this.@lock, RECLAIM_DELAY);
+                                                        if(this.nextJob == null) {
                                                                 // No job came in time, so the worker retires; close
                                                                 // also clears the thread, and isAlive then reports
                                                                 // it dead.
@@ -157,7 +157,7 @@ namespace schema.valmetix.xmlscan.util {
                                 object sync = @lock;
                                 System.Threading.Monitor.Enter(sync);
                                 try {
-                                        if((object)this.thread == null) {
+                                        if(this.thread == null) {
                                                 return;
                                         }
                                         // Clearing the thread marks the worker dead to isAlive;
@@ -185,7 +185,7 @@ namespace schema.valmetix.xmlscan.util {
                         [com.ms.vjsharp.cor.JavaFlags(4227076)]
                         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                         public virtual object MemberwiseClone() {
-                                com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                                 object clone = base.MemberwiseClone();
                                 return clone;
                         }
@@ -200,13 +200,13 @@ namespace schema.valmetix.xmlscan.util {
                                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                                 public virtual object MemberwiseClone() {
-                                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                                         object clone = base.MemberwiseClone();
                                         return clone;
                                 }
                                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                                 public override string ToString() {
-                                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                                 }
                                 public RunProc(ThreadPool.MyThread owner) {
                                         this.owner = owner;
@@ -306,13 +306,13 @@ namespace schema.valmetix.xmlscan.util {
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
                 static ThreadPool() {
                         // Normal pool runs at thread priority 5, the low-priority pool at 1.

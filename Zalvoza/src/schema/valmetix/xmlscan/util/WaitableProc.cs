@@ -31,13 +31,13 @@ namespace schema.valmetix.xmlscan.util {
                 [com.ms.vjsharp.cor.JavaFlags(4227076)]
                 [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
                 public virtual object MemberwiseClone() {
-                        com.ms.vjsharp.lang.ObjectImpl.clone((object)(this));
+                        com.ms.vjsharp.lang.ObjectImpl.clone(this);
                         object clone = base.MemberwiseClone();
                         return clone;
                 }
                 [com.ms.vjsharp.cor.JavaFlags(4227073)]
                 public override string ToString() {
-                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(((object)(this)));
+                        return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
         }
 }
