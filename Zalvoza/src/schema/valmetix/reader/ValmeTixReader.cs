@@ -67,29 +67,29 @@ namespace schema.valmetix.reader
 		/// Dispatch order matters: a converter is tried first, so a type that has one is read as
 		/// text even when its constructor is an array, record or variant.
 		/// </summary>
-		private void parseFromXml(MyXmlIn.XmlBody in_0, TypeExt typeExt, UntypedConstr constr)
+		private void parseFromXml(MyXmlIn.XmlBody @in, TypeExt typeExt, UntypedConstr constr)
 		{
 			Converter converter;
             if ((converter = ConvUtils.tryGetConverter(typeExt, converters)) != null)
 			{
-				string readText = in_0.readText();
+				string readText = @in.readText();
 				converter.construct(readText, constr);
 			}
             else if (constr.isArray())
 			{
-				parseArrayOrDict(in_0, typeExt, constr.asArray());
+				parseArrayOrDict(@in, typeExt, constr.asArray());
 			}
             else if (constr.isStruct())
 			{
-				parseStruct(in_0, typeExt, constr.asStruct());
+				parseStruct(@in, typeExt, constr.asStruct());
 			}
             else if (constr.isVariant())
 			{
-				parseVariant(in_0, typeExt, constr.asVariant());
+				parseVariant(@in, typeExt, constr.asVariant());
 			}
             else if (constr.isSimple())
 			{
-				parsePrimitive(in_0, typeExt, constr.asSimple());
+				parsePrimitive(@in, typeExt, constr.asSimple());
 			}
 			else
 			{
@@ -136,9 +136,9 @@ namespace schema.valmetix.reader
 		/// Binary values are nested in a "smallblob" child element; the constructor is completed
 		/// before that element is closed.
 		/// </summary>
-		private void readBinary(MyXmlIn.XmlBody in_0, SimpleConstr constr)
+		private void readBinary(MyXmlIn.XmlBody @in, SimpleConstr constr)
 		{
-			MyXmlIn.XmlElem xmlElem = in_0.readElem("smallblob");
+			MyXmlIn.XmlElem xmlElem = @in.readElem("smallblob");
 			SchemaBinary obj = PrimitiveReader.readBinary(xmlElem.getBody());
 			constr.done(SimpleVal.createBinary(obj));
 			xmlElem.close();
@@ -157,7 +157,7 @@ namespace schema.valmetix.reader
 			throw failed("Primitive java type " + typeName + " with hint " + typeHint + " cannot be constructed from string: '" + data + "'");
 		}
 
-		private void parsePrimitive(MyXmlIn.XmlBody in_0, TypeExt type, SimpleConstr constr)
+		private void parsePrimitive(MyXmlIn.XmlBody @in, TypeExt type, SimpleConstr constr)
 		{
 			PrimitiveTypeHint primitiveTypeHint = type.getJavaHints().tryGetType();
 			if (primitiveTypeHint == null)
@@ -166,12 +166,12 @@ namespace schema.valmetix.reader
 			}
 			if (primitiveTypeHint.isBinary())
 			{
-				readBinary(in_0, constr);
+				readBinary(@in, constr);
 				return;
 			}
 			if (primitiveTypeHint.isJava())
 			{
-				parsePrimitive(in_0.readText(), primitiveTypeHint.asJava().getType(), type.getName(), constr);
+				parsePrimitive(@in.readText(), primitiveTypeHint.asJava().getType(), type.getName(), constr);
 				return;
 			}
 			if (primitiveTypeHint.isImmRef())
@@ -185,12 +185,12 @@ namespace schema.valmetix.reader
 		/// A keyed collection with external keys is checked first; an array type marked as dict by
 		/// its hints is read as a keyed collection whose entries are records.
 		/// </summary>
-		private void parseArrayOrDict(MyXmlIn.XmlBody in_0, TypeExt typeExt, ArrayConstr constr)
+		private void parseArrayOrDict(MyXmlIn.XmlBody @in, TypeExt typeExt, ArrayConstr constr)
 		{
 			Type type = typeExt.getType();
 			if (type.isDictExtKey())
 			{
-				parseDictExtKey(in_0, typeExt.resolveType(type.asDictExtKey()), constr);
+				parseDictExtKey(@in, typeExt.resolveType(type.asDictExtKey()), constr);
 				return;
 			}
 			if (type.isAlias() || type.isExtern() || type.isPrimitive() || type.isStruct() ||type.isVariant())
@@ -204,10 +204,10 @@ namespace schema.valmetix.reader
 				if (typeExt.getJavaHints().isDict())
 				{
 					DictKey key = typeExt.getJavaHints().tryGetDictKey();
-					parseDict(in_0, typeExt2, key, constr);
+					parseDict(@in, typeExt2, key, constr);
 					return;
 				}
-				parseArray(in_0, typeExt2, constr);
+				parseArray(@in, typeExt2, constr);
 			}
 		}
 
@@ -215,12 +215,12 @@ namespace schema.valmetix.reader
 		/// Reads consecutive children with the element type's mapped name; the first child with any
 		/// other name ends the list, and zero children give an empty array.
 		/// </summary>
-		private void parseArray(MyXmlIn.XmlBody in_0, TypeExt elemType, ArrayConstr constr)
+		private void parseArray(MyXmlIn.XmlBody @in, TypeExt elemType, ArrayConstr constr)
 		{
 			string xmlElemName = XmlMapping.mapType(elemType);
             while (true)
             {
-                MyXmlIn.XmlElem xmlElem = in_0.tryReadElem(xmlElemName);
+                MyXmlIn.XmlElem xmlElem = @in.tryReadElem(xmlElemName);
                 if (xmlElem == null)
                 {
                     break;
@@ -236,11 +236,11 @@ namespace schema.valmetix.reader
 		/// before the body, and the key is passed only after the entry value is built, so it may be
 		/// null.
 		/// </summary>
-		private void parseDictExtKey(MyXmlIn.XmlBody in_0, TypeExt elemType, ArrayConstr constr)
+		private void parseDictExtKey(MyXmlIn.XmlBody @in, TypeExt elemType, ArrayConstr constr)
 		{
             while (true)
             {
-                MyXmlIn.XmlElem xmlElem = in_0.tryReadElem("elem");
+                MyXmlIn.XmlElem xmlElem = @in.tryReadElem("elem");
                 if (xmlElem == null)
                 {
                     break;
@@ -257,11 +257,11 @@ namespace schema.valmetix.reader
 			constr.done();
 		}
 
-		private void parseDict(MyXmlIn.XmlBody in_0, TypeExt elemType, DictKey key, ArrayConstr constr)
+		private void parseDict(MyXmlIn.XmlBody @in, TypeExt elemType, DictKey key, ArrayConstr constr)
 		{
             while (true)
             {
-                MyXmlIn.XmlElem xmlElem = in_0.tryReadElem("elem");
+                MyXmlIn.XmlElem xmlElem = @in.tryReadElem("elem");
                 if (xmlElem == null)
                 {
                     break;
@@ -276,7 +276,7 @@ namespace schema.valmetix.reader
 		/// Like parseStruct, except that the field whose name matches keyFieldName, ignoring case,
 		/// is read from "key" instead of its mapped name.
 		/// </summary>
-		private void parseDictElem(MyXmlIn.XmlBody in_0, TypeExt elemTypeExt, string keyFieldName, StructConstr constr)
+		private void parseDictElem(MyXmlIn.XmlBody @in, TypeExt elemTypeExt, string keyFieldName, StructConstr constr)
 		{
 			Type type = elemTypeExt.getType();
 			if (!type.isStruct())
@@ -304,11 +304,11 @@ namespace schema.valmetix.reader
 				TypeExt fldType = elemTypeExt.resolveType(field.getType());
 				if (XmlMapping.mapsToAttr(fldType))
 				{
-					constrFieldFromAttr(in_0, xmlName, field, fldType, constr);
+					constrFieldFromAttr(@in, xmlName, field, fldType, constr);
 				}
 				else
 				{
-					constrFieldFromElem(in_0, xmlName, field, fldType, constr);
+					constrFieldFromElem(@in, xmlName, field, fldType, constr);
 				}
 				num++;
 			}
@@ -319,9 +319,9 @@ namespace schema.valmetix.reader
 		/// When the label has no type, the element body is not read before close, so it is expected
 		/// to be empty.
 		/// </summary>
-		private void parseVariant(MyXmlIn.XmlBody in_0, TypeExt typeExt, VariantConstr constr)
+		private void parseVariant(MyXmlIn.XmlBody @in, TypeExt typeExt, VariantConstr constr)
 		{
-			VariantBody variantBody = tryParseVariantElem(in_0, typeExt);
+			VariantBody variantBody = tryParseVariantElem(@in, typeExt);
 			if (variantBody == null)
 			{
 				throw failed("Variant type '" + typeExt.getName() + "' cannot be read");
@@ -346,7 +346,7 @@ namespace schema.valmetix.reader
         /// Labels are tried in declaration order, and the first one whose element is present wins.
         /// For example, if labels a and b both map to elements, a comes first and is chosen.
         /// </summary>
-        private VariantBody tryParseVariantElem(MyXmlIn.XmlBody in_0, TypeExt typeExt)
+        private VariantBody tryParseVariantElem(MyXmlIn.XmlBody @in, TypeExt typeExt)
         {
             Type type = typeExt.getType();
 			if (!type.isVariant())
@@ -360,7 +360,7 @@ namespace schema.valmetix.reader
 			{
 				variantLabel = variantLabelArray.get(i);
 				string xmlName = XmlMapping.mapLabel(variantLabel);
-				xmlElem = in_0.tryReadElem(xmlName);
+				xmlElem = @in.tryReadElem(xmlName);
 				if (xmlElem != null)
 				{
 					break;
@@ -375,7 +375,7 @@ namespace schema.valmetix.reader
 		/// Fields are read strictly in declaration order, because the struct constructor hands out
 		/// field constructors in sequence.
 		/// </summary>
-		private void parseStruct(MyXmlIn.XmlBody in_0, TypeExt typeExt, StructConstr structConstr)
+		private void parseStruct(MyXmlIn.XmlBody @in, TypeExt typeExt, StructConstr structConstr)
 		{
 			Type type = typeExt.getType();
 			if (!type.isStruct())
@@ -395,11 +395,11 @@ namespace schema.valmetix.reader
 				string xmlName = XmlMapping.mapField(field);
 				if (XmlMapping.mapsToAttr(typeExt2))
 				{
-					constrFieldFromAttr(in_0, xmlName, field, typeExt2, structConstr);
+					constrFieldFromAttr(@in, xmlName, field, typeExt2, structConstr);
 				}
 				else
 				{
-					constrFieldFromElem(in_0, xmlName, field, typeExt2, structConstr);
+					constrFieldFromElem(@in, xmlName, field, typeExt2, structConstr);
 				}
 				num++;
 			}
@@ -410,14 +410,14 @@ namespace schema.valmetix.reader
 		/// Inlined fields have no wrapper element; their content is read straight from the parent
 		/// body.
 		/// </summary>
-		private void constrFieldFromElem(MyXmlIn.XmlBody in_0, string xmlName, Field fld, TypeExt fldType, StructConstr structConstr)
+		private void constrFieldFromElem(MyXmlIn.XmlBody @in, string xmlName, Field fld, TypeExt fldType, StructConstr structConstr)
 		{
 			if (XmlMapping.isInlined(fld, fldType))
 			{
-				parseFromXml(in_0, fldType, structConstr.nextFieldConstr());
+				parseFromXml(@in, fldType, structConstr.nextFieldConstr());
 				return;
 			}
-			MyXmlIn.XmlElem xmlElem = in_0.tryReadElem(xmlName);
+			MyXmlIn.XmlElem xmlElem = @in.tryReadElem(xmlName);
 			if (xmlElem == null)
 			{
 				skipField(fld, structConstr);
@@ -427,9 +427,9 @@ namespace schema.valmetix.reader
 			xmlElem.close();
 		}
 
-		private void constrFieldFromAttr(MyXmlIn.XmlBody in_0, string xmlName, Field fld, TypeExt fldType, StructConstr structConstr)
+		private void constrFieldFromAttr(MyXmlIn.XmlBody @in, string xmlName, Field fld, TypeExt fldType, StructConstr structConstr)
 		{
-			string text = in_0.tryReadAttr(xmlName);
+			string text = @in.tryReadAttr(xmlName);
 			if (text == null)
 			{
 				skipField(fld, structConstr);

@@ -40,11 +40,11 @@ namespace schema.valmetix.writer
 				outer.@out.text(text);
 			}
 
-			public virtual void writeBase64(java.io.InputStream in_0)
+			public virtual void writeBase64(java.io.InputStream @in)
 			{
 				outer.ensure(state == 0 || state == 1 || state == 2);
 				state = 2;
-				outer.@out.writeBase64(in_0);
+				outer.@out.writeBase64(@in);
 			}
 
 			public virtual XmlElem createElem(string name)
@@ -137,16 +137,16 @@ namespace schema.valmetix.writer
 		/// <summary>
 		/// The root start tag is written as soon as this runs.
 		/// </summary>
-		public static XmlElem create(XMLOutput out_0, string mainElemName)
+		public static XmlElem create(XMLOutput @out, string mainElemName)
 		{
-			MyXmlOut myXmlOut = new MyXmlOut(out_0, mainElemName);
+			MyXmlOut myXmlOut = new MyXmlOut(@out, mainElemName);
 			XmlElem @this = myXmlOut.getElem();
 			return @this;
 		}
 
-		private MyXmlOut(XMLOutput out_0, string mainElem)
+		private MyXmlOut(XMLOutput @out, string mainElem)
 		{
-			this.@out = out_0;
+			this.@out = @out;
 			this.elem = new XmlElem(this, mainElem);
 		}
 

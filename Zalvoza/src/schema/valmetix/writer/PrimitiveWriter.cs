@@ -10,12 +10,12 @@ namespace schema.valmetix.writer
 		/// The stream is closed only on success; an IOException is rethrown wrapped in
 		/// XmlIOException.
 		/// </summary>
-		public static void writeBinary(MyXmlOut.XmlBody out_0, SchemaBinary obj)
+		public static void writeBinary(MyXmlOut.XmlBody @out, SchemaBinary obj)
 		{
 			try
 			{
 				java.io.InputStream byteArrayInputStream = new java.io.ByteArrayInputStream(obj.get());
-				out_0.writeBase64(byteArrayInputStream);
+				@out.writeBase64(byteArrayInputStream);
 				byteArrayInputStream.close();
 			}
 			catch (java.io.IOException innerException)

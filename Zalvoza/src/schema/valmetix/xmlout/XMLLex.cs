@@ -74,7 +74,7 @@ namespace schema.valmetix.xmlout
 			try
 			{
 				char[] chars = StringImpl.toCharArray(str);
-				for (int i = 0, chars_3 = chars.Length; i < chars_3; i++)
+				for (int i = 0, length = chars.Length; i < length; i++)
 				{
 					char c = chars[i];
 					switch (c)
@@ -116,7 +116,7 @@ namespace schema.valmetix.xmlout
 			try
 			{
 				char[] chars = StringImpl.toCharArray(str);
-				for (int i = 0, chars_4 = chars.Length; i < chars_4; i++)
+				for (int i = 0, length = chars.Length; i < length; i++)
 				{
 					char c = chars[i];
 					switch (c)
