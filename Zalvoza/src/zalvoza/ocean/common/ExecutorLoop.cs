@@ -19,8 +19,8 @@ namespace zalvoza.ocean.common
 
 		public virtual void set(long time, Runnable proc)
 		{
-			Monitor __monitor2 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor2);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				// While busy, only the latest request is kept, and an earlier waiting one is
 				// replaced.
@@ -34,7 +34,7 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor2);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
@@ -48,8 +48,8 @@ namespace zalvoza.ocean.common
 		
 		public virtual void remove()
 		{
-			Monitor __monitor3 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor3);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				// Clears only the waiting request; the task already running is not stopped.
 				if (busy)
@@ -59,7 +59,7 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor3);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
@@ -77,8 +77,8 @@ namespace zalvoza.ocean.common
 			try {
 				proc.run();
 			} finally {
-				Monitor __monitor4 = this.@lock;
-				System.Threading.Monitor.Enter(__monitor4);
+				Monitor sync = this.@lock;
+				System.Threading.Monitor.Enter(sync);
 				try {
 					busy = false;
 					if (waitingProc != null) {
@@ -88,7 +88,7 @@ namespace zalvoza.ocean.common
 				}
 				finally
 				{
-					System.Threading.Monitor.Exit(__monitor4);
+					System.Threading.Monitor.Exit(sync);
 				}
 			}
 		}

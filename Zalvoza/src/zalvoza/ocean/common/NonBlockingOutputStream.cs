@@ -44,15 +44,15 @@ namespace zalvoza.ocean.common
 		
 		public override void write(int b)
 		{
-			Monitor __monitor7 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor7);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				checkOut();
 				buffer.put(b);
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor7);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 
@@ -62,12 +62,12 @@ namespace zalvoza.ocean.common
 		/// </summary>
 		public override void flush()
 		{
-			Monitor __monitor8 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor8);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				checkOut();
-				Monitor __monitor9 = this.flushLock;
-				System.Threading.Monitor.Enter(__monitor9);
+				Monitor flushSync = this.flushLock;
+				System.Threading.Monitor.Enter(flushSync);
 				try {
 					if (!flushActive) {
 						flushActive = true;
@@ -76,12 +76,12 @@ namespace zalvoza.ocean.common
 				}
 				finally
 				{
-					System.Threading.Monitor.Exit(__monitor9);
+					System.Threading.Monitor.Exit(flushSync);
 				}
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor8);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
@@ -89,8 +89,8 @@ namespace zalvoza.ocean.common
 		{
 			for (;;) {
 				ByteBuffer.Result res;
-				Monitor __monitor10 = this.flushLock;
-				System.Threading.Monitor.Enter(__monitor10);
+				Monitor flushSync = this.flushLock;
+				System.Threading.Monitor.Enter(flushSync);
 				try {
 					// Taking data and clearing flushActive happen under one lock, so a flush call
 					// cannot see flushActive true after the loop has decided to stop.
@@ -103,7 +103,7 @@ namespace zalvoza.ocean.common
 				}
 				finally
 				{
-					System.Threading.Monitor.Exit(__monitor10);
+					System.Threading.Monitor.Exit(flushSync);
 				}
 				try {
 					// Written outside flushLock so waitForFlush and flush are not held up by slow
@@ -111,8 +111,8 @@ namespace zalvoza.ocean.common
 					@out.write(res.data, 0, res.length);
 					@out.flush();
 				} catch (IOException theE) {
-					Monitor __monitor11 = flushLock;
-					System.Threading.Monitor.Enter(__monitor11);
+					Monitor failSync = flushLock;
+					System.Threading.Monitor.Enter(failSync);
 					try {
 						flushActive = false;
 						ObjectImpl.notifyAll(flushLock);
@@ -121,7 +121,7 @@ namespace zalvoza.ocean.common
 					}
 					finally
 					{
-						System.Threading.Monitor.Exit(__monitor11);
+						System.Threading.Monitor.Exit(failSync);
 					}
 				}
 			}
@@ -129,15 +129,15 @@ namespace zalvoza.ocean.common
 
 		public virtual void waitForFlush()
 		{
-			Monitor __monitor12 = this.flushLock;
-			System.Threading.Monitor.Enter(__monitor12);
+			Monitor flushSync = this.flushLock;
+			System.Threading.Monitor.Enter(flushSync);
 			try {
 				while (flushActive)
 					flushLock.waitFully();
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor12);
+				System.Threading.Monitor.Exit(flushSync);
 			}
 		}
 
@@ -145,8 +145,8 @@ namespace zalvoza.ocean.common
 		{
 			OutputStream o;
 
-			Monitor __monitor13 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor13);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				if (@out == null)
 					return;
@@ -171,7 +171,7 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor13);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 

@@ -19,8 +19,8 @@ namespace zalvoza.ocean.common
 		{
 			bool dispatch = false;
 
-			Monitor __monitor14 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor14);
+			Monitor sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				rl.put(r);
 
@@ -31,7 +31,7 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor14);
+				System.Threading.Monitor.Exit(sync);
 			}
 
 			// The Worker is started outside the lock so the lock is not held while the pool is
