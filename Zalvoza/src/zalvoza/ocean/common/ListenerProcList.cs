@@ -28,8 +28,8 @@ namespace zalvoza.ocean.common
 		
 		public virtual void runLater()
 		{
-			object __monitor6 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor6);
+			object sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				Iterator it = this.list.iterator();
 				while (it.hasNext())
@@ -41,27 +41,27 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor6);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
 		public virtual void add(ProcDispatcher queue, Runnable proc)
 		{
-			object __monitor7 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor7);
+			object sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				this.list.add(new Elem(queue, proc));
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor7);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
 		public virtual void remove(ProcDispatcher queue, Runnable proc)
 		{
-			object __monitor8 = this.@lock;
-			System.Threading.Monitor.Enter(__monitor8);
+			object sync = this.@lock;
+			System.Threading.Monitor.Enter(sync);
 			try {
 				Iterator it = this.list.iterator();
 				while (it.hasNext())
@@ -74,7 +74,7 @@ namespace zalvoza.ocean.common
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(__monitor8);
+				System.Threading.Monitor.Exit(sync);
 			}
 		}
 		
