@@ -288,11 +288,9 @@ namespace schema.runtime.types
 				tmp = this.variant == obj.variant;
 				if (tmp == true)
 				{
-					bool tmp_1;
 					// Payloads are compared with Equals only when the tags match, so, for example,
 					// an array and an alias with the same string are never equal.
-					tmp_1 = this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value);
-					tmp = tmp_1;
+					tmp = this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value);
 				}
 				result = tmp;
 			}
