@@ -246,10 +246,10 @@ namespace schema.runtime.@internal.datatypes
                 return obj;
             }
 
-            public EntryIterator(ObjectRecord r1)
+            public EntryIterator(ObjectRecord record)
             {
-                this.record = r1;
-                com.ms.vjsharp.lang.ObjectImpl.getClass(r1);
+                this.record = record;
+                com.ms.vjsharp.lang.ObjectImpl.getClass(record);
                 this.iter = this.record.map.getIterator();
             }
 

@@ -77,10 +77,10 @@ namespace schema.runtime.@internal.tree
             flag = true;
             // Only valid on an element, not before the first or after the last.
             SchemaException.ensure(this.stack.empty() ^ flag);
-            BalancedTree r1;
-            r1 = (BalancedTree)this.stack.top();
+            BalancedTree node;
+            node = (BalancedTree)this.stack.top();
             BalancedTreeObject content;
-            content = r1.@object;
+            content = node.@object;
             Object obj;
             obj = content.getContent();
             return obj;

@@ -25,9 +25,9 @@ namespace schema.runtime.@internal.tree
         {
             bool flag;
             flag = true;
-            bool flag2;
-            flag2 = this.iterator.isAfterLast() ^ flag;
-            return flag2;
+            bool result;
+            result = this.iterator.isAfterLast() ^ flag;
+            return result;
         }
 
         public virtual Object next()
