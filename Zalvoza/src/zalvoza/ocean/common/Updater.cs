@@ -13,13 +13,13 @@ namespace zalvoza.ocean.common
 
         public Updater()
         {
-            updater = new Updater.MyJavaUpdater1_2(this);
+            updater = new Updater.DoUpdateRunnable(this);
         }
 
-        public class MyJavaUpdater1_2 : Runnable
+        public class DoUpdateRunnable : Runnable
         {
             private Updater me;
-            public MyJavaUpdater1_2(Updater me)
+            public DoUpdateRunnable(Updater me)
             {
                 this.me = me;
             }
