@@ -316,8 +316,8 @@ namespace schema.valmetix.xmlscan.util {
                 }
                 static ThreadPool() {
                         // Normal pool runs at thread priority 5, the low-priority pool at 1.
-                        schema.valmetix.xmlscan.util.ThreadPool.INSTANCE = new schema.valmetix.xmlscan.util.ThreadPool("Selritro.ThreadPool", 5);
-                        schema.valmetix.xmlscan.util.ThreadPool.LOW_PRIORITY = new schema.valmetix.xmlscan.util.ThreadPool("Selritro.LowPriNN", 1);
+                        schema.valmetix.xmlscan.util.ThreadPool.INSTANCE = new schema.valmetix.xmlscan.util.ThreadPool("Selritro.ThreadPool", Thread.NORM_PRIORITY);
+                        schema.valmetix.xmlscan.util.ThreadPool.LOW_PRIORITY = new schema.valmetix.xmlscan.util.ThreadPool("Selritro.LowPriNN", Thread.MIN_PRIORITY);
                 }
         }
 }
