@@ -200,14 +200,14 @@ namespace schema.valmetix.reader
 			if (type.isArray())
 			{
 				string arrElem = type.asArray();
-				TypeExt typeExt2 = typeExt.resolveType(arrElem);
+				TypeExt elemType = typeExt.resolveType(arrElem);
 				if (typeExt.getJavaHints().isDict())
 				{
 					DictKey key = typeExt.getJavaHints().tryGetDictKey();
-					parseDict(@in, typeExt2, key, constr);
+					parseDict(@in, elemType, key, constr);
 					return;
 				}
-				parseArray(@in, typeExt2, constr);
+				parseArray(@in, elemType, constr);
 			}
 		}
 
@@ -331,8 +331,8 @@ namespace schema.valmetix.reader
 			string label = variant.getLabel();
 			if (variant.tryGetType() != null)
 			{
-				TypeExt typeExt2 = typeExt.resolveType(variant.tryGetType());
-				parseFromXml(elem.getBody(), typeExt2, constr.typedVariantConstr(label));
+				TypeExt variantType = typeExt.resolveType(variant.tryGetType());
+				parseFromXml(elem.getBody(), variantType, constr.typedVariantConstr(label));
 			}
 			else
 			{
@@ -391,15 +391,15 @@ namespace schema.valmetix.reader
 					break;
 				}
 				Field field = fieldArray.get(num);
-				TypeExt typeExt2 = typeExt.resolveType(field.getType());
+				TypeExt fieldType = typeExt.resolveType(field.getType());
 				string xmlName = XmlMapping.mapField(field);
-				if (XmlMapping.mapsToAttr(typeExt2))
+				if (XmlMapping.mapsToAttr(fieldType))
 				{
-					constrFieldFromAttr(@in, xmlName, field, typeExt2, structConstr);
+					constrFieldFromAttr(@in, xmlName, field, fieldType, structConstr);
 				}
 				else
 				{
-					constrFieldFromElem(@in, xmlName, field, typeExt2, structConstr);
+					constrFieldFromElem(@in, xmlName, field, fieldType, structConstr);
 				}
 				num++;
 			}
