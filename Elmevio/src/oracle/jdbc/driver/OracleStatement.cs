@@ -102,9 +102,7 @@ namespace oracle.jdbc.driver
             this.m_creationState = 0;
             this.statementType = 0;
             this.columnSetNull = false;
-            OracleStatement statement = this;
-            java.util.Vector vector = new java.util.Vector();
-            statement.m_batchItems = vector;
+            this.m_batchItems = new java.util.Vector();
             this.CLOSE_CURRENT_RESULT = 1;
             this.KEEP_CURRENT_RESULT = 2;
             this.CLOSE_ALL_RESULTS = 3;
@@ -351,14 +349,14 @@ namespace oracle.jdbc.driver
 
                     case 0x17:
                         {
-                            int num4 = column.max_length;
+                            int max_length = column.max_length;
                             if (this.max_field_size != 0)
                             {
                                 // A cap only ever shrinks type 0x17 width, and no NLS scaling
                                 // applies to it.
-                                num4 = java.lang.Math.min(this.max_field_size, num4);
+                                max_length = java.lang.Math.min(this.max_field_size, max_length);
                             }
-                            this.defines.setType(i, column.type, num4, column.FormOfUse);
+                            this.defines.setType(i, column.type, max_length, column.FormOfUse);
                             continue;
                         }
                     case 0x6d:
@@ -446,9 +444,7 @@ namespace oracle.jdbc.driver
         {
             if ((param1 == 1) || (param1 == 12))
             {
-                OracleStatement statement = this;
-                java.sql.SQLWarning warning = this.m_warning;
-                statement.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(warning, 0x6c, null);
+                this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning, 0x6c, null);
             }
             this.defineColumnType(param0, param1, null);
         }
@@ -949,9 +945,7 @@ namespace oracle.jdbc.driver
                 {
                     if (this.current_result_set == null)
                     {
-                        OracleStatement statement = this;
-                        OracleResultSetImpl impl = new OracleResultSetImpl(this.connection, this);
-                        statement.current_result_set = impl;
+                        this.current_result_set = new OracleResultSetImpl(this.connection, this);
                     }
                     return this.current_result_set;
                 }
@@ -1157,10 +1151,10 @@ namespace oracle.jdbc.driver
                 }
                 try
                 {
-                    int num4;
-                    while ((num4 = streamItem.read(buf)) != -1)
+                    int count;
+                    while ((count = streamItem.read(buf)) != -1)
                     {
-                        stream2.write(buf, 0, num4);
+                        stream2.write(buf, 0, count);
                     }
                 }
                 catch (java.io.IOException exception1)
@@ -1287,51 +1281,50 @@ namespace oracle.jdbc.driver
                         {
                             return null;
                         }
-                        oracle.sql.NUMBER number1 = new oracle.sql.NUMBER(bytesInternal);
-                        oracle.sql.NUMBER number = number1;
-                        string text1 = oracle.sql.NUMBER.toString(bytesInternal);
-                        int num5 = com.ms.vjsharp.lang.StringImpl.length(text1);
-                        if (com.ms.vjsharp.lang.StringImpl.startsWith(text1, "0.") || com.ms.vjsharp.lang.StringImpl.startsWith(text1, "-0."))
+                        oracle.sql.NUMBER number = new oracle.sql.NUMBER(bytesInternal);
+                        string text = oracle.sql.NUMBER.toString(bytesInternal);
+                        int textLength = com.ms.vjsharp.lang.StringImpl.length(text);
+                        if (com.ms.vjsharp.lang.StringImpl.startsWith(text, "0.") || com.ms.vjsharp.lang.StringImpl.startsWith(text, "-0."))
                         {
-                            num5 = -1 + num5;
+                            textLength = -1 + textLength;
                         }
                         // Past 38 characters of plain text the value is written in exponent form
                         // instead. The leading "0" of a fraction like "0.123" is not counted
                         // against that limit.
-                        if (num5 > 38)
+                        if (textLength > 38)
                         {
                             // Trailing zeros of the mantissa are stripped before the exponent.
                             // Example: "1.2300E+45" becomes "1.23E45", because the exponent is
                             // taken from the character after "+" when one is present. With no "+",
                             // it is taken from the character after the "E" or "e", which keeps a
                             // leading "-" sign.
-                            text1 = number.toText(-44, null);
-                            int num6 = com.ms.vjsharp.lang.StringImpl.indexOf(text1, 0x45);
-                            int num7 = com.ms.vjsharp.lang.StringImpl.indexOf(text1, 0x2b);
-                            if (num6 == -1)
+                            text = number.toText(-44, null);
+                            int exponentIndex = com.ms.vjsharp.lang.StringImpl.indexOf(text, 0x45);
+                            int plusIndex = com.ms.vjsharp.lang.StringImpl.indexOf(text, 0x2b);
+                            if (exponentIndex == -1)
                             {
-                                num6 = com.ms.vjsharp.lang.StringImpl.indexOf(text1, 0x65);
+                                exponentIndex = com.ms.vjsharp.lang.StringImpl.indexOf(text, 0x65);
                             }
-                            int num2 = num6 - 1;
+                            int mantissaEnd = exponentIndex - 1;
                             // The scan walks left from the character before the exponent marker
                             // and stops at the first non-zero character. A mantissa ending in "."
                             // would keep that dot.
-                            while (com.ms.vjsharp.lang.StringImpl.charAt(text1, num2) == '0')
+                            while (com.ms.vjsharp.lang.StringImpl.charAt(text, mantissaEnd) == '0')
                             {
-                                num2 = -1 + num2;
+                                mantissaEnd = -1 + mantissaEnd;
                             }
-                            string text2 = com.ms.vjsharp.lang.StringImpl.substring(text1, 0, num2 + 1);
-                            string text3;
-                            if (num7 > 0)
+                            string mantissa = com.ms.vjsharp.lang.StringImpl.substring(text, 0, mantissaEnd + 1);
+                            string exponent;
+                            if (plusIndex > 0)
                             {
-                                text3 = com.ms.vjsharp.lang.StringImpl.substring(text1, num7 + 1);
+                                exponent = com.ms.vjsharp.lang.StringImpl.substring(text, plusIndex + 1);
                             }
                             else
                             {
-                                text3 = com.ms.vjsharp.lang.StringImpl.substring(text1, num6 + 1);
+                                exponent = com.ms.vjsharp.lang.StringImpl.substring(text, exponentIndex + 1);
                             }
-                            java.lang.StringBuffer buffer4 = new java.lang.StringBuffer(com.ms.vjsharp.lang.StringImpl.valueOf(text2));
-                            return com.ms.vjsharp.lang.StringImpl.trim(buffer4.append("E").append(text3).ToString());
+                            java.lang.StringBuffer buffer4 = new java.lang.StringBuffer(com.ms.vjsharp.lang.StringImpl.valueOf(mantissa));
+                            return com.ms.vjsharp.lang.StringImpl.trim(buffer4.append("E").append(exponent).ToString());
                         }
                         return com.ms.vjsharp.lang.StringImpl.trim(number.toText(0x26, null));
                     }
@@ -1352,24 +1345,23 @@ namespace oracle.jdbc.driver
                     {
                         // The thin protocol reads characters directly. Other protocols decode
                         // bytes, using the NCHAR character set for form 2.
-                        bool flag1 = com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "thin");
-                        int num4 = this.getDBTypeForm(param1 - 1);
-                        if (flag1)
+                        bool isThin = com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "thin");
+                        int form = this.getDBTypeForm(param1 - 1);
+                        if (isThin)
                         {
-                            char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)num4, num);
+                            char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)form, num);
                             if ((charsInternal == null) || (charsInternal.Length == 0))
                             {
                                 return null;
                             }
-                            string text4 = com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
-                            return text4;
+                            return com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
                         }
                         sbyte[] buffer5 = this.getBytesInternal(param0, param1);
                         if ((buffer5 == null) || (buffer5.Length == 0))
                         {
                             return null;
                         }
-                        if (num4 == 2)
+                        if (form == 2)
                         {
                             return this.connection.conversion.NCharBytesToString(buffer5, buffer5.Length);
                         }
@@ -1538,13 +1530,13 @@ namespace oracle.jdbc.driver
             }
             this.prepare_for_new_get(param0, param1);
             int num = dataSet.getType(param1 - 1);
-            int num2 = this.getDBTypeForm(param1 - 1);
+            int form = this.getDBTypeForm(param1 - 1);
             switch (num)
             {
                 case 1:
                 case 8:
                 case 0x60:
-                    if (num2 == 2)
+                    if (form == 2)
                     {
                         defaultCharSetObj = this.connection.conversion.getAccessNCharSetObj();
                     }
@@ -1562,18 +1554,17 @@ namespace oracle.jdbc.driver
                     oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
                     break;
             }
-            bool flag1 = com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "thin");
-            if (flag1)
+            bool isThin = com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "thin");
+            if (isThin)
             {
                 int[] param = new int[1];
-                char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)num2, num);
+                char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)form, num);
                 if ((charsInternal == null) || (charsInternal.Length == 0))
                 {
                     return null;
                 }
-                string text1 = com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
-                oracle.sql.CHAR chr1 = new oracle.sql.CHAR(text1, defaultCharSetObj);
-                return chr1;
+                string text = com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
+                return new oracle.sql.CHAR(text, defaultCharSetObj);
             }
             sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
@@ -1690,14 +1681,12 @@ namespace oracle.jdbc.driver
                 case 0x7d3:
                     {
 
-                        oracle.sql.ARRAY array1 = new oracle.sql.ARRAY((oracle.sql.ArrayDescriptor)typeDescriptor, bytesItem, this.connection);
-                        return array1;
+                        return new oracle.sql.ARRAY((oracle.sql.ArrayDescriptor)typeDescriptor, bytesItem, this.connection);
                     }
                 case 0x7d2:
                     {
 
-                        oracle.sql.STRUCT struct1 = new oracle.sql.STRUCT((oracle.sql.StructDescriptor)typeDescriptor, bytesItem, this.connection);
-                        return struct1;
+                        return new oracle.sql.STRUCT((oracle.sql.StructDescriptor)typeDescriptor, bytesItem, this.connection);
                     }
                 case 0x7d7:
                     {
@@ -1881,8 +1870,8 @@ namespace oracle.jdbc.driver
                         {
                             number = com.ms.vjsharp.lang.StringImpl.trim(number);
                         }
-                        long num2 = java.lang.Double.valueOf(number).longValue();
-                        if (num2 == 0L)
+                        long longValue = java.lang.Double.valueOf(number).longValue();
+                        if (longValue == 0L)
                         {
                             return false;
                         }
@@ -1955,9 +1944,8 @@ namespace oracle.jdbc.driver
                 case 8:
                 case 0x60:
                     {
-                        string text1 = this.connection.conversion.CharBytesToString(bytesInternal, bytesInternal.Length);
-                        java.math.BigDecimal decimal1 = new java.math.BigDecimal(text1);
-                        return decimal1;
+                        string text = this.connection.conversion.CharBytesToString(bytesInternal, bytesInternal.Length);
+                        return new java.math.BigDecimal(text);
                     }
                 case 2:
                 case 6:
@@ -2598,7 +2586,7 @@ namespace oracle.jdbc.driver
                 case 0x60:
                     {
                         sbyte[] dest;
-                        int num2;
+                        int max_length;
                         if (dataSet.isStreamType(index))
                         {
                             OracleInputStream stream1 = (OracleInputStream)dataSet.getStreamItem(index, rowIndex);
@@ -2620,10 +2608,10 @@ namespace oracle.jdbc.driver
                             char[] chArray = new char[dest.Length];
                             oracle.jdbc.dbaccess.DBConversion conversion = this.connection.conversion;
                             int maxChars = conversion.CHARBytesToJavaChars(dest, dest.Length, chArray);
-                            num2 = this.dbdescription[param1 - 1].max_length;
-                            if ((num2 > 0) && (maxChars > num2))
+                            max_length = this.dbdescription[param1 - 1].max_length;
+                            if ((max_length > 0) && (maxChars > max_length))
                             {
-                                maxChars = num2;
+                                maxChars = max_length;
                             }
                             int byteLen = conversion.javaCharsToCHARBytes(chArray, maxChars, dest);
                             return new java.io.ByteArrayInputStream(dest, 0, byteLen);
@@ -2919,18 +2907,15 @@ namespace oracle.jdbc.driver
 
                 case -7:
                     {
-                        object obj2 = new java.lang.Boolean(this.getBooleanValue(param0, param1));
-                        return obj2;
+                        return new java.lang.Boolean(this.getBooleanValue(param0, param1));
                     }
                 case -6:
                     {
-                        object obj4 = new java.lang.Byte(this.getByteValue(param0, param1));
-                        return obj4;
+                        return new java.lang.Byte(this.getByteValue(param0, param1));
                     }
                 case -5:
                     {
-                        object obj27 = new java.lang.Long(this.getLongValue(param0, param1));
-                        return obj27;
+                        return new java.lang.Long(this.getLongValue(param0, param1));
                     }
                 case -4:
                 case -3:
@@ -2950,13 +2935,11 @@ namespace oracle.jdbc.driver
                     }
                 case 4:
                     {
-                        object obj3 = new java.lang.Integer(this.getIntValue(param0, param1));
-                        return obj3;
+                        return new java.lang.Integer(this.getIntValue(param0, param1));
                     }
                 case 5:
                     {
-                        object obj28 = new java.lang.Short(this.getShortValue(param0, param1));
-                        return obj28;
+                        return new java.lang.Short(this.getShortValue(param0, param1));
                     }
                 case 6:
                 case 8:
@@ -2965,8 +2948,7 @@ namespace oracle.jdbc.driver
 
                 case 7:
                     {
-                        object obj7 = new java.lang.Float(this.getFloatValue(param0, param1));
-                        return obj7;
+                        return new java.lang.Float(this.getFloatValue(param0, param1));
                     }
                 case 0x5b:
                     return this.getDateValue(param0, param1);
@@ -3306,15 +3288,15 @@ namespace oracle.jdbc.driver
         public virtual void fetchedFirstColumns()
         {
             OracleStatement statement = this;
-            int num2 = statement.getNextStreamColumn(1);
-            if (num2 > 0)
+            int streamColumn = statement.getNextStreamColumn(1);
+            if (streamColumn > 0)
             {
                 // A stream at 1-based k means the first k-1 columns came back with the execute.
                 // Storing k-1 makes getNextFetchColumnRange step to the 0-based k-1, which is the
                 // stream column itself.
-                this.m_lastFetchedColumn = num2 - 1;
+                this.m_lastFetchedColumn = streamColumn - 1;
             }
-            else if (num2 == 0)
+            else if (streamColumn == 0)
             {
                 // With no stream column, every column has been fetched, so the next range request
                 // finds the counter at or past the column count.
@@ -3359,14 +3341,14 @@ namespace oracle.jdbc.driver
             // getNextStreamColumn takes a 1-based column, and numArray[0] already holds the
             // 1-based form of the current 0-based position. The search therefore begins at the
             // column just after the one this range starts on.
-            int num2 = statement.getNextStreamColumn(numArray[0]);
+            int streamColumn = statement.getNextStreamColumn(numArray[0]);
             // With a stream column found at 1-based k, the range ends at k-1, the last non-stream
             // column before it. With 0 (no stream column left), the range runs to the final
             // column. Example: 5 columns with a stream at 1-based 4 and the range starting at
             // 1-based 2 gives the range {2, 3}.
-            if (num2 > 0)
+            if (streamColumn > 0)
             {
-                numArray[1] = num2 - 1;
+                numArray[1] = streamColumn - 1;
             }
             else
             {
@@ -3392,24 +3374,24 @@ namespace oracle.jdbc.driver
                 int noOfArgs = this.m_currentDataSet.getNoOfArgs();
                 if (noOfArgs > 0)
                 {
-                    int num3 = param0 - 1;
+                    int column = param0 - 1;
                     // A param0 of 0 or below is clamped so that the scan starts at the first
                     // column and never indexes below zero.
-                    if (num3 < 0)
+                    if (column < 0)
                     {
-                        num3 = 0;
+                        column = 0;
                     }
-                    int num4 = 0;
-                    while ((num4 == 0) && (num3 < noOfArgs))
+                    int found = 0;
+                    while ((found == 0) && (column < noOfArgs))
                     {
-                        if (this.m_currentDataSet.isStreamType(num3))
+                        if (this.m_currentDataSet.isStreamType(column))
                         {
-                            num = num3 + 1;
-                            num4 = 1;
+                            num = column + 1;
+                            found = 1;
                         }
-                        num3 = 1 + num3;
+                        column = 1 + column;
                     }
-                    if (num4 == 0)
+                    if (found == 0)
                     {
                         num = 0;
                     }
@@ -3474,9 +3456,7 @@ namespace oracle.jdbc.driver
             else if ((param0 == 0x3e9) || (param0 == 0x3ea))
             {
                 this.default_fetch_direction = 0x3e8;
-                OracleStatement statement = this;
-                java.sql.SQLWarning warning = this.m_warning;
-                statement.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(warning, 0x57, null);
+                this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning, 0x57, null);
             }
             else
             {
@@ -3508,15 +3488,13 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual int getResultSetConcurrency()
         {
-            int num2 = this.m_userRsetType;
-            return ResultSetUtil.s_allRsetTypes[num2][1];
+            return ResultSetUtil.s_allRsetTypes[this.m_userRsetType][1];
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual int getResultSetType()
         {
-            int num2 = this.m_userRsetType;
-            return ResultSetUtil.s_allRsetTypes[num2][0];
+            return ResultSetUtil.s_allRsetTypes[this.m_userRsetType][0];
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -3675,14 +3653,12 @@ namespace oracle.jdbc.driver
                 return null;
             }
             this.m_originalSql = param0;
-            int num4 = 1;
+            int succeeded = 1;
             string str = null;
             if (!this.m_needToAddIdentifier)
             {
                 this.doExecuteWithTimeout();
-                OracleStatement statement2 = this;
-                OracleResultSetImpl impl = new OracleResultSetImpl(this.connection, this);
-                statement2.current_result_set = impl;
+                this.current_result_set = new OracleResultSetImpl(this.connection, this);
                 this.m_realRsetType = this.m_userRsetType;
             }
             else
@@ -3705,18 +3681,16 @@ namespace oracle.jdbc.driver
                         this.adjustUserDefines(1);
                     }
                     this.doExecuteWithTimeout();
-                    OracleStatement statement1 = this;
-                    OracleResultSetImpl impl2 = new OracleResultSetImpl(this.connection, this);
-                    statement1.current_result_set = impl2;
+                    this.current_result_set = new OracleResultSetImpl(this.connection, this);
                 }
                 catch (java.sql.SQLException exception1)
                 {
                     // Any SQLException from the rewritten attempt is swallowed here. Its message
                     // is kept for the warning raised below.
-                    num4 = 0;
+                    succeeded = 0;
                     str = exception1.getMessage();
                 }
-                if (num4 != 0)
+                if (succeeded != 0)
                 {
                     this.m_realRsetType = this.m_userRsetType;
                 }
@@ -3744,13 +3718,11 @@ namespace oracle.jdbc.driver
                         this.adjustUserDefines(-1);
                     }
                     this.doExecuteWithTimeout();
-                    OracleStatement statement3 = this;
-                    OracleResultSetImpl impl3 = new OracleResultSetImpl(this.connection, this);
-                    statement3.current_result_set = impl3;
-                    num4 = 1;
+                    this.current_result_set = new OracleResultSetImpl(this.connection, this);
+                    succeeded = 1;
                 }
             }
-            if ((this.current_result_set == null) || (num4 == 0))
+            if ((this.current_result_set == null) || (succeeded == 0))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(1, "Unable to create result set");
             }
