@@ -155,11 +155,9 @@ namespace oracle.sql
             buf[10] = 0;
             // Uses the region encoding unconditionally, even for a "Custom" zone.
             string tz = cal.getTimeZone().getID();
-            string str = tz;
-            buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str));
-            int num2 = 11;
-            buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-            buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str));
+            buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+            buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+            buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             return buf;
         }
 
@@ -256,7 +254,7 @@ namespace oracle.sql
             // OracleConnection means any other Connection type fails here.
             java.util.Calendar cal = (str == null) ? java.util.Calendar.getInstance() : java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone(str));
             cal.setTime(d);
-            int num3 = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
             // Calendar fields 11, 12 and 13 are the hour of day, minute and second. Clearing them
             // makes a Date always stand for local midnight before the offset shift. Milliseconds
             // are left as they are but are not stored.
@@ -278,8 +276,7 @@ namespace oracle.sql
             else
             {
                 string tz = cal.getTimeZone().getID();
-                string str3 = tz;
-                int id = ZONEIDMAP.getID(str3);
+                int id = ZONEIDMAP.getID(tz);
                 // A zone ID with no entry in ZONEIDMAP cannot be encoded as a region, so
                 // conversion stops here instead of writing a wrong zone.
                 if (id == ZONEIDMAP.INV_ZONEID)
@@ -294,15 +291,14 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
-                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
-                offset = dst2.getOFFSET();
+                int daylight = TIMEZONETAB.getLocalOffset(cal, id, dst);
+                offset = dst.getOFFSET();
                 // This branch applies only when the input instant is in daylight time and
                 // getLocalOffset returned 1. Then the hour is added only if the returned DST flag
                 // is 0, and otherwise the call fails with an SQLException.
-                if ((num3 != 0) && (num5 == 1))
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -312,10 +308,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str3));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str3));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             // Subtracting the offset turns local wall time into the stored form. Calendar.add
             // rolls over the day, month and year, so an instant near midnight can land on a
@@ -353,7 +348,7 @@ namespace oracle.sql
             java.util.Calendar cal = java.util.Calendar.getInstance();
             cal.setTime(d);
             // The daylight test uses the caller's zone c, not the zone of cal.
-            int num3 = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
             cal.set(11, 0);
             cal.set(12, 0);
             cal.set(13, 0);
@@ -367,8 +362,7 @@ namespace oracle.sql
             else
             {
                 string tz = c.getTimeZone().getID();
-                string str2 = tz;
-                int id = ZONEIDMAP.getID(str2);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -379,12 +373,11 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
-                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
-                offset = dst2.getOFFSET();
-                if ((num3 != 0) && (num5 == 1))
+                int daylight = TIMEZONETAB.getLocalOffset(cal, id, dst);
+                offset = dst.getOFFSET();
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -394,10 +387,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str2));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str2));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             cal.add(10, -(offset / HOUR_MILLISECOND));
             cal.add(12, -(offset % HOUR_MILLISECOND) / MINUTE_MILLISECOND);
@@ -427,7 +419,7 @@ namespace oracle.sql
             string str = ((oracle.jdbc.OracleConnection) conn).getSessionTimeZone();
             java.util.Calendar cal = (str == null) ? java.util.Calendar.getInstance() : java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone(str));
             cal.setTime(d);
-            int num3 = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
             // The date part is forced to the default date, so only the time of day of a Time
             // survives. The year formula is the same as the one in getJavaYear.
             cal.set(1, ((CENTURY_DEFAULT - 100) * 100) + (DECADE_DEFAULT % 100));
@@ -443,8 +435,7 @@ namespace oracle.sql
             else
             {
                 string tz = cal.getTimeZone().getID();
-                string str2 = tz;
-                int id = ZONEIDMAP.getID(str2);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -459,10 +450,9 @@ namespace oracle.sql
                 // getLocalOffset reports it.
                 TIMEZONETAB.getLocalOffset(cal, id, dst);
                 offset = dst.getOFFSET();
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str2));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str2));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             cal.add(10, -(offset / HOUR_MILLISECOND));
             cal.add(12, -(offset % HOUR_MILLISECOND) / MINUTE_MILLISECOND);
@@ -491,7 +481,7 @@ namespace oracle.sql
             int size = SIZE_TIMESTAMPTZ;
             sbyte[] buf = new sbyte[size];
             calendar.setTime(d);
-            int num3 = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
             calendar.set(1, ((CENTURY_DEFAULT - 100) * 100) + (DECADE_DEFAULT % 100));
             calendar.set(2, MONTH_DEFAULT - 1);
             calendar.set(5, DAY_DEFAULT);
@@ -505,8 +495,7 @@ namespace oracle.sql
             else
             {
                 string tz = c.getTimeZone().getID();
-                string str2 = tz;
-                int id = ZONEIDMAP.getID(str2);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -517,12 +506,11 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
-                int num5 = TIMEZONETAB.getLocalOffset(calendar, id, dst2);
-                offset = dst2.getOFFSET();
-                if ((num3 != 0) && (num5 == 1))
+                int daylight = TIMEZONETAB.getLocalOffset(calendar, id, dst);
+                offset = dst.getOFFSET();
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -532,10 +520,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str2));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str2));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             // Field 11 (HOUR_OF_DAY) is used here where the other overloads use 10 (HOUR). Both
             // shift the instant by whole hours.
@@ -567,7 +554,7 @@ namespace oracle.sql
             string str = ((oracle.jdbc.OracleConnection) conn).getSessionTimeZone();
             java.util.Calendar cal = (str == null) ? java.util.Calendar.getInstance() : java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone(str));
             cal.setTime(d);
-            int num3 = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = cal.getTimeZone().inDaylightTime(d) ? 1 : 0;
             int offset;
             if (cal.getTimeZone().getID() == "Custom")
             {
@@ -578,8 +565,7 @@ namespace oracle.sql
             else
             {
                 string tz = cal.getTimeZone().getID();
-                string str3 = tz;
-                int id = ZONEIDMAP.getID(str3);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -590,12 +576,11 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
-                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
-                offset = dst2.getOFFSET();
-                if ((num3 != 0) && (num5 == 1))
+                int daylight = TIMEZONETAB.getLocalOffset(cal, id, dst);
+                offset = dst.getOFFSET();
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -605,10 +590,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str3));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str3));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             cal.add(10, -(offset / HOUR_MILLISECOND));
             cal.add(12, -(offset % HOUR_MILLISECOND) / MINUTE_MILLISECOND);
@@ -639,7 +623,7 @@ namespace oracle.sql
             sbyte[] buf = new sbyte[size];
             java.util.Calendar cal = java.util.Calendar.getInstance();
             cal.setTime(d);
-            int num3 = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
+            int inDaylight = c.getTimeZone().inDaylightTime(d) ? 1 : 0;
             int offset;
             if (c.getTimeZone().getID() == "Custom")
             {
@@ -650,8 +634,7 @@ namespace oracle.sql
             else
             {
                 string tz = c.getTimeZone().getID();
-                string str2 = tz;
-                int id = ZONEIDMAP.getID(str2);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -662,13 +645,12 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
                 // The offset lookup is given cal, which holds the time of the timestamp itself.
-                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
-                offset = dst2.getOFFSET();
-                if ((num3 != 0) && (num5 == 1))
+                int daylight = TIMEZONETAB.getLocalOffset(cal, id, dst);
+                offset = dst.getOFFSET();
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -678,10 +660,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str2));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str2));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             cal.add(10, -(offset / HOUR_MILLISECOND));
             cal.add(12, -(offset % HOUR_MILLISECOND) / MINUTE_MILLISECOND);
@@ -712,7 +693,7 @@ namespace oracle.sql
             // The DATE is converted to java.sql.Date and read in the default zone. Its time of day
             // is kept, unlike the Date overloads, and nanoseconds stay zero.
             cal.setTime(DATE.toDate(date.toBytes()));
-            int num3 = cal.getTimeZone().inDaylightTime(DATE.toDate(date.toBytes())) ? 1 : 0;
+            int inDaylight = cal.getTimeZone().inDaylightTime(DATE.toDate(date.toBytes())) ? 1 : 0;
             int offset;
             if (cal.getTimeZone().getID() == "Custom")
             {
@@ -723,8 +704,7 @@ namespace oracle.sql
             else
             {
                 string tz = cal.getTimeZone().getID();
-                string str2 = tz;
-                int id = ZONEIDMAP.getID(str2);
+                int id = ZONEIDMAP.getID(tz);
                 if (id == ZONEIDMAP.INV_ZONEID)
                 {
                     java.sql.SQLException exception = new java.sql.SQLException("Timezone not supported");
@@ -735,12 +715,11 @@ namespace oracle.sql
                     TIMEZONETAB.updateTable(conn, id);
                 }
                 OffsetDST dst = new OffsetDST();
-                OffsetDST dst2 = dst;
-                int num5 = TIMEZONETAB.getLocalOffset(cal, id, dst2);
-                offset = dst2.getOFFSET();
-                if ((num3 != 0) && (num5 == 1))
+                int daylight = TIMEZONETAB.getLocalOffset(cal, id, dst);
+                offset = dst.getOFFSET();
+                if ((inDaylight != 0) && (daylight == 1))
                 {
-                    if (dst2.getDSTFLAG() == 0)
+                    if (dst.getDSTFLAG() == 0)
                     {
                         offset += HOUR_MILLISECOND;
                     }
@@ -750,10 +729,9 @@ namespace oracle.sql
                         throw exception2;
                     }
                 }
-                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(str2));
-                int num2 = 11;
-                buf[num2] = (sbyte) (buf[num2] | REGIONIDBIT);
-                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(str2));
+                buf[11] = (sbyte) setHighOrderbits(ZONEIDMAP.getID(tz));
+                buf[11] = (sbyte) (buf[11] | REGIONIDBIT);
+                buf[12] = (sbyte) setLowOrderbits(ZONEIDMAP.getID(tz));
             }
             cal.add(10, -(offset / HOUR_MILLISECOND));
             cal.add(12, -(offset % HOUR_MILLISECOND) / MINUTE_MILLISECOND);
@@ -872,17 +850,17 @@ namespace oracle.sql
             java.sql.Timestamp timestamp = toTimestamp(conn, d);
             java.util.Calendar calendar = java.util.Calendar.getInstance();
             calendar.setTime(timestamp);
-            int num = calendar.get(1);
-            int num2 = calendar.get(2) + 1;
-            int num3 = calendar.get(5);
-            int num4 = calendar.get(11);
-            int num5 = calendar.get(12);
-            int num6 = calendar.get(13);
-            int num7 = 0;
-            num7 = (d[7] & 0xff) << 0x18;
-            num7 |= (d[8] & 0xff) << 0x10;
-            num7 |= (d[9] & 0xff) << 8;
-            num7 |= d[10] & 0xff;
+            int year = calendar.get(1);
+            int month = calendar.get(2) + 1;
+            int day = calendar.get(5);
+            int hour = calendar.get(11);
+            int minute = calendar.get(12);
+            int second = calendar.get(13);
+            int nanos = 0;
+            nanos = (d[7] & 0xff) << 0x18;
+            nanos |= (d[8] & 0xff) << 0x10;
+            nanos |= (d[9] & 0xff) << 8;
+            nanos |= d[10] & 0xff;
             string zone;
             // A region id is printed by its name from ZONEIDMAP. A fixed offset is printed as
             // hour:minute with signs kept, for example -5:-30.
@@ -894,11 +872,11 @@ namespace oracle.sql
             }
             else
             {
-                int num11 = d[11] - OFFSET_HOUR;
-                int num12 = d[12] - OFFSET_MINUTE;
-                zone = new java.lang.StringBuffer().append(num11).append(":").append(num12).ToString();
+                int zoneHour = d[11] - OFFSET_HOUR;
+                int zoneMinute = d[12] - OFFSET_MINUTE;
+                zone = new java.lang.StringBuffer().append(zoneHour).append(":").append(zoneMinute).ToString();
             }
-            return new java.lang.StringBuffer().append(num).append("-").append(num2).append("-").append(num3).append(" ").append(num4).append(".").append(num5).append(".").append(num6).append(".").append(num7).append(" ").append(zone).ToString();
+            return new java.lang.StringBuffer().append(year).append("-").append(month).append("-").append(day).append(" ").append(hour).append(".").append(minute).append(".").append(second).append(".").append(nanos).append(" ").append(zone).ToString();
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
