@@ -231,10 +231,9 @@ public partial class DBError
 	/// </summary>
 	public static java.sql.SQLException newSqlException(int param0, object param1)
 	{
-		string string1 = DBError.findMessage(param0, param1);
-		int num1 = DBError.JDBC_ERROR_BASE + param0;
-		java.sql.SQLException sqlException1 = new java.sql.SQLException(string1, null, num1);
-		return sqlException1;
+		string message = DBError.findMessage(param0, param1);
+		int vendorCode = DBError.JDBC_ERROR_BASE + param0;
+		return new java.sql.SQLException(message, null, vendorCode);
 	}
 
 	public static java.sql.SQLException newSqlException(int param0)
@@ -245,46 +244,43 @@ public partial class DBError
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static void throwSqlException(string param0, string param1, int param2)
 	{
-		java.sql.SQLException sqlException1 = new java.sql.SQLException(param0, param1, param2);
-		throw sqlException1;
+		throw new java.sql.SQLException(param0, param1, param2);
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static void throwSqlException(int param0, object param1)
 	{
-		string string1;
-		int num1;
-		java.sql.SQLException sqlException1;
+		string message;
+		int vendorCode;
+		java.sql.SQLException exception;
 		
 		// Code 0 and EOJ_WAS_NULL are not failures, so this returns without throwing for them.
 		// Callers can pass any status through it.
 		if ((param0 != 0) && (param0 != DBError.EOJ_WAS_NULL))
 		{
-			string1 = DBError.findMessage(param0, param1);
-			num1 = DBError.JDBC_ERROR_BASE + param0;
-			sqlException1 = new java.sql.SQLException(string1, null, num1);
-			throw sqlException1;
+			message = DBError.findMessage(param0, param1);
+			vendorCode = DBError.JDBC_ERROR_BASE + param0;
+			exception = new java.sql.SQLException(message, null, vendorCode);
+			throw exception;
 		}
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static void throwSqlException(java.sql.SQLException param0, int param1, object param2)
 	{
-		string string1;
-		int num1;
-		java.sql.SQLException sqlException1;
-		java.sql.SQLException sqlException2;
+		string message;
+		int vendorCode;
+		java.sql.SQLException exception;
 		
 		if ((param1 != 0) && (param1 != DBError.EOJ_WAS_NULL))
 		{
-			string1 = DBError.findMessage(param1, param2);
-			num1 = DBError.JDBC_ERROR_BASE + param1;
-			sqlException1 = new java.sql.SQLException(string1, null, num1);
-			sqlException2 = sqlException1;
+			message = DBError.findMessage(param1, param2);
+			vendorCode = DBError.JDBC_ERROR_BASE + param1;
+			exception = new java.sql.SQLException(message, null, vendorCode);
 			// The caller's exception goes after the new one in the chain, so the driver message is
 			// seen first.
-			sqlException2.setNextException(param0);
-			throw sqlException2;
+			exception.setNextException(param0);
+			throw exception;
 		}
 	}
 
@@ -310,95 +306,91 @@ public partial class DBError
 	/// </summary>
 	public static void addSqlException(java.sql.SQLException param0, string param1, string param2, int param3)
 	{
-		java.sql.SQLException sqlException1 = new java.sql.SQLException(param1, param2, param3);
-		java.sql.SQLException sqlException2 = sqlException1;
-		param0.setNextException(sqlException2);
+		param0.setNextException(new java.sql.SQLException(param1, param2, param3));
 	}
 
 	[JavaThrownExceptions("1;oracle/jdbc2/BatchUpdateException;")]
 	public static void throwBatchUpdateException(java.sql.SQLException param0, int param1, int[] param2)
 	{
-		int num1;
-		int[] array1;
+		int index;
+		int[] updateCounts;
 
 		// A negative count is treated as zero. With no counts array the exception gets an empty
 		// one; if the count covers the whole array, that array is passed on as is and not copied.
-		num1 = 0;
+		index = 0;
 		if (param1 < 0)
 			param1 = 0;
 		if (param2 == null)
 		{
-			array1 = new int[0];
+			updateCounts = new int[0];
 		}
 		else if (param1 >= param2.Length)
 		{
-			array1 = param2;
+			updateCounts = param2;
 		}
 		else
 		{
 			// Keeps only the first param1 counts, for example param1 2 with {1,1,1,1} gives {1,1}.
-			array1 = new int[param1];
-			num1 = 0;
-			while (num1 < param1)
+			updateCounts = new int[param1];
+			index = 0;
+			while (index < param1)
 			{
-				array1[num1] = param2[num1];
-				num1++;
+				updateCounts[index] = param2[index];
+				index++;
 			}
 		}
 		// Copies the message, SQLState and error code from the cause and links it as the next
 		// exception, so both stay in the chain.
-		oracle.jdbc2.BatchUpdateException batchUpdateException1 = new oracle.jdbc2.BatchUpdateException(param0.getMessage(), param0.getSQLState(), param0.getErrorCode(), array1);
-		oracle.jdbc2.BatchUpdateException batchUpdateException2 = batchUpdateException1;
-		batchUpdateException2.setNextException(param0);
-		throw batchUpdateException2;
+		oracle.jdbc2.BatchUpdateException exception = new oracle.jdbc2.BatchUpdateException(param0.getMessage(), param0.getSQLState(), param0.getErrorCode(), updateCounts);
+		exception.setNextException(param0);
+		throw exception;
 	}
 
 	[JavaThrownExceptions("1;oracle/jdbc2/BatchUpdateException;")]
 	public static void throwBatchUpdateException(string param0, string param1, int param2, int param3, int[] param4)
 	{
-		int num1;
-		int[] array1;
+		int index;
+		int[] updateCounts;
 
 		// Same trimming as the overload above: a negative count becomes zero, a null array becomes
 		// empty, and only the leading counts are kept.
-		num1 = 0;
+		index = 0;
 		if (param3 < 0)
 			param3 = 0;
 		if (param4 == null)
 		{
-			array1 = new int[0];
+			updateCounts = new int[0];
 		}
 		else if (param3 >= param4.Length)
 		{
-			array1 = param4;
+			updateCounts = param4;
 		}
 		else
 		{
-			array1 = new int[param3];
-			num1 = 0;
-			while (num1 < param3)
+			updateCounts = new int[param3];
+			index = 0;
+			while (index < param3)
 			{
-				array1[num1] = param4[num1];
-				num1++;
+				updateCounts[index] = param4[index];
+				index++;
 			}
 		}
-		oracle.jdbc2.BatchUpdateException batchUpdateException1 = new oracle.jdbc2.BatchUpdateException(param0, param1, param2, array1);
-		throw batchUpdateException1;
+		throw new oracle.jdbc2.BatchUpdateException(param0, param1, param2, updateCounts);
 	}
 
 	[JavaThrownExceptions("1;oracle/jdbc2/BatchUpdateException;")]
 	public static void throwBatchUpdateException(int param0, object param1, int param2, int[] param3)
 	{
-		string string1;
-		int num1;
+		string message;
+		int vendorCode;
 
 		// Only code 0 returns without throwing here; EOJ_WAS_NULL still throws, unlike
 		// throwSqlException.
 		if (param0 != 0)
 		{
-			string1 = DBError.findMessage(param0, param1);
-			num1 = DBError.JDBC_ERROR_BASE + param0;
-			DBError.throwBatchUpdateException(string1, null, num1, param2, param3);
+			message = DBError.findMessage(param0, param1);
+			vendorCode = DBError.JDBC_ERROR_BASE + param0;
+			DBError.throwBatchUpdateException(message, null, vendorCode, param2, param3);
 		}
 	}
 
@@ -445,22 +437,22 @@ public partial class DBError
 			{
 			}
 		}
-		string string1 = DBError.getMsgKey(param0);
+		string key = DBError.getMsgKey(param0);
 		// Fallback text is the key plus a fixed notice, for example "ORA-17023: (no message for
 		// error)", followed by the argument when there is one.
 		if (DBError.m_message == null)
 		{
 			if (param1 == null)
 			{
-				java.lang.StringBuffer stringBuffer1 = new java.lang.StringBuffer(StringImpl.valueOf((object)string1));
+				java.lang.StringBuffer stringBuffer1 = new java.lang.StringBuffer(StringImpl.valueOf((object)key));
 				return stringBuffer1.append(": (no message for error)").ToString();
 			}
 		
-			java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer(StringImpl.valueOf((object)string1));
+			java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer(StringImpl.valueOf((object)key));
 			return stringBuffer2.append(": (no message for error) ").append(param1).ToString();
 		}
 		
-		return DBError.m_message.msg(string1, param1);
+		return DBError.m_message.msg(key, param1);
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -508,15 +500,15 @@ public partial class DBError
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
 	public static java.sql.SQLWarning addSqlWarning(java.sql.SQLWarning param0, int param1, object param2)
 	{
-		string string1;
-		int num1;
+		string message;
+		int vendorCode;
 
 		// Codes 0 and EOJ_WAS_NULL add nothing and return the chain unchanged, which may be null.
 		if ((param1 != 0) && (param1 != DBError.EOJ_WAS_NULL))
 		{
-			string1 = DBError.findMessage(param1, param2);
-			num1 = DBError.JDBC_ERROR_BASE + param1;
-			return DBError.addSqlWarning(param0, "Warning: " + string1, null, num1);
+			message = DBError.findMessage(param1, param2);
+			vendorCode = DBError.JDBC_ERROR_BASE + param1;
+			return DBError.addSqlWarning(param0, "Warning: " + message, null, vendorCode);
 		}
 		return param0;
 	}
@@ -550,18 +542,18 @@ public partial class DBError
 	/// </summary>
 	public static string ErrorToSQLState(int param0)
 	{
-		int num2;
-		for (int num1 = 0; num1 < DBError.mappings.Length; num1++)
+		int j;
+		for (int i = 0; i < DBError.mappings.Length; i++)
 		{
-			if (param0 == DBError.mappings[num1].err)
-				return DBError.mappings[num1].SQLState;
+			if (param0 == DBError.mappings[i].err)
+				return DBError.mappings[i].SQLState;
 		}
-		num2 = 0;
-		while (num2 < DBError.ranges.Length)
+		j = 0;
+		while (j < DBError.ranges.Length)
 		{
-			if ((param0 >= DBError.ranges[num2].low) && (param0 <= DBError.ranges[num2].high))
-				return DBError.ranges[num2].SQLState;
-			num2++;
+			if ((param0 >= DBError.ranges[j].low) && (param0 <= DBError.ranges[j].high))
+				return DBError.ranges[j].SQLState;
+			j++;
 		}
 		return "99999";
 	}
@@ -582,8 +574,8 @@ public partial class DBError
 	}
 
 	/// <summary>
-	/// Sets up logging to standard output and prints sample exceptions; the handler at line 573
-	/// never runs, because EOJ_WAS_NULL does not throw.
+	/// Sets up logging to standard output and prints sample exceptions; the handler of the
+	/// EOJ_WAS_NULL call never runs, because EOJ_WAS_NULL does not throw.
 	/// </summary>
 	public static void test()
 	{
@@ -669,21 +661,12 @@ public partial class DBError
 	public static void printSqlException(java.sql.SQLException param0)
 	{
 		oracle.jdbc.driver.OracleLog.print(null, 1, 4, DBError.EOJ_ROW_PREFETCH_NOT_ZERO, "SQLException:");
-		int num1 = 1;
-		int num2 = 4;
-		int num3 = DBError.EOJ_ROW_PREFETCH_NOT_ZERO;
 		java.lang.StringBuffer stringBuffer1 = new java.lang.StringBuffer("  message  = \"");
-		oracle.jdbc.driver.OracleLog.print(null, num1, num2, num3, stringBuffer1.append(param0.getMessage()).append("\"").ToString());
-		int num4 = 1;
-		int num5 = 4;
-		int num6 = DBError.EOJ_ROW_PREFETCH_NOT_ZERO;
+		oracle.jdbc.driver.OracleLog.print(null, 1, 4, DBError.EOJ_ROW_PREFETCH_NOT_ZERO, stringBuffer1.append(param0.getMessage()).append("\"").ToString());
 		java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer("  SQLState = \"");
-		oracle.jdbc.driver.OracleLog.print(null, num4, num5, num6, stringBuffer2.append(param0.getSQLState()).append("\"").ToString());
-		int num7 = 1;
-		int num8 = 4;
-		int num9 = DBError.EOJ_ROW_PREFETCH_NOT_ZERO;
+		oracle.jdbc.driver.OracleLog.print(null, 1, 4, DBError.EOJ_ROW_PREFETCH_NOT_ZERO, stringBuffer2.append(param0.getSQLState()).append("\"").ToString());
 		java.lang.StringBuffer stringBuffer3 = new java.lang.StringBuffer("  errCode  = ");
-		oracle.jdbc.driver.OracleLog.print(null, num7, num8, num9, stringBuffer3.append(param0.getErrorCode()).ToString());
+		oracle.jdbc.driver.OracleLog.print(null, 1, 4, DBError.EOJ_ROW_PREFETCH_NOT_ZERO, stringBuffer3.append(param0.getErrorCode()).ToString());
 	}
 
 	public DBError()
