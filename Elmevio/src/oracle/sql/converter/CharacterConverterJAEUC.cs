@@ -27,16 +27,16 @@ namespace oracle.sql.converter
     [JavaFlags(0)]
     public override int toUnicode(int c)
     {
-      int num1 = 0;
+      int rowOffset = 0;
       // Characters that start with 143 use a second block of 256 level-1 rows, offset by 256, so
       // they do not collide with the two-byte codes.
-      if ((c >> 16 & 65535) == 143)
-        num1 = 256;
-      int num2 = (c >> 8 & 255) + num1;
-      int num3 = c & 255;
+      if ((c >> 16 & 65535) == LEADINGCODE)
+        rowOffset = 256;
+      int level1Idx = (c >> 8 & 255) + rowOffset;
+      int level2Idx = c & 255;
       // ushort.MaxValue in level 1 marks an empty row, and -1 in level 2 marks an unmapped cell.
-      if ((int)m_ucsCharLevel1[num2] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[num2] + num3] != -1)
-        return m_ucsCharLevel2[(int)m_ucsCharLevel1[num2] + num3];
+      if ((int)m_ucsCharLevel1[level1Idx] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx] != -1)
+        return m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx];
       SQLException sqlException = new SQLException("Cannot map Oracle character to Unicode.");
       throw sqlException;
     }
@@ -44,17 +44,17 @@ namespace oracle.sql.converter
     [JavaFlags(0)]
     public override int toUnicodeWithReplacement(int c)
     {
-      int num1 = 0;
-      if ((c >> 16 & 65535) == 143)
-        num1 = 256;
-      int num2 = (c >> 8 & 255) + num1;
-      int num3 = c & 255;
-      int num4;
-      if ((int)m_ucsCharLevel1[num2] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[num2] + num3] != -1)
-        num4 = m_ucsCharLevel2[(int)m_ucsCharLevel1[num2] + num3];
+      int rowOffset = 0;
+      if ((c >> 16 & 65535) == LEADINGCODE)
+        rowOffset = 256;
+      int level1Idx = (c >> 8 & 255) + rowOffset;
+      int level2Idx = c & 255;
+      int unicode;
+      if ((int)m_ucsCharLevel1[level1Idx] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx] != -1)
+        unicode = m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx];
       else
-        num4 = m_ucsCharReplacement;
-      return num4;
+        unicode = m_ucsCharReplacement;
+      return unicode;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -63,10 +63,10 @@ namespace oracle.sql.converter
       StringBuffer output = new StringBuffer(length);
       while (length > 0)
       {
-        int num1 = (int)bytes[offset] & (int)byte.MaxValue;
-        int num2 = 0;
-        int num3;
-        if (num1 == 143)
+        int ch = (int)bytes[offset] & (int)byte.MaxValue;
+        int rowOffset = 0;
+        int bytesRead;
+        if (ch == LEADINGCODE)
         {
           if (length < 3)
           {
@@ -75,28 +75,28 @@ namespace oracle.sql.converter
           }
           // For the 143 lead, the code is built from the two bytes that follow it. For example, 8F
           // A1 A2 gives 0xA1A2 in rows offset by 256.
-          num1 = (int)bytes[offset + 1] << 8 & 65280 | (int)bytes[offset + 2] & (int)byte.MaxValue;
-          num3 = 3;
-          num2 = 256;
+          ch = (int)bytes[offset + 1] << 8 & 65280 | (int)bytes[offset + 2] & (int)byte.MaxValue;
+          bytesRead = 3;
+          rowOffset = 256;
         }
-        else if (num1 > 127)
+        else if (ch > 127)
         {
           if (length < 2)
           {
             SQLException sqlException = new SQLException("Cannot map Oracle character to Unicode.");
             throw sqlException;
           }
-          num1 = (int)bytes[offset] << 8 & 65280 | (int)bytes[offset + 1] & (int)byte.MaxValue;
-          num3 = 2;
+          ch = (int)bytes[offset] << 8 & 65280 | (int)bytes[offset + 1] & (int)byte.MaxValue;
+          bytesRead = 2;
         }
         else
-          num3 = 1;
-        int num4 = (num1 >> 8 & 255) + num2;
-        int num5 = num1 & 255;
+          bytesRead = 1;
+        int level1Idx = (ch >> 8 & 255) + rowOffset;
+        int level2Idx = ch & 255;
         int c;
-        if ((int)m_ucsCharLevel1[num4] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[num4] + num5] != -1)
+        if ((int)m_ucsCharLevel1[level1Idx] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx] != -1)
         {
-          c = m_ucsCharLevel2[(int)m_ucsCharLevel1[num4] + num5];
+          c = m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx];
         }
         else
         {
@@ -112,8 +112,8 @@ namespace oracle.sql.converter
         }
         else
           output.append((char)c);
-        length -= num3;
-        offset += num3;
+        length -= bytesRead;
+        offset += bytesRead;
       }
       return output.ToString();
     }
@@ -123,31 +123,31 @@ namespace oracle.sql.converter
       StringBuffer output = new StringBuffer(length);
       while (length > 0)
       {
-        int num1 = (int)bytes[offset] & (int)byte.MaxValue;
-        int num2 = 0;
-        int num3;
-        if (num1 == 143)
+        int ch = (int)bytes[offset] & (int)byte.MaxValue;
+        int rowOffset = 0;
+        int bytesRead;
+        if (ch == LEADINGCODE)
         {
           if (length < 3)
             break;
-          num1 = (int)bytes[offset + 1] << 8 & 65280 | (int)bytes[offset + 2] & (int)byte.MaxValue;
-          num3 = 3;
-          num2 = 256;
+          ch = (int)bytes[offset + 1] << 8 & 65280 | (int)bytes[offset + 2] & (int)byte.MaxValue;
+          bytesRead = 3;
+          rowOffset = 256;
         }
-        else if (num1 > 127)
+        else if (ch > 127)
         {
           if (length < 2)
             break;
-          num1 = (int)bytes[offset] << 8 & 65280 | (int)bytes[offset + 1] & (int)byte.MaxValue;
-          num3 = 2;
+          ch = (int)bytes[offset] << 8 & 65280 | (int)bytes[offset + 1] & (int)byte.MaxValue;
+          bytesRead = 2;
         }
         else
-          num3 = 1;
-        int num4 = (num1 >> 8 & 255) + num2;
-        int num5 = num1 & 255;
+          bytesRead = 1;
+        int level1Idx = (ch >> 8 & 255) + rowOffset;
+        int level2Idx = ch & 255;
         int c;
-        if ((int)m_ucsCharLevel1[num4] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[num4] + num5] != -1)
-          c = m_ucsCharLevel2[(int)m_ucsCharLevel1[num4] + num5];
+        if ((int)m_ucsCharLevel1[level1Idx] != (int)ushort.MaxValue && m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx] != -1)
+          c = m_ucsCharLevel2[(int)m_ucsCharLevel1[level1Idx] + level2Idx];
         else
           c = m_ucsCharReplacement;
         if (((long)c & 4294967295L) > (long)ushort.MaxValue)
@@ -157,8 +157,8 @@ namespace oracle.sql.converter
         }
         else
           output.append((char)c);
-        length -= num3;
-        offset += num3;
+        length -= bytesRead;
+        offset += bytesRead;
       }
       return output.ToString();
     }
