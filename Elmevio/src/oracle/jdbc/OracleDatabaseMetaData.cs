@@ -1201,7 +1201,7 @@ namespace oracle.jdbc
 				// An empty procedure name is rejected rather than treated as "match all".
 				if (com.ms.vjsharp.lang.StringImpl.equals(param2, ""))
 				{
-					oracle.jdbc.dbaccess.DBError.throwSqlException(74, (object)null);
+					oracle.jdbc.dbaccess.DBError.throwSqlException(74, null);
 				}
 			}
 			string sql;
@@ -1288,7 +1288,7 @@ namespace oracle.jdbc
 			{
 				if (com.ms.vjsharp.lang.StringImpl.equals(param2, ""))
 				{
-					oracle.jdbc.dbaccess.DBError.throwSqlException(74, (object)null);
+					oracle.jdbc.dbaccess.DBError.throwSqlException(74, null);
 				}
 			}
 			string columnPattern = param3;
@@ -1304,7 +1304,7 @@ namespace oracle.jdbc
 			{
 				if (com.ms.vjsharp.lang.StringImpl.equals(param3, ""))
 				{
-					oracle.jdbc.dbaccess.DBError.throwSqlException(74, (object)null);
+					oracle.jdbc.dbaccess.DBError.throwSqlException(74, null);
 				}
 				else
 				{
@@ -2059,91 +2059,91 @@ namespace oracle.jdbc
 		{
 			// Throws before returning, so callers never get this false; the same holds for the
 			// other methods that throw error 23.
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return false;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual bool supportsMultipleOpenResults()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return false;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual bool supportsGetGeneratedKeys()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return false;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual java.sql.ResultSet getSuperTypes(string param0, string param1, string param2)
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return null;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual java.sql.ResultSet getSuperTables(string param0, string param1, string param2)
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return null;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual java.sql.ResultSet getAttributes(string param0, string param1, string param2, string param3)
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return null;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual bool supportsResultSetHoldability(int param0)
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return false;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getResultSetHoldability()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return 0;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getDatabaseMajorVersion()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return 9;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getDatabaseMinorVersion()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return 0;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getJDBCMajorVersion()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return OracleDatabaseMetaData.DRIVER_MAJOR_VERSION;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getJDBCMinorVersion()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return OracleDatabaseMetaData.DRIVER_MINOR_VERSION;
 		}
 
 		[vjcor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual int getSQLStateType()
 		{
-			oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+			oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
 			return 0;
 		}
 

@@ -57,7 +57,7 @@ namespace oracle.sql
 			ArrayDescriptor descriptor = param0;
 			if(descriptor == null)
 			{	
-				DBError.throwSqlException(61, (object)null);
+				DBError.throwSqlException(61, null);
 			}
 			if(param1 == null)
 			{
@@ -107,7 +107,7 @@ namespace oracle.sql
 			ArrayDescriptor descriptor = param0;
 			if(descriptor == null)
 			{	
-				DBError.throwSqlException(61, (object)null);
+				DBError.throwSqlException(61, null);
 			}
 			if(!param0.getInternalConnection().isDescriptorSharable(oracle.jdbc.driver.OracleConnection.physicalConnectionWithin(param2)))
 			{
@@ -316,7 +316,7 @@ namespace oracle.sql
 			// A null object array is rejected; setDatumArray, by contrast, accepts null.
 			if(param0 == null)
 			{
-				DBError.throwSqlException(1, (object)null);
+				DBError.throwSqlException(1, null);
 			}
 			this.m_objArray = param0;
 		}

@@ -398,7 +398,7 @@ namespace oracle.sql
 						throw new java.lang.NegativeArraySizeException();
 					}
 					sbyte[] typ = new sbyte[_min];
-					java.lang.System.arraycopy((object)result, (int)arr.m_imgOffset, (object)typ, 0, (int)arr.m_imgLength);
+					java.lang.System.arraycopy(result, (int)arr.m_imgOffset, typ, 0, (int)arr.m_imgLength);
 					// The copy replaces arr's image, with offset and length passed as zero.
 					arr.setImage(typ, 0L, 0L);
 					return typ;
@@ -462,7 +462,7 @@ namespace oracle.sql
                     }
                     result = new oracle.sql.Datum[_count];
                     // The source offset is index - 1 because the backing arrays are 0-based.
-                    java.lang.System.arraycopy((object)arr.m_datumArray, (int)_index - 1, (object)result, 0, _count);
+                    java.lang.System.arraycopy(arr.m_datumArray, (int)_index - 1, result, 0, _count);
                 }
             }
 
@@ -516,7 +516,7 @@ namespace oracle.sql
                 }
                 
                 result = makeJavaArray(_count, _this.getBaseType());
-                java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)result, 0, _count);
+                java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, result, 0, _count);
             }
             else
             {
@@ -987,7 +987,7 @@ namespace oracle.sql
                     }
 
                     int[] intarr = new int[_count];
-                    java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)intarr, 0, _count);
+                    java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, intarr, 0, _count);
                     result = intarr;
                 }
                 else if (_jdbcty == 5 && (arr.m_objArray is double[]))
@@ -1007,7 +1007,7 @@ namespace oracle.sql
                     }
 
                     double[] _doubles = new double[_count];
-                    java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)_doubles, 0, _count);
+                    java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, _doubles, 0, _count);
                     result = _doubles;
                 }
                 else if (_jdbcty == 6 && (arr.m_objArray is float[]))
@@ -1027,7 +1027,7 @@ namespace oracle.sql
                     }
 
                     float[] _floats = new float[_count];
-                    java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)_floats, 0, _count);
+                    java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, _floats, 0, _count);
                     result = _floats;
                 }
                 else if (_jdbcty == 7 && (arr.m_objArray is long[]))
@@ -1047,7 +1047,7 @@ namespace oracle.sql
                     }
 
                     long[] _longs = new long[_count];
-                    java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)_longs, 0, _count);
+                    java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, _longs, 0, _count);
                     result = _longs;
                 }
                 else if (_jdbcty == 8 && (arr.m_objArray is short[]))
@@ -1067,7 +1067,7 @@ namespace oracle.sql
                     }
 
                     short[] _shorts = new short[_count];
-                    java.lang.System.arraycopy((object)arr.m_objArray, (int)_index - 1, (object)_shorts, 0, _count);
+                    java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, _shorts, 0, _count);
                     result = _shorts;
                 }
                 else

@@ -45,7 +45,7 @@ namespace oracle.sql
 			if (param0 == null)
 			{
 				// Throws SQLException with error code 68 and this text.
-				oracle.jdbc.dbaccess.DBError.throwSqlException(68, (object) "Connection is null");
+				oracle.jdbc.dbaccess.DBError.throwSqlException(68, "Connection is null");
 			}
 		}
 		
@@ -55,7 +55,7 @@ namespace oracle.sql
 			if (param0 == null)
 			{
 				// Throws SQLException with error code 61.
-				oracle.jdbc.dbaccess.DBError.throwSqlException(61, (object) null);
+				oracle.jdbc.dbaccess.DBError.throwSqlException(61, null);
 			}
 		}
 		

@@ -349,7 +349,7 @@ namespace oracle.sql
                     long read = call.getLong(2);
                     if (data == null || read <= 0L)
                         break;
-                    java.lang.System.arraycopy((Array)data, 0, (Array)buffer, (int)total, (int)read);
+                    java.lang.System.arraycopy(data, 0, buffer, (int)total, (int)read);
                     total += read;
                     if (read < amount)
                         break;

@@ -98,7 +98,7 @@ namespace oracle.sql
           }
         }
         else
-          DBError.throwSqlException(1, (object)null);
+          DBError.throwSqlException(1, null);
       }
       else if (s.m_imgLength != 0L && (s.m_imgOffset != 0L || s.m_imgLength != (long)bytes.Length))
       {
@@ -138,7 +138,7 @@ namespace oracle.sql
             s.m_datumArray = (Datum[])null;
         }
         else
-          DBError.throwSqlException(1, (object)null);
+          DBError.throwSqlException(1, null);
       }
       Datum[] datumArray1;
       // With preserveDatum, s keeps the array and the caller gets a shallow copy, so replacing its
@@ -195,7 +195,7 @@ namespace oracle.sql
           s.m_objArray = (object[])null;
         }
         else
-          DBError.throwSqlException(1, (object)null);
+          DBError.throwSqlException(1, null);
       }
       else
       {
@@ -253,7 +253,7 @@ namespace oracle.sql
         OracleType[] typeArray = _this.getFieldTypes();
         int length = typeArray.Length;
         if (attributes.Length != length)
-          DBError.throwSqlException(49, (object)null);
+          DBError.throwSqlException(49, null);
         datums = new Datum[length];
         for (int index = 0; index < length; ++index)
           datums[index] = typeArray[index].toDatum(attributes[index], (oracle.jdbc.@internal.OracleConnection)(oracle.jdbc.driver.OracleConnection)(object)m_conn);
@@ -740,7 +740,7 @@ namespace oracle.sql
     {
       // Empty names and null connections are rejected before any lookup.
       if (name == null || name.Length == 0 || (object)conn == null)
-        DBError.throwSqlException(60, (object)"Invalid arguments");
+        DBError.throwSqlException(60, "Invalid arguments");
       SQLName sqlName = new SQLName(name, (oracle.jdbc.OracleConnection)(object)conn);
       SQLName sqlName1 = sqlName;
       string name1 = sqlName1.getName();

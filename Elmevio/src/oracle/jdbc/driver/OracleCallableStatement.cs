@@ -58,7 +58,7 @@ namespace oracle.jdbc.driver
                 {
                     int errorCode = 12;
                     java.lang.StringBuffer message = (new java.lang.StringBuffer("sqlType="));
-                    oracle.jdbc.dbaccess.DBError.throwSqlException(errorCode, (object)message.append(sqlType).ToString());
+                    oracle.jdbc.dbaccess.DBError.throwSqlException(errorCode, message.append(sqlType).ToString());
                     break;
                 } 
             }
@@ -118,7 +118,7 @@ namespace oracle.jdbc.driver
                 {
                     int errorCode = 12;
                     java.lang.StringBuffer message = (new java.lang.StringBuffer("sqlType="));
-                    oracle.jdbc.dbaccess.DBError.throwSqlException(errorCode, (object)message.append(sqlType).ToString());
+                    oracle.jdbc.dbaccess.DBError.throwSqlException(errorCode, message.append(sqlType).ToString());
                     break;
                 } 
             }
@@ -443,7 +443,7 @@ namespace oracle.jdbc.driver
             // raises error 23.
             if (!com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "oci") && !com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "oci8"))
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             }
             // m_currentRank is read only after prepare_for_new_get, the same entry step every
             // getter in this class uses.
@@ -455,7 +455,7 @@ namespace oracle.jdbc.driver
             // "ANYDATA". Anything else, including a missing type, raises error 4.
             if (dataSet.getType(index) != 109 || otype == null || !com.ms.vjsharp.lang.StringImpl.equals(((oracle.jdbc.oracore.OracleNamedType)otype).getSimpleName(), "ANYDATA"))
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(4, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
             }
             sbyte[] bytes = dataSet.getBytesItem(index, rank);
             // A null or empty byte image means the ANYDATA holds nothing, so null is returned
@@ -510,7 +510,7 @@ namespace oracle.jdbc.driver
                 } 
                 default: 
                 {
-                    oracle.jdbc.dbaccess.DBError.throwSqlException(4, (object)null);
+                    oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
                     break;
                 } 
             }
@@ -600,7 +600,7 @@ namespace oracle.jdbc.driver
             // batched. In that case this raises error 90 and nothing is added.
             if (this.binds_out.getNoOfArgs() > 0)
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(90, (object)"Stored procedure with out or inout parameters cannot be batched");
+                oracle.jdbc.dbaccess.DBError.throwSqlException(90, "Stored procedure with out or inout parameters cannot be batched");
             }
             base.addBatch();
             return;
@@ -620,302 +620,302 @@ namespace oracle.jdbc.driver
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void registerOutParameter(string parameterName, int sqlType)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void registerOutParameter(string parameterName, int sqlType, int scale)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void registerOutParameter(string parameterName, int sqlType, string typeName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.net.URL getURL(int parameterIndex)
         {
             // URL values are not supported by position either, and raise error 23.
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setURL(string parameterName, java.net.URL value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setNull(string parameterName, int sqlType)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBoolean(string parameterName, bool value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setByte(string parameterName, sbyte value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setShort(string parameterName, short value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setInt(string parameterName, int value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setLong(string parameterName, long value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setFloat(string parameterName, float value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDouble(string parameterName, double value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBigDecimal(string parameterName, java.math.BigDecimal value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setString(string parameterName, string value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBytes(string parameterName, sbyte[] value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDate(string parameterName, java.sql.Date value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTime(string parameterName, java.sql.Time value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTimestamp(string parameterName, java.sql.Timestamp value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setAsciiStream(string parameterName, java.io.InputStream stream, int length)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBinaryStream(string parameterName, java.io.InputStream stream, int length)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setObject(string parameterName, object value, int targetSqlType, int scale)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setObject(string parameterName, object value, int targetSqlType)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setObject(string parameterName, object value)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setCharacterStream(string parameterName, java.io.Reader reader, int length)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDate(string parameterName, java.sql.Date value, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTime(string parameterName, java.sql.Time value, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTimestamp(string parameterName, java.sql.Timestamp value, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual string getString(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual bool getBoolean(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return false;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual sbyte getByte(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual short getShort(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual int getInt(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual long getLong(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual float getFloat(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual double getDouble(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return 0;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual sbyte[] getBytes(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Date getDate(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Time getTime(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Timestamp getTimestamp(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual object getObject(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.math.BigDecimal getBigDecimal(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual oracle.jdbc2.Ref getRef(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual oracle.jdbc2.Blob getBlob(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual oracle.jdbc2.Clob getClob(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual oracle.jdbc2.Array getArray(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Date getDate(string parameterName, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Time getTime(string parameterName, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.Timestamp getTimestamp(string parameterName, java.util.Calendar calendar)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.net.URL getURL(string parameterName)
         {
-            oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+            oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             return null;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -926,7 +926,7 @@ namespace oracle.jdbc.driver
             // unchanged.
             if (maxLength < 0)
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(68, (object)"maxLen < 0");
+                oracle.jdbc.dbaccess.DBError.throwSqlException(68, "maxLen < 0");
             }
             int internalType = this.get_internal_type(elementSqlType);
             // The 1-based parameterIndex is converted to a 0-based slot here and again in
@@ -951,7 +951,7 @@ namespace oracle.jdbc.driver
             if ((object)primitiveType == null || !primitiveType.isPrimitive())
             {
                 // A null or non-primitive class, including boxed types, raises error 68.
-                oracle.jdbc.dbaccess.DBError.throwSqlException(68, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(68, null);
             }
             string typeName = primitiveType.getName();
             int i;
@@ -1100,7 +1100,7 @@ namespace oracle.jdbc.driver
             {
                 // Only the seven primitive names tested above are supported. Any other primitive
                 // class, including "void", raises error 23.
-                oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
                 return null;
             }
         }
@@ -1116,7 +1116,7 @@ namespace oracle.jdbc.driver
             // error 4.
             if (this.binds_out.getType(parameterIndex - 1) != 998)
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(4, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
             }
             return this.binds_out.getPlsqlIndexTableItem(parameterIndex - 1, this.m_currentRank);
         }

@@ -241,7 +241,7 @@ namespace oracle.jdbc.driver
                         // input was cut mid-character.
                         if (this.numUnconvertedBytes != 0)
                         {
-                            oracle.jdbc.dbaccess.DBError.throwSqlException(55, (object)null);
+                            oracle.jdbc.dbaccess.DBError.throwSqlException(55, null);
                         }
                     }
                     else
@@ -258,7 +258,7 @@ namespace oracle.jdbc.driver
 
                         if (this.numUnconvertedBytes != 0)
                         {
-                            oracle.jdbc.dbaccess.DBError.throwSqlException(55, (object)null);
+                            oracle.jdbc.dbaccess.DBError.throwSqlException(55, null);
                         }
                     }
                     else

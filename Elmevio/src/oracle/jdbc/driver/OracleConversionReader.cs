@@ -40,7 +40,7 @@ namespace oracle.jdbc.driver
             // Only codes 8 and 9 are accepted, and both arguments must be non-null.
             if (dbConversion == null || input == null || conversionType != 8 && conversionType != 9)
             {
-                oracle.jdbc.dbaccess.DBError.throwSqlException(68, (object)null);
+                oracle.jdbc.dbaccess.DBError.throwSqlException(68, null);
             }
 
             this.db_conversion = dbConversion;
@@ -113,7 +113,7 @@ namespace oracle.jdbc.driver
 
                             if (this.numUnconvertedBytes != 0)
                             {
-                                oracle.jdbc.dbaccess.DBError.throwSqlException(55, (object)null);
+                                oracle.jdbc.dbaccess.DBError.throwSqlException(55, null);
                             }
                         }
 
@@ -148,7 +148,7 @@ namespace oracle.jdbc.driver
                                     }
                                     break;
                                 default:
-                                    oracle.jdbc.dbaccess.DBError.throwSqlException(23, (object)null);
+                                    oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
                                     break;
                             }
 
@@ -222,7 +222,7 @@ namespace oracle.jdbc.driver
             {
                 if (this.isClosed)
                 {
-                    oracle.jdbc.dbaccess.DBError.throwSqlException(57, (object)null);
+                    oracle.jdbc.dbaccess.DBError.throwSqlException(57, null);
                 }
             }
             catch (java.sql.SQLException ex)

@@ -159,7 +159,7 @@ namespace oracle.jdbc.oracore
 			}
 			catch (java.sql.SQLException)
 			{
-				DBError.throwSqlException(47, (object)"parseTDS");
+				DBError.throwSqlException(47, "parseTDS");
 			}
 			// Only national-character attributes switch the packing set, and only once: a nonzero
 			// pickle_ncs_id means the switch has already been made.
@@ -239,7 +239,7 @@ namespace oracle.jdbc.oracore
 					}
 					return toObject(context.read_lengthBytes(), type, map);
 				default:
-					DBError.throwSqlException(1, (object)("format=" + format));
+					DBError.throwSqlException(1, ("format=" + format));
 					return null;
 			}
 		}
@@ -257,12 +257,12 @@ namespace oracle.jdbc.oracore
 			{
 				if (value.getString().Length > length)
 				{
-					DBError.throwSqlException(72, (object)("\"" + value.getString() + "\""));
+					DBError.throwSqlException(72, ("\"" + value.getString() + "\""));
 				}
 			}
 			else if (value.getLength() > length)
 			{
-				DBError.throwSqlException(72, (object)("\"" + value.getString() + "\""));
+				DBError.throwSqlException(72, ("\"" + value.getString() + "\""));
 			}
 			return base.pickle81(context, value);
 		}
@@ -302,7 +302,7 @@ namespace oracle.jdbc.oracore
 			{
 				return bytes;
 			}
-			DBError.throwSqlException(59, (object)bytes);
+			DBError.throwSqlException(59, bytes);
 			return null;
 		}
 

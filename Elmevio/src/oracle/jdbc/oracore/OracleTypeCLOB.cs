@@ -92,7 +92,7 @@ namespace oracle.jdbc.oracore
 			{
 				return bytes;
 			}
-			DBError.throwSqlException(59, (object)bytes);
+			DBError.throwSqlException(59, bytes);
 			return null;
 		}
 

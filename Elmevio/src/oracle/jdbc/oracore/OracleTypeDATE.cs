@@ -139,7 +139,7 @@ namespace oracle.jdbc.oracore
 				case 3:
 					break;
 				default:
-					DBError.throwSqlException(1, (object)("format=" + format));
+					DBError.throwSqlException(1, ("format=" + format));
 					break;
 			}
 			if (type == 9)
@@ -204,7 +204,7 @@ namespace oracle.jdbc.oracore
 			{
 				return bytes;
 			}
-			DBError.throwSqlException(59, (object)bytes);
+			DBError.throwSqlException(59, bytes);
 			return null;
 		}
 

@@ -399,7 +399,7 @@ namespace oracle.jdbc.oracore
 				// first, as readDataValue_pctx does.
 				if (length == KOPI20_LN_ELNL)
 				{
-					DBError.throwSqlException(1, (object)"Invalid null flag read");
+					DBError.throwSqlException(1, "Invalid null flag read");
 				}
 				// The 4 bytes after the marker are big-endian; e.g. 00 00 01 2C gives 300.
 				length = (((m_image[m_offset + 1] & 0xFF) * 256 + (m_image[m_offset + 2] & 0xFF)) * 256 + (m_image[m_offset + 3] & 0xFF)) * 256 + (m_image[m_offset + 4] & 0xFF);
@@ -436,7 +436,7 @@ namespace oracle.jdbc.oracore
 					m_offset += 4;
 					return length;
 				}
-				DBError.throwSqlException(1, (object)"Invalid first length byte");
+				DBError.throwSqlException(1, "Invalid first length byte");
 			}
 			return firstByte & 0xFF;
 		}
@@ -467,7 +467,7 @@ namespace oracle.jdbc.oracore
 					m_offset += 4;
 					return;
 				}
-				DBError.throwSqlException(1, (object)"Invalid first length byte");
+				DBError.throwSqlException(1, "Invalid first length byte");
 			}
 		}
 

@@ -136,7 +136,7 @@ namespace oracle.jdbc.oracore
 			}
 			else if (m_index - m_beginIndex > num)
 			{
-				DBError.throwSqlException(47, (object)"parseTDS");
+				DBError.throwSqlException(47, "parseTDS");
 			}
 			return num;
 		}

@@ -91,13 +91,13 @@ namespace oracle.jdbc.ttc7
 				// rejected with error 435.
 				if (n < param0.Length && param0[n] == null && n < param2.Length && param2[n] == null)
 				{
-					oracle.jdbc.dbaccess.DBError.throwSqlException(435, (object) null);
+					oracle.jdbc.dbaccess.DBError.throwSqlException(435, null);
 				}
 				if (n < param2.Length && param2[n] != null)
 				{
 					if (param3 == null || param3[n] == null)
 					{
-						oracle.jdbc.dbaccess.DBError.throwSqlException(435, (object) null);
+						oracle.jdbc.dbaccess.DBError.throwSqlException(435, null);
 					}
 					param4[n] |= 16;
 					// The out type is applied first, so for an in/out position the column takes
@@ -108,7 +108,7 @@ namespace oracle.jdbc.ttc7
 				{
 					if (param1[n] == null)
 					{
-						oracle.jdbc.dbaccess.DBError.throwSqlException(435, (object) null);
+						oracle.jdbc.dbaccess.DBError.throwSqlException(435, null);
 					}
 					param4[n] |= 32;
 					// An in bind only creates the column when no out bind already did, so the
@@ -127,7 +127,7 @@ namespace oracle.jdbc.ttc7
 					oracle.jdbc.dbaccess.DBItem item = data.getItem(0);
 					if (item == null || type == null)
 					{
-						oracle.jdbc.dbaccess.DBError.throwSqlException(440, (object) null);
+						oracle.jdbc.dbaccess.DBError.throwSqlException(440, null);
 					}
 					cols[n].setOUT((TTCItem) item);
 				}
@@ -138,7 +138,7 @@ namespace oracle.jdbc.ttc7
 					oracle.jdbc.dbaccess.DBItem item2 = data1.getItem(0);
 					if (item2 == null || type2 == null)
 					{
-						oracle.jdbc.dbaccess.DBError.throwSqlException(440, (object) null);
+						oracle.jdbc.dbaccess.DBError.throwSqlException(440, null);
 					}
 					cols[n].setIN((TTCItem) item2);
 				}
@@ -228,7 +228,7 @@ namespace oracle.jdbc.ttc7
 				oracle.jdbc.dbaccess.DBItem dBItem1 = param0.getItem(n1);
 				if (dBItem1 == null || param2 == null)
 				{
-					oracle.jdbc.dbaccess.DBError.throwSqlException(440, (object) null);
+					oracle.jdbc.dbaccess.DBError.throwSqlException(440, null);
 				}
 				// Items are cast, not copied, so the array shares the caller's DBItem objects.
 				items[n1] = (TTCItem) dBItem1;
@@ -241,7 +241,7 @@ namespace oracle.jdbc.ttc7
 		{
 			if (param0 == null || param1 == null)
 			{
-				oracle.jdbc.dbaccess.DBError.throwSqlException(440, (object) null);
+				oracle.jdbc.dbaccess.DBError.throwSqlException(440, null);
 			}
 			return (TTCItem) param0;
 		}

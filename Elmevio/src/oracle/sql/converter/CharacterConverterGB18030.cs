@@ -448,7 +448,7 @@ namespace oracle.sql.converter
 						if (bufLen < buffer.Length)
 						{
 								sbyte[] retVal = new sbyte[bufLen];
-								java.lang.System.arraycopy((object) buffer, 0, (object) retVal, 0, bufLen);
+								java.lang.System.arraycopy(buffer, 0, retVal, 0, bufLen);
 								result = retVal;
 								
 								
@@ -524,7 +524,7 @@ namespace oracle.sql.converter
 						if (bufLen < buffer.Length)
 						{
 								sbyte[] retVal = new sbyte[bufLen];
-								java.lang.System.arraycopy((object) buffer, 0, (object) retVal, 0, bufLen);
+								java.lang.System.arraycopy(buffer, 0, retVal, 0, bufLen);
 								result = retVal;
 								return result;
 						}
