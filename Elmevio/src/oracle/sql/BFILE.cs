@@ -34,16 +34,16 @@ namespace oracle.sql
 
         /// <summary>
         /// A null locator is passed straight to the base class. The access object is created at
-        /// once from the internal connection, so the connection must already be set when line 36
-        /// runs.
+        /// once from the internal connection, so the connection must already be set when
+        /// createBfileDBAccess runs.
         /// </summary>
         public BFILE(oracle.jdbc.OracleConnection connection, sbyte[] locator)
         //throws SQLException
         :
             base(locator)
         {
-            // This must run before line 36, because createBfileDBAccess is reached through the
-            // connection set here.
+            // This must run before the createBfileDBAccess call, because that is reached through
+            // the connection set here.
             setPhysicalConnectionOf(connection);
             m_dbaccess = getInternalConnection().createBfileDBAccess();
         }

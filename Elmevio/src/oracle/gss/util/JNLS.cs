@@ -251,7 +251,7 @@ namespace oracle.gss.util
         m_defCharset.Add("NUMERIC DATE LANGUAGE", "US7ASCII");
       }
 
-      // This is the language-name overload, not the ID overload at line 627. An unknown language
+      // This is the language-name overload, not the ID overload getCharset(int). An unknown language
       // returns null. The Indic languages map to AL32UTF8 because no single-byte set is listed for
       // them.
       return (String)m_defCharset[p_language.ToUpperInvariant()];
@@ -1014,8 +1014,8 @@ namespace oracle.gss.util
 
         // Entries read from the boot file are written with the indexer, not Add. They can
         // therefore replace a built-in name's ID, or add new names, without a duplicate-key
-        // exception. Values must be strings holding decimal numbers, because line 958 casts to
-        // String and line 965 parses the result.
+        // exception. Values must be strings holding decimal numbers, because the lookup below casts
+        // to String and then parses the result.
         Hashtable result = (Hashtable) cnvArc.readObj(BOOTFILE);
 
         // A null result means nothing was loaded from that file. The built-in table is then used
