@@ -1222,10 +1222,7 @@ namespace oracle.jdbc.driver
                     } else if (param1 is BigDecimal) {
                         this.setBigDecimal(param0,(BigDecimal)param1);
                     } else if (param1 is string) {
-                        OraclePreparedStatement var47 = this;
-                        int var48 = param0;
-                        oracle.sql.NUMBER var49 = new oracle.sql.NUMBER((string)param1,0);
-                        var47.setNUMBER(var48,var49);
+                        this.setNUMBER(param0,new oracle.sql.NUMBER((string)param1,0));
                     } else {
                         if (!(param1 is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
@@ -1239,29 +1236,20 @@ namespace oracle.jdbc.driver
                     if (param1 is BigDecimal) {
                         this.setBigDecimal(param0,(BigDecimal)param1);
                     } else if (param1 is java.lang.Number) {
-                        OraclePreparedStatement var41 = this;
-                        int var42 = param0;
                         // Numbers other than BigDecimal go through double, so long values beyond
                         // 2^53 can lose precision.
-                        BigDecimal var43 = new BigDecimal(((java.lang.Number)param1).doubleValue());
-                        var41.setBigDecimal(var42,var43);
+                        this.setBigDecimal(param0,new BigDecimal(((java.lang.Number)param1).doubleValue()));
                     } else if (param1 is oracle.sql.NUMBER) {
                         this.setBigDecimal(param0,((oracle.sql.NUMBER)param1).bigDecimalValue());
                     } else if (param1 is string) {
-                        OraclePreparedStatement var37 = this;
-                        int var38 = param0;
-                        BigDecimal var39 = new BigDecimal((string)param1);
-                        var37.setBigDecimal(var38,var39);
+                        this.setBigDecimal(param0,new BigDecimal((string)param1));
                     } else {
                         if (!(param1 is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        OraclePreparedStatement var33 = this;
-                        int var34 = param0;
-                        BigDecimal var35 = new BigDecimal(((java.lang.Boolean)param1).booleanValue() ? 1.0 : 0.0);
-                        var33.setBigDecimal(var34,var35);
+                        this.setBigDecimal(param0,new BigDecimal(((java.lang.Boolean)param1).booleanValue() ? 1.0 : 0.0));
                     }
                     break;
                 case 4:
@@ -1338,15 +1326,9 @@ namespace oracle.jdbc.driver
                     if (param1 is java.sql.Time) {
                         this.setTime(param0,(java.sql.Time)param1);
                     } else if (param1 is java.sql.Timestamp) {
-                        OraclePreparedStatement var29 = this;
-                        int var30 = param0;
-                        java.sql.Time var31 = new java.sql.Time(((java.sql.Timestamp)param1).getTime());
-                        var29.setTime(var30,var31);
+                        this.setTime(param0,new java.sql.Time(((java.sql.Timestamp)param1).getTime()));
                     } else if (param1 is java.sql.Date) {
-                        OraclePreparedStatement var25 = this;
-                        int var26 = param0;
-                        java.sql.Time var27 = new java.sql.Time(((java.sql.Date)param1).getTime());
-                        var25.setTime(var26,var27);
+                        this.setTime(param0,new java.sql.Time(((java.sql.Date)param1).getTime()));
                     } else if (param1 is string) {
                         this.setTime(param0,java.sql.Time.valueOf((string)param1));
                     } else {
