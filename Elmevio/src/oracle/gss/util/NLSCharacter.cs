@@ -35,81 +35,81 @@ namespace oracle.gss.util
 		/// </summary>
 		public static int getRatio(int param0, int param1)
 		{
-			int num = -1;
-			int num1 = 0;
+			int sourceIndex = -1;
+			int sourceLow = 0;
 			// Binary search, so m_maxCharWidth must stay sorted ascending by the low 16 bits of
 			// column 0.
-			int num2 = (int)m_maxCharWidth.Length - 1;
+			int sourceHigh = (int)m_maxCharWidth.Length - 1;
 			if (param1 == param0)
 			{
 				return 1;
 			}
-			while (num1 <= num2)
+			while (sourceLow <= sourceHigh)
 			{
-				int num3 = (num1 + num2) / 2;
-				if (param0 < (m_maxCharWidth[num3][0] & 65535))
+				int mid = (sourceLow + sourceHigh) / 2;
+				if (param0 < (m_maxCharWidth[mid][0] & 65535))
 				{
-					num2 = num3 - 1;
+					sourceHigh = mid - 1;
 				}
-				else if (param0 <= (m_maxCharWidth[num3][0] & 65535))
+				else if (param0 <= (m_maxCharWidth[mid][0] & 65535))
 				{
-					num = num3;
+					sourceIndex = mid;
 					break;
 				}
 				else
 				{
-					num1 = num3 + 1;
+					sourceLow = mid + 1;
 				}
 			}
-			if (num < 0)
+			if (sourceIndex < 0)
 			{
 				return 0;
 			}
-			int num4 = -1;
-			int num5 = 0;
-			int num6 = (int)m_maxCharWidth.Length - 1;
-			while (num5 <= num6)
+			int targetIndex = -1;
+			int targetLow = 0;
+			int targetHigh = (int)m_maxCharWidth.Length - 1;
+			while (targetLow <= targetHigh)
 			{
-				int num7 = (num5 + num6) / 2;
-				if (param1 < (m_maxCharWidth[num7][0] & 65535))
+				int mid = (targetLow + targetHigh) / 2;
+				if (param1 < (m_maxCharWidth[mid][0] & 65535))
 				{
-					num6 = num7 - 1;
+					targetHigh = mid - 1;
 				}
-				else if (param1 <= (m_maxCharWidth[num7][0] & 65535))
+				else if (param1 <= (m_maxCharWidth[mid][0] & 65535))
 				{
-					num4 = num7;
+					targetIndex = mid;
 					break;
 				}
 				else
 				{
-					num5 = num7 + 1;
+					targetLow = mid + 1;
 				}
 			}
-			if (num4 < 0)
+			if (targetIndex < 0)
 			{
 				return 0;
 			}
 			// The low 8 bits of column 1 hold a width (WIDTH_MASK).
-			int num8 = (int)m_maxCharWidth[num][1] & 255;
-			if (num8 == 1)
+			int sourceWidth = (int)m_maxCharWidth[sourceIndex][1] & WIDTH_MASK;
+			if (sourceWidth == 1)
 			{
 				return 1;
 			}
-			else if ((int)m_maxCharWidth[num4][1] >> 8 == 0)
+			else if ((int)m_maxCharWidth[targetIndex][1] >> 8 == 0)
 			{
-				return num8;
+				return sourceWidth;
 			}
 			else
 			{
-				int num9 = (int)m_maxCharWidth[num4][1] & 255;
+				int targetWidth = (int)m_maxCharWidth[targetIndex][1] & WIDTH_MASK;
 				// Rounds the quotient up. For example, widths 3 and 2 give 3 / 2 = 1 with
 				// remainder 1, so the result is 2.
-				int num10 = num8 / num9;
-				if (num8 % num9 != 0)
+				int ratio = sourceWidth / targetWidth;
+				if (sourceWidth % targetWidth != 0)
 				{
-					num10++;
+					ratio++;
 				}
-				return num10;
+				return ratio;
 			}
 		}
 
