@@ -41,11 +41,11 @@ namespace elmevio.sybelia.layout.@base {
 		
 		private readonly bool avoidBreakingRows;
 		
-		private readonly bool bqq;
+		private readonly bool headerVisible;
 		
-		private readonly bool bqr;
+		private readonly bool pageHeaderVisible;
 		
-		private readonly bool bqs;
+		private readonly bool detailVisible;
 		
 		private readonly ElemLayouter elemLayouter;
 		
@@ -86,9 +86,9 @@ namespace elmevio.sybelia.layout.@base {
 			addBorderThickness = node.getRS().getAddBorderThickness();
 			// Visibility flags are fixed at construction. layoutFooters reads them to choose which
 			// row draws the additional border.
-			bqq = isHeaderVisible();
-			bqr = isPageHeaderVisible();
-			bqs = isDetailVisible();
+			headerVisible = isHeaderVisible();
+			pageHeaderVisible = isPageHeaderVisible();
+			detailVisible = isDetailVisible();
 		}
 
 		private bool isHeaderVisible() {
@@ -138,13 +138,13 @@ namespace elmevio.sybelia.layout.@base {
 		/// </summary>
 		private static bool[] calculateCellVisibility(GridNode node, GridSelAccessor sel, bool showHidden) {
 			bool flag = true;
-			int num = node.getNumCols();
-			if (num >= 0) {
+			int numCols = node.getNumCols();
+			if (numCols >= 0) {
 				
 			} else {
 				throw new jlNegativeArraySizeException();
 			}
-			bool[] array = new bool[num];
+			bool[] array = new bool[numCols];
 			int i;
 			if (showHidden) {
 				for (i = 0; i < array.Length; i++) {
@@ -167,32 +167,32 @@ namespace elmevio.sybelia.layout.@base {
 		/// </summary>
 		private SingleGridRgn tryDoLayout() {
 			GridLayouter gridLayouter = this;
-			long num = 0L;
-			GridRowsRgns gridRowsRgns = gridLayouter.tryLayoutHeaders(num, bqs);
+			long curH = 0L;
+			GridRowsRgns gridRowsRgns = gridLayouter.tryLayoutHeaders(curH, detailVisible);
 			SingleGridRgn result;
 			if (gridRowsRgns == null) {
 				result = null;
 			} else {
 				long totalH = gridRowsRgns.getTotalH();
-				num += totalH;
-				bool flag = false;
+				curH += totalH;
+				bool onlyDetail = false;
 				GridRowsRgnsWithLast gridRowsRgnsWithLast;
 				RowItemPos rowItemPos;
-				if (bqs) {
-					gridRowsRgnsWithLast = gridLayouter.tryLayoutDetails(num);
+				if (detailVisible) {
+					gridRowsRgnsWithLast = gridLayouter.tryLayoutDetails(curH);
 					if (gridRowsRgnsWithLast == null) {
 						return null;
 					}
 					// The page holds nothing but the rest of a row that was split on the page
 					// before. The headers are thrown away and the row is placed again from the
-					// top, so num loses the headers' height.
-					flag = gridLayouter.isOnlyDetailWanted(gridRowsRgnsWithLast);
-					if (flag) {
+					// top, so curH loses the headers' height.
+					onlyDetail = gridLayouter.isOnlyDetailWanted(gridRowsRgnsWithLast);
+					if (onlyDetail) {
 						gridRowsRgnsWithLast = gridLayouter.relayoutOnlyDetail(gridRowsRgnsWithLast.getLastRow(), totalH);
-						num -= totalH;
+						curH -= totalH;
 						gridRowsRgns = GridRowsRgns.create(GCellRgns.EMPTY, 0L, 0);
 					}
-					num += gridRowsRgnsWithLast.getRows().getTotalH();
+					curH += gridRowsRgnsWithLast.getRows().getTotalH();
 					rowItemPos = gridLayouter.createTableBreak(gridRowsRgnsWithLast);
 				} else {
 					gridRowsRgnsWithLast = GridRowsRgnsWithLast.create(GridRowsRgns.create(GCellRgns.EMPTY, 0L, 0), SingleGCellRgns.EMPTY, false, false);
@@ -200,12 +200,12 @@ namespace elmevio.sybelia.layout.@base {
 				}
 				bool isGridEnd = GridLayouter.isGridEnd(rowItemPos);
 				int lastRowIx = GridLayouter.getLastRowIx(gridRowsRgnsWithLast.getRows(), firstRowIx);
-				GridRowsRgns gridRowsRgns2 = gridLayouter.layoutFooters(lastRowIx, isGridEnd, num, flag);
-				num += gridRowsRgns2.getTotalH();
+				GridRowsRgns footerRows = gridLayouter.layoutFooters(lastRowIx, isGridEnd, curH, onlyDetail);
+				curH += footerRows.getTotalH();
 				GCellRgns gCellRgns = gridRowsRgns.getCells();
 				gCellRgns = gridLayouter.concat(gCellRgns, gridRowsRgnsWithLast.getRows().getCells());
-				gCellRgns = gridLayouter.concat(gCellRgns, gridRowsRgns2.getCells());
-				result = gridLayouter.result(gCellRgns, rowItemPos, gridRowsRgnsWithLast.getRows().getRowsNum(), isGridBegin(gridStart), isGridEnd, num, gridRowsRgnsWithLast.getNextFromNewPage());
+				gCellRgns = gridLayouter.concat(gCellRgns, footerRows.getCells());
+				result = gridLayouter.result(gCellRgns, rowItemPos, gridRowsRgnsWithLast.getRows().getRowsNum(), isGridBegin(gridStart), isGridEnd, curH, gridRowsRgnsWithLast.getNextFromNewPage());
 			}
 			return result;
 		}
@@ -225,50 +225,50 @@ namespace elmevio.sybelia.layout.@base {
 		/// </summary>
 		private GridRowsRgnsWithLast tryLayoutDetails(long curH) {
 			GridLayouter _GridLayouter = this;
-			long num = curH;
-			long num2 = _GridLayouter.calcFooterH(curH);
-			long num3 = _GridLayouter.calcPageFooterH(curH);
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutDetail(gridStart, curH, firstRowIx, num2, num3);
+			long startH = curH;
+			long footerH = _GridLayouter.calcFooterH(curH);
+			long pageFooterH = _GridLayouter.calcPageFooterH(curH);
+			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutDetail(gridStart, curH, firstRowIx, footerH, pageFooterH);
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
-			SingleGCellRgns singleGCellRgns2 = null;
-			int num4 = 0;
-			int num5 = firstRowIx - 1;
-			bool flag = false;
-			bool flag2 = false;
+			SingleGCellRgns lastRow = null;
+			int rowsAdded = 0;
+			int curRowIx = firstRowIx - 1;
+			bool rowBreakAvoided = false;
+			bool nextFromNewPage = false;
 			long rowH;
 			while (singleGCellRgns != null) {
 				rowH = GridLayouter.getRowH(singleGCellRgns);
 				// The first row on an empty page is never held back. Another page would give it no
 				// more room, so holding it back would repeat forever.
-				if (num5 != firstRowIx - 1 || !pageDim.isEmptyPage()) {
+				if (curRowIx != firstRowIx - 1 || !pageDim.isEmptyPage()) {
 					// With avoidBreakingRows set and no forced break, a row that did not fit whole
-					// is dropped. Its flag tells the caller the break was avoided.
+					// is dropped. rowBreakAvoided tells the caller the break was avoided.
 					if (_GridLayouter.dontBreakRow(singleGCellRgns)) {
-						flag = true;
+						rowBreakAvoided = true;
 						break;
 					}
 				}
-				singleGCellRgns2 = singleGCellRgns;
-				num5++;
-				gCellRgns = GridLayouter.concatExtractedRow(gCellRgns, singleGCellRgns2, curH, false);
+				lastRow = singleGCellRgns;
+				curRowIx++;
+				gCellRgns = GridLayouter.concatExtractedRow(gCellRgns, lastRow, curH, false);
 				curH += rowH;
-				num4++;
+				rowsAdded++;
 				// Stop at the forced break position, when a row was split, when a cell asks for a
 				// new page, or after the last row.
-				if (_GridLayouter.fixedBreakReached(singleGCellRgns2, num5))
+				if (_GridLayouter.fixedBreakReached(lastRow, curRowIx))
 					break;
-				if (!GridLayouter.isWholeRowLayouted(singleGCellRgns2))
+				if (!GridLayouter.isWholeRowLayouted(lastRow))
 					break;
-				flag2 = _GridLayouter.isNextFromNewPage(singleGCellRgns2);
-				if (flag2)
+				nextFromNewPage = _GridLayouter.isNextFromNewPage(lastRow);
+				if (nextFromNewPage)
 					break;
-				if (num5 == numRows - 1)
+				if (curRowIx == numRows - 1)
 					break;
-				singleGCellRgns = _GridLayouter.tryLayoutDetail(RowLinePtr.createBeforeRow(num5 + 1), curH, firstRowIx, num2, num3);
+				singleGCellRgns = _GridLayouter.tryLayoutDetail(RowLinePtr.createBeforeRow(curRowIx + 1), curH, firstRowIx, footerH, pageFooterH);
 			}
 			// Returns null when not even the first row fitted. totalH is only the height the
 			// details added.
-			GridRowsRgnsWithLast result = _GridLayouter.tryGetResult(singleGCellRgns2, gCellRgns, num4, flag, curH - num, flag2);
+			GridRowsRgnsWithLast result = _GridLayouter.tryGetResult(lastRow, gCellRgns, rowsAdded, rowBreakAvoided, curH - startH, nextFromNewPage);
 			return result;
 		}
 		
@@ -327,23 +327,23 @@ namespace elmevio.sybelia.layout.@base {
 		private GridRowsRgns tryLayoutHeaders(long curH, bool isDetailVisible) {
 			bool q = true;
 			GridLayouter _GridLayouter = this;
-			long num = curH;
-			int num2 = 0;
+			long startH = curH;
+			int rowsAdded = 0;
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
 			int i;
 			if (!_GridLayouter.hasHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createHeader()), gridSel.getSelValues()))
 				i = 0;
 			else
 				i = 1;
-			bool flag = i != 0;
+			bool showHeader = i != 0;
 			int j;
 			if (!_GridLayouter.hasPageHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageHeader()), gridSel.getSelValues()))
 				j = 0;
 			else
 				j = 1;
-			bool flag2 = j != 0;
+			bool showPageHeader = j != 0;
 			GridRowsRgns result;
-			if (flag) {
+			if (showHeader) {
 				SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutHeader(_GridLayouter.getLayDimFract(curH));
 				if (!_GridLayouter.fitsWhole(singleGCellRgns)) {
 					return null;
@@ -351,18 +351,18 @@ namespace elmevio.sybelia.layout.@base {
 				GCellRgns gCellRgns2 = gCellRgns;
 				SingleGCellRgns singleGCellRgns2 = singleGCellRgns;
 				long rowY = curH;
-				int num3;
-				if (!flag2 && !isDetailVisible)
-					num3 = 0;
+				int belowHeader;
+				if (!showPageHeader && !isDetailVisible)
+					belowHeader = 0;
 				else
-					num3 = 1;
+					belowHeader = 1;
 				// The extra border is drawn under the header only when nothing follows it on this
 				// page: no page header and no detail.
-				gCellRgns = concatExtractedRow(gCellRgns2, singleGCellRgns2, rowY, (num3 ^ 1) != 0);
+				gCellRgns = concatExtractedRow(gCellRgns2, singleGCellRgns2, rowY, (belowHeader ^ 1) != 0);
 				curH += getRowH(singleGCellRgns);
-				num2++;
+				rowsAdded++;
 			}
-			if (flag2) {
+			if (showPageHeader) {
 				int pageHeaderRowIx = getPageHeaderRowIx(gridStart);
 				SingleGCellRgns singleGCellRgns3 = _GridLayouter.tryLayoutPageHeader(pageHeaderRowIx, _GridLayouter.getLayDimFract(curH));
 				if (!_GridLayouter.fitsWhole(singleGCellRgns3)) {
@@ -371,9 +371,9 @@ namespace elmevio.sybelia.layout.@base {
 				// The extra border goes under the page header only when there are no detail rows.
 				gCellRgns = concatExtractedRow(gCellRgns, singleGCellRgns3, curH, isDetailVisible ^ q);
 				curH += getRowH(singleGCellRgns3);
-				num2++;
+				rowsAdded++;
 			}
-			result = GridRowsRgns.create(gCellRgns, curH - num, num2);
+			result = GridRowsRgns.create(gCellRgns, curH - startH, rowsAdded);
 			return result;
 		}
 
@@ -383,47 +383,47 @@ namespace elmevio.sybelia.layout.@base {
 		/// </summary>
 		private GridRowsRgns layoutFooters(int lastRowIx, bool isGridEnd, long curH, bool emptyFootersWanted) {
 			GridLayouter _GridLayouter = this;
-			long num = curH;
-			int num2 = 0;
+			long startH = curH;
+			int rowsAdded = 0;
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
 			int i;
 			if (!_GridLayouter.hasPageFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageFooter()), gridSel.getSelValues()))
 				i = 0;
 			else
 				i = 1;
-			bool flag = i != 0;
+			bool showPageFooter = i != 0;
 			int j;
 			if (!_GridLayouter.hasFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createFooter()), gridSel.getSelValues()))
 				j = 0;
 			else
 				j = 1;
-			bool flag2 = j != 0;
+			bool showFooter = j != 0;
 			if (!emptyFootersWanted) {
-				if (flag) {
+				if (showPageFooter) {
 					SingleGCellRgns singleGCellRgns = _GridLayouter.layoutPageFooter(lastRowIx, isGridEnd, curH);
 					int k;
 					// The extra border goes under the page footer only when no header, page header
 					// or detail is shown above it.
-					if (!bqq && !bqr && !bqs)
+					if (!headerVisible && !pageHeaderVisible && !detailVisible)
 						k = 0;
 					else
 						k = 1;
 					bool z = (k ^ 1) != 0;
 					gCellRgns = concatExtractedRow(gCellRgns, singleGCellRgns, curH, z);
 					curH += getRowH(singleGCellRgns);
-					num2++;
+					rowsAdded++;
 				}
-				if (flag2) {
+				if (showFooter) {
 					SingleGCellRgns singleGCellRgns2 = _GridLayouter.layoutFooter(lastRowIx, curH, isGridEnd);
 					int l;
-					if (!bqq && !bqr && !bqs && !flag)
+					if (!headerVisible && !pageHeaderVisible && !detailVisible && !showPageFooter)
 						l = 0;
 					else
 						l = 1;
 					bool z2 = (l ^ 1) != 0;
 					gCellRgns = concatExtractedRow(gCellRgns, singleGCellRgns2, curH, z2);
 					curH += getRowH(singleGCellRgns2);
-					num2++;
+					rowsAdded++;
 				}
 				// The bottom line's thickness is added once, taken from whichever row is last: the
 				// footer, else the page footer, else the table's bottom border.
@@ -436,7 +436,7 @@ namespace elmevio.sybelia.layout.@base {
 						curH += _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
 				}
 			}
-			GridRowsRgns result = GridRowsRgns.create(gCellRgns, curH - num, num2);
+			GridRowsRgns result = GridRowsRgns.create(gCellRgns, curH - startH, rowsAdded);
 			return result;
 		}
 		
@@ -445,14 +445,14 @@ namespace elmevio.sybelia.layout.@base {
 		/// grid end. Other rows keep room only for the page footer.
 		/// </summary>
 		private LayDim getDetailLayDim(LayDim dim, bool isFirstRow, bool isLastRow, long footerH, long pageFooterH) {
-			long num;
+			long reservedH;
 			if (isLastRow) {
-				num = footerH;
+				reservedH = footerH;
 				if (node.hasPageFooter(isLastRow))
-					num += pageFooterH;
+					reservedH += pageFooterH;
 			} else
-				num = pageFooterH;
-			dim = dim.decH(num);
+				reservedH = pageFooterH;
+			dim = dim.decH(reservedH);
 			// Only the first row of this layout inherits the empty-page state. That lets it be
 			// placed even when it cannot fit whole.
 			if (isFirstRow && pageDim.isEmptyPage()) {
@@ -486,9 +486,9 @@ namespace elmevio.sybelia.layout.@base {
 			if (rgnsOrNull != null) {
 				for (int i = 0; i < rgnsOrNull.size(); i++) {
 					SingleGCellRgn singleGCellRgn = rgnsOrNull.get(i);
-					long num = singleGCellRgn.getCell().getY();
-					num += curH;
-					allCells = allCells.add(singleGCellRgn.getCell().setY(num).setDrawAdditionalBorder(drawAdditional));
+					long y = singleGCellRgn.getCell().getY();
+					y += curH;
+					allCells = allCells.add(singleGCellRgn.getCell().setY(y).setDrawAdditionalBorder(drawAdditional));
 				}
 			}
 			GCellRgns result = allCells;
@@ -544,15 +544,15 @@ namespace elmevio.sybelia.layout.@base {
 		}
 		
 		/// <summary>
-		/// Gives one entry per column, shown or not. Row cells exist only for shown columns, so num
+		/// Gives one entry per column, shown or not. Row cells exist only for shown columns, so cellIx
 		/// steps through the cells separately from i. Hidden columns get None.
 		/// </summary>
 		private RSLinePtrOptions getColsBreaks(SingleGCellRgns row) {
 			RSLinePtrOptions rSLinePtrOptions = RSLinePtrOptions.EMPTY;
-			int num = 0;
+			int cellIx = 0;
 			for (int i = 0; i < cellVisible.Length; i++) {
 				if (cellVisible[i]) {
-					RSLinePtrOption rSLinePtrOption = row.get(num).getNext();
+					RSLinePtrOption rSLinePtrOption = row.get(cellIx).getNext();
 					if (rSLinePtrOption.isLine())
 						rSLinePtrOptions = rSLinePtrOptions.add(RSLinePtrOption.createLine(rSLinePtrOption.asLine()));
 					else if (rSLinePtrOption.isNone())
@@ -560,7 +560,7 @@ namespace elmevio.sybelia.layout.@base {
 					else {
 						throw SybeliaErr.err();
 					}
-					num++;
+					cellIx++;
 				} else
 					rSLinePtrOptions = rSLinePtrOptions.add(RSLinePtrOption.createNone());
 			}
@@ -575,16 +575,16 @@ namespace elmevio.sybelia.layout.@base {
 		private SingleGridRgn result(GCellRgns cells, RowItemPos nextBreak, int rowsAdded, bool isGridBegin, bool isGridEnd, long curH, bool nextFromNewPage) {
 			GridLayouter _GridLayouter = this;
 			int contentPos = node.getParent().getContentPos();
-			DelimitingSign delimitingSign = null;
-			DelimitingSign delimitingSign2 = null;
+			DelimitingSign afterSign = null;
+			DelimitingSign beforeSign = null;
 			if (isGridEnd)
-				delimitingSign = CommonSigns.mkAfterElemSign(tableW, curH, pageDim);
+				afterSign = CommonSigns.mkAfterElemSign(tableW, curH, pageDim);
 			if (isGridBegin)
-				delimitingSign2 = CommonSigns.mkBeforeElemSign(tableW, curH, pageDim);
+				beforeSign = CommonSigns.mkBeforeElemSign(tableW, curH, pageDim);
 			bool isHidden = node.isHidden(gridSel.getWholeElemModifiers(node.getRS()), gridSel.getSelValues());
-			bool flag = isRowBreaked(RowItemPos.createPos(gridStart));
-			bool flag2 = isRowBreaked(nextBreak);
-			SingleGridRgn result = SingleGridRgn.create(GridRgn.create(0L, 0L, tableW, curH, contentPos, cells, delimitingSign2, delimitingSign, _GridLayouter.mkGridColSigns(), isHidden, getRowIx(gridStart), rowsAdded, lastNotHiddenCol, flag, flag2), nextBreak, nextFromNewPage);
+			bool isFirstBreaked = isRowBreaked(RowItemPos.createPos(gridStart));
+			bool isLastBreaked = isRowBreaked(nextBreak);
+			SingleGridRgn result = SingleGridRgn.create(GridRgn.create(0L, 0L, tableW, curH, contentPos, cells, beforeSign, afterSign, _GridLayouter.mkGridColSigns(), isHidden, getRowIx(gridStart), rowsAdded, lastNotHiddenCol, isFirstBreaked, isLastBreaked), nextBreak, nextFromNewPage);
 			return result;
 		}
 		
@@ -619,27 +619,27 @@ namespace elmevio.sybelia.layout.@base {
 		/// counts as 0, and an unknown style throws.
 		/// </summary>
 		private static long calcMaxThickness(RSBorderLines lines, int numCols) {
-			long num = 0L;
+			long maxThickness = 0L;
 			for (int i = 0; i < numCols; i++) {
 				RSBorderLine rSBorderLine = lines.get(i);
 				LineStyle lineStyle = rSBorderLine.getLineStyle();
-				long num2;
+				long thickness;
 				if (lineStyle.isNone())
-					num2 = 0L;
+					thickness = 0L;
 				else if (lineStyle.isDashed() || lineStyle.isDotdash() || lineStyle.isDotted() || lineStyle.isSolid())
-					num2 = LengthHelper.calcLogPx(rSBorderLine.getThickness());
+					thickness = LengthHelper.calcLogPx(rSBorderLine.getThickness());
 				else {
 					throw Err.err();
 				}
-				num = java.lang.Math.max(num2, num);
+				maxThickness = java.lang.Math.max(thickness, maxThickness);
 			}
-			long result = num;
+			long result = maxThickness;
 			return result;
 		}
 		
 		private long calcLinesH(RSBorderLines lines) {
-			long num = GridLayouter.calcMaxThickness(lines, numCol);
-			return num;
+			long maxThickness = GridLayouter.calcMaxThickness(lines, numCol);
+			return maxThickness;
 		}
 		
 		/// <summary>
@@ -653,12 +653,12 @@ namespace elmevio.sybelia.layout.@base {
 			GridSelAccessor gridSelAccessor = gridSel.trimToRow(RSIterRow.createDetail());
 			int rowIx = GridLayouter.getRowIx(start);
 			GridCellNode[] detailRow = node.getDetailRow(rowIx);
-			bool flag = rowIx == numRows - 1;
-			bool flag2 = rowIx == firstRowNo;
+			bool isLastRow = rowIx == numRows - 1;
+			bool isFirstRow = rowIx == firstRowNo;
 			LayDim layDim = pageDim.decH(curH);
-			LayDim detailLayDim = _GridLayouter.getDetailLayDim(layDim, flag2, flag, footerH, pageFooterH);
+			LayDim detailLayDim = _GridLayouter.getDetailLayDim(layDim, isFirstRow, isLastRow, footerH, pageFooterH);
 			long upperLineH;
-			if (flag2) {
+			if (isFirstRow) {
 				// The first row on the page is drawn under the table's top border, later rows
 				// under the middle border. The thickness counts only when addBorderThickness is
 				// set.
@@ -667,8 +667,8 @@ namespace elmevio.sybelia.layout.@base {
 				upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getMiddle());
 			}
 			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
-			if (flag && singleGCellRgns != null && !GridLayouter.isWholeRowLayouted(singleGCellRgns)) {
-				detailLayDim = _GridLayouter.getDetailLayDim(layDim, flag2, false, footerH, pageFooterH);
+			if (isLastRow && singleGCellRgns != null && !GridLayouter.isWholeRowLayouted(singleGCellRgns)) {
+				detailLayDim = _GridLayouter.getDetailLayDim(layDim, isFirstRow, false, footerH, pageFooterH);
 				singleGCellRgns = _GridLayouter.tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
 				if (singleGCellRgns != null && GridLayouter.isWholeRowLayouted(singleGCellRgns)) {
 					if (firstRowNo != rowIx || !pageDim.isEmptyPage()) {
@@ -683,22 +683,22 @@ namespace elmevio.sybelia.layout.@base {
 		private SingleGCellRgns layoutFooter(int rowNum, long curH, bool isGridEnd) {
 			GridLayouter _GridLayouter = this;
 			LayDim dim = GridLayouter.setEmptyPage(pageDim.decH(curH));
-			long num = 0L;
+			long upperLineH = 0L;
 			if (addBorderThickness) {
 				if (_GridLayouter.hasPageFooter(isGridEnd))
-					num = _GridLayouter.calcLinesH(node.getPageFooterHBorders());
+					upperLineH = _GridLayouter.calcLinesH(node.getPageFooterHBorders());
 				else
-					num = _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
+					upperLineH = _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
 			}
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(node.getFooterRow(rowNum), dim, gridSel.trimToRow(RSIterRow.createFooter()), num);
-			int num2;
+			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(node.getFooterRow(rowNum), dim, gridSel.trimToRow(RSIterRow.createFooter()), upperLineH);
+			int laidOut;
 			if (singleGCellRgns == null)
-				num2 = 0;
+				laidOut = 0;
 			else
-				num2 = 1;
+				laidOut = 1;
 			// Footers are laid out on an empty-page dimension, so they must always come back
 			// non-null.
-			SybeliaErr.ensure(num2 != 0);
+			SybeliaErr.ensure(laidOut != 0);
 			SingleGCellRgns result = singleGCellRgns;
 			return result;
 		}
@@ -707,36 +707,36 @@ namespace elmevio.sybelia.layout.@base {
 			GridLayouter _GridLayouter = this;
 			// Index of the last row finished on earlier pages. When the page starts inside a split
 			// row, that row counts as begun, so the index is moved up by one.
-			int num = GridLayouter.getRowIx(gridStart) - 1;
+			int lastFooterAfterRow = GridLayouter.getRowIx(gridStart) - 1;
 			if (isRowBreaked(gridStart))
-				num++;
+				lastFooterAfterRow++;
 			// The table ends here, but the only row on this page is the remainder of a split row.
 			// The row index is then moved one past it.
 			if (isGridEnd && isRowBreaked(gridStart) && firstRowIx == lastRowIx)
 				lastRowIx++;
-			GridCellNode[] pageFooterRow = node.getPageFooterRow(lastRowIx, num);
-			long num2 = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
+			GridCellNode[] pageFooterRow = node.getPageFooterRow(lastRowIx, lastFooterAfterRow);
+			long upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
 			LayDim dim = GridLayouter.setEmptyPage(pageDim.decH(curH));
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(pageFooterRow, dim, gridSel.trimToRow(RSIterRow.createPageFooter()), num2);
-			int num3;
+			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(pageFooterRow, dim, gridSel.trimToRow(RSIterRow.createPageFooter()), upperLineH);
+			int laidOut;
 			if (singleGCellRgns == null)
-				num3 = 0;
+				laidOut = 0;
 			else
-				num3 = 1;
-			SybeliaErr.ensure(num3 != 0);
+				laidOut = 1;
+			SybeliaErr.ensure(laidOut != 0);
 			SingleGCellRgns result = singleGCellRgns;
 			return result;
 		}
 
 		private SingleGCellRgns tryLayoutPageHeader(int start, LayDim dim) {
 			GridLayouter _GridLayouter = this;
-			int num = GridLayouter.getRowIx(gridStart) - 1;
+			int lastFooterBeforeRow = GridLayouter.getRowIx(gridStart) - 1;
 			if (isRowBreaked(gridStart))
-				num++;
+				lastFooterBeforeRow++;
 			GridSelAccessor gridSelAccessor = gridSel.trimToRow(RSIterRow.createPageHeader());
 			dim = GridLayouter.setEmptyPage(dim);
 			long upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getPageHeaderHBorders());
-			SingleGCellRgns result = _GridLayouter.tryLayoutGridRow(node.getPageHeaderRow(start, num), dim, gridSelAccessor, upperLineH);
+			SingleGCellRgns result = _GridLayouter.tryLayoutGridRow(node.getPageHeaderRow(start, lastFooterBeforeRow), dim, gridSelAccessor, upperLineH);
 			return result;
 		}
 		
@@ -823,14 +823,14 @@ namespace elmevio.sybelia.layout.@base {
 		/// </summary>
 		private GridColSigns mkGridColSigns() {
 			GridColSigns gridColSigns = new GridColSigns();
-			long num = LengthHelper.calcLogPx(LengthHelper.createPt(1d));
-			long num2 = 4L*num;
-			long num3 = 4L*num;
+			long onePt = LengthHelper.calcLogPx(LengthHelper.createPt(1d));
+			long signW = 4L*onePt;
+			long signH = 4L*onePt;
 			for (int i = 0; i < numCol; i++) {
-				long num4 = colX[i] + colW[i]/2L;
-				long x = num4 - num2/2L;
-				long y = -num3/2L;
-				gridColSigns = gridColSigns.add(GridColSign.create(Rect.create(x, y, num2, num3)));
+				long colMiddle = colX[i] + colW[i]/2L;
+				long x = colMiddle - signW/2L;
+				long y = -signH/2L;
+				gridColSigns = gridColSigns.add(GridColSign.create(Rect.create(x, y, signW, signH)));
 			}
 			GridColSigns result = gridColSigns;
 			return result;
@@ -862,10 +862,10 @@ namespace elmevio.sybelia.layout.@base {
 		}
 		
 		private static int getPageHeaderRowIx(RowLinePtr start) {
-			int num = GridLayouter.getRowIx(start);
+			int rowIx = GridLayouter.getRowIx(start);
 			if (GridLayouter.isRowBreaked(start))
-				num++;
-			int result = num;
+				rowIx++;
+			int result = rowIx;
 			return result;
 		}
 		
@@ -896,12 +896,12 @@ namespace elmevio.sybelia.layout.@base {
 			if (start.isInsideRow())
 				result = false;
 			else if (start.isBeforeRow()) {
-				int num;
+				int isRowZero;
 				if (start.asBeforeRow() != 0)
-					num = 0;
+					isRowZero = 0;
 				else
-					num = 1;
-				result = num != 0;
+					isRowZero = 1;
+				result = isRowZero != 0;
 			} else {
 				throw SybeliaErr.err();
 			}
