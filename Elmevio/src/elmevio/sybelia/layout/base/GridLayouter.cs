@@ -499,7 +499,7 @@ namespace elmevio.sybelia.layout.@base {
 			// Shrinks the page by 20% of the height still free, so a header or page header may use
 			// at most 80% of it. With height 1000 and curH 100, 900 is free, 180 is taken off, and
 			// the header may use 720.
-			LayDim result = pageDim.decH(Utilities.doubleToLong((pageDim.getH() - curH)*0.19999999999999996d));
+			LayDim result = pageDim.decH(Utilities.doubleToLong((pageDim.getH() - curH)*(1d - MAX_HEADER_FRACT)));
 			return result;
 		}
 		
