@@ -137,7 +137,6 @@ namespace elmevio.sybelia.layout.@base {
 		/// NegativeArraySizeException.
 		/// </summary>
 		private static bool[] calculateCellVisibility(GridNode node, GridSelAccessor sel, bool showHidden) {
-			bool flag = true;
 			int numCols = node.getNumCols();
 			if (numCols >= 0) {
 				
@@ -148,11 +147,11 @@ namespace elmevio.sybelia.layout.@base {
 			int i;
 			if (showHidden) {
 				for (i = 0; i < array.Length; i++) {
-					array[i] = flag;
+					array[i] = true;
 				}
 			} else {
 				for (int j = 0; j < array.Length; j++) {
-					array[j] = node.isHidden(sel.getWholeColModifiers(node.getRS(), j), sel.getSelValues()) ^ flag;
+					array[j] = node.isHidden(sel.getWholeColModifiers(node.getRS(), j), sel.getSelValues()) ^ true;
 				}
 			}
 			bool[] result = array;
