@@ -69,42 +69,42 @@ namespace elmevio.sybelia.chart.layout
 		private VChartRgn doLayout()
 		{
 			RSChart rSChart = chart.getChart();
-			long num = 0L;
-			long num2 = 0L;
+			long titleH = 0L;
+			long legendW = 0L;
 			long defTitleMargin = VCLayouterConfig.getDefTitleMargin(dim.getW());
 			// Vertical offset of the plot area; it starts as twice the title margin and grows by
 			// the title height and its top margin if a title is placed.
-			long num3 = 2 * VCLayouterConfig.getDefTitleMargin(dim.getH());
-			long num4 = dim.getW() - defTitleMargin;
+			long chartPosY = 2 * VCLayouterConfig.getDefTitleMargin(dim.getH());
+			long remainingW = dim.getW() - defTitleMargin;
 			bool autoscale = rSChart.getAutoscale();
 			// Title and legend must be laid out before the plot area, since their sizes are
 			// subtracted from its space.
 			VCTitleRgn vCTitleRgn = tryLayoutTitle(autoscale, rSChart.getTitle());
 			if (vCTitleRgn != null)
 			{
-				long num5 = VCLayouterConfig.getDefTitleMargin(dim.getH());
-				long num6 = VCLayouterConfig.getDefTitleMargin(dim.getW());
-				vCTitleRgn = vCTitleRgn.setX(num6).setY(num5);
-				num = vCTitleRgn.getH();
-				num3 += num + num5;
+				long titleY = VCLayouterConfig.getDefTitleMargin(dim.getH());
+				long titleX = VCLayouterConfig.getDefTitleMargin(dim.getW());
+				vCTitleRgn = vCTitleRgn.setX(titleX).setY(titleY);
+				titleH = vCTitleRgn.getH();
+				chartPosY += titleH + titleY;
 			}
 			VCLegendRgn vCLegendRgn = null;
 			if (rSChart.getLegend().getVisible())
 			{
 				// The legend is given the title height so it is centred vertically in the space
 				// below the title.
-				vCLegendRgn = tryLayoutLegend(num, shadowSize);
+				vCLegendRgn = tryLayoutLegend(titleH, shadowSize);
 				if (vCLegendRgn != null)
 				{
 					long defLegendMargin = VCLayouterConfig.getDefLegendMargin(dim.getW());
-					num2 = vCLegendRgn.getW();
+					legendW = vCLegendRgn.getW();
 					RSChartLegendPos pos = rSChart.getLegend().getPos();
 					if (pos.isLeft())
 					{
 						// A left legend pushes the plot area right by its width plus margin; a
 						// right legend only shrinks the width.
-						defTitleMargin += num2 + defLegendMargin;
-						num4 -= defLegendMargin;
+						defTitleMargin += legendW + defLegendMargin;
+						remainingW -= defLegendMargin;
 						vCLegendRgn = vCLegendRgn.setX(defLegendMargin);
 					}
 					else
@@ -115,16 +115,16 @@ namespace elmevio.sybelia.chart.layout
 							// position throws.
 							throw Err.errM(pos);
 						}
-						vCLegendRgn = vCLegendRgn.setX(dim.getW() - num2 - defLegendMargin);
-						num4 -= defLegendMargin;
+						vCLegendRgn = vCLegendRgn.setX(dim.getW() - legendW - defLegendMargin);
+						remainingW -= defLegendMargin;
 					}
 				}
 			}
 			// Plot size: width is the remaining width less the legend and one more legend margin;
 			// height is the full height less the top offset and a bottom title margin.
-			Dim chartdim = Dim.create(num4 - num2 - VCLayouterConfig.getDefLegendMargin(dim.getW()), dim.getH() - num3 - VCLayouterConfig.getDefTitleMargin(dim.getH()));
+			Dim chartdim = Dim.create(remainingW - legendW - VCLayouterConfig.getDefLegendMargin(dim.getW()), dim.getH() - chartPosY - VCLayouterConfig.getDefTitleMargin(dim.getH()));
 			RSChartType type = rSChart.getType();
-			VCChartRgn chartRgn = layoutVCChartRgn(type, chartdim, defTitleMargin, num3);
+			VCChartRgn chartRgn = layoutVCChartRgn(type, chartdim, defTitleMargin, chartPosY);
 			VCShadow shadow = VCLayoutHelper.tryCreateShadowRect(0L, 0L, dim.getW(), dim.getH(), shadowSize, rSChart.getBackground());
 			// The whole region is offset by half the border so the border line is drawn inside the
 			// outer size.
@@ -137,8 +137,8 @@ namespace elmevio.sybelia.chart.layout
 			VCTitleRgn title2 = null;
 			// With autoscale the title gets the default height, otherwise the larger maximum
 			// height.
-			long num = (!autoScale) ? VCLayouterConfig.getMaxTitleH(dim.getH()) : VCLayouterConfig.getDefTitleH(dim.getH());
-			Dim titledim = Dim.create(VCLayouterConfig.getDefTitleW(dim.getW()), num);
+			long titleH = (!autoScale) ? VCLayouterConfig.getMaxTitleH(dim.getH()) : VCLayouterConfig.getDefTitleH(dim.getH());
+			Dim titledim = Dim.create(VCLayouterConfig.getDefTitleW(dim.getW()), titleH);
 			title2 = VCTitleLayouter.tryLayout(title, titledim, tm, autoScale);
 			return title2;
 		}
@@ -152,8 +152,8 @@ namespace elmevio.sybelia.chart.layout
 			{
 				// Centres the legend in the height below the title, e.g. height 400, title 40,
 				// legend 100 gives y = 40 + 130.
-				long num = Utilities.doubleToLong((double)(dim.getH() - titleHeight - vCLegendRgn.getH()) / 2.0);
-				vCLegendRgn = vCLegendRgn.setY(titleHeight + num);
+				long centreOffset = Utilities.doubleToLong((double)(dim.getH() - titleHeight - vCLegendRgn.getH()) / 2.0);
+				vCLegendRgn = vCLegendRgn.setY(titleHeight + centreOffset);
 				VCShadow shadow = VCLayoutHelper.tryCreateShadowRect(0L, 0L, vCLegendRgn.getW(), vCLegendRgn.getH(), shadowSize, RSAreaFill.create(vCLegendRgn.getBackground(), vCLegendRgn.getLineStyle()));
 				vCLegendRgn = vCLegendRgn.setShadow(shadow);
 			}
@@ -165,11 +165,11 @@ namespace elmevio.sybelia.chart.layout
 			// At least 1 so the depth division below cannot divide by zero on empty data.
 			int x_size = System.Math.Max(VCLayoutHelper.getDataSize(chart.getData()), 1);
 			int val_size = System.Math.Max(VCLayoutHelper.getSeriesSize(chart.getData()), 1);
-			long num = 0L;
-			long num2 = 0L;
+			long xDepth = 0L;
+			long yDepth = 0L;
 			LineDepth depth = null;
 			// Depth is derived from the shorter side of the chart.
-			long num3 = System.Math.Min(dim.getW(), dim.getH());
+			long dataRgnSize = System.Math.Min(dim.getW(), dim.getH());
 			if (is3D)
 			{
 				if (!rsChartType.isPie())
@@ -178,13 +178,13 @@ namespace elmevio.sybelia.chart.layout
 					{
 						// Plain bars sit side by side, so depth is shared across every bar
 						// (categories times series); stacked bars share it only across series.
-						num = VCLayouterConfig.getDefBarXDepth(num3, x_size * val_size);
-						num2 = VCLayouterConfig.getDefBarYDepth(num3, x_size * val_size);
+						xDepth = VCLayouterConfig.getDefBarXDepth(dataRgnSize, x_size * val_size);
+						yDepth = VCLayouterConfig.getDefBarYDepth(dataRgnSize, x_size * val_size);
 					}
 					else if (rsChartType.isStackedBar())
 					{
-						num = VCLayouterConfig.getDefBarXDepth(num3, val_size);
-						num2 = VCLayouterConfig.getDefBarYDepth(num3, val_size);
+						xDepth = VCLayouterConfig.getDefBarXDepth(dataRgnSize, val_size);
+						yDepth = VCLayouterConfig.getDefBarYDepth(dataRgnSize, val_size);
 					}
 					else
 					{
@@ -194,20 +194,20 @@ namespace elmevio.sybelia.chart.layout
 							// other type throws. In 2D both depths stay zero.
 							throw Err.errM(rsChartType);
 						}
-						num = VCLayouterConfig.getDefLineXDepth(num3, x_size);
-						num2 = VCLayouterConfig.getDefLineYDepth(num3, x_size);
+						xDepth = VCLayouterConfig.getDefLineXDepth(dataRgnSize, x_size);
+						yDepth = VCLayouterConfig.getDefLineYDepth(dataRgnSize, x_size);
 						// Per-category line depth, e.g. x depth 40 over 4 categories gives 10 per
 						// step.
-						depth = LineDepth.create(num / x_size, num2 / x_size);
+						depth = LineDepth.create(xDepth / x_size, yDepth / x_size);
 					}
 				}
 			}
 			// The depth is taken off the plot size so the 3D extrusion fits in the space computed
 			// above.
-			chartdim = chartdim.setW(chartdim.getW() - num).setH(chartdim.getH() - num2);
-			VCChartRgn vCChartRgn = VCChartLayouter.layout(chart, chartdim, tm, num, num2, depth);
+			chartdim = chartdim.setW(chartdim.getW() - xDepth).setH(chartdim.getH() - yDepth);
+			VCChartRgn vCChartRgn = VCChartLayouter.layout(chart, chartdim, tm, xDepth, yDepth, depth);
 			// Shifted down by the y depth because the extrusion is drawn above the plot.
-			vCChartRgn = vCChartRgn.setY(chartPosY + num2);
+			vCChartRgn = vCChartRgn.setY(chartPosY + yDepth);
 			vCChartRgn = vCChartRgn.setX(chartPosX);
 			VCChartRgn result = vCChartRgn;
 			return result;

@@ -62,8 +62,8 @@ namespace elmevio.sybelia.chart.layout.impl
 			Bars emptyBars = Bars.EMPTY;
 			Bars emptyBars2 = Bars.EMPTY;
 			ChartDataOpt chartDataOpt = dataOpt;
-			int num = 0;
-			int num2 = 0;
+			int dataSize = 0;
+			int serieSize = 0;
 			SplitBars bars;
 			VCDataRgn result;
 			// An error result yields an empty bar set instead of failing; any other data kind
@@ -71,9 +71,9 @@ namespace elmevio.sybelia.chart.layout.impl
 			if (chartDataOpt.isData())
 			{
 				ChartDataSerieArray data = chartDataOpt.asData().getData();
-				num = data.size();
-				num2 = chartDataOpt.asData().getXLabels().size();
-				bars = layoutBars(num2, num, data);
+				dataSize = data.size();
+				serieSize = chartDataOpt.asData().getXLabels().size();
+				bars = layoutBars(serieSize, dataSize, data);
 				result = VCDataRgn.mkBar(px, py, dim.getW(), dim.getH(), bars);
 			}
 			else
@@ -97,7 +97,7 @@ namespace elmevio.sybelia.chart.layout.impl
 			Rect rect = Rect.create(px, py, dim.getW(), dim.getH());
 			Bars bars = Bars.EMPTY;
 			Bars bars2 = Bars.EMPTY;
-			long num = 0L;
+			long margin = 0L;
 			// serieSize is the number of x labels and dataSize the number of series, as passed
 			// from doLayout, so the outer loop runs over categories.
 			for (int i = 0; i < serieSize; i++)
@@ -109,26 +109,26 @@ namespace elmevio.sybelia.chart.layout.impl
 					RSBorderLine lineStyle = rSChartSerie.getLineStyle();
 					FillColor fillRect = VCLayoutHelper.createFillRect(rSChartSerie, j);
 					// Margin is 10% of one category width, e.g. 100 px gives 10 on each side.
-					num = Utilities.doubleToLong(scaleX(1.0) * 0.1);
+					margin = Utilities.doubleToLong(scaleX(1.0) * 0.1);
 					// Each series bar gets an equal share of the category less both margins, e.g.
 					// (100 - 20) / 4 = 20; integer division drops the remainder.
-					long num2 = scaleX(1.0) / (long)data.size() - 2 * num / (long)data.size();
-					long w = num2;
+					long barW = scaleX(1.0) / (long)data.size() - 2 * margin / (long)data.size();
+					long w = barW;
 					ChartDataSerie chartDataSerie = data.get(j);
 					if (chartDataSerie.isSerie())
 					{
 						NumberArray numberArray = chartDataSerie.asSerie();
 						long x = px + scaleX(i) + (long)j * w;
-						double num3 = numberArray.get(i);
+						double value = numberArray.get(i);
 						// Zero values go above the axis with zero height; negative values go
 						// below.
-						if (num3 >= 0.0)
+						if (value >= 0.0)
 						{
-							bars = layoutBarAboveAxe(bars, fillRect, lineStyle, num3, x, num2, rect, num, j);
+							bars = layoutBarAboveAxe(bars, fillRect, lineStyle, value, x, barW, rect, margin, j);
 						}
-						if (num3 < 0.0)
+						if (value < 0.0)
 						{
-							bars2 = layoutBarUnderAxe(bars2, fillRect, lineStyle, num3, x, num2, rect, num, j);
+							bars2 = layoutBarUnderAxe(bars2, fillRect, lineStyle, value, x, barW, rect, margin, j);
 						}
 					}
 					else
@@ -177,15 +177,15 @@ namespace elmevio.sybelia.chart.layout.impl
 
 		private long scaleX(double value)
 		{
-			long num = VCLayoutHelper.scaleX(value, xScale);
-			return num;
+			long scaled = VCLayoutHelper.scaleX(value, xScale);
+			return scaled;
 		}
 
 		private long scaleY(double value)
 		{
 			// Values are shifted by the axis minimum so the minimum maps to the bottom edge.
-			long num = VCLayoutHelper.scaleY(value - yScale.getMin(), yScale);
-			return num;
+			long scaled = VCLayoutHelper.scaleY(value - yScale.getMin(), yScale);
+			return scaled;
 		}
 
 		/// <summary>
@@ -195,25 +195,25 @@ namespace elmevio.sybelia.chart.layout.impl
 		private Rect tryClip(Rect bar, Rect rect)
 		{
 			long y = bar.getY();
-			long num = bar.getY() + bar.getH();
-			long y2 = rect.getY();
-			long num2 = rect.getY() + rect.getH();
+			long bottom = bar.getY() + bar.getH();
+			long clipTop = rect.getY();
+			long clipBottom = rect.getY() + rect.getH();
 			Rect result;
-			if (num < y2 || y > num2)
+			if (bottom < clipTop || y > clipBottom)
 			{
 				result = null;
 			}
 			else
 			{
-				if (num > num2)
+				if (bottom > clipBottom)
 				{
-					num = num2;
+					bottom = clipBottom;
 				}
-				if (y < y2)
+				if (y < clipTop)
 				{
-					y = y2;
+					y = clipTop;
 				}
-				result = Rect.create(bar.getX(), y, bar.getW(), num - y);
+				result = Rect.create(bar.getX(), y, bar.getW(), bottom - y);
 			}
 			return result;
 		}

@@ -59,7 +59,7 @@ namespace elmevio.sybelia.chart.layout.impl
 			LinesWithDepth emptyLinesWithDepth = LinesWithDepth.EMPTY;
 			LinesWithDepth emptyLinesWithDepth2 = LinesWithDepth.EMPTY;
 			// Screen y of the zero value, where lines are split.
-			long num = py + dim.getH() - scaleY(0.0);
+			long y_0 = py + dim.getH() - scaleY(0.0);
 			SplitLinesWithDepth splitLinesWithDepth = SplitLinesWithDepth.create(emptyLinesWithDepth, emptyLinesWithDepth2);
 			ChartDataOpt chartDataOpt = dataOpt;
 			if (chartDataOpt.isData())
@@ -67,20 +67,20 @@ namespace elmevio.sybelia.chart.layout.impl
 				ChartDataSerieArray data = chartDataOpt.asData().getData();
 				long x_line_depth = x_depth / (long)data.size();
 				long y_line_depth = y_depth / (long)data.size();
-				int num2 = data.size();
+				int serieCount = data.size();
 				// Series are walked from last to first, so each set is filled back to front.
-				for (int num3 = num2 - 1; num3 >= 0; num3--)
+				for (int serieNr = serieCount - 1; serieNr >= 0; serieNr--)
 				{
-					ChartDataSerie chartDataSerie = data.get(num3);
+					ChartDataSerie chartDataSerie = data.get(serieNr);
 					if (chartDataSerie.isSerie())
 					{
-						RSChartSerie serie = rsChart.getSeries().get(num3);
+						RSChartSerie serie = rsChart.getSeries().get(serieNr);
 						bool isAlpha = serie.getFillColor().getIsAlpha();
-						string serieColor = VCLayoutHelper.convertSerieColor(serie.getFillColor().getColor(), num3);
+						string serieColor = VCLayoutHelper.convertSerieColor(serie.getFillColor().getColor(), serieNr);
 						RSBorderLine rSBorderLine = serie.getLineStyle().setColor(Color.createColor(serieColor));
 						NumberArray values = chartDataSerie.asSerie();
 						Lines lines = layoutSerie2D(values, rSBorderLine);
-						splitLinesWithDepth = layoutSerie3D(splitLinesWithDepth, lines, num3, x_line_depth, y_line_depth, num, isAlpha);
+						splitLinesWithDepth = layoutSerie3D(splitLinesWithDepth, lines, serieNr, x_line_depth, y_line_depth, y_0, isAlpha);
 					}
 					else
 					{
@@ -108,8 +108,8 @@ namespace elmevio.sybelia.chart.layout.impl
 			Lines emptyLines = Lines.EMPTY;
 			// One segment between each pair of neighbouring points; fewer than two points gives no
 			// lines.
-			int num = values.size() - 1;
-			for (int i = 0; i < num; i++)
+			int segmentCount = values.size() - 1;
+			for (int i = 0; i < segmentCount; i++)
 			{
 				// Points sit at category centres, hence the half offset.
 				long x = px + scaleX((double)i + 0.5);
@@ -182,23 +182,23 @@ namespace elmevio.sybelia.chart.layout.impl
 				{
 					// Slope of the segment; the crossing x is where it meets y_0, e.g.
 					// (0,10)-(10,30) with y_0 20 crosses at x 5.
-					double value = (double)(line.getY2() - line.getY1()) / (double)(line.getX2() - line.getX1());
-					if (value != 0.0)
+					double slope = (double)(line.getY2() - line.getY1()) / (double)(line.getX2() - line.getX1());
+					if (slope != 0.0)
 					{
-						double num = (double)y_0 / value + (double)line.getX1() - (double)line.getY1() / value;
+						double crossX = (double)y_0 / slope + (double)line.getX1() - (double)line.getY1() / slope;
 						if (line.getY1() <= y_0 && line.getY2() >= y_0)
 						{
 							Line line2 = line.setY2(y_0);
-							line2 = line2.setX2(Utilities.doubleToLong(num));
-							Line line3 = line.setX1(Utilities.doubleToLong(num));
+							line2 = line2.setX2(Utilities.doubleToLong(crossX));
+							Line line3 = line.setX1(Utilities.doubleToLong(crossX));
 							line3 = line3.setY1(y_0);
 							result = SplitLine.create(line2, line3);
 						}
 						else if (line.getY1() >= y_0 && line.getY2() <= y_0)
 						{
 							Line line3 = line.setY2(y_0);
-							line3 = line3.setX2(Utilities.doubleToLong(num));
-							Line line2 = line.setX1(Utilities.doubleToLong(num));
+							line3 = line3.setX2(Utilities.doubleToLong(crossX));
+							Line line2 = line.setX1(Utilities.doubleToLong(crossX));
 							line2 = line2.setY1(y_0);
 							result = SplitLine.create(line2, line3);
 						}
@@ -215,14 +215,14 @@ namespace elmevio.sybelia.chart.layout.impl
 
 		private long scaleX(double value)
 		{
-			long num = VCLayoutHelper.scaleX(value, xScale) + Utilities.doubleToLong(xScale.getMin());
-			return num;
+			long scaled = VCLayoutHelper.scaleX(value, xScale) + Utilities.doubleToLong(xScale.getMin());
+			return scaled;
 		}
 
 		private long scaleY(double value)
 		{
-			long num = VCLayoutHelper.scaleY(value - yScale.getMin(), yScale);
-			return num;
+			long scaled = VCLayoutHelper.scaleY(value - yScale.getMin(), yScale);
+			return scaled;
 		}
 
 		/// <summary>
@@ -231,52 +231,52 @@ namespace elmevio.sybelia.chart.layout.impl
 		/// </summary>
 		private Line tryClip(Line line, Rect rect)
 		{
-			long num;
+			long y;
 			long x;
-			long num2;
+			long y2;
 			long x2;
 			if (line.getY1() < line.getY2())
 			{
-				num = line.getY1();
+				y = line.getY1();
 				x = line.getX1();
-				num2 = line.getY2();
+				y2 = line.getY2();
 				x2 = line.getX2();
 			}
 			else
 			{
-				num = line.getY2();
+				y = line.getY2();
 				x = line.getX2();
-				num2 = line.getY1();
+				y2 = line.getY1();
 				x2 = line.getX1();
 			}
 			// Both deltas are negative or zero; if the ends share a y and overhang, the division
 			// is by zero.
-			long num3 = num - num2;
-			long num4 = x - x2;
-			long num5 = 0L;
-			long num6 = 0L;
+			long dy = y - y2;
+			long dx = x - x2;
+			long cutX = 0L;
+			long cutY = 0L;
 			Line result;
-			if (num2 < rect.getY() || num > rect.getY() + rect.getH())
+			if (y2 < rect.getY() || y > rect.getY() + rect.getH())
 			{
 				result = null;
 			}
 			else
 			{
-				if (num < rect.getY())
+				if (y < rect.getY())
 				{
-					num6 = rect.getY() - num;
-					num5 = num6 * num4 / num3;
-					num = rect.getY();
-					x += num5;
+					cutY = rect.getY() - y;
+					cutX = cutY * dx / dy;
+					y = rect.getY();
+					x += cutX;
 				}
-				if (num2 > rect.getY() + rect.getH())
+				if (y2 > rect.getY() + rect.getH())
 				{
-					num6 = num2 - (rect.getY() + rect.getH());
-					num5 = num6 * num4 / num3;
-					num2 = rect.getY() + rect.getH();
-					x2 -= num5;
+					cutY = y2 - (rect.getY() + rect.getH());
+					cutX = cutY * dx / dy;
+					y2 = rect.getY() + rect.getH();
+					x2 -= cutX;
 				}
-				result = Line.create(x2, num2, x, num, line.getLineStyle());
+				result = Line.create(x2, y2, x, y, line.getLineStyle());
 			}
 			return result;
 		}
