@@ -113,12 +113,11 @@ namespace elmevio.sybelia.chart.layout.impl
 					// Each series bar gets an equal share of the category less both margins, e.g.
 					// (100 - 20) / 4 = 20; integer division drops the remainder.
 					long barW = scaleX(1.0) / (long)data.size() - 2 * margin / (long)data.size();
-					long w = barW;
 					ChartDataSerie chartDataSerie = data.get(j);
 					if (chartDataSerie.isSerie())
 					{
 						NumberArray numberArray = chartDataSerie.asSerie();
-						long x = px + scaleX(i) + (long)j * w;
+						long x = px + scaleX(i) + (long)j * barW;
 						double value = numberArray.get(i);
 						// Zero values go above the axis with zero height; negative values go
 						// below.
@@ -139,8 +138,7 @@ namespace elmevio.sybelia.chart.layout.impl
 							throw Err.errM(chartDataSerie);
 						}
 					}
-					int num4 = j;
-					j = num4 + 1;
+					j++;
 				}
 			}
 			SplitBars result = SplitBars.create(bars, bars2);
