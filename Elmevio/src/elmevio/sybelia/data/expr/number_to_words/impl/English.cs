@@ -21,17 +21,17 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl {
                 soFar = English.numNames[number % 10];
                 SybeliaErr.errN(soFar);
                 number /= 10;
-                string num2 = English.tensNames[number % 10];
-                SybeliaErr.errN(num2);
-                soFar = num2 + soFar;
+                string tensName = English.tensNames[number % 10];
+                SybeliaErr.errN(tensName);
+                soFar = tensName + soFar;
                 number /= 10;
             }
             if (number == 0) {
                 return soFar;
             }
-            string num = English.numNames[number];
-            SybeliaErr.errN(num);
-            soFar = (num + " hundred") + soFar;
+            string hundredsName = English.numNames[number];
+            SybeliaErr.errN(hundredsName);
+            soFar = (hundredsName + " hundred") + soFar;
             return soFar;
         }
         /// <summary>
