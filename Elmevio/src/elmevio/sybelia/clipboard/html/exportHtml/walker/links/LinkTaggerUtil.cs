@@ -203,9 +203,9 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links
 		{
 			for (int i = 0; i < linkRanges.size() - 1; i++)
 			{
-				ElemsLink l1 = linkRanges.get(i);
-				ElemsLink l2 = linkRanges.get(i + 1);
-				SybeliaErr.ensure(l1.getLastElemIx() < l2.getFirstElemIx() ? true : false);
+				ElemsLink link = linkRanges.get(i);
+				ElemsLink nextLink = linkRanges.get(i + 1);
+				SybeliaErr.ensure(link.getLastElemIx() < nextLink.getFirstElemIx());
 			}
 		}
 
