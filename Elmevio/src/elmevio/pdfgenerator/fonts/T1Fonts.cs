@@ -62,8 +62,7 @@ namespace elmevio.pdfgenerator.fonts {
         }
         
         public virtual Font tryGetFont(FontEntry fe) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 T1Font res;
                 // A cache hit returns the same T1Font object, so its recorded glyph use builds up
@@ -84,7 +83,7 @@ namespace elmevio.pdfgenerator.fonts {
                 return null;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
@@ -111,8 +110,7 @@ namespace elmevio.pdfgenerator.fonts {
         /// being iterated.
         /// </summary>
         public virtual FontReference[] write(TextFileWriter writer, Encryptor encrOrNull) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 ArrayList refs;
                 refs = new ArrayList();
@@ -132,7 +130,7 @@ namespace elmevio.pdfgenerator.fonts {
                 return res;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         

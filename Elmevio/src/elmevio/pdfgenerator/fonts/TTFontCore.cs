@@ -84,35 +84,32 @@ namespace elmevio.pdfgenerator.fonts {
         }
         
         public virtual TTFontReader.FontNames getFontNames() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return fontNames;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual bool isBold() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return head.isBold();
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual bool isItalic() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return head.isItalic();
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
@@ -120,8 +117,7 @@ namespace elmevio.pdfgenerator.fonts {
         /// A font with no kern table gives 0 for every pair.
         /// </summary>
         public virtual int getKerning(char glIndFirst, char glIndSecond) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 if ((this.kern == null)) {
                     return 0;
@@ -129,7 +125,7 @@ namespace elmevio.pdfgenerator.fonts {
                 return kern.getKerning(glIndFirst, glIndSecond);
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
@@ -137,46 +133,42 @@ namespace elmevio.pdfgenerator.fonts {
         /// This depends on checkTablesRead having been called, because cmap is null before that.
         /// </summary>
         public virtual int getGlyphIndex(int uCode) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return cmap.getGlyphIndex(uCode);
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual int getWidth(int ind) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return hmtx.getWidth(ind);
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual int getPtWidth(int ind) {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return hmtx.getPtWidth(ind);
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual int getGlyfTableOffset() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return this.glyfTableOffset;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
@@ -184,79 +176,72 @@ namespace elmevio.pdfgenerator.fonts {
         /// Returns a new reader on every call, so the caller owns it and must close it.
         /// </summary>
         public virtual RandomAccessFileReader tryGetReader() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return RandomAccessFileReader.tryCreate(fileName);
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual HashMap getTableEntries() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return tableEntries;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual Head getHead() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return head;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual OS_2 getOS_2() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return os_2;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual Post getPost() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return post;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual Cmap getCmap() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return cmap;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
         public virtual Loca getLoca() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 return this.loca;
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
@@ -265,15 +250,14 @@ namespace elmevio.pdfgenerator.fonts {
         /// same time.
         /// </summary>
         public virtual void checkTablesRead() {
-            object obj = @lock;
-            System.Threading.Monitor.Enter(obj);
+            System.Threading.Monitor.Enter(@lock);
             try {
                 if ((!(this.tablesRead))) {
                     this.readTables();
                 }
             }
             finally {
-                System.Threading.Monitor.Exit(obj);
+                System.Threading.Monitor.Exit(@lock);
             }
         }
         
