@@ -41,7 +41,7 @@ namespace elmevio.pdfgenerator.elements
 
 		private Catalog catalog;
 
-		private readonly Monitor lock_Renamed_Field;
+		private readonly Monitor @lock;
 
 		private readonly String[] ttfsOrNull;
 
@@ -52,7 +52,7 @@ namespace elmevio.pdfgenerator.elements
 
         public Document(PrintDoc rDoc, String[] ttfPathsOrNull)
 		{
-            lock_Renamed_Field = new Monitor();
+            @lock = new Monitor();
 			this.rDoc = rDoc;
 			this.rDocSize = new Dim(rDoc.getDim().getPageWidth(), rDoc.getDim().getPageHeight());
 			this.docSize = convertToDocDpi(rDocSize);
@@ -76,7 +76,7 @@ namespace elmevio.pdfgenerator.elements
 
         public virtual PDFReturnCode generate(String filePdf)
 		{
-            lock (lock_Renamed_Field)
+            lock (@lock)
 			{
                 
 				TextFileWriter writer = null;
@@ -135,7 +135,7 @@ namespace elmevio.pdfgenerator.elements
 
 		public virtual PDFReturnCode generate(String filePdf, String ownerPasswd, String userPasswd, bool flPrint, bool flModifyCont, bool flCopy, bool flModifyAnnot)
 		{
-            lock (lock_Renamed_Field)
+            lock (@lock)
 			{
                 
 				TextFileWriter writer = null;
@@ -196,7 +196,7 @@ namespace elmevio.pdfgenerator.elements
 
 		public virtual sbyte[] getData()
 		{
-            lock (lock_Renamed_Field)
+            lock (@lock)
 			{
 				ByteArrayWriter writer = ByteArrayWriter.create();
 

@@ -10,7 +10,7 @@ namespace elmevio.pdfgenerator.elements
 {
 	public class Functions
 	{
-		private readonly Monitor lock_Renamed_Field;
+		private readonly Monitor @lock;
 
 		private readonly RefNumberGenerator refNumGen;
 
@@ -24,7 +24,7 @@ namespace elmevio.pdfgenerator.elements
 
 		public Functions(RefNumberGenerator refNumGen)
 		{
-            lock_Renamed_Field = new Monitor();
+            @lock = new Monitor();
 			refNumbers = new NumberArray();
 			firstRed = new NumberArray();
 			firstGreen = new NumberArray();

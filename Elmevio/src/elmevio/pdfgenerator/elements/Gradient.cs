@@ -9,7 +9,7 @@ namespace elmevio.pdfgenerator.elements
 
 	public class Gradient
 	{
-		private readonly Monitor lock_Renamed_Field;
+		private readonly Monitor @lock;
 
 		private int Number;
 		private int funcrefNumber;
@@ -22,7 +22,7 @@ namespace elmevio.pdfgenerator.elements
 
 		public Gradient(int refNumber, int frefNumber, double xc, double yc, double wc, double hc)
 		{
-            lock_Renamed_Field = new Monitor();
+            @lock = new Monitor();
 			refNumbers = new NumberArray();
 			this.Number = refNumber;
 			this.funcrefNumber = frefNumber;

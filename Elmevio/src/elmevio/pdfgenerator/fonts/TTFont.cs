@@ -29,7 +29,7 @@ namespace elmevio.pdfgenerator.fonts
 		private readonly TTFontCore core;
 		private readonly RefNumberGenerator refNumGen;
 		
-		private readonly Monitor lock_Renamed_Field = new Monitor();
+		private readonly Monitor @lock = new Monitor();
 		
 		/// <summary>
 		/// Scale factor for metrics: a value in font units is multiplied by 65536 and divided by
@@ -87,7 +87,7 @@ namespace elmevio.pdfgenerator.fonts
 		/// </summary>
 		public virtual FontItem tryAddChar(int uCode)
 		{
-			lock (lock_Renamed_Field)
+			lock (@lock)
 			{
 				FontItem fontItem = (FontItem) charRefs.get(new Integer(uCode));
 				if (fontItem != null)
@@ -129,7 +129,7 @@ namespace elmevio.pdfgenerator.fonts
 		/// </summary>
 		public virtual FontReference[] write(TextFileWriter writer, Encryptor encrOrNull)
 		{
-			lock (lock_Renamed_Field)
+			lock (@lock)
 			{
 				FontReference[] result = new FontReference[this.charsets.size()];
 				Iterator i = this.charsets.iterator();
