@@ -24,7 +24,7 @@ namespace elmevio.sybelia.layout.@base
 			Key key = new Key(node, dim, sel, ptr, nextBreakOrNull, showHidden);
 			Entry e = (Entry)cache[key];
 			if (e == null)
-				e = new Entry(typeset.tokens.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden));
+				e = new Entry(typeset.ParTypesetter.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden));
 			else
 				e.dirty = true;
 			cache[key] = e;

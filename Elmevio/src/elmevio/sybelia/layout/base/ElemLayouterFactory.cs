@@ -77,7 +77,7 @@ namespace elmevio.sybelia.layout.@base
 			
 			public virtual elmevio.sybelia.layout.types.SingleParRgn tryLayoutPar(elmevio.sybelia.rdom.intf.RDOM.ParNode node, elmevio.sybelia.layout.typeset.LayDim dim, elmevio.sybelia.data.formating.ParSelAccessor sel, elmevio.reportschema.ParLinePtr ptr, elmevio.sybelia.layout.types.LParLinePtr nextBreakOrNull, bool showHidden)
 			{
-                elmevio.sybelia.layout.types.SingleParRgn _tmp = elmevio.sybelia.layout.typeset.tokens.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
+                elmevio.sybelia.layout.types.SingleParRgn _tmp = elmevio.sybelia.layout.typeset.ParTypesetter.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
 				return _tmp;
 			}
 			
@@ -111,7 +111,7 @@ namespace elmevio.sybelia.layout.@base
 			
 			public virtual elmevio.sybelia.layout.types.SingleParRgn tryLayoutPar(elmevio.sybelia.rdom.intf.RDOM.ParNode node, elmevio.sybelia.layout.typeset.LayDim dim, elmevio.sybelia.data.formating.ParSelAccessor sel, elmevio.reportschema.ParLinePtr ptr, elmevio.sybelia.layout.types.LParLinePtr nextBreakOrNull, bool showHidden)
 			{
-                elmevio.sybelia.layout.types.SingleParRgn _tmp = elmevio.sybelia.layout.typeset.tokens.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
+                elmevio.sybelia.layout.types.SingleParRgn _tmp = elmevio.sybelia.layout.typeset.ParTypesetter.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
 				return _tmp;
 			}
 			

@@ -14,7 +14,7 @@ namespace elmevio.sybelia.layout.@base {
         }
         public class BasicParLayouter : ParLayouter {
             public virtual SingleParRgn tryLayout(RDOM.ParNode node, LayDim dim, ParSelAccessor sel, ParLinePtr ptr, LParLinePtr nextBreakOrNull, bool showHidden) {
-                var res = typeset.tokens.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
+                var res = typeset.ParTypesetter.tryLayout(node, dim, sel, ptr, nextBreakOrNull, showHidden);
                 return res;
             }
         }

@@ -4,9 +4,9 @@ using ParNode = elmevio.sybelia.rdom.intf.RDOM.ParNode;
 
 namespace elmevio.sybelia.layout.typeset{
 	/// <summary>
-			/// Summary description for tokens.
+			/// Summary description for ParTypesetter.
 			/// </summary>
-	public class tokens: System.Object
+	public class ParTypesetter: System.Object
 	{
 		#region Methods- public
 		/// <summary>
@@ -17,7 +17,7 @@ namespace elmevio.sybelia.layout.typeset{
 		{
 			// A new instance per call, because layout mutates layDim, curH, margins and indents
 			// while it runs.
-			tokens _this = new tokens(dim, nextBreakOrNull, showHidden);
+			ParTypesetter _this = new ParTypesetter(dim, nextBreakOrNull, showHidden);
 			types.SingleParRgn result = _this.tryDoLayout(node, sel, ptr);
 
 			return result;
@@ -28,7 +28,7 @@ namespace elmevio.sybelia.layout.typeset{
 		/// All insets start at zero, so a paragraph whose border thickness is not added keeps zero
 		/// thickness on every side.
 		/// </summary>
-		private tokens(LayDim dim, types.LParLinePtr nextBreakOrNull, bool showHidden)
+		private ParTypesetter(LayDim dim, types.LParLinePtr nextBreakOrNull, bool showHidden)
 		{
 			this.layDim = dim;
 			this.curH = 0;
@@ -53,7 +53,7 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private types.SingleParRgn tryDoLayout(ParNode node, data.formating.ParSelAccessor sel, reportschema.ParLinePtr ptr)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 			long sumWhiteSpaces = 0;
 
       addBorderThickness = node.getRS().getAddBorderThickness();
@@ -84,7 +84,7 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private types.SingleParRgn tryDoLayout(ParNode node, data.formating.ParSelAccessor sel, reportschema.ParLinePtr ptr, bool firstParLine)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 
 			reportschema.document.RSTextAlign parAlign = node.getRS().getAlign();
 
@@ -357,7 +357,7 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private void setBordersThickness(reportschema.document.RSParBorder border)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 
 			// When the flag is off, all four thicknesses stay at their constructor value of 0.
 			if (this.addBorderThickness)
@@ -425,7 +425,7 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private bool layoutNotDone(bool heightNotReached, types.LParLinePtr next)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 
 			bool result;
 			if (next.isPos())
@@ -453,7 +453,7 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private bool pageNotFull()
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 			bool result = _this.fitsInPage(0);
 
 			return result;
@@ -487,7 +487,7 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private sybelia_doc.TextLine asTextLine(sybelia_doc.PosTokenLine line, LayDim box, reportschema.document.RSDirection parDir)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 
 			sybelia_doc.LTokens ltokens = new sybelia_doc.LTokens();
 			sybelia_doc.PosTokens tokens = line.getTokens();
@@ -506,7 +506,7 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private sybelia_doc.LToken mkLToken(sybelia_doc.PosToken posToken, long lineBase, LayDim layDim, reportschema.document.RSDirection parDir)
 		{
-			tokens _this = this;
+			ParTypesetter _this = this;
 
 			sybelia_doc.Token token = posToken.getToken();
 			reportschema.document.RSFont font = token.getFont();
@@ -570,7 +570,7 @@ namespace elmevio.sybelia.layout.typeset{
 			else
 			{
 				long middle = lineBase - baseMOrNull.getBase();
-				if (tokens.isSubscript(font.getSubSup()))
+				if (ParTypesetter.isSubscript(font.getSubSup()))
 				{
 					result = middle + baseMOrNull.getHeight() - measure.getHeight();
 				}
