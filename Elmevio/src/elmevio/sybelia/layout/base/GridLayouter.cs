@@ -165,9 +165,8 @@ namespace elmevio.sybelia.layout.@base {
 		/// null.
 		/// </summary>
 		private SingleGridRgn tryDoLayout() {
-			GridLayouter gridLayouter = this;
 			long curH = 0L;
-			GridRowsRgns gridRowsRgns = gridLayouter.tryLayoutHeaders(curH, detailVisible);
+			GridRowsRgns gridRowsRgns = tryLayoutHeaders(curH, detailVisible);
 			SingleGridRgn result;
 			if (gridRowsRgns == null) {
 				result = null;
@@ -178,33 +177,33 @@ namespace elmevio.sybelia.layout.@base {
 				GridRowsRgnsWithLast gridRowsRgnsWithLast;
 				RowItemPos rowItemPos;
 				if (detailVisible) {
-					gridRowsRgnsWithLast = gridLayouter.tryLayoutDetails(curH);
+					gridRowsRgnsWithLast = tryLayoutDetails(curH);
 					if (gridRowsRgnsWithLast == null) {
 						return null;
 					}
 					// The page holds nothing but the rest of a row that was split on the page
 					// before. The headers are thrown away and the row is placed again from the
 					// top, so curH loses the headers' height.
-					onlyDetail = gridLayouter.isOnlyDetailWanted(gridRowsRgnsWithLast);
+					onlyDetail = isOnlyDetailWanted(gridRowsRgnsWithLast);
 					if (onlyDetail) {
-						gridRowsRgnsWithLast = gridLayouter.relayoutOnlyDetail(gridRowsRgnsWithLast.getLastRow(), totalH);
+						gridRowsRgnsWithLast = relayoutOnlyDetail(gridRowsRgnsWithLast.getLastRow(), totalH);
 						curH -= totalH;
 						gridRowsRgns = GridRowsRgns.create(GCellRgns.EMPTY, 0L, 0);
 					}
 					curH += gridRowsRgnsWithLast.getRows().getTotalH();
-					rowItemPos = gridLayouter.createTableBreak(gridRowsRgnsWithLast);
+					rowItemPos = createTableBreak(gridRowsRgnsWithLast);
 				} else {
 					gridRowsRgnsWithLast = GridRowsRgnsWithLast.create(GridRowsRgns.create(GCellRgns.EMPTY, 0L, 0), SingleGCellRgns.EMPTY, false, false);
 					rowItemPos = RowItemPos.createLast();
 				}
 				bool isGridEnd = GridLayouter.isGridEnd(rowItemPos);
 				int lastRowIx = GridLayouter.getLastRowIx(gridRowsRgnsWithLast.getRows(), firstRowIx);
-				GridRowsRgns footerRows = gridLayouter.layoutFooters(lastRowIx, isGridEnd, curH, onlyDetail);
+				GridRowsRgns footerRows = layoutFooters(lastRowIx, isGridEnd, curH, onlyDetail);
 				curH += footerRows.getTotalH();
 				GCellRgns gCellRgns = gridRowsRgns.getCells();
-				gCellRgns = gridLayouter.concat(gCellRgns, gridRowsRgnsWithLast.getRows().getCells());
-				gCellRgns = gridLayouter.concat(gCellRgns, footerRows.getCells());
-				result = gridLayouter.result(gCellRgns, rowItemPos, gridRowsRgnsWithLast.getRows().getRowsNum(), isGridBegin(gridStart), isGridEnd, curH, gridRowsRgnsWithLast.getNextFromNewPage());
+				gCellRgns = concat(gCellRgns, gridRowsRgnsWithLast.getRows().getCells());
+				gCellRgns = concat(gCellRgns, footerRows.getCells());
+				result = this.result(gCellRgns, rowItemPos, gridRowsRgnsWithLast.getRows().getRowsNum(), isGridBegin(gridStart), isGridEnd, curH, gridRowsRgnsWithLast.getNextFromNewPage());
 			}
 			return result;
 		}
@@ -223,11 +222,10 @@ namespace elmevio.sybelia.layout.@base {
 		/// room for them.
 		/// </summary>
 		private GridRowsRgnsWithLast tryLayoutDetails(long curH) {
-			GridLayouter _GridLayouter = this;
 			long startH = curH;
-			long footerH = _GridLayouter.calcFooterH(curH);
-			long pageFooterH = _GridLayouter.calcPageFooterH(curH);
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutDetail(gridStart, curH, firstRowIx, footerH, pageFooterH);
+			long footerH = calcFooterH(curH);
+			long pageFooterH = calcPageFooterH(curH);
+			SingleGCellRgns singleGCellRgns = tryLayoutDetail(gridStart, curH, firstRowIx, footerH, pageFooterH);
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
 			SingleGCellRgns lastRow = null;
 			int rowsAdded = 0;
@@ -242,7 +240,7 @@ namespace elmevio.sybelia.layout.@base {
 				if (curRowIx != firstRowIx - 1 || !pageDim.isEmptyPage()) {
 					// With avoidBreakingRows set and no forced break, a row that did not fit whole
 					// is dropped. rowBreakAvoided tells the caller the break was avoided.
-					if (_GridLayouter.dontBreakRow(singleGCellRgns)) {
+					if (dontBreakRow(singleGCellRgns)) {
 						rowBreakAvoided = true;
 						break;
 					}
@@ -254,20 +252,20 @@ namespace elmevio.sybelia.layout.@base {
 				rowsAdded++;
 				// Stop at the forced break position, when a row was split, when a cell asks for a
 				// new page, or after the last row.
-				if (_GridLayouter.fixedBreakReached(lastRow, curRowIx))
+				if (fixedBreakReached(lastRow, curRowIx))
 					break;
 				if (!GridLayouter.isWholeRowLayouted(lastRow))
 					break;
-				nextFromNewPage = _GridLayouter.isNextFromNewPage(lastRow);
+				nextFromNewPage = isNextFromNewPage(lastRow);
 				if (nextFromNewPage)
 					break;
 				if (curRowIx == numRows - 1)
 					break;
-				singleGCellRgns = _GridLayouter.tryLayoutDetail(RowLinePtr.createBeforeRow(curRowIx + 1), curH, firstRowIx, footerH, pageFooterH);
+				singleGCellRgns = tryLayoutDetail(RowLinePtr.createBeforeRow(curRowIx + 1), curH, firstRowIx, footerH, pageFooterH);
 			}
 			// Returns null when not even the first row fitted. totalH is only the height the
 			// details added.
-			GridRowsRgnsWithLast result = _GridLayouter.tryGetResult(lastRow, gCellRgns, rowsAdded, rowBreakAvoided, curH - startH, nextFromNewPage);
+			GridRowsRgnsWithLast result = tryGetResult(lastRow, gCellRgns, rowsAdded, rowBreakAvoided, curH - startH, nextFromNewPage);
 			return result;
 		}
 		
@@ -306,12 +304,11 @@ namespace elmevio.sybelia.layout.@base {
 		/// reserved, as a single row.
 		/// </summary>
 		private GridRowsRgnsWithLast relayoutOnlyDetail(SingleGCellRgns row, long headersH) {
-			GridLayouter gridLayouter = this;
 			SingleGCellRgns singleGCellRgns;
 			if (isWholeRowLayouted(row))
 				singleGCellRgns = moveUp(row, headersH);
 			else {
-				singleGCellRgns = gridLayouter.tryLayoutDetail(gridStart, 0L, getRowIx(gridStart), 0L, 0L);
+				singleGCellRgns = tryLayoutDetail(gridStart, 0L, getRowIx(gridStart), 0L, 0L);
 				if (singleGCellRgns == null)
 					SybeliaErr.err();
 				if (isWholeRowLayouted(singleGCellRgns) && getRowIx(gridStart) == node.getNumRows() - 1)
@@ -319,32 +316,31 @@ namespace elmevio.sybelia.layout.@base {
 			}
 			GCellRgns gCellRgns = concatExtractedRow(GCellRgns.EMPTY, singleGCellRgns, 0L, false);
 			long rowH = getRowH(singleGCellRgns);
-			GridRowsRgnsWithLast result = GridRowsRgnsWithLast.create(GridRowsRgns.create(gCellRgns, rowH, 1), singleGCellRgns, false, gridLayouter.isNextFromNewPage(row));
+			GridRowsRgnsWithLast result = GridRowsRgnsWithLast.create(GridRowsRgns.create(gCellRgns, rowH, 1), singleGCellRgns, false, isNextFromNewPage(row));
 			return result;
 		}
 		
 		private GridRowsRgns tryLayoutHeaders(long curH, bool isDetailVisible) {
 			bool q = true;
-			GridLayouter _GridLayouter = this;
 			long startH = curH;
 			int rowsAdded = 0;
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
 			int i;
-			if (!_GridLayouter.hasHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createHeader()), gridSel.getSelValues()))
+			if (!hasHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createHeader()), gridSel.getSelValues()))
 				i = 0;
 			else
 				i = 1;
 			bool showHeader = i != 0;
 			int j;
-			if (!_GridLayouter.hasPageHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageHeader()), gridSel.getSelValues()))
+			if (!hasPageHeader() || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageHeader()), gridSel.getSelValues()))
 				j = 0;
 			else
 				j = 1;
 			bool showPageHeader = j != 0;
 			GridRowsRgns result;
 			if (showHeader) {
-				SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutHeader(_GridLayouter.getLayDimFract(curH));
-				if (!_GridLayouter.fitsWhole(singleGCellRgns)) {
+				SingleGCellRgns singleGCellRgns = tryLayoutHeader(getLayDimFract(curH));
+				if (!fitsWhole(singleGCellRgns)) {
 					return null;
 				}
 				GCellRgns gCellRgns2 = gCellRgns;
@@ -363,8 +359,8 @@ namespace elmevio.sybelia.layout.@base {
 			}
 			if (showPageHeader) {
 				int pageHeaderRowIx = getPageHeaderRowIx(gridStart);
-				SingleGCellRgns singleGCellRgns3 = _GridLayouter.tryLayoutPageHeader(pageHeaderRowIx, _GridLayouter.getLayDimFract(curH));
-				if (!_GridLayouter.fitsWhole(singleGCellRgns3)) {
+				SingleGCellRgns singleGCellRgns3 = tryLayoutPageHeader(pageHeaderRowIx, getLayDimFract(curH));
+				if (!fitsWhole(singleGCellRgns3)) {
 					return null;
 				}
 				// The extra border goes under the page header only when there are no detail rows.
@@ -381,25 +377,24 @@ namespace elmevio.sybelia.layout.@base {
 		/// page. Then no footer is placed and the height is 0.
 		/// </summary>
 		private GridRowsRgns layoutFooters(int lastRowIx, bool isGridEnd, long curH, bool emptyFootersWanted) {
-			GridLayouter _GridLayouter = this;
 			long startH = curH;
 			int rowsAdded = 0;
 			GCellRgns gCellRgns = GCellRgns.EMPTY;
 			int i;
-			if (!_GridLayouter.hasPageFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageFooter()), gridSel.getSelValues()))
+			if (!hasPageFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createPageFooter()), gridSel.getSelValues()))
 				i = 0;
 			else
 				i = 1;
 			bool showPageFooter = i != 0;
 			int j;
-			if (!_GridLayouter.hasFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createFooter()), gridSel.getSelValues()))
+			if (!hasFooter(isGridEnd) || !showHidden && node.isHidden(gridSel.getWholeRowModifiers(node.getRS(), RSIterRow.createFooter()), gridSel.getSelValues()))
 				j = 0;
 			else
 				j = 1;
 			bool showFooter = j != 0;
 			if (!emptyFootersWanted) {
 				if (showPageFooter) {
-					SingleGCellRgns singleGCellRgns = _GridLayouter.layoutPageFooter(lastRowIx, isGridEnd, curH);
+					SingleGCellRgns singleGCellRgns = layoutPageFooter(lastRowIx, isGridEnd, curH);
 					int k;
 					// The extra border goes under the page footer only when no header, page header
 					// or detail is shown above it.
@@ -413,7 +408,7 @@ namespace elmevio.sybelia.layout.@base {
 					rowsAdded++;
 				}
 				if (showFooter) {
-					SingleGCellRgns singleGCellRgns2 = _GridLayouter.layoutFooter(lastRowIx, curH, isGridEnd);
+					SingleGCellRgns singleGCellRgns2 = layoutFooter(lastRowIx, curH, isGridEnd);
 					int l;
 					if (!headerVisible && !pageHeaderVisible && !detailVisible && !showPageFooter)
 						l = 0;
@@ -427,12 +422,12 @@ namespace elmevio.sybelia.layout.@base {
 				// The bottom line's thickness is added once, taken from whichever row is last: the
 				// footer, else the page footer, else the table's bottom border.
 				if (addBorderThickness) {
-					if (_GridLayouter.hasFooter(isGridEnd))
-						curH += _GridLayouter.calcLinesH(node.getFooterHBorders());
-					else if (_GridLayouter.hasPageFooter(isGridEnd))
-						curH += _GridLayouter.calcLinesH(node.getPageFooterHBorders());
+					if (hasFooter(isGridEnd))
+						curH += calcLinesH(node.getFooterHBorders());
+					else if (hasPageFooter(isGridEnd))
+						curH += calcLinesH(node.getPageFooterHBorders());
 					else
-						curH += _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
+						curH += calcLinesH(node.getRS().getBorder().getBottom());
 				}
 			}
 			GridRowsRgns result = GridRowsRgns.create(gCellRgns, curH - startH, rowsAdded);
@@ -466,13 +461,12 @@ namespace elmevio.sybelia.layout.@base {
 		/// row is compared with it.
 		/// </summary>
 		private bool fixedBreakReached(SingleGCellRgns row, int curRowIx) {
-			GridLayouter _GridLayouter = this;
 			RowItemPos rowItemPos = breakToFitOrNull;
 			bool result;
 			if (rowItemPos == null)
 				result = false;
 			else {
-				RowItemPos rowItemPos2 = _GridLayouter.createTableBreak(row, curRowIx);
+				RowItemPos rowItemPos2 = createTableBreak(row, curRowIx);
 				result = rowItemPos.eq(rowItemPos2);
 			}
 			return result;
@@ -516,10 +510,9 @@ namespace elmevio.sybelia.layout.@base {
 		}
 		
 		private RowItemPos createTableBreak(GridRowsRgnsWithLast detailsRows) {
-			GridLayouter _GridLayouter = this;
 			int lastRowIx = GridLayouter.getLastRowIx(detailsRows.getRows(), firstRowIx);
 			SingleGCellRgns lastRow = detailsRows.getLastRow();
-			RowItemPos result = _GridLayouter.createTableBreak(lastRow, lastRowIx);
+			RowItemPos result = createTableBreak(lastRow, lastRowIx);
 			return result;
 		}
 		
@@ -528,7 +521,6 @@ namespace elmevio.sybelia.layout.@base {
 		/// final row. A split row records, per column, the line to go on from.
 		/// </summary>
 		private RowItemPos createTableBreak(SingleGCellRgns row, int rowIx) {
-			GridLayouter _GridLayouter = this;
 			RowItemPos result;
 			if (GridLayouter.isWholeRowLayouted(row)) {
 				if (rowIx == numRows - 1)
@@ -536,7 +528,7 @@ namespace elmevio.sybelia.layout.@base {
 				else
 					result = RowItemPos.createPos(RowLinePtr.createBeforeRow(rowIx + 1));
 			} else {
-				RSLinePtrOptions colsBreaks = _GridLayouter.getColsBreaks(row);
+				RSLinePtrOptions colsBreaks = getColsBreaks(row);
 				result = RowItemPos.createPos(RowLinePtr.mkInsideRow(rowIx, colsBreaks));
 			}
 			return result;
@@ -572,7 +564,6 @@ namespace elmevio.sybelia.layout.@base {
 		/// flags mark rows split at the top or bottom of this page.
 		/// </summary>
 		private SingleGridRgn result(GCellRgns cells, RowItemPos nextBreak, int rowsAdded, bool isGridBegin, bool isGridEnd, long curH, bool nextFromNewPage) {
-			GridLayouter _GridLayouter = this;
 			int contentPos = node.getParent().getContentPos();
 			DelimitingSign afterSign = null;
 			DelimitingSign beforeSign = null;
@@ -583,18 +574,17 @@ namespace elmevio.sybelia.layout.@base {
 			bool isHidden = node.isHidden(gridSel.getWholeElemModifiers(node.getRS()), gridSel.getSelValues());
 			bool isFirstBreaked = isRowBreaked(RowItemPos.createPos(gridStart));
 			bool isLastBreaked = isRowBreaked(nextBreak);
-			SingleGridRgn result = SingleGridRgn.create(GridRgn.create(0L, 0L, tableW, curH, contentPos, cells, beforeSign, afterSign, _GridLayouter.mkGridColSigns(), isHidden, getRowIx(gridStart), rowsAdded, lastNotHiddenCol, isFirstBreaked, isLastBreaked), nextBreak, nextFromNewPage);
+			SingleGridRgn result = SingleGridRgn.create(GridRgn.create(0L, 0L, tableW, curH, contentPos, cells, beforeSign, afterSign, mkGridColSigns(), isHidden, getRowIx(gridStart), rowsAdded, lastNotHiddenCol, isFirstBreaked, isLastBreaked), nextBreak, nextFromNewPage);
 			return result;
 		}
 		
 		private long calcFooterH(long curH) {
-			GridLayouter _GridLayouter = this;
 			SingleGCellRgns singleGCellRgns;
 			long rowH;
 			if (node.hasFooter()) {
 				// Height of the footer laid out as if at grid end, with numRows as the row
 				// argument. It is used only to reserve space.
-				singleGCellRgns = _GridLayouter.layoutFooter(numRows, curH, true);
+				singleGCellRgns = layoutFooter(numRows, curH, true);
 				rowH = getRowH(singleGCellRgns);
 			} else
 				rowH = 0L;
@@ -602,11 +592,10 @@ namespace elmevio.sybelia.layout.@base {
 		}
 
 		private long calcPageFooterH(long curH) {
-			GridLayouter _GridLayouter = this;
 			SingleGCellRgns singleGCellRgns;
 			long rowH;
 			if (node.hasPageFooter(false)) {
-				singleGCellRgns = _GridLayouter.layoutPageFooter(0, false, curH);
+				singleGCellRgns = layoutPageFooter(0, false, curH);
 				rowH = getRowH(singleGCellRgns);
 			} else
 				rowH = 0L;
@@ -648,27 +637,26 @@ namespace elmevio.sybelia.layout.@base {
 		/// an empty page, which is kept.
 		/// </summary>
 		private SingleGCellRgns tryLayoutDetail(RowLinePtr start, long curH, int firstRowNo, long footerH, long pageFooterH) {
-			GridLayouter _GridLayouter = this;
 			GridSelAccessor gridSelAccessor = gridSel.trimToRow(RSIterRow.createDetail());
 			int rowIx = GridLayouter.getRowIx(start);
 			GridCellNode[] detailRow = node.getDetailRow(rowIx);
 			bool isLastRow = rowIx == numRows - 1;
 			bool isFirstRow = rowIx == firstRowNo;
 			LayDim layDim = pageDim.decH(curH);
-			LayDim detailLayDim = _GridLayouter.getDetailLayDim(layDim, isFirstRow, isLastRow, footerH, pageFooterH);
+			LayDim detailLayDim = getDetailLayDim(layDim, isFirstRow, isLastRow, footerH, pageFooterH);
 			long upperLineH;
 			if (isFirstRow) {
 				// The first row on the page is drawn under the table's top border, later rows
 				// under the middle border. The thickness counts only when addBorderThickness is
 				// set.
-				upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getTop());
+				upperLineH = !addBorderThickness ? 0L : calcLinesH(node.getRS().getBorder().getTop());
 			} else {
-				upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getMiddle());
+				upperLineH = !addBorderThickness ? 0L : calcLinesH(node.getRS().getBorder().getMiddle());
 			}
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
+			SingleGCellRgns singleGCellRgns = tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
 			if (isLastRow && singleGCellRgns != null && !GridLayouter.isWholeRowLayouted(singleGCellRgns)) {
-				detailLayDim = _GridLayouter.getDetailLayDim(layDim, isFirstRow, false, footerH, pageFooterH);
-				singleGCellRgns = _GridLayouter.tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
+				detailLayDim = getDetailLayDim(layDim, isFirstRow, false, footerH, pageFooterH);
+				singleGCellRgns = tryLayoutGridRow(start, detailRow, detailLayDim, gridSelAccessor, upperLineH);
 				if (singleGCellRgns != null && GridLayouter.isWholeRowLayouted(singleGCellRgns)) {
 					if (firstRowNo != rowIx || !pageDim.isEmptyPage()) {
 						return null;
@@ -680,16 +668,15 @@ namespace elmevio.sybelia.layout.@base {
 		}
 
 		private SingleGCellRgns layoutFooter(int rowNum, long curH, bool isGridEnd) {
-			GridLayouter _GridLayouter = this;
 			LayDim dim = GridLayouter.setEmptyPage(pageDim.decH(curH));
 			long upperLineH = 0L;
 			if (addBorderThickness) {
-				if (_GridLayouter.hasPageFooter(isGridEnd))
-					upperLineH = _GridLayouter.calcLinesH(node.getPageFooterHBorders());
+				if (hasPageFooter(isGridEnd))
+					upperLineH = calcLinesH(node.getPageFooterHBorders());
 				else
-					upperLineH = _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
+					upperLineH = calcLinesH(node.getRS().getBorder().getBottom());
 			}
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(node.getFooterRow(rowNum), dim, gridSel.trimToRow(RSIterRow.createFooter()), upperLineH);
+			SingleGCellRgns singleGCellRgns = tryLayoutGridRow(node.getFooterRow(rowNum), dim, gridSel.trimToRow(RSIterRow.createFooter()), upperLineH);
 			int laidOut;
 			if (singleGCellRgns == null)
 				laidOut = 0;
@@ -703,7 +690,6 @@ namespace elmevio.sybelia.layout.@base {
 		}
 
 		private SingleGCellRgns layoutPageFooter(int lastRowIx, bool isGridEnd, long curH) {
-			GridLayouter _GridLayouter = this;
 			// Index of the last row finished on earlier pages. When the page starts inside a split
 			// row, that row counts as begun, so the index is moved up by one.
 			int lastFooterAfterRow = GridLayouter.getRowIx(gridStart) - 1;
@@ -714,9 +700,9 @@ namespace elmevio.sybelia.layout.@base {
 			if (isGridEnd && isRowBreaked(gridStart) && firstRowIx == lastRowIx)
 				lastRowIx++;
 			GridCellNode[] pageFooterRow = node.getPageFooterRow(lastRowIx, lastFooterAfterRow);
-			long upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getRS().getBorder().getBottom());
+			long upperLineH = !addBorderThickness ? 0L : calcLinesH(node.getRS().getBorder().getBottom());
 			LayDim dim = GridLayouter.setEmptyPage(pageDim.decH(curH));
-			SingleGCellRgns singleGCellRgns = _GridLayouter.tryLayoutGridRow(pageFooterRow, dim, gridSel.trimToRow(RSIterRow.createPageFooter()), upperLineH);
+			SingleGCellRgns singleGCellRgns = tryLayoutGridRow(pageFooterRow, dim, gridSel.trimToRow(RSIterRow.createPageFooter()), upperLineH);
 			int laidOut;
 			if (singleGCellRgns == null)
 				laidOut = 0;
@@ -728,23 +714,21 @@ namespace elmevio.sybelia.layout.@base {
 		}
 
 		private SingleGCellRgns tryLayoutPageHeader(int start, LayDim dim) {
-			GridLayouter _GridLayouter = this;
 			int lastFooterBeforeRow = GridLayouter.getRowIx(gridStart) - 1;
 			if (isRowBreaked(gridStart))
 				lastFooterBeforeRow++;
 			GridSelAccessor gridSelAccessor = gridSel.trimToRow(RSIterRow.createPageHeader());
 			dim = GridLayouter.setEmptyPage(dim);
-			long upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getPageHeaderHBorders());
-			SingleGCellRgns result = _GridLayouter.tryLayoutGridRow(node.getPageHeaderRow(start, lastFooterBeforeRow), dim, gridSelAccessor, upperLineH);
+			long upperLineH = !addBorderThickness ? 0L : calcLinesH(node.getPageHeaderHBorders());
+			SingleGCellRgns result = tryLayoutGridRow(node.getPageHeaderRow(start, lastFooterBeforeRow), dim, gridSelAccessor, upperLineH);
 			return result;
 		}
 		
 		private SingleGCellRgns tryLayoutHeader(LayDim dim) {
-			GridLayouter _GridLayouter = this;
 			GridSelAccessor gridSelAccessor = gridSel.trimToRow(RSIterRow.createHeader());
 			dim = GridLayouter.setEmptyPage(dim);
-			long upperLineH = !addBorderThickness ? 0L : _GridLayouter.calcLinesH(node.getHeaderHBorders());
-			SingleGCellRgns result = _GridLayouter.tryLayoutGridRow(node.getHeaderRow(0), dim, gridSelAccessor, upperLineH);
+			long upperLineH = !addBorderThickness ? 0L : calcLinesH(node.getHeaderHBorders());
+			SingleGCellRgns result = tryLayoutGridRow(node.getHeaderRow(0), dim, gridSelAccessor, upperLineH);
 			return result;
 		}
 		
@@ -758,13 +742,12 @@ namespace elmevio.sybelia.layout.@base {
 		/// before a row lays out the whole row.
 		/// </summary>
 		private SingleGCellRgns tryLayoutGridRow(RowLinePtr gridPtr, GridCellNode[] row, LayDim layDim, GridSelAccessor sel, long upperLineH) {
-			GridLayouter _GridLayouter = this;
 			SingleGCellRgns result;
 			if (gridPtr.isInsideRow()) {
 				RSLinePtrOptions cols = gridPtr.asInsideRow().getCols();
 				result = GridRowLayouter.tryLayoutRow(cols, row, layDim, sel, numCol, colW, colX, tableW, breakToFitOrNull, elemLayouter, showHidden, upperLineH, cellVisible);
 			} else if (gridPtr.isBeforeRow())
-				result = _GridLayouter.tryLayoutGridRow(row, layDim, sel, upperLineH);
+				result = tryLayoutGridRow(row, layDim, sel, upperLineH);
 			else {
 				throw SybeliaErr.err();
 			}

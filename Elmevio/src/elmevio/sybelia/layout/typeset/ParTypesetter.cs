@@ -53,28 +53,27 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private types.SingleParRgn tryDoLayout(ParNode node, data.formating.ParSelAccessor sel, reportschema.ParLinePtr ptr)
 		{
-			ParTypesetter _this = this;
 			long sumWhiteSpaces = 0;
 
       addBorderThickness = node.getRS().getAddBorderThickness();
 			reportschema.document.RSParBorder border = node.getRS().getBorder();
-			_this.setBordersThickness(border);
+			setBordersThickness(border);
 
 			bool firstParLine = isParBegin(ptr);
 
-			_this.getMargin(node.getRS().getMargin());
-			_this.scaleVerticalMargin(layDim.getW());
+			getMargin(node.getRS().getMargin());
+			scaleVerticalMargin(layDim.getW());
 			// Left and right border thickness here is already half the line width (see
 			// setBordersThickness).
 			sumWhiteSpaces = rightMargin + leftMargin + thickLeft + thickRight;
 
-			_this.scaleIndent(node.getRS().getIndent(), sumWhiteSpaces);
+			scaleIndent(node.getRS().getIndent(), sumWhiteSpaces);
 			// The first line loses firstLineIndent and later lines lose hangingIndent. For
 			// example, width 600, margins 50+50, borders 1+1 and a first-line indent of 30 give
 			// 468.
 			layDim = layDim.setW(layDim.getW() -(sumWhiteSpaces + (firstParLine? firstLineIndent: hangingIndent)));
 
-			types.SingleParRgn result = _this.tryDoLayout(node, sel, ptr, firstParLine);
+			types.SingleParRgn result = tryDoLayout(node, sel, ptr, firstParLine);
 
 			return result;
 		}
@@ -84,7 +83,6 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private types.SingleParRgn tryDoLayout(ParNode node, data.formating.ParSelAccessor sel, reportschema.ParLinePtr ptr, bool firstParLine)
 		{
-			ParTypesetter _this = this;
 
 			reportschema.document.RSTextAlign parAlign = node.getRS().getAlign();
 
@@ -92,7 +90,7 @@ namespace elmevio.sybelia.layout.typeset{
 			types.LParLinePtr next = types.LParLinePtr.createPos(ptr);
 			types.BidiLevels levels = BidiLevelsEval.getLevels(node, sel, layDim, showHidden);
 			bool heightNotReached = true;
-			while (_this.layoutNotDone(heightNotReached, next))
+			while (layoutNotDone(heightNotReached, next))
 			{
 				if (next.isLast())
 				{
@@ -109,7 +107,7 @@ namespace elmevio.sybelia.layout.typeset{
 					}
 					else
 					{
-						sybelia_doc.Tokens tokens = _this.tryGetLine(result2.getLine());
+						sybelia_doc.Tokens tokens = tryGetLine(result2.getLine());
 						Err.errN(tokens);
 						// The last flag is true only for the paragraph's final line, so alignment
 						// can treat that line differently.
@@ -118,13 +116,13 @@ namespace elmevio.sybelia.layout.typeset{
 
 						// Runs for every line, but it only changes the vertical margins on an
 						// empty page.
-						_this.scaleHorizontalMargin(height);
+						scaleHorizontalMargin(height);
 
 						// hight is the line height plus the top margin on the first line. height,
 						// without the margin, is kept apart so the text can be placed below the
 						// margin.
 						long hight = height;
-						long spacing = _this.calcLineSpacing(node.getRS().getLineSpacing(), height);
+						long spacing = calcLineSpacing(node.getRS().getLineSpacing(), height);
 
 						if (firstParLine)
 						{
@@ -133,19 +131,19 @@ namespace elmevio.sybelia.layout.typeset{
 
 						// Spacing is left out of this fit test, so a line can be accepted even
 						// when its added spacing passes the bottom.
-						heightNotReached = _this.fitsInPage(hight);
-						if (_this.layoutNotDone(heightNotReached, next))
+						heightNotReached = fitsInPage(hight);
+						if (layoutNotDone(heightNotReached, next))
 						{
-							sybelia_doc.TextLine textLine = _this.asTextLine(line, layDim, node.getRS().getDirection());
-							textLine = _this.setTextLine(textLine, firstParLine);
+							sybelia_doc.TextLine textLine = asTextLine(line, layDim, node.getRS().getDirection());
+							textLine = setTextLine(textLine, firstParLine);
             // Adding hight - height moves the first line down by topMargin. Later lines are placed
             // at curH unchanged.
             textLines = textLines.add(textLine.setY(curH + hight - height));
 
 							hight += spacing;
 
-							_this.curH += hight;
-							_this.layDim = layDim.decH(hight);
+							this.curH += hight;
+							this.layDim = layDim.decH(hight);
 
 							next = result2.getNext();
 
@@ -155,7 +153,7 @@ namespace elmevio.sybelia.layout.typeset{
 								// Swaps the first-line indent for the hanging indent. With a
 								// first-line indent of 30 and no hanging indent, the width grows
 								// by 30.
-								_this.layDim = layDim.setW(layDim.getW() + (firstLineIndent - hangingIndent));
+								this.layDim = layDim.setW(layDim.getW() + (firstLineIndent - hangingIndent));
 							}
 						}
 					}
@@ -167,7 +165,7 @@ namespace elmevio.sybelia.layout.typeset{
 			}
 
 			bool isHidden = node.isHidden(sel.getWholeElemModifiers(node.getRS()), sel.getSelValues());
-			types.SingleParRgn result = _this.tryGetResult(textLines, node.getParent().getContentPos(), isHidden, next, node.getRS().getMargin());
+			types.SingleParRgn result = tryGetResult(textLines, node.getParent().getContentPos(), isHidden, next, node.getRS().getMargin());
 
 			return result;
 		}
@@ -357,7 +355,6 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private void setBordersThickness(reportschema.document.RSParBorder border)
 		{
-			ParTypesetter _this = this;
 
 			// When the flag is off, all four thicknesses stay at their constructor value of 0.
 			if (this.addBorderThickness)
@@ -365,16 +362,16 @@ namespace elmevio.sybelia.layout.typeset{
 				reportschema.@base.RSBorderLine line;
 			
 				line = border.getTop();
-				this.thickTop = _this.isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness());
+				this.thickTop = isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness());
 
 				line = border.getBottom();
-				this.thickBottom = _this.isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness());
+				this.thickBottom = isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness());
 
 				line = border.getLeft();
-				this.thickLeft = _this.isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx( line.getThickness()) / 2;
+				this.thickLeft = isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx( line.getThickness()) / 2;
 
 				line = border.getRight();
-				this.thickRight = _this.isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness()) / 2;
+				this.thickRight = isLineNoneStyle(line)? 0: reportschema.@base.LengthHelper.calcLogPx(line.getThickness()) / 2;
 			}
 		}
 		private bool isLineNoneStyle(reportschema.@base.RSBorderLine line)
@@ -425,7 +422,6 @@ namespace elmevio.sybelia.layout.typeset{
 		/// </summary>
 		private bool layoutNotDone(bool heightNotReached, types.LParLinePtr next)
 		{
-			ParTypesetter _this = this;
 
 			bool result;
 			if (next.isPos())
@@ -433,7 +429,7 @@ namespace elmevio.sybelia.layout.typeset{
 				types.LParLinePtr nextBreak = nextBreakOrNull;
 				if (nextBreak == null)
 				{
-					result = (heightNotReached && _this.pageNotFull());
+					result = (heightNotReached && pageNotFull());
 				}
 				else
 				{
@@ -453,8 +449,7 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private bool pageNotFull()
 		{
-			ParTypesetter _this = this;
-			bool result = _this.fitsInPage(0);
+			bool result = fitsInPage(0);
 
 			return result;
 		}
@@ -487,14 +482,13 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private sybelia_doc.TextLine asTextLine(sybelia_doc.PosTokenLine line, LayDim box, reportschema.document.RSDirection parDir)
 		{
-			ParTypesetter _this = this;
 
 			sybelia_doc.LTokens ltokens = new sybelia_doc.LTokens();
 			sybelia_doc.PosTokens tokens = line.getTokens();
 			for (int i = 0; i < tokens.size(); i++)
 			{
 				sybelia_doc.PosToken posToken = tokens.get(i);
-				sybelia_doc.LToken ltoken = _this.mkLToken(posToken, line.getBaseline(), box, parDir);
+				sybelia_doc.LToken ltoken = mkLToken(posToken, line.getBaseline(), box, parDir);
 				ltokens = ltokens.add(ltoken);
 			}
 
@@ -506,7 +500,6 @@ namespace elmevio.sybelia.layout.typeset{
 		}
 		private sybelia_doc.LToken mkLToken(sybelia_doc.PosToken posToken, long lineBase, LayDim layDim, reportschema.document.RSDirection parDir)
 		{
-			ParTypesetter _this = this;
 
 			sybelia_doc.Token token = posToken.getToken();
 			reportschema.document.RSFont font = token.getFont();
@@ -514,7 +507,7 @@ namespace elmevio.sybelia.layout.typeset{
 			sybelia_doc.Measure measure = token.getMeasure();
 
 			long x = getX(posToken, layDim, parDir, measure);
-			long y = _this.getY(font, token.tryGetBaseMeasure(), measure, lineBase);
+			long y = getY(font, token.tryGetBaseMeasure(), measure, lineBase);
 			// Every token is shifted down by the top border thickness.
 			sybelia_doc.LToken result = sybelia_doc.LToken.create(x, y + this.thickTop, measure.getWidth(), measure.getHeight(), measure.getBase(), token.getPtr(), tryGetColor(bgColor), sybelia_doc.LText.create(font, token.getText()), token.getIsHidden());
 			
