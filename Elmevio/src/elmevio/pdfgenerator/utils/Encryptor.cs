@@ -89,17 +89,15 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual System.SByte[] encrypt(int objNo, int objGen, System.SByte[] data, int dataSize)
 		{
-			Encryptor _this = this;
-			System.SByte[] objKey = _this.computeObjKey(objNo, objGen);
-			return _this.processRC4(objKey, objKey.Length, data, 0, dataSize);
+			System.SByte[] objKey = this.computeObjKey(objNo, objGen);
+			return this.processRC4(objKey, objKey.Length, data, 0, dataSize);
         }
 		
 		public virtual System.SByte[] encrypt(int objNo, int objGen, System.String str)
 		{
-			Encryptor _this = this;
-			System.SByte[] objKey = _this.computeObjKey(objNo, objGen);
+			System.SByte[] objKey = this.computeObjKey(objNo, objGen);
 			System.SByte[] data = StringImpl.getBytes(str);
-            return _this.processRC4(objKey, objKey.Length, data, 0, data.Length);
+            return this.processRC4(objKey, objKey.Length, data, 0, data.Length);
         }
 		
 		private static System.SByte[] padBytes(System.SByte[] src)
@@ -129,16 +127,14 @@ namespace elmevio.pdfgenerator.utils
 		}
 		private System.SByte[] computeEntryO()
 		{
-			Encryptor _this = this;
-            _this.md5.reset();
+            this.md5.reset();
 			System.SByte[] key = md5.digest(paddedOwner);
-            return _this.processRC4(key, Encryptor.RC4_KEY_SIZE, paddedUser);
+            return this.processRC4(key, Encryptor.RC4_KEY_SIZE, paddedUser);
 		}
 		
 		private System.SByte[] computeEntryU()
 		{
-			Encryptor _this = this;
-			return _this.processRC4(encKey, RC4_KEY_SIZE, PADDING);
+			return this.processRC4(encKey, RC4_KEY_SIZE, PADDING);
         }
 		
 		private System.SByte[] computeEncKey()

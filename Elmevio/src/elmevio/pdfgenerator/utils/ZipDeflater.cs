@@ -6,13 +6,11 @@ namespace elmevio.pdfgenerator.utils {
     public class ZipDeflater {
         private java.util.zip.Deflater compresser;
         public virtual int deflate(elmevio.pdfgenerator.utils.ByteArrayContainer cb, sbyte[] output) {
-            ZipDeflater that = this;
-            int result = that.doDeflate(cb.content, cb.off, cb.count, output);
+            int result = this.doDeflate(cb.content, cb.off, cb.count, output);
             return result;
         }
         public virtual int deflate(sbyte[] input, sbyte[] output) {
-            ZipDeflater that = this;
-            int result = that.doDeflate(input, 0, input.Length, output);
+            int result = this.doDeflate(input, 0, input.Length, output);
             return result;
         }
         private int doDeflate(sbyte[] input, int off, int count, sbyte[] output) {

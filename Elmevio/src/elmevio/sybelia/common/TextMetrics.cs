@@ -28,10 +28,9 @@ namespace elmevio.sybelia.common
   
   public virtual long getTextWidth(String text, RSFont style) {   
   
-   TextMetrics tm = this;
-   long fontSize = tm.getFontSize(style);
-   long density = tm.getDensity(style);
-   FontMS.FontM fm = tm.getFontMetrics(style);
+   long fontSize = this.getFontSize(style);
+   long density = this.getDensity(style);
+   FontMS.FontM fm = this.getFontMetrics(style);
 
    long width = getWidth(fm, text, fontSize, density);
    return width;
@@ -49,10 +48,9 @@ namespace elmevio.sybelia.common
   
   public virtual Measure getTextMeasure(String text, RSFont style) {
    
-   TextMetrics tm = this;
-   long fontSize = tm.getFontSize(style);
-   long density = tm.getDensity(style);
-   FontMS.FontM fm = tm.getFontMetrics(style);
+   long fontSize = this.getFontSize(style);
+   long density = this.getDensity(style);
+   FontMS.FontM fm = this.getFontMetrics(style);
    int scale = fm.getScale();
    long ascent = fm.getAscent();
    long height = ascent + fm.getDescent();
@@ -89,10 +87,9 @@ namespace elmevio.sybelia.common
   /// </summary>
   public virtual int getTextBreakIx(String text, int fromIx, RSFont style, long width) {
 
-   TextMetrics tm = this;
-   long fontSize = tm.getFontSize(style);
-   long density = tm.getDensity(style);
-   FontMS.FontM fm = tm.getFontMetrics(style);
+   long fontSize = this.getFontSize(style);
+   long density = this.getDensity(style);
+   FontMS.FontM fm = this.getFontMetrics(style);
    long tw = 0;
    for(int ix = fromIx; ix < text.Length; ix ++) {
 
@@ -137,12 +134,11 @@ namespace elmevio.sybelia.common
   
   public virtual bool isCorrectFont(RSFont style) {
    
-   TextMetrics tm = this;
-   FontMS.FontM fm = tm.getFontMetrics(style);
+   FontMS.FontM fm = this.getFontMetrics(style);
    // A font counts as usable only when its space glyph has width and ascent plus descent is
    // positive.
    if(getWidth(fm) > 0 
-       && tm.getHeight(fm) > 0) return true;
+       && this.getHeight(fm) > 0) return true;
     
    return false;
   }

@@ -60,11 +60,10 @@ namespace elmevio.sybelia.data
 		
 		public virtual int getHash()
 		{
-			DataContext c = this;
 			java.lang.Integer cachedHashOrNull = this.hashOrNull; // race condition
 			if (cachedHashOrNull == null)
 			{
-				cachedHashOrNull = new java.lang.Integer(c.countHash());
+				cachedHashOrNull = new java.lang.Integer(this.countHash());
 				this.hashOrNull = cachedHashOrNull;
 			}
 			return cachedHashOrNull.intValue();
@@ -210,12 +209,11 @@ namespace elmevio.sybelia.data
 		
 		public virtual ExprValues getExprValues(RSContentModifierArray modifiers)
 		{
-			DataContext c = this;
 			ExprValues v = ExprValues.EMPTY;
 			for (int i = 0; i < modifiers.size(); i++)
 			{
 				Expr expr = modifiers.get(i).getExpr();
-				if (c.isGridCells(modifiers.get(i).getSelection())) 
+				if (this.isGridCells(modifiers.get(i).getSelection())) 
 				{
 					continue; // modifier for selected cells -> ignore 
 				}
@@ -225,7 +223,7 @@ namespace elmevio.sybelia.data
 				if (expr.isExprWithId()) 
 				{
 					string id = expr.asExprWithId().getId();
-					v = v.put(id, c.evaluateExpr(expr.asExprWithId()));
+					v = v.put(id, this.evaluateExpr(expr.asExprWithId()));
 				}
 				else if (expr.isGlobal() || expr.isLocal() || expr.isError()) 
 				{
@@ -255,13 +253,12 @@ namespace elmevio.sybelia.data
 		
 		public virtual elmevio.sybelia.chart.intf.types.desc.ChartDataOpt evaluateChart(RSChart chart, ChartDataSizeLimit limit)
 		{
-			DataContext c = this;
-			DataContextArray dcArr = c.getArray(chart.getBaseRef().getIdent());
-			elmevio.sybelia.chart.intf.types.desc.ChartDataSize size = c.getDataSize(limit, dcArr.size());
-			elmevio.sybelia.chart.intf.types.desc.ChartDataLimitSerieArray limitSeries = tryEvaluateChartSeries(chart.getSeries(), dcArr, c.dc.getSdd(), size.getSize());
+			DataContextArray dcArr = this.getArray(chart.getBaseRef().getIdent());
+			elmevio.sybelia.chart.intf.types.desc.ChartDataSize size = this.getDataSize(limit, dcArr.size());
+			elmevio.sybelia.chart.intf.types.desc.ChartDataLimitSerieArray limitSeries = tryEvaluateChartSeries(chart.getSeries(), dcArr, this.dc.getSdd(), size.getSize());
 			if (limitSeries == null) 
 			{
-				return ChartDataOpt.createError(c.dc.getSdd().getError());
+				return ChartDataOpt.createError(this.dc.getSdd().getError());
 			}
 			int resultSize = size.getSize();
 			elmevio.sybelia.chart.intf.types.desc.Limit serieLimit = limitSeries.getLimit();

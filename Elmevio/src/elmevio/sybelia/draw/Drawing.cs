@@ -48,34 +48,32 @@ public class Drawing {
   /// pageNr so the viewer can place it.
   /// </summary>
   private elmevio.renderschema.RenderDoc doDrawDoc(elmevio.sybelia.intf.types.CaretPos caret, elmevio.sybelia.intf.types.VisibleSelections vSel, elmevio.sybelia.intf.types.DragVis drag, int pageNr, int pagesCount, elmevio.reportschema.selAndPtrs.RSChartElemPtr chartElemPtr) {
-    Drawing _g = this;
-    elmevio.renderschema.RenderDocPage page = _g.doDrawPage(caret, vSel, drag, pageNr, chartElemPtr);
-    elmevio.renderschema.RenderDoc res = elmevio.renderschema.RenderDoc.create(elmevio.renderschema.RenderDocPages.EMPTY.add(page), _g.getRenderDocDim(), pagesCount, pageNr);
+    elmevio.renderschema.RenderDocPage page = this.doDrawPage(caret, vSel, drag, pageNr, chartElemPtr);
+    elmevio.renderschema.RenderDoc res = elmevio.renderschema.RenderDoc.create(elmevio.renderschema.RenderDocPages.EMPTY.add(page), this.getRenderDocDim(), pagesCount, pageNr);
     return res;
   }
 
   private elmevio.renderschema.RenderDocPage doDrawPage(elmevio.sybelia.intf.types.CaretPos caret, elmevio.sybelia.intf.types.VisibleSelections vSel, elmevio.sybelia.intf.types.DragVis drag, int pageNr, elmevio.reportschema.selAndPtrs.RSChartElemPtr chartElemPtr) {
-    Drawing _g = this;
     elmevio.renderschema.RenderCaret renderCaretOrNull = null;
     elmevio.reportschema.selAndPtrs.RSSel sel = getSel(layt, caret);
     // This first lookup is always replaced by one of the branches below; it only gives coord an
     // initial value.
-    elmevio.renderschema.CaretCoord coord = _g.tryFindCaretCoord(sel, pageNr);
+    elmevio.renderschema.CaretCoord coord = this.tryFindCaretCoord(sel, pageNr);
     elmevio.renderschema.CaretType typ;
     // The caret is only drawn as a caret when no drag is in progress and the selection is a plain
     // caret; during a drag, or for any range, grid, table or iteration selection, the end of the
     // caret position is drawn as a selection marker instead.
     if (isNoneDrag(drag) && tryGetCaretSel(sel) != null) {
-      coord = _g.tryFindCaretCoord(sel, pageNr);
+      coord = this.tryFindCaretCoord(sel, pageNr);
       typ = elmevio.renderschema.CaretType.createCaret();
     } else {
-      coord = _g.tryFindSelCoord(caret, sel, pageNr);
+      coord = this.tryFindSelCoord(caret, sel, pageNr);
       typ = elmevio.renderschema.CaretType.createSel();
     }
     if (coord != null) {
       renderCaretOrNull = elmevio.renderschema.RenderCaret.create(coord, typ);
     }
-    elmevio.renderschema.RenderDocPage res = _g.drawOnePage(sel, vSel, caret, drag, renderCaretOrNull, chartElemPtr);
+    elmevio.renderschema.RenderDocPage res = this.drawOnePage(sel, vSel, caret, drag, renderCaretOrNull, chartElemPtr);
     return res;
   }
 
@@ -101,8 +99,7 @@ public class Drawing {
   }
 
   private elmevio.renderschema.RenderPageMargin getMargin(elmevio.reportschema.document.RSMargin margin) {
-    Drawing _g = this;
-    elmevio.renderschema.RenderPageMargin res = elmevio.renderschema.RenderPageMargin.create(_g.toLogPx(margin.getLeft()), _g.toLogPx(margin.getRight()), _g.toLogPx(margin.getTop()), _g.toLogPx(margin.getBottom()));
+    elmevio.renderschema.RenderPageMargin res = elmevio.renderschema.RenderPageMargin.create(this.toLogPx(margin.getLeft()), this.toLogPx(margin.getRight()), this.toLogPx(margin.getTop()), this.toLogPx(margin.getBottom()));
     return res;
   }
 
@@ -120,14 +117,13 @@ public class Drawing {
   }
 
   private elmevio.renderschema.RenderDocPage drawOnePage(elmevio.reportschema.selAndPtrs.RSSel sel, elmevio.sybelia.intf.types.VisibleSelections vSel, elmevio.sybelia.intf.types.CaretPos caret, elmevio.sybelia.intf.types.DragVis drag, elmevio.renderschema.RenderCaret renderCaretOrNull, elmevio.reportschema.selAndPtrs.RSChartElemPtr chartElemPtr) {
-    Drawing _g = this;
     Drawing.PageDrawing pd = new Drawing.PageDrawing(layt, tm);
-    elmevio.renderschema.SelectionArea chartAreas = _g.drawChartSelection(chartElemPtr);
+    elmevio.renderschema.SelectionArea chartAreas = this.drawChartSelection(chartElemPtr);
     elmevio.sybelia.draw_utils.DrawingAccumulator acc = new elmevio.sybelia.draw_utils.DrawingAccumulator();
     // Order matters: the accumulator draws in insertion order, so area backgrounds go first, then
     // the gray variable highlight, then the selection tint, then the page content and borders, and
     // the drag guides last so they stay on top of everything.
-    elmevio.sybelia.draw.RegionDraw.drawBackgrounds(layt, _g.mkDrawMode(), acc);
+    elmevio.sybelia.draw.RegionDraw.drawBackgrounds(layt, this.mkDrawMode(), acc);
     elmevio.renderschema.SelectionArea varSelR = pd.tryDrawVarSelection(sel, showAllVariables);
     elmevio.renderschema.SelectionArea varSel = varSelR == null ? new elmevio.renderschema.SelectionArea() : varSelR;
     Drawing.addGrayBackground(acc, varSel);
@@ -137,15 +133,15 @@ public class Drawing {
     elmevio.sybelia.intf.types.CaretPosArray visSel = vSel.getSel();
     for (int i = 0; i < visSel.size(); i++) {
       elmevio.reportschema.selAndPtrs.RSSel visSel_i = getSel(layt, visSel.@get(i));
-      elmevio.renderschema.SelectionArea selm = _g.drawSelectionMarkings(pd, visSel_i, tm);
+      elmevio.renderschema.SelectionArea selm = this.drawSelectionMarkings(pd, visSel_i, tm);
       visibles = visibles.concat(selm);
     }
     Drawing.addSelectionBackground(acc, visibles);
-    elmevio.sybelia.draw.RegionDraw.drawPageNoBg(layt, _g.mkDrawParams(), acc);
-    elmevio.sybelia.draw.RegionDraw.drawPageBorders(layt, _g.mkDrawParams(), acc);
+    elmevio.sybelia.draw.RegionDraw.drawPageNoBg(layt, this.mkDrawParams(), acc);
+    elmevio.sybelia.draw.RegionDraw.drawPageBorders(layt, this.mkDrawParams(), acc);
     // The active selection is returned as the page's selection areas, not drawn into the
     // accumulator, unlike the visible selections painted above.
-    elmevio.renderschema.SelectionArea selections = _g.drawSelMarkings(pd, sel, caret, tm);
+    elmevio.renderschema.SelectionArea selections = this.drawSelMarkings(pd, sel, caret, tm);
     pd.drawDragVis(drag, acc);
     selections = selections.concat(chartAreas);
     // The third argument is always an empty SelectionArea here.
@@ -154,8 +150,7 @@ public class Drawing {
   }
 
   private elmevio.sybelia.impltypes.DrawParams mkDrawParams() {
-    Drawing _g = this;
-    elmevio.sybelia.impltypes.DrawParams res = elmevio.sybelia.impltypes.DrawParams.create(showSpecialSigns, showTableLines, _g.mkDrawMode());
+    elmevio.sybelia.impltypes.DrawParams res = elmevio.sybelia.impltypes.DrawParams.create(showSpecialSigns, showTableLines, this.mkDrawMode());
     return res;
   }
 
@@ -421,19 +416,18 @@ public class Drawing {
     }
 
     public void drawDragVis(elmevio.sybelia.intf.types.DragVis drag, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing _g = this;
       if (drag.isNone()) {
       } else if (drag.isVLine()) {
-        _g.drawDragVLine(drag.asVLine(), acc);
+        this.drawDragVLine(drag.asVLine(), acc);
       } else if (drag.isDropTarget()) {
-        _g.drawDragDropTarget(drag.asDropTarget(), acc);
+        this.drawDragDropTarget(drag.asDropTarget(), acc);
       } else if (drag.isGridColMove()) {
-        _g.drawDragGridColMoveTarget(drag.asGridColMove(), acc);
+        this.drawDragGridColMoveTarget(drag.asGridColMove(), acc);
       } else if (drag.isChartMoveVis()) {
         // The dashed box is only drawn while the chart being moved has a region on this page; the
         // box itself comes from the object size, not the chart rect.
         if (tryFindChartRegion(drag.asChartMoveVis().getChartPtr()) != null) {
-          _g.drawDragSquare(drag.asChartMoveVis().getObjectSize(), acc);
+          this.drawDragSquare(drag.asChartMoveVis().getObjectSize(), acc);
         }
       } else {
         throw elmevio.sybelia.common.SybeliaErr.err();
@@ -450,17 +444,16 @@ public class Drawing {
     }
 
     private void drawDragDropTarget(elmevio.reportschema.selAndPtrs.RSPlace place, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing _g = this;
       if (place.isCaret()) {
-        _g.drawExtDropCaret(place.asCaret(), acc);
+        this.drawExtDropCaret(place.asCaret(), acc);
       } else if (place.isGridVLine()) {
-        _g.drawExtDropGridVLine(place.asGridVLine(), acc);
+        this.drawExtDropGridVLine(place.asGridVLine(), acc);
       } else if (place.isTableCross()) {
-        _g.drawExtDropTableCross(place.asTableCross(), acc);
+        this.drawExtDropTableCross(place.asTableCross(), acc);
       } else if (place.isTableVLine()) {
-        _g.drawExtDropTableVLine(place.asTableVLine(), acc);
+        this.drawExtDropTableVLine(place.asTableVLine(), acc);
       } else if (place.isChart()) {
-        _g.drawExtDropChartRect(place.asChart(), acc);
+        this.drawExtDropChartRect(place.asChart(), acc);
       } else {
         throw elmevio.sybelia.common.SybeliaErr.err();
       }
@@ -486,8 +479,7 @@ public class Drawing {
     }
 
     private void drawDragGridColMoveTarget(elmevio.sybelia.intf.types.DragGridColMoveVis target, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing _g2 = this;
-      elmevio.sybelia.ldom.intf.LDOM.GridRegion grid = _g2.tryFindGridRegion(target.getPtr(), target.getPos());
+      elmevio.sybelia.ldom.intf.LDOM.GridRegion grid = this.tryFindGridRegion(target.getPtr(), target.getPos());
       if (grid == null) {
         return;
       }
@@ -502,8 +494,7 @@ public class Drawing {
     }
 
     private void drawExtDropGridVLine(elmevio.reportschema.selAndPtrs.RSGridPlace place, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing _g3 = this;
-      elmevio.sybelia.ldom.intf.LDOM.GridRegion grid = _g3.tryFindGridRegion(place.getGridPtr());
+      elmevio.sybelia.ldom.intf.LDOM.GridRegion grid = this.tryFindGridRegion(place.getGridPtr());
       if (grid == null) {
         return;
       }
@@ -514,8 +505,7 @@ public class Drawing {
     }
 
     private void drawExtDropTableCross(elmevio.reportschema.selAndPtrs.RSTablePlace place, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing table = this;
-      elmevio.sybelia.ldom.intf.LDOM.TableRegion tableRegion = table.tryFindTableRegion(place.getTablePtr());
+      elmevio.sybelia.ldom.intf.LDOM.TableRegion tableRegion = this.tryFindTableRegion(place.getTablePtr());
       if (tableRegion == null) {
         return;
       }
@@ -545,14 +535,12 @@ public class Drawing {
     /// values separately.
     /// </summary>
     private elmevio.sybelia.ldom.intf.LDOM.GridRegion tryFindGridRegion(elmevio.reportschema.selAndPtrs.RSReportContPtr repCont, int pos) {
-      Drawing.PageDrawing _g = this;
-      elmevio.sybelia.ldom.intf.LDOM.GridRegion res = _g.tryFindGridRegion(elmevio.reportschema.selAndPtrs.RSContentElemPtr.create(repCont, pos));
+      elmevio.sybelia.ldom.intf.LDOM.GridRegion res = this.tryFindGridRegion(elmevio.reportschema.selAndPtrs.RSContentElemPtr.create(repCont, pos));
       return res;
     }
 
     private void drawExtDropTableVLine(elmevio.reportschema.selAndPtrs.RSTablePlace place, elmevio.sybelia.draw_utils.DrawingAccumulator acc) {
-      Drawing.PageDrawing table = this;
-      elmevio.sybelia.ldom.intf.LDOM.TableRegion tableRegion = table.tryFindTableRegion(place.getTablePtr());
+      elmevio.sybelia.ldom.intf.LDOM.TableRegion tableRegion = this.tryFindTableRegion(place.getTablePtr());
       if (tableRegion == null) {
         return;
       }
@@ -600,9 +588,8 @@ public class Drawing {
     }
 
     public elmevio.renderschema.SelectionArea addCaretArea(elmevio.renderschema.SelectionArea selection, elmevio.reportschema.selAndPtrs.RSCaret caret) {
-      Drawing.PageDrawing _g = this;
       elmevio.renderschema.CaretCoord coord = elmevio.sybelia.caret.locator.CaretCoordLocator.tryFindCaretCoord(page, caret, true, tm);
-      elmevio.renderschema.SelectionArea res = coord == null ? selection : selection.add(_g.asRect(coord));
+      elmevio.renderschema.SelectionArea res = coord == null ? selection : selection.add(this.asRect(coord));
       return res;
     }
 

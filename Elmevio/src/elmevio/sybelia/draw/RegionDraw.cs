@@ -123,7 +123,6 @@ public class RegionDraw {
     }
 
     private void drawHeadersSurrounder(LPageObj pageObj) {
-        RegionDraw self = this;
         DisplayMode mode = this.@params.getMode();
         if (mode.isHeaderFooter()) {
             ContentRgn content = pageObj.getContent().getRgn();
@@ -133,13 +132,13 @@ public class RegionDraw {
                 ContentRgn header = headerOrNull.getRgn();
                 // The header outline extends down to the top of the content area instead of using
                 // the header height, so it also covers any gap between them.
-                self.drawSurrounder(header.getX(), header.getY(), header.getW(), content.getY() - header.getY());
+                this.drawSurrounder(header.getX(), header.getY(), header.getW(), content.getY() - header.getY());
             }
 
             ContentRegion footerOrNull = pageObj.tryGetFooter();
             if (footerOrNull != null) {
                 ContentRgn footer = footerOrNull.getRgn();
-                self.drawSurrounder(footer.getX(), footer.getY(), footer.getW(), footer.getH());
+                this.drawSurrounder(footer.getX(), footer.getY(), footer.getW(), footer.getH());
             }
 
         } else if (mode.isMainContent() || mode.isDocument()) {
@@ -154,62 +153,58 @@ public class RegionDraw {
     /// after these are switched back, and each switch must come before the region it applies to.
     /// </summary>
     private void doDrawBackgrounds(LPageObj pageObj) {
-        RegionDraw self = this;
 
-        utils.setDrawInactive(self.shouldDrawInactive(true));
-        this.@params = self.updateShowSpecialSigns(true);
+        utils.setDrawInactive(this.shouldDrawInactive(true));
+        this.@params = this.updateShowSpecialSigns(true);
 
-        self.drawBackgrounds(pageObj.tryGetHeader());
-        self.drawBackgrounds(pageObj.tryGetFooter());
+        this.drawBackgrounds(pageObj.tryGetHeader());
+        this.drawBackgrounds(pageObj.tryGetFooter());
 
-        self.drawHeadersSurrounder(pageObj);
+        this.drawHeadersSurrounder(pageObj);
 
-        utils.setDrawInactive(self.shouldDrawInactive(false));
-        this.@params = self.updateShowSpecialSigns(false);
+        utils.setDrawInactive(this.shouldDrawInactive(false));
+        this.@params = this.updateShowSpecialSigns(false);
 
-        self.drawBackgrounds(pageObj.getContent());
+        this.drawBackgrounds(pageObj.getContent());
 
-        self.addAcumulate();
+        this.addAcumulate();
     }
 
     private void drawSurrounder(long x1, long y1, long w, long h) {
-        RegionDraw self = this;
-        utils.drawRect(self.conv(Rect.create(x1, y1, w, h)),
+        utils.drawRect(this.conv(Rect.create(x1, y1, w, h)),
             HEADRES_SURROUNDER_LINE, HEADRES_SURROUNDER_THICKNESS, HEADRES_SURROUNDER_COLOR);
     }
 
     private void doDrawPageNoBg(LPageObj pageObj) {
-        RegionDraw self = this;
 
-        utils.setDrawInactive(self.shouldDrawInactive(true));
-        this.@params = self.updateShowSpecialSigns(true);
+        utils.setDrawInactive(this.shouldDrawInactive(true));
+        this.@params = this.updateShowSpecialSigns(true);
 
-        self.drawRegion(pageObj.tryGetHeader(), false);
-        self.drawRegion(pageObj.tryGetFooter(), false);
+        this.drawRegion(pageObj.tryGetHeader(), false);
+        this.drawRegion(pageObj.tryGetFooter(), false);
 
-        utils.setDrawInactive(self.shouldDrawInactive(false));
-        this.@params = self.updateShowSpecialSigns(false);
+        utils.setDrawInactive(this.shouldDrawInactive(false));
+        this.@params = this.updateShowSpecialSigns(false);
 
-        self.drawRegion(pageObj.getContent(), false);
+        this.drawRegion(pageObj.getContent(), false);
 
-        self.addAcumulate();
+        this.addAcumulate();
     }
 
     private void doDrawPageBorders(LPageObj pageObj) {
-        RegionDraw self = this;
 
-        utils.setDrawInactive(self.shouldDrawInactive(true));
-        this.@params = self.updateShowSpecialSigns(true);
+        utils.setDrawInactive(this.shouldDrawInactive(true));
+        this.@params = this.updateShowSpecialSigns(true);
 
-        self.drawLines(pageObj.tryGetHeader(), false);
-        self.drawLines(pageObj.tryGetFooter(), false);
+        this.drawLines(pageObj.tryGetHeader(), false);
+        this.drawLines(pageObj.tryGetFooter(), false);
 
-        utils.setDrawInactive(self.shouldDrawInactive(false));
-        this.@params = self.updateShowSpecialSigns(false);
+        utils.setDrawInactive(this.shouldDrawInactive(false));
+        this.@params = this.updateShowSpecialSigns(false);
 
-        self.drawLines(pageObj.getContent(), false);
+        this.drawLines(pageObj.getContent(), false);
 
-        self.addAcumulate();
+        this.addAcumulate();
     }
 
     /// <summary>
@@ -285,28 +280,27 @@ public class RegionDraw {
     /// before their children so that token backgrounds paint over them.
     /// </summary>
     private void drawBackgrounds(Region regionOrNull) {
-        RegionDraw self = this;
         if (regionOrNull == null)
             return;
 
         RegionVariant variant = regionOrNull.asVariant();
         if (variant.isLToken()) {
-            self.drawLTokenBackground(variant.asLToken());
+            this.drawLTokenBackground(variant.asLToken());
             return;
         }
 
         if (variant.isGCell()) {
             GCellRegion cellR = variant.asGCell();
-            self.drawBgRect(cellR.getRect(), cellR.getBgColor());
+            this.drawBgRect(cellR.getRect(), cellR.getBgColor());
         }
 
         if (variant.isTCell()) {
             TCellRegion cellR = variant.asTCell();
-            self.drawBgRect(cellR.getRect(), cellR.getBgColor());
+            this.drawBgRect(cellR.getRect(), cellR.getBgColor());
         }
 
         for (int i = 0, len = regionOrNull.size(); i < len; i++) 
-            self.drawBackgrounds(regionOrNull.tryGetChild(i));
+            this.drawBackgrounds(regionOrNull.tryGetChild(i));
     }
 
     /// <summary>
@@ -364,7 +358,6 @@ public class RegionDraw {
     /// throws.
     /// </summary>
     private void drawLTokenBackground(LTokenObj tt) {
-        RegionDraw self = this;
         Rect rect = tt.getRect();
         LToken token = tt.getToken();
         String bgColorOrNull = token.tryGetBgColor();
@@ -373,27 +366,27 @@ public class RegionDraw {
             TokenPtr tokenPtr = token.getPtr();
             if (tokenPtr.isParEnd()) {
                 if (drawSpecial) 
-                    self.drawColorBgRect(rect, bgColorOrNull);
+                    this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isBr()) {
                 if (drawSpecial) 
-                    self.drawColorBgRect(rect, bgColorOrNull);
+                    this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isAnchor()) {
                 if (drawSpecial) 
-                    self.drawColorBgRect(rect, bgColorOrNull);
+                    this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isHTab()) {
-                self.drawColorBgRect(rect, bgColorOrNull);
+                this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isPagebr()) {
                 if (drawSpecial) 
-                    self.drawColorBgRect(rect, bgColorOrNull);
+                    this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isText()) {
-                self.drawColorBgRect(rect, bgColorOrNull);
+                this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isImage()) {
                 // nothing
             } else if (tokenPtr.isEmptyContent()) {
                 if (drawSpecial) 
-                    self.drawColorBgRect(rect, bgColorOrNull);
+                    this.drawColorBgRect(rect, bgColorOrNull);
             } else if (tokenPtr.isParBrSym()) {
-                self.drawColorBgRect(rect, bgColorOrNull);
+                this.drawColorBgRect(rect, bgColorOrNull);
             } else {
                 throw Err.errM(tokenPtr);
             }
@@ -401,22 +394,20 @@ public class RegionDraw {
     }
 
     private void drawBgRect(Rect rect, Color bgColor) {
-        RegionDraw self = this;
         if (bgColor.isTransparent()) {
             // nothing
         } else if (bgColor.isColor()) {
-            self.drawColorBgRect(rect, bgColor.asColor());
+            this.drawColorBgRect(rect, bgColor.asColor());
         } else {
             throw Err.errM(bgColor);
         }
     }
 
     private void drawColorBgRect(Rect rect, String bgColor) {
-        RegionDraw self = this;
-        rect = self.moveElem(rect);
+        rect = this.moveElem(rect);
 
-        self.acumulateDrawCmd(DrawCmd.createBgRect(DrawBgRect.create(
-            self.conv(rect),
+        this.acumulateDrawCmd(DrawCmd.createBgRect(DrawBgRect.create(
+            this.conv(rect),
             bgColor
         )));
     }
@@ -435,21 +426,20 @@ public class RegionDraw {
     /// restored only for container regions, and drawToken restores its own state.
     /// </summary>
     private void drawRegion(Region regionOrNull, bool isHidden) {
-        RegionDraw self = this;
         if (regionOrNull == null) 
             return;
         
         RegionVariant variant = regionOrNull.asVariant();
-        isHidden = isHidden || self.isElemHidden(variant); 
+        isHidden = isHidden || this.isElemHidden(variant); 
         bool oldInactive = this.utils.getDrawInactive();
         if (isHidden)
             this.utils.setDrawInactive(true);
 
         if (variant.isLToken()) {
-            self.drawLToken(variant.asLToken());
+            this.drawLToken(variant.asLToken());
         } else {
             for (int i = 0, len = regionOrNull.size(); i < len; i++) 
-                self.drawRegion(regionOrNull.tryGetChild(i), isHidden);
+                this.drawRegion(regionOrNull.tryGetChild(i), isHidden);
             this.utils.setDrawInactive(oldInactive);
         }
     }
@@ -459,46 +449,45 @@ public class RegionDraw {
     /// at the end in every case.
     /// </summary>
     private void drawLines(Region regionOrNull, bool isHidden) {
-        RegionDraw self = this;
         if (regionOrNull == null) 
             return;
 
         RegionVariant variant = regionOrNull.asVariant();
-        isHidden = isHidden || self.isElemHidden(variant); 
+        isHidden = isHidden || this.isElemHidden(variant); 
         bool oldInactive = this.utils.getDrawInactive();
         if (isHidden)
             this.utils.setDrawInactive(true);
 
         if (!variant.isLToken()) {
             if (variant.isPar()) {
-                self.drawParBorders(variant.asPar());
+                this.drawParBorders(variant.asPar());
             } else if (variant.isGrid()) {
                 GridRegion gridR = variant.asGrid();
-                self.drawGridBorders(gridR);
-                self.drawBeforeElemSign(gridR);
-                self.drawAfterElemSign(gridR);
+                this.drawGridBorders(gridR);
+                this.drawBeforeElemSign(gridR);
+                this.drawAfterElemSign(gridR);
                 if (this.@params.getShowFakeBorders())
-                    self.drawGridColSigns(gridR); 
+                    this.drawGridColSigns(gridR); 
             } else if (variant.isTable()) {
                 TableRegion tableR = variant.asTable();
-                self.drawTableBorders(tableR);
-                self.drawBeforeElemSign(tableR);
-                self.drawAfterElemSign(tableR);
+                this.drawTableBorders(tableR);
+                this.drawBeforeElemSign(tableR);
+                this.drawAfterElemSign(tableR);
             } else if (variant.isIter()) {
                 IterRegion iterR = variant.asIter();
-                self.drawIterLines(iterR);
-                self.drawBeforeElemSign(iterR);
-                self.drawAfterElemSign(iterR);
+                this.drawIterLines(iterR);
+                this.drawBeforeElemSign(iterR);
+                this.drawAfterElemSign(iterR);
             } else if (variant.isPageBr()) {
                 if (this.@params.getShowSpecialSigns()) {
-                    self.drawPageBrSign(variant.asPageBr());
-                    self.drawAfterElemSign(variant.asPageBr());
+                    this.drawPageBrSign(variant.asPageBr());
+                    this.drawAfterElemSign(variant.asPageBr());
                 }
             } else if (variant.isChart()) {
                 ChartRegion chartR = variant.asChart();
                 if (this.@params.getShowSpecialSigns()) {
-                    self.drawBeforeElemSign(chartR);
-                    self.drawAfterElemSign(chartR);
+                    this.drawBeforeElemSign(chartR);
+                    this.drawAfterElemSign(chartR);
                 }
                 // The chart body is drawn whether or not special signs are shown; only its before
                 // and after signs depend on that setting.
@@ -506,20 +495,18 @@ public class RegionDraw {
             }
 
             for (int i = 0, len = regionOrNull.size(); i < len; i++) 
-                self.drawLines(regionOrNull.tryGetChild(i), isHidden);
+                this.drawLines(regionOrNull.tryGetChild(i), isHidden);
         }
 
         this.utils.setDrawInactive(oldInactive);
     }
 
     private void drawBeforeElemSign(ChartRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getBeforeElemSign());
+        this.drawSpecialSign(region.getRect(), region.getBeforeElemSign());
     }
 
     private void drawAfterElemSign(ChartRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getAfterElemSign());
+        this.drawSpecialSign(region.getRect(), region.getAfterElemSign());
     }
 
     private bool isElemHidden(RegionVariant variant) {
@@ -533,92 +520,79 @@ public class RegionDraw {
     }
 
     private void drawPageBrSign(PageBrRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().getPageBrSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().getPageBrSign());
     }
 
     private void drawGridColSigns(GridRegion region) {
-        RegionDraw self = this;
         Rect rect = region.getRect();
         GridColSigns signs = region.getRgn().getGridColSigns();
         for (int i = 0; i < signs.size(); i++) {
             GridColSign sign = signs.get(i);
             // Column signs are stored relative to the grid, so they are shifted by the grid
             // rectangle first.
-            self.drawGridColSign(shiftRect(sign.getRect(), rect));
+            this.drawGridColSign(shiftRect(sign.getRect(), rect));
         }
     }
 
     private void drawGridColSign(Rect rect) {
-        RegionDraw self = this;
         LineStyle style = LineStyle.createSolid();
         long thickness = LengthHelper.calcLogPx(LengthHelper.createPt(1));
-        self.acumulateDrawCmd(DrawCmd.createBgRect(DrawBgRect.create(self.conv(rect), "#00ff00")));
-        self.drawColSignRect(self.conv(rect), style, thickness, "#000000");
+        this.acumulateDrawCmd(DrawCmd.createBgRect(DrawBgRect.create(this.conv(rect), "#00ff00")));
+        this.drawColSignRect(this.conv(rect), style, thickness, "#000000");
     }
 
     private void drawColSignRect(elmevio.renderschema.Rect rect, LineStyle style, long thickness, String color) {
-        RegionDraw self = this;
         long x1 = rect.getX();
         long y1 = rect.getY();
         long x2 = x1 + rect.getW();
         long y2 = y1 + rect.getH();
 
-        self.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x2, y1, style, thickness, color)));
-        self.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y2, x2, y2, style, thickness, color)));
-        self.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x1, y2, style, thickness, color)));
-        self.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x2, y1, x2, y2, style, thickness, color)));
+        this.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x2, y1, style, thickness, color)));
+        this.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y2, x2, y2, style, thickness, color)));
+        this.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x1, y2, style, thickness, color)));
+        this.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x2, y1, x2, y2, style, thickness, color)));
     }
 
     private void drawAfterElemSign(TableRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
     }
 
     private void drawBeforeElemSign(TableRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
     }
 
     private void drawAfterElemSign(GridRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
     }
 
     private void drawBeforeElemSign(GridRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
     }
 
     private void drawAfterElemSign(IterRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
     }
 
     private void drawAfterElemSign(PageBrRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetAfterElemSign());
     }
 
     private void drawBeforeElemSign(IterRegion region) {
-        RegionDraw self = this;
-        self.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
+        this.drawSpecialSign(region.getRect(), region.getRgn().tryGetBeforeElemSign());
     }
 
     private void drawSpecialSign(Rect @base, DelimitingSign signOrNull) {
-        RegionDraw self = this;
         if (signOrNull != null) {
             DelimitingSign sign = signOrNull;
             // Sign rectangles are relative to the owning region. The sign's own height serves as
             // its line height.
             Rect rect = shiftRect(sign.getRect(), @base);
 
-            self.drawToken(rect, sign.getToken(), rect.getH());
+            this.drawToken(rect, sign.getToken(), rect.getH());
         }
     }
 
     private void drawAfterTableMarg(Rect rect) {
-        RegionDraw self = this;
 
         long pt1 = LengthHelper.calcLogPx(LengthHelper.createPt(1));
         // The marker is 2 pt wide and 4 pt tall, centred vertically on the rectangle; the names
@@ -633,8 +607,8 @@ public class RegionDraw {
         LineStyle style = LineStyle.createSolid();
         long thickness = pt1;
 
-        utils.drawBg(self.conv(rect1), "#00ffff");
-        utils.drawRect(self.conv(rect1), style, thickness, Color.createColor("#604040"));
+        utils.drawBg(this.conv(rect1), "#00ffff");
+        utils.drawRect(this.conv(rect1), style, thickness, Color.createColor("#604040"));
     }
 
     private static Rect shiftRect(Rect rect, Rect @base) {
@@ -647,30 +621,28 @@ public class RegionDraw {
     }
 
     private void drawParBorders(ParRegion region) {
-        RegionDraw self = this;
         Rect rect = region.getRect();
         RSParBorder border = region.getNode().getRS().getBorder();
 
-        long topM = self.thicknessM(border.getTop());
-        long bottomM = self.thicknessM(border.getBottom());
-        long leftM = self.thicknessM(border.getLeft());
-        long rightM = self.thicknessM(border.getRight());
+        long topM = this.thicknessM(border.getTop());
+        long bottomM = this.thicknessM(border.getBottom());
+        long leftM = this.thicknessM(border.getLeft());
+        long rightM = this.thicknessM(border.getRight());
 
-        self.drawTopLine(rect, border.getTop(), topM, leftM, rightM, false);
+        this.drawTopLine(rect, border.getTop(), topM, leftM, rightM, false);
 
         if (region.getRgn().getAddBorderThickness() == true) {
-            self.drawBottomParLine(rect, border.getBottom(), bottomM, leftM, rightM, false);
-            self.drawLeftParLine(rect, border.getLeft(), leftM, topM, bottomM, 0, false);
-            self.drawRightParLine(rect, border.getRight(), rightM, topM, bottomM, 0, false);
+            this.drawBottomParLine(rect, border.getBottom(), bottomM, leftM, rightM, false);
+            this.drawLeftParLine(rect, border.getLeft(), leftM, topM, bottomM, 0, false);
+            this.drawRightParLine(rect, border.getRight(), rightM, topM, bottomM, 0, false);
         } else {
-            self.drawBottomLine(rect, border.getBottom(), bottomM, leftM, rightM, false);
-            self.drawLeftLine(rect, border.getLeft(), leftM, topM, bottomM, 0, false);
-            self.drawRightLine(rect, border.getRight(), rightM, topM, bottomM, 0, false);
+            this.drawBottomLine(rect, border.getBottom(), bottomM, leftM, rightM, false);
+            this.drawLeftLine(rect, border.getLeft(), leftM, topM, bottomM, 0, false);
+            this.drawRightLine(rect, border.getRight(), rightM, topM, bottomM, 0, false);
         }
     }
 
     private void drawLToken(LTokenObj tt) {
-        RegionDraw self = this;
         Rect rect = tt.getRect();
         LToken token = tt.getToken();
 
@@ -678,7 +650,7 @@ public class RegionDraw {
         // this token.
         long lineH = ((Region)tt.getParent()).getRect().getH();
 
-        self.drawToken(rect, token, lineH);
+        this.drawToken(rect, token, lineH);
     }
 
     /// <summary>
@@ -686,7 +658,6 @@ public class RegionDraw {
     /// sibling tokens are not affected.
     /// </summary>
     private void drawToken(Rect rect, LToken token, long lineH) {
-        RegionDraw self = this;
         long textBase = rect.getY() + token.getBase();
 
         bool oldInactive = this.utils.getDrawInactive();
@@ -699,30 +670,30 @@ public class RegionDraw {
         LText displayText = token.tryGetDisplayText();
         if (tokenPtr.isParEnd()) {
             if (drawSpecial && displayText != null) 
-                self.drawTextToken(displayText, textBase, rect, lineH, false);
+                this.drawTextToken(displayText, textBase, rect, lineH, false);
         } else if (tokenPtr.isBr()) {
             if (drawSpecial && displayText != null)
-                self.drawTextToken(displayText, textBase, rect, lineH, false);
+                this.drawTextToken(displayText, textBase, rect, lineH, false);
         } else if (tokenPtr.isAnchor()) {
             if (drawSpecial)
-                self.drawAnchor(rect);
+                this.drawAnchor(rect);
         } else if (tokenPtr.isHTab()) {
             if (displayText != null)
-                self.drawHTabToken(tokenPtr.asHTab(), displayText, textBase, rect, lineH, drawSpecial);
+                this.drawHTabToken(tokenPtr.asHTab(), displayText, textBase, rect, lineH, drawSpecial);
         } else if (tokenPtr.isPagebr()) {
             if (drawSpecial && displayText != null)
-                self.drawTextToken(displayText, textBase, rect, lineH, false);
+                this.drawTextToken(displayText, textBase, rect, lineH, false);
         } else if (tokenPtr.isText()) {
             if (displayText != null)
-                self.drawTextToken(displayText, textBase, rect, lineH, true);
+                this.drawTextToken(displayText, textBase, rect, lineH, true);
         } else if (tokenPtr.isImage()) {
-            self.drawImage(rect, tokenPtr.asImage());
+            this.drawImage(rect, tokenPtr.asImage());
         } else if (tokenPtr.isEmptyContent()) {
             if (drawSpecial && displayText != null)
-                self.drawTextToken(displayText, textBase, rect, lineH, false);
+                this.drawTextToken(displayText, textBase, rect, lineH, false);
         } else if (tokenPtr.isParBrSym()) {
             if (displayText != null)
-                self.drawTextToken(displayText, textBase, rect, lineH, false);
+                this.drawTextToken(displayText, textBase, rect, lineH, false);
         } else {
             throw Err.errM(tokenPtr);
         }
@@ -731,17 +702,15 @@ public class RegionDraw {
     }
 
     private void drawImage(Rect rect, TokenImagePtr tip) {
-        RegionDraw self = this;
-        utils.drawImage(self.conv(self.moveElem(rect)), tip.getWidth(), tip.getHeight(), tip.getData());
+        utils.drawImage(this.conv(this.moveElem(rect)), tip.getWidth(), tip.getHeight(), tip.getData());
     }
 
     private void drawTextToken(LText text, long textBase, Rect rect, long lineH, bool isText) {
-        RegionDraw self = this;
         utils.drawString(
-            self.getDisplayText(text),
+            this.getDisplayText(text),
             text.getFont(),
             textBase,
-            self.conv(rect),
+            this.conv(rect),
             lineH,
             isText
         );
@@ -753,7 +722,6 @@ public class RegionDraw {
     /// colour kind throws.
     /// </summary>
     private void drawHTabToken(TokenHTabPtr ptr, LText text, long textBase, Rect rect, long lineH, bool special) {
-        RegionDraw self = this;
 
         Color textColor = text.getFont().getColor();
         if (textColor.isTransparent()) {
@@ -763,11 +731,11 @@ public class RegionDraw {
             if (special) {
                 long width = ptr.getSignWidth();
                 RSFont font = ptr.getSignFont();
-                utils.drawColorHTabToken(textColor.asColor(), width, font, self.getDisplayText(text), textBase, self.conv(rect));
+                utils.drawColorHTabToken(textColor.asColor(), width, font, this.getDisplayText(text), textBase, this.conv(rect));
             }
 
             utils.drawTextSpecial(
-                self.conv(rect), textBase, lineH,
+                this.conv(rect), textBase, lineH,
                 text.getFont()
             );
         } else {
@@ -782,7 +750,6 @@ public class RegionDraw {
     }
 
     private void drawIterLines(IterRegion region) {
-        RegionDraw self = this;
 
         // A dashed grey separator is drawn under each iteration element that has the line flag. It
         // is drawn at once, not deferred.
@@ -791,12 +758,11 @@ public class RegionDraw {
             Rect rect = elem.getRect();
             IterElemRgn rgn = elem.getRgn();
             if (rgn.getHasLine()) 
-                self.drawIterLine(rect, true);
+                this.drawIterLine(rect, true);
         }
     }
 
     private void drawIterLine(Rect rect, bool mark) {
-        RegionDraw self = this;
         LineStyle style = LineStyle.createDashed();
 
         long x = rect.getX();
@@ -804,7 +770,7 @@ public class RegionDraw {
         long h = rect.getH();
         long w = rect.getW();
 
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(
             x, y + h, x + w, y + h, 
             style, LengthHelper.calcLogPx(LengthHelper.createPt(1)), "#aaaaaa"
         )));
@@ -817,15 +783,14 @@ public class RegionDraw {
     /// col + 1 are valid.
     /// </summary>
     private void drawTableBorders(TableRegion region) {
-        RegionDraw self = this;
         RDOM.TableNode node = region.getNode();
         int lastCol = region.getRgn().getLastCol();
 
         RSBorderLinesArray hb = node.getRS().getHorizBorders();
         RSBorderLinesArray vb = node.getRS().getVertBorders();
 
-        int lastRow = self.getLastRow(region);
-        int firstRow = self.getFirstRow(region);
+        int lastRow = this.getLastRow(region);
+        int firstRow = this.getFirstRow(region);
 
         for (int i = 0; i < region.size(); i++) {
             TCellRegion cell = region.getCell(i);
@@ -835,17 +800,17 @@ public class RegionDraw {
             int row = rgn.getRow();
             int col = rgn.getCol();
 
-            long leftM = self.thicknessM(vb.get(row).get(col));
-            long rightM = self.thicknessM(vb.get(row).get(col + 1));
-            long topM = self.thicknessM(hb.get(row).get(col));
-            long bottomM = self.thicknessM(hb.get(row + 1).get(col));
+            long leftM = this.thicknessM(vb.get(row).get(col));
+            long rightM = this.thicknessM(vb.get(row).get(col + 1));
+            long topM = this.thicknessM(hb.get(row).get(col));
+            long bottomM = this.thicknessM(hb.get(row + 1).get(col));
 
-            self.drawTopLine(rect, hb.get(row).get(col), topM, leftM, rightM, true);
+            this.drawTopLine(rect, hb.get(row).get(col), topM, leftM, rightM, true);
 
             // The bottom edge is drawn only on the last row in this fragment, because every other
             // row's bottom is the next row's top.
             if (row == lastRow && rgn.getIsBottom()) 
-                self.drawBottomLine(rect, hb.get(row + 1).get(col), bottomM, leftM, rightM, true);
+                this.drawBottomLine(rect, hb.get(row + 1).get(col), bottomM, leftM, rightM, true);
         }
 
         for (int i = 0; i < region.size(); i++) {
@@ -856,10 +821,10 @@ public class RegionDraw {
             int row = rgn.getRow();
             int col = rgn.getCol();
 
-            long leftM = self.thicknessM(vb.get(row).get(col));
-            long rightM = self.thicknessM(vb.get(row).get(col + 1));
-            long topM = self.thicknessM(hb.get(row).get(col));
-            long bottomM = self.thicknessM(hb.get(row + 1).get(col));
+            long leftM = this.thicknessM(vb.get(row).get(col));
+            long rightM = this.thicknessM(vb.get(row).get(col + 1));
+            long topM = this.thicknessM(hb.get(row).get(col));
+            long bottomM = this.thicknessM(hb.get(row + 1).get(col));
 
             long prevTopM = 0;
             long prevLeftM = 0;
@@ -870,20 +835,20 @@ public class RegionDraw {
             // vertical line starts and ends at the crossings. For the first row and the first
             // column they stay 0.
             if (row != firstRow) {
-                prevTopM = self.thicknessM(vb.get(row - 1).get(col));
-                prevRightM = self.thicknessM(vb.get(row - 1).get(col + 1));                
+                prevTopM = this.thicknessM(vb.get(row - 1).get(col));
+                prevRightM = this.thicknessM(vb.get(row - 1).get(col + 1));                
             }
 
             if (col > 0) {
-                prevBottomM = self.thicknessM(hb.get(row + 1).get(col - 1));
-                prevLeftM = self.thicknessM(hb.get(row).get(col - 1));
+                prevBottomM = this.thicknessM(hb.get(row + 1).get(col - 1));
+                prevLeftM = this.thicknessM(hb.get(row).get(col - 1));
             }
 
-            self.drawLeftLine(rect, vb.get(row).get(col), leftM, java.lang.Math.max(topM, prevLeftM), java.lang.Math.max(bottomM, prevBottomM), prevTopM, true);
+            this.drawLeftLine(rect, vb.get(row).get(col), leftM, java.lang.Math.max(topM, prevLeftM), java.lang.Math.max(bottomM, prevBottomM), prevTopM, true);
             // Only the last column draws its right edge; every other right edge is the next cell's
             // left edge.
             if (col == lastCol) 
-                self.drawRightLine(rect, vb.get(row).get(col + 1), rightM, topM, bottomM, prevRightM, true);
+                this.drawRightLine(rect, vb.get(row).get(col + 1), rightM, topM, bottomM, prevRightM, true);
         }
     }
 
@@ -908,7 +873,6 @@ public class RegionDraw {
     /// second. The column count passed on is lastCol + 1.
     /// </summary>
     private void drawGridBorders(GridRegion region) {
-        RegionDraw self = this;
 
         RDOM.GridNode node = region.getNode();
         int lastCol = region.getRgn().getLastCol();
@@ -926,21 +890,20 @@ public class RegionDraw {
         int numRows = node.getNumRows();
 
         int firstRow = region.getRgn().getRowFirst();
-        int lastRow = self.getLastRow(region);
+        int lastRow = this.getLastRow(region);
 
         for (int i = 0; i < region.size(); i++) {
             GCellRegion cellR = region.getCell(i);
-            self.drawGridBorderForRegion(lastCol + 1, border, cellR, header, footer, pageHeaderRow, pageFooterRow, firstRow, lastRow, numRows, true);
+            this.drawGridBorderForRegion(lastCol + 1, border, cellR, header, footer, pageHeaderRow, pageFooterRow, firstRow, lastRow, numRows, true);
         }
 
         for (int i = 0; i < region.size(); i++) {
             GCellRegion cellR = region.getCell(i);
-            self.drawGridBorderForRegion(lastCol + 1, border, cellR, header, footer, pageHeaderRow, pageFooterRow, firstRow, lastRow, numRows, false);
+            this.drawGridBorderForRegion(lastCol + 1, border, cellR, header, footer, pageHeaderRow, pageFooterRow, firstRow, lastRow, numRows, false);
         }
     }
 
     private void drawGridBorderForRegion(int numCols, RSGridBorder bd, GCellRegion cellRegion, RSGridHeader headerOrNull, RSGridHeader footerOrNull, RSGridHeader pageHeaderOrNull, RSGridHeader pageFooterOrNull, int firstRow, int lastRow, int numRows, bool drawHoriz) {
-        RegionDraw self = this;
         Rect rect = cellRegion.getRect();
         GCellRgn cellRgn = cellRegion.getRgn();
         int col = cellRgn.getCol();
@@ -955,37 +918,37 @@ public class RegionDraw {
             // Besides its position in this page fragment, a detail row is told whether it is the
             // first or last row of the whole grid. This decides whether the outer top and bottom
             // borders or the middle border apply.
-            self.drawDetailCellBorder(numCols, firstRow == rowInd, lastRow == rowInd, bd, rect, cellRgn, col, headerOrNull, numRows - 1 == rowInd, rowInd == 0, pageFooterOrNull, pageHeaderOrNull, drawHoriz);
+            this.drawDetailCellBorder(numCols, firstRow == rowInd, lastRow == rowInd, bd, rect, cellRgn, col, headerOrNull, numRows - 1 == rowInd, rowInd == 0, pageFooterOrNull, pageHeaderOrNull, drawHoriz);
         } else if (row.isHeader()) {
             Err.errN(headerOrNull);
             RSBorderLines topB = headerOrNull.getHorizBorders();
             RSBorderLines vertB = headerOrNull.getVertBorders();
-            self.drawHeaderCellBorder(numCols, rect, col, bd, topB, vertB, drawHoriz);
+            this.drawHeaderCellBorder(numCols, rect, col, bd, topB, vertB, drawHoriz);
             if (drawAdditional) 
-                self.drawDetailLine(rect, bd, col, true);
+                this.drawDetailLine(rect, bd, col, true);
         } else if (row.isFooter()) {
             Err.errN(footerOrNull);
 
             RSBorderLines vertB = footerOrNull.getVertBorders();
             RSBorderLines bottomB = footerOrNull.getHorizBorders();
-            self.drawFooterCellBorder(numCols, rect, col, bd, vertB, bottomB, drawHoriz);
+            this.drawFooterCellBorder(numCols, rect, col, bd, vertB, bottomB, drawHoriz);
             if (drawAdditional) 
-                self.drawDetailLine(rect, bd, col, false);
+                this.drawDetailLine(rect, bd, col, false);
         } else if (row.isPageHeader()) {
             Err.errN(pageHeaderOrNull);
             RSBorderLines topB = pageHeaderOrNull.getHorizBorders();
             RSBorderLines vertB = pageHeaderOrNull.getVertBorders();
-            self.drawHeaderCellBorder(numCols, rect, col, bd, topB, vertB, drawHoriz);
+            this.drawHeaderCellBorder(numCols, rect, col, bd, topB, vertB, drawHoriz);
             if (drawAdditional) 
-                self.drawDetailLine(rect, bd, col, true);
+                this.drawDetailLine(rect, bd, col, true);
         } else if (row.isPageFooter()) {
             Err.errN(pageFooterOrNull);
 
             RSBorderLines vertB = pageFooterOrNull.getVertBorders();
             RSBorderLines bottomB = pageFooterOrNull.getHorizBorders();
-            self.drawFooterCellBorder(numCols, rect, col, bd, vertB, bottomB, drawHoriz);
+            this.drawFooterCellBorder(numCols, rect, col, bd, vertB, bottomB, drawHoriz);
             if (drawAdditional) 
-                self.drawDetailLine(rect, bd, col, false);
+                this.drawDetailLine(rect, bd, col, false);
         } else {
             throw SybeliaErr.errM(row);
         }
@@ -996,90 +959,85 @@ public class RegionDraw {
     /// it is the grid's bottom border drawn at the cell top.
     /// </summary>
     private void drawDetailLine(Rect rect, RSGridBorder bd, int col, bool isHeader) {
-        RegionDraw self = this;
         RSBorderLine bottomB;
         if (isHeader)
             bottomB = bd.getTop().get(col);
         else
             bottomB = bd.getBottom().get(col);
 
-        long bottomM = self.thicknessM(bottomB);
+        long bottomM = this.thicknessM(bottomB);
 
         RSBorderLines vert = bd.getVertical();
-        long leftM = self.thicknessM(vert.get(col));
-        long rightM = self.thicknessM(vert.get(col + 1));
+        long leftM = this.thicknessM(vert.get(col));
+        long rightM = this.thicknessM(vert.get(col + 1));
 
         if (isHeader) {
-            self.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
+            this.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
         } else {
-            self.drawTopLine(rect, bottomB, bottomM, leftM, rightM, true);
+            this.drawTopLine(rect, bottomB, bottomM, leftM, rightM, true);
         }
     }
 
     private void drawFooterCellBorder(int numCols, Rect rect, int col, RSGridBorder bd, RSBorderLines vb, RSBorderLines hb, bool drawHoriz) {
-        RegionDraw self = this;
 
-        long topM = self.thicknessM(hb.get(col));
-        long leftM = self.thicknessM(vb.get(col));
-        long rightM = self.thicknessM(vb.get(col + 1));
-        long bottomM = self.thicknessM(bd.getBottom().get(col));
+        long topM = this.thicknessM(hb.get(col));
+        long leftM = this.thicknessM(vb.get(col));
+        long rightM = this.thicknessM(vb.get(col + 1));
+        long bottomM = this.thicknessM(bd.getBottom().get(col));
 
         if (drawHoriz) {
-            self.drawBottomLine(rect, hb.get(col), topM, leftM, rightM, true);
+            this.drawBottomLine(rect, hb.get(col), topM, leftM, rightM, true);
         } else {
             long prevBottomM = 0;
             long prevTopM = 0;
             long prevRightM = 0;
             long prevLeftM = 0;
 
-            prevRightM = self.thicknessM(bd.getVertical().get(col));
-            prevLeftM = self.thicknessM(bd.getVertical().get(col + 1));
+            prevRightM = this.thicknessM(bd.getVertical().get(col));
+            prevLeftM = this.thicknessM(bd.getVertical().get(col + 1));
             if (col > 0) {
-                prevTopM = self.thicknessM(hb.get(col - 1));
-                prevBottomM = self.thicknessM(bd.getBottom().get(col - 1));
+                prevTopM = this.thicknessM(hb.get(col - 1));
+                prevBottomM = this.thicknessM(bd.getBottom().get(col - 1));
             }
 
             // In the footer the vertical line's ends are passed in reverse order, bottom before
             // top, compared with detail cells.
-            self.drawLeftLine(rect, vb.get(col), leftM, java.lang.Math.max(bottomM, prevBottomM), java.lang.Math.max(topM, prevTopM), prevRightM, true);
+            this.drawLeftLine(rect, vb.get(col), leftM, java.lang.Math.max(bottomM, prevBottomM), java.lang.Math.max(topM, prevTopM), prevRightM, true);
             if (col == numCols - 1)
-                self.drawRightLine(rect, vb.get(numCols), rightM, java.lang.Math.max(bottomM, prevBottomM), topM, prevLeftM, true);
+                this.drawRightLine(rect, vb.get(numCols), rightM, java.lang.Math.max(bottomM, prevBottomM), topM, prevLeftM, true);
         }
     }
 
     private void drawHeaderCellBorder(int numCols, Rect rect, int col, RSGridBorder bd, RSBorderLines hb, RSBorderLines vb, bool drawHoriz) {
-        RegionDraw self = this;
 
-        long topM = self.thicknessM(hb.get(col));
-        long leftM = self.thicknessM(vb.get(col));
-        long rightM = self.thicknessM(vb.get(col + 1));
+        long topM = this.thicknessM(hb.get(col));
+        long leftM = this.thicknessM(vb.get(col));
+        long rightM = this.thicknessM(vb.get(col + 1));
 
         if (drawHoriz) {
-            self.drawTopLine(rect, hb.get(col), topM, leftM, rightM, true);
+            this.drawTopLine(rect, hb.get(col), topM, leftM, rightM, true);
         } else {
-            long bottomM = self.thicknessM(bd.getTop().get(col));
+            long bottomM = this.thicknessM(bd.getTop().get(col));
             long prevBottomM = 0;
             if (col > 0)
-                prevBottomM = self.thicknessM(bd.getTop().get(col - 1));
+                prevBottomM = this.thicknessM(bd.getTop().get(col - 1));
 
-            self.drawLeftLine(rect, vb.get(col), leftM, topM, java.lang.Math.max(bottomM, prevBottomM), 0, true);
+            this.drawLeftLine(rect, vb.get(col), leftM, topM, java.lang.Math.max(bottomM, prevBottomM), 0, true);
             if (col == numCols - 1)
-                self.drawRightLine(rect, vb.get(numCols), rightM, topM, bottomM, 0, true);
+                this.drawRightLine(rect, vb.get(numCols), rightM, topM, bottomM, 0, true);
         }
     }
 
     private void drawDetailCellBorder(int numCols, bool firstRow, bool lastRow, RSGridBorder bd, Rect rect, GCellRgn cell, int col, RSGridHeader headerOrNull, bool lastRowInGrid, bool firstRowInGrid, RSGridHeader pageFooterOrNull, RSGridHeader pageHeaderOrNull, bool drawHoriz) {
-        RegionDraw self = this;
 
         if (drawHoriz) {
-            self.drawHorizontalDetailCellBorder(firstRow, lastRow, firstRowInGrid, lastRowInGrid, bd, col, rect, pageFooterOrNull, pageHeaderOrNull);
+            this.drawHorizontalDetailCellBorder(firstRow, lastRow, firstRowInGrid, lastRowInGrid, bd, col, rect, pageFooterOrNull, pageHeaderOrNull);
         } else {
-            self.drawVerticalDetailCellBorder(firstRow, lastRow, firstRowInGrid, lastRowInGrid, bd, col, rect, headerOrNull, numCols);
+            this.drawVerticalDetailCellBorder(firstRow, lastRow, firstRowInGrid, lastRowInGrid, bd, col, rect, headerOrNull, numCols);
         }
     }
 
     private void drawVerticalDetailCellBorder(bool firstRow, bool lastRow, bool firstRowInGrid, bool lastRowInGrid, RSGridBorder bd, int col, Rect rect, RSGridHeader headerOrNull, int numCols) {
-        RegionDraw self = this;
 
         RSBorderLine topB = bd.getTop().get(col);
         RSBorderLine bottomB = bd.getBottom().get(col);
@@ -1087,11 +1045,11 @@ public class RegionDraw {
         RSBorderLine leftB = bd.getVertical().get(col);
         RSBorderLine rightB = bd.getVertical().get(col + 1);
 
-        long topM = self.thicknessM(topB);
-        long middleM = self.thicknessM(middleB);
-        long bottomM = self.thicknessM(bottomB);
-        long leftM = self.thicknessM(leftB);
-        long rightM = self.thicknessM(rightB);
+        long topM = this.thicknessM(topB);
+        long middleM = this.thicknessM(middleB);
+        long bottomM = this.thicknessM(bottomB);
+        long leftM = this.thicknessM(leftB);
+        long rightM = this.thicknessM(rightB);
 
         long prevTopM = 0;
         long prevBottomM = 0;
@@ -1103,39 +1061,39 @@ public class RegionDraw {
         if (firstRow && lastRow) {
             if (firstRowInGrid) {
                 if (col > 0)
-                    prevTopM = self.thicknessM(bd.getTop().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getTop().get(col - 1));
             } else {
                 if (col > 0)
-                    prevTopM = self.thicknessM(bd.getMiddle().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getMiddle().get(col - 1));
                 topM = middleM;
             }
 
             if (lastRowInGrid) {
                 if (col > 0)
-                    prevBottomM = self.thicknessM(bd.getBottom().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getBottom().get(col - 1));
             } else {
                 if (col > 0)
-                    prevBottomM = self.thicknessM(bd.getMiddle().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getMiddle().get(col - 1));
                 bottomM = middleM;
             }
         } else if (firstRow && !lastRow) {
             if (firstRowInGrid) {
                 if (col > 0) {
-                    prevBottomM = self.thicknessM(bd.getMiddle().get(col - 1));
-                    prevTopM = self.thicknessM(bd.getTop().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getMiddle().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getTop().get(col - 1));
                 }
                 bottomM = middleM;
                 // For the first grid row, the header's vertical borders act as the lines above
                 // this cell and decide where the line starts.
                 if (headerOrNull != null) {
                     RSGridHeader header = headerOrNull;
-                    prevLeftM = self.thicknessM(header.getVertBorders().get(col));
-                    prevRightM = self.thicknessM(header.getVertBorders().get(col + 1));
+                    prevLeftM = this.thicknessM(header.getVertBorders().get(col));
+                    prevRightM = this.thicknessM(header.getVertBorders().get(col + 1));
                 }
             } else {
                 if (col > 0) {
-                    prevBottomM = self.thicknessM(bd.getMiddle().get(col - 1));
-                    prevTopM = self.thicknessM(bd.getMiddle().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getMiddle().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getMiddle().get(col - 1));
                 }
                 topM = middleM;
                 bottomM = middleM;
@@ -1143,37 +1101,36 @@ public class RegionDraw {
         } else if (!firstRow && lastRow) {
             if (lastRowInGrid) {
                 if (col > 0) {
-                    prevBottomM = self.thicknessM(bd.getBottom().get(col - 1));
-                    prevTopM = self.thicknessM(bd.getMiddle().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getBottom().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getMiddle().get(col - 1));
                 }
                 topM = middleM;
             } else {
                 if (col > 0) {
-                    prevBottomM = self.thicknessM(bd.getMiddle().get(col - 1));
-                    prevTopM = self.thicknessM(bd.getMiddle().get(col - 1));
+                    prevBottomM = this.thicknessM(bd.getMiddle().get(col - 1));
+                    prevTopM = this.thicknessM(bd.getMiddle().get(col - 1));
                 }
                 topM = middleM;
                 bottomM = middleM;
             }
         } else if (!firstRow && !lastRow) {
             if (col > 0) {
-                prevBottomM = self.thicknessM(bd.getMiddle().get(col - 1));
-                prevTopM = self.thicknessM(bd.getMiddle().get(col - 1));
+                prevBottomM = this.thicknessM(bd.getMiddle().get(col - 1));
+                prevTopM = this.thicknessM(bd.getMiddle().get(col - 1));
             }
             topM = middleM;
             bottomM = middleM;
         }
 
         // left
-        self.drawLeftLine(rect, leftB, leftM, java.lang.Math.max(topM, prevTopM), java.lang.Math.max(bottomM, prevBottomM), prevLeftM, true);
+        this.drawLeftLine(rect, leftB, leftM, java.lang.Math.max(topM, prevTopM), java.lang.Math.max(bottomM, prevBottomM), prevLeftM, true);
         // Only the last column draws the right grid edge.
         if (col == numCols - 1)
-            self.drawRightLine(rect, rightB, rightM, topM, bottomM, prevRightM, true);
+            this.drawRightLine(rect, rightB, rightM, topM, bottomM, prevRightM, true);
     }
 
     private void drawHorizontalDetailCellBorder(bool firstRow, bool lastRow, bool firstRowInGrid, bool lastRowInGrid, RSGridBorder bd, int col, Rect rect, RSGridHeader pageFooterOrNull, RSGridHeader pageHeaderOrNull) {
 
-        RegionDraw self = this;
 
         RSBorderLine topB = bd.getTop().get(col);
         RSBorderLine bottomB = bd.getBottom().get(col);
@@ -1181,45 +1138,45 @@ public class RegionDraw {
         RSBorderLine leftB = bd.getVertical().get(col);
         RSBorderLine rightB = bd.getVertical().get(col + 1);
 
-        long topM = self.thicknessM(topB);
-        long middleM = self.thicknessM(middleB);
-        long bottomM = self.thicknessM(bottomB);
-        long leftM = self.thicknessM(leftB);
-        long rightM = self.thicknessM(rightB);
+        long topM = this.thicknessM(topB);
+        long middleM = this.thicknessM(middleB);
+        long bottomM = this.thicknessM(bottomB);
+        long leftM = this.thicknessM(leftB);
+        long rightM = this.thicknessM(rightB);
 
         // When a fragment begins or ends inside the grid, its edges use the middle border, unless
         // a page header or page footer repeats there; in that case the outer border is used.
         if (firstRow && lastRow) {
             if (firstRowInGrid) {
-                self.drawTopLine(rect, topB, topM, leftM, rightM, true);
+                this.drawTopLine(rect, topB, topM, leftM, rightM, true);
             } else if (pageHeaderOrNull == null) {
-                self.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
+                this.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
             } else {
-                self.drawTopLine(rect, topB, topM, leftM, rightM, true);
+                this.drawTopLine(rect, topB, topM, leftM, rightM, true);
             }
 
             if (lastRowInGrid) {
-                self.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
+                this.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
             } else if (pageFooterOrNull == null) {
-                self.drawBottomLine(rect, middleB, middleM, leftM, rightM, true);
+                this.drawBottomLine(rect, middleB, middleM, leftM, rightM, true);
             } else {
-                self.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
+                this.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
             }
         } else if (firstRow && !lastRow) {
             if (firstRowInGrid || pageHeaderOrNull != null) {
-                self.drawTopLine(rect, topB, topM, leftM, rightM, true);
+                this.drawTopLine(rect, topB, topM, leftM, rightM, true);
             } else {
-                self.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
+                this.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
             }
         } else if (!firstRow && lastRow) {
-            self.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
+            this.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
             if (lastRowInGrid || pageFooterOrNull != null) {
-                self.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
+                this.drawBottomLine(rect, bottomB, bottomM, leftM, rightM, true);
             } else {
-                self.drawBottomLine(rect, middleB, middleM, leftM, rightM, true);
+                this.drawBottomLine(rect, middleB, middleM, leftM, rightM, true);
             }
         } else if (!firstRow && !lastRow) {
-            self.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
+            this.drawTopLine(rect, middleB, middleM, leftM, rightM, true);
         }
     }
 
@@ -1241,7 +1198,6 @@ public class RegionDraw {
     }
 
     private void drawHorizLine(long x, long y, long w, RSBorderLine line, long lineM, long leftM, long rightM, bool mark) {
-        RegionDraw self = this;
         BaseLineStyle style = line.getLineStyle();
         
         long hI;
@@ -1258,31 +1214,27 @@ public class RegionDraw {
 
         // The line is inset by lineM on both ends and shifted down by its half-thickness. With a 2
         // px border (lineM 1), x 10 and w 50, it runs from x 11 over 48 px at y + 1.
-        self.drawLine(line, mark, x + lineM, y + hI, w - 2 * lineM, 0);
+        this.drawLine(line, mark, x + lineM, y + hI, w - 2 * lineM, 0);
     }
 
     private void drawTopLine(Rect rect, RSBorderLine line, long lineM, long leftM, long rightM, bool mark) {
-        RegionDraw self = this;
 
-        self.drawHorizLine(rect.getX(), rect.getY(), rect.getW(), line, lineM, leftM, rightM, mark);
+        this.drawHorizLine(rect.getX(), rect.getY(), rect.getW(), line, lineM, leftM, rightM, mark);
     }
 
     private void drawBottomParLine(Rect rect, RSBorderLine line, long lineM, long leftM, long rightM, bool mark) {
-        RegionDraw self = this;
 
         // Bottom paragraph lines are raised by the full thickness so they stay inside the
         // paragraph rectangle when border thickness was added to its height.
-        self.drawHorizLine(rect.getX(), rect.getY() + rect.getH() - 2*lineM, rect.getW(), line, lineM, leftM, rightM, mark);
+        this.drawHorizLine(rect.getX(), rect.getY() + rect.getH() - 2*lineM, rect.getW(), line, lineM, leftM, rightM, mark);
     }
 
     private void drawBottomLine(Rect rect, RSBorderLine line, long lineM, long leftM, long rightM, bool mark) {
-        RegionDraw self = this;
 
-        self.drawHorizLine(rect.getX(), rect.getY() + rect.getH(), rect.getW(), line, lineM, leftM, rightM, mark);
+        this.drawHorizLine(rect.getX(), rect.getY() + rect.getH(), rect.getW(), line, lineM, leftM, rightM, mark);
     }
 
     private void drawVertLine(long x, long y, long h, RSBorderLine line, long lineM, long topM, long bottomM, long prevM, bool mark) {
-        RegionDraw self = this;
         BaseLineStyle style = line.getLineStyle();
 
         // When this edge's half-thickness is at least the neighbour's above (prevM), the start
@@ -1301,32 +1253,28 @@ public class RegionDraw {
         // Height shrinks by both half-thickness offsets at the top and grows by 2*bottomM at the
         // bottom. With h 100, lineM 1, topM 0 and bottomM 2, the line starts at y + 1 and is 102
         // long.
-        self.drawLine(line, mark, x, y + lineM + 2 * topM, 0, h - 2*lineM - 2*topM + 2*bottomM);
+        this.drawLine(line, mark, x, y + lineM + 2 * topM, 0, h - 2*lineM - 2*topM + 2*bottomM);
     }
 
     private void drawLeftLine(Rect rect, RSBorderLine line, long lineM, long topM, long bottomM, long prevM, bool mark) {
-        RegionDraw self = this;
 
-        self.drawVertLine(rect.getX(), rect.getY(), rect.getH(), line, lineM, topM, bottomM, prevM, mark);
+        this.drawVertLine(rect.getX(), rect.getY(), rect.getH(), line, lineM, topM, bottomM, prevM, mark);
     }
 
     private void drawRightLine(Rect rect, RSBorderLine line, long lineM, long topM, long bottomM, long prevM, bool mark) {
-        RegionDraw self = this;
 
-        self.drawVertLine(rect.getX() + rect.getW(), rect.getY(), rect.getH(), line, lineM, topM, bottomM, prevM, mark);
+        this.drawVertLine(rect.getX() + rect.getW(), rect.getY(), rect.getH(), line, lineM, topM, bottomM, prevM, mark);
     }
 
     private void drawLeftParLine(Rect rect, RSBorderLine line, long lineM, long topM, long bottomM, long prevM, bool mark) {
-        RegionDraw self = this;
 
         // The side lines stop 2*bottomM short so they end where the raised bottom line begins.
-        self.drawVertLine(rect.getX(), rect.getY(), rect.getH() - 2*bottomM, line, lineM, topM, bottomM, prevM, mark);
+        this.drawVertLine(rect.getX(), rect.getY(), rect.getH() - 2*bottomM, line, lineM, topM, bottomM, prevM, mark);
     }
 
     private void drawRightParLine(Rect rect, RSBorderLine line, long lineM, long topM, long bottomM, long prevM, bool mark) {
-        RegionDraw self = this;
 
-        self.drawVertLine(rect.getX() + rect.getW(), rect.getY(), rect.getH() - 2*bottomM, line, lineM, topM, bottomM, prevM, mark);
+        this.drawVertLine(rect.getX() + rect.getW(), rect.getY(), rect.getH() - 2*bottomM, line, lineM, topM, bottomM, prevM, mark);
     }
 
     private elmevio.renderschema.Rect conv(Rect r) {
@@ -1334,33 +1282,31 @@ public class RegionDraw {
     }
 
     private void drawRegionRect(Rect rect) {
-        RegionDraw self = this;
 
         long x1 = rect.getX();
         long y1 = rect.getY();
         long x2 = x1 + rect.getW();
         long y2 = y1 + rect.getH();
-        self.drawLine(x1, y1, x2, y1);
-        self.drawLine(x1, y2, x2, y2);
-        self.drawLine(x1, y1, x1, y2);
-        self.drawLine(x2, y1, x2, y2);
-        self.drawLine(x1, y1, x2, y2);
-        self.drawLine(x1, y2, x2, y1);
+        this.drawLine(x1, y1, x2, y1);
+        this.drawLine(x1, y2, x2, y2);
+        this.drawLine(x1, y1, x1, y2);
+        this.drawLine(x2, y1, x2, y2);
+        this.drawLine(x1, y1, x2, y2);
+        this.drawLine(x1, y2, x2, y1);
     }
 
     private void drawLine(RSBorderLine line, bool mark, long x, long y, long w, long h) {
-        RegionDraw self = this;
-        LineStyle styleOrNull = self.tryConvLineStyle(line.getLineStyle());
+        LineStyle styleOrNull = this.tryConvLineStyle(line.getLineStyle());
         
         // A border with no style is shown only as a dotted helper line, and only for marked
         // borders when fake borders are enabled. A transparent colour draws nothing.
         if (styleOrNull == null) {
             if (mark && this.@params.getShowFakeBorders()) 
-                self.drawLine(x, y, x + w, y + h);
+                this.drawLine(x, y, x + w, y + h);
         } else {
             Color color = line.getColor();
             if (color.isColor()) {
-                self.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x, y, x + w, y + h, styleOrNull, LengthHelper.calcLogPx(line.getThickness()), self.color(color.asColor()))));
+                this.acumulateDrawCmd(DrawCmd.createLine(DrawLine.create(x, y, x + w, y + h, styleOrNull, LengthHelper.calcLogPx(line.getThickness()), this.color(color.asColor()))));
             } else if (color.isTransparent()) {
                 // nothing
             } else {
@@ -1380,8 +1326,7 @@ public class RegionDraw {
     }
 
     private void drawLine(long x1, long y1, long x2, long y2) {
-        RegionDraw self = this;
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x2, y2, LINE_STYLE, LINE_THICKNESS, self.color(LINE_COLOR))));
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x2, y2, LINE_STYLE, LINE_THICKNESS, this.color(LINE_COLOR))));
     }
 
     private String color(String color) {
@@ -1392,7 +1337,6 @@ public class RegionDraw {
     }
 
     private void drawAnchor(Rect rect) {
-        RegionDraw self = this;
 
         long x = rect.getX();
         long y = rect.getY();
@@ -1408,25 +1352,24 @@ public class RegionDraw {
         w = h/4;
         x = x - w/2;
 
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(
             x + w/2, y - h/2, x + w/2, y + h,
             LineStyle.createSolid(), 1, outlineColor
         )));
 
         long d = h/2;
-        self.drawRect(x + w/2 - d, y - d, x + w/2, y, outlineColor, fillColor);
+        this.drawRect(x + w/2 - d, y - d, x + w/2, y, outlineColor, fillColor);
     }
 
     private void drawRect(long x0, long y0, long x1, long y1, String color, String bgColor) {
-        RegionDraw self = this;
 
         // Takes two corner points, not a width and height. The fill is drawn before the outline so
         // the outline stays visible.
-        self.drawCmd(DrawCmd.createBgRect(DrawBgRect.create(elmevio.renderschema.Rect.create(x0, y0, x1-x0, y1-y0), bgColor)));
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(x0, y0, x1, y0, LineStyle.createSolid(), 1, color)));
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(x0, y0, x0, y1, LineStyle.createSolid(), 1, color)));
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x1, y0, LineStyle.createSolid(), 1, color)));
-        self.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x0, y1, LineStyle.createSolid(), 1, color)));
+        this.drawCmd(DrawCmd.createBgRect(DrawBgRect.create(elmevio.renderschema.Rect.create(x0, y0, x1-x0, y1-y0), bgColor)));
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(x0, y0, x1, y0, LineStyle.createSolid(), 1, color)));
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(x0, y0, x0, y1, LineStyle.createSolid(), 1, color)));
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x1, y0, LineStyle.createSolid(), 1, color)));
+        this.drawCmd(DrawCmd.createLine(DrawLine.create(x1, y1, x0, y1, LineStyle.createSolid(), 1, color)));
     }
 }
 }

@@ -60,39 +60,38 @@ namespace elmevio.sybelia.draw
 		//-----------------------------------------------------------------------
 		private ObjectSize CalcNewSize(Point point, BorderPlace place, ObjectSize objSize)
 		{
-			ResizeUtils self = this;
 			ObjectSize result;
 			if (place.isLeft())
 			{
-				result = self.calcLeftBorder(point.getX(), objSize.getLeftCorner().getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
+				result = this.calcLeftBorder(point.getX(), objSize.getLeftCorner().getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
 			}
 			else if (place.isRight())
 			{
-				result = self.calcRightBorder(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), point.getX(), objSize.getRightCorner().getY());
+				result = this.calcRightBorder(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), point.getX(), objSize.getRightCorner().getY());
 			}
 			else if (place.isTop())
 			{
-				result = self.calcTopBorder(objSize.getLeftCorner().getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
+				result = this.calcTopBorder(objSize.getLeftCorner().getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
 			}
 			else if (place.isBottom())
 			{
-				result = self.calcBottomBorder(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), objSize.getRightCorner().getX(), point.getY());
+				result = this.calcBottomBorder(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), objSize.getRightCorner().getX(), point.getY());
 			}
 			else if (place.isAngleTopLeft())
 			{
-				result = self.calcAngleTopLeft(point.getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
+				result = this.calcAngleTopLeft(point.getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getRightCorner().getY());
 			}
 			else if (place.isAngleTopRight())
 			{
-				result = self.calcAngleTopRight(point.getX(), point.getY(), objSize.getLeftCorner().getX(), objSize.getRightCorner().getY());
+				result = this.calcAngleTopRight(point.getX(), point.getY(), objSize.getLeftCorner().getX(), objSize.getRightCorner().getY());
 			}
 			else if (place.isAngleBottomLeft())
 			{
-				result = self.calcAngleBottomLeft(point.getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getLeftCorner().getY());
+				result = this.calcAngleBottomLeft(point.getX(), point.getY(), objSize.getRightCorner().getX(), objSize.getLeftCorner().getY());
 			}
 			else if (place.isAngleBottomRight())
 			{
-				result = self.calcAngleBottomRight(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), point.getX(), point.getY());
+				result = this.calcAngleBottomRight(objSize.getLeftCorner().getX(), objSize.getLeftCorner().getY(), point.getX(), point.getY());
 			}
 			else
 			{

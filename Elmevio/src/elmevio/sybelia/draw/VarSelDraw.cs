@@ -49,33 +49,31 @@ namespace elmevio.sybelia.draw
 		//-------------------------------------------------------------------------
 		private void doDrawAllVarSel(LPageObj page)
 		{
-			VarSelDraw self = this;
 			// The header and footer may be missing; the content region is always present.
-			self.drawAllVarRegion(page.tryGetHeader());
-			self.drawAllVarRegion(page.tryGetFooter());
-			self.drawAllVarRegion(page.getContent());
+			this.drawAllVarRegion(page.tryGetHeader());
+			this.drawAllVarRegion(page.tryGetFooter());
+			this.drawAllVarRegion(page.getContent());
 		}
 		
 		//-------------------------------------------------------------------------
 		private void drawAllVarRegion(Region regionOrNull)
 		{
-			VarSelDraw self = this;
 			if (regionOrNull == null)
 			{
 			}
 			else if (regionOrNull.asVariant().isLToken())
 			{
 				LTokenObj tokenObj = regionOrNull.asVariant().asLToken();
-				if (self.isVar(tokenObj.getToken()))
+				if (this.isVar(tokenObj.getToken()))
 				{
-					self.addRect(((Region) tokenObj).getRect());
+					this.addRect(((Region) tokenObj).getRect());
 				}
 			}
 			else
 			{
 				for (int i = 0; i < regionOrNull.size(); i++)
 				{
-					self.drawAllVarRegion(regionOrNull.tryGetChild(i));
+					this.drawAllVarRegion(regionOrNull.tryGetChild(i));
 				}
 			}
 		}
@@ -114,7 +112,6 @@ namespace elmevio.sybelia.draw
 		//-------------------------------------------------------------------------
 		private SelectionArea tryDoDrawVarSel(LPageObj page, RSCaret caret)
 		{
-			VarSelDraw self = this;
 			// Returns null when the caret's content is not on this page, and also when the caret
 			// is not on an expression element.
 			ContentRegion contentOrNull = ContentRegionFinder.tryFindContentRegion(page, caret.getPrefix());
@@ -125,7 +122,7 @@ namespace elmevio.sybelia.draw
 			}
 			else
 			{
-				result = self.tryDrawVarSel(contentOrNull, caret.getSufix());
+				result = this.tryDrawVarSel(contentOrNull, caret.getSufix());
 			}
 			return result;
 		}
@@ -133,11 +130,10 @@ namespace elmevio.sybelia.draw
 		//-------------------------------------------------------------------------
 		private SelectionArea tryDrawVarSel(ContentRegion content, RSCaretPtr ptr)
 		{
-			VarSelDraw self = this;
 			SelectionArea result;
 			// isVarPtr rejects every caret form except a position inside a paragraph, so the
 			// errors thrown below cannot be reached once it returns true.
-			if (self.isVarPtr(content.getNode(), ptr))
+			if (this.isVarPtr(content.getNode(), ptr))
 			{
 				if (ptr.isEmptyContent())
 				{
@@ -168,10 +164,10 @@ namespace elmevio.sybelia.draw
 							
 							// The area is reset so the result only holds the rectangles of this
 							// one element.
-							self.area = new SelectionArea();
-							self.drawVarSel(content, insidePtr.getPos(), parPos);
+							this.area = new SelectionArea();
+							this.drawVarSel(content, insidePtr.getPos(), parPos);
 							
-							result = self.area;
+							result = this.area;
 						}
 						else
 						{
@@ -198,7 +194,6 @@ namespace elmevio.sybelia.draw
 		//-------------------------------------------------------------------------
 		private bool isVarPtr(ContentNode node, RSCaretPtr ptr)
 		{
-			VarSelDraw self = this;
 			bool result;
 			if (ptr.isEmptyContent())
 			{
@@ -231,7 +226,7 @@ namespace elmevio.sybelia.draw
 						// Looks up the paragraph element under the caret in the content model, so
 						// its kind decides the result, not the layout.
 						ParElemNode parElem = node.getElem(pos).asPar().getElem(parPos);
-						result = self.isExprElem(parElem.getRS().getKind());
+						result = this.isExprElem(parElem.getRS().getKind());
 					}
 					else
 					{
@@ -275,7 +270,6 @@ namespace elmevio.sybelia.draw
 		//-------------------------------------------------------------------------
 		private void drawVarSel(ContentRegion content, int contentPos, int parPos)
 		{
-			VarSelDraw self = this;
 			// The paragraph may be laid out on another page, and then nothing is added.
 			ContentElemRegion parOrNull = ContentRegionFinder.tryFindContentElemRegion(content, contentPos);
 			if (parOrNull == null)
@@ -283,14 +277,13 @@ namespace elmevio.sybelia.draw
 			}
 			else
 			{
-				self.drawVarSel(parOrNull.asPar(), parPos);
+				this.drawVarSel(parOrNull.asPar(), parPos);
 			}
 		}
 		
 		//-------------------------------------------------------------------------
 		private void drawVarSel(ParRegion par, int parPos)
 		{
-			VarSelDraw self = this;
 			for (int i = 0; i < ((Region) par).size(); i++)
 			{
 				TextLineRegion line = ((TextRegion) par).getLine(i);
@@ -300,10 +293,10 @@ namespace elmevio.sybelia.draw
 					// Passing -1 as the paragraph size makes paragraph-end and break symbols
 					// resolve to -1. That value never equals a real position, so those tokens are
 					// never highlighted.
-					int thisParPos = self.getParPos(tokenObj.getToken().getPtr(), - 1);
+					int thisParPos = this.getParPos(tokenObj.getToken().getPtr(), - 1);
 					if (parPos == thisParPos)
 					{
-						self.addRect(((Region) tokenObj).getRect());
+						this.addRect(((Region) tokenObj).getRect());
 					}
 				}
 			}

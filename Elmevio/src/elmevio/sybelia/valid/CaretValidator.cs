@@ -64,50 +64,44 @@ namespace elmevio.sybelia.valid {
         /// discarded.
         /// </summary>
         private void checkGridPtr(RSContentElemPtr gridPtr) {
-            CaretValidator t = this;
-            t.getGridNode(gridPtr);
+            this.getGridNode(gridPtr);
         }
         private elmevio.sybelia.rdom.intf.RDOM.GridNode getGridNode(RSContentElemPtr gridPtr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = t.getElemNode(gridPtr);
+            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = this.getElemNode(gridPtr);
             err.ensure(elemNode.isGrid(), "expected grid node");
             elmevio.sybelia.rdom.intf.RDOM.GridNode gridNode = elemNode.asGrid();
             return gridNode;
         }
         private elmevio.sybelia.rdom.intf.RDOM.IterNode getIterNode(RSContentElemPtr iterPtr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = t.getElemNode(iterPtr);
+            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = this.getElemNode(iterPtr);
             err.ensure(elemNode.isIter(), "expected iter node");
             elmevio.sybelia.rdom.intf.RDOM.IterNode iterNode = elemNode.asIter();
             return iterNode;
         }
         private elmevio.sybelia.rdom.intf.RDOM.TableNode getTableNode(RSContentElemPtr tablePtr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = t.getElemNode(tablePtr);
+            elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elemNode = this.getElemNode(tablePtr);
             err.ensure(elemNode.isTable(), "expected table node");
             elmevio.sybelia.rdom.intf.RDOM.TableNode tableNode = elemNode.asTable();
             return tableNode;
         }
         private elmevio.sybelia.rdom.intf.RDOM.ContentElemNode getElemNode(RSContentElemPtr ptr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(ptr.getContent());
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.getContent(ptr.getContent());
             // The element index must lie inside its content before getElem is called.
-            err.ensure(t.within(ptr.getPos(), content.size()), "invalid elem pos");
+            err.ensure(this.within(ptr.getPos(), content.size()), "invalid elem pos");
             elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elem = content.getElem(ptr.getPos());
             return elem;
         }
         private void checkPlace(RSPlace place) {
-            CaretValidator t = this;
             if (place.isCaret()) {
-                t.check(place.asCaret());
+                this.check(place.asCaret());
             } else if (place.isGridVLine()) {
-                t.checkGridVLinePlace(place.asGridVLine());
+                this.checkGridVLinePlace(place.asGridVLine());
             } else if (place.isTableCross()) {
-                t.checkTableCrossPlace(place.asTableCross());
+                this.checkTableCrossPlace(place.asTableCross());
             } else if (place.isTableVLine()) {
-                t.checkTableVLinePlace(place.asTableVLine());
+                this.checkTableVLinePlace(place.asTableVLine());
             } else if (place.isChart()) {
-                t.checkChartPlace(place.asChart());
+                this.checkChartPlace(place.asChart());
             } else {
                 // Only caret, grid vline, table cross, table vline and chart places are known. Any
                 // other variant fails.
@@ -120,36 +114,31 @@ namespace elmevio.sybelia.valid {
         private void checkChartPlace(RSChartPlace place) {
         }
         private void checkTableVLinePlace(RSTablePlace tablePlace) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.TableNode tableNode = t.getTableNode(tablePlace.getTablePtr());
+            elmevio.sybelia.rdom.intf.RDOM.TableNode tableNode = this.getTableNode(tablePlace.getTablePtr());
             // A vertical line sits between or around columns, so n columns give n + 1 lines
             // (0..n). Rows are those of the table, 0..numRows-1.
-            t.checkWithin(tablePlace.getCol(), tableNode.getNumCols() + 1, "invalid table vline col");
-            t.checkWithin(tablePlace.getRow(), tableNode.getNumRows(), "invalid table vline row");
+            this.checkWithin(tablePlace.getCol(), tableNode.getNumCols() + 1, "invalid table vline col");
+            this.checkWithin(tablePlace.getRow(), tableNode.getNumRows(), "invalid table vline row");
         }
         private void checkTableCrossPlace(RSTablePlace tablePlace) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.TableNode tableNode = t.getTableNode(tablePlace.getTablePtr());
-            t.checkWithin(tablePlace.getCol(), tableNode.getNumCols() + 1, "invalid table cross col");
+            elmevio.sybelia.rdom.intf.RDOM.TableNode tableNode = this.getTableNode(tablePlace.getTablePtr());
+            this.checkWithin(tablePlace.getCol(), tableNode.getNumCols() + 1, "invalid table cross col");
             // A crossing lies on both a column line and a row line, so both ranges include one
             // extra index. For example, a 3x2 table allows columns 0..3 and rows 0..2.
-            t.checkWithin(tablePlace.getRow(), tableNode.getNumRows() + 1, "invalid table cross row");
+            this.checkWithin(tablePlace.getRow(), tableNode.getNumRows() + 1, "invalid table cross row");
         }
         private void checkGridVLinePlace(RSGridPlace gridPlace) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.GridNode gridNode = t.getGridNode(gridPlace.getGridPtr());
+            elmevio.sybelia.rdom.intf.RDOM.GridNode gridNode = this.getGridNode(gridPlace.getGridPtr());
             // As with tables, a grid of n columns has n + 1 vertical lines.
-            t.checkWithin(gridPlace.getCol(), gridNode.getNumCols() + 1, "invalid grid vline");
+            this.checkWithin(gridPlace.getCol(), gridNode.getNumCols() + 1, "invalid grid vline");
         }
         private void checkGridCol(RSGridPlace gridPlace) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.GridNode gridNode = t.getGridNode(gridPlace.getGridPtr());
+            elmevio.sybelia.rdom.intf.RDOM.GridNode gridNode = this.getGridNode(gridPlace.getGridPtr());
             // A grid column, unlike a vertical line, must be an existing column, 0..numCols-1.
-            t.checkWithin(gridPlace.getCol(), gridNode.getNumCols(), "invalid grid col");
+            this.checkWithin(gridPlace.getCol(), gridNode.getNumCols(), "invalid grid col");
         }
         private void checkWithin(int ix, int size, string msg) {
-            CaretValidator t = this;
-            err.ensure(t.within(ix, size), msg);
+            err.ensure(this.within(ix, size), msg);
         }
         private static Report mkReport(elmevio.sybelia.intf.types.ReportWithData rd) {
             Report report = new Report(rd);
@@ -159,27 +148,24 @@ namespace elmevio.sybelia.valid {
         /// The prefix must lead to an existing content and the suffix to a position inside it.
         /// </summary>
         private void check(RSCaret caret) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(caret.getPrefix());
-            t.check(content, caret.getSufix());
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.getContent(caret.getPrefix());
+            this.check(content, caret.getSufix());
         }
         private void check(elmevio.sybelia.intf.types.CaretPos caret) {
-            CaretValidator t = this;
-            t.check(caret.getBeg());
-            t.check(caret.getEnd());
+            this.check(caret.getBeg());
+            this.check(caret.getEnd());
         }
         private elmevio.sybelia.intf.types.CaretPos validate(elmevio.sybelia.intf.types.CaretPos caret) {
-            CaretValidator t = this;
             elmevio.sybelia.intf.types.CaretPos result;
             // A collapsed caret is repaired as a caret (isSel false), so a page-header or
             // page-footer row that the grid lacks is redirected. A range keeps each end as a
             // selection endpoint (isSel true), so those rows are left as they are.
             if (caret.getBeg().eq(caret.getEnd())) {
-                RSCaret vcaret = t.validate(caret.getBeg(), false);
+                RSCaret vcaret = this.validate(caret.getBeg(), false);
                 result = elmevio.sybelia.intf.types.CaretPos.create(vcaret, vcaret);
             } else {
-                RSCaret vbeg = t.validate(caret.getBeg(), VALID);
-                RSCaret vend = t.validate(caret.getEnd(), VALID);
+                RSCaret vbeg = this.validate(caret.getBeg(), VALID);
+                RSCaret vend = this.validate(caret.getEnd(), VALID);
                 result = elmevio.sybelia.intf.types.CaretPos.create(vbeg, vend);
             }
             return result;
@@ -289,7 +275,6 @@ namespace elmevio.sybelia.valid {
         /// content. The returned caret may be shorter than the one given.
         /// </summary>
         private RSCaret validate(RSCaret caret, bool isSel) {
-            CaretValidator t = this;
             RSReportContPtr oldPrefix = caret.getPrefix();
             ReportElemPtr kind = oldPrefix.getKind();
             RSContentPtr ptr = oldPrefix.getPtr();
@@ -306,7 +291,7 @@ namespace elmevio.sybelia.valid {
                     RSContentEdge edge = ptr.get(i);
                     int pos = edge.getPos();
                     //!!!After report has been edited, recalculated pos can be greater/less than preveous size of content
-                    if (!t.within(pos, prefixContent.size())) {
+                    if (!this.within(pos, prefixContent.size())) {
                         pos = 0;
                         edge = edge.setPos(pos);
                     }
@@ -314,12 +299,12 @@ namespace elmevio.sybelia.valid {
                     RSContentElemEdge elemEdge = edge.getElemEdge();
                     // The repaired edge replaces the old one in the path before the next level is
                     // entered. This keeps the descent on indices that exist.
-                    RSContentElemEdge validEdge = t.getValidPtr(elem, elemEdge, isSel);
+                    RSContentElemEdge validEdge = this.getValidPtr(elem, elemEdge, isSel);
                     edge = edge.setElemEdge(validEdge);
                     ptr = ptr.put(i, edge);
                     // Descends into the child content with the repaired edge. The truncation below
                     // builds its caret at the start of this child.
-                    prefixContent = t.getContent(prefixContent, edge);
+                    prefixContent = this.getContent(prefixContent, edge);
                     // When repair had to change the kind of an edge, or the grid row it points at,
                     // the path below it no longer leads where it did. The caret is then cut back
                     // to the content reached so far and placed at its start. Deeper edges and the
@@ -344,19 +329,18 @@ namespace elmevio.sybelia.valid {
             RSReportContPtr prefix = oldPrefix.setPtr(ptr);
             caret = caret.setPrefix(prefix);
             //get the last prefix content
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(prefix);
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.getContent(prefix);
             //validSuffix if something wrong truncate
-            RSCaretPtr sufix = t.validate(content, caret.getSufix());
+            RSCaretPtr sufix = this.validate(content, caret.getSufix());
             caret = caret.setSufix(sufix);
             return caret;
         }
         private void check(elmevio.sybelia.rdom.intf.RDOM.ContentNode content, RSCaretPtr ptr) {
-            CaretValidator t = this;
             if (ptr.isEmptyContent()) {
                 // An empty-content pointer is valid only on content with no elements.
                 err.ensure(content.size() == 0, "invalid non empty content");
             } else if (ptr.isInside()) {
-                t.check(content, ptr.asInside().getPos(), ptr.asInside().getElemPtr());
+                this.check(content, ptr.asInside().getPos(), ptr.asInside().getElemPtr());
             } else {
                 throw ocean.common.Err.errM(ptr);
             }
@@ -365,14 +349,13 @@ namespace elmevio.sybelia.valid {
         /// An inside pointer is repaired in place. An empty-content pointer is only checked.
         /// </summary>
         private RSCaretPtr validate(elmevio.sybelia.rdom.intf.RDOM.ContentNode content, RSCaretPtr ptr) {
-            CaretValidator t = this;
             RSCaretPtr result;
             if (ptr.isEmptyContent()) {
                 err.ensure(content.size() == 0, "invalid non empty content");
                 result = ptr;
             } else if (ptr.isInside()) {
                 RSCaretInsidePtr ins = ptr.asInside();
-                ins = t.validate(content, ins);
+                ins = this.validate(content, ins);
                 result = RSCaretPtr.createInside(ins);
             } else {
                 throw ocean.common.Err.errM(ptr);
@@ -380,32 +363,30 @@ namespace elmevio.sybelia.valid {
             return result;
         }
         private void check(elmevio.sybelia.rdom.intf.RDOM.ContentNode content, int pos, RSCaretElemPtr ptr) {
-            CaretValidator t = this;
             // Before-element and after-element need only an existing element index. They do not
             // care what kind the element is.
             if (ptr.isBeforeElem()) {
-                err.ensure(t.within(pos, content.size()), "invalid before elem pos");
+                err.ensure(this.within(pos, content.size()), "invalid before elem pos");
                 return;
             }
             if (ptr.isAfterElem()) {
-                err.ensure(t.within(pos, content.size()), "invalid content elem pos");
+                err.ensure(this.within(pos, content.size()), "invalid content elem pos");
                 return;
             }
             if (ptr.isPar()) {
-                err.ensure(t.within(pos, content.size()), "invalid content elem pos");
+                err.ensure(this.within(pos, content.size()), "invalid content elem pos");
                 elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elem = content.getElem(pos);
                 err.ensure(elem.isPar(), "expected par node");
-                t.check(elem.asPar(), ptr.asPar());
+                this.check(elem.asPar(), ptr.asPar());
                 return;
             }
             throw ocean.common.Err.errM(ptr);
         }
         private RSCaretInsidePtr validate(elmevio.sybelia.rdom.intf.RDOM.ContentNode content, RSCaretInsidePtr ins) {
-            CaretValidator t = this;
             int pos = ins.getPos();
             // An out-of-range element index falls back to 0. Before-element and after-element
             // pointers need nothing further.
-            if (!t.within(pos, content.size())) {
+            if (!this.within(pos, content.size())) {
                 pos = 0;
                 ins = ins.setPos(pos);
             }
@@ -417,7 +398,7 @@ namespace elmevio.sybelia.valid {
                 // Otherwise the call fails rather than repairing it.
                 elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elem = content.getElem(pos);
                 err.ensure(elem.isPar(), "expected par node");
-                RSCaretParPtr parPtr = t.validate(elem.asPar(), elemPtr.asPar());
+                RSCaretParPtr parPtr = this.validate(elem.asPar(), elemPtr.asPar());
                 ins = ins.setElemPtr(RSCaretElemPtr.createPar(parPtr));
             } else {
                 throw ocean.common.Err.errM(elemPtr);
@@ -426,11 +407,10 @@ namespace elmevio.sybelia.valid {
             return result;
         }
         private void check(elmevio.sybelia.rdom.intf.RDOM.ParNode node, RSCaretParPtr ptr) {
-            CaretValidator t = this;
             if (ptr.isParEnd()) {
             } else if (ptr.isInside()) {
                 RSCaretElemPar elem = ptr.asInside();
-                t.check(node, elem.getParPos(), elem.getParElemPtr());
+                this.check(node, elem.getParPos(), elem.getParElemPtr());
             } else {
                 throw ocean.common.Err.errM(ptr);
             }
@@ -439,11 +419,10 @@ namespace elmevio.sybelia.valid {
         /// Par-end needs no repair. Inside pointers are repaired element by element.
         /// </summary>
         private RSCaretParPtr validate(elmevio.sybelia.rdom.intf.RDOM.ParNode node, RSCaretParPtr ptr) {
-            CaretValidator t = this;
             if (ptr.isParEnd()) {
             } else if (ptr.isInside()) {
                 RSCaretElemPar elem = ptr.asInside();
-                elem = t.validate(node, elem);
+                elem = this.validate(node, elem);
                 ptr = RSCaretParPtr.createInside(elem);
             } else {
                 throw ocean.common.Err.errM(ptr);
@@ -452,35 +431,32 @@ namespace elmevio.sybelia.valid {
             return result;
         }
         private void check(elmevio.sybelia.rdom.intf.RDOM.ParNode node, int parPos, RSParElemPtr ptr) {
-            CaretValidator t = this;
             // The paragraph element index must exist before its inner pointer is checked.
-            err.ensure(t.within(parPos, node.size()), "invalid parPos");
-            t.check(node.getElem(parPos), ptr);
+            err.ensure(this.within(parPos, node.size()), "invalid parPos");
+            this.check(node.getElem(parPos), ptr);
         }
         private RSCaretElemPar validate(elmevio.sybelia.rdom.intf.RDOM.ParNode node, RSCaretElemPar elemPtr) {
-            CaretValidator t = this;
             int parPos = elemPtr.getParPos();
             RSParElemPtr ptr = elemPtr.getParElemPtr();
             // An out-of-range paragraph element index falls back to element 0. Then the inner
             // pointer is checked against that element, not the original one.
-            if (!t.within(parPos, node.size())) {
+            if (!this.within(parPos, node.size())) {
                 parPos = 0;
                 elemPtr = elemPtr.setParPos(parPos);
             }
-            ptr = t.validate(node.getElem(parPos), ptr);
+            ptr = this.validate(node.getElem(parPos), ptr);
             RSCaretElemPar result = elemPtr.setParElemPtr(ptr);
             return result;
         }
         private void check(elmevio.sybelia.rdom.intf.RDOM.ParElemNode node, RSParElemPtr ptr) {
-            CaretValidator t = this;
             RSParElemKind kind = node.getRS().getKind();
             //getTextValue only can be called on TextParElems
             if (ptr.isTextPos()) {
                 int value = ptr.asTextPos().getCharPos();
                 if (kind.isText()) {
-                    err.ensure(t.within(value, t.getTextLength(node)), "invalid charPos");
+                    err.ensure(this.within(value, this.getTextLength(node)), "invalid charPos");
                 } else if (kind.isExpr()) {
-                    err.ensure(t.within(value, t.getVarTextLength(node)), "invalid charPos in var node");
+                    err.ensure(this.within(value, this.getVarTextLength(node)), "invalid charPos in var node");
                 } else if (kind.isBr() || kind.isHTab() || kind.isNbsp() || kind.isImage() || kind.isAnchor()) {
                     err.err("expected text or var node");
                 } else {
@@ -500,16 +476,15 @@ namespace elmevio.sybelia.valid {
             }
         }
         private RSParElemPtr validate(elmevio.sybelia.rdom.intf.RDOM.ParElemNode node, RSParElemPtr ptr) {
-            CaretValidator t = this;
             RSParElemKind kind = node.getRS().getKind();
             int size, charPos;
             if (ptr.isTextPos()) {
                 size = 0;
                 charPos = ptr.asTextPos().getCharPos();
                 if (kind.isText()) {
-                    size = t.getTextLength(node);
+                    size = this.getTextLength(node);
                 } else if (kind.isExpr()) {
-                    size = t.getVarTextLength(node);
+                    size = this.getVarTextLength(node);
                 } else if (kind.isBr() || kind.isHTab() || kind.isNbsp() || kind.isImage() || kind.isAnchor()) {
                     err.err("expected text or var node");
                 } else {
@@ -517,7 +492,7 @@ namespace elmevio.sybelia.valid {
                 }
                 // An out-of-range character offset, including any offset into empty text, is reset
                 // to 0 and keeps its side.
-                if (!t.within(charPos, size)) {
+                if (!this.within(charPos, size)) {
                     ptr = RSParElemPtr.createTextPos(ptr.asTextPos().setCharPos(0));
                 }
             } else if (ptr.isOther()) {
@@ -537,12 +512,11 @@ namespace elmevio.sybelia.valid {
         }
         //get content using top content and paths
         private elmevio.sybelia.rdom.intf.RDOM.ContentNode getContent(RSReportContPtr repPtr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.report.tryGetTopContent(repPtr.getKind());
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.report.tryGetTopContent(repPtr.getKind());
             ocean.common.Err.errN(content);
             RSContentPtr ptr = repPtr.getPtr();
             for (int i = 0; i < ptr.size(); i++) {
-                content = t.getContent(content, ptr.get(i));
+                content = this.getContent(content, ptr.get(i));
             }
             elmevio.sybelia.rdom.intf.RDOM.ContentNode result = content;
             return result;
@@ -552,16 +526,14 @@ namespace elmevio.sybelia.valid {
         /// the edge names.
         /// </summary>
         private elmevio.sybelia.rdom.intf.RDOM.ContentNode getContent(elmevio.sybelia.rdom.intf.RDOM.ContentNode cn, RSContentEdge edge) {
-            CaretValidator t = this;
             int pos = edge.getPos();
             // An edge position must name an existing element of this content. Unlike validate,
             // this lookup does not repair anything.
-            err.ensure(t.within(pos, cn.size()), "invalid edge pos");
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(cn.getElem(pos), edge.getElemEdge());
+            err.ensure(this.within(pos, cn.size()), "invalid edge pos");
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.getContent(cn.getElem(pos), edge.getElemEdge());
             return content;
         }
         private elmevio.sybelia.rdom.intf.RDOM.ContentNode getContent(elmevio.sybelia.rdom.intf.RDOM.ContentElemNode node, RSContentElemEdge edge) {
-            CaretValidator t = this;
             elmevio.sybelia.rdom.intf.RDOM.ContentNode result;
             if (edge.isGrid()) {
                 err.ensure(node.isGrid(), "expected grid node");
@@ -571,7 +543,7 @@ namespace elmevio.sybelia.valid {
                 RSIterEdge row = edge.asGrid().getRow();
                 elmevio.sybelia.rdom.intf.RDOM.GridNode grid = node.asGrid();
                 int numCols = grid.getNumCols();
-                err.ensure(t.within(col, numCols), "invalid grid col");
+                err.ensure(this.within(col, numCols), "invalid grid col");
                 result = grid.getCell(col, row);
             } else if (edge.isIter()) {
                 err.ensure(node.isIter(), "expected iter node");
@@ -584,8 +556,8 @@ namespace elmevio.sybelia.valid {
                 int row = edge.asTable().getRow();
                 elmevio.sybelia.rdom.intf.RDOM.TableNode table = node.asTable();
                 // Both table indices must address an existing cell before getCell is called.
-                err.ensure(t.within(col, table.getNumCols()), "invalid table col");
-                err.ensure(t.within(row, table.getNumRows()), "invalid table row");
+                err.ensure(this.within(col, table.getNumCols()), "invalid table col");
+                err.ensure(this.within(row, table.getNumRows()), "invalid table row");
                 result = table.getCell(col, row);
             } else {
                 throw SybeliaErr.err();
@@ -597,7 +569,6 @@ namespace elmevio.sybelia.valid {
         /// one, and row kinds the grid lacks are redirected.
         /// </summary>
         private RSContentElemEdge getValidPtr(elmevio.sybelia.rdom.intf.RDOM.ContentElemNode node, RSContentElemEdge edge, bool isSel) {
-            CaretValidator t = this;
             if (edge.isGrid()) {
                 err.ensure(node.isGrid(), "expected grid node");
                 elmevio.sybelia.rdom.intf.RDOM.GridNode grid = node.asGrid();
@@ -605,7 +576,7 @@ namespace elmevio.sybelia.valid {
                 int numCols = grid.getNumCols();
                 // An out-of-range grid column falls back to column 0, and the row is then checked
                 // against the same grid.
-                if (!t.within(col, numCols)) {
+                if (!this.within(col, numCols)) {
                     col = 0;
                     edge = RSContentElemEdge.createGrid(edge.asGrid().setCol(col));
                     if (!edge.isGrid()) {
@@ -617,7 +588,7 @@ namespace elmevio.sybelia.valid {
                 // A detail row outside 0..numRows-1 falls back to detail 0.
                 if (row.isDetail()) {
                     int detail = row.asDetail();
-                    if (!t.within(detail, numRows)) {
+                    if (!this.within(detail, numRows)) {
                         row = RSIterEdge.createDetail(0);
                         edge = RSContentElemEdge.createGrid(edge.asGrid().setRow(row));
                     }
@@ -633,7 +604,7 @@ namespace elmevio.sybelia.valid {
                 } else if (row.isPageFooter()) {
                     int pageFooter = row.asPageFooter();
                     //if invalid
-                    if (!t.within(pageFooter, numRows + 1)) {
+                    if (!this.within(pageFooter, numRows + 1)) {
                         if (grid.hasPageFooter(VALID)) {
                             row = RSIterEdge.createPageFooter(numRows - 1);
                         } else {
@@ -665,7 +636,7 @@ namespace elmevio.sybelia.valid {
                     int pageHeader = row.asPageHeader();
                     // Like the page footer, a page-header index may go up to numRows inclusive
                     // before it counts as out of range.
-                    if (!t.within(pageHeader, numRows + 1)) {
+                    if (!this.within(pageHeader, numRows + 1)) {
                         if (grid.hasPageHeader(VALID)) {
                             row = RSIterEdge.createPageHeader(0);
                         } else {
@@ -696,27 +667,27 @@ namespace elmevio.sybelia.valid {
                 // Each iter row kind keeps its kind and only resets an out-of-range index to 0.
                 // The bound for every kind is the iteration count.
                 if (row.isDetail()) {
-                    if (!t.within(row.asDetail(), iter.getNumIters())) {
+                    if (!this.within(row.asDetail(), iter.getNumIters())) {
                         row = RSIterEdge.createDetail(0);
                         edge = RSContentElemEdge.createIter(row);
                     }
                 } else if (row.isHeader()) {
-                    if (!t.within(row.asHeader(), iter.getNumIters())) {
+                    if (!this.within(row.asHeader(), iter.getNumIters())) {
                         row = RSIterEdge.createHeader(0);
                         edge = RSContentElemEdge.createIter(row);
                     }
                 } else if (row.isPageHeader()) {
-                    if (!t.within(row.asPageHeader(), iter.getNumIters())) {
+                    if (!this.within(row.asPageHeader(), iter.getNumIters())) {
                         row = RSIterEdge.createPageHeader(0);
                         edge = RSContentElemEdge.createIter(row);
                     }
                 } else if (row.isPageFooter()) {
-                    if (!t.within(row.asPageFooter(), iter.getNumIters())) {
+                    if (!this.within(row.asPageFooter(), iter.getNumIters())) {
                         row = RSIterEdge.createPageFooter(0);
                         edge = RSContentElemEdge.createIter(row);
                     }
                 } else if (row.isFooter()) {
-                    if (!t.within(row.asFooter(), iter.getNumIters())) {
+                    if (!this.within(row.asFooter(), iter.getNumIters())) {
                         row = RSIterEdge.createFooter(0);
                         edge = RSContentElemEdge.createIter(row);
                     }
@@ -730,15 +701,15 @@ namespace elmevio.sybelia.valid {
                 elmevio.sybelia.rdom.intf.RDOM.TableNode table = node.asTable();
                 // The column and row are reset to 0 when out of range, and the column is then
                 // checked.
-                if (!t.within(col, table.getNumCols())) {
+                if (!this.within(col, table.getNumCols())) {
                     col = 0;
                     edge = RSContentElemEdge.createTable(edge.asTable().setCol(col));
                     if (!edge.isTable()) {
                         throw SybeliaErr.err();
                     }
                 }
-                err.ensure(t.within(col, table.getNumCols()), "invalid table col");
-                if (!t.within(row, table.getNumRows())) {
+                err.ensure(this.within(col, table.getNumCols()), "invalid table col");
+                if (!this.within(row, table.getNumRows())) {
                     row = 0;
                     edge = RSContentElemEdge.createTable(edge.asTable().setRow(row));
                 }
@@ -754,45 +725,42 @@ namespace elmevio.sybelia.valid {
             return result;
         }
         private void checkColumnPtr(elmevio.sybelia.intf.types.ColumnPtr ptr) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = t.getContent(ptr.getContentPtr());
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode content = this.getContent(ptr.getContentPtr());
             elmevio.sybelia.rdom.intf.RDOM.ContentElemNode elem = content.getElem(ptr.getContentPos());
             err.ensure(elem.isGrid() || elem.isTable(), "expected grid or table node");
             if (elem.isGrid()) {
                 // The column may equal the column count, one past the last column, so a pointer
                 // after the final column is accepted.
-                err.ensure(t.within(ptr.getColumn(), elem.asGrid().getNumCols() + 1), "invalid column in grid");
+                err.ensure(this.within(ptr.getColumn(), elem.asGrid().getNumCols() + 1), "invalid column in grid");
             } else if (elem.isTable()) {
-                err.ensure(t.within(ptr.getColumn(), elem.asTable().getNumCols() + 1), "invalid column in table");
+                err.ensure(this.within(ptr.getColumn(), elem.asTable().getNumCols() + 1), "invalid column in table");
             }
         }
         private void checkSel(RSSel sel) {
-            CaretValidator t = this;
             if (sel.isCaret()) {
-                t.check(sel.asCaret());
+                this.check(sel.asCaret());
             } else if (sel.isGrid()) {
-                t.checkGridSel(sel.asGrid());
+                this.checkGridSel(sel.asGrid());
             } else if (sel.isNormal()) {
-                t.checkNormalSel(sel.asNormal());
+                this.checkNormalSel(sel.asNormal());
             } else if (sel.isTable()) {
-                t.checkTableSel(sel.asTable());
+                this.checkTableSel(sel.asTable());
             } else if (sel.isIter()) {
-                t.checkIterSel(sel.asIter());
+                this.checkIterSel(sel.asIter());
             } else {
                 throw ocean.common.Err.err();
             }
         }
         private void checkNormalSel(RSNormalSel sel) {
-            CaretValidator t = this;
             // Both ends are checked against the one context content, and then against each other
             // for order and shape.
-            elmevio.sybelia.rdom.intf.RDOM.ContentNode node = t.getContent(sel.getContext());
+            elmevio.sybelia.rdom.intf.RDOM.ContentNode node = this.getContent(sel.getContext());
             RSSelPtr begin = sel.getBegin();
             RSSelPtr end = sel.getEnd();
-            t.checkNormalSel(node, begin);
-            t.checkNormalSel(node, end);
-            t.checkNormalOrder(begin, end);
-            t.checkNormalProper(begin, end);
+            this.checkNormalSel(node, begin);
+            this.checkNormalSel(node, end);
+            this.checkNormalOrder(begin, end);
+            this.checkNormalProper(begin, end);
         }
         /**
         * 
@@ -807,10 +775,9 @@ namespace elmevio.sybelia.valid {
         * @param end 
         */
         private void checkNormalProper(RSSelPtr begin, RSSelPtr end) {
-            CaretValidator t = this;
             // The shape rules apply only when both ends point at the same content element.
             if (begin.getPos() == end.getPos()) {
-                t.checkNormalProperForEqualPos(begin.getElemPtr(), end.getElemPtr());
+                this.checkNormalProperForEqualPos(begin.getElemPtr(), end.getElemPtr());
             }
         }
         private void checkNormalProperForEqualPos(RSSelElemPtr beginPtr, RSSelElemPtr endPtr) {
@@ -834,33 +801,31 @@ namespace elmevio.sybelia.valid {
         }
         /** preceeds or equals behind*/
         private void checkNormalOrder(RSSelPtr ptr1, RSSelPtr ptr2) {
-            CaretValidator t = this;
             // The begin must not come after the end at element level. Finer order is checked only
             // when the positions are equal.
             err.ensure(ptr1.getPos() <= ptr2.getPos(), "pos1 > pos2 in normal sel");
             if (ptr1.getPos() == ptr2.getPos()) {
-                t.checkNormalOrder(ptr1.getElemPtr(), ptr2.getElemPtr());
+                this.checkNormalOrder(ptr1.getElemPtr(), ptr2.getElemPtr());
             }
         }
         private void checkNormalOrder(RSSelElemPtr ptr1, RSSelElemPtr ptr2) {
-            CaretValidator t = this;
             // Sub-element order is compared only when both ends are of the same kind. Mixed kinds
             // pass.
             if (ptr1.isGridRow()) {
                 if (ptr2.isGridRow()) {
-                    t.checkNormalOrder(ptr1.asGridRow(), ptr2.asGridRow());
+                    this.checkNormalOrder(ptr1.asGridRow(), ptr2.asGridRow());
                 }
             } else if (ptr1.isIter()) {
                 if (ptr2.isIter()) {
-                    t.checkNormalOrder(ptr1.asIter(), ptr2.asIter());
+                    this.checkNormalOrder(ptr1.asIter(), ptr2.asIter());
                 }
             } else if (ptr1.isPar()) {
                 if (ptr2.isPar()) {
-                    t.checkNormalOrder(ptr1.asPar(), ptr2.asPar());
+                    this.checkNormalOrder(ptr1.asPar(), ptr2.asPar());
                 }
             } else if (ptr1.isTableRow()) {
                 if (ptr2.isTableRow()) {
-                    t.checkNormalOrder(ptr1.asTableRow(), ptr2.asTableRow());
+                    this.checkNormalOrder(ptr1.asTableRow(), ptr2.asTableRow());
                 }
             } else if (ptr1.isPageBr()) {
             } else if (ptr1.isChart()) {
@@ -869,9 +834,8 @@ namespace elmevio.sybelia.valid {
             }
         }
         private void checkNormalOrder(RSSelParPtr ptr1, RSSelParPtr ptr2) {
-            CaretValidator t = this;
-            int parPos1 = t.getParPos(ptr1);
-            int parPos2 = t.getParPos(ptr2);
+            int parPos1 = this.getParPos(ptr1);
+            int parPos2 = this.getParPos(ptr2);
             err.ensure(parPos1 <= parPos2, "parPos1 > parPos2 in normal sel");
             if (parPos1 < parPos2) {
             } else {
@@ -883,7 +847,7 @@ namespace elmevio.sybelia.valid {
                 }
                 if (ptr1.isTextElem()) {
                     if (ptr2.isTextElem()) {
-                        t.checkNormalOrder(ptr1.asTextElem(), ptr2.asTextElem());
+                        this.checkNormalOrder(ptr1.asTextElem(), ptr2.asTextElem());
                     } else {
                         throw ocean.common.Err.err();
                     }
@@ -925,25 +889,23 @@ namespace elmevio.sybelia.valid {
             err.ensure(elmevio.sybelia.common.GridRowHelper.isBeforeOrEqual(row1, row2), "row1 > row2 in normal sel");
         }
         private void checkNormalSel(elmevio.sybelia.rdom.intf.RDOM.ContentNode node, RSSelPtr ptr) {
-            CaretValidator t = this;
             // The selection end must point at an existing element of the context.
-            err.ensure(t.within(ptr.getPos(), node.size()), "pos out of range in normal sel");
-            t.checkNormalSel(node.getElem(ptr.getPos()), ptr.getElemPtr());
+            err.ensure(this.within(ptr.getPos(), node.size()), "pos out of range in normal sel");
+            this.checkNormalSel(node.getElem(ptr.getPos()), ptr.getElemPtr());
         }
         private void checkNormalSel(elmevio.sybelia.rdom.intf.RDOM.ContentElemNode node, RSSelElemPtr ptr) {
-            CaretValidator t = this;
             if (ptr.isGridRow()) {
                 err.ensure(node.isGrid(), "grid node expected");
-                t.checkNormalSel(node.asGrid(), ptr.asGridRow());
+                this.checkNormalSel(node.asGrid(), ptr.asGridRow());
             } else if (ptr.isIter()) {
                 err.ensure(node.isIter(), "iter node expected");
-                t.checkNormalSel(node.asIter(), ptr.asIter());
+                this.checkNormalSel(node.asIter(), ptr.asIter());
             } else if (ptr.isPar()) {
                 err.ensure(node.isPar(), "par node expected");
-                t.checkNormalSel(node.asPar(), ptr.asPar());
+                this.checkNormalSel(node.asPar(), ptr.asPar());
             } else if (ptr.isTableRow()) {
                 err.ensure(node.isTable(), "table node expected");
-                t.checkNormalSel(node.asTable(), ptr.asTableRow());
+                this.checkNormalSel(node.asTable(), ptr.asTableRow());
             } else if (ptr.isPageBr()) {
                 // Page breaks and charts carry no inner position, so only the element kind is
                 // checked.
@@ -986,15 +948,14 @@ namespace elmevio.sybelia.valid {
             }
         }
         private void checkNormalSel(elmevio.sybelia.rdom.intf.RDOM.ParNode node, RSSelParPtr ptr) {
-            CaretValidator t = this;
             // A non-text pointer must name an existing paragraph element that is not text.
             if (ptr.isOtherElem()) {
-                err.ensure(t.within(ptr.asOtherElem(), node.size()), "other elem out of range in normal sel");
-                t.checkNormalSelOtherElem(node.getElem(ptr.asOtherElem()));
+                err.ensure(this.within(ptr.asOtherElem(), node.size()), "other elem out of range in normal sel");
+                this.checkNormalSelOtherElem(node.getElem(ptr.asOtherElem()));
             } else if (ptr.isTextElem()) {
                 RSSelTextPtr textElem = ptr.asTextElem();
-                err.ensure(t.within(textElem.getParElemPos(), node.size()), "text elem out of range in normal sel");
-                t.checkNormalSel(node.getElem(textElem.getParElemPos()), ptr.asTextElem());
+                err.ensure(this.within(textElem.getParElemPos(), node.size()), "text elem out of range in normal sel");
+                this.checkNormalSel(node.getElem(textElem.getParElemPos()), ptr.asTextElem());
             } else if (ptr.isParEnd()) {
             } else {
                 throw SybeliaErr.err();
@@ -1006,20 +967,17 @@ namespace elmevio.sybelia.valid {
             err.ensure(isTextElem(node.getRS().getKind()) ^ VALID, "expected not text par elem node");
         }
         private void checkNormalSel(elmevio.sybelia.rdom.intf.RDOM.ParElemNode node, RSSelTextPtr ptr) {
-            CaretValidator t = this;
             err.ensure(isTextElem(node.getRS().getKind()), "expected text par elem node");
             // The selection character offset is measured against plain text length only, not
             // expression text.
-            err.ensure(t.within(ptr.getCharPos(), t.getTextLength(node)), "charPos out of range in normal sel");
+            err.ensure(this.within(ptr.getCharPos(), this.getTextLength(node)), "charPos out of range in normal sel");
         }
         private void checkNormalSel(elmevio.sybelia.rdom.intf.RDOM.TableNode node, int row) {
-            CaretValidator t = this;
             int numRows = node.getNumRows();
-            err.ensure(t.within(row, numRows), "table row out of range in normal sel");
+            err.ensure(this.within(row, numRows), "table row out of range in normal sel");
         }
         private void checkIterSel(RSIterSel sel) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.IterNode node = t.getIterNode(sel.getIterPtr());
+            elmevio.sybelia.rdom.intf.RDOM.IterNode node = this.getIterNode(sel.getIterPtr());
 
             RSIterRow row1 = sel.getBegin();
             RSIterRow row2 = sel.getEnd();
@@ -1041,8 +999,7 @@ namespace elmevio.sybelia.valid {
             }
         }
         private void checkGridSel(RSGridSel sel) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.GridNode node = t.getGridNode(sel.getGridPtr());
+            elmevio.sybelia.rdom.intf.RDOM.GridNode node = this.getGridNode(sel.getGridPtr());
             int col1 = sel.getBegin().getCol();
             RSIterRow row1 = sel.getBegin().getRow();
             int col2 = sel.getEnd().getCol();
@@ -1051,8 +1008,8 @@ namespace elmevio.sybelia.valid {
             err.ensure(col1 <= col2, "col1 > col2 in grid sel");
             err.ensure(elmevio.sybelia.common.GridRowHelper.isBeforeOrEqual(row1, row2), "row1 > row2 in grid sel");
             int numCols = node.getNumCols();
-            err.ensure(t.within(col1, numCols), "col1 out of range in grid sel");
-            err.ensure(t.within(col2, numCols), "col2 out of range in grid sel");
+            err.ensure(this.within(col1, numCols), "col1 out of range in grid sel");
+            err.ensure(this.within(col2, numCols), "col2 out of range in grid sel");
             // As in iter selections, only the first matching row kind is checked against the grid.
             if (row1.isHeader() || row2.isHeader()) {
                 err.ensure(node.hasHeader(), "no header in grid");
@@ -1068,8 +1025,7 @@ namespace elmevio.sybelia.valid {
             }
         }
         private void checkTableSel(RSTableSel sel) {
-            CaretValidator t = this;
-            elmevio.sybelia.rdom.intf.RDOM.TableNode node = t.getTableNode(sel.getTablePtr());
+            elmevio.sybelia.rdom.intf.RDOM.TableNode node = this.getTableNode(sel.getTablePtr());
             int col1 = sel.getBegin().getCol();
             int row1 = sel.getBegin().getRow();
             int col2 = sel.getEnd().getCol();
@@ -1078,11 +1034,11 @@ namespace elmevio.sybelia.valid {
             err.ensure(col1 <= col2, "col1 > col2 in table sel");
             err.ensure(row1 <= row2, "row1 > row2 in table sel");
             int numCols = node.getNumCols();
-            err.ensure(t.within(col1, numCols), "col1 out of range in table sel");
-            err.ensure(t.within(col2, numCols), "col2 out of range in table sel");
+            err.ensure(this.within(col1, numCols), "col1 out of range in table sel");
+            err.ensure(this.within(col2, numCols), "col2 out of range in table sel");
             int numRows = node.getNumRows();
-            err.ensure(t.within(row1, numRows), "row1 out of range in table sel");
-            err.ensure(t.within(row2, numRows), "row2 out of range in table sel");
+            err.ensure(this.within(row1, numRows), "row1 out of range in table sel");
+            err.ensure(this.within(row2, numRows), "row2 out of range in table sel");
         }
         /// <summary>
         /// Returns a repaired copy of the caret. A collapsed caret stays collapsed, because both

@@ -23,19 +23,17 @@ namespace elmevio.htmlparser.parser.css
         }
         public virtual NodeArray expand(NodeArray @in, ResourceReader resReader)
         {
-            CSSNodeExpander _this = this;
             DocStyleSheetExtractor docStyleSheetExtractor = new DocStyleSheetExtractor(cssParser, resReader);
             // The document's style sheet is extracted once, before any node is processed, so all
             // of the document's rules apply to every tag.
             SimpleStyleSheet docSimpleStyleSheet = docStyleSheetExtractor.extract(@in);
             // The whole tree is passed along as well, so selectors that look at parents can walk
             // up from a node's route.
-            NodeArray ret = _this.processNodeArray(@in, @in, NodeRoute.EMPTY, docSimpleStyleSheet);
+            NodeArray ret = this.processNodeArray(@in, @in, NodeRoute.EMPTY, docSimpleStyleSheet);
             return ret;
         }
         private NodeArray processNodeArray(NodeArray @in, NodeArray fullTree, NodeRoute nodeRoute, SimpleStyleSheet docSimpleStyleSheet)
         {
-            CSSNodeExpander _this = this;
             NodeArray ret = NodeArray.EMPTY;
             for (int i = 0; i < @in.size(); i++)
             {
@@ -50,7 +48,7 @@ namespace elmevio.htmlparser.parser.css
                     {
                         // The route gets the child index i, and that index counts the input list,
                         // including STYLE nodes, not the output list.
-                        tag = _this.processNonStyleTag(tag, fullTree, nodeRoute.add(i), docSimpleStyleSheet);
+                        tag = this.processNonStyleTag(tag, fullTree, nodeRoute.add(i), docSimpleStyleSheet);
                         ret = ret.add(Node.createTag(tag));
                     }
                 }
@@ -71,7 +69,6 @@ namespace elmevio.htmlparser.parser.css
         }
         private Tag processNonStyleTag(Tag tag, NodeArray fullTree, NodeRoute nodeRoute, SimpleStyleSheet docSimpleStyleSheet)
         {
-            CSSNodeExpander _this = this;
             Attrs attrsNoStyle = Attrs.EMPTY;
             StyleDeclaration styleAttrDeclarationOrNull = null;
             for (int i = 0; i < tag.getAttrs().size(); i++)
@@ -89,12 +86,12 @@ namespace elmevio.htmlparser.parser.css
                     attrsNoStyle = attrsNoStyle.add(attr);
                 }
             }
-            StyleDeclaration style = _this.styleCascade(tag, fullTree, nodeRoute, docSimpleStyleSheet, styleAttrDeclarationOrNull);
+            StyleDeclaration style = this.styleCascade(tag, fullTree, nodeRoute, docSimpleStyleSheet, styleAttrDeclarationOrNull);
             tag = tag.setStyle(style);
             tag = tag.setAttrs(attrsNoStyle);
             // Children are processed after the style is set and reuse the route built by the
             // caller, which already ends with this tag's own index.
-            NodeArray children = _this.processNodeArray(tag.getChildren(), fullTree, nodeRoute, docSimpleStyleSheet);
+            NodeArray children = this.processNodeArray(tag.getChildren(), fullTree, nodeRoute, docSimpleStyleSheet);
             tag = tag.setChildren(children);
             return tag;
         }

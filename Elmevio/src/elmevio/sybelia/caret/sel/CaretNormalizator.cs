@@ -31,7 +31,6 @@ return ctx.doNormalize(elemPtr);
 }
 private RSCaretElemPtr doNormalize(RSCaretElemPtr elemPtr)
 {
-var ctx = this;
 if (elemPtr.isBeforeElem()) {
 return elemPtr;
 } else if (elemPtr.isAfterElem()) {
@@ -39,8 +38,8 @@ return elemPtr;
 }
  else if (elemPtr.isPar()) {
     // Only paragraph pointers have a side; before-elem and after-elem pass through unchanged.
-    if (ctx.isLeft(elemPtr.asPar()) != left) {
-        return ctx.changeSide(elemPtr.asPar());
+    if (this.isLeft(elemPtr.asPar()) != left) {
+        return this.changeSide(elemPtr.asPar());
     }
     else {
         return elemPtr;
@@ -51,19 +50,18 @@ return elemPtr;
 }
 private RSCaretElemPtr changeSide(RSCaretParPtr ptr)
 {
-var ctx = this;
 // The paragraph end counts as left; switching it to right lands on the right side of the last
 // nonempty element.
 if (ptr.isParEnd()) {
-return ctx.mkRightBeforeParEnd();
+return this.mkRightBeforeParEnd();
 } else if (ptr.isInside()) {
 RSCaretElemPar inside = ptr.asInside();
 int parPos = inside.getParPos();
 RSParElemPtr elemPtr = inside.getParElemPtr();
 if (elemPtr.isTextPos()) {
-return ctx.changeSideText(parPos, elemPtr.asTextPos().getCharPos());
+return this.changeSideText(parPos, elemPtr.asTextPos().getCharPos());
 } else if (elemPtr.isOther()) {
-return ctx.changeSideOther(parPos);
+return this.changeSideOther(parPos);
 } else {
 throw Err.errM(elemPtr);
 }
@@ -73,19 +71,17 @@ throw Err.errM(ptr);
 }
 private RSCaretElemPtr changeSideOther(int parPos)
 {
-var ctx = this;
 // Left looks forward from the next element, right looks back from the previous one.
-return left ? ctx.firstLeft(parPos + 1) : ctx.lastRight(parPos - 1);
+return left ? this.firstLeft(parPos + 1) : this.lastRight(parPos - 1);
 }
 /// <summary>
 /// Scans backwards past empty text; if none is found it falls back to before-elem.
 /// </summary>
 private RSCaretElemPtr lastRight(int parPos)
 {
-var ctx = this;
 for (int i = parPos; i >= 0; i --) {
-ParElemNode elem = ctx.node.getElem(i);
-RSCaretElemPtr res = ctx.tryFindRightLast(elem);
+ParElemNode elem = this.node.getElem(i);
+RSCaretElemPtr res = this.tryFindRightLast(elem);
 if (res != null) {
 return res;;
 }
@@ -97,10 +93,9 @@ return CaretBuilder.mkBeforeElem();
 /// </summary>
 private RSCaretElemPtr firstLeft(int parPos)
 {
-var ctx = this;
-for (int i = parPos;  i < ctx.node.size(); i ++) {
-ParElemNode elem = ctx.node.getElem(i);
-RSCaretElemPtr res = ctx.tryFindLeftFirst(elem);
+for (int i = parPos;  i < this.node.size(); i ++) {
+ParElemNode elem = this.node.getElem(i);
+RSCaretElemPtr res = this.tryFindLeftFirst(elem);
 if (res != null) {
 return res;
 }
@@ -109,8 +104,7 @@ return CaretBuilder.mkParEnd();
 }
 private RSCaretElemPtr changeSideText(int parPos, int charPos)
 {
-var ctx = this;
-var txt = ctx.node.getElem(parPos).tryGetText();
+var txt = this.node.getElem(parPos).tryGetText();
 // A text pointer must refer to an element that has text.
 Err.errN(txt);
 int len = com.ms.vjsharp.lang.StringImpl.length(txt);
@@ -120,7 +114,7 @@ if (left) {
 if (charPos + 1 < len) {
 return CaretBuilder.mkParText(parPos, charPos + 1, true);
 } else {
-var r2 = ctx.firstLeft(parPos + 1);
+var r2 = this.firstLeft(parPos + 1);
 return r2;
 }
 } else {
@@ -128,15 +122,14 @@ if (charPos > 0) {
 var rrr = CaretBuilder.mkParText(parPos, charPos - 1, false);
 return rrr;
 } else {
-return ctx.lastRight(parPos - 1);
+return this.lastRight(parPos - 1);
 }
 }
 }
 private RSCaretElemPtr mkRightBeforeParEnd()
 {
-var ctx = this;
-int parPos = ctx.node.size() - 1;
-var r = ctx.lastRight(parPos);
+int parPos = this.node.size() - 1;
+var r = this.lastRight(parPos);
 return r;
 }
 private RSCaretElemPtr tryFindRightLast(ParElemNode node)

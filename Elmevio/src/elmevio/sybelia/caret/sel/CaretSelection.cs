@@ -46,23 +46,21 @@ else
 }
 private RSSel getRSSel(CaretPos caret)
 {
-var ctx = this;
 var cmp = CaretCompare.cmpCaret(caret.getBeg(), caret.getEnd());
 // Equal carets become a plain caret, not an empty range.
 if (cmp.isEqual()) {
 return RSSel.createCaret(caret.getBeg());
 }
 if (cmp.isGreater()) {
-return ctx.getSel(caret.getEnd(), caret.getBeg());
+return this.getSel(caret.getEnd(), caret.getBeg());
 } else if (cmp.isLess()) {
-return ctx.getSel(caret.getBeg(), caret.getEnd());
+return this.getSel(caret.getBeg(), caret.getEnd());
 } else {
 throw SybeliaErr.errM(cmp);
 }
 }
 private RSSel getSel(RSCaret c1, RSCaret c2)
 {
-CaretSelection ctx = this;
 RSReportContPtr pref1 = c1.getPrefix();
 RSReportContPtr pref2 = c2.getPrefix();
 // Carets under different kinds of container cannot share a range; the selection collapses to the
@@ -75,22 +73,22 @@ RSContentPtr cont2 = pref2.getPtr();
 int j;
 // j ends at the length of the common edge prefix.
 for (j = 0; j < cont1.size() && j < cont2.size(); j++) {
-if (! ctx.eqEdges(cont1.get(j), cont2.get(j)))
+if (! this.eqEdges(cont1.get(j), cont2.get(j)))
 break;
 }if(j == cont1.size())
 if (j < cont2.size()) {
-return ctx.mkContext(pref1).getSel(c1.getSufix(), cont2.get(j));
+return this.mkContext(pref1).getSel(c1.getSufix(), cont2.get(j));
 } else {
 SybeliaErr.ensure(j == cont2.size());
-return ctx.mkContext(pref1).getSel(c1.getSufix(), c2.getSufix());
+return this.mkContext(pref1).getSel(c1.getSufix(), c2.getSufix());
 }
 else if (j == cont2.size()) {
 // The mirror case: the second path is the prefix.
-return ctx.mkContext(pref2).getSel(cont1.get(j), c2.getSufix());
+return this.mkContext(pref2).getSel(cont1.get(j), c2.getSufix());
 } else {
 // The paths split at j, so the context is cut to the first j shared edges and the range spans the
 // two diverging edges.
-return ctx.mkContext(getPrefix(pref1, j)).getSel(cont1.get(j), cont2.get(j));
+return this.mkContext(getPrefix(pref1, j)).getSel(cont1.get(j), cont2.get(j));
 }
 }
 private ContentContext mkContext(RSReportContPtr pref1)

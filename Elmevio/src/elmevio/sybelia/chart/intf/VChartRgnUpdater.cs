@@ -27,25 +27,23 @@ namespace elmevio.sybelia.chart.intf {
 		}
 
 		private VChartRgn doUpdateRgn() {
-			VChartRgnUpdater self = this;
-			elmevio.sybelia.chart.types.VCTitleRgn titleRgn = self.tryGetTitleRgn();
-			elmevio.sybelia.chart.types.VCLegendRgn legendRgn = self.tryGetLegendRgn();
-			elmevio.sybelia.chart.types.VCChartRgn chartRgn = self.getChartRgn();
-			elmevio.sybelia.chart.types.VCShadow shadow = self.tryGetShadow();
+			elmevio.sybelia.chart.types.VCTitleRgn titleRgn = this.tryGetTitleRgn();
+			elmevio.sybelia.chart.types.VCLegendRgn legendRgn = this.tryGetLegendRgn();
+			elmevio.sybelia.chart.types.VCChartRgn chartRgn = this.getChartRgn();
+			elmevio.sybelia.chart.types.VCShadow shadow = this.tryGetShadow();
 			// The region origin is px plus the region's own x; every child position is then made
 			// absolute by adding its parent's already-moved position.
-			VChartRgn result = rgn.setX(self.getX()).setY(self.getY()).setTitleRgn(titleRgn).setLegendRgn(legendRgn).setChartRgn(chartRgn).setShadow(shadow);
+			VChartRgn result = rgn.setX(this.getX()).setY(this.getY()).setTitleRgn(titleRgn).setLegendRgn(legendRgn).setChartRgn(chartRgn).setShadow(shadow);
 			return result;
 		}
 
 		private elmevio.sybelia.chart.types.VCTitleRgn tryGetTitleRgn() {
-			VChartRgnUpdater self = this;
 			elmevio.sybelia.chart.types.VCTitleRgn titleRgn = rgn.tryGetTitleRgn();
 			if (titleRgn == null)
 				return null;
 			// The title is offset by the moved region origin, and its label by the moved title
 			// position, so the label's stored position is relative to the title.
-			titleRgn = titleRgn.setX(self.getX() + titleRgn.getX()).setY(self.getY() + titleRgn.getY());
+			titleRgn = titleRgn.setX(this.getX() + titleRgn.getX()).setY(this.getY() + titleRgn.getY());
 			elmevio.sybelia.chart.types.VCLabel label = titleRgn.getLabel();
 			label = label.setX(titleRgn.getX() + label.getX()).setY(titleRgn.getY() + label.getY());
 			elmevio.sybelia.chart.types.VCTitleRgn result = titleRgn.setLabel(label);
@@ -53,14 +51,13 @@ namespace elmevio.sybelia.chart.intf {
 		}
 
 		private elmevio.sybelia.chart.types.VCLegendRgn tryGetLegendRgn() {
-			VChartRgnUpdater self = this;
 			elmevio.sybelia.chart.types.VCLegendRgn legendRgn = rgn.tryGetLegendRgn();
 			if (legendRgn == null)
 				return null;
-			legendRgn = legendRgn.setX(self.getX() + legendRgn.getX()).setY(self.getY() + legendRgn.getY());
+			legendRgn = legendRgn.setX(this.getX() + legendRgn.getX()).setY(this.getY() + legendRgn.getY());
 			// The legend shadow is moved by the legend's new absolute position, not by the chart
 			// offset.
-			elmevio.sybelia.chart.types.VCShadow shadow = self.tryTranslateShadow(legendRgn.tryGetShadow(), legendRgn.getX(), legendRgn.getY());
+			elmevio.sybelia.chart.types.VCShadow shadow = this.tryTranslateShadow(legendRgn.tryGetShadow(), legendRgn.getX(), legendRgn.getY());
 			legendRgn = legendRgn.setShadow(shadow);
 			elmevio.sybelia.chart.types.VCLegendElemRgns elemRgns = legendRgn.getElemRgns();
 			elmevio.sybelia.chart.types.VCLegendElemRgns translated = elmevio.sybelia.chart.types.VCLegendElemRgns.EMPTY;
@@ -82,11 +79,10 @@ namespace elmevio.sybelia.chart.intf {
 		}
 
 		private elmevio.sybelia.chart.types.VCChartRgn getChartRgn() {
-			VChartRgnUpdater finalthis = this;
 			elmevio.sybelia.chart.types.VCChartRgn chartRgn = rgn.getChartRgn();
 			// For example, region x 10 with px 5 and chart x 20 gives chart x 35; the data area
 			// and everything below then add 35.
-			chartRgn = chartRgn.setX(finalthis.getX() + chartRgn.getX()).setY(finalthis.getY() + chartRgn.getY());
+			chartRgn = chartRgn.setX(this.getX() + chartRgn.getX()).setY(this.getY() + chartRgn.getY());
 			elmevio.sybelia.chart.types.VCDataRgn dataRgn = chartRgn.getDataRgn();
 			// The moved data-area x is kept so the "more data" label can be placed against the
 			// data area horizontally but against the chart vertically.
@@ -99,29 +95,29 @@ namespace elmevio.sybelia.chart.intf {
 			} else if (dataRgn.isBar()) {
 				elmevio.sybelia.chart.types.BarChartRgn bar = dataRgn.asBar();
 				bar = bar.setX(chartRgn.getX() + bar.getX()).setY(chartRgn.getY() + bar.getY());
-				bar = bar.setSplitBars(finalthis.translateSplitBars(bar.getSplitBars(), chartRgn.getX(), chartRgn.getY()));
+				bar = bar.setSplitBars(this.translateSplitBars(bar.getSplitBars(), chartRgn.getX(), chartRgn.getY()));
 				chartRgn = chartRgn.setDataRgn(elmevio.sybelia.chart.types.VCDataRgn.createBar(bar));
 				dataX = bar.getX();
 			} else if (dataRgn.isStackedbar()) {
 				elmevio.sybelia.chart.types.StackedBarChartRgn stackedBar = dataRgn.asStackedbar();
 				stackedBar = stackedBar.setX(chartRgn.getX() + stackedBar.getX()).setY(chartRgn.getY() + stackedBar.getY());
-				stackedBar = stackedBar.setSplitBars(finalthis.translateSplitBars(stackedBar.getSplitBars(), chartRgn.getX(), chartRgn.getY()));
+				stackedBar = stackedBar.setSplitBars(this.translateSplitBars(stackedBar.getSplitBars(), chartRgn.getX(), chartRgn.getY()));
 				chartRgn = chartRgn.setDataRgn(elmevio.sybelia.chart.types.VCDataRgn.createStackedbar(stackedBar));
 				dataX = stackedBar.getX();
 			} else if (dataRgn.isLine()) {
 				elmevio.sybelia.chart.types.LineChartRgn line = dataRgn.asLine();
 				line = line.setX(chartRgn.getX() + line.getX()).setY(chartRgn.getY() + line.getY());
 				elmevio.sybelia.chart.types.SplitLinesWithDepth splitLines = line.getSplitLines();
-				splitLines = splitLines.setLinesBottom(finalthis.translateLinesWithDepth(splitLines.getLinesBottom(), chartRgn.getX(), chartRgn.getY()));
-				splitLines = splitLines.setLinesTop(finalthis.translateLinesWithDepth(splitLines.getLinesTop(), chartRgn.getX(), chartRgn.getY()));
+				splitLines = splitLines.setLinesBottom(this.translateLinesWithDepth(splitLines.getLinesBottom(), chartRgn.getX(), chartRgn.getY()));
+				splitLines = splitLines.setLinesTop(this.translateLinesWithDepth(splitLines.getLinesTop(), chartRgn.getX(), chartRgn.getY()));
 				line = line.setSplitLines(splitLines);
 				chartRgn = chartRgn.setDataRgn(elmevio.sybelia.chart.types.VCDataRgn.createLine(line));
 				dataX = line.getX();
 			} else
 				throw ocean.common.Err.errM(dataRgn);
-			chartRgn = chartRgn.setGrid(finalthis.translateGrid(chartRgn.getGrid(), chartRgn.getX(), chartRgn.getY()));
-			chartRgn = chartRgn.setXAxisRgns(finalthis.tryTranslate(chartRgn.tryGetXAxisRgns(), chartRgn.getX(), chartRgn.getY()));
-			chartRgn = chartRgn.setYAxisRgns(finalthis.tryTranslate(chartRgn.tryGetYAxisRgns(), chartRgn.getX(), chartRgn.getY()));
+			chartRgn = chartRgn.setGrid(this.translateGrid(chartRgn.getGrid(), chartRgn.getX(), chartRgn.getY()));
+			chartRgn = chartRgn.setXAxisRgns(this.tryTranslate(chartRgn.tryGetXAxisRgns(), chartRgn.getX(), chartRgn.getY()));
+			chartRgn = chartRgn.setYAxisRgns(this.tryTranslate(chartRgn.tryGetYAxisRgns(), chartRgn.getX(), chartRgn.getY()));
 			elmevio.sybelia.chart.types.VCLabel moreData = chartRgn.tryGetIsMoreData();
 			if (moreData != null) {
 				// Uses dataX and the chart y, not the data-area y.
@@ -139,11 +135,10 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.VCAxisRgns tryTranslate(
 	elmevio.sybelia.chart.types.VCAxisRgns xrgnsOrNull, long px, long py
 ) {
-			VChartRgnUpdater self = this;
 			if (xrgnsOrNull != null) {
 				elmevio.sybelia.chart.types.VCAxisRgn axisRgn = xrgnsOrNull.getAxisRgn();
 				axisRgn = axisRgn.setX(px + axisRgn.getX()).setY(py + axisRgn.getY());
-				elmevio.sybelia.chart.types.Line axis = self.translateLine(axisRgn.getAxis(), px, py);
+				elmevio.sybelia.chart.types.Line axis = this.translateLine(axisRgn.getAxis(), px, py);
 				axisRgn = axisRgn.setAxis(axis);
 				elmevio.sybelia.chart.types.VCAxisValuesRgn valuesRgn = xrgnsOrNull.getAxisValuesRgn();
 				valuesRgn = valuesRgn.setX(px + valuesRgn.getX()).setY(py + valuesRgn.getY());
@@ -176,24 +171,23 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.VCGridWithDepth translateGrid(
 	elmevio.sybelia.chart.types.VCGridWithDepth gridWithDepth, long px, long py
 ) {
-			VChartRgnUpdater self = this;
 			elmevio.sybelia.chart.types.VCGrid grid = gridWithDepth.getGrid();
 			elmevio.sybelia.chart.types.VCGridWall leftWall = gridWithDepth.tryGetLeftWall();
 			if (leftWall != null) {
-				leftWall = leftWall.setLines(self.translateLines(leftWall.getLines(), px, py));
-				leftWall = leftWall.setWall(self.translateQuadrangle(leftWall.getWall(), px, py));
+				leftWall = leftWall.setLines(this.translateLines(leftWall.getLines(), px, py));
+				leftWall = leftWall.setWall(this.translateQuadrangle(leftWall.getWall(), px, py));
 			}
 			elmevio.sybelia.chart.types.VCGridWall bottomWall = gridWithDepth.tryGetBottomWall();
 			if (bottomWall != null) {
-				bottomWall = bottomWall.setLines(self.translateLines(bottomWall.getLines(), px, py));
-				bottomWall = bottomWall.setWall(self.translateQuadrangle(bottomWall.getWall(), px, py));
+				bottomWall = bottomWall.setLines(this.translateLines(bottomWall.getLines(), px, py));
+				bottomWall = bottomWall.setWall(this.translateQuadrangle(bottomWall.getWall(), px, py));
 			}
 			elmevio.sybelia.chart.types.Lines xlines = grid.tryGetXlines();
 			if (xlines != null)
-				xlines = self.translateLines(xlines, px, py);
+				xlines = this.translateLines(xlines, px, py);
 			elmevio.sybelia.chart.types.Lines ylines = grid.tryGetYlines();
 			if (ylines != null)
-				ylines = self.translateLines(ylines, px, py);
+				ylines = this.translateLines(ylines, px, py);
 			grid = grid.setXlines(xlines).setYlines(ylines);
 			elmevio.sybelia.chart.types.VCGridWithDepth result = gridWithDepth.setGrid(grid).setBottomWall(bottomWall).setLeftWall(leftWall);
 			return result;
@@ -202,11 +196,10 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.LinesWithDepth translateLinesWithDepth(
 	elmevio.sybelia.chart.types.LinesWithDepth lines, long px, long py
 ) {
-			VChartRgnUpdater self = this;
 			elmevio.sybelia.chart.types.LinesWithDepth translated = elmevio.sybelia.chart.types.LinesWithDepth.EMPTY;
 			for (int i = 0, n = lines.size(); i < n; i++) {
 				elmevio.sybelia.chart.types.LineWithDepth lineWithDepth = lines.get(i);
-				elmevio.sybelia.chart.types.Line line = self.translateLine(lineWithDepth.getLine(), px, py);
+				elmevio.sybelia.chart.types.Line line = this.translateLine(lineWithDepth.getLine(), px, py);
 				lineWithDepth = lineWithDepth.setLine(line);
 				translated = translated.add(lineWithDepth);
 			}
@@ -217,10 +210,9 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.Lines translateLines(
 	elmevio.sybelia.chart.types.Lines lines, long px, long py
 ) {
-			VChartRgnUpdater self = this;
 			elmevio.sybelia.chart.types.Lines translated = elmevio.sybelia.chart.types.Lines.EMPTY;
 			for (int i = 0, n = lines.size(); i < n; i++)
-				translated = translated.add(self.translateLine(lines.get(i), px, py));
+				translated = translated.add(this.translateLine(lines.get(i), px, py));
 			elmevio.sybelia.chart.types.Lines result = translated;
 			return result;
 		}
@@ -228,9 +220,8 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.SplitBars translateSplitBars(
 	elmevio.sybelia.chart.types.SplitBars split, long px, long py
 ) {
-			VChartRgnUpdater self = this;
-			split = split.setBarsAboveAxe(self.translateBars(split.getBarsAboveAxe(), px, py));
-			split = split.setBarsUnderAxe(self.translateBars(split.getBarsUnderAxe(), px, py));
+			split = split.setBarsAboveAxe(this.translateBars(split.getBarsAboveAxe(), px, py));
+			split = split.setBarsUnderAxe(this.translateBars(split.getBarsUnderAxe(), px, py));
 			elmevio.sybelia.chart.types.SplitBars result = split;
 			return result;
 		}
@@ -287,21 +278,19 @@ namespace elmevio.sybelia.chart.intf {
 		private elmevio.sybelia.chart.types.VCShadow tryTranslateShadow(
 	elmevio.sybelia.chart.types.VCShadow shadowOrNull, long px, long py
 ) {
-			VChartRgnUpdater self = this;
 			if (shadowOrNull != null) {
 				elmevio.sybelia.chart.types.Line bottom = shadowOrNull.getBottom();
 				elmevio.sybelia.chart.types.Line right = shadowOrNull.getRight();
 				// create takes right before bottom, the reverse of the order they are read in.
-				elmevio.sybelia.chart.types.VCShadow shadow = elmevio.sybelia.chart.types.VCShadow.create(self.translateLine(right, px, py), self.translateLine(bottom, px, py));
+				elmevio.sybelia.chart.types.VCShadow shadow = elmevio.sybelia.chart.types.VCShadow.create(this.translateLine(right, px, py), this.translateLine(bottom, px, py));
 				return shadow;
 			}
 			return null;
 		}
 
 		private elmevio.sybelia.chart.types.VCShadow tryGetShadow() {
-			VChartRgnUpdater self = this;
 			// The chart shadow moves by the same absolute origin as the region itself.
-			elmevio.sybelia.chart.types.VCShadow shadow = self.tryTranslateShadow(rgn.tryGetShadow(), self.getX(), self.getY());
+			elmevio.sybelia.chart.types.VCShadow shadow = this.tryTranslateShadow(rgn.tryGetShadow(), this.getX(), this.getY());
 			return shadow;
 		}
 

@@ -392,8 +392,7 @@ public class XlsContentConverter
     for(int i = 0; i < detailNum; i++)
     {
       this.dataContext = newContext.get(i);
-      XlsContentConverter fooThis = this;
-      ConvertGridRow gridRow = fooThis.RSGridDetailXLSWalker(grid, i, i == (detailNum - 1));
+      ConvertGridRow gridRow = this.RSGridDetailXLSWalker(grid, i, i == (detailNum - 1));
       colSchema = this.updateColSchema(colSchema, gridRow);
       rsGridRow = rsGridRow.add(gridRow);
     }
@@ -433,14 +432,13 @@ public class XlsContentConverter
   /// </summary>
   private ConvertGridRow RSGridDetailXLSWalker(RSGrid grid, int row, bool lastRow)
   {
-    XlsContentConverter foo = this;
     RSGridColumns detail = grid.getColumns();
     int colNum = detail.size();
     ConvertCellArray rsGridCell = ConvertCellArray.EMPTY;
     int discreteColNum = 0;
     for (int i = 0; i < colNum; i++)
     {
-      ConvertCell cell = foo.RSContentXLSWalker(detail.get(i).getDetail().getContent());
+      ConvertCell cell = this.RSContentXLSWalker(detail.get(i).getDetail().getContent());
 
       if ((row > 1) && !lastRow)
       {
@@ -468,14 +466,13 @@ public class XlsContentConverter
   /// </summary>
   private ConvertGridRow RSGridHeaderXLSWalker(RSGridHeader header, RSBorderLines bodyLines, bool isHeader)
   {
-    XlsContentConverter foo = this;
     RSCells headerCells = header.getCells();
     int colNum = headerCells.size();
     ConvertCellArray cellArray = ConvertCellArray.EMPTY;
     int discreteColNum = 0;
     for (int i = 0; i < colNum; i++)
     {
-      ConvertCell cell = foo.RSContentXLSWalker(headerCells.get(i).getContent());
+      ConvertCell cell = this.RSContentXLSWalker(headerCells.get(i).getContent());
       discreteColNum = Math.max(discreteColNum, XlsHelper.getTotalDiscreteRows(cell));
       if(isHeader)
       {

@@ -233,7 +233,6 @@ namespace elmevio.sybelia.data.formating
         /// </summary>
         public virtual RSContentModifierArray getCurrentCellModifiers(int col)
         {
-            GridSelAccessor self = this;
             RSContentModifierArray result = parentModif;
             for (int i = 0; i < selections.size(); i++)
             {
@@ -249,7 +248,7 @@ namespace elmevio.sybelia.data.formating
                 {
                     // Cell-only rules apply only to detail rows and never to header or footer
                     // rows.
-                    if (self.isDetail(row) && isEarlierOrEqual(sel.asGridCells(), 
+                    if (this.isDetail(row) && isEarlierOrEqual(sel.asGridCells(), 
                         row, col))
                     {
                         result = result.add(selections.get(i));

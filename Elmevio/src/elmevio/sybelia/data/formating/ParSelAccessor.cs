@@ -25,10 +25,9 @@ namespace elmevio.sybelia.data.formating {
 		/// Computed lazily and cached; valid only because every field is readonly.
 		/// </summary>
 		public virtual int getHash() {
-			ParSelAccessor _thisobject = this;
 			Integer h = hashOrNull;
 			if (h == null)
-				hashOrNull = h = new Integer(_thisobject.countHash());
+				hashOrNull = h = new Integer(this.countHash());
 			return h.intValue();
 		}
 
@@ -197,9 +196,8 @@ namespace elmevio.sybelia.data.formating {
 
 
 		public virtual RSContentModifierArray getCurrentParElemModifiers() {
-			ParSelAccessor _thisobject = this;
 			RSContentModifierArray r = this.parentModif;
-			r = r.concat(_thisobject.getLocalCurrentParElemModifiers());
+			r = r.concat(this.getLocalCurrentParElemModifiers());
 			RSContentModifierArray a = r;
 			return a;
 		}
@@ -210,20 +208,19 @@ namespace elmevio.sybelia.data.formating {
 		/// end at offset e takes effect at e + 1, so e = 4 makes the split at 5.
 		/// </summary>
 		public virtual int getNextTrimAfter(int charPos, int size) {
-			ParSelAccessor _thisobject = this;
 			int r = size;
 			for (int i = 0; i < this.selections.size(); i++) {
 				RSCondSel cs = this.selections.get(i).getSelection();
 				RSNormalCondSel ns = CondSelHelper.tryGetNormalSelection(cs);
 				if (ns != null) {
 					RSSelPtr beg = ns.getBegin();
-					if (_thisobject.isCurrentParElem(beg)) {
+					if (this.isCurrentParElem(beg)) {
 						int b = getCharPos(beg);
 						if (b > charPos && b < r)
 							r = b;
 					}
 					RSSelPtr end = ns.getEnd();
-					if (_thisobject.isCurrentParElem(end)) {
+					if (this.isCurrentParElem(end)) {
 						int eo = getCharPos(end);
 						if (eo >= charPos) {
 							// r starts at size and only decreases here, so the -1 check never
@@ -254,8 +251,7 @@ namespace elmevio.sybelia.data.formating {
 		}
 
 		public virtual RSContentModifierArray getModifiersAfterChar(int charPos, int after) {
-			ParSelAccessor _thisobject = this;
-			RSContentModifierArray r = _thisobject.getLocalCurrentParElemModifiers();
+			RSContentModifierArray r = this.getLocalCurrentParElemModifiers();
 			RSContentModifierArray r1 = this.parentModif;
 			for (int i = 0; i < r.size(); i++) {
 				RSCondSel cs = r.get(i).getSelection();
@@ -264,9 +260,9 @@ namespace elmevio.sybelia.data.formating {
 					RSSelPtr beg = ns.getBegin();
 					// A begin outside this position counts as 0 and an end outside it counts as
 					// after + 1, so that side never excludes the selection.
-					int sb = _thisobject.isCurrentParElem(beg) ? getCharPos(beg) : 0;
+					int sb = this.isCurrentParElem(beg) ? getCharPos(beg) : 0;
 					RSSelPtr end = ns.getEnd();
-					int se = _thisobject.isCurrentParElem(end) ? getCharPos(end) : after + 1;
+					int se = this.isCurrentParElem(end) ? getCharPos(end) : after + 1;
 					// Keeps selections whose range overlaps the run that starts at charPos and
 					// ends at after. The end is inclusive, so se + 1 is compared.
 					if (sb <= charPos && se + 1 >= after)
@@ -289,12 +285,11 @@ namespace elmevio.sybelia.data.formating {
 		}
 
 		public virtual RSContentModifierArray getWholeElemModifiers(RSPar par) {
-			ParSelAccessor _thisobject = this;
 			RSContentModifierArray r = this.parentModif;
 			for (int i = 0; i < this.selections.size(); i++) {
 				RSCondSel cs = this.selections.get(i).getSelection();
 				if (cs.isNormal()) {
-					if (_thisobject.isWholeParSelected(cs.asNormal().getBegin(), cs.asNormal().getEnd()))
+					if (this.isWholeParSelected(cs.asNormal().getBegin(), cs.asNormal().getEnd()))
 						r = r.add(this.selections.get(i));
 				} else if (cs.isGrid() || cs.isIter() || cs.isTable() || cs.isGridCells())
 					throw Err.err("normal sel expected");

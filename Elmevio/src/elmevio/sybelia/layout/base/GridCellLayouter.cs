@@ -59,7 +59,6 @@ namespace elmevio.sybelia.layout.@base
 		
 		private GridCellLayouter(elmevio.sybelia.rdom.intf.RDOM.GridCellNode node, elmevio.sybelia.layout.typeset.LayDim layDim, long upperLineH, elmevio.sybelia.data.formating.ContentSelAccessor sel, elmevio.reportschema.RSLinePtr start, elmevio.sybelia.intf.types.LBreak breakToFitOrNull, ElemLayouter elemLayouter, bool showHidden)
 		{
-			GridCellLayouter _lgch__this = this;
 			this.node = node;
 			this.layDim = layDim;
 			this.upperLineH = upperLineH;
@@ -71,10 +70,10 @@ namespace elmevio.sybelia.layout.@base
 			elmevio.reportschema.document.RSMargin _lgch__loc0__ = node.getMargin();
 			// Left and right margins may be relative, so they are resolved against the cell width.
 			// Top and bottom are always absolute.
-			this.margLeft = _lgch__this.toLogPx(_lgch__loc0__.getLeft(), layDim.getW());
-			this.margRight = _lgch__this.toLogPx(_lgch__loc0__.getRight(), layDim.getW());
-			this.margTop = _lgch__this.toLogPx(_lgch__loc0__.getTop());
-			this.margBottom = _lgch__this.toLogPx(_lgch__loc0__.getBottom());
+			this.margLeft = this.toLogPx(_lgch__loc0__.getLeft(), layDim.getW());
+			this.margRight = this.toLogPx(_lgch__loc0__.getRight(), layDim.getW());
+			this.margTop = this.toLogPx(_lgch__loc0__.getTop());
+			this.margBottom = this.toLogPx(_lgch__loc0__.getBottom());
 		}
 		
 		private long toLogPx(elmevio.reportschema.@base.Length length)
@@ -91,8 +90,7 @@ namespace elmevio.sybelia.layout.@base
 		
 		private elmevio.sybelia.layout.types.SingleGCellRgn tryDoLayout(elmevio.reportschema.@base.Color bgColor)
 		{
-			GridCellLayouter _lgch__this = this;
-			elmevio.sybelia.layout.typeset.LayDim _lgch__loc0__ = _lgch__this.addMargin(layDim);
+			elmevio.sybelia.layout.typeset.LayDim _lgch__loc0__ = this.addMargin(layDim);
 			// Content is laid out in the space left after margins and upperLineH are taken out.
 			// The full layDim is kept for the final cell size.
 			elmevio.sybelia.layout.types.SingleContentRgn rc = ContentLayouter.tryLayoutContent(node.getContent(), _lgch__loc0__, sel, start, breakToFitOrNull, elemLayouter, showHidden);
@@ -103,8 +101,8 @@ namespace elmevio.sybelia.layout.@base
 				_tmp = null;
 			else
 			{
-				elmevio.sybelia.sybelia_doc.GCellRgn _lgch__loc1__ = _lgch__this.getCellRgn(rc.getContent(), bgColor);
-				_tmp = elmevio.sybelia.layout.types.SingleGCellRgn.create(_lgch__loc1__, _lgch__this.convert(rc.getNextBreak()), rc.getNextFromNewPage());
+				elmevio.sybelia.sybelia_doc.GCellRgn _lgch__loc1__ = this.getCellRgn(rc.getContent(), bgColor);
+				_tmp = elmevio.sybelia.layout.types.SingleGCellRgn.create(_lgch__loc1__, this.convert(rc.getNextBreak()), rc.getNextFromNewPage());
 			}
 			return _tmp;
 		}

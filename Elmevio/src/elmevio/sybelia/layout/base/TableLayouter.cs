@@ -143,11 +143,10 @@ namespace elmevio.sybelia.layout.@base{
 		/// </summary>
 		private  void  addBottomLineH(int rowIx)
 		{
-			TableLayouter o = this;
 			TableRowNode tableRowNode = TableRowNode.createRow(node, rowIx);
 			TableCellNode cellNode = tableRowNode.getCell(0);
 			RSBorderLines bottomBorders = cellNode.getBottomBorders();
-			long lineH = o.getMaxThickness(bottomBorders);
+			long lineH = this.getMaxThickness(bottomBorders);
 			curH += lineH;
 		}
 		
@@ -157,10 +156,9 @@ namespace elmevio.sybelia.layout.@base{
 		/// </summary>
 		private  elmevio.sybelia.layout.types.SingleTableRgn  tryDoLayout(elmevio.reportschema.RowLinePtr start)
 		{
-			TableLayouter o = this;
 			curH = 0L;
 			TCellRgns allCells = TCellRgns.EMPTY;
-			SingleTCellRgns firstRowOrNull = o.tryDoLayoutRow(start);
+			SingleTCellRgns firstRowOrNull = this.tryDoLayoutRow(start);
 			SingleTCellRgns ___outputOrNull_afterSetCell = null;
 			int firstRowNo = TableLayouter.getRowIx(start);
 			int rowsAdded = 0;
@@ -175,7 +173,7 @@ namespace elmevio.sybelia.layout.@base{
 					rowH = TableLayouter.calcRowH(firstRowOrNull);
 					// A row that does not fit is dropped whole; the output keeps the previous row,
 					// so the break is computed after that row.
-					if (!o.fitsInPage(rowH))
+					if (!this.fitsInPage(rowH))
 					{
 						break;
 					}
@@ -188,23 +186,23 @@ namespace elmevio.sybelia.layout.@base{
 				}
 				// A hidden row still moves curRowIx and the break pointer but adds no cells or
 				// height.
-				if (o.showHidden||!o.node.isHidden(o.sel.getWholeRowModifiers(o.node.getRS(),curRowIx),o.sel.getSelValues()))
+				if (this.showHidden||!this.node.isHidden(this.sel.getWholeRowModifiers(this.node.getRS(),curRowIx),this.sel.getSelValues()))
 				{
-					___outputOrNull_afterSetCell = o.updateCellsPos(___outputOrNull_afterSetCell, rowH);
+					___outputOrNull_afterSetCell = this.updateCellsPos(___outputOrNull_afterSetCell, rowH);
 					allCells = TableLayouter.concat(allCells, ___outputOrNull_afterSetCell);
 					rowsAdded++;
 					curH += rowH;
 				}
 				if (curRowIx == numRows - 1)
 				{
-					if (o.addBorderThickness)
+					if (this.addBorderThickness)
 					{
 						addBottomLineH(curRowIx);
 					}
 					break;
 				}
 				else
-				if (o.fixedBreakReached(___outputOrNull_afterSetCell, curRowIx, numRows))
+				if (this.fixedBreakReached(___outputOrNull_afterSetCell, curRowIx, numRows))
 				{
 					break;
 				}
@@ -215,19 +213,19 @@ namespace elmevio.sybelia.layout.@base{
 				}
 				else
 				{
-					isNextFromNewPage = o.isNextFromNewPage(___outputOrNull_afterSetCell);
+					isNextFromNewPage = this.isNextFromNewPage(___outputOrNull_afterSetCell);
 					if (isNextFromNewPage)
 					{
 						break;
 					}
 					else
 					{
-						firstRowOrNull = o.tryDoLayoutRow(curRowIx + 1);
+						firstRowOrNull = this.tryDoLayoutRow(curRowIx + 1);
 						continue;
 					}
 				}
 			}
-			SingleTableRgn rgn = o.tryGetResult(___outputOrNull_afterSetCell, curRowIx, allCells, firstRowNo, rowsAdded, start, isNextFromNewPage);
+			SingleTableRgn rgn = this.tryGetResult(___outputOrNull_afterSetCell, curRowIx, allCells, firstRowNo, rowsAdded, start, isNextFromNewPage);
             
 			return rgn;
 		}
@@ -249,7 +247,6 @@ namespace elmevio.sybelia.layout.@base{
 		/// </summary>
 		private  SingleTableRgn  tryGetResult(SingleTCellRgns rowOrNull, int rowIx, TCellRgns allCells, int firstRow, int rowsAdded, RowLinePtr start, bool nextFromNewPage)
 		{
-			TableLayouter o = this;
 			SingleTableRgn result;
 			if (rowOrNull == null)
 			{
@@ -258,7 +255,7 @@ namespace elmevio.sybelia.layout.@base{
 			else
 			{
 				RowItemPos next = createTableBreak(rowOrNull, rowIx, numRows, cellVisible);
-				result = o.result(allCells, next, firstRow, rowsAdded, o.isTableBegin(start), TableLayouter.isTableEnd(next), nextFromNewPage);
+				result = this.result(allCells, next, firstRow, rowsAdded, this.isTableBegin(start), TableLayouter.isTableEnd(next), nextFromNewPage);
 			}
 			return result;
 		}
@@ -301,25 +298,23 @@ namespace elmevio.sybelia.layout.@base{
 		
 		private  SingleTCellRgns  tryDoLayoutRow(int startRow)
 		{
-			TableLayouter o = this;
-			SingleTCellRgns result = o.tryDoLayoutRow(RowLinePtr.createBeforeRow(startRow));
+			SingleTCellRgns result = this.tryDoLayoutRow(RowLinePtr.createBeforeRow(startRow));
 			return result;
 		}
 		
 		private  SingleTCellRgns  tryDoLayoutRow(RowLinePtr start)
 		{
-			TableLayouter o = this;
 			int rowIx = TableLayouter.getRowIx(start);
-			TableSelAccessor currentSel = o.sel.trimToRow(rowIx);
+			TableSelAccessor currentSel = this.sel.trimToRow(rowIx);
 			
-			TableRowNode row = TableRowNode.createRow(o.node, rowIx);
+			TableRowNode row = TableRowNode.createRow(this.node, rowIx);
 			long upperLineH = 0L;
 			if (addBorderThickness)
 			{
-				upperLineH = o.calcUpperLineH(row);
+				upperLineH = this.calcUpperLineH(row);
 			}
 			// Height available to the row is the page height minus what earlier rows have used.
-			SingleTCellRgns rowOrNull = TableLayouter.tryLayoutRow(row, rowIx, o.layDim.decH(curH), currentSel.getCurrentRowAccessor(), start, o.numCols, o.cellWidths, upperLineH, o.breakToFitOrNull, o.elemLayouter, showHidden, cellVisible);
+			SingleTCellRgns rowOrNull = TableLayouter.tryLayoutRow(row, rowIx, this.layDim.decH(curH), currentSel.getCurrentRowAccessor(), start, this.numCols, this.cellWidths, upperLineH, this.breakToFitOrNull, this.elemLayouter, showHidden, cellVisible);
             
 			SingleTCellRgns result;
 			if (rowOrNull == null)
@@ -328,7 +323,7 @@ namespace elmevio.sybelia.layout.@base{
 			}
 			else
 			{
-				result = TableLayouter.alignCells(o.node.getRS().getRows().get(rowIx), rowOrNull, start, cellVisible);
+				result = TableLayouter.alignCells(this.node.getRS().getRows().get(rowIx), rowOrNull, start, cellVisible);
 				return result;
 			}
 		}
@@ -485,20 +480,19 @@ namespace elmevio.sybelia.layout.@base{
 		
 		private  SingleTableRgn  result(TCellRgns cells, RowItemPos nextBreak, int rowNo, int rowsAdded, bool isTableBegin, bool isTableEnd, bool nextFromNewPage)
 		{
-			TableLayouter o = this;
 			DelimitingSign afterMark = null;
 			if (isTableEnd)
 			{
-				afterMark = CommonSigns.mkAfterElemSign(o.rowW, o.curH, o.layDim);
+				afterMark = CommonSigns.mkAfterElemSign(this.rowW, this.curH, this.layDim);
 			}
 			DelimitingSign beforeMark = null;
 			if (isTableBegin)
 			{
-				beforeMark = CommonSigns.mkBeforeElemSign(o.rowW, o.curH, o.layDim);
+				beforeMark = CommonSigns.mkBeforeElemSign(this.rowW, this.curH, this.layDim);
 			}
-			int parent = o.node.getParent().getContentPos();
-			bool f2 = o.node.isHidden(o.sel.getWholeElemModifiers(o.node.getRS()),o.sel.getSelValues());
-			SingleTableRgn rgn = SingleTableRgn.create(TableRgn.create(0L, 0L, o.rowW, o.curH, parent, cells, beforeMark, afterMark,f2, rowNo, rowsAdded,lastNotHiddenCol), nextBreak, nextFromNewPage);
+			int parent = this.node.getParent().getContentPos();
+			bool f2 = this.node.isHidden(this.sel.getWholeElemModifiers(this.node.getRS()),this.sel.getSelValues());
+			SingleTableRgn rgn = SingleTableRgn.create(TableRgn.create(0L, 0L, this.rowW, this.curH, parent, cells, beforeMark, afterMark,f2, rowNo, rowsAdded,lastNotHiddenCol), nextBreak, nextFromNewPage);
 			return rgn;
 		}
 		
@@ -532,10 +526,9 @@ namespace elmevio.sybelia.layout.@base{
 		
 		private  long  calcUpperLineH(TableRowNode row)
 		{
-			TableLayouter o = this;
 			TableCellNode cellNode = row.getCell(0);
 			RSBorderLines upperBorders = cellNode.getUpperBorders();
-			long horizontalLineHeight = o.getMaxThickness(upperBorders);
+			long horizontalLineHeight = this.getMaxThickness(upperBorders);
 			return horizontalLineHeight;
 		}
 		

@@ -372,14 +372,13 @@ namespace elmevio.sybelia.ldom.impl {
 /// </summary>
 public class VChartRegionImpl: ChartRegion {
   public VChartRegionImpl(ContentElemRegionImpl parent, ChartRgn rgn, int i) {
-    VChartRegionImpl self = this;
     this.parent = parent;
     this.px = parent.getParent().getRect().getX();
     this.py = parent.getParent().getRect().getY();
     this.rgn = rgn;
     // getX/getY read px, py and rgn, so those fields must be assigned before this call. Moving the
     // line up would place the chart at the wrong position.
-    this.chartRgn = elmevio.sybelia.chart.intf.VChartRgnUpdater.updateRgn(rgn.getChart(), self.getX(), self.getY());
+    this.chartRgn = elmevio.sybelia.chart.intf.VChartRgnUpdater.updateRgn(rgn.getChart(), this.getX(), this.getY());
     this.ix = i;
   }
 
@@ -398,8 +397,7 @@ public class VChartRegionImpl: ChartRegion {
   public bool getIsHidden() { return rgn.getIsHidden(); }
 
   public Rect getRect() {
-    VChartRegionImpl self = this;
-    return Rect.create(self.getX(), self.getY(), rgn.getW(), rgn.getH());
+    return Rect.create(this.getX(), this.getY(), rgn.getW(), rgn.getH());
   }
 
   long getY() {

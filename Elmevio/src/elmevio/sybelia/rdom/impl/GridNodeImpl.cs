@@ -54,10 +54,9 @@ public virtual int getNumRows(){
 /// grid-level data instead.
 /// </summary>
 public virtual ContentNode getDetailCell(int col, int row){
-	GridNodeImpl me = this;
 	ContentNode result = new ContentNodeImpl(
-		 me.extendPtr( me.mkDetailEdge(col, row) ), this, 
-		 me.getDetailContent(col), me.dataArr.get(row));
+		 this.extendPtr( this.mkDetailEdge(col, row) ), this, 
+		 this.getDetailContent(col), this.dataArr.get(row));
 	return result;
 	}
 
@@ -80,10 +79,9 @@ private RSReportContPtr extendPtr(RSContentEdge edge){
 	}
 
 public virtual ContentNode getHeaderCell(int col, int beforeRow){
-	GridNodeImpl me = this;
 	ContentNode result = new ContentNodeImpl(
-		 me.extendPtr( me.mkHeaderEdge(col,beforeRow)), this, 
-		 me.getHeaderContent(col), this.data);
+		 this.extendPtr( this.mkHeaderEdge(col,beforeRow)), this, 
+		 this.getHeaderContent(col), this.data);
 	return result;
 	}
 
@@ -102,15 +100,14 @@ private RSContentEdge mkHeaderEdge(int col, int beforeRow){
 	}
 
 public virtual ContentNode getPageHeaderCell(int col, int beforeRow, int lastFooterBeforeRow){
-	GridNodeImpl me = this;
 	// The page header's data records which rows the page header precedes (false means header). It
 	// also pins the grid iteration identifier, so folio expressions resolve against this grid.
 	DataContext data = this.data.setEnv( this.data.getEnv().setFolioRows(
 		 false, beforeRow, lastFooterBeforeRow));
 	data = data.setGridIterIdent( rs.getBaseRef().getIdent());
 	ContentNode result = new ContentNodeImpl(
-		 me.extendPtr( me.mkPageHeaderEdge(col, beforeRow)), this, 
-		 me.getPageHeaderContent(col), data);
+		 this.extendPtr( this.mkPageHeaderEdge(col, beforeRow)), this, 
+		 this.getPageHeaderContent(col), data);
 	return result;
 	}
 
@@ -128,10 +125,9 @@ private RSContentEdge mkPageHeaderEdge(int col, int beforeRow){
 	}
 
 public virtual ContentNode getFooterCell(int col, int afterRow){
-	GridNodeImpl me = this;
 	ContentNode result = new ContentNodeImpl(
-		 me.extendPtr( me.mkFooterEdge(col,  afterRow)), this, 
-		 me.getFooterContent(col), this.data);
+		 this.extendPtr( this.mkFooterEdge(col,  afterRow)), this, 
+		 this.getFooterContent(col), this.data);
 	return result;
 	}
 
@@ -148,15 +144,14 @@ private RSContentEdge mkFooterEdge(int col, int afterRow){
 	}
 
 public virtual ContentNode getPageFooterCell(int col, int afterRow, int lastFooterAfterRow){
-	GridNodeImpl me = this;
 	// Same as the page header case, with true to mark a footer. For example, afterRow 9 with
 	// lastFooterAfterRow 4 gives the footer the row range since the previous page footer.
 	DataContext data = this.data.setEnv( this.data.getEnv().setFolioRows(
 		 true, afterRow, lastFooterAfterRow));
 	data = data.setGridIterIdent( rs.getBaseRef().getIdent());
 	ContentNode result = new ContentNodeImpl(
-		 me.extendPtr( me.mkPageFooterEdge(col, afterRow)), this, 
-		 me.getPageFooterContent(col), data);
+		 this.extendPtr( this.mkPageFooterEdge(col, afterRow)), this, 
+		 this.getPageFooterContent(col), data);
 	return result;
 	}
 
@@ -256,8 +251,7 @@ public virtual bool hasHeader(){
 /// show-formulas mode. Everywhere else it shows whenever it exists.
 /// </summary>
 public virtual bool hasPageHeader(bool beforeFirstRow){
-	GridNodeImpl me = this;
-	bool result = me.hasPageHF(rs.tryGetPageHeader(), beforeFirstRow);
+	bool result = this.hasPageHF(rs.tryGetPageHeader(), beforeFirstRow);
 	return result;
 	}
 
@@ -267,8 +261,7 @@ public virtual bool hasFooter(){
 	}
 
 public virtual bool hasPageFooter(bool afterLastRow){
-	GridNodeImpl me = this;
-	bool result = me.hasPageHF(rs.tryGetPageFooter(), afterLastRow);
+	bool result = this.hasPageHF(rs.tryGetPageFooter(), afterLastRow);
 	return result;
 	}
 
@@ -290,11 +283,10 @@ private bool hasPageHF(RSGridPageHeader hfOrNull, bool edgeRow){
 	}
 
 public virtual GridCellNode[] getHeaderRow(int rowIx){
-	GridNodeImpl me = this;
 	int nc = getNumCols();
 	GridCellNode[] result = new GridCellNode[nc];
 	for( int col = 0; col < nc; col++){
-		result[ col] = me.getHeader( col, rowIx);
+		result[ col] = this.getHeader( col, rowIx);
 		}
 	return result;
 	}
@@ -313,11 +305,10 @@ private GridCellNode getHeader(int colIx, int beforeRow){
 	}
 
 public virtual GridCellNode[] getPageHeaderRow(int beforeRow, int lastFooterBeforeRow){
-	GridNodeImpl me = this;
 	int nc = getNumCols();
 	GridCellNode[] result = new GridCellNode[nc];
 	for( int col = 0; col < nc; col++){
-		result[ col] = me.getPageHeader( col, beforeRow, lastFooterBeforeRow);
+		result[ col] = this.getPageHeader( col, beforeRow, lastFooterBeforeRow);
 		}
 	return result;
 	}
@@ -332,11 +323,10 @@ private GridCellNode getPageHeader(int colIx, int beforeRow, int lastFooterBefor
 	}
 
 public virtual GridCellNode[] getDetailRow(int rowIx){
-	GridNodeImpl me = this;
 	int nc = getNumCols();
 	GridCellNode[] result = new GridCellNode[nc];
 	for( int col = 0; col < nc; col++){
-		result[ col] = me.getDetail( col, rowIx);
+		result[ col] = this.getDetail( col, rowIx);
 		}
 	return result;
 	}
@@ -351,11 +341,10 @@ private GridCellNode getDetail(int colIx, int beforeRow){
 	}
 
 public virtual GridCellNode[] getFooterRow(int rowIx){
-	GridNodeImpl me = this;
 	int nc = getNumCols();
 	GridCellNode[] result = new GridCellNode[nc];
 	for( int col = 0; col < nc; col++){
-		result[ col] = me.getFooter( col, rowIx);
+		result[ col] = this.getFooter( col, rowIx);
 		}
 	return result;
 	}
@@ -370,11 +359,10 @@ private GridCellNode getFooter(int colIx, int beforeRow){
 	}
 
 public virtual GridCellNode[] getPageFooterRow(int afterRow, int lastFooterAfterRow){
-	GridNodeImpl me = this;
 	int nc = getNumCols();
 	GridCellNode[] result = new GridCellNode[nc];
 	for( int col = 0; col < nc; col++){
-		result[ col] = me.getPageFooter( col, afterRow, lastFooterAfterRow);
+		result[ col] = this.getPageFooter( col, afterRow, lastFooterAfterRow);
 		}
 	return result;
 	}

@@ -42,9 +42,8 @@ public virtual int getNumIters(){
 	}
 
 public virtual ContentNode getIter(RSIterEdge edge){
-	IterNodeImpl me = this;
-	ContentNode result = new ContentNodeImpl(me.extendPtr(edge), this, 
-		 me.rs.getContent(), me.getData(edge));
+	ContentNode result = new ContentNodeImpl(this.extendPtr(edge), this, 
+		 this.rs.getContent(), this.getData(edge));
 	return result;
 	}
 
@@ -65,11 +64,10 @@ private DataContext getData(RSIterEdge edge){
 	}
 
 private RSReportContPtr extendPtr(RSIterEdge edge){
-	IterNodeImpl me = this;
 	// As in the grid, the path is extended from the parent's containing content, using the
 	// element's position.
 	RSReportContPtr old = parentNode.getParent().getPtr();
-	RSReportContPtr result = old.setPtr( old.getPtr().add(me.mkEdge(edge)));
+	RSReportContPtr result = old.setPtr( old.getPtr().add(this.mkEdge(edge)));
 	return result;
 	}
 

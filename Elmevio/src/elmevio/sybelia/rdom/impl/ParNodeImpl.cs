@@ -43,14 +43,13 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual int getHash()
 		{
-			ParNodeImpl othis = this;
-			java.lang.Integer thisHash = othis.hashOrNull;
+			java.lang.Integer thisHash = this.hashOrNull;
 			// The hash is computed once and cached, so rs and data must not change in a way that
 			// alters their hashes after the first call.
 			if (thisHash == null)
 			{
-			    thisHash = new java.lang.Integer(othis.countHash());
-			    othis.hashOrNull = thisHash;
+			    thisHash = new java.lang.Integer(this.countHash());
+			    this.hashOrNull = thisHash;
 			}
 			return thisHash.intValue();
 		}

@@ -68,14 +68,12 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual ContentNode tryGetHeader(HeadersPtr headersKind)
 		{
-			ReportRootImpl othis = this;
-			return othis.tryGetHF(headersKind, true);
+			return this.tryGetHF(headersKind, true);
 		}
 
 		public virtual ContentNode tryGetFooter(HeadersPtr headersKind)
 		{
-			ReportRootImpl othis = this;
-			return othis.tryGetHF(headersKind, false);
+			return this.tryGetHF(headersKind, false);
 		}
 
 		/// <summary>
@@ -84,21 +82,20 @@ namespace elmevio.sybelia.rdom.impl {
 		/// </summary>
 		private ContentNode tryGetHF(HeadersPtr headersKind, bool headerWanted)
 		{
-			ReportRootImpl othis = this;
-			RSReportHeaders hs = othis.rs.getHeaders();
+			RSReportHeaders hs = this.rs.getHeaders();
 			if (headersKind.isNormal())
 			{
 				// A normal header index below zero is rejected before the lookup.
 				SybeliaErr.ensure(headersKind.asNormal() >= 0);
-				return othis.tryCreateHF(hs.getNormal(), headerWanted, headersKind);
+				return this.tryCreateHF(hs.getNormal(), headerWanted, headersKind);
 			}
 			else if (headersKind.isFirstPage())
 			{
-				return othis.tryCreateHF(hs.tryGetFirst(), headerWanted, headersKind);
+				return this.tryCreateHF(hs.tryGetFirst(), headerWanted, headersKind);
 			}
 			else if (headersKind.isLastPage())
 			{
-				return othis.tryCreateHF(hs.tryGetLast(), headerWanted, headersKind);
+				return this.tryCreateHF(hs.tryGetLast(), headerWanted, headersKind);
 			}
 			else
 			{
@@ -109,7 +106,6 @@ namespace elmevio.sybelia.rdom.impl {
 
 		private ContentNode tryCreateHF(HeaderFooter hfOrNull, bool headerWanted, HeadersPtr headersKind)
 		{
-			ReportRootImpl othis = this;
 			// Null when the optional first-page or last-page set is absent, so callers get null
 			// rather than an error.
 			if (hfOrNull == null)
@@ -128,7 +124,7 @@ namespace elmevio.sybelia.rdom.impl {
 				content = hfOrNull.getFooter();
 				pkind = ReportElemPtr.createFooter(headersKind);
 			}
-			RSReportContPtr conPtr = othis.getStartContPtr(pkind);
+			RSReportContPtr conPtr = this.getStartContPtr(pkind);
 			ContentNode res = new ContentNodeImpl(conPtr, this, content, this.data);
 			return res;
 		}

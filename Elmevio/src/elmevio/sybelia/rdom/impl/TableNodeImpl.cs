@@ -45,10 +45,9 @@ namespace elmevio.sybelia.rdom.impl {
 		/// </summary>
 		public virtual ContentNode getCell(int col, int row)
 		{
-			TableNodeImpl othis = this;
-            RSReportContPtr cptr = othis.getContent().getPtr();
-            cptr = cptr.setPtr(cptr.getPtr().add(othis.mkCellEdge(col, row)));
-            ContentNode res= new ContentNodeImpl(cptr, this, othis.getRSCell(col, row).getContent(), data);
+            RSReportContPtr cptr = this.getContent().getPtr();
+            cptr = cptr.setPtr(cptr.getPtr().add(this.mkCellEdge(col, row)));
+            ContentNode res= new ContentNodeImpl(cptr, this, this.getRSCell(col, row).getContent(), data);
 			return res;
 		}
 

@@ -41,7 +41,6 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         /// </summary>
         public virtual SimpleStyleSheet extract(NodeArray @in)
         {
-            DocStyleSheetExtractor o = this;
             SimpleStyleSheet result = SimpleStyleSheet.EMPTY;
             for (int i = 0; i < @in.size(); i++)
             {
@@ -52,11 +51,11 @@ namespace elmevio.htmlparser.parser.css.stylesheet
                     string tagName = tag.getName();
                     if (equalsIgnoreCase(tagName, "LINK"))
                     {
-                        result = result.concat(o.processLinkTag(tag, MediaListHelper.getDefaultMedia()));
+                        result = result.concat(this.processLinkTag(tag, MediaListHelper.getDefaultMedia()));
                     }
                     else if (equalsIgnoreCase(tagName, "STYLE"))
                     {
-                        result = result.concat(o.processStyleTag(tag, MediaListHelper.getDefaultMedia()));
+                        result = result.concat(this.processStyleTag(tag, MediaListHelper.getDefaultMedia()));
                     }
 
                     // Children are visited even for LINK and STYLE tags, so a tag nested inside a
@@ -90,14 +89,13 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         /// </summary>
         private SimpleStyleSheet processStyleTag(Tag tag, string acceptedMedia)
         {
-            DocStyleSheetExtractor o = this;
             SimpleStyleSheet result = SimpleStyleSheet.EMPTY;
             if (tag.getChildren().size() == 1)
             {
                 Node child = tag.getChildren().@get(0);
                 if (child.isText())
                 {
-                    result = o.parseToSimpleStyleSheet(child.asText(), null, acceptedMedia, initialInvocation);
+                    result = this.parseToSimpleStyleSheet(child.asText(), null, acceptedMedia, initialInvocation);
                 }
                 else if (child.isRemark())
                 {
@@ -121,14 +119,13 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         /// </summary>
         private SimpleStyleSheet processLinkTag(Tag tag, string acceptedMedia)
         {
-            DocStyleSheetExtractor o = this;
-            string @ref = o.tryFindingAttrByName(tag.getAttrs(), "href");
+            string @ref = this.tryFindingAttrByName(tag.getAttrs(), "href");
             if (@ref == null)
             {
                 return SimpleStyleSheet.EMPTY;
             }
 
-            string rel = o.tryFindingAttrByName(tag.getAttrs(), "rel");
+            string rel = this.tryFindingAttrByName(tag.getAttrs(), "rel");
             if (rel == null)
             {
                 return SimpleStyleSheet.EMPTY;
@@ -139,7 +136,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
                 return SimpleStyleSheet.EMPTY;
             }
 
-            string type = o.tryFindingAttrByName(tag.getAttrs(), "type");
+            string type = this.tryFindingAttrByName(tag.getAttrs(), "type");
             if (type != null)
             {
                 if (!equalsIgnoreCase(type, "text/css"))
@@ -148,7 +145,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
                 }
             }
 
-            string media = o.tryFindingAttrByName(tag.getAttrs(), "media");
+            string media = this.tryFindingAttrByName(tag.getAttrs(), "media");
             if (media != null)
             {
                 MediaList mediaList = MediaListHelper.create(media);
@@ -160,7 +157,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
 
             // The href is used as given, with no context, because the document's own address is
             // not known here.
-            return o.retrieveSimpleStyleSheetFromURL(null, @ref, acceptedMedia, initialInvocation);
+            return this.retrieveSimpleStyleSheetFromURL(null, @ref, acceptedMedia, initialInvocation);
         }
 
         /// <summary>
@@ -189,7 +186,6 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         private SimpleStyleSheet simplifyStyleSheet(StyleSheet styleSheet, string
                                                     urlContextOrNull, string acceptedMedia, int recurrenceDepth)
         {
-            DocStyleSheetExtractor o = this;
             SimpleStyleSheet simpleSS = SimpleStyleSheet.EMPTY;
             SimpleStyleSheet result = SimpleStyleSheet.EMPTY;
             for (int i = 0; i < styleSheet.size(); i++)
@@ -197,7 +193,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
                 Rule rule = styleSheet.@get(i);
                 if (rule.isStyleRule())
                 {
-                    SimpleStyleRule simpleStyleRule = o.trySimplifyStyleRule(rule.asStyleRule(), urlContextOrNull, acceptedMedia);
+                    SimpleStyleRule simpleStyleRule = this.trySimplifyStyleRule(rule.asStyleRule(), urlContextOrNull, acceptedMedia);
                     if (simpleStyleRule != null)
                     {
                         SimpleRule simpleRule = SimpleRule.createSimpleStyleRule(simpleStyleRule);
@@ -214,7 +210,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
 
                     // The depth is passed unchanged; retrieveSimpleStyleSheetFromURL adds one when
                     // it parses the downloaded text.
-                    SimpleStyleSheet importedSS = o.retrieveSimpleStyleSheetFromURL(urlContextOrNull, rule.asImportRule()
+                    SimpleStyleSheet importedSS = this.retrieveSimpleStyleSheetFromURL(urlContextOrNull, rule.asImportRule()
                                                                                     .getUri(), acceptedMedia, recurrenceDepth);
                     result = result.concat(importedSS);
                 }
@@ -234,24 +230,22 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         /// </summary>
         private SimpleStyleRule trySimplifyStyleRule(StyleRule styleRule, string urlContextOrNull, string acceptedMedia)
         {
-            DocStyleSheetExtractor o = this;
             MediaList mediaList = styleRule.getMediaList();
             if (!MediaListHelper.match(acceptedMedia, mediaList))
             {
                 return null;
             }
 
-            StyleDeclaration simpleDecl = o.simplifyStyleDeclaration(styleRule.getDeclaration(), urlContextOrNull);
+            StyleDeclaration simpleDecl = this.simplifyStyleDeclaration(styleRule.getDeclaration(), urlContextOrNull);
             return SimpleStyleRule.create(styleRule.getSelectors(), simpleDecl);
         }
 
         private StyleDeclaration simplifyStyleDeclaration(StyleDeclaration styleDecl, string urlContextOrNull)
         {
-            DocStyleSheetExtractor o = this;
             StyleDeclaration result = StyleDeclaration.EMPTY;
             for (int i = 0; i < styleDecl.size(); i++)
             {
-                Property simpleProp = o.simplifyProperty(styleDecl.@get(i), urlContextOrNull);
+                Property simpleProp = this.simplifyProperty(styleDecl.@get(i), urlContextOrNull);
                 result = result.@add(simpleProp);
             }
 
@@ -260,18 +254,16 @@ namespace elmevio.htmlparser.parser.css.stylesheet
 
         private Property simplifyProperty(Property prop, string urlContextOrNull)
         {
-            DocStyleSheetExtractor o = this;
-            PropertyValues simpleValues = o.simplifyPropertyValues(prop.getValues(), urlContextOrNull);
+            PropertyValues simpleValues = this.simplifyPropertyValues(prop.getValues(), urlContextOrNull);
             return Property.create(prop.getName(), simpleValues);
         }
 
         private PropertyValues simplifyPropertyValues(PropertyValues values, string urlContextOrNull)
         {
-            DocStyleSheetExtractor o = this;
             PropertyValues result = PropertyValues.EMPTY;
             for (int i = 0; i < values.size(); i++)
             {
-                PropertyValue simpleValue = o.simplifyPropertyValue(values.@get(i), urlContextOrNull);
+                PropertyValue simpleValue = this.simplifyPropertyValue(values.@get(i), urlContextOrNull);
                 result = result.@add(simpleValue);
             }
 
@@ -325,14 +317,13 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         private SimpleStyleSheet parseToSimpleStyleSheet(string s, string urlContextOrNull, string acceptedMedia,
                                                          int recurrenceDepth)
         {
-            DocStyleSheetExtractor o = this;
             StyleSheet styleSheet = cssParser.tryParseStyleSheet(s);
             if (styleSheet == null)
             {
                 return SimpleStyleSheet.EMPTY;
             }
 
-            return o.simplifyStyleSheet(styleSheet, urlContextOrNull, acceptedMedia, recurrenceDepth);
+            return this.simplifyStyleSheet(styleSheet, urlContextOrNull, acceptedMedia, recurrenceDepth);
         }
 
         /// <summary>
@@ -342,7 +333,6 @@ namespace elmevio.htmlparser.parser.css.stylesheet
         private SimpleStyleSheet retrieveSimpleStyleSheetFromURL(string urlContextOrNull, string urlString,
                                                                  string acceptedMedia, int recurrenceDepth)
         {
-            DocStyleSheetExtractor o = this;
             if (recurrenceDepth > maxRecurrenceDepth)
             {
                 return SimpleStyleSheet.EMPTY;
@@ -372,7 +362,7 @@ namespace elmevio.htmlparser.parser.css.stylesheet
 
             // The resolved url becomes the context for this sheet's relative imports and url()
             // values.
-            return o.parseToSimpleStyleSheet(content, url, acceptedMedia, recurrenceDepth + 1);
+            return this.parseToSimpleStyleSheet(content, url, acceptedMedia, recurrenceDepth + 1);
         }
     }
 }

@@ -42,7 +42,6 @@ namespace elmevio.sybelia.chart.draw.impl {
 		/// empty path returns itself.
 		/// </summary>
 		public virtual BezierPath reverse() {
-			BezierPath self = this;
 			int count = pathSegments.size();
 			if (count == 0)
 				return this; else {
@@ -59,7 +58,7 @@ namespace elmevio.sybelia.chart.draw.impl {
 				// Each segment's points are reversed pair by pair, so after reversal index 2 and 3
 				// hold the point the segment originally came from.
 				for (int i = count - 1; i >= 0; i += -1) {
-					elmevio.sybelia.chart.types.BezierPathSegment segment = self.reversePathSegment(
+					elmevio.sybelia.chart.types.BezierPathSegment segment = this.reversePathSegment(
                     segments.get(i)
                 );
 					elmevio.sybelia.chart.types.Coords coords = segment.getCoords();

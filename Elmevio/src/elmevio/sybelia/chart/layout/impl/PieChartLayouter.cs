@@ -44,7 +44,6 @@ namespace elmevio.sybelia.chart.layout.impl
 
         private VCDataRgn doLayout()
         {
-            PieChartLayouter obj = this;
 
             Pies pies = Pies.EMPTY;
 
@@ -86,7 +85,7 @@ namespace elmevio.sybelia.chart.layout.impl
                     bool isAlpha = rsChartSerie.getFillColor().getIsAlpha();
                     var label = rsChartSerie.getLabel();
 
-                    Pie pie = obj.doLayout(n * rdim.getW(), m * rdim.getH(), rdim, serieData, borderLine, isAlpha, label);
+                    Pie pie = this.doLayout(n * rdim.getW(), m * rdim.getH(), rdim, serieData, borderLine, isAlpha, label);
                     pies = pies.add(pie);
                 }
             }

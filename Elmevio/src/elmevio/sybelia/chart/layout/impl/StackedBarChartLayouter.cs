@@ -98,7 +98,6 @@ namespace elmevio.sybelia.chart.layout.impl
 
         private SplitBars BarsCreator(ChartData dataOpt)
         {
-            StackedBarChartLayouter obj = this;
 
             ChartData data = dataOpt;
 
@@ -115,7 +114,7 @@ namespace elmevio.sybelia.chart.layout.impl
             // get serie with max number of available points
             double maxponts = 0;
 
-            maxponts = obj.checkMaxSize(serieArray);
+            maxponts = this.checkMaxSize(serieArray);
 
             // translate uppercorner x point to the right to make sure we don't draw outside our layoutarea
             long translate_x = 0;
@@ -137,17 +136,17 @@ namespace elmevio.sybelia.chart.layout.impl
 
                     // The bar is inset by 10% of one x step on each side, so neighbouring stacks
                     // keep a gap.
-                    translate_x = Utilities.doubleToLong(obj.scaleX(1) * 0.1);
-                    long chart_x = px + obj.scaleX(x);
-                    long chart_w = obj.scaleX(1) - 2 * translate_x;
+                    translate_x = Utilities.doubleToLong(this.scaleX(1) * 0.1);
+                    long chart_x = px + this.scaleX(x);
+                    long chart_w = this.scaleX(1) - 2 * translate_x;
 
                     // Positive values stack upward from the top of the previous positive segment
                     // in this column, negative ones downward. A value of exactly zero still goes
                     // through the above branch, with height zero.
-                    if (obj.tryGetValue(serieArray, serieIndex, x) >= 0)
+                    if (this.tryGetValue(serieArray, serieIndex, x) >= 0)
                     {
-                        y = obj.scaleY(obj.tryGetValue(serieArray, serieIndex, x)) + Utilities.doubleToLong(aboveAccumulation);
-                        h = obj.scaleY(obj.tryGetValue(serieArray, serieIndex, x)) - obj.scaleY(0);
+                        y = this.scaleY(this.tryGetValue(serieArray, serieIndex, x)) + Utilities.doubleToLong(aboveAccumulation);
+                        h = this.scaleY(this.tryGetValue(serieArray, serieIndex, x)) - this.scaleY(0);
 									
                         // The accumulation is kept in scaled units relative to the axis minimum,
                         // so the next segment starts on top of this one.
@@ -164,10 +163,10 @@ namespace elmevio.sybelia.chart.layout.impl
                             aboveBars = aboveBars.add(BarWithDepth.create(createBar(clipBar, fillRect, borderLine), serieIndex, x_depth, y_depth));
                         }
                     }
-                    if (obj.tryGetValue(serieArray, serieIndex, x) < 0)
+                    if (this.tryGetValue(serieArray, serieIndex, x) < 0)
                     {
-                        y = Utilities.doubleToLong(belowAccumulation) + obj.scaleY(0);
-                        h = obj.scaleY(0) - obj.scaleY(obj.tryGetValue(serieArray, serieIndex, x));
+                        y = Utilities.doubleToLong(belowAccumulation) + this.scaleY(0);
+                        h = this.scaleY(0) - this.scaleY(this.tryGetValue(serieArray, serieIndex, x));
 									
                         // belowAccumulation becomes more negative with each segment below the
                         // axis.
@@ -186,7 +185,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 }
                 // Each column's segments are appended right away, so the output order is column by
                 // column.
-                splitStackBars = obj.addStackedBar(splitStackBars, aboveBars, belowBars);
+                splitStackBars = this.addStackedBar(splitStackBars, aboveBars, belowBars);
             }
 
             return splitStackBars;
@@ -215,14 +214,13 @@ namespace elmevio.sybelia.chart.layout.impl
 
         private VCDataRgn doLayout()
         {
-            StackedBarChartLayouter obj = this;
 
             SplitBars barSeries = SplitBars.create(Bars.EMPTY, Bars.EMPTY);
 
             ChartDataOpt data = dataOpt;
             if (data.isData())
             {
-                barSeries = obj.BarsCreator(data.asData());
+                barSeries = this.BarsCreator(data.asData());
             }
             else if (data.isError())
             {

@@ -76,13 +76,12 @@ namespace elmevio.sybelia.chart.layout.impl
         /// <returns>text measure</returns>
         public virtual Measure getTextMeasure(string text, RSFont style)
         {
-            TextMetrics obj = this;
 
             // The size is in logical pixels. Glyph metrics are in font units and get rescaled by
             // size divided by the font's scale.
             long fontSize = getFontSize(style);
-            long density = obj.getDensity(style);
-            FontMS.FontM fontMetrics = obj.getFontMetrics(style);
+            long density = this.getDensity(style);
+            FontMS.FontM fontMetrics = this.getFontMetrics(style);
             int fontScale = fontMetrics.getScale();
 
             long textTopFont = fontMetrics.getAscent();
@@ -137,11 +136,10 @@ namespace elmevio.sybelia.chart.layout.impl
         /// <returns>index where to break the text</returns>
         public virtual int getTextBreakIx(string text, int fromIx, RSFont style, long width)
         {
-            TextMetrics obj = this;
 
             long fontSize = getFontSize(style);
-            long density = obj.getDensity(style);
-            FontMS.FontM fontMetrics = obj.getFontMetrics(style);
+            long density = this.getDensity(style);
+            FontMS.FontM fontMetrics = this.getFontMetrics(style);
             long totwidth = 0;
 				
             for (int i = fromIx; i < text.Length; i++)

@@ -278,7 +278,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private void  PreLayoutYAxisRgns()
         {
             
-            VCChartLayouter la = this;
             RSChartAxes axes = rsChart.getAxes();
             if (!axes.getY().getVisible())
             {
@@ -290,7 +289,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 // axis are reserved.
                 long availH = dim.getH() - xlabelSize - xvaluesSize - 4 * yRegionMargin - axisSize / 2;
                 currX = 0;
-                VCAxisLabelRgn labelRgn = la.TryLayoutYLabelRgn(currX, 0, Dim.create(ylabelSize, availH), null);
+                VCAxisLabelRgn labelRgn = this.TryLayoutYLabelRgn(currX, 0, Dim.create(ylabelSize, availH), null);
                 if (labelRgn != null)
                 {
                     currX = currX + labelRgn.getW() + xRegionMargin;
@@ -304,7 +303,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 if (dataOpt.isData())
                 {
                     
-                    yScale = la.CalcYAxisScale(yvalsDim.getH(), dataOpt.asData());
+                    yScale = this.CalcYAxisScale(yvalsDim.getH(), dataOpt.asData());
                 }
                 else if (dataOpt.isError())
                 {
@@ -315,7 +314,7 @@ namespace elmevio.sybelia.chart.layout.impl
                     throw ocean.common.Err.errM(dataOpt);
                 }
                 
-                VCAxisValuesRgn yvalsrgn = la.DoLayoutYValuesRgn(yvalsDim, yScale, null);
+                VCAxisValuesRgn yvalsrgn = this.DoLayoutYValuesRgn(yvalsDim, yScale, null);
                 // Reserves the value column plus half the axis width, so the y axis line sits at
                 // currX.
                 currX = currX + yvalsrgn.getW() + xRegionMargin;
@@ -332,10 +331,9 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCAxisRgns DoLayoutYAxisRgns()
         {
             
-            VCChartLayouter la = this;
             long xpos = 0;
             
-            VCAxisLabelRgn xlabelrgn = la.TryLayoutYLabelRgn(xpos, 0, Dim.create(ylabelSize, currY), ylabelFontOrNull);
+            VCAxisLabelRgn xlabelrgn = this.TryLayoutYLabelRgn(xpos, 0, Dim.create(ylabelSize, currY), ylabelFontOrNull);
             if (xlabelrgn != null)
             {
                 xpos = xpos + xlabelrgn.getW() + xRegionMargin;
@@ -347,7 +345,7 @@ namespace elmevio.sybelia.chart.layout.impl
             
             if (dataOpt.isData())
             {
-                yScale = la.CalcYAxisScale(yvalsDim.getH(), dataOpt.asData());
+                yScale = this.CalcYAxisScale(yvalsDim.getH(), dataOpt.asData());
             }
             else if (dataOpt.isError())
             {
@@ -358,12 +356,12 @@ namespace elmevio.sybelia.chart.layout.impl
                 throw ocean.common.Err.errM(dataOpt);
             }
             
-            VCAxisValuesRgn valsRgn = la.DoLayoutYValuesRgn(yvalsDim, yScale, yvaluesFontOrNull);
+            VCAxisValuesRgn valsRgn = this.DoLayoutYValuesRgn(yvalsDim, yScale, yvaluesFontOrNull);
             valsRgn = valsRgn.setX(xpos).setY(VCLayouterConfig.getDefArrowSize(currY));
             xpos = xpos + valsRgn.getW() + xRegionMargin;
             
 
-            VCAxisRgn axisRgn = la.DoLayoutAxisRgn(xpos, 0, Dim.create(axisSize, currY), VCAxisDirection.createVertical());
+            VCAxisRgn axisRgn = this.DoLayoutAxisRgn(xpos, 0, Dim.create(axisSize, currY), VCAxisDirection.createVertical());
             xpos = xpos + axisSize / 2;
             currX = xpos;
             
@@ -375,7 +373,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private void  PreLayoutXAxisRgns()
         {
             
-            VCChartLayouter la = this;
             
             RSChartAxes axes = rsChart.getAxes();
             
@@ -390,7 +387,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 currY = dim.getH();
                 long width = dim.getW();
                 
-                VCAxisLabelRgn labelRgn = la.TryLayoutXLabelRgn(Dim.create(width - currX, xlabelSize), null);
+                VCAxisLabelRgn labelRgn = this.TryLayoutXLabelRgn(Dim.create(width - currX, xlabelSize), null);
                 if (labelRgn != null)
                 {
                     currY = currY - labelRgn.getH() - yRegionMargin;
@@ -399,9 +396,9 @@ namespace elmevio.sybelia.chart.layout.impl
                 
                 Dim xvalsdim = Dim.create(VCLayouterConfig.getAvailableAxisLength(width - currX), xvaluesSize);
                 
-                xlabelRotation = la.CalcXLabelRotation(xvalsdim);
+                xlabelRotation = this.CalcXLabelRotation(xvalsdim);
                 
-                VCAxisValuesRgn xvalsrgn = la.DoLayoutXValuesRgn(xvalsdim, null, xlabelRotation);
+                VCAxisValuesRgn xvalsrgn = this.DoLayoutXValuesRgn(xvalsdim, null, xlabelRotation);
                 
                 // Removes the value labels and margins from the bottom; currY becomes the top edge
                 // of the x axis.
@@ -420,12 +417,11 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCAxisRgns DoLayoutXAxisRgns()
         {
             
-            VCChartLayouter la = this;
             
             long width = dim.getW();
             long ypos = dim.getH();
             
-            VCAxisLabelRgn xlabelrgn = la.TryLayoutXLabelRgn(Dim.create(width - currX, xlabelSize), xlabelFontOrNull);
+            VCAxisLabelRgn xlabelrgn = this.TryLayoutXLabelRgn(Dim.create(width - currX, xlabelSize), xlabelFontOrNull);
             if (xlabelrgn != null)
             {
                 ypos = ypos - xlabelrgn.getH() - yRegionMargin;
@@ -434,7 +430,7 @@ namespace elmevio.sybelia.chart.layout.impl
             
             Dim xvalsdim = Dim.create(VCLayouterConfig.getAvailableAxisLength(width - currX), xvaluesSize);
 
-            VCAxisValuesRgn xvalsrgn = la.DoLayoutXValuesRgn(xvalsdim, xvaluesFontOrNull, xlabelRotation);
+            VCAxisValuesRgn xvalsrgn = this.DoLayoutXValuesRgn(xvalsdim, xvaluesFontOrNull, xlabelRotation);
             
             ypos = ypos - xvalsrgn.getH() - yRegionMargin;
             xvalsrgn = xvalsrgn.setY(ypos).setX(currX);
@@ -453,7 +449,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 // pitch.
                 axisLength = axisLength - (axisLength / (2 * n));
             }
-            VCAxisRgn axisrgn = la.DoLayoutAxisRgn(currX, 0, Dim.create(axisLength, axisSize), VCAxisDirection.createHorizontal());
+            VCAxisRgn axisrgn = this.DoLayoutAxisRgn(currX, 0, Dim.create(axisLength, axisSize), VCAxisDirection.createHorizontal());
             
             VCAxisRgns tmp = VCAxisRgns.create(axisrgn, xvalsrgn, xlabelrgn);
             return tmp;
@@ -529,7 +525,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCAxisValuesRgn DoLayoutYValuesRgn(Dim vdim, VCAxisScale yScale, RSFont fontOrNull)
         {
             bool byScaleFont = true;
-            VCChartLayouter la = this;
             
             bool autoScale = rsChart.getAutoscale();
             {
@@ -552,7 +547,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 double yAxisMax = yScale.getMax();
                 double yAxisUnit = yScale.getUnit();
 
-                VCLabels labels = la.LayoutYLabels(yAxisMin, yAxisMax, 1, yAxisUnit, fontOrNull, vdim, autoScale);
+                VCLabels labels = this.LayoutYLabels(yAxisMin, yAxisMax, 1, yAxisUnit, fontOrNull, vdim, autoScale);
                 
                 long extent;
 
@@ -577,11 +572,11 @@ namespace elmevio.sybelia.chart.layout.impl
                 // and no further autoscale applies.
                 if (autoScale || skip != 1)
                 {
-                    double fSize = la.GetUnifiedFontSize(labels);
+                    double fSize = this.GetUnifiedFontSize(labels);
                     
                     fontOrNull = TextMetrics.changeFontSize(fontOrNull, fSize);
                     
-                    labels = la.LayoutYLabels(yAxisMin, yAxisMax, skip, yAxisUnit, fontOrNull, vdim, false);
+                    labels = this.LayoutYLabels(yAxisMin, yAxisMax, skip, yAxisUnit, fontOrNull, vdim, false);
                 }
                 
                 extent = 0;
@@ -611,7 +606,6 @@ namespace elmevio.sybelia.chart.layout.impl
         
         private VCAxisValuesRgn DoLayoutXValuesRgn(Dim vdim, RSFont fontOrNull, double rotation)
         {
-            VCChartLayouter la = this;
             
             VCLabels labels = VCLabels.EMPTY;
             long maxHeight = 0;
@@ -647,7 +641,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 
                 ChartDataLabels xlabels = dataOpt.asData().getXLabels();
                 
-                labels = la.LayoutXLabels(xlabels, 1, fontOrNull, vdim, rotation, autoScale);
+                labels = this.LayoutXLabels(xlabels, 1, fontOrNull, vdim, rotation, autoScale);
                 
                 int skip = 1;
                 
@@ -669,10 +663,10 @@ namespace elmevio.sybelia.chart.layout.impl
                 }
                 if (autoScale || skip != 1)
                 {
-                    double fSize = la.GetUnifiedFontSize(labels);
+                    double fSize = this.GetUnifiedFontSize(labels);
                     
                     fontOrNull = TextMetrics.changeFontSize(fontOrNull, fSize);
-                    labels = la.LayoutXLabels(xlabels, skip, fontOrNull, vdim, rotation, false);
+                    labels = this.LayoutXLabels(xlabels, skip, fontOrNull, vdim, rotation, false);
                 }
                 
                 for (int i = 0, n = labels.size(); i < n; i++)
@@ -921,19 +915,18 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCAxisRgn DoLayoutAxisRgn(long x, long y, Dim axisDim, VCAxisDirection direction)
         {
 
-            VCChartLayouter la = this;
             
             // The axis line stays zero length when the data is an error.
             elmevio.reportschema.@base.RSBorderLine lineStyle = rsChart.getAxes().getX().getLineStyle();
             Units units = Units.EMPTY;
             Line line = Line.create(0, 0, 0, 0, lineStyle);
             
-            ChartDataOpt dataOpt = la.dataOpt;
+            ChartDataOpt dataOpt = this.dataOpt;
             if (dataOpt.isData())
             {
                 if (direction.isHorizontal())
                 {
-                    units = la.CalcXAxisUnits(axisDim.getW(), dataOpt.asData());
+                    units = this.CalcXAxisUnits(axisDim.getW(), dataOpt.asData());
 
                     lineStyle = rsChart.getAxes().getX().getLineStyle();
                     long axisY = y + axisDim.getH() / 2;
@@ -943,7 +936,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 }
                 else if (direction.isVertical())
                 {
-                    units = la.CalcYAxisUnits(axisDim.getH(), dataOpt.asData());
+                    units = this.CalcYAxisUnits(axisDim.getH(), dataOpt.asData());
 
                     lineStyle = rsChart.getAxes().getY().getLineStyle();
                     long axisX = x + axisDim.getW() / 2;
@@ -972,7 +965,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCDataRgn DoLayoutDataRgn(long x, long y, Dim datadim)
         {
 
-            VCChartLayouter la = this;
             RSChartType type = rsChart.getType();
             
             ChartDataOpt dataOpt = this.dataOpt;
@@ -985,8 +977,8 @@ namespace elmevio.sybelia.chart.layout.impl
             
             if (dataOpt.isData())
             {
-                xScale = la.CalcXAxisScale(datadim.getW(), dataOpt.asData());
-                yScale = la.CalcYAxisScale(datadim.getH(), dataOpt.asData());
+                xScale = this.CalcXAxisScale(datadim.getW(), dataOpt.asData());
+                yScale = this.CalcYAxisScale(datadim.getH(), dataOpt.asData());
             }
             else if (dataOpt.isError())
             {
@@ -1030,7 +1022,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCGrid DoLayoutGrid2D(long px, long py, Dim datadim, Units xUnits, Units yUnits)
         {
 
-            VCChartLayouter la = this;
             
             Lines xlines = Lines.EMPTY;
             Lines ylines = Lines.EMPTY;
@@ -1045,7 +1036,7 @@ namespace elmevio.sybelia.chart.layout.impl
                     Line line = Line.create(px, yUnits.get(i), px + datadim.getW(), yUnits.get(i), lineXStyle);
                     // Front grid lines are shifted right by the x depth and up by the y depth,
                     // onto the back plane of a 3D chart.
-                    line = la.MoveLine(line, x_depth, -1 * y_depth);
+                    line = this.MoveLine(line, x_depth, -1 * y_depth);
                     xlines = xlines.add(line);
                 }
             }
@@ -1057,7 +1048,7 @@ namespace elmevio.sybelia.chart.layout.impl
                     // The top end uses currX rather than px. Each line is vertical only when the
                     // two are equal.
                     Line line = Line.create(px + xUnits.get(i), py, currX + xUnits.get(i), py + datadim.getH(), lineYStyle);
-                    line = la.MoveLine(line, x_depth, -1 * y_depth);
+                    line = this.MoveLine(line, x_depth, -1 * y_depth);
                     ylines = ylines.add(line);
                 }
             }
@@ -1069,7 +1060,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCGridWithDepth DoLayoutGridWithDepth(VCGrid grid2D, long px, long py, Dim datadim, long dataY, long x_depth, long y_depth)
         {
 
-            VCChartLayouter la = this;
             
             Lines leftLines = Lines.EMPTY;
             Lines ylines = Lines.EMPTY;
@@ -1077,7 +1067,7 @@ namespace elmevio.sybelia.chart.layout.impl
             Lines xlines = grid2D.tryGetXlines();
             Lines ylinesOrNull = grid2D.tryGetYlines();
             
-            leftLines = la.CreateLinesOnLeftWall(leftLines, px, py, datadim);
+            leftLines = this.CreateLinesOnLeftWall(leftLines, px, py, datadim);
             if (xlines != null)
             {
                 for (int i = 0; i < xlines.size(); i++)
@@ -1093,7 +1083,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 }
             }
             
-            ylines = la.CreateLinesOnBottomWall(ylines, px, (dataY), datadim);
+            ylines = this.CreateLinesOnBottomWall(ylines, px, (dataY), datadim);
 
             if (ylinesOrNull != null)
             {
@@ -1189,9 +1179,8 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCGridWithDepth DoLayoutGrid(long px, long py, Dim datadim, Units xUnits, Units yUnits, long dataY, long x_depth, long y_depth)
         {
             
-            VCChartLayouter la = this;
             
-            VCGrid grid2D = la.DoLayoutGrid2D(px, py, datadim, xUnits, yUnits);
+            VCGrid grid2D = this.DoLayoutGrid2D(px, py, datadim, xUnits, yUnits);
 
             VCGridWithDepth tmp;
             // 2D charts get no walls. The wall regions and wall lines exist only for 3D.
@@ -1206,7 +1195,7 @@ namespace elmevio.sybelia.chart.layout.impl
                 * grid2D is the "normal" grid on the front side of the chart
                 * in a 3D grid we need to create gridlines on the left and bottom falls*/
                 
-                VCGridWithDepth grid3D = la.DoLayoutGridWithDepth(grid2D, px, py, datadim, dataY, x_depth, y_depth);
+                VCGridWithDepth grid3D = this.DoLayoutGridWithDepth(grid2D, px, py, datadim, dataY, x_depth, y_depth);
                 
                 tmp = grid3D;
             }
@@ -1248,9 +1237,8 @@ namespace elmevio.sybelia.chart.layout.impl
         private Units CalcYAxisUnits(long axisLength, ChartData d)
         {
 
-            VCChartLayouter la = this;
             
-            VCAxisScale yScale = la.CalcYAxisScale(axisLength, d);
+            VCAxisScale yScale = this.CalcYAxisScale(axisLength, d);
             
             double range = yScale.getMax() - yScale.getMin();
             
@@ -1296,7 +1284,6 @@ namespace elmevio.sybelia.chart.layout.impl
         private VCAxisScale CalcYAxisScale(long yLength, ChartData d)
         {
 
-            VCChartLayouter la = this;
             
             RSChartRange scale = rsChart.getValueRange();
             
@@ -1318,7 +1305,7 @@ namespace elmevio.sybelia.chart.layout.impl
             if (minValue.isAuto())
             {
                 // The auto minimum always includes zero, so all-positive data starts at 0.
-                valueStart = System.Math.Min(la.AutoCalcExtreme(data, false), 0);
+                valueStart = System.Math.Min(this.AutoCalcExtreme(data, false), 0);
                 shouldAutoAdjustStart = true;
             }
             else if (minValue.isValue())
@@ -1335,7 +1322,7 @@ namespace elmevio.sybelia.chart.layout.impl
             {
                 // The auto maximum never drops below the start, which keeps the range non-negative
                 // before the unit is chosen.
-                ValueEnd = (System.Math.Max(la.AutoCalcExtreme(data, true), valueStart));
+                ValueEnd = (System.Math.Max(this.AutoCalcExtreme(data, true), valueStart));
                 shouldAutoAdjustEnd = true;
             }
             else if (maxValue.isValue())
@@ -1500,7 +1487,6 @@ namespace elmevio.sybelia.chart.layout.impl
         
         private double AutoCalcExtreme(ChartDataSerieArray data, bool maxOrMin)
         {
-            VCChartLayouter la = this;
 
             RSChartType type = rsChart.getType();
 
@@ -1508,17 +1494,17 @@ namespace elmevio.sybelia.chart.layout.impl
 
             if (type.isBar() || type.isLine())
             {
-                tmp = la.GetExtr(data, maxOrMin);
+                tmp = this.GetExtr(data, maxOrMin);
             }
             else if (type.isStackedBar())
             {
                 if (maxOrMin)
                 {
-                    tmp = la.GetMax(data);
+                    tmp = this.GetMax(data);
                 }
                 else
                 {
-                    tmp = la.GetMin(data);
+                    tmp = this.GetMin(data);
                 }
             }
             else if (type.isPie())
@@ -1636,13 +1622,12 @@ namespace elmevio.sybelia.chart.layout.impl
         private double GetMax(ChartDataSerieArray data)
         {
 
-            VCChartLayouter la = this;
             
             double max = 0.0;
             double value = 0.0;
             double col_val = 0.0;
             
-            max = la.CheckMaxSize(data);
+            max = this.CheckMaxSize(data);
             
             for (int i = 0; i < max; i++)
             {
@@ -1650,9 +1635,9 @@ namespace elmevio.sybelia.chart.layout.impl
                 
                 for (int j = 0; j < data.size(); j++)
                 {
-                    if (la.TryGetValue(data, j, i) > 0.0)
+                    if (this.TryGetValue(data, j, i) > 0.0)
                     {
-                        value += la.TryGetValue(data, j, i);
+                        value += this.TryGetValue(data, j, i);
                     }
                 }
                 
@@ -1673,13 +1658,12 @@ namespace elmevio.sybelia.chart.layout.impl
         private double GetMin(ChartDataSerieArray data)
         {
 
-            VCChartLayouter la = this;
             
             double max = 0.0;
             double value = 0.0;
             double col_val = 0.0;
             
-            max = la.CheckMaxSize(data);
+            max = this.CheckMaxSize(data);
             
             for (int i = 0; i < max; i++)
             {
@@ -1687,9 +1671,9 @@ namespace elmevio.sybelia.chart.layout.impl
                 
                 for (int j = 0; j < data.size(); j++)
                 {
-                    if (la.TryGetValue(data, j, i) <= 0.0)
+                    if (this.TryGetValue(data, j, i) <= 0.0)
                     {
-                        value += la.TryGetValue(data, j, i);
+                        value += this.TryGetValue(data, j, i);
                     }
                 }
                 

@@ -39,17 +39,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 		/// </summary>
 		private Length getWidth(ReportSchema report, RSSel sel)
 		{
-			ContextWidth self = this;
 			if (sel.isCaret())
-				self.walkToReport(report, sel.asCaret().getPrefix());
+				this.walkToReport(report, sel.asCaret().getPrefix());
 			else if (sel.isGrid())
-				self.walkToReport(report, sel.asGrid());
+				this.walkToReport(report, sel.asGrid());
 			else if (sel.isNormal())
-				self.walkToReport(report, sel.asNormal().getContext());
+				this.walkToReport(report, sel.asNormal().getContext());
 			else if (sel.isTable())
-				self.walkToReport(report, sel.asTable());
+				this.walkToReport(report, sel.asTable());
 			else if (sel.isIter())
-				self.walkToReport(report, sel.asIter().getIterPtr().getContent());
+				this.walkToReport(report, sel.asIter().getIterPtr().getContent());
 			else
 				throw SybeliaErr.errM(sel);
 			// This is the width left after the walk has narrowed it.
@@ -61,26 +60,24 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 		/// </summary>
 		private void walkToReport(ReportSchema report, RSGridSel sel)
 		{
-			ContextWidth self = this;
-			RSContent content = self.walkToReport(report, sel.getGridPtr().getContent());
+			RSContent content = this.walkToReport(report, sel.getGridPtr().getContent());
 			RSContentElem elem = content.getElems().get(sel.getGridPtr().getPos());
 			if ((elem.isPar()) || (elem.isTable()) || (elem.isIter()) || (elem.isPageBr()) || elem.isChart())
 				throw SybeliaErr.errM(elem);
 			if (elem.isGrid())
-				self.walkToGridColumns(sel, elem.asGrid());
+				this.walkToGridColumns(sel, elem.asGrid());
 			else
 				throw SybeliaErr.errM(elem);
 		}
 
 		private void walkToReport(ReportSchema report, RSTableSel sel)
 		{
-			ContextWidth self = this;
-			RSContent content = self.walkToReport(report, sel.getTablePtr().getContent());
+			RSContent content = this.walkToReport(report, sel.getTablePtr().getContent());
 			RSContentElem elem = content.getElems().get(sel.getTablePtr().getPos());
 			if (elem.isPar() || (elem.isGrid()) || (elem.isIter()) || elem.isPageBr() || (elem.isChart()))
 				throw SybeliaErr.errM(elem);
 			if (elem.isTable())
-				self.walkToTableColumns(sel, elem.asTable());
+				this.walkToTableColumns(sel, elem.asTable());
 			else
 				throw SybeliaErr.errM(elem);
 		}
@@ -125,15 +122,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 		/// </summary>
 		private RSContent walkToReport(ReportSchema report, RSReportContPtr prefix)
 		{
-			ContextWidth self = this;
 			{
 				ReportElemPtr kind = prefix.getKind();
 				if (kind.isMainContent())
-					return self.walkToContent(report.getContent(), prefix.getPtr());
+					return this.walkToContent(report.getContent(), prefix.getPtr());
 				else if (kind.isFooter())
-					return self.walkToContent(report.getHeaders().getNormal().getFooter(), prefix.getPtr());
+					return this.walkToContent(report.getHeaders().getNormal().getFooter(), prefix.getPtr());
 				else if (kind.isHeader())
-					return self.walkToContent(report.getHeaders().getNormal().getHeader(), prefix.getPtr());
+					return this.walkToContent(report.getHeaders().getNormal().getHeader(), prefix.getPtr());
 				else
 					throw SybeliaErr.errM(kind);
 			}
@@ -147,7 +143,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 		/// </summary>
 		private RSContent walkToContent(RSContent content, RSContentPtr ptr)
 		{
-			ContextWidth self = this;
 			int i;
 			for (i = 0; i < ptr.size(); i++)
 			{
@@ -159,7 +154,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 						if (elem.isPar() || (elem.isGrid()) || (elem.isIter()) || elem.isPageBr() || (elem.isChart()))
 							throw SybeliaErr.errM(elem);
 						if (elem.isTable())
-							content = self.walkToTable(elem.asTable(), re.asTable());
+							content = this.walkToTable(elem.asTable(), re.asTable());
 						else
 							throw SybeliaErr.errM(elem);
 					}
@@ -168,7 +163,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 						if ((elem.isPar()) || elem.isTable() || (elem.isIter()) || elem.isPageBr() || (elem.isChart()))
 							throw SybeliaErr.errM(elem);
 						if (elem.isGrid())
-							content = self.walkToGrid(elem.asGrid(), re.asGrid());
+							content = this.walkToGrid(elem.asGrid(), re.asGrid());
 						else
 							throw SybeliaErr.errM(elem);
 					}
@@ -177,7 +172,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml
 						if ((elem.isPar()) || elem.isTable() || (elem.isGrid()) || (elem.isPageBr()) || (elem.isChart()))
 							throw SybeliaErr.errM(elem);
 						if (elem.isIter())
-							content = self.walkToIter(elem.asIter(), re.asIter());
+							content = this.walkToIter(elem.asIter(), re.asIter());
 						else
 							throw SybeliaErr.errM(elem);
 					}

@@ -48,7 +48,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
 		public virtual HTMLTagArray walk(RSChart chart, FontMS fms)
 		{
-			RSChartWalker t = this;
 
 			// The chart data is evaluated with no size limit, so every data point is included in
 			// the rendered image.
@@ -78,7 +77,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 			HTMLTag tag = HTMLTagHelper.createImageTag(uri);
         
 			LinkData link = parentLinkOrNull;
-			if (link != null) tag = t.createLink(tag, link);
+			if (link != null) tag = this.createLink(tag, link);
 
 			HTMLTagArray res = HTMLTagArray.EMPTY.add(tag);
 			return res;

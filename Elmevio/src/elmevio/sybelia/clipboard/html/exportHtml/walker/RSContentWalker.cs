@@ -81,18 +81,17 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
 		private HTMLTagArray walk(RSContent content)
 		{
-			RSContentWalker t = this;
             
 			RSContentElems elems = content.getElems();
             
 			HTMLTagArray res;
 			// Empty content still yields one paragraph holding a non-breaking space, so the block
 			// keeps its height in the HTML.
-			if (elems.size() == 0) res = HTMLTagArray.EMPTY.add(t.createNBSP());
+			if (elems.size() == 0) res = HTMLTagArray.EMPTY.add(this.createNBSP());
 			else
 			{
-				ElemsLinks wholeLinkRanges = t.getWholeLinkRanges();
-				res = t.walk(elems, wholeLinkRanges);
+				ElemsLinks wholeLinkRanges = this.getWholeLinkRanges();
+				res = this.walk(elems, wholeLinkRanges);
 			}
             
 			return res;
@@ -105,11 +104,10 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
 		private HTMLTagArray walk(RSContentElems elems, ElemsLinks wholeLinkRanges)
 		{
-			RSContentWalker t = this;
 
 			// The links are re-read here instead of using the parameter, then sorted for the
 			// lookup by element position.
-			ElemsLinks sortedLinks = LinkTaggerUtil.sort(t.getWholeLinkRanges());
+			ElemsLinks sortedLinks = LinkTaggerUtil.sort(this.getWholeLinkRanges());
             
 			HTMLTagArray tags = HTMLTagArray.EMPTY;
 			for (int i=0; i < elems.size(); i++)
@@ -118,9 +116,9 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 				// getCurrent...Accessor calls further down depend on this order.
 				selAcc = selAcc.trimToElem(i);
 
-				LinkData oneLink = t.tryFindLink(sortedLinks, i);
+				LinkData oneLink = this.tryFindLink(sortedLinks, i);
             
-				HTMLTagArray elemTags = t.walk(elems.get(i), i, oneLink);
+				HTMLTagArray elemTags = this.walk(elems.get(i), i, oneLink);
             
 				tags = tags.concat(elemTags);
 			}
@@ -145,17 +143,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         
 		private HTMLTagArray walk(RSContentElem elem, int elemPos, LinkData linkOrNull)
 		{
-			RSContentWalker t = this;
 
 			RSContentElemPtr elemPtr = RSContentElemPtr.create(contentPtr, elemPos);
         
 			HTMLTagArray ret;
-			if (elem.isPar()) ret = t.walk(elem.asPar(), elemPtr, linkOrNull);
-			else if (elem.isTable()) ret = t.walk(elem.asTable(), elemPtr, linkOrNull);
-			else if (elem.isGrid()) ret = t.walk(elem.asGrid(), elemPtr, linkOrNull);
-			else if (elem.isIter()) ret = t.walk(elem.asIter(), elemPtr);
-			else if (elem.isPageBr()) ret = t.walkPageBr(elemPtr);
-			else if (elem.isChart()) ret = t.walk(elem.asChart(), elemPtr, linkOrNull);
+			if (elem.isPar()) ret = this.walk(elem.asPar(), elemPtr, linkOrNull);
+			else if (elem.isTable()) ret = this.walk(elem.asTable(), elemPtr, linkOrNull);
+			else if (elem.isGrid()) ret = this.walk(elem.asGrid(), elemPtr, linkOrNull);
+			else if (elem.isIter()) ret = this.walk(elem.asIter(), elemPtr);
+			else if (elem.isPageBr()) ret = this.walkPageBr(elemPtr);
+			else if (elem.isChart()) ret = this.walk(elem.asChart(), elemPtr, linkOrNull);
 			else throw SybeliaErr.err("inconsistent schema");
 			return ret;
 		}
@@ -176,7 +173,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         
 		private HTMLTagArray walk(RSPar par, RSContentElemPtr elemPtr, LinkData linkOrNull)
 		{
-			RSContentWalker t = this;
 
 			ParSelAccessor currParSel = selAcc.getCurrentParSelAccessor();
             
@@ -199,7 +195,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         
 		private HTMLTagArray walk(RSTable table, RSContentElemPtr elemPtr, LinkData linkOrNull)
 		{
-			RSContentWalker t = this;
 
 			TableSelAccessor currTableSel = selAcc.getCurrentTableSelAccessor(table);
 
@@ -220,7 +215,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
 		private HTMLTagArray walk(RSGrid grid, RSContentElemPtr elemPtr, LinkData linkOrNull)
 		{
-			RSContentWalker t = this;
 
 			// The grid selector gets its modifier expression values evaluated before the hidden
 			// check, because the check reads those values.
@@ -266,11 +260,10 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         
 		private HTMLTagArray walk(RSIter iter, RSContentElemPtr elemPtr)
 		{
-			RSContentWalker t = this;
 
 			// Iterations are checked against their parent modifiers, after their values are
 			// evaluated. They take no link, and their inner content looks up its own links.
-			IterSelAccessor currIterSel = t.prepareSelector(iter, selAcc);
+			IterSelAccessor currIterSel = this.prepareSelector(iter, selAcc);
 
 			HTMLTagArray res;
 			if(!data.haveHiddenEfect(currIterSel.getParentModifiers(), currIterSel.getSelValues()))

@@ -70,7 +70,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
         public virtual HTMLTag walk(RSGrid grid)
         {
-            RSGridWalker self = this;
             HTMLTagArray total = HTMLTagArray.EMPTY;
             
             RSGridHeader normalHeader = grid.tryGetNormalHeader();
@@ -79,16 +78,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
             
             if (normalHeader != null)
             {
-                total = self.walkHeader(grid, total, normalHeader, margin, false);
+                total = this.walkHeader(grid, total, normalHeader, margin, false);
             }
             if (pageHeader != null)
             {
-                total = self.walkHeader(grid, total, pageHeader.getHeader(), margin, true);
+                total = this.walkHeader(grid, total, pageHeader.getHeader(), margin, true);
             }
             // The accessor is trimmed to the detail row after the headers, because walkHeader has
             // already left it trimmed to the header row.
             accessor = accessor.trimToRow(RSIterRow.createDetail());
-            HTMLTagArray detailRows = self.detailWalk(grid.getBaseRef(), grid.getColumns(), grid.getBorder(), margin);
+            HTMLTagArray detailRows = this.detailWalk(grid.getBaseRef(), grid.getColumns(), grid.getBorder(), margin);
             
             for (int i = 0; i < detailRows.size(); i++)
             {
@@ -98,11 +97,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
             RSGridHeader normalFooter = grid.tryGetNormalFooter();
             if (pageFooter != null)
             {
-                total = self.walkFooter(grid, total, margin, detailRows, pageFooter.getHeader(), true);
+                total = this.walkFooter(grid, total, margin, detailRows, pageFooter.getHeader(), true);
             }
             if (normalFooter != null)
             {
-                total = self.walkFooter(grid, total, margin, detailRows, normalFooter, false);
+                total = this.walkFooter(grid, total, margin, detailRows, normalFooter, false);
             }
             RSHAlign hAlign = grid.getHAlign();
             HTMLTag table = HTMLTableHelper.getStandardTableTag(formatter, total, hAlign, grid.getIndent());
@@ -111,7 +110,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 		
 		private HTMLTagArray walkFooter(RSGrid grid, HTMLTagArray raws, RSMargin margin, HTMLTagArray detailRows, RSGridHeader normalFooter, bool isPage)
         {
-			RSGridWalker self = this;
             // Saved before walkIntoPageHeader replaces this.data, and restored only on the page
             // path.
             DataContext oldData = this.data;
@@ -120,16 +118,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
                 // This and walkOutOfPageHeader must stay paired: the data context swapped in here
                 // has to be restored before the next section renders, or later sections would run
                 // inside the page environment.
-                self.walkIntoPageHeader(grid);
+                this.walkIntoPageHeader(grid);
             }
             accessor = accessor.trimToRow(!isPage ? RSIterRow.createFooter() : RSIterRow.createPageFooter());
             // The footer's edge index is the last detail row, so with no detail rows it becomes
             // createFooter(-1).
-            HTMLTag rawFooter = self.headerWalk(normalFooter, grid.getColumns(), RSGridWalker.getFooterTopBorder(grid, isPage), false, margin, RSIterEdge.createFooter(detailRows.size() - 1));
+            HTMLTag rawFooter = this.headerWalk(normalFooter, grid.getColumns(), RSGridWalker.getFooterTopBorder(grid, isPage), false, margin, RSIterEdge.createFooter(detailRows.size() - 1));
             raws = raws.add(rawFooter);
             if (isPage)
             {
-                self.walkOutOfPageHeader(oldData);
+                this.walkOutOfPageHeader(oldData);
             }
             
             return raws;
@@ -137,19 +135,18 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
         private HTMLTagArray walkHeader(RSGrid grid, HTMLTagArray raws, RSGridHeader normalHeader, RSMargin margin, bool isPage)
         {
-            RSGridWalker self = this;
             DataContext oldData = this.data;
             if (isPage)
             {
-                self.walkIntoPageHeader(grid);
+                this.walkIntoPageHeader(grid);
             }
             accessor = accessor.trimToRow(!isPage ? RSIterRow.createHeader() : RSIterRow.createPageHeader());
 
-            HTMLTag rawHeader = self.headerWalk(normalHeader, grid.getColumns(), RSGridWalker.getHeaderBottomBorder(grid, isPage), true, margin, RSIterEdge.createHeader(0));
+            HTMLTag rawHeader = this.headerWalk(normalHeader, grid.getColumns(), RSGridWalker.getHeaderBottomBorder(grid, isPage), true, margin, RSIterEdge.createHeader(0));
             raws = raws.add(rawHeader);
             if (isPage)
             {
-                self.walkOutOfPageHeader(oldData);
+                this.walkOutOfPageHeader(oldData);
             }
             return raws;
         }
@@ -207,7 +204,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         private HTMLTag rowsWalk(RSGridColumns columns, RSBorderLines vertical, RSBorderLines top, RSBorderLines bottom, 
 			RSMargin margin, RSIterEdge iterEdge)
         {
-			RSGridWalker self = this;
             Length globalTableWidth = this.contextWidth;
             
 			int size = columns.size();
@@ -221,7 +217,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
                 contextWidth = HTMLTableHelper.getColWidth(globalTableWidth, size, columns.get(i).tryGetWidth());
                 // Vertical border lines number one more than the columns: cell i uses line i on
                 // its left and line i + 1 on its right.
-                cells = cells.add(self.walk(col.getDetail(), top.get(i), vertical.get(i + 1), bottom.get(i), vertical.get(
+                cells = cells.add(this.walk(col.getDetail(), top.get(i), vertical.get(i + 1), bottom.get(i), vertical.get(
                     i), margin, accessor.getCellContent(i), iterEdge, i));
             }
             this.contextWidth = globalTableWidth;
@@ -235,7 +231,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
         private HTMLTag headerWalk(RSGridHeader header, RSGridColumns columns, RSBorderLines innerLines, bool isHeader, 
 			RSMargin margin, RSIterEdge iterEdge)
         {
-            RSGridWalker self = this;
             Length globalTableWidth = this.contextWidth;
             
             int size = header.getCells().size();
@@ -251,11 +246,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
                     // A header takes its own horizontal borders above each cell and innerLines
                     // below it; a footer reverses this, so innerLines draws the line between the
                     // section and the detail rows.
-                    cells = cells.add(self.walk(cell, header.getHorizBorders().get(i), header.getVertBorders().get(i + 1
+                    cells = cells.add(this.walk(cell, header.getHorizBorders().get(i), header.getVertBorders().get(i + 1
                         ), innerLines.get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i));
                 }
                 else
-                    cells = cells.add(self.walk(cell, innerLines.get(i), header.getVertBorders().get(i + 1), header
+                    cells = cells.add(this.walk(cell, innerLines.get(i), header.getVertBorders().get(i + 1), header
                         .getHorizBorders().get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i));
             }
             this.contextWidth = globalTableWidth;
@@ -268,7 +263,6 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
         private HTMLTagArray detailWalk(IterRef @ref, RSGridColumns columns, RSGridBorder border, RSMargin margin)
         {
-            RSGridWalker self = this;
             DataContext oldData = this.data;
             
 			DataContextArray contextArray = oldData.getArray(@ref.getIdent());
@@ -280,8 +274,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
             {
                 this.data = contextArray.get(i);
                 RSIterEdge iterEdge = RSIterEdge.createDetail(i);
-                rows = rows.add(self.rowsWalk(columns, border.getVertical(), self.getTopLine(i, border
-                    .getTop(), border.getMiddle()), self.getBottomLine(i, size, border.getMiddle(), border.getBottom
+                rows = rows.add(this.rowsWalk(columns, border.getVertical(), this.getTopLine(i, border
+                    .getTop(), border.getMiddle()), this.getBottomLine(i, size, border.getMiddle(), border.getBottom
                     ()), margin, iterEdge));
             }
             this.data = oldData;

@@ -50,17 +50,15 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
 
         public virtual HTMLTagArray walk(RSIter iter)
         {
-			RSIterWalker self = this;
 			HTMLTagArray walked = HTMLTagArray.EMPTY;
             
-			walked = self.addDetail(iter, walked);
+			walked = this.addDetail(iter, walked);
             HTMLTagArray rows = walked;
             return rows;
         }
 
         private HTMLTagArray addDetail(RSIter iter, HTMLTagArray res)
         {
-			RSIterWalker self = this;
             DataContextArray detailContextArray = this.data.getArray(iter.getBaseRef().getIdent());
             int size = detailContextArray.size();
             for (int i = 0; i < size; i++)
@@ -70,7 +68,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker
                 // The accessor is re-trimmed on every pass and does not depend on i, so every
                 // repetition reads the same detail-row selection.
                 ContentSelAccessor nextAccessor = this.accessor.trimToRow(RSIterRow.createDetail()).getCurrentRow();
-                HTMLTagArray detailRow = self.walk(iter.getContent(), nextAccessor, RSIterEdge.createDetail(i));
+                HTMLTagArray detailRow = this.walk(iter.getContent(), nextAccessor, RSIterEdge.createDetail(i));
                 res = res.concat(detailRow);
             }
             HTMLTagArray detail = res;

@@ -244,7 +244,6 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
 		private Node privateRemoveWhiteSpaces(Node node)
 		{
-			SimplifiedHTMLUtils test = this;
 
 			Node newNode = node;
 
@@ -257,7 +256,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 			else if (node.isTag())
 			{
 				Tag tag = node.asTag();
-				NodeArray children = test.removeWhiteSpaces(tag.getChildren());
+				NodeArray children = this.removeWhiteSpaces(tag.getChildren());
 				newNode = Node.createTag(tag.setChildren(children));
 			}
 			else
@@ -271,7 +270,6 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
 		private NodeArray removeWhiteSpaces(NodeArray inArray)
 		{
-			SimplifiedHTMLUtils test = this;
 
 			NodeArray result = NodeArray.EMPTY;
 
@@ -290,7 +288,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 					    whiteSpace = true;
 					}
 
-					String text = test.correctText(node.asText());
+					String text = this.correctText(node.asText());
 					if (!text.Equals(""))
 					{
 						// A lone space as the last child is dropped, so elements do not end with a
@@ -307,7 +305,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 				}
 				else if (node.isTag())
 				{
-					result = test.removeWhiteSpacesTag(result, node.asTag());
+					result = this.removeWhiteSpacesTag(result, node.asTag());
 				}
 				else
 				{
@@ -320,7 +318,6 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
 		private NodeArray removeWhiteSpacesTag(NodeArray result, Tag tag)
 		{
-			SimplifiedHTMLUtils test = this;
 
 			String name = tag.getName().ToUpper();
 			// PRE content is kept as is; its children are not walked.
@@ -333,7 +330,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 					whiteSpace = true;
 				}
 
-				NodeArray children = test.removeWhiteSpacesInChildren(tag.getChildren());
+				NodeArray children = this.removeWhiteSpacesInChildren(tag.getChildren());
 				tag = tag.setChildren(children);
 
 				if (TagWalkerUtils.isNewLineTag(name))
@@ -386,7 +383,6 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
 		private NodeArray removeWhiteSpacesInChildren(NodeArray inArray)
 		{
-			SimplifiedHTMLUtils test = this;
 
 			NodeArray result;
 			if (inArray.size() == 0)
@@ -395,7 +391,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 			}
 			else
 			{
-				result = test.removeWhiteSpaces(inArray);
+				result = this.removeWhiteSpaces(inArray);
 			}
 			return result;
 		}

@@ -108,12 +108,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links
         /// </summary>
         public virtual ElemsLinks textLinkSplits(int textLen, int elemPos, int numOfElems)
         {
-            ParLinkAccessor f = this;
             ElemsLinks result = ElemsLinks.EMPTY;
             for (int i = 0; i < links.size(); i++)
             {
                 ParLink link = links.get(i);
-                ElemsLink textLink = f.tryGetTextLink(link, textLen, elemPos, numOfElems);
+                ElemsLink textLink = this.tryGetTextLink(link, textLen, elemPos, numOfElems);
                 if (textLink != null)
                 {
                     result = result.add(textLink);

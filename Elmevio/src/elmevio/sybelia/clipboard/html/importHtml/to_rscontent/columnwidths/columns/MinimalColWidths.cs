@@ -26,8 +26,7 @@ public partial class MinimalColWidths
 
     public virtual MinContentData extract(RSContent rsContent, ExplicitContentData explicitData)
 {
-MinimalColWidths thisMinimalColWidths = this;
-MinContentData minData = thisMinimalColWidths.getMinimalContentData(rsContent, explicitData);
+MinContentData minData = this.getMinimalContentData(rsContent, explicitData);
 return minData;
 }
 
@@ -37,7 +36,6 @@ return minData;
 /// </summary>
 private MinContentData getMinimalContentData(RSContent rContent, ExplicitContentData explData)
 {
-MinimalColWidths thisMinimalColWidths = this;
 RSContentElems content = rContent.getElems();
 ColWidth maxContentWidth = ColWidth.create(0L);
 MinTableContent tables = MinTableContent.EMPTY;
@@ -48,7 +46,7 @@ int I;
 for (I = 0; I < content.size(); ++I)
 {
 RSContentElem elemInContent = content.get(I);
-MinTableDataAndElemWidth dataAndWidth = thisMinimalColWidths.getMinimalContentWidth(elemInContent, explData, iter);
+MinTableDataAndElemWidth dataAndWidth = this.getMinimalContentWidth(elemInContent, explData, iter);
 MinTableData dataOrNull = dataAndWidth.tryGetMinTableData();
 
 if (dataOrNull != null)
@@ -75,13 +73,12 @@ return minData;
 /// </summary>
 private MinTableDataAndElemWidth getMinimalContentWidth(RSContentElem elem, ExplicitContentData explData, int iterTable)
 {
-MinimalColWidths thisMinimalColWidths = this;
 ColWidth elemWidth = ColWidth.create(0L);
 MinTableData minTD = null;
 
 if (elem.isPar())
 {
-elemWidth = thisMinimalColWidths.getMinimalContentWidth(elem.asPar());
+elemWidth = this.getMinimalContentWidth(elem.asPar());
 }
 else if (elem.isTable())
 {
@@ -90,7 +87,7 @@ ExplicitTableContent tables = explData.getTableContent();
 // handed back so the caller keeps the same count across elements.
 int tableIndex = iterTable++;
 ExplicitTableData explTableData = tables.get(tableIndex);
-minTD = thisMinimalColWidths.getMinimalContentWidths(elem.asTable(), explTableData);
+minTD = this.getMinimalContentWidths(elem.asTable(), explTableData);
 elemWidth = minTD.getTableWidth();
 }
 else if (elem.isGrid())
@@ -120,7 +117,6 @@ return minTableDataAndElemWidth;
 /// </summary>
 private ColWidth getMinimalContentWidth(RSPar par)
 {
-MinimalColWidths thisMinimalColWidths = this;
 ColWidth maxWidth = ColWidth.create(0L);
 RSParElems content = par.getElems();
 ColWidth accumWidth = ColWidth.create(0L);
@@ -134,12 +130,12 @@ RSParElem elemInContent = content.get(i);
 
 // Nbsp glues words together: the running width resets only when neither this element nor the one
 // before it is a non-breaking space, so "word nbsp word" is measured as one unbreakable run.
-if (!thisMinimalColWidths.isNbsp(elemInContent) && !previousIsNbsp)
+if (!this.isNbsp(elemInContent) && !previousIsNbsp)
 {
 accumWidth = ColWidth.create(0L);
 }
 
-if (thisMinimalColWidths.isNbsp(elemInContent))
+if (this.isNbsp(elemInContent))
 {
 previousIsNbsp = true;
 }
@@ -148,7 +144,7 @@ else
 previousIsNbsp = false;
 }
 
-ColWidth colWidth = thisMinimalColWidths.getMinimalContentWidth(elemInContent);
+ColWidth colWidth = this.getMinimalContentWidth(elemInContent);
 accumWidth = Utils.addWidths(accumWidth, colWidth);
 
 if (Utils.lesser(maxWidth, accumWidth))
@@ -157,7 +153,7 @@ maxWidth = accumWidth;
 }
 }
 
-ColWidth margins = thisMinimalColWidths.getMargins(par);
+ColWidth margins = this.getMargins(par);
 ColWidth result = Utils.addWidths(maxWidth, margins);
 return result;
 }
@@ -172,7 +168,6 @@ return sumWidth;
 
 private ColWidth getMinimalContentWidth(RSParElem rsParElem)
 {
-MinimalColWidths thisMinimalColWidths = this;
 RSParElemKind elemKind = rsParElem.getKind();
 RSFont fontOrNull;
 ColWidth result;
@@ -180,7 +175,7 @@ ColWidth result;
 if (elemKind.isText())
 {
 fontOrNull = rsParElem.getFont();
-result = thisMinimalColWidths.getMinimalContentWidth(elemKind.asText(), fontOrNull);
+result = this.getMinimalContentWidth(elemKind.asText(), fontOrNull);
 }
 else if (elemKind.isExpr())
 {
@@ -193,12 +188,12 @@ result = ColWidth.create(0L);
 else if (elemKind.isHTab())
 {
 RSFont font = rsParElem.getFont();
-result = thisMinimalColWidths.getMinimalContentWidth("\t", font);
+result = this.getMinimalContentWidth("\t", font);
 }
 else if (elemKind.isNbsp())
 {
 RSFont font = rsParElem.getFont();
-result = thisMinimalColWidths.getMinimalContentWidth(" ", font);
+result = this.getMinimalContentWidth(" ", font);
 }
 else if (elemKind.isImage())
 {
@@ -208,7 +203,7 @@ result = Utils.imageWidthToColWidth(image.getWidth());
 else if (elemKind.isAnchor())
 {
 RSFont font = rsParElem.getFont();
-result = thisMinimalColWidths.getMinimalContentWidth(" ", font);
+result = this.getMinimalContentWidth(" ", font);
 }
 else
 {
@@ -261,10 +256,9 @@ return result;
 
 private ColWidth getMinimalContentWidth(string text, RSFont rsFont)
 {
-MinimalColWidths thisMinimalColWidths = this;
 // The text metrics correction is added after taking the longest word, so it is applied once per
 // text run, not per word.
-long darwinTextWidth = thisMinimalColWidths.getLongestWordLen(text, rsFont) + Utils.textMetricsCorrection();
+long darwinTextWidth = this.getLongestWordLen(text, rsFont) + Utils.textMetricsCorrection();
 ColWidth colWidth = Utils.textMetricsToColWidth(darwinTextWidth);
 return colWidth;
 }
@@ -359,7 +353,6 @@ return result;
 /// </summary>
 private MinTableData getMinimalContentWidths(RSTable table, ExplicitTableData explData)
 {
-MinimalColWidths thisMinimalColWidths = this;
 int numCols = table.getCols().size();
 long[] colMin = new long[numCols];
 RSTableRows rows = table.getRows();
@@ -390,7 +383,7 @@ span = numCols - col;
 }
 if (pass == 0)
 {
-cells[I][J] = thisMinimalColWidths.getMinimalContentData(cell.getCell().getContent(), explCells.get(I).get(J));
+cells[I][J] = this.getMinimalContentData(cell.getCell().getContent(), explCells.get(I).get(J));
 }
 long w = cells[I][J].getWidth().getLen();
 if (span == 1 && pass == 0)
@@ -424,13 +417,13 @@ long total = 0;
 for (I = 0; I < numCols; ++I)
 {
 ColWidthOrPct explColOrNull = I < explCols.size() ? explCols.get(I).tryGetWidthOrPct() : null;
-ColWidth colWidth = thisMinimalColWidths.selectMinWidth(ColWidth.create(colMin[I]), explColOrNull);
+ColWidth colWidth = this.selectMinWidth(ColWidth.create(colMin[I]), explColOrNull);
 colWidths = colWidths.add(colWidth);
 total += colWidth.getLen();
 }
 
-ColWidth tableWidth = thisMinimalColWidths.selectMinWidth(ColWidth.create(total), explData.tryGetTableWidth());
-MinTableData result = MinTableData.create(tableWidth, colWidths, thisMinimalColWidths.createFromMutable(cells));
+ColWidth tableWidth = this.selectMinWidth(ColWidth.create(total), explData.tryGetTableWidth());
+MinTableData result = MinTableData.create(tableWidth, colWidths, this.createFromMutable(cells));
 return result;
 }
 

@@ -21,13 +21,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		/// same order as the tables among the content elements.
 		/// </summary>
 		public virtual OptContentData extract(RSContent rsContent, MinContentData minData, ExplicitContentData explicitData) {
-			OptimalColWidths optC = this;
-			OptContentData optContentData = optC.getOptimalContentData(rsContent, minData, explicitData);
+			OptContentData optContentData = this.getOptimalContentData(rsContent, minData, explicitData);
 			return optContentData;
 		}
 
 		private OptContentData getOptimalContentData(RSContent rContent, MinContentData minData, ExplicitContentData explData) {
-			OptimalColWidths optC = this;
 			RSContentElems rscontentelems1 = rContent.getElems();
 			ColWidth paraWidth = ColWidth.create(0);
 			OptTableContent tables = OptTableContent.EMPTY;
@@ -43,7 +41,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 				RSContentElem rscontentelem = rscontentelems1.get(i);
 				contentWidth = ColWidth.create(0);
 				if (rscontentelem.isPar()) {
-					contentWidth = optC.getOptimalContentWidth(rscontentelem.asPar());
+					contentWidth = this.getOptimalContentWidth(rscontentelem.asPar());
 				}
 				else if (rscontentelem.isTable()) {
 					// j counts tables only, so min and explicit table lists are indexed by table
@@ -51,11 +49,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 					MinTableData minTableData = minData.getTableContent().get(j);
 					ExplicitTableData explicitTableData = explData.getTableContent().get(j);
 					j++;
-					OptTableData optTableData = optC.getOptimalContentWidths(rscontentelem.asTable(), minTableData, explicitTableData);
+					OptTableData optTableData = this.getOptimalContentWidths(rscontentelem.asTable(), minTableData, explicitTableData);
 					tables = tables.add(optTableData);
 					// A percentage table has no fixed width yet, so its minimum width stands in
 					// for it here.
-					contentWidth = optC.optWidthOrPctToWidth(optTableData.getTableWidth(), minTableData.getTableWidth());
+					contentWidth = this.optWidthOrPctToWidth(optTableData.getTableWidth(), minTableData.getTableWidth());
 				}
 				else if (rscontentelem.isGrid()) {
 					// Grids, iterators, page breaks and charts contribute nothing to the optimal
@@ -80,16 +78,15 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		}
 
 		private ColWidth getOptimalContentWidth(RSPar par) {
-			OptimalColWidths optC = this;
 			ColWidth paraWidth = ColWidth.create(0);
 			RSParElems rsParElems = par.getElems();
 			for (int x = 0; x < rsParElems.size(); x++) {
-				ColWidth widthForElem = optC.getOptimalContentWidth(rsParElems.get(x));
+				ColWidth widthForElem = this.getOptimalContentWidth(rsParElems.get(x));
 				paraWidth = Utils.addWidths(paraWidth, widthForElem);
 			}
 
 			// Left and right paragraph margins are added on top of the summed element widths.
-			ColWidth margins = optC.getMargins(par);
+			ColWidth margins = this.getMargins(par);
 			ColWidth margedWidth = Utils.addWidths(paraWidth, margins);
 			return margedWidth;
 		}
@@ -102,13 +99,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		}
 
 		private ColWidth getOptimalContentWidth(RSParElem rsParElem) {
-			OptimalColWidths optC = this;
 			RSParElemKind kind = rsParElem.getKind();
 			ColWidth width;
 
 			if (kind.isText()) {
 				RSFont rsFont = rsParElem.getFont();
-				width = optC.getOptimalContentWidth(kind.asText(), rsFont);
+				width = this.getOptimalContentWidth(kind.asText(), rsFont);
 			}
 			else if (kind.isExpr()) {
 				// Expressions and line breaks have no measurable text here and count as zero
@@ -122,11 +118,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 				RSFont rsFont = rsParElem.getFont();
 				// Tabs, non-breaking spaces and anchors are measured as a single character in the
 				// element's font.
-				width = optC.getOptimalContentWidth("\t", rsFont);
+				width = this.getOptimalContentWidth("\t", rsFont);
 			}
 			else if (kind.isNbsp()) {
 				RSFont rsFont = rsParElem.getFont();
-				width = optC.getOptimalContentWidth(" ", rsFont);
+				width = this.getOptimalContentWidth(" ", rsFont);
 			}
 			else if (kind.isImage()) {
 				RSImage rsImage = kind.asImage();
@@ -135,7 +131,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 			}
 			else if (kind.isAnchor()) {
 				RSFont rsFont = rsParElem.getFont();
-				width = optC.getOptimalContentWidth(" ", rsFont);
+				width = this.getOptimalContentWidth(" ", rsFont);
 			}
 			else throw Err.errM(kind);
 
@@ -143,10 +139,9 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		}
 
 		private ColWidth getOptimalContentWidth(string text, RSFont rsFont) {
-			OptimalColWidths optC = this;
 			// Only the widest line counts, since text wraps at newlines; a measurement correction
 			// is then added before converting units.
-			long longest = optC.getLongestLineLen(text, rsFont);
+			long longest = this.getLongestLineLen(text, rsFont);
 
 			long optimalW = longest + Utils.textMetricsCorrection();
 			ColWidth colWidth = Utils.textMetricsToColWidth(optimalW);
@@ -190,7 +185,6 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 		/// content width is the sum of its columns; a percentage column can grow it without bound.
 		/// </summary>
 		private OptTableData getOptimalContentWidths(RSTable table, MinTableData minData, ExplicitTableData explData) {
-			OptimalColWidths optC = this;
 			int numCols = table.getCols().size();
 			long[] colOpt = new long[numCols];
 			RSTableRows rows = table.getRows();
@@ -210,7 +204,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 							span = numCols - col;
 						}
 						if (pass == 0) {
-							cells[r][c] = optC.getOptimalContentData(cell.getCell().getContent(), minData.getCells().get(r).get(c), explData.getDataCells().get(r).get(c));
+							cells[r][c] = this.getOptimalContentData(cell.getCell().getContent(), minData.getCells().get(r).get(c), explData.getDataCells().get(r).get(c));
 						}
 						long w = cells[r][c].getWidth().getLen();
 						if (span == 1 && pass == 0) {
@@ -239,14 +233,14 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 				ColWidth minWidth = minData.getColWidths().get(i);
 				// A column never gets less than its minimal width.
 				ColWidth contentWidth = Utils.lesser(ColWidth.create(colOpt[i]), minWidth) ? minWidth : ColWidth.create(colOpt[i]);
-				ColOptWidthOrPct colWidth = optC.selectOptColWidth(contentWidth, minWidth, explColOrNull);
+				ColOptWidthOrPct colWidth = this.selectOptColWidth(contentWidth, minWidth, explColOrNull);
 				colWidths = colWidths.add(colWidth);
 				total += contentWidth.getLen();
 				growing = growing || colWidth.isExplicitPct();
 			}
 			ColOptTableContentWidth tableContentWidth = growing ? ColOptTableContentWidth.mkContentWidthPotentiallyInfinite(total) : ColOptTableContentWidth.mkContentWidth(total);
-			ColOptTableWidthOrPct tableWidth = optC.selectOptTableWidth(tableContentWidth, minData.getTableWidth(), explData.tryGetTableWidth());
-			OptTableData result = OptTableData.create(tableWidth, colWidths, optC.createFromMutable(cells));
+			ColOptTableWidthOrPct tableWidth = this.selectOptTableWidth(tableContentWidth, minData.getTableWidth(), explData.tryGetTableWidth());
+			OptTableData result = OptTableData.create(tableWidth, colWidths, this.createFromMutable(cells));
 			return result;
 		}
 
