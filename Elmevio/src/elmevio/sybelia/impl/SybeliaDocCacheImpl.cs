@@ -81,7 +81,7 @@ public class SybeliaDocCacheImpl : SybeliaDocCache
 			b = false;
 		} else if (firstDirty.isNone()) {
 			// A null limit means nothing to compare against, so the stored page is kept.
-			b = !(((object) pl == null) || (pl.eq(page.getLimit())));
+			b = !((pl == null) || (pl.eq(page.getLimit())));
 		} else {
 			throw Err.errM(firstDirty);
 		}
@@ -107,7 +107,7 @@ public class SybeliaDocCacheImpl : SybeliaDocCache
 		ReportSchema lastReport = this.lastRSOrNull;
 		// A null last report means nothing was stored yet, so the store is cleared on the first
 		// call.
-		if (((object)lastReport == null) || (!(rd.getReport()).eq(lastReport))) {
+		if ((lastReport == null) || (!(rd.getReport()).eq(lastReport))) {
 			this.cache = SybeliaDocCacheUnits.EMPTY;
 		}
 		if (editHeaderFooter != this.lastEditHeaders) {
@@ -115,7 +115,7 @@ public class SybeliaDocCacheImpl : SybeliaDocCache
 			this.lastEditHeaders = editHeaderFooter;
 		}
 		DataMode lastData = this.lastDataOrNull;
-		if (((object)lastData == null) || (!(rd.getData()).eq(lastData))) {
+		if ((lastData == null) || (!(rd.getData()).eq(lastData))) {
 			this.cache = SybeliaDocCacheUnits.EMPTY;
 			// New data invalidates the per-page layout caches as well as the stored pages.
 			this.layCacheF = new LayoutCacheFactory(pagesCount);

@@ -325,11 +325,11 @@ namespace elmevio.sybelia.pbreaks
 				{
 					throw SybeliaErr.err();
 				}
-				if (((object)f) == null)
+				if (f == null)
 				{
 					return null;
 				}
-				if (((object)b) == null)
+				if (b == null)
 				{
 					b = f;
 				}

@@ -99,7 +99,7 @@ public class TextElemsSearcher
 
       // A match is reported only if both of its ends map back to carets.
       CaretPos caretPos = markText.tryFindCaretPos(posIx, posIx + text.Length);
-      if ((object) caretPos == null) {
+      if (caretPos == null) {
         return NOT_FOUND;
       } else {
         return SearchResult.createFound(caretPos);

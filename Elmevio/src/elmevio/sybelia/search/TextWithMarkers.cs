@@ -45,7 +45,7 @@ public class TextWithMarkers
           } else if (te.isText()) {
             int begIx = buf.length();
             TextWithCaretPos twcp = TextWithMarkers.tryGetTextWithCaretPos(te.elem);
-            if ((object) twcp != null) {
+            if (twcp != null) {
               string text = twcp.getText();
               buf.append(text);
               int endIx = begIx + text.Length;
@@ -121,7 +121,7 @@ public class TextWithMarkers
       int ecp = entry.charPos;// charPos of marker
 
       TextWithCaretPos twcp = TextWithMarkers.tryGetTextWithCaretPos(entry.elem);
-      if ((object) twcp == null) {
+      if (twcp == null) {
         return -1;
       }
 
@@ -177,7 +177,7 @@ public class TextWithMarkers
         int begIx = textMarker.getBegIx();
 
         TextWithCaretPos twcp = TextWithMarkers.tryGetTextWithCaretPos(te.elem);
-        if ((object) twcp == null) {
+        if (twcp == null) {
           return null;
         }
         int len = twcp.getText().Length;
@@ -210,12 +210,12 @@ public class TextWithMarkers
   public virtual CaretPos tryFindCaretPos(int begPosIx, int endPosIx)
     {
       RSCaret beg = tryFindCaret(begPosIx, true);
-      if ((object) beg == null) {
+      if (beg == null) {
         return null;
       }
 
       RSCaret end = tryFindCaret(endPosIx, false);
-      if ((object) end == null) {
+      if (end == null) {
         return null;
       }
 

@@ -23,7 +23,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (ptr.isInside())
                 retValue = getSel(ptr.asInside(), edge);
             else
-                throw ocean.common.Err.errM((object)ptr);
+                throw ocean.common.Err.errM(ptr);
             return retValue;
         }
 
@@ -119,13 +119,13 @@ namespace elmevio.sybelia.caret.sel {
                 if (ptr.isBeforeElem()) retValue = mkFirstSelPtr(pos);
                 else if (ptr.isAfterElem()) retValue = mkFirstSelPtr(pos + 1);
                 else if (ptr.isPar()) retValue = asSelPtr(pos, ptr.asPar(), selStart);
-                else throw ocean.common.Err.errM((object)ptr);
+                else throw ocean.common.Err.errM(ptr);
             }
             else {
                 if (ptr.isBeforeElem()) retValue = mkLastSelPtr(pos - 1);
                 else if (ptr.isAfterElem()) retValue = mkLastSelPtr(pos);
                 else if (ptr.isPar()) retValue = asSelPtr(pos, ptr.asPar(), selStart);
-                else throw ocean.common.Err.errM((object)ptr);
+                else throw ocean.common.Err.errM(ptr);
             }
             return retValue;
         }
@@ -194,7 +194,7 @@ namespace elmevio.sybelia.caret.sel {
                     else if (kind.isExpr() || kind.isBr() || kind.isHTab() || kind.isNbsp() || kind.isImage() || kind.isAnchor())
                         retValue = sb.mkParOtherPtr(pos, 0);
                     else
-                        throw ocean.common.Err.errM((object)kind);
+                        throw ocean.common.Err.errM(kind);
                 }
             }
             return retValue;
@@ -207,7 +207,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (par.isInside())
                 retValue = asSelPtr(pos, par.asInside(), selStart);
             else
-                throw ocean.common.Err.errM((object)par);
+                throw ocean.common.Err.errM(par);
             return retValue;
         }
 
@@ -223,7 +223,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (ptr.isOther())
                 retValue = asOtherSelPtr(pos, parPos, ptr.asOther(), selStart);
             else
-                throw ocean.common.Err.errM((object)ptr);
+                throw ocean.common.Err.errM(ptr);
             return retValue;
         }
 
@@ -246,7 +246,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (side.isRight())
                 elmevio.sybelia.common.SybeliaErr.ensure(selStart ^ SybeliaErr);
             else
-                throw ocean.common.Err.errM((object)side);
+                throw ocean.common.Err.errM(side);
             var retValue = sb.mkParTextPtr(pos, parPos, charPos);
             return retValue;
         }
@@ -274,7 +274,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (ptr.isInside())
                 retValue = getSel(edge, ptr.asInside());
             else
-                throw ocean.common.Err.errM((object)ptr);
+                throw ocean.common.Err.errM(ptr);
             return retValue;
         }
         private RSSel getSel(RSContentEdge edge, RSCaretInsidePtr ptr) {
@@ -296,7 +296,7 @@ namespace elmevio.sybelia.caret.sel {
                 else if (ptr2.isInside())
                     retValue = mkWholeContentSel();
                 else
-                    throw ocean.common.Err.errM((object)ptr2);
+                    throw ocean.common.Err.errM(ptr2);
             }
             else if (ptr1.isInside()) {
                 if (ptr2.isEmptyContent())
@@ -304,10 +304,10 @@ namespace elmevio.sybelia.caret.sel {
                 else if (ptr2.isInside())
                     retValue = getSel(ptr1.asInside(), ptr2.asInside());
                 else
-                    throw ocean.common.Err.errM((object)ptr2);
+                    throw ocean.common.Err.errM(ptr2);
             }
             else {
-                throw ocean.common.Err.errM((object)ptr1);
+                throw ocean.common.Err.errM(ptr1);
             }
             return retValue;
         }
@@ -366,7 +366,7 @@ namespace elmevio.sybelia.caret.sel {
                         throw ocean.common.Err.err();
                 }
                 else
-                    throw ocean.common.Err.errM((object)elemPtr1);
+                    throw ocean.common.Err.errM(elemPtr1);
             }
             else {
                 retValue = sb.mkNormalSel(begin, end);
@@ -388,7 +388,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (elemPtr.isPar())
                 retValue = false;
             else
-                throw ocean.common.Err.errM((object)elemPtr);
+                throw ocean.common.Err.errM(elemPtr);
             return retValue;
         }
 
@@ -420,7 +420,7 @@ namespace elmevio.sybelia.caret.sel {
                                 else if (side.isRight())
                                     retValue = false;
                                 else
-                                    throw ocean.common.Err.errM((object)side);
+                                    throw ocean.common.Err.errM(side);
                             }
                             else
                                 throw SybeliaErr.err();
@@ -429,7 +429,7 @@ namespace elmevio.sybelia.caret.sel {
                             retValue = false;
                     }
                     else
-                        throw ocean.common.Err.errM((object)parPtr);
+                        throw ocean.common.Err.errM(parPtr);
                 }
                 else if (elemPtr1.isAfterElem())
                     retValue = false;
@@ -535,7 +535,7 @@ namespace elmevio.sybelia.caret.sel {
             else if (ptr.isPar())
                 throw elmevio.sybelia.common.SybeliaErr.err();
             else
-                throw ocean.common.Err.errM((object)ptr);
+                throw ocean.common.Err.errM(ptr);
             return retValue;
         }
 

@@ -173,7 +173,7 @@ namespace elmevio.sybelia.ldom.impl
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}
@@ -181,7 +181,7 @@ namespace elmevio.sybelia.ldom.impl
 		[com.ms.vjsharp.cor.JavaFlags(0x408001)]
 		public override String ToString()
 		{
-			System.String result = com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+			System.String result = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 			return result;
 		}
 	}

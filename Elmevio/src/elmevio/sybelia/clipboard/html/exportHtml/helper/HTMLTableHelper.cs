@@ -81,7 +81,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 		/// </summary>
 		public static Length getColWidth(Length wholeWidth, int cols, Length colWidthOrNull)
 		{
-			if ((object) colWidthOrNull == null)
+			if (colWidthOrNull == null)
 			{
 				colWidthOrNull = LengthHelper.div(wholeWidth, cols);
 			}

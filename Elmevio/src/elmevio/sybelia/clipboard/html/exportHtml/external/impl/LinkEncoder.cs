@@ -88,7 +88,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.external.impl
 			
 			// If any parameter value could not be retrieved the whole link becomes invalid rather
 			// than being encoded with partial arguments.
-			if ((object) linkVals == null)
+			if (linkVals == null)
 			{
 				results = linkGen.invalidLink();
 			}
