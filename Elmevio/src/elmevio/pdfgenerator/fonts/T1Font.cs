@@ -202,7 +202,7 @@ namespace elmevio.pdfgenerator.fonts
 		/// </summary>
 		static int scale(double arg)
 		{
-			int result = Utilities.doubleToInt(arg * 65536.0 / 1000.0);
+			int result = Utilities.doubleToInt(arg * DPI / UNITS_PER_EM);
 			return result;
 		}
 
