@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using com.ms.vjsharp.cor;
-using com.ms.vjsharp.lang;
 using com.ms.vjsharp.util;
 using elmevio.pdfgenerator.references;
 using elmevio.pdfgenerator.utils;
@@ -62,22 +61,20 @@ namespace elmevio.pdfgenerator.fonts
 
 		public virtual int getKerning(char c1, char c2)
 		{
-			object obj = @lock;
-			System.Threading.Monitor.Enter(obj);
+			System.Threading.Monitor.Enter(@lock);
 			try
 			{
 				return afmMapper.getKerning(c1, c2);
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(@lock);
 			}
 		}
 
 		public virtual FontItem tryAddChar(int uCode)
 		{
-			object obj = @lock;
-			System.Threading.Monitor.Enter(obj);
+			System.Threading.Monitor.Enter(@lock);
 			try
 			{
 				// A code already cached returns its existing item, so each code is placed only
@@ -141,14 +138,13 @@ namespace elmevio.pdfgenerator.fonts
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(@lock);
 			}
 		}
 
 		public virtual FontReference[] write(TextFileWriter writer, Encryptor encrOrNull)
 		{
-			object obj = @lock;
-			System.Threading.Monitor.Enter(obj);
+			System.Threading.Monitor.Enter(@lock);
 			try
 			{
 				int createSize0 = charsets.size();
@@ -168,7 +164,7 @@ namespace elmevio.pdfgenerator.fonts
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(@lock);
 			}
 		}
 
