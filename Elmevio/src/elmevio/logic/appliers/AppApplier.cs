@@ -68,7 +68,7 @@ ocean.common.Err.ensure(value != null);
 
 	private AppCmd.MMIntf/*!*/ createAppMM()
 	{
-		AppCmd.MMIntf/*!*/ result = new AppApplier.bfk(this);
+		AppCmd.MMIntf/*!*/ result = new AppApplier.AppMM(this);
 		return result;
 	}
 
@@ -156,13 +156,13 @@ ocean.common.Err.ensure(value != null);
 	[JavaFlags(0x20)]
 	[JavaInterfaces("1;elmevio/logic/intf/appliers/AppCmd+MMIntf;")]
 	[InnerAttribute]
-	public class bfk : AppCmd.MMIntf
+	public class AppMM : AppCmd.MMIntf
 	{
 		private AppApplier/*!*/ dtu;
 
 		public virtual void openGrs(ElmevioGrs/*!*/ grs, FSPath/*!*/ filePath, SimpleDataDict/*!*/ sdd, DatabaseServerResult/*!*/ dsr)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			e_this.doOpenGrs(grs, filePath, sdd, dsr);
 		}
 
@@ -188,7 +188,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		private void setGrsPath(FSPath pathOrNull)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 {
 			if (pathOrNull == null)
 			{
@@ -202,7 +202,7 @@ ocean.common.Err.ensure(value != null);
 
 		private void setUfnPath(FSPath pathOrNull)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 {
 			if (pathOrNull == null)
 			{
@@ -221,7 +221,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		private void doOpenGrs(ElmevioGrs/*!*/ grs, FSPath filePathOrNull, SimpleDataDict/*!*/ sdd, DatabaseServerResult/*!*/ dsr)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			VisualFlags/*!*/ vf = e_this.dtu.appDoc.getConfig().getConfig().getVisualFlags();
 			FSPathOption/*!*/ pathOpt = e_this.mkPathOpt(filePathOrNull);
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
@@ -235,7 +235,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void openGrsForPrinting(ElmevioGrs/*!*/ report, FSPath/*!*/ path, SimpleDataDict/*!*/ sdd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			// createSame is passed where no database server result is supplied.
 			DatabaseServerResult/*!*/ dsr = DatabaseServerResult.createSame();
 			e_this.doOpenGrs(report, path, sdd, dsr);
@@ -243,7 +243,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void openGrsWithoutFSPath(ElmevioGrs/*!*/ grs, SimpleDataDict/*!*/ sdd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DatabaseServerResult/*!*/ dsr = DatabaseServerResult.createSame();
 			e_this.doOpenGrs(grs, null, sdd, dsr);
 		}
@@ -259,7 +259,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		public virtual void openEmptyGrs(RSQueryArgs/*!*/ args, SimpleDataDict/*!*/ sdd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			VisualFlags/*!*/ vf = e_this.dtu.appDoc.getConfig().getConfig().getVisualFlags();
 			ReportSchema/*!*/ rs = DocumentHelper.@createInitReportSchema();
 			ElmevioGrs/*!*/ grs = ElmevioGrs.create(rs, TreeData.EMPTY, null, null, null, args, null, DatabaseServerOption.createNone(), null);
@@ -278,7 +278,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		public virtual void openNewGrsWithEntity(EntityWithAttrs/*!*/ entity, RSQueryArgs/*!*/ args, SimpleDataDict/*!*/ sdd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			openEmptyGrs(args, sdd);
 			DocumentApplier/*!*/ a = e_this.createDocumentApplier();
 			UFNames/*!*/ ufnames = AppApplier.getUFNames(e_this.dtu.appDoc);
@@ -289,7 +289,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void saveGrs(FSPath/*!*/ filePath)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			dapp.getMM().setFilePath(filePath);
 			dtu.appDoc = dtu.appDoc.setDocument(dapp.dispose());
@@ -302,7 +302,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		public virtual void closeGrs()
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			dapp.getMM().close();
 			dtu.appDoc = dtu.appDoc.setDocument(dapp.dispose());
@@ -313,7 +313,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void documentCmd(DocumentCmd/*!*/ cmd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ a = e_this.createDocumentApplier();
 			DocumentCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setDocument(a.dispose());
@@ -331,7 +331,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		private DocumentApplier/*!*/ createDocumentApplier()
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ result = new DocumentApplier(e_this.dtu.appDoc.getDocument(), e_this.dtu.fontms, e_this.dtu.cache, e_this.isRepositoryOpen(), e_this.dtu.dataSource);
 			return result;
 		}
@@ -378,7 +378,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void openUfn(UFSchemaCompact/*!*/ ufn, FSPath/*!*/ path, ODDLSchema/*!*/ grsODDL)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			dapp.getMM().openUfnFile(ufn, path, grsODDL);
 			dtu.appDoc = dtu.appDoc.setDocument(dapp.dispose());
@@ -396,7 +396,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void openEmptyUfn(ODDLSchema/*!*/ grsODDL)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			// The empty data model is built for the server stored in the open document, so a
 			// document must already be open.
 			UFSchemaCompact/*!*/ ufn = UFNFactory.create().compactify(UFNHelpers.getEmptySchema(e_this.getServerState().getServer()));
@@ -407,7 +407,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void saveUfn(FSPath/*!*/ filePath)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			dapp.getMM().setUfnFilePath(filePath);
 			dtu.appDoc = dtu.appDoc.setDocument(dapp.dispose());
@@ -416,7 +416,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void openDataReport(DataReport/*!*/ dr, FSPath/*!*/ filePath, SimpleDataDict/*!*/ sdd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			VisualFlags/*!*/ vf = e_this.dtu.appDoc.getConfig().getConfig().getVisualFlags();
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			dapp.getMM().openOldFile(dr, filePath, sdd, vf);
@@ -447,7 +447,7 @@ ocean.common.Err.ensure(value != null);
 		/// </summary>
 		public virtual void beginLongOp()
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			AppState/*!*/ state = e_this.dtu.appDoc.getAppState();
 			state = state.setPendingOps(state.getPendingOps() + 1);
 			dtu.appDoc = dtu.appDoc.setAppState(state);
@@ -455,7 +455,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void endLongOp()
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			AppState/*!*/ state = e_this.dtu.appDoc.getAppState();
 			// Nothing here stops the count from going below zero when calls don't match.
 			state = state.setPendingOps(state.getPendingOps() - 1);
@@ -464,7 +464,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void exit()
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			AppState/*!*/ state = e_this.dtu.appDoc.getAppState();
 			// Only sets a flag. Shutdown itself is left to whatever watches the app state.
 			state = state.setClosing(true);
@@ -479,7 +479,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void setRepositoryCmd(RepositoryCmd/*!*/ cmd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			RepositoryApplier/*!*/ a = e_this.createRepositoryApplier();
 			RepositoryCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setRepository(a.dispose());
@@ -487,7 +487,7 @@ ocean.common.Err.ensure(value != null);
 
 		public virtual void configCmd(ConfigCmd/*!*/ cmd)
 		{
-			AppApplier.bfk/*!*/ e_this = this;
+			AppApplier.AppMM/*!*/ e_this = this;
 			ConfigApplier/*!*/ a = e_this.createConfigApplier();
 			ConfigCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setConfig(a.dispose());
@@ -504,7 +504,7 @@ ocean.common.Err.ensure(value != null);
 			dtu.appDoc = dtu.appDoc.setAppState(dtu.appDoc.getAppState().setStoreServerPasswd(value));
 		}
 
-		public /*synthetic*/ bfk(AppApplier/*!*/ dtu)
+		public /*synthetic*/ AppMM(AppApplier/*!*/ dtu)
 		{
 			this.dtu = dtu;
 			ObjectImpl.getClass(dtu);
