@@ -2091,7 +2091,7 @@ namespace elmevio.odl.impl {
         }
         
         private elmevio.odl.intf.ErrStream mkStream() {
-            return new QueryFixer.jmpQbfErrStream(this);
+            return new QueryFixer.WarnErrStream(this);
         }
         
         /// <summary>
@@ -2203,11 +2203,11 @@ namespace elmevio.odl.impl {
         [com.ms.vjsharp.cor.JavaInterfaces("1;elmevio/odl/intf/ErrStream;")]
         [com.ms.vjsharp.cor.InnerAttribute()]
         [com.ms.vjsharp.cor.JavaFlags(32)]
-        public class jmpQbfErrStream : elmevio.odl.intf.ErrStream {
+        public class WarnErrStream : elmevio.odl.intf.ErrStream {
             
             private QueryFixer owner;
             
-            public jmpQbfErrStream(QueryFixer owner) {
+            public WarnErrStream(QueryFixer owner) {
                 this.owner = owner;
                 com.ms.vjsharp.lang.ObjectImpl.getClass(owner);
             }
