@@ -31,7 +31,7 @@ namespace elmevio.manip.impl.complex
 				// The sort order is evaluated inside the iterator, so it uses the environment with
 				// this reference pushed. The iterated expression is evaluated outside it and keeps
 				// the outer env.
-				DataEnv newEnv = DataEnvManip.push(dtg.er, env, ref_Renamed);
+				DataEnv newEnv = DataEnvManip.push(owner.er, env, ref_Renamed);
 				expr = expr.setSortOrder(this.changeSortOrder(expr.getSortOrder(), newEnv));
 				expr = expr.setIter(this.changeForExpr(expr.getIter(), env));
 				RSQueryBaseRef newQuery = query.setExpr(expr);
@@ -41,7 +41,7 @@ namespace elmevio.manip.impl.complex
 			
 			private ForExpr changeForExpr(ForExpr forExpr, DataEnv env)
 			{
-				ForExpr res = dtg.exprWalker.walk(forExpr, env);
+				ForExpr res = owner.exprWalker.walk(forExpr, env);
 				return res;
 			}
 			
@@ -71,7 +71,7 @@ namespace elmevio.manip.impl.complex
 			private ValueExprWithText changeValueExprWithText(DataEnv env, ValueExprWithText tExpr)
 			{
 				ValueExpr val_Renamed = tExpr.getExpr();
-				val_Renamed = dtg.exprWalker.walk(val_Renamed, env);
+				val_Renamed = owner.exprWalker.walk(val_Renamed, env);
 				tExpr = tExpr.setExpr(val_Renamed);
 				ValueExprWithText res = tExpr;
 				return res;
@@ -221,7 +221,7 @@ namespace elmevio.manip.impl.complex
 			/// </summary>
 			public IdentExpr walkExpr(DataEnv env, System.String id, IdentExpr expr)
 			{
-				IdentExpr res = dtg.exprWalker.walk(expr, env);
+				IdentExpr res = owner.exprWalker.walk(expr, env);
 				return res;
 			}
 			
@@ -231,9 +231,9 @@ namespace elmevio.manip.impl.complex
 				{
 					throw new System.NullReferenceException();
 				}
-				this.dtg = enclosingInstance;
+				this.owner = enclosingInstance;
 			}
-			private GroupItemEnvRefChanger dtg;
+			private GroupItemEnvRefChanger owner;
 		}
 	}
 }

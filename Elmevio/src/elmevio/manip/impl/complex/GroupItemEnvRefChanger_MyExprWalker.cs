@@ -23,7 +23,7 @@ namespace elmevio.manip.impl.complex
 				{
 					throw new System.NullReferenceException();
 				}
-				this.dth = enclosingInstance;
+				this.owner = enclosingInstance;
 				stackOffset = 0;
 				insideHExpr = false;
 				this.clipH = clipH;
@@ -33,17 +33,17 @@ namespace elmevio.manip.impl.complex
 			{
 				// This matches references into the query being changed. For example, a starting
 				// depth of 2 and a current depth of 4 match only stack index 2.
-				if (ref_Renamed.getStackIx() == DataEnvHelpers.getStackSize(env) - dth.stackSize)
+				if (ref_Renamed.getStackIx() == DataEnvHelpers.getStackSize(env) - owner.stackSize)
 				{
 					int itemIx = ref_Renamed.getItemIx();
 					// As in tryMapRef, later items are moved down by one; a value reference to the
 					// removed item itself becomes the same placeholder as in walkAttr. Index 0 is
 					// never decremented, so it cannot go negative.
-					if (itemIx > dth.itemIx && itemIx > 0)
+					if (itemIx > owner.itemIx && itemIx > 0)
 					{
 						return VExpr.createValueRef(ref_Renamed.setItemIx(itemIx - 1));
 					}
-					else if (itemIx == dth.itemIx)
+					else if (itemIx == owner.itemIx)
 					{
 						return VExpr.createExprRef("removed_group_item");
 					}
@@ -80,14 +80,14 @@ namespace elmevio.manip.impl.complex
 				else if (ref_Renamed.isLocal())
 				{
 					LocalEnvRef local = ref_Renamed.asLocal();
-					if (local.getStackIx() == DataEnvHelpers.getStackSize(env) - dth.stackSize)
+					if (local.getStackIx() == DataEnvHelpers.getStackSize(env) - owner.stackSize)
 					{
-						if (local.getItemIx() > dth.itemIx)
+						if (local.getItemIx() > owner.itemIx)
 						{
 							local = local.setItemIx(local.getItemIx() - 1);
 							ref_Renamed = EnvRefKind.createLocal(local);
 						}
-						else if (local.getItemIx() == dth.itemIx)
+						else if (local.getItemIx() == owner.itemIx)
 						{
 							return null;
 						}
@@ -301,11 +301,11 @@ namespace elmevio.manip.impl.complex
 			{
 				// If the reference cannot be resolved to a for-expression, the environment is left
 				// unpushed and inner references are matched at the outer depth.
-				ForExpr forExpr = IdHelper.tryGetForExpr(iter, dth.exprDict);
+				ForExpr forExpr = IdHelper.tryGetForExpr(iter, owner.exprDict);
 				DataEnv res;
 				if (forExpr != null)
 				{
-					res = DataEnvManip.push(dth.er, env, forExpr, EnvIdent.createUnknown());
+					res = DataEnvManip.push(owner.er, env, forExpr, EnvIdent.createUnknown());
 				}
 				else
 				{
@@ -427,7 +427,7 @@ namespace elmevio.manip.impl.complex
 			
 			private DataEnv push(DataEnv env, ForExpr expr)
 			{
-				DataEnv res = DataEnvManip.push(dth.er, env, expr, EnvIdent.createUnknown());
+				DataEnv res = DataEnvManip.push(owner.er, env, expr, EnvIdent.createUnknown());
 				return res;
 			}
 			
@@ -482,7 +482,7 @@ namespace elmevio.manip.impl.complex
 				}
 				return res;
 			}
-			private GroupItemEnvRefChanger dth;
+			private GroupItemEnvRefChanger owner;
 		}
 	}
 }
