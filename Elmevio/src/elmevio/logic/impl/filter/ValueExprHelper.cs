@@ -19,14 +19,11 @@ public class ValueExprHelper {
   public static BinaryValueExpr tryAsBinary(ValueExpr e) {
     VExpr v_expr = VExprHelper.toVExpr(e);
     if (v_expr.isBinaryExpr()) {
-      BinaryValueExpr binary_expr_98 = v_expr.asBinaryExpr();
-      BinaryValueExpr binary_value_expr_92 = binary_expr_98;
-      return binary_value_expr_92;
+      return v_expr.asBinaryExpr();
 
     } else if (v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isUnary() || v_expr.isMultiExpr() || v_expr.isAttribute() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
 
-      BinaryValueExpr binary_value_expr_802 = null;
-      return binary_value_expr_802;
+      return null;
 
     }
     // Reached only when the node kind matches none of the listed variants.
@@ -52,12 +49,10 @@ public class ValueExprHelper {
   /// </summary>
   public static bool isAnd(BinaryExprKind kind) {
     if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isCmp() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isAnd()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -69,8 +64,7 @@ public class ValueExprHelper {
   /// such as a comparison, is not matched.
   /// </summary>
   public static bool isTrueExpr(ValueExpr expr) {
-    bool return_77 = expr.eq(TRUE);
-    return return_77;
+    return expr.eq(TRUE);
   }
 
   /// <summary>
@@ -79,12 +73,10 @@ public class ValueExprHelper {
   /// </summary>
   public static CmpExprKind tryAsCmp(BinaryExprKind kind) {
     if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
-      CmpExprKind cmp_expr_kind_247 = null;
-      return cmp_expr_kind_247;
+      return null;
 
     } else if (kind.isCmp()) {
-      CmpExprKind cmp_expr_kind_249 = kind.asCmp();
-      return cmp_expr_kind_249;
+      return kind.asCmp();
 
     } else {
       throw Err.errM(kind);
@@ -115,12 +107,10 @@ public class ValueExprHelper {
   /// </summary>
   private static bool isGeq(CmpExprKind kind) {
     if (kind.isEq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isLeq()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isGeq()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -150,12 +140,10 @@ public class ValueExprHelper {
   /// </summary>
   private static bool isLeq(CmpExprKind kind) {
     if (kind.isEq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isLeq()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -169,14 +157,11 @@ public class ValueExprHelper {
   public static AttrValueExpr tryAsAttrValueExpr(ValueExpr e) {
     VExpr v_expr = VExprHelper.toVExpr(e);
     if (v_expr.isAttribute()) {
-      AttrValueExpr attr_value_expr_68 = v_expr.asAttribute();
-      AttrValueExpr attr_value_expr_62 = attr_value_expr_68;
-      return attr_value_expr_62;
+      return v_expr.asAttribute();
 
     } else if (v_expr.isBinaryExpr() || v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isUnary() || v_expr.isMultiExpr() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
 
-      AttrValueExpr attr_value_expr_690 = null;
-      return attr_value_expr_690;
+      return null;
 
     }
     throw Err.err();
@@ -188,13 +173,11 @@ public class ValueExprHelper {
   /// </summary>
   public static java.lang.Integer tryAsLocal(EnvRefKind @ref) {
     if (@ref.isParam()) {
-      java.lang.Integer int_41 = null;
-      return int_41;
+      return null;
 
     } else if (@ref.isLocal()) {
       Int32 number = @ref.asLocal().getStackIx();
-      java.lang.Integer int_43 = new java.lang.Integer(number);
-      return int_43;
+      return new java.lang.Integer(number);
 
     }
     throw Err.errM(@ref);
@@ -202,12 +185,10 @@ public class ValueExprHelper {
 
   public static bool isNot(UnaryExprKind kind) {
     if (kind.isNeg() || kind.isStrLen() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isDatePart() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isNot()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -219,12 +200,10 @@ public class ValueExprHelper {
   /// </summary>
   public static bool isEq(CmpExprKind kind) {
     if (kind.isLeq() || kind.isNeq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isEq()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -236,12 +215,10 @@ public class ValueExprHelper {
   /// </summary>
   public static bool isNeq(CmpExprKind kind) {
     if (kind.isLeq() || kind.isEq() || kind.isGt() || kind.isLt() || kind.isGeq()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isNeq()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -254,12 +231,10 @@ public class ValueExprHelper {
   /// </summary>
   public static DatePart tryAsDataPart(UnaryExprKind kind) {
     if (kind.isNeg() || kind.isStrLen() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isNot() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
-      DatePart date_part_535 = null;
-      return date_part_535;
+      return null;
 
     } else if (kind.isDatePart()) {
-      DatePart date_part_537 = kind.asDatePart();
-      return date_part_537;
+      return kind.asDatePart();
 
     } else {
       throw Err.errM(kind);
@@ -268,12 +243,10 @@ public class ValueExprHelper {
 
   public static bool isStrPrefix(BinaryExprKind kind) {
     if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isStrPrefix()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -282,12 +255,10 @@ public class ValueExprHelper {
 
   public static bool isStrSuffix(BinaryExprKind kind) {
     if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrPrefix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isStrSuffix()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -296,12 +267,10 @@ public class ValueExprHelper {
 
   public static bool isStrPos(BinaryExprKind kind) {
     if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isOr() || kind.isNvl() || kind.isAnd() || kind.isCmp() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isDateDiff() || kind.isDateAdd()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isStrPos()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -315,14 +284,11 @@ public class ValueExprHelper {
   public static UnaryValueExpr tryAsUnary(ValueExpr e) {
     VExpr v_expr = VExprHelper.toVExpr(e);
     if (v_expr.isUnary()) {
-      UnaryValueExpr unary_expr_399 = v_expr.asUnary();
-      UnaryValueExpr unary_value_expr_393 = unary_expr_399;
-      return unary_value_expr_393;
+      return v_expr.asUnary();
 
     } else if (v_expr.isBinaryExpr() || v_expr.isConstVal() || v_expr.isParentheses() || v_expr.isValueParam() || v_expr.isAttribute() || v_expr.isMultiExpr() || v_expr.isValueRef() || v_expr.isExprRef() || v_expr.isSpecialSql() || v_expr.isAggregation() || v_expr.isCmpMany() || v_expr.isExists() || v_expr.isCount() || v_expr.isError() || v_expr.isHierarchyExpr()) {
 
-      UnaryValueExpr unary_value_expr_11001 = null;
-      return unary_value_expr_11001;
+      return null;
 
     }
     throw Err.err();
@@ -330,12 +296,10 @@ public class ValueExprHelper {
 
   public static bool isStrLen(UnaryExprKind kind) {
     if (kind.isNeg() || kind.isNot() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isDatePart() || kind.isIsNull() || kind.isExtractDate() || kind.isExtractTime()) {
-      bool return_14 = false;
-      return return_14;
+      return false;
 
     } else if (kind.isStrLen()) {
-      bool return_15 = true;
-      return return_15;
+      return true;
 
     } else {
       throw Err.errM(kind);
@@ -352,12 +316,10 @@ public class ValueExprHelper {
 
     Boolean boolean_605;
     if ((r)) {
-      Boolean boolean_36 = true;
-      boolean_605 = boolean_36;
+      boolean_605 = true;
 
     } else {
-      Boolean boolean_37 = false;
-      boolean_605 = boolean_37;
+      boolean_605 = false;
     }
     return boolean_605;
 

@@ -24,28 +24,23 @@ public class DataPtrHelper {
   /// </summary>
   private static DataErrorInfo tryFindExprError(DataPtr ptr, TreeData data) {
     if (ptr.size() == 0) {
-      DataErrorInfo return_231 = null;
-      return return_231;
+      return null;
 
     } else {
       DataPtrKind kind = ptr.get(0);
       if (kind.isElm()) {
         if (ptr.size() > 1) {
-          DataErrorInfo return_233 = null;
-          return return_233;
+          return null;
 
         } else {
-          DataErrorInfo error_52 = tryFindError(kind.asElm(), data);
-          DataErrorInfo return_234 = error_52;
-          return return_234;
+          return tryFindError(kind.asElm(), data);
         }
 
       } else if (kind.isArr()) {
         DataPtrArr arr = kind.asArr();
         FieldData field_26 = data.tryGet(arr.getId());
         if (field_26 == null) {
-          DataErrorInfo return_236 = null;
-          return return_236;
+          return null;
 
         } else {
           DataErrorInfo error_53 = tryGetError(field_26);
@@ -53,15 +48,13 @@ public class DataPtrHelper {
           // Otherwise the walk descends into the indexed element, so an error deeper in the path
           // is the one returned.
           if (error_53 != null && ptr.size() == 1) {
-            DataErrorInfo return_238 = error_53;
-            return return_238;
+            return error_53;
 
           } else {
             TreeData elem_37 = tryGetArrElem(arr.getIx(), field_26);
             // Recursion drops the first step each time, so the path shrinks by one per level. A
             // missing element ends the walk with null.
-            DataErrorInfo return_239 = elem_37 != null ? tryFindExprError(ptr.remove(0), elem_37) : null;
-            return return_239;
+            return elem_37 != null ? tryFindExprError(ptr.remove(0), elem_37) : null;
           }
         }
 
@@ -79,14 +72,12 @@ public class DataPtrHelper {
     for (Int32 i = 0; i < ids.size(); i++) {
       FieldData field_75 = data.tryGet(ids.get(i));
       if (field_75 != null) {
-        DataErrorInfo error_54 = tryGetError(field_75);
-        error = error_54;
+        error = tryGetError(field_75);
         if (error != null)
           break;
       }
     }
-    DataErrorInfo return_233 = error;
-    return return_233;
+    return error;
   }
 
   /// <summary>
@@ -94,12 +85,10 @@ public class DataPtrHelper {
   /// </summary>
   private static TreeData tryGetArrElem(Int32 ix, FieldData field) {
     if (field.isScalar()) {
-      TreeData return_144 = null;
-      return return_144;
+      return null;
 
     } else if (field.isIdent()) {
-      TreeData return_145 = null;
-      return return_145;
+      return null;
 
     } else if (field.isArr()) {
       ArrData arr = field.asArr();
@@ -107,22 +96,18 @@ public class DataPtrHelper {
       // Index 0 against an empty array gives null, because the check is size greater than index.
       if (arr.size() > ix) {
         TreeData element = arr.get(ix);
-        TreeData return_146 = element;
-        returnValue197 = return_146;
+        returnValue197 = element;
 
       } else {
-        TreeData return_147 = null;
-        returnValue197 = return_147;
+        returnValue197 = null;
       }
       return returnValue197;
 
     } else if (field.isNull()) {
-      TreeData return_148 = null;
-      return return_148;
+      return null;
 
     } else if (field.isError()) {
-      TreeData return_149 = null;
-      return return_149;
+      return null;
 
     }
     throw Err.errM(field);
@@ -134,24 +119,19 @@ public class DataPtrHelper {
   /// </summary>
   private static DataErrorInfo tryGetError(FieldData field) {
     if (field.isScalar()) {
-      DataErrorInfo return_16 = null;
-      return return_16;
+      return null;
 
     } else if (field.isIdent()) {
-      DataErrorInfo return_17 = null;
-      return return_17;
+      return null;
 
     } else if (field.isArr()) {
-      DataErrorInfo return_18 = null;
-      return return_18;
+      return null;
 
     } else if (field.isNull()) {
-      DataErrorInfo return_19 = null;
-      return return_19;
+      return null;
 
     } else if (field.isError()) {
-      DataErrorInfo return_20 = field.asError();
-      return return_20;
+      return field.asError();
 
     }
     throw Err.errM(field);
@@ -168,32 +148,27 @@ public class DataPtrHelper {
   /// </summary>
   private static ListingError tryFindErrorListing(DataPtr ptr, TreeData data) {
     if (ptr.size() == 0) {
-      ListingError return_231 = null;
-      return return_231;
+      return null;
 
     } else {
       DataPtrKind kind = ptr.get(0);
       if (kind.isElm()) {
-        ListingError return_232 = null;
-        return return_232;
+        return null;
 
       } else if (kind.isArr()) {
         DataPtrArr arr = kind.asArr();
         FieldData field_17 = data.tryGet(arr.getId());
         if (field_17 == null) {
-          ListingError return_234 = null;
-          return return_234;
+          return null;
 
         } else {
           DataErrorInfo error = tryGetError(field_17);
           if (error != null) {
-            ListingError return_235 = ListingError.create(arr.getId(), error);
-            return return_235;
+            return ListingError.create(arr.getId(), error);
 
           } else {
             TreeData elem_48 = tryGetArrElem(arr.getIx(), field_17);
-            ListingError return_236 = elem_48 != null ? tryFindErrorListing(ptr.remove(0), elem_48) : null;
-            return return_236;
+            return elem_48 != null ? tryFindErrorListing(ptr.remove(0), elem_48) : null;
           }
         }
 
