@@ -87,17 +87,17 @@ public class ValueExprHelper {
   /// False for every non-comparison operator, so callers need not check for a comparison first.
   /// </summary>
   public static bool isGeq(BinaryExprKind kind) {
-    bool return_139;
+    bool result;
     CmpExprKind t;
     t = tryAsCmp(kind);
 
     if (t != null) {
-      return_139 = isGeq(t);
+      result = isGeq(t);
 
     } else {
-      return_139 = false;
+      result = false;
     }
-    return return_139;
+    return result;
 
   }
 
@@ -121,17 +121,17 @@ public class ValueExprHelper {
   /// Mirrors isGeq: a non-comparison operator gives false instead of throwing.
   /// </summary>
   public static bool isLeq(BinaryExprKind kind) {
-    bool return_139;
+    bool result;
     CmpExprKind t;
     t = tryAsCmp(kind);
 
     if (t != null) {
-      return_139 = isLeq(t);
+      result = isLeq(t);
 
     } else {
-      return_139 = false;
+      result = false;
     }
-    return return_139;
+    return result;
 
   }
 
@@ -314,14 +314,14 @@ public class ValueExprHelper {
     bool r;
     r = e.eq(INTEGER_ZERO) || e.eq(DECIMAL_ZERO);
 
-    Boolean boolean_605;
+    Boolean result;
     if ((r)) {
-      boolean_605 = true;
+      result = true;
 
     } else {
-      boolean_605 = false;
+      result = false;
     }
-    return boolean_605;
+    return result;
 
   }
 }

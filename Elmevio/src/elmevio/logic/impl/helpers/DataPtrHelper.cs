@@ -38,23 +38,23 @@ public class DataPtrHelper {
 
       } else if (kind.isArr()) {
         DataPtrArr arr = kind.asArr();
-        FieldData field_26 = data.tryGet(arr.getId());
-        if (field_26 == null) {
+        FieldData field = data.tryGet(arr.getId());
+        if (field == null) {
           return null;
 
         } else {
-          DataErrorInfo error_53 = tryGetError(field_26);
+          DataErrorInfo error = tryGetError(field);
           // An error on the array field is reported only when this array step is the last step.
           // Otherwise the walk descends into the indexed element, so an error deeper in the path
           // is the one returned.
-          if (error_53 != null && ptr.size() == 1) {
-            return error_53;
+          if (error != null && ptr.size() == 1) {
+            return error;
 
           } else {
-            TreeData elem_37 = tryGetArrElem(arr.getIx(), field_26);
+            TreeData elem = tryGetArrElem(arr.getIx(), field);
             // Recursion drops the first step each time, so the path shrinks by one per level. A
             // missing element ends the walk with null.
-            return elem_37 != null ? tryFindExprError(ptr.remove(0), elem_37) : null;
+            return elem != null ? tryFindExprError(ptr.remove(0), elem) : null;
           }
         }
 
@@ -70,9 +70,9 @@ public class DataPtrHelper {
   private static DataErrorInfo tryFindError(DataPtrIds ids, TreeData data) {
     DataErrorInfo error = null;
     for (Int32 i = 0; i < ids.size(); i++) {
-      FieldData field_75 = data.tryGet(ids.get(i));
-      if (field_75 != null) {
-        error = tryGetError(field_75);
+      FieldData field = data.tryGet(ids.get(i));
+      if (field != null) {
+        error = tryGetError(field);
         if (error != null)
           break;
       }
@@ -92,16 +92,16 @@ public class DataPtrHelper {
 
     } else if (field.isArr()) {
       ArrData arr = field.asArr();
-      TreeData returnValue197;
+      TreeData result;
       // Index 0 against an empty array gives null, because the check is size greater than index.
       if (arr.size() > ix) {
         TreeData element = arr.get(ix);
-        returnValue197 = element;
+        result = element;
 
       } else {
-        returnValue197 = null;
+        result = null;
       }
-      return returnValue197;
+      return result;
 
     } else if (field.isNull()) {
       return null;
@@ -157,18 +157,18 @@ public class DataPtrHelper {
 
       } else if (kind.isArr()) {
         DataPtrArr arr = kind.asArr();
-        FieldData field_17 = data.tryGet(arr.getId());
-        if (field_17 == null) {
+        FieldData field = data.tryGet(arr.getId());
+        if (field == null) {
           return null;
 
         } else {
-          DataErrorInfo error = tryGetError(field_17);
+          DataErrorInfo error = tryGetError(field);
           if (error != null) {
             return ListingError.create(arr.getId(), error);
 
           } else {
-            TreeData elem_48 = tryGetArrElem(arr.getIx(), field_17);
-            return elem_48 != null ? tryFindErrorListing(ptr.remove(0), elem_48) : null;
+            TreeData elem = tryGetArrElem(arr.getIx(), field);
+            return elem != null ? tryFindErrorListing(ptr.remove(0), elem) : null;
           }
         }
 
