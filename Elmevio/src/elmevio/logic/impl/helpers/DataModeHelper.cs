@@ -36,16 +36,13 @@ public class DataModeHelper {
     TreeData p = dataOrNull;
     DataMode returnValue471;
     if (p == null) {
-      DataMode data_mode_137 = DataMode.create(DataModeKind.createForPrinting(), DataModeBody.createErrorInData(), sdd);
-      returnValue471 = data_mode_137;
+      returnValue471 = DataMode.create(DataModeKind.createForPrinting(), DataModeBody.createErrorInData(), sdd);
 
     } else {
       LimitedTreeData ldata_224 = LimitedTreeData.create(p, TreeDataLimits.EMPTY);
-      DataMode data_mode_464 = createForPrinting(ldata_224, sdd);
-      returnValue471 = data_mode_464;
+      returnValue471 = createForPrinting(ldata_224, sdd);
     }
-    DataMode data_mode_473 = returnValue471;
-    return data_mode_473;
+    return returnValue471;
   }
 }
 }

@@ -21,8 +21,7 @@ public class ExprErrHelper {
   public static ExprCorrectOption repack(elmevio.manip.intf.types.ExprCorrectOption exprOpt) {
     ExprCorrectOption returnValue533;
     if (exprOpt.isOk()) {
-      ExprCorrectOption option_149 = ExprCorrectOption.createOk();
-      returnValue533 = option_149;
+      returnValue533 = ExprCorrectOption.createOk();
 
     } else if (exprOpt.isError()) {
       elmevio.manip.intf.types.ExprErrorDescr descr = exprOpt.asError();
@@ -30,10 +29,7 @@ public class ExprErrHelper {
       Int32 ix = descr.getIx();
       String expr = descr.getExpr();
       ExprErrorDescr descr_17 = ExprErrorDescr.create(expr, ix, type);
-      ExprCorrectOption returnValue530;
-      ExprCorrectOption option_150 = ExprCorrectOption.createError(descr_17);
-      returnValue530 = option_150;
-      returnValue533 = returnValue530;
+      returnValue533 = ExprCorrectOption.createError(descr_17);
 
     } else {
       throw Err.errM(exprOpt);
@@ -47,14 +43,11 @@ public class ExprErrHelper {
   /// </summary>
   private static ExprErrorType repackType(elmevio.manip.intf.types.ExprErrorType errType) {
     if (errType.isInternalError()) {
-      ExprErrorType type_18 = ExprErrorType.createInternalError();
-      return type_18;
+      return ExprErrorType.createInternalError();
     } else if (errType.isSyntaxError()) {
-      ExprErrorType type_19 = ExprErrorType.createSyntaxError(repackSyntaxError(errType.asSyntaxError()));
-      return type_19;
+      return ExprErrorType.createSyntaxError(repackSyntaxError(errType.asSyntaxError()));
     } else if (errType.isParseError()) {
-      ExprErrorType type_20 = ExprErrorType.createParseError(repackParseError(errType.asParseError()));
-      return type_20;
+      return ExprErrorType.createParseError(repackParseError(errType.asParseError()));
     }
     throw Err.errM(errType);
   }
@@ -64,23 +57,17 @@ public class ExprErrHelper {
   /// </summary>
   private static ExprSyntaxErrorType repackSyntaxError(elmevio.manip.intf.types.ExprSyntaxErrorType type) {
     if (type.isIncorrectChar()) {
-      ExprSyntaxErrorType type_21 = ExprSyntaxErrorType.createIncorrectChar();
-      return type_21;
+      return ExprSyntaxErrorType.createIncorrectChar();
     } else if (type.isIncorrectEscape()) {
-      ExprSyntaxErrorType type_22 = ExprSyntaxErrorType.createIncorrectEscape();
-      return type_22;
+      return ExprSyntaxErrorType.createIncorrectEscape();
     } else if (type.isUnexpectedEnd()) {
-      ExprSyntaxErrorType type_23 = ExprSyntaxErrorType.createUnexpectedEnd();
-      return type_23;
+      return ExprSyntaxErrorType.createUnexpectedEnd();
     } else if (type.isBadVarRef()) {
-      ExprSyntaxErrorType type_24 = ExprSyntaxErrorType.createBadVarRef();
-      return type_24;
+      return ExprSyntaxErrorType.createBadVarRef();
     } else if (type.isExprRefCycle()) {
-      ExprSyntaxErrorType type_25 = ExprSyntaxErrorType.createExprRefCycle();
-      return type_25;
+      return ExprSyntaxErrorType.createExprRefCycle();
     } else if (type.isIncorrectDate()) {
-      ExprSyntaxErrorType type_26 = ExprSyntaxErrorType.createIncorrectDate();
-      return type_26;
+      return ExprSyntaxErrorType.createIncorrectDate();
     }
     throw Err.errM(type);
   }
@@ -91,137 +78,93 @@ public class ExprErrHelper {
   /// </summary>
   private static ExprParseErrorType repackParseError(elmevio.manip.intf.types.ExprParseErrorType type) {
     if (type.isUnknownDatePart()) {
-      ExprParseErrorType type_27 = ExprParseErrorType.createUnknownDatePart();
-      return type_27;
+      return ExprParseErrorType.createUnknownDatePart();
     } else if (type.isEmptyVarRef()) {
-      ExprParseErrorType type_28 = ExprParseErrorType.createEmptyVarRef();
-      return type_28;
+      return ExprParseErrorType.createEmptyVarRef();
     } else if (type.isEmptyExprRef()) {
-      ExprParseErrorType type_29 = ExprParseErrorType.createEmptyExprRef();
-      return type_29;
+      return ExprParseErrorType.createEmptyExprRef();
     } else if (type.isUnknownFunction()) {
-      ExprParseErrorType type_30 = ExprParseErrorType.createUnknownFunction();
-      return type_30;
+      return ExprParseErrorType.createUnknownFunction();
     } else if (type.isUnknownLocalRef()) {
-      ExprParseErrorType type_31 = ExprParseErrorType.createUnknownLocalRef();
-      return type_31;
+      return ExprParseErrorType.createUnknownLocalRef();
     } else if (type.isUnknownFolioKind()) {
-      ExprParseErrorType type_32 = ExprParseErrorType.createUnknownFolioKind();
-      return type_32;
+      return ExprParseErrorType.createUnknownFolioKind();
     } else if (type.isExpectExact1Par()) {
-      ExprParseErrorType type_33 = ExprParseErrorType.createExpectExact1Par();
-      return type_33;
+      return ExprParseErrorType.createExpectExact1Par();
     } else if (type.isExpectExact2Pars()) {
-      ExprParseErrorType type_34 = ExprParseErrorType.createExpectExact2Pars();
-      return type_34;
+      return ExprParseErrorType.createExpectExact2Pars();
     } else if (type.isExpectExact1Or2Pars()) {
-      ExprParseErrorType type_35 = ExprParseErrorType.createExpectExact1Or2Pars();
-      return type_35;
+      return ExprParseErrorType.createExpectExact1Or2Pars();
     } else if (type.isExpectExact3Pars()) {
-      ExprParseErrorType type_36 = ExprParseErrorType.createExpectExact3Pars();
-      return type_36;
+      return ExprParseErrorType.createExpectExact3Pars();
     } else if (type.isExpectExact4Pars()) {
-      ExprParseErrorType type_37 = ExprParseErrorType.createExpectExact4Pars();
-      return type_37;
+      return ExprParseErrorType.createExpectExact4Pars();
     } else if (type.isExpectLeast1Par()) {
-      ExprParseErrorType type_38 = ExprParseErrorType.createExpectLeast1Par();
-      return type_38;
+      return ExprParseErrorType.createExpectLeast1Par();
     } else if (type.isExpectLeast2Pars()) {
-      ExprParseErrorType type_39 = ExprParseErrorType.createExpectLeast2Pars();
-      return type_39;
+      return ExprParseErrorType.createExpectLeast2Pars();
     } else if (type.isExpectConst1Par()) {
-      ExprParseErrorType type_40 = ExprParseErrorType.createExpectConst1Par();
-      return type_40;
+      return ExprParseErrorType.createExpectConst1Par();
     } else if (type.isExpectConst2Par()) {
-      ExprParseErrorType type_41 = ExprParseErrorType.createExpectConst2Par();
-      return type_41;
+      return ExprParseErrorType.createExpectConst2Par();
     } else if (type.isExpectConst3Par()) {
-      ExprParseErrorType type_42 = ExprParseErrorType.createExpectConst3Par();
-      return type_42;
+      return ExprParseErrorType.createExpectConst3Par();
     } else if (type.isExpectConst4Par()) {
-      ExprParseErrorType type_43 = ExprParseErrorType.createExpectConst4Par();
-      return type_43;
+      return ExprParseErrorType.createExpectConst4Par();
     } else if (type.isExpectConst5Par()) {
-      ExprParseErrorType type_44 = ExprParseErrorType.createExpectConst5Par();
-      return type_44;
+      return ExprParseErrorType.createExpectConst5Par();
     } else if (type.isExpectParams()) {
-      ExprParseErrorType type_45 = ExprParseErrorType.createExpectParams();
-      return type_45;
+      return ExprParseErrorType.createExpectParams();
     } else if (type.isExpectDomainExpr()) {
-      ExprParseErrorType type_46 = ExprParseErrorType.createExpectDomainExpr();
-      return type_46;
+      return ExprParseErrorType.createExpectDomainExpr();
     } else if (type.isNotExpectDomainExpr()) {
-      ExprParseErrorType type_47 = ExprParseErrorType.createNotExpectDomainExpr();
-      return type_47;
+      return ExprParseErrorType.createNotExpectDomainExpr();
     } else if (type.isUnknownLang()) {
-      ExprParseErrorType type_48 = ExprParseErrorType.createUnknownLang();
-      return type_48;
+      return ExprParseErrorType.createUnknownLang();
     } else if (type.isErrorInExprRef()) {
-      ExprParseErrorType type_49 = ExprParseErrorType.createErrorInExprRef();
-      return type_49;
+      return ExprParseErrorType.createErrorInExprRef();
     } else if (type.isExpectEnvRef()) {
-      ExprParseErrorType type_50 = ExprParseErrorType.createExpectEnvRef();
-      return type_50;
+      return ExprParseErrorType.createExpectEnvRef();
     } else if (type.isExpectLocal()) {
-      ExprParseErrorType type_51 = ExprParseErrorType.createExpectLocal();
-      return type_51;
+      return ExprParseErrorType.createExpectLocal();
     } else if (type.isExpectString()) {
-      ExprParseErrorType type_52 = ExprParseErrorType.createExpectString();
-      return type_52;
+      return ExprParseErrorType.createExpectString();
     } else if (type.isExpectForExpr()) {
-      ExprParseErrorType type_53 = ExprParseErrorType.createExpectForExpr();
-      return type_53;
+      return ExprParseErrorType.createExpectForExpr();
     } else if (type.isExpectGroupByForExpr()) {
-      ExprParseErrorType type_54 = ExprParseErrorType.createExpectGroupByForExpr();
-      return type_54;
+      return ExprParseErrorType.createExpectGroupByForExpr();
     } else if (type.isExpectGroupItem()) {
-      ExprParseErrorType type_55 = ExprParseErrorType.createExpectGroupItem();
-      return type_55;
+      return ExprParseErrorType.createExpectGroupItem();
     } else if (type.isExpectTableName()) {
-      ExprParseErrorType type_56 = ExprParseErrorType.createExpectTableName();
-      return type_56;
+      return ExprParseErrorType.createExpectTableName();
     } else if (type.isUnexpectedEnd()) {
-      ExprParseErrorType type_57 = ExprParseErrorType.createUnexpectedEnd();
-      return type_57;
+      return ExprParseErrorType.createUnexpectedEnd();
     } else if (type.isOperLostArgs()) {
-      ExprParseErrorType type_58 = ExprParseErrorType.createOperLostArgs();
-      return type_58;
+      return ExprParseErrorType.createOperLostArgs();
     } else if (type.isExprBadNumberOfElem()) {
-      ExprParseErrorType type_59 = ExprParseErrorType.createExprBadNumberOfElem();
-      return type_59;
+      return ExprParseErrorType.createExprBadNumberOfElem();
     } else if (type.isExpectRPar()) {
-      ExprParseErrorType type_60 = ExprParseErrorType.createExpectRPar();
-      return type_60;
+      return ExprParseErrorType.createExpectRPar();
     } else if (type.isExpectLPar()) {
-      ExprParseErrorType type_61 = ExprParseErrorType.createExpectLPar();
-      return type_61;
+      return ExprParseErrorType.createExpectLPar();
     } else if (type.isExpectVarRef()) {
-      ExprParseErrorType type_62 = ExprParseErrorType.createExpectVarRef();
-      return type_62;
+      return ExprParseErrorType.createExpectVarRef();
     } else if (type.isExpectLParOrColon()) {
-      ExprParseErrorType type_63 = ExprParseErrorType.createExpectLParOrColon();
-      return type_63;
+      return ExprParseErrorType.createExpectLParOrColon();
     } else if (type.isExpectComma()) {
-      ExprParseErrorType type_64 = ExprParseErrorType.createExpectComma();
-      return type_64;
+      return ExprParseErrorType.createExpectComma();
     } else if (type.isExpectRParOrComma()) {
-      ExprParseErrorType type_65 = ExprParseErrorType.createExpectRParOrComma();
-      return type_65;
+      return ExprParseErrorType.createExpectRParOrComma();
     } else if (type.isExpectEnd()) {
-      ExprParseErrorType type_66 = ExprParseErrorType.createExpectEnd();
-      return type_66;
+      return ExprParseErrorType.createExpectEnd();
     } else if (type.isExpectBegExpr()) {
-      ExprParseErrorType type_67 = ExprParseErrorType.createExpectBegExpr();
-      return type_67;
+      return ExprParseErrorType.createExpectBegExpr();
     } else if (type.isExpectOper()) {
-      ExprParseErrorType type_68 = ExprParseErrorType.createExpectOper();
-      return type_68;
+      return ExprParseErrorType.createExpectOper();
     } else if (type.isExpectNoParams()) {
-      ExprParseErrorType type_69 = ExprParseErrorType.createExpectNoParams();
-      return type_69;
+      return ExprParseErrorType.createExpectNoParams();
     } else if (type.isUnknownFormat()) {
-      ExprParseErrorType type_70 = ExprParseErrorType.createUnknownFormat();
-      return type_70;
+      return ExprParseErrorType.createUnknownFormat();
     }
     throw Err.errM(type);
   }
