@@ -17,14 +17,14 @@ public class DataModeHelper {
   /// </summary>
   public static elmevio.sybelia.intf.types.DataMode createForPrinting(elmevio.odl.intf.types.datatypes.LimitedTreeData ldataOrNull, elmevio.reportschema.SimpleDataDict sdd) {
     elmevio.odl.intf.types.datatypes.LimitedTreeData p = ldataOrNull;
-    elmevio.sybelia.intf.types.DataMode data_mode_136;
+    elmevio.sybelia.intf.types.DataMode result;
     if (p == null) {
-      data_mode_136 = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createErrorInData(), sdd);
+      result = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createErrorInData(), sdd);
 
     } else {
-      data_mode_136 = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createData(p), sdd);
+      result = elmevio.sybelia.intf.types.DataMode.create(elmevio.sybelia.intf.types.DataModeKind.createForPrinting(), elmevio.sybelia.intf.types.DataModeBody.createData(p), sdd);
     }
-    return data_mode_136;
+    return result;
 
   }
 
@@ -34,15 +34,15 @@ public class DataModeHelper {
   /// </summary>
   public static DataMode createForPrinting(TreeData dataOrNull, SimpleDataDict sdd) {
     TreeData p = dataOrNull;
-    DataMode returnValue471;
+    DataMode result;
     if (p == null) {
-      returnValue471 = DataMode.create(DataModeKind.createForPrinting(), DataModeBody.createErrorInData(), sdd);
+      result = DataMode.create(DataModeKind.createForPrinting(), DataModeBody.createErrorInData(), sdd);
 
     } else {
-      LimitedTreeData ldata_224 = LimitedTreeData.create(p, TreeDataLimits.EMPTY);
-      returnValue471 = createForPrinting(ldata_224, sdd);
+      LimitedTreeData ldata = LimitedTreeData.create(p, TreeDataLimits.EMPTY);
+      result = createForPrinting(ldata, sdd);
     }
-    return returnValue471;
+    return result;
   }
 }
 }

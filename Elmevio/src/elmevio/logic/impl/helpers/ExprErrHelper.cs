@@ -19,22 +19,22 @@ public class ExprErrHelper {
   /// option that is neither ok nor error throws.
   /// </summary>
   public static ExprCorrectOption repack(elmevio.manip.intf.types.ExprCorrectOption exprOpt) {
-    ExprCorrectOption returnValue533;
+    ExprCorrectOption result;
     if (exprOpt.isOk()) {
-      returnValue533 = ExprCorrectOption.createOk();
+      result = ExprCorrectOption.createOk();
 
     } else if (exprOpt.isError()) {
       elmevio.manip.intf.types.ExprErrorDescr descr = exprOpt.asError();
       ExprErrorType type = repackType(descr.getErrType());
       Int32 ix = descr.getIx();
       String expr = descr.getExpr();
-      ExprErrorDescr descr_17 = ExprErrorDescr.create(expr, ix, type);
-      returnValue533 = ExprCorrectOption.createError(descr_17);
+      ExprErrorDescr repackedDescr = ExprErrorDescr.create(expr, ix, type);
+      result = ExprCorrectOption.createError(repackedDescr);
 
     } else {
       throw Err.errM(exprOpt);
     }
-    return returnValue533;
+    return result;
   }
 
   /// <summary>
