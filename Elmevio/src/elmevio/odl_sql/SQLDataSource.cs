@@ -286,7 +286,7 @@ public class SQLDataSource : ODDLDataSource
         Mapping mapping = oddl.getMapping();
         SQLMapping sqlMapping = mapping.asSql();
         elmevio.odl.intf.types.erschema.EntitySQLMapping entityMapping = sqlMapping.getEntities().tryGet(entityName);
-        if ((object)entityMapping == null)
+        if (entityMapping == null)
         {
             return OddlParameterArrayOption.createNotFound();
         }
@@ -443,7 +443,7 @@ public class SQLDataSource : ODDLDataSource
         // Returns null when the entity has no SQL mapping, and the caller turns that into not
         // found. A non-SQL schema throws instead.
         elmevio.odl.intf.types.erschema.EntitySQLMapping entityMapping = sqlMapping.getEntities().tryGet(entityName);
-        if ((object)entityMapping != null)
+        if (entityMapping != null)
         {
             SQLTableDef sqlTable = entityMapping.getSqlTable();
             if (sqlTable.isSqlTableName())
@@ -487,7 +487,7 @@ public class SQLDataSource : ODDLDataSource
     {
         // Called for its Java clone semantics, so CloneNotSupportedException can still be raised
         // before the shallow copy is made.
-        ObjectImpl.clone((object)this);
+        ObjectImpl.clone(this);
         var clone = (SQLDataSource)base.MemberwiseClone();
         return clone;
     }
@@ -495,6 +495,6 @@ public class SQLDataSource : ODDLDataSource
     [JavaFlags(4227073)]
     public override String ToString()
     {
-        return ObjectImpl.jloToString((object)this);
+        return ObjectImpl.jloToString(this);
     }
 };

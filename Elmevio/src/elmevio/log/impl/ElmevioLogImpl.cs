@@ -65,7 +65,7 @@ namespace elmevio.log.impl
 			else
 			{
 				// An unknown message kind is not ignored but raised as an error.
-				throw ocean.common.Err.errM((object)type);
+				throw ocean.common.Err.errM(type);
 			}
 		}
 
@@ -90,7 +90,7 @@ namespace elmevio.log.impl
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object)type);
+				throw ocean.common.Err.errM(type);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace elmevio.log.impl
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object)type);
+				throw ocean.common.Err.errM(type);
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace elmevio.log.impl
 			// The stream can be null, and then the message is dropped silently; flushing makes
 			// each line appear at once.
 			PrintStream stream = java.lang.System.@out;
-			if ((object)stream != null)
+			if (stream != null)
 			{
 				stream.println(msg);
 				stream.flush();

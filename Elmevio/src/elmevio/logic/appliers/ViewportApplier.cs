@@ -164,7 +164,7 @@ namespace elmevio.logic.appliers
                 }
                 else
                 {
-                    throw ocean.common.Err.errM((object) zoom);
+                    throw ocean.common.Err.errM(zoom);
                 }
                 return result;
             }
@@ -203,7 +203,7 @@ namespace elmevio.logic.appliers
                 }
                 else
                 {
-                    throw ocean.common.Err.errM((object) zoom);
+                    throw ocean.common.Err.errM(zoom);
                 }
                 Viewport result;
                 // A zero result, as with an empty window, leaves the viewport unchanged so the
@@ -241,7 +241,7 @@ namespace elmevio.logic.appliers
                     owner.doc = ViewportApplier.changeShown(this.updateViewportWindow(view, false, false));
                     return ;
                 }
-                throw ocean.common.Err.errM((object) current);
+                throw ocean.common.Err.errM(current);
             }
             
             public virtual void setPagesCount(int nr)
@@ -404,7 +404,7 @@ namespace elmevio.logic.appliers
                     owner.doc = ViewportApplier.changeShown(this.updateViewAndVW(view, false, false));
                     return ;
                 }
-                throw ocean.common.Err.errM((object) owner.doc);
+                throw ocean.common.Err.errM(owner.doc);
             }
             
             public virtual void incPageNo(int value)
@@ -420,7 +420,7 @@ namespace elmevio.logic.appliers
                     this.setUserPage(owner.doc.asShown().getFirstPageNo() + value);
                     return ;
                 }
-                throw ocean.common.Err.errM((object) owner.doc);
+                throw ocean.common.Err.errM(owner.doc);
             }
             
             public virtual void setRewind(PntOption pntOption)
@@ -438,7 +438,7 @@ namespace elmevio.logic.appliers
                 }
                 else
                 {
-                    throw ocean.common.Err.errM((object) current);
+                    throw ocean.common.Err.errM(current);
                 }
                 owner.doc = current;
             }

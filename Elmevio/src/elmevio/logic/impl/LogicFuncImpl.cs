@@ -219,7 +219,7 @@ public class LogicFuncImpl
     elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.logic.types.DropPlace drop = self.tryFindDropPlace(els, loc);
     elmevio.reportschema.DataRemapperArray remappers;
-    if ((object)drop == null)
+    if (drop == null)
       {
         remappers = null;
       }
@@ -243,7 +243,7 @@ public class LogicFuncImpl
     // A page index outside the laid-out range gives null and so no drop place.
     elmevio.reportschema.SybeliaDocPage page = this.sybelia.tryGetPageNumberAsPage(loc.getPageIx(), els.getState().getPBreaks());
     elmevio.logic.types.DropPlace dropPlace;
-    if ((object)page != null)
+    if (page != null)
       {
         elmevio.sybelia.intf.types.SybeliaDocWithBreaks res = this.sybelia.layoutPage(rep, els.getState().getPBreaks(), page, end, elmevio.logic.common.ELStateHelper.isHeaderFooterEdited(els));
         els = els.setState(els.getState().setPBreaks(res.getPbreaks()));
@@ -288,7 +288,7 @@ public class LogicFuncImpl
         {
           elmevio.odl.intf.types.query.ValueExpr vexpr = onex.asFilter();
           elmevio.odl.intf.types.query.ExtendedEnv env = this.tryGetCurrentFilterExprEnv(els);
-          if ((object)env == null)
+          if (env == null)
             {
               result = elmevio.logic.intf.types.FilterExprsOption.createNone();
             }
@@ -344,14 +344,14 @@ public class LogicFuncImpl
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
     elmevio.reportschema.document.VarRef expr = this.manip.tryGetCurrentExprForFilter(els.getState().getReport(), this.sel.getSel(rep, elmevio.logic.common.ELStateHelper.getCaretPos(els)), this.schema);
     elmevio.logic.intf.types.ValueRefExpr result;
-    if ((object)expr == null)
+    if (expr == null)
       {
         result = null;
       }
     else
     {
       elmevio.odl.intf.types.query.ExtendedEnv env = this.tryGetCurrentFilterExprEnv(els);
-      result = (object)env != null ? elmevio.logic.impl.filter.FilterHelper.tryCreateValueRefExpr(expr, env, this.schema) : null;
+      result = env != null ? elmevio.logic.impl.filter.FilterHelper.tryCreateValueRefExpr(expr, env, this.schema) : null;
     }
 
     return result;
@@ -369,7 +369,7 @@ public class LogicFuncImpl
     elmevio.reportschema.selAndPtrs.RSSel sel = this.sel.getSel(rep, elmevio.logic.common.ELStateHelper.getCaretPos(els));
     elmevio.manip.intf.types.BaseRefContentExprs brcExprs = this.manip.tryGetBaseRefContextExprs(report, sel, this.schema);
     elmevio.logic.intf.types.FilterAvailableFields result;
-    if ((object)brcExprs == null || (object)env == null)
+    if (brcExprs == null || env == null)
       {
         result = null;
       }
@@ -391,7 +391,7 @@ public class LogicFuncImpl
     elmevio.reportschema.selAndPtrs.RSCaret end = elmevio.logic.common.ELStateHelper.getCaretPos(els).getEnd();
     elmevio.reportschema.SybeliaDocPage page = this.sybelia.tryGetPageNumberAsPage(loc.getPageIx(), els.getState().getPBreaks());
     bool inside;
-    if ((object)page == null)
+    if (page == null)
       {
         inside = false;
       }
@@ -487,7 +487,7 @@ public class LogicFuncImpl
   public virtual bool isGridSelected(elmevio.logic.intf.types.ELState els)
   {
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
-    bool result = (object)this.manip.tryGetRSGrid(rep.getReport(), this.sel.getSel(rep, elmevio.logic.common.ELStateHelper.getCaretPos(els))) != null;
+    bool result = this.manip.tryGetRSGrid(rep.getReport(), this.sel.getSel(rep, elmevio.logic.common.ELStateHelper.getCaretPos(els))) != null;
     return result;
   }
 
@@ -777,7 +777,7 @@ public class LogicFuncImpl
     elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.manip.intf.types.ContentLinkWithPtr link = self.tryFindContentLink(els);
     elmevio.reportschema.LinkedReposedReport linked;
-    if ((object)link == null)
+    if (link == null)
       {
         linked = null;
       }
@@ -789,7 +789,7 @@ public class LogicFuncImpl
         {
           elmevio.reportschema.document.RepositoryLink contLink = contDest.asRepository();
           elmevio.odl.intf.types.query.RSQueryArgs values = this.sybelia.tryGetValues(report, els.getData().getData(), link.getContentPtr(), contLink.getParams());
-          if ((object)values == null)
+          if (values == null)
             {
               linked = null;
             }
@@ -831,7 +831,7 @@ public class LogicFuncImpl
     {
       elmevio.reportschema.document.ReportSchema report = elmevio.logic.common.ELStateHelper.getReportWithData(els).getReport();
       elmevio.manip.intf.types.ContentLinkWithPtr link = this.manip.tryFindContentLink(p, report);
-      if ((object)link == null)
+      if (link == null)
         {
           result = null;
         }
@@ -858,7 +858,7 @@ public class LogicFuncImpl
     elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.logic.types.DropPlace drop = self.tryFindDropPlace(els, loc);
     elmevio.odl.intf.types.query.ExtendedEnv env;
-    if ((object)drop != null)
+    if (drop != null)
       {
         env = this.manip.getDropExprEnv(elmevio.logic.common.ELStateHelper.getReport(els), drop.getPlace(), this.schema);
       }
@@ -923,7 +923,7 @@ public class LogicFuncImpl
     elmevio.manip.intf.types.ManipImageSize ms = this.manip.tryGetImageSize(report, sel);
     // The manip size is copied into the logic types; the result is null when the selection has no
     // image.
-    elmevio.logic.intf.types.ImageSize result = (object)ms == null ? null : elmevio.logic.intf.types.ImageSize.create(ms.getWidth(), ms.getHeight(), elmevio.logic.intf.types.ImageScale.create(ms.getScale().getHorizontalSize(), ms.getScale().getVerticalSize()));
+    elmevio.logic.intf.types.ImageSize result = ms == null ? null : elmevio.logic.intf.types.ImageSize.create(ms.getWidth(), ms.getHeight(), elmevio.logic.intf.types.ImageScale.create(ms.getScale().getHorizontalSize(), ms.getScale().getVerticalSize()));
     return result;
   }
 

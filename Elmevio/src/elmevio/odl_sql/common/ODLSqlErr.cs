@@ -57,7 +57,7 @@ public class ODLSqlErr
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	public virtual object MemberwiseClone()
 	{
-		ObjectImpl.clone((object)this);
+		ObjectImpl.clone(this);
 		var clone = (ODLSqlErr)base.MemberwiseClone();
 		return clone;
 	}
@@ -65,6 +65,6 @@ public class ODLSqlErr
 	[JavaFlags(4227073)]
 	public override String ToString()
 	{
-		return ObjectImpl.jloToString((object)this);
+		return ObjectImpl.jloToString(this);
 	}
 };

@@ -28,7 +28,7 @@ public class ODLSqlException : RuntimeException
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	public new virtual object MemberwiseClone()
 	{
-		ObjectImpl.clone((object)this);
+		ObjectImpl.clone(this);
 		var clone = (ODLSqlException)base.MemberwiseClone();
 		return clone;
 	}

@@ -38,7 +38,7 @@ namespace elmevio.logic.appliers.helpers
             }
             else
             {
-                throw ocean.common.Err.errM((object) autoScrool);
+                throw ocean.common.Err.errM(autoScrool);
             }
             return result;
         }

@@ -29,7 +29,7 @@ namespace elmevio.logic.appliers.helpers
             }
             else
             {
-                throw ocean.common.Err.errM((object) z);
+                throw ocean.common.Err.errM(z);
             }
             return result;
         }

@@ -25,7 +25,7 @@ namespace elmevio.logic.appliers.helpers
             }
             else
             {
-                throw ocean.common.Err.errM((object) variant);
+                throw ocean.common.Err.errM(variant);
             }
             return result;
         }
@@ -44,7 +44,7 @@ namespace elmevio.logic.appliers.helpers
             }
             else
             {
-                throw ocean.common.Err.errM((object) variant);
+                throw ocean.common.Err.errM(variant);
             }
             return result;
         }

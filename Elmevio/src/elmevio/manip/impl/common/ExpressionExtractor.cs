@@ -99,7 +99,7 @@ namespace elmevio.manip.impl.common
       // nothing, and a null entry is treated as an internal error.
       foreach (NewExprDict.Entry entry in innerExprs.getAll())
       {
-        if ((object)entry == null)
+        if (entry == null)
         {
           throw ManipErrors.internalError();
         }

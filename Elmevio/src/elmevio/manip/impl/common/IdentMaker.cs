@@ -33,7 +33,7 @@ namespace elmevio.manip.impl.common
       {
         RSGrid gridFromPaste = tryGetGrid(clipContent);
 
-        if ((object)gridFromPaste != null)
+        if (gridFromPaste != null)
         {
           string baseIdent = gridFromPaste.getBaseRef().getIdent();
           idChanges = idChanges.put(baseIdent, destGridNameOrNull);
@@ -48,7 +48,7 @@ namespace elmevio.manip.impl.common
         string ident = entry.key;
 
         // An identifier is renamed when it already exists in the report, or when it is empty.
-        if (((object)rsDict.tryGet(ident) != null) || (ident.Equals("")))
+        if ((rsDict.tryGet(ident) != null) || (ident.Equals("")))
         {
           // New names are drawn from newDict, which holds both report and clip names plus those
           // already generated, so two pasted entries cannot receive the same new name.

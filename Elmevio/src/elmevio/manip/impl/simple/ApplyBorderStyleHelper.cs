@@ -154,7 +154,7 @@ public static elmevio.reportschema.@base.RSBorderLine modifyBorderLine(java.lang
 	elmevio.reportschema.@base.RSBorderLine resp_1;
 	// A null style means leave the line as it is; true draws the modifier's line; false keeps the
 	// modifier's line but with no style, so it hides the line rather than restoring an older one.
-	if ((object)(border) == null) {
+	if (border == null) {
 		resp_1 = line;
 	}
 	else if (border.booleanValue()) {
@@ -169,7 +169,7 @@ private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.m
 {
 	// The header is optional; with no normal header this returns the grid unchanged.
 	elmevio.reportschema.document.RSGridHeader head = grid.tryGetNormalHeader();
-	if ((object)(head) != null) {
+	if (head != null) {
 		elmevio.manip.intf.types.ManipBorderKind border = modifier.getBorder();
 		head = modifyVertLines(modifier, ixCB, ixCE, head);
 		if (top) {
@@ -182,7 +182,7 @@ private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.m
 	
 		// The grid's own top border is the line under the header only when there is no page
 		// header; otherwise that line belongs to the page header.
-		if ((object)(grid.tryGetPageHeader()) == null) {
+		if (grid.tryGetPageHeader() == null) {
 			elmevio.reportschema.document.RSGridBorder gridBorder = grid.getBorder();
 			if (bottom) {
 				gridBorder = gridBorder.setTop(applyGridHeaderBorders(modifier, ixCB, ixCE, border.tryGetBottom(), gridBorder.getTop()));
@@ -193,7 +193,7 @@ private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.m
 			grid = grid.setBorder(gridBorder);
 		} else {
 			elmevio.reportschema.document.RSGridPageHeader pHeader = grid.tryGetPageHeader();
-			if ((object)(pHeader) != null) {
+			if (pHeader != null) {
 				// Without the bottom flag nothing is written here, so an inner horizontal line
 				// between header and an always-shown page header is left alone.
 				if (bottom) {
@@ -220,7 +220,7 @@ private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.m
 private static elmevio.reportschema.document.RSGrid applyPHeaderSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {
 	elmevio.reportschema.document.RSGridPageHeader pHeader = grid.tryGetPageHeader();
-	if ((object)(pHeader) != null) {
+	if (pHeader != null) {
 		elmevio.reportschema.document.RSGridHeader pHead = pHeader.getHeader();
 		elmevio.manip.intf.types.ManipBorderKind border = modifier.getBorder();
 		pHead = modifyVertLines(modifier, ixCB, ixCE, pHead);
@@ -280,7 +280,7 @@ private static elmevio.reportschema.document.RSGrid applyPFooterSpecial(elmevio.
 {
 	// The page footer uses the page header's type and is read through getHeader.
 	elmevio.reportschema.document.RSGridPageHeader pFooter = grid.tryGetPageFooter();
-	if ((object)(pFooter) != null) {
+	if (pFooter != null) {
 		elmevio.reportschema.document.RSGridHeader pHead = pFooter.getHeader();
 		elmevio.manip.intf.types.ManipBorderKind border = modifier.getBorder();
 		pHead = modifyVertLines(modifier, ixCB, ixCE, pHead);
@@ -309,7 +309,7 @@ private static elmevio.reportschema.document.RSGrid applyFooterSpecial(elmevio.m
 {
 	// The footer is optional; with no normal footer this returns the grid unchanged.
 	elmevio.reportschema.document.RSGridHeader foot = grid.tryGetNormalFooter();
-	if ((object)(foot) != null) {
+	if (foot != null) {
 		elmevio.manip.intf.types.ManipBorderKind border = modifier.getBorder();
 		foot = modifyVertLines(modifier, ixCB, ixCE, foot);
 		if (bottom) {
@@ -321,7 +321,7 @@ private static elmevio.reportschema.document.RSGrid applyFooterSpecial(elmevio.m
 		grid = grid.setNormalFooter(foot);
 	
 		// The grid's bottom border is the line above the footer only when there is no page footer.
-		if ((object)(grid.tryGetPageFooter()) == null) {
+		if (grid.tryGetPageFooter() == null) {
 			elmevio.reportschema.document.RSGridBorder gridBorder = grid.getBorder();
 			if (top) {
 				gridBorder = gridBorder.setBottom(applyGridHeaderBorders(modifier, ixCB, ixCE, border.tryGetTop(), gridBorder.getBottom()));
@@ -332,7 +332,7 @@ private static elmevio.reportschema.document.RSGrid applyFooterSpecial(elmevio.m
 			grid = grid.setBorder(gridBorder);
 		} else {
 			elmevio.reportschema.document.RSGridPageHeader pFooter = grid.tryGetPageFooter();
-			if ((object)(pFooter) != null) {
+			if (pFooter != null) {
 				// Without the top flag nothing is written, so the inner line between an
 				// always-shown page footer and the footer is left alone.
 				if (top) {

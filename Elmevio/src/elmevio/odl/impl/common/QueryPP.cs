@@ -640,7 +640,7 @@ namespace elmevio.odl.impl.common {
 
                 // The cast to object makes this a reference comparison with null, avoiding any
                 // overloaded equality operator.
-                if ((object)relLink.tryGetUserDefRel() != null) {
+                if (relLink.tryGetUserDefRel() != null) {
                     out_Renamed.echo("<userdefRel>" + relLink.tryGetUserDefRel() + "</userdefRel>");
                 }
 

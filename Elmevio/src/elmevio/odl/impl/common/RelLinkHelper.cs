@@ -12,7 +12,7 @@ namespace elmevio.odl.impl.common {
             UserDefRel udr = relLink.tryGetUserDefRel();
 
             Relationship out_Renamed;
-            if ((object)udr != null) {
+            if (udr != null) {
                 out_Renamed = udr.getRel();
             } else {
                 // Returns whatever rels.tryGet yields for the name, which may be nothing when the

@@ -195,7 +195,7 @@ namespace elmevio.odl_sql.engine.impl
 				// A child whose parent id is not in index, and is not AMBIGUOUS_ID, is dropped
 				// silently.
 				java.lang.Integer position = index.tryGet(rowId);
-				if ((object) position != null)
+				if (position != null)
 				{
 					TreeData elem = tryGet(childArr, i);
 					if (elem != null)

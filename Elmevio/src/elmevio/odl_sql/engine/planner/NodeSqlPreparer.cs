@@ -80,7 +80,7 @@ namespace elmevio.odl_sql.engine.planner
 
 			CQueryVars cvars = this.useQueryVars(vars, core, env);
 
-			CSortItems csort = (object)order == null  ? CSortItems.EMPTY : this.useSortItems(order, core, env);
+			CSortItems csort = order == null  ? CSortItems.EMPTY : this.useSortItems(order, core, env);
 
 			bool isRoot = (iters.size() != 0 ? false : true);
 			// Only non-root levels are limited, and only in limit mode; -1 means no limit. The
@@ -129,7 +129,7 @@ namespace elmevio.odl_sql.engine.planner
 
 				CExprVal expr;
 
-				if ((object)err != null) {
+				if (err != null) {
 					expr = CExprVal.createError(err);
 				} else {
 					expr = this.useExpr(core, env, var.getExpr());
@@ -208,7 +208,7 @@ namespace elmevio.odl_sql.engine.planner
 			// of the select list. The parent signature columns follow immediately and are added
 			// only for non-root levels.
 			LevelId lvlId = selectList.addItems(CoreHelpers.getSigItems(oddl, coreSig, core, cs, isOracle, true));
-			LevelId parentLvlId = (object)parentSig != null  ? selectList.addItems(CoreHelpers.getSigItems(oddl, parentSig, core, cs, isOracle, true)) : null;
+			LevelId parentLvlId = parentSig != null  ? selectList.addItems(CoreHelpers.getSigItems(oddl, parentSig, core, cs, isOracle, true)) : null;
 
 			for (int i = 0; i < cvars.size(); i++) {
 				CQueryVar var = cvars.get(i);

@@ -69,7 +69,7 @@ namespace elmevio.odl_sql.engine.planner
 
 				// An iterator whose expression is an error becomes an error entry on the parent
 				// level. No child node and no statement are created for it.
-				if ((object)err != null) {
+				if (err != null) {
 					lp = lp.setErrors(lp.getErrors().add(PlanError.create(iter.getKey(), err)));
 				} else {
 					// The child sees its parent's iterator stack plus its own iterator, so the
@@ -111,7 +111,7 @@ namespace elmevio.odl_sql.engine.planner
 
 			// A level without a statement, which can only be an empty root, is still registered so
 			// that every node has a key.
-			PlanSelectStmt plan = ((object)stmt != null) ? PlanSelectStmt.createStmt(stmt) : PlanSelectStmt.createEmpty();
+			PlanSelectStmt plan = (stmt != null) ? PlanSelectStmt.createStmt(stmt) : PlanSelectStmt.createEmpty();
 
 			return plan;
 		}

@@ -81,7 +81,7 @@ namespace elmevio.manip.impl.common.helpers
         EntityInfo info = tryGetStackItemEntityInfo(outerItem.getItem(),
             EnvRefKind.mkLocal(i, 0), iterate);
 
-        if ((object)info != null)
+        if (info != null)
         {
           result = result.add(info);
         }
@@ -94,7 +94,7 @@ namespace elmevio.manip.impl.common.helpers
           info = tryGetStackItemEntityInfo(innerItem,
               EnvRefKind.mkLocal(i, 1 + j), iterate);
 
-          if ((object)info != null)
+          if (info != null)
           {
             result = result.add(info);
           }
@@ -119,7 +119,7 @@ namespace elmevio.manip.impl.common.helpers
         {
           EntityRef entRef = EntityRefHelpers.tryGetEntity(entType);
 
-          if ((object)entRef != null)
+          if (entRef != null)
           {
             result = EntityInfo.create(entRef, EnvRef.create(envRef, entRef));
           }
@@ -166,7 +166,7 @@ namespace elmevio.manip.impl.common.helpers
       for (int i = 0; i < entries.Length; ++i)
       {
         NewExprDict.Entry entry = entries[i];
-        if ((object)entry == null)
+        if (entry == null)
         {
           throw ManipErrors.internalError();
         }
@@ -235,7 +235,7 @@ namespace elmevio.manip.impl.common.helpers
       }
       else
       {
-        throw Err.errM((object)@ref);
+        throw Err.errM(@ref);
       }
       return result;
     }
@@ -320,7 +320,7 @@ namespace elmevio.manip.impl.common.helpers
       {
         EntityRef entRef = queryEnv.getParams().tryGet(envRefKind.asParam());
 
-        if ((object)entRef == null)
+        if (entRef == null)
         {
           result = false;
         }
@@ -334,7 +334,7 @@ namespace elmevio.manip.impl.common.helpers
         LocalEnvRef lRef = envRefKind.asLocal();
 
         EnvItem envItem = tryGetItem(queryEnv, lRef);
-        if ((object)envItem == null)
+        if (envItem == null)
         {
           result = false;
         }
@@ -363,7 +363,7 @@ namespace elmevio.manip.impl.common.helpers
       EnvStackItem stackItem = tryGetEnvStackItem(env.getStack(), giRef.getStackIx());
 
       EnvItem result;
-      if ((object)stackItem == null)
+      if (stackItem == null)
       {
         result = null;
       }
@@ -422,13 +422,13 @@ namespace elmevio.manip.impl.common.helpers
       EnvStackItem stackItem = tryGetEnvStackItem(queryEnv.getStack(), stackIdx);
 
       bool result;
-      if ((object)stackItem == null)
+      if (stackItem == null)
       {
         result = false;
       }
       else
       {
-        result = (object)stackItem.tryGetGroup() != null ? true : false;
+        result = stackItem.tryGetGroup() != null ? true : false;
       }
 
       return result;
@@ -441,7 +441,7 @@ namespace elmevio.manip.impl.common.helpers
       EnvItem envItem = tryGetItem(queryEnv, valueRef);
 
       bool result;
-      if ((object)envItem == null)
+      if (envItem == null)
       {
         result = false;
       }
@@ -479,7 +479,7 @@ namespace elmevio.manip.impl.common.helpers
         }
         else
         {
-          throw Err.errM((object)envIdent);
+          throw Err.errM(envIdent);
         }
       }
       else if (exprIdent.isUnknown())
@@ -488,7 +488,7 @@ namespace elmevio.manip.impl.common.helpers
       }
       else
       {
-        throw Err.errM((object)exprIdent);
+        throw Err.errM(exprIdent);
       }
 
       return result;
@@ -509,7 +509,7 @@ namespace elmevio.manip.impl.common.helpers
 
         EnvStackItem item = tryGetEnvStackItem(env.getEnv().getStack(), stackIx);
 
-        if ((object)item == null)
+        if (item == null)
         {
           // A local index past the stack top yields an unknown identifier rather than an error.
           result = EnvIdent.createUnknown();
@@ -521,7 +521,7 @@ namespace elmevio.manip.impl.common.helpers
       }
       else
       {
-        throw Err.errM((object)eRef);
+        throw Err.errM(eRef);
       }
 
       return result;

@@ -80,13 +80,13 @@ namespace elmevio.manip.impl.common.helpers
           // Each step starts from the entity reached by the previous one; any step that fails to
           // resolve makes the whole result null.
           entType = tryGoPath(schema.getRels(), entity, linkPath.get(i));
-          if ((object)entType == null)
+          if (entType == null)
           {
             result = null;
             break;
           }
           EntityRef entRef = EntityRefHelpers.tryAsEntity(entType.getEntity());
-          if ((object)entRef == null)
+          if (entRef == null)
           {
             result = null;
             break;
@@ -134,7 +134,7 @@ namespace elmevio.manip.impl.common.helpers
       Relationship relObj = RelLinkHelper.tryGetRelationship(link, rels);
 
       EntityType result;
-      if ((object)relObj == null)
+      if (relObj == null)
       {
         result = null;
       }

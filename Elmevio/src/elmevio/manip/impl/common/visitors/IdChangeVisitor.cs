@@ -113,7 +113,7 @@ namespace elmevio.manip.impl.common.visitors
         {
             elmevio.manip.impl.types.VarRefOption option = elmevio.manip.impl.common.helpers.IdHelper.tryGetVarRefOption(expr);
             // Expressions that carry no variable reference are left unchanged.
-            if ((object)option == null)
+            if (option == null)
             {
                 return expr;
             }
@@ -160,7 +160,7 @@ namespace elmevio.manip.impl.common.visitors
             {
                 // Any other option kind is treated as unexpected and reported together with the
                 // option.
-                throw ocean.common.Err.errM((object)option);
+                throw ocean.common.Err.errM(option);
             }
             return expr;
         }

@@ -56,7 +56,7 @@ namespace elmevio.manip.impl.common.visitors
         public virtual elmevio.reportschema.document.Expr walkExpr(elmevio.manip.impl.types.DataEnv env, elmevio.manip.impl.types.DataEnv folioEnv, elmevio.reportschema.document.Expr expr)
         {
             elmevio.manip.impl.types.VarRefOption option = elmevio.manip.impl.common.helpers.IdHelper.tryGetVarRefOption(expr);
-            if ((object)option == null)
+            if (option == null)
             {
                 return expr;
             }
@@ -110,7 +110,7 @@ namespace elmevio.manip.impl.common.visitors
             }
             else
             {
-                throw ocean.common.Err.errM((object)option);
+                throw ocean.common.Err.errM(option);
             }
             return expr;
         }

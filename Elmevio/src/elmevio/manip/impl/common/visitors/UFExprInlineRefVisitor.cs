@@ -39,13 +39,13 @@ namespace elmevio.manip.impl.common.visitors {
 			// Resolves the attribute's environment reference first; when it does not resolve, the
 			// attribute is kept unchanged.
 			EntityType etype = DataEnvManip.tryResolveEnvRef(expr.getEnvRef(), env);
-			EntityRef eref = (object) etype != null ? EntityRefHelpers.tryGetEntity(etype) : null;
+			EntityRef eref = etype != null ? EntityRefHelpers.tryGetEntity(etype) : null;
 			// A formula is looked up only when the resolved type maps to an entity; either step
 			// yielding null falls through to the original attribute.
-			UFExpr result = (object) eref != null ? UFNFactory.createUFExprs().tryGetUFExpr(exprs, eref, expr.getAttrRef()) : null;
+			UFExpr result = eref != null ? UFNFactory.createUFExprs().tryGetUFExpr(exprs, eref, expr.getAttrRef()) : null;
 			// Without a formula, the attribute is rebuilt from the same expression, so references
 			// with no formula keep their meaning.
-			ValueExpr result1 = (object) result != null ? result.getExpr() : ValueExpr.createAttribute(expr);
+			ValueExpr result1 = result != null ? result.getExpr() : ValueExpr.createAttribute(expr);
 			return result1;
 		} // visit
 

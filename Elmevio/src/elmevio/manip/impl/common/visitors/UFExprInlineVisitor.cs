@@ -85,7 +85,7 @@ namespace elmevio.manip.impl.common.visitors
 			// Expressions that carry no variable reference are returned as they are.
 			VarRefOption refOption = IdHelper.tryGetVarRefOption(expr);
 			Expr result;
-			if ((object) refOption == null)
+			if (refOption == null)
 			{
 				result = expr;
 			}

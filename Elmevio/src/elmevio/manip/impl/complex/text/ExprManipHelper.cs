@@ -145,7 +145,7 @@ namespace elmevio.manip.impl.complex.text
             {
                 // A null entry aborts the whole conversion, so a partial value list is never
                 // produced.
-                if ((object)val == null)
+                if (val == null)
                 {
                     throw elmevio.manip.impl.err.ManipErrors.internalError();
                 }

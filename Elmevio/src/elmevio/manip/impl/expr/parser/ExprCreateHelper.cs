@@ -77,7 +77,7 @@ namespace elmevio.manip.impl.expr.parser
 			// A left operand that is already an infix concatenation is spliced in element by
 			// element, so "a & b & c" becomes one three-part node instead of nested pairs.
 			ValueExprs concatExprs = ParserHelper.tryGetInfixConcatExprs(valExpr1);
-			if ((object)concatExprs != null) {
+			if (concatExprs != null) {
 				subExprs = subExprs.concat(concatExprs);
 			} else {
 				subExprs = subExprs.add(valExpr1);
@@ -85,7 +85,7 @@ namespace elmevio.manip.impl.expr.parser
 			// The right operand is flattened the same way; operand order is kept, left parts
 			// first, then right parts.
 			concatExprs = ParserHelper.tryGetInfixConcatExprs(valExpr2);
-			if ((object)concatExprs != null) {
+			if (concatExprs != null) {
 				subExprs = subExprs.concat(concatExprs);
 			} else {
 				subExprs = subExprs.add(valExpr2);

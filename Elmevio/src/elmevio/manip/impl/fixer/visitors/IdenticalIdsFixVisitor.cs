@@ -53,7 +53,7 @@ namespace elmevio.manip.impl.fixer.visitors
 		    VarRefOption optionalVarRef = IdHelper.tryGetVarRefOption(expr);
 		    // Expressions that hold no variable reference need no change and are returned as they
 		    // are.
-		    if((object)optionalVarRef == null)
+		    if(optionalVarRef == null)
 		    {
 			    return expr;
 		    }

@@ -44,7 +44,7 @@ namespace elmevio.manip.impl.shape.mappers
 			// A null edge means the caret does not lie inside the iter element at pos, so the cut
 			// leaves it alone.
 			RSContentEdge cEI = elmevio.manip.impl.helpers.ContextHelper.tryGetEdge(r, positerheads);
-			if ((object) cEI == null)
+			if (cEI == null)
 			{
 				return caret; //cut iterheads sa nedotkol
 			}

@@ -47,7 +47,7 @@ namespace elmevio.manip.impl.shape.mappers
 			int l = this.l; // vstup do chytenych elementov
 			int textLen = 0;
 			ParLinePtr pbreak = this.tryGetBreak(pBr);
-			if ((object) pbreak == null)
+			if (pbreak == null)
 			{
 				return pBr;
 			}
@@ -81,7 +81,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private RSLinePtr updateBreak(RSLinePtr oldPBr, ParLinePtr pbreak, int l, int r, int breaksTextLen)
 		{
-			if ((object) pbreak != null)
+			if (pbreak != null)
 			{
 				oldPBr = oldPBr.setLine(LineType.createPar(pbreak));
 			}
@@ -101,7 +101,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private int updateTextLen(ParLinePtr ptr, int textLen, int r)
 		{
-			if ((object) ptr != null && r - 1 < ptr.getParPos())
+			if (ptr != null && r - 1 < ptr.getParPos())
 			{
 				textLen = textLen + par.getElems().get(r - 1).getKind().asText().Length;
 			}
@@ -112,7 +112,7 @@ namespace elmevio.manip.impl.shape.mappers
 			int l = this.l; // vstup do chytenych elementov
 			int textLen = 0;
 			RSCaretElemPar elemPar = this.tryGetCaretElemPar(caret);
-			if ((object) elemPar == null)
+			if (elemPar == null)
 			{
 				return caret; // nedotknute
 			}
@@ -142,7 +142,7 @@ namespace elmevio.manip.impl.shape.mappers
 		private int updateTextLen(RSCaretElemPar carElemPar, int textLen, int r)
 		{
 			// A caret that does not point at a text position gets no character offset.
-			if ((object) carElemPar != null && carElemPar.getParElemPtr().isTextPos() && r - 1 < carElemPar.getParPos())
+			if (carElemPar != null && carElemPar.getParElemPtr().isTextPos() && r - 1 < carElemPar.getParPos())
 			{
 				textLen = textLen + par.getElems().get(r - 1).getKind().asText().Length;
 			}
@@ -150,7 +150,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private ParLinePtr updateSingleCaretElem(ParLinePtr ptr, int l, int r, int textLen)
 		{
-			if ((object) ptr != null && ptr.getParPos() >= l) //asi stale true
+			if (ptr != null && ptr.getParPos() >= l) //asi stale true
 			{
 				int parPosOffset = 0, charOffset = 0;
 				// A pointer past the run moves back by the run length minus one; e.g. l=2, r=5
@@ -176,7 +176,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private RSCaretElemPar updateSingleCaretElem(RSCaretElemPar carElemPar, int l, int r, int textLen)
 		{
-			if ((object) carElemPar != null && carElemPar.getParPos() >= l) //asi stale true
+			if (carElemPar != null && carElemPar.getParPos() >= l) //asi stale true
 			{
 				int parPosOffset = 0, charOffset = 0;
 				if (r - 1 < carElemPar.getParPos())
@@ -244,7 +244,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private RSCaretElemPar tryGetCaretElemPar(RSCaret car)
 		{
-			if ((object) car == null)
+			if (car == null)
 			{
 				return null;
 			}
@@ -259,7 +259,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private RSCaretElemPar tryGetCaretElemPar(RSCaretPtr car)
 		{
-			if ((object) car == null)
+			if (car == null)
 			{
 				return null;
 			}
@@ -297,7 +297,7 @@ namespace elmevio.manip.impl.shape.mappers
 		}
 		private RSCaret updateCaret(RSCaret old, RSCaretElemPar carElemPar)
 		{
-			if ((object) carElemPar != null)
+			if (carElemPar != null)
 			{
 				RSCaretElemPtr cePtr = RSCaretElemPtr.createPar(RSCaretParPtr.createInside(carElemPar));
 				// The elemPar came from an inside suffix, so asInside holds here.

@@ -700,7 +700,7 @@ public class StyleJoiner {
   {
     // Goes through the Java runtime's clone check before making the shallow copy. The copy shares
     // set, ret and the fallback font with this instance.
-    com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+    com.ms.vjsharp.lang.ObjectImpl.clone(this);
     object copy = base.MemberwiseClone();
     return copy;
   }

@@ -30,7 +30,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			if ((Object) selOrNull == null)
+			if (selOrNull == null)
 				return null;
 			
 			if (selOrNull.isGrid())
@@ -54,7 +54,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			{
 				RSNormalCondSel normalCondSelOrNull =
 						tryMapNormal(selOrNull.asNormal());
-				if ((Object) normalCondSelOrNull != null)
+				if (normalCondSelOrNull != null)
 					return RSCondSel.createNormal(normalCondSelOrNull);
 				else
 					return null;
@@ -63,7 +63,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			if (selOrNull.isTable())
 			{
 				RSTableCondSel tableCondSelOrNull = tryMapTable(selOrNull.asTable());
-				if ((Object) tableCondSelOrNull != null)
+				if (tableCondSelOrNull != null)
 					return RSCondSel.createTable(tableCondSelOrNull);
 				else
 					return null;
@@ -154,7 +154,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			if (sel.getBegin().getPos() == pos)
 			{
 				RSSelPtr begOrNull = tryMapBeginNormal(sel.getBegin());
-				if ((Object) begOrNull == null)
+				if (begOrNull == null)
 					return null;
 				sel = sel.setBegin(begOrNull);
 			}
@@ -162,7 +162,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			if (sel.getEnd().getPos() == pos)
 			{
 				RSSelPtr endOrNull = tryMapEndNormal(sel.getEnd());
-				if ((Object) endOrNull == null)
+				if (endOrNull == null)
 					return null;
 				sel = sel.setEnd(endOrNull);
 			}

@@ -42,7 +42,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		/// </summary>
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			if ((Object) selOrNull == null)
+			if (selOrNull == null)
 				return null;
 			else
 			{
@@ -54,7 +54,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 				if (selOrNull.isNormal())
 				{
 					RSNormalCondSel normalCondSelOrNull = tryMapNormal(selOrNull.asNormal());
-					if ((Object) normalCondSelOrNull != null)
+					if (normalCondSelOrNull != null)
 						return RSCondSel.createNormal(normalCondSelOrNull);
 					else
 						return null;
@@ -64,7 +64,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 					if (!selOrNull.isTable())
 						throw ManipErrors.inconsistentSchema();
 					RSTableCondSel tableCondSelOrNull = tryMapTable(selOrNull.asTable());
-					if ((Object) tableCondSelOrNull != null)
+					if (tableCondSelOrNull != null)
 						return RSCondSel.createTable(tableCondSelOrNull);
 					else
 						return null;
@@ -150,14 +150,14 @@ namespace elmevio.manip.impl.structmanip.mappers
 			if (sel.getBegin().getPos() == pos)
 			{
 				RSSelPtr begOrNull = tryMapBeginNormal(sel.getBegin());
-				if ((Object) begOrNull == null)
+				if (begOrNull == null)
 					return null;
 				sel = sel.setBegin(begOrNull);
 			}
 			if (sel.getEnd().getPos() == pos)
 			{
 				RSSelPtr endOrNull = tryMapEndNormal(sel.getEnd());
-				if ((Object) endOrNull == null)
+				if (endOrNull == null)
 					return null;
 				sel = sel.setEnd(endOrNull);
 			}
@@ -248,7 +248,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 					// (which is not the table's container)
 					
 					// we will pretend as before (we check if it exists)
-					if ((Object) this.before == null)
+					if (this.before == null)
 						return null;
 					return SelHelper.createPtrToEndOfContentElem(this.before, ptr.getPos() - 1);
 				}
@@ -286,7 +286,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 					
 					// we have to go another level up
 					// and there we will check if this content is actually present
-					if ((Object) after == null)
+					if (after == null)
 						return null;
 					
 					return SelHelper.createPtrToBeginOfContentElem(after, ptr.getPos() - 1);

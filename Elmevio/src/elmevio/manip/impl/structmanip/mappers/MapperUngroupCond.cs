@@ -26,7 +26,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			if ((Object) selOrNull == null)
+			if (selOrNull == null)
 				return null;
 			else
 				return tryMapSel(selOrNull);

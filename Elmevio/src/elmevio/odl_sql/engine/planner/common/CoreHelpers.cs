@@ -299,7 +299,7 @@ namespace elmevio.odl_sql.engine.planner.common
             for (int i = 0; i < x; i++)
             {
                 ExportedHExpr e = exportedValues.get(i);
-                if (StringImpl.equals(e.getValref(), (Object)valRef))
+                if (StringImpl.equals(e.getValref(), valRef))
                 {
                     return e.getColAlias();
                 }
@@ -609,7 +609,7 @@ namespace elmevio.odl_sql.engine.planner.common
         }
         static Boolean eq(String s1, String s2)
         {
-            Boolean x = StringImpl.equals(s1, (Object) s2);
+            Boolean x = StringImpl.equals(s1, s2);
             return x;
         }
         public static CValue findValue(CValues values, String valref)
@@ -692,7 +692,7 @@ namespace elmevio.odl_sql.engine.planner.common
             for (int i = 0, size1 = heList.size(); i < size1; i++)
             {
                 var he = heList.get(i);
-                if (StringImpl.equals(he.getTbl(), (Object)tblref))
+                if (StringImpl.equals(he.getTbl(), tblref))
                 {
                     return he;
                 }
@@ -718,7 +718,7 @@ namespace elmevio.odl_sql.engine.planner.common
             for (int i = 0, size1 = heList.size(); i < size1; i++)
             {
                 CoreHierarchyExt he = heList.get(i);
-                if (StringImpl.equals(he.getTbl(), (Object)hExt.getTbl()))
+                if (StringImpl.equals(he.getTbl(), hExt.getTbl()))
                 {
                     heList = heList.put(i, hExt);
                     core = core.setHierarchyExts(heList);
@@ -760,7 +760,7 @@ namespace elmevio.odl_sql.engine.planner.common
             for (int i = 0, size1 = cts.size(); i < size1; i++)
             {
                 var ct = cts.get(i);
-                if (StringImpl.equals(ct.getKey(), (Object) linkSrcTblRef))
+                if (StringImpl.equals(ct.getKey(), linkSrcTblRef))
                 {
                     cts = cts.remove(i);
                     break;

@@ -122,7 +122,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private static bool eq(string s1, string s2)
         {
-            bool a = com.ms.vjsharp.lang.StringImpl.equals(s1, (object)s2);
+            bool a = com.ms.vjsharp.lang.StringImpl.equals(s1, s2);
             return a;
         }
 
@@ -154,7 +154,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 // A hierarchy extension over this table reads the same column, so it must be
                 // marked too or its inner query would not select it.
                 CoreHierarchyExt e = CoreHelpers.tryGetHierarchyExt(core, tblref);
-                if ((object)e != null)
+                if (e != null)
                 {
                     e = CoreMethods.markColumn(e, column);
                     core = CoreHelpers.setHierarchyExt(core, e);
@@ -181,7 +181,7 @@ namespace elmevio.odl_sql.engine.planner.common
             }
             else if (!c.isAggrExt())
             {
-                throw Err.errM((object)b.getSource());
+                throw Err.errM(b.getSource());
             }
 
             Core i = core;
@@ -263,7 +263,7 @@ namespace elmevio.odl_sql.engine.planner.common
             {
                 c = tables.get(b);
                 d = CoreMethods.tryFind(sig, c.getKey());
-                if ((object)d != null)
+                if (d != null)
                 {
                     // A table that is already a group item stays one even if the signature entry
                     // is not.

@@ -135,7 +135,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		private elmevio.odl.intf.types.erschema.AttrSQLMapping getSqlAttrMapping(elmevio.odl.intf.types.erschema.EntityRef ent, elmevio.odl.intf.types.erschema.AttrRef attr)
 		{
 			elmevio.odl.intf.types.erschema.AttrSQLMapping found = getSqlEnt(ent).getAttrs().tryGet(attr.getKey());
-			ocean.common.Err.errN((object) found);
+			ocean.common.Err.errN(found);
 			elmevio.odl.intf.types.erschema.AttrSQLMapping a_mapping = found;
 			return a_mapping;
 		}
@@ -243,7 +243,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) def);
+				throw ocean.common.Err.errM(def);
 			}
 			string result = tableDef;
 			return result;
@@ -309,7 +309,7 @@ namespace elmevio.odl_sql.engine.planner.common
 				}
 				ocean.common.Err.ensure(i_1 != 0);
 				elmevio.odl.intf.types.erschema.AttrSQLMapping attrSQLMapping = entitySQLMappingFrom.getAttrs().tryGet(attrFrom);
-				ocean.common.Err.errN((object) attrSQLMapping);
+				ocean.common.Err.errN(attrSQLMapping);
 				string colFrom = attrSQLMapping.getSqlColumn();
 				elmevio.odl.intf.types.erschema.EntitySQLMapping entitySQLMappingTo = sqlMapping.getEntities().tryGet(entTo.getEntityName());
 				int i_2;
@@ -323,7 +323,7 @@ namespace elmevio.odl_sql.engine.planner.common
 				}
 				ocean.common.Err.ensure(i_2 != 0);
 				attrSQLMapping = entitySQLMappingTo.getAttrs().tryGet(attrTo);
-				ocean.common.Err.errN((object) attrSQLMapping);
+				ocean.common.Err.errN(attrSQLMapping);
 				string colTo = attrSQLMapping.getSqlColumn();
 				eqConds = eqConds.put(i, elmevio.odl.intf.types.erschema.EqCond.create(colFrom, colTo));
 			}
@@ -344,7 +344,7 @@ namespace elmevio.odl_sql.engine.planner.common
 				{
 					throw ocean.common.Err.err();
 				}
-				throw ocean.common.Err.errM((object) mapping);
+				throw ocean.common.Err.errM(mapping);
 			}
 			return sqlMapping;
 		}
@@ -363,7 +363,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		public static elmevio.odl.intf.types.query.EntityType getTargetEntity(elmevio.odl.intf.types.erschema.ERSchema er, elmevio.odl.intf.types.query.RelLink link)
 		{
 			elmevio.odl.intf.types.erschema.Relationship relationship = elmevio.odl.helpers.RelLinkHelper.tryGetRelationship(link, er.getRels());
-			ocean.common.Err.errN((object) relationship);
+			ocean.common.Err.errN(relationship);
 			elmevio.odl.intf.types.erschema.EntityRef entRef = !link.getForward() ? relationship.getEntFrom() : relationship.getEntTo();
 			elmevio.odl.intf.types.query.EntityType entityType = elmevio.odl.intf.types.query.EntityType.create(elmevio.odl.intf.types.query.EntityRefOption.createEntity(entRef), link.getIterate());
 			return entityType;

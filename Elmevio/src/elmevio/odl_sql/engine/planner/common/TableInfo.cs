@@ -49,7 +49,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) source);
+				throw ocean.common.Err.errM(source);
 			}
 			return columns;
 		}
@@ -71,7 +71,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) source);
+				throw ocean.common.Err.errM(source);
 			}
 			return alias;
 		}
@@ -89,7 +89,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) cts);
+				throw ocean.common.Err.errM(cts);
 			}
 			return subcoreRef;
 		}
@@ -107,7 +107,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) cts);
+				throw ocean.common.Err.errM(cts);
 			}
 			return result;
 		}
@@ -284,7 +284,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) type);
+				throw ocean.common.Err.errM(type);
 			}
 			return result;
 		}
@@ -297,7 +297,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		{
 			foreach (elmevio.odl.intf.types.erschema.AttrsSQLMapping.Entry entry in sqlEnt.getAttrs().getAll())
 			{
-				ocean.common.Err.errN((object) entry);
+				ocean.common.Err.errN(entry);
 				if (com.ms.vjsharp.lang.StringImpl.equals(entry.value.getSqlColumn(), col))
 				{
 					return elmevio.odl.intf.types.erschema.AttrRef.create(entry.key);

@@ -50,7 +50,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 					{
 						throw ocean.common.Err.err("can not cast to error");
 					}
-					throw ocean.common.Err.errM((object) type);
+					throw ocean.common.Err.errM(type);
 				}
 			}
 			return kind;
@@ -117,12 +117,12 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				}
 				else
 				{
-					throw ocean.common.Err.errM((object) hierarchyCExpr);
+					throw ocean.common.Err.errM(hierarchyCExpr);
 				}
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) expr);
+				throw ocean.common.Err.errM(expr);
 			}
 			return dataType;
 		}

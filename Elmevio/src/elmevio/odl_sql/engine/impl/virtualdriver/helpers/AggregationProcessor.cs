@@ -455,7 +455,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 					}
 					else {
 						ocean.common.BigNum valueNum = ocean.common.BigNum.tryParseDecimal(valueStr);
-						if ((object)valueNum != null && isLessNum(minNum, valueNum)) {
+						if (valueNum != null && isLessNum(minNum, valueNum)) {
 							minNum = valueNum;
 							minValue = value;
 						}
@@ -468,7 +468,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		
 		private static bool isLessNum(ocean.common.BigNum minNumOrNull, ocean.common.BigNum curNum) {
 			bool result;
-			if ((object)minNumOrNull == null) {
+			if (minNumOrNull == null) {
 				result = true;
 			}
 			else {
@@ -526,7 +526,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 					}
 					else {
 						ocean.common.BigNum valueNum = ocean.common.BigNum.tryParseDecimal(valueStr);
-						if ((object)valueNum != null && isGtrNum(maxNum, valueNum)) {
+						if (valueNum != null && isGtrNum(maxNum, valueNum)) {
 							maxNum = valueNum;
 							maxValue = value;
 						}
@@ -539,7 +539,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		
 		private static bool isGtrNum(ocean.common.BigNum maxNumOrNull, ocean.common.BigNum curNum) {
 			bool result;
-			if ((object)maxNumOrNull == null) {
+			if (maxNumOrNull == null) {
 				result = true;
 			}
 			else {
@@ -601,7 +601,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 					continue;
 				}
 				ocean.common.BigNum valueNum = ocean.common.BigNum.tryParseDecimal(valueStr);
-				if ((object)valueNum == null) {
+				if (valueNum == null) {
 					continue;
 				}
 				++count;
@@ -616,7 +616,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				// division could not be performed, which should be impossible here because count
 				// is at least 1.
 				sum = ocean.common.BigNum.tryDiv(sum, ocean.common.BigNum.fromInt(count));
-				if ((object)sum == null) {
+				if (sum == null) {
 					throw ocean.common.Err.err("internal error");
 				}
 				result = elmevio.odl_sql.sql.types.SqlScalar.create(ocean.common.BigNum.toStringDecimal(sum), false);
@@ -639,7 +639,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 					continue;
 				}
 				ocean.common.BigNum valueNum = ocean.common.BigNum.tryParseDecimal(valueStr);
-				if ((object)valueNum == null) {
+				if (valueNum == null) {
 					continue;
 				}
 				sum = ocean.common.BigNum.add(sum, valueNum);

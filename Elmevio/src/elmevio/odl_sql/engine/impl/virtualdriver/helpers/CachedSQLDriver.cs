@@ -87,7 +87,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
                 }
             }
             else
-                throw ocean.common.Err.errM((object)res);
+                throw ocean.common.Err.errM(res);
             return result;
         }
         

@@ -82,7 +82,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             {
                 SelectItem item = list.get(i);
                 SqlScalar scalar = tryAsSqlScalar(item);
-                if ((Object)scalar == null)
+                if (scalar == null)
                 {
                     return null;
                 }
@@ -111,7 +111,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             if (item.isExpr())
             {
                 SqlConstant c = tryAsConstant(item.asExpr());
-                if ((Object)c == null)
+                if (c == null)
                 {
                     return null;
                 }
@@ -217,44 +217,44 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
         {
             SimplePredRes res;
             res = tryAsBad(check(spec.getSelectList()));
-            if ((Object)res != null)
+            if (res != null)
             {
                 return res;
             }
             if (this.simple == false)
             {
                 FromClause frm = spec.tryGetFrom();
-                if ((Object)frm != null)
+                if (frm != null)
                 {
                     res = tryAsBad(check(frm));
-                    if ((Object)res != null)
+                    if (res != null)
                     {
                         return res;
                     }
                 }
                 Predicate wher = spec.tryGetWhere();
-                if ((Object)wher != null)
+                if (wher != null)
                 {
                     res = tryAsBad(check(wher));
-                    if ((Object)res != null)
+                    if (res != null)
                     {
                         return res;
                     }
                 }
                 HierarchyClause hierarchy = spec.tryGetHierarchy();
-                if ((Object)hierarchy != null)
+                if (hierarchy != null)
                 {
                     Predicate start = hierarchy.tryGetStartWith();
-                    if ((Object)start != null)
+                    if (start != null)
                     {
                         res = tryAsBad(check(start));
-                        if ((Object)res != null)
+                        if (res != null)
                         {
                             return res;
                         }
                     }
                     res = tryAsBad(check(hierarchy.getConnectBy()));
-                    if ((Object)res != null)
+                    if (res != null)
                     {
                         return res;
                     }
@@ -267,7 +267,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             for (int i = 0, n = from.size(); i < n; i++)
             {
                 SimplePredRes res = tryAsBad(check(from.get(i)));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
@@ -289,17 +289,17 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
                 JoinedTable joinedTable = source.asJoinedTable();
                 SimplePredRes res;
                 res = tryAsBad(check(joinedTable.getJoinKind()));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
                 res = tryAsBad(check(joinedTable.getLeft()));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
                 res = tryAsBad(check(joinedTable.getRight()));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
@@ -309,7 +309,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             {
                 CrossJoinedTable crossJoinedTable = source.asCrossJoin();
                 SimplePredRes res = tryAsBad(check(crossJoinedTable.getLeft()));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
@@ -356,7 +356,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             for (int i = 0, n = selectList.size(); i < n; i++)
             {
                 SimplePredRes res = tryAsBad(check(selectList.get(i)));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
@@ -385,7 +385,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             if (item.isExpr())
             {
                 SqlExpr expr = item.asExpr();
-                if ((Object)tryAsConstant(expr) == null)
+                if (tryAsConstant(expr) == null)
                 {
                     return NOT_SIMPLE;
                 }
@@ -467,18 +467,18 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             {
                 CmpPredicate cmpPred = pred.asComparision();
                 SimplePredRes res = tryAsBad(check(cmpPred.getCmpKind()));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
                 // Both sides must be literals; if either is not, the comparison needs row data.
                 SqlConstant c1 = tryAsConstant(cmpPred.getExpr1());
-                if ((Object)c1 == null)
+                if (c1 == null)
                 {
                     return NOT_SIMPLE;
                 }
                 SqlConstant c2 = tryAsConstant(cmpPred.getExpr2());
-                if ((Object)c2 == null)
+                if (c2 == null)
                 {
                     return NOT_SIMPLE;
                 }
@@ -517,7 +517,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
             for (int i = 0, n = list.size(); i < n; i++)
             {
                 SimplePredRes res = tryAsBad(check(list.get(i)));
-                if ((Object)res != null)
+                if (res != null)
                 {
                     return res;
                 }
@@ -569,7 +569,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
                 {
                     ocean.common.BigNum num1 = ocean.common.BigNum.tryParseDecimal(opt1.asNotString());
                     ocean.common.BigNum num2 = ocean.common.BigNum.tryParseDecimal(opt2.asNotString());
-                    if ((Object)num1 == null || (Object)num2 == null)
+                    if (num1 == null || num2 == null)
                     {
                         return SimplePredRes.createSimple(str1.Equals(
                             opt2.asNotString()));
