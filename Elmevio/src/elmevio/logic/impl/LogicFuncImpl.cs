@@ -951,8 +951,7 @@ public class LogicFuncImpl
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object clone = base.MemberwiseClone();
-    return clone;
+    return base.MemberwiseClone();
   }
 
   [com.ms.vjsharp.cor.JavaFlags(4227073)]

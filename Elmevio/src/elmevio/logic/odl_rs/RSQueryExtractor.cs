@@ -4,8 +4,7 @@ namespace elmevio.logic.odl_rs
 	{
 		public virtual object MemberwiseClone()
 		{
-			object clone = base.MemberwiseClone();
-			return clone;
+			return base.MemberwiseClone();
 		}
 
 		public override string ToString()

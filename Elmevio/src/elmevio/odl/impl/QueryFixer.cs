@@ -2186,14 +2186,12 @@ namespace elmevio.odl.impl {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object clone = base.MemberwiseClone();
-            return clone;
+            return base.MemberwiseClone();
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4227073)]
         public override string ToString() {
-            string toStringResult = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-            return toStringResult;
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
         
         /// <summary>
@@ -2220,14 +2218,12 @@ namespace elmevio.odl.impl {
             [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
             public virtual object MemberwiseClone() {
                 com.ms.vjsharp.lang.ObjectImpl.clone(this);
-                object clone = base.MemberwiseClone();
-                return clone;
+                return base.MemberwiseClone();
             }
             
             [com.ms.vjsharp.cor.JavaFlags(4227073)]
             public override string ToString() {
-                string toStringResult = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-                return toStringResult;
+                return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
             }
         }
     }

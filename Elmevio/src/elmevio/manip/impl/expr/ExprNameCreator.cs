@@ -459,15 +459,13 @@ namespace elmevio.manip.impl.expr
 		public virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object tmp_ = base.MemberwiseClone();
-			return (object) tmp_;
+			return base.MemberwiseClone();
 		}
 		
 		[JavaFlags(4227073)]
 		public override string ToString()
 		{
-			string tmp_ = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-			return tmp_;
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 }

@@ -1367,8 +1367,7 @@ namespace elmevio.manip.impl.structmanip
         public virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            object clone = base.MemberwiseClone();
-            return clone;
+            return base.MemberwiseClone();
         }
         [com.ms.vjsharp.cor.JavaFlags(4227073)]
         public override string ToString()

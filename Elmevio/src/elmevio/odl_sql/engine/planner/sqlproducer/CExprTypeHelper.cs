@@ -132,8 +132,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		public virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object clone = base.MemberwiseClone();
-			return clone;
+			return base.MemberwiseClone();
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4227073)]
