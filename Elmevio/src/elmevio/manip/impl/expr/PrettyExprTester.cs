@@ -28,9 +28,9 @@ if(!parsed.isExprWithId()){
 info(new java.lang.Exception("expression text does not parse: "+text));
 return;
 }
-string text2=PrettyExprWriter.printWithoutTest(parsed.asExprWithId().getExpr(), ufn, er, env, folioEnv, exprDict);
-if(!eq(text, text2)){
-info(new java.lang.Exception("expression text \""+text+"\" reads back as \""+text2+"\""));
+string printed=PrettyExprWriter.printWithoutTest(parsed.asExprWithId().getExpr(), ufn, er, env, folioEnv, exprDict);
+if(!eq(text, printed)){
+info(new java.lang.Exception("expression text \""+text+"\" reads back as \""+printed+"\""));
 }
 return;
 }/*checkExprText*/
@@ -45,9 +45,9 @@ if(!parsed.isExpr() || !parsed.asExpr().getForExpr().isForExpr()){
 info(new java.lang.Exception("iteration text does not parse: "+text));
 return;
 }
-string text2=PrettyExprWriter.printWithoutTest(parsed.asExpr().getForExpr().asForExpr(), ufn, er, env, exprDict);
-if(!eq(text, text2)){
-info(new java.lang.Exception("iteration text \""+text+"\" reads back as \""+text2+"\""));
+string printed=PrettyExprWriter.printWithoutTest(parsed.asExpr().getForExpr().asForExpr(), ufn, er, env, exprDict);
+if(!eq(text, printed)){
+info(new java.lang.Exception("iteration text \""+text+"\" reads back as \""+printed+"\""));
 }
 return;
 }/*checkForExprText*/

@@ -39,30 +39,30 @@ namespace elmevio.odl.impl.utils {
 			c2 = toLowerPolish(c2);
 
 			int i1 = POLISH_LETTERS.IndexOf(c1);
-			bool flag1 = i1 != -1;
+			bool isPolish1 = i1 != -1;
 			int i2 = POLISH_LETTERS.IndexOf(c2);
-			bool flag2 = i2 != -1;
+			bool isPolish2 = i2 != -1;
 			
 			int ret;
 
-			if (!flag1 && !flag2) {
+			if (!isPolish1 && !isPolish2) {
 				// Characters that are not Polish letters compare by code unit.
 				ret = c1 >= c2 ? (c1 <= c2 ? 0 : 1) : -1;
 			} else {
 				// The rank is 0 for a plain character, 2 for code points 379 and 380, and 1 for
 				// the other Polish letters. This separates two letters that share the base 'z' in
 				// NO_OGONKI.
-				int f1 = !flag1 ? 0 : ((c1 != 379 && c1 != 380) ? 1 : 2);
-				int f2 = !flag2 ? 0 : ((c2 != 379 && c2 != 380) ? 1 : 2);
+				int rank1 = !isPolish1 ? 0 : ((c1 != 379 && c1 != 380) ? 1 : 2);
+				int rank2 = !isPolish2 ? 0 : ((c2 != 379 && c2 != 380) ? 1 : 2);
 
-				if (flag1) {
+				if (isPolish1) {
 					c1 = NO_OGONKI[i1];
 				}
-				if (flag2) {
+				if (isPolish2) {
 					c2 = NO_OGONKI[i2];
 				}
 
-				ret = c1 < c2 ? -1 : (c1 <= c2 ? (f1 >= f2 ? (f1 <= f2 ? 0 : 1) : -1) : 1);
+				ret = c1 < c2 ? -1 : (c1 <= c2 ? (rank1 >= rank2 ? (rank1 <= rank2 ? 0 : 1) : -1) : 1);
 			}
 
 			return ret;
