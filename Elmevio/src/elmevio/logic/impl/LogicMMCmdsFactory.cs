@@ -89,8 +89,8 @@ namespace elmevio.logic.impl
 			}
 			else if (autoScroll.isDragScroll())
 			{
-				logic.types.LogicCmds l1 = logic.types.LogicCmds.EMPTY.add(elmevio.logic.types.LogicCmd.createSetAutoScroll(autoScroll));
-				r = mouseLogic.autoScrollDrag(els, autoScroll.asDragScroll(), l1);
+				logic.types.LogicCmds cmds = logic.types.LogicCmds.EMPTY.add(elmevio.logic.types.LogicCmd.createSetAutoScroll(autoScroll));
+				r = mouseLogic.autoScrollDrag(els, autoScroll.asDragScroll(), cmds);
 			}
 			else
 			{
@@ -103,13 +103,13 @@ namespace elmevio.logic.impl
 
 		public virtual elmevio.logic.types.ExecuteCmd mouseDraggedCancel()
 		{
-			logic.types.LogicCmds l1 = logic.types.LogicCmds.EMPTY;
+			logic.types.LogicCmds cmds = logic.types.LogicCmds.EMPTY;
 			// Cancelling a drag resets the cursor to the arrow and the drag state to normal.
 			// Nothing is sent to the report, so the document is left as it was before the drag.
-			l1 = l1.add(elmevio.logic.types.LogicCmd.createSetMouseCursor(elmevio.logic.intf.types.MouseCursor.createArrow()));
-			l1 = l1.add(elmevio.logic.types.LogicCmd.createSetDrag(elmevio.logic.intf.types.DragState.createNormal()));
+			cmds = cmds.add(elmevio.logic.types.LogicCmd.createSetMouseCursor(elmevio.logic.intf.types.MouseCursor.createArrow()));
+			cmds = cmds.add(elmevio.logic.types.LogicCmd.createSetDrag(elmevio.logic.intf.types.DragState.createNormal()));
 
-            elmevio.logic.types.ExecuteCmd r = elmevio.logic.types.ExecuteCmd.create(l1, null);
+            elmevio.logic.types.ExecuteCmd r = elmevio.logic.types.ExecuteCmd.create(cmds, null);
 			return r;
 		}
 

@@ -467,15 +467,15 @@ namespace elmevio.manip.impl.common
             {
                 chart = chart.setSeries(s2);
             }
-            RSChartLabels l1 = chart.getXLabels();
-            Expr e3 = l1.getExpr().getExpr();
+            RSChartLabels xLabels = chart.getXLabels();
+            Expr e3 = xLabels.getExpr().getExpr();
             Expr e4  = visitor.walkExpr(modifiedEnv, folioEnv, e3);
             if (e3 != e4)
             {
-                FormatExpr fe = l1.getExpr();
+                FormatExpr fe = xLabels.getExpr();
                 fe = fe.setExpr(e4);
-                l1 = l1.setExpr(fe);
-                chart = chart.setXLabels(l1);
+                xLabels = xLabels.setExpr(fe);
+                chart = chart.setXLabels(xLabels);
             }
             // The visitor sees the chart after its expressions have been rewritten, and it gets
             // the outer env, not the pushed one.
