@@ -119,8 +119,7 @@ namespace elmevio.odl_xml
 		/// </summary>
 		public virtual bool reloadData()
 		{
-			bool uid1 = source.reloadData();
-			return uid1;
+			return source.reloadData();
 		}
 
 		/// <summary>

@@ -230,8 +230,7 @@ public class ConfigApplier
         {
             hist = hist.remove(hist.size() - 1);
         }
-        GrsHistory tmp1 = hist;
-        return tmp1;
+        return hist;
     }
 
     private static FSPathHistory updateHist(FSPathHistory hist, elmevio.config.FSPath cPath, int maxSize)
@@ -251,8 +250,7 @@ public class ConfigApplier
         {
             hist = hist.remove(hist.size() - 1);
         }
-        FSPathHistory tmp1 = hist;
-        return tmp1;
+        return hist;
     }
     private static ServerHistory updateServHist(ServerHistory hist, ServerWithState sws
         , int maxSize)
@@ -272,8 +270,7 @@ public class ConfigApplier
         {
             hist = hist.remove(hist.size() - 1);
         }
-        ServerHistory tmp1 = hist;
-        return tmp1;
+        return hist;
     }
 
     #endregion

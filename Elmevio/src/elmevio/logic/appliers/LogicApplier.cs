@@ -65,8 +65,7 @@ namespace elmevio.logic.appliers{
 			LogicDoc doc = this.doc;
 			this.doc = null;
 			Err.ensure(doc != null);
-			LogicDoc doc2 = doc;
-			return doc2;
+			return doc;
 		}
 		
 		private UFNames getUFNames()
@@ -142,8 +141,7 @@ namespace elmevio.logic.appliers{
 				Err.errN(argName);
 				argNamesDict = argNamesDict.put(argName);
 			}
-			ArgNamesDict argNamesDict2 = argNamesDict;
-			return argNamesDict2;
+			return argNamesDict;
 		}
 		
 		/// <summary>
@@ -157,8 +155,7 @@ namespace elmevio.logic.appliers{
 				Err.errN(argName);
 				argNamesDict = argNamesDict.remove(argName.getName());
 			}
-			ArgNamesDict argNamesDict2 = argNamesDict;
-			return argNamesDict2;
+			return argNamesDict;
 		}
 
 		private LogicFunc createLogicFunc()

@@ -446,8 +446,7 @@ public class LogicFuncImpl
   {
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
     elmevio.manip.intf.types.ExprCorrectOption ret = this.manip.checkExprCorrect(expr, els.getState().getReport(), this.schema, this.sel.getSel(rep, elmevio.logic.common.ELStateHelper.getCaretPos(els)), ufNames);
-    elmevio.logic.intf.types.ExprCorrectOption ret1 = elmevio.logic.impl.helpers.ExprErrHelper.repack(ret);
-    return ret1;
+    return elmevio.logic.impl.helpers.ExprErrHelper.repack(ret);
   }
 
   /// <summary>
@@ -456,8 +455,7 @@ public class LogicFuncImpl
   public virtual elmevio.logic.intf.types.ExprCorrectOption checkExprCorrect(string expr, elmevio.ufn.intf.types.UFNames ufNames, elmevio.odl.intf.types.query.ExtendedEnv env, elmevio.odl.intf.types.query.ExtendedEnv folioEnv)
   {
     elmevio.manip.intf.types.ExprCorrectOption ret = this.manip.checkExprCorrect(expr, this.schema, ufNames, env, folioEnv);
-    elmevio.logic.intf.types.ExprCorrectOption ret1 = elmevio.logic.impl.helpers.ExprErrHelper.repack(ret);
-    return ret1;
+    return elmevio.logic.impl.helpers.ExprErrHelper.repack(ret);
   }
 
   public virtual bool canChangeGridToIter(elmevio.logic.intf.types.ELState els)

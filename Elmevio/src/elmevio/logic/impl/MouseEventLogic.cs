@@ -689,8 +689,7 @@ namespace elmevio.logic.impl
 					return r;
 				}
 			}
-			ExecuteCmd r2 = ExecuteCmd.create(cmds, null);
-			return r2;
+			return ExecuteCmd.create(cmds, null);
 		}
 		private ExecuteCmd setCaret(ELState els, Loc loc, SybeliaDoc sybeliaDoc, LogicCmds cmds, bool setParEnd)
 		{

@@ -29,8 +29,7 @@ namespace elmevio.logic.impl {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
             ELStyle converted = StyleUtils.convertStyleMod(mod);
-            ExecuteCmd returnExpr_28 = thisV.modifyStyle(els, converted, noCmd);
-            return returnExpr_28;
+            return thisV.modifyStyle(els, converted, noCmd);
         }
         
         /// <summary>
@@ -44,27 +43,23 @@ namespace elmevio.logic.impl {
                 ELStyle now = els.getStyle();
                 // Only the font part of the modification is merged into the caret style; other
                 // parts of mod are dropped here.
-                ExecuteCmd returnExpr_31 = ExecuteCmd.create(cmds.add(LogicCmd.createSetStyle(modify(now, mod))), null);
-                return returnExpr_31;
+                return ExecuteCmd.create(cmds.add(LogicCmd.createSetStyle(modify(now, mod))), null);
             }
             else {
-                ExecuteCmd returnExpr_32 = thisV.changeStyle(els, mod, cmds);
-                return returnExpr_32;
+                return thisV.changeStyle(els, mod, cmds);
             }
         }
         
         private ExecuteCmd changeStyle(ELState els, ELStyle mod, LogicCmds cmds) {
             // The local commands pass through unchanged while the style travels remotely with the
             // user id, so the report applies it to that user's selection.
-            ExecuteCmd returnExpr_38 = ExecuteCmd.create(cmds, RemoteCmd.createReportCmd(ReportCmd.mkApplyStyle(els.getUserId(), mod)));
-            return returnExpr_38;
+            return ExecuteCmd.create(cmds, RemoteCmd.createReportCmd(ReportCmd.mkApplyStyle(els.getUserId(), mod)));
         }
         
         public virtual RSSel getCurSel(ELState els) {
             // The selection is read from the report data and caret position of the state, never
             // cached on this instance.
-            RSSel returnExpr_41 = manip.getSel(ELStateHelper.getReportWithData(els), ELStateHelper.getCaretPos(els));
-            return returnExpr_41;
+            return manip.getSel(ELStateHelper.getReportWithData(els), ELStateHelper.getCaretPos(els));
         }
         
         public virtual ExecuteCmd modifyBorder(ELState els, BorderModify mod) {
@@ -73,8 +68,7 @@ namespace elmevio.logic.impl {
             // carries its own line instead.
             RSBorderLine line = Defaults.getDefaultLine();
             BordersStyleArray arr = thisV.getBorderStyleForModify(mod, line);
-            ExecuteCmd returnExpr_45 = ExecuteCmd.create(LogicCmds.EMPTY, RemoteCmd.createReportCmd(ReportCmd.mkApplyBorderStyle(els.getUserId(), arr)));
-            return returnExpr_45;
+            return ExecuteCmd.create(LogicCmds.EMPTY, RemoteCmd.createReportCmd(ReportCmd.mkApplyBorderStyle(els.getUserId(), arr)));
         }
         
         /// <summary>
@@ -92,8 +86,7 @@ namespace elmevio.logic.impl {
             arr = thisV.addCheckBorder(arr, mod.tryGetTop(), BorderQualifier.createTop(), line, arr, template);
             arr = thisV.addCheckBorder(arr, mod.tryGetCenter(), BorderQualifier.createVertInner(), line, arr, template);
             arr = thisV.addCheckBorder(arr, mod.tryGetMiddle(), BorderQualifier.createHorizInner(), line, arr, template);
-            BordersStyleArray returnExpr_60 = arr;
-            return returnExpr_60;
+            return arr;
         }
         
         /// <summary>
@@ -127,8 +120,7 @@ namespace elmevio.logic.impl {
             // borders keep their lines until a later border command.
             BorderLine bCur = els.getBdStyle().getBdLine();
             BorderLine modified = modify(bCur, line);
-            ExecuteCmd returnExpr_69 = ExecuteCmd.create(LogicCmds.EMPTY.add(LogicCmd.createSetBdLine(modified)), null);
-            return returnExpr_69;
+            return ExecuteCmd.create(LogicCmds.EMPTY.add(LogicCmd.createSetBdLine(modified)), null);
         }
         
         public virtual ExecuteCmd toggleBorder(ELState els, BorderQualifier border) {
@@ -141,14 +133,12 @@ namespace elmevio.logic.impl {
             // line; a side with a different line counts as off, so the toggle then enables it with
             // the current line.
             bool enable = !StyleLogic.isEnabled(bd, border);
-            ExecuteCmd returnExpr_75 = thisV.changeBorder(els, border, enable, line);
-            return returnExpr_75;
+            return thisV.changeBorder(els, border, enable, line);
         }
         
         private ExecuteCmd changeBorder(ELState els, BorderQualifier border, bool enable, RSBorderLine line) {
             BorderModifier bm = StyleUtils.createBorderModifier(border, enable, line);
-            ExecuteCmd returnExpr_81 = ExecuteCmd.create(LogicCmds.EMPTY, RemoteCmd.createReportCmd(ReportCmd.mkApplyBorderStyle(els.getUserId(), BordersStyleArray.EMPTY.add(bm))));
-            return returnExpr_81;
+            return ExecuteCmd.create(LogicCmds.EMPTY, RemoteCmd.createReportCmd(ReportCmd.mkApplyBorderStyle(els.getUserId(), BordersStyleArray.EMPTY.add(bm))));
         }
         
         /// <summary>
@@ -158,36 +148,31 @@ namespace elmevio.logic.impl {
         public virtual ExecuteCmd changeHAlign(ELState els, RSHAlign align) {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            ExecuteCmd returnExpr_83 = thisV.changeStyle(els, StyleUtils.mkHAlign(align), noCmd);
-            return returnExpr_83;
+            return thisV.changeStyle(els, StyleUtils.mkHAlign(align), noCmd);
         }
         
         public virtual ExecuteCmd changeMargins(ELState els, MarginModify margin) {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            ExecuteCmd returnExpr_85 = thisV.changeStyle(els, StyleUtils.mkMargin(margin), noCmd);
-            return returnExpr_85;
+            return thisV.changeStyle(els, StyleUtils.mkMargin(margin), noCmd);
         }
         
         public virtual ExecuteCmd changeTextAlign(ELState els, RSTextAlign align) {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            ExecuteCmd returnExpr_87 = thisV.changeStyle(els, StyleUtils.mkTextAlign(align), noCmd);
-            return returnExpr_87;
+            return thisV.changeStyle(els, StyleUtils.mkTextAlign(align), noCmd);
         }
         
         public virtual ExecuteCmd changeParDirection(ELState els, RSDirection dir) {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            ExecuteCmd returnExpr_89 = thisV.changeStyle(els, StyleUtils.mkParDirection(dir), noCmd);
-            return returnExpr_89;
+            return thisV.changeStyle(els, StyleUtils.mkParDirection(dir), noCmd);
         }
         
         public virtual ExecuteCmd changeVAlign(ELState els, RSVAlign align) {
             StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            ExecuteCmd returnExpr_91 = thisV.changeStyle(els, StyleUtils.mkVAlign(align), noCmd);
-            return returnExpr_91;
+            return thisV.changeStyle(els, StyleUtils.mkVAlign(align), noCmd);
         }
         
         /// <summary>
@@ -203,22 +188,18 @@ namespace elmevio.logic.impl {
             ExecuteCmd eCmd = ExecuteCmd.create(LogicCmds.EMPTY, null);
             if (addHTabPos && addHdefHTabSize) {
                 ReportCmd combined = ReportCmd.mkCombine(modHTabPos, modHdefHTabSize);
-                ExecuteCmd returnExpr_107 = eCmd.setRemoteCmd(RemoteCmd.createReportCmd(combined));
-                return returnExpr_107;
+                return eCmd.setRemoteCmd(RemoteCmd.createReportCmd(combined));
             }
             else {
                 if (addHTabPos) {
-                    ExecuteCmd returnExpr_110 = eCmd.setRemoteCmd(RemoteCmd.createReportCmd(modHTabPos));
-                    return returnExpr_110;
+                    return eCmd.setRemoteCmd(RemoteCmd.createReportCmd(modHTabPos));
                 }
                 else {
                     if (addHdefHTabSize) {
-                        ExecuteCmd returnExpr_112 = eCmd.setRemoteCmd(RemoteCmd.createReportCmd(modHdefHTabSize));
-                        return returnExpr_112;
+                        return eCmd.setRemoteCmd(RemoteCmd.createReportCmd(modHdefHTabSize));
                     }
                     else {
-                        ExecuteCmd returnExpr_113 = eCmd;
-                        return returnExpr_113;
+                        return eCmd;
                     }
                 }
             }
@@ -231,8 +212,7 @@ namespace elmevio.logic.impl {
             }
             else {
                 ELStyle style = StyleUtils.mkHTabPos(tabPosModOrNull);
-                ReportCmd returnExpr_125 = ReportCmd.mkApplyStyle(els.getUserId(), style);
-                return returnExpr_125;
+                return ReportCmd.mkApplyStyle(els.getUserId(), style);
             }
         }
         
@@ -241,8 +221,7 @@ namespace elmevio.logic.impl {
                 return null;
             }
             else {
-                ReportCmd returnExpr_133 = ReportCmd.mkChangeDefHTabSize(els.getUserId(), sizeOrNull);
-                return returnExpr_133;
+                return ReportCmd.mkChangeDefHTabSize(els.getUserId(), sizeOrNull);
             }
         }
         
@@ -267,8 +246,7 @@ namespace elmevio.logic.impl {
                     tabSettingsCmd = applyHTabPos;
                 }
             }
-            ReportCmd returnExpr_139 = tabSettingsCmd;
-            return returnExpr_139;
+            return tabSettingsCmd;
         }
         
         /// <summary>
@@ -352,12 +330,10 @@ namespace elmevio.logic.impl {
                 }
                 // Nothing requested yields only the local commands, with no remote command.
                 if (noCmd) {
-                    ExecuteCmd returnExpr_165 = ExecuteCmd.create(cmds, null);
-                    return returnExpr_165;
+                    return ExecuteCmd.create(cmds, null);
                 }
             }
-            ExecuteCmd returnExpr_166 = ExecuteCmd.create(cmds, RemoteCmd.createReportCmd(resultCmdOrNull));
-            return returnExpr_166;
+            return ExecuteCmd.create(cmds, RemoteCmd.createReportCmd(resultCmdOrNull));
         }
         
         /// <summary>
@@ -366,12 +342,10 @@ namespace elmevio.logic.impl {
         /// </summary>
         private ReportCmd getResultCmd(ReportCmd resultCmdOrNull, ReportCmd cmd) {
             if (resultCmdOrNull != null) {
-                ReportCmd returnExpr_175 = ReportCmd.mkCombine(resultCmdOrNull, cmd);
-                return returnExpr_175;
+                return ReportCmd.mkCombine(resultCmdOrNull, cmd);
             }
             else {
-                ReportCmd returnExpr_176 = cmd;
-                return returnExpr_176;
+                return cmd;
             }
         }
         
@@ -381,16 +355,14 @@ namespace elmevio.logic.impl {
             ReportCmd cmd = ReportCmd.mkApplyBorderStyle(els.getUserId(), arr);
             ReportCmd borderCmdOrNull;
             borderCmdOrNull = cmd;
-            ReportCmd returnExpr_180 = borderCmdOrNull;
-            return returnExpr_180;
+            return borderCmdOrNull;
         }
         
         /// inserts a HTab position to the current logical position
         public virtual ExecuteCmd insertHTabPos(ELState state, RSHTabPos tabPos) {
             RSHTabPosArray arr = RSHTabPosArray.EMPTY.add(tabPos);
             HTabSettingsModify tabSettings = HTabSettingsModify.create(null, HTabPosModify.create(arr, null));
-            ExecuteCmd returnExpr_184 = changeHTabSettings(state, tabSettings);
-            return returnExpr_184;
+            return changeHTabSettings(state, tabSettings);
         }
         
         /// removes a HTab position to the current logical position
@@ -400,8 +372,7 @@ namespace elmevio.logic.impl {
             LengthArray arr = LengthArray.EMPTY.add(LengthHelper.createLogPx(logPxValue));
             HTabPosToRemove toRemove = HTabPosToRemove.createElems(arr);
             HTabSettingsModify tabSettings = HTabSettingsModify.create(null, HTabPosModify.create(null, toRemove));
-            ExecuteCmd returnExpr_188 = changeHTabSettings(state, tabSettings);
-            return returnExpr_188;
+            return changeHTabSettings(state, tabSettings);
         }
         
         /// <summary>
@@ -409,8 +380,7 @@ namespace elmevio.logic.impl {
         /// </summary>
         private static ELStyle modify(ELStyle style, ELStyle mod) {
             style = style.setFont(modifyFontOption(style.getFont(), mod.getFont()));
-            ELStyle returnExpr_194 = style;
-            return returnExpr_194;
+            return style;
         }
         
         /// <summary>
@@ -451,8 +421,7 @@ namespace elmevio.logic.impl {
             if (mod.tryGetShade() != null) {
                 style = style.setShade(mod.tryGetShade());
             }
-            FontOption returnExpr_249 = style;
-            return returnExpr_249;
+            return style;
         }
         
         /// <summary>
@@ -468,8 +437,7 @@ namespace elmevio.logic.impl {
             if (mod.tryGetThickness() != null) {
                 line = line.setThickness(mod.tryGetThickness());
             }
-            BorderLine returnExpr_266 = line;
-            return returnExpr_266;
+            return line;
         }
         
         /// <summary>
@@ -488,55 +456,45 @@ namespace elmevio.logic.impl {
         
         private static bool isEnabled(BdStyle bd, BorderQualifier kind) {
             if (kind.isAll()) {
-                bool returnExpr_275 = correctBd(bd.tryGetLeft(), bd.getBdLine()) && correctBd(bd.tryGetRight(), bd.getBdLine()) && correctBd(bd.tryGetBottom(), bd.getBdLine()) && correctBd(bd.tryGetTop(), bd.getBdLine()) && correctBd(bd.tryGetVertInner(), bd.getBdLine()) && correctBd(bd.tryGetHorizInner(), bd.getBdLine());
-                return returnExpr_275;
+                return correctBd(bd.tryGetLeft(), bd.getBdLine()) && correctBd(bd.tryGetRight(), bd.getBdLine()) && correctBd(bd.tryGetBottom(), bd.getBdLine()) && correctBd(bd.tryGetTop(), bd.getBdLine()) && correctBd(bd.tryGetVertInner(), bd.getBdLine()) && correctBd(bd.tryGetHorizInner(), bd.getBdLine());
             }
             else {
                 if (kind.isOuter()) {
-                    bool returnExpr_281 = correctBd(bd.tryGetLeft(), bd.getBdLine()) && correctBd(bd.tryGetRight(), bd.getBdLine()) && correctBd(bd.tryGetBottom(), bd.getBdLine()) && correctBd(bd.tryGetTop(), bd.getBdLine());
-                    return returnExpr_281;
+                    return correctBd(bd.tryGetLeft(), bd.getBdLine()) && correctBd(bd.tryGetRight(), bd.getBdLine()) && correctBd(bd.tryGetBottom(), bd.getBdLine()) && correctBd(bd.tryGetTop(), bd.getBdLine());
                 }
                 else {
                     if (kind.isInner()) {
-                        bool returnExpr_284 = correctBd(bd.tryGetVertInner(), bd.getBdLine()) && correctBd(bd.tryGetHorizInner(), bd.getBdLine());
-                        return returnExpr_284;
+                        return correctBd(bd.tryGetVertInner(), bd.getBdLine()) && correctBd(bd.tryGetHorizInner(), bd.getBdLine());
                     }
                     else {
                         if (kind.isBottom()) {
-                            bool returnExpr_286 = correctBd(bd.tryGetBottom(), bd.getBdLine());
-                            return returnExpr_286;
+                            return correctBd(bd.tryGetBottom(), bd.getBdLine());
                         }
                         else {
                             if (kind.isHorizInner()) {
-                                bool returnExpr_288 = correctBd(bd.tryGetHorizInner(), bd.getBdLine());
-                                return returnExpr_288;
+                                return correctBd(bd.tryGetHorizInner(), bd.getBdLine());
                             }
                             else {
                                 if (kind.isVertInner()) {
-                                    bool returnExpr_290 = correctBd(bd.tryGetVertInner(), bd.getBdLine());
-                                    return returnExpr_290;
+                                    return correctBd(bd.tryGetVertInner(), bd.getBdLine());
                                 }
                                 else {
                                     if (kind.isLeft()) {
-                                        bool returnExpr_292 = correctBd(bd.tryGetLeft(), bd.getBdLine());
-                                        return returnExpr_292;
+                                        return correctBd(bd.tryGetLeft(), bd.getBdLine());
                                     }
                                     else {
                                         if (kind.isRight()) {
-                                            bool returnExpr_294 = correctBd(bd.tryGetRight(), bd.getBdLine());
-                                            return returnExpr_294;
+                                            return correctBd(bd.tryGetRight(), bd.getBdLine());
                                         }
                                         else {
                                             if (kind.isTop()) {
-                                                bool returnExpr_296 = correctBd(bd.tryGetTop(), bd.getBdLine());
-                                                return returnExpr_296;
+                                                return correctBd(bd.tryGetTop(), bd.getBdLine());
                                             }
                                             else {
                                                 // "None" is enabled only when no side at all matches
                                                 // the current line.
                                                 if (kind.isNone()) {
-                                                    bool returnExpr_298 = !(correctBd(bd.tryGetLeft(), bd.getBdLine()) || correctBd(bd.tryGetRight(), bd.getBdLine()) || correctBd(bd.tryGetBottom(), bd.getBdLine()) || correctBd(bd.tryGetTop(), bd.getBdLine()) || correctBd(bd.tryGetVertInner(), bd.getBdLine()) || correctBd(bd.tryGetHorizInner(), bd.getBdLine()));
-                                                    return returnExpr_298;
+                                                    return !(correctBd(bd.tryGetLeft(), bd.getBdLine()) || correctBd(bd.tryGetRight(), bd.getBdLine()) || correctBd(bd.tryGetBottom(), bd.getBdLine()) || correctBd(bd.tryGetTop(), bd.getBdLine()) || correctBd(bd.tryGetVertInner(), bd.getBdLine()) || correctBd(bd.tryGetHorizInner(), bd.getBdLine()));
                                                 }
                                                 else {
                                                     // Any other qualifier kind is an error.
@@ -554,13 +512,11 @@ namespace elmevio.logic.impl {
         }
         
         public virtual ExecuteCmd downFontSize(ELState els) {
-            ExecuteCmd returnExpr_301 = modifyFontSize(els, -1);
-            return returnExpr_301;
+            return modifyFontSize(els, -1);
         }
         
         public virtual ExecuteCmd upFontSize(ELState els) {
-            ExecuteCmd returnExpr_303 = modifyFontSize(els, 1);
-            return returnExpr_303;
+            return modifyFontSize(els, 1);
         }
         
         public virtual ExecuteCmd modifyFontSize(ELState els, double increase) {
@@ -579,12 +535,10 @@ namespace elmevio.logic.impl {
                 style = style.setFont(style.getFont().setFontSize(style.getFont().tryGetFontSize().setValue(newSize)));
                 // The whole style, now with the stepped size, is applied; for a caret only its
                 // font part is merged.
-                ExecuteCmd returnExpr_333 = thisV.modifyStyle(els, style, noCmd);
-                return returnExpr_333;
+                return thisV.modifyStyle(els, style, noCmd);
             }
             else {
-                ExecuteCmd returnExpr_334 = ExecuteCmd.create(noCmd, null);
-                return returnExpr_334;
+                return ExecuteCmd.create(noCmd, null);
             }
         }
         
@@ -596,8 +550,7 @@ namespace elmevio.logic.impl {
             // style reaches the next line, though, which calls into it.
             bool newValue = style == null || style.getFont().tryGetBold() == null || !style.getFont().tryGetBold().booleanValue();
             style = style.setFont(style.getFont().setBold(new java.lang.Boolean(newValue)));
-            ExecuteCmd returnExpr_343 = thisV.modifyStyle(els, style, noCmd);
-            return returnExpr_343;
+            return thisV.modifyStyle(els, style, noCmd);
         }
         
         public virtual ExecuteCmd toggleItalic(ELState els) {
@@ -607,8 +560,7 @@ namespace elmevio.logic.impl {
             // A missing or false value turns italic on; only an explicit true turns it off.
             bool newValue = style == null || style.getFont().tryGetItalic() == null || !style.getFont().tryGetItalic().booleanValue();
             style = style.setFont(style.getFont().setItalic(new java.lang.Boolean(newValue)));
-            ExecuteCmd returnExpr_353 = thisV.modifyStyle(els, style, noCmd);
-            return returnExpr_353;
+            return thisV.modifyStyle(els, style, noCmd);
         }
         
         public virtual ExecuteCmd toggleUnderline(ELState els) {
@@ -625,8 +577,7 @@ namespace elmevio.logic.impl {
                 newValue = Underline.createNone();
             }
             style = style.setFont(style.getFont().setUnderline(newValue));
-            ExecuteCmd returnExpr_363 = thisV.modifyStyle(els, style, noCmd);
-            return returnExpr_363;
+            return thisV.modifyStyle(els, style, noCmd);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace elmevio.logic.impl {
         /// elements.
         /// </summary>
         public static RSClipboard convertTxtToRSClipboard(string txt, NewElemStyle nes) {
-            RSClipboard returnExpr_143 = TxtToRSClipboardConverter.convertTxtToRSClipboard(txt, nes);
-            return returnExpr_143;
+            return TxtToRSClipboardConverter.convertTxtToRSClipboard(txt, nes);
         }
     }
 }

@@ -171,8 +171,7 @@ namespace elmevio.logic.odl_rs
 				}
 				others = others.add(mod);
 			}
-			elmevio.reportschema.document.RSContentModifierArray others_1 = others;
-			return others_1;
+			return others;
 		}
 
 		private elmevio.reportschema.document.RSContentModifierArray getGridCellModifiers(elmevio.reportschema.document.RSContentModifierArray contentModifiers, int pos)
@@ -195,8 +194,7 @@ namespace elmevio.logic.odl_rs
 					throw ocean.common.Err.errM(sel);
 				}
 			}
-			elmevio.reportschema.document.RSContentModifierArray modifiers_1 = modifiers;
-			return modifiers_1;
+			return modifiers;
 		}
 
 		private void addQT(elmevio.odl.intf.types.query.QueryEnv env, elmevio.odl.intf.types.query.QueryEnv folioEnv, elmevio.reportschema.document.RSContentLinks links, elmevio.odl.intf.types.query.ExprDict exprs)
@@ -423,8 +421,7 @@ namespace elmevio.logic.odl_rs
 			popCtx();
 			elmevio.odl.intf.types.query.QueryVars scope = folioVars;
 			folioVars = oldScope;
-			elmevio.odl.intf.types.query.QueryVars scope_1 = scope;
-			return scope_1;
+			return scope;
 		}
 
 		private void addQT(elmevio.odl.intf.types.query.QueryEnv env, elmevio.odl.intf.types.query.QueryEnv folioEnv, elmevio.reportschema.document.RSGridHeader header, elmevio.odl.intf.types.query.ExprDict exprs)

@@ -19,8 +19,7 @@ public class ClipboardCopy:System.Object {
 	///<remarks/>
 	[com.ms.vjsharp.cor.JavaFlags(4227073)]
 	public override System.String ToString() {
-		System.String value___ = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-		return value___;
+		return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 	}
 
 	/**
@@ -32,8 +31,7 @@ public class ClipboardCopy:System.Object {
 	[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	public virtual System.Object MemberwiseClone() {
 		System.Object o = com.ms.vjsharp.lang.ObjectImpl.clone(this);
-		System.Object value___ = base.MemberwiseClone();
-		return value___;
+		return base.MemberwiseClone();
 	}
 
 	private readonly SelManip selManip;

@@ -548,7 +548,7 @@ namespace elmevio.manip.impl {
         private Expr createAggregation(Expr expr, IterRef baseRef, String id, AggrFunction func) {
             var refInExpr = IdHelper.tryGetId(expr);
 
-            var expr2 = Expr.createExprWithId(
+            return Expr.createExprWithId(
                 ExprWithId.create(
                     id,
                     ExprKind.createGlobal(
@@ -558,7 +558,6 @@ namespace elmevio.manip.impl {
                     )
                 )
             );
-            return expr2;
         }
 
         /// <summary>

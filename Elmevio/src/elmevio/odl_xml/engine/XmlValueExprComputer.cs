@@ -442,11 +442,9 @@ namespace elmevio.odl_xml.engine {
             } else {
                 elmevio.odl_xml.types.StringOrError result = this.computeBinary(v1or, v2or, kind, type, leftType);
                 if (result.isString()) {
-                    elmevio.odl_xml.types.StringNullOrError result2 = elmevio.odl_xml.types.StringNullOrError.createString(result.asString());
-                    return result2;
+                    return elmevio.odl_xml.types.StringNullOrError.createString(result.asString());
                 } else if (result.isErr()) {
-                    elmevio.odl_xml.types.StringNullOrError result2 = elmevio.odl_xml.types.StringNullOrError.createErr(result.asErr());
-                    return result2;
+                    return elmevio.odl_xml.types.StringNullOrError.createErr(result.asErr());
                 } else {
                     throw ocean.common.Err.errM(result);
                 }
@@ -815,8 +813,7 @@ namespace elmevio.odl_xml.engine {
                                 if (result.isString()) {
                                     value = result.asString();
                                 } else if (result.isErr()) {
-                                    elmevio.odl_xml.types.BoolOrError result2 = elmevio.odl_xml.types.BoolOrError.createErr(result.asErr());
-                                    return result2;
+                                    return elmevio.odl_xml.types.BoolOrError.createErr(result.asErr());
                                 } else {
                                     throw ocean.common.Err.errM(result);
                                 }

@@ -61,8 +61,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					attrsCompact2 = attrsCompact2.put(entry.key, map(entry.value));
 			}
-			AttrsCompact attrsCompact3 = attrsCompact2;
-			return attrsCompact3;
+			return attrsCompact2;
 		}
 
 		private static AttrCompact map(elmevio.odl.intf.types.erschema.AttrCompact a)
@@ -79,8 +78,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					relsCompact2 = relsCompact2.put(entry.key, map(entry.value));
 			}
-			RelsCompact relsCompact3 = relsCompact2;
-			return relsCompact3;
+			return relsCompact2;
 		}
 
 		private static RelCompact map(elmevio.odl.intf.types.erschema.RelCompact r)
@@ -140,8 +138,7 @@ namespace elmevio.fileformat.mapper.helpers
 			EqConds eqConds2 = EqConds.EMPTY;
 			for (int index = 0; index < a.size(); ++index)
 				eqConds2 = eqConds2.add(map(a.get(index)));
-			EqConds eqConds3 = eqConds2;
-			return eqConds3;
+			return eqConds2;
 		}
 
 		public static ODDLCompact map(elmevio.odl.intf.types.erschema.ODDLCompact o)
@@ -158,8 +155,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					entitiesCompact2 = entitiesCompact2.put(entry.key, map(entry.value));
 			}
-			EntitiesCompact entitiesCompact3 = entitiesCompact2;
-			return entitiesCompact3;
+			return entitiesCompact2;
 		}
 
 		private static EntityCompact map(elmevio.odl.intf.types.erschema.EntityCompact e)
@@ -195,8 +191,7 @@ namespace elmevio.fileformat.mapper.helpers
 			PKColumnsCompact pkColumnsCompact2 = PKColumnsCompact.EMPTY;
 			for (int index = 0; index < a.size(); ++index)
 				pkColumnsCompact2 = pkColumnsCompact2.add(map(a.get(index)));
-			PKColumnsCompact pkColumnsCompact3 = pkColumnsCompact2;
-			return pkColumnsCompact3;
+			return pkColumnsCompact2;
 		}
 
 		private static FunctionParams map(elmevio.odl.intf.types.erschema.FunctionParams a)
@@ -204,8 +199,7 @@ namespace elmevio.fileformat.mapper.helpers
 			FunctionParams functionParams2 = FunctionParams.EMPTY;
 			for (int index = 0; index < a.size(); ++index)
 				functionParams2 = functionParams2.add(map(a.get(index)));
-			FunctionParams functionParams3 = functionParams2;
-			return functionParams3;
+			return functionParams2;
 		}
 
 		private static PKColumnCompact map(elmevio.odl.intf.types.erschema.PKColumnCompact p)
@@ -225,8 +219,7 @@ namespace elmevio.fileformat.mapper.helpers
 			SPResultColArray spResultColArray2 = SPResultColArray.EMPTY;
 			for (int index = 0; index < a.size(); ++index)
 				spResultColArray2 = spResultColArray2.add(map(a.get(index)));
-			SPResultColArray spResultColArray3 = spResultColArray2;
-			return spResultColArray3;
+			return spResultColArray2;
 		}
 
 		private static SPResultCol map(elmevio.odl.intf.types.erschema.SPResultCol s)
@@ -274,8 +267,7 @@ namespace elmevio.fileformat.mapper.helpers
 			EntitiesAsRels entitiesAsRels2 = EntitiesAsRels.EMPTY;
 			for (int index = 0; index < r.size(); ++index)
 				entitiesAsRels2 = entitiesAsRels2.add(r.get(index));
-			EntitiesAsRels entitiesAsRels3 = entitiesAsRels2;
-			return entitiesAsRels3;
+			return entitiesAsRels2;
 		}
 
 		private static ERSchema map(elmevio.odl.intf.types.erschema.ERSchema e)
@@ -293,8 +285,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					changedAttributes2 = changedAttributes2.put(entry.key, entry.value);
 			}
-			ChangedAttributes changedAttributes3 = changedAttributes2;
-			return changedAttributes3;
+			return changedAttributes2;
 		}
 
 		public static ChangedEntities map(elmevio.odl.intf.types.erschema.ChangedEntities e)
@@ -305,8 +296,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					changedEntities2 = changedEntities2.put(entry.key, map(entry.value));
 			}
-			ChangedEntities changedEntities3 = changedEntities2;
-			return changedEntities3;
+			return changedEntities2;
 		}
 
 		private static RecAttrType map(elmevio.odl.intf.types.erschema.RecAttrType e)
@@ -317,8 +307,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					recAttrType2 = recAttrType2.put(entry.key, map(entry.value));
 			}
-			RecAttrType recAttrType3 = recAttrType2;
-			return recAttrType3;
+			return recAttrType2;
 		}
 
 		public static Entity map(elmevio.odl.intf.types.erschema.Entity e)
@@ -332,8 +321,7 @@ namespace elmevio.fileformat.mapper.helpers
 			PKColumns pkColumns2 = PKColumns.EMPTY;
 			for (int index = 0; index < r.size(); ++index)
 				pkColumns2 = pkColumns2.add(map(r.get(index)));
-			PKColumns pkColumns3 = pkColumns2;
-			return pkColumns3;
+			return pkColumns2;
 		}
 
 		private static PKColumn map(elmevio.odl.intf.types.erschema.PKColumn s)
@@ -380,8 +368,7 @@ namespace elmevio.fileformat.mapper.helpers
 				Err.errN(privilegeGroup);
 				privilegeGroups2 = privilegeGroups2.put(map(privilegeGroup));
 			}
-			PrivilegeGroups privilegeGroups3 = privilegeGroups2;
-			return privilegeGroups3;
+			return privilegeGroups2;
 		}
 
 		private static PrivilegeGroup map(elmevio.odl.intf.types.erschema.PrivilegeGroup g)
@@ -424,8 +411,7 @@ namespace elmevio.fileformat.mapper.helpers
 				Err.errN(entityPrivilege);
 				entities2 = entities2.put(map(entityPrivilege));
 			}
-			Entities entities3 = entities2;
-			return entities3;
+			return entities2;
 		}
 
 		private static EntityPrivilege map(elmevio.odl.intf.types.erschema.EntityPrivilege e)
@@ -459,8 +445,7 @@ namespace elmevio.fileformat.mapper.helpers
 			AttrRefs attrRefs2 = AttrRefs.EMPTY;
 			for (int index = 0; index < a.size(); ++index)
 				attrRefs2 = attrRefs2.add(MapperErschemaToFF.map(a.get(index)));
-			AttrRefs attrRefs3 = attrRefs2;
-			return attrRefs3;
+			return attrRefs2;
 		}
 
 		private static FunctionRefs map(elmevio.odl.intf.types.erschema.FunctionRefs f)
@@ -468,8 +453,7 @@ namespace elmevio.fileformat.mapper.helpers
 			FunctionRefs functionRefs2 = FunctionRefs.EMPTY;
 			for (int index = 0; index < f.size(); ++index)
 				functionRefs2 = functionRefs2.add(MapperErschemaToFF.map(f.get(index)));
-			FunctionRefs functionRefs3 = functionRefs2;
-			return functionRefs3;
+			return functionRefs2;
 		}
 
 		private static DangerousFuncs map(elmevio.odl.intf.types.erschema.DangerousFuncs d)
@@ -489,8 +473,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					entitiesXmlMapping2 = entitiesXmlMapping2.put(map(entry));
 			}
-			EntitiesXMLMapping entitiesXmlMapping3 = entitiesXmlMapping2;
-			return entitiesXmlMapping3;
+			return entitiesXmlMapping2;
 		}
 
 		private static EntityXMLMapping map(elmevio.odl.intf.types.erschema.EntityXMLMapping entry)

@@ -64,8 +64,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					treeData2 = treeData2.put(entry.key, map(entry.value));
 			}
-			TreeData treeData3 = treeData2;
-			return treeData3;
+			return treeData2;
 		}
 
 		/// <summary>
@@ -95,8 +94,7 @@ namespace elmevio.fileformat.mapper.helpers
 			DataValueArray dataValueArray2 = DataValueArray.EMPTY;
 			for (int index = 0; index < array.size(); ++index)
 				dataValueArray2 = dataValueArray2.add(array.get(index));
-			DataValueArray dataValueArray3 = dataValueArray2;
-			return dataValueArray3;
+			return dataValueArray2;
 		}
 
 		private static ArrData map(elmevio.fileformat.types.datatypes.ArrData s)
@@ -104,8 +102,7 @@ namespace elmevio.fileformat.mapper.helpers
 			ArrData arrData2 = ArrData.EMPTY;
 			for (int index = 0; index < s.size(); ++index)
 				arrData2 = arrData2.add(map(s.get(index)));
-			ArrData arrData3 = arrData2;
-			return arrData3;
+			return arrData2;
 		}
 
 		/// <summary>
@@ -130,8 +127,7 @@ namespace elmevio.fileformat.mapper.helpers
 				if (entry != null)
 					treeDataLimits2 = treeDataLimits2.put(entry.key, map(entry.value));
 			}
-			TreeDataLimits treeDataLimits3 = treeDataLimits2;
-			return treeDataLimits3;
+			return treeDataLimits2;
 		}
 
 		private static ArrDataLimits map(elmevio.fileformat.types.datatypes.ArrDataLimits a)
@@ -147,8 +143,7 @@ namespace elmevio.fileformat.mapper.helpers
 			TreeDataLimitsArray dataLimitsArray2 = TreeDataLimitsArray.EMPTY;
 			for (int index = 0; index < s.size(); ++index)
 				dataLimitsArray2 = dataLimitsArray2.add(map(s.get(index)));
-			TreeDataLimitsArray dataLimitsArray3 = dataLimitsArray2;
-			return dataLimitsArray3;
+			return dataLimitsArray2;
 		}
 
 		/// <summary>

@@ -295,8 +295,7 @@ namespace elmevio.logic.odl_rs.helpers {
          // reused, and then converted back.
          elmevio.odl.intf.types.query.ForExpr expr1 = elmevio.odl.helpers.ForExprHelpers.toForExpr(iter);;
          expr1 = fixDomain ? fixForExpr(expr1, env, ident) : fix(expr1, env, ident);
-         elmevio.odl.intf.types.query.GroupByForExpr iter2 = elmevio.odl.helpers.ForExprHelpers.toGroupByForExpr(expr1);
-         return iter2;
+         return elmevio.odl.helpers.ForExprHelpers.toGroupByForExpr(expr1);
       }
 
       private elmevio.odl.intf.types.query.GroupItems fix(elmevio.odl.intf.types.query.GroupItems items, elmevio.odl.intf.types.query.QueryEnv env, elmevio.odl.intf.types.query.EnvIdent ident) {

@@ -13,8 +13,7 @@ public class WordyHelper:System.Object {
 	///<remarks/>
 	[com.ms.vjsharp.cor.JavaFlags(4227073)]
 	public override System.String ToString() {
-		System.String value___ = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
-		return value___;
+		return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 	}
 
 	/**
@@ -26,8 +25,7 @@ public class WordyHelper:System.Object {
 	[com.ms.vjsharp.cor.JavaFlags(4227076)]
 	public virtual System.Object MemberwiseClone() {
 		System.Object o = com.ms.vjsharp.lang.ObjectImpl.clone(this);
-		System.Object value___ = base.MemberwiseClone();
-		return value___;
+		return base.MemberwiseClone();
 	}
 
 	///<remarks/>

@@ -567,8 +567,7 @@ namespace elmevio.manip.impl.chart
 			}
 			// This is reached when there is no header, or when the header's first cell produced no
 			// text.
-			RSChartTitle result2 = getDefaultTitle();
-			return result2;
+			return getDefaultTitle();
 		}
 		
 		private static RSChartTitle getDefaultTitle()

@@ -7,8 +7,7 @@ namespace elmevio.manip.impl.simple {
 public class ApplyBorderStyleHelper {
 public static elmevio.reportschema.document.RSGrid applyHeader(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
-	elmevio.reportschema.document.RSGrid resp_1 = applyHeaderSpecial(modifier, grid, ixCB, ixCE, true, true);
-	return resp_1;
+	return applyHeaderSpecial(modifier, grid, ixCB, ixCE, true, true);
 }
 public static elmevio.reportschema.document.RSGrid applyHeaderPHeader(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
@@ -17,16 +16,14 @@ public static elmevio.reportschema.document.RSGrid applyHeaderPHeader(elmevio.ma
 	// absent are skipped by the helpers, and the detail band is always present.
 	grid = applyHeaderSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyHeaderDetail(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyHeaderSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyHeaderPFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
@@ -34,8 +31,7 @@ public static elmevio.reportschema.document.RSGrid applyHeaderPFooter(elmevio.ma
 	grid = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyHeaderFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
@@ -44,8 +40,7 @@ public static elmevio.reportschema.document.RSGrid applyHeaderFooter(elmevio.man
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyAllGrid(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
@@ -56,28 +51,24 @@ public static elmevio.reportschema.document.RSGrid applyAllGrid(elmevio.manip.in
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyFooterSpecial(modifier, grid, ixCB, ixCE, false, false);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyPHeader(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
-	elmevio.reportschema.document.RSGrid resp_1 = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, true, true);
-	return resp_1;
+	return applyPHeaderSpecial(modifier, grid, ixCB, ixCE, true, true);
 }
 public static elmevio.reportschema.document.RSGrid applyPHeaderDetail(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyPHeaderPFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyPHeaderSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyPHeaderFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
@@ -85,45 +76,38 @@ public static elmevio.reportschema.document.RSGrid applyPHeaderFooter(elmevio.ma
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyDetail(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
-	elmevio.reportschema.document.RSGrid resp_1 = applyDetailSpecial(modifier, grid, ixCB, ixCE, true, true);
-	return resp_1;
+	return applyDetailSpecial(modifier, grid, ixCB, ixCE, true, true);
 }
 public static elmevio.reportschema.document.RSGrid applyDetailPFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyDetailFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyDetailSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, false, false);
 	grid = applyFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyPFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
-	elmevio.reportschema.document.RSGrid resp_1 = applyPFooterSpecial(modifier, grid, ixCB, ixCE, true, true);
-	return resp_1;
+	return applyPFooterSpecial(modifier, grid, ixCB, ixCE, true, true);
 }
 public static elmevio.reportschema.document.RSGrid applyPFooterFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
 	grid = applyPFooterSpecial(modifier, grid, ixCB, ixCE, true, false);
 	grid = applyFooterSpecial(modifier, grid, ixCB, ixCE, false, true);
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 public static elmevio.reportschema.document.RSGrid applyFooter(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE)
 {
-	elmevio.reportschema.document.RSGrid resp_1 = applyFooterSpecial(modifier, grid, ixCB, ixCE, true, true);
-	return resp_1;
+	return applyFooterSpecial(modifier, grid, ixCB, ixCE, true, true);
 }
 /// <summary>
 /// Applies one style to the lines at indices ixCB..ixCE inclusive; if ixCB is greater than ixCE
@@ -135,8 +119,7 @@ private static elmevio.reportschema.document.RSBorderLines applyGridHeaderBorder
 	for (i = ixCB; i <= ixCE; i++) {
 		border = modifyBorderLines(style, modifier.getLine(), i, border);
 	}
-	elmevio.reportschema.document.RSBorderLines resp_1 = border;
-	return resp_1;
+	return border;
 }
 public static elmevio.reportschema.document.RSBorderLines modifyBorderLines(java.lang.Boolean border, elmevio.reportschema.@base.RSBorderLine bLine, int col, elmevio.reportschema.document.RSBorderLines lines)
 {
@@ -146,8 +129,7 @@ public static elmevio.reportschema.document.RSBorderLines modifyBorderLines(java
 	// The collections are treated as immutable: put returns the updated collection, which must be
 	// used in place of the old one.
 	lines = lines.put(col, line);
-	elmevio.reportschema.document.RSBorderLines resp_1 = lines;
-	return resp_1;
+	return lines;
 }
 public static elmevio.reportschema.@base.RSBorderLine modifyBorderLine(java.lang.Boolean border, elmevio.reportschema.@base.RSBorderLine line, elmevio.reportschema.@base.RSBorderLine bLine)
 {
@@ -214,8 +196,7 @@ private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.m
 			}
 		}
 	}
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 private static elmevio.reportschema.document.RSGrid applyPHeaderSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {
@@ -242,8 +223,7 @@ private static elmevio.reportschema.document.RSGrid applyPHeaderSpecial(elmevio.
 		}
 		grid = grid.setBorder(gridBorder);
 	}
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 private static elmevio.reportschema.document.RSGrid applyDetailSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {
@@ -273,8 +253,7 @@ private static elmevio.reportschema.document.RSGrid applyDetailSpecial(elmevio.m
 	else {
 		gridBorder = gridBorder.setBottom(applyGridHeaderBorders(modifier, ixCB, ixCE, border.tryGetHorizontal(), gridBorder.getBottom()));
 	}
-	elmevio.reportschema.document.RSGrid resp_1 = grid.setBorder(gridBorder);
-	return resp_1;
+	return grid.setBorder(gridBorder);
 }
 private static elmevio.reportschema.document.RSGrid applyPFooterSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {
@@ -302,8 +281,7 @@ private static elmevio.reportschema.document.RSGrid applyPFooterSpecial(elmevio.
 		}
 		grid = grid.setBorder(gridBorder);
 	}
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 private static elmevio.reportschema.document.RSGrid applyFooterSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {
@@ -353,8 +331,7 @@ private static elmevio.reportschema.document.RSGrid applyFooterSpecial(elmevio.m
 			}
 		}
 	}
-	elmevio.reportschema.document.RSGrid resp_1 = grid;
-	return resp_1;
+	return grid;
 }
 private static elmevio.reportschema.document.RSGridHeader modifyVertLines(elmevio.manip.intf.types.BorderModifier modifier, int ixCB, int ixCE, elmevio.reportschema.document.RSGridHeader head)
 {
@@ -364,8 +341,7 @@ private static elmevio.reportschema.document.RSGridHeader modifyVertLines(elmevi
 	// at ixCE + 1, so the line collections hold one more entry than there are columns.
 	head = head.setVertBorders(modifyBorderLines(border.tryGetRight(), modifier.getLine(), ixCE + 1, head.getVertBorders()));
 	head = head.setVertBorders(applyGridHeaderBorders(modifier, ixCB + 1, ixCE, border.tryGetVertical(), head.getVertBorders()));
-	elmevio.reportschema.document.RSGridHeader resp_1 = head;
-	return resp_1;
+	return head;
 }
 }
 }

@@ -266,8 +266,7 @@ namespace elmevio.manip.impl.structmanip
 			gb = gb.setMiddle(updateGridBorderLinesAfterCut(gb.getMiddle(), ixCB, ixCE));
 			gb = gb.setTop(updateGridBorderLinesAfterCut(gb.getTop(), ixCB, ixCE));
 			gb = gb.setVertical(updateGridBorderLinesAfterCut(gb.getVertical(), ixCB, ixCE));
-			RSGrid grid2 = grid.setBorder(gb);
-			return grid2;
+			return grid.setBorder(gb);
 		}
 
 		/// <summary>

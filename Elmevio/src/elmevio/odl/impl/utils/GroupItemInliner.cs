@@ -27,14 +27,12 @@ namespace elmevio.odl.impl.utils {
         /// </summary>
         public static RSQueryNode inlineGroupItem(RSQueryNode node, int stackRef, int itemRef, GroupItem grpItem) {
             GroupItemInliner gii = new GroupItemInliner(stackRef, itemRef, grpItem);
-            RSQueryNode node1 = gii.map(node, 0);
-            return node1;
+            return gii.map(node, 0);
         }
 
         public static GroupItem inlineGroupItem(GroupItem expr, int stackRef, int itemRef, GroupItem grpItem) {
             GroupItemInliner gii = new GroupItemInliner(stackRef, itemRef, grpItem);
-            GroupItem expr1 = gii.map(expr, 0);
-            return expr1;
+            return gii.map(expr, 0);
         }
 
         /// <summary>
@@ -127,8 +125,7 @@ namespace elmevio.odl.impl.utils {
             // into it.
             LinkExpr linkExpr = LinkExpr.create(expr.getEnvRef(), expr.getLinkPath());
             linkExpr = @this.map(linkExpr, d);
-            AttrValueExpr expr1 = expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
-            return expr1;
+            return expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
         }
 
         private RSQueryNode map(RSQueryNode node, int d) {
@@ -152,8 +149,7 @@ namespace elmevio.odl.impl.utils {
                 iter = iter.setNode(@this.map(iter.getNode(), d + j));
                 iters = iters.put(i, iter);
             }
-            RSQueryNode node1 = node.setVars(vars).setIters(iters);
-            return node1;
+            return node.setVars(vars).setIters(iters);
         }
 
         private QueryVarExpr map(QueryVarExpr expr, int d) {
@@ -171,8 +167,7 @@ namespace elmevio.odl.impl.utils {
             GroupItemInliner @this = this;
             LinkExpr linkExpr = LinkExpr.create(expr.getEnvRef(), expr.getLinkPath());
             linkExpr = @this.map(linkExpr, d);
-            IdentExpr expr1 = expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
-            return expr1;
+            return expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
         }
 
         private OrderedForExpr map(OrderedForExpr expr, int d) {
@@ -182,8 +177,7 @@ namespace elmevio.odl.impl.utils {
             // The sort order is evaluated inside the iterator's frame, so it gets depth d + subD
             // while the iterator itself keeps d.
             expr = expr.setSortOrder(@this.map(expr.getSortOrder(), d + subD));
-            OrderedForExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
 
         private SortOrder map(SortOrder order, int d) {
@@ -193,8 +187,7 @@ namespace elmevio.odl.impl.utils {
                 expr = expr.setExpr(@this.map(expr.getExpr(), d));
                 order = order.put(i, expr);
             }
-            SortOrder order1 = order;
-            return order1;
+            return order;
         }
 
         private ForExpr map(ForExpr expr, int d) {
@@ -247,8 +240,7 @@ namespace elmevio.odl.impl.utils {
 
         private ValueExprWithText map(ValueExprWithText expr, int d) {
             GroupItemInliner @this = this;
-            ValueExprWithText expr1 = expr.setExpr(@this.map(expr.getExpr(), d));
-            return expr1;
+            return expr.setExpr(@this.map(expr.getExpr(), d));
         }
 
         private ForEntities map(ForEntities iters, int d) {
@@ -268,15 +260,13 @@ namespace elmevio.odl.impl.utils {
             // The group items and the filter both sit inside the frame opened by the iterator.
             expr = expr.setGroupItems(@this.map(expr.getGroupItems(), d + 1));
             expr = expr.setFilter(@this.map(expr.getFilter(), d + 1));
-            GroupByExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
 
         private GroupByForExpr map(GroupByForExpr expr, int d) {
             GroupItemInliner @this = this;
             // Reuses the general ForExpr walk by converting to ForExpr and back.
-            GroupByForExpr expr1 = ForExprHelpers.toGroupByForExpr(@this.map(ForExprHelpers.toForExpr(expr), d));
-            return expr1;
+            return ForExprHelpers.toGroupByForExpr(@this.map(ForExprHelpers.toForExpr(expr), d));
         }
 
         private GroupItems map(GroupItems items, int d) {
@@ -284,8 +274,7 @@ namespace elmevio.odl.impl.utils {
             for (int i = 0; i < items.size(); i++) {
                 items = items.put(i, @this.map(items.get(i), d));
             }
-            GroupItems items1 = items;
-            return items1;
+            return items;
         }
 
         private GroupItem map(GroupItem item, int d) {
@@ -397,8 +386,7 @@ namespace elmevio.odl.impl.utils {
                 
             } else throw Err.errM(kind);
             expr = expr.setEnvRef(envRef1);
-            HierarchyExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
 
         private int getOffset(EnvRef envRef) {
@@ -414,22 +402,19 @@ namespace elmevio.odl.impl.utils {
 
         private UnaryValueExpr map(UnaryValueExpr expr, int d) {
             GroupItemInliner @this = this;
-            UnaryValueExpr expr1 = expr.setExpr(@this.map(expr.getExpr(), d));
-            return expr1;
+            return expr.setExpr(@this.map(expr.getExpr(), d));
         }
 
         private BinaryValueExpr map(BinaryValueExpr expr, int d) {
             GroupItemInliner @this = this;
             expr = expr.setE1(@this.map(expr.getE1(), d));
             expr = expr.setE2(@this.map(expr.getE2(), d));
-            BinaryValueExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
 
         private MultiValueExpr map(MultiValueExpr expr, int d) {
             GroupItemInliner @this = this;
-            MultiValueExpr expr1 = expr.setExprs(@this.map(expr.getExprs(), d));
-            return expr1;
+            return expr.setExprs(@this.map(expr.getExprs(), d));
         }
 
         private ValueExprs map(ValueExprs exprs, int d) {
@@ -437,8 +422,7 @@ namespace elmevio.odl.impl.utils {
             for (int i = 0; i < exprs.size(); i++) {
                 exprs = exprs.put(i, @this.map(exprs.get(i), d));
             }
-            ValueExprs exprs1 = exprs;
-            return exprs1;
+            return exprs;
         }
 
         private AggregationWithRefExpr map(AggregationWithRefExpr expr, int d) {
@@ -446,8 +430,7 @@ namespace elmevio.odl.impl.utils {
             expr = expr.setIter(@this.map(expr.getIter(), d));
             // The aggregated expression is evaluated inside the iterator frame, at d + 1.
             expr = expr.setExpr(@this.map(expr.getExpr(), d + 1));
-            AggregationWithRefExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
 
         private ForExprVal map(ForExprVal iter, int d) {
@@ -468,8 +451,7 @@ namespace elmevio.odl.impl.utils {
             // The value being compared stays at depth d, and only the inner expression moves to d
             // + 1.
             expr = expr.setExpr(@this.map(expr.getExpr(), d + 1));
-            CmpManyWithRefExpr expr1 = expr;
-            return expr1;
+            return expr;
         }
     }
 }

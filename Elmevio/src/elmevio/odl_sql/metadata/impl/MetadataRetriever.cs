@@ -282,8 +282,7 @@ namespace elmevio.odl_sql.metadata.impl
 				ColumnsRow newRow = ColumnsRow.create(get(row, 0), get(row, 1), get(row, 2), get(row, 3), get(row, 4), null);
 				result = result.add(newRow);
 			}
-			ColumnsRowset result_ = result;
-			return result_;
+			return result;
 		}
 		private static ConstraintsRowset asConstraintsRowset(SqlRowset rowset)
 		{
@@ -294,8 +293,7 @@ namespace elmevio.odl_sql.metadata.impl
 				ConstraintsRow newRow = ConstraintsRow.create(get(row, 0), get(row, 1), get(row, 2), get(row, 3), get(row, 4));
 				result = result.add(newRow);
 			}
-			ConstraintsRowset result_ = result;
-			return result_;
+			return result;
 		}
 		private static ForeignKeysRowset asForeignKeysRowset(SqlRowset rowset)
 		{
@@ -306,8 +304,7 @@ namespace elmevio.odl_sql.metadata.impl
 				ForeignKeysRow newRow = ForeignKeysRow.create(get(row, 0), get(row, 1), get(row, 2), get(row, 3));
 				result = result.add(newRow);
 			}
-			ForeignKeysRowset result_ = result;
-			return result_;
+			return result;
 		}
 		private static KeyColumnsRowset asKeyColumnsRowset(SqlRowset rowset)
 		{
@@ -318,8 +315,7 @@ namespace elmevio.odl_sql.metadata.impl
 				KeyColumnsRow newRow = KeyColumnsRow.create(get(row, 0), get(row, 1), get(row, 2), get(row, 3));
 				result = result.add(newRow);
 			}
-			KeyColumnsRowset result_ = result;
-			return result_;
+			return result;
 		}
 		private static RoutinesRowset asRoutinesRowset(SqlRowset rowset)
 		{
@@ -330,8 +326,7 @@ namespace elmevio.odl_sql.metadata.impl
 				RoutinesRow newRow = RoutinesRow.create(get(row, 0), get(row, 1), get(row, 2));
 				result = result.add(newRow);
 			}
-			RoutinesRowset result_ = result;
-			return result_;
+			return result;
 		}
 		private static ParametersRowset asParametersRowset(SqlRowset rowset)
 		{
@@ -342,8 +337,7 @@ namespace elmevio.odl_sql.metadata.impl
 				ParametersRow newRow = ParametersRow.create(get(row, 0), get(row, 1), get(row, 2), get(row, 3), get(row, 4));
 				result = result.add(newRow);
 			}
-			ParametersRowset result_ = result;
-			return result_;
+			return result;
 		}
 		
 		/// <summary> The row doesn't return string objects, but rather objects who

@@ -172,8 +172,7 @@ namespace elmevio.odl_sql.metadata.util {
                     ret = ret.add(key);
                 }
             }
-            ISKeys ret2 = ret;
-            return ret2;
+            return ret;
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace elmevio.manip.impl.common.visitors {
 			UFExpr result = eref != null ? UFNFactory.createUFExprs().tryGetUFExpr(exprs, eref, expr.getAttrRef()) : null;
 			// Without a formula, the attribute is rebuilt from the same expression, so references
 			// with no formula keep their meaning.
-			ValueExpr result1 = result != null ? result.getExpr() : ValueExpr.createAttribute(expr);
-			return result1;
+			return result != null ? result.getExpr() : ValueExpr.createAttribute(expr);
 		} // visit
 
 		public virtual ForExprVal visit(string id, ForExpr expr, DataEnv env, elmevio.odl.intf.types.query.EnvStack stack) {

@@ -600,8 +600,7 @@ namespace elmevio.manip.impl.complex.text
 		{
 			OrderedForExpr orderedForExpr = iterRef.getQuery().getExpr();
 			orderedForExpr = orderedForExpr.setIter(forExpr);
-			IterRef iterRef2 = iterRef.setQuery(RSQueryBaseRef.create(orderedForExpr));
-			return iterRef2;
+			return iterRef.setQuery(RSQueryBaseRef.create(orderedForExpr));
 		}
 
 		private static String tryGetId(RSPar par, RSCaretParPtr ptr)

@@ -242,8 +242,7 @@ namespace elmevio.manip.impl.data.helpers
 		
 		private NodeMap cleanMapNode(NodeMap map, int ix)
 		{
-			NodeMap map2 = map.put(ix, NodeInfo.create(map.get(ix).getEntity(), NodeInfoType.createNode(elmevio.manip.impl.types.Enters.EMPTY)));
-			return map2;
+			return map.put(ix, NodeInfo.create(map.get(ix).getEntity(), NodeInfoType.createNode(elmevio.manip.impl.types.Enters.EMPTY)));
 		}
 		
 		private RemapperActionArray extractRemapperActionsFromNode(NodeMap map, Enters enters, int length, int maxLength)

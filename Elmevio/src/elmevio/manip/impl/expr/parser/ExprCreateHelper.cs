@@ -138,26 +138,22 @@ namespace elmevio.manip.impl.expr.parser
 		/// </summary>
 		public static string createDateTimeValue(string expr)
 		{
-			string expr1 = expr.Trim();
-			return expr1;
+			return expr.Trim();
 		}
 
 		public static string createDecimalValue(string expr)
 		{
-			string expr1 = expr;
-			return expr1;
+			return expr;
 		}
 
 		public static string createIntegerValue(string expr)
 		{
-			string expr1 = expr;
-			return expr1;
+			return expr;
 		}
 
 		public static string createStringValue(string expr)
 		{
-			string expr1 = expr;
-			return expr1;
+			return expr;
 		}
 
 		/// <summary>

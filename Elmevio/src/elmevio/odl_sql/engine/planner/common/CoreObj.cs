@@ -157,8 +157,7 @@ namespace elmevio.odl_sql.engine.planner.common
             // columns.
             that.addPKMarks(ref1);
             ttrefRef = ref1;
-            var ttref1 = ttrefRef;
-            return ttref1;
+            return ttrefRef;
         }
 
         private void addPKMarks(string tblRef)
@@ -327,8 +326,7 @@ namespace elmevio.odl_sql.engine.planner.common
             var cTableSource = CTableSource.mkDbTable(ent, alias, kind, Columns.EMPTY, singular, domainTable);
             var cTable = CTable.create(tblRef, ent, cTableSource, CTableDeps.EMPTY, false);
             this.core = this.core.setTables(this.core.getTables().add(cTable));
-            var tblRef1 = tblRef;
-            return tblRef1;
+            return tblRef;
         }
 
         public virtual string joinLink(RelLink link, string tblRef, bool domainLink)
@@ -378,8 +376,7 @@ namespace elmevio.odl_sql.engine.planner.common
         {
             var that = this;
             var ret = that.genGBItemRefs(gbItems);
-            var ret1 = ret;
-            return ret1;
+            return ret;
         }
 
         /// <summary>
@@ -552,8 +549,7 @@ namespace elmevio.odl_sql.engine.planner.common
             {
                 if (aggrExts.get(i).getBaseForExpr().eq(expr))
                 {
-                    var i1 = i;
-                    return i1;
+                    return i;
                 }
             }
 
@@ -1233,8 +1229,7 @@ namespace elmevio.odl_sql.engine.planner.common
             var cTableSource = CTableSource.mkFunction(func.getName(), alias, func.getArgs(), Columns.EMPTY);
             var cTable = CTable.create(text, EntityRef.create(func.getName().getFn()), cTableSource, CTableDeps.EMPTY, false);
             this.core = this.core.setTables(this.core.getTables().add(cTable));
-            var text1 = text;
-            return text1;
+            return text;
         }
 
         public virtual void changeCore(Core core)
@@ -1266,8 +1261,7 @@ namespace elmevio.odl_sql.engine.planner.common
             this.core = CoreHelpers.setHierarchyExt(this.core, hExt);
             var cValue = CValue.create(valRef, ExprTypes.evalHierarchyType(expr), false, CValueKind.createHierarchyExt());
             this.core = this.core.setValues(this.core.getValues().add(cValue));
-            var valRef1 = valRef;
-            return valRef1;
+            return valRef;
         }
 
         public virtual CoreObj getSubcore()
@@ -1352,8 +1346,7 @@ namespace elmevio.odl_sql.engine.planner.common
             eoCoreSimpleDetailAggrs = eoCoreSimpleDetailAggrs.add(CSimpleAggrExpr.create(valRef, CAggrExprBody.createCount()));
             this.core = this.core.setSimpleDetailAggrs(eoCoreSimpleDetailAggrs);
             that.addSimpleAggrVal(valRef, DataType.createInteger());
-            var valRef1 = valRef;
-            return valRef1;
+            return valRef;
         }
 
         private void addSimpleAggrVal(string valRef, DataType type)
@@ -1381,8 +1374,7 @@ namespace elmevio.odl_sql.engine.planner.common
             simpleDetailAggrs = simpleDetailAggrs.add(CSimpleAggrExpr.create(valRef, CAggrExprBody.mkNormal(aggrFunc, expr)));
             this.core = this.core.setSimpleDetailAggrs(simpleDetailAggrs);
             that.addSimpleAggrVal(valRef, type);
-            var valRef1 = valRef;
-            return valRef1;
+            return valRef;
         }
 
         public virtual string addAggrExpr(CExpr expr, DataType type)
@@ -1391,8 +1383,7 @@ namespace elmevio.odl_sql.engine.planner.common
             var valRef = this.gen.genValRef();
             values = values.add(CValue.create(valRef, type, false, CValueKind.mkExpr(expr, CExprValueKind.createAggr())));
             this.core = this.core.setValues(values);
-            var valRef1 = valRef;
-            return valRef1;
+            return valRef;
         }
 
         [JavaFlags(4227076)]

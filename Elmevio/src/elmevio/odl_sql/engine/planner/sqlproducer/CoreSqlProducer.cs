@@ -702,8 +702,7 @@ public class CoreSqlProducer {
 	// Cores is a stack with the innermost core last: coreRef 0 is the current core and each higher
 	// value steps one core outward. With 3 cores, coreRef 0 gives index 2 and coreRef 2 gives
 	// index 0.
-	Core core1 = cs.get(cs.size() - 1 - coreRef);
-	return core1;
+	return cs.get(cs.size() - 1 - coreRef);
     }
 
 
