@@ -179,27 +179,27 @@ public class SQLDataSource : ODDLDataSource
     /// </summary>
     private SqlConstant getConstant(TypedValue value)
     {
-        String value_0 = value.tryGetValue();
-        if (value_0 == null)
+        String text = value.tryGetValue();
+        if (text == null)
         {
             return SqlConstant.createOtherValue("NULL");
         }
         DataType type = value.getType();
         if (type.isInteger())
         {
-            return SqlConstant.createIntValue(value_0);
+            return SqlConstant.createIntValue(text);
         }
         if (type.isDecimal())
         {
-            return SqlConstant.createDecimalValue(value_0);
+            return SqlConstant.createDecimalValue(text);
         }
         if (type.isString())
         {
-            return SqlConstant.createStringValue(value_0);
+            return SqlConstant.createStringValue(text);
         }
         if (type.isBoolean() || type.isDatetime() || type.isError())
         {
-            return SqlConstant.createStringValue(value_0);
+            return SqlConstant.createStringValue(text);
         }
         throw ocean.common.Err.errM(type);
     }

@@ -444,14 +444,14 @@ namespace elmevio.logic.impl {
         /// A missing side never matches, so it always counts as disabled.
         /// </summary>
         private static bool correctBd(BorderLine bdOrNull, BorderLine style) {
-            bool returnExpr_271;
+            bool result;
             if (bdOrNull != null) {
-                returnExpr_271 = bdOrNull.eq(style);
+                result = bdOrNull.eq(style);
             }
             else {
-                returnExpr_271 = false;
+                result = false;
             }
-            return returnExpr_271;
+            return result;
         }
         
         private static bool isEnabled(BdStyle bd, BorderQualifier kind) {

@@ -335,12 +335,12 @@ namespace elmevio.logic.odl_rs
 			elmevio.reportschema.document.IterRef @base = chart.getBaseRef();
 			// When the environment cannot be extended, tryExtendEnv returns null. The unextended
 			// env is then used, so extraction carries on with the outer scope.
-			elmevio.odl.intf.types.query.QueryEnv env_1 = eu.tryExtendEnv(env, @base.getQuery().getExpr().getIter(), elmevio.odl.intf.types.query.EnvIdent.createIdent(@base.getIdent()));
-			if (env_1 == null)
+			elmevio.odl.intf.types.query.QueryEnv extEnv = eu.tryExtendEnv(env, @base.getQuery().getExpr().getIter(), elmevio.odl.intf.types.query.EnvIdent.createIdent(@base.getIdent()));
+			if (extEnv == null)
 			{
-				env_1 = env;
+				extEnv = env;
 			}
-			elmevio.odl.intf.types.query.RSQueryNode qt = getQueryTree(env_1, chart, exprs);
+			elmevio.odl.intf.types.query.RSQueryNode qt = getQueryTree(extEnv, chart, exprs);
 			// The chart's iteration is registered under the outer env. Its labels and series are
 			// built in the extended env as child nodes.
 			putIter(env, @base, qt, exprs);
@@ -445,18 +445,18 @@ namespace elmevio.logic.odl_rs
 		private void addQT(elmevio.odl.intf.types.query.QueryEnv env, elmevio.reportschema.document.RSIter iter, elmevio.odl.intf.types.query.ExprDict exprs)
 		{
 			elmevio.reportschema.document.IterRef @base = iter.getBaseRef();
-			elmevio.odl.intf.types.query.QueryEnv env_1 = eu.tryExtendEnv(env, @base.getQuery().getExpr().getIter(), elmevio.odl.intf.types.query.EnvIdent.createIdent(@base.getIdent()));
-			if (env_1 == null)
+			elmevio.odl.intf.types.query.QueryEnv extEnv = eu.tryExtendEnv(env, @base.getQuery().getExpr().getIter(), elmevio.odl.intf.types.query.EnvIdent.createIdent(@base.getIdent()));
+			if (extEnv == null)
 			{
-				env_1 = env;
+				extEnv = env;
 			}
-			// Iteration headers are walked with env_1 as the folio environment, so local
+			// Iteration headers are walked with extEnv as the folio environment, so local
 			// expressions in them resolve against the iteration's row scope. Global expressions
 			// still use the outer env.
-			addQT(env, env_1, iter.getHeaders(), exprs);
+			addQT(env, extEnv, iter.getHeaders(), exprs);
 			elmevio.reportschema.document.IterRef baseRef = iter.getBaseRef();
 			// The iteration content becomes the child node of this iteration.
-			elmevio.odl.intf.types.query.RSQueryNode ct = getQueryTree(env_1, iter.getContent(), exprs);
+			elmevio.odl.intf.types.query.RSQueryNode ct = getQueryTree(extEnv, iter.getContent(), exprs);
 			putIter(env, baseRef, ct, exprs);
 		}
 

@@ -223,8 +223,7 @@ namespace elmevio.manip.impl
                 int pos = sufix.asInside().getPos();
                 // The prefix identifies the containing content and the suffix position the element
                 // within it, so both must match the chart place.
-                bool res_1 = caret.getPrefix().eq(chartPlace.getChartPtr().getContent()) && chartPlace.getChartPtr().getPos() == pos;
-                res = res_1;
+                res = caret.getPrefix().eq(chartPlace.getChartPtr().getContent()) && chartPlace.getChartPtr().getPos() == pos;
             }
             else
             {

@@ -52,13 +52,13 @@ namespace elmevio.logic.odl_rs.helpers {
       }
 
       private elmevio.odl.intf.types.query.EnvRef fix(elmevio.odl.intf.types.query.EnvRef @ref, elmevio.odl.intf.types.query.QueryEnv env) {
-         elmevio.odl.intf.types.query.EnvRefKind ref_0 = @ref.getRef();
+         elmevio.odl.intf.types.query.EnvRefKind kind = @ref.getRef();
          // Parameter references do not point into the stack, so they are left as they are. Any
          // kind other than parameter or local throws.
-         if (ref_0.isParam()) {
+         if (kind.isParam()) {
          }
-         else if (ref_0.isLocal()) {
-            elmevio.odl.intf.types.query.LocalEnvRef localRef = ref_0.asLocal();
+         else if (kind.isLocal()) {
+            elmevio.odl.intf.types.query.LocalEnvRef localRef = kind.asLocal();
             int stackIx = localRef.getStackIx();
             // Same threshold as the int overload: only references into the top agrEnvSize stack
             // entries belong to the moved part and are shifted.
@@ -68,7 +68,7 @@ namespace elmevio.logic.odl_rs.helpers {
                }
                else {
                   stackIx += depthChange;
-                  ref_0 = elmevio.odl.intf.types.query.EnvRefKind.createLocal(localRef.setStackIx(stackIx));
+                  kind = elmevio.odl.intf.types.query.EnvRefKind.createLocal(localRef.setStackIx(stackIx));
                }
             }
          }
@@ -76,7 +76,7 @@ namespace elmevio.logic.odl_rs.helpers {
             throw ocean.common.Err.err();
          }
 
-         @ref = @ref.setRef(ref_0);
+         @ref = @ref.setRef(kind);
          return @ref;
       }
 
@@ -86,13 +86,13 @@ namespace elmevio.logic.odl_rs.helpers {
       }
 
       private elmevio.odl.intf.types.query.EnvRef fixEnvRef(elmevio.odl.intf.types.query.QueryEnv env, elmevio.odl.intf.types.query.EnvRef @ref) {
-         elmevio.odl.intf.types.query.EnvRefKind ref_0 = @ref.getRef();
+         elmevio.odl.intf.types.query.EnvRefKind kind = @ref.getRef();
          // Parameter references stay unchanged. Only local references can point into the moved
          // part.
-         if (ref_0.isParam()) {
+         if (kind.isParam()) {
          }
-         else if (ref_0.isLocal()) {
-            int stackIx = ref_0.asLocal().getStackIx();
+         else if (kind.isLocal()) {
+            int stackIx = kind.asLocal().getStackIx();
             // Same rule as the other EnvRef overload, but the local ref is rebuilt from stack and
             // item index instead of being updated in place.
             if (stackIx >= env.getStack().size() - agrEnvSize) {
@@ -101,7 +101,7 @@ namespace elmevio.logic.odl_rs.helpers {
                }
                else {
                   stackIx += depthChange;
-                  ref_0 = elmevio.odl.intf.types.query.EnvRefKind.mkLocal(stackIx, ref_0.asLocal().getItemIx());
+                  kind = elmevio.odl.intf.types.query.EnvRefKind.mkLocal(stackIx, kind.asLocal().getItemIx());
                }
             }
          }
@@ -109,7 +109,7 @@ namespace elmevio.logic.odl_rs.helpers {
             throw ocean.common.Err.err();
          }
 
-         @ref = @ref.setRef(ref_0);
+         @ref = @ref.setRef(kind);
          return @ref;
       }
 

@@ -133,19 +133,19 @@ public static elmevio.reportschema.document.RSBorderLines modifyBorderLines(java
 }
 public static elmevio.reportschema.@base.RSBorderLine modifyBorderLine(java.lang.Boolean border, elmevio.reportschema.@base.RSBorderLine line, elmevio.reportschema.@base.RSBorderLine bLine)
 {
-	elmevio.reportschema.@base.RSBorderLine resp_1;
+	elmevio.reportschema.@base.RSBorderLine result;
 	// A null style means leave the line as it is; true draws the modifier's line; false keeps the
 	// modifier's line but with no style, so it hides the line rather than restoring an older one.
 	if (border == null) {
-		resp_1 = line;
+		result = line;
 	}
 	else if (border.booleanValue()) {
-		resp_1 = bLine;
+		result = bLine;
 	}
 	else {
-		resp_1 = bLine.setLineStyle(elmevio.reportschema.@base.LineStyle.createNone());
+		result = bLine.setLineStyle(elmevio.reportschema.@base.LineStyle.createNone());
 	}
-	return resp_1;
+	return result;
 }
 private static elmevio.reportschema.document.RSGrid applyHeaderSpecial(elmevio.manip.intf.types.BorderModifier modifier, elmevio.reportschema.document.RSGrid grid, int ixCB, int ixCE, bool top, bool bottom)
 {

@@ -298,30 +298,30 @@ namespace elmevio.odl_sql.engine.planner.common
 				string attrTo = eqConds.get(i).getCol2();
 				elmevio.odl.intf.types.erschema.SQLMapping sqlMapping = ODDL.getAsSql(oddl.getMapping());
 				elmevio.odl.intf.types.erschema.EntitySQLMapping entitySQLMappingFrom = sqlMapping.getEntities().tryGet(entFrom.getEntityName());
-				int i_1;
+				int fromFound;
 				if (entitySQLMappingFrom != null)
 				{
-					i_1 = 1;
+					fromFound = 1;
 				}
 				else
 				{
-					i_1 = 0;
+					fromFound = 0;
 				}
-				ocean.common.Err.ensure(i_1 != 0);
+				ocean.common.Err.ensure(fromFound != 0);
 				elmevio.odl.intf.types.erschema.AttrSQLMapping attrSQLMapping = entitySQLMappingFrom.getAttrs().tryGet(attrFrom);
 				ocean.common.Err.errN(attrSQLMapping);
 				string colFrom = attrSQLMapping.getSqlColumn();
 				elmevio.odl.intf.types.erschema.EntitySQLMapping entitySQLMappingTo = sqlMapping.getEntities().tryGet(entTo.getEntityName());
-				int i_2;
+				int toFound;
 				if (entitySQLMappingTo != null)
 				{
-					i_2 = 1;
+					toFound = 1;
 				}
 				else
 				{
-					i_2 = 0;
+					toFound = 0;
 				}
-				ocean.common.Err.ensure(i_2 != 0);
+				ocean.common.Err.ensure(toFound != 0);
 				attrSQLMapping = entitySQLMappingTo.getAttrs().tryGet(attrTo);
 				ocean.common.Err.errN(attrSQLMapping);
 				string colTo = attrSQLMapping.getSqlColumn();
