@@ -108,10 +108,10 @@ namespace elmevio.manip.impl
             // Each parameter adds one remapper, in the same order as getAll. No parameters
             // gives the empty array.
             elmevio.reportschema.DataRemapperArray remappers = elmevio.reportschema.DataRemapperArray.EMPTY;
-            elmevio.reportschema.document.RSEntityParams.Entry[] tmp0 = paramsToMap.getAll();
-            for( int tpc0 = 0; tpc0 < tmp0.Length ; tpc0++ )
+            elmevio.reportschema.document.RSEntityParams.Entry[] entries = paramsToMap.getAll();
+            for( int i = 0; i < entries.Length ; i++ )
             {
-                elmevio.reportschema.document.RSEntityParams.Entry p = tmp0[tpc0];
+                elmevio.reportschema.document.RSEntityParams.Entry p = entries[i];
                 // A null entry in the parameter values is treated as an internal error and aborts
                 // the whole mapping.
                 if ( p == null )

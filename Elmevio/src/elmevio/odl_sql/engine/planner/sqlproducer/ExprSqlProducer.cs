@@ -352,9 +352,9 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			else if (kind.isRound())
 			{
 				// ROUND keeps the numeric type, so the result is cast to int to make it integer.
-				elmevio.odl_sql.sql.types.SqlExpr temp1 = _this.mkFunc("ROUND", sqlExpr, _this.mkInt(0));
+				elmevio.odl_sql.sql.types.SqlExpr rounded = _this.mkFunc("ROUND", sqlExpr, _this.mkInt(0));
 
-				result = elmevio.odl_sql.sql.types.SqlExpr.mkCast(temp1, "int");
+				result = elmevio.odl_sql.sql.types.SqlExpr.mkCast(rounded, "int");
 			}
 			else if (kind.isToDecimal())
 			{
@@ -572,17 +572,17 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (kind.isAnd())
 			{
-				elmevio.odl_sql.sql.types.Predicate temp2 = SQL.mkPredicate(expr1);
-					elmevio.odl_sql.sql.types.Predicate temp3 = SQL.mkPredicate(expr2);
+				elmevio.odl_sql.sql.types.Predicate pred1 = SQL.mkPredicate(expr1);
+					elmevio.odl_sql.sql.types.Predicate pred2 = SQL.mkPredicate(expr2);
 
-						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkAnd(temp2, temp3));
+						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkAnd(pred1, pred2));
 			}
 			else if (kind.isOr())
 			{
-				elmevio.odl_sql.sql.types.Predicate temp4 = SQL.mkPredicate(expr1);
-					elmevio.odl_sql.sql.types.Predicate temp5 = SQL.mkPredicate(expr2);
+				elmevio.odl_sql.sql.types.Predicate pred1 = SQL.mkPredicate(expr1);
+					elmevio.odl_sql.sql.types.Predicate pred2 = SQL.mkPredicate(expr2);
 
-						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkOr(temp4, temp5));
+						result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(SQL.mkOr(pred1, pred2));
 			}
 			else if (kind.isNvl())
 			{
@@ -1177,22 +1177,22 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlAggrKind sqlAggrKind = SQLConv.toSQL(aggrOp);
 
-			elmevio.odl_sql.sql.types.SqlExpr temp6;
-			string temp7;
+			elmevio.odl_sql.sql.types.SqlExpr subquery;
+			string colName;
 
 			// A shallow nest is used as a plain subquery. Otherwise the aggregate is applied over
 			// a deeper subquery whose column is named "c".
 			if (shallow)
 			{
-				temp6 = SQL.mkSubqueryExpr(sqlNest);
+				subquery = SQL.mkSubqueryExpr(sqlNest);
 			}
 			else
 			{
-				temp7 = "c";
-				temp6 = SQL.mkDeeplyNestedAggrSubquery(sqlAggrKind, sqlNest, temp7);
+				colName = "c";
+				subquery = SQL.mkDeeplyNestedAggrSubquery(sqlAggrKind, sqlNest, colName);
 			}
 
-			elmevio.odl_sql.sql.types.SqlExpr result = temp6;
+			elmevio.odl_sql.sql.types.SqlExpr result = subquery;
 
 				// SUM over no rows yields NULL. Wrapping it in NVL(..., 0) makes an empty nest sum
 				// to 0. Other aggregates keep NULL.
