@@ -137,7 +137,7 @@ namespace elmevio.manip.impl.common.visitors
                 // A new folio reference is resolved in folioEnv instead of env. Its query goes
                 // into local slot 0, while its id goes into the global id.
                 elmevio.reportschema.document.VarRef newRef = getNewVarRef(folioRef, folioEnv);
-                expr = elmevio.manip.impl.common.helpers.IdHelper.setVarRefForLocal(expr, newRef.getQuery(), 0);
+                expr = elmevio.manip.impl.common.helpers.IdHelper.setVarRefForLocal(expr, newRef.getQuery(), elmevio.manip.impl.common.helpers.IdHelper.FOLIO_EXPR_IX);
                 expr = elmevio.manip.impl.common.helpers.IdHelper.setIdForGlobal(expr, newId);
             }
             else if (option.isWordy())
@@ -148,9 +148,9 @@ namespace elmevio.manip.impl.common.visitors
                 elmevio.manip.impl.types.VarRefWordyStruct wordy = option.asWordy();
                 string newId = getNewId(wordy.getMainId());
                 expr = elmevio.manip.impl.common.helpers.IdHelper.setIdForGlobal(expr, newId);
-                expr = changeExprLocal(expr, wordy.getValue(), env, 0);
-                expr = changeExprLocal(expr, wordy.getMajor(), env, 1);
-                expr = changeExprLocal(expr, wordy.getMinor(), env, 2);
+                expr = changeExprLocal(expr, wordy.getValue(), env, elmevio.manip.impl.common.helpers.IdHelper.WORDY_VALUE_IX);
+                expr = changeExprLocal(expr, wordy.getMajor(), env, elmevio.manip.impl.common.helpers.IdHelper.WORDY_MAJOR_TEXT_IX);
+                expr = changeExprLocal(expr, wordy.getMinor(), env, elmevio.manip.impl.common.helpers.IdHelper.WORDY_MINOR_TEXT_IX);
             }
             else if (option.isId())
             {

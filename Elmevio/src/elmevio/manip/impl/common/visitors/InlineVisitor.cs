@@ -117,15 +117,15 @@ namespace elmevio.manip.impl.common.visitors
             // Folio-new references resolve in the folio environment, like during validation.
             VarRef newVarRef = this.getNewVarRef(vRef, folioEnv);
 
-            expr = IdHelper.setVarRefForLocal(expr, newVarRef.getQuery(), 0);
+            expr = IdHelper.setVarRefForLocal(expr, newVarRef.getQuery(), IdHelper.FOLIO_EXPR_IX);
          }
          else if (option.isWordy())
          {
             VarRefWordyStruct wordyStruct = option.asWordy();
 
-            expr = this.changeExprLocal(expr, wordyStruct.getValue(), env, 0);
-            expr = this.changeExprLocal(expr, wordyStruct.getMajor(), env, 1);
-            expr = this.changeExprLocal(expr, wordyStruct.getMinor(), env, 2);
+            expr = this.changeExprLocal(expr, wordyStruct.getValue(), env, IdHelper.WORDY_VALUE_IX);
+            expr = this.changeExprLocal(expr, wordyStruct.getMajor(), env, IdHelper.WORDY_MAJOR_TEXT_IX);
+            expr = this.changeExprLocal(expr, wordyStruct.getMinor(), env, IdHelper.WORDY_MINOR_TEXT_IX);
          }
          else if (option.isId())
          {

@@ -107,7 +107,7 @@ namespace elmevio.manip.impl.common.visitors
 					// Folio-new references are resolved against the folio environment, not the
 					// local one, and are written to local slot 0.
 					VarRef nRef = this.getNewVarRef(vRef, folioEnv);
-					expr = IdHelper.setVarRefForLocal(expr, nRef.getQuery(), 0);
+					expr = IdHelper.setVarRefForLocal(expr, nRef.getQuery(), IdHelper.FOLIO_EXPR_IX);
 				}
 				else if (refOption.isWordy())
 				{
@@ -115,9 +115,9 @@ namespace elmevio.manip.impl.common.visitors
 					// The wordy structure fills three local slots in a fixed order: value at 0,
 					// major at 1, minor at 2. Each step rewrites the expression the previous step
 					// returned.
-					expr = this.changeExprLocal(expr, wordyPair.getValue(), env, 0);
-					expr = this.changeExprLocal(expr, wordyPair.getMajor(), env, 1);
-					expr = this.changeExprLocal(expr, wordyPair.getMinor(), env, 2);
+					expr = this.changeExprLocal(expr, wordyPair.getValue(), env, IdHelper.WORDY_VALUE_IX);
+					expr = this.changeExprLocal(expr, wordyPair.getMajor(), env, IdHelper.WORDY_MAJOR_TEXT_IX);
+					expr = this.changeExprLocal(expr, wordyPair.getMinor(), env, IdHelper.WORDY_MINOR_TEXT_IX);
 				}
 				else if (refOption.isId())
 				{

@@ -110,7 +110,7 @@ namespace elmevio.manip.impl.fixer.visitors
 		    if (vRef != fixedRef)
 		    {
 			    // A folio-new reference always stores its query in local slot 0.
-			    expr = IdHelper.setVarRefForLocal(expr, fixedRef.getQuery(), 0);
+			    expr = IdHelper.setVarRefForLocal(expr, fixedRef.getQuery(), IdHelper.FOLIO_EXPR_IX);
 		    }
 		    return expr;
 	    }
@@ -121,9 +121,9 @@ namespace elmevio.manip.impl.fixer.visitors
 		    // The main id is fixed first. The value, major and minor parts then go into local
 		    // slots 0, 1 and 2, in that fixed order.
 		    expr = _this.fixExprId(wordy.getMainId(), expr);
-		    expr = _this.updateWordyExpr(expr, wordy.getValue(), env, 0);
-		    expr = _this.updateWordyExpr(expr, wordy.getMajor(), env, 1);
-		    expr = _this.updateWordyExpr(expr, wordy.getMinor(), env, 2);
+		    expr = _this.updateWordyExpr(expr, wordy.getValue(), env, IdHelper.WORDY_VALUE_IX);
+		    expr = _this.updateWordyExpr(expr, wordy.getMajor(), env, IdHelper.WORDY_MAJOR_TEXT_IX);
+		    expr = _this.updateWordyExpr(expr, wordy.getMinor(), env, IdHelper.WORDY_MINOR_TEXT_IX);
 		    return expr;
 	    }
 
