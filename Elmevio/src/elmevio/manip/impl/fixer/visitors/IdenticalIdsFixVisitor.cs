@@ -16,7 +16,7 @@ namespace elmevio.manip.impl.fixer.visitors
     /// its name; each later use gets a numbered name, and references are rewritten through idMap so
     /// they follow the rename.
     /// </summary>
-    public class @IdenticalIdsFixVisitor : DataWalkerVisitor 
+    public class IdenticalIdsFixVisitor : DataWalkerVisitor 
     {
 	    /// <summary>
 	    /// Every id seen so far, whether or not it was renamed. Reassigned on each put rather than
@@ -127,7 +127,7 @@ namespace elmevio.manip.impl.fixer.visitors
 		    return expr;
 	    }
 
-	    private Expr updateWordyExpr(Expr expr, VarRef vRef, DataEnv env, int wordy_value_ix)
+	    private Expr updateWordyExpr(Expr expr, VarRef vRef, DataEnv env, int ix)
 	    {
 		    IdenticalIdsFixVisitor _this = this;
 		    String id = vRef.getIdent();
@@ -136,12 +136,12 @@ namespace elmevio.manip.impl.fixer.visitors
 		    // so a different instance means a new name was made.
 		    if(id != fixedId)
 		    {
-			    expr = IdHelper.setIdForLocal(expr, fixedId, wordy_value_ix);
+			    expr = IdHelper.setIdForLocal(expr, fixedId, ix);
 		    }
 		    VarRef fixedRef = _this.fixVarRef(vRef, env);
 		    if(vRef != fixedRef)
 		    {
-			    expr = IdHelper.setVarRefForLocal(expr, fixedRef.getQuery(), wordy_value_ix);
+			    expr = IdHelper.setVarRefForLocal(expr, fixedRef.getQuery(), ix);
 		    }
 		    return expr;
 	    }
