@@ -48,7 +48,7 @@ public class AppApplier : AppApplierIntf
 	public virtual AppCmd.MMIntf getMM()
 	{
 		AppApplier/*!*/ e_this = this;
-		AppCmd.MMIntf/*!*/ result = e_this.@createAppMM();
+		AppCmd.MMIntf/*!*/ result = e_this.createAppMM();
 		return result;
 	}
 
@@ -261,7 +261,7 @@ ocean.common.Err.ensure(value != null);
 		{
 			AppApplier.AppMM/*!*/ e_this = this;
 			VisualFlags/*!*/ vf = e_this.dtu.appDoc.getConfig().getConfig().getVisualFlags();
-			ReportSchema/*!*/ rs = DocumentHelper.@createInitReportSchema();
+			ReportSchema/*!*/ rs = DocumentHelper.createInitReportSchema();
 			ElmevioGrs/*!*/ grs = ElmevioGrs.create(rs, TreeData.EMPTY, null, null, null, args, null, DatabaseServerOption.createNone(), null);
 			DocumentApplier/*!*/ dapp = e_this.createDocumentApplier();
 			DatabaseServerResult/*!*/ dsr = DatabaseServerResult.createSame();
@@ -315,7 +315,7 @@ ocean.common.Err.ensure(value != null);
 		{
 			AppApplier.AppMM/*!*/ e_this = this;
 			DocumentApplier/*!*/ a = e_this.createDocumentApplier();
-			DocumentCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
+			DocumentCmd.MMConv.asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setDocument(a.dispose());
 		}
 
@@ -481,7 +481,7 @@ ocean.common.Err.ensure(value != null);
 		{
 			AppApplier.AppMM/*!*/ e_this = this;
 			RepositoryApplier/*!*/ a = e_this.createRepositoryApplier();
-			RepositoryCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
+			RepositoryCmd.MMConv.asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setRepository(a.dispose());
 		}
 
@@ -489,7 +489,7 @@ ocean.common.Err.ensure(value != null);
 		{
 			AppApplier.AppMM/*!*/ e_this = this;
 			ConfigApplier/*!*/ a = e_this.createConfigApplier();
-			ConfigCmd.@MMConv.@asSimple(a.getMM()).invoke(cmd);
+			ConfigCmd.MMConv.asSimple(a.getMM()).invoke(cmd);
 			dtu.appDoc = dtu.appDoc.setConfig(a.dispose());
 		}
 

@@ -42,7 +42,7 @@ namespace elmevio.manip.impl
             elmevio.manip.impl.types.NewManipResult result = elmevio.manip.impl.helpers.ResultHelper.createEmpty( newReport );
             // Records a single change-headers-presence action at the given context so carets and
             // page breaks can be recomputed for pagesCount pages.
-            elmevio.manip.impl.types.ManipShape shape = result.getShape().@add(
+            elmevio.manip.impl.types.ManipShape shape = result.getShape().add(
                 elmevio.manip.impl.types.ManipAction.create( 
                 context , 
                 elmevio.manip.impl.types.ActionKind.mkChangeHeadersPresence( newReport , pagesCount ) ));

@@ -88,10 +88,10 @@ namespace elmevio.manip.impl
             elmevio.reportschema.selAndPtrs.RSContentStrArray cSArray = elmevio.manip.impl.complex.ContentSel.getContentArray(report , sel );
             // The content index picks an entry from the selection's content array, and the sel
             // index then picks a link inside that content. Both must be in range for their arrays.
-            elmevio.reportschema.selAndPtrs.RSContentStr cs = cSArray.@get(csPtr.getContentIndex() );
+            elmevio.reportschema.selAndPtrs.RSContentStr cs = cSArray.get(csPtr.getContentIndex() );
             elmevio.reportschema.document.RSContent rSC = cs.getContent();
             elmevio.reportschema.selAndPtrs.RSReportContPtr ptr = cs.getPtr();
-            elmevio.reportschema.document.RSContentLink sLink = rSC.getLinks().@get(csPtr.getSelIndex() );
+            elmevio.reportschema.document.RSContentLink sLink = rSC.getLinks().get(csPtr.getSelIndex() );
             // The link's stored selection is relative to its content, so it is converted to a
             // report-level selection using the content pointer.
             elmevio.reportschema.selAndPtrs.RSSel returnSel = elmevio.manip.impl.helpers.SelHelper.convertCondSelToSel( ptr , sLink.getSelection() );
@@ -120,7 +120,7 @@ namespace elmevio.manip.impl
                 }
                 elmevio.reportschema.DataRemapper remapper = elmevio.manip.impl.data.DataContextUtil.getRemapper(
                     ufErSchema , curSel , report , p.key , p.value , ufn);
-                    remappers = remappers.@add(remapper );
+                    remappers = remappers.add(remapper );
             }
             elmevio.reportschema.DataRemapperArray returnObj = remappers;
             return returnObj;

@@ -23,16 +23,16 @@ namespace elmevio.odl_xml.engine
 		/// </summary>
 		public static DataType tryComputeDataType(ValueExpr expr, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)
 		{
-				DataType @ret;
+				DataType ret;
 				if (expr.isConstVal())
 				{
-					@ret = expr.asConstVal().getType();
+					ret = expr.asConstVal().getType();
 				}
 				else if (expr.isParentheses())
 				{
 					// Parentheses carry no type of their own, so the wrapped expression decides
 					// the type.
-					@ret = tryComputeDataType(expr.asParentheses(), vParams, er, args, stack, @params);
+					ret = tryComputeDataType(expr.asParentheses(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isValueParam())
 				{
@@ -40,28 +40,28 @@ namespace elmevio.odl_xml.engine
 					// An unregistered value parameter yields an unknown type instead of an error.
 					if (pdt == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else
 					{
-						@ret = pdt.getSimpleType();
+						ret = pdt.getSimpleType();
 					}
 				}
 				else if (expr.isUnary())
 				{
-					@ret = tryComputeUnaryDataType(expr.asUnary().getKind(), expr.asUnary().getExpr(), vParams, er, args, stack, @params);
+					ret = tryComputeUnaryDataType(expr.asUnary().getKind(), expr.asUnary().getExpr(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isBinaryExpr())
 				{
-					@ret = tryComputeBinaryDataType(expr.asBinaryExpr().getKind(), expr.asBinaryExpr().getE1(), expr.asBinaryExpr().getE2(), vParams, er, args, stack, @params);
+					ret = tryComputeBinaryDataType(expr.asBinaryExpr().getKind(), expr.asBinaryExpr().getE1(), expr.asBinaryExpr().getE2(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isMultiExpr())
 				{
-					@ret = tryComputeMultiDataType(expr.asMultiExpr().getKind(), expr.asMultiExpr().getExprs(), vParams, er, args, stack, @params);
+					ret = tryComputeMultiDataType(expr.asMultiExpr().getKind(), expr.asMultiExpr().getExprs(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isAttribute())
 				{
-					@ret = tryComputeAttrType(er, expr.asAttribute().getAttrRef().getKey(), expr.asAttribute().getEnvRef(), expr.asAttribute().getLinkPath(), args, stack, @params);
+					ret = tryComputeAttrType(er, expr.asAttribute().getAttrRef().getKey(), expr.asAttribute().getEnvRef(), expr.asAttribute().getLinkPath(), args, stack, @params);
 				}
 				else if (expr.isValueRef())
 				{
@@ -74,23 +74,23 @@ namespace elmevio.odl_xml.engine
 					}
 					// Index zero of the stack is the innermost scope, because new elements are
 					// always inserted at position 0.
-					@ret = stack.get(@ref.getStackIx()).getItems().get(@ref.getItemIx()).getType();
+					ret = stack.get(@ref.getStackIx()).getItems().get(@ref.getItemIx()).getType();
 				}
 				else if (expr.isAggregation())
 				{
-					@ret = tryComputeAggrType(expr.asAggregation().getAggrFunc(), expr.asAggregation().getIter(), expr.asAggregation().getExpr(), vParams, er, args, stack, @params);
+					ret = tryComputeAggrType(expr.asAggregation().getAggrFunc(), expr.asAggregation().getIter(), expr.asAggregation().getExpr(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isCmpMany())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (expr.isExists())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (expr.isCount())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (expr.isExprRef())
 				{
@@ -126,30 +126,30 @@ namespace elmevio.odl_xml.engine
 					{
 						throw ocean.common.Err.errM(iter);
 					}
-					@ret = tryComputeAggrType(expr.asAggregationWithRef().getAggrFunc(), iterExpr, expr.asAggregationWithRef().getExpr(), vParams, er, args, stack, @params);
+					ret = tryComputeAggrType(expr.asAggregationWithRef().getAggrFunc(), iterExpr, expr.asAggregationWithRef().getExpr(), vParams, er, args, stack, @params);
 				}
 				else if (expr.isCmpManyWithRef())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (expr.isExistsWithRef())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (expr.isCountWithRef())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (expr.isHierarchyExpr())
 				{
 					HierarchyExprKind kind = expr.asHierarchyExpr().getKind();
 					if (kind.isPath())
 					{
-						@ret = DataType.createString();
+						ret = DataType.createString();
 					}
 					else if (kind.isLevel())
 					{
-						@ret = DataType.createInteger();
+						ret = DataType.createInteger();
 					}
 					else
 					{
@@ -160,7 +160,7 @@ namespace elmevio.odl_xml.engine
 				{
 					throw ocean.common.Err.errM(expr);
 				}
-				return @ret;
+				return ret;
 		}
 
 		/// <summary>
@@ -168,61 +168,61 @@ namespace elmevio.odl_xml.engine
 		/// </summary>
 		private static DataType tryComputeUnaryDataType(UnaryExprKind kind, ValueExpr e, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)
 		{
-				DataType @ret;
+				DataType ret;
 				if (kind.isNeg())
 				{
-					@ret = tryComputeDataType(e, vParams, er, args, stack, @params);
+					ret = tryComputeDataType(e, vParams, er, args, stack, @params);
 				}
 				else if (kind.isNot())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (kind.isStrLen())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isToString())
 				{
-					@ret = DataType.createString();
+					ret = DataType.createString();
 				}
 				else if (kind.isRound())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isToDecimal())
 				{
-					@ret = DataType.createDecimal();
+					ret = DataType.createDecimal();
 				}
 				else if (kind.isToInteger())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isDatePart())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isIsNull())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (kind.isExtractDate())
 				{
-					@ret = DataType.createDatetime();
+					ret = DataType.createDatetime();
 				}
 				else if (kind.isExtractTime())
 				{
-					@ret = DataType.createDatetime();
+					ret = DataType.createDatetime();
 				}
 				else
 				{
 					throw ocean.common.Err.errM(kind);
 				}
-				return @ret;
+				return ret;
 		}
 
 		private static DataType tryComputeBinaryDataType(BinaryExprKind kind, ValueExpr e1, ValueExpr e2, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)
 		{
-				DataType @ret;
+				DataType ret;
 				// The left operand decides the type unless it is an integer, in which case the
 				// right operand decides it. For example, integer + decimal gives decimal, but
 				// decimal + integer also gives decimal, via the first branch.
@@ -231,16 +231,16 @@ namespace elmevio.odl_xml.engine
 					DataType dt1 = tryComputeDataType(e1, vParams, er, args, stack, @params);
 					if (dt1 == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else if (dt1.isBoolean() || dt1.isDecimal() || dt1.isString() || dt1.isDatetime() || dt1.isError())
 					{
-						@ret = dt1;
+						ret = dt1;
 					}
 					else if (dt1.isInteger())
 					{
 						// This may still return null if the right operand's type is unknown.
-						@ret = tryComputeDataType(e2, vParams, er, args, stack, @params);
+						ret = tryComputeDataType(e2, vParams, er, args, stack, @params);
 					}
 					else
 					{
@@ -249,38 +249,38 @@ namespace elmevio.odl_xml.engine
 				}
 				else if (kind.isAnd() || kind.isOr())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (kind.isNvl())
 				{
 					// Nvl takes its type from the first argument only.
-					@ret = tryComputeDataType(e1, vParams, er, args, stack, @params);
+					ret = tryComputeDataType(e1, vParams, er, args, stack, @params);
 				}
 				else if (kind.isCmp())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (kind.isStrPrefix() || kind.isStrSuffix())
 				{
-					@ret = DataType.createString();
+					ret = DataType.createString();
 				}
 				else if (kind.isStrPos())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isDateDiff())
 				{
-					@ret = DataType.createInteger();
+					ret = DataType.createInteger();
 				}
 				else if (kind.isDateAdd())
 				{
-					@ret = DataType.createDatetime();
+					ret = DataType.createDatetime();
 				}
 				else
 				{
 					throw ocean.common.Err.errM(kind);
 				}
-				return @ret;
+				return ret;
 		}
 
 		/// <summary>
@@ -289,14 +289,14 @@ namespace elmevio.odl_xml.engine
 		/// </summary>
 		private static DataType tryComputeMultiDataType(MultiExprKind kind, ValueExprs exprs, RSQueryValueParams @params, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams params2)
 		{
-				DataType @ret;
+				DataType ret;
 				if (kind.isSubstring())
 				{
-					@ret = DataType.createString();
+					ret = DataType.createString();
 				}
 				else if (kind.isInList())
 				{
-					@ret = DataType.createBoolean();
+					ret = DataType.createBoolean();
 				}
 				else if (kind.isIfElse())
 				{
@@ -306,30 +306,30 @@ namespace elmevio.odl_xml.engine
 					DataType dt2 = tryComputeDataType(exprs.get(2), @params, er, args, stack, params2);
 					if (dt1 == null)
 					{
-						@ret = dt2;
+						ret = dt2;
 					}
 					else if (dt2 == null)
 					{
-						@ret = dt1;
+						ret = dt1;
 					}
 					else if (DatatypeComparator.isMatchingType(dt1, dt2))
 					{
-						@ret = dt1;
+						ret = dt1;
 					}
 					else
 					{
 						// Branches with mismatched known types give an unknown type, not an error.
-						@ret = null;
+						ret = null;
 					}
 				}
 				else if (kind.isUserFunc())
 				{
 					// User functions have no known return type here.
-					@ret = null;
+					ret = null;
 				}
 				else if (kind.isToday())
 				{
-					@ret = DataType.createDatetime();
+					ret = DataType.createDatetime();
 				}
 				else if (kind.isCreateDate() || kind.isCreateTime())
 				{
@@ -339,13 +339,13 @@ namespace elmevio.odl_xml.engine
 				}
 				else if (kind.isStrCat() || kind.isInfixStrCat())
 				{
-					@ret = DataType.createString();
+					ret = DataType.createString();
 				}
 				else
 				{
 					throw ocean.common.Err.errM(kind);
 				}
-				return @ret;
+				return ret;
 		}
 
 		/// <summary>
@@ -355,24 +355,24 @@ namespace elmevio.odl_xml.engine
 		{
 				string entity = computeEntityName(er, envRef, linkPath, args, stack, @params);
 				Entity ent = er.getEntities().tryGet(entity);
-				DataType @ret;
+				DataType ret;
 				if (ent == null)
 				{
-					@ret = null;
+					ret = null;
 				}
 				else
 				{
 					FieldAttrType fat = ent.getAttr().tryGet(attr);
 					if (fat == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else
 					{
-						@ret = fat.getType();
+						ret = fat.getType();
 					}
 				}
-				return @ret;
+				return ret;
 		}
 
 		/// <summary>
@@ -458,28 +458,28 @@ namespace elmevio.odl_xml.engine
 		/// </summary>
 		private static DataType tryComputeAggrType(AggrFunction funct, ForExpr forExpr, ValueExpr expr, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)
 		{
-				DataType @ret;
+				DataType ret;
 				if (funct.isSum() || funct.isMax() || funct.isMin())
 				{
 					XmlEnvStack stack2 = tryComputeForExprStack(stack, forExpr, vParams, er, args, @params);
 					if (stack2 == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else
 					{
-						@ret = tryComputeDataType(expr, vParams, er, args, stack2, @params);
+						ret = tryComputeDataType(expr, vParams, er, args, stack2, @params);
 					}
 				}
 				else if (funct.isAvg())
 				{
-					@ret = DataType.createDecimal();
+					ret = DataType.createDecimal();
 				}
 				else
 				{
 					throw ocean.common.Err.errM(funct);
 				}
-				return @ret;
+				return ret;
 		}
 
 		/// <summary>
@@ -489,12 +489,12 @@ namespace elmevio.odl_xml.engine
 		/// </summary>
 		public static XmlEnvStack tryComputeForExprStack(XmlEnvStack stack, ForExpr expr, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, RSQueryParams @params)
 		{
-				XmlEnvStack @ret;
+				XmlEnvStack ret;
 				if (expr.isForEntity())
 				{
 					string entity = computeForEntityName(expr.asForEntity(), er, args, stack, @params);
 					XmlEnvElem elem = XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, entity), DataType.createString());
-					@ret = pushElem(stack, elem);
+					ret = pushElem(stack, elem);
 				}
 				else if (expr.isForJoin())
 				{
@@ -506,7 +506,7 @@ namespace elmevio.odl_xml.engine
 					// Only the first joined entity is pushed for typing purposes.
 					string entity = computeForEntityName(expr.asForJoin().get(0), er, args, stack, @params);
 					XmlEnvElem elem = XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, entity), DataType.createString());
-					@ret = pushElem(stack, elem);
+					ret = pushElem(stack, elem);
 				}
 				else if (expr.isGroupBy())
 				{
@@ -532,7 +532,7 @@ namespace elmevio.odl_xml.engine
 					// The group frame records one placeholder record of the grouped entity, which
 					// iter-group expressions use later as their element.
 					XmlEnvGroup group = XmlEnvGroup.create(XmlRecords.EMPTY.add(XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, gbEntity), DataType.createString())), gbEntity);
-					@ret = stack.insert(0, XmlEnvStackElem.create(elems, group));
+					ret = stack.insert(0, XmlEnvStackElem.create(elems, group));
 				}
 				else if (expr.isIterGroup())
 				{
@@ -542,7 +542,7 @@ namespace elmevio.odl_xml.engine
 					{
 						return null;
 					}
-					@ret = pushElem(stack, group.get(0));
+					ret = pushElem(stack, group.get(0));
 				}
 				else if (expr.isError())
 				{
@@ -552,7 +552,7 @@ namespace elmevio.odl_xml.engine
 				{
 					throw ocean.common.Err.errM(expr);
 				}
-				return @ret;
+				return ret;
 		}
 
 		public static string tryComputeForEntityName(GroupByForExpr expr, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)
@@ -576,57 +576,57 @@ namespace elmevio.odl_xml.engine
 		private static string tryComputeEntityName(IterGroupExpr expr, XmlEnvStack stack)
 		{
 				XmlEnvGroup group = tryGetEnvGroup(stack, expr.getRef());
-				string @ret;
+				string ret;
 				if (group == null)
 				{
-					@ret = null;
+					ret = null;
 				}
 				else
 				{
-					@ret = group.getEntity();
+					ret = group.getEntity();
 				}
-				return @ret;
+				return ret;
 		}
 
 		private static XmlEnvGroup tryGetEnvGroup(XmlEnvStack stack, int @ref)
 		{
-				XmlEnvGroup @ret;
+				XmlEnvGroup ret;
 				if (@ref >= stack.size())
 				{
-					@ret = null;
+					ret = null;
 				}
 				else
 				{
-					@ret = stack.get(@ref).tryGetGroup();
+					ret = stack.get(@ref).tryGetGroup();
 				}
-				return @ret;
+				return ret;
 		}
 
 		private static XmlRecords tryGetGroup(XmlEnvStack stack, int @ref)
 		{
-				XmlRecords @ret;
+				XmlRecords ret;
 				if (@ref >= stack.size())
 				{
-					@ret = null;
+					ret = null;
 				}
 				else
 				{
 					XmlEnvGroup group = stack.get(@ref).tryGetGroup();
 					if (group == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else
 					{
-						@ret = group.getRecords();
+						ret = group.getRecords();
 					}
 				}
-				return @ret;
+				return ret;
 		}
 
 		private static XmlEnvElem tryGetEnvElemForGroupItem(GroupItem gi, RSQueryValueParams vParams, ERSchema er, RSQueryArgs args, string entity, XmlEnvStack stack, RSQueryParams @params)
 		{
-				XmlEnvElem @ret;
+				XmlEnvElem ret;
 				if (gi.isExpr())
 				{
 					// Group-by expressions are typed with the grouped entity pushed as the
@@ -634,7 +634,7 @@ namespace elmevio.odl_xml.engine
 					DataType dt = tryComputeDataType(gi.asExpr(), vParams, er, args, pushElem(stack, XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, entity), DataType.createString())), @params);
 					if (dt == null)
 					{
-						@ret = null;
+						ret = null;
 					}
 					else
 					{
@@ -646,19 +646,19 @@ namespace elmevio.odl_xml.engine
 				else if (gi.isEntity())
 				{
 					string gbEntity = computeEntityGroupBy(er, entity, gi.asEntity(), args, stack);
-					@ret = XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, gbEntity), DataType.createString());
+					ret = XmlEnvElem.create(EnvElemType.mkEntity(EMPTY_POS, gbEntity), DataType.createString());
 				}
 				else
 				{
 					throw ocean.common.Err.errM(gi);
 				}
-				return @ret;
+				return ret;
 		}
 
 		private static XmlEnvStack pushElem(XmlEnvStack stack, XmlEnvElem elem)
 		{
-				XmlEnvStack @ret = stack.insert(0, XmlEnvStackElem.create(XmlEnvElems.EMPTY.add(elem), null));
-				return @ret;
+				XmlEnvStack ret = stack.insert(0, XmlEnvStackElem.create(XmlEnvElems.EMPTY.add(elem), null));
+				return ret;
 		}
 
 		private static string computeForEntityName(ForEntity expr, ERSchema er, RSQueryArgs args, XmlEnvStack stack, RSQueryParams @params)

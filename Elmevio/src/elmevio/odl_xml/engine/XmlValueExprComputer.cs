@@ -163,8 +163,8 @@ namespace elmevio.odl_xml.engine {
                 // The stack index must be inside the stack. Index 0 is the innermost frame pushed
                 // by pushStack.
                 if (envRef.getStackIx() >= stack.size()) throw ocean.common.Err.err();
-                elmevio.odl_xml.types.XmlEnvStackElem env = stack.@get(envRef.getStackIx());
-                elmevio.odl_xml.types.XmlEnvElem elem = env.getItems().@get(envRef.getItemIx());
+                elmevio.odl_xml.types.XmlEnvStackElem env = stack.get(envRef.getStackIx());
+                elmevio.odl_xml.types.XmlEnvElem elem = env.getItems().get(envRef.getItemIx());
                 elmevio.odl_xml.types.StringNullOrError result = this.computeValue(elem.getValue());
                 return result;
             } else if (expr.isAggregation()) {
@@ -562,7 +562,7 @@ namespace elmevio.odl_xml.engine {
                     || kind.isInList()
                     || kind.isUserFunc()
                 ) {
-                    elmevio.odl_xml.types.StringNullOrError val0Or = this.computeValueExpr(exprs.@get(0), stack);
+                    elmevio.odl_xml.types.StringNullOrError val0Or = this.computeValueExpr(exprs.get(0), stack);
                     if (val0Or.isString() || val0Or.isNull()) {
                         // ok
                     } else if (val0Or.isErr()) {
@@ -628,7 +628,7 @@ namespace elmevio.odl_xml.engine {
             // is concatenated. For ("a", null, "b") the result is null. An empty list gives the
             // empty string.
             for (i = 0; i < exprs.size(); i++) {
-                elmevio.odl_xml.types.StringNullOrError value = this.computeValueExpr(exprs.@get(i), stack);
+                elmevio.odl_xml.types.StringNullOrError value = this.computeValueExpr(exprs.get(i), stack);
                 if (value.isString()) {
                     builder.append(value.asString());
                 } else if (value.isNull()) {
@@ -695,10 +695,10 @@ namespace elmevio.odl_xml.engine {
                 elmevio.odl_xml.types.BoolOrError cmp1 = XmlArithmeticComputer.computeCmpBoolean(r1.asString(), "true", elmevio.odl.intf.types.query.CmpExprKind.createEq(), elmevio.odl.intf.types.datatypes.DataType.createBoolean());
                 if (cmp1.isBool()) {
                     if (cmp1.asBool()) {
-                        elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.@get(1), stack);
+                        elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.get(1), stack);
                         return result;
                     } else {
-                        elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.@get(2), stack);
+                        elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.get(2), stack);
                         return result;
                     }
                 } else if (cmp1.isErr()) {
@@ -721,7 +721,7 @@ namespace elmevio.odl_xml.engine {
         /// error. Null candidates are skipped.
         /// </summary>
         elmevio.odl_xml.types.StringNullOrError computeInListExpr(elmevio.odl_xml.types.StringOrNull val0, elmevio.odl.intf.types.query.ValueExprs exprs, elmevio.odl_xml.types.XmlEnvStack stack) {
-            elmevio.odl.intf.types.datatypes.DataType leftType = XmlDataTypeComputer.tryComputeDataType(exprs.@get(0), this.valueParams, this.er, this.args, stack, this.@params);
+            elmevio.odl.intf.types.datatypes.DataType leftType = XmlDataTypeComputer.tryComputeDataType(exprs.get(0), this.valueParams, this.er, this.args, stack, this.@params);
 
             if (leftType == null) {
                 elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(elmevio.odl_xml.engine.helpers.XmlErrorHelper.DATA_KIND_MISMATCH);
@@ -731,7 +731,7 @@ namespace elmevio.odl_xml.engine {
                 {
                     int i;
                     for (i = 1; i < exprs.size(); i++) {
-                        elmevio.odl.intf.types.query.ValueExpr expr = exprs.@get(i);
+                        elmevio.odl.intf.types.query.ValueExpr expr = exprs.get(i);
                         {
                             // A candidate that is a value parameter may stand for a list of
                             // values, so it is expanded and each element is compared, instead of
@@ -804,7 +804,7 @@ namespace elmevio.odl_xml.engine {
                     if (values != null) {
                         int i;
                         for (i = 0; i < values.size(); i++) {
-                            string value = values.@get(i);
+                            string value = values.get(i);
                             // Raw parameter values are first formatted as datetime constants when
                             // the left side is a datetime, so both sides compare in the same
                             // textual form. A formatting failure returns its error at once.
@@ -927,7 +927,7 @@ namespace elmevio.odl_xml.engine {
             {
                 // Start and length are evaluated before the source string is checked, so a null or
                 // failing start or length gives an error even when the source string is null.
-                elmevio.odl_xml.types.StringNullOrError start = this.computeValueExpr(exprs.@get(1), stack);
+                elmevio.odl_xml.types.StringNullOrError start = this.computeValueExpr(exprs.get(1), stack);
 
                 int startVal;
                 if (start.isString()) {
@@ -942,7 +942,7 @@ namespace elmevio.odl_xml.engine {
                     throw ocean.common.Err.errM(start);
                 }
 
-                elmevio.odl_xml.types.StringNullOrError len = this.computeValueExpr(exprs.@get(2), stack);
+                elmevio.odl_xml.types.StringNullOrError len = this.computeValueExpr(exprs.get(2), stack);
 
                 int lenVal;
                 if (len.isString()) {
@@ -1048,12 +1048,12 @@ namespace elmevio.odl_xml.engine {
             elmevio.odl_xml.types.XmlForResultGroup groups = iterRecordsOrNull.tryGetGroups();
             int i;
             for (i = 0; i < iterRecords.size(); i++) {
-                elmevio.odl_xml.types.XmlEnvElems record = iterRecords.@get(i);
+                elmevio.odl_xml.types.XmlEnvElems record = iterRecords.get(i);
                 elmevio.odl_xml.types.XmlEnvGroup group = this.tryGetGroup(groups, record);
                 newStack = this.pushStack(stack, record, group);
                 elmevio.odl_xml.types.StringNullOrError value = this.computeValueExpr(expr, newStack);
                 if (value.isString()) {
-                    values = values.@add(value.asString());
+                    values = values.add(value.asString());
                 } else if (value.isErr()) {
                     return value;
                 } else if (value.isNull()) {
@@ -1144,7 +1144,7 @@ namespace elmevio.odl_xml.engine {
                         elmevio.odl_xml.types.XmlForResultGroup groupsOrNull = recordsOrNull.tryGetGroups();
                         int i;
                         for (i = 0; i < envelopes.size(); i++) {
-                            elmevio.odl_xml.types.XmlEnvElems record = envelopes.@get(i);
+                            elmevio.odl_xml.types.XmlEnvElems record = envelopes.get(i);
                             elmevio.odl_xml.types.XmlEnvGroup group = this.tryGetGroup(groupsOrNull, record);
                             elmevio.odl_xml.types.XmlEnvStack newStack = this.pushStack(stack, record, group);
                             elmevio.odl_xml.types.StringNullOrError right1 = this.computeValueExpr(right, newStack);

@@ -45,7 +45,7 @@ namespace elmevio.ufn.impl {
             UFEntityCol col = EMPTY_UFENTITY_COL;
 
             for(int i = 0; i < array.size(); ++i) {
-                col = addEntName(col, array.@get(i));
+                col = addEntName(col, array.get(i));
             }
 
             UFEntityCol result = col;
@@ -56,7 +56,7 @@ namespace elmevio.ufn.impl {
             UFRelCol col = EMPTY_UFREL_COL;
 
             for(int i = 0; i < array.size(); ++i) {
-                col = addRelName(col, array.@get(i));
+                col = addRelName(col, array.get(i));
             }
 
             UFRelCol result = col;
@@ -67,7 +67,7 @@ namespace elmevio.ufn.impl {
             UFAttrCol col = EMPTY_UFATTR_COL;
 
             for(int i = 0; i < array.size(); ++i) {
-                col = addAttrName(col, array.@get(i));
+                col = addAttrName(col, array.get(i));
             }
 
             UFAttrCol result = col;
@@ -78,7 +78,7 @@ namespace elmevio.ufn.impl {
             UFFunCol col = EMPTY_UFFUN_COL;
 
             for(int i = 0; i < array.size(); ++i) {
-                col = addFunName(col, array.@get(i));
+                col = addFunName(col, array.get(i));
             }
 
             UFFunCol result = col;
@@ -89,7 +89,7 @@ namespace elmevio.ufn.impl {
             bool mustBeNew = true;
             // Each add step returns a new collection, so col is reassigned after every step and
             // the caller's copy is left as it was.
-            col = col.setArr(col.getArr().@add(elem));
+            col = col.setArr(col.getArr().add(elem));
             string key = elem.getEnt().getEntityName();
             UFEntityDict map = col.getByEnt();
             // Rejects a second name for an entity that already has one; with mustBeNew true, the
@@ -114,13 +114,13 @@ namespace elmevio.ufn.impl {
                 arr = UFEntityArray.EMPTY;
             }
 
-            UFEntityArrayDict result = dict.put(key, arr.@add(elem));
+            UFEntityArrayDict result = dict.put(key, arr.add(elem));
             return result;
         }
 
         public static UFFunCol addFunName(UFFunCol col, UFFunName elem) {
             bool mustBeNew = true;
-            col = col.setArr(col.getArr().@add(elem));
+            col = col.setArr(col.getArr().add(elem));
             string key = elem.getFn().getFn();
             UFFunDict byFun = col.getByFun();
             // Same one-entry-per-key rule as entities, keyed by the function's own identifier
@@ -135,13 +135,13 @@ namespace elmevio.ufn.impl {
         private static UFFunArrayDict add(UFFunArrayDict dict, string key, UFFunName elem) {
             UFFunArrayDictElem val = dict.tryGet(key);
             UFFunArray arr = val != null ? val.getVal() : UFFunArray.EMPTY;
-            UFFunArrayDict result = dict.put(UFFunArrayDictElem.create(key, arr.@add(elem)));
+            UFFunArrayDict result = dict.put(UFFunArrayDictElem.create(key, arr.add(elem)));
             return result;
         }
 
         public static UFRelCol addRelName(UFRelCol col, UFRelName elem) {
             bool mustBeNew = true;
-            col = col.setArr(col.getArr().@add(elem));
+            col = col.setArr(col.getArr().add(elem));
             string key = elem.getRel().getRelName();
             // Each relationship may carry only one name entry; setRelUFName removes the previous
             // entry before calling this.
@@ -182,12 +182,12 @@ namespace elmevio.ufn.impl {
                 arr = UFRelArray.EMPTY;
             }
 
-            UFRelArrayDict result = dict.put(key, arr.@add(elem));
+            UFRelArrayDict result = dict.put(key, arr.add(elem));
             return result;
         }
 
         public static UFAttrCol addAttrName(UFAttrCol col, UFAttrName elem) {
-            col = col.setArr(col.getArr().@add(elem));
+            col = col.setArr(col.getArr().add(elem));
             col = col.setByEntAttr(put(col.getByEntAttr(), elem));
             col = col.setByName(add(col.getByName(), elem.getName(), elem));
             UFAttrCol result = col;
@@ -221,7 +221,7 @@ namespace elmevio.ufn.impl {
                 arr = UFAttrArray.EMPTY;
             }
 
-            UFAttrArrayDict result = dict.put(key, arr.@add(elem));
+            UFAttrArrayDict result = dict.put(key, arr.add(elem));
             return result;
         }
 
@@ -304,9 +304,9 @@ namespace elmevio.ufn.impl {
         /// </summary>
         private static UFAttrArray removeAttr(UFAttrArray array, UFAttrName elem) {
             for(int i = 0; i < array.size(); ++i) {
-                UFAttrName x = array.@get(i);
+                UFAttrName x = array.get(i);
                 if (x.eq(elem)) {
-                    UFAttrArray removed = array.@remove(i);
+                    UFAttrArray removed = array.remove(i);
                     return removed;
                 }
             }
@@ -319,7 +319,7 @@ namespace elmevio.ufn.impl {
             // Assumes the entity bucket exists; removeAttr is reached only after tryGetAttr found
             // an entry, so a null bucket would mean the indexes are out of step.
             UFAttrDict entityDict = dict.tryGet(ent.getEntityName());
-            entityDict = entityDict.@remove(attr.getKey());
+            entityDict = entityDict.remove(attr.getKey());
             UFAttrDictDict result = dict.put(ent.getEntityName(), entityDict);
             return result;
         }
@@ -429,8 +429,8 @@ namespace elmevio.ufn.impl {
 
         private static UFRelArray removeRel(UFRelArray array, UFRelName elem) {
             for(int i = 0; i < array.size(); ++i) {
-                if (array.@get(i).eq(elem)) {
-                    UFRelArray removed = array.@remove(i);
+                if (array.get(i).eq(elem)) {
+                    UFRelArray removed = array.remove(i);
                     return removed;
                 }
             }
@@ -452,7 +452,7 @@ namespace elmevio.ufn.impl {
         }
 
         private static UFRelDict removeRel(UFRelDict dict, RelRef rel) {
-            UFRelDict result = dict.@remove(rel.getRelName());
+            UFRelDict result = dict.remove(rel.getRelName());
             return result;
         }
 
@@ -507,8 +507,8 @@ namespace elmevio.ufn.impl {
 
         private static UFEntityArray removeEnt(UFEntityArray array, UFEntityName elem) {
             for(int i = 0; i < array.size(); ++i) {
-                if (array.@get(i).eq(elem)) {
-                    UFEntityArray removed = array.@remove(i);
+                if (array.get(i).eq(elem)) {
+                    UFEntityArray removed = array.remove(i);
                     return removed;
                 }
             }
@@ -518,7 +518,7 @@ namespace elmevio.ufn.impl {
         }
 
         private static UFEntityDict removeEnt(UFEntityDict dict, EntityRef ent) {
-            UFEntityDict result = dict.@remove(ent.getEntityName());
+            UFEntityDict result = dict.remove(ent.getEntityName());
             return result;
         }
 
@@ -579,8 +579,8 @@ namespace elmevio.ufn.impl {
 
         private static UFFunArray removeFun(UFFunArray array, UFFunName elem) {
             for(int i = 0; i < array.size(); ++i) {
-                if (array.@get(i).eq(elem)) {
-                    UFFunArray removed = array.@remove(i);
+                if (array.get(i).eq(elem)) {
+                    UFFunArray removed = array.remove(i);
                     return removed;
                 }
             }
@@ -590,7 +590,7 @@ namespace elmevio.ufn.impl {
         }
 
         private static UFFunDict removeFun(UFFunDict dict, FunctionRef fun) {
-            UFFunDict result = dict.@remove(fun.getFn());
+            UFFunDict result = dict.remove(fun.getFn());
             return result;
         }
 

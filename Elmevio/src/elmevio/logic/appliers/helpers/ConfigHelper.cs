@@ -49,7 +49,7 @@ namespace elmevio.logic.appliers.helpers
             int i;
             for (i = 0; i < c.size(); i++)
             {
-                result = result.@add(ConfigHelper.convert(c.@get(i)));
+                result = result.add(ConfigHelper.convert(c.get(i)));
             }
             return result;
         }

@@ -45,7 +45,7 @@ namespace elmevio.logic.appliers.helpers
             int i;
             for (i = 0; i < renderDoc.getPages().size(); i++)
             {
-                RenderCaret caret = renderDoc.getPages().@get(i).tryGetCaret();
+                RenderCaret caret = renderDoc.getPages().get(i).tryGetCaret();
                 if (caret != null)
                 {
                     v = LogicConverter.setCaret(caret.getPos(), v);
@@ -75,7 +75,7 @@ namespace elmevio.logic.appliers.helpers
             // document.
             if (renderDoc.getFirstPage() <= caretPage && renderDoc.getFirstPage() + renderDoc.getPages().size() > caretPage)
             {
-                RenderCaret caret = renderDoc.getPages().@get(caretPage - renderDoc.getFirstPage()).tryGetCaret();
+                RenderCaret caret = renderDoc.getPages().get(caretPage - renderDoc.getFirstPage()).tryGetCaret();
                 CaretCoord coord = caret == null ? null : caret.getPos();
                 v = LogicConverter.scrollToCaretCoord(v, coord, caretPage);
             }

@@ -88,7 +88,7 @@ namespace elmevio.manip.impl.complex
 		/// <param name="sel">IN</param>
 		/// <param name="ix">IN</param>
 		/// <param name="ixx">IN</param>
-		public static NewManipResult @remove(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSSel sel, System.Int32 ix, System.Int32 ixx)
+		public static NewManipResult remove(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSSel sel, System.Int32 ix, System.Int32 ixx)
 		{
 			var contentArray = getContentArray(report, sel);
 			// Both index checks only test the upper bound. A negative ix or ixx is passed on to

@@ -101,7 +101,7 @@ namespace elmevio.manip.impl.complex
 				// both sets.
 				var dict = elmevio.manip.impl.complex.common.ExprDictHelper.concat(outer, inner);
 
-				inner = elmevio.manip.impl.complex.common.ExprDictHelper.@remove(inner, outer);
+				inner = elmevio.manip.impl.complex.common.ExprDictHelper.remove(inner, outer);
 
 				// A permanent cut writes the cut expressions into the report that remains, so the
 				// remaining content no longer depends on the clipboard's expressions.

@@ -440,9 +440,9 @@ namespace elmevio.manip.impl.data
 			if (expr.isGlobal())
 			{
 				
-				elmevio.odl.intf.types.query.RSQueryVarRef	@refKey		= expr.asGlobal();
-				@refKey = updateVarRef(@refKey, id);
-				new_ExprKind =  elmevio.reportschema.document.ExprKind.createGlobal(@refKey);
+				elmevio.odl.intf.types.query.RSQueryVarRef	refKey		= expr.asGlobal();
+				refKey = updateVarRef(refKey, id);
+				new_ExprKind =  elmevio.reportschema.document.ExprKind.createGlobal(refKey);
 			}
 			else
 			{

@@ -99,7 +99,7 @@ public class GridColMove{
 		//
 		// put the caret into the beginning of the detail of the target column
 		//
-		RSCaret ret = RSCaret.create(ctx, CaretHelper.createSuffixAtBeginOfContent(((RSGridColumn)grid.getColumns().@get(toCol)).getDetail().getContent()));
+		RSCaret ret = RSCaret.create(ctx, CaretHelper.createSuffixAtBeginOfContent(((RSGridColumn)grid.getColumns().get(toCol)).getDetail().getContent()));
 		
 		// The caret context and the suffix must point at the same column, so both use the clamped
 		// toCol.

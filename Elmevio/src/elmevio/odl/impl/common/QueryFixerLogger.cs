@@ -45,11 +45,11 @@ namespace elmevio.odl.impl.common {
         }
         public virtual void popLocation() {
             ocean.common.Err.ensure(locs.size() > 0);
-            locs = locs.@remove(0);
+            locs = locs.remove(0);
         }
         private elmevio.odl.intf.types.fixer.FixerErrorLocation peekLocation() {
             ocean.common.Err.ensure(locs.size() > 0);
-            elmevio.odl.intf.types.fixer.FixerErrorLocation location = locs.@get(0);
+            elmevio.odl.intf.types.fixer.FixerErrorLocation location = locs.get(0);
             return location;
         }
     }

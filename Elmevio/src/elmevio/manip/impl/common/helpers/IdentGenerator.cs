@@ -30,7 +30,7 @@ namespace elmevio.manip.impl.common.helpers
 		/// Strips trailing digits so a copy of "total3" becomes "total" or "total1", not "total31".
 		/// An all-digit name leaves an empty prefix and falls back to "expression".
 		/// </summary>
-		public static String getSimilarIdent(String @ident, NewExprDict existingExpressions)
+		public static String getSimilarIdent(String ident, NewExprDict existingExpressions)
 		{
 			String prefix = getPrefix(ident);
 			if ((prefix.Equals("")))
@@ -40,13 +40,13 @@ namespace elmevio.manip.impl.common.helpers
 			return getFullIdent(prefix, existingExpressions);
 		}
 
-		private static String getPrefix(String @ident)
+		private static String getPrefix(String ident)
 		{
-			int ix = @ident.Length;
-			for (; (ix > 0) && (isDigit(@ident[ix - 1])); ix--)
+			int ix = ident.Length;
+			for (; (ix > 0) && (isDigit(ident[ix - 1])); ix--)
 			{
 			}
-			String prefix = @ident.Substring(0, (ix) - (0));
+			String prefix = ident.Substring(0, (ix) - (0));
 			return prefix;
 		}
 

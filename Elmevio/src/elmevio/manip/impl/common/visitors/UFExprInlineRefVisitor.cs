@@ -31,7 +31,7 @@ namespace elmevio.manip.impl.common.visitors {
 		public virtual elmevio.odl.intf.types.query.ValueExpr visit(VarRef _ref, DataEnv env, EnvStack stack) {
 			// Variable references are rebuilt from their identifier alone; the environment and
 			// stack do not affect the result.
-			ValueExpr result = ValueExpr.createExprRef(@_ref.getIdent());
+			ValueExpr result = ValueExpr.createExprRef(_ref.getIdent());
 			return result;
 		} // visit
 

@@ -801,7 +801,7 @@ namespace elmevio.manip.impl.complex.text
          return ret;
       }
       
-      private static EnvItems getItems(elmevio.odl.intf.types.query.@EnvStackItem elem)
+      private static EnvItems getItems(elmevio.odl.intf.types.query.EnvStackItem elem)
       {
          return elem.getItems().insert(0, elem.getItem());
       }

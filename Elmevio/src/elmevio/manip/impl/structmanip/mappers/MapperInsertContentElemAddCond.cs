@@ -98,14 +98,14 @@ namespace elmevio.manip.impl.structmanip.mappers
     		// pos is the document index of the last pasted element. For example, with offset 4 and
     		// 3 pasted elements, pos is 6.
     		int pos = contentPosOffset + pasteContent.getElems().size() - 1;
-    		RSContentElem pasteElem = pasteContent.getElems().@get(pasteContent.getElems().size() - 1);
+    		RSContentElem pasteElem = pasteContent.getElems().get(pasteContent.getElems().size() - 1);
     		// If nothing follows the paste, or what follows is not a paragraph, the end pointer is
     		// left unchanged.
     		if (pos + 1 >= content.getElems().size())
     		{
     			return end;
     		}
-    		if (!tempVar.isPar(content.getElems().@get(pos + 1)))
+    		if (!tempVar.isPar(content.getElems().get(pos + 1)))
     		{
     			return end;
     		}
@@ -162,7 +162,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			// This is the index of the last element, not the count, so par must have at least one
 			// element.
 			int elemCount = par.getElems().size() - 1;
-			RSParElemKind elemKind = par.getElems().@get(elemCount).getKind();
+			RSParElemKind elemKind = par.getElems().get(elemCount).getKind();
 			if (elemKind.isText())
 			{
 				// Points at the last character of the text. An empty text string yields -1.

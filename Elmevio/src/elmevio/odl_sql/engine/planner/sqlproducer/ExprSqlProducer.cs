@@ -159,16 +159,16 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				// Unary operators use the type of the single child, for example to choose the date
 				// or boolean form of ToString.
-				elmevio.odl.intf.types.datatypes.DataType type = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().@get(0));
+				elmevio.odl.intf.types.datatypes.DataType type = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(0));
 
-				result = _this.mkUnarySqlExpr(sqlExprs.@get(0), type, op.asUnary(), isOracle);
+				result = _this.mkUnarySqlExpr(sqlExprs.get(0), type, op.asUnary(), isOracle);
 			}
 			else if (op.isBinary())
 			{
-				elmevio.odl.intf.types.datatypes.DataType type1 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().@get(0));
-				elmevio.odl.intf.types.datatypes.DataType type2 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().@get(1));
+				elmevio.odl.intf.types.datatypes.DataType type1 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(0));
+				elmevio.odl.intf.types.datatypes.DataType type2 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(1));
 
-					result = _this.mkBinarySqlExpr(sqlExprs.@get(0), sqlExprs.@get(1), op.asBinary(), isOracle, type1, type2);
+					result = _this.mkBinarySqlExpr(sqlExprs.get(0), sqlExprs.get(1), op.asBinary(), isOracle, type1, type2);
 			}
 			else if (op.isMulti())
 			{
@@ -195,7 +195,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				int i;
 				for (i = 0; i < sqlExprs.size(); ++i)
 				{
-					predicateList = predicateList.@add(SQL.mkPredicate(sqlExprs.@get(i)));
+					predicateList = predicateList.add(SQL.mkPredicate(sqlExprs.get(i)));
 				}
 
 					elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.types.Predicate.createConjunction(predicateList));
@@ -209,16 +209,16 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			if (kind.isSubstring())
 			{
 				// Both the start and the length of a substring are clamped by mkCheckLen.
-				result = _this.mkFunc(SQL.getSubstringFuncName(isOracle), sqlExprs.@get(0), _this.mkCheckLen(sqlExprs.@get(1)), _this.mkCheckLen(sqlExprs.@get(2)));
+				result = _this.mkFunc(SQL.getSubstringFuncName(isOracle), sqlExprs.get(0), _this.mkCheckLen(sqlExprs.get(1)), _this.mkCheckLen(sqlExprs.get(2)));
 			}
 			else if (kind.isInList())
 			{
 				// The first operand is tested against all the remaining operands.
-				result = _this.mkInListSqlExpr(sqlExprs.@get(0), sqlExprs.@remove(0));
+				result = _this.mkInListSqlExpr(sqlExprs.get(0), sqlExprs.remove(0));
 			}
 			else if (kind.isIfElse())
 			{
-				result = SQL.mkIfElse(sqlExprs.@get(0), sqlExprs.@get(1), sqlExprs.@get(2));
+				result = SQL.mkIfElse(sqlExprs.get(0), sqlExprs.get(1), sqlExprs.get(2));
 			}
 			else if (kind.isUserFunc())
 			{
@@ -297,7 +297,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				int i;
 				for (i = 0; i < exprs.size(); ++i)
 				{
-					exprList = exprList.@add(exprs.@get(i));
+					exprList = exprList.add(exprs.get(i));
 				}
 				elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.createPredicate(elmevio.odl_sql.sql.types.Predicate.mkBelongsTo(expr, elmevio.odl_sql.sql.types.InPredicateSetExpr.createExprList(exprList), false));
 				return result;
@@ -1233,11 +1233,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (pos + 2 == sqlExprs.size())
 			{
-				result = SQL.mkBinaryExpr(sqlExprs.@get(pos), sqlExprs.@get(pos + 1), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
+				result = SQL.mkBinaryExpr(sqlExprs.get(pos), sqlExprs.get(pos + 1), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
 			}
 			else
 			{
-				result = SQL.mkBinaryExpr(sqlExprs.@get(pos), mkStrCat(pos + 1, sqlExprs), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
+				result = SQL.mkBinaryExpr(sqlExprs.get(pos), mkStrCat(pos + 1, sqlExprs), elmevio.odl_sql.sql.types.SqlBinaryOp.createStringConcat());
 			}
 			return result;
 		}

@@ -228,7 +228,7 @@ public class GroupListGetter
             {
                 // The condition and the result of each rule are examined here; returns at the first
                 // rule with a column, and an empty rule list gives false.
-                if (GroupListGetter.hasCol(rules.@get(i).getWhen()) || GroupListGetter.hasCol(rules.@get(i).getResult()))
+                if (GroupListGetter.hasCol(rules.get(i).getWhen()) || GroupListGetter.hasCol(rules.get(i).getResult()))
                 {
                     return true;
                 }
@@ -251,7 +251,7 @@ public class GroupListGetter
             {
                 while (i < len)
                 {
-                    CaseSimpleRule rule = rules.@get(i);
+                    CaseSimpleRule rule = rules.get(i);
                     // Both the WHEN value and the result of each rule are examined, as in the
                     // searched form.
                     if (GroupListGetter.hasCol(rule.getWhen()) || GroupListGetter.hasCol(rule.getResult()))
@@ -393,7 +393,7 @@ public class GroupListGetter
             {
                 while (i < len)
                 {
-                    if (GroupListGetter.hasCol(list.@get(i)))
+                    if (GroupListGetter.hasCol(list.get(i)))
                     {
                         return true;
                     }
@@ -425,7 +425,7 @@ public class GroupListGetter
             {
                 while (i < len)
                 {
-                    if (GroupListGetter.hasCol(list.@get(i)))
+                    if (GroupListGetter.hasCol(list.get(i)))
                     {
                         return true;
                     }
@@ -448,7 +448,7 @@ public class GroupListGetter
             {
                 while (i < len)
                 {
-                    if (GroupListGetter.hasCol(preds.@get(i)))
+                    if (GroupListGetter.hasCol(preds.get(i)))
                     {
                         return true;
                     }
