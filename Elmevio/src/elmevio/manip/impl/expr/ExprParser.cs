@@ -10,7 +10,7 @@ using elmevio.reportschema.document;
 using elmevio.manip.intf.types;
 using elmevio.manip.impl.err;
 using elmevio.manip.impl.expr.parser;
-using SSS = com.ms.vjsharp.lang.StringImpl;
+using StringImpl = com.ms.vjsharp.lang.StringImpl;
 using VarRef = elmevio.reportschema.document.VarRef;
 
 
@@ -85,7 +85,7 @@ public class ExprParser
     /// </summary>
     public virtual FormatExpr parse(string str)
     {
-        str = SSS.trim(str);
+        str = StringImpl.trim(str);
 
         ExprErrorOption exprErr = this.parseExpr(new TokenStream(str));
 
@@ -329,15 +329,15 @@ public class ExprParser
     FolioSumKind tryGetFolioKind(string str)
     {
         FolioSumKind ret;
-        if (SSS.equalsIgnoreCase(str, "page"))
+        if (StringImpl.equalsIgnoreCase(str, "page"))
         {
             ret = FolioSumKind.createCurPage();
         }
-        else if (SSS.equalsIgnoreCase(str, "past"))
+        else if (StringImpl.equalsIgnoreCase(str, "past"))
         {
             ret = FolioSumKind.createBeforePage();
         }
-        else if (SSS.equalsIgnoreCase(str, "present"))
+        else if (StringImpl.equalsIgnoreCase(str, "present"))
         {
             ret = FolioSumKind.createBeforeNextPage();
         }
@@ -680,27 +680,27 @@ public class ExprParser
         int pos)
     {
         LocalExprKindOption opt;
-        if (SSS.equalsIgnoreCase(@ref, ("#") + ("page")))
+        if (StringImpl.equalsIgnoreCase(@ref, ("#") + ("page")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createPageNr(), pos);
         }
-        else if (SSS.equalsIgnoreCase(@ref, ("#") + ("row")))
+        else if (StringImpl.equalsIgnoreCase(@ref, ("#") + ("row")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createRowNr(), pos);
         }
-        else if (SSS.equalsIgnoreCase(@ref, ("@") + ("page")))
+        else if (StringImpl.equalsIgnoreCase(@ref, ("@") + ("page")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createPagesCount(), pos);
         }
-        else if (SSS.equalsIgnoreCase(@ref, ("@") + ("row")))
+        else if (StringImpl.equalsIgnoreCase(@ref, ("@") + ("row")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createRowsCount(), pos);
         }
-        else if (SSS.equalsIgnoreCase(@ref, ("#") + ("evenrow")))
+        else if (StringImpl.equalsIgnoreCase(@ref, ("#") + ("evenrow")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createEvenRow(), pos);
         }
-        else if (SSS.equalsIgnoreCase(@ref, ("#") + ("oddrow")))
+        else if (StringImpl.equalsIgnoreCase(@ref, ("#") + ("oddrow")))
         {
             opt = ExprCreateHelper.createLocalExprKindOpt(NewLocalExprKind.createOddRow(), pos);
         }
@@ -797,22 +797,22 @@ public class ExprParser
     /// </summary>
     private WordyLang tryConvertToWordyLang(string lang)
     {
-        lang = SSS.toLowerCase(lang);
+        lang = StringImpl.toLowerCase(lang);
 
         WordyLang ret;
-        if (SSS.compareTo(lang, "pl") == 0)
+        if (StringImpl.compareTo(lang, "pl") == 0)
         {
             ret = WordyLang.createPl();
         }
-        else if (SSS.compareTo(lang, "en") == 0)
+        else if (StringImpl.compareTo(lang, "en") == 0)
         {
             ret = WordyLang.createEn();
         }
-        else if (SSS.compareTo(lang, "fr") == 0)
+        else if (StringImpl.compareTo(lang, "fr") == 0)
         {
             ret = WordyLang.createFr();
         }
-        else if (SSS.compareTo(lang, "de") == 0)
+        else if (StringImpl.compareTo(lang, "de") == 0)
         {
             ret = WordyLang.createDe();
         }
@@ -837,12 +837,12 @@ public class ExprParser
 
         // Example: "ntx" is cut to "nt", and "t" is padded to "t-". Each of the two characters
         // must be 't', 'n' or '-', otherwise the result is null.
-        if (SSS.length(s) > 2)
+        if (StringImpl.length(s) > 2)
         {
-            s = SSS.substring(s, 0, 2);
+            s = StringImpl.substring(s, 0, 2);
         }
 
-        int length = SSS.length(s);
+        int length = StringImpl.length(s);
 
         int i1;
 
@@ -852,9 +852,9 @@ public class ExprParser
         }
 
         String result;
-        if (checkWordyFormat(SSS.charAt(s, 0)) && checkWordyFormat(SSS.charAt(s, 1)))
+        if (checkWordyFormat(StringImpl.charAt(s, 0)) && checkWordyFormat(StringImpl.charAt(s, 1)))
         {
-            if (SSS.equals(s, WORDY_NONE))
+            if (StringImpl.equals(s, WORDY_NONE))
             {
                 result = SyntaxConsts.WORDY_DEFAULT_FORMAT;
             }
