@@ -472,8 +472,7 @@ public class SQLDataSource : ODDLDataSource
     public virtual bool reloadData()
     {
         // Always reports success; nothing is cached here to reload.
-        bool result = true;
-        return result;
+        return true;
     }
 
     public virtual void close()

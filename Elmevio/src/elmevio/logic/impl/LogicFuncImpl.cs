@@ -46,8 +46,7 @@ public class LogicFuncImpl
     modify = modify.setTop(bstyle.tryGetTop());
     modify = modify.setMiddle(bstyle.tryGetHorizontal());
     modify = modify.setBottom(bstyle.tryGetBottom());
-    elmevio.logic.intf.types.BorderModify result = modify;
-    return result;
+    return modify;
   }
 
   /// <summary>
@@ -681,8 +680,7 @@ public class LogicFuncImpl
   public virtual elmevio.convertschema.ConvertCell convertReportToConvertCell(elmevio.reportschema.document.ReportSchema rs, elmevio.odl.intf.types.datatypes.LimitedTreeData dataOrNull, elmevio.reportschema.SimpleDataDict sdd)
   {
     elmevio.convertschema.ConvertCell cell = this.sybelia.convertReportToConvertCell(rs, elmevio.logic.impl.helpers.DataModeHelper.createForPrinting(dataOrNull, sdd));
-    elmevio.convertschema.ConvertCell ret = cell;
-    return ret;
+    return cell;
   }
 
   /// <summary>

@@ -41,8 +41,7 @@ namespace elmevio.logic.odl_rs
         }
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static FieldData check(ValueChecker checker, DataPtr ptr, FieldData fd)
@@ -71,8 +70,7 @@ namespace elmevio.logic.odl_rs
       }
       else throw Err.errM(fd);
 
-      FieldData result = fd;
-      return result;
+      return fd;
     }
 
     private static ArrData check(ValueChecker checker, DataPtr ptr, ArrData arr)
@@ -89,8 +87,7 @@ namespace elmevio.logic.odl_rs
         }
       }
 
-      ArrData result = arr;
-      return result;
+      return arr;
     }
 
     [JavaInterface]

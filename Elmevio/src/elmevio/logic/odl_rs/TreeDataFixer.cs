@@ -26,8 +26,7 @@ namespace elmevio.logic.odl_rs
       td = fix(rs.getContent(), refData, td);
       td = fix(rs.getHeaders(), refData, td);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSReportHeaders headers, DataRef ptr, TreeData td)
@@ -44,8 +43,7 @@ namespace elmevio.logic.odl_rs
       }
       td = fix(headers.getNormal(), ptr, td);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(HeaderFooter hf, DataRef ptr, TreeData td)
@@ -53,8 +51,7 @@ namespace elmevio.logic.odl_rs
       td = fix(hf.getHeader(), ptr, td);
       td = fix(hf.getFooter(), ptr, td);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSContent content, DataRef ptr, TreeData td)
@@ -65,8 +62,7 @@ namespace elmevio.logic.odl_rs
         td = fix(elems.get(i), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSContentElem elem, DataRef ptr, TreeData td)
@@ -126,8 +122,7 @@ namespace elmevio.logic.odl_rs
       DataRef newPtr = ptr.setPtr(ptr.getPtr().add(baseRef));
       td = fix(grid.getColumns(), newPtr, td);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static RSGridHeader tryGetHeader(RSGridPageHeader headerOrNull)
@@ -143,8 +138,7 @@ namespace elmevio.logic.odl_rs
         td = fix(columns.get(i).getDetail().getContent(), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSGridHeader header, DataRef ptr, TreeData td)
@@ -155,8 +149,7 @@ namespace elmevio.logic.odl_rs
         td = fix(cells.get(i).getContent(), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSIter iter, DataRef ptr, TreeData td)
@@ -172,8 +165,7 @@ namespace elmevio.logic.odl_rs
 
       DataRef newPtr = ptr.setPtr(ptr.getPtr().add(baseRef));
       td = fix(iter.getContent(), newPtr, td);
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSHeaderFooter hf, DataRef ptr, TreeData td)
@@ -188,8 +180,7 @@ namespace elmevio.logic.odl_rs
       {
         td = fix(header, ptr, td);
       }
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSPageHeaderFooter hf, DataRef ptr, TreeData td)
@@ -204,8 +195,7 @@ namespace elmevio.logic.odl_rs
       {
         td = fix(header.getHeader(), ptr, td);
       }
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSTable table, DataRef ptr, TreeData td)
@@ -216,8 +206,7 @@ namespace elmevio.logic.odl_rs
         td = fix(rows.get(i).getCells(), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSTableCells cells, DataRef ptr, TreeData td)
@@ -227,8 +216,7 @@ namespace elmevio.logic.odl_rs
         td = fix(cells.get(i).getCell().getContent(), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSChart chart, DataRef ptr, TreeData td)
@@ -242,8 +230,7 @@ namespace elmevio.logic.odl_rs
       {
         td = fix(chart.getSeries().get(i).getExpr(), newPtr, td);
       }
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(RSPar par, DataRef ptr, TreeData td)
@@ -254,8 +241,7 @@ namespace elmevio.logic.odl_rs
         td = fix(elems.get(i), ptr, td);
       }
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     /// <summary>
@@ -289,8 +275,7 @@ namespace elmevio.logic.odl_rs
       }
       else throw Err.errM(kind);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(Expr expr, DataRef ptr, TreeData td)
@@ -334,8 +319,7 @@ namespace elmevio.logic.odl_rs
       }
       else throw Err.errM(kind);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
     /// <summary>
     /// Only wordy values and folio sums need checking. Page and row numbers and counts, and
@@ -372,8 +356,7 @@ namespace elmevio.logic.odl_rs
       }
       else throw Err.errM(kind);
 
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeData fix(Wordy wordy, DataRef ptr, TreeData td)
@@ -382,8 +365,7 @@ namespace elmevio.logic.odl_rs
       DataPtr valuePtr = ptr.getPtr().add(valueField);
       TreeDataChecker.ValueChecker wordyChecker = getWordyChecker();
       td = TreeDataChecker.checkValue(wordyChecker, valuePtr, td);
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeDataChecker.ValueChecker getWordyChecker()
@@ -404,8 +386,7 @@ namespace elmevio.logic.odl_rs
         TreeDataChecker.ValueChecker folioChecker = getFolioChecker();
         td = TreeDataChecker.checkValue(folioChecker, sumValuePtr, td);
       }
-      TreeData result = td;
-      return result;
+      return td;
     }
 
     private static TreeDataChecker.ValueChecker getFolioChecker()

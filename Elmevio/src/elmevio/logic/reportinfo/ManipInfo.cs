@@ -702,8 +702,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getIs3D();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	public virtual bool isChartTitleVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -712,8 +711,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getTitle().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	public virtual bool isChartLegendVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -722,8 +720,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getLegend().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -745,8 +742,7 @@ public class ManipInfo
 				retVal = true;
 			else throw Err.errM(bg);
 			}
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	public virtual bool isChartAxeXVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -755,8 +751,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getX().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	public virtual bool isChartAxeYVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -765,8 +760,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getY().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -778,8 +772,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getX().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -791,8 +784,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getY().getVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -814,8 +806,7 @@ public class ManipInfo
 				result = true;
 			else throw Err.errM(bg);
 			}
-		else result = false;
-		return result;
+		return false;
 		}
 
 	public virtual bool isChartHGridVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -824,8 +815,7 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getDataArea().getHGridVisible();
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -842,8 +832,7 @@ public class ManipInfo
 				retVal = false;
 			else retVal = !desc.getHGridWall().getFillColor().getColor().eq(Color.createTransparent());
 			}
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	/// <summary>
@@ -860,8 +849,7 @@ public class ManipInfo
 				retVal = false;
 			else retVal = !desc.getVGridWall().getFillColor().getColor().eq(Color.createTransparent());
 			}
-		else retVal = false;
-		return retVal;
+		return false;
 		}
 
 	public virtual ValueExpr inline(ValueExpr vExpr, ExtendedEnv env, ERSchema schema)

@@ -30,13 +30,11 @@ namespace elmevio.logic.undo {
         }
         public virtual elmevio.logic.intf.types.ReportCmd.MMIntf getMMIntf() 
         {
-            elmevio.logic.intf.types.ReportCmd.MMIntf a = mmintf;
-            return a;
+            return mmintf;
         }
         public virtual elmevio.logic.intf.types.ReportCmd.MM getMM() 
         {
-            elmevio.logic.intf.types.ReportCmd.MM a = mm;
-            return a;
+            return mm;
         }
         /// <summary>
         /// Builds the result from the starting state, replacing only the current report state and
@@ -47,8 +45,7 @@ namespace elmevio.logic.undo {
             elmevio.logic.types.SimpleELState a = initState;
             a = a.setState(cur);
             a = a.setUndo(undoQueue);
-            elmevio.logic.types.SimpleELState b = a;
-            return b;
+            return a;
         }
         private void doInvoke(
                                 elmevio.logic.intf.types.ReportCmd reportCmd) {
@@ -118,8 +115,7 @@ namespace elmevio.logic.undo {
                     throw ocean.common.Err.err();
             }
             cmds = cmds.add(cur);
-            elmevio.logic.intf.types.UndoCmds d = cmds;
-            return d;
+            return cmds;
         }
         private bool isCaretMove(elmevio.logic.intf.types.ReportCmd cmd) {
             bool a
@@ -154,8 +150,7 @@ namespace elmevio.logic.undo {
                 elmevio.logic.intf.types.UndoCmd undoCmd = cmds.get(i);
                 state = d.apply(state, undoCmd);
             }
-            elmevio.logic.intf.types.ReportState c = state;
-            return c;
+            return state;
         }
         /// <summary>
         /// Removes the calling user's most recent command, even if other users acted after it, and

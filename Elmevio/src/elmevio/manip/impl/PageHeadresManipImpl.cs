@@ -23,8 +23,7 @@ namespace elmevio.manip.impl
             headers = headers.setTopSpace(style.getTopSpace());
             headers = headers.setBottomSpace(style.getBottomSpace());
             report = report.setHeaders( headers );
-            elmevio.reportschema.document.ReportSchema returnObject = report;
-            return returnObject;
+            return report;
         }
         
         public virtual elmevio.manip.intf.types.ManipResult setSpecialHeaders(

@@ -122,8 +122,7 @@ namespace elmevio.manip.impl
                     ufErSchema , curSel , report , p.key , p.value , ufn);
                     remappers = remappers.add(remapper );
             }
-            elmevio.reportschema.DataRemapperArray returnObj = remappers;
-            return returnObj;
+            return remappers;
         }
         
         public virtual elmevio.manip.intf.types.ContentLinkWithPtr tryFindContentLink(

@@ -37,8 +37,7 @@ namespace elmevio.odl.helpers {
             if (gOrNull == null) {
                 throw new java.lang.RuntimeException();
             }
-            GroupByForExpr g = gOrNull;
-            return g;
+            return gOrNull;
         }
 
         /// <summary>

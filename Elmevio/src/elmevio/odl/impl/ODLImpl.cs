@@ -127,8 +127,7 @@ namespace elmevio.odl.impl
                 schema = RelAppender.append(schema, appOddl);
             }
 
-            ODDLSchema result = schema;
-            return result;
+            return schema;
         }
 
         public virtual elmevio.odl.intf.types.datatypes.Datetime tryParseDatetime(string datetime)
@@ -142,8 +141,7 @@ namespace elmevio.odl.impl
             // The parameter is reassigned to the synchronised schema and returned; the caller's
             // reference is not updated.
             oddl = ERSchemaToMappingSynch.process(oddl, strict);
-            ODDLSchema result = oddl;
-            return result;
+            return oddl;
         }
 
         public virtual ODDLSchema addMissingInfo(ODDLSchema dataSourceOddl, ODDLSchema docOddl, ODDLSchema grsOddl, bool sameServer)
@@ -156,8 +154,7 @@ namespace elmevio.odl.impl
             ODDLSchema schema = self.addMissingInfo(dataSourceOddl, docOddl, false);
             schema = self.addMissingInfo(schema, grsOddl, true);
             schema = ODDLAppender.append(schema, grsOddl, sameServer);
-            ODDLSchema result = schema;
-            return result;
+            return schema;
         }
 
         /// <summary>
@@ -167,8 +164,7 @@ namespace elmevio.odl.impl
         public virtual ODDLSchema checkMapping(elmevio.odl.intf.ODDLDataSource dataSource, elmevio.odl.intf.types.erschema.ODDLSchema oddlSchema, bool validate)
         {
             oddlSchema = MappingChecker.check(dataSource, oddlSchema, validate);
-            ODDLSchema result = oddlSchema;
-            return result;
+            return oddlSchema;
         }
 
         #endregion

@@ -22,8 +22,7 @@ namespace elmevio.odl.intf
         /// </summary>
         public virtual ODDLSchema tryRetrieveODDL()
         {
-            ODDLSchema result = null;
-            return result;
+            return null;
         }
         
         /// <summary>
@@ -47,8 +46,7 @@ namespace elmevio.odl.intf
         /// </summary>
         public virtual LimitedTreeData tryFetchData(ODDLSchema schema, RSQuery query, RSQueryArgs args, DataLimit limit)
         {
-            LimitedTreeData result = null;
-            return result;
+            return null;
         }
         
         /// <summary>
@@ -80,14 +78,12 @@ namespace elmevio.odl.intf
         
         public virtual SPResultDef tryRetrieveProcRetType(ODDLSchema schema, UserProcCall proc)
         {
-            SPResultDef result = null;
-            return result;
+            return null;
         }
         
         public virtual QueryMetaRes tryRetrieveQueryMetadata(ODDLSchema schema, string query)
         {
-            QueryMetaRes result = null;
-            return result;
+            return null;
         }
         
         /// <summary>
@@ -95,8 +91,7 @@ namespace elmevio.odl.intf
         /// </summary>
         public virtual bool hierarchySupport()
         {
-            bool result = false;
-            return result;
+            return false;
         }
         
         /// <summary>
@@ -104,8 +99,7 @@ namespace elmevio.odl.intf
         /// </summary>
         public virtual bool reloadData()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         
         /// <summary>

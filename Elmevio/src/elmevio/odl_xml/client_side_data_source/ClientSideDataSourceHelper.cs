@@ -24,8 +24,7 @@ namespace elmevio.odl_xml.client_side_data_source
         /// </summary>
         public static ODDLSchema tryRetrieveODDL(ODDLSchema schemaOrNull)
 		{
-			ODDLSchema o = schemaOrNull;
-			return o;
+			return schemaOrNull;
 		}
 
         public static OddlParameterArrayOption getFirstArgValue(string @ref, ODDLSchema oddl,

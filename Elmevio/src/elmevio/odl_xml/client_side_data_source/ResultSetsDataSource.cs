@@ -124,20 +124,17 @@ namespace elmevio.odl_xml.client_side_data_source
         /// </summary>
         public virtual SPResultDef tryRetrieveProcRetType(ODDLSchema schema, UserProcCall proc)
 		{
-			SPResultDef t = null;
-			return t;
+			return null;
 		}
 
         public virtual QueryMetaRes tryRetrieveQueryMetadata(ODDLSchema schema, string query)
         {
-            QueryMetaRes m = null;
-            return m;
+            return null;
         }
 
         public virtual bool hierarchySupport()
         {
-            bool b = false;
-            return b;
+            return false;
         }
 
         public virtual bool reloadData()

@@ -299,8 +299,7 @@ namespace elmevio.odl_xml.engine
 					throw ocean.common.Err.errM(kind);
 				}
 			}
-			HierarchyExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private static ValueExprs uncompressValueExprs(ERSchema er, EntitiesAsRels compressed, ValueExprs exprs)

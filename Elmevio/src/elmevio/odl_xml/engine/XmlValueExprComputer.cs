@@ -821,12 +821,10 @@ namespace elmevio.odl_xml.engine {
                             elmevio.odl_xml.types.BoolOrError cmp1 = XmlArithmeticComputer.computeCmpBoolean(leftVal, value, elmevio.odl.intf.types.query.CmpExprKind.createEq(), leftType);
                             if (cmp1.isBool()) {
                                 if (cmp1.asBool()) {
-                                    elmevio.odl_xml.types.BoolOrError result = cmp1;
-                                    return result;
+                                    return cmp1;
                                 }
                             } else if (cmp1.isErr()) {
-                                elmevio.odl_xml.types.BoolOrError result = cmp1;
-                                return result;
+                                return cmp1;
                             } else {
                                 throw ocean.common.Err.errM(cmp1);
                             }
@@ -1174,8 +1172,7 @@ namespace elmevio.odl_xml.engine {
                                     throw ocean.common.Err.errM(cmp1);
                                 }
                             } else if (right1.isErr()) {
-                                elmevio.odl_xml.types.StringNullOrError result = right1;
-                                return result;
+                                return right1;
                             } else if (right1.isNull()) {
                                 // no-op
                             } else {
@@ -1196,11 +1193,9 @@ namespace elmevio.odl_xml.engine {
                         }
                     }
                 } else if (left1.isErr()) {
-                    elmevio.odl_xml.types.StringNullOrError result = left1;
-                    return result;
+                    return left1;
                 } else if (left1.isNull()) {
-                    elmevio.odl_xml.types.StringNullOrError result = left1;
-                    return result;
+                    return left1;
                 } else {
                     throw ocean.common.Err.errM(left1);
                 }

@@ -48,8 +48,7 @@ namespace elmevio.ufn.impl {
                 col = addEntName(col, array.get(i));
             }
 
-            UFEntityCol result = col;
-            return result;
+            return col;
         }
 
         private static UFRelCol indexRels(UFRelArray array) {
@@ -59,8 +58,7 @@ namespace elmevio.ufn.impl {
                 col = addRelName(col, array.get(i));
             }
 
-            UFRelCol result = col;
-            return result;
+            return col;
         }
 
         private static UFAttrCol indexAttrs(UFAttrArray array) {
@@ -70,8 +68,7 @@ namespace elmevio.ufn.impl {
                 col = addAttrName(col, array.get(i));
             }
 
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         private static UFFunCol indexFuns(UFFunArray array) {
@@ -81,8 +78,7 @@ namespace elmevio.ufn.impl {
                 col = addFunName(col, array.get(i));
             }
 
-            UFFunCol result = col;
-            return result;
+            return col;
         }
 
         public static UFEntityCol addEntName(UFEntityCol col, UFEntityName elem) {
@@ -100,8 +96,7 @@ namespace elmevio.ufn.impl {
             // Display names need not be unique: byName maps each name to every entry that carries
             // it, e.g. two entities both named "Order" share one list of two.
             col = col.setByName(add(col.getByName(), elem.getName(), elem));
-            UFEntityCol result = col;
-            return result;
+            return col;
         }
 
         /// <summary>
@@ -128,8 +123,7 @@ namespace elmevio.ufn.impl {
             Err.ensure((byFun.hasKey(key) ^ mustBeNew) != false);
             col = col.setByFun(byFun.put(UFFunDictElem.create(key, elem)));
             col = col.setByName(add(col.getByName(), elem.getName(), elem));
-            UFFunCol result = col;
-            return result;
+            return col;
         }
 
         private static UFFunArrayDict add(UFFunArrayDict dict, string key, UFFunName elem) {
@@ -172,8 +166,7 @@ namespace elmevio.ufn.impl {
                 col = col.setByNameFwd(add(col.getByNameFwd(), rel.asTwoWay().getNameFwd(), elem));
             }
 
-            UFRelCol result = col;
-            return result;
+            return col;
         }
 
         private static UFRelArrayDict add(UFRelArrayDict dict, string key, UFRelName elem) {
@@ -190,8 +183,7 @@ namespace elmevio.ufn.impl {
             col = col.setArr(col.getArr().add(elem));
             col = col.setByEntAttr(put(col.getByEntAttr(), elem));
             col = col.setByName(add(col.getByName(), elem.getName(), elem));
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         private static UFAttrDictDict put(UFAttrDictDict dict, UFAttrName elem) {
@@ -230,8 +222,7 @@ namespace elmevio.ufn.impl {
             // failing when a name already exists.
             col = removeIfExist(col, ent, attr);
             col = addAttrName(col, UFAttrName.create(ent, attr, name, exprFormat));
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         private static UFAttrCol removeIfExist(UFAttrCol col, EntityRef ent, AttrRef attr) {
@@ -240,8 +231,7 @@ namespace elmevio.ufn.impl {
                 col = removeAttr(col, ent, attr, prev);
             }
 
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         private static UFAttrCol removeIfExist(UFAttrCol col, EntityRef ent, AttrRef attr, bool isUfExpr) {
@@ -257,8 +247,7 @@ namespace elmevio.ufn.impl {
                 }
             }
 
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         private static UFAttrName tryGetAttr(UFAttrCol col, EntityRef ent, AttrRef attr) {
@@ -279,8 +268,7 @@ namespace elmevio.ufn.impl {
             // passed in rather than rebuilt from the new values.
             col = col.setArr(removeAttr(col.getArr(), elem));
             col = col.setByName(removeAttr(col.getByName(), elem));
-            UFAttrCol result = col;
-            return result;
+            return col;
         }
 
         /// <summary>
@@ -311,8 +299,7 @@ namespace elmevio.ufn.impl {
                 }
             }
 
-            UFAttrArray result = array;
-            return result;
+            return array;
         }
 
         private static UFAttrDictDict removeAttr(UFAttrDictDict dict, EntityRef ent, AttrRef attr) {
@@ -393,8 +380,7 @@ namespace elmevio.ufn.impl {
                 col = removeRel(col, rel, prev);
             }
 
-            UFRelCol result = col;
-            return result;
+            return col;
         }
 
         private static UFRelCol removeRel(UFRelCol col, RelRef rel, UFRelName elem) {
@@ -423,8 +409,7 @@ namespace elmevio.ufn.impl {
             // The entry is dropped from the by-relationship dictionary last, after both
             // display-name indexes have been cleared.
             col = col.setByRel(removeRel(col.getByRel(), rel));
-            UFRelCol result = col;
-            return result;
+            return col;
         }
 
         private static UFRelArray removeRel(UFRelArray array, UFRelName elem) {
@@ -435,8 +420,7 @@ namespace elmevio.ufn.impl {
                 }
             }
 
-            UFRelArray result = array;
-            return result;
+            return array;
         }
 
         private static UFRelArrayDict removeRel(UFRelArrayDict dict, UFRelName elem, string key) {
@@ -483,8 +467,7 @@ namespace elmevio.ufn.impl {
                 col = removeEnt(col, ent, prev);
             }
 
-            UFEntityCol result = col;
-            return result;
+            return col;
         }
 
         private static UFFunCol removeIfExist(UFFunCol col, FunctionRef fun) {
@@ -493,16 +476,14 @@ namespace elmevio.ufn.impl {
                 col = removeFun(col, fun, prev);
             }
 
-            UFFunCol result = col;
-            return result;
+            return col;
         }
 
         private static UFEntityCol removeEnt(UFEntityCol col, EntityRef ent, UFEntityName elem) {
             col = col.setArr(removeEnt(col.getArr(), elem));
             col = col.setByEnt(removeEnt(col.getByEnt(), ent));
             col = col.setByName(removeEnt(col.getByName(), elem));
-            UFEntityCol result = col;
-            return result;
+            return col;
         }
 
         private static UFEntityArray removeEnt(UFEntityArray array, UFEntityName elem) {
@@ -513,8 +494,7 @@ namespace elmevio.ufn.impl {
                 }
             }
 
-            UFEntityArray result = array;
-            return result;
+            return array;
         }
 
         private static UFEntityDict removeEnt(UFEntityDict dict, EntityRef ent) {
@@ -573,8 +553,7 @@ namespace elmevio.ufn.impl {
             col = col.setArr(removeFun(col.getArr(), elem));
             col = col.setByFun(removeFun(col.getByFun(), fun));
             col = col.setByName(removeFun(col.getByName(), elem));
-            UFFunCol result = col;
-            return result;
+            return col;
         }
 
         private static UFFunArray removeFun(UFFunArray array, UFFunName elem) {
@@ -585,8 +564,7 @@ namespace elmevio.ufn.impl {
                 }
             }
 
-            UFFunArray result = array;
-            return result;
+            return array;
         }
 
         private static UFFunDict removeFun(UFFunDict dict, FunctionRef fun) {

@@ -600,10 +600,7 @@ namespace elmevio.ufn.impl
                 }
                 resLinks = links;
             }
-            else resLinks = null;
-
-
-            return resLinks;
+            return null;
         }
 
         /// <summary>

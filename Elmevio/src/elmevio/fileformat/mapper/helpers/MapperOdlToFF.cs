@@ -106,8 +106,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.datatypes.TreeData result = r;
-            return result;
+            return r;
         }
 
         /// <summary>
@@ -186,8 +185,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.datatypes.DataValueArray result = r;
-            return result;
+            return r;
         }
 
         /// <summary>
@@ -210,8 +208,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.datatypes.ArrData result = r;
-            return result;
+            return r;
         }
 
         /// <summary>
@@ -256,8 +253,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.datatypes.TreeDataLimits result = r;
-            return result;
+            return r;
         }
 
         private static elmevio.fileformat.types.datatypes.ArrDataLimits map(elmevio.odl.intf.types.datatypes.ArrDataLimits a)

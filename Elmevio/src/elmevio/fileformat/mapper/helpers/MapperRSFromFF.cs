@@ -94,8 +94,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSEntityParams result = b;
-            return result;
+            return b;
         }
 
         /// <summary>
@@ -227,8 +226,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSGridColumns result = rx;
-            return result;
+            return rx;
         }
 
         /// <summary>
@@ -311,8 +309,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSCells result = res;
-            return result;
+            return res;
         }
 
         private static elmevio.reportschema.document.RSCell map(elmevio.fileformat.types.document.RSCell r)
@@ -350,8 +347,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSTableCols result = rx;
-            return result;
+            return rx;
         }
 
         private static elmevio.reportschema.document.RSTableRows map(elmevio.fileformat.types.document.RSTableRows r)
@@ -371,8 +367,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSTableRows result = rx;
-            return result;
+            return rx;
         }
 
         private static elmevio.reportschema.document.RSTableCells map(elmevio.fileformat.types.document.RSTableCells r)
@@ -392,8 +387,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.document.RSTableCells result = rx;
-            return result;
+            return rx;
         }
 
         /// <summary>

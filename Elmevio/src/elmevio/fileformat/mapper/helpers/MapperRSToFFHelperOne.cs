@@ -12,8 +12,7 @@ namespace elmevio.fileformat.mapper.helpers {
 			for (int i = 0; i < elems.size(); i++) {
 				mapped = mapped.add(map(elems.get(i)));
 			}
-			elmevio.fileformat.types.document.RSContentElems result = mapped;
-			return result;
+			return mapped;
 		}
 		private static elmevio.fileformat.types.document.RSContentElem map(elmevio.reportschema.document.RSContentElem r) {
 			elmevio.fileformat.types.document.RSContentElem x;
@@ -56,16 +55,14 @@ namespace elmevio.fileformat.mapper.helpers {
 			for (int i = 0; i < elems.size(); i++) {
 				mapped = mapped.add(map(elems.get(i)));
 			}
-			elmevio.fileformat.types.document.RSParElems result = mapped;
-			return result;
+			return mapped;
 		}
 		private static elmevio.fileformat.types.document.RSHTabPosArray map(elmevio.reportschema.document.RSHTabPosArray positions) {
 			elmevio.fileformat.types.document.RSHTabPosArray mapped = elmevio.fileformat.types.document.RSHTabPosArray.EMPTY;
 			for (int i = 0; i < positions.size(); i++) {
 				mapped = mapped.add(map(positions.get(i)));
 			}
-			elmevio.fileformat.types.document.RSHTabPosArray result = mapped;
-			return result;
+			return mapped;
 		}
 		private static elmevio.fileformat.types.document.RSHTabPos map(elmevio.reportschema.document.RSHTabPos r) {
 			elmevio.fileformat.types.document.RSHTabPos x = elmevio.fileformat.types.document.RSHTabPos.create(map(r.getKind()), MapperBaseToFF.map(r.getPos()));
@@ -180,8 +177,7 @@ namespace elmevio.fileformat.mapper.helpers {
 			for (int i = 0; i < columns.size(); i++) {
 				mapped = mapped.add(map(columns.get(i)));
 			}
-			elmevio.fileformat.types.document.RSGridColumns result = mapped;
-			return result;
+			return mapped;
 		}
 		private static elmevio.fileformat.types.document.RSGridColumn map(elmevio.reportschema.document.RSGridColumn r) {
 			// A column with no width keeps a null width through MapperBaseToFF.tryMap, while its
@@ -222,8 +218,7 @@ namespace elmevio.fileformat.mapper.helpers {
 			for (int i = 0; i < cells.size(); i++) {
 				mapped = mapped.add(map(cells.get(i)));
 			}
-			elmevio.fileformat.types.document.RSCells result = mapped;
-			return result;
+			return mapped;
 		}
 		public static elmevio.fileformat.types.document.RSCell map(elmevio.reportschema.document.RSCell r) {
 			elmevio.fileformat.types.document.RSCell x = elmevio.fileformat.types.document.RSCell.create(MapperRSToFFHelperTwo.map(r.getVAlign()), MapperBaseToFF.map(r.getBgColor()), MapperRSToFF.map(r.getContent()));
@@ -242,16 +237,14 @@ namespace elmevio.fileformat.mapper.helpers {
 			for (int i = 0; i < linesArray.size(); i++) {
 				mapped = mapped.add(map(linesArray.get(i)));
 			}
-			elmevio.fileformat.types.document.RSBorderLinesArray result = mapped;
-			return result;
+			return mapped;
 		}
 		private static elmevio.fileformat.types.document.RSBorderLines map(elmevio.reportschema.document.RSBorderLines lines) {
 			elmevio.fileformat.types.document.RSBorderLines mapped = elmevio.fileformat.types.document.RSBorderLines.EMPTY;
 			for (int i = 0; i < lines.size(); i++) {
 				mapped = mapped.add(MapperBaseToFF.map(lines.get(i)));
 			}
-			elmevio.fileformat.types.document.RSBorderLines result = mapped;
-			return result;
+			return mapped;
 		}
 		public static elmevio.fileformat.types.document.RSMargin map(elmevio.reportschema.document.RSMargin r) {
 			// The margin sides are passed in the order left, right, top, bottom, which must match

@@ -24,8 +24,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(a.get(i)));
 			}
-			fileformat.types.document.RSTableCols mapped = result;
-			return mapped;
+			return result;
 		}
 		public static fileformat.types.document.RSTableRows map(reportschema.document.RSTableRows a)
 		{
@@ -35,8 +34,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(a.get(i)));
 			}
-			fileformat.types.document.RSTableRows mapped = result;
-			return mapped;
+			return result;
 		}
 		private static fileformat.types.document.RSTableCells map(reportschema.document.RSTableCells a)
 		{
@@ -46,8 +44,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(a.get(i)));
 			}
-			fileformat.types.document.RSTableCells mapped = result;
-			return mapped;
+			return result;
 		}
 		private static fileformat.types.document.RSTableCell map(reportschema.document.RSTableCell r)
 		{

@@ -48,8 +48,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.repository.RRepDirectories result = r;
-            return result;
+            return r;
         }
 
         private static elmevio.reportschema.repository.RRepDataNodes map(elmevio.fileformat.types.repository.RRepDataNodes reports)
@@ -69,8 +68,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.reportschema.repository.RRepDataNodes result = r;
-            return result;
+            return r;
         }
 
         /// <summary>

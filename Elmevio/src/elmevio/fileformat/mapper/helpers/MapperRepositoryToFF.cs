@@ -44,8 +44,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.repository.RRepDirectories result = r;
-            return result;
+            return r;
         }
 
         /// <summary>
@@ -69,8 +68,7 @@ namespace elmevio.fileformat.mapper.helpers
                 }
             }
 
-            elmevio.fileformat.types.repository.RRepDataNodes result = r;
-            return result;
+            return r;
         }
 
         private static elmevio.fileformat.types.repository.RRepDataNode map(elmevio.reportschema.repository.RRepDataNode node)

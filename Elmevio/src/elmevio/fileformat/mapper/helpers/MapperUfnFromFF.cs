@@ -51,8 +51,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(funArray.get(i)));
 			}
-			UFFunArray mapped = result;
-			return mapped;
+			return result;
 		}
 		private static UFFunName map(elmevio.fileformat.types.ufn.UFFunName funName)
 		{
@@ -69,8 +68,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(userDefKeys.get(i)));
 			}
-			UFUserDefKeysArray mapped = result;
-			return mapped;
+			return result;
 		}
 		private static UFDefKey map(elmevio.fileformat.types.ufn.UFDefKey key)
 		{
@@ -110,8 +108,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(r.get(i)));
 			}
-			UFRelArray mapped = result;
-			return mapped;
+			return result;
 		}
 		private static UFEntityArray map(elmevio.fileformat.types.ufn.UFEntityArray r)
 		{
@@ -121,8 +118,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(r.get(i)));
 			}
-			UFEntityArray mapped = result;
-			return mapped;
+			return result;
 		}
 		private static elmevio.ufn.intf.types.DefaultFields map(elmevio.fileformat.types.ufn.DefaultFields r)
 		{
@@ -132,8 +128,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(r.get(i)));
 			}
-			elmevio.ufn.intf.types.DefaultFields mapped = result;
-			return mapped;
+			return result;
 		}
 		private static elmevio.ufn.intf.types.DefaultFieldsOld tryMap(elmevio.fileformat.types.ufn.DefaultFieldsOld pOrNull)
 		{
@@ -158,8 +153,7 @@ namespace elmevio.fileformat.mapper.helpers
 				// added as read.
 				result = result.add(r.get(i));
 			}
-			elmevio.ufn.intf.types.DefaultFieldsOld mapped = result;
-			return mapped;
+			return result;
 		}
 		private static elmevio.ufn.intf.types.AttrOrExpr map(elmevio.fileformat.types.ufn.AttrOrExpr oldAe)
 		{
@@ -221,8 +215,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(r.get(i)));
 			}
-			elmevio.ufn.intf.types.UFRelDefaultArray mapped = result;
-			return mapped;
+			return result;
 		}
 		private static UFRelDefault map(elmevio.fileformat.types.ufn.UFRelDefault u)
 		{
@@ -281,8 +274,7 @@ namespace elmevio.fileformat.mapper.helpers
 			{
 				result = result.add(map(r.get(i)));
 			}
-			UFAttrArray mapped = result;
-			return mapped;
+			return result;
 		}
 		/// <summary>
 		/// Only stored-procedure and user-query entity kinds are recognised; any other value

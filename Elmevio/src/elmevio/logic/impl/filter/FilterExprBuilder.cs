@@ -161,8 +161,7 @@ namespace elmevio.logic.impl.filter
 			{
 				basic = self.tryMatchIsTrueFilterMember(e, env);
 			}
-			var result = basic;
-			return result;
+			return basic;
 		}
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBetween(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{

@@ -18,18 +18,15 @@ namespace elmevio.logic.odl_rs.helpers {
         /// </summary>
         public virtual RSGrid walkGrid( QueryEnv env, RSGrid grid ) {
             this.exprs = this.exprs.put( grid.getBaseRef().getIdent(), NamedExpr.create( NamedExprKind.createBaseRef( grid.getBaseRef().getQuery().getExpr().getIter() ), env.getStack() ) );
-            RSGrid rv = grid;
-            return rv;
+            return grid;
         }
         public virtual RSChart walkChart( QueryEnv env, RSChart chart ) {
             this.exprs = this.exprs.put( chart.getBaseRef().getIdent(), NamedExpr.create( NamedExprKind.createBaseRef( chart.getBaseRef().getQuery().getExpr().getIter() ), env.getStack() ) );
-            RSChart rv = chart;
-            return rv;
+            return chart;
         }
         public virtual RSIter walkIter( QueryEnv env, RSIter iter ) {
             this.exprs = this.exprs.put( iter.getBaseRef().getIdent(), NamedExpr.create( NamedExprKind.createBaseRef( iter.getBaseRef().getQuery().getExpr().getIter() ), env.getStack() ) );
-            RSIter rv = iter;
-            return rv;
+            return iter;
         }
         /// <summary>
         /// Expressions without an identifier are skipped. Expressions that are not a query variable
@@ -51,8 +48,7 @@ namespace elmevio.logic.odl_rs.helpers {
                     this.exprs = this.exprs.put( id, NamedExpr.create( NamedExprKind.createVarRef( queryVarRef ), env.getStack() ) );
                 }
             }
-            Expr rv = expr;
-            return rv;
+            return expr;
         }
         public virtual ExprDict getResult() {
             ExprDict rv = this.exprs;
@@ -166,8 +162,7 @@ namespace elmevio.logic.odl_rs.helpers {
         /// </summary>
         public virtual IdentExpr walkExpr( QueryEnv env, string id, IdentExpr expr ) {
             this.exprs = this.exprs.put( id, NamedExpr.create( NamedExprKind.createUnsupported(), env.getStack() ) );
-            IdentExpr rv = expr;
-            return rv;
+            return expr;
         }
     }
 }

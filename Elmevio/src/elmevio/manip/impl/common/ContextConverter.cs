@@ -28,8 +28,7 @@ namespace elmevio.manip.impl.common
           // taken, and the third argument is left null.
           entityParams = entityParams.put(tailEntries[i].key, elmevio.reportschema.document.RSEntityParam.create(tailEntries[i].key, tailEntries[i].value.getTailType(), null));
         }
-      elmevio.reportschema.document.RSEntityParams p = entityParams;
-      return p;
+      return entityParams;
     }
 
     private static elmevio.odl.intf.types.query.RSQueryValueParams toValueParams(elmevio.reportschema.clipboard.ValueTails tails)
@@ -42,8 +41,7 @@ namespace elmevio.manip.impl.common
           // Unlike entity params, value params also keep whether the tail is a list.
           valueParams = valueParams.put(tailEntries[i].key, elmevio.odl.intf.types.query.ParamDataType.create(tailEntries[i].value.getTailType(), tailEntries[i].value.getIsList()));
         }
-      elmevio.odl.intf.types.query.RSQueryValueParams v = valueParams;
-      return v;
+      return valueParams;
     }
   }
 }

@@ -74,8 +74,7 @@ namespace elmevio.manip.impl.common
                     headers = headers.setLast(newLast);
                 }
             }
-            RSReportHeaders res = headers;
-            return res;
+            return headers;
         }
 
         /// <summary>
@@ -135,8 +134,7 @@ namespace elmevio.manip.impl.common
             {
                 content = content.setLinks(newLinks);
             }
-            RSContent res = content;
-            return res;
+            return content;
         }
 
 
@@ -302,8 +300,7 @@ namespace elmevio.manip.impl.common
                     mods = mods.put(i, newMod);
                 }
             }
-            RSContentModifierArray res = mods;
-            return res;
+            return mods;
         }
 
         private RSContentModifier walkContentModifier(DataEnv env, DataEnv folioEnv, RSContentModifier modifier, DataWalkerVisitor visitor, RSContentElems elems)
@@ -534,8 +531,7 @@ namespace elmevio.manip.impl.common
                     headers = headers.setNormal(headers.getNormal().setHeader(normHeaderNewContent));
                 }
             }
-            RSIterHeaders res = headers;
-            return res;
+            return headers;
         }
 
         private RSIterHeaders walkNormalFooter(DataEnv env, DataWalkerVisitor visitor, RSIterHeaders headers, DataEnv modifiedEnv)
@@ -549,8 +545,7 @@ namespace elmevio.manip.impl.common
                     headers = headers.setNormal(headers.getNormal().setFooter(normFooterNewContent));
                 }
             }
-            RSIterHeaders res = headers;
-            return res;
+            return headers;
         }
 
         private RSIterHeaders walkPageHeader(DataEnv env, DataWalkerVisitor visitor, RSIterHeaders headers, DataEnv modifiedEnv)
@@ -564,8 +559,7 @@ namespace elmevio.manip.impl.common
                     headers = headers.setPage((headers.getPage().setHeader(pageHeaderNewContent)));
                 }
             }
-            RSIterHeaders res = headers;
-            return res;
+            return headers;
         }
 
         private RSIterHeaders walkPageFooter(DataEnv env, DataWalkerVisitor visitor, RSIterHeaders headers, DataEnv modifiedEnv)
@@ -579,8 +573,7 @@ namespace elmevio.manip.impl.common
                     headers = headers.setPage((headers.getPage().setFooter(pageFooterNewContent)));
                 }
             }
-            RSIterHeaders res = headers;
-            return res;
+            return headers;
         }
 
         /// <summary>
@@ -648,8 +641,7 @@ namespace elmevio.manip.impl.common
                     grid = grid.setPageFooter(ghf.setHeader(newContent));
                 }
             }
-            RSGrid res = grid;
-            return res;
+            return grid;
         }
 
         private RSGrid walkGridPageHeader(DataEnv env, RSGrid grid, DataWalkerVisitor visitor, DataEnv modifiedEnv)
@@ -665,8 +657,7 @@ namespace elmevio.manip.impl.common
                     grid = grid.setPageHeader(ghf.setHeader(newContent));
                 }
             }
-            RSGrid res = grid;
-            return res;
+            return grid;
         }
 
         private RSGrid walkGridNormalFooter(DataEnv env, RSGrid grid, DataWalkerVisitor visitor, DataEnv modifiedEnv)
@@ -680,8 +671,7 @@ namespace elmevio.manip.impl.common
                     grid = grid.setNormalFooter(gh);
                 }
             }
-            RSGrid res = grid;
-            return res;
+            return grid;
         }
 
         private RSGrid walkGridNormalHeader(DataEnv env, RSGrid grid, DataWalkerVisitor visitor, DataEnv modifiedEnv)
@@ -695,8 +685,7 @@ namespace elmevio.manip.impl.common
                     grid = grid.setNormalHeader(gh);
                 }
             }
-            RSGrid res = grid;
-            return res;
+            return grid;
         }
 
         private RSGridColumn walkGridColumn(DataEnv env, DataEnv folioEnv, RSGridColumn column, DataWalkerVisitor visitor)
@@ -730,8 +719,7 @@ namespace elmevio.manip.impl.common
                     cells = cells.put(i, newCell);
                 }
             }
-            RSCells res = cells;
-            return res;
+            return cells;
         }
 
         private RSPar walkPar(DataEnv env, DataEnv folioEnv, RSPar par, DataWalkerVisitor visitor)
@@ -776,8 +764,7 @@ namespace elmevio.manip.impl.common
             {
                 throw ManipErrors.inconsistentSchema();
             }
-            RSParElem res = elem;
-            return res;
+            return elem;
         }
 
         /// <summary>

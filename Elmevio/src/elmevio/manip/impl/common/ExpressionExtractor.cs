@@ -106,9 +106,7 @@ namespace elmevio.manip.impl.common
         allExprs = allExprs.remove(entry.key);
       }
 
-      NewExprDict result = allExprs;
-
-      return result;
+      return allExprs;
     }
 
   } // class

@@ -69,8 +69,7 @@ namespace elmevio.manip.impl.common
       IdChangeVisitor visitor = new IdChangeVisitor(idChanges, clipDict);
       clipContent = walker.walk(env, clipContent, (DataWalkerVisitor)visitor);
 
-      RSContent result = clipContent;
-      return result;
+      return clipContent;
     }
 
     // either first or second can be EMPTY

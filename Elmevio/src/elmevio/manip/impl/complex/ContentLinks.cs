@@ -229,8 +229,7 @@ public class ContentLinks {
     private static RSContentStr extractContextStr(ReportSchema report, ContentSelPtr csPtr) {
         RSContentStrArray contentArray = ReportManip.getContentArray(report, csPtr.getSel());
         RSContentStr curContent = contentArray.get(csPtr.getContentIndex());
-        RSContentStr res = curContent;
-        return res;
+        return curContent;
     }
 	
 	public static RSContentLinksPath getSelections(ReportSchema report, RSSel sel){

@@ -72,8 +72,7 @@ public partial class GroupItemEnvRefChanger
 		private RSIter changeIter(RSIter iter)
 		{
 			iter = iter.setContent(changeContent(iter.getContent()));
-			RSIter res = iter;
-			return res;
+			return iter;
 		}
 		
 		private RSContent changeContent(RSContent content)

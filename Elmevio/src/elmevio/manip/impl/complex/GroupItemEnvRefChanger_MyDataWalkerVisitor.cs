@@ -55,8 +55,7 @@ namespace elmevio.manip.impl.complex
 					sort = sort.setExpr(expr);
 					sorts = sorts.put(i, sort);
 				}
-				SortOrder res = sorts;
-				return res;
+				return sorts;
 			}
 			
 			private RSQueryVarRef changeVarRef(DataEnv env, RSQueryVarRef ref_Renamed)
@@ -64,8 +63,7 @@ namespace elmevio.manip.impl.complex
 				ValueExprWithText expr = ref_Renamed.getExpr();
 				expr = this.changeValueExprWithText(env, expr);
 				ref_Renamed = ref_Renamed.setExpr(expr);
-				RSQueryVarRef res = ref_Renamed;
-				return res;
+				return ref_Renamed;
 			}
 			
 			private ValueExprWithText changeValueExprWithText(DataEnv env, ValueExprWithText tExpr)
@@ -73,8 +71,7 @@ namespace elmevio.manip.impl.complex
 				ValueExpr val_Renamed = tExpr.getExpr();
 				val_Renamed = owner.exprWalker.walk(val_Renamed, env);
 				tExpr = tExpr.setExpr(val_Renamed);
-				ValueExprWithText res = tExpr;
-				return res;
+				return tExpr;
 			}
 			
 			/// <summary>
@@ -101,8 +98,7 @@ namespace elmevio.manip.impl.complex
 				{
 					throw ManipErrors.inconsistentSchema();
 				}
-				Expr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private ExprKind changeExprKind(ExprKind expr, DataEnv env, DataEnv folioEnv)
@@ -211,8 +207,7 @@ namespace elmevio.manip.impl.complex
 				{
 					chart = chart.setBaseRef(baseRef);
 				}
-				RSChart res = chart;
-				return res;
+				return chart;
 			}
 			
 			/// <summary>

@@ -261,16 +261,14 @@ namespace elmevio.manip.impl.complex
 			private UnaryValueExpr walkUnary(UnaryValueExpr expr, DataEnv env)
 			{
 				expr = expr.setExpr(this.walk(expr.getExpr(), env));
-				UnaryValueExpr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private BinaryValueExpr walkBinary(BinaryValueExpr expr, DataEnv env)
 			{
 				expr = expr.setE1(this.walk(expr.getE1(), env));
 				expr = expr.setE2(this.walk(expr.getE2(), env));
-				BinaryValueExpr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private MultiValueExpr walkMulti(MultiValueExpr expr, DataEnv env)
@@ -293,8 +291,7 @@ namespace elmevio.manip.impl.complex
 				DataEnv innerEnv = this.push(env, iter);
 				expr = expr.setIter(this.walkForExprVal(iter, env));
 				expr = expr.setExpr(this.walk(expr.getExpr(), innerEnv));
-				AggregationWithRefExpr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private DataEnv push(DataEnv env, ForExprVal iter)
@@ -321,8 +318,7 @@ namespace elmevio.manip.impl.complex
 				DataEnv innerEnv = this.push(env, iter);
 				expr = expr.setIter(this.walkForExprVal(iter, env));
 				expr = expr.setExpr(this.walk(expr.getExpr(), innerEnv));
-				CmpManyWithRefExpr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private ForExprVal walkForExprVal(ForExprVal val_Renamed, DataEnv env)
@@ -379,8 +375,7 @@ namespace elmevio.manip.impl.complex
 				DataEnv innerEnv = this.push(env, ForExpr.createForEntity(expr));
 				expr = expr.setDomain(this.walkDomain(expr.getDomain(), env));
 				expr = expr.setFilter(this.walkValueExprWithText(expr.getFilter(), innerEnv));
-				ForEntity res = expr;
-				return res;
+				return expr;
 			}
 			
 			private IterGroupExpr walkIterGroup(IterGroupExpr expr, DataEnv env)
@@ -442,8 +437,7 @@ namespace elmevio.manip.impl.complex
 				expr = expr.setGroupItems(this.walkGroupItems(expr.getGroupItems(), tmpEnv));
 				DataEnv innerEnv = this.push(env, ForExpr.createGroupBy(expr));
 				expr = expr.setFilter(this.walk(expr.getFilter(), innerEnv));
-				GroupByExpr res = expr;
-				return res;
+				return expr;
 			}
 			
 			private GroupByForExpr walkGroupByForExpr(GroupByForExpr iter, DataEnv env)
@@ -458,8 +452,7 @@ namespace elmevio.manip.impl.complex
 				{
 					items = items.put(i, this.walkGroupItem(items.get(i), env));
 				}
-				GroupItems res = items;
-				return res;
+				return items;
 			}
 			
 			private GroupItem walkGroupItem(GroupItem item, DataEnv env)

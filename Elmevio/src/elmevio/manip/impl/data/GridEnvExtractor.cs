@@ -97,8 +97,7 @@ namespace elmevio.manip.impl.data
 					throw ManipErrors.inconsistentSchema();
 				}
 			}
-			RSContentPtr retval = ptr;
-			return retval;
+			return ptr;
 		}
 
 		private static bool isDetail(RSIterEdge iterEdge) {

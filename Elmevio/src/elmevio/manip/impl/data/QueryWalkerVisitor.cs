@@ -157,8 +157,7 @@ namespace elmevio.manip.impl.data
 														   elmevio.odl.intf.types.query.IdentExpr expr)
 		{
 			
-			elmevio.odl.intf.types.query.IdentExpr updatedExpr = expr;
-			return updatedExpr;
+			return expr;
 		}
 		
 		public new virtual Object MemberwiseClone()

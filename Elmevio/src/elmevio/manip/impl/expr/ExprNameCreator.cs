@@ -318,8 +318,7 @@ namespace elmevio.manip.impl.expr
 		
 		private static String printConstVal(TypedValue value )
 		{
-			String returnValue = CONST_VALUE;
-			return returnValue;
+			return CONST_VALUE;
 		}
 		
 		/// <summary>

@@ -70,8 +70,7 @@ public class ExprParserHelpers
 
             er = er.put(entry.key, entry.value);
         }
-        NewExprDict m = er;
-        return m;
+        return er;
     }
 }
 

@@ -935,8 +935,7 @@ namespace elmevio.manip.impl.expr
 			{
 				sbOrNull.append(ch);
 			}
-			ocean.common.StringBuild result = sbOrNull;
-			return result;
+			return sbOrNull;
 		}
 
 		private void printLinkPath(LinkPath path)

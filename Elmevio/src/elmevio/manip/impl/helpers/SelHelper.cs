@@ -483,8 +483,7 @@ namespace elmevio.manip.impl.helpers
                 {
                     if (near)
                     {
-                        Integer v = null;
-                        return v;
+                        return null;
                     }
                 }
                 else if (elemEdge.isTable())
@@ -498,8 +497,7 @@ namespace elmevio.manip.impl.helpers
             }
 
             {
-                Integer v = null;
-                return v;
+                return null;
             }
         }
 

@@ -121,8 +121,7 @@ namespace elmevio.manip.impl.helpers
                 // beginRow.
                 rows = rows.insert(beginRow + 1 + j, RSTableRow.create(newRow));
             }
-            RSTableRows newRows = rows;
-            return newRows;
+            return rows;
         }
 
         /// <summary>
@@ -168,8 +167,7 @@ namespace elmevio.manip.impl.helpers
                 newCols = newCols.insert(beginCol + 1 + i, RSTableCol.create(bestSize));
             }
             ta = ta.setCols(newCols);
-            RSTable newTable = ta;
-            return newTable;
+            return ta;
         }
 
         /// <summary>
@@ -275,8 +273,7 @@ namespace elmevio.manip.impl.helpers
             {
                 array = array.insert(beginRow + 1 + j, row);
             }
-            RSBorderLinesArray newArray = array;
-            return newArray;
+            return array;
         }
 
         private static RSBorderLinesArray expandVertBordersForNewRows(
@@ -295,8 +292,7 @@ namespace elmevio.manip.impl.helpers
             {
                 array = array.insert(beginRow + 1 + j, row);
             }
-            RSBorderLinesArray newArray = array;
-            return newArray;
+            return array;
         }
 
         /// <summary>
@@ -319,8 +315,7 @@ namespace elmevio.manip.impl.helpers
                 }
                 newBorders = newBorders.add(border);
             }
-            RSBorderLinesArray newArray = newBorders;
-            return newArray;
+            return newBorders;
         }
 
         private static RSBorderLinesArray expandVertBordersForNewCols(RSBorderLinesArray array,
@@ -339,8 +334,7 @@ namespace elmevio.manip.impl.helpers
                 }
                 newBorders = newBorders.add(border);
             }
-            RSBorderLinesArray newArray = newBorders;
-            return newArray;
+            return newBorders;
         }
 
         /// <summary>

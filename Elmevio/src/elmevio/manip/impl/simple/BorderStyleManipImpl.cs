@@ -246,9 +246,7 @@ public class BorderStyleManipImpl
         bl = ApplyBorderStyleHelper.modifyBorderLines (border, bLine, col, bl);
         vb = vb.put(row, bl);
         
-        RSBorderLinesArray rvb = vb;
-        
-        return rvb;
+        return vb;
     }
 
     /// <summary>
@@ -621,8 +619,7 @@ public class BorderStyleManipImpl
 
     private static RSIter applyBorderStyleFromAllIter(BorderModifier modifier, RSIter iter)
     {
-        RSIter riter = iter;
-        return riter;
+        return iter;
     }
 
     /// <summary>
@@ -835,9 +832,7 @@ public class BorderStyleManipImpl
             ManipErrors.inconsistentSchema();
         }
 
-        RSGrid ngrid = grid;
-        
-        return ngrid;
+        return grid;
     }
 } 
 }

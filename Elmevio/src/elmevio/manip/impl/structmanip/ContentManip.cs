@@ -26,8 +26,7 @@ namespace elmevio.manip.impl.structmanip
         }
         public virtual RSContent getResult()
         {
-            RSContent result = content;
-            return result;
+            return content;
         }
         public virtual elmevio.manip.impl.types.ManipShape getShape()
         {
@@ -1296,8 +1295,7 @@ namespace elmevio.manip.impl.structmanip
             ;
             RSContentModifierArray newMods = elmevio.manip.impl.structmanip.ContentModifierRemapper.remap(content.getContentModifiers
                 (), mapper);
-            RSContentModifierArray result = newMods;
-            return result;
+            return newMods;
         }
         /// <exception cref="elmevio.manip.impl.err.ManipException"/>
         public virtual RSContentModifierArray getCutTableCondSel(int pos, int ixCB, int 
@@ -1307,8 +1305,7 @@ namespace elmevio.manip.impl.structmanip
             (pos, ixCB, ixCE, ixRB, ixRE);
             RSContentModifierArray newMods = elmevio.manip.impl.structmanip.ContentModifierRemapper.remap(content.getContentModifiers
                 (), mapper);
-            RSContentModifierArray result = newMods;
-            return result;
+            return newMods;
         }
         /// <exception cref="elmevio.manip.impl.err.ManipException"/>
         public virtual void changeGridIntoChart(int pos, RSChart chart)

@@ -279,8 +279,7 @@ namespace elmevio.manip.impl.structmanip
 			for (int i = ixCB; i <= ixCE; i++) {
 				lines = lines.remove(ixCB);
 			}
-			RSBorderLines res = lines;
-			return res;
+			return lines;
 		}
 
 
@@ -291,8 +290,7 @@ namespace elmevio.manip.impl.structmanip
 				cols = cols.remove(ixCB);
 			}
         
-			RSGridColumns res = cols;
-			return res;
+			return cols;
 		}
 
 
@@ -462,8 +460,7 @@ namespace elmevio.manip.impl.structmanip
 				cells = cells.put(col + i, pasteCells.get(i));
 			}
 			
-			RSCells result = cells;
-			return result;
+			return cells;
 		}
 
 		

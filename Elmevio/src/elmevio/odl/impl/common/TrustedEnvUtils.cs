@@ -29,8 +29,7 @@ namespace elmevio.odl.impl.common
         private QueryEnv notNull(QueryEnv env)
         {
             ODLErr.ensure(env != null);
-            QueryEnv result = env;
-            return result;
+            return env;
         }
         
         /// <summary>
@@ -65,16 +64,14 @@ namespace elmevio.odl.impl.common
         {
             EntityType result = this.eu.tryResolveAttrEntity(expr, env);
             ODLErr.ensure(result != null);
-            EntityType ret = result;
-            return ret;
+            return result;
         }
         
         public virtual FieldAttrType resolveAttrType(AttrValueExpr expr, QueryEnv env)
         {
             FieldAttrType result = this.eu.tryResolveAttrType(expr, env);
             ODLErr.ensure(result != null);
-            FieldAttrType ret = result;
-            return ret;
+            return result;
         }
         
         /// <summary>
@@ -85,8 +82,7 @@ namespace elmevio.odl.impl.common
         {
             QueryEnv result = this.eu.tryCutEnv(env, @ref);
             ODLErr.ensure(result != null);
-            QueryEnv ret = result;
-            return ret;
+            return result;
         }
     }
 }

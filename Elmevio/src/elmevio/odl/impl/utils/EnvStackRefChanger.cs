@@ -166,8 +166,7 @@ namespace elmevio.odl.impl.utils
         {
             EnvStackRefChanger _this = this;
             expr = expr.setEnvRef(_this.map(expr.getEnvRef(), d));
-            IdentExpr res = expr;
-            return res;
+            return expr;
         }
 
         private OrderedForExpr map(OrderedForExpr expr, int d)
@@ -178,8 +177,7 @@ namespace elmevio.odl.impl.utils
             int depth = _this.getDepth(expr.getIter());
             expr = expr.setIter(_this.map(expr.getIter(), d));
             expr = expr.setSortOrder(_this.map(expr.getSortOrder(), d + depth));
-            OrderedForExpr res = expr;
-            return res;
+            return expr;
         }
 
         private SortOrder map(SortOrder order, int d)
@@ -191,8 +189,7 @@ namespace elmevio.odl.impl.utils
                 oe = oe.setExpr(_this.map(oe.getExpr(), d));
                 order = order.put(i, oe);
             }
-            SortOrder res = order;
-            return res;
+            return order;
         }
 
         private ForExpr map(ForExpr expr, int d)
@@ -256,8 +253,7 @@ namespace elmevio.odl.impl.utils
             // The filter runs inside the entity iteration and sees its variable, hence d + 1. The
             // domain is evaluated outside it.
             iter = iter.setFilter(_this.map(iter.getFilter(), d + 1));
-            ForEntity res = iter;
-            return res;
+            return iter;
         }
 
         private DomainExpr map(DomainExpr expr, int d)
@@ -313,8 +309,7 @@ namespace elmevio.odl.impl.utils
             {
                 // nothing
             }
-            ForEntities res = iters;
-            return res;
+            return iters;
         }
 
         private GroupByExpr map(GroupByExpr expr, int d)
@@ -325,8 +320,7 @@ namespace elmevio.odl.impl.utils
             // below its iterator.
             expr = expr.setGroupItems(_this.map(expr.getGroupItems(), d + 1));
             expr = expr.setFilter(_this.map(expr.getFilter(), d + 1));
-            GroupByExpr res = expr;
-            return res;
+            return expr;
         }
 
         private GroupByForExpr map(GroupByForExpr expr, int d)
@@ -355,8 +349,7 @@ namespace elmevio.odl.impl.utils
             {
                 // nothing
             }
-            GroupItems res = items;
-            return res;
+            return items;
         }
 
         private GroupItem map(GroupItem item, int d)
@@ -497,8 +490,7 @@ namespace elmevio.odl.impl.utils
                 throw Err.errM(hek);
             }
             expr = expr.setEnvRef(mEnvRef);
-            HierarchyExpr res = expr;
-            return res;
+            return expr;
         }
 
         /// <summary>
@@ -535,8 +527,7 @@ namespace elmevio.odl.impl.utils
             EnvStackRefChanger _this = this;
             expr = expr.setE1(_this.map(expr.getE1(), d));
             expr = expr.setE2(_this.map(expr.getE2(), d));
-            BinaryValueExpr res = expr;
-            return res;
+            return expr;
         }
 
         private MultiValueExpr map(MultiValueExpr expr, int d)
@@ -553,16 +544,14 @@ namespace elmevio.odl.impl.utils
             {
                 // nothing
             }
-            ValueExprs res = exprs;
-            return res;
+            return exprs;
         }
 
         private AttrValueExpr map(AttrValueExpr expr, int d)
         {
             EnvStackRefChanger _this = this;
             expr = expr.setEnvRef(_this.map(expr.getEnvRef(), d));
-            AttrValueExpr res = expr;
-            return res;
+            return expr;
         }
 
         private AggregationWithRefExpr map(AggregationWithRefExpr expr, int d)
@@ -572,8 +561,7 @@ namespace elmevio.odl.impl.utils
             // The aggregated expression is evaluated inside the iteration and sees one more scope
             // than the iterator.
             expr = expr.setExpr(_this.map(expr.getExpr(), d + _this.getDepth(expr.getIter())));
-            AggregationWithRefExpr res = expr;
-            return res;
+            return expr;
         }
 
         private int getDepth(ForExprVal iter)
@@ -610,8 +598,7 @@ namespace elmevio.odl.impl.utils
             // The compared value is evaluated outside the iteration at depth d. The inner
             // expression is evaluated one scope deeper.
             expr = expr.setExpr(_this.map(expr.getExpr(), d + _this.getDepth(expr.getIter())));
-            CmpManyWithRefExpr res = expr;
-            return res;
+            return expr;
         }
     }
 }

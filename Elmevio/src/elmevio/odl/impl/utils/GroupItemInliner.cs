@@ -216,8 +216,7 @@ namespace elmevio.odl.impl.utils {
             iter = iter.setDomain(@this.map(iter.getDomain(), d));
             // The filter sees the entity variable, which is one frame deeper than the domain.
             iter = iter.setFilter(@this.map(iter.getFilter(), d + 1));
-            ForEntity entity = iter;
-            return entity;
+            return iter;
         }
 
         private DomainExpr map(DomainExpr expr, int d) {
@@ -250,8 +249,7 @@ namespace elmevio.odl.impl.utils {
                 // frame than the one before it.
                 iters = iters.put(i, @this.map(iters.get(i), d + i));
             }
-            ForEntities entities = iters;
-            return entities;
+            return iters;
         }
 
         private GroupByExpr map(GroupByExpr expr, int d) {

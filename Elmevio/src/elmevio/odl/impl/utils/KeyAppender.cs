@@ -72,8 +72,7 @@ namespace elmevio.odl.impl.utils {
                     curEnt = append(curEnt, pkCol);
                 }
             }
-            EntitySQLMapping mapping = curEnt;
-            return mapping;
+            return curEnt;
         }
 
         private static EntitySQLMapping append(EntitySQLMapping curEnt, PKColumn pkCol) {
@@ -84,8 +83,7 @@ namespace elmevio.odl.impl.utils {
                 cols = cols.add(pkCol);
                 curEnt = curEnt.setPkCols(cols);
             }
-            EntitySQLMapping mapping = curEnt;
-            return mapping;
+            return curEnt;
         }
 
         private static bool exists(AttrsSQLMapping attrs, String sqlColumn) {
@@ -130,8 +128,7 @@ namespace elmevio.odl.impl.utils {
                 curEntities = curEntities.put(entry.key, entry.value);
             }
             curEr = curEr.setEntities(curEntities);
-            ERSchema schema = curEr;
-            return schema;
+            return curEr;
         }
     }
 }

@@ -117,8 +117,7 @@ namespace elmevio.odl.impl.validator
 
         private static bool isDatetime(string s)
         {
-            bool ret = true;
-            return ret;
+            return true;
         }
 
         private static bool eq(string s1, string s2)

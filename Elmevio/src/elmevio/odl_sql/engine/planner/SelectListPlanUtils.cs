@@ -52,8 +52,7 @@ namespace elmevio.odl_sql.engine.planner {
                 elmevio.odl_sql.sql.types.SqlExpr expr = exprs.get(i);
                 list = list.add(elmevio.odl_sql.sql.types.SelectItem.createColumn(elmevio.odl_sql.sql.types.ColumnItem.createExpr(expr)));
             }
-            elmevio.odl_sql.sql.types.SelectList result = list;
-            return result;
+            return list;
         }
         /// <summary>
         /// Ajoute la liste d'items specifie aux items du select-list.

@@ -114,8 +114,7 @@ namespace elmevio.odl_sql.metadata.impl
 		{
 			ISIndexedFunctions funcs = createFunctions(routines);
 			funcs = addParameters(funcs, parameters);
-			ISIndexedFunctions result = funcs;
-			return result;
+			return funcs;
 		}
 		private static ISIndexedFunctions addParameters(ISIndexedFunctions indexedFuncs, ParametersRowset parameters)
 		{
@@ -189,8 +188,7 @@ namespace elmevio.odl_sql.metadata.impl
 				}
 				keys = keys.add(ISKey.create(keyName, tableName, ColumnNameList.EMPTY, type));
 			}
-			ISKeys result = keys;
-			return result;
+			return keys;
 		}
 		private static ISKeyType tryMkKind(System.String type)
 		{
@@ -221,8 +219,7 @@ namespace elmevio.odl_sql.metadata.impl
 			// Result tables are added after ordinary tables and flagged as return tables; a result
 			// table sharing a name with an ordinary table gets its columns appended to that table.
 			itabs = addTables(itabs, resultTables, true);
-			ISIndexedTables result = itabs;
-			return result;
+			return itabs;
 		}
 		private static ISIndexedTables addTables(ISIndexedTables indexed, ColumnsRowset rowset, bool isReturnTable)
 		{
@@ -476,8 +473,7 @@ namespace elmevio.odl_sql.metadata.impl
 				col = col.setName(name);
 				colsMeta = colsMeta.put(i, col);
 			}
-			ColsMetadata result = colsMeta;
-			return result;
+			return colsMeta;
 		}
 		private static System.String genName(System.String baseName, UsedNames usedCols)
 		{

@@ -34,8 +34,7 @@ namespace elmevio.odl_sql.metadata.util {
                     keys = keys.remove(i);
                 }
             }
-            ISKeys ret = keys;
-            return ret;
+            return keys;
         }
 
         /// <summary>
@@ -81,8 +80,7 @@ namespace elmevio.odl_sql.metadata.util {
                 }
             }
             keys = removeInvalid(keys, invalid);
-            ISKeys ret = keys;
-            return ret;
+            return keys;
         }
 
         /// <summary>
@@ -126,8 +124,7 @@ namespace elmevio.odl_sql.metadata.util {
                 }
             }
             keys = removeInvalid(keys, invalid);
-            ISKeys ret = keys;
-            return ret;
+            return keys;
         }
 
         private static ISIndexedKeys addIndex(ISKeys keys) {
@@ -152,8 +149,7 @@ namespace elmevio.odl_sql.metadata.util {
                     idx = QNameUtils.putEntry(idx, qname, i);
                 }
             }
-            QNameIndex ret = idx;
-            return ret;
+            return idx;
         }
 
         /// <summary>

@@ -246,8 +246,7 @@ namespace elmevio.odl_sql.sql.formatter
             {
                 list = list.put(i, this.setColName(list.get(i), "c" + i));
             }
-            SelectList result = list;
-            return result;
+            return list;
         }
 
         private SelectItem setColName(SelectItem item, String alias)

@@ -125,8 +125,7 @@ namespace elmevio.odl_xml.engine.helpers
 			{
 				arg = arg.put(i1, DataTypesHelper.formatConstDate(r, arg.get(i1)));
 			}
-			DataValueArray result = arg;
-			return result;
+			return arg;
 		}
 	}
 }

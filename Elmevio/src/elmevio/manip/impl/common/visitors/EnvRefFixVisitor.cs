@@ -69,18 +69,15 @@ namespace elmevio.manip.impl.common.visitors {
         }
         
         public virtual String visitSimpleExprRef(String id) {
-            String result = id;
-            return result;
+            return id;
         }
         
         public virtual String visitSimpleBaseRef(String id) {
-            String result = id;
-            return result;
+            return id;
         }
         
         public virtual bool getResult() {
-            bool result = ok;
-            return result;
+            return ok;
         }
         
         readonly int depthChange;

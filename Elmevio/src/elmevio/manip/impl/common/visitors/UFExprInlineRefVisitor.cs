@@ -54,18 +54,15 @@ namespace elmevio.manip.impl.common.visitors {
 		} // visit
 
 		public virtual string visitSimpleExprRef(string id) {
-			string result = id;
-			return result;
+			return id;
 		} // visitSimpleExprRef
 
 		public virtual string visitSimpleBaseRef(string id) {
-			string result = id;
-			return result;
+			return id;
 		} // visitSimpleBaseRef
 
 		public virtual EnvRef visit(EnvRef _ref, DataEnv env) {
-			EnvRef result = _ref;
-			return result;
+			return _ref;
 		} // visit
 
 		public virtual object MemberwiseClone() {

@@ -39,20 +39,17 @@ namespace elmevio.manip.impl.common.visitors
 		/// </summary>
 		public virtual elmevio.reportschema.document.RSGrid walkGrid(elmevio.manip.impl.types.DataEnv env, elmevio.reportschema.document.RSGrid grid)
 		{
-			RSGrid result = grid;
-			return result;
+			return grid;
 		} // walkGrid
 
 		public virtual elmevio.reportschema.document.RSIter walkIter(elmevio.manip.impl.types.DataEnv env, elmevio.reportschema.document.RSIter iter)
 		{
-			RSIter result = iter;
-			return result;
+			return iter;
 		} // walkIter
 
 		public virtual elmevio.reportschema.document.RSChart walkChart(elmevio.manip.impl.types.DataEnv env, elmevio.reportschema.document.RSChart chart)
 		{
-			RSChart result = chart;
-			return result;
+			return chart;
 		} // walkChart
 
 		private elmevio.reportschema.document.VarRef getNewVarRef(elmevio.reportschema.document.VarRef vRef, elmevio.manip.impl.types.DataEnv env)
@@ -76,8 +73,7 @@ namespace elmevio.manip.impl.common.visitors
 			VarRef cRef = this.getNewVarRef(vRef, env);
 			// Only the rewritten query is written back; the identifier stays as it was at slot ix.
 			expr = IdHelper.setVarRefForLocal(expr, cRef.getQuery(), ix);
-			Expr result = expr;
-			return result;
+			return expr;
 		} // changeExprLocal
 
 		public virtual elmevio.reportschema.document.Expr walkExpr(elmevio.manip.impl.types.DataEnv env, elmevio.manip.impl.types.DataEnv folioEnv, elmevio.reportschema.document.Expr expr)
@@ -136,8 +132,7 @@ namespace elmevio.manip.impl.common.visitors
 
 		public virtual elmevio.odl.intf.types.query.IdentExpr walkExpr(elmevio.manip.impl.types.DataEnv env, string id, elmevio.odl.intf.types.query.IdentExpr expr)
 		{
-			IdentExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		public virtual object MemberwiseClone()

@@ -162,8 +162,7 @@ namespace elmevio.manip.impl.common.visitors
 				// state means the dictionary is inconsistent.
 				throw ManipErrors.inconsistentSchema();
 			}
-			VarRef result = res;
-			return result;
+			return res;
 		}
 
 		private VarRef getVarRef(ValueExpr vExpr, string id)
@@ -198,8 +197,7 @@ namespace elmevio.manip.impl.common.visitors
 			{
 				throw ManipErrors.inconsistentSchema();
 			}
-			ForExpr res = checkedExpr;
-			return res;
+			return checkedExpr;
 		}
 
 		private ValueExpr checkValueExpr(ValueExpr expr, DataEnv env)
@@ -399,8 +397,7 @@ namespace elmevio.manip.impl.common.visitors
 					}
 				}
 			}
-			HierarchyExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private DataEnv setStack(DataEnv env, EnvStack stack)
@@ -433,8 +430,7 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			vExpr = self.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
-			CmpManyWithRefExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private AggregationWithRefExpr checkAggregationWithRef(AggregationWithRefExpr expr, DataEnv env)
@@ -450,8 +446,7 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
-			AggregationWithRefExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private EnvIdent getID(ForExprVal iter)
@@ -590,8 +585,7 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			vExpr = self.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
-			CmpManyExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private AggregationExpr checkAggregation(AggregationExpr expr, DataEnv env)
@@ -605,8 +599,7 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
-			AggregationExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private ForExpr checkForExpr(ForExpr expr, DataEnv env, EnvIdent ident)
@@ -718,8 +711,7 @@ namespace elmevio.manip.impl.common.visitors
 			for (i = 0; i < items.size(); items = items.put(i, self.checkGroupItem(items.get(i), env)), i++)
 			{
 			}
-			GroupItems result = items;
-			return result;
+			return items;
 		}
 
 		private GroupItem checkGroupItem(GroupItem item, DataEnv env)
@@ -756,8 +748,7 @@ namespace elmevio.manip.impl.common.visitors
 					env = DataEnvManip.push(self.schemaOrNull, env, entity, ident);
 				}
 			}
-			ForEntities result = entities;
-			return result;
+			return entities;
 		}
 
 		private ForEntity checkForEntity(ForEntity entity, DataEnv env, EnvIdent ident)
@@ -823,8 +814,7 @@ namespace elmevio.manip.impl.common.visitors
 				v = self.checkValueExpr(vExprs.get(j), env);
 				vExprs = vExprs.put(j, v);
 			}
-			ValueExprs result = vExprs;
-			return result;
+			return vExprs;
 		}
 
 		private BinaryValueExpr checkBinary(BinaryValueExpr expr, DataEnv env)
@@ -834,8 +824,7 @@ namespace elmevio.manip.impl.common.visitors
 			expr = expr.setE1(v);
 			v = self.checkValueExpr(expr.getE2(), env);
 			expr = expr.setE2(v);
-			BinaryValueExpr result = expr;
-			return result;
+			return expr;
 		}
 
 		private UnaryValueExpr checkUnary(UnaryValueExpr expr, DataEnv env)

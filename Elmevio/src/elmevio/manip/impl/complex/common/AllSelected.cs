@@ -36,9 +36,7 @@ namespace elmevio.manip.impl.complex.common
 		public static bool allBeginIterSelected(RSIterRow row, RSIter iter)
 		{
 		
-			bool returnValue = true;
-			
-			return returnValue;
+			return true;
 		}
 		
 		/// <summary>
@@ -88,9 +86,7 @@ namespace elmevio.manip.impl.complex.common
 		
 		public static bool allEndIterSelected(RSIterRow row, RSIter iter)
 		{
-			bool returnValue = true;
-			
-			return returnValue;
+			return true;
 		}
 		
 		/// <summary>
@@ -117,17 +113,13 @@ namespace elmevio.manip.impl.complex.common
 		public static bool allNormalGridSelected(RSIterRow row, RSIterRow row2, RSGrid grid)
 		{
 			
-			bool returnValue = true;
-			
-			return returnValue;
+			return true;
 		}
 		
 		public static bool allNormalIterSelected(RSIterRow row, RSIterRow row2, RSIter iter)
 		{
 			
-			bool returnValue = true;
-			
-			return returnValue;
+			return true;
 		}
 		
 		/// <summary>

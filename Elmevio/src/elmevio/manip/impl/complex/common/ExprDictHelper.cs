@@ -18,8 +18,7 @@ namespace elmevio.manip.impl.complex.common
 				}
 				exprs = exprs.put(entry.key, entry.value);
 			}
-			NewExprDict result = exprs;
-			return result;
+			return exprs;
 		}
 		
 		/// <summary>
@@ -35,8 +34,7 @@ namespace elmevio.manip.impl.complex.common
 				}
 				exprs = exprs.remove(entry.key);
 			}
-			NewExprDict result = exprs;
-			return result;
+			return exprs;
 		}
 	}
 }

@@ -271,8 +271,7 @@ namespace elmevio.manip.impl.complex.common
 		private static RSContentElemEdge tryMapLeftGridEdge(RSIterRow row, RSGridEdge edge,
                                                             RSGrid grid)
 		{
-			RSContentElemEdge answer = null;
-			return answer;
+			return null;
 		} //end tryMapLeftGridEdge
 
 		/// <summary>
@@ -281,8 +280,7 @@ namespace elmevio.manip.impl.complex.common
 		private static RSContentElemEdge tryMapLeftIterEdge(RSIterRow row, RSIterEdge edge,
                                                             RSIter iter)
 		{
-			RSContentElemEdge answer = null;
-			return answer;
+			return null;
 		} //end tryMapLeftIterEdge
 
 		private static RSContentElemEdge tryMapLeftTableEdge(int row, RSTableEdge edge,
@@ -308,15 +306,13 @@ namespace elmevio.manip.impl.complex.common
 		private static RSContentElemEdge tryMapRightGridEdge(RSIterRow row, RSGridEdge edge,
                                                              RSGrid grid)
 		{
-			RSContentElemEdge answer = null;
-			return answer;
+			return null;
 		} //end tryMapRightGridEdge
 
 		private static RSContentElemEdge tryMapRightIterEdge(RSIterRow row, RSIterEdge edge,
                                                              RSIter iter)
 		{
-			RSContentElemEdge answer = null;
-			return answer;
+			return null;
 		} //end tryMapRightIterEdge
 
 		private static RSContentElemEdge tryMapRightTableEdge(int row, RSTableEdge edge,

@@ -437,8 +437,7 @@ namespace elmevio.manip.impl.complex.cut {
 			}
 			newGrid = newGrid.setBorder(newBorder);
 
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		/// <summary>
@@ -454,8 +453,7 @@ namespace elmevio.manip.impl.complex.cut {
 							grid.tryGetNormalFooter().getHorizBorders().get(i))));
 
 			newGrid = copyGridNormalFooterVertical(grid, newGrid, i);
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridPageFooter(RSGrid grid, RSGrid newGrid, int i) {
@@ -467,8 +465,7 @@ namespace elmevio.manip.impl.complex.cut {
 			newGrid = newGrid.setPageFooter(newGrid.tryGetPageFooter().setHeader(header1));
 
 			newGrid = copyGridPageFooterVertical(grid, newGrid, i);
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridNormalFooterVertical(RSGrid grid, RSGrid newGrid, int i) {
@@ -476,8 +473,7 @@ namespace elmevio.manip.impl.complex.cut {
 					newGrid.tryGetNormalFooter().getVertBorders().add(
 							grid.tryGetNormalFooter().getVertBorders().get(i))));
 
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridPageFooterVertical(RSGrid grid, RSGrid newGrid, int i) {
@@ -488,8 +484,7 @@ namespace elmevio.manip.impl.complex.cut {
 					header2.getVertBorders().get(i)));
 			newGrid = newGrid.setPageFooter(newGrid.tryGetPageFooter().setHeader(header1));
 
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridNormalHeader(RSGrid grid, RSGrid newGrid, int i) {
@@ -500,8 +495,7 @@ namespace elmevio.manip.impl.complex.cut {
 							grid.tryGetNormalHeader().getHorizBorders().get(i))));
 
 			newGrid = copyGridNormalHeaderVertical(grid, newGrid, i);
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridPageHeader(RSGrid grid, RSGrid newGrid, int i) {
@@ -511,16 +505,14 @@ namespace elmevio.manip.impl.complex.cut {
 					.setHorizBorders(header1.getHorizBorders().add(header2.getHorizBorders().get(i)));
 			newGrid = newGrid.setPageHeader(newGrid.tryGetPageHeader().setHeader(header1));
 			newGrid = copyGridPageHeaderVertical(grid, newGrid, i);
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridNormalHeaderVertical(RSGrid grid, RSGrid newGrid, int i) {
 			newGrid = newGrid.setNormalHeader(newGrid.tryGetNormalHeader().setVertBorders(
 					newGrid.tryGetNormalHeader().getVertBorders().add(
 							grid.tryGetNormalHeader().getVertBorders().get(i))));
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		private static RSGrid copyGridPageHeaderVertical(RSGrid grid, RSGrid newGrid, int i) {
@@ -529,8 +521,7 @@ namespace elmevio.manip.impl.complex.cut {
 			header1 = header1.setVertBorders(header1.getVertBorders().add(
 					header2.getVertBorders().get(i)));
 			newGrid = newGrid.setPageHeader(newGrid.tryGetPageHeader().setHeader(header1));
-			RSGrid result = newGrid;
-			return result;
+			return newGrid;
 		}
 
 		/**

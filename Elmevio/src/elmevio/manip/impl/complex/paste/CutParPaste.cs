@@ -75,8 +75,7 @@ namespace elmevio.manip.impl.complex.paste {
             h = h.setHorizBorders(h.getHorizBorders().insert(col, h.getHorizBorders().get(col_new)));
             h = h.setVertBorders(h.getVertBorders().insert(col, h.getVertBorders().get(col_new)));
             h = h.setCells(h.getCells().insert(col, elmevio.reportschema.document.RSCell.create(elmevio.reportschema.document.RSVAlign.createTop(), elmevio.reportschema.@base.Color.createTransparent(), elmevio.manip.impl.helpers.ContentHelper.createEmpty())));
-            elmevio.reportschema.document.RSGridHeader result = h;
-            return result;
+            return h;
         }
         
         private static elmevio.reportschema.document.RSGridBorder updateGridBorder(elmevio.reportschema.document.RSGridBorder border, int col) {
@@ -85,8 +84,7 @@ namespace elmevio.manip.impl.complex.paste {
             border = border.setMiddle(border.getMiddle().insert(col, border.getMiddle().get(col_new)));
             border = border.setTop(border.getTop().insert(col, border.getTop().get(col_new)));
             border = border.setVertical(border.getVertical().insert(col, border.getVertical().get(col_new)));
-            elmevio.reportschema.document.RSGridBorder result = border;
-            return result;
+            return border;
         }
         
         private static elmevio.manip.impl.types.NewManipResult pasteCutParInCaret(elmevio.odl.intf.types.erschema.ERSchema schema, elmevio.reportschema.clipboard.ContentClipboardExt clipboard, elmevio.reportschema.SelectedRemapperArray remapper, elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSCaret caret) {

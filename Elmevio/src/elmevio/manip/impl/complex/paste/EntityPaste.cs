@@ -493,8 +493,7 @@ namespace elmevio.manip.impl.complex.paste
 		
 		private static elmevio.reportschema.document.RSGridPageHeader createDefaultGridPageHeader(int max)
 		{
-			elmevio.reportschema.document.RSGridPageHeader ret = null;
-			return ret;
+			return null;
 		}
 
 		private static elmevio.reportschema.document.RSGrid updateGridDetail(elmevio.reportschema.document.RSGrid grid, elmevio.manip.intf.types.NewElemStyle style, int i, elmevio.reportschema.clipboard.SelectedAttrOrExpr attrOrExpr, elmevio.odl.intf.types.query.ScalarLinkPath linkPath, string id, elmevio.reportschema.document.ExprFormat exprFormat, elmevio.odl.intf.types.erschema.ERSchema er, string entName)
@@ -570,8 +569,7 @@ namespace elmevio.manip.impl.complex.paste
 			elmevio.reportschema.SelectedRemapperArray remapper = createExprRemapperArray(entityRef, envRef, path);
 			expr = elmevio.manip.impl.data.DataMapper.mapValueExpr(er, denv, expr, remapper);
 			
-			elmevio.odl.intf.types.query.ValueExpr ret = expr;
-			return ret;
+			return expr;
 		}
 
 		private static elmevio.reportschema.SelectedRemapperArray createExprRemapperArray(elmevio.odl.intf.types.erschema.EntityRef entityRef, elmevio.odl.intf.types.query.EnvRef envRef, elmevio.odl.intf.types.query.LinkPath path)
@@ -622,8 +620,7 @@ namespace elmevio.manip.impl.complex.paste
 		{
 			// Only the normal header is filled. The page headers stay null.
 			grid = grid.setNormalHeader(updateHeader(style, i, field, grid.tryGetNormalHeader()));
-			elmevio.reportschema.document.RSGrid ret = grid;
-			return ret;
+			return grid;
 		}
 
 		private static elmevio.reportschema.document.RSGridHeader updateHeader(elmevio.manip.intf.types.NewElemStyle style, int i, string field, elmevio.reportschema.document.RSGridHeader head)
@@ -644,8 +641,7 @@ namespace elmevio.manip.impl.complex.paste
 			cells = cells.put(i, cell);
 			
 			head = head.setCells(cells);
-			elmevio.reportschema.document.RSGridHeader ret = head;
-			return ret;
+			return head;
 		}
 
 		
@@ -706,8 +702,7 @@ namespace elmevio.manip.impl.complex.paste
 			{
 				columns = columns.add(elmevio.reportschema.document.RSGridColumn.create(null, createEmptyCell()));
 			}
-			elmevio.reportschema.document.RSGridColumns ret = columns;
-			return ret;
+			return columns;
 		}
 		
 		private static elmevio.reportschema.document.RSGridBorder createDefaultGridBorder(int max)
@@ -736,19 +731,16 @@ namespace elmevio.manip.impl.complex.paste
 		
 		private static elmevio.reportschema.document.RSMargin createDefaultGridMargin()
 		{
-			elmevio.reportschema.document.RSMargin ret = DEFAULT_GRID_MARGINS;
-			return ret;
+			return DEFAULT_GRID_MARGINS;
 		}
 
 		private static bool createDefaultAvoidBreaking()
 		{
-			bool result = DEFAULT_AVOID_BREAKING_ROWS;
-			return result;
+			return DEFAULT_AVOID_BREAKING_ROWS;
 		}
 		private static bool createDefaultAddBorderThickness()
 		{
-			bool ret = DEFAULT_ADD_BORDER_THICK;
-			return ret;
+			return DEFAULT_ADD_BORDER_THICK;
 		}
 		
 

@@ -94,8 +94,7 @@ namespace elmevio.manip.impl.complex.text
             elmevio.reportschema.document.RSContentElems elems = content.getElems();
             for (int i = 0, n = elems.size(); i < n; i++)
                 builder = addExprs(elems.get(i), builder);
-            BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = builder;
-            return retval;
+            return builder;
         }
 
         /// <summary>
@@ -133,8 +132,7 @@ namespace elmevio.manip.impl.complex.text
             elmevio.reportschema.document.RSTableRows rows = table.getRows();
             for (int i = 0, n = rows.size(); i < n; i++)
                 builder = addExprs(rows.get(i), builder);
-            BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = builder;
-            return retval;
+            return builder;
         }
 
         private static BaseRefContentExprsGetter.BaseRefContentExprsBuilder addExprs(elmevio.reportschema.document.RSTableRow row, BaseRefContentExprsGetter.BaseRefContentExprsBuilder builder)
@@ -142,8 +140,7 @@ namespace elmevio.manip.impl.complex.text
             elmevio.reportschema.document.RSTableCells cells = row.getCells();
             for (int i = 0, n = cells.size(); i < n; i++)
                 builder = addExprs(cells.get(i).getCell().getContent(), builder);
-            BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = builder;
-            return retval;
+            return builder;
         }
 
         private static BaseRefContentExprsGetter.BaseRefContentExprsBuilder addExprs(elmevio.reportschema.document.RSPar par, BaseRefContentExprsGetter.BaseRefContentExprsBuilder builder)
@@ -151,8 +148,7 @@ namespace elmevio.manip.impl.complex.text
             elmevio.reportschema.document.RSParElems elems = par.getElems();
             for (int i = 0, n = elems.size(); i < n; i++)
                 builder = addExprs(elems.get(i), builder);
-            BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = builder;
-            return retval;
+            return builder;
         }
 
         /// <summary>
@@ -235,8 +231,7 @@ namespace elmevio.manip.impl.complex.text
                 // occurrence.
                 if (this.contentExprs.find(expr) < 0)
                     this.contentExprs = this.contentExprs.add(expr);
-                BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = this;
-                return retval;
+                return this;
             }
 
             public BaseRefContentExprsGetter.BaseRefContentExprsBuilder addChild(elmevio.manip.intf.types.BaseRefContentExprs baseRef)
@@ -245,8 +240,7 @@ namespace elmevio.manip.impl.complex.text
                     throw elmevio.manip.impl.err.ManipErrors.internalError();
                 if (this.childs.find(baseRef) < 0)
                     this.childs = this.childs.add(baseRef);
-                BaseRefContentExprsGetter.BaseRefContentExprsBuilder retval = this;
-                return retval;
+                return this;
             }
 
             public elmevio.manip.intf.types.ContentExprs getExprs()

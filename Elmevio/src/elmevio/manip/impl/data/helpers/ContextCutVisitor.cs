@@ -889,8 +889,7 @@ namespace elmevio.manip.impl.data.helpers
 				result = result.add(oldLP.get(ix));
 			}
 
-			elmevio.odl.intf.types.query.LinkPath returnResult = result;
-			return returnResult;
+			return result;
 		}
 
 		public virtual RemapperKeys getResult()

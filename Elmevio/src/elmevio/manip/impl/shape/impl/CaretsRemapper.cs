@@ -25,8 +25,7 @@ namespace elmevio.manip.impl.shape.impl
                 // Writes by index into a list of the same size, so the loop bound stays valid.
                 carets = carets.put(i, dc);
             }
-            RSDualCaretArray resul = carets;
-            return resul;
+            return carets;
         }
 	}
 }

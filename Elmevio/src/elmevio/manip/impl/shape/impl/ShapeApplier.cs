@@ -232,13 +232,11 @@ namespace elmevio.manip.impl.shape.impl
         }
         public virtual RSLinePtrs getBreaks()
 		{
-            RSLinePtrs r = breaks;
-			return r;
+            return breaks;
 		}
 		public virtual RSDualCaretArray getCarets()
 		{
-            RSDualCaretArray r = carets;
-			return r;
+            return carets;
 		}
 
         [JavaFlags(4227076)]

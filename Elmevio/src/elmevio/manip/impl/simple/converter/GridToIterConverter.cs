@@ -82,8 +82,7 @@ namespace elmevio.manip.impl.simple.converter
 		/// </summary>
 		private static RSContentModifierArray map(RSContentModifierArray selArr)
 		{
-			RSContentModifierArray array = selArr;
-			return array;
+			return selArr;
 		}
 		
 		private static RSTable createTable(RSHAlign hAlign, Length indent, RSMargin margin, RSBorderLinesArray horizBordersArr, RSBorderLines vertBorders, RSCells cells, Length[] widths, bool addBorderThickness)

@@ -482,8 +482,7 @@ namespace elmevio.manip.impl.simple.styles
 			cell = cell.setVAlign(modifyVAlign(cell.getVAlign(), modifier));
 			cell = cell.setBgColor(modifyBgColor(cell.getBgColor(), modifier));
 			cell = cell.setContent(applyContent(cell.getContent(), modifier));
-			RSCell ret = cell;
-			return ret;
+			return cell;
 		}
 		
 		/// <summary>
@@ -527,8 +526,7 @@ namespace elmevio.manip.impl.simple.styles
 			par = par.setFont(modifyFont(par.getFont(), modifier));
 			par = par.setHTabPos(modifyHTabPos(par.getHTabPos(), modifier));
 			par = par.setElems(applyParElems(par.getElems(), 0, par.getElems().size() - 1, modifier));
-			RSPar ret = par;
-			return ret;
+			return par;
 		}
 		
 		private static RSParElems applyParElems(RSParElems elems, int x1, int x2, ManipParStyle modifier)
@@ -543,8 +541,7 @@ namespace elmevio.manip.impl.simple.styles
 		private static RSParElem applyParElem(RSParElem elem, ManipParStyle modifier)
 		{
 			elem = elem.setFont(modifyFont(elem.getFont(), modifier));
-			RSParElem ret = elem;
-			return ret;
+			return elem;
 		}
 		
 		private static RSFont modifyFont(RSFont font, ManipParStyle modifier)
@@ -561,8 +558,7 @@ namespace elmevio.manip.impl.simple.styles
 			font = font.setUnderline(modifyUnderline(font.getUnderline(), style));
 			font = font.setSubSup(modifySubSup(font.getSubSup(), style));
 			font = font.setShade(modifyShade(font.getShade(), style));
-			RSFont ret = font;
-			return ret;
+			return font;
 		}
 		
 		private static SubSup modifySubSup(SubSup subSup, ManipFontStyle style)
@@ -742,8 +738,7 @@ namespace elmevio.manip.impl.simple.styles
 			{
 				margin = margin.setBottom(bottom);
 			}
-			RSMargin ret = margin;
-			return ret;
+			return margin;
 		}
 		
 		private static RSLineSpacing modifyLineSpacing(RSLineSpacing lineSpacing, ManipParStyle modifier)
@@ -901,8 +896,7 @@ namespace elmevio.manip.impl.simple.styles
 		private static RSPageHeader applyPageHeader(RSPageHeader head, ManipParStyle modifier)
 		{
 			head = head.setHeader(applyContent(head.getHeader(), modifier));
-			RSPageHeader ret = head;
-			return ret;
+			return head;
 		}
 		
 		private static RSIter applyIterFooter(RSIter iter, ManipParStyle modifier)
@@ -1042,8 +1036,7 @@ namespace elmevio.manip.impl.simple.styles
 			{
 				grid = applyGridFooter(grid, x1, x2, modifier);
 			}
-			RSGrid ret = grid;
-			return ret;
+			return grid;
 		}
 		
 		private static RSGrid applyGridContent(RSGrid grid, int x1, int x2, ManipParStyle modifier)

@@ -12,8 +12,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 	{
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			RSCondSel target = selOrNull;
-			return target;
+			return selOrNull;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -534,20 +534,17 @@ namespace elmevio.manip.impl.structmanip.mappers
 			
 			public virtual RSSelParPtr tryGetBeg()
 			{
-				RSSelParPtr x = beg;
-				return x;
+				return beg;
 			}
 			
 			public virtual RSSelParPtr tryGetEnd()
 			{
-				RSSelParPtr x = end;
-				return x;
+				return end;
 			}
 			
 			public virtual RSCaretElemPar tryGetCar()
 			{
-				RSCaretElemPar x = car;
-				return x;
+				return car;
 			}
 			
 			public virtual void setBeg(RSSelParPtr beg)

@@ -21,14 +21,12 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual Core unwrapCore()
         {
-            Core a = core;
-            return a;
+            return core;
         }
 
         public virtual ODDL unwrapODDL()
         {
-            ODDL a = oddl;
-            return a;
+            return oddl;
         }
 
         /// <summary>

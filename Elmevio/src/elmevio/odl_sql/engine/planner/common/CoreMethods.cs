@@ -116,8 +116,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 aas = CoreMethods.addAlias(aas, tblRef, a.get(b));
             }
 
-            TblColAliases c = aas;
-            return c;
+            return aas;
         }
 
         private static bool eq(string s1, string s2)
@@ -184,8 +183,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 throw Err.errM(b.getSource());
             }
 
-            Core i = core;
-            return i;
+            return core;
         }
 
         private static CoreHierarchyExt markColumn(CoreHierarchyExt ext, string column)
@@ -203,8 +201,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 ext = ext.setAliases(a);
             }
 
-            CoreHierarchyExt e = ext;
-            return e;
+            return ext;
         }
 
         /// <summary>
@@ -217,8 +214,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 marks = marks.add(column);
             }
 
-            Columns a = marks;
-            return a;
+            return marks;
         }
 
         private static bool existColumn(Columns marks, string column)
@@ -249,8 +245,7 @@ namespace elmevio.odl_sql.engine.planner.common
         {
             core = core.setTables(CoreMethods.narrowSig(core.getTables(), sig.getTables()));
             core = core.setValues(CoreMethods.narrowSig(core.getValues(), sig.getValues()));
-            Core a = core;
-            return a;
+            return core;
         }
 
         private static CTables narrowSig(CTables tables, CSigTables sig)
@@ -276,8 +271,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            CTables e = a;
-            return e;
+            return a;
         }
 
         /// <summary>
@@ -309,8 +303,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            CValues c = a;
-            return c;
+            return a;
         }
 
         private static bool exists(CSigValues sig, string valref)

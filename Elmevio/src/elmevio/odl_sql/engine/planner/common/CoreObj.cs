@@ -66,8 +66,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 tblref = that.joinSingularLink(tblref, path.get(i));
             }
 
-            var ret = tblref;
-            return ret;
+            return tblref;
         }
 
         private string joinSingularLink(string tblref, RelLink link)
@@ -115,8 +114,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 ttrefRef = that.tryFindDependant(coreRef, tblRef, link);
                 if (ttrefRef != null)
                 {
-                    var ttref = ttrefRef;
-                    return ttref;
+                    return ttrefRef;
                 }
             }
 
@@ -274,8 +272,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 core = CoreMethods.markColumn(core, tblRef, column);
             }
 
-            var ret = core;
-            return ret;
+            return core;
         }
 
         /// <summary>
@@ -304,8 +301,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 columns = columns.add(forward1 ? eqCond.getCol1() : eqCond.getCol2());
             }
 
-            var ret = columns;
-            return ret;
+            return columns;
         }
 
         public virtual string addEntityParam(EntityRef ent, ParamIdents idents)
@@ -448,8 +444,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            var ret = gbItemRefs;
-            return ret;
+            return gbItemRefs;
         }
 
         public virtual void clearForAggr()
@@ -537,8 +532,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
             var cValue = CValue.create(tstring, that.evalAggrType(aggrExprBody), false, CValueKind.createAggrExt());
             this.core = this.core.setValues(this.core.getValues().add(cValue));
-            var tReturn = tstring;
-            return tReturn;
+            return tstring;
         }
 
         private int findAggrExt(ForExpr expr)
@@ -687,8 +681,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            var ret = aggrExprs;
-            return ret;
+            return aggrExprs;
         }
 
         /// <summary>
@@ -719,8 +712,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            var ret = usedRefs;
-            return ret;
+            return usedRefs;
         }
 
         /// <summary>
@@ -1016,8 +1008,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 all = all.add(that.correct(table, changeMap));
             }
 
-            var res = all;
-            return res;
+            return all;
         }
 
         /// <summary>
@@ -1084,8 +1075,7 @@ namespace elmevio.odl_sql.engine.planner.common
             }
 
             usedRefs = that.concat(usedRefs, that.getUsedRefs(this.core.getValues()));
-            var ret = usedRefs;
-            return ret;
+            return usedRefs;
         }
 
         private UsedRefs getUsedRefs(CValues values)
@@ -1111,8 +1101,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            var ret = usedRefs;
-            return ret;
+            return usedRefs;
         }
 
         /// <summary>
@@ -1127,8 +1116,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 refs = refs.put(entry.key, entry.value);
             }
 
-            var ret = refs;
-            return ret;
+            return refs;
         }
 
         /// <summary>
@@ -1212,8 +1200,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 usedRefsAll = that.concat(usedRefsAll, that.getUsedRefs(exprs.get(i)));
             }
 
-            var ret = usedRefsAll;
-            return ret;
+            return usedRefsAll;
         }
 
         public virtual string joinFunc(CUserFunc func)
@@ -1280,8 +1267,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 throw ODLSqlErr.err();
             }
 
-            var ret = subcore;
-            return ret;
+            return subcore;
         }
 
         /// <summary>

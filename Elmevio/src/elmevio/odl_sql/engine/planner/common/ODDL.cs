@@ -23,8 +23,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
 		public virtual elmevio.odl.intf.types.erschema.ODDLSchema unwrap()
 		{
-			elmevio.odl.intf.types.erschema.ODDLSchema schema = oddl;
-			return schema;
+			return oddl;
 		}
 
 		/// <summary>
@@ -136,8 +135,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		{
 			elmevio.odl.intf.types.erschema.AttrSQLMapping found = getSqlEnt(ent).getAttrs().tryGet(attr.getKey());
 			ocean.common.Err.errN(found);
-			elmevio.odl.intf.types.erschema.AttrSQLMapping a_mapping = found;
-			return a_mapping;
+			return found;
 		}
 
 		public virtual string getSqlAttrColumn(elmevio.odl.intf.types.erschema.EntityRef ent, elmevio.odl.intf.types.erschema.AttrRef attr)
@@ -245,8 +243,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			{
 				throw ocean.common.Err.errM(def);
 			}
-			string result = tableDef;
-			return result;
+			return tableDef;
 		}
 
 		/// <summary>
@@ -327,8 +324,7 @@ namespace elmevio.odl_sql.engine.planner.common
 				string colTo = attrSQLMapping.getSqlColumn();
 				eqConds = eqConds.put(i, elmevio.odl.intf.types.erschema.EqCond.create(colFrom, colTo));
 			}
-			elmevio.odl.intf.types.erschema.EqConds result = eqConds;
-			return result;
+			return eqConds;
 		}
 
 		private static elmevio.odl.intf.types.erschema.SQLMapping getAsSql(elmevio.odl.intf.types.erschema.Mapping mapping)

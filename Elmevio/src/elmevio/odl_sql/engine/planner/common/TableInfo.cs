@@ -211,8 +211,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			{
 				throw elmevio.odl_sql.common.ODLSqlErr.err();
 			}
-			string alias = found;
-			return alias;
+			return found;
 		}
 
 		private elmevio.odl_sql.engine.planner.types.Columns getMarkedColumns()
@@ -245,8 +244,7 @@ namespace elmevio.odl_sql.engine.planner.common
 					columns = columns.add(alias.getCol());
 				}
 			}
-			elmevio.odl_sql.engine.planner.types.Columns result = columns;
-			return result;
+			return columns;
 		}
 
 		/// <summary>
@@ -264,8 +262,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			{
 				columns = columns.add(pKColumns.get(i).getSqlColumn());
 			}
-			elmevio.odl_sql.engine.planner.types.Columns result = columns;
-			return result;
+			return columns;
 		}
 
 		/// <summary>

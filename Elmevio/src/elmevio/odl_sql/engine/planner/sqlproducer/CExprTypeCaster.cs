@@ -23,8 +23,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				CExprTypeCaster caster = new CExprTypeCaster();
 				exprs = caster.cast(exprs, elmevio.odl.intf.types.datatypes.DataType.createString());
 			}
-			elmevio.odl_sql.engine.planner.types.CExprs result = exprs;
-			return result;
+			return exprs;
 		}
 
 		/// <summary>
@@ -46,8 +45,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 					exprs = exprs.put(i, expr);
 				}
 			}
-			elmevio.odl_sql.engine.planner.types.CExprs result = exprs;
-			return result;
+			return exprs;
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -49,8 +49,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 					sig = sig.add(elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem.createNone());
 				}
 			}
-			elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig result = sig;
-			return result;
+			return sig;
 		}
 		
 		private static elmevio.odl_sql.sql.types.SqlAggrKind getKind(elmevio.odl_sql.sql.types.SelectItem item) {
@@ -245,8 +244,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		private static elmevio.odl_sql.sql.types.QuerySpec removeAggrs(elmevio.odl_sql.sql.types.QuerySpec spec) {
 			spec = spec.setSelectList(removeAggrs(spec.getSelectList()));
 			spec = spec.setGroupBy(((elmevio.odl_sql.sql.types.GroupByClause)(null)));
-			elmevio.odl_sql.sql.types.QuerySpec result = spec;
-			return result;
+			return spec;
 		}
 		
 		private static elmevio.odl_sql.sql.types.SelectList removeAggrs(elmevio.odl_sql.sql.types.SelectList selectList) {
@@ -272,8 +270,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				}
 				selectList = selectList.put(i, item);
 			}
-			elmevio.odl_sql.sql.types.SelectList result = selectList;
-			return result;
+			return selectList;
 		}
 		
 		private static elmevio.odl_sql.sql.types.ColumnItem removeAggrs(elmevio.odl_sql.sql.types.ColumnItem item) {
@@ -353,8 +350,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				elmevio.odl_sql.sql.types.SqlRow temp = getAggrRow(rowsets.get(i), sig);
 				ret = ret.add(temp);
 			}
-			elmevio.odl_sql.sql.types.SqlRowset result = ret;
-			return result;
+			return ret;
 		}
 		
 		/// <summary>
@@ -385,8 +381,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				elmevio.odl_sql.sql.types.SqlScalar newValue = evaluateAggr(rowset, index, getAggrElem(sig.get(index)));
 				ret = ret.put(index, newValue);
 			}
-			elmevio.odl_sql.sql.types.SqlRow result = ret;
-			return result;
+			return ret;
 		}
 		
 		private static elmevio.odl_sql.sql.types.SqlScalar evaluateAggr(elmevio.odl_sql.sql.types.SqlRowset rowset, int col, elmevio.odl_sql.sql.types.SqlAggrKind aggrElem) {
@@ -668,8 +663,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			for (i = 0; i < size; i++) {
 				ret = ret.add(elmevio.odl_sql.sql.types.SqlScalar.create(((string)(null)), false));
 			}
-			elmevio.odl_sql.sql.types.SqlRow result = ret;
-			return result;
+			return ret;
 		}
 		
 		/// <summary>
@@ -717,8 +711,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				prevRow = curRow;
 			}
 			result = result.add(curRowsetgroup);
-			elmevio.odl_sql.sql.types.SqlRowsetArray groups = result;
-			return groups;
+			return result;
 		}
 		
 		private static elmevio.odl_sql.sql.types.SqlRowset fromAll(elmevio.odl_sql.sql.types.SqlRow[] rows) {
@@ -729,8 +722,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				ocean.common.Err.ensureN(row);
 				result = result.add(row);
 			}
-			elmevio.odl_sql.sql.types.SqlRowset all = result;
-			return all;
+			return result;
 		}
 		
 		private static elmevio.odl_sql.sql.types.SqlRow[] getAll(elmevio.odl_sql.sql.types.SqlRowset rowset) {
@@ -740,8 +732,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			for (i = 0; i < size; i++) {
 				ret[i] = rowset.get(i);
 			}
-			elmevio.odl_sql.sql.types.SqlRow[] rows = ret;
-			return rows;
+			return ret;
 		}
 		
 		/// <summary>
@@ -766,8 +757,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				}
 				throw ocean.common.Err.errM(elem);
 			}
-			elmevio.odl_sql.engine.impl.virtualdriver.types.ColumnArray ret = result;
-			return ret;
+			return result;
 		}
 		
 		private static elmevio.odl_sql.engine.impl.virtualdriver.types.ColumnArray getGroupColumns(elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig sig) {
@@ -788,8 +778,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				}
 				throw ocean.common.Err.errM(elem);
 			}
-			elmevio.odl_sql.engine.impl.virtualdriver.types.ColumnArray ret = result;
-			return ret;
+			return result;
 		}
 		
 		/// <summary>
@@ -852,8 +841,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			for (i = 0; i < size; i++) {
 				sig = sig.add(elmevio.odl_sql.engine.impl.virtualdriver.types.AggrElem.createGroupElem());
 			}
-			elmevio.odl_sql.engine.impl.virtualdriver.types.AggregationSig result = sig;
-			return result;
+			return sig;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(42)]
 		[com.ms.vjsharp.cor.JavaInterfaces("1;ocean/common/FullComparator;")]

@@ -14,8 +14,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
     {
         public static ExtSqlRowsetElem check(ExtSqlRowsetElem rowset)
         {
-            ExtSqlRowsetElem next = rowset;
-            return next;
+            return rowset;
         }
         public static void write(ColNames cols)
         {

@@ -88,8 +88,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
          }
          
          spec = spec.setSelectList(_this.walk(spec.getSelectList(), env));
-         QuerySpec newSpec = spec;
-         return newSpec;
+         return spec;
       }
       
       /// <summary>
@@ -216,8 +215,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             args = args.put(i, _this.walk(args.get(i), env));
          }
          
-         TypedSqlExprs newArgs = args;
-         return newArgs;
+         return args;
       }
       
       private TypedSqlExpr walk(TypedSqlExpr expr, StmtEnv env) {
@@ -242,8 +240,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             selectList = selectList.put(i, _this.walk(selectList.get(i), env));
          }
          
-         SelectList newSelectList = selectList;
-         return newSelectList;
+         return selectList;
       }
       
       private SelectItem walk(SelectItem item, StmtEnv env) {
@@ -379,8 +376,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             expr = expr.setElseResult(_this.walk(elseResult, env));
          }
          
-         CaseSearchedExpr newExpr = expr;
-         return newExpr;
+         return expr;
       }
       
       private CaseSimpleExpr walk(CaseSimpleExpr expr, StmtEnv env) {
@@ -400,8 +396,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             expr = expr.setElseResult(_this.walk(elseResult, env));
          }
          
-         CaseSimpleExpr newExpr = expr;
-         return newExpr;
+         return expr;
       }
       
       private ScalarQuery walk(ScalarQuery query, StmtEnv env) {
@@ -415,8 +410,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             exprs = exprs.put(i, _this.walk(exprs.get(i), env));
          }
          
-         SqlExprs newExprs = exprs;
-         return newExprs;
+         return exprs;
       }
       
       private Predicate walk(Predicate pred, StmtEnv env) {
@@ -505,8 +499,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             list = list.put(i, _this.walk(list.get(i), env));
          }
          
-         SqlExprList newList = list;
-         return newList;
+         return list;
       }
       
       private PredicateList walk(PredicateList list, StmtEnv env) {
@@ -515,8 +508,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             list = list.put(i, _this.walk(list.get(i), env));
          }
          
-         PredicateList newList = list;
-         return newList;
+         return list;
       }
    }
 }
