@@ -60,7 +60,7 @@ public class ConfigApplier
         ExportPaths paths = config.getExportPaths();
         // Export and images paths keep separate histories in the same ExportPaths object, each
         // capped at 10 entries.
-        FSPathHistory newExportPathHist = updateHist(paths.getExportPathHistory(), cPath, 10);
+        FSPathHistory newExportPathHist = updateHist(paths.getExportPathHistory(), cPath, Config.MAX_HISTORY_SIZE);
         paths = paths.setExportPathHistory(newExportPathHist);
         config = config.setExportPaths(paths);
         fConf = fConf.setConfig(config);
@@ -72,7 +72,7 @@ public class ConfigApplier
 
         Configuration config = fConf.getConfig();
         ExportPaths paths = config.getExportPaths();
-        FSPathHistory newImagesPathHist = updateHist(paths.getImagesPathHistory(), cPath, 10);
+        FSPathHistory newImagesPathHist = updateHist(paths.getImagesPathHistory(), cPath, Config.MAX_HISTORY_SIZE);
         paths = paths.setImagesPathHistory(newImagesPathHist);
         config = config.setExportPaths(paths);
         fConf = fConf.setConfig(config);
@@ -91,7 +91,7 @@ public class ConfigApplier
         Configuration conf = fConf.getConfig();
         // The server history is capped at 100 entries, unlike the path histories, which are capped
         // at 10.
-        ServerHistory newHist = updateServHist(conf.getServerHistory(), value, 100);
+        ServerHistory newHist = updateServHist(conf.getServerHistory(), value, Config.MAX_SERV_HISTORY_SIZE);
         conf = conf.setServerHistory(newHist);
         fConf = fConf.setConfig(conf);
     }
@@ -193,7 +193,7 @@ public class ConfigApplier
         elmevio.config.FSPath cPath = elmevio.config.FSPath.create(path.getPath());
 
         Configuration config = fConf.getConfig();
-        GrsHistory newHist = updateHist(config.getGrsHistory(), cPath, 10);
+        GrsHistory newHist = updateHist(config.getGrsHistory(), cPath, Config.MAX_HISTORY_SIZE);
         config = config.setGrsHistory(newHist);
         fConf = fConf.setConfig(config);
     }
@@ -203,7 +203,7 @@ public class ConfigApplier
         elmevio.config.FSPath cPath = elmevio.config.FSPath.create(path.getPath());
 
         Configuration config = fConf.getConfig();
-        FSPathHistory newHist = updateHist(config.getUfsHistory(), cPath, 10);
+        FSPathHistory newHist = updateHist(config.getUfsHistory(), cPath, Config.MAX_HISTORY_SIZE);
         config = config.setUfsHistory(newHist);
         fConf = fConf.setConfig(config);
     }

@@ -69,7 +69,7 @@ public class DataTrimmer{
             ArrData a=ArrData.EMPTY;
             TreeDataLimitsArray b=TreeDataLimitsArray.EMPTY;
             for(int i=0;i < limit&&i < size;i++){
-                LimitedTreeData subRes=DataTrimmer.trimData(arr.get(i),DataTrimmer.getElemLimit(arrLimits,i),25);
+                LimitedTreeData subRes=DataTrimmer.trimData(arr.get(i),DataTrimmer.getElemLimit(arrLimits,i),SUB_LIMIT);
                 a=a.add(subRes.getData());
                 b=b.add(subRes.getLimits());
             }
