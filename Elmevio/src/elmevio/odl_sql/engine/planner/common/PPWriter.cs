@@ -24,7 +24,7 @@ namespace elmevio.odl_sql.engine.planner.common
 			this.lineSize = lineSize;
 		}
 
-		public PPWriter() : this(" ", 80)
+		public PPWriter() : this(INDENT_STR, LINE_SIZE)
 		{
 		}
 
