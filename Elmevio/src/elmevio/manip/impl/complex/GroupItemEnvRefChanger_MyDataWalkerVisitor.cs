@@ -24,18 +24,18 @@ namespace elmevio.manip.impl.complex
 				return res;
 			}
 			
-			private IterRef change(IterRef ref_Renamed, DataEnv env)
+			private IterRef change(IterRef @ref, DataEnv env)
 			{
-				RSQueryBaseRef query = ref_Renamed.getQuery();
+				RSQueryBaseRef query = @ref.getQuery();
 				OrderedForExpr expr = query.getExpr();
 				// The sort order is evaluated inside the iterator, so it uses the environment with
 				// this reference pushed. The iterated expression is evaluated outside it and keeps
 				// the outer env.
-				DataEnv newEnv = DataEnvManip.push(owner.er, env, ref_Renamed);
+				DataEnv newEnv = DataEnvManip.push(owner.er, env, @ref);
 				expr = expr.setSortOrder(this.changeSortOrder(expr.getSortOrder(), newEnv));
 				expr = expr.setIter(this.changeForExpr(expr.getIter(), env));
 				RSQueryBaseRef newQuery = query.setExpr(expr);
-				IterRef res = ref_Renamed.setQuery(newQuery);
+				IterRef res = @ref.setQuery(newQuery);
 				return res;
 			}
 			
@@ -58,19 +58,19 @@ namespace elmevio.manip.impl.complex
 				return sorts;
 			}
 			
-			private RSQueryVarRef changeVarRef(DataEnv env, RSQueryVarRef ref_Renamed)
+			private RSQueryVarRef changeVarRef(DataEnv env, RSQueryVarRef @ref)
 			{
-				ValueExprWithText expr = ref_Renamed.getExpr();
+				ValueExprWithText expr = @ref.getExpr();
 				expr = this.changeValueExprWithText(env, expr);
-				ref_Renamed = ref_Renamed.setExpr(expr);
-				return ref_Renamed;
+				@ref = @ref.setExpr(expr);
+				return @ref;
 			}
 			
 			private ValueExprWithText changeValueExprWithText(DataEnv env, ValueExprWithText tExpr)
 			{
-				ValueExpr val_Renamed = tExpr.getExpr();
-				val_Renamed = owner.exprWalker.walk(val_Renamed, env);
-				tExpr = tExpr.setExpr(val_Renamed);
+				ValueExpr val = tExpr.getExpr();
+				val = owner.exprWalker.walk(val, env);
+				tExpr = tExpr.setExpr(val);
 				return tExpr;
 			}
 			
@@ -159,9 +159,9 @@ namespace elmevio.manip.impl.complex
 				return res;
 			}
 			
-			private VarRef mapVarRef(DataEnv env, VarRef ref_Renamed)
+			private VarRef mapVarRef(DataEnv env, VarRef @ref)
 			{
-				VarRef res = ref_Renamed.setQuery(this.changeVarRef(env, ref_Renamed.getQuery()));
+				VarRef res = @ref.setQuery(this.changeVarRef(env, @ref.getQuery()));
 				return res;
 			}
 			

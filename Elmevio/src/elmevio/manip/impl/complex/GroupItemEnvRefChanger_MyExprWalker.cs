@@ -29,35 +29,35 @@ namespace elmevio.manip.impl.complex
 				this.clipH = clipH;
 			}
 			
-			private VExpr walkValueRef(LocalEnvRef ref_Renamed, DataEnv env)
+			private VExpr walkValueRef(LocalEnvRef @ref, DataEnv env)
 			{
 				// This matches references into the query being changed. For example, a starting
 				// depth of 2 and a current depth of 4 match only stack index 2.
-				if (ref_Renamed.getStackIx() == DataEnvHelpers.getStackSize(env) - owner.stackSize)
+				if (@ref.getStackIx() == DataEnvHelpers.getStackSize(env) - owner.stackSize)
 				{
-					int itemIx = ref_Renamed.getItemIx();
+					int itemIx = @ref.getItemIx();
 					// As in tryMapRef, later items are moved down by one; a value reference to the
 					// removed item itself becomes the same placeholder as in walkAttr. Index 0 is
 					// never decremented, so it cannot go negative.
 					if (itemIx > owner.itemIx && itemIx > 0)
 					{
-						return VExpr.createValueRef(ref_Renamed.setItemIx(itemIx - 1));
+						return VExpr.createValueRef(@ref.setItemIx(itemIx - 1));
 					}
 					else if (itemIx == owner.itemIx)
 					{
 						return VExpr.createExprRef("removed_group_item");
 					}
 				}
-				return VExpr.createValueRef(ref_Renamed);
+				return VExpr.createValueRef(@ref);
 			}
 			
 			private VExpr walkAttr(AttrValueExpr expr, DataEnv env)
 			{
-				EnvRefKind ref_Renamed = expr.getEnvRef().getRef();
-				ref_Renamed = this.tryMapRef(ref_Renamed, env);
-				if (ref_Renamed != null)
+				EnvRefKind @ref = expr.getEnvRef().getRef();
+				@ref = this.tryMapRef(@ref, env);
+				if (@ref != null)
 				{
-					return VExpr.createAttribute(expr.setEnvRef(expr.getEnvRef().setRef(ref_Renamed)));
+					return VExpr.createAttribute(expr.setEnvRef(expr.getEnvRef().setRef(@ref)));
 				}
 				else
 				{
@@ -72,20 +72,20 @@ namespace elmevio.manip.impl.complex
 			/// down by one. For example, with itemIx 2, index 3 becomes 2 and index 1 is unchanged.
 			/// Param references are returned unchanged.
 			/// </summary>
-			private EnvRefKind tryMapRef(EnvRefKind ref_Renamed, DataEnv env)
+			private EnvRefKind tryMapRef(EnvRefKind @ref, DataEnv env)
 			{
-				if (ref_Renamed.isParam())
+				if (@ref.isParam())
 				{
 				}
-				else if (ref_Renamed.isLocal())
+				else if (@ref.isLocal())
 				{
-					LocalEnvRef local = ref_Renamed.asLocal();
+					LocalEnvRef local = @ref.asLocal();
 					if (local.getStackIx() == DataEnvHelpers.getStackSize(env) - owner.stackSize)
 					{
 						if (local.getItemIx() > owner.itemIx)
 						{
 							local = local.setItemIx(local.getItemIx() - 1);
-							ref_Renamed = EnvRefKind.createLocal(local);
+							@ref = EnvRefKind.createLocal(local);
 						}
 						else if (local.getItemIx() == owner.itemIx)
 						{
@@ -97,16 +97,16 @@ namespace elmevio.manip.impl.complex
 				{
 					throw ManipErrors.inconsistentSchema();
 				}
-				return ref_Renamed;
+				return @ref;
 			}
 			
 			public IdentExpr walk(IdentExpr expr, DataEnv env)
 			{
-				EnvRefKind ref_Renamed = expr.getEnvRef().getRef();
-				ref_Renamed = this.tryMapRef(ref_Renamed, env);
-				if (ref_Renamed != null)
+				EnvRefKind @ref = expr.getEnvRef().getRef();
+				@ref = this.tryMapRef(@ref, env);
+				if (@ref != null)
 				{
-					return expr.setEnvRef(expr.getEnvRef().setRef(ref_Renamed));
+					return expr.setEnvRef(expr.getEnvRef().setRef(@ref));
 				}
 				else
 				{
@@ -246,11 +246,11 @@ namespace elmevio.manip.impl.complex
 			
 			private LinkExpr walkLinkExpr(DataEnv env, LinkExpr expr)
 			{
-				EnvRefKind ref_Renamed = expr.getEnvRef().getRef();
-				ref_Renamed = this.tryMapRef(ref_Renamed, env);
-				if (ref_Renamed != null)
+				EnvRefKind @ref = expr.getEnvRef().getRef();
+				@ref = this.tryMapRef(@ref, env);
+				if (@ref != null)
 				{
-					return expr.setEnvRef(expr.getEnvRef().setRef(ref_Renamed));
+					return expr.setEnvRef(expr.getEnvRef().setRef(@ref));
 				}
 				else
 				{
@@ -321,16 +321,16 @@ namespace elmevio.manip.impl.complex
 				return expr;
 			}
 			
-			private ForExprVal walkForExprVal(ForExprVal val_Renamed, DataEnv env)
+			private ForExprVal walkForExprVal(ForExprVal val, DataEnv env)
 			{
 				ForExprVal res;
-				if (val_Renamed.isForExpr())
+				if (val.isForExpr())
 				{
-					res = ForExprVal.createForExpr(this.walk(val_Renamed.asForExpr(), env));
+					res = ForExprVal.createForExpr(this.walk(val.asForExpr(), env));
 				}
-				else if (val_Renamed.isRef())
+				else if (val.isRef())
 				{
-					res = val_Renamed;
+					res = val;
 				}
 				else
 				{

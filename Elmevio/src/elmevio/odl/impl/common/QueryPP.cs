@@ -19,12 +19,12 @@ namespace elmevio.odl.impl.common {
         /// Every print call builds a fresh instance, so this buffer only ever holds the text of one
         /// query tree.
         /// </summary>
-        private readonly PPWriter out_Renamed;
+        private readonly PPWriter @out;
 
         private QueryPP() {
             // Indent unit is three spaces; 90 is passed as the second PPWriter argument,
             // presumably its line width.
-            out_Renamed = new PPWriter("   ", 90);
+            @out = new PPWriter("   ", 90);
         }
 
 
@@ -36,8 +36,8 @@ namespace elmevio.odl.impl.common {
             // A new instance per call keeps calls independent; nothing is shared between them.
             QueryPP pp = new QueryPP();
             pp.write(query);
-            string out_Renamed = pp.out_Renamed.getString();
-            return out_Renamed;
+            string @out = pp.@out.getString();
+            return @out;
         }
 
 
@@ -45,32 +45,32 @@ namespace elmevio.odl.impl.common {
         public static string print(RSQueryNode node) {
             QueryPP pp = new QueryPP();
             pp.write(node);
-            string out_Renamed = pp.out_Renamed.getString();
-            return out_Renamed;
+            string @out = pp.@out.getString();
+            return @out;
         }
 
         /// <summary>Test/debugging entry point </summary>
         public static string print(QueryVarExpr expr) {
             QueryPP pp = new QueryPP();
             pp.write(expr);
-            string out_Renamed = pp.out_Renamed.getString();
-            return out_Renamed;
+            string @out = pp.@out.getString();
+            return @out;
         }
 
         /// <summary>Test/debugging entry point </summary>
         public static string print(ForExpr fexpr) {
             QueryPP pp = new QueryPP();
             pp.write(fexpr);
-            string out_Renamed = pp.out_Renamed.getString();
-            return out_Renamed;
+            string @out = pp.@out.getString();
+            return @out;
         }
 
         /// <summary>Test/debugging entry point</summary>
         public static string print(OrderedForExpr ofexpr) {
             QueryPP pp = new QueryPP();
             pp.write(ofexpr);
-            string out_Renamed = pp.out_Renamed.getString();
-            return out_Renamed;
+            string @out = pp.@out.getString();
+            return @out;
         }
         /// <summary>--------------------------------------------------------------------------
         /// Query, node
@@ -91,7 +91,7 @@ namespace elmevio.odl.impl.common {
             if ((gen_params.getAll().Length + vparams.getAll().Length) == 0)
                 return;
 
-            out_Renamed.echo("GIVEN ");
+            @out.echo("GIVEN ");
 
             // One flag covers both loops, so the comma between the last entity parameter and the
             // first value parameter is still written.
@@ -100,14 +100,14 @@ namespace elmevio.odl.impl.common {
             RSQueryParams.Entry[] entries = gen_params.getAll();
             for (int x = 0; x < entries.Length; x++) {
                 if (!first) {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
 
                 RSQueryParams.Entry entry = entries[x];
                 // Err.errN is called on each entry before its key and value are used.
                 Err.errN(entry);
                 // Entity parameters print as key:entityName, value parameters below as key:value.
-                out_Renamed.echo(entry.key + ":" + entry.value.getEntityName());
+                @out.echo(entry.key + ":" + entry.value.getEntityName());
 
 
                 first = false;
@@ -116,15 +116,15 @@ namespace elmevio.odl.impl.common {
             RSQueryValueParams.Entry[] ventries = vparams.getAll();
             for (int x = 0; x < ventries.Length; x++) {
                 if (!first) {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
 
                 RSQueryValueParams.Entry ventry = ventries[x];
                 Err.errN(ventry);
-                out_Renamed.echo(ventry.key + ":" + ventry.value);
+                @out.echo(ventry.key + ":" + ventry.value);
                 first = false;
             }
-            out_Renamed.br();
+            @out.br();
 
         }
 
@@ -135,8 +135,8 @@ namespace elmevio.odl.impl.common {
         private void write(RSQueryNode node) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("{ ");
-            out_Renamed.incIndent();
+            @out.echo("{ ");
+            @out.incIndent();
 
             for (int x = 0; x < node.getVars().size(); x++) {
                 QueryVar var = node.getVars().get(x);
@@ -144,25 +144,25 @@ namespace elmevio.odl.impl.common {
                 // it, so variables sit at most five to a line. With seven variables: break, v0..v4
                 // comma-separated, break, v5, v6.
                 if (x % 5 == 0) {
-                    out_Renamed.br();
+                    @out.br();
                 } else {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
                 gen_this.write(var.getExpr());
             }
             for (int i = 0; i < node.getIters().size(); i++) {
                 QueryIter iter = node.getIters().get(i);
                 // Each iteration always starts on its own line, whatever the variable count.
-                out_Renamed.br();
-                out_Renamed.echo("FOR ");
+                @out.br();
+                @out.echo("FOR ");
                 gen_this.write(iter.getExpr());
-                out_Renamed.echo(" ");
+                @out.echo(" ");
                 gen_this.write(iter.getNode());
             }
             // Indent is lowered before the closing brace, so " }" follows the last item on its
             // line.
-            out_Renamed.decIndent();
-            out_Renamed.echo(" }");
+            @out.decIndent();
+            @out.echo(" }");
 
         }
 
@@ -178,10 +178,10 @@ namespace elmevio.odl.impl.common {
             SortOrder order = expr.getSortOrder();
             // An empty sort order prints nothing, not even an empty SORT BY clause.
             if (order.size() > 0) {
-                out_Renamed.echo(" SORT BY ");
+                @out.echo(" SORT BY ");
                 for (int i = 0; i < order.size(); i++) {
                     if (i > 0)
-                        out_Renamed.echo(", ");
+                        @out.echo(", ");
                     gen_this.write(order.get(i));
                 }
             }
@@ -194,7 +194,7 @@ namespace elmevio.odl.impl.common {
             // order is left implicit.
             gen_this.write(expr.getExpr().getExpr());
             if (!expr.getAscending()) {
-                out_Renamed.echo(" DESC");
+                @out.echo(" DESC");
             }
 
         }
@@ -207,7 +207,7 @@ namespace elmevio.odl.impl.common {
             } else if (fexprVal.isRef()) {
                 // A reference is printed as & followed by its string form, not expanded into the
                 // expression it names.
-                out_Renamed.echo("&" + fexprVal.asRef());
+                @out.echo("&" + fexprVal.asRef());
             } else {throw Err.errM(fexprVal);}
 
         }
@@ -228,20 +228,20 @@ namespace elmevio.odl.impl.common {
             } else if (fexpr.isIterGroup()) {
                 gen_this.write(fexpr.asIterGroup());
             } else if (fexpr.isError()) {
-                out_Renamed.echo("<error>");
+                @out.echo("<error>");
             } else {throw Err.errM(fexpr);}
         }
 
         private void write(IterGroupExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("ITER GROUP(" + expr.getRef() + ")");
+            @out.echo("ITER GROUP(" + expr.getRef() + ")");
 
             ValueExpr filter = expr.getFilter();
             // A filter equal to the constant true is left out, so unfiltered iterations print
             // without a FILTER clause.
             if (!isTrueConst(filter)) {
-                out_Renamed.echo(" FILTER ");
+                @out.echo(" FILTER ");
                 gen_this.write(filter);
             }
 
@@ -251,22 +251,22 @@ namespace elmevio.odl.impl.common {
             QueryPP gen_this = this;
             // Leading space is written here, so GROUP follows the previous text without a
             // separator.
-            out_Renamed.echo(" GROUP ");
+            @out.echo(" GROUP ");
             // The inner iterator is converted to a ForExpr before writing, so it goes through the
             // same dispatch as any other for-expression.
             gen_this.write(ForExprHelpers.toForExpr(expr.getIter()));
 
-            out_Renamed.echo(" BY ");
+            @out.echo(" BY ");
             GroupItems items = expr.getGroupItems();
             for (int i = 0; i < items.size(); i++) {
                 if (i > 0) {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
                 gen_this.write(items.get(i));
             }
             ValueExpr filter = expr.getFilter();
             if (!isTrueConst(filter)) {
-                out_Renamed.echo(" FILTER ");
+                @out.echo(" FILTER ");
                 gen_this.write(filter);
             }
         }
@@ -289,15 +289,15 @@ namespace elmevio.odl.impl.common {
             if (dexpr.isLink()) {
                 gen_this.write(dexpr.asLink());
             } else if (dexpr.isAll()) {
-                out_Renamed.echo("ALL " + dexpr.asAll().getEntityName());
+                @out.echo("ALL " + dexpr.asAll().getEntityName());
             } else if (dexpr.isWhere()) {
                 // The condition is put into the text through its string conversion, not through
                 // the expression writer.
-                out_Renamed.echo("WHERE " + dexpr.asWhere().getEntity().getEntityName()
+                @out.echo("WHERE " + dexpr.asWhere().getEntity().getEntityName()
                     + " CONDITION " + dexpr.asWhere().getCondition());
             } else if (dexpr.isUserFunct()) {
                 UserFunct uf = dexpr.asUserFunct();
-                out_Renamed.echo("FUNCTION ");
+                @out.echo("FUNCTION ");
                 gen_this.writeFun(uf.getName().getFn(), uf.getArgs());
             } else {throw Err.errM(dexpr);}
 
@@ -305,7 +305,7 @@ namespace elmevio.odl.impl.common {
             // are ValueExprs already.
             ValueExpr filter = iter.getFilter().getExpr();
             if (!isTrueConst(filter)) {
-                out_Renamed.echo(" FILTER ");
+                @out.echo(" FILTER ");
                 gen_this.write(filter);
             }
 
@@ -315,8 +315,8 @@ namespace elmevio.odl.impl.common {
             // Equality with a freshly built boolean constant "true" decides the test, so only that
             // exact constant counts as true; a different expression that evaluates to true still
             // prints its FILTER clause.
-            bool out_Renamed = expr.eq(ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
-            return out_Renamed;
+            bool @out = expr.eq(ValueExpr.createConstVal(TypedValue.create("true", DataType.createBoolean())));
+            return @out;
         }
 
         /// <summary>--------------------------------------------------------------------------
@@ -325,7 +325,7 @@ namespace elmevio.odl.impl.common {
         /// </summary>
         private void write(LinkExpr expr) {
             QueryPP gen_this = this;
-            out_Renamed.echo(QueryPP.getString(expr.getEnvRef()));
+            @out.echo(QueryPP.getString(expr.getEnvRef()));
             gen_this.write(expr.getLinkPath());
         }
 
@@ -334,7 +334,7 @@ namespace elmevio.odl.impl.common {
 
             for (int x = 0; x < iters.size(); x++) {
                 if (x > 0) {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
                 gen_this.write(iters.get(x));
             }
@@ -360,9 +360,9 @@ namespace elmevio.odl.impl.common {
 
             // Identity expressions print as @ref/path.PRIMARY KEY, using the same ref and path
             // format as attribute access.
-            out_Renamed.echo("@" + QueryPP.getString(expr.getEnvRef()));
+            @out.echo("@" + QueryPP.getString(expr.getEnvRef()));
             gen_this.write(expr.getLinkPath());
-            out_Renamed.echo(".PRIMARY KEY");
+            @out.echo(".PRIMARY KEY");
 
         }
 
@@ -376,11 +376,11 @@ namespace elmevio.odl.impl.common {
             if (expr.isConstVal()) {
                 gen_this.write(expr.asConstVal());
             } else if (expr.isParentheses()) {
-                out_Renamed.echo("(");
+                @out.echo("(");
                 gen_this.write(expr.asParentheses());
-                out_Renamed.echo(")");
+                @out.echo(")");
             } else if (expr.isValueParam()) {
-                out_Renamed.echo("$" + expr.asValueParam());
+                @out.echo("$" + expr.asValueParam());
             } else if (expr.isUnary()) {
                 UnaryValueExpr me = expr.asUnary();
                 gen_this.write(me.getKind(), me.getExpr());
@@ -392,10 +392,10 @@ namespace elmevio.odl.impl.common {
             } else if (expr.isAttribute()) {
                 gen_this.write(expr.asAttribute());
             } else if (expr.isValueRef()) {
-                LocalEnvRef ref_Renamed = expr.asValueRef();
+                LocalEnvRef @ref = expr.asValueRef();
                 // A local value reference prints as $^(stackIx,itemIx); other local refs print
                 // without the $.
-                out_Renamed.echo("$^(" + ref_Renamed.getStackIx() + "," + ref_Renamed.getItemIx() + ")");
+                @out.echo("$^(" + @ref.getStackIx() + "," + @ref.getItemIx() + ")");
             } else if (expr.isAggregation()) {
                 gen_this.write(expr.asAggregation());
             } else if (expr.isCmpMany()) {
@@ -406,7 +406,7 @@ namespace elmevio.odl.impl.common {
                 gen_this.writeCount(expr.asCount());
             } else if (expr.isSpecialSql()) {
                 // The raw SQL text goes inside quotes as it stands, with no escaping.
-                out_Renamed.echo("%SQL(\"" + expr.asSpecialSql() + "\")");
+                @out.echo("%SQL(\"" + expr.asSpecialSql() + "\")");
 
 
             } else if (expr.isAggregationWithRef()) {
@@ -416,15 +416,15 @@ namespace elmevio.odl.impl.common {
             } else if (expr.isCountWithRef()) {
                 gen_this.writeCount(expr.asCountWithRef());
             } else if (expr.isError()) {
-                out_Renamed.echo("<error>");
+                @out.echo("<error>");
             } else if (expr.isExistsWithRef()) {
                 gen_this.writeExists(expr.asExistsWithRef());
             } else if (expr.isExprRef()) {
-                out_Renamed.echo("&" + expr.asExprRef());
+                @out.echo("&" + expr.asExprRef());
             } else if (expr.isForExpr()) {
-                out_Renamed.echo("%FOR(");
+                @out.echo("%FOR(");
                 gen_this.write(expr.asForExpr());
-                out_Renamed.echo(")");
+                @out.echo(")");
             } else if (expr.isHierarchyExpr()) {
                 gen_this.writeHierarchy(expr.asHierarchyExpr());
             } else {throw Err.errM(expr);}
@@ -440,13 +440,13 @@ namespace elmevio.odl.impl.common {
             bool hasLinkPath = false;
 
             if (kind.isPath()) {
-                out_Renamed.echo("path(");
+                @out.echo("path(");
                 PathExpr path = kind.asPath();
                 gen_this.write(path.getPathElem());
-                out_Renamed.echo(", \"" + path.getSep() + "\"");
+                @out.echo(", \"" + path.getSep() + "\"");
                 hasLinkPath = true;
             } else if (kind.isLevel()) {
-                out_Renamed.echo("level(");
+                @out.echo("level(");
             } else {throw Err.errM(kind);}
 
             // The link is built with an empty path, so only the env ref is printed, without any
@@ -454,11 +454,11 @@ namespace elmevio.odl.impl.common {
             LinkExpr le = LinkExpr.create(expr.getEnvRef(), LinkPath.EMPTY);
 
             if (hasLinkPath) {
-                out_Renamed.echo(", ");
+                @out.echo(", ");
                 gen_this.write(le);
             }
 
-            out_Renamed.echo(")");
+            @out.echo(")");
 
 
         }
@@ -467,10 +467,10 @@ namespace elmevio.odl.impl.common {
             QueryPP gen_this = this;
 
             if (kind.isNeg()) {
-                out_Renamed.echo("-");
+                @out.echo("-");
                 gen_this.write(expr);
             } else if (kind.isNot()) {
-                out_Renamed.echo("!");
+                @out.echo("!");
                 gen_this.write(expr);
             } else if (kind.isStrLen()) {
                 gen_this.writeFun("len", expr);
@@ -483,9 +483,9 @@ namespace elmevio.odl.impl.common {
             } else if (kind.isToInteger()) {
                 gen_this.writeFun("cast<integer>", expr);
             } else if (kind.isDatePart()) {
-                out_Renamed.echo("datepart(" + kind.asDatePart() + ", ");
+                @out.echo("datepart(" + kind.asDatePart() + ", ");
                 gen_this.write(expr);
-                out_Renamed.echo(")");
+                @out.echo(")");
             } else if (kind.isIsNull()) {
                 gen_this.writeFun("isnull", expr);
             } else if (kind.isExtractDate()) {
@@ -496,12 +496,12 @@ namespace elmevio.odl.impl.common {
 
         }
 
-        private void writeFun(string string_Renamed, ValueExpr expr) {
+        private void writeFun(string @string, ValueExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo(string_Renamed + "(");
+            @out.echo(@string + "(");
             gen_this.write(expr);
-            out_Renamed.echo(")");
+            @out.echo(")");
         }
 
         private void write(BinaryExprKind kind, ValueExpr e1, ValueExpr e2) {
@@ -538,44 +538,44 @@ namespace elmevio.odl.impl.common {
             } else {throw Err.errM(kind);}
         }
 
-        private void writeFun(string string_Renamed, DatePart part, ValueExpr e1, ValueExpr e2) {
+        private void writeFun(string @string, DatePart part, ValueExpr e1, ValueExpr e2) {
             QueryPP gen_this = this;
-            out_Renamed.echo(string_Renamed + "(" + part + ", ");
+            @out.echo(@string + "(" + part + ", ");
             gen_this.write(e1);
-            out_Renamed.echo(", ");
+            @out.echo(", ");
             gen_this.write(e2);
-            out_Renamed.echo(")");
+            @out.echo(")");
         }
 
-        private void writeFun(string string_Renamed, ValueExpr e1, ValueExpr e2) {
+        private void writeFun(string @string, ValueExpr e1, ValueExpr e2) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo(string_Renamed + "(");
+            @out.echo(@string + "(");
             gen_this.write(e1);
-            out_Renamed.echo(", ");
+            @out.echo(", ");
             gen_this.write(e2);
-            out_Renamed.echo(")");
+            @out.echo(")");
         }
 
-        private void writeFun(string string_Renamed, ValueExprs exprs) {
+        private void writeFun(string @string, ValueExprs exprs) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo(string_Renamed + "(");
+            @out.echo(@string + "(");
             for (int x = 0; x < exprs.size(); x++) {
                 if (x > 0) {
-                    out_Renamed.echo(", ");
+                    @out.echo(", ");
                 }
                 gen_this.write(exprs.get(x));
             }
-            out_Renamed.echo(")");
+            @out.echo(")");
 
         }
 
-        private void writeInfix(string string_Renamed, ValueExpr e1, ValueExpr e2) {
+        private void writeInfix(string @string, ValueExpr e1, ValueExpr e2) {
             QueryPP gen_this = this;
 
             gen_this.write(e1);
-            out_Renamed.echo(string_Renamed);
+            @out.echo(@string);
             gen_this.write(e2);
 
         }
@@ -598,11 +598,11 @@ namespace elmevio.odl.impl.common {
             } else if (kind.isIfElse()) {
                 // Assumes exactly three expressions, in the order condition, then-branch,
                 // else-branch.
-                out_Renamed.echo("if ");
+                @out.echo("if ");
                 gen_this.write(exprs.get(0));
-                out_Renamed.echo(" then ");
+                @out.echo(" then ");
                 gen_this.write(exprs.get(1));
-                out_Renamed.echo(" else ");
+                @out.echo(" else ");
                 gen_this.write(exprs.get(2));
             } else if (kind.isUserFunc()) {
                 gen_this.writeFun(kind.asUserFunc().getFn(), exprs);
@@ -622,9 +622,9 @@ namespace elmevio.odl.impl.common {
         private void write(AttrValueExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("@" + QueryPP.getString(expr.getEnvRef()));
+            @out.echo("@" + QueryPP.getString(expr.getEnvRef()));
             gen_this.write(expr.getLinkPath());
-            out_Renamed.echo("." + expr.getAttrRef().getKey());
+            @out.echo("." + expr.getAttrRef().getKey());
 
         }
 
@@ -635,13 +635,13 @@ namespace elmevio.odl.impl.common {
 
                 // Each step prints as /-> for a forward link or /<- for a backward one, followed
                 // by the relationship name.
-                out_Renamed.echo("/" + (relLink.getForward() ? "->" : "<-")
+                @out.echo("/" + (relLink.getForward() ? "->" : "<-")
                     + relLink.getRelRef().getRelName());
 
                 // The cast to object makes this a reference comparison with null, avoiding any
                 // overloaded equality operator.
                 if (relLink.tryGetUserDefRel() != null) {
-                    out_Renamed.echo("<userdefRel>" + relLink.tryGetUserDefRel() + "</userdefRel>");
+                    @out.echo("<userdefRel>" + relLink.tryGetUserDefRel() + "</userdefRel>");
                 }
 
             }
@@ -652,44 +652,44 @@ namespace elmevio.odl.impl.common {
         /// A parameter ref prints as its name, a local ref as ^(stackIx,itemIx), for example
         /// ^(0,2). Any other kind throws.
         /// </summary>
-        private static string getString(EnvRef ref_Renamed) {
-            EnvRefKind kind = ref_Renamed.getRef();
-            string out_Renamed;
+        private static string getString(EnvRef @ref) {
+            EnvRefKind kind = @ref.getRef();
+            string @out;
             if (kind.isParam()) {
-                out_Renamed = kind.asParam();
+                @out = kind.asParam();
             } else if (kind.isLocal()) {
                 LocalEnvRef localRef = kind.asLocal();
-                out_Renamed = "^(" + localRef.getStackIx() + "," + localRef.getItemIx() + ")";
+                @out = "^(" + localRef.getStackIx() + "," + localRef.getItemIx() + ")";
             } else {throw Err.errM(kind);}
-            return out_Renamed;
+            return @out;
         }
 
         private void write(AggregationWithRefExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo(gen_this.getString(expr.getAggrFunc()) + "[");
+            @out.echo(gen_this.getString(expr.getAggrFunc()) + "[");
             gen_this.write(expr.getIter());
-            out_Renamed.echo("](");
+            @out.echo("](");
             gen_this.write(expr.getExpr());
-            out_Renamed.echo(")");
+            @out.echo(")");
         }
 
         private void write(AggregationExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo(gen_this.getString(expr.getAggrFunc()) + "[");
+            @out.echo(gen_this.getString(expr.getAggrFunc()) + "[");
             gen_this.write(expr.getIter());
-            out_Renamed.echo("](");
+            @out.echo("](");
             gen_this.write(expr.getExpr());
-            out_Renamed.echo(")");
+            @out.echo(")");
 
         }
 
         private string getString(AggrFunction aggr) {
             // The aggregation function's own string form, upper-cased, becomes the keyword, so
             // renaming it changes the output.
-            string out_Renamed = aggr.ToString().ToUpper();
-            return out_Renamed;
+            string @out = aggr.ToString().ToUpper();
+            return @out;
         }
 
         private void write(CmpManyWithRefExpr expr) {
@@ -697,11 +697,11 @@ namespace elmevio.odl.impl.common {
 
             gen_this.write(expr.getValueExpr());
             // Output shape is: value, comparison operator, quantifier keyword, then [iter](expr).
-            out_Renamed.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
+            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
             gen_this.write(expr.getIter());
-            out_Renamed.echo("](");
+            @out.echo("](");
             gen_this.write(expr.getExpr());
-            out_Renamed.echo(")");
+            @out.echo(")");
 
         }
 
@@ -709,107 +709,107 @@ namespace elmevio.odl.impl.common {
             QueryPP gen_this = this;
 
             gen_this.write(expr.getValueExpr());
-            out_Renamed.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
+            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
             gen_this.write(expr.getIter());
-            out_Renamed.echo("](");
+            @out.echo("](");
             gen_this.write(expr.getExpr());
-            out_Renamed.echo(")");
+            @out.echo(")");
 
         }
 
         private static string getString(CmpExprKind kind) {
-            string out_Renamed;
+            string @out;
             if (kind.isEq()) {
-                out_Renamed = "==";
+                @out = "==";
             } else if (kind.isNeq()) {
-                out_Renamed = "!=";
+                @out = "!=";
             } else if (kind.isGt()) {
-                out_Renamed = ">";
+                @out = ">";
             } else if (kind.isLt()) {
-                out_Renamed = "<";
+                @out = "<";
             } else if (kind.isGeq()) {
-                out_Renamed = ">=";
+                @out = ">=";
             } else if (kind.isLeq()) {
-                out_Renamed = "<=";
+                @out = "<=";
             } else {throw Err.errM(kind);}
 
-            return out_Renamed;
+            return @out;
 
         }
 
         private string getString(CmpManyKind kind) {
-            string out_Renamed = kind.ToString().ToUpper();
-            return out_Renamed;
+            string @out = kind.ToString().ToUpper();
+            return @out;
         }
 
         private void writeCount(ForExprVal expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("COUNT[");
+            @out.echo("COUNT[");
             gen_this.write(expr);
-            out_Renamed.echo("]");
+            @out.echo("]");
         }
 
         private void writeExists(ForExprVal expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("EXISTS[");
+            @out.echo("EXISTS[");
             gen_this.write(expr);
-            out_Renamed.echo("]");
+            @out.echo("]");
         }
 
         private void writeExists(ForExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("EXISTS[");
+            @out.echo("EXISTS[");
             gen_this.write(expr);
-            out_Renamed.echo("]");
+            @out.echo("]");
 
         }
 
         private void writeCount(ForExpr expr) {
             QueryPP gen_this = this;
 
-            out_Renamed.echo("COUNT[");
+            @out.echo("COUNT[");
             gen_this.write(expr);
-            out_Renamed.echo("]");
+            @out.echo("]");
         }
 
         private void write(TypedValue value) {
-            out_Renamed.echo(getString(value.getType(), value.tryGetValue()));
+            @out.echo(getString(value.getType(), value.tryGetValue()));
         }
 
         private static string getString(DataType type, string strOrNull) {
-            string out_Renamed;
+            string @out;
             // A null value prints as NULL for any type, before the type is even checked.
             if (strOrNull == null) {
-                out_Renamed = "NULL";
+                @out = "NULL";
             } else if (type.isInteger()) {
-                out_Renamed = strOrNull;
+                @out = strOrNull;
             } else if (type.isBoolean()) {
-                out_Renamed = strOrNull;
+                @out = strOrNull;
             } else if (type.isDecimal()) {
-                out_Renamed = strOrNull;
+                @out = strOrNull;
             } else if (type.isString()) {
                 // Strings are escaped but, as the shown code stands, no surrounding quote marks
                 // are added.
-                out_Renamed = quote(strOrNull);
+                @out = quote(strOrNull);
             } else if (type.isDatetime()) {
                 // Datetimes print as the DATETIME keyword followed by the raw value.
-                out_Renamed = "DATETIME " + strOrNull;
+                @out = "DATETIME " + strOrNull;
             } else if (type.isError()) {
-                out_Renamed = "<error>";
+                @out = "<error>";
             } else {throw Err.errM(type);
 
 
             }
-            return out_Renamed;
+            return @out;
         }
 
         private static string quote(string strOrNull) {
-            string out_Renamed;
+            string @out;
             if (strOrNull == null) {
-                out_Renamed = "NULL";
+                @out = "NULL";
             } else {
                 StringBuffer sb = new StringBuffer();
                 for (int x = 0; x < strOrNull.Length; x++) {
@@ -821,9 +821,9 @@ namespace elmevio.odl.impl.common {
                     }
                     sb.append(ch);
                 }
-                out_Renamed = sb.ToString();
+                @out = sb.ToString();
             }
-            return out_Renamed;
+            return @out;
         }
     }
 }

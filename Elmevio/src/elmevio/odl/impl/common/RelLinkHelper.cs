@@ -11,15 +11,15 @@ namespace elmevio.odl.impl.common {
 
             UserDefRel udr = relLink.tryGetUserDefRel();
 
-            Relationship out_Renamed;
+            Relationship @out;
             if (udr != null) {
-                out_Renamed = udr.getRel();
+                @out = udr.getRel();
             } else {
                 // Returns whatever rels.tryGet yields for the name, which may be nothing when the
                 // relationship is not defined.
-                out_Renamed = rels.tryGet(relLink.getRelRef().getRelName());
+                @out = rels.tryGet(relLink.getRelRef().getRelName());
             }
-            return out_Renamed;
+            return @out;
 
         }
 

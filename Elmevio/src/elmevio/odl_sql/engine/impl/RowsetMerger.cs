@@ -303,15 +303,15 @@ namespace elmevio.odl_sql.engine.impl
 			for (int i = 0; i < vars.size(); i++)
 			{
 				PlanVar var = vars.get(i);
-				String value_Renamed = row.get(var.getSqlCol()).tryGetValue();
+				String value = row.get(var.getSqlCol()).tryGetValue();
 				FieldData fieldData;
-				if (value_Renamed == null)
+				if (value == null)
 				{
 					fieldData = FieldData.createNull();
 				}
 				else
 				{
-					fieldData = FieldData.createScalar(value_Renamed);
+					fieldData = FieldData.createScalar(value);
 				}
 				rec = rec.put(var.getKey(), fieldData);
 			}
@@ -369,21 +369,21 @@ namespace elmevio.odl_sql.engine.impl
 			{
 				if (i > beg)
 					sb.Append(",");
-				String value_Renamed = row.get(i).tryGetValue();
+				String value = row.get(i).tryGetValue();
 				// A SQL null produces an unquoted null; the literal text "null" is quoted, so they
 				// yield different ids.
-				if (value_Renamed == null)
+				if (value == null)
 				{
 					sb.Append("null");
 				}
-				else if (String.Equals(value_Renamed, "NULL"))
+				else if (String.Equals(value, "NULL"))
 				{
 					// Unquoted, so it stays distinct from the quoted text 'NULL'.
 					sb.Append("NULL");
 				}
 				else
 				{
-					appendQuoted(sb, value_Renamed);
+					appendQuoted(sb, value);
 				}
 			}
 			String result = sb.ToString();

@@ -90,10 +90,10 @@ namespace elmevio.manip.impl.common.visitors
             var str = varRef;
             if (str.isGlobal())
             {
-                VarRef ref_Renamed = str.asGlobal();
+                VarRef @ref = str.asGlobal();
                 // Only a global reference keeps its query as a var ref kind; every other branch
                 // records the name as unsupported.
-                exprs = exprs.put(ref_Renamed.getIdent(), NamedExpr.create(NamedExprKind.createVarRef(ref_Renamed.getQuery()), env.getEnv().getStack()));
+                exprs = exprs.put(@ref.getIdent(), NamedExpr.create(NamedExprKind.createVarRef(@ref.getQuery()), env.getEnv().getStack()));
             }
             else if (str.isFolio())
             {
@@ -104,8 +104,8 @@ namespace elmevio.manip.impl.common.visitors
             }
             else if (str.isFolioNew())
             {
-                VarRef ref_Renamed = str.asFolioNew();
-                exprs = exprs.put(ref_Renamed.getIdent(), NamedExpr.create(NamedExprKind.createUnsupported(), folioEnv.getEnv().getStack()));
+                VarRef @ref = str.asFolioNew();
+                exprs = exprs.put(@ref.getIdent(), NamedExpr.create(NamedExprKind.createUnsupported(), folioEnv.getEnv().getStack()));
             }
             else if (str.isWordy())
             {

@@ -189,10 +189,10 @@ namespace elmevio.manip.impl.data.helpers
 			}
 		}
 
-		private void  checkVar(DataEnv localEnv, RSQueryVarRef ref_Renamed)
+		private void  checkVar(DataEnv localEnv, RSQueryVarRef @ref)
 		{
 			ContextCutVisitor enclosingInstance = this;
-			enclosingInstance.checkValueExpr(localEnv, ref_Renamed.getExpr().getExpr());
+			enclosingInstance.checkValueExpr(localEnv, @ref.getExpr().getExpr());
 		}
 
 		private void  checkValueExpr(DataEnv localEnv, ValueExpr expr)
@@ -241,8 +241,8 @@ namespace elmevio.manip.impl.data.helpers
 				bool hasVparam = env.getEnv().getVParams().hasKey(expr.asValueParam());
 				if (hasVparam)
 				{
-					ReqRemapperKey key_Renamed = ReqRemapperKey.create(RemapperKey.createVParam(expr.asValueParam()), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
-					keys = keys.put(key_Renamed.getKey().ToString(), key_Renamed);
+					ReqRemapperKey key = ReqRemapperKey.create(RemapperKey.createVParam(expr.asValueParam()), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
+					keys = keys.put(key.getKey().ToString(), key);
 				}
 			}
 			else if (expr.isForExpr())
@@ -263,8 +263,8 @@ namespace elmevio.manip.impl.data.helpers
 					bool isValue = DataEnvHelpers.isValue(localEnv, localEnvRef);
 					if (isValue)
 					{
-						ReqRemapperKey key_Renamed = ReqRemapperKey.create(RemapperKey.createEnvRef(EnvRefKey.create(enclosingInstance.getAbsoluteRef(localEnv, EnvRefKind.createLocal(localEnvRef)), false)), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
-						keys = keys.put(key_Renamed.getKey().ToString(), key_Renamed);
+						ReqRemapperKey key = ReqRemapperKey.create(RemapperKey.createEnvRef(EnvRefKey.create(enclosingInstance.getAbsoluteRef(localEnv, EnvRefKind.createLocal(localEnvRef)), false)), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
+						keys = keys.put(key.getKey().ToString(), key);
 					}
 				}
 			}
@@ -309,10 +309,10 @@ namespace elmevio.manip.impl.data.helpers
 		{
 			ContextCutVisitor enclosingInstance = this;
 
-			EnvRef ref_Renamed = expr.getEnvRef();
+			EnvRef @ref = expr.getEnvRef();
 			// The hierarchy root is recorded as a base reference with iterate set to true, unlike
 			// domain links, which pass false.
-			enclosingInstance.checkLinkExpr(localEnv, LinkExpr.create(ref_Renamed, elmevio.odl.intf.types.query.LinkPath.EMPTY), true);
+			enclosingInstance.checkLinkExpr(localEnv, LinkExpr.create(@ref, elmevio.odl.intf.types.query.LinkPath.EMPTY), true);
 
 			var exprKind = expr.getKind();
 
@@ -324,10 +324,10 @@ namespace elmevio.manip.impl.data.helpers
 			// stackOffset grows by the local index of the hierarchy's env ref. This lets
 			// getAbsoluteRef map indices inside the cut environment back to the outer stack.
 			// Nested hierarchies add up, for example offsets 2 then 1 give 3.
-			int offset = DataEnvHelpers.asLocal(ref_Renamed);
+			int offset = DataEnvHelpers.asLocal(@ref);
 			stackOffset += offset;
 			bool isEnvFree;
-			if (enclosingInstance.isFree(ref_Renamed, localEnv))
+			if (enclosingInstance.isFree(@ref, localEnv))
 			{
 				isEnvFree = true;
 			}
@@ -340,7 +340,7 @@ namespace elmevio.manip.impl.data.helpers
 			if (exprKind.isPath())
 			{
 				PathExpr pathExpr = exprKind.asPath();
-				localEnv = DataEnvManip.cutEnv(localEnv, ref_Renamed);
+				localEnv = DataEnvManip.cutEnv(localEnv, @ref);
 				// The outer env is replaced only when the hierarchy's ref is free. isFree and
 				// getAbsoluteRef then measure against the size of the cut environment instead of
 				// the original one.
@@ -473,18 +473,18 @@ namespace elmevio.manip.impl.data.helpers
 			}
 		}
 
-		private EnvRefKind getAbsoluteRef(DataEnv localEnv, EnvRefKind ref_Renamed)
+		private EnvRefKind getAbsoluteRef(DataEnv localEnv, EnvRefKind @ref)
 		{
 			// Combines the outer env's stack size with the current stackOffset, so the same local
 			// index maps to different absolute refs inside and outside a hierarchy.
-			EnvRefKind result = DataEnvHelpers.getAbsoluteRef(localEnv, ref_Renamed, DataEnvHelpers.getStackSize(env), stackOffset);
+			EnvRefKind result = DataEnvHelpers.getAbsoluteRef(localEnv, @ref, DataEnvHelpers.getStackSize(env), stackOffset);
 			return result;
 		}
 
-		private int getAbsoluteRef(DataEnv localEnv, int ref_Renamed)
+		private int getAbsoluteRef(DataEnv localEnv, int @ref)
 		{
 			// Throws if the absolute ref is not a local one, through asLocal.
-			int result = asLocal(DataEnvHelpers.getAbsoluteRef(localEnv, EnvRefKind.mkLocal(ref_Renamed, 0), DataEnvHelpers.getStackSize(env), stackOffset));
+			int result = asLocal(DataEnvHelpers.getAbsoluteRef(localEnv, EnvRefKind.mkLocal(@ref, 0), DataEnvHelpers.getStackSize(env), stackOffset));
 			return result;
 		}
 
@@ -499,15 +499,15 @@ namespace elmevio.manip.impl.data.helpers
 		/// Short for "as a local env ref" 
 		/// *
 		/// </returns>
-		private static int asLocal(EnvRefKind ref_Renamed)
+		private static int asLocal(EnvRefKind @ref)
 		{
-			if (ref_Renamed.isLocal())
+			if (@ref.isLocal())
 			{
-				return ref_Renamed.asLocal().getStackIx();
+				return @ref.asLocal().getStackIx();
 			}
 			else
 			{
-				if (ref_Renamed.isParam())
+				if (@ref.isParam())
 				{
 					throw ManipErrors.internalError();
 				}
@@ -673,11 +673,11 @@ namespace elmevio.manip.impl.data.helpers
 		/// <returns> true daca <code>ref</code> este tip LOCAL indexeaza in 
 		/// porţiunea de stack cu variabile libere(deci este VAR si nu HIDDEN)
 		/// </returns>
-		private bool isFree(EnvRef ref_Renamed, DataEnv localEnv)
+		private bool isFree(EnvRef @ref, DataEnv localEnv)
 		{
 			ContextCutVisitor enclosingInstance = this;
 			bool result;
-			EnvRefKind refKind = ref_Renamed.getRef();
+			EnvRefKind refKind = @ref.getRef();
 			if (refKind.isParam())
 			{
 				result = true;

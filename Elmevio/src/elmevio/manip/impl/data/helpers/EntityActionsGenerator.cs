@@ -173,8 +173,8 @@ namespace elmevio.manip.impl.data.helpers
 			RSIterRefArray rsIterArray = ctx.getStack();
 			for (int i = 0; i < rsIterArray.size(); ++i)
 			{
-				elmevio.reportschema.document.IterRef ref_Renamed = rsIterArray.get(i);
-				env = elmevio.manip.impl.common.helpers.DataEnvManip.push(schema, env, ref_Renamed);
+				elmevio.reportschema.document.IterRef @ref = rsIterArray.get(i);
+				env = elmevio.manip.impl.common.helpers.DataEnvManip.push(schema, env, @ref);
 			}
 			array = array.concat(elmevio.manip.impl.common.helpers.DataEnvHelpers.getStackEntitiesInfo(env, iterate));
 			return array;
@@ -213,7 +213,7 @@ namespace elmevio.manip.impl.data.helpers
 			}
 		}
 		
-		private RemapperActionArray extractRemapperActionsFromInitial(EntityRef entity, EnvRef ref_Renamed)
+		private RemapperActionArray extractRemapperActionsFromInitial(EntityRef entity, EnvRef @ref)
 		{
 			EntityActionsGenerator self = this;
 			RemapperActionArray ret = elmevio.reportschema.RemapperActionArray.EMPTY;
@@ -223,7 +223,7 @@ namespace elmevio.manip.impl.data.helpers
 			// limit.
 			++pathsCount;
 			
-			RemapperAction act = elmevio.reportschema.RemapperAction.createLinkTo(elmevio.reportschema.LinkToAction.create(entity, ref_Renamed, elmevio.odl.intf.types.query.LinkPath.EMPTY, elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(ref_Renamed, self.env)));
+			RemapperAction act = elmevio.reportschema.RemapperAction.createLinkTo(elmevio.reportschema.LinkToAction.create(entity, @ref, elmevio.odl.intf.types.query.LinkPath.EMPTY, elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(@ref, self.env)));
 			return ret.add(act);
 		}
 		
@@ -289,22 +289,22 @@ namespace elmevio.manip.impl.data.helpers
 		/// <summary>
 		/// Every action coming back from recursion is expected to be a link; anything else throws.
 		/// </summary>
-		private static RemapperActionArray makeActionsLongerByRel(RelLink ref_Renamed, RemapperActionArray array)
+		private static RemapperActionArray makeActionsLongerByRel(RelLink @ref, RemapperActionArray array)
 		{
-			for (int i = 0; i < array.size(); array = array.put(i, makeLinkPathLongerByRel(ref_Renamed, array.get(i))), ++i)
+			for (int i = 0; i < array.size(); array = array.put(i, makeLinkPathLongerByRel(@ref, array.get(i))), ++i)
 			{
 			}
 			return array;
 		}
 		
-		private static RemapperAction makeLinkPathLongerByRel(RelLink ref_Renamed, RemapperAction action)
+		private static RemapperAction makeLinkPathLongerByRel(RelLink @ref, RemapperAction action)
 		{
 			if (!action.isLinkTo())
 			{
 				throw ManipErrors.internalError();
 			}
 			LinkToAction link = action.asLinkTo();
-			link = link.setLinkPath(link.getLinkPath().add(ref_Renamed));
+			link = link.setLinkPath(link.getLinkPath().add(@ref));
 			RemapperAction ret = elmevio.reportschema.RemapperAction.createLinkTo(link);
 			return ret;
 		}

@@ -181,7 +181,7 @@ namespace elmevio.manip.impl.data.helpers
 			return pathsRet;
 		}
 		
-		private NodeMap insertEdgeWalk(NodeMap map, int ix, int destIx, RelLink ref_Renamed)
+		private NodeMap insertEdgeWalk(NodeMap map, int ix, int destIx, RelLink @ref)
 		{
 			SearchPaths self = this;
 			NodeInfo destNode = map.get(destIx);
@@ -190,18 +190,18 @@ namespace elmevio.manip.impl.data.helpers
 				throw ManipErrors.internalError();
 			}
 			Enters paths = destNode.getType().asNode();
-			System.String fullName = self.getFullName(ref_Renamed);
+			System.String fullName = self.getFullName(@ref);
 			// Entry key is relation name, direction and source index, e.g. "R1true" plus 3 gives
 			// "R1true3"; canGo builds the same key to skip an edge already recorded.
-			paths = paths.put(fullName + ix, NodePath.createEdge(NodePathEdge.create(ref_Renamed, ix)));
+			paths = paths.put(fullName + ix, NodePath.createEdge(NodePathEdge.create(@ref, ix)));
 			NodeMap newMap = map.put(destIx, destNode.setType(NodeInfoType.createNode(paths)));
 			return newMap;
 		}
 		
-		private System.String getFullName(RelLink ref_Renamed)
+		private System.String getFullName(RelLink @ref)
 		{
-			UserDefRel udRel = ref_Renamed.tryGetUserDefRel();
-			return udRel != null ? udRel.ToString() + (ref_Renamed.getForward() ? "true" : "false") : ref_Renamed.getRelRef().getRelName() + (ref_Renamed.getForward() ? "true" : "false");
+			UserDefRel udRel = @ref.tryGetUserDefRel();
+			return udRel != null ? udRel.ToString() + (@ref.getForward() ? "true" : "false") : @ref.getRelRef().getRelName() + (@ref.getForward() ? "true" : "false");
 		}
 		
 		private System.String getFullName(RelationshipName name, bool fwd)
