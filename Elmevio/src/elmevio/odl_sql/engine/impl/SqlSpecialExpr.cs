@@ -19,7 +19,7 @@ namespace elmevio.odl_sql.engine.impl
 	{
 		private elmevio.odl_sql.engine.sqlplan.SqlSpecialQueries specials = elmevio.odl_sql.engine.sqlplan.SqlSpecialQueries.EMPTY;
 
-		private bool bqu = false;
+		private bool todayFound = false;
 
 		/// <summary>
 		/// Walks the whole query tree first, then runs every collected snippet in one batch and,
@@ -30,7 +30,7 @@ namespace elmevio.odl_sql.engine.impl
 			SqlSpecialExpr specialExpr = new SqlSpecialExpr();
 			specialExpr.process(query.getRoot());
 			SqlSpecialQueries queries = specialExpr.getResult();
-			bool queryToday = specialExpr.bqu;
+			bool queryToday = specialExpr.todayFound;
 			return SqlSpecialExpr.executeQueries(queries, queryToday, driver, isOracle);
 		}
 
@@ -385,7 +385,7 @@ namespace elmevio.odl_sql.engine.impl
 			// timestamp query. Its operands are not searched.
 			if (expr.getKind().eq(elmevio.odl.intf.types.query.MultiExprKind.createToday()))
 			{ 
-				bqu = true;
+				todayFound = true;
 			}
 			else
 			{
