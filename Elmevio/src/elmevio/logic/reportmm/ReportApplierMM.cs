@@ -103,11 +103,11 @@ namespace elmevio.logic.reportmm
 
         private class MyReportMMIntf : ReportCmd.MMIntf
         {
-            ReportApplierMM dte;
+            ReportApplierMM owner;
 
-            public MyReportMMIntf(ReportApplierMM dte)
+            public MyReportMMIntf(ReportApplierMM owner)
             {
-                this.dte = dte;
+                this.owner = owner;
             }
 
             /// <summary>
@@ -116,14 +116,14 @@ namespace elmevio.logic.reportmm
             /// </summary>
             public void combine(ReportCmd first, ReportCmd second)
             {
-                dte.mm.invoke(first);
-                dte.mm.invoke(second);
+                owner.mm.invoke(first);
+                owner.mm.invoke(second);
             }
 
 
             ReportSchema getReport()
             {
-                return dte.state.getReport();
+                return owner.state.getReport();
             }
 
             #region styles
@@ -146,7 +146,7 @@ namespace elmevio.logic.reportmm
             void updateBorderStyle(String userId, BorderModifier modifier, RSSel sel, RSLinePtrs breaks, RSDualCaretArray carets)
             {
                 var report = getReport();
-                var result = dte.styleManip.applyBorderStyle(modifier, report, sel, breaks, carets);
+                var result = owner.styleManip.applyBorderStyle(modifier, report, sel, breaks, carets);
                 updateReport(result, userId);
             }
 
@@ -160,14 +160,14 @@ namespace elmevio.logic.reportmm
             /// </summary>
             void updateReport(ManipResult result, String userId)
             {
-                dte.state = dte.state.setReport(result.getReport());
+                owner.state = owner.state.setReport(result.getReport());
                 // update carets
                 setCarrets(result.getCaretArray());
 
                 // Reads the carets after setCarrets has run, so the hint below is applied on top
                 // of the shifted positions. Reading them before would let the next put undo the
                 // shift.
-                var t = dte.state.getCarets();
+                var t = owner.state.getCarets();
                 var p = t.tryGet(userId);
                 // Every user who issues a command must already have a caret. A missing entry here
                 // is an error; it is not created.
@@ -186,8 +186,8 @@ namespace elmevio.logic.reportmm
                 {
                     // A selection hint has to be resolved against the report that was just stored.
                     // That is why the report with data is rebuilt here, after setReport.
-                    ReportWithData d = ELStateHelper.getReportWithData(dte.state, dte.showFormulas, dte.data, dte.sdd);
-                    p = dte.selections.getCaretPos(d, result.getCaret().asSel());
+                    ReportWithData d = ELStateHelper.getReportWithData(owner.state, owner.showFormulas, owner.data, owner.sdd);
+                    p = owner.selections.getCaretPos(d, result.getCaret().asSel());
                 }
                 else if (r.isRemoveSel())
                 {
@@ -200,7 +200,7 @@ namespace elmevio.logic.reportmm
                     throw Err.errM(r);
                 }//if
                 t = t.put(userId, p);
-                dte.state = dte.state.setCarets(t);
+                owner.state = owner.state.setCarets(t);
 
 
                 // update pbreaks
@@ -209,26 +209,26 @@ namespace elmevio.logic.reportmm
                 // breaks and layout are then kept.
                 if (pbr != null)
                 {
-                    var pb = dte.state.getPBreaks();
+                    var pb = owner.state.getPBreaks();
                     // Replaces the breaks and forces a relayout from page 0 only when the pointers
                     // differ. This avoids a full relayout after edits that leave the breaks the
                     // same.
                     if (!pb.getPtrs().eq(pbr))
                     {
-                        dte.state = dte.state.setPBreaks(pb.setPtrs(pbr));
+                        owner.state = owner.state.setPBreaks(pb.setPtrs(pbr));
                         setReLayout();
                     }
                 }
 
                 // reset visible selections (it is handled by listeners)
-                VisibleSelectionsDict visSels = dte.state.getVisibleSelection();
+                VisibleSelectionsDict visSels = owner.state.getVisibleSelection();
                 visSels = visSels.put(VisibleSelections.create(userId, CaretPosArray.EMPTY));
-                dte.state = dte.state.setVisibleSelection(visSels);
+                owner.state = owner.state.setVisibleSelection(visSels);
             }
 
             CaretPos getCaretPos(String userId)
             {
-                CaretPos caret = dte.state.getCarets().tryGet(userId);
+                CaretPos caret = owner.state.getCarets().tryGet(userId);
                 if (caret == null)
                 {
                     throw Err.err();
@@ -238,8 +238,8 @@ namespace elmevio.logic.reportmm
 
             RSSel getCurSel(String userId)
             {
-                var report = ELStateHelper.getReportWithData(dte.state, dte.showFormulas, dte.data, dte.sdd);
-                var sel = dte.selections.getSel(report, getCaretPos(userId));
+                var report = ELStateHelper.getReportWithData(owner.state, owner.showFormulas, owner.data, owner.sdd);
+                var sel = owner.selections.getSel(report, getCaretPos(userId));
                 return sel;
             }
 
@@ -251,7 +251,7 @@ namespace elmevio.logic.reportmm
             /// </summary>
             RSDualCaretArray getCarets()
             {
-                var prevCarets = dte.state.getCarets().getAll();
+                var prevCarets = owner.state.getCarets().getAll();
                 var retCarets = RSDualCaretArray.EMPTY;
                 for (var i = 0; i < prevCarets.Length; i++)
                 {
@@ -269,14 +269,14 @@ namespace elmevio.logic.reportmm
             /// </summary>
             void setCarrets(RSDualCaretArray carets)
             {
-                var prevCarets = dte.state.getCarets().getAll();
-                var cd = dte.state.getCarets();
+                var prevCarets = owner.state.getCarets().getAll();
+                var cd = owner.state.getCarets();
                 for (var i = 0; i < carets.size(); i++)
                 {
                     var caret = carets.get(i);
                     cd = cd.put(prevCarets[i].key, CaretPos.create(caret.getBeg(), caret.getEnd()));
                 }
-                dte.state = dte.state.setCarets(cd);
+                owner.state = owner.state.setCarets(cd);
             }
 
             public void applyStyle(String userId, ELStyle mod)
@@ -288,7 +288,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.styleManip.applyStyle(
+                var result = owner.styleManip.applyStyle(
                     StyleUtils.extractManipParStyle(mod), report, sel,
                     breaks,
                     getCarets());
@@ -296,7 +296,7 @@ namespace elmevio.logic.reportmm
             }
             RSLinePtrs getPageBreaks()
             {
-                return dte.state.getPBreaks().getPtrs();
+                return owner.state.getPBreaks().getPtrs();
             }
             #endregion
 
@@ -307,7 +307,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.pressedBackspace(
+                var result = owner.textManip.pressedBackspace(
                         report, schema, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -319,7 +319,7 @@ namespace elmevio.logic.reportmm
             /// </summary>
             void updateReport(ReportSchema schema)
             {
-                dte.state = dte.state.setReport(schema);
+                owner.state = owner.state.setReport(schema);
             }
 
             public void cut(String userId, ERSchema schema, bool permanent)
@@ -336,7 +336,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.selManip.cut(report, schema, curSel, permanent, beforePaste, breaks, getCarets());
+                var result = owner.selManip.cut(report, schema, curSel, permanent, beforePaste, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -350,7 +350,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.selManip.paste(schema, report, RSPlace.createCaret(caretPos),
+                var result = owner.selManip.paste(schema, report, RSPlace.createCaret(caretPos),
                        content, remapper, style,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -361,7 +361,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks ();
-                var result = dte.textManip.pressedDelete(
+                var result = owner.textManip.pressedDelete(
                         report,
                         schema,
                         caretPos,
@@ -373,7 +373,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.deleteChartElem(
+                var result = owner.chartManip.deleteChartElem(
                         report,
                         breaks, getCarets(),
                         chartElemPtr);
@@ -389,7 +389,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertBr(
+                var result = owner.textManip.insertBr(
                         style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -401,7 +401,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertNbsp(
+                var result = owner.textManip.insertNbsp(
                         style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -413,7 +413,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertPageBr(style, report, caretPos, breaks,
+                var result = owner.textManip.insertPageBr(style, report, caretPos, breaks,
                         getCarets());
                 updateReport(result, userId);
             }
@@ -424,7 +424,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertNewLine(
+                var result = owner.textManip.insertNewLine(
                         report, style, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -436,7 +436,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertText(
+                var result = owner.textManip.insertText(
                         c,
                         style, report, caretPos,
                         breaks, getCarets());
@@ -449,20 +449,20 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertHTab(style, report, caretPos,
+                var result = owner.textManip.insertHTab(style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
             }
 
             public void setCaretPos(String userId, CaretPos pos)
             {
-                var caretPoses = dte.state.getCarets();
+                var caretPoses = owner.state.getCarets();
                 caretPoses = caretPoses.put(userId, pos);
-                dte.state = dte.state.setCarets(caretPoses);
+                owner.state = owner.state.setCarets(caretPoses);
 
-                var visSels = dte.state.getVisibleSelection();
+                var visSels = owner.state.getVisibleSelection();
                 visSels = visSels.put(VisibleSelections.create(userId, CaretPosArray.EMPTY));
-                dte.state = dte.state.setVisibleSelection(visSels);
+                owner.state = owner.state.setVisibleSelection(visSels);
             }
 
             public void setCaret(String userId, RSCaret caret)
@@ -474,7 +474,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.colWidthManip.setColumnWidth(report, ptr, pos,
+                var result = owner.colWidthManip.setColumnWidth(report, ptr, pos,
                         widths, breaks, getCarets());
                 updateReport(result, userId);
             }
@@ -483,7 +483,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.selManip.moveGridCol(report, RSContentElemPtr.create(ptr, pos), fromCol, toCol, breaks, getCarets());
+                var result = owner.selManip.moveGridCol(report, RSContentElemPtr.create(ptr, pos), fromCol, toCol, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -497,7 +497,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.selManip.paste(schema, report, place, clipboard, remapper, style, breaks, getCarets());
+                var result = owner.selManip.paste(schema, report, place, clipboard, remapper, style, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -509,7 +509,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var breaks = getPageBreaks();
                 var curSel = getCurSel(userId);
-                var result = dte.selManip.cutAndPaste(schema, report, place, curSel, remapper, style, breaks, getCarets());
+                var result = owner.selManip.cutAndPaste(schema, report, place, curSel, remapper, style, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -532,7 +532,7 @@ namespace elmevio.logic.reportmm
 
                 var s = ManipHeaderFooterStyle.create(style.getTopSpace(), style.getBottomSpace());
 
-                report = dte.pageHeadresManip.changeHeaderFooterStyle(s, report);
+                report = owner.pageHeadresManip.changeHeaderFooterStyle(s, report);
 
                 updateReport(report);
             }
@@ -568,7 +568,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var caretPos = getCaretPos(userId).getEnd();
                 var breaks = getPageBreaks();
-                var result = dte.tableManip.createTable(
+                var result = owner.tableManip.createTable(
                         report,
                         style, border, columns, rows, caretPos,
                         breaks, getCarets());
@@ -581,7 +581,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var caretPos = getCaretPos(userId).getEnd();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.createChart(report, caretPos, breaks, getCarets(), schema, ufn, chart);
+                var result = owner.chartManip.createChart(report, caretPos, breaks, getCarets(), schema, ufn, chart);
                 updateReport(result, userId);
             }
 
@@ -594,7 +594,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var caretPos = getCaretPos(userId).getEnd();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.editChart(report, caretPos, breaks, getCarets(), schema, ufn, chart);
+                var result = owner.chartManip.editChart(report, caretPos, breaks, getCarets(), schema, ufn, chart);
                 updateReport(result, userId);
             }
 
@@ -602,7 +602,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.changeChartElemStyle(report, breaks, getCarets(), chartElemPlace, chartModify);
+                var result = owner.chartManip.changeChartElemStyle(report, breaks, getCarets(), chartElemPlace, chartModify);
                 updateReport(result, userId);
             }
 
@@ -611,7 +611,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.tableManip.insertRow(report, curSel, breaks,
+                var result = owner.tableManip.insertRow(report, curSel, breaks,
                         getCarets());
                 updateReport(result, userId);
             }
@@ -621,7 +621,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.tableManip.insertCol(report, curSel, breaks,
+                var result = owner.tableManip.insertCol(report, curSel, breaks,
                         getCarets());
                 updateReport(result, userId);
             }
@@ -635,7 +635,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.changeExpr(expr, report, curSel, breaks, getCarets(), schema, ufn);
+                var result = owner.textManip.changeExpr(expr, report, curSel, breaks, getCarets(), schema, ufn);
                 updateReport(result, userId);
                 if (exprIdOrNull != null)
                 {
@@ -648,7 +648,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.changeExprId(exprId, report, curSel, breaks, getCarets());
+                var result = owner.textManip.changeExprId(exprId, report, curSel, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -657,7 +657,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.changeExprFormat(format, report, curSel, breaks, getCarets());
+                var result = owner.textManip.changeExprFormat(format, report, curSel, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -667,7 +667,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertExpr(expr, exprIdOrNull, style, report, caretPos, breaks,
+                var result = owner.textManip.insertExpr(expr, exprIdOrNull, style, report, caretPos, breaks,
                         getCarets(), schema, ufn);
                 updateReport(result, userId);
             }
@@ -677,7 +677,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.selManip.changeBaseRefSortOrder(
+                var result = owner.selManip.changeBaseRefSortOrder(
                     report, curSel, order, breaks, getCarets(), schema, ufn);
                 updateReport(result, userId);
             }
@@ -687,7 +687,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.selManip.changeBaseRefFilterExpr(
+                var result = owner.selManip.changeBaseRefFilterExpr(
                     report, curSel, filter, breaks, getCarets());
                 updateReport(result, userId);
             }
@@ -697,7 +697,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.groupManip.changeBaseRefGroupByExpr(report, curSel, gbExpr, breaks, getCarets());
+                var result = owner.groupManip.changeBaseRefGroupByExpr(report, curSel, gbExpr, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -706,7 +706,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.condSelManip.add(report, title, expr, smod, sel, breaks, getCarets(), schema, ufn, gridCells);
+                var result = owner.condSelManip.add(report, title, expr, smod, sel, breaks, getCarets(), schema, ufn, gridCells);
                 updateReport(result, userId);
             }
 
@@ -714,7 +714,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.condSelManip.move(report, sel, from, to, ixx, breaks, getCarets());
+                var result = owner.condSelManip.move(report, sel, from, to, ixx, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -722,7 +722,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.condSelManip.remove(report, sel, ix, ixx, breaks, getCarets());
+                var result = owner.condSelManip.remove(report, sel, ix, ixx, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -731,7 +731,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.condSelManip.change(report, mod, sel, ix, ixx, breaks, getCarets(), schema, ufn);
+                var result = owner.condSelManip.change(report, mod, sel, ix, ixx, breaks, getCarets(), schema, ufn);
                 updateReport(result, userId);
             }
 
@@ -740,7 +740,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
 
-                var manipResult = dte.rptLinksManip.add(report, title, sel, linkDest, erSchema, ufn, getPageBreaks(), getCarets());
+                var manipResult = owner.rptLinksManip.add(report, title, sel, linkDest, erSchema, ufn, getPageBreaks(), getCarets());
 
                 updateReport(manipResult, userId);
             }
@@ -749,7 +749,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
 
-                var manipResult = dte.rptLinksManip.modify(report, modifier, schema, ufn, getPageBreaks(), getCarets());
+                var manipResult = owner.rptLinksManip.modify(report, modifier, schema, ufn, getPageBreaks(), getCarets());
 
                 updateReport(manipResult, userId);
             }
@@ -758,7 +758,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
 
-                var manipResult = dte.rptLinksManip.remove(report, contentSelPtr, getPageBreaks(), getCarets());
+                var manipResult = owner.rptLinksManip.remove(report, contentSelPtr, getPageBreaks(), getCarets());
 
                 updateReport(manipResult, userId);
             }
@@ -769,7 +769,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertImage(
+                var result = owner.textManip.insertImage(
                         image, style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -781,7 +781,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertAnchor(
+                var result = owner.textManip.insertAnchor(
                         specElem, style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -793,7 +793,7 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.editAnchor(
+                var result = owner.textManip.editAnchor(
                         specialElem, style, report, caretPos,
                         breaks, getCarets());
                 updateReport(result, userId);
@@ -808,7 +808,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.gridVsIterManip.changeGridToIter(
+                var result = owner.gridVsIterManip.changeGridToIter(
                         report, curSel, breaks, getCarets(), style.setCellMargin(Defaults.getDefaultCellMargin()));
                 updateReport(result, userId);
             }
@@ -818,7 +818,7 @@ namespace elmevio.logic.reportmm
                 var curSel = getCurSel(userId);
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.gridVsIterManip.changeIterToGrid(
+                var result = owner.gridVsIterManip.changeIterToGrid(
                         report, curSel, breaks, getCarets(), style.setCellMargin(Defaults.getDefaultCellMargin()));
                 updateReport(result, userId);
             }
@@ -836,15 +836,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showGridHeader(
+                    result = owner.headerManip.showGridHeader(
                             report_, sel, RSIterEdge.createHeader(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showIterHeader(
+                    result = owner.headerManip.showIterHeader(
                             report_, sel, RSIterEdge.createHeader(0), breaks,
                             getCarets());
                 }
@@ -863,15 +863,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showGridHeader(
+                    result = owner.headerManip.showGridHeader(
                             report_, sel, RSIterEdge.createFooter(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showIterHeader(
+                    result = owner.headerManip.showIterHeader(
                             report_, sel, RSIterEdge.createFooter(0), breaks,
                             getCarets());
                 }
@@ -890,15 +890,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showGridHeader(
+                    result = owner.headerManip.showGridHeader(
                             report_, sel, RSIterEdge.createPageHeader(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showIterHeader(
+                    result = owner.headerManip.showIterHeader(
                             report_, sel, RSIterEdge.createPageHeader(0), breaks,
                             getCarets());
                 }
@@ -918,15 +918,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showGridHeader(
+                    result = owner.headerManip.showGridHeader(
                             report_, sel, RSIterEdge.createPageFooter(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showIterHeader(
+                    result = owner.headerManip.showIterHeader(
                             report_, sel, RSIterEdge.createPageFooter(0), breaks,
                             getCarets());
                 }
@@ -946,13 +946,13 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showHideGridLastPageFooter(report_, sel, breaks, getCarets());
+                    result = owner.headerManip.showHideGridLastPageFooter(report_, sel, breaks, getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showHideIterLastPageFooter(report_, sel, breaks, getCarets());
+                    result = owner.headerManip.showHideIterLastPageFooter(report_, sel, breaks, getCarets());
                 }
                 else
                 {
@@ -970,13 +970,13 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.showHideGridFirstPageHeader(report_, sel, breaks, getCarets());
+                    result = owner.headerManip.showHideGridFirstPageHeader(report_, sel, breaks, getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.showHideIterFirstPageHeader(report_, sel, breaks, getCarets());
+                    result = owner.headerManip.showHideIterFirstPageHeader(report_, sel, breaks, getCarets());
                 }
                 else
                 {
@@ -994,15 +994,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.removeGridHeader(
+                    result = owner.headerManip.removeGridHeader(
                             report_, sel, RSIterEdge.createPageFooter(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.removeIterHeader(
+                    result = owner.headerManip.removeIterHeader(
                             report_, sel, RSIterEdge.createPageFooter(0), breaks,
                             getCarets());
                 }
@@ -1021,15 +1021,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.removeGridHeader(
+                    result = owner.headerManip.removeGridHeader(
                             report_, sel, RSIterEdge.createPageHeader(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.removeIterHeader(
+                    result = owner.headerManip.removeIterHeader(
                             report_, sel, RSIterEdge.createPageHeader(0), breaks,
                             getCarets());
                 }
@@ -1048,15 +1048,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.removeGridHeader(
+                    result = owner.headerManip.removeGridHeader(
                         report_, sel, RSIterEdge.createFooter(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.removeIterHeader(
+                    result = owner.headerManip.removeIterHeader(
                         report_, sel, RSIterEdge.createFooter(0), breaks,
                             getCarets());
                 }
@@ -1075,15 +1075,15 @@ namespace elmevio.logic.reportmm
 
                 ManipResult result;
 
-                if (dte.tableManip.isInsideSomeGrid(sel))
+                if (owner.tableManip.isInsideSomeGrid(sel))
                 {
-                    result = dte.headerManip.removeGridHeader(
+                    result = owner.headerManip.removeGridHeader(
                         report_, sel, RSIterEdge.createHeader(0), breaks,
                             getCarets());
                 }
-                else if (dte.selManip.isInsideSomeIter(sel))
+                else if (owner.selManip.isInsideSomeIter(sel))
                 {
-                    result = dte.headerManip.removeIterHeader(
+                    result = owner.headerManip.removeIterHeader(
                             report_, sel, RSIterEdge.createHeader(0), breaks,
                             getCarets());
                 }
@@ -1180,7 +1180,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.changeDefHTabSize(report, defTabSize, breaks, getCarets());
+                var result = owner.textManip.changeDefHTabSize(report, defTabSize, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -1191,7 +1191,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.advExprManip.insertExpr(report, style, caret, breaks, getCarets(),
+                var result = owner.advExprManip.insertExpr(report, style, caret, breaks, getCarets(),
                         kind);
                 updateReport(result, userId);
             }
@@ -1200,7 +1200,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.groupManip.groupBy(getCaretPos(userId).getEnd(), erSchema, report, expr, breaks,
+                var result = owner.groupManip.groupBy(getCaretPos(userId).getEnd(), erSchema, report, expr, breaks,
                         getCarets(), style);
                 updateReport(result, userId);
             }
@@ -1211,7 +1211,7 @@ namespace elmevio.logic.reportmm
                 var breaks = getPageBreaks();
                 // This one places the group at the caret's start, while groupBy and addGroupItem
                 // use the end.
-                var result = dte.groupManip.groupByExpr(getCaretPos(userId).getBeg(), erschema, report, expr, breaks,
+                var result = owner.groupManip.groupByExpr(getCaretPos(userId).getBeg(), erschema, report, expr, breaks,
                         getCarets(), style);
 
                 updateReport(result, userId);
@@ -1221,7 +1221,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.groupManip.addGroupItem(getCaretPos(userId).getEnd(),
+                var result = owner.groupManip.addGroupItem(getCaretPos(userId).getEnd(),
                         report, expr, breaks, getCarets(), style);
                 updateReport(result, userId);
             }
@@ -1232,12 +1232,12 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 // Returns silently when ungrouping isn't possible. State and carets are left as
                 // they were.
-                if (!dte.groupManip.canUngroup(report, caretPos))
+                if (!owner.groupManip.canUngroup(report, caretPos))
                 {
                     return;
                 }
                 var breaks = getPageBreaks();
-                var result = dte.groupManip.ungroup(caretPos, report, breaks, getCarets());
+                var result = owner.groupManip.ungroup(caretPos, report, breaks, getCarets());
                 updateReport(result, userId);
             }
 
@@ -1247,12 +1247,12 @@ namespace elmevio.logic.reportmm
                 var caretPos = getCaretPos(userId).getEnd();
                 // Returns silently when the item can't be removed. State and carets are left as
                 // they were.
-                if (!dte.groupManip.canRemoveGroupItem(report, caretPos))
+                if (!owner.groupManip.canRemoveGroupItem(report, caretPos))
                 {
                     return;
                 }
                 var breaks = getPageBreaks();
-                var result = dte.groupManip.removeGroupItem(caretPos, report, breaks, getCarets(), erSchema);
+                var result = owner.groupManip.removeGroupItem(caretPos, report, breaks, getCarets(), erSchema);
                 updateReport(result, userId);
             }
 
@@ -1272,7 +1272,7 @@ namespace elmevio.logic.reportmm
                 // Skips the rename pass when no parameter name has changed.
                 if ((namesEParams.size() + namesVParams.size()) > 0)
                 {
-                    var result = dte.textManip.changeParamsNames(report, namesEParams, namesVParams, breaks, getCarets());
+                    var result = owner.textManip.changeParamsNames(report, namesEParams, namesVParams, breaks, getCarets());
 
                     updateReport(result, userId);
                     report = getReport();
@@ -1286,7 +1286,7 @@ namespace elmevio.logic.reportmm
 
 
 
-                dte.state = dte.state.setReport(report);
+                owner.state = owner.state.setReport(report);
 
             }
 
@@ -1308,7 +1308,7 @@ namespace elmevio.logic.reportmm
                     throw Err.errM(paramKey);
                 }
 
-                dte.state = dte.state.setReport(report);
+                owner.state = owner.state.setReport(report);
 
             }
 
@@ -1318,7 +1318,7 @@ namespace elmevio.logic.reportmm
             /// </summary>
             public void removeCaret(String userId)
             {
-                dte.state = dte.state.setCarets(dte.state.getCarets().remove(userId));
+                owner.state = owner.state.setCarets(owner.state.getCarets().remove(userId));
             }
 
             public void expandInner(String userId, ERSchema schema)
@@ -1326,7 +1326,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.selManip.expandInner(report, curSel, schema, breaks, getCarets());
+                var result = owner.selManip.expandInner(report, curSel, schema, breaks, getCarets());
 
                 updateReport(result, userId);
             }
@@ -1336,7 +1336,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.selManip.expandOuter(report, curSel, schema, breaks, getCarets());
+                var result = owner.selManip.expandOuter(report, curSel, schema, breaks, getCarets());
 
                 updateReport(result, userId);
             }
@@ -1358,10 +1358,10 @@ namespace elmevio.logic.reportmm
             {
                 var curSel = getCurSel(userId);
                 var report = getReport();
-                var isGrid = dte.selManip.tryGetRSGrid(getReport(), curSel) != null;
+                var isGrid = owner.selManip.tryGetRSGrid(getReport(), curSel) != null;
                 if (isGrid)
                 {
-                    var result = dte.gridManip.toggleBreakRows(report, curSel, getPageBreaks(), getCarets());
+                    var result = owner.gridManip.toggleBreakRows(report, curSel, getPageBreaks(), getCarets());
                     updateReport(result, userId);
                     return;
                 }
@@ -1381,7 +1381,7 @@ namespace elmevio.logic.reportmm
                 );
 
 
-                var result = dte.pageHeadresManip.setSpecialHeaders(present, pagesCount, contPtr, getReport(), getPageBreaks(), getCarets());
+                var result = owner.pageHeadresManip.setSpecialHeaders(present, pagesCount, contPtr, getReport(), getPageBreaks(), getCarets());
 
                 updateReport(result, userId);
             }
@@ -1393,16 +1393,16 @@ namespace elmevio.logic.reportmm
             /// </summary>
             public void startEditHeadersMode(String userId, int pageNo, int pagesCount, HeaderOrFooter dest, CaretPos returnToCaret)
             {
-                var editState = dte.state.getHeadersEditState();
+                var editState = owner.state.getHeadersEditState();
                 if (editState.isNotEdited())
                 {
                     var report = getReport();
 
-                    var caret = dte.caretManip.getStartHeadersCaret(report, pageNo, pagesCount, dest);
+                    var caret = owner.caretManip.getStartHeadersCaret(report, pageNo, pagesCount, dest);
 
                     setCaret(userId, caret);
 
-                    dte.state = dte.state.setHeadersEditState(HeadersEditState.createReturnToCaret(returnToCaret));
+                    owner.state = owner.state.setHeadersEditState(HeadersEditState.createReturnToCaret(returnToCaret));
 
                     setReLayout();
                 }
@@ -1422,7 +1422,7 @@ namespace elmevio.logic.reportmm
             /// </summary>
             void setReLayout()
             {
-                dte.state = dte.state.setPBreaks(dte.state.getPBreaks().setFirstDirty(FirstDirtyPageNr.createNumber(0)));
+                owner.state = owner.state.setPBreaks(owner.state.getPBreaks().setFirstDirty(FirstDirtyPageNr.createNumber(0)));
             }
 
             /// <summary>
@@ -1431,7 +1431,7 @@ namespace elmevio.logic.reportmm
             /// </summary>
             public void stopEditHeadersMode(String userId)
             {
-                var editState = dte.state.getHeadersEditState();
+                var editState = owner.state.getHeadersEditState();
                 if (editState.isNotEdited())
                 {
                     throw Err.err("headers edit mode expected");
@@ -1443,7 +1443,7 @@ namespace elmevio.logic.reportmm
                     setCaretPos(userId, returnToCaret);
 
 
-                    dte.state = dte.state.setHeadersEditState(HeadersEditState.createNotEdited());
+                    owner.state = owner.state.setHeadersEditState(HeadersEditState.createNotEdited());
 
                     setReLayout();
                 }
@@ -1458,7 +1458,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.tableManip.changeTableGridMargin(
+                var result = owner.tableManip.changeTableGridMargin(
                         report, curSel, breaks, getCarets(), margin);
                 updateReport(result, userId);
             }
@@ -1487,7 +1487,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var curSel = getCurSel(userId);
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.changeGridIntoChart(
+                var result = owner.chartManip.changeGridIntoChart(
                         report, curSel, breaks, getCarets(), erschema, desc, ufn);
                 updateReport(result, userId);
             }
@@ -1497,7 +1497,7 @@ namespace elmevio.logic.reportmm
                 var report = getReport();
                 var caret = getCaretPos(userId).getEnd();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.changeChartIntoGrid(
+                var result = owner.chartManip.changeChartIntoGrid(
                         report, caret, breaks, getCarets(), style);
                 updateReport(result, userId);
             }
@@ -1508,7 +1508,7 @@ namespace elmevio.logic.reportmm
                 // The caret end is used both as the insert place and, through its prefix, as the
                 // container that the page number is tied to.
                 var caret = getCaretPos(userId).getEnd();
-                var result = dte.pageHeadresManip.insertPageNumber(
+                var result = owner.pageHeadresManip.insertPageNumber(
                     convertPageNumberPlace(headerOrFooter), elmevio.manip.intf.types.FirstLastInsertPgNr.create(firstLastPgNr.getFirst(),
                         firstLastPgNr.getLast()), pageCount,
                     //place
@@ -1541,7 +1541,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.resizeChart(
+                var result = owner.chartManip.resizeChart(
                     report, breaks, getCarets(), newSize, pos, contPtr);
                 updateReport(result, userId);
             }
@@ -1550,7 +1550,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.chartManip.setChartIndent(
+                var result = owner.chartManip.setChartIndent(
                     report, breaks, getCarets(), indent, pos, contPtr);
                 updateReport(result, userId);
             }
@@ -1559,7 +1559,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var sel = getCurSel(userId);
-                var result = dte.imageManip.setImageScale(report, sel, getPageBreaks(), getCarets(), scale);
+                var result = owner.imageManip.setImageScale(report, sel, getPageBreaks(), getCarets(), scale);
                 updateReport(result, userId);
             }
 
@@ -1571,7 +1571,7 @@ namespace elmevio.logic.reportmm
             {
                 var report = getReport();
                 var breaks = getPageBreaks();
-                var result = dte.textManip.insertConstDate(date, report, style, caret, breaks, getCarets(), schema);
+                var result = owner.textManip.insertConstDate(date, report, style, caret, breaks, getCarets(), schema);
                 updateReport(result, userId);
             }
         }
