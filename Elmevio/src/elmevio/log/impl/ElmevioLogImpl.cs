@@ -47,12 +47,11 @@ namespace elmevio.log.impl
 
 		public virtual void log(MsgType type, string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			// Errors are always printed; info and warning messages are narrowed to their own type
 			// and dispatched again through the matching overload.
 			if (type.isError())
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 			else if (type.isInfo())
 			{
@@ -71,22 +70,21 @@ namespace elmevio.log.impl
 
 		public virtual void log(WarningMsgType type, string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (type.isOdlSQL())
 			{
-				system_this.logOdlSQLWarning(msg);
+				this.logOdlSQLWarning(msg);
 			}
 			else if (type.isOdl())
 			{
-				system_this.logOdlWarning(msg);
+				this.logOdlWarning(msg);
 			}
 			else if (type.isInconsistentData())
 			{
-				system_this.logInconsistentData(msg);
+				this.logInconsistentData(msg);
 			}
 			else if (type.isPdfGeneration())
 			{
-				system_this.logPDFGenerationWarn(msg);
+				this.logPDFGenerationWarn(msg);
 			}
 			else
 			{
@@ -96,23 +94,22 @@ namespace elmevio.log.impl
 
 		public virtual void log(InfoMsgType type, string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (type.isQuery())
 			{
-				system_this.logQuery(msg);
+				this.logQuery(msg);
 			}
 			else if (type.isAppInfo())
 			{
 				// Application info is printed without any configuration check.
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 			else if (type.isExprError())
 			{
-				system_this.logExprError(msg);
+				this.logExprError(msg);
 			}
 			else if (type.isMnemonicCollision())
 			{
-				system_this.logMnemonicCollision(msg);
+				this.logMnemonicCollision(msg);
 			}
 			else
 			{
@@ -122,64 +119,57 @@ namespace elmevio.log.impl
 
 		void logInconsistentData(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logInconsistens)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logPDFGenerationWarn(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logPDFWarning)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logOdlWarning(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logOdl)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logOdlSQLWarning(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logOdlSQL)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logExprError(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logExprErrors)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logMnemonicCollision(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logMnemonicCollisions)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 
 		void logQuery(string msg)
 		{
-			ElmevioLogImpl system_this = this;
 			if (logQueries)
 			{
-				system_this.doLog(msg);
+				this.doLog(msg);
 			}
 		}
 

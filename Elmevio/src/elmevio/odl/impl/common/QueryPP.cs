@@ -78,10 +78,9 @@ namespace elmevio.odl.impl.common {
         /// </summary>
         private void write(RSQuery query) {
             // Parameters go first so the GIVEN line comes before the root node's braces.
-            QueryPP gen_this = this;
 
-            gen_this.writeParams(query.getParams(), query.getValueParams());
-            gen_this.write(query.getRoot());
+            this.writeParams(query.getParams(), query.getValueParams());
+            this.write(query.getRoot());
         }
 
         private void writeParams(RSQueryParams gen_params, RSQueryValueParams vparams) {
@@ -133,7 +132,6 @@ namespace elmevio.odl.impl.common {
         /// nested nodes recurse through the FOR clauses.
         /// </summary>
         private void write(RSQueryNode node) {
-            QueryPP gen_this = this;
 
             @out.echo("{ ");
             @out.incIndent();
@@ -148,16 +146,16 @@ namespace elmevio.odl.impl.common {
                 } else {
                     @out.echo(", ");
                 }
-                gen_this.write(var.getExpr());
+                this.write(var.getExpr());
             }
             for (int i = 0; i < node.getIters().size(); i++) {
                 QueryIter iter = node.getIters().get(i);
                 // Each iteration always starts on its own line, whatever the variable count.
                 @out.br();
                 @out.echo("FOR ");
-                gen_this.write(iter.getExpr());
+                this.write(iter.getExpr());
                 @out.echo(" ");
-                gen_this.write(iter.getNode());
+                this.write(iter.getNode());
             }
             // Indent is lowered before the closing brace, so " }" follows the last item on its
             // line.
@@ -171,9 +169,8 @@ namespace elmevio.odl.impl.common {
         /// --------------------------------------------------------------------------
         /// </summary>
         private void write(OrderedForExpr expr) {
-            QueryPP gen_this = this;
 
-            gen_this.write(expr.getIter());
+            this.write(expr.getIter());
 
             SortOrder order = expr.getSortOrder();
             // An empty sort order prints nothing, not even an empty SORT BY clause.
@@ -182,17 +179,16 @@ namespace elmevio.odl.impl.common {
                 for (int i = 0; i < order.size(); i++) {
                     if (i > 0)
                         @out.echo(", ");
-                    gen_this.write(order.get(i));
+                    this.write(order.get(i));
                 }
             }
         }
 
         private void write(OrderExpr expr) {
-            QueryPP gen_this = this;
 
             // The sort key is unwrapped twice; only the inner expression is printed, and ascending
             // order is left implicit.
-            gen_this.write(expr.getExpr().getExpr());
+            this.write(expr.getExpr().getExpr());
             if (!expr.getAscending()) {
                 @out.echo(" DESC");
             }
@@ -200,10 +196,9 @@ namespace elmevio.odl.impl.common {
         }
 
         private void write(ForExprVal fexprVal) {
-            QueryPP gen_this = this;
 
             if (fexprVal.isForExpr()) {
-                gen_this.write(fexprVal.asForExpr());
+                this.write(fexprVal.asForExpr());
             } else if (fexprVal.isRef()) {
                 // A reference is printed as & followed by its string form, not expanded into the
                 // expression it names.
@@ -217,23 +212,21 @@ namespace elmevio.odl.impl.common {
         /// --------------------------------------------------------------------------
         /// </summary>
         private void write(ForExpr fexpr) {
-            QueryPP gen_this = this;
 
             if (fexpr.isForEntity()) {
-                gen_this.write(fexpr.asForEntity());
+                this.write(fexpr.asForEntity());
             } else if (fexpr.isForJoin()) {
-                gen_this.write(fexpr.asForJoin());
+                this.write(fexpr.asForJoin());
             } else if (fexpr.isGroupBy()) {
-                gen_this.write(fexpr.asGroupBy());
+                this.write(fexpr.asGroupBy());
             } else if (fexpr.isIterGroup()) {
-                gen_this.write(fexpr.asIterGroup());
+                this.write(fexpr.asIterGroup());
             } else if (fexpr.isError()) {
                 @out.echo("<error>");
             } else {throw Err.errM(fexpr);}
         }
 
         private void write(IterGroupExpr expr) {
-            QueryPP gen_this = this;
 
             @out.echo("ITER GROUP(" + expr.getRef() + ")");
 
@@ -242,19 +235,18 @@ namespace elmevio.odl.impl.common {
             // without a FILTER clause.
             if (!isTrueConst(filter)) {
                 @out.echo(" FILTER ");
-                gen_this.write(filter);
+                this.write(filter);
             }
 
         }
 
         private void write(GroupByExpr expr) {
-            QueryPP gen_this = this;
             // Leading space is written here, so GROUP follows the previous text without a
             // separator.
             @out.echo(" GROUP ");
             // The inner iterator is converted to a ForExpr before writing, so it goes through the
             // same dispatch as any other for-expression.
-            gen_this.write(ForExprHelpers.toForExpr(expr.getIter()));
+            this.write(ForExprHelpers.toForExpr(expr.getIter()));
 
             @out.echo(" BY ");
             GroupItems items = expr.getGroupItems();
@@ -262,32 +254,30 @@ namespace elmevio.odl.impl.common {
                 if (i > 0) {
                     @out.echo(", ");
                 }
-                gen_this.write(items.get(i));
+                this.write(items.get(i));
             }
             ValueExpr filter = expr.getFilter();
             if (!isTrueConst(filter)) {
                 @out.echo(" FILTER ");
-                gen_this.write(filter);
+                this.write(filter);
             }
         }
 
         private void write(GroupItem item) {
-            QueryPP gen_this = this;
 
             if (item.isExpr()) {
-                gen_this.write(item.asExpr());
+                this.write(item.asExpr());
             } else if (item.isEntity()) {
-                gen_this.write(item.asEntity());
+                this.write(item.asEntity());
             } else {throw Err.errM(item);}
 
         }
 
         private void write(ForEntity iter) {
-            QueryPP gen_this = this;
 
             DomainExpr dexpr = iter.getDomain();
             if (dexpr.isLink()) {
-                gen_this.write(dexpr.asLink());
+                this.write(dexpr.asLink());
             } else if (dexpr.isAll()) {
                 @out.echo("ALL " + dexpr.asAll().getEntityName());
             } else if (dexpr.isWhere()) {
@@ -298,7 +288,7 @@ namespace elmevio.odl.impl.common {
             } else if (dexpr.isUserFunct()) {
                 UserFunct uf = dexpr.asUserFunct();
                 @out.echo("FUNCTION ");
-                gen_this.writeFun(uf.getName().getFn(), uf.getArgs());
+                this.writeFun(uf.getName().getFn(), uf.getArgs());
             } else {throw Err.errM(dexpr);}
 
             // The filter is unwrapped from a wrapper object first, unlike the group filters, which
@@ -306,7 +296,7 @@ namespace elmevio.odl.impl.common {
             ValueExpr filter = iter.getFilter().getExpr();
             if (!isTrueConst(filter)) {
                 @out.echo(" FILTER ");
-                gen_this.write(filter);
+                this.write(filter);
             }
 
         }
@@ -324,19 +314,17 @@ namespace elmevio.odl.impl.common {
         /// --------------------------------------------------------------------------
         /// </summary>
         private void write(LinkExpr expr) {
-            QueryPP gen_this = this;
             @out.echo(QueryPP.getString(expr.getEnvRef()));
-            gen_this.write(expr.getLinkPath());
+            this.write(expr.getLinkPath());
         }
 
         private void write(ForEntities iters) {
-            QueryPP gen_this = this;
 
             for (int x = 0; x < iters.size(); x++) {
                 if (x > 0) {
                     @out.echo(", ");
                 }
-                gen_this.write(iters.get(x));
+                this.write(iters.get(x));
             }
 
         }
@@ -346,22 +334,20 @@ namespace elmevio.odl.impl.common {
         /// --------------------------------------------------------------------------
         /// </summary>
         private void write(QueryVarExpr expr) {
-            QueryPP gen_this = this;
 
             if (expr.isValueExpr()) {
-                gen_this.write(expr.asValueExpr());
+                this.write(expr.asValueExpr());
             } else if (expr.isIdentExpr()) {
-                gen_this.write(expr.asIdentExpr());
+                this.write(expr.asIdentExpr());
             } else {throw Err.errM(expr);}
         }
 
         private void write(IdentExpr expr) {
-            QueryPP gen_this = this;
 
             // Identity expressions print as @ref/path.PRIMARY KEY, using the same ref and path
             // format as attribute access.
             @out.echo("@" + QueryPP.getString(expr.getEnvRef()));
-            gen_this.write(expr.getLinkPath());
+            this.write(expr.getLinkPath());
             @out.echo(".PRIMARY KEY");
 
         }
@@ -371,68 +357,66 @@ namespace elmevio.odl.impl.common {
         /// --------------------------------------------------------------------------
         /// </summary>
         private void write(ValueExpr expr) {
-            QueryPP gen_this = this;
 
             if (expr.isConstVal()) {
-                gen_this.write(expr.asConstVal());
+                this.write(expr.asConstVal());
             } else if (expr.isParentheses()) {
                 @out.echo("(");
-                gen_this.write(expr.asParentheses());
+                this.write(expr.asParentheses());
                 @out.echo(")");
             } else if (expr.isValueParam()) {
                 @out.echo("$" + expr.asValueParam());
             } else if (expr.isUnary()) {
                 UnaryValueExpr me = expr.asUnary();
-                gen_this.write(me.getKind(), me.getExpr());
+                this.write(me.getKind(), me.getExpr());
             } else if (expr.isBinaryExpr()) {
                 BinaryValueExpr me = expr.asBinaryExpr();
-                gen_this.write(me.getKind(), me.getE1(), me.getE2());
+                this.write(me.getKind(), me.getE1(), me.getE2());
             } else if (expr.isMultiExpr()) {
-                gen_this.write(expr.asMultiExpr());
+                this.write(expr.asMultiExpr());
             } else if (expr.isAttribute()) {
-                gen_this.write(expr.asAttribute());
+                this.write(expr.asAttribute());
             } else if (expr.isValueRef()) {
                 LocalEnvRef @ref = expr.asValueRef();
                 // A local value reference prints as $^(stackIx,itemIx); other local refs print
                 // without the $.
                 @out.echo("$^(" + @ref.getStackIx() + "," + @ref.getItemIx() + ")");
             } else if (expr.isAggregation()) {
-                gen_this.write(expr.asAggregation());
+                this.write(expr.asAggregation());
             } else if (expr.isCmpMany()) {
-                gen_this.write(expr.asCmpMany());
+                this.write(expr.asCmpMany());
             } else if (expr.isExists()) {
-                gen_this.writeExists(expr.asExists());
+                this.writeExists(expr.asExists());
             } else if (expr.isCount()) {
-                gen_this.writeCount(expr.asCount());
+                this.writeCount(expr.asCount());
             } else if (expr.isSpecialSql()) {
                 // The raw SQL text goes inside quotes as it stands, with no escaping.
                 @out.echo("%SQL(\"" + expr.asSpecialSql() + "\")");
 
 
             } else if (expr.isAggregationWithRef()) {
-                gen_this.write(expr.asAggregationWithRef());
+                this.write(expr.asAggregationWithRef());
             } else if (expr.isCmpManyWithRef()) {
-                gen_this.write(expr.asCmpManyWithRef());
+                this.write(expr.asCmpManyWithRef());
             } else if (expr.isCountWithRef()) {
-                gen_this.writeCount(expr.asCountWithRef());
+                this.writeCount(expr.asCountWithRef());
             } else if (expr.isError()) {
                 @out.echo("<error>");
             } else if (expr.isExistsWithRef()) {
-                gen_this.writeExists(expr.asExistsWithRef());
+                this.writeExists(expr.asExistsWithRef());
             } else if (expr.isExprRef()) {
                 @out.echo("&" + expr.asExprRef());
             } else if (expr.isForExpr()) {
                 @out.echo("%FOR(");
-                gen_this.write(expr.asForExpr());
+                this.write(expr.asForExpr());
                 @out.echo(")");
             } else if (expr.isHierarchyExpr()) {
-                gen_this.writeHierarchy(expr.asHierarchyExpr());
+                this.writeHierarchy(expr.asHierarchyExpr());
             } else {throw Err.errM(expr);}
 
         }
 
         private void writeHierarchy(HierarchyExpr expr) {
-            QueryPP gen_this = this;
 
             HierarchyExprKind kind = expr.getKind();
 
@@ -442,7 +426,7 @@ namespace elmevio.odl.impl.common {
             if (kind.isPath()) {
                 @out.echo("path(");
                 PathExpr path = kind.asPath();
-                gen_this.write(path.getPathElem());
+                this.write(path.getPathElem());
                 @out.echo(", \"" + path.getSep() + "\"");
                 hasLinkPath = true;
             } else if (kind.isLevel()) {
@@ -455,7 +439,7 @@ namespace elmevio.odl.impl.common {
 
             if (hasLinkPath) {
                 @out.echo(", ");
-                gen_this.write(le);
+                this.write(le);
             }
 
             @out.echo(")");
@@ -464,166 +448,157 @@ namespace elmevio.odl.impl.common {
         }
 
         private void write(UnaryExprKind kind, ValueExpr expr) {
-            QueryPP gen_this = this;
 
             if (kind.isNeg()) {
                 @out.echo("-");
-                gen_this.write(expr);
+                this.write(expr);
             } else if (kind.isNot()) {
                 @out.echo("!");
-                gen_this.write(expr);
+                this.write(expr);
             } else if (kind.isStrLen()) {
-                gen_this.writeFun("len", expr);
+                this.writeFun("len", expr);
             } else if (kind.isToString()) {
-                gen_this.writeFun("cast<string>", expr);
+                this.writeFun("cast<string>", expr);
             } else if (kind.isRound()) {
-                gen_this.writeFun("round", expr);
+                this.writeFun("round", expr);
             } else if (kind.isToDecimal()) {
-                gen_this.writeFun("cast<decimal>", expr);
+                this.writeFun("cast<decimal>", expr);
             } else if (kind.isToInteger()) {
-                gen_this.writeFun("cast<integer>", expr);
+                this.writeFun("cast<integer>", expr);
             } else if (kind.isDatePart()) {
                 @out.echo("datepart(" + kind.asDatePart() + ", ");
-                gen_this.write(expr);
+                this.write(expr);
                 @out.echo(")");
             } else if (kind.isIsNull()) {
-                gen_this.writeFun("isnull", expr);
+                this.writeFun("isnull", expr);
             } else if (kind.isExtractDate()) {
-                gen_this.writeFun("extractdate", expr);
+                this.writeFun("extractdate", expr);
             } else if (kind.isExtractTime()) {
-                gen_this.writeFun("extracttime", expr);
+                this.writeFun("extracttime", expr);
             } else {throw Err.errM(kind);}
 
         }
 
         private void writeFun(string @string, ValueExpr expr) {
-            QueryPP gen_this = this;
 
             @out.echo(@string + "(");
-            gen_this.write(expr);
+            this.write(expr);
             @out.echo(")");
         }
 
         private void write(BinaryExprKind kind, ValueExpr e1, ValueExpr e2) {
-            QueryPP gen_this = this;
 
             if (kind.isAdd()) {
-                gen_this.writeInfix("+", e1, e2);
+                this.writeInfix("+", e1, e2);
             } else if (kind.isSub()) {
-                gen_this.writeInfix("-", e1, e2);
+                this.writeInfix("-", e1, e2);
             } else if (kind.isMul()) {
-                gen_this.writeInfix("*", e1, e2);
+                this.writeInfix("*", e1, e2);
             } else if (kind.isDiv()) {
-                gen_this.writeInfix("/", e1, e2);
+                this.writeInfix("/", e1, e2);
             } else if (kind.isAnd()) {
-                gen_this.writeInfix("&&", e1, e2);
+                this.writeInfix("&&", e1, e2);
             } else if (kind.isOr()) {
-                gen_this.writeInfix("||", e1, e2);
+                this.writeInfix("||", e1, e2);
             } else if (kind.isNvl()) {
-                gen_this.writeFun("nvl", e1, e2);
+                this.writeFun("nvl", e1, e2);
             } else if (kind.isCmp()) {
                 // Comparison operators come with surrounding spaces; arithmetic and logical infix
                 // operators are printed with none.
-                gen_this.writeInfix(" " + getString(kind.asCmp()) + " ", e1, e2);
+                this.writeInfix(" " + getString(kind.asCmp()) + " ", e1, e2);
             } else if (kind.isStrPrefix()) {
-                gen_this.writeFun("left", e1, e2);
+                this.writeFun("left", e1, e2);
             } else if (kind.isStrSuffix()) {
-                gen_this.writeFun("right", e1, e2);
+                this.writeFun("right", e1, e2);
             } else if (kind.isStrPos()) {
-                gen_this.writeFun("strpos", e1, e2);
+                this.writeFun("strpos", e1, e2);
             } else if (kind.isDateDiff()) {
-                gen_this.writeFun("datediff", kind.asDateDiff(), e1, e2);
+                this.writeFun("datediff", kind.asDateDiff(), e1, e2);
             } else if (kind.isDateAdd()) {
-                gen_this.writeFun("dateadd", kind.asDateAdd(), e1, e2);
+                this.writeFun("dateadd", kind.asDateAdd(), e1, e2);
             } else {throw Err.errM(kind);}
         }
 
         private void writeFun(string @string, DatePart part, ValueExpr e1, ValueExpr e2) {
-            QueryPP gen_this = this;
             @out.echo(@string + "(" + part + ", ");
-            gen_this.write(e1);
+            this.write(e1);
             @out.echo(", ");
-            gen_this.write(e2);
+            this.write(e2);
             @out.echo(")");
         }
 
         private void writeFun(string @string, ValueExpr e1, ValueExpr e2) {
-            QueryPP gen_this = this;
 
             @out.echo(@string + "(");
-            gen_this.write(e1);
+            this.write(e1);
             @out.echo(", ");
-            gen_this.write(e2);
+            this.write(e2);
             @out.echo(")");
         }
 
         private void writeFun(string @string, ValueExprs exprs) {
-            QueryPP gen_this = this;
 
             @out.echo(@string + "(");
             for (int x = 0; x < exprs.size(); x++) {
                 if (x > 0) {
                     @out.echo(", ");
                 }
-                gen_this.write(exprs.get(x));
+                this.write(exprs.get(x));
             }
             @out.echo(")");
 
         }
 
         private void writeInfix(string @string, ValueExpr e1, ValueExpr e2) {
-            QueryPP gen_this = this;
 
-            gen_this.write(e1);
+            this.write(e1);
             @out.echo(@string);
-            gen_this.write(e2);
+            this.write(e2);
 
         }
 
         private void write(MultiValueExpr expr) {
-            QueryPP gen_this = this;
 
             MultiExprKind kind = expr.getKind();
             ValueExprs exprs = expr.getExprs();
 
             if (kind.isSubstring()) {
-                gen_this.writeFun("substr", exprs);
+                this.writeFun("substr", exprs);
             } else if (kind.isInList()) {
                 // The first expression is the value being tested, and the rest are the list.
                 // Writing "x IN (a, b)" needs at least one expression.
-                gen_this.write(exprs.get(0));
+                this.write(exprs.get(0));
                 // exprs.remove(0) is relied on to yield the list without its first item for the IN
                 // part.
-                gen_this.writeFun(" IN ", exprs.remove(0));
+                this.writeFun(" IN ", exprs.remove(0));
             } else if (kind.isIfElse()) {
                 // Assumes exactly three expressions, in the order condition, then-branch,
                 // else-branch.
                 @out.echo("if ");
-                gen_this.write(exprs.get(0));
+                this.write(exprs.get(0));
                 @out.echo(" then ");
-                gen_this.write(exprs.get(1));
+                this.write(exprs.get(1));
                 @out.echo(" else ");
-                gen_this.write(exprs.get(2));
+                this.write(exprs.get(2));
             } else if (kind.isUserFunc()) {
-                gen_this.writeFun(kind.asUserFunc().getFn(), exprs);
+                this.writeFun(kind.asUserFunc().getFn(), exprs);
             } else if (kind.isToday()) {
-                gen_this.writeFun("today", exprs);
+                this.writeFun("today", exprs);
             } else if (kind.isCreateDate()) {
-                gen_this.writeFun("createdate", exprs);
+                this.writeFun("createdate", exprs);
             } else if (kind.isCreateTime()) {
-                gen_this.writeFun("createtime", exprs);
+                this.writeFun("createtime", exprs);
             } else if (kind.isStrCat() || kind.isInfixStrCat()) {
-                gen_this.writeFun("concat", exprs);
+                this.writeFun("concat", exprs);
 
             } else {throw Err.errM(kind);}
 
         }
 
         private void write(AttrValueExpr expr) {
-            QueryPP gen_this = this;
 
             @out.echo("@" + QueryPP.getString(expr.getEnvRef()));
-            gen_this.write(expr.getLinkPath());
+            this.write(expr.getLinkPath());
             @out.echo("." + expr.getAttrRef().getKey());
 
         }
@@ -665,22 +640,20 @@ namespace elmevio.odl.impl.common {
         }
 
         private void write(AggregationWithRefExpr expr) {
-            QueryPP gen_this = this;
 
-            @out.echo(gen_this.getString(expr.getAggrFunc()) + "[");
-            gen_this.write(expr.getIter());
+            @out.echo(this.getString(expr.getAggrFunc()) + "[");
+            this.write(expr.getIter());
             @out.echo("](");
-            gen_this.write(expr.getExpr());
+            this.write(expr.getExpr());
             @out.echo(")");
         }
 
         private void write(AggregationExpr expr) {
-            QueryPP gen_this = this;
 
-            @out.echo(gen_this.getString(expr.getAggrFunc()) + "[");
-            gen_this.write(expr.getIter());
+            @out.echo(this.getString(expr.getAggrFunc()) + "[");
+            this.write(expr.getIter());
             @out.echo("](");
-            gen_this.write(expr.getExpr());
+            this.write(expr.getExpr());
             @out.echo(")");
 
         }
@@ -693,26 +666,24 @@ namespace elmevio.odl.impl.common {
         }
 
         private void write(CmpManyWithRefExpr expr) {
-            QueryPP gen_this = this;
 
-            gen_this.write(expr.getValueExpr());
+            this.write(expr.getValueExpr());
             // Output shape is: value, comparison operator, quantifier keyword, then [iter](expr).
-            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
-            gen_this.write(expr.getIter());
+            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + this.getString(expr.getKind()) + "[");
+            this.write(expr.getIter());
             @out.echo("](");
-            gen_this.write(expr.getExpr());
+            this.write(expr.getExpr());
             @out.echo(")");
 
         }
 
         private void write(CmpManyExpr expr) {
-            QueryPP gen_this = this;
 
-            gen_this.write(expr.getValueExpr());
-            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + gen_this.getString(expr.getKind()) + "[");
-            gen_this.write(expr.getIter());
+            this.write(expr.getValueExpr());
+            @out.echo(" " + QueryPP.getString(expr.getCmpKind()) + " " + this.getString(expr.getKind()) + "[");
+            this.write(expr.getIter());
             @out.echo("](");
-            gen_this.write(expr.getExpr());
+            this.write(expr.getExpr());
             @out.echo(")");
 
         }
@@ -743,35 +714,31 @@ namespace elmevio.odl.impl.common {
         }
 
         private void writeCount(ForExprVal expr) {
-            QueryPP gen_this = this;
 
             @out.echo("COUNT[");
-            gen_this.write(expr);
+            this.write(expr);
             @out.echo("]");
         }
 
         private void writeExists(ForExprVal expr) {
-            QueryPP gen_this = this;
 
             @out.echo("EXISTS[");
-            gen_this.write(expr);
+            this.write(expr);
             @out.echo("]");
         }
 
         private void writeExists(ForExpr expr) {
-            QueryPP gen_this = this;
 
             @out.echo("EXISTS[");
-            gen_this.write(expr);
+            this.write(expr);
             @out.echo("]");
 
         }
 
         private void writeCount(ForExpr expr) {
-            QueryPP gen_this = this;
 
             @out.echo("COUNT[");
-            gen_this.write(expr);
+            this.write(expr);
             @out.echo("]");
         }
 
