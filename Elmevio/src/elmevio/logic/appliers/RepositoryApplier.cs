@@ -28,7 +28,6 @@ namespace elmevio.logic.appliers
 		public virtual elmevio.logic.intf.appliers.RepositoryCmd.MMIntf getMM()
 		{
 			
-			RepositoryApplier _this = this;
 			
 			elmevio.logic.intf.appliers.RepositoryCmd.MMIntf _result = this.createRepositoryMM();
 			return _result;
@@ -97,7 +96,6 @@ namespace elmevio.logic.appliers
 		private elmevio.reportschema.repository.ReportRepository getRep()
 		{
 			
-			RepositoryApplier _this = this;
 			
 			elmevio.reportschema.repository.ReportRepository _result = this.getRepDoc().getRep();
 			return _result;
@@ -499,7 +497,6 @@ namespace elmevio.logic.appliers
 			public virtual void  moveTreeNode(elmevio.reportschema.document.ReposedReportPath value)
 			{
 				
-				RepositoryApplier.RepositoryMM _this = this;
 				
 				this.chgNodesOperationState(RRepNodeCmd.createMoveFromTree(value));
 			}
@@ -507,7 +504,6 @@ namespace elmevio.logic.appliers
 			public virtual void  pasteTreeNode(elmevio.reportschema.document.ReposedReportPath from, elmevio.reportschema.document.ReposedReportPath to)
 			{
 				
-				RepositoryApplier.RepositoryMM _this = this;
 				
 				elmevio.reportschema.repository.ReportRepository rep = owner.getRep();
 				elmevio.reportschema.repository.RRepDirectory root0 = rep.getRoot();

@@ -34,10 +34,9 @@ namespace elmevio.manip.impl
             elmevio.reportschema.RSLinePtrs pageBreaks ,
             elmevio.manip.intf.types.RSDualCaretArray carets)
         {
-            PageHeadresManipImpl _this = this;
             // Presence is applied to the report first, so the recorded action below carries the
             // already-updated report.
-            elmevio.reportschema.document.ReportSchema newReport = _this.setHeadersPresence( report , headersPresence );
+            elmevio.reportschema.document.ReportSchema newReport = this.setHeadersPresence( report , headersPresence );
             elmevio.manip.impl.types.NewManipResult result = elmevio.manip.impl.helpers.ResultHelper.createEmpty( newReport );
             // Records a single change-headers-presence action at the given context so carets and
             // page breaks can be recomputed for pagesCount pages.
@@ -58,9 +57,8 @@ namespace elmevio.manip.impl
             elmevio.reportschema.document.ReportSchema rs ,
             elmevio.manip.intf.types.ManipSpecialHeadersPresence headersPresence)
         {
-            PageHeadresManipImpl _this = this;
             elmevio.reportschema.document.RSReportHeaders headers = rs.getHeaders();
-            headers = _this.setHeadersPresence( headers , headersPresence );
+            headers = this.setHeadersPresence( headers , headersPresence );
             elmevio.reportschema.document.ReportSchema returnObject = rs.setHeaders( headers );
             return returnObject;
         }
@@ -69,7 +67,6 @@ namespace elmevio.manip.impl
             elmevio.reportschema.document.RSReportHeaders headers ,
             elmevio.manip.intf.types.ManipSpecialHeadersPresence headersPresence)
         {
-            PageHeadresManipImpl _this = this;
             elmevio.reportschema.document.HeaderFooter first = headers.tryGetFirst();
             elmevio.reportschema.document.HeaderFooter last = headers.tryGetLast();
             // A first or last header/footer counts as present exactly when the report holds one,
@@ -84,14 +81,14 @@ namespace elmevio.manip.impl
                 if( wantsFirst )
                     first = null;
                 else
-                    first = _this.createEmptyHF();
+                    first = this.createEmptyHF();
             }
             if( wantsLast != headersPresence.getLastPageHFPresent() ) //iar s-a schimbat lucru
             {
                 if( wantsLast )
                     last = null;
                 else
-                    last = _this.createEmptyHF();                    
+                    last = this.createEmptyHF();                    
             }
             elmevio.reportschema.document.RSReportHeaders returnObject = headers.setFirst( first ).setLast( last );
             return returnObject;

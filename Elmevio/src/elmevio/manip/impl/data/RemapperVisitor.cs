@@ -49,22 +49,20 @@ namespace elmevio.manip.impl.data
 
 		public virtual RSGrid walkGrid(DataEnv env, RSGrid grid)
 		{
-			RemapperVisitor _this = this;
 			// The walk state is reset at every public entry, so state left over from an earlier
 			// walk cannot change which references count as free.
 			insideHExpr = false;
 			stackOffset = 0;
 			IterRef @ref = grid.getBaseRef();
-			@ref = _this.mapIterRef(env, @ref);
+			@ref = this.mapIterRef(env, @ref);
 			RSGrid _grid = grid.setBaseRef(@ref);
 			return _grid;
 		}
 
 		public virtual RSChart walkChart(DataEnv env, RSChart chart)
 		{
-			RemapperVisitor _this = this;
 			IterRef @ref = chart.getBaseRef();
-			@ref = _this.mapIterRef(env, @ref);
+			@ref = this.mapIterRef(env, @ref);
 			chart = chart.setBaseRef(@ref);
 			RSChart _chart = chart;
 			return _chart;
@@ -72,15 +70,14 @@ namespace elmevio.manip.impl.data
 
 		private IterRef mapIterRef(DataEnv env, IterRef @ref)
 		{
-			RemapperVisitor _this = this;
 			RSQueryBaseRef query = @ref.getQuery();
 			OrderedForExpr oExpr = query.getExpr();
 			// The sort order is evaluated with the iterator's frame pushed under the reference's
 			// identifier, while the iterator itself is mapped in the outer environment. The
 			// environment is built from the unmapped iterator.
 			DataEnv e = DataEnvManip.push(this.schema, env, oExpr.getIter(), @ref.getIdent());
-			oExpr = oExpr.setIter(_this.mapForExpr(env, oExpr.getIter()));
-			oExpr = oExpr.setSortOrder(_this.mapSortOrder(e, oExpr.getSortOrder()));
+			oExpr = oExpr.setIter(this.mapForExpr(env, oExpr.getIter()));
+			oExpr = oExpr.setSortOrder(this.mapSortOrder(e, oExpr.getSortOrder()));
 			query = query.setExpr(oExpr);
 			@ref = @ref.setQuery(query);
 			IterRef _ref = @ref;
@@ -89,13 +86,12 @@ namespace elmevio.manip.impl.data
 
 		private SortOrder mapSortOrder(DataEnv env, SortOrder order)
 		{
-			RemapperVisitor _this = this;
 
 			for (int i = 0; i < order.size(); ++i)
 			{
 				OrderExpr expr = order.get(i);
 				ValueExprWithText vExpr = expr.getExpr();
-				vExpr = vExpr.setExpr(_this.mapExpr(env, vExpr.getExpr()));
+				vExpr = vExpr.setExpr(this.mapExpr(env, vExpr.getExpr()));
 				expr = expr.setExpr(vExpr);
 				order = order.put(i, expr);
 			}
@@ -106,26 +102,25 @@ namespace elmevio.manip.impl.data
 
 		private ForExpr mapForExpr(DataEnv env, ForExpr forExpr)
 		{
-			RemapperVisitor _this = this;
 			ForExpr v;
 
 			if (forExpr.isForEntity())
 			{
-				v = _this.toForExpr(_this.mapForEntityForExpr(env, forExpr.asForEntity()));
+				v = this.toForExpr(this.mapForEntityForExpr(env, forExpr.asForEntity()));
 			}
 			else if (forExpr.isForJoin())
 			{
-				forExpr = ForExpr.createForJoin(_this.mapForJoin(env, forExpr.asForJoin()));
+				forExpr = ForExpr.createForJoin(this.mapForJoin(env, forExpr.asForJoin()));
 				v = forExpr;
 			}
 			else if (forExpr.isGroupBy())
 			{
-				forExpr = ForExpr.createGroupBy(_this.mapGroupBy(env, forExpr.asGroupBy()));
+				forExpr = ForExpr.createGroupBy(this.mapGroupBy(env, forExpr.asGroupBy()));
 				v = forExpr;
 			}
 			else if (forExpr.isIterGroup())
 			{
-				v = _this.toForExpr(_this.mapIterGroup(env, forExpr.asIterGroup()));
+				v = this.toForExpr(this.mapIterGroup(env, forExpr.asIterGroup()));
 			}
 			else if (forExpr.isError())
 			{
@@ -147,31 +142,29 @@ namespace elmevio.manip.impl.data
 
 		private GroupByExpr mapGroupBy(DataEnv env, GroupByExpr expr)
 		{
-			RemapperVisitor _this = this;
 			GroupByForExpr iter = expr.getIter();
-			expr = expr.setIter(_this.mapGroupByForExpr(env, iter));
+			expr = expr.setIter(this.mapGroupByForExpr(env, iter));
 			// The filter is evaluated with the whole group-by pushed, but the group items only see
 			// the underlying iterator.
 			DataEnv env2 = DataEnvManip.push(this.schema, env, ForExpr.createGroupBy(expr), UNKNOWN);
-			expr = expr.setFilter(_this.mapExpr(env2, expr.getFilter()));
+			expr = expr.setFilter(this.mapExpr(env2, expr.getFilter()));
 			DataEnv env3 = DataEnvManip.push(this.schema, env, ForExprHelpers.toForExpr(iter), UNKNOWN);
-			expr = expr.setGroupItems(_this.mapGroupItems(env3, expr.getGroupItems()));
+			expr = expr.setGroupItems(this.mapGroupItems(env3, expr.getGroupItems()));
 			GroupByExpr _expr = expr;
 			return _expr;
 		}
 
 		private GroupByForExpr mapGroupByForExpr(DataEnv env, GroupByForExpr expr)
 		{
-			RemapperVisitor _this = this;
 			GroupByForExpr v;
 
 			if (expr.isForEntity())
 			{
-				v = _this.mapForEntityForExpr(env, expr.asForEntity());
+				v = this.mapForEntityForExpr(env, expr.asForEntity());
 			}
 			else if (expr.isIterGroup())
 			{
-				v = _this.mapIterGroup(env, expr.asIterGroup());
+				v = this.mapIterGroup(env, expr.asIterGroup());
 			}
 			else
 			{
@@ -183,11 +176,10 @@ namespace elmevio.manip.impl.data
 
 		private GroupItems mapGroupItems(DataEnv env2, GroupItems items)
 		{
-			RemapperVisitor _this = this;
 
 			for (int i = 0; i < items.size(); ++i)
 			{
-				items = items.put(i, _this.mapGroupItem(env2, items.get(i)));
+				items = items.put(i, this.mapGroupItem(env2, items.get(i)));
 			}
 
 			GroupItems _items = items;
@@ -196,13 +188,12 @@ namespace elmevio.manip.impl.data
 
 		private GroupItem mapGroupItem(DataEnv env, GroupItem item)
 		{
-			RemapperVisitor _this = this;
 			GroupItem v;
 
 			if (item.isExpr())
 			{
 				ValueExpr vExpr = item.asExpr();
-				vExpr = _this.mapExpr(env, vExpr);
+				vExpr = this.mapExpr(env, vExpr);
 				v = GroupItem.createExpr(vExpr);
 			}
 			else if (item.isEntity())
@@ -219,14 +210,13 @@ namespace elmevio.manip.impl.data
 
 		private ForEntities mapForJoin(DataEnv env, ForEntities entities)
 		{
-			RemapperVisitor _this = this;
 			int n = entities.size();
 
 			for (int i = 0; i < n; ++i)
 			{
 				ForEntity entity = entities.get(i);
 				// The position i is passed to the local check; that overload currently ignores it.
-				entities = entities.put(i, _this.mapForEntity(env, entity, i));
+				entities = entities.put(i, this.mapForEntity(env, entity, i));
 				// Each joined entity sees the ones before it, so the environment grows by one
 				// frame per entity. The entity pushed is the original one, not the mapped one.
 				env = DataEnvManip.push(this.schema, env, entity, EnvIdent.createUnknown());
@@ -238,18 +228,17 @@ namespace elmevio.manip.impl.data
 
 		private GroupByForExpr mapIterGroup(DataEnv env, IterGroupExpr expr)
 		{
-			RemapperVisitor _this = this;
 			GroupByForExpr v;
 
 			// A reference that is not free points inside the part being walked and stays as it is.
-			if (!DataEnvHelpers.isFree(env, expr.getRef(), _this.clipH, _this.insideHExpr))
+			if (!DataEnvHelpers.isFree(env, expr.getRef(), this.clipH, this.insideHExpr))
 			{
 				v = GroupByForExpr.createIterGroup(expr);
 			}
 			else
 			{
-				RemapperKey key = RemapperKey.createIterGroup(_this.getAbsoluteRef(env, expr.getRef()));
-				SelectedRemapper remap = _this.tryGetRemapperForEntity(key);
+				RemapperKey key = RemapperKey.createIterGroup(this.getAbsoluteRef(env, expr.getRef()));
+				SelectedRemapper remap = this.tryGetRemapperForEntity(key);
 
 				if (remap == null)
 				{
@@ -269,7 +258,7 @@ namespace elmevio.manip.impl.data
 						EntityRef absRef = apAct.getRef();
 						// The replacement iterates the parameter entity and keeps the old filter,
 						// with a constant-true text.
-						GroupByForExpr forEntityExpr = GroupByForExpr.mkForEntity(DomainExpr.mkLink(EnvRef.create(EnvRefKind.createParam(entityName), absRef), LinkPath.EMPTY), ValueExprWithText.create("\"true\"", _this.mapExpr(env, expr.getFilter())));
+						GroupByForExpr forEntityExpr = GroupByForExpr.mkForEntity(DomainExpr.mkLink(EnvRef.create(EnvRefKind.createParam(entityName), absRef), LinkPath.EMPTY), ValueExprWithText.create("\"true\"", this.mapExpr(env, expr.getFilter())));
 						v = forEntityExpr;
 					}
 					else if (act.isAddOptParam())
@@ -277,7 +266,7 @@ namespace elmevio.manip.impl.data
 						AddOptParamAction ap = act.asAddOptParam();
 						string entityName = ap.getEntity();
 						EntityRef absRef = ap.getRef();
-						GroupByForExpr forEntityExpr = GroupByForExpr.mkForEntity(DomainExpr.mkLink(EnvRef.create(EnvRefKind.createParam(entityName), absRef), LinkPath.EMPTY), ValueExprWithText.create("\"true\"", _this.mapExpr(env, expr.getFilter())));
+						GroupByForExpr forEntityExpr = GroupByForExpr.mkForEntity(DomainExpr.mkLink(EnvRef.create(EnvRefKind.createParam(entityName), absRef), LinkPath.EMPTY), ValueExprWithText.create("\"true\"", this.mapExpr(env, expr.getFilter())));
 						v = forEntityExpr;
 					}
 					else if (act.isAddVParam() || act.isDomainAll() || act.isIterGroup() || act.isLinkTo() || act.isLinkToValue() || act.isFunction())
@@ -296,15 +285,14 @@ namespace elmevio.manip.impl.data
 
 		private GroupByForExpr mapForEntityForExpr(DataEnv env, ForEntity iter)
 		{
-			RemapperVisitor _this = this;
 			// The filter sees the iterator's own frame; the domain is mapped in the outer
 			// environment, because a domain cannot refer to its own iterator.
 			DataEnv forExprEnv = DataEnvManip.push(this.schema, env, iter, EnvIdent.createUnknown());
-			iter = iter.setFilter(_this.marExprWithText(forExprEnv, iter.getFilter()));
-			iter = iter.setDomain(_this.mapDomain(env, iter.getDomain()));
+			iter = iter.setFilter(this.marExprWithText(forExprEnv, iter.getFilter()));
+			iter = iter.setDomain(this.mapDomain(env, iter.getDomain()));
 			// The rule lookup uses the domain after its conditions have been mapped, but a link
 			// domain keeps its reference, so the lookup key is the same.
-			RemapperAction remap = _this.tryGetRemapper(env, iter);
+			RemapperAction remap = this.tryGetRemapper(env, iter);
 			GroupByForExpr v;
 
 			if (remap == null)
@@ -313,35 +301,35 @@ namespace elmevio.manip.impl.data
 			}
 			else if (remap.isAddParam())
 			{
-				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(_this.mapForEntity(env, iter, remap));
+				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(this.mapForEntity(env, iter, remap));
 				v = forEntityExpr;
 			}
 			else if (remap.isAddOptParam())
 			{
-				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(_this.mapForEntity(env, iter, remap));
+				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(this.mapForEntity(env, iter, remap));
 				v = forEntityExpr;
 			}
 			else if (remap.isLinkTo())
 			{
-				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(_this.mapForEntity(env, iter, remap));
+				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(this.mapForEntity(env, iter, remap));
 				v = forEntityExpr;
 			}
 			else if (remap.isDomainAll())
 			{
-				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(_this.mapForEntity(env, iter, remap));
+				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(this.mapForEntity(env, iter, remap));
 				v = forEntityExpr;
 			}
 			else if (remap.isIterGroup())
 			{
 				// The rule's iterator-group index gets the same shift, from the clipped stack to
 				// the current stack depth.
-				int @ref = remap.asIterGroup().getRef() + DataEnvHelpers.getStackSize(env) - _this.clipH;
+				int @ref = remap.asIterGroup().getRef() + DataEnvHelpers.getStackSize(env) - this.clipH;
 				GroupByForExpr forEntityExpr = GroupByForExpr.mkIterGroup(@ref, iter.getFilter().getExpr());
 				v = forEntityExpr;
 			}
 			else if (remap.isAddVParam() || remap.isLinkToValue() || remap.isFunction())
 			{
-				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(_this.mapForEntity(env, iter, remap));
+				GroupByForExpr forEntityExpr = GroupByForExpr.createForEntity(this.mapForEntity(env, iter, remap));
 				v = forEntityExpr;
 			}
 			else
@@ -354,7 +342,6 @@ namespace elmevio.manip.impl.data
 
 		private DomainExpr mapDomain(DataEnv env, DomainExpr domain)
 		{
-			RemapperVisitor _this = this;
 			DomainExpr v;
 
 			if (domain.isLink() || domain.isAll())
@@ -365,14 +352,14 @@ namespace elmevio.manip.impl.data
 			{
 				WhereDomain where = domain.asWhere();
 				ValueExpr condition = where.getCondition();
-				condition = _this.mapExpr(env, condition);
+				condition = this.mapExpr(env, condition);
 				v = DomainExpr.createWhere(where.setCondition(condition));
 			}
 			else if (domain.isUserFunct())
 			{
 				UserFunct f = domain.asUserFunct();
 				ValueExprs args = f.getArgs();
-				args = _this.mapExprs(env, args);
+				args = this.mapExprs(env, args);
 				v = DomainExpr.createUserFunct(f.setArgs(args));
 			}
 			else
@@ -385,7 +372,6 @@ namespace elmevio.manip.impl.data
 
 		private ForEntity mapForEntity(DataEnv env, ForEntity iter, RemapperAction act, LinkPath domainLink)
 		{
-			RemapperVisitor _this = this;
 			ForEntity v;
 
 			if (act.isAddParam())
@@ -402,7 +388,7 @@ namespace elmevio.manip.impl.data
 			else if (act.isLinkTo())
 			{
 				LinkToAction action = act.asLinkTo();
-				ForEntity forEntity = iter.setDomain(DomainExpr.createLink(_this.doLinkAction(env, domainLink, action)));
+				ForEntity forEntity = iter.setDomain(DomainExpr.createLink(this.doLinkAction(env, domainLink, action)));
 				v = forEntity;
 			}
 			else if (act.isAddOptParam())
@@ -411,7 +397,7 @@ namespace elmevio.manip.impl.data
 				EntityRef hiddenRef = EntityRef.create("???");
 				// The rule's prefix is stripped from the link path; the parameter is expected to
 				// stand for that prefix.
-				domainLink = _this.subst(domainLink, action.getSubstPath());
+				domainLink = this.subst(domainLink, action.getSubstPath());
 				ForEntity forEntity = iter.setDomain(DomainExpr.createLink(LinkExpr.create(EnvRef.create(EnvRefKind.createParam(action.getEntity()), hiddenRef), domainLink)));
 				v = forEntity;
 			}
@@ -443,12 +429,11 @@ namespace elmevio.manip.impl.data
 		/// </summary>
 		private SelectedRemapper tryGetRemapperForEntity(RemapperKey key)
 		{
-			RemapperVisitor _this = this;
-			SelectedRemapper r = _this.tryGetRemapper(key);
+			SelectedRemapper r = this.tryGetRemapper(key);
 
 			if (r == null)
 			{
-				r = _this.tryGetLastChanceRemapper(key);
+				r = this.tryGetLastChanceRemapper(key);
 			}
 
 			SelectedRemapper _r = r;
@@ -497,7 +482,6 @@ namespace elmevio.manip.impl.data
 
 		private RemapperAction tryGetRemapper(DataEnv env, ForEntity iter)
 		{
-			RemapperVisitor _this = this;
 			DomainExpr domain = iter.getDomain();
 			LinkExpr linkDomain;
 			RemapperAction v;
@@ -508,12 +492,12 @@ namespace elmevio.manip.impl.data
 				linkDomain = domain.asLink();
 
 				// Links to frames inside the walked part are local and are never remapped.
-				if (_this.isLocalRef(env, linkDomain.getEnvRef().getRef()))
+				if (this.isLocalRef(env, linkDomain.getEnvRef().getRef()))
 				{
 					return null;
 				}
 
-				key = RemapperKey.createEnvRef(EnvRefKey.create(_this.getAbsoluteRef(env, linkDomain.getEnvRef().getRef()), false));
+				key = RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(env, linkDomain.getEnvRef().getRef()), false));
 			}
 			else if (domain.isAll())
 			{
@@ -528,7 +512,7 @@ namespace elmevio.manip.impl.data
 				throw ManipErrors.inconsistentSchema();
 			}
 
-			SelectedRemapper remap = _this.tryGetRemapperForEntity(key);
+			SelectedRemapper remap = this.tryGetRemapperForEntity(key);
 
 			if (remap == null)
 			{
@@ -544,7 +528,6 @@ namespace elmevio.manip.impl.data
 
 		private ForEntity mapForEntity(DataEnv env, ForEntity iter, RemapperAction act)
 		{
-			RemapperVisitor _this = this;
 			DomainExpr domain = iter.getDomain();
 			LinkPath domainLink;
 
@@ -561,13 +544,12 @@ namespace elmevio.manip.impl.data
 				throw ManipErrors.inconsistentSchema();
 			}
 
-			ForEntity forEntity = _this.mapForEntity(env, iter, act, domainLink);
+			ForEntity forEntity = this.mapForEntity(env, iter, act, domainLink);
 			return forEntity;
 		}
 
 		private ForEntity mapForEntity(DataEnv env, ForEntity entity, int no)
 		{
-			RemapperVisitor _this = this;
 			DomainExpr domain = entity.getDomain();
 			LinkPath domainLink;
 			RemapperKey key;
@@ -583,12 +565,12 @@ namespace elmevio.manip.impl.data
 				LinkExpr link = domain.asLink();
 				domainLink = link.getLinkPath();
 
-				if (_this.isLocalRef(env, link.getEnvRef().getRef(), no))
+				if (this.isLocalRef(env, link.getEnvRef().getRef(), no))
 				{
 					return entity;
 				}
 
-				key = RemapperKey.createEnvRef(EnvRefKey.create(_this.getAbsoluteRef(env, link.getEnvRef().getRef()), false));
+				key = RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(env, link.getEnvRef().getRef()), false));
 			}
 			else if (domain.isWhere() || domain.isUserFunct())
 			{
@@ -599,7 +581,7 @@ namespace elmevio.manip.impl.data
 				throw ManipErrors.inconsistentSchema();
 			}
 
-			SelectedRemapper remap = _this.tryGetRemapperForEntity(key);
+			SelectedRemapper remap = this.tryGetRemapperForEntity(key);
 
 			if (remap == null)
 			{
@@ -618,13 +600,13 @@ namespace elmevio.manip.impl.data
 				else if (act.isLinkTo())
 				{
 					LinkToAction action = act.asLinkTo();
-					entity = entity.setDomain(DomainExpr.createLink(_this.doLinkAction(env, domainLink, action)));
+					entity = entity.setDomain(DomainExpr.createLink(this.doLinkAction(env, domainLink, action)));
 				}
 				else if (act.isAddOptParam())
 				{
 					AddOptParamAction action = act.asAddOptParam();
 					EntityRef hiddenRef = EntityRef.create("???");
-					domainLink = _this.subst(domainLink, action.getSubstPath());
+					domainLink = this.subst(domainLink, action.getSubstPath());
 					entity = entity.setDomain(DomainExpr.createLink(LinkExpr.create(EnvRef.create(EnvRefKind.createParam(action.getEntity()), hiddenRef), domainLink)));
 				}
 				else if (act.isDomainAll())
@@ -758,8 +740,7 @@ namespace elmevio.manip.impl.data
 
 		private bool isLocalRef(DataEnv env, EnvRefKind envRef)
 		{
-			RemapperVisitor _this = this;
-			bool r = _this.isLocalRef(env, envRef, 0);
+			bool r = this.isLocalRef(env, envRef, 0);
 			return r;
 		}
 
@@ -795,32 +776,29 @@ namespace elmevio.manip.impl.data
 
 		public virtual RSIter walkIter(DataEnv env, RSIter iter)
 		{
-			RemapperVisitor _this = this;
 			insideHExpr = false;
 			stackOffset = 0;
 			IterRef @ref = iter.getBaseRef();
-			@ref = _this.mapIterRef(env, @ref);
+			@ref = this.mapIterRef(env, @ref);
 			RSIter _iter = iter.setBaseRef(@ref);
 			return _iter;
 		}
 
 		public virtual Expr walkExpr(DataEnv env, DataEnv folioEnv, Expr expr)
 		{
-			RemapperVisitor _this = this;
 			insideHExpr = false;
 			stackOffset = 0;
-			Expr _expr = _this.walkExprType(env, folioEnv, expr);
+			Expr _expr = this.walkExprType(env, folioEnv, expr);
 			return _expr;
 		}
 
 		private Expr walkExprType(DataEnv env, DataEnv folioEnv, Expr expr)
 		{
-			RemapperVisitor _this = this;
 			Expr v;
 
 			if (expr.isExprWithId())
 			{
-				v = Expr.createExprWithId(_this.mapExprWithId(env, folioEnv, expr.asExprWithId()));
+				v = Expr.createExprWithId(this.mapExprWithId(env, folioEnv, expr.asExprWithId()));
 			}
 			else if (expr.isError())
 			{
@@ -844,7 +822,6 @@ namespace elmevio.manip.impl.data
 
 		private ExprWithId mapExprWithId(DataEnv env, DataEnv folioEnv, ExprWithId exprWithId)
 		{
-			RemapperVisitor _this = this;
 			ExprKind kind = exprWithId.getExpr();
 			string id = exprWithId.getId();
 			ExprWithId v;
@@ -855,11 +832,11 @@ namespace elmevio.manip.impl.data
 			}
 			else if (kind.isLocal())
 			{
-				v = ExprWithId.create(id, ExprKind.createLocal(NewLocalExpr.create(kind.asLocal().getText(), _this.mapLocalExprKind(env, folioEnv, kind.asLocal().getKind()))));
+				v = ExprWithId.create(id, ExprKind.createLocal(NewLocalExpr.create(kind.asLocal().getText(), this.mapLocalExprKind(env, folioEnv, kind.asLocal().getKind()))));
 			}
 			else if (kind.isGlobal())
 			{
-				v = ExprWithId.create(id, ExprKind.createGlobal(_this.mapVar(env, kind.asGlobal())));
+				v = ExprWithId.create(id, ExprKind.createGlobal(this.mapVar(env, kind.asGlobal())));
 			}
 			else
 			{
@@ -871,7 +848,6 @@ namespace elmevio.manip.impl.data
 
 		private NewLocalExprKind mapLocalExprKind(DataEnv env, DataEnv folioEnv, NewLocalExprKind kind)
 		{
-			RemapperVisitor _this = this;
 			NewLocalExprKind v;
 
 			if (kind.isPageNr())
@@ -901,16 +877,16 @@ namespace elmevio.manip.impl.data
 			else if (kind.isFolioSum())
 			{
 				RSQueryVarRef query = kind.asFolioSum().getExpr();
-				query = _this.mapVar(folioEnv, query);
+				query = this.mapVar(folioEnv, query);
 				NewFolioSum fs = NewFolioSum.create(query, kind.asFolioSum().getKind());
 				v = NewLocalExprKind.createFolioSum(fs);
 			}
 			else if (kind.isWordy())
 			{
 				Wordy wordy = kind.asWordy();
-				VarRef value = VarRef.create(wordy.getValue().getIdent(), _this.mapVar(env, wordy.getValue().getQuery()));
-				VarRef majorText = VarRef.create(wordy.getMajorText().getIdent(), _this.mapVar(env, wordy.getMajorText().getQuery()));
-				VarRef minorText = VarRef.create(wordy.getMinorText().getIdent(), _this.mapVar(env, wordy.getMinorText().getQuery()));
+				VarRef value = VarRef.create(wordy.getValue().getIdent(), this.mapVar(env, wordy.getValue().getQuery()));
+				VarRef majorText = VarRef.create(wordy.getMajorText().getIdent(), this.mapVar(env, wordy.getMajorText().getQuery()));
+				VarRef minorText = VarRef.create(wordy.getMinorText().getIdent(), this.mapVar(env, wordy.getMinorText().getQuery()));
 				NewLocalExprKind lKind = NewLocalExprKind.createWordy(Wordy.create(value, majorText, minorText, wordy.getFormatText(), wordy.getTextLang()));
 				v = lKind;
 			}
@@ -924,16 +900,14 @@ namespace elmevio.manip.impl.data
 
 		private RSQueryVarRef mapVar(DataEnv env, RSQueryVarRef vRef)
 		{
-			RemapperVisitor _this = this;
-			RSQueryVarRef _vRef = vRef.setExpr(_this.marExprWithText(env, vRef.getExpr()));
+			RSQueryVarRef _vRef = vRef.setExpr(this.marExprWithText(env, vRef.getExpr()));
 			return _vRef;
 		}
 
 		private ValueExprWithText marExprWithText(DataEnv env, ValueExprWithText tExpr)
 		{
-			RemapperVisitor _this = this;
 			ValueExpr vExpr = tExpr.getExpr();
-			ValueExpr nExpr = _this.mapExpr(env, vExpr);
+			ValueExpr nExpr = this.mapExpr(env, vExpr);
 			tExpr = tExpr.setExpr(nExpr);
 
 			// When mapping changed the expression, its stored text no longer describes it, so the
@@ -949,42 +923,41 @@ namespace elmevio.manip.impl.data
 
 		private ValueExpr mapExpr(DataEnv env, ValueExpr expr)
 		{
-			RemapperVisitor _this = this;
 			ValueExpr v;
 
 			if (expr.isAggregation())
 			{
-				v = ValueExpr.createAggregation(_this.mapAggregation(env, expr.asAggregation()));
+				v = ValueExpr.createAggregation(this.mapAggregation(env, expr.asAggregation()));
 			}
 			else if (expr.isCmpMany())
 			{
-				v = ValueExpr.createCmpMany(_this.mapCmpMany(env, expr.asCmpMany()));
+				v = ValueExpr.createCmpMany(this.mapCmpMany(env, expr.asCmpMany()));
 			}
 			else if (expr.isCount())
 			{
-				v = ValueExpr.createCount(_this.mapForExpr(env, expr.asCount()));
+				v = ValueExpr.createCount(this.mapForExpr(env, expr.asCount()));
 			}
 			else if (expr.isExists())
 			{
-				v = ValueExpr.createExists(_this.mapForExpr(env, expr.asExists()));
+				v = ValueExpr.createExists(this.mapForExpr(env, expr.asExists()));
 			}
 			else if (expr.isMultiExpr())
 			{
-				v = ValueExpr.createMultiExpr(_this.mapMultiExpr(env, expr.asMultiExpr()));
+				v = ValueExpr.createMultiExpr(this.mapMultiExpr(env, expr.asMultiExpr()));
 			}
 			else if (expr.isValueParam())
 			{
-				v = _this.mapValueParam(expr.asValueParam(), env);
+				v = this.mapValueParam(expr.asValueParam(), env);
 			}
 			else if (expr.isAttribute())
 			{
-				expr = ValueExpr.createAttribute(_this.mapAttribute(env, expr.asAttribute()));
+				expr = ValueExpr.createAttribute(this.mapAttribute(env, expr.asAttribute()));
 				v = expr;
 			}
 			else if (expr.isBinaryExpr())
 			{
 				BinaryValueExpr bExpr = expr.asBinaryExpr();
-				expr = ValueExpr.createBinaryExpr(BinaryValueExpr.create(_this.mapExpr(env, bExpr.getE1()), _this.mapExpr(env, bExpr.getE2()), bExpr.getKind()));
+				expr = ValueExpr.createBinaryExpr(BinaryValueExpr.create(this.mapExpr(env, bExpr.getE1()), this.mapExpr(env, bExpr.getE2()), bExpr.getKind()));
 				v = expr;
 			}
 			else if (expr.isConstVal())
@@ -993,7 +966,7 @@ namespace elmevio.manip.impl.data
 			}
 			else if (expr.isUnary())
 			{
-				v = ValueExpr.createUnary(UnaryValueExpr.create(_this.mapExpr(env, expr.asUnary().getExpr()), expr.asUnary().getKind()));
+				v = ValueExpr.createUnary(UnaryValueExpr.create(this.mapExpr(env, expr.asUnary().getExpr()), expr.asUnary().getKind()));
 			}
 			else if (expr.isSpecialSql())
 			{
@@ -1001,11 +974,11 @@ namespace elmevio.manip.impl.data
 			}
 			else if (expr.isValueRef())
 			{
-				v = _this.mapValueRef(expr.asValueRef(), env);
+				v = this.mapValueRef(expr.asValueRef(), env);
 			}
 			else if (expr.isParentheses())
 			{
-				v = ValueExpr.createParentheses(_this.mapExpr(env, expr.asParentheses()));
+				v = ValueExpr.createParentheses(this.mapExpr(env, expr.asParentheses()));
 			}
 			else if (expr.isExprRef())
 			{
@@ -1021,23 +994,23 @@ namespace elmevio.manip.impl.data
 			}
 			else if (expr.isAggregationWithRef())
 			{
-				v = ValueExpr.createAggregationWithRef(_this.mapAggregationWithRef(env, expr.asAggregationWithRef()));
+				v = ValueExpr.createAggregationWithRef(this.mapAggregationWithRef(env, expr.asAggregationWithRef()));
 			}
 			else if (expr.isCmpManyWithRef())
 			{
-				v = ValueExpr.createCmpManyWithRef(_this.mapCmpManyWithRef(env, expr.asCmpManyWithRef()));
+				v = ValueExpr.createCmpManyWithRef(this.mapCmpManyWithRef(env, expr.asCmpManyWithRef()));
 			}
 			else if (expr.isExistsWithRef())
 			{
-				v = ValueExpr.createExistsWithRef(_this.mapForExprVal(env, expr.asExistsWithRef()));
+				v = ValueExpr.createExistsWithRef(this.mapForExprVal(env, expr.asExistsWithRef()));
 			}
 			else if (expr.isCountWithRef())
 			{
-				v = ValueExpr.createCountWithRef(_this.mapForExprVal(env, expr.asCountWithRef()));
+				v = ValueExpr.createCountWithRef(this.mapForExprVal(env, expr.asCountWithRef()));
 			}
 			else if (expr.isHierarchyExpr())
 			{
-				v = ValueExpr.createHierarchyExpr(_this.mapHierarchyExpr(env, expr.asHierarchyExpr()));
+				v = ValueExpr.createHierarchyExpr(this.mapHierarchyExpr(env, expr.asHierarchyExpr()));
 			}
 			else
 			{
@@ -1051,24 +1024,23 @@ namespace elmevio.manip.impl.data
 
 		private HierarchyExpr mapHierarchyExpr(DataEnv env, HierarchyExpr expr)
 		{
-			RemapperVisitor _this = this;
 			EnvRef @ref = expr.getEnvRef();
 			// Passing true first looks for a rule keyed as an iterated reference and falls back to
 			// the plain key; see tryGetRemapperForEntity(env, iterate, envRef).
-			expr = expr.setEnvRef(_this.mapLinkExpr(env, LinkExpr.create(@ref, LinkPath.EMPTY), true).getEnvRef());
+			expr = expr.setEnvRef(this.mapLinkExpr(env, LinkExpr.create(@ref, LinkPath.EMPTY), true).getEnvRef());
 			HierarchyExprKind kind = expr.getKind();
 			// insideHExpr, stackOffset and clipH are shared fields that nested mapping reads, so
 			// they are saved here and restored before returning. Any exit that skips the restore
 			// leaves them changed for the rest of the walk.
-			bool oldInsideHeExpr = _this.insideHExpr;
-			int oldStackOffset = _this.stackOffset;
-			int oldClipH = _this.clipH;
+			bool oldInsideHeExpr = this.insideHExpr;
+			int oldStackOffset = this.stackOffset;
+			int oldClipH = this.clipH;
 			int localRef = DataEnvHelpers.asLocal(@ref);
 			// References inside the hierarchy expression are resolved relative to the referenced
 			// frame, so its local index is added to the offset used when computing absolute
 			// references.
-			_this.stackOffset += localRef;
-			_this.insideHExpr = true;
+			this.stackOffset += localRef;
+			this.insideHExpr = true;
 
 			if (kind.isPath())
 			{
@@ -1078,13 +1050,13 @@ namespace elmevio.manip.impl.data
 				env = DataEnvManip.cutEnv(env, @ref);
 				int newSize = DataEnvHelpers.getStackSize(env);
 
-				if (newSize < _this.clipH)
+				if (newSize < this.clipH)
 				{
-					_this.clipH = newSize;
+					this.clipH = newSize;
 				}
 
 				PathExpr pExpr = kind.asPath();
-				kind = HierarchyExprKind.createPath(pExpr.setPathElem(_this.mapExpr(env, pExpr.getPathElem())));
+				kind = HierarchyExprKind.createPath(pExpr.setPathElem(this.mapExpr(env, pExpr.getPathElem())));
 				expr = expr.setKind(kind);
 			}
 			else if (!kind.isLevel())
@@ -1092,21 +1064,20 @@ namespace elmevio.manip.impl.data
 				throw ManipErrors.inconsistentSchema();
 			}
 
-			_this.insideHExpr = oldInsideHeExpr;
-			_this.stackOffset = oldStackOffset;
-			_this.clipH = oldClipH;
+			this.insideHExpr = oldInsideHeExpr;
+			this.stackOffset = oldStackOffset;
+			this.clipH = oldClipH;
 			HierarchyExpr _expr = expr;
 			return _expr;
 		}
 
 		private ForExprVal mapForExprVal(DataEnv env, ForExprVal val)
 		{
-			RemapperVisitor _this = this;
 			ForExprVal v;
 
 			if (val.isForExpr())
 			{
-				v = ForExprVal.createForExpr(_this.mapForExpr(env, val.asForExpr()));
+				v = ForExprVal.createForExpr(this.mapForExpr(env, val.asForExpr()));
 			}
 			else if (val.isRef())
 			{
@@ -1122,66 +1093,62 @@ namespace elmevio.manip.impl.data
 
 		private CmpManyWithRefExpr mapCmpManyWithRef(DataEnv env, CmpManyWithRefExpr expr)
 		{
-			RemapperVisitor _this = this;
-			expr = expr.setValueExpr(_this.mapExpr(env, expr.getValueExpr()));
+			expr = expr.setValueExpr(this.mapExpr(env, expr.getValueExpr()));
 			ForExprVal iter = expr.getIter();
-			expr = expr.setIter(_this.mapForExprVal(env, iter));
+			expr = expr.setIter(this.mapForExprVal(env, iter));
 			// Unlike aggregations, the frame here is looked up from the already-mapped iterator.
-			ForExpr forExpr = IdHelper.tryGetForExpr(expr.getIter(), _this.exprs);
+			ForExpr forExpr = IdHelper.tryGetForExpr(expr.getIter(), this.exprs);
 
 			if (forExpr != null)
 			{
 				env = DataEnvManip.push(this.schema, env, forExpr, UNKNOWN);
 			}
 
-			expr = expr.setExpr(_this.mapExpr(env, expr.getExpr()));
+			expr = expr.setExpr(this.mapExpr(env, expr.getExpr()));
 			CmpManyWithRefExpr _expr = expr;
 			return _expr;
 		}
 
 		private AggregationWithRefExpr mapAggregationWithRef(DataEnv env, AggregationWithRefExpr expr)
 		{
-			RemapperVisitor _this = this;
 			ForExprVal iter = expr.getIter();
-			expr = expr.setIter(_this.mapForExprVal(env, expr.getIter()));
+			expr = expr.setIter(this.mapForExprVal(env, expr.getIter()));
 			// The frame is looked up from the iterator as it was before mapping. When no
 			// expression is found for the reference, the inner expression is mapped with no extra
 			// frame.
-			ForExpr forExpr = IdHelper.tryGetForExpr(iter, _this.exprs);
+			ForExpr forExpr = IdHelper.tryGetForExpr(iter, this.exprs);
 
 			if (forExpr != null)
 			{
 				env = DataEnvManip.push(this.schema, env, forExpr, UNKNOWN);
 			}
 
-			expr = expr.setExpr(_this.mapExpr(env, expr.getExpr()));
+			expr = expr.setExpr(this.mapExpr(env, expr.getExpr()));
 			AggregationWithRefExpr _expr = expr;
 			return _expr;
 		}
 
 		private CmpManyExpr mapCmpMany(DataEnv env, CmpManyExpr expr)
 		{
-			RemapperVisitor _this = this;
-			expr = expr.setValueExpr(_this.mapExpr(env, expr.getValueExpr()));
+			expr = expr.setValueExpr(this.mapExpr(env, expr.getValueExpr()));
 			ForExpr iter = expr.getIter();
 			// The inner expression is mapped in an environment built from the unmapped iterator.
 			// The iterator is only replaced afterwards, so the order of these lines decides which
 			// iterator the inner frame is built from.
-			expr = expr.setExpr(_this.mapExpr(DataEnvManip.push(this.schema, env, iter, UNKNOWN), expr.getExpr()));
-			expr = expr.setIter(_this.mapForExpr(env, iter));
+			expr = expr.setExpr(this.mapExpr(DataEnvManip.push(this.schema, env, iter, UNKNOWN), expr.getExpr()));
+			expr = expr.setIter(this.mapForExpr(env, iter));
 			CmpManyExpr _expr = expr;
 			return _expr;
 		}
 
 		private AggregationExpr mapAggregation(DataEnv env, AggregationExpr expr)
 		{
-			RemapperVisitor _this = this;
 			// The same order as for comparisons: the frame for the inner expression comes from the
 			// original iterator, taken before the iterator is remapped.
 			DataEnv env2 = DataEnvManip.push(this.schema, env, expr.getIter(), UNKNOWN);
-			expr = expr.setExpr(_this.mapExpr(env2, expr.getExpr()));
+			expr = expr.setExpr(this.mapExpr(env2, expr.getExpr()));
 			ForExpr iter = expr.getIter();
-			expr = expr.setIter(_this.mapForExpr(env, iter));
+			expr = expr.setIter(this.mapForExpr(env, iter));
 			AggregationExpr _expr = expr;
 			return _expr;
 		}
@@ -1236,8 +1203,7 @@ namespace elmevio.manip.impl.data
 
 		private ValueExpr mapValueParam(string name, DataEnv env)
 		{
-			RemapperVisitor _this = this;
-			SelectedRemapper remapper = _this.tryGetRemapper(RemapperKey.createVParam(name));
+			SelectedRemapper remapper = this.tryGetRemapper(RemapperKey.createVParam(name));
 			ValueExpr v;
 
 			if (remapper == null)
@@ -1246,7 +1212,7 @@ namespace elmevio.manip.impl.data
 			}
 			else
 			{
-				v = _this.mapValue(remapper, env);
+				v = this.mapValue(remapper, env);
 			}
 
 			return v;
@@ -1254,20 +1220,19 @@ namespace elmevio.manip.impl.data
 
 		private ValueExpr mapValueRef(LocalEnvRef _ref, DataEnv env)
 		{
-			RemapperVisitor _this = this;
 			SelectedRemapper remapper;
 			ValueExpr v;
 
 			// Only free references are looked up, and without the default rule, so a value
 			// reference with no selected rule keeps its original position.
-			if (DataEnvHelpers.isFree(env, _ref.getStackIx(), _this.clipH, _this.insideHExpr))
+			if (DataEnvHelpers.isFree(env, _ref.getStackIx(), this.clipH, this.insideHExpr))
 			{
-				RemapperKey key = RemapperKey.createEnvRef(EnvRefKey.create(_this.getAbsoluteRef(env, EnvRefKind.createLocal(_ref)), false));
-				remapper = _this.tryGetRemapper(key);
+				RemapperKey key = RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(env, EnvRefKind.createLocal(_ref)), false));
+				remapper = this.tryGetRemapper(key);
 
 				if (remapper != null)
 				{
-					return _this.mapValue(remapper, env);
+					return this.mapValue(remapper, env);
 				}
 			}
 
@@ -1278,18 +1243,16 @@ namespace elmevio.manip.impl.data
 
 		private MultiValueExpr mapMultiExpr(DataEnv env, MultiValueExpr expr)
 		{
-			RemapperVisitor _this = this;
-			MultiValueExpr _expr = expr.setExprs(_this.mapExprs(env, expr.getExprs()));
+			MultiValueExpr _expr = expr.setExprs(this.mapExprs(env, expr.getExprs()));
 			return _expr;
 		}
 
 		private ValueExprs mapExprs(DataEnv env, ValueExprs vExprs)
 		{
-			RemapperVisitor _this = this;
 
 			for (int i = 0; i < vExprs.size(); ++i)
 			{
-				vExprs = vExprs.put(i, _this.mapExpr(env, vExprs.get(i)));
+				vExprs = vExprs.put(i, this.mapExpr(env, vExprs.get(i)));
 			}
 
 			ValueExprs _vExprs = vExprs;
@@ -1298,19 +1261,17 @@ namespace elmevio.manip.impl.data
 
 		private AttrValueExpr mapAttribute(DataEnv env, AttrValueExpr expr)
 		{
-			RemapperVisitor _this = this;
 			LinkExpr link = LinkExpr.create(expr.getEnvRef(), expr.getLinkPath());
-			link = _this.mapLinkExpr(env, link, false);
+			link = this.mapLinkExpr(env, link, false);
 			AttrValueExpr _expr = expr.setEnvRef(link.getEnvRef()).setLinkPath(link.getLinkPath());
 			return _expr;
 		}
 
 		private LinkExpr mapLinkExpr(DataEnv env, LinkExpr expr, bool iterate)
 		{
-			RemapperVisitor _this = this;
 			LinkExpr v;
 
-			if (_this.isLocalRef(env, expr.getEnvRef().getRef()))
+			if (this.isLocalRef(env, expr.getEnvRef().getRef()))
 			{
 				v = expr;
 			}
@@ -1318,11 +1279,11 @@ namespace elmevio.manip.impl.data
 			{
 				EnvRef @ref = expr.getEnvRef();
 				SelectedRemapper remapper = null;
-				remapper = _this.tryGetRemapperForEntity(env, iterate, @ref);
+				remapper = this.tryGetRemapperForEntity(env, iterate, @ref);
 
 				if (remapper != null)
 				{
-					v = _this.doAction(env, expr, remapper.getAction());
+					v = this.doAction(env, expr, remapper.getAction());
 				}
 				else
 				{
@@ -1335,19 +1296,18 @@ namespace elmevio.manip.impl.data
 
 		private SelectedRemapper tryGetRemapperForEntity(DataEnv env, bool iterate, EnvRef envRef)
 		{
-			RemapperVisitor _this = this;
 			SelectedRemapper remapper = null;
 
 			// The iterated key is only tried when asked for. If no rule matches it, the plain key
 			// is always tried as a fallback.
 			if (iterate)
 			{
-				remapper = _this.tryGetRemapperForEntity(RemapperKey.createEnvRef(EnvRefKey.create(_this.getAbsoluteRef(env, envRef.getRef()), true)));
+				remapper = this.tryGetRemapperForEntity(RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(env, envRef.getRef()), true)));
 			}
 
 			if (remapper == null)
 			{
-				remapper = _this.tryGetRemapperForEntity(RemapperKey.createEnvRef(EnvRefKey.create(_this.getAbsoluteRef(env, envRef.getRef()), false)));
+				remapper = this.tryGetRemapperForEntity(RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(env, envRef.getRef()), false)));
 			}
 
 			SelectedRemapper _remapper = remapper;
@@ -1356,7 +1316,6 @@ namespace elmevio.manip.impl.data
 
 		private LinkExpr doAction(DataEnv env, LinkExpr expr, RemapperAction action)
 		{
-			RemapperVisitor _this = this;
 
 			if (action.isAddParam())
 			{
@@ -1368,13 +1327,13 @@ namespace elmevio.manip.impl.data
 			else if (action.isAddOptParam())
 			{
 				AddOptParamAction act = action.asAddOptParam();
-				var linkPath = _this.subst(expr.getLinkPath(), act.getSubstPath());
+				var linkPath = this.subst(expr.getLinkPath(), act.getSubstPath());
 				expr = expr.setEnvRef(EnvRef.create(EnvRefKind.createParam(action.asAddOptParam().getEntity()), action.asAddOptParam().getRef())).setLinkPath(linkPath);
 			}
 			else if (action.isLinkTo())
 			{
 				LinkToAction act = action.asLinkTo();
-				expr = _this.doLinkAction(env, expr.getLinkPath(), act);
+				expr = this.doLinkAction(env, expr.getLinkPath(), act);
 			}
 			else if (action.isDomainAll())
 			{
@@ -1469,8 +1428,7 @@ namespace elmevio.manip.impl.data
 
 		private int getAbsoluteRef(DataEnv localEnv, int _ref)
 		{
-			RemapperVisitor _this = this;
-			var r = RemapperVisitor.asLocal(_this.getAbsoluteRef(localEnv, EnvRefKind.mkLocal(_ref, 0)));
+			var r = RemapperVisitor.asLocal(this.getAbsoluteRef(localEnv, EnvRefKind.mkLocal(_ref, 0)));
 			return r;
 		}
 

@@ -38,22 +38,19 @@ namespace elmevio.odl.impl.common
         /// </summary>
         public virtual QueryEnv extendEnv(QueryEnv env, ForExpr iter, EnvIdent ident)
         {
-            TrustedEnvUtils _this = this;
-            QueryEnv result = _this.notNull(_this.eu.tryExtendEnv(env, iter, ident));
+            QueryEnv result = this.notNull(this.eu.tryExtendEnv(env, iter, ident));
             return result;
         }
         
         public virtual QueryEnv extendEnv(QueryEnv env, ForEntity axis, EnvIdent ident)
         {
-            TrustedEnvUtils _this = this;
-            QueryEnv result = _this.notNull(_this.eu.tryExtendEnv(env, axis, ident));
+            QueryEnv result = this.notNull(this.eu.tryExtendEnv(env, axis, ident));
             return result;
         }
         
         public virtual QueryEnv extendFilterEnv(QueryEnv env, DomainExpr expr, EnvIdent ident)
         {
-            TrustedEnvUtils _this = this;
-            QueryEnv result = _this.notNull(_this.eu.tryExtendFilterEnv(env, expr, ident));
+            QueryEnv result = this.notNull(this.eu.tryExtendFilterEnv(env, expr, ident));
             return result;
         }
         

@@ -91,7 +91,6 @@ namespace elmevio.odl.impl.utils
         /// </summary>
         private EnvRef map(EnvRef @ref, int d)
         {
-            EnvStackRefChanger _this = this;
             EnvRefKind kind = @ref.getRef();
             EnvRef res;
             if (kind.isParam())
@@ -100,7 +99,7 @@ namespace elmevio.odl.impl.utils
             }
             else if (kind.isLocal())
             {
-                res = @ref.setRef(EnvRefKind.createLocal(_this.map(kind.asLocal(), d)));
+                res = @ref.setRef(EnvRefKind.createLocal(this.map(kind.asLocal(), d)));
             }
             else
             {
@@ -111,19 +110,17 @@ namespace elmevio.odl.impl.utils
 
         private LocalEnvRef map(LocalEnvRef giRef, int d)
         {
-            EnvStackRefChanger _this = this;
-            LocalEnvRef res = giRef.setStackIx(_this.map(giRef.getStackIx(), d));
+            LocalEnvRef res = giRef.setStackIx(this.map(giRef.getStackIx(), d));
             return res;
         }
 
         private RSQueryNode map(RSQueryNode node, int d)
         {
-            EnvStackRefChanger _this = this;
             QueryVars qvs = node.getVars();
             for (int i = 0; i < qvs.size(); i++)
             {
                 QueryVar qv = qvs.get(i);
-                QueryVarExpr expr = _this.map(qv.getExpr(), d);
+                QueryVarExpr expr = this.map(qv.getExpr(), d);
                 qv = qv.setExpr(expr);
                 qvs = qvs.put(i, qv);
             }
@@ -134,9 +131,9 @@ namespace elmevio.odl.impl.utils
                 // The depth is taken before the iterator expression is replaced. The child node
                 // sees one more scope, for the iterator's variable, than the iterator expression
                 // does.
-                int depth = _this.getDepth(iter.getExpr().getIter());
-                iter = iter.setExpr(_this.map(iter.getExpr(), d));
-                iter = iter.setNode(_this.map(iter.getNode(), d + depth));
+                int depth = this.getDepth(iter.getExpr().getIter());
+                iter = iter.setExpr(this.map(iter.getExpr(), d));
+                iter = iter.setNode(this.map(iter.getNode(), d + depth));
                 iters = iters.put(i, iter);
             }
             RSQueryNode res = node.setVars(qvs).setIters(iters);
@@ -145,15 +142,14 @@ namespace elmevio.odl.impl.utils
 
         private QueryVarExpr map(QueryVarExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             QueryVarExpr res;
             if (expr.isValueExpr())
             {
-                res = QueryVarExpr.createValueExpr(_this.map(expr.asValueExpr(), d));
+                res = QueryVarExpr.createValueExpr(this.map(expr.asValueExpr(), d));
             }
             else if (expr.isIdentExpr())
             {
-                res = QueryVarExpr.createIdentExpr(_this.map(expr.asIdentExpr(), d));
+                res = QueryVarExpr.createIdentExpr(this.map(expr.asIdentExpr(), d));
             }
             else
             {
@@ -164,29 +160,26 @@ namespace elmevio.odl.impl.utils
 
         private IdentExpr map(IdentExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setEnvRef(_this.map(expr.getEnvRef(), d));
+            expr = expr.setEnvRef(this.map(expr.getEnvRef(), d));
             return expr;
         }
 
         private OrderedForExpr map(OrderedForExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             // The sort order is evaluated inside the iteration, so it is one scope deeper than the
             // iterator expression.
-            int depth = _this.getDepth(expr.getIter());
-            expr = expr.setIter(_this.map(expr.getIter(), d));
-            expr = expr.setSortOrder(_this.map(expr.getSortOrder(), d + depth));
+            int depth = this.getDepth(expr.getIter());
+            expr = expr.setIter(this.map(expr.getIter(), d));
+            expr = expr.setSortOrder(this.map(expr.getSortOrder(), d + depth));
             return expr;
         }
 
         private SortOrder map(SortOrder order, int d)
         {
-            EnvStackRefChanger _this = this;
             for (int i = 0; i < order.size(); i++)
             {
                 OrderExpr oe = order.get(i);
-                oe = oe.setExpr(_this.map(oe.getExpr(), d));
+                oe = oe.setExpr(this.map(oe.getExpr(), d));
                 order = order.put(i, oe);
             }
             return order;
@@ -194,23 +187,22 @@ namespace elmevio.odl.impl.utils
 
         private ForExpr map(ForExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             ForExpr res;
             if (expr.isForEntity())
             {
-                res = ForExpr.createForEntity(_this.map(expr.asForEntity(), d));
+                res = ForExpr.createForEntity(this.map(expr.asForEntity(), d));
             }
             else if (expr.isForJoin())
             {
-                res = ForExpr.createForJoin(_this.map(expr.asForJoin(), d));
+                res = ForExpr.createForJoin(this.map(expr.asForJoin(), d));
             }
             else if (expr.isGroupBy())
             {
-                res = ForExpr.createGroupBy(_this.map(expr.asGroupBy(), d));
+                res = ForExpr.createGroupBy(this.map(expr.asGroupBy(), d));
             }
             else if (expr.isIterGroup())
             {
-                res = _this.map(expr.asIterGroup(), false, d);
+                res = this.map(expr.asIterGroup(), false, d);
             }
             else
             {
@@ -227,13 +219,12 @@ namespace elmevio.odl.impl.utils
         /// </summary>
         private ForExpr map(IterGroupExpr expr, bool insideGroupBy, int d)
         {
-            EnvStackRefChanger _this = this;
-            int ix = _this.map(expr.getRef(), d);
-            ForExpr ofe = _this.outerForExprOrNull;
+            int ix = this.map(expr.getRef(), d);
+            ForExpr ofe = this.outerForExprOrNull;
             ForExpr res;
             if (ix >= 0)
             {
-                res = ForExpr.createIterGroup(IterGroupExpr.create(ix, _this.map(expr.getFilter(), d)));
+                res = ForExpr.createIterGroup(IterGroupExpr.create(ix, this.map(expr.getFilter(), d)));
             }
             else if (ofe != null && !insideGroupBy)
             {
@@ -248,21 +239,19 @@ namespace elmevio.odl.impl.utils
 
         private ForEntity map(ForEntity iter, int d)
         {
-            EnvStackRefChanger _this = this;
-            iter = iter.setDomain(_this.map(iter.getDomain(), d));
+            iter = iter.setDomain(this.map(iter.getDomain(), d));
             // The filter runs inside the entity iteration and sees its variable, hence d + 1. The
             // domain is evaluated outside it.
-            iter = iter.setFilter(_this.map(iter.getFilter(), d + 1));
+            iter = iter.setFilter(this.map(iter.getFilter(), d + 1));
             return iter;
         }
 
         private DomainExpr map(DomainExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             DomainExpr res;
             if (expr.isLink())
             {
-                res = DomainExpr.createLink(_this.map(expr.asLink(), d));
+                res = DomainExpr.createLink(this.map(expr.asLink(), d));
             }
             else if (expr.isAll())
             {
@@ -271,12 +260,12 @@ namespace elmevio.odl.impl.utils
             else if (expr.isWhere())
             {
                 WhereDomain wd = expr.asWhere();
-                res = DomainExpr.createWhere(wd.setCondition(_this.map(expr.asWhere().getCondition(), d)));
+                res = DomainExpr.createWhere(wd.setCondition(this.map(expr.asWhere().getCondition(), d)));
             }
             else if (expr.isUserFunct())
             {
                 UserFunct uf = expr.asUserFunct();
-                uf = uf.setArgs(_this.map(uf.getArgs(), d));
+                uf = uf.setArgs(this.map(uf.getArgs(), d));
                 res = DomainExpr.createUserFunct(uf);
             }
             else
@@ -288,24 +277,21 @@ namespace elmevio.odl.impl.utils
 
         private LinkExpr map(LinkExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            LinkExpr res = expr.setEnvRef(_this.map(expr.getEnvRef(), d));
+            LinkExpr res = expr.setEnvRef(this.map(expr.getEnvRef(), d));
             return res;
         }
 
         private ValueExprWithText map(ValueExprWithText expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            ValueExprWithText res = expr.setExpr(_this.map(expr.getExpr(), d));
+            ValueExprWithText res = expr.setExpr(this.map(expr.getExpr(), d));
             return res;
         }
 
         private ForEntities map(ForEntities iters, int d)
         {
-            EnvStackRefChanger _this = this;
             // Each entity in a join is nested one scope deeper than the one before it. Entity i is
             // mapped at d + i, so later domains can refer to earlier entities.
-            for (int i = 0; i < iters.size(); iters = iters.put(i, _this.map(iters.get(i), d + i)), i++)
+            for (int i = 0; i < iters.size(); iters = iters.put(i, this.map(iters.get(i), d + i)), i++)
             {
                 // nothing
             }
@@ -314,26 +300,24 @@ namespace elmevio.odl.impl.utils
 
         private GroupByExpr map(GroupByExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setIter(_this.map(expr.getIter(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // Group items and the filter are evaluated within the group-by iteration, one scope
             // below its iterator.
-            expr = expr.setGroupItems(_this.map(expr.getGroupItems(), d + 1));
-            expr = expr.setFilter(_this.map(expr.getFilter(), d + 1));
+            expr = expr.setGroupItems(this.map(expr.getGroupItems(), d + 1));
+            expr = expr.setFilter(this.map(expr.getFilter(), d + 1));
             return expr;
         }
 
         private GroupByForExpr map(GroupByForExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             GroupByForExpr res;
             if (expr.isForEntity())
             {
-                res = GroupByForExpr.createForEntity(_this.map(expr.asForEntity(), d));
+                res = GroupByForExpr.createForEntity(this.map(expr.asForEntity(), d));
             }
             else if (expr.isIterGroup())
             {
-                res = ForExprHelpers.toGroupByForExpr(_this.map(expr.asIterGroup(), true, d));
+                res = ForExprHelpers.toGroupByForExpr(this.map(expr.asIterGroup(), true, d));
             }
             else
             {
@@ -344,8 +328,7 @@ namespace elmevio.odl.impl.utils
 
         private GroupItems map(GroupItems items, int d)
         {
-            EnvStackRefChanger _this = this;
-            for (int i = 0; i < items.size(); items = items.put(i, _this.map(items.get(i), d)), i++)
+            for (int i = 0; i < items.size(); items = items.put(i, this.map(items.get(i), d)), i++)
             {
                 // nothing
             }
@@ -354,11 +337,10 @@ namespace elmevio.odl.impl.utils
 
         private GroupItem map(GroupItem item, int d)
         {
-            EnvStackRefChanger _this = this;
             GroupItem res;
             if (item.isExpr())
             {
-                res = GroupItem.createExpr(_this.map(item.asExpr(), d));
+                res = GroupItem.createExpr(this.map(item.asExpr(), d));
             }
             else if (item.isEntity())
             {
@@ -381,14 +363,12 @@ namespace elmevio.odl.impl.utils
 
         private ValueExpr map(ValueExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            ValueExpr res = VExprHelper.toValueExpr(_this.map(VExprHelper.toVExpr(expr), d));
+            ValueExpr res = VExprHelper.toValueExpr(this.map(VExprHelper.toVExpr(expr), d));
             return res;
         }
 
         private VExpr map(VExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             VExpr res;
             if (expr.isConstVal())
             {
@@ -396,7 +376,7 @@ namespace elmevio.odl.impl.utils
             }
             else if (expr.isParentheses())
             {
-                res = VExpr.createParentheses(_this.map(expr.asParentheses(), d));
+                res = VExpr.createParentheses(this.map(expr.asParentheses(), d));
             }
             else if (expr.isValueParam())
             {
@@ -404,39 +384,39 @@ namespace elmevio.odl.impl.utils
             }
             else if (expr.isUnary())
             {
-                res = VExpr.createUnary(_this.map(expr.asUnary(), d));
+                res = VExpr.createUnary(this.map(expr.asUnary(), d));
             }
             else if (expr.isBinaryExpr())
             {
-                res = VExpr.createBinaryExpr(_this.map(expr.asBinaryExpr(), d));
+                res = VExpr.createBinaryExpr(this.map(expr.asBinaryExpr(), d));
             }
             else if (expr.isMultiExpr())
             {
-                res = VExpr.createMultiExpr(_this.map(expr.asMultiExpr(), d));
+                res = VExpr.createMultiExpr(this.map(expr.asMultiExpr(), d));
             }
             else if (expr.isAttribute())
             {
-                res = VExpr.createAttribute(_this.map(expr.asAttribute(), d));
+                res = VExpr.createAttribute(this.map(expr.asAttribute(), d));
             }
             else if (expr.isValueRef())
             {
-                res = VExpr.createValueRef(_this.map(expr.asValueRef(), d));
+                res = VExpr.createValueRef(this.map(expr.asValueRef(), d));
             }
             else if (expr.isAggregation())
             {
-                res = VExpr.createAggregation(_this.map(expr.asAggregation(), d));
+                res = VExpr.createAggregation(this.map(expr.asAggregation(), d));
             }
             else if (expr.isCmpMany())
             {
-                res = VExpr.createCmpMany(_this.map(expr.asCmpMany(), d));
+                res = VExpr.createCmpMany(this.map(expr.asCmpMany(), d));
             }
             else if (expr.isExists())
             {
-                res = VExpr.createExists(_this.map(expr.asExists(), d));
+                res = VExpr.createExists(this.map(expr.asExists(), d));
             }
             else if (expr.isCount())
             {
-                res = VExpr.createCount(_this.map(expr.asCount(), d));
+                res = VExpr.createCount(this.map(expr.asCount(), d));
             }
             else if (expr.isSpecialSql())
             {
@@ -452,7 +432,7 @@ namespace elmevio.odl.impl.utils
             }
             else if (expr.isHierarchyExpr())
             {
-                res = VExpr.createHierarchyExpr(_this.map(expr.asHierarchyExpr(), d));
+                res = VExpr.createHierarchyExpr(this.map(expr.asHierarchyExpr(), d));
             }
             else
             {
@@ -468,16 +448,15 @@ namespace elmevio.odl.impl.utils
         /// </summary>
         private HierarchyExpr map(HierarchyExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
             EnvRef envRef = expr.getEnvRef();
-            EnvRef mEnvRef = _this.map(envRef, d);
-            int offset = _this.getOffset(envRef);
+            EnvRef mEnvRef = this.map(envRef, d);
+            int offset = this.getOffset(envRef);
             HierarchyExprKind hek = expr.getKind();
             PathExpr pe;
             if (hek.isPath())
             {
                 pe = hek.asPath();
-                pe = pe.setPathElem(_this.map(pe.getPathElem(), d + offset));
+                pe = pe.setPathElem(this.map(pe.getPathElem(), d + offset));
                 hek = HierarchyExprKind.createPath(pe);
                 expr = expr.setKind(hek);
             }
@@ -517,30 +496,26 @@ namespace elmevio.odl.impl.utils
 
         private UnaryValueExpr map(UnaryValueExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            UnaryValueExpr res = expr.setExpr(_this.map(expr.getExpr(), d));
+            UnaryValueExpr res = expr.setExpr(this.map(expr.getExpr(), d));
             return res;
         }
 
         private BinaryValueExpr map(BinaryValueExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setE1(_this.map(expr.getE1(), d));
-            expr = expr.setE2(_this.map(expr.getE2(), d));
+            expr = expr.setE1(this.map(expr.getE1(), d));
+            expr = expr.setE2(this.map(expr.getE2(), d));
             return expr;
         }
 
         private MultiValueExpr map(MultiValueExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            MultiValueExpr res = expr.setExprs(_this.map(expr.getExprs(), d));
+            MultiValueExpr res = expr.setExprs(this.map(expr.getExprs(), d));
             return res;
         }
 
         private ValueExprs map(ValueExprs exprs, int d)
         {
-            EnvStackRefChanger _this = this;
-            for (int i = 0; i < exprs.size(); exprs = exprs.put(i, _this.map(exprs.get(i), d)), i++)
+            for (int i = 0; i < exprs.size(); exprs = exprs.put(i, this.map(exprs.get(i), d)), i++)
             {
                 // nothing
             }
@@ -549,18 +524,16 @@ namespace elmevio.odl.impl.utils
 
         private AttrValueExpr map(AttrValueExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setEnvRef(_this.map(expr.getEnvRef(), d));
+            expr = expr.setEnvRef(this.map(expr.getEnvRef(), d));
             return expr;
         }
 
         private AggregationWithRefExpr map(AggregationWithRefExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setIter(_this.map(expr.getIter(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The aggregated expression is evaluated inside the iteration and sees one more scope
             // than the iterator.
-            expr = expr.setExpr(_this.map(expr.getExpr(), d + _this.getDepth(expr.getIter())));
+            expr = expr.setExpr(this.map(expr.getExpr(), d + this.getDepth(expr.getIter())));
             return expr;
         }
 
@@ -571,11 +544,10 @@ namespace elmevio.odl.impl.utils
 
         private ForExprVal map(ForExprVal iter, int d)
         {
-            EnvStackRefChanger _this = this;
             ForExprVal res;
             if (iter.isForExpr())
             {
-                res = ForExprVal.createForExpr(_this.map(iter.asForExpr(), d));
+                res = ForExprVal.createForExpr(this.map(iter.asForExpr(), d));
             }
             else if (iter.isRef())
             {
@@ -592,12 +564,11 @@ namespace elmevio.odl.impl.utils
 
         private CmpManyWithRefExpr map(CmpManyWithRefExpr expr, int d)
         {
-            EnvStackRefChanger _this = this;
-            expr = expr.setValueExpr(_this.map(expr.getValueExpr(), d));
-            expr = expr.setIter(_this.map(expr.getIter(), d));
+            expr = expr.setValueExpr(this.map(expr.getValueExpr(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The compared value is evaluated outside the iteration at depth d. The inner
             // expression is evaluated one scope deeper.
-            expr = expr.setExpr(_this.map(expr.getExpr(), d + _this.getDepth(expr.getIter())));
+            expr = expr.setExpr(this.map(expr.getExpr(), d + this.getDepth(expr.getIter())));
             return expr;
         }
     }

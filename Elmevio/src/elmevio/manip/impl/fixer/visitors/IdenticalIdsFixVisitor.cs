@@ -41,15 +41,13 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    public virtual IdentExpr walkExpr(DataEnv env, string id, IdentExpr expr)
 	    {		
-		    IdenticalIdsFixVisitor _this = this;	
 	        // A declaration reaching here must be the first use of its id. A repeat is treated as
 	        // an internal error rather than renamed.
-	        if (_this.updateIds(id)) { return expr; } else {throw ManipErrors.internalError();}
+	        if (this.updateIds(id)) { return expr; } else {throw ManipErrors.internalError();}
 	    }
 
 	    public virtual Expr walkExpr(DataEnv env, DataEnv folioEnv, Expr expr)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    VarRefOption optionalVarRef = IdHelper.tryGetVarRefOption(expr);
 		    // Expressions that hold no variable reference need no change and are returned as they
 		    // are.
@@ -59,23 +57,23 @@ namespace elmevio.manip.impl.fixer.visitors
 		    }
 		    if(optionalVarRef.isGlobal())
 		    {
-			    return _this.walkGlobalExpr(expr, optionalVarRef.asGlobal(), env);
+			    return this.walkGlobalExpr(expr, optionalVarRef.asGlobal(), env);
 		    }
 		    else if(optionalVarRef.isFolio())
 		    {
-			    return _this.walkFolioEnv(expr, optionalVarRef.asFolio());
+			    return this.walkFolioEnv(expr, optionalVarRef.asFolio());
 		    }
 		    else if(optionalVarRef.isFolioNew())
 		    {
-			    return _this.walkFolioNewExpr(expr, optionalVarRef.asFolioNew(), folioEnv);
+			    return this.walkFolioNewExpr(expr, optionalVarRef.asFolioNew(), folioEnv);
 		    }
 		    else if(optionalVarRef.isWordy())
 		    {
-			    return _this.walkWordyExpr(expr, optionalVarRef.asWordy(), env);
+			    return this.walkWordyExpr(expr, optionalVarRef.asWordy(), env);
 		    }
 		    else if(optionalVarRef.isId())
 		    {
-			    return _this.fixExprId(optionalVarRef.asId(), expr);
+			    return this.fixExprId(optionalVarRef.asId(), expr);
 		    }
 		    else
 		    {
@@ -85,11 +83,10 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    private Expr walkGlobalExpr(Expr expr, VarRef vRef, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    // The id is fixed before the query reference. fixVarRef reads idMap, so a rename made
 		    // here is already visible when the reference is rewritten.
-		    expr = _this.fixExprId(vRef.getIdent(), expr);
-		    VarRef fixedRef = _this.fixVarRef(vRef, env);
+		    expr = this.fixExprId(vRef.getIdent(), expr);
+		    VarRef fixedRef = this.fixVarRef(vRef, env);
 		    if(vRef != fixedRef)
 		    {
 			    expr = IdHelper.setVarRefForGlobal(expr, fixedRef.getQuery());
@@ -98,15 +95,13 @@ namespace elmevio.manip.impl.fixer.visitors
 	    }
 	    private Expr walkFolioEnv(Expr expr, string id)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
-		    Expr fixedExpr = _this.fixExprId(id, expr);
+		    Expr fixedExpr = this.fixExprId(id, expr);
 		    return fixedExpr;
 	    }
 	    private Expr walkFolioNewExpr(Expr expr, VarRef vRef, DataEnv folioEnv)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
-		    expr = _this.fixExprId(vRef.getIdent(), expr);
-		    VarRef fixedRef = _this.fixVarRef(vRef, folioEnv);
+		    expr = this.fixExprId(vRef.getIdent(), expr);
+		    VarRef fixedRef = this.fixVarRef(vRef, folioEnv);
 		    if (vRef != fixedRef)
 		    {
 			    // A folio-new reference always stores its query in local slot 0.
@@ -117,28 +112,26 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    private Expr walkWordyExpr(Expr expr, VarRefWordyStruct wordy, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    // The main id is fixed first. The value, major and minor parts then go into local
 		    // slots 0, 1 and 2, in that fixed order.
-		    expr = _this.fixExprId(wordy.getMainId(), expr);
-		    expr = _this.updateWordyExpr(expr, wordy.getValue(), env, IdHelper.WORDY_VALUE_IX);
-		    expr = _this.updateWordyExpr(expr, wordy.getMajor(), env, IdHelper.WORDY_MAJOR_TEXT_IX);
-		    expr = _this.updateWordyExpr(expr, wordy.getMinor(), env, IdHelper.WORDY_MINOR_TEXT_IX);
+		    expr = this.fixExprId(wordy.getMainId(), expr);
+		    expr = this.updateWordyExpr(expr, wordy.getValue(), env, IdHelper.WORDY_VALUE_IX);
+		    expr = this.updateWordyExpr(expr, wordy.getMajor(), env, IdHelper.WORDY_MAJOR_TEXT_IX);
+		    expr = this.updateWordyExpr(expr, wordy.getMinor(), env, IdHelper.WORDY_MINOR_TEXT_IX);
 		    return expr;
 	    }
 
 	    private Expr updateWordyExpr(Expr expr, VarRef vRef, DataEnv env, int ix)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    String id = vRef.getIdent();
-		    String fixedId = _this.fixId(id);
+		    String fixedId = this.fixId(id);
 		    // Reference comparison only. fixId returns the same instance when no rename happened,
 		    // so a different instance means a new name was made.
 		    if(id != fixedId)
 		    {
 			    expr = IdHelper.setIdForLocal(expr, fixedId, ix);
 		    }
-		    VarRef fixedRef = _this.fixVarRef(vRef, env);
+		    VarRef fixedRef = this.fixVarRef(vRef, env);
 		    if(vRef != fixedRef)
 		    {
 			    expr = IdHelper.setVarRefForLocal(expr, fixedRef.getQuery(), ix);
@@ -148,9 +141,8 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    public virtual RSGrid walkGrid(DataEnv env, RSGrid grid)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    IterRef iterRef = grid.getBaseRef();
-		    IterRef fixedIter = _this.walkBaseRef(iterRef, env);
+		    IterRef fixedIter = this.walkBaseRef(iterRef, env);
 		    if(iterRef != fixedIter)
 		    {
 			    grid = grid.setBaseRef(fixedIter);
@@ -160,9 +152,8 @@ namespace elmevio.manip.impl.fixer.visitors
 		
 	    public virtual RSIter walkIter(DataEnv env, RSIter iter)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    IterRef iterRef = iter.getBaseRef();
-		    IterRef fixedIter = _this.walkBaseRef(iterRef, env);
+		    IterRef fixedIter = this.walkBaseRef(iterRef, env);
 		    if(iterRef != fixedIter)
 		    {
 			    iter = iter.setBaseRef(fixedIter);
@@ -172,9 +163,8 @@ namespace elmevio.manip.impl.fixer.visitors
 		
 	    public virtual RSChart walkChart(DataEnv env, RSChart chart)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    IterRef iterRef = chart.getBaseRef();
-		    IterRef fixedIter = _this.walkBaseRef(iterRef, env);
+		    IterRef fixedIter = this.walkBaseRef(iterRef, env);
 		    if(iterRef != fixedIter)
 		    {
 			    chart = chart.setBaseRef(fixedIter);
@@ -184,16 +174,15 @@ namespace elmevio.manip.impl.fixer.visitors
 		
 	    private IterRef walkBaseRef(IterRef baseRef, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    String id = baseRef.getIdent();
-		    String fixedId = _this.fixId(id);
+		    String fixedId = this.fixId(id);
 		    if(id != fixedId)
 		    {
 			    baseRef = baseRef.setIdent(fixedId);
 		    }
 		    // The iterator query is walked even when the id was unchanged. Its filters or
 		    // arguments may point at ids renamed earlier.
-		    ForExpr forExpr = _this.walkForExpr(baseRef.getQuery().getExpr().getIter(), env);
+		    ForExpr forExpr = this.walkForExpr(baseRef.getQuery().getExpr().getIter(), env);
 		    if(forExpr != baseRef.getQuery().getExpr().getIter())
 		    {
 			    baseRef = baseRef.setQuery(RSQueryBaseRef.create(baseRef.getQuery().getExpr().setIter(forExpr)));
@@ -214,8 +203,7 @@ namespace elmevio.manip.impl.fixer.visitors
 	
 	    private Expr fixExprId(String id, Expr expr)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
-		    String newId = _this.fixId(id);
+		    String newId = this.fixId(id);
 		    if(id != newId)
 		    {
 			    expr = IdHelper.setIdForGlobal(expr, newId);
@@ -225,10 +213,9 @@ namespace elmevio.manip.impl.fixer.visitors
 	
 	    private String fixId(String id)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    // Calling updateIds records the id as seen. The first occurrence keeps its name; every
 		    // later one is renamed.
-		    if(_this.updateIds(id))
+		    if(this.updateIds(id))
 		    {
 			    return id;
 		    }
@@ -245,7 +232,7 @@ namespace elmevio.manip.impl.fixer.visitors
                 } while (exprs.hasKey(result) || idMap.hasKey(result) || ids.hasKey(result));
                 // The new name is added to ids, so no later repeat is given the same name.
                 ids = ids.put(result,result);
-                _this.updateIdMap(id,result);
+                this.updateIdMap(id,result);
 			    return result;
 		    }
 	    }
@@ -275,10 +262,9 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    private ForExpr walkForExpr(ForExpr iter, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    if(iter.isForEntity())
 		    {
-			    return ForExpr.createForEntity(_this.walkForEntity(iter.asForEntity(),env));
+			    return ForExpr.createForEntity(this.walkForEntity(iter.asForEntity(),env));
 		    }
 		    else if(iter.isForJoin())
 		    {
@@ -287,7 +273,7 @@ namespace elmevio.manip.impl.fixer.visitors
 		    }
 		    else if(iter.isGroupBy())
 		    {
-			    return ForExpr.createGroupBy(_this.walkGroupBy(iter.asGroupBy(),env));
+			    return ForExpr.createGroupBy(this.walkGroupBy(iter.asGroupBy(),env));
 		    }
 		    else if(iter.isIterGroup() || iter.isError())
 		    {
@@ -304,32 +290,28 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    private GroupByExpr walkGroupBy(GroupByExpr expr, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
-		    expr = expr.setIter(_this.walkGroupByForExpr(env, expr.getIter()));
-		    expr = expr.setFilter(_this.fixValueExpr(expr.getFilter(), env));
+		    expr = expr.setIter(this.walkGroupByForExpr(env, expr.getIter()));
+		    expr = expr.setFilter(this.fixValueExpr(expr.getFilter(), env));
 		    return expr;
 	    }
 
 	    private GroupByForExpr walkGroupByForExpr(DataEnv env, GroupByForExpr iter)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
-		    ForExpr iterNew = _this.walkForExpr(ForExprHelpers.toForExpr(iter), env);
+		    ForExpr iterNew = this.walkForExpr(ForExprHelpers.toForExpr(iter), env);
 		    GroupByForExpr groupByIter = ForExprHelpers.toGroupByForExpr(iterNew);
 		    return groupByIter;
 	    }
 
 	    private ForEntity walkForEntity(ForEntity entity, DataEnv env)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    ValueExprWithText filter = entity.getFilter();
-		    entity = entity.setDomain(_this.walkDomain(env, entity.getDomain()));
-		    entity = entity.setFilter(filter.setExpr(_this.fixValueExpr(filter.getExpr(),env)));
+		    entity = entity.setDomain(this.walkDomain(env, entity.getDomain()));
+		    entity = entity.setFilter(filter.setExpr(this.fixValueExpr(filter.getExpr(),env)));
 		    return entity;
 	    }
 
 	    private DomainExpr walkDomain(DataEnv env, DomainExpr domain)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    if(domain.isLink())
 		    {
 			    // Link, all and where domains are returned as they are. Only user-function
@@ -347,7 +329,7 @@ namespace elmevio.manip.impl.fixer.visitors
 		    else if(domain.isUserFunct())
 		    {
 			    UserFunct funct = domain.asUserFunct();
-			    funct = funct.setArgs(_this.walkArgs(env, funct.getArgs()));
+			    funct = funct.setArgs(this.walkArgs(env, funct.getArgs()));
 			    return DomainExpr.createUserFunct(funct);
 		    }
 		    else
@@ -358,12 +340,11 @@ namespace elmevio.manip.impl.fixer.visitors
 
 	    private ValueExprs walkArgs(DataEnv env, ValueExprs args)
 	    {
-		    IdenticalIdsFixVisitor _this = this;
 		    for (int i = 0, max = args.size(); i < max; ++i)
 		    {
 			    // Each argument is rewritten in place by index. The count is read once before the
 			    // loop, and put only replaces existing slots.
-			    args = args.put(i, _this.fixValueExpr(args.get(i),env));
+			    args = args.put(i, this.fixValueExpr(args.get(i),env));
 		    }
 		    return args;
 	    }

@@ -30,26 +30,25 @@ namespace elmevio.manip.impl.simple.styles
 		/// </summary>
 		public virtual ManipStyle getSelectionStyle(ReportSchema report, RSSel sel)
 		{
-			StyleInf _this = this;
 			if (sel.isCaret())
 			{
-				_this.checkSelectionStyleInCaret(report, sel.asCaret());
+				this.checkSelectionStyleInCaret(report, sel.asCaret());
 			}
 			else if (sel.isGrid())
 			{
-				_this.checkSelectionStyleInGrid(report, sel.asGrid());
+				this.checkSelectionStyleInGrid(report, sel.asGrid());
 			}
 			else if (sel.isNormal())
 			{
-				_this.checkSelectionStyleInNormal(report, sel.asNormal());
+				this.checkSelectionStyleInNormal(report, sel.asNormal());
 			}
 			else if (sel.isTable())
 			{
-				_this.checkSelectionStyleInTable(report, sel.asTable(), false);
+				this.checkSelectionStyleInTable(report, sel.asTable(), false);
 			}
 			else if (sel.isIter())
 			{
-				_this.checkSelectionStyleInIter(report, sel.asIter());
+				this.checkSelectionStyleInIter(report, sel.asIter());
 			}
 			else
 			{
@@ -66,7 +65,6 @@ namespace elmevio.manip.impl.simple.styles
 		/// </summary>
 		private void checkSelectionStyleInTable(ReportSchema report, RSTableSel sel, bool checkBorders)
 		{
-			StyleInf _this = this;
 			RSContent content = ReportManip.getContent(report, sel.getTablePtr().getContent());
 			ManipErrors.checkData(content.getElems().get(sel.getTablePtr().getPos()).isTable());
 			RSTable table = content.getElems().get(sel.getTablePtr().getPos()).asTable();
@@ -76,7 +74,7 @@ namespace elmevio.manip.impl.simple.styles
 			int colEnd = sel.getEnd().getCol();
 			int rowBegin = sel.getBegin().getRow();
 			int rowEnd = sel.getEnd().getRow();
-			_this.checkSelectionInPartOfTable(table, colBegin, colEnd, rowBegin, rowEnd, checkBorders);
+			this.checkSelectionInPartOfTable(table, colBegin, colEnd, rowBegin, rowEnd, checkBorders);
 		}
 
 		/// <summary>
@@ -85,7 +83,6 @@ namespace elmevio.manip.impl.simple.styles
 		/// </summary>
 		private void checkSelectionInPartOfTable(RSTable table, int ixCB, int ixCE, int ixRB, int ixRE, bool onlyFontStyle)
 		{
-			StyleInf _this = this;
 			if (!onlyFontStyle)
 			{
 				this.joiner.joinCellMargin(table.getMargin());
@@ -96,19 +93,18 @@ namespace elmevio.manip.impl.simple.styles
 			{
 				for (int col = ixCB; col <= ixCE; col++)
 				{
-					_this.checkSelectionInAllCell(table.getRows().get(row).getCells().get(col).getCell());
+					this.checkSelectionInAllCell(table.getRows().get(row).getCells().get(col).getCell());
 				}
 			}
 		}
 
 		private void checkSelectionInAllCell(RSCell cell)
 		{
-			StyleInf _this = this;
 			this.joiner.joinBgColor(cell.getBgColor());
 			this.joiner.joinVAlign(cell.getVAlign());
 			// Cell content is joined for fonts only, so nested tables add neither margins,
 			// alignment nor borders.
-			_this.checkSelectionInAllContent(cell.getContent(), true);
+			this.checkSelectionInAllContent(cell.getContent(), true);
 		}
 
 		/// <summary>
@@ -117,10 +113,9 @@ namespace elmevio.manip.impl.simple.styles
 		/// </summary>
 		private void checkSelectionInAllContent(RSContent content, bool onlyFontStyle)
 		{
-			StyleInf _this = this;
 			for (int i = 0; i < content.getElems().size(); i++)
 			{
-				_this.checkSelectionStyleInContentElem(content.getElems().get(i), onlyFontStyle);
+				this.checkSelectionStyleInContentElem(content.getElems().get(i), onlyFontStyle);
 			}
 		}
 
@@ -130,7 +125,6 @@ namespace elmevio.manip.impl.simple.styles
 		/// </summary>
 		private void checkSelectionInAllPar(RSPar par)
 		{
-			StyleInf _this = this;
 			this.joiner.joinMargin(par.getMargin());
 			this.joiner.joinTextAlign(par.getAlign());
 			this.joiner.joinDirection(par.getDirection());
@@ -138,7 +132,7 @@ namespace elmevio.manip.impl.simple.styles
 			this.joiner.joinHTabPos(par.getHTabPos());
 			for (int i = 0; i < par.getElems().size(); i++)
 			{
-				_this.checkSelectionStyleInParElem(par.getElems().get(i));
+				this.checkSelectionStyleInParElem(par.getElems().get(i));
 			}
 		}
 
@@ -149,56 +143,51 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionInAllTable(RSTable table, bool onlyFontStyle)
 		{
-			StyleInf _this = this;
 			// A table with no columns or no rows gives an end index of -1, so no cell is visited.
-			_this.checkSelectionInPartOfTable(table, 0, table.getCols().size() - 1, 0, table.getRows().size() - 1, onlyFontStyle);
+			this.checkSelectionInPartOfTable(table, 0, table.getCols().size() - 1, 0, table.getRows().size() - 1, onlyFontStyle);
 		}
 
 		private void checkSelectionInAllIter(RSIter iter)
 		{
-			StyleInf _this = this;
-			_this.checkSelectionInAllContent(iter.getContent(), false);
+			this.checkSelectionInAllContent(iter.getContent(), false);
 		}
 
 		private void checkSelectionInAllGrid(RSGrid grid)
 		{
-			StyleInf _this = this;
 			// A header or footer band is joined only when the grid has it. The detail cell of
 			// every column is always joined.
 			if (grid.tryGetNormalHeader() != null)
 			{
-				_this.checkSelectionStyleInAllHeader(grid.tryGetNormalHeader());
+				this.checkSelectionStyleInAllHeader(grid.tryGetNormalHeader());
 			}
 			if (grid.tryGetPageHeader() != null)
 			{
-				_this.checkSelectionStyleInAllHeader(grid.tryGetPageHeader().getHeader());
+				this.checkSelectionStyleInAllHeader(grid.tryGetPageHeader().getHeader());
 			}
 			if (grid.tryGetNormalFooter() != null)
 			{
-				_this.checkSelectionStyleInAllHeader(grid.tryGetNormalFooter());
+				this.checkSelectionStyleInAllHeader(grid.tryGetNormalFooter());
 			}
 			if (grid.tryGetPageFooter() != null)
 			{
-				_this.checkSelectionStyleInAllHeader(grid.tryGetPageFooter().getHeader());
+				this.checkSelectionStyleInAllHeader(grid.tryGetPageFooter().getHeader());
 			}
 			for (int i = 0; i < grid.getColumns().size(); i++)
 			{
-				_this.checkSelectionInAllCell(grid.getColumns().get(i).getDetail());
+				this.checkSelectionInAllCell(grid.getColumns().get(i).getDetail());
 			}
 		}
 
 		private void checkSelectionStyleInAllHeader(RSGridHeader header)
 		{
-			StyleInf _this = this;
 			for (int i = 0; i < header.getCells().size(); i++)
 			{
-				_this.checkSelectionInAllCell(header.getCells().get(i));
+				this.checkSelectionInAllCell(header.getCells().get(i));
 			}
 		}
 
 		private void checkSelectionStyleInNormal(ReportSchema report, RSNormalSel sel)
 		{
-			StyleInf _this = this;
 			RSContent content = ReportManip.getContent(report, sel.getContext());
 			// Begin and end in the same element: one partial pass between the two element
 			// pointers. Otherwise the first element is joined from begin, middle elements in full,
@@ -206,37 +195,36 @@ namespace elmevio.manip.impl.simple.styles
 			// 4, and a partial 5.
 			if (sel.getBegin().getPos() == sel.getEnd().getPos())
 			{
-				_this.checkSelectionStyleInPartOfContentElem(content.getElems().get(sel.getBegin().getPos()), sel.getBegin().getElemPtr(), sel.getEnd().getElemPtr());
+				this.checkSelectionStyleInPartOfContentElem(content.getElems().get(sel.getBegin().getPos()), sel.getBegin().getElemPtr(), sel.getEnd().getElemPtr());
 			}
 			else
 			{
-				_this.checkSelectionStyleInContentElemFromPtr(content.getElems().get(sel.getBegin().getPos()), sel.getBegin().getElemPtr());
+				this.checkSelectionStyleInContentElemFromPtr(content.getElems().get(sel.getBegin().getPos()), sel.getBegin().getElemPtr());
 				for (int pos = sel.getBegin().getPos() + 1; pos <= sel.getEnd().getPos() - 1; pos++)
 				{
-					_this.checkSelectionStyleInContentElemFull(content.getElems().get(pos));
+					this.checkSelectionStyleInContentElemFull(content.getElems().get(pos));
 				}
-				_this.checkSelectionStyleInContentElemToPtr(content.getElems().get(sel.getEnd().getPos()), sel.getEnd().getElemPtr());
+				this.checkSelectionStyleInContentElemToPtr(content.getElems().get(sel.getEnd().getPos()), sel.getEnd().getElemPtr());
 			}
 		}
 
 		private void checkSelectionStyleInContentElemFull(RSContentElem elem)
 		{
-			StyleInf _this = this;
 			if (elem.isGrid())
 			{
-				_this.checkSelectionInAllGrid(elem.asGrid());
+				this.checkSelectionInAllGrid(elem.asGrid());
 			}
 			else if (elem.isIter())
 			{
-				_this.checkSelectionInAllIter(elem.asIter());
+				this.checkSelectionInAllIter(elem.asIter());
 			}
 			else if (elem.isPar())
 			{
-				_this.checkSelectionInAllParFull(elem.asPar());
+				this.checkSelectionInAllParFull(elem.asPar());
 			}
 			else if (elem.isTable())
 			{
-				_this.checkSelectionInAllTable(elem.asTable(), false);
+				this.checkSelectionInAllTable(elem.asTable(), false);
 			}
 			else if (elem.isPageBr())
 			{
@@ -247,7 +235,7 @@ namespace elmevio.manip.impl.simple.styles
                 // A chart's horizontal alignment comes from the chart element. Its title, axis
                 // labels and series labels then add their fonts.
                 joiner.joinHAlign(chart.getHAlign());
-				_this.checkSelectionStyleInChart(elem.asChart());
+				this.checkSelectionStyleInChart(elem.asChart());
 			}
 			else
 			{
@@ -257,7 +245,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionInAllParFull(RSPar par)
 		{
-			StyleInf _this = this;
 			this.joiner.joinMargin(par.getMargin());
 			this.joiner.joinTextAlign(par.getAlign());
 			this.joiner.joinDirection(par.getDirection());
@@ -268,36 +255,35 @@ namespace elmevio.manip.impl.simple.styles
 			this.joiner.joinHTabPos(par.getHTabPos());
 			for (int i = 0; i < par.getElems().size(); i++)
 			{
-				_this.checkSelectionStyleInParElem(par.getElems().get(i));
+				this.checkSelectionStyleInParElem(par.getElems().get(i));
 			}
 		}
 
 		private void checkSelectionStyleInContentElemToPtr(RSContentElem elem, RSSelElemPtr ptr)
 		{
-			StyleInf _this = this;
 			if (ptr.isGridRow())
 			{
 				// A selection ending inside a grid is taken to start at the header row. With the
 				// end pointer this gives the range header..ptr, so every band before the end is
 				// joined.
-				_this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createGridRow(RSIterRow.createHeader()), ptr);
+				this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createGridRow(RSIterRow.createHeader()), ptr);
 			}
 			else if (ptr.isIter())
 			{
 				// An iteration is always joined in full, so the detail row here only gives
 				// checkData a matching pointer kind.
-				_this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createIter(RSIterRow.createDetail()), ptr);
+				this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createIter(RSIterRow.createDetail()), ptr);
 			}
 			else if (ptr.isPar())
 			{
 				ManipErrors.checkData(elem.isPar());
 				// The implicit start is the first element of the paragraph. For an empty paragraph
 				// that is the paragraph end, so no child index is used.
-				_this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createPar(_this.createPtrToFirstElementOfPar(elem)), ptr);
+				this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createPar(this.createPtrToFirstElementOfPar(elem)), ptr);
 			}
 			else if (ptr.isTableRow())
 			{
-				_this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createTableRow(0), ptr);
+				this.checkSelectionStyleInPartOfContentElem(elem, RSSelElemPtr.createTableRow(0), ptr);
 			}
 			else if (ptr.isPageBr())
 			{
@@ -305,7 +291,7 @@ namespace elmevio.manip.impl.simple.styles
 			else if (ptr.isChart())
 			{
 				// A chart is always joined whole, whatever the pointer says.
-				_this.checkSelectionStyleInContentElemFull(elem);
+				this.checkSelectionStyleInContentElemFull(elem);
 			}
 			else
 			{
@@ -328,27 +314,26 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInContentElemFromPtr(RSContentElem elem, RSSelElemPtr ptr)
 		{
-			StyleInf _this = this;
 			if (ptr.isGridRow())
 			{
 				// A selection starting inside a grid runs to the footer row, the last band, so
 				// every band from ptr onward is joined.
-				_this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createGridRow(RSIterRow.createFooter()));
+				this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createGridRow(RSIterRow.createFooter()));
 			}
 			else if (ptr.isIter())
 			{
-				_this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createIter(RSIterRow.createDetail()));
+				this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createIter(RSIterRow.createDetail()));
 			}
 			else if (ptr.isPar())
 			{
-				_this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createPar(RSSelParPtr.createParEnd()));
+				this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createPar(RSSelParPtr.createParEnd()));
 			}
 			else if (ptr.isTableRow())
 			{
 				ManipErrors.checkData(elem.isTable());
 				// The implicit end is the last table row. With an empty row list this would be -1,
 				// and the row loop in checkSelectionInPartOfTable then runs zero times.
-				_this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createTableRow(elem.asTable().getRows().size() - 1));
+				this.checkSelectionStyleInPartOfContentElem(elem, ptr, RSSelElemPtr.createTableRow(elem.asTable().getRows().size() - 1));
 			}
 			else if (ptr.isPageBr())
 			{
@@ -367,29 +352,28 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInPartOfContentElem(RSContentElem elem, RSSelElemPtr begin, RSSelElemPtr end)
 		{
-			StyleInf _this = this;
 			if (elem.isGrid())
 			{
 				// Each element kind needs begin and end pointers of the same kind, or the data is
 				// inconsistent.
 				ManipErrors.checkData(begin.isGridRow() && end.isGridRow());
-				_this.checkSelectionStyleInPartOfGrid(elem.asGrid(), begin.asGridRow(), end.asGridRow());
+				this.checkSelectionStyleInPartOfGrid(elem.asGrid(), begin.asGridRow(), end.asGridRow());
 			}
 			else if (elem.isIter())
 			{
 				ManipErrors.checkData(begin.isIter() && end.isIter());
 				// An iteration is joined in full regardless of the row pointers.
-				_this.checkSelectionInAllContent(elem.asIter().getContent(), false);
+				this.checkSelectionInAllContent(elem.asIter().getContent(), false);
 			}
 			else if (elem.isPar())
 			{
 				ManipErrors.checkData(begin.isPar() && end.isPar());
-				_this.checkSelectionStyleInPartOfPar(elem.asPar(), begin.asPar(), end.asPar());
+				this.checkSelectionStyleInPartOfPar(elem.asPar(), begin.asPar(), end.asPar());
 			}
 			else if (elem.isTable())
 			{
 				ManipErrors.checkData(begin.isTableRow() && end.isTableRow());
-				_this.checkSelectionStyleInPartOfTable(elem.asTable(), begin.asTableRow(), end.asTableRow());
+				this.checkSelectionStyleInPartOfTable(elem.asTable(), begin.asTableRow(), end.asTableRow());
 			}
 			else if (elem.isPageBr())
 			{
@@ -398,7 +382,7 @@ namespace elmevio.manip.impl.simple.styles
 			{
 				RSChart chart = elem.asChart();
                 joiner.joinHAlign(chart.getHAlign());
-				_this.checkSelectionStyleInChart(elem.asChart());
+				this.checkSelectionStyleInChart(elem.asChart());
 			}
 			else
 			{
@@ -420,7 +404,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInPartOfPar(RSPar par, RSSelParPtr begin, RSSelParPtr end)
 		{
-			StyleInf _this = this;
 			this.joiner.joinMargin(par.getMargin());
 			this.joiner.joinTextAlign(par.getAlign());
 			this.joiner.joinSpacing(par.getLineSpacing());
@@ -468,21 +451,19 @@ namespace elmevio.manip.impl.simple.styles
 				}
 				for (int i = first; i <= last; i++)
 				{
-					_this.checkSelectionStyleInParElem(par.getElems().get(i));
+					this.checkSelectionStyleInParElem(par.getElems().get(i));
 				}
 			}
 		}
 
 		private void checkSelectionStyleInPartOfTable(RSTable table, int begin, int end)
 		{
-			StyleInf _this = this;
 			// Whole rows are selected, so every column from 0 to the last is included.
-			_this.checkSelectionInPartOfTable(table, 0, table.getCols().size() - 1, begin, end, false);
+			this.checkSelectionInPartOfTable(table, 0, table.getCols().size() - 1, begin, end, false);
 		}
 
 		private void checkSelectionStyleInPartOfGrid(RSGrid grid, RSIterRow begin, RSIterRow end)
 		{
-			StyleInf _this = this;
 			// Each band counts only when its row kind lies between the two ends, inclusive, and
 			// the grid has that band. Detail has no presence test because every column has a
 			// detail cell.
@@ -495,27 +476,26 @@ namespace elmevio.manip.impl.simple.styles
 			// The helper takes footer before page footer, the reverse of the order used for
 			// joinGridBorders on the line above, so the two calls pass the same flags in different
 			// positions.
-			_this.checkSelectionStyleInPartOfGrid(grid, 0, grid.getColumns().size() - 1, withHeader, withPageHeader, withDetail, withFooter, withPageFooter);
+			this.checkSelectionStyleInPartOfGrid(grid, 0, grid.getColumns().size() - 1, withHeader, withPageHeader, withDetail, withFooter, withPageFooter);
 		}
 
 		private void checkSelectionStyleInContentElem(RSContentElem elem, bool onlyFontStyle)
 		{
-			StyleInf _this = this;
 			if (elem.isGrid())
 			{
-				_this.checkSelectionInAllGrid(elem.asGrid());
+				this.checkSelectionInAllGrid(elem.asGrid());
 			}
 			else if (elem.isIter())
 			{
-				_this.checkSelectionInAllIter(elem.asIter());
+				this.checkSelectionInAllIter(elem.asIter());
 			}
 			else if (elem.isPar())
 			{
-				_this.checkSelectionInAllPar(elem.asPar());
+				this.checkSelectionInAllPar(elem.asPar());
 			}
 			else if (elem.isTable())
 			{
-				_this.checkSelectionInAllTable(elem.asTable(), onlyFontStyle);
+				this.checkSelectionInAllTable(elem.asTable(), onlyFontStyle);
 			}
 			else if (elem.isPageBr())
 			{
@@ -535,7 +515,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInGrid(ReportSchema report, RSGridSel sel)
 		{
-			StyleInf _this = this;
 			RSContent content = ReportManip.getContent(report, sel.getGridPtr().getContent());
 			// The grid pointer must point at a grid element before it is cast.
 			ManipErrors.checkData(content.getElems().get(sel.getGridPtr().getPos()).isGrid());
@@ -550,7 +529,7 @@ namespace elmevio.manip.impl.simple.styles
 			bool withPageFooter = grid.tryGetPageFooter() != null && GridRowHelper.isBetweenOrEqual(RSIterRow.createPageFooter(), sel.getBegin().getRow(), sel.getEnd().getRow());
 			bool withDetail = GridRowHelper.isBetweenOrEqual(RSIterRow.createDetail(), sel.getBegin().getRow(), sel.getEnd().getRow());
 			this.joiner.joinGridBorders(grid, colBegin, colEnd, withHeader, withPageHeader, withDetail, withPageFooter, withFooter);
-			_this.checkSelectionStyleInPartOfGrid(grid, colBegin, colEnd, withHeader, withPageHeader, withDetail, withFooter, withPageFooter);
+			this.checkSelectionStyleInPartOfGrid(grid, colBegin, colEnd, withHeader, withPageHeader, withDetail, withFooter, withPageFooter);
 		}
 
 		private void checkSelectionStyleInIter(ReportSchema report, RSIterSel sel)
@@ -559,7 +538,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInPartOfGrid(RSGrid grid, int colB, int colE, bool isHead, bool isPageHead, bool isDetail, bool isFoot, bool isPageFoot)
 		{
-			StyleInf _this = this;
 			this.joiner.joinCellMargin(grid.getMargin());
 			this.joiner.joinHAlign(grid.getHAlign());
 			// Each band flag must match a band the grid has, because the cell lookups below
@@ -572,39 +550,38 @@ namespace elmevio.manip.impl.simple.styles
 			{
 				if (isHead)
 				{
-					_this.checkSelectionInAllCell(grid.tryGetNormalHeader().getCells().get(col));
+					this.checkSelectionInAllCell(grid.tryGetNormalHeader().getCells().get(col));
 				}
 				if (isFoot)
 				{
-					_this.checkSelectionInAllCell(grid.tryGetNormalFooter().getCells().get(col));
+					this.checkSelectionInAllCell(grid.tryGetNormalFooter().getCells().get(col));
 				}
 				if (isPageHead)
 				{
-					_this.checkSelectionInAllCell(grid.tryGetPageHeader().getHeader().getCells().get(col));
+					this.checkSelectionInAllCell(grid.tryGetPageHeader().getHeader().getCells().get(col));
 				}
 				if (isPageFoot)
 				{
-					_this.checkSelectionInAllCell(grid.tryGetPageFooter().getHeader().getCells().get(col));
+					this.checkSelectionInAllCell(grid.tryGetPageFooter().getHeader().getCells().get(col));
 				}
 				if (isDetail)
 				{
-					_this.checkSelectionInAllCell(grid.getColumns().get(col).getDetail());
+					this.checkSelectionInAllCell(grid.getColumns().get(col).getDetail());
 				}
 			}
 		}
 
 		private void checkSelectionStyleInCaret(ReportSchema report, RSCaret caret)
 		{
-			StyleInf _this = this;
 			RSContent content = ReportManip.getContent(report, caret.getPrefix());
 			RSCaretPtr suffix = caret.getSufix();
 			if (suffix.isEmptyContent())
 			{
-				_this.checkSelectionStyleOutsideContent(report, caret.getPrefix());
+				this.checkSelectionStyleOutsideContent(report, caret.getPrefix());
 			}
 			else if (suffix.isInside())
 			{
-				_this.checkSelectionStyleInsideContent(content, suffix.asInside());
+				this.checkSelectionStyleInsideContent(content, suffix.asInside());
 			}
 			else
 			{
@@ -682,7 +659,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleInsideContent(RSContent content, RSCaretInsidePtr ptr)
 		{
-			StyleInf _this = this;
 			ManipErrors.checkData(ptr.getPos() >= 0 && ptr.getPos() < content.getElems().size());
 			RSContentElem elem = content.getElems().get(ptr.getPos());
 			// A caret before or after an element reports the same style as the element itself, so
@@ -698,7 +674,7 @@ namespace elmevio.manip.impl.simple.styles
 			else if (ptr.getElemPtr().isPar())
 			{
 				ManipErrors.checkData(elem.isPar());
-				_this.checkSelectionInPar(elem.asPar(), ptr.getElemPtr().asPar());
+				this.checkSelectionInPar(elem.asPar(), ptr.getElemPtr().asPar());
 			}
 			else
 			{
@@ -708,7 +684,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionStyleNearContentElem(RSContentElem elem)
 		{
-			StyleInf _this = this;
 			if (elem.isGrid())
 			{
 				RSGrid grid = elem.asGrid();
@@ -733,7 +708,7 @@ namespace elmevio.manip.impl.simple.styles
 				this.joiner.joinDirection(par.getDirection());
 				// Next to a paragraph, the caret takes the style it would have at the paragraph
 				// end: the last element's font, or the paragraph font when there are no elements.
-				_this.checkSelectionInPar(par, RSCaretParPtr.createParEnd());
+				this.checkSelectionInPar(par, RSCaretParPtr.createParEnd());
 			}
 			else if (elem.isIter())
 			{
@@ -756,7 +731,6 @@ namespace elmevio.manip.impl.simple.styles
 
 		private void checkSelectionInPar(RSPar par, RSCaretParPtr ptr)
 		{
-			StyleInf _this = this;
 			this.joiner.joinMargin(par.getMargin());
 			this.joiner.joinTextAlign(par.getAlign());
 			this.joiner.joinIndentation(par.getIndent());
@@ -773,14 +747,14 @@ namespace elmevio.manip.impl.simple.styles
 				}
 				else
 				{
-					_this.checkSelectionStyleInParElem(par.getElems().get(par.getElems().size() - 1));
+					this.checkSelectionStyleInParElem(par.getElems().get(par.getElems().size() - 1));
 				}
 			}
 			else if (ptr.isInside())
 			{
 				// The caret position must index an existing element, or the data is inconsistent.
 				ManipErrors.checkData(ptr.asInside().getParPos() >= 0 && ptr.asInside().getParPos() < par.getElems().size());
-				_this.checkSelectionStyleInParElem(par.getElems().get(ptr.asInside().getParPos()));
+				this.checkSelectionStyleInParElem(par.getElems().get(ptr.asInside().getParPos()));
 			}
 			else
 			{

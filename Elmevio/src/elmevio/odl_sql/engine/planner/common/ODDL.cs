@@ -140,8 +140,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
 		public virtual string getSqlAttrColumn(elmevio.odl.intf.types.erschema.EntityRef ent, elmevio.odl.intf.types.erschema.AttrRef attr)
 		{
-			ODDL _this = this;
-			elmevio.odl.intf.types.erschema.AttrSQLMapping mapping = _this.getSqlAttrMapping(ent, attr);
+			elmevio.odl.intf.types.erschema.AttrSQLMapping mapping = this.getSqlAttrMapping(ent, attr);
 			string column = mapping.getSqlColumn();
 			return column;
 		}
@@ -153,8 +152,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		/// </summary>
 		public virtual bool isBinaryType(elmevio.odl.intf.types.erschema.EntityRef entity, elmevio.odl.intf.types.erschema.AttrRef attr, bool isOracle)
 		{
-			ODDL _this = this;
-			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(_this.getSqlAttrType(entity, attr));
+			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(this.getSqlAttrType(entity, attr));
 			bool result;
 			if (isOracle)
 			{
@@ -191,8 +189,7 @@ namespace elmevio.odl_sql.engine.planner.common
 		/// </summary>
 		public virtual bool isSqlDatetime(elmevio.odl.intf.types.erschema.EntityRef entity, elmevio.odl.intf.types.erschema.AttrRef attr)
 		{
-			ODDL _this = this;
-			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(_this.getSqlAttrType(entity, attr));
+			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(this.getSqlAttrType(entity, attr));
 			int i;
 			if (!com.ms.vjsharp.lang.StringImpl.equals(sqlType, "DATE") && !com.ms.vjsharp.lang.StringImpl.equals(sqlType, "DATETIME") && !com.ms.vjsharp.lang.StringImpl.equals(sqlType, "SMALLDATETIME"))
 			{
@@ -208,16 +205,14 @@ namespace elmevio.odl_sql.engine.planner.common
 
 		public virtual bool isSqlBit(elmevio.odl.intf.types.erschema.EntityRef entity, elmevio.odl.intf.types.erschema.AttrRef attr)
 		{
-			ODDL _this = this;
-			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(_this.getSqlAttrType(entity, attr));
+			string sqlType = com.ms.vjsharp.lang.StringImpl.toUpperCase(this.getSqlAttrType(entity, attr));
 			bool result = com.ms.vjsharp.lang.StringImpl.equals(sqlType, "BIT");
 			return result;
 		}
 
 		private string getSqlAttrType(elmevio.odl.intf.types.erschema.EntityRef ent, elmevio.odl.intf.types.erschema.AttrRef attr)
 		{
-			ODDL _this = this;
-			elmevio.odl.intf.types.erschema.AttrSQLMapping mapping = _this.getSqlAttrMapping(ent, attr);
+			elmevio.odl.intf.types.erschema.AttrSQLMapping mapping = this.getSqlAttrMapping(ent, attr);
 			string sqlType = mapping.getSqlType();
 			return sqlType;
 		}
@@ -253,7 +248,6 @@ namespace elmevio.odl_sql.engine.planner.common
 		/// </summary>
 		public virtual elmevio.odl.intf.types.erschema.RelSQLMapping getRelSql(elmevio.odl.intf.types.query.RelLink link)
 		{
-			ODDL _this = this;
 			elmevio.odl.intf.types.erschema.RelSQLMapping relSql;
 			elmevio.odl.intf.types.erschema.UserDefRel userDefRel;
 			if (link.tryGetUserDefRel() != null)
@@ -261,7 +255,7 @@ namespace elmevio.odl_sql.engine.planner.common
 				userDefRel = link.tryGetUserDefRel();
 				// This step is needed because the user-defined equality conditions name
 				// attributes, not columns. getColumns converts them before they are used as SQL.
-				relSql = elmevio.odl.intf.types.erschema.RelSQLMapping.create(_this.getColumns(userDefRel.getEqConds(), userDefRel.getRel().getEntFrom(), userDefRel.getRel().getEntTo()));
+				relSql = elmevio.odl.intf.types.erschema.RelSQLMapping.create(this.getColumns(userDefRel.getEqConds(), userDefRel.getRel().getEntFrom(), userDefRel.getRel().getEntTo()));
 			}
 			else
 			{

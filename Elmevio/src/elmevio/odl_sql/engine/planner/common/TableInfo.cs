@@ -19,16 +19,15 @@ namespace elmevio.odl_sql.engine.planner.common
 
 		public TableInfo(ODDL oddl, elmevio.odl_sql.engine.planner.types.Core core, string tblRef)
 		{
-			TableInfo _this = this;
 			this.oddl = oddl;
 			this.core = core;
 			ct = CoreHelpers.findTable(core.getTables(), tblRef);
 			this.tblRef = tblRef;
 			// For subcore and aggregate-extension sources, tableAlias and marks are null. Getters
 			// read the subcore instead when subcored is set.
-			tableAlias = _this.tryGetTableAlias(ct.getSource());
+			tableAlias = this.tryGetTableAlias(ct.getSource());
 			subcored = TableInfo.isSubcored(ct.getSource(), core.getTables());
-			marks = _this.tryGetMarks(ct.getSource());
+			marks = this.tryGetMarks(ct.getSource());
 			subTblRef = TableInfo.tryAsSubcore(ct.getSource());
 		}
 
@@ -150,22 +149,19 @@ namespace elmevio.odl_sql.engine.planner.common
 
 		public virtual string getPkAlias(int pkIx)
 		{
-			TableInfo _this = this;
-			string alias = getColAlias(_this.getPkCols().get(pkIx).getSqlColumn());
+			string alias = getColAlias(this.getPkCols().get(pkIx).getSqlColumn());
 			return alias;
 		}
 
 		public virtual string getPKColumn(int pkIx)
 		{
-			TableInfo _this = this;
-			string column = _this.getPkCols().get(pkIx).getSqlColumn();
+			string column = this.getPkCols().get(pkIx).getSqlColumn();
 			return column;
 		}
 
 		public virtual int getPkSize()
 		{
-			TableInfo _this = this;
-			int i = _this.getPkCols().size();
+			int i = this.getPkCols().size();
 			return i;
 		}
 
@@ -254,9 +250,8 @@ namespace elmevio.odl_sql.engine.planner.common
 		/// </summary>
 		public virtual elmevio.odl_sql.engine.planner.types.Columns getUsedColumns()
 		{
-			TableInfo _this = this;
-			elmevio.odl_sql.engine.planner.types.Columns columns = _this.getMarkedColumns();
-			elmevio.odl.intf.types.erschema.PKColumns pKColumns = _this.getPkCols();
+			elmevio.odl_sql.engine.planner.types.Columns columns = this.getMarkedColumns();
+			elmevio.odl.intf.types.erschema.PKColumns pKColumns = this.getPkCols();
 			int i;
 			for (i = 0; i < pKColumns.size(); i++)
 			{

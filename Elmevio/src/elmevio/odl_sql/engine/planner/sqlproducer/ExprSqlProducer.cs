@@ -13,8 +13,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		public virtual elmevio.odl_sql.sql.types.SqlExpr toSql(elmevio.odl.intf.types.datatypes.TypedValue value, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.sqlizeConst(value.getType(), value.tryGetValue(), isOracle);
+			elmevio.odl_sql.sql.types.SqlExpr result = this.sqlizeConst(value.getType(), value.tryGetValue(), isOracle);
 			return result;
 		}
 		
@@ -28,7 +27,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 
 		private elmevio.odl_sql.sql.types.SqlExpr sqlizeConst(elmevio.odl.intf.types.datatypes.DataType type, string valueOrNull, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			// A missing value becomes a literal NULL whatever the type, so a null boolean or
 			// datetime never reaches the branches below.
@@ -59,23 +57,23 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 
 					valueOrNull = datetimeToString(odlDatetime);
 
-					elmevio.odl_sql.sql.types.SqlExpr value = elmevio.odl_sql.sql.types.SqlExpr.createConstant(_this.produceConstant(type, valueOrNull));
+					elmevio.odl_sql.sql.types.SqlExpr value = elmevio.odl_sql.sql.types.SqlExpr.createConstant(this.produceConstant(type, valueOrNull));
 
-					elmevio.odl_sql.sql.types.SqlExpr format = _this.mkString("YYYY-MM-DD HH24:MI:SS.FF3");
+					elmevio.odl_sql.sql.types.SqlExpr format = this.mkString("YYYY-MM-DD HH24:MI:SS.FF3");
 
 					result = elmevio.odl_sql.sql.types.SqlExpr.mkScalarFunc("TO_TIMESTAMP", elmevio.odl_sql.sql.types.SqlExprs.EMPTY.add(value).add(format));
 				}
 				else
 				{
 					// SQL Server style 121 = ODBC canonical yyyy-mm-dd hh:mi:ss.mmm
-					elmevio.odl_sql.sql.types.SqlExpr value = elmevio.odl_sql.sql.types.SqlExpr.createConstant(_this.produceConstant(type, valueOrNull));
+					elmevio.odl_sql.sql.types.SqlExpr value = elmevio.odl_sql.sql.types.SqlExpr.createConstant(this.produceConstant(type, valueOrNull));
 
-					result = _this.mkFunc("CONVERT", elmevio.odl_sql.sql.types.SqlExpr.createKeyword("datetime"), value, _this.mkInt(121));
+					result = this.mkFunc("CONVERT", elmevio.odl_sql.sql.types.SqlExpr.createKeyword("datetime"), value, this.mkInt(121));
 				}
 			}
 			else
 			{
-				result = elmevio.odl_sql.sql.types.SqlExpr.createConstant(_this.produceConstant(type, valueOrNull));
+				result = elmevio.odl_sql.sql.types.SqlExpr.createConstant(this.produceConstant(type, valueOrNull));
 			}
 			return result;
 		}
@@ -153,7 +151,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		public virtual elmevio.odl_sql.sql.types.SqlExpr toSql(elmevio.odl_sql.engine.planner.types.CExprOp op, elmevio.odl_sql.sql.types.SqlExprs sqlExprs, elmevio.odl_sql.engine.planner.types.SimpleCExpr expr, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (op.isUnary())
 			{
@@ -161,22 +158,22 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				// or boolean form of ToString.
 				elmevio.odl.intf.types.datatypes.DataType type = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(0));
 
-				result = _this.mkUnarySqlExpr(sqlExprs.get(0), type, op.asUnary(), isOracle);
+				result = this.mkUnarySqlExpr(sqlExprs.get(0), type, op.asUnary(), isOracle);
 			}
 			else if (op.isBinary())
 			{
 				elmevio.odl.intf.types.datatypes.DataType type1 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(0));
 				elmevio.odl.intf.types.datatypes.DataType type2 = elmevio.odl_sql.engine.planner.common.ExprTypes.getType(expr.getExprs().get(1));
 
-					result = _this.mkBinarySqlExpr(sqlExprs.get(0), sqlExprs.get(1), op.asBinary(), isOracle, type1, type2);
+					result = this.mkBinarySqlExpr(sqlExprs.get(0), sqlExprs.get(1), op.asBinary(), isOracle, type1, type2);
 			}
 			else if (op.isMulti())
 			{
-				result = _this.mkMultiSqlExpr(sqlExprs, op.asMulti(), isOracle);
+				result = this.mkMultiSqlExpr(sqlExprs, op.asMulti(), isOracle);
 			}
 			else if (op.isMultiAnd())
 			{
-				result = _this.mkMultiAnd(sqlExprs);
+				result = this.mkMultiAnd(sqlExprs);
 			}
 			else
 			{
@@ -204,17 +201,16 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkMultiSqlExpr(elmevio.odl_sql.sql.types.SqlExprs sqlExprs, elmevio.odl.intf.types.query.MultiExprKind kind, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (kind.isSubstring())
 			{
 				// Both the start and the length of a substring are clamped by mkCheckLen.
-				result = _this.mkFunc(SQL.getSubstringFuncName(isOracle), sqlExprs.get(0), _this.mkCheckLen(sqlExprs.get(1)), _this.mkCheckLen(sqlExprs.get(2)));
+				result = this.mkFunc(SQL.getSubstringFuncName(isOracle), sqlExprs.get(0), this.mkCheckLen(sqlExprs.get(1)), this.mkCheckLen(sqlExprs.get(2)));
 			}
 			else if (kind.isInList())
 			{
 				// The first operand is tested against all the remaining operands.
-				result = _this.mkInListSqlExpr(sqlExprs.get(0), sqlExprs.remove(0));
+				result = this.mkInListSqlExpr(sqlExprs.get(0), sqlExprs.remove(0));
 			}
 			else if (kind.isIfElse())
 			{
@@ -224,7 +220,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				elmevio.odl.intf.types.erschema.SQLFunction sqlFunct = this.oddl.getSqlFunct(kind.asUserFunc());
 
-					result = _this.mkUserFuncSqlExpr(sqlFunct.getName(), sqlExprs, sqlFunct.getDef().getReturnType(), isOracle);
+					result = this.mkUserFuncSqlExpr(sqlFunct.getName(), sqlExprs, sqlFunct.getDef().getReturnType(), isOracle);
 			}
 			else if (kind.isToday())
 			{
@@ -247,13 +243,12 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkUserFuncSqlExpr(string sqlName, elmevio.odl_sql.sql.types.SqlExprs sqlExprs, elmevio.odl.intf.types.erschema.ReturnType type, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.mkScalarFunc(sqlName, sqlExprs);
 				// Oracle user functions declared to return a datetime are cast to TIMESTAMP,
 				// matching the type of the other datetime expressions built here.
-				if (isOracle && _this.isDate(type))
+				if (isOracle && this.isDate(type))
 				{
-					result = _this.mkTimestampCast(result);
+					result = this.mkTimestampCast(result);
 				}
 				return result;
 		}
@@ -305,7 +300,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkUnarySqlExpr(elmevio.odl_sql.sql.types.SqlExpr sqlExpr, elmevio.odl.intf.types.datatypes.DataType type, elmevio.odl.intf.types.query.UnaryExprKind kind, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.Predicate predicate;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (kind.isNot())
@@ -319,7 +313,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (kind.isStrLen())
 			{
-				result = _this.mkStrLen(sqlExpr, isOracle);
+				result = this.mkStrLen(sqlExpr, isOracle);
 			}
 			else if (kind.isToString())
 			{
@@ -333,11 +327,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 					{
 						// Uses the same mask as Oracle datetime constants, so text produced here
 						// can be parsed back by TO_TIMESTAMP.
-						result = _this.mkFunc("TO_CHAR", sqlExpr, _this.mkString("YYYY-MM-DD HH24:MI:SS.FF3"));
+						result = this.mkFunc("TO_CHAR", sqlExpr, this.mkString("YYYY-MM-DD HH24:MI:SS.FF3"));
 					}
 					else
 					{
-						result = _this.mkFunc("TO_CHAR", sqlExpr);
+						result = this.mkFunc("TO_CHAR", sqlExpr);
 					}
 				}
 				else if (type.isDatetime())
@@ -352,7 +346,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			else if (kind.isRound())
 			{
 				// ROUND keeps the numeric type, so the result is cast to int to make it integer.
-				elmevio.odl_sql.sql.types.SqlExpr rounded = _this.mkFunc("ROUND", sqlExpr, _this.mkInt(0));
+				elmevio.odl_sql.sql.types.SqlExpr rounded = this.mkFunc("ROUND", sqlExpr, this.mkInt(0));
 
 				result = elmevio.odl_sql.sql.types.SqlExpr.mkCast(rounded, "int");
 			}
@@ -377,11 +371,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 
 					if (isOracle)
 					{
-						result = _this.oracleDatePart(sqlExpr, datePart);
+						result = this.oracleDatePart(sqlExpr, datePart);
 					}
 					else
 					{
-						result = _this.mkFunc("DATEPART", _this.getKw(datePart), sqlExpr);
+						result = this.mkFunc("DATEPART", this.getKw(datePart), sqlExpr);
 					}
 			}
 			else if (kind.isIsNull())
@@ -392,11 +386,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				if (isOracle)
 				{
-					string format = _this.getOracleDateFormatElement();
+					string format = this.getOracleDateFormatElement();
 
 						// Round-trips through TO_CHAR with only year, month and day, which drops
 						// the time part. The result is midnight of the same day.
-						result = _this.mkFunc("TO_TIMESTAMP", _this.mkFunc("TO_CHAR", sqlExpr, _this.mkString(format)), _this.mkString(format));
+						result = this.mkFunc("TO_TIMESTAMP", this.mkFunc("TO_CHAR", sqlExpr, this.mkString(format)), this.mkString(format));
 				}
 				else
 				{
@@ -413,17 +407,17 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			{
 				if (isOracle)
 				{
-					string formatTime = _this.getOracleTimestampTimeFormatElement();
-						string formatWhole = _this.getOracleTimestampFormatElement();
+					string formatTime = this.getOracleTimestampTimeFormatElement();
+						string formatWhole = this.getOracleTimestampFormatElement();
 
 						elmevio.odl_sql.sql.types.SqlConstant constant = elmevio.odl_sql.sql.types.SqlConstant.createStringValue(ORACLE_EXTRACT_TIME_CONST);
 
 					// Glues the time of day onto the fixed date constant, so results from
 					// different days compare by time alone. The parse mask also includes
 					// milliseconds.
-					result = _this.mkFunc("TO_TIMESTAMP",
-							_this.mkFunc("CONCAT", elmevio.odl_sql.sql.types.SqlExpr.createConstant(constant), _this.mkFunc("TO_CHAR", sqlExpr, _this.mkString(formatTime))),
-							_this.mkString(formatWhole));
+					result = this.mkFunc("TO_TIMESTAMP",
+							this.mkFunc("CONCAT", elmevio.odl_sql.sql.types.SqlExpr.createConstant(constant), this.mkFunc("TO_CHAR", sqlExpr, this.mkString(formatTime))),
+							this.mkString(formatWhole));
 				}
 				else
 				{
@@ -443,10 +437,9 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr oracleDatePart(elmevio.odl_sql.sql.types.SqlExpr sqlExpr, elmevio.odl.intf.types.query.DatePart datePart)
 		{
-			ExprSqlProducer _this = this;
 			string datetimeFormatElement = getOracleDatetimeFormatElement(datePart);
 
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkFunc("TO_NUMBER", _this.mkFunc("TO_CHAR", sqlExpr, _this.mkString(datetimeFormatElement)));
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkFunc("TO_NUMBER", this.mkFunc("TO_CHAR", sqlExpr, this.mkString(datetimeFormatElement)));
 			return result;
 		}
 		
@@ -530,9 +523,8 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private string getOracleTimestampFormatElement()
 		{
-			ExprSqlProducer _this = this;
-			string result = _this.getOracleDateFormatElement() + " "
-				+ _this.getOracleTimestampTimeFormatElement();
+			string result = this.getOracleDateFormatElement() + " "
+				+ this.getOracleTimestampTimeFormatElement();
 			return result;
 		}
 		
@@ -546,7 +538,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkBinarySqlExpr(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2, elmevio.odl.intf.types.query.BinaryExprKind kind, bool isOracle, elmevio.odl.intf.types.datatypes.DataType type1, elmevio.odl.intf.types.datatypes.DataType type2)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlBinaryOp sqlOp;
 			elmevio.odl_sql.sql.types.SqlExpr expr4, result;
 			if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv())
@@ -559,7 +550,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 					// this to apply.
 					if (isOracle && kind.isDiv() && isInteger(type1) && isInteger(type2))
 					{
-						result = _this.mkFunc("TRUNC", expr4);
+						result = this.mkFunc("TRUNC", expr4);
 					}
 					else
 					{
@@ -593,22 +584,22 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				if (isOracle)
 				{
 					// Oracle has no LEFT, so the prefix is SUBSTR starting at position 1.
-					result = _this.mkFunc("SUBSTR", expr1, SQL.ONE_EXPR, expr2);
+					result = this.mkFunc("SUBSTR", expr1, SQL.ONE_EXPR, expr2);
 				}
 				else
 				{
-					result = _this.mkFunc("LEFT", expr1, _this.mkCheckLen(expr2));
+					result = this.mkFunc("LEFT", expr1, this.mkCheckLen(expr2));
 				}
 			}
 			else if (kind.isStrSuffix())
 			{
 				if (isOracle)
 				{
-					result = _this.mkOracleStrSuffix(expr1, expr2);
+					result = this.mkOracleStrSuffix(expr1, expr2);
 				}
 				else
 				{
-					result = _this.mkFunc("RIGHT", expr1, _this.mkCheckLen(expr2));
+					result = this.mkFunc("RIGHT", expr1, this.mkCheckLen(expr2));
 				}
 			}
 			else if (kind.isStrPos())
@@ -618,11 +609,11 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 					// INSTR takes the searched string first, while CHARINDEX takes it second. In
 					// both branches expr1 is the text searched for and expr2 is the text searched
 					// in. NVL makes a NULL result 0.
-					result = _this.mkFunc("NVL", _this.mkFunc("INSTR", expr2, expr1), _this.mkInt(0));
+					result = this.mkFunc("NVL", this.mkFunc("INSTR", expr2, expr1), this.mkInt(0));
 				}
 				else
 				{
-					result = _this.mkFunc("CHARINDEX", expr1, expr2);
+					result = this.mkFunc("CHARINDEX", expr1, expr2);
 				}
 			}
 			else if (kind.isDateDiff())
@@ -631,13 +622,13 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 
 					if (isOracle)
 					{
-						result = _this.getOracleDateDiff(expr1, expr2, part);
+						result = this.getOracleDateDiff(expr1, expr2, part);
 					}
 					else
 					{
 						// DATEDIFF counts from expr1 to expr2. The Oracle branches subtract expr1
 						// from expr2 to give the same sign.
-						result = _this.mkFunc("DATEDIFF", _this.getKw(part), expr1, expr2);
+						result = this.mkFunc("DATEDIFF", this.getKw(part), expr1, expr2);
 					}
 			}
 			else if (kind.isDateAdd())
@@ -646,13 +637,13 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 
 					if (isOracle)
 					{
-						result = _this.mkOracleDateAdd(expr1, expr2, part);
+						result = this.mkOracleDateAdd(expr1, expr2, part);
 					}
 					else
 					{
 						// DATEADD takes the amount before the date, so the operands are passed in
 						// reverse order.
-						result = _this.mkFunc("DATEADD", _this.getKw(part), expr2, expr1);
+						result = this.mkFunc("DATEADD", this.getKw(part), expr2, expr1);
 					}
 			}
 			else
@@ -669,14 +660,13 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		private elmevio.odl_sql.sql.types.SqlExpr mkOracleStrSuffix(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr substrFunc = _this.mkFunc("SUBSTR", expr1, mkNeg(expr2));
+			elmevio.odl_sql.sql.types.SqlExpr substrFunc = this.mkFunc("SUBSTR", expr1, mkNeg(expr2));
 
 			elmevio.odl_sql.sql.types.CaseSearchedRules rules = elmevio.odl_sql.sql.types.CaseSearchedRules.EMPTY;
 
 				elmevio.odl_sql.sql.types.Predicate outOfBounds1 = elmevio.odl_sql.sql.types.Predicate.mkComparision(
-					_this.mkFunc("LENGTH", expr1), expr2, elmevio.odl_sql.sql.types.CmpKind.createLt());
-				elmevio.odl_sql.sql.types.Predicate outOfBounds2 = elmevio.odl_sql.sql.types.Predicate.mkComparision(expr2, _this.mkInt(1), elmevio.odl_sql.sql.types.CmpKind.createLt());
+					this.mkFunc("LENGTH", expr1), expr2, elmevio.odl_sql.sql.types.CmpKind.createLt());
+				elmevio.odl_sql.sql.types.Predicate outOfBounds2 = elmevio.odl_sql.sql.types.Predicate.mkComparision(expr2, this.mkInt(1), elmevio.odl_sql.sql.types.CmpKind.createLt());
 
 				rules = rules.add(elmevio.odl_sql.sql.types.CaseSearchedRule.create(
 					elmevio.odl_sql.sql.types.Predicate.createConjunction(elmevio.odl_sql.sql.types.PredicateList.EMPTY.add(outOfBounds1)), expr1));
@@ -690,8 +680,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkOracleDateAdd(elmevio.odl_sql.sql.types.SqlExpr date, elmevio.odl_sql.sql.types.SqlExpr num, elmevio.odl.intf.types.query.DatePart part)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr interval = _this.tryGetInterval(part, num);
+			elmevio.odl_sql.sql.types.SqlExpr interval = this.tryGetInterval(part, num);
 
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (!(interval == null))
@@ -700,7 +689,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else
 			{
-				result = _this.mkOracleMonthAdd(part, date, num);
+				result = this.mkOracleMonthAdd(part, date, num);
 			}
 			return result;
 		}
@@ -712,21 +701,20 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		private elmevio.odl_sql.sql.types.SqlExpr mkOracleMonthAdd(elmevio.odl.intf.types.query.DatePart part, elmevio.odl_sql.sql.types.SqlExpr expr, elmevio.odl_sql.sql.types.SqlExpr num)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (part.isQuarter())
 			{
 				// A quarter is added as num * 3 months.
-				result = _this.mkOracleDateAdd(
-					_this.mkTimestampCast(_this.mkFunc("ADD_MONTHS", _this.mkDateCast(expr), mkMul(num, _this.mkInt(3)))),
-					_this.oracleDatePart(expr, elmevio.odl.intf.types.query.DatePart.createMilis()),
+				result = this.mkOracleDateAdd(
+					this.mkTimestampCast(this.mkFunc("ADD_MONTHS", this.mkDateCast(expr), mkMul(num, this.mkInt(3)))),
+					this.oracleDatePart(expr, elmevio.odl.intf.types.query.DatePart.createMilis()),
 					elmevio.odl.intf.types.query.DatePart.createMilis());
 			}
 			else if (part.isMonth())
 			{
-				result = _this.mkOracleDateAdd(
-					_this.mkTimestampCast(_this.mkFunc("ADD_MONTHS", _this.mkDateCast(expr), num)),
-					_this.oracleDatePart(expr, elmevio.odl.intf.types.query.DatePart.createMilis()),
+				result = this.mkOracleDateAdd(
+					this.mkTimestampCast(this.mkFunc("ADD_MONTHS", this.mkDateCast(expr), num)),
+					this.oracleDatePart(expr, elmevio.odl.intf.types.query.DatePart.createMilis()),
 					elmevio.odl.intf.types.query.DatePart.createMilis());
 			}
 			else if (part.isYear() || part.isDayofyear()
@@ -744,47 +732,46 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr getOracleDateDiff(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2, elmevio.odl.intf.types.query.DatePart part)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (part.isYear())
 			{
-				result = _this.mkBarePartDiff(expr1, expr2, elmevio.odl.intf.types.query.DatePart.createYear());
+				result = this.mkBarePartDiff(expr1, expr2, elmevio.odl.intf.types.query.DatePart.createYear());
 			}
 			else if (part.isQuarter())
 			{
-				result = _this.mkFactorDiff(expr1, expr2, part, 4);
+				result = this.mkFactorDiff(expr1, expr2, part, 4);
 			}
 			else if (part.isMonth())
 			{
-				result = _this.mkFactorDiff(expr1, expr2, part, 12);
+				result = this.mkFactorDiff(expr1, expr2, part, 12);
 			}
 			else if (part.isDayofyear() || part.isDay())
 			{
-				result = _this.mkOracleDayDiff(expr1, expr2);
+				result = this.mkOracleDayDiff(expr1, expr2);
 			}
 			else if (part.isWeek())
 			{
 				// Weeks use the WW field with 52 per year. The year-crossing arithmetic therefore
 				// follows WW numbering, not a count of 7-day spans.
-				result = _this.mkFactorDiff(expr1, expr2, part, 52);
+				result = this.mkFactorDiff(expr1, expr2, part, 52);
 			}
 			else if (part.isHour() || part.isMinute())
 			{
 				// Truncates both ends to the unit, then converts the day difference with 24 or
 				// 1440. For 10:59 to 11:01 this gives 1 hour, not 0.
-				result = _this.mkRound(mkMul(_this.mkSub(_this.mkTrunc(expr2, part), _this.mkTrunc(expr1, part)), _this.getDayMulFactor(part)));
+				result = this.mkRound(mkMul(this.mkSub(this.mkTrunc(expr2, part), this.mkTrunc(expr1, part)), this.getDayMulFactor(part)));
 			}
 			else if (part.isSecond())
 			{
-				result = _this.mkRound(mkMul(_this.mkSub(_this.mkDateCast(expr2), _this.mkDateCast(expr1)), _this.getDayMulFactor(part)));
+				result = this.mkRound(mkMul(this.mkSub(this.mkDateCast(expr2), this.mkDateCast(expr1)), this.getDayMulFactor(part)));
 			}
 			else if (part.isMilis())
 			{
 				// Millisecond difference is the whole-second gap of the DATE casts times 86400000,
 				// plus the gap of the FF3 fields. For 10:00:00.900 to 10:00:01.100 that is 1000 +
 				// (100 - 900) = 200.
-				result = mkAdd(_this.mkRound(mkMul(_this.mkSub(_this.mkDateCast(expr2), _this.mkDateCast(expr1)), _this.getDayMulFactor(part))),
-					_this.mkSub(_this.oracleDatePart(expr2, elmevio.odl.intf.types.query.DatePart.createMilis()), _this.oracleDatePart(expr1, elmevio.odl.intf.types.query.DatePart.createMilis())));
+				result = mkAdd(this.mkRound(mkMul(this.mkSub(this.mkDateCast(expr2), this.mkDateCast(expr1)), this.getDayMulFactor(part))),
+					this.mkSub(this.oracleDatePart(expr2, elmevio.odl.intf.types.query.DatePart.createMilis()), this.oracleDatePart(expr1, elmevio.odl.intf.types.query.DatePart.createMilis())));
 			}
 			else
 			{
@@ -795,10 +782,9 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkFactorDiff(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2, elmevio.odl.intf.types.query.DatePart part, int factor)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr yearDiff = _this.mkBarePartDiff(expr1, expr2, elmevio.odl.intf.types.query.DatePart.createYear());
+			elmevio.odl_sql.sql.types.SqlExpr yearDiff = this.mkBarePartDiff(expr1, expr2, elmevio.odl.intf.types.query.DatePart.createYear());
 
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkMulPartFactorDiff(expr1, expr2, part, factor, yearDiff);
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkMulPartFactorDiff(expr1, expr2, part, factor, yearDiff);
 			return result;
 		}
 		
@@ -808,52 +794,46 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		private elmevio.odl_sql.sql.types.SqlExpr mkMulPartFactorDiff(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2, elmevio.odl.intf.types.query.DatePart part, int factor, elmevio.odl_sql.sql.types.SqlExpr baseDiff)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr partDiff = _this.mkBarePartDiff(expr1, expr2, part);
+			elmevio.odl_sql.sql.types.SqlExpr partDiff = this.mkBarePartDiff(expr1, expr2, part);
 
 			elmevio.odl_sql.sql.types.SqlExpr result = mkAdd(
-				mkMul(baseDiff, _this.mkInt(factor)), partDiff);
+				mkMul(baseDiff, this.mkInt(factor)), partDiff);
 			return result;
 		}
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkOracleDayDiff(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkSub(_this.mkTrunc(expr2, elmevio.odl.intf.types.query.DatePart.createDay()),
-				_this.mkTrunc(expr1, elmevio.odl.intf.types.query.DatePart.createDay()));
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkSub(this.mkTrunc(expr2, elmevio.odl.intf.types.query.DatePart.createDay()),
+				this.mkTrunc(expr1, elmevio.odl.intf.types.query.DatePart.createDay()));
 			return result;
 		}
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkBarePartDiff(elmevio.odl_sql.sql.types.SqlExpr expr1, elmevio.odl_sql.sql.types.SqlExpr expr2, elmevio.odl.intf.types.query.DatePart part)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkSub(_this.oracleDatePart(expr2, part), _this.oracleDatePart(expr1, part));
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkSub(this.oracleDatePart(expr2, part), this.oracleDatePart(expr1, part));
 			return result;
 		}
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkTrunc(elmevio.odl_sql.sql.types.SqlExpr expr, elmevio.odl.intf.types.query.DatePart part)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkFunc("TRUNC", _this.mkDateCast(expr), _this.mkString(getOracleDatetimeFormatElement(part)));
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkFunc("TRUNC", this.mkDateCast(expr), this.mkString(getOracleDatetimeFormatElement(part)));
 			return result;
 		}
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkDateCast(elmevio.odl_sql.sql.types.SqlExpr expr)
 		{
-			ExprSqlProducer _this = this;
 			// Subtracts half a second before the DATE cast, and the DATE result carries no
 			// fractional seconds. Every Oracle day, hour, minute and second difference and every
 			// ADD_MONTHS goes through here, so changing the offset shifts all of those results at
 			// the boundary.
 			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.mkCast(
-				_this.mkSub(expr, _this.mkFunc("NUMTODSINTERVAL", elmevio.odl_sql.sql.types.SqlExpr.createConstant(elmevio.odl_sql.sql.types.SqlConstant.createIntValue("0.5")), _this.mkString("SECOND"))), "DATE");
+				this.mkSub(expr, this.mkFunc("NUMTODSINTERVAL", elmevio.odl_sql.sql.types.SqlExpr.createConstant(elmevio.odl_sql.sql.types.SqlConstant.createIntValue("0.5")), this.mkString("SECOND"))), "DATE");
 			return result;
 		}
 		
 		public virtual elmevio.odl_sql.sql.types.SqlExpr asSqlTimestamp(elmevio.odl_sql.sql.types.SqlExpr datetime)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkTimestampCast(datetime);
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkTimestampCast(datetime);
 			return result;
 		}
 		
@@ -865,8 +845,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		public virtual elmevio.odl_sql.sql.types.SqlExpr asIntCast(elmevio.odl_sql.sql.types.SqlExpr expr)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkIntCast(expr);
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkIntCast(expr);
 			return result;
 		}
 		
@@ -878,17 +857,16 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		public virtual elmevio.odl_sql.sql.types.SqlExpr asVarcharCast(elmevio.odl_sql.sql.types.SqlExpr expr, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (isOracle)
 			{
 				// TO_CHAR without a mask on Oracle. SQL Server casts to a varchar bounded by
 				// MSSQL_VARCHAR_MAX_SIZE, i.e. varchar(4000).
-				result = _this.mkFunc("TO_CHAR", expr);
+				result = this.mkFunc("TO_CHAR", expr);
 			}
 			else
 			{
-				result = _this.mkVarcharCast(expr);
+				result = this.mkVarcharCast(expr);
 			}
 			return result;
 		}
@@ -924,17 +902,16 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkStrLen(elmevio.odl_sql.sql.types.SqlExpr sqlExpr, bool isOracle)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (isOracle)
 			{
 				// Oracle stores an empty string as NULL, so LENGTH yields NULL. NVL keeps the
 				// result at 0, in line with LEN on SQL Server.
-				result = _this.mkFunc("NVL", _this.mkFunc("LENGTH", sqlExpr), _this.mkInt(0));
+				result = this.mkFunc("NVL", this.mkFunc("LENGTH", sqlExpr), this.mkInt(0));
 			}
 			else
 			{
-				result = _this.mkFunc("LEN", sqlExpr);
+				result = this.mkFunc("LEN", sqlExpr);
 			}
 			return result;
 		}
@@ -967,11 +944,10 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		private elmevio.odl_sql.sql.types.SqlExpr tryGetInterval(elmevio.odl.intf.types.query.DatePart part, elmevio.odl_sql.sql.types.SqlExpr num)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (part.isYear())
 			{
-				result = _this.mkFunc("NUMTOYMINTERVAL", num, _this.mkString("YEAR"));
+				result = this.mkFunc("NUMTOYMINTERVAL", num, this.mkString("YEAR"));
 			}
 			else if (part.isQuarter() || part.isMonth())
 			{
@@ -979,30 +955,30 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 			}
 			else if (part.isDayofyear() || part.isDay())
 			{
-				result = _this.mkFunc("NUMTODSINTERVAL", num, _this.mkString("DAY"));
+				result = this.mkFunc("NUMTODSINTERVAL", num, this.mkString("DAY"));
 			}
 			else if (part.isWeek())
 			{
 				// A week is added as num * 7 days.
-				result = _this.mkFunc("NUMTODSINTERVAL", mkMul(num, _this.mkInt(7)), _this.mkString("DAY"));
+				result = this.mkFunc("NUMTODSINTERVAL", mkMul(num, this.mkInt(7)), this.mkString("DAY"));
 			}
 			else if (part.isHour())
 			{
-				result = _this.mkFunc("NUMTODSINTERVAL", num, _this.mkString("HOUR"));
+				result = this.mkFunc("NUMTODSINTERVAL", num, this.mkString("HOUR"));
 			}
 			else if (part.isMinute())
 			{
-				result = _this.mkFunc("NUMTODSINTERVAL", num, _this.mkString("MINUTE"));
+				result = this.mkFunc("NUMTODSINTERVAL", num, this.mkString("MINUTE"));
 			}
 			else if (part.isSecond())
 			{
-				result = _this.mkFunc("NUMTODSINTERVAL", num, _this.mkString("SECOND"));
+				result = this.mkFunc("NUMTODSINTERVAL", num, this.mkString("SECOND"));
 			}
 			else if (part.isMilis())
 			{
 				// Milliseconds become a fractional-second interval, e.g. 1500 / 1000 = 1.5
 				// seconds.
-				result = _this.mkFunc("NUMTODSINTERVAL", mkDiv(num, _this.mkInt(1000)), _this.mkString("SECOND"));
+				result = this.mkFunc("NUMTODSINTERVAL", mkDiv(num, this.mkInt(1000)), this.mkString("SECOND"));
 			}
 			else
 			{
@@ -1013,8 +989,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr mkRound(elmevio.odl_sql.sql.types.SqlExpr expr)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = _this.mkFunc("ROUND", expr, _this.mkInt(0));
+			elmevio.odl_sql.sql.types.SqlExpr result = this.mkFunc("ROUND", expr, this.mkInt(0));
 			return result;
 		}
 		
@@ -1030,31 +1005,30 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		/// </summary>
 		private elmevio.odl_sql.sql.types.SqlExpr getDayMulFactor(elmevio.odl.intf.types.query.DatePart part)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlExpr result;
 			if (part.isYear() || part.isQuarter() || part.isMonth() || part.isWeek())
 			{
-				result = _this.mkInt(0);
+				result = this.mkInt(0);
 			}
 			else if (part.isDayofyear() || part.isDay())
 			{
-				result = _this.mkInt(1);
+				result = this.mkInt(1);
 			}
 			else if (part.isHour())
 			{
-				result = _this.mkInt(24);
+				result = this.mkInt(24);
 			}
 			else if (part.isMinute())
 			{
-				result = _this.mkInt(1440);
+				result = this.mkInt(1440);
 			}
 			else if (part.isSecond())
 			{
-				result = _this.mkInt(86400);
+				result = this.mkInt(86400);
 			}
 			else if (part.isMilis())
 			{
-				result = _this.mkInt(86400000);
+				result = this.mkInt(86400000);
 			}
 			else
 			{
@@ -1089,8 +1063,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		private elmevio.odl_sql.sql.types.SqlExpr getKw(elmevio.odl.intf.types.query.DatePart datepart)
 		{
-			ExprSqlProducer _this = this;
-			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.createKeyword(_this.getKeyword(datepart));
+			elmevio.odl_sql.sql.types.SqlExpr result = elmevio.odl_sql.sql.types.SqlExpr.createKeyword(this.getKeyword(datepart));
 			return result;
 		}
 		
@@ -1174,7 +1147,6 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 		
 		public virtual elmevio.odl_sql.sql.types.SqlExpr toSqlAggr(elmevio.odl.intf.types.query.AggrFunction aggrOp, elmevio.odl_sql.sql.types.SqlCore sqlNest, bool shallow)
 		{
-			ExprSqlProducer _this = this;
 			elmevio.odl_sql.sql.types.SqlAggrKind sqlAggrKind = SQLConv.toSQL(aggrOp);
 
 			elmevio.odl_sql.sql.types.SqlExpr subquery;
@@ -1199,7 +1171,7 @@ namespace elmevio.odl_sql.engine.planner.sqlproducer
 				if (isSum(aggrOp))
 				{
 					result = SQL.mkBinaryExpr(result,
-						_this.mkInt(0),
+						this.mkInt(0),
 						elmevio.odl_sql.sql.types.SqlBinaryOp.createNvl());
 				}
 

@@ -41,15 +41,14 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers
         /// </summary>
         public virtual SQLProcQuerySimpleResult executeCachedProc(ProcExecStmt stmt)
         {
-            CachedSQLDriver _this = this;
             string query = SqlFormatter.getExecString(stmt);
             // On a hit the stored rowset is returned with no database call.
-            CachedProcQuery rset = _this.cachedProcQueries.tryGet(query);
+            CachedProcQuery rset = this.cachedProcQueries.tryGet(query);
             SQLProcQuerySimpleResult result;
             if (rset != null)
                 result = SQLProcQuerySimpleResult.createData(rset.getRes());
             else
-                result = _this.execAndSave(query, stmt);
+                result = this.execAndSave(query, stmt);
             return result;
         }
         

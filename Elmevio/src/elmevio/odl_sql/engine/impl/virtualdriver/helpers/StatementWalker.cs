@@ -36,14 +36,13 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private QueryExpr walk(QueryExpr queryExpr, StmtEnv env) {
-         StatementWalker _this = this;
          // Every query level gets its own frame at index 0 before its FROM clause is read. Aliases
          // it declares shadow nothing but stack on top of outer frames, which is what
          // StmtEnvUtil.isNotCovered counts across.
          env = StmtEnvUtil.push(env);
          QueryExpr newQueryExpr;
          if (queryExpr.isSelect()) {
-            newQueryExpr = QueryExpr.createSelect(_this.walk(queryExpr.asSelect(), env));
+            newQueryExpr = QueryExpr.createSelect(this.walk(queryExpr.asSelect(), env));
          }
          else if (queryExpr.isUnion()) {
             throw Err.err("not implemented");
@@ -61,33 +60,32 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       /// earlier would hand the visitor a scope lacking the local tables.
       /// </summary>
       private QuerySpec walk(QuerySpec spec, StmtEnv env) {
-         StatementWalker _this = this;
          FromClause from = spec.tryGetFrom();
          if (from != null) {
-            FromClauseWithEnv fromWithEnv = _this.walk(from, env);
+            FromClauseWithEnv fromWithEnv = this.walk(from, env);
             spec = spec.setFrom(fromWithEnv.getFromClause());
             env = fromWithEnv.getEnv();
          }
          
          Predicate where = spec.tryGetWhere();
          if (where != null) {
-            spec = spec.setWhere(_this.walk(where, env));
+            spec = spec.setWhere(this.walk(where, env));
          }
          
          HierarchyClause hierarchy = spec.tryGetHierarchy();
          if (hierarchy != null) {
             Predicate startWith = hierarchy.tryGetStartWith();
             if (startWith != null) {
-               hierarchy = hierarchy.setStartWith(_this.walk(startWith, env));
+               hierarchy = hierarchy.setStartWith(this.walk(startWith, env));
             }
             
             // CONNECT BY is read without a null check, so every hierarchy clause is taken to have
             // one; START WITH is optional.
-            hierarchy = hierarchy.setConnectBy(_this.walk(hierarchy.getConnectBy(), env));
+            hierarchy = hierarchy.setConnectBy(this.walk(hierarchy.getConnectBy(), env));
             spec = spec.setHierarchy(hierarchy);
          }
          
-         spec = spec.setSelectList(_this.walk(spec.getSelectList(), env));
+         spec = spec.setSelectList(this.walk(spec.getSelectList(), env));
          return spec;
       }
       
@@ -96,9 +94,8 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       /// it, and the result carries the scope after the last entry.
       /// </summary>
       private FromClauseWithEnv walk(FromClause from, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = from.size(), i = 0; i < size; i++) {
-            TableSourceWithEnv tableSource = _this.walk(from.get(i), env);
+            TableSourceWithEnv tableSource = this.walk(from.get(i), env);
             from = from.put(i, tableSource.getTableSource());
             env = tableSource.getEnv();
          }
@@ -112,35 +109,34 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       /// table or function argument already sees its own alias.
       /// </summary>
       private TableSourceWithEnv walk(TableSource source, StmtEnv env) {
-         StatementWalker _this = this;
          TableSourceWithEnv newSourceWithEnv;
          if (source.isTable()) {
             TableAliasExpr t = source.asTable();
-            string tableAlias = _this.tryGetName(t);
+            string tableAlias = this.tryGetName(t);
             if (tableAlias != null) {
                env = StmtEnvUtil.set(env, tableAlias);
             }
             
             // The alias is taken from the original source, but only the table part is rewritten;
             // the alias expression itself is kept.
-            newSourceWithEnv = TableSourceWithEnv.create(TableSource.createTable(t.setTable(_this.walk(source.asTable().getTable(), env))), env);
+            newSourceWithEnv = TableSourceWithEnv.create(TableSource.createTable(t.setTable(this.walk(source.asTable().getTable(), env))), env);
          }
          else if (source.isJoinedTable()) {
             JoinedTable joinedTable = source.asJoinedTable();
-            TableSourceWithEnv leftWithEnv = _this.walk(joinedTable.getLeft(), env);
+            TableSourceWithEnv leftWithEnv = this.walk(joinedTable.getLeft(), env);
             joinedTable = joinedTable.setLeft(leftWithEnv.getTableSource());
             // The right side is walked with the left side's scope, and the ON condition with the
             // scope after both, so the condition sees every table of the join.
-            TableSourceWithEnv rightWithEnv = _this.walk(joinedTable.getRight(), leftWithEnv.getEnv());
+            TableSourceWithEnv rightWithEnv = this.walk(joinedTable.getRight(), leftWithEnv.getEnv());
             joinedTable = joinedTable.setRight(rightWithEnv.getTableSource());
-            joinedTable = joinedTable.setSearchCondition(_this.walk(joinedTable.getSearchCondition(), rightWithEnv.getEnv()));
+            joinedTable = joinedTable.setSearchCondition(this.walk(joinedTable.getSearchCondition(), rightWithEnv.getEnv()));
             newSourceWithEnv = TableSourceWithEnv.create(TableSource.createJoinedTable(joinedTable), rightWithEnv.getEnv());
          }
          else if (source.isCrossJoin()) {
             CrossJoinedTable crossJoinedTable = source.asCrossJoin();
-            TableSourceWithEnv leftWithEnv = _this.walk(crossJoinedTable.getLeft(), env);
+            TableSourceWithEnv leftWithEnv = this.walk(crossJoinedTable.getLeft(), env);
             crossJoinedTable = crossJoinedTable.setLeft(leftWithEnv.getTableSource());
-            TableSourceWithEnv rightWithEnv = _this.walk(crossJoinedTable.getRight(), leftWithEnv.getEnv());
+            TableSourceWithEnv rightWithEnv = this.walk(crossJoinedTable.getRight(), leftWithEnv.getEnv());
             crossJoinedTable = crossJoinedTable.setRight(rightWithEnv.getTableSource());
             newSourceWithEnv = TableSourceWithEnv.create(TableSource.createCrossJoin(crossJoinedTable), rightWithEnv.getEnv());
          }
@@ -184,23 +180,22 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private TableExpr walk(TableExpr table, StmtEnv env) {
-         StatementWalker _this = this;
          TableExpr newTable;
          if (table.isTableName()) {
             newTable = table;
          }
          else if (table.isWhereTable()) {
             WhereTable whereTable = table.asWhereTable();
-            newTable = TableExpr.createWhereTable(whereTable.setCondition(_this.walk(whereTable.getCondition(), env)));
+            newTable = TableExpr.createWhereTable(whereTable.setCondition(this.walk(whereTable.getCondition(), env)));
          }
          else if (table.isDerivedTable()) {
             // A derived table is walked with the current scope, not an empty one, so correlated
             // references to outer aliases reach the visitor.
-            newTable = TableExpr.createDerivedTable(_this.walk(table.asDerivedTable(), env));
+            newTable = TableExpr.createDerivedTable(this.walk(table.asDerivedTable(), env));
          }
          else if (table.isUserFunction()) {
             UserFunction function = table.asUserFunction();
-            newTable = TableExpr.createUserFunction(function.setArgs(_this.walk(function.getArgs(), env)));
+            newTable = TableExpr.createUserFunction(function.setArgs(this.walk(function.getArgs(), env)));
          }
          else {
             throw Err.errM(table);
@@ -210,17 +205,15 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private TypedSqlExprs walk(TypedSqlExprs args, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = args.size(), i = 0; i < size; i++) {
-            args = args.put(i, _this.walk(args.get(i), env));
+            args = args.put(i, this.walk(args.get(i), env));
          }
          
          return args;
       }
       
       private TypedSqlExpr walk(TypedSqlExpr expr, StmtEnv env) {
-         StatementWalker _this = this;
-         TypedSqlExpr newExpr = expr.setExpr(_this.walk(expr.getExpr(), env));
+         TypedSqlExpr newExpr = expr.setExpr(this.walk(expr.getExpr(), env));
          return newExpr;
       }
       
@@ -235,23 +228,21 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private SelectList walk(SelectList selectList, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = selectList.size(), i = 0; i < size; i++) {
-            selectList = selectList.put(i, _this.walk(selectList.get(i), env));
+            selectList = selectList.put(i, this.walk(selectList.get(i), env));
          }
          
          return selectList;
       }
       
       private SelectItem walk(SelectItem item, StmtEnv env) {
-         StatementWalker _this = this;
          SelectItem newItem;
          if (item.isColumn()) {
-            newItem = SelectItem.createColumn(_this.walk(item.asColumn(), env));
+            newItem = SelectItem.createColumn(this.walk(item.asColumn(), env));
          }
          else if (item.isColAlias()) {
             ColumnAliasItem colAlias = item.asColAlias();
-            newItem = SelectItem.createColAlias(colAlias.setExpr(_this.walk(colAlias.getExpr(), env)));
+            newItem = SelectItem.createColAlias(colAlias.setExpr(this.walk(colAlias.getExpr(), env)));
          }
          else if (item.isMatchAllStar()) {
             newItem = item;
@@ -264,17 +255,16 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private ColumnItem walk(ColumnItem item, StmtEnv env) {
-         StatementWalker _this = this;
          ColumnItem newItem;
          if (item.isExpr()) {
-            newItem = ColumnItem.createExpr(_this.walk(item.asExpr(), env));
+            newItem = ColumnItem.createExpr(this.walk(item.asExpr(), env));
          }
          else if (item.isCountRows()) {
             newItem = item;
          }
          else if (item.isAggrExpr()) {
             SqlAggrExpr expr = item.asAggrExpr();
-            newItem = ColumnItem.createAggrExpr(expr.setExpr(_this.walk(item.asAggrExpr().getExpr(), env)));
+            newItem = ColumnItem.createAggrExpr(expr.setExpr(this.walk(item.asAggrExpr().getExpr(), env)));
          }
          else {
             throw Err.errM(item);
@@ -284,7 +274,6 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private SqlExpr walk(SqlExpr expr, StmtEnv env) {
-         StatementWalker _this = this;
          SqlExpr newExpr;
          if (expr.isConstant()) {
             newExpr = expr;
@@ -300,54 +289,54 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             // Columns without a table alias are left alone; only qualified references go to the
             // visitor, which receives the full scope stack.
             if (colExpr.tryGetTableAlias() != null) {
-               expr = _this.visitor.visit(colExpr.tryGetTableAlias(), colExpr.getName(), env);
+               expr = this.visitor.visit(colExpr.tryGetTableAlias(), colExpr.getName(), env);
             }
             
             newExpr = expr;
          }
          else if (expr.isScalarFunc()) {
             ScalarFunction function = expr.asScalarFunc();
-            newExpr = SqlExpr.createScalarFunc(function.setArgs(_this.walk(expr.asScalarFunc().getArgs(), env)));
+            newExpr = SqlExpr.createScalarFunc(function.setArgs(this.walk(expr.asScalarFunc().getArgs(), env)));
          }
          else if (expr.isCast()) {
             CastExpr castExpr = expr.asCast();
-            newExpr = SqlExpr.createCast(castExpr.setExpr(_this.walk(expr.asCast().getExpr(), env)));
+            newExpr = SqlExpr.createCast(castExpr.setExpr(this.walk(expr.asCast().getExpr(), env)));
          }
          else if (expr.isConvert()) {
             ConvertExpr convertExpr = expr.asConvert();
-            newExpr = SqlExpr.createConvert(convertExpr.setExpr(_this.walk(expr.asConvert().getExpr(), env)));
+            newExpr = SqlExpr.createConvert(convertExpr.setExpr(this.walk(expr.asConvert().getExpr(), env)));
          }
          else if (expr.isScalarSubquery()) {
-            newExpr = SqlExpr.createScalarSubquery(_this.walk(expr.asScalarSubquery(), env));
+            newExpr = SqlExpr.createScalarSubquery(this.walk(expr.asScalarSubquery(), env));
          }
          else if (expr.isUnaryExpr()) {
             SqlUnaryOpExpr unaryExpr = expr.asUnaryExpr();
-            newExpr = SqlExpr.createUnaryExpr(unaryExpr.setExpr(_this.walk(expr.asUnaryExpr().getExpr(), env)));
+            newExpr = SqlExpr.createUnaryExpr(unaryExpr.setExpr(this.walk(expr.asUnaryExpr().getExpr(), env)));
          }
          else if (expr.isBinaryExpr()) {
             SqlBinaryOpExpr binaryExpr = expr.asBinaryExpr();
-            binaryExpr = binaryExpr.setExpr1(_this.walk(expr.asBinaryExpr().getExpr1(), env));
-            binaryExpr = binaryExpr.setExpr2(_this.walk(expr.asBinaryExpr().getExpr2(), env));
+            binaryExpr = binaryExpr.setExpr1(this.walk(expr.asBinaryExpr().getExpr1(), env));
+            binaryExpr = binaryExpr.setExpr2(this.walk(expr.asBinaryExpr().getExpr2(), env));
             newExpr = SqlExpr.createBinaryExpr(binaryExpr);
          }
          else if (expr.isPredicate()) {
-            newExpr = SqlExpr.createPredicate(_this.walk(expr.asPredicate(), env));
+            newExpr = SqlExpr.createPredicate(this.walk(expr.asPredicate(), env));
          }
          else if (expr.isCaseSimple()) {
-            newExpr = SqlExpr.createCaseSimple(_this.walk(expr.asCaseSimple(), env));
+            newExpr = SqlExpr.createCaseSimple(this.walk(expr.asCaseSimple(), env));
          }
          else if (expr.isCaseSearched()) {
-            newExpr = SqlExpr.createCaseSearched(_this.walk(expr.asCaseSearched(), env));
+            newExpr = SqlExpr.createCaseSearched(this.walk(expr.asCaseSearched(), env));
          }
          else if (expr.isPrior()) {
-            newExpr = SqlExpr.createPrior(_this.walk(expr.asPrior(), env));
+            newExpr = SqlExpr.createPrior(this.walk(expr.asPrior(), env));
          }
          else if (expr.isLevel()) {
             newExpr = expr;
          }
          else if (expr.isPath()) {
             SqlPathExpr pathExpr = expr.asPath();
-            pathExpr = pathExpr.setExpr(_this.walk(pathExpr.getExpr(), env));
+            pathExpr = pathExpr.setExpr(this.walk(pathExpr.getExpr(), env));
             newExpr = SqlExpr.createPath(pathExpr);
          }
          else {
@@ -358,42 +347,40 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private CaseSearchedExpr walk(CaseSearchedExpr expr, StmtEnv env) {
-         StatementWalker _this = this;
          CaseSearchedRules rules = expr.getRules();
          for (int size = rules.size(), i = 0; i < size; i++) {
             CaseSearchedRule caseRule = rules.get(i);
             // Result is walked before its WHEN condition here, the reverse of the simple CASE
             // below; both use the same scope, so the order changes only the order of visitor
             // calls.
-            caseRule = caseRule.setResult(_this.walk(caseRule.getResult(), env));
-            caseRule = caseRule.setWhen(_this.walk(caseRule.getWhen(), env));
+            caseRule = caseRule.setResult(this.walk(caseRule.getResult(), env));
+            caseRule = caseRule.setWhen(this.walk(caseRule.getWhen(), env));
             rules = rules.put(i, caseRule);
          }
          
          expr = expr.setRules(rules);
          SqlExpr elseResult = expr.tryGetElseResult();
          if (elseResult != null) {
-            expr = expr.setElseResult(_this.walk(elseResult, env));
+            expr = expr.setElseResult(this.walk(elseResult, env));
          }
          
          return expr;
       }
       
       private CaseSimpleExpr walk(CaseSimpleExpr expr, StmtEnv env) {
-         StatementWalker _this = this;
-         expr = expr.setInput(_this.walk(expr.getInput(), env));
+         expr = expr.setInput(this.walk(expr.getInput(), env));
          CaseSimpleRules rules = expr.getRules();
          for (int size = rules.size(), i = 0; i < size; i++) {
             CaseSimpleRule caseRule = rules.get(i);
-            caseRule = caseRule.setWhen(_this.walk(caseRule.getWhen(), env));
-            caseRule = caseRule.setResult(_this.walk(caseRule.getResult(), env));
+            caseRule = caseRule.setWhen(this.walk(caseRule.getWhen(), env));
+            caseRule = caseRule.setResult(this.walk(caseRule.getResult(), env));
             rules = rules.put(i, caseRule);
          }
          
          expr = expr.setRules(rules);
          SqlExpr elseResult = expr.tryGetElseResult();
          if (elseResult != null) {
-            expr = expr.setElseResult(_this.walk(elseResult, env));
+            expr = expr.setElseResult(this.walk(elseResult, env));
          }
          
          return expr;
@@ -405,64 +392,62 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private SqlExprs walk(SqlExprs exprs, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = exprs.size(), i = 0; i < size; i++) {
-            exprs = exprs.put(i, _this.walk(exprs.get(i), env));
+            exprs = exprs.put(i, this.walk(exprs.get(i), env));
          }
          
          return exprs;
       }
       
       private Predicate walk(Predicate pred, StmtEnv env) {
-         StatementWalker _this = this;
          Predicate newPred;
          if (pred.isExpr()) {
-            newPred = Predicate.createExpr(_this.walk(pred.asExpr(), env));
+            newPred = Predicate.createExpr(this.walk(pred.asExpr(), env));
          }
          else if (pred.isNegation()) {
-            newPred = Predicate.createNegation(_this.walk(pred.asNegation(), env));
+            newPred = Predicate.createNegation(this.walk(pred.asNegation(), env));
          }
          else if (pred.isConjunction()) {
-            newPred = Predicate.createConjunction(_this.walk(pred.asConjunction(), env));
+            newPred = Predicate.createConjunction(this.walk(pred.asConjunction(), env));
          }
          else if (pred.isAlternative()) {
-            newPred = Predicate.createAlternative(_this.walk(pred.asAlternative(), env));
+            newPred = Predicate.createAlternative(this.walk(pred.asAlternative(), env));
          }
          else if (pred.isComparision()) {
             CmpPredicate cmpPred = pred.asComparision();
-            cmpPred = cmpPred.setExpr1(_this.walk(cmpPred.getExpr1(), env));
-            cmpPred = cmpPred.setExpr2(_this.walk(cmpPred.getExpr2(), env));
+            cmpPred = cmpPred.setExpr1(this.walk(cmpPred.getExpr1(), env));
+            cmpPred = cmpPred.setExpr2(this.walk(cmpPred.getExpr2(), env));
             newPred = Predicate.createComparision(cmpPred);
          }
          else if (pred.isStringLike()) {
             LikePredicate likePred = pred.asStringLike();
             // Only the string side of LIKE is walked; the pattern is kept as it is.
-            newPred = Predicate.createStringLike(likePred.setStringExpr(_this.walk(likePred.getStringExpr(), env)));
+            newPred = Predicate.createStringLike(likePred.setStringExpr(this.walk(likePred.getStringExpr(), env)));
          }
          else if (pred.isBetween()) {
             BetweenPredicate betweenPred = pred.asBetween();
-            betweenPred = betweenPred.setExpr(_this.walk(betweenPred.getExpr(), env));
-            betweenPred = betweenPred.setLowBound(_this.walk(betweenPred.getLowBound(), env));
-            betweenPred = betweenPred.setHighBound(_this.walk(betweenPred.getHighBound(), env));
+            betweenPred = betweenPred.setExpr(this.walk(betweenPred.getExpr(), env));
+            betweenPred = betweenPred.setLowBound(this.walk(betweenPred.getLowBound(), env));
+            betweenPred = betweenPred.setHighBound(this.walk(betweenPred.getHighBound(), env));
             newPred = Predicate.createBetween(betweenPred);
          }
          else if (pred.isCheckNull()) {
             CheckNullPredicate checkNullPred = pred.asCheckNull();
-            newPred = Predicate.createCheckNull(checkNullPred.setExpr(_this.walk(checkNullPred.getExpr(), env)));
+            newPred = Predicate.createCheckNull(checkNullPred.setExpr(this.walk(checkNullPred.getExpr(), env)));
          }
          else if (pred.isBelongsTo()) {
             InPredicate inPred = pred.asBelongsTo();
-            inPred = inPred.setExpr(_this.walk(inPred.getExpr(), env));
-            inPred = inPred.setTargetSet(_this.walk(inPred.getTargetSet(), env));
+            inPred = inPred.setExpr(this.walk(inPred.getExpr(), env));
+            inPred = inPred.setTargetSet(this.walk(inPred.getTargetSet(), env));
             newPred = Predicate.createBelongsTo(inPred);
          }
          else if (pred.isExists()) {
-            newPred = Predicate.createExists(_this.walk(pred.asExists(), env));
+            newPred = Predicate.createExists(this.walk(pred.asExists(), env));
          }
          else if (pred.isCmpMany()) {
             CmpManyPredicate cmpPred = pred.asCmpMany();
-            cmpPred = cmpPred.setExpr(_this.walk(cmpPred.getExpr(), env));
-            cmpPred = cmpPred.setSubQuery(_this.walk(cmpPred.getSubQuery(), env));
+            cmpPred = cmpPred.setExpr(this.walk(cmpPred.getExpr(), env));
+            cmpPred = cmpPred.setSubQuery(this.walk(cmpPred.getSubQuery(), env));
             newPred = Predicate.createCmpMany(cmpPred);
          }
          else {
@@ -478,13 +463,12 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private InPredicateSetExpr walk(InPredicateSetExpr targetSet, StmtEnv env) {
-         StatementWalker _this = this;
          InPredicateSetExpr newTarSet;
          if (targetSet.isSubQuery()) {
-            newTarSet = InPredicateSetExpr.createSubQuery(_this.walk(targetSet.asSubQuery(), env));
+            newTarSet = InPredicateSetExpr.createSubQuery(this.walk(targetSet.asSubQuery(), env));
          }
          else if (targetSet.isExprList()) {
-            newTarSet = InPredicateSetExpr.createExprList(_this.walk(targetSet.asExprList(), env));
+            newTarSet = InPredicateSetExpr.createExprList(this.walk(targetSet.asExprList(), env));
          }
          else {
             throw Err.errM(targetSet);
@@ -494,18 +478,16 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
       }
       
       private SqlExprList walk(SqlExprList list, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = list.size(), i = 0; i < size; i++) {
-            list = list.put(i, _this.walk(list.get(i), env));
+            list = list.put(i, this.walk(list.get(i), env));
          }
          
          return list;
       }
       
       private PredicateList walk(PredicateList list, StmtEnv env) {
-         StatementWalker _this = this;
          for (int size = list.size(), i = 0; i < size; i++) {
-            list = list.put(i, _this.walk(list.get(i), env));
+            list = list.put(i, this.walk(list.get(i), env));
          }
          
          return list;
