@@ -26,10 +26,9 @@ namespace elmevio.logic.impl {
         
         /// modifies the style for the current selection
         public virtual ExecuteCmd modifyStyle(ELState els, StyleModify mod) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
             ELStyle converted = StyleUtils.convertStyleMod(mod);
-            return thisV.modifyStyle(els, converted, noCmd);
+            return this.modifyStyle(els, converted, noCmd);
         }
         
         /// <summary>
@@ -37,7 +36,6 @@ namespace elmevio.logic.impl {
         /// local style. Any other selection goes to the report as an apply-style command.
         /// </summary>
         private ExecuteCmd modifyStyle(ELState els, ELStyle mod, LogicCmds cmds) {
-            StyleLogic thisV = this;
             RSSel sel = getCurSel(els);
             if (sel.isCaret()) {
                 ELStyle now = els.getStyle();
@@ -46,7 +44,7 @@ namespace elmevio.logic.impl {
                 return ExecuteCmd.create(cmds.add(LogicCmd.createSetStyle(modify(now, mod))), null);
             }
             else {
-                return thisV.changeStyle(els, mod, cmds);
+                return this.changeStyle(els, mod, cmds);
             }
         }
         
@@ -63,11 +61,10 @@ namespace elmevio.logic.impl {
         }
         
         public virtual ExecuteCmd modifyBorder(ELState els, BorderModify mod) {
-            StyleLogic thisV = this;
             // The default line is what a side cleared with style "none" carries; a visible side
             // carries its own line instead.
             RSBorderLine line = Defaults.getDefaultLine();
-            BordersStyleArray arr = thisV.getBorderStyleForModify(mod, line);
+            BordersStyleArray arr = this.getBorderStyleForModify(mod, line);
             return ExecuteCmd.create(LogicCmds.EMPTY, RemoteCmd.createReportCmd(ReportCmd.mkApplyBorderStyle(els.getUserId(), arr)));
         }
         
@@ -77,15 +74,14 @@ namespace elmevio.logic.impl {
         /// array.
         /// </summary>
         private BordersStyleArray getBorderStyleForModify(BorderModify mod, RSBorderLine line) {
-            StyleLogic thisV = this;
             BordersStyleArray arr = BordersStyleArray.EMPTY;
             BorderModifier template = BorderModifier.create(ManipBorderKind.create(null, null, null, null, null, null), line);
-            arr = thisV.addCheckBorder(arr, mod.tryGetLeft(), BorderQualifier.createLeft(), line, arr, template);
-            arr = thisV.addCheckBorder(arr, mod.tryGetRight(), BorderQualifier.createRight(), line, arr, template);
-            arr = thisV.addCheckBorder(arr, mod.tryGetBottom(), BorderQualifier.createBottom(), line, arr, template);
-            arr = thisV.addCheckBorder(arr, mod.tryGetTop(), BorderQualifier.createTop(), line, arr, template);
-            arr = thisV.addCheckBorder(arr, mod.tryGetCenter(), BorderQualifier.createVertInner(), line, arr, template);
-            arr = thisV.addCheckBorder(arr, mod.tryGetMiddle(), BorderQualifier.createHorizInner(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetLeft(), BorderQualifier.createLeft(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetRight(), BorderQualifier.createRight(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetBottom(), BorderQualifier.createBottom(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetTop(), BorderQualifier.createTop(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetCenter(), BorderQualifier.createVertInner(), line, arr, template);
+            arr = this.addCheckBorder(arr, mod.tryGetMiddle(), BorderQualifier.createHorizInner(), line, arr, template);
             return arr;
         }
         
@@ -124,7 +120,6 @@ namespace elmevio.logic.impl {
         }
         
         public virtual ExecuteCmd toggleBorder(ELState els, BorderQualifier border) {
-            StyleLogic thisV = this;
             BdStyle bd = els.getBdStyle();
             // The line sent is built from the state's current border line, so toggling uses
             // whatever changeBorderLine last set.
@@ -133,7 +128,7 @@ namespace elmevio.logic.impl {
             // line; a side with a different line counts as off, so the toggle then enables it with
             // the current line.
             bool enable = !StyleLogic.isEnabled(bd, border);
-            return thisV.changeBorder(els, border, enable, line);
+            return this.changeBorder(els, border, enable, line);
         }
         
         private ExecuteCmd changeBorder(ELState els, BorderQualifier border, bool enable, RSBorderLine line) {
@@ -146,33 +141,28 @@ namespace elmevio.logic.impl {
         /// unlike font changes in modifyStyle.
         /// </summary>
         public virtual ExecuteCmd changeHAlign(ELState els, RSHAlign align) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            return thisV.changeStyle(els, StyleUtils.mkHAlign(align), noCmd);
+            return this.changeStyle(els, StyleUtils.mkHAlign(align), noCmd);
         }
         
         public virtual ExecuteCmd changeMargins(ELState els, MarginModify margin) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            return thisV.changeStyle(els, StyleUtils.mkMargin(margin), noCmd);
+            return this.changeStyle(els, StyleUtils.mkMargin(margin), noCmd);
         }
         
         public virtual ExecuteCmd changeTextAlign(ELState els, RSTextAlign align) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            return thisV.changeStyle(els, StyleUtils.mkTextAlign(align), noCmd);
+            return this.changeStyle(els, StyleUtils.mkTextAlign(align), noCmd);
         }
         
         public virtual ExecuteCmd changeParDirection(ELState els, RSDirection dir) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            return thisV.changeStyle(els, StyleUtils.mkParDirection(dir), noCmd);
+            return this.changeStyle(els, StyleUtils.mkParDirection(dir), noCmd);
         }
         
         public virtual ExecuteCmd changeVAlign(ELState els, RSVAlign align) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
-            return thisV.changeStyle(els, StyleUtils.mkVAlign(align), noCmd);
+            return this.changeStyle(els, StyleUtils.mkVAlign(align), noCmd);
         }
         
         /// <summary>
@@ -180,9 +170,8 @@ namespace elmevio.logic.impl {
         /// command, and with neither the result holds no remote command at all.
         /// </summary>
         public virtual ExecuteCmd changeHTabSettings(ELState els, HTabSettingsModify tabSettings) {
-            StyleLogic thisV = this;
-            ReportCmd modHTabPos = thisV.trySetHTabPosUpdate(els, tabSettings.tryGetHTabPos());
-            ReportCmd modHdefHTabSize = thisV.trySetHTabDefaultSize(els, tabSettings.tryGetDefHTabSize());
+            ReportCmd modHTabPos = this.trySetHTabPosUpdate(els, tabSettings.tryGetHTabPos());
+            ReportCmd modHdefHTabSize = this.trySetHTabDefaultSize(els, tabSettings.tryGetDefHTabSize());
             bool addHTabPos = modHTabPos != null;
             bool addHdefHTabSize = modHdefHTabSize != null;
             ExecuteCmd eCmd = ExecuteCmd.create(LogicCmds.EMPTY, null);
@@ -254,7 +243,6 @@ namespace elmevio.logic.impl {
         /// never sent.
         /// </summary>
         public virtual ExecuteCmd changeParSettings(ELState els, ParSettingsModify parSettings) {
-            StyleLogic thisV = this;
             ReportCmd resultCmdOrNull = null;
             ReportCmd HTabSettingsCmdOrNull = null;
             ReportCmd borderCmdOrNull = null;
@@ -268,7 +256,7 @@ namespace elmevio.logic.impl {
             RSTextAlign alignOrNull = parSettings.tryGetAlignment();
             // The tab command decides which branch runs below, so it must be built before the
             // other parts are combined.
-            HTabSettingsCmdOrNull = thisV.tryGetHTabSettingsReportCmd(els, tabSettings);
+            HTabSettingsCmdOrNull = this.tryGetHTabSettingsReportCmd(els, tabSettings);
             RSLineSpacing lineSpaceOrNull = parSettings.tryGetLineSpacing();
             RSTextIndent indentOrNull = parSettings.tryGetIndent();
             MarginModify marginOrNull = parSettings.tryGetMargin();
@@ -282,7 +270,7 @@ namespace elmevio.logic.impl {
                     resultCmdOrNull = ReportCmd.mkCombine(resultCmdOrNull, borderCmdOrNull);
                 }
                 if (borderModOrNull != null) {
-                    borderCmdOrNull = thisV.getBorderCmd(els, defaultLine, borderModOrNull);
+                    borderCmdOrNull = this.getBorderCmd(els, defaultLine, borderModOrNull);
                     resultCmdOrNull = ReportCmd.mkCombine(resultCmdOrNull, borderCmdOrNull);
                 }
                 if (marginOrNull != null) {
@@ -307,25 +295,25 @@ namespace elmevio.logic.impl {
                 if (alignOrNull != null) {
                     style = StyleUtils.mkTextAlign(alignOrNull);
                     restCmdORNull = ReportCmd.mkApplyStyle(els.getUserId(), style);
-                    resultCmdOrNull = thisV.getResultCmd(resultCmdOrNull, restCmdORNull);
+                    resultCmdOrNull = this.getResultCmd(resultCmdOrNull, restCmdORNull);
                     noCmd = false;
                 }
                 if (marginOrNull != null) {
                     style = StyleUtils.mkMargin(marginOrNull);
                     restCmdORNull = ReportCmd.mkApplyStyle(els.getUserId(), style);
-                    resultCmdOrNull = thisV.getResultCmd(resultCmdOrNull, restCmdORNull);
+                    resultCmdOrNull = this.getResultCmd(resultCmdOrNull, restCmdORNull);
                     noCmd = false;
                 }
                 if (lineSpaceOrNull != null) {
                     style = StyleUtils.mkLineSpace(lineSpaceOrNull);
                     restCmdORNull = ReportCmd.mkApplyStyle(els.getUserId(), style);
-                    resultCmdOrNull = thisV.getResultCmd(resultCmdOrNull, restCmdORNull);
+                    resultCmdOrNull = this.getResultCmd(resultCmdOrNull, restCmdORNull);
                     noCmd = false;
                 }
                 if (indentOrNull != null) {
                     style = StyleUtils.mkTextIndentation(indentOrNull);
                     restCmdORNull = ReportCmd.mkApplyStyle(els.getUserId(), style);
-                    resultCmdOrNull = thisV.getResultCmd(resultCmdOrNull, restCmdORNull);
+                    resultCmdOrNull = this.getResultCmd(resultCmdOrNull, restCmdORNull);
                     noCmd = false;
                 }
                 // Nothing requested yields only the local commands, with no remote command.
@@ -350,8 +338,7 @@ namespace elmevio.logic.impl {
         }
         
         private ReportCmd getBorderCmd(ELState els, RSBorderLine line, BorderModify mod) {
-            StyleLogic thisV = this;
-            BordersStyleArray arr = thisV.getBorderStyleForModify(mod, line);
+            BordersStyleArray arr = this.getBorderStyleForModify(mod, line);
             ReportCmd cmd = ReportCmd.mkApplyBorderStyle(els.getUserId(), arr);
             ReportCmd borderCmdOrNull;
             borderCmdOrNull = cmd;
@@ -520,7 +507,6 @@ namespace elmevio.logic.impl {
         }
         
         public virtual ExecuteCmd modifyFontSize(ELState els, double increase) {
-            StyleLogic thisV = this;
             ELStyle style = els.getStyle();
             LogicCmds noCmd = LogicCmds.EMPTY;
             // With no font size in the state, the size is read from the style at the selection
@@ -535,7 +521,7 @@ namespace elmevio.logic.impl {
                 style = style.setFont(style.getFont().setFontSize(style.getFont().tryGetFontSize().setValue(newSize)));
                 // The whole style, now with the stepped size, is applied; for a caret only its
                 // font part is merged.
-                return thisV.modifyStyle(els, style, noCmd);
+                return this.modifyStyle(els, style, noCmd);
             }
             else {
                 return ExecuteCmd.create(noCmd, null);
@@ -543,28 +529,25 @@ namespace elmevio.logic.impl {
         }
         
         public virtual ExecuteCmd toggleBold(ELState els) {
-            StyleLogic thisV = this;
             LogicCmds noCmd = LogicCmds.EMPTY;
             ELStyle style = els.getStyle();
             // A missing or false value turns bold on; only an explicit true turns it off. A null
             // style reaches the next line, though, which calls into it.
             bool newValue = style == null || style.getFont().tryGetBold() == null || !style.getFont().tryGetBold().booleanValue();
             style = style.setFont(style.getFont().setBold(new java.lang.Boolean(newValue)));
-            return thisV.modifyStyle(els, style, noCmd);
+            return this.modifyStyle(els, style, noCmd);
         }
         
         public virtual ExecuteCmd toggleItalic(ELState els) {
-            StyleLogic thisV = this;
             ELStyle style = els.getStyle();
             LogicCmds noCmd = LogicCmds.EMPTY;
             // A missing or false value turns italic on; only an explicit true turns it off.
             bool newValue = style == null || style.getFont().tryGetItalic() == null || !style.getFont().tryGetItalic().booleanValue();
             style = style.setFont(style.getFont().setItalic(new java.lang.Boolean(newValue)));
-            return thisV.modifyStyle(els, style, noCmd);
+            return this.modifyStyle(els, style, noCmd);
         }
         
         public virtual ExecuteCmd toggleUnderline(ELState els) {
-            StyleLogic thisV = this;
             ELStyle style = els.getStyle();
             LogicCmds noCmd = LogicCmds.EMPTY;
             Underline newValue;
@@ -577,7 +560,7 @@ namespace elmevio.logic.impl {
                 newValue = Underline.createNone();
             }
             style = style.setFont(style.getFont().setUnderline(newValue));
-            return thisV.modifyStyle(els, style, noCmd);
+            return this.modifyStyle(els, style, noCmd);
         }
     }
 }

@@ -53,12 +53,11 @@ namespace elmevio.odl.impl.utils {
         }
 
         private VExpr tryMapValueRef(LocalEnvRef giRef, int d) {
-            GroupItemInliner @this = this;
             VExpr e;
             // A match needs both indices. Example: with stackRef 1 at depth 2, only stack index 3
             // matches.
-            if (giRef.getStackIx() == @this.stackRef + d && giRef.getItemIx() == @this.itemRef) {
-                ValueExpr expr = @this.asExpr(@this.grpItem);
+            if (giRef.getStackIx() == this.stackRef + d && giRef.getItemIx() == this.itemRef) {
+                ValueExpr expr = this.asExpr(this.grpItem);
                 // Moves the copied expression's stack references by d, so it still resolves from
                 // the deeper scope it is placed into.
                 expr = EnvStackRefChanger.changeStackRefs(expr, null, d, 0);
@@ -81,12 +80,11 @@ namespace elmevio.odl.impl.utils {
         }
 
         private LinkExpr map(LinkExpr expr, int d) {
-            GroupItemInliner @this = this;
             LinkExpr e;
             // A match keeps the referencing path as a suffix. The item's path comes first and the
             // original path is appended to it.
-            if (@this.isToBeInlined(expr.getEnvRef(), d)) {
-                LinkExpr grpLink = @this.tryGetGrpLinkExpr();
+            if (this.isToBeInlined(expr.getEnvRef(), d)) {
+                LinkExpr grpLink = this.tryGetGrpLinkExpr();
                 // With an expression item, links to it are left unchanged; only value references
                 // get rewritten.
                 if (grpLink == null) {
@@ -120,20 +118,18 @@ namespace elmevio.odl.impl.utils {
         }
 
         private AttrValueExpr map(AttrValueExpr expr, int d) {
-            GroupItemInliner @this = this;
             // An attribute is handled as a link, and the rewritten root and path are copied back
             // into it.
             LinkExpr linkExpr = LinkExpr.create(expr.getEnvRef(), expr.getLinkPath());
-            linkExpr = @this.map(linkExpr, d);
+            linkExpr = this.map(linkExpr, d);
             return expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
         }
 
         private RSQueryNode map(RSQueryNode node, int d) {
-            GroupItemInliner @this = this;
             QueryVars vars = node.getVars();
             for (int i = 0; i < vars.size(); i++) {
                 QueryVar qVar = vars.get(i);
-                QueryVarExpr expr = @this.map(qVar.getExpr(), d);
+                QueryVarExpr expr = this.map(qVar.getExpr(), d);
                 qVar = qVar.setExpr(expr);
                 vars = vars.put(i, qVar);
             }
@@ -142,149 +138,135 @@ namespace elmevio.odl.impl.utils {
                 QueryIter iter = iters.get(i);
                 // The depth is read before the iterator is rewritten. The nested node sees the
                 // iterator's variable one frame deeper.
-                int j = @this.getDepth(iter.getExpr().getIter());
-                iter = iter.setExpr(@this.map(iter.getExpr(), d));
+                int j = this.getDepth(iter.getExpr().getIter());
+                iter = iter.setExpr(this.map(iter.getExpr(), d));
                 // The iterator expression keeps depth d. Only the subnode is evaluated inside the
                 // new frame.
-                iter = iter.setNode(@this.map(iter.getNode(), d + j));
+                iter = iter.setNode(this.map(iter.getNode(), d + j));
                 iters = iters.put(i, iter);
             }
             return node.setVars(vars).setIters(iters);
         }
 
         private QueryVarExpr map(QueryVarExpr expr, int d) {
-            GroupItemInliner @this = this;
             QueryVarExpr expr1;
             if (expr.isValueExpr()) {
-                expr1 = QueryVarExpr.createValueExpr(@this.map(expr.asValueExpr(), d));
+                expr1 = QueryVarExpr.createValueExpr(this.map(expr.asValueExpr(), d));
             } else if(expr.isIdentExpr()) {
-                expr1 = QueryVarExpr.createIdentExpr(@this.map(expr.asIdentExpr(), d));
+                expr1 = QueryVarExpr.createIdentExpr(this.map(expr.asIdentExpr(), d));
             } else throw Err.errM(expr);
             return expr1;
         }
 
         private IdentExpr map(IdentExpr expr, int d) {
-            GroupItemInliner @this = this;
             LinkExpr linkExpr = LinkExpr.create(expr.getEnvRef(), expr.getLinkPath());
-            linkExpr = @this.map(linkExpr, d);
+            linkExpr = this.map(linkExpr, d);
             return expr.setEnvRef(linkExpr.getEnvRef()).setLinkPath(linkExpr.getLinkPath());
         }
 
         private OrderedForExpr map(OrderedForExpr expr, int d) {
-            GroupItemInliner @this = this;
-            int subD = @this.getDepth(expr.getIter());
-            expr = expr.setIter(@this.map(expr.getIter(), d));
+            int subD = this.getDepth(expr.getIter());
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The sort order is evaluated inside the iterator's frame, so it gets depth d + subD
             // while the iterator itself keeps d.
-            expr = expr.setSortOrder(@this.map(expr.getSortOrder(), d + subD));
+            expr = expr.setSortOrder(this.map(expr.getSortOrder(), d + subD));
             return expr;
         }
 
         private SortOrder map(SortOrder order, int d) {
-            GroupItemInliner @this = this;
             for(int i=0; i<order.size(); i++) {
                 OrderExpr expr = order.get(i);
-                expr = expr.setExpr(@this.map(expr.getExpr(), d));
+                expr = expr.setExpr(this.map(expr.getExpr(), d));
                 order = order.put(i, expr);
             }
             return order;
         }
 
         private ForExpr map(ForExpr expr, int d) {
-            GroupItemInliner @this = this;
             ForExpr expr1;
             if (expr.isForEntity()) {
-                expr1 = ForExpr.createForEntity(@this.map(expr.asForEntity(), d));
+                expr1 = ForExpr.createForEntity(this.map(expr.asForEntity(), d));
             } else if (expr.isForJoin()) {
-                expr1 = ForExpr.createForJoin(@this.map(expr.asForJoin(), d));
+                expr1 = ForExpr.createForJoin(this.map(expr.asForJoin(), d));
             } else if (expr.isGroupBy()) {
-                expr1 = ForExpr.createGroupBy(@this.map(expr.asGroupBy(), d));
+                expr1 = ForExpr.createGroupBy(this.map(expr.asGroupBy(), d));
             } else if (expr.isIterGroup()) {
-                expr1 = ForExpr.createIterGroup(@this.map(expr.asIterGroup(), d));
+                expr1 = ForExpr.createIterGroup(this.map(expr.asIterGroup(), d));
             } else throw Err.errM(expr);
             return expr1;
         }
 
         private IterGroupExpr map(IterGroupExpr iter, int d) {
-            GroupItemInliner @this = this;
-            IterGroupExpr expr = iter.setFilter(@this.map(iter.getFilter(),d));
+            IterGroupExpr expr = iter.setFilter(this.map(iter.getFilter(),d));
             return expr;
         }
 
         private ForEntity map(ForEntity iter, int d) {
-            GroupItemInliner @this = this;
-            iter = iter.setDomain(@this.map(iter.getDomain(), d));
+            iter = iter.setDomain(this.map(iter.getDomain(), d));
             // The filter sees the entity variable, which is one frame deeper than the domain.
-            iter = iter.setFilter(@this.map(iter.getFilter(), d + 1));
+            iter = iter.setFilter(this.map(iter.getFilter(), d + 1));
             return iter;
         }
 
         private DomainExpr map(DomainExpr expr, int d) {
-            GroupItemInliner @this = this;
             DomainExpr expr1;
             if (expr.isLink()) {
-                expr1 = DomainExpr.createLink(@this.map(expr.asLink(), d));
+                expr1 = DomainExpr.createLink(this.map(expr.asLink(), d));
             } else if (expr.isAll()) {
                 expr1 = expr;
             } else if (expr.isWhere()) {
                 WhereDomain where = expr.asWhere();
-                expr1 = DomainExpr.createWhere(where.setCondition(@this.map(where.getCondition(), d)));
+                expr1 = DomainExpr.createWhere(where.setCondition(this.map(where.getCondition(), d)));
             } else if (expr.isUserFunct()) {
                 UserFunct call = expr.asUserFunct();
-                call = call.setArgs(@this.map(call.getArgs(), d));
+                call = call.setArgs(this.map(call.getArgs(), d));
                 expr1 = DomainExpr.createUserFunct(call);
             } else throw Err.errM(expr);
             return expr1;
         }
 
         private ValueExprWithText map(ValueExprWithText expr, int d) {
-            GroupItemInliner @this = this;
-            return expr.setExpr(@this.map(expr.getExpr(), d));
+            return expr.setExpr(this.map(expr.getExpr(), d));
         }
 
         private ForEntities map(ForEntities iters, int d) {
-            GroupItemInliner @this = this;
             for (int i = 0; i < iters.size(); i++) {
                 // The i-th joined entity sits under the i earlier ones, so each gets one more
                 // frame than the one before it.
-                iters = iters.put(i, @this.map(iters.get(i), d + i));
+                iters = iters.put(i, this.map(iters.get(i), d + i));
             }
             return iters;
         }
 
         private GroupByExpr map(GroupByExpr expr, int d) {
-            GroupItemInliner @this = this;
-            expr = expr.setIter(@this.map(expr.getIter(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The group items and the filter both sit inside the frame opened by the iterator.
-            expr = expr.setGroupItems(@this.map(expr.getGroupItems(), d + 1));
-            expr = expr.setFilter(@this.map(expr.getFilter(), d + 1));
+            expr = expr.setGroupItems(this.map(expr.getGroupItems(), d + 1));
+            expr = expr.setFilter(this.map(expr.getFilter(), d + 1));
             return expr;
         }
 
         private GroupByForExpr map(GroupByForExpr expr, int d) {
-            GroupItemInliner @this = this;
             // Reuses the general ForExpr walk by converting to ForExpr and back.
-            return ForExprHelpers.toGroupByForExpr(@this.map(ForExprHelpers.toForExpr(expr), d));
+            return ForExprHelpers.toGroupByForExpr(this.map(ForExprHelpers.toForExpr(expr), d));
         }
 
         private GroupItems map(GroupItems items, int d) {
-            GroupItemInliner @this = this;
             for (int i = 0; i < items.size(); i++) {
-                items = items.put(i, @this.map(items.get(i), d));
+                items = items.put(i, this.map(items.get(i), d));
             }
             return items;
         }
 
         private GroupItem map(GroupItem item, int d) {
-            GroupItemInliner @this = this;
             GroupItem item1;
             if (item.isExpr()) {
-                item1 = GroupItem.createExpr(@this.map(item.asExpr(), d));
+                item1 = GroupItem.createExpr(this.map(item.asExpr(), d));
             } else if (item.isEntity()) {
                 // An entity item is rewritten as a link with a dummy root at (0, 0), so a matching
                 // reference is replaced too.
                 EnvRef rootEnvRef = EnvRef.create(EnvRefKind.mkLocal(0, 0), EntityRef.create(""));
-                LinkExpr linkExpr = @this.map(LinkExpr.create(rootEnvRef, item.asEntity()), d);
+                LinkExpr linkExpr = this.map(LinkExpr.create(rootEnvRef, item.asEntity()), d);
                 // Only a result rooted at stack 0 can be stored back as a bare entity path. Any
                 // other result keeps the original item.
                 if (isTopRef(linkExpr.getEnvRef())) {
@@ -317,40 +299,38 @@ namespace elmevio.odl.impl.utils {
         }
 
         private ValueExpr map(ValueExpr expr, int d) {
-            GroupItemInliner @this = this;
-            ValueExpr e = VExprHelper.toValueExpr(@this.map(VExprHelper.toVExpr(expr), d));
+            ValueExpr e = VExprHelper.toValueExpr(this.map(VExprHelper.toVExpr(expr), d));
             return e;
         }
 
         private VExpr map(VExpr expr, int d) {
-            GroupItemInliner @this = this;
             VExpr expr1;
             if (expr.isConstVal()) {
                 expr1 = expr;
             }else if (expr.isParentheses()) {
-                expr1 = VExpr.createParentheses(@this.map(expr.asParentheses(), d));
+                expr1 = VExpr.createParentheses(this.map(expr.asParentheses(), d));
             }else if (expr.isValueParam()) {
                 expr1 = expr;
             } else if (expr.isUnary()) {
-                expr1 = VExpr.createUnary(@this.map(expr.asUnary(), d));
+                expr1 = VExpr.createUnary(this.map(expr.asUnary(), d));
             }else if (expr.isBinaryExpr()){
-                expr1 = VExpr.createBinaryExpr(@this.map(expr.asBinaryExpr(), d));
+                expr1 = VExpr.createBinaryExpr(this.map(expr.asBinaryExpr(), d));
             } else if (expr.isMultiExpr()) {
-                expr1 = VExpr.createMultiExpr(@this.map(expr.asMultiExpr(), d));
+                expr1 = VExpr.createMultiExpr(this.map(expr.asMultiExpr(), d));
             } else if (expr.isAttribute()) {
-                expr1 = VExpr.createAttribute(@this.map(expr.asAttribute(), d));
+                expr1 = VExpr.createAttribute(this.map(expr.asAttribute(), d));
             } else if (expr.isValueRef()) {
-                VExpr expr2 = @this.tryMapValueRef(expr.asValueRef(), d);
+                VExpr expr2 = this.tryMapValueRef(expr.asValueRef(), d);
                 // A value reference that does not match is kept as it is.
                 expr1 = expr2 == null ? expr : expr2;
             } else if (expr.isAggregation()) {
-                expr1 = VExpr.createAggregation(@this.map(expr.asAggregation(), d));
+                expr1 = VExpr.createAggregation(this.map(expr.asAggregation(), d));
             } else if (expr.isCmpMany()) {
-                expr1 = VExpr.createCmpMany(@this.map(expr.asCmpMany(), d));
+                expr1 = VExpr.createCmpMany(this.map(expr.asCmpMany(), d));
             } else if (expr.isExists()) {
-                expr1 = VExpr.createExists(@this.map(expr.asExists(), d));
+                expr1 = VExpr.createExists(this.map(expr.asExists(), d));
             } else if (expr.isCount()) {
-                expr1 = VExpr.createCount(@this.map(expr.asCount(), d));
+                expr1 = VExpr.createCount(this.map(expr.asCount(), d));
             } else if (expr.isSpecialSql()) {
                 // Special SQL, expression references and error nodes are returned as they are and
                 // not walked.
@@ -360,24 +340,23 @@ namespace elmevio.odl.impl.utils {
             } else if (expr.isError()) {
                 expr1 = expr;
             } else if (expr.isHierarchyExpr()) {
-                expr1 = VExpr.createHierarchyExpr(@this.map(expr.asHierarchyExpr(), d));
+                expr1 = VExpr.createHierarchyExpr(this.map(expr.asHierarchyExpr(), d));
             } else throw Err.errM(expr);
             return expr1;
         }
 
         private HierarchyExpr map(HierarchyExpr expr, int d) {
-            GroupItemInliner @this = this;
             EnvRef envRef = expr.getEnvRef();
-            LinkExpr linkExpr = @this.map(LinkExpr.create(envRef, LinkPath.EMPTY), d);
+            LinkExpr linkExpr = this.map(LinkExpr.create(envRef, LinkPath.EMPTY), d);
             EnvRef envRef1 = linkExpr.getEnvRef();
             // The path element is walked at d plus the root's stack index, using the original root
             // from before inlining. A parameter root adds 0.
-            int offset = @this.getOffset(envRef);
+            int offset = this.getOffset(envRef);
             HierarchyExprKind kind = expr.getKind();
             PathExpr pExpr;
             if (kind.isPath()) {
                 pExpr = kind.asPath();
-                pExpr = pExpr.setPathElem(@this.map(pExpr.getPathElem(), d + offset));
+                pExpr = pExpr.setPathElem(this.map(pExpr.getPathElem(), d + offset));
                 kind = HierarchyExprKind.createPath(pExpr);
                 expr = expr.setKind(kind);
             } else if (kind.isLevel()) {
@@ -399,43 +378,37 @@ namespace elmevio.odl.impl.utils {
         }
 
         private UnaryValueExpr map(UnaryValueExpr expr, int d) {
-            GroupItemInliner @this = this;
-            return expr.setExpr(@this.map(expr.getExpr(), d));
+            return expr.setExpr(this.map(expr.getExpr(), d));
         }
 
         private BinaryValueExpr map(BinaryValueExpr expr, int d) {
-            GroupItemInliner @this = this;
-            expr = expr.setE1(@this.map(expr.getE1(), d));
-            expr = expr.setE2(@this.map(expr.getE2(), d));
+            expr = expr.setE1(this.map(expr.getE1(), d));
+            expr = expr.setE2(this.map(expr.getE2(), d));
             return expr;
         }
 
         private MultiValueExpr map(MultiValueExpr expr, int d) {
-            GroupItemInliner @this = this;
-            return expr.setExprs(@this.map(expr.getExprs(), d));
+            return expr.setExprs(this.map(expr.getExprs(), d));
         }
 
         private ValueExprs map(ValueExprs exprs, int d) {
-            GroupItemInliner @this = this;
             for (int i = 0; i < exprs.size(); i++) {
-                exprs = exprs.put(i, @this.map(exprs.get(i), d));
+                exprs = exprs.put(i, this.map(exprs.get(i), d));
             }
             return exprs;
         }
 
         private AggregationWithRefExpr map(AggregationWithRefExpr expr, int d) {
-            GroupItemInliner @this = this;
-            expr = expr.setIter(@this.map(expr.getIter(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The aggregated expression is evaluated inside the iterator frame, at d + 1.
-            expr = expr.setExpr(@this.map(expr.getExpr(), d + 1));
+            expr = expr.setExpr(this.map(expr.getExpr(), d + 1));
             return expr;
         }
 
         private ForExprVal map(ForExprVal iter, int d) {
-            GroupItemInliner @this = this;
             ForExprVal val;
             if (iter.isForExpr()) {
-                val = ForExprVal.createForExpr(@this.map(iter.asForExpr(), d));
+                val = ForExprVal.createForExpr(this.map(iter.asForExpr(), d));
             } else if (iter.isRef()) {
                 val = iter;
             } else throw Err.errM(iter);
@@ -443,12 +416,11 @@ namespace elmevio.odl.impl.utils {
         }
 
         private CmpManyWithRefExpr map(CmpManyWithRefExpr expr, int d) {
-            GroupItemInliner @this = this;
-            expr = expr.setValueExpr(@this.map(expr.getValueExpr(), d));
-            expr = expr.setIter(@this.map(expr.getIter(), d));
+            expr = expr.setValueExpr(this.map(expr.getValueExpr(), d));
+            expr = expr.setIter(this.map(expr.getIter(), d));
             // The value being compared stays at depth d, and only the inner expression moves to d
             // + 1.
-            expr = expr.setExpr(@this.map(expr.getExpr(), d + 1));
+            expr = expr.setExpr(this.map(expr.getExpr(), d + 1));
             return expr;
         }
     }
