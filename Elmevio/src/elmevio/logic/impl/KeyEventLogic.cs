@@ -24,13 +24,12 @@ public class KeyEventLogic
     }
     public virtual ExecuteCmd processKey(ERSchema schema, ELState els, string text)
     {
-        KeyEventLogic self = this;
         // Every character of the text must be at or above the space character, so control
         // characters never reach the ordinary insert path. Line breaks, tabs and similar keys have
         // to go through insertParElem instead. An empty string passes the check and is still sent
         // as an insert.
-        self.enssureOrdinary(text);
-        ExecuteCmd executeCmd = self.processOrdinaryKey(schema, els, text);
+        this.enssureOrdinary(text);
+        ExecuteCmd executeCmd = this.processOrdinaryKey(schema, els, text);
         return executeCmd;
     }
     private void enssureOrdinary(string text)
@@ -51,13 +50,12 @@ public class KeyEventLogic
     }
     public virtual ExecuteCmd processDeleteKey(ERSchema schema, ELState els)
     {
-        KeyEventLogic self = this;
         RSChartElemPtr chartSelection = ELStateHelper.getChartSelection(els);
         ExecuteCmd ret;
         // A selected chart element takes priority over any text selection or caret in the report.
         if (chartSelection.isChartElemPlace())
         {
-            ret = self.processDeleteChartElem(els, chartSelection);
+            ret = this.processDeleteChartElem(els, chartSelection);
         }
         else if (this.manip.getSel(ELStateHelper.getReportWithData(els), ELStateHelper.getCaretPos(els)).isCaret())
         {
@@ -135,15 +133,13 @@ public class KeyEventLogic
     }
     private ExecuteCmd processOrdinaryKey(ERSchema schema, ELState els, string c)
     {
-        KeyEventLogic self = this;
-        ExecuteCmd executeCmd = self.insertCharacter(schema, els, c);
+        ExecuteCmd executeCmd = this.insertCharacter(schema, els, c);
         return executeCmd;
     }
     private ExecuteCmd insertCharacter(ERSchema schema, ELState els, string c)
     {
-        KeyEventLogic self = this;
         NewElemStyle style = this.manip.getInsertFont(els);
-        ExecuteCmd executeCmd = self.insertCharWithFont(schema, els, c, style);
+        ExecuteCmd executeCmd = this.insertCharWithFont(schema, els, c, style);
         return executeCmd;
     }
     private ExecuteCmd insertCharWithFont(ERSchema schema, ELState els, string c, NewElemStyle style)
@@ -152,27 +148,26 @@ public class KeyEventLogic
     }
     public virtual ExecuteCmd insertParElem(ERSchema schema, ELState els, ParElem elem)
     {
-        KeyEventLogic self = this;
         ExecuteCmd executeCmd;
         if (elem.isBr())
         {
-            executeCmd = self.processBrKey(schema, els);
+            executeCmd = this.processBrKey(schema, els);
         }
         else if (elem.isNewLine())
         {
-            executeCmd = self.processNewLineKey(schema, els);
+            executeCmd = this.processNewLineKey(schema, els);
         }
         else if (elem.isPageBr())
         {
-            executeCmd = self.processPageBrKey(schema, els);
+            executeCmd = this.processPageBrKey(schema, els);
         }
         else if (elem.isNbsp())
         {
-            executeCmd = self.processNbspKey(schema, els);
+            executeCmd = this.processNbspKey(schema, els);
         }
         else if (elem.isHTab())
         {
-            executeCmd = self.processTabKey(schema, els);
+            executeCmd = this.processTabKey(schema, els);
         }
         else
         {

@@ -54,9 +54,8 @@ public class LogicFuncImpl
   /// </summary>
   public virtual elmevio.logic.intf.types.BorderModify getBorderStyle(elmevio.logic.intf.types.ELState els)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.manip.intf.types.ManipBorderStyle bstyle = elmevio.logic.impl.Updating.getBorderStyle(els, this.sybelia, this.manip);
-    elmevio.logic.intf.types.BorderModify res = self.setSides(bstyle);
+    elmevio.logic.intf.types.BorderModify res = this.setSides(bstyle);
     return res;
   }
 
@@ -215,8 +214,7 @@ public class LogicFuncImpl
   /// </summary>
   public virtual elmevio.reportschema.DataRemapperArray tryGetDragDropRemapper(elmevio.logic.intf.types.ELState els, elmevio.logic.intf.types.Loc loc, elmevio.reportschema.clipboard.RSClipboard data, bool special, elmevio.ufn.intf.types.UFNames ufn)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
-    elmevio.logic.types.DropPlace drop = self.tryFindDropPlace(els, loc);
+    elmevio.logic.types.DropPlace drop = this.tryFindDropPlace(els, loc);
     elmevio.reportschema.DataRemapperArray remappers;
     if (drop == null)
       {
@@ -755,10 +753,9 @@ public class LogicFuncImpl
   /// </summary>
   public virtual elmevio.reportschema.DataRemapperArray getMappings(elmevio.logic.intf.types.ELState els, elmevio.reportschema.document.RSEntityParams paramsToMap, elmevio.ufn.intf.types.UFNames ufn)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
     elmevio.reportschema.document.ReportSchema report = rep.getReport();
-    elmevio.reportschema.selAndPtrs.RSSel sel = self.getCurrentSel(els, rep);
+    elmevio.reportschema.selAndPtrs.RSSel sel = this.getCurrentSel(els, rep);
     elmevio.reportschema.DataRemapperArray result = this.manip.getMappings(this.ufErSchema, sel, report, paramsToMap, ufn);
     return result;
   }
@@ -770,8 +767,7 @@ public class LogicFuncImpl
   /// </summary>
   public virtual elmevio.reportschema.LinkedReposedReport tryGetActiveLinkedReport(elmevio.logic.intf.types.ELState els)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
-    elmevio.manip.intf.types.ContentLinkWithPtr link = self.tryFindContentLink(els);
+    elmevio.manip.intf.types.ContentLinkWithPtr link = this.tryFindContentLink(els);
     elmevio.reportschema.LinkedReposedReport linked;
     if (link == null)
       {
@@ -851,8 +847,7 @@ public class LogicFuncImpl
 
   public virtual elmevio.odl.intf.types.query.ExtendedEnv tryGetDropExprEnv(elmevio.logic.intf.types.ELState els, elmevio.logic.intf.types.Loc loc)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
-    elmevio.logic.types.DropPlace drop = self.tryFindDropPlace(els, loc);
+    elmevio.logic.types.DropPlace drop = this.tryFindDropPlace(els, loc);
     elmevio.odl.intf.types.query.ExtendedEnv env;
     if (drop != null)
       {
@@ -890,9 +885,8 @@ public class LogicFuncImpl
   /// </summary>
   public virtual elmevio.odl.intf.types.query.ExtendedEnv getExprEnvForCondSel(elmevio.logic.intf.types.ELState els, int ix, int ixx)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
-    elmevio.reportschema.selAndPtrs.RSSel sel = self.getCurrentSel(els, rep);
+    elmevio.reportschema.selAndPtrs.RSSel sel = this.getCurrentSel(els, rep);
     elmevio.manip.intf.types.ContentSelPtr selPtr = elmevio.manip.intf.types.ContentSelPtr.create(ix, ixx, sel);
     // This goes through a freshly made manip instance to reach the content-modifier tools, not the
     // shared ManipInfo.
@@ -903,19 +897,17 @@ public class LogicFuncImpl
 
   public virtual elmevio.reportschema.document.RSAnchorData tryGetAnchor(elmevio.logic.intf.types.ELState els)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.sybelia.intf.types.ReportWithData rep = elmevio.logic.common.ELStateHelper.getReportWithData(els);
     elmevio.reportschema.document.ReportSchema report = rep.getReport();
-    elmevio.reportschema.selAndPtrs.RSSel sel = self.getCurrentSel(els, rep);
+    elmevio.reportschema.selAndPtrs.RSSel sel = this.getCurrentSel(els, rep);
     elmevio.reportschema.document.RSAnchorData result = this.manip.tryGetAnchor(sel, report);
     return result;
   }
 
   public virtual elmevio.logic.intf.types.ImageSize tryGetImageSize(elmevio.logic.intf.types.ELState els)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
     elmevio.reportschema.document.ReportSchema report = elmevio.logic.common.ELStateHelper.getReport(els);
-    elmevio.reportschema.selAndPtrs.RSSel sel = self.getCurrentSel(els, elmevio.logic.common.ELStateHelper.getReportWithData(els));
+    elmevio.reportschema.selAndPtrs.RSSel sel = this.getCurrentSel(els, elmevio.logic.common.ELStateHelper.getReportWithData(els));
     elmevio.manip.intf.types.ManipImageSize ms = this.manip.tryGetImageSize(report, sel);
     // The manip size is copied into the logic types; the result is null when the selection has no
     // image.
@@ -925,8 +917,7 @@ public class LogicFuncImpl
 
   public virtual bool isFontAvailable(elmevio.logic.intf.types.ELState els)
   {
-    elmevio.logic.impl.LogicFuncImpl self = this;
-    elmevio.reportschema.selAndPtrs.RSSel selection = self.getCurrentSel(els, elmevio.logic.common.ELStateHelper.getReportWithData(els));
+    elmevio.reportschema.selAndPtrs.RSSel selection = this.getCurrentSel(els, elmevio.logic.common.ELStateHelper.getReportWithData(els));
     bool result = this.manip.isFontAvailable(els, selection);
     return result;
   }

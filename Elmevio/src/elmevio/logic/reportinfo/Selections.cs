@@ -34,8 +34,7 @@ namespace elmevio.logic.reportinfo
 		/// </summary>
 		public virtual elmevio.logic.types.DropPlace tryFindDropPlace(elmevio.logic.intf.types.ELState els, elmevio.logic.intf.types.Loc loc, elmevio.sybelia.intf.types.SybeliaDoc doc)
 		{
-			Selections self = this;
-			elmevio.reportschema.selAndPtrs.RSPlace maybeRSPlace = self.tryFindPlace(els, loc, doc);
+			elmevio.reportschema.selAndPtrs.RSPlace maybeRSPlace = this.tryFindPlace(els, loc, doc);
 			return (maybeRSPlace == null) ? null : elmevio.logic.types.DropPlace.create(maybeRSPlace, true);
 		}
 		

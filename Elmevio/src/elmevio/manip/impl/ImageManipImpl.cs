@@ -14,18 +14,16 @@ namespace elmevio.manip.impl
 	{
 		public virtual elmevio.manip.intf.types.ManipImageSize tryGetImageSize(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSSel sel)
 		{
-			ImageManipImpl self = this;
-			elmevio.manip.impl.types.ManipImagePtr imagePtr = self.tryGetImagePtr(report, sel);
+			elmevio.manip.impl.types.ManipImagePtr imagePtr = this.tryGetImagePtr(report, sel);
 			// A null pointer yields a null size rather than an error, so callers must treat null
 			// as "no image selected".
-			elmevio.manip.intf.types.ManipImageSize imageSize = ((imagePtr != null) ? self.tryGetImageSize(report, imagePtr) : null);
+			elmevio.manip.intf.types.ManipImageSize imageSize = ((imagePtr != null) ? this.tryGetImageSize(report, imagePtr) : null);
 			return imageSize;
 		}
 		
 		private elmevio.manip.intf.types.ManipImageSize tryGetImageSize(elmevio.reportschema.document.ReportSchema report, elmevio.manip.impl.types.ManipImagePtr imagePtr)
 		{
-			ImageManipImpl self = this;
-			elmevio.reportschema.@base.RSImage image = self.tryGetRSImage(report, imagePtr);
+			elmevio.reportschema.@base.RSImage image = this.tryGetRSImage(report, imagePtr);
 			// Width and height come from the image, and the scale comes from its horizontal and
 			// vertical size. The name getHeigth is the schema's own.
 			elmevio.manip.intf.types.ManipImageSize imageSize = ((image != null) ? elmevio.manip.intf.types.ManipImageSize.create(image.getWidth(), image.getHeigth(), elmevio.manip.intf.types.ManipImageScale.create(image.getHorizontalSize(), image.getVerticalSize())) : null);
@@ -38,15 +36,14 @@ namespace elmevio.manip.impl
 		/// </summary>
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSSel sel)
 		{
-			ImageManipImpl self = this;
 			elmevio.manip.impl.types.ManipImagePtr imagePtr;
 			if (sel.isCaret())
 			{
-				imagePtr = self.tryGetImagePtr(report, sel.asCaret());
+				imagePtr = this.tryGetImagePtr(report, sel.asCaret());
 			}
 			else if (sel.isNormal())
 			{
-				imagePtr = self.tryGetImagePtr(report, sel.asNormal());
+				imagePtr = this.tryGetImagePtr(report, sel.asNormal());
 			}
 			else if (sel.isGrid() || sel.isTable() || sel.isIter())
 			{
@@ -104,12 +101,11 @@ namespace elmevio.manip.impl
 
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSCaret caret)
 		{
-			ImageManipImpl self = this;
 			elmevio.reportschema.selAndPtrs.RSReportContPtr prefix = caret.getPrefix();
 			elmevio.reportschema.selAndPtrs.RSCaretPtr sufix = caret.getSufix();
 			// An empty content has no element to inspect, so it gives null before any element
 			// lookup.
-			elmevio.reportschema.selAndPtrs.RSCaretInsidePtr sufixInside = self.tryGetInsidePtr(sufix);
+			elmevio.reportschema.selAndPtrs.RSCaretInsidePtr sufixInside = this.tryGetInsidePtr(sufix);
 			elmevio.manip.impl.types.ManipImagePtr imagePtr;
 			if (sufixInside == null)
 			{
@@ -123,22 +119,21 @@ namespace elmevio.manip.impl
 				int contPos = sufixInside.getPos();
 				elmevio.reportschema.selAndPtrs.RSContentElemPtr contElemPtr = elmevio.reportschema.selAndPtrs.RSContentElemPtr.create(prefix, contPos);
 				elmevio.reportschema.document.RSContentElem contElem = cont.getElems().get(contPos);
-				imagePtr = self.tryGetImagePtr(contElemPtr, sufixInside.getElemPtr(), contElem);
+				imagePtr = this.tryGetImagePtr(contElemPtr, sufixInside.getElemPtr(), contElem);
 			}
 			return imagePtr;
 		}
 
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.selAndPtrs.RSContentElemPtr contElemPtr, elmevio.reportschema.selAndPtrs.RSCaretElemPtr ptr, elmevio.reportschema.document.RSContentElem elem)
 		{
-			ImageManipImpl self = this;
 			elmevio.manip.impl.types.ManipImagePtr imagePtr;
 			if (elem.isPar())
 			{
 				// A caret before or after a whole element is not inside a paragraph, so this gives
 				// null.
-				elmevio.reportschema.selAndPtrs.RSCaretParPtr parElemPtr = self.tryGetRSCaretParPtr(ptr);
+				elmevio.reportschema.selAndPtrs.RSCaretParPtr parElemPtr = this.tryGetRSCaretParPtr(ptr);
 				elmevio.manip.impl.err.ManipErrors.errN(parElemPtr);
-				imagePtr = self.tryGetImagePtr(contElemPtr, parElemPtr, elem.asPar());
+				imagePtr = this.tryGetImagePtr(contElemPtr, parElemPtr, elem.asPar());
 			}
 			else if (elem.isTable() || elem.isGrid() || elem.isIter() || elem.isPageBr() || elem.isChart())
 			{
@@ -153,7 +148,6 @@ namespace elmevio.manip.impl
 		
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.selAndPtrs.RSContentElemPtr contElemPtr, elmevio.reportschema.selAndPtrs.RSCaretParPtr ptr, elmevio.reportschema.document.RSPar par)
 		{
-			ImageManipImpl self = this;
 			elmevio.manip.impl.types.ManipImagePtr imagePtr;
 			// A caret at the paragraph end is past every element, so no image is under it.
 			if (ptr.isParEnd())
@@ -162,7 +156,7 @@ namespace elmevio.manip.impl
 			}
 			else if (ptr.isInside())
 			{
-				imagePtr = self.tryGetImagePtr(contElemPtr, ptr.asInside(), par);
+				imagePtr = this.tryGetImagePtr(contElemPtr, ptr.asInside(), par);
 			}
 			else
 			{
@@ -237,7 +231,6 @@ namespace elmevio.manip.impl
 		/// </summary>
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.document.ReportSchema report, elmevio.reportschema.selAndPtrs.RSNormalSel normalSel)
 		{
-			ImageManipImpl self = this;
 			elmevio.reportschema.selAndPtrs.RSReportContPtr context = normalSel.getContext();
 			elmevio.reportschema.document.RSSelPtr begin = normalSel.getBegin();
 			elmevio.reportschema.document.RSSelPtr end = normalSel.getEnd();
@@ -252,23 +245,22 @@ namespace elmevio.manip.impl
 				elmevio.reportschema.document.RSContent cont = elmevio.manip.impl.structmanip.ReportManip.getContent(report, context);
 				elmevio.reportschema.document.RSContentElem elem = cont.getElems().get(pos);
 				elmevio.reportschema.selAndPtrs.RSContentElemPtr contElemPtr = elmevio.reportschema.selAndPtrs.RSContentElemPtr.create(context, pos);
-				imagePtr = self.tryGetImagePtr(contElemPtr, begin, end, elem);
+				imagePtr = this.tryGetImagePtr(contElemPtr, begin, end, elem);
 			}
 			return imagePtr;
 		}
 		
 		private elmevio.manip.impl.types.ManipImagePtr tryGetImagePtr(elmevio.reportschema.selAndPtrs.RSContentElemPtr contElemPtr, elmevio.reportschema.document.RSSelPtr begin, elmevio.reportschema.document.RSSelPtr end, elmevio.reportschema.document.RSContentElem elem)
 		{
-			ImageManipImpl self = this;
 			elmevio.manip.impl.types.ManipImagePtr imagePtr;
 			if (elem.isPar())
 			{
 				elmevio.reportschema.document.RSPar par = elem.asPar();
-				elmevio.reportschema.document.RSSelParPtr parBeginElemPtr = self.tryGetRSSelParPtr(begin.getElemPtr());
+				elmevio.reportschema.document.RSSelParPtr parBeginElemPtr = this.tryGetRSSelParPtr(begin.getElemPtr());
 				elmevio.manip.impl.err.ManipErrors.errN(parBeginElemPtr);
-				elmevio.reportschema.document.RSSelParPtr parEndElemPtr = self.tryGetRSSelParPtr(end.getElemPtr());
+				elmevio.reportschema.document.RSSelParPtr parEndElemPtr = this.tryGetRSSelParPtr(end.getElemPtr());
 				elmevio.manip.impl.err.ManipErrors.errN(parEndElemPtr);
-				imagePtr = self.tryGetImagePtr(contElemPtr, parBeginElemPtr, parEndElemPtr, par);
+				imagePtr = this.tryGetImagePtr(contElemPtr, parBeginElemPtr, parEndElemPtr, par);
 			}
 			else if (elem.isTable() || elem.isGrid() || elem.isIter() || elem.isPageBr() || elem.isChart())
 			{
@@ -359,9 +351,8 @@ namespace elmevio.manip.impl
 		/// </summary>
 		public virtual elmevio.manip.intf.types.ManipResult setImageScale(elmevio.reportschema.document.ReportSchema rs, elmevio.reportschema.selAndPtrs.RSSel sel, elmevio.reportschema.RSLinePtrs breaks, elmevio.manip.intf.types.RSDualCaretArray carets, elmevio.manip.intf.types.ManipImageScale scale)
 		{
-			ImageManipImpl self = this;
 			elmevio.manip.impl.validator.Validator.validate(rs, sel);
-			elmevio.manip.impl.types.ManipImagePtr imagePtr = self.tryGetImagePtr(rs, sel);
+			elmevio.manip.impl.types.ManipImagePtr imagePtr = this.tryGetImagePtr(rs, sel);
 			elmevio.manip.intf.types.ManipResult result;
 			if (imagePtr == null)
 			{
@@ -371,7 +362,7 @@ namespace elmevio.manip.impl
 			}
 			else
 			{
-				result = elmevio.manip.impl.shape.ResultConverter.convert(self.setImageScale(rs, imagePtr, scale), breaks, carets);
+				result = elmevio.manip.impl.shape.ResultConverter.convert(this.setImageScale(rs, imagePtr, scale), breaks, carets);
 			}
 			return result;
 		}

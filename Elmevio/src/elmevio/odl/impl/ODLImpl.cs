@@ -150,9 +150,8 @@ namespace elmevio.odl.impl
             // relations, then from the grs schema with relations, and only then is the grs schema
             // appended; each step works on the result of the one before, so reordering changes
             // what the later steps see.
-            ODLImpl self = this;
-            ODDLSchema schema = self.addMissingInfo(dataSourceOddl, docOddl, false);
-            schema = self.addMissingInfo(schema, grsOddl, true);
+            ODDLSchema schema = this.addMissingInfo(dataSourceOddl, docOddl, false);
+            schema = this.addMissingInfo(schema, grsOddl, true);
             schema = ODDLAppender.append(schema, grsOddl, sameServer);
             return schema;
         }

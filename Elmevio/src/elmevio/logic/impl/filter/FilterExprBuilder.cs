@@ -46,7 +46,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.FilterExpr buildFilter(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.logic.intf.types.FilterExpr res, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var binary = ValueExprHelper.tryAsBinary(expr);
 			elmevio.logic.intf.types.FilterExpr result;
 			if (binary != null)
@@ -56,12 +55,12 @@ namespace elmevio.logic.impl.filter
 				// other binary operator is treated as a single member.
 				if (ValueExprHelper.isAnd(binary.getKind()))
 				{
-					res = self.buildFilter(binary.getE1(), res, env);
-					result = self.buildFilter(binary.getE2(), res, env);
+					res = this.buildFilter(binary.getE1(), res, env);
+					result = this.buildFilter(binary.getE2(), res, env);
 				}
 				else
 				{
-					result = self.addFilterMember(expr, res, env);
+					result = this.addFilterMember(expr, res, env);
 				}
 			}
 			else
@@ -74,7 +73,7 @@ namespace elmevio.logic.impl.filter
 				}
 				else
 				{
-					result = self.addFilterMember(expr, res, env);
+					result = this.addFilterMember(expr, res, env);
 				}
 			}
 			return result;
@@ -82,9 +81,8 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.FilterExpr addFilterMember(elmevio.odl.intf.types.query.ValueExpr e, elmevio.logic.intf.types.FilterExpr res, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var vexpr = elmevio.odl.helpers.VExprHelper.toVExpr(e);
-			var basic = self.tryGetBasicFilterExpr(e, env, vexpr);
+			var basic = this.tryGetBasicFilterExpr(e, env, vexpr);
 			// Whenever no basic form is found the member is kept as an extended expression, so no
 			// part of the condition is ever dropped.
 			var result = basic == null ? addExtendedFilter(res, vexpr) : addBasicFilter(res, basic);
@@ -93,7 +91,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryGetBasicFilterExpr(elmevio.odl.intf.types.query.ValueExpr e, elmevio.odl.intf.types.query.QueryEnv env, elmevio.odl.intf.types.query.VExpr expr)
 		{
-			var self = this;
 			elmevio.logic.intf.types.BasicFilterExpr basic = null;
 			if (expr.isConstVal())
 			{
@@ -103,18 +100,18 @@ namespace elmevio.logic.impl.filter
 			{
 				// A parenthesised member can only become a basic filter as a range; any other
 				// parenthesised content falls back to the IsTrue test.
-				basic = self.tryMatchBetween(expr.asParentheses(), env);
+				basic = this.tryMatchBetween(expr.asParentheses(), env);
 			}
 			else if (expr.isValueParam())
 			{
 			}
 			else if (expr.isUnary())
 			{
-				basic = self.tryMatchUnaryFilterMember(expr.asUnary(), env);
+				basic = this.tryMatchUnaryFilterMember(expr.asUnary(), env);
 			}
 			else if (expr.isBinaryExpr())
 			{
-				basic = self.tryMatchBinaryFilterMember(expr.asBinaryExpr(), env);
+				basic = this.tryMatchBinaryFilterMember(expr.asBinaryExpr(), env);
 			}
 			else if (expr.isMultiExpr())
 			{
@@ -159,13 +156,12 @@ namespace elmevio.logic.impl.filter
 			// "flag" on its own becomes IsTrue. Constants and parameters also reach this fallback.
 			if (basic == null)
 			{
-				basic = self.tryMatchIsTrueFilterMember(e, env);
+				basic = this.tryMatchIsTrueFilterMember(e, env);
 			}
 			return basic;
 		}
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBetween(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var binary = ValueExprHelper.tryAsBinary(expr);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (binary == null)
@@ -180,7 +176,7 @@ namespace elmevio.logic.impl.filter
 				}
 				else
 				{
-					result = self.tryMatchBetween(binary.getE1(), binary.getE2(), env);
+					result = this.tryMatchBetween(binary.getE1(), binary.getE2(), env);
 				}
 			}
 			return result;
@@ -188,7 +184,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBetween(elmevio.odl.intf.types.query.ValueExpr gtEq, elmevio.odl.intf.types.query.ValueExpr ltEq, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var lower = ValueExprHelper.tryAsBinary(gtEq);
 			var upper = ValueExprHelper.tryAsBinary(ltEq);
 			elmevio.logic.intf.types.BasicFilterExpr result;
@@ -201,14 +196,14 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				var field = self.tryMatchFilterArg(lower.getE1(), env);
+				var field = this.tryMatchFilterArg(lower.getE1(), env);
 				if (field == null)
 				{
 					result = null;
 				}
 				else
 				{
-					result = self.tryMatchBetween(field, lower.getE2(), upper.getE2());
+					result = this.tryMatchBetween(field, lower.getE2(), upper.getE2());
 				}
 			}
 			return result;
@@ -223,7 +218,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterField tryMatchFilterArg(elmevio.odl.intf.types.query.ValueExpr e, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var vexpr = elmevio.odl.helpers.VExprHelper.toVExpr(e);
 			elmevio.logic.intf.types.BasicFilterField result;
 			// Only exists, count, aggregations, attributes and named references can act as a
@@ -234,21 +228,21 @@ namespace elmevio.logic.impl.filter
 			}
 			else if (vexpr.isExists())
 			{
-				var existsExpr = self.tryMatchFilterForExprArg(vexpr.asExists());
+				var existsExpr = this.tryMatchFilterForExprArg(vexpr.asExists());
 				result = existsExpr != null ? elmevio.logic.intf.types.BasicFilterField.createExist(existsExpr) : null;
 			}
 			else if (vexpr.isExprRef() || vexpr.isAttribute())
 			{
-				var refExpr = self.tryMatchValueRefExpr(e, env);
+				var refExpr = this.tryMatchValueRefExpr(e, env);
 				result = refExpr != null ? elmevio.logic.intf.types.BasicFilterField.createRefExpr(refExpr) : null;
 			}
 			else if (vexpr.isAggregation())
 			{
-				result = self.tryMatchFilterAggrArg(vexpr.asAggregation(), env);
+				result = this.tryMatchFilterAggrArg(vexpr.asAggregation(), env);
 			}
 			else if (vexpr.isCount())
 			{
-				var countExpr = self.tryMatchFilterForExprArg(vexpr.asCount());
+				var countExpr = this.tryMatchFilterForExprArg(vexpr.asCount());
 				result = countExpr != null ? elmevio.logic.intf.types.BasicFilterField.createCount(countExpr) : null;
 			}
 			else
@@ -260,7 +254,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.ValueRefExpr tryMatchValueRefExpr(elmevio.odl.intf.types.query.ValueExpr e, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var vexpr = elmevio.odl.helpers.VExprHelper.toVExpr(e);
 			elmevio.logic.intf.types.ValueRefExpr result;
 			if (vexpr.isConstVal() || vexpr.isParentheses() || vexpr.isValueParam() || vexpr.isUnary() || vexpr.isBinaryExpr() || (vexpr.isMultiExpr() || vexpr.isValueRef()) || (vexpr.isCmpMany() || vexpr.isError()) || (vexpr.isSpecialSql() || vexpr.isExists()) || (vexpr.isAggregation() || vexpr.isCount() || vexpr.isHierarchyExpr()))
@@ -269,11 +262,11 @@ namespace elmevio.logic.impl.filter
 			}
 			else if (vexpr.isExprRef())
 			{
-				result = self.tryMatchValueRefExpr(vexpr.asExprRef(), env);
+				result = this.tryMatchValueRefExpr(vexpr.asExprRef(), env);
 			}
 			else if (vexpr.isAttribute())
 			{
-				var attrRef = self.tryMatchAttrRefExpr(vexpr.asAttribute(), env);
+				var attrRef = this.tryMatchAttrRefExpr(vexpr.asAttribute(), env);
 				result = attrRef != null ? elmevio.logic.intf.types.ValueRefExpr.createAttrRefExpr(attrRef) : null;
 			}
 			else
@@ -285,10 +278,9 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.AttrRefExpr tryMatchAttrRefExpr(elmevio.odl.intf.types.query.AttrValueExpr arg, elmevio.odl.intf.types.query.QueryEnv queryEnv)
 		{
-			var self = this;
 			var entityType = eu.tryResolveAttrEntity(arg, queryEnv);
 			var local = ValueExprHelper.tryAsLocal(arg.getEnvRef().getRef());
-			var type = self.tryResolveType(elmevio.odl.intf.types.query.ValueExpr.createAttribute(arg), queryEnv);
+			var type = this.tryResolveType(elmevio.odl.intf.types.query.ValueExpr.createAttribute(arg), queryEnv);
 			elmevio.logic.intf.types.AttrRefExpr result;
 			// Only attributes whose environment reference resolves to local index 0 are accepted.
 			// References to any other local, or attributes whose entity or type cannot be
@@ -336,7 +328,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.ValueRefExpr tryMatchValueRefExpr(string refId, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var named = dict.tryGet(refId);
 			elmevio.logic.intf.types.ValueRefExpr result;
 			if (named == null)
@@ -357,7 +348,7 @@ namespace elmevio.logic.impl.filter
 				{
 					var varExpr = kind.asVarRef().getExpr().getExpr();
 					var varEnv = env.setStack(named.getEnv());
-					var type = self.tryResolveType(varExpr, varEnv);
+					var type = this.tryResolveType(varExpr, varEnv);
 					if (type == null)
 					{
 						result = null;
@@ -374,7 +365,7 @@ namespace elmevio.logic.impl.filter
 						}
 						else
 						{
-							var attrRef = self.tryMatchAttrRefExpr(attrExpr, varEnv);
+							var attrRef = this.tryMatchAttrRefExpr(attrExpr, varEnv);
 							result = attrRef != null ? elmevio.logic.intf.types.ValueRefExpr.createAttrRefExpr(attrRef.setId(refId)) : null;
 						}
 					}
@@ -411,9 +402,8 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterField tryMatchFilterAggrArg(elmevio.odl.intf.types.query.AggregationWithRefExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
-			var iter = self.tryMatchFilterForExprArg(expr.getIter());
-			var extEnv = self.tryExtendEnv(expr.getIter(), env);
+			var iter = this.tryMatchFilterForExprArg(expr.getIter());
+			var extEnv = this.tryExtendEnv(expr.getIter(), env);
 			elmevio.logic.intf.types.BasicFilterField result;
 			// An aggregation needs both its iterator and its inner value resolved. The value is
 			// resolved in the environment extended by that iterator, because it refers to the
@@ -424,7 +414,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				var valueRef = self.tryMatchValueRefExpr(expr.getExpr(), extEnv);
+				var valueRef = this.tryMatchValueRefExpr(expr.getExpr(), extEnv);
 				if (iter == null || valueRef == null)
 				{
 					result = null;
@@ -482,8 +472,7 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchIsTrueFilterMember(elmevio.odl.intf.types.query.ValueExpr e, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
-			var type = self.tryResolveType(e, env);
+			var type = this.tryResolveType(e, env);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (type == null)
 			{
@@ -491,7 +480,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				var field = self.tryMatchFilterArg(e, env);
+				var field = this.tryMatchFilterArg(e, env);
 				if (field == null || !elmevio.logic.impl.filter.FilterExprHelper.isBoolean(type))
 				{
 					result = null;
@@ -506,7 +495,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchUnaryFilterMember(elmevio.odl.intf.types.query.UnaryValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (!ValueExprHelper.isNot(expr.getKind()))
 			{
@@ -514,7 +502,7 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				var isTrue = self.tryMatchIsTrueFilterMember(expr.getExpr(), env);
+				var isTrue = this.tryMatchIsTrueFilterMember(expr.getExpr(), env);
 				// NOT is accepted only over an expression that qualifies as an IsTrue filter. The
 				// IsTrue operator is then swapped for IsFalse, keeping the same field.
 				result = isTrue != null ? isTrue.setOperator(elmevio.logic.impl.filter.FilterExprOpFactory.createIsFalse()) : null;
@@ -524,39 +512,37 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchBinaryFilterMember(elmevio.odl.intf.types.query.BinaryValueExpr expr, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var cmp = ValueExprHelper.tryAsCmp(expr.getKind());
-			var result = cmp != null ? self.tryMatchCmpFilter(cmp, expr.getE1(), expr.getE2(), env) : null;
+			var result = cmp != null ? this.tryMatchCmpFilter(cmp, expr.getE1(), expr.getE2(), env) : null;
 			return result;
 		}
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchCmpFilter(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.odl.intf.types.query.ValueExpr lexpr, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			var vexpr = elmevio.odl.helpers.VExprHelper.toVExpr(lexpr);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			// A unary left-hand side can only match as a date part comparison. A binary left-hand
 			// side can only match as a string prefix, suffix or contains test.
 			if (vexpr.isUnary())
 			{
-				result = self.tryMatchDatePartFilter(kind, vexpr.asUnary(), re, env);
+				result = this.tryMatchDatePartFilter(kind, vexpr.asUnary(), re, env);
 			}
 			else if (vexpr.isAttribute() || vexpr.isCount() || vexpr.isAggregation() || vexpr.isExprRef())
 			{
-				var field = self.tryMatchFilterArg(lexpr, env);
-				var type = self.tryResolveType(lexpr, env);
+				var field = this.tryMatchFilterArg(lexpr, env);
+				var type = this.tryResolveType(lexpr, env);
 				if (field == null || type == null)
 				{
 					result = null;
 				}
 				else
 				{
-					result = self.tryMatchRCmpFilter(kind, field, re, type);
+					result = this.tryMatchRCmpFilter(kind, field, re, type);
 				}
 			}
 			else if (vexpr.isBinaryExpr())
 			{
-				result = self.tryMatchStringAffix(kind, vexpr.asBinaryExpr(), re, env);
+				result = this.tryMatchStringAffix(kind, vexpr.asBinaryExpr(), re, env);
 			}
 			else if (vexpr.isConstVal() || vexpr.isParentheses() || vexpr.isValueParam() || vexpr.isMultiExpr() || vexpr.isValueRef() || vexpr.isCmpMany() || vexpr.isExists() || vexpr.isError() || vexpr.isSpecialSql() || vexpr.isHierarchyExpr())
 			{
@@ -571,7 +557,6 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchDatePartFilter(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.odl.intf.types.query.UnaryValueExpr expr, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			// Date parts match only with "=" and only on a date-typed field, and only year and
 			// month are supported. Other parts give null, which sends the condition to the
@@ -582,8 +567,8 @@ namespace elmevio.logic.impl.filter
 			}
 			else
 			{
-				var type = self.tryResolveType(expr.getExpr(), env);
-				var field = self.tryMatchFilterArg(expr.getExpr(), env);
+				var type = this.tryResolveType(expr.getExpr(), env);
+				var field = this.tryMatchFilterArg(expr.getExpr(), env);
 				var datePart = ValueExprHelper.tryAsDataPart(expr.getKind());
 				if (type == null || !elmevio.logic.impl.filter.FilterExprHelper.isDate(type) || field == null || datePart == null)
 				{
@@ -649,8 +634,7 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchRCmpFilter(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.logic.intf.types.BasicFilterField arg, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.datatypes.DataType type)
 		{
-			var self = this;
-			var op = self.tryGetfilterExprOp(kind, re, type);
+			var op = this.tryGetfilterExprOp(kind, re, type);
 			var result = op != null ? elmevio.logic.intf.types.BasicFilterExpr.create(arg, op) : null;
 			return result;
 		}
@@ -782,18 +766,16 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchStringAffix(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.odl.intf.types.query.BinaryValueExpr le, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
-			var affix = self.tryMatchStartsOrEndsWith(kind, le, re, env);
+			var affix = this.tryMatchStartsOrEndsWith(kind, le, re, env);
 			// Prefix and suffix matching is tried before contains. A single binary left side can
 			// only take one of these shapes anyway.
-			var result = affix == null ? self.tryMatchContains(kind, le, re, env) : affix;
+			var result = affix == null ? this.tryMatchContains(kind, le, re, env) : affix;
 			return result;
 		}
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchStartsOrEndsWith(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.odl.intf.types.query.BinaryValueExpr le, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
-			var field = self.tryMatchFilterArg(le.getE1(), env);
+			var field = this.tryMatchFilterArg(le.getE1(), env);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (field == null || !ValueExprHelper.isEq(kind))
 			{
@@ -840,8 +822,7 @@ namespace elmevio.logic.impl.filter
 
 		private elmevio.logic.intf.types.BasicFilterExpr tryMatchContains(elmevio.odl.intf.types.query.CmpExprKind kind, elmevio.odl.intf.types.query.BinaryValueExpr le, elmevio.odl.intf.types.query.ValueExpr re, elmevio.odl.intf.types.query.QueryEnv env)
 		{
-			var self = this;
-			var field = self.tryMatchFilterArg(le.getE2(), env);
+			var field = this.tryMatchFilterArg(le.getE2(), env);
 			elmevio.logic.intf.types.BasicFilterExpr result;
 			if (field == null || !ValueExprHelper.isNeq(kind) || !ValueExprHelper.isStrPos(le.getKind()) || !ValueExprHelper.isConstZero(re))
 			{

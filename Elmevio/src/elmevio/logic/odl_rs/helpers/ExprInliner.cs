@@ -42,7 +42,6 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// not-visited and on-path states are expected here; any other state throws.
 		/// </summary>
 		private elmevio.odl.intf.types.query.ValueExpr tryInline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ValueExpr expr,string id) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			elmevio.logic.types.LogicBFSEntry e = nodes.tryGet(id);
 			elmevio.odl.intf.types.query.ValueExpr ret = null;
 			if ((e == null))
@@ -58,7 +57,7 @@ namespace elmevio.logic.odl_rs.helpers {
 					// The mark must be set before recursing; without it a self-referencing
 					// expression would recurse without end.
 					nodes = nodes.put(id,elmevio.logic.types.LogicBFSEntry.createOnPath());
-					elmevio.odl.intf.types.query.ValueExpr final = self.doInline(env,expr);
+					elmevio.odl.intf.types.query.ValueExpr final = this.doInline(env,expr);
 					if ((final != null))
 					{
 						ret = final;
@@ -80,7 +79,6 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// the caller keep the plain reference.
 		/// </summary>
 		private elmevio.odl.intf.types.query.ForExpr tryInline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ForExpr expr,string id,elmevio.odl.intf.types.query.EnvIdent ident) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			elmevio.logic.types.LogicBFSEntry e = nodes.tryGet(id);
 			elmevio.odl.intf.types.query.ForExpr ret = null;
 			if ((e == null))
@@ -94,7 +92,7 @@ namespace elmevio.logic.odl_rs.helpers {
 			 else {
 				if (e.isNotVisited()) {
 					nodes = nodes.put(id,elmevio.logic.types.LogicBFSEntry.createOnPath());
-					elmevio.odl.intf.types.query.ForExpr final = self.inline(env,expr,ident);
+					elmevio.odl.intf.types.query.ForExpr final = this.inline(env,expr,ident);
 					if ((final != null))
 					{
 						ret = final;
@@ -112,14 +110,13 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.ValueExpr doInline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ValueExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			
 			if (expr.isConstVal()) {
 				return expr;
 			}
 			
 			if (expr.isParentheses()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createParentheses(self.doInline(env,expr.asParentheses()));
+				return elmevio.odl.intf.types.query.ValueExpr.createParentheses(this.doInline(env,expr.asParentheses()));
 			}
 			
 			if (expr.isValueParam()) {
@@ -127,15 +124,15 @@ namespace elmevio.logic.odl_rs.helpers {
 			}
 			
 			if (expr.isUnary()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createUnary(self.inline(env,expr.asUnary()));
+				return elmevio.odl.intf.types.query.ValueExpr.createUnary(this.inline(env,expr.asUnary()));
 			}
 			
 			if (expr.isBinaryExpr()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createBinaryExpr(self.inline(env,expr.asBinaryExpr()));
+				return elmevio.odl.intf.types.query.ValueExpr.createBinaryExpr(this.inline(env,expr.asBinaryExpr()));
 			}
 			
 			if (expr.isMultiExpr()) {
-				return self.inline(env,expr.asMultiExpr());
+				return this.inline(env,expr.asMultiExpr());
 			}
 			
 			if (expr.isAttribute()) {
@@ -147,20 +144,20 @@ namespace elmevio.logic.odl_rs.helpers {
 			}
 			
 			if (expr.isAggregation()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createAggregation(self.inline(env,expr.asAggregation()));
+				return elmevio.odl.intf.types.query.ValueExpr.createAggregation(this.inline(env,expr.asAggregation()));
 			}
 			
 			if (expr.isCmpMany()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createCmpMany(self.inline(env,expr.asCmpMany()));
+				return elmevio.odl.intf.types.query.ValueExpr.createCmpMany(this.inline(env,expr.asCmpMany()));
 			}
 			
 			// Exists and Count iterators are inlined as unnamed levels.
 			if (expr.isExists()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createExists(self.inline(env,expr.asExists(),UNKNOWN));
+				return elmevio.odl.intf.types.query.ValueExpr.createExists(this.inline(env,expr.asExists(),UNKNOWN));
 			}
 			
 			if (expr.isCount()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createCount(self.inline(env,expr.asCount(),UNKNOWN));
+				return elmevio.odl.intf.types.query.ValueExpr.createCount(this.inline(env,expr.asCount(),UNKNOWN));
 			}
 			
 			if (expr.isExprRef()) {
@@ -174,11 +171,11 @@ namespace elmevio.logic.odl_rs.helpers {
 					if (kind.isVarRef()) {
 						// The body is expanded in the environment where it was defined, not where
 						// it is used.
-						elmevio.odl.intf.types.query.ValueExpr filled = self.tryInline(env.setStack(nexpr.getEnv()),kind.asVarRef().getExpr().getExpr(),id);
+						elmevio.odl.intf.types.query.ValueExpr filled = this.tryInline(env.setStack(nexpr.getEnv()),kind.asVarRef().getExpr().getExpr(),id);
 						if ((filled == null))
 						{
 							elmevio.odl.intf.types.fixer.ExpressionsFixerMsgType msg = elmevio.odl.intf.types.fixer.ExpressionsFixerMsgType.createCyclicReference(id);
-							return self.getError(msg);
+							return this.getError(msg);
 						}
 						
 						expr = filled;
@@ -188,21 +185,21 @@ namespace elmevio.logic.odl_rs.helpers {
 						// instead of being inlined.
 						elmevio.odl.intf.types.query.EnvStack from = nexpr.getEnv();
 						elmevio.odl.intf.types.query.EnvStack to = env.getStack();
-						int agr = self.getAgrEnvSize(from,to);
-						if (self.isValidPrefix(from,to)) {
+						int agr = this.getAgrEnvSize(from,to);
+						if (this.isValidPrefix(from,to)) {
 							// For example, a definition stack of 2 levels used under 5 levels
 							// gives diff = 3.
 							int diff = (to.size() - from.size());
-							elmevio.logic.odl_rs.helpers.EnfRefFixer fixer = (new elmevio.logic.odl_rs.helpers.EnfRefFixer(diff,agr,self.eu));
+							elmevio.logic.odl_rs.helpers.EnfRefFixer fixer = (new elmevio.logic.odl_rs.helpers.EnfRefFixer(diff,agr,this.eu));
 							expr = fixer.tryFix(expr,env);
 							if ((expr == null))
 							{
-								return self.getError(t);
+								return this.getError(t);
 							}
 							
 						}
 						 else {
-							return self.getError(t);
+							return this.getError(t);
 						}
 						
 					}
@@ -210,11 +207,11 @@ namespace elmevio.logic.odl_rs.helpers {
 						// Unsupported and base references cannot stand as values here, so both
 						// become an illegal-reference error value; any other kind throws.
 						if (kind.isUnsupported()) {
-							return self.getError(t);
+							return this.getError(t);
 						}
 						 else {
 							if (kind.isBaseRef()) {
-								return self.getError(t);
+								return this.getError(t);
 							}
 							 else {
 								throw Err.err();
@@ -242,23 +239,23 @@ namespace elmevio.logic.odl_rs.helpers {
 			}
 			
 			if (expr.isAggregationWithRef()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createAggregationWithRef(self.inline(env,expr.asAggregationWithRef()));
+				return elmevio.odl.intf.types.query.ValueExpr.createAggregationWithRef(this.inline(env,expr.asAggregationWithRef()));
 			}
 			
 			if (expr.isCmpManyWithRef()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createCmpManyWithRef(self.inline(env,expr.asCmpManyWithRef()));
+				return elmevio.odl.intf.types.query.ValueExpr.createCmpManyWithRef(this.inline(env,expr.asCmpManyWithRef()));
 			}
 			
 			if (expr.isExistsWithRef()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createExistsWithRef(self.inline(env,expr.asExistsWithRef()));
+				return elmevio.odl.intf.types.query.ValueExpr.createExistsWithRef(this.inline(env,expr.asExistsWithRef()));
 			}
 			
 			if (expr.isCountWithRef()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createCountWithRef(self.inline(env,expr.asCountWithRef()));
+				return elmevio.odl.intf.types.query.ValueExpr.createCountWithRef(this.inline(env,expr.asCountWithRef()));
 			}
 			
 			if (expr.isHierarchyExpr()) {
-				return elmevio.odl.intf.types.query.ValueExpr.createHierarchyExpr(self.inline(env,expr.asHierarchyExpr()));
+				return elmevio.odl.intf.types.query.ValueExpr.createHierarchyExpr(this.inline(env,expr.asHierarchyExpr()));
 			}
 			
 			throw Err.errM(expr);
@@ -275,12 +272,11 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// envStack.size().
 		/// </summary>
 		private int getAgrEnvSize(elmevio.odl.intf.types.query.EnvStack exprStack,elmevio.odl.intf.types.query.EnvStack envStack) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			bool found = false;
 			int agr = 0;
 			while ((!found && ((envStack.size() > agr) && (exprStack.size() > agr))))
 			{
-				if (self.isSameIdent(exprStack.get(agr).getIdent(),envStack.get(agr).getIdent())) {
+				if (this.isSameIdent(exprStack.get(agr).getIdent(),envStack.get(agr).getIdent())) {
 					agr++;
 				}
 				 else {
@@ -328,17 +324,16 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.HierarchyExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.HierarchyExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			elmevio.odl.intf.types.query.EnvRef eref = expr.getEnvRef();
 			elmevio.odl.intf.types.query.HierarchyExprKind kind = expr.getKind();
 			if (kind.isPath()) {
 				// The path element is inlined only when the environment can be cut to eref;
 				// otherwise the expression stays as it was.
-				env = self.eu.tryCutEnv(env,eref);
+				env = this.eu.tryCutEnv(env,eref);
 				if ((env != null))
 				{
 					elmevio.odl.intf.types.query.PathExpr path = kind.asPath();
-					kind = elmevio.odl.intf.types.query.HierarchyExprKind.createPath(path.setPathElem(self.doInline(env,path.getPathElem())));
+					kind = elmevio.odl.intf.types.query.HierarchyExprKind.createPath(path.setPathElem(this.doInline(env,path.getPathElem())));
 					expr = expr.setKind(kind);
 				}
 				
@@ -359,7 +354,6 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// full[4]. An empty prefix always matches.
 		/// </summary>
 		private bool isValidPrefix(elmevio.odl.intf.types.query.EnvStack prefix,elmevio.odl.intf.types.query.EnvStack full) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			int prefixSize = prefix.size();
 			int fullSize = full.size();
 			if ((prefixSize > fullSize))
@@ -375,7 +369,7 @@ namespace elmevio.logic.odl_rs.helpers {
 					break;
 				
 				int i = i0++;
-				if (!(self.isSameIdent(prefix.get(i).getIdent(),full.get((i + fp)).getIdent()))) {
+				if (!(this.isSameIdent(prefix.get(i).getIdent(),full.get((i + fp)).getIdent()))) {
 					return false;
 				}
 				
@@ -385,21 +379,20 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.CmpManyWithRefExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.CmpManyWithRefExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			// The identifier is taken before the iterator is inlined. Once a named reference has
 			// been replaced by its definition, getIdent would only yield UNKNOWN and the name
 			// would be lost.
-			elmevio.odl.intf.types.query.EnvIdent id = self.getIdent(expr.getIter());
+			elmevio.odl.intf.types.query.EnvIdent id = this.getIdent(expr.getIter());
 			// The compared value is inlined in the outer environment, before the iterator's level
 			// is added.
-			expr = expr.setValueExpr(self.doInline(env,expr.getValueExpr()));
-			expr = expr.setIter(self.inline(env,expr.getIter()));
+			expr = expr.setValueExpr(this.doInline(env,expr.getValueExpr()));
+			expr = expr.setIter(this.inline(env,expr.getIter()));
 			// If the iterator is still a reference, the environment is not extended and the inner
 			// expression is inlined in the outer one.
-			elmevio.odl.intf.types.query.ForExpr iter = self.tryGetIter(expr.getIter());
+			elmevio.odl.intf.types.query.ForExpr iter = this.tryGetIter(expr.getIter());
 			if ((iter != null))
 			{
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,iter,id);
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,iter,id);
 				if ((newEnv != null))
 				{
 					env = newEnv;
@@ -407,7 +400,7 @@ namespace elmevio.logic.odl_rs.helpers {
 				
 			}
 			
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		
@@ -436,15 +429,14 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.AggregationWithRefExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.AggregationWithRefExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			// Taken before inlining for the same reason as in the CmpManyWithRef overload: after
 			// inlining, a reference no longer carries its name.
-			elmevio.odl.intf.types.query.EnvIdent id = self.getIdent(expr.getIter());
-			expr = expr.setIter(self.inline(env,expr.getIter()));
-			elmevio.odl.intf.types.query.ForExpr iter = self.tryGetIter(expr.getIter());
+			elmevio.odl.intf.types.query.EnvIdent id = this.getIdent(expr.getIter());
+			expr = expr.setIter(this.inline(env,expr.getIter()));
+			elmevio.odl.intf.types.query.ForExpr iter = this.tryGetIter(expr.getIter());
 			if ((iter != null))
 			{
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,iter,id);
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,iter,id);
 				if ((newEnv != null))
 				{
 					env = newEnv;
@@ -452,7 +444,7 @@ namespace elmevio.logic.odl_rs.helpers {
 				
 			}
 			
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		
@@ -463,17 +455,16 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// reference rather than to an error value.
 		/// </summary>
 		private elmevio.odl.intf.types.query.ForExprVal inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ForExprVal iter) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			elmevio.odl.intf.types.query.EnvIdent ident = self.getIdent(iter);
+			elmevio.odl.intf.types.query.EnvIdent ident = this.getIdent(iter);
 			
 			if (iter.isForExpr()) {
-				elmevio.odl.intf.types.query.ForExpr expr = self.inline(env,iter.asForExpr(),ident);
+				elmevio.odl.intf.types.query.ForExpr expr = this.inline(env,iter.asForExpr(),ident);
 				return elmevio.odl.intf.types.query.ForExprVal.createForExpr(expr);
 			}
 			
 			if (iter.isRef()) {
 				string id = iter.asRef();
-				elmevio.odl.intf.types.query.NamedExpr nexpr = self.exprs.tryGet(id);
+				elmevio.odl.intf.types.query.NamedExpr nexpr = this.exprs.tryGet(id);
 				if ((nexpr == null))
 				{
 					return iter;
@@ -486,7 +477,7 @@ namespace elmevio.logic.odl_rs.helpers {
 				}
 				
 				if (kind.isBaseRef()) {
-					elmevio.odl.intf.types.query.ForExpr filled = self.tryInline(env.setStack(nexpr.getEnv()),kind.asBaseRef(),id,ident);
+					elmevio.odl.intf.types.query.ForExpr filled = this.tryInline(env.setStack(nexpr.getEnv()),kind.asBaseRef(),id,ident);
 					if ((filled == null))
 					{
 						return elmevio.odl.intf.types.query.ForExprVal.createRef(id);
@@ -495,10 +486,10 @@ namespace elmevio.logic.odl_rs.helpers {
 					elmevio.odl.intf.types.query.ForExpr expr = filled;
 					elmevio.odl.intf.types.query.EnvStack from = nexpr.getEnv();
 					elmevio.odl.intf.types.query.EnvStack to = env.getStack();
-					int t = self.getAgrEnvSize(from,to);
-					if (self.isValidPrefix(from,to)) {
+					int t = this.getAgrEnvSize(from,to);
+					if (this.isValidPrefix(from,to)) {
 						int diff = (to.size() - from.size());
-						elmevio.logic.odl_rs.helpers.EnfRefFixer fixer = (new elmevio.logic.odl_rs.helpers.EnfRefFixer(diff,t,self.eu));
+						elmevio.logic.odl_rs.helpers.EnfRefFixer fixer = (new elmevio.logic.odl_rs.helpers.EnfRefFixer(diff,t,this.eu));
 						expr = fixer.tryFixForExpr(expr,env,ident);
 						if ((expr == null))
 						{
@@ -520,52 +511,51 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.ForExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ForExpr expr,elmevio.odl.intf.types.query.EnvIdent ident) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			
 			if (expr.isForEntity()) {
 				elmevio.odl.intf.types.query.ForEntity fe = expr.asForEntity();
-				return elmevio.odl.intf.types.query.ForExpr.createForEntity(self.inline(env,fe,ident));
+				return elmevio.odl.intf.types.query.ForExpr.createForEntity(this.inline(env,fe,ident));
 			}
 			
 			if (expr.isForJoin()) {
 				elmevio.odl.intf.types.query.ForEntities join = expr.asForJoin();
-				return elmevio.odl.intf.types.query.ForExpr.createForJoin(self.inline(env,join,ident));
+				return elmevio.odl.intf.types.query.ForExpr.createForJoin(this.inline(env,join,ident));
 			}
 			
 			if (expr.isGroupBy()) {
 				elmevio.odl.intf.types.query.GroupByExpr group = expr.asGroupBy();
-				group = group.setIter(self.inline(env,group.getIter(),ident));
+				group = group.setIter(this.inline(env,group.getIter(),ident));
 				// Both environments are built from the outer env. tmpEnv adds the grouped iterator
 				// as an unnamed level and is used for the group items. groupEnv adds the group
 				// itself under ident and is used for the filter. groupEnv must be computed before
 				// env is reassigned, so it does not also contain the tmpEnv level.
-				elmevio.odl.intf.types.query.QueryEnv tmpEnv = self.eu.tryExtendEnv(env,elmevio.odl.helpers.ForExprHelpers.toForExpr(group.getIter()),UNKNOWN);
-				elmevio.odl.intf.types.query.QueryEnv groupEnv = self.eu.tryExtendEnv(env,elmevio.odl.intf.types.query.ForExpr.createGroupBy(group),ident);
+				elmevio.odl.intf.types.query.QueryEnv tmpEnv = this.eu.tryExtendEnv(env,elmevio.odl.helpers.ForExprHelpers.toForExpr(group.getIter()),UNKNOWN);
+				elmevio.odl.intf.types.query.QueryEnv groupEnv = this.eu.tryExtendEnv(env,elmevio.odl.intf.types.query.ForExpr.createGroupBy(group),ident);
 				if ((tmpEnv != null))
 				{
 					env = tmpEnv;
 				}
 				
-				group = group.setGroupItems(self.inline(env,group.getGroupItems()));
+				group = group.setGroupItems(this.inline(env,group.getGroupItems()));
 				if ((groupEnv != null))
 				{
 					env = groupEnv;
 				}
 				
-				group = group.setFilter(self.doInline(env,group.getFilter()));
+				group = group.setFilter(this.doInline(env,group.getFilter()));
 				return elmevio.odl.intf.types.query.ForExpr.createGroupBy(group);
 			}
 			
 			if (expr.isIterGroup()) {
 				elmevio.odl.intf.types.query.IterGroupExpr iter = expr.asIterGroup();
 				// The filter sees the environment extended by this iterator group itself.
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,expr,ident);
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,expr,ident);
 				if ((newEnv != null))
 				{
 					env = newEnv;
 				}
 				
-				return elmevio.odl.intf.types.query.ForExpr.createIterGroup(elmevio.odl.intf.types.query.IterGroupExpr.create(iter.getRef(),self.doInline(env,iter.getFilter())));
+				return elmevio.odl.intf.types.query.ForExpr.createIterGroup(elmevio.odl.intf.types.query.IterGroupExpr.create(iter.getRef(),this.doInline(env,iter.getFilter())));
 			}
 			
 			if (expr.isError()) {
@@ -576,18 +566,16 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.GroupByForExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.GroupByForExpr iter,elmevio.odl.intf.types.query.EnvIdent ident) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			elmevio.odl.intf.types.query.ForExpr f = elmevio.odl.helpers.ForExprHelpers.toForExpr(iter);
-			elmevio.odl.intf.types.query.GroupByForExpr expr = elmevio.odl.helpers.ForExprHelpers.toGroupByForExpr(self.inline(env,f,ident));
+			elmevio.odl.intf.types.query.GroupByForExpr expr = elmevio.odl.helpers.ForExprHelpers.toGroupByForExpr(this.inline(env,f,ident));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.GroupItems inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.GroupItems items) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			int i = 0;
 			while ((i < items.size()))
 			{
-				items = items.put(i,self.inline(env,items.get(i)));
+				items = items.put(i,this.inline(env,items.get(i)));
 				i++;
 			}
 			
@@ -599,13 +587,12 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// later entities can refer to earlier ones but not the reverse.
 		/// </summary>
 		private elmevio.odl.intf.types.query.ForEntities inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ForEntities iter,elmevio.odl.intf.types.query.EnvIdent ident) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			int size = iter.size();
 			int i = 0;
 			while ((i < size))
 			{
-				iter = iter.put(i,self.inline(env,iter.get(i),ident));
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,iter.get(i),ident);
+				iter = iter.put(i,this.inline(env,iter.get(i),ident));
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,iter.get(i),ident);
 				if ((newEnv != null))
 				{
 					env = newEnv;
@@ -618,9 +605,8 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.GroupItem inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.GroupItem item) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			if (item.isExpr()) {
-				return elmevio.odl.intf.types.query.GroupItem.createExpr(self.doInline(env,item.asExpr()));
+				return elmevio.odl.intf.types.query.GroupItem.createExpr(this.doInline(env,item.asExpr()));
 			}
 			
 			if (item.isEntity()) {
@@ -635,20 +621,18 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// level.
 		/// </summary>
 		private elmevio.odl.intf.types.query.ForEntity inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ForEntity entity,elmevio.odl.intf.types.query.EnvIdent ident) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			entity = entity.setDomain(self.inline(env,entity.getDomain()));
-			elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,entity,ident);
+			entity = entity.setDomain(this.inline(env,entity.getDomain()));
+			elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,entity,ident);
 			if ((newEnv != null))
 			{
 				env = newEnv;
 			}
 			
-			entity = entity.setFilter(self.inline(env,entity.getFilter()));
+			entity = entity.setFilter(this.inline(env,entity.getFilter()));
 			return entity;
 		}
 		
 		private elmevio.odl.intf.types.query.DomainExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.DomainExpr domain) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			
 			if (domain.isLink()) {
 				return domain;
@@ -660,12 +644,12 @@ namespace elmevio.logic.odl_rs.helpers {
 			
 			if (domain.isWhere()) {
 				elmevio.odl.intf.types.query.WhereDomain where = domain.asWhere();
-				return elmevio.odl.intf.types.query.DomainExpr.createWhere(where.setCondition(self.doInline(env,where.getCondition())));
+				return elmevio.odl.intf.types.query.DomainExpr.createWhere(where.setCondition(this.doInline(env,where.getCondition())));
 			}
 			
 			if (domain.isUserFunct()) {
 				elmevio.odl.intf.types.query.UserFunct uf = domain.asUserFunct();
-				uf = uf.setArgs(self.inline(env,uf.getArgs()));
+				uf = uf.setArgs(this.inline(env,uf.getArgs()));
 				return elmevio.odl.intf.types.query.DomainExpr.createUserFunct(uf);
 			}
 			
@@ -677,13 +661,12 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// unnamed level.
 		/// </summary>
 		private elmevio.odl.intf.types.query.CmpManyExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.CmpManyExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setValueExpr(self.doInline(env,expr.getValueExpr()));
-			expr = expr.setIter(self.inline(env,expr.getIter(),UNKNOWN));
+			expr = expr.setValueExpr(this.doInline(env,expr.getValueExpr()));
+			expr = expr.setIter(this.inline(env,expr.getIter(),UNKNOWN));
 			elmevio.odl.intf.types.query.ForExpr iter = expr.getIter();
 			if ((iter != null))
 			{
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,iter,UNKNOWN);
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,iter,UNKNOWN);
 				if ((newEnv != null))
 				{
 					env = newEnv;
@@ -691,17 +674,16 @@ namespace elmevio.logic.odl_rs.helpers {
 				
 			}
 			
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.AggregationExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.AggregationExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setIter(self.inline(env,expr.getIter(),UNKNOWN));
+			expr = expr.setIter(this.inline(env,expr.getIter(),UNKNOWN));
 			elmevio.odl.intf.types.query.ForExpr iter = expr.getIter();
 			if ((iter != null))
 			{
-				elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,iter,UNKNOWN);
+				elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,iter,UNKNOWN);
 				if ((newEnv != null))
 				{
 					env = newEnv;
@@ -709,15 +691,14 @@ namespace elmevio.logic.odl_rs.helpers {
 				
 			}
 			
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.ValueExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.MultiValueExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			// Arguments are inlined first, so the date and time rewrites below work on
 			// already-expanded arguments.
-			expr = expr.setExprs(self.inline(env,expr.getExprs()));
+			expr = expr.setExprs(this.inline(env,expr.getExprs()));
 			elmevio.odl.intf.types.query.MultiExprKind kind = expr.getKind();
 			
 			if (kind.isSubstring()) {
@@ -825,12 +806,11 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.ValueExprs inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ValueExprs valueExprs) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			int size = valueExprs.size();
 			int i = 0;
 			while ((i < size))
 			{
-				valueExprs = valueExprs.put(i,self.doInline(env,valueExprs.get(i)));
+				valueExprs = valueExprs.put(i,this.doInline(env,valueExprs.get(i)));
 				i++;
 			}
 			
@@ -838,15 +818,13 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.BinaryValueExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.BinaryValueExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setE1(self.doInline(env,expr.getE1()));
-			expr = expr.setE2(self.doInline(env,expr.getE2()));
+			expr = expr.setE1(this.doInline(env,expr.getE1()));
+			expr = expr.setE2(this.doInline(env,expr.getE2()));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.UnaryValueExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.UnaryValueExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		
@@ -866,26 +844,24 @@ namespace elmevio.logic.odl_rs.helpers {
 		/// the environment that includes it.
 		/// </summary>
 		private elmevio.odl.intf.types.query.OrderedForExpr doInline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.OrderedForExpr expr,string id) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			elmevio.odl.intf.types.query.EnvIdent ident = elmevio.odl.intf.types.query.EnvIdent.createIdent(id);
-			expr = expr.setIter(self.inline(env,expr.getIter(),ident));
-			elmevio.odl.intf.types.query.QueryEnv newEnv = self.eu.tryExtendEnv(env,expr.getIter(),ident);
+			expr = expr.setIter(this.inline(env,expr.getIter(),ident));
+			elmevio.odl.intf.types.query.QueryEnv newEnv = this.eu.tryExtendEnv(env,expr.getIter(),ident);
 			if ((newEnv != null))
 			{
 				env = newEnv;
 			}
 			
-			expr = expr.setSortOrder(self.inline(env,expr.getSortOrder()));
+			expr = expr.setSortOrder(this.inline(env,expr.getSortOrder()));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.SortOrder inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.SortOrder sortOrder) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
 			int size = sortOrder.size();
 			int i = 0;
 			while ((i < size))
 			{
-				sortOrder = sortOrder.put(i,self.inline(env,sortOrder.get(i)));
+				sortOrder = sortOrder.put(i,this.inline(env,sortOrder.get(i)));
 				i++;
 			}
 			
@@ -893,14 +869,12 @@ namespace elmevio.logic.odl_rs.helpers {
 		}
 		
 		private elmevio.odl.intf.types.query.OrderExpr inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.OrderExpr expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setExpr(self.inline(env,expr.getExpr()));
+			expr = expr.setExpr(this.inline(env,expr.getExpr()));
 			return expr;
 		}
 		
 		private elmevio.odl.intf.types.query.ValueExprWithText inline(elmevio.odl.intf.types.query.QueryEnv env,elmevio.odl.intf.types.query.ValueExprWithText expr) {
-			elmevio.logic.odl_rs.helpers.ExprInliner self = this;
-			expr = expr.setExpr(self.doInline(env,expr.getExpr()));
+			expr = expr.setExpr(this.doInline(env,expr.getExpr()));
 			return expr;
 		}
 		

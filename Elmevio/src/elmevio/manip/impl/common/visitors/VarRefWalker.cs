@@ -69,8 +69,7 @@ namespace elmevio.manip.impl.common.visitors
 		/// </summary>
 		public virtual VarRef walk(VarRef @ref, DataEnv env)
 		{
-			VarRefWalker self = this;
-			VarRef varRefNew = self.tryCheck(@ref, env);
+			VarRef varRefNew = this.tryCheck(@ref, env);
 			VarRef r;
 			if (varRefNew == null)
 			{
@@ -85,22 +84,19 @@ namespace elmevio.manip.impl.common.visitors
 
 		public virtual ForExprVal walk(ForExprVal fVal, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ForExprVal result = self.checkForExprVal(fVal, env).getNewForExpr();
+			ForExprVal result = this.checkForExprVal(fVal, env).getNewForExpr();
 			return result;
 		}
 
 		public virtual ValueExpr walk(ValueExpr vExpr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ValueExpr result = self.checkValueExpr(vExpr, env);
+			ValueExpr result = this.checkValueExpr(vExpr, env);
 			return result;
 		}
 
 		public virtual ForExpr walk(ForExpr expr, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
-			ForExpr result = self.checkForExpr(expr, env, ident);
+			ForExpr result = this.checkForExpr(expr, env, ident);
 			return result;
 		}
 
@@ -110,26 +106,23 @@ namespace elmevio.manip.impl.common.visitors
 		/// </summary>
 		public virtual string getBadRef()
 		{
-			VarRefWalker self = this;
-			string result = self.badRef;
+			string result = this.badRef;
 			return result;
 		}
 
 		public virtual NewExprDict getExprs()
 		{
-			VarRefWalker self = this;
-			NewExprDict result = self.exprs;
+			NewExprDict result = this.exprs;
 			return result;
 		}
 
 		private VarRef tryCheck(VarRef @ref, DataEnv env)
 		{
-			VarRefWalker self = this;
 			// Cycle detection for named references: an identifier marked on-path is currently
 			// being expanded further up the recursion, so meeting it again means the reference
 			// leads back to itself. It is then recorded in badRef and null is returned instead of
 			// expanding it again.
-			BFSEntry node = self.nodes.tryGet(@ref.getIdent());
+			BFSEntry node = this.nodes.tryGet(@ref.getIdent());
 			VarRef res = null;
 			if (node == null)
 			{
@@ -137,7 +130,7 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			if (node.isOnPath())
 			{
-				self.badRef = @ref.getIdent();
+				this.badRef = @ref.getIdent();
 				res = null;
 			}
 			else if (node.isNotVisited())
@@ -145,16 +138,16 @@ namespace elmevio.manip.impl.common.visitors
 				// Mark the identifier on-path before descending, so that any self-reference
 				// reached inside its query hits the on-path branch above instead of recursing
 				// forever.
-				self.nodes = self.nodes.put(@ref.getIdent(), BFSEntry.createOnPath());
-				ValueExpr vExprOption = self.checkValueExpr(@ref.getQuery().getExpr().getExpr(), env);
+				this.nodes = this.nodes.put(@ref.getIdent(), BFSEntry.createOnPath());
+				ValueExpr vExprOption = this.checkValueExpr(@ref.getQuery().getExpr().getExpr(), env);
 				if (vExprOption != null)
 				{
-					res = self.getVarRef(vExprOption, @ref.getIdent());
+					res = this.getVarRef(vExprOption, @ref.getIdent());
 				}
 				// Reset to not-visited rather than leaving a "done" mark. The same named
 				// expression may be reached again along a different path and must be expanded
 				// again there; only repeats on the current path count as cycles.
-				self.nodes = self.nodes.put(@ref.getIdent(), BFSEntry.createNotVisited());
+				this.nodes = this.nodes.put(@ref.getIdent(), BFSEntry.createNotVisited());
 			}
 			else
 			{
@@ -173,8 +166,7 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ForExpr tryCheckForExprRef(ForExpr expr, string id, DataEnv env)
 		{
-			VarRefWalker self = this;
-			BFSEntry node = self.nodes.tryGet(id);
+			BFSEntry node = this.nodes.tryGet(id);
 			ForExpr checkedExpr = null;
 			if (node == null)
 			{
@@ -182,16 +174,16 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			if (node.isOnPath())
 			{
-				self.badRef = id;
+				this.badRef = id;
 				checkedExpr = null;
 			}
 			else if (node.isNotVisited())
 			{
 				// Same on-path / reset protocol as tryCheck, so cycles through named iterations
 				// are caught the same way as cycles through named values.
-				self.nodes = self.nodes.put(id, BFSEntry.createOnPath());
-				checkedExpr = self.checkForExpr(expr, env, EnvIdent.createIdent(id));
-				self.nodes = self.nodes.put(id, BFSEntry.createNotVisited());
+				this.nodes = this.nodes.put(id, BFSEntry.createOnPath());
+				checkedExpr = this.checkForExpr(expr, env, EnvIdent.createIdent(id));
+				this.nodes = this.nodes.put(id, BFSEntry.createNotVisited());
 			}
 			else
 			{
@@ -202,7 +194,6 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ValueExpr checkValueExpr(ValueExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
 			ValueExpr result;
 			// These kinds hold nothing this walker rewrites, so they are returned as-is; a nested
 			// ForExpr value is not descended into here.
@@ -213,50 +204,50 @@ namespace elmevio.manip.impl.common.visitors
 			else if (expr.isValueRef())
 			{
 				LocalEnvRef varRef = expr.asValueRef();
-				varRef = varRef.setStackIx(self.checkStackIdx(varRef.getStackIx(), env));
+				varRef = varRef.setStackIx(this.checkStackIdx(varRef.getStackIx(), env));
 				result = ValueExpr.createValueRef(varRef);
 			}
 			else if (expr.isAttribute())
 			{
-				result = self.visitor.visit(expr.asAttribute(), env);
+				result = this.visitor.visit(expr.asAttribute(), env);
 			}
 			else if (expr.isParentheses())
 			{
-				result = ValueExpr.createParentheses(self.checkValueExpr(expr.asParentheses(), env));
+				result = ValueExpr.createParentheses(this.checkValueExpr(expr.asParentheses(), env));
 			}
 			else if (expr.isUnary())
 			{
-				result = ValueExpr.createUnary(self.checkUnary(expr.asUnary(), env));
+				result = ValueExpr.createUnary(this.checkUnary(expr.asUnary(), env));
 			}
 			else if (expr.isBinaryExpr())
 			{
-				result = ValueExpr.createBinaryExpr(self.checkBinary(expr.asBinaryExpr(), env));
+				result = ValueExpr.createBinaryExpr(this.checkBinary(expr.asBinaryExpr(), env));
 			}
 			else if (expr.isMultiExpr())
 			{
-				result = ValueExpr.createMultiExpr(self.checkMulti(expr.asMultiExpr(), env));
+				result = ValueExpr.createMultiExpr(this.checkMulti(expr.asMultiExpr(), env));
 			}
 			else if (expr.isAggregation())
 			{
-				result = ValueExpr.createAggregation(self.checkAggregation(expr.asAggregation(), env));
+				result = ValueExpr.createAggregation(this.checkAggregation(expr.asAggregation(), env));
 			}
 			else if (expr.isCmpMany())
 			{
-				result = ValueExpr.createCmpMany(self.checkCmdMany(expr.asCmpMany(), env));
+				result = ValueExpr.createCmpMany(this.checkCmdMany(expr.asCmpMany(), env));
 			}
 			else if (expr.isExists())
 			{
-				result = ValueExpr.createExists(self.checkForExpr(expr.asExists(), env, UNKNOWN));
+				result = ValueExpr.createExists(this.checkForExpr(expr.asExists(), env, UNKNOWN));
 			}
 			else if (expr.isCount())
 			{
-				ForExpr countExpr = self.checkForExpr(expr.asCount(), env, UNKNOWN);
+				ForExpr countExpr = this.checkForExpr(expr.asCount(), env, UNKNOWN);
 				result = ValueExpr.createCount(countExpr);
 			}
 			else if (expr.isExprRef())
 			{
 				string idOption = expr.asExprRef();
-				result = self.checkExprRef(idOption, env);
+				result = this.checkExprRef(idOption, env);
 			}
 			else
 			{
@@ -268,23 +259,23 @@ namespace elmevio.manip.impl.common.visitors
 				}
 				if (expr.isAggregationWithRef())
 				{
-					result = ValueExpr.createAggregationWithRef(self.checkAggregationWithRef(expr.asAggregationWithRef(), env));
+					result = ValueExpr.createAggregationWithRef(this.checkAggregationWithRef(expr.asAggregationWithRef(), env));
 				}
 				else if (expr.isCmpManyWithRef())
 				{
-					result = ValueExpr.createCmpManyWithRef(self.checkCmdMany(expr.asCmpManyWithRef(), env));
+					result = ValueExpr.createCmpManyWithRef(this.checkCmdMany(expr.asCmpManyWithRef(), env));
 				}
 				else if (expr.isExistsWithRef())
 				{
-					result = ValueExpr.createExistsWithRef(self.checkForExprVal(expr.asExistsWithRef(), env).getNewForExpr());
+					result = ValueExpr.createExistsWithRef(this.checkForExprVal(expr.asExistsWithRef(), env).getNewForExpr());
 				}
 				else if (expr.isCountWithRef())
 				{
-					result = ValueExpr.createCountWithRef(self.checkForExprVal(expr.asCountWithRef(), env).getNewForExpr());
+					result = ValueExpr.createCountWithRef(this.checkForExprVal(expr.asCountWithRef(), env).getNewForExpr());
 				}
 				else if (expr.isHierarchyExpr())
 				{
-					result = ValueExpr.createHierarchyExpr(self.checkHierarchyExpr(expr.asHierarchyExpr(), env));
+					result = ValueExpr.createHierarchyExpr(this.checkHierarchyExpr(expr.asHierarchyExpr(), env));
 				}
 				else
 				{
@@ -296,15 +287,14 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ValueExpr checkExprRef(string id, DataEnv env)
 		{
-			VarRefWalker self = this;
 			ValueExpr inlinedExpr = null;
-			NamedExpr namedExprOption = self.exprs.tryGet(id);
+			NamedExpr namedExprOption = this.exprs.tryGet(id);
 			ValueExpr result;
 			// With inlining switched off, or with a name that has no entry in exprs, the reference
 			// is only passed through the visitor and never expanded.
-			if (namedExprOption == null || !self.inline)
+			if (namedExprOption == null || !this.inline)
 			{
-				result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+				result = ValueExpr.createExprRef(this.visitor.visitSimpleExprRef(id));
 			}
 			else
 			{
@@ -314,12 +304,12 @@ namespace elmevio.manip.impl.common.visitors
 					// The referenced expression is checked against the stack it was defined under,
 					// not the caller's stack, because its stack indices are relative to that
 					// definition environment.
-					VarRef res = self.tryCheck(VarRef.create(id, kind.asVarRef()), self.setStack(env, namedExprOption.getEnv()));
+					VarRef res = this.tryCheck(VarRef.create(id, kind.asVarRef()), this.setStack(env, namedExprOption.getEnv()));
 					// A null result means a cycle (badRef is set) or nothing to inline; either
 					// way, the name is left as a reference.
 					if (res == null)
 					{
-						result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+						result = ValueExpr.createExprRef(this.visitor.visitSimpleExprRef(id));
 					}
 					else
 					{
@@ -336,29 +326,29 @@ namespace elmevio.manip.impl.common.visitors
 						if (DataEnvHelpers.isValidPrefix(varStack, localStack))
 						{
 							int localOffset = localStack.size() - varStack.size();
-							EnvRefFixer fixer = new EnvRefFixer(self.exprs, self.schemaOrNull, localOffset, localSize);
+							EnvRefFixer fixer = new EnvRefFixer(this.exprs, this.schemaOrNull, localOffset, localSize);
 							inlinedExpr = fixer.tryFix(inlinedExpr, env);
 							// The fixer returns null when the body cannot be re-based onto the
 							// local environment; the reference then stays unexpanded rather than
 							// failing.
 							if (inlinedExpr == null)
 							{
-								result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+								result = ValueExpr.createExprRef(this.visitor.visitSimpleExprRef(id));
 							}
 							else
 							{
-								result = self.visitor.visit(self.getVarRef(inlinedExpr, id), env, namedExprOption.getEnv());
+								result = this.visitor.visit(this.getVarRef(inlinedExpr, id), env, namedExprOption.getEnv());
 							}
 						}
 						else
 						{
-							result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+							result = ValueExpr.createExprRef(this.visitor.visitSimpleExprRef(id));
 						}
 					}
 				}
 				else if (kind.isUnsupported() || kind.isBaseRef())
 				{
-					result = ValueExpr.createExprRef(self.visitor.visitSimpleExprRef(id));
+					result = ValueExpr.createExprRef(this.visitor.visitSimpleExprRef(id));
 				}
 				else
 				{
@@ -370,11 +360,10 @@ namespace elmevio.manip.impl.common.visitors
 
 		private HierarchyExpr checkHierarchyExpr(HierarchyExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			expr = expr.setEnvRef(self.visitor.visit(expr.getEnvRef(), env));
+			expr = expr.setEnvRef(this.visitor.visit(expr.getEnvRef(), env));
 			// When walkHierarchy is false, only the hierarchy's EnvRef is visited and its path
 			// body is left untouched.
-			if (self.walkHierarchy)
+			if (this.walkHierarchy)
 			{
 				EnvRef envRef = expr.getEnvRef();
 				HierarchyExprKind kind = expr.getKind();
@@ -384,7 +373,7 @@ namespace elmevio.manip.impl.common.visitors
 					// EnvRef points to, so the environment is cut back to that point first.
 					env = DataEnvManip.cutEnv(env, envRef);
 					PathExpr path = kind.asPath();
-					kind = HierarchyExprKind.createPath(path.setPathElem(self.checkValueExpr(path.getPathElem(), env)));
+					kind = HierarchyExprKind.createPath(path.setPathElem(this.checkValueExpr(path.getPathElem(), env)));
 					expr = expr.setKind(kind);
 				}
 				else
@@ -408,15 +397,14 @@ namespace elmevio.manip.impl.common.visitors
 
 		private CmpManyWithRefExpr checkCmdMany(CmpManyWithRefExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
 			// The identifier is taken from the original iterator before it is replaced, because
 			// after inlining the iterator may no longer be a reference.
-			EnvIdent envId = self.getID(expr.getIter());
+			EnvIdent envId = this.getID(expr.getIter());
 			// The compared value is checked in the outer environment, before the iteration is
 			// pushed; only the inner expression sees the iteration's variables.
-			ValueExpr vExpr = self.checkValueExpr(expr.getValueExpr(), env);
+			ValueExpr vExpr = this.checkValueExpr(expr.getValueExpr(), env);
 			expr = expr.setValueExpr(vExpr);
-			ForExprRes iter = self.checkForExprVal(expr.getIter(), env);
+			ForExprRes iter = this.checkForExprVal(expr.getIter(), env);
 			expr = expr.setIter(iter.getNewForExpr());
 			// The environment is only extended when the iteration was actually inlined and a
 			// schema is available. Otherwise the inner expression is checked against the unchanged
@@ -424,27 +412,26 @@ namespace elmevio.manip.impl.common.visitors
 			ForExpr inlined = iter.tryGetInlinedForExpr();
 			// Without a schema the environment is never pushed, so inner stack indices are checked
 			// against the outer environment.
-			if (self.schemaOrNull != null && inlined != null)
+			if (this.schemaOrNull != null && inlined != null)
 			{
-				env = DataEnvManip.push(self.schemaOrNull, env, inlined, envId);
+				env = DataEnvManip.push(this.schemaOrNull, env, inlined, envId);
 			}
-			vExpr = self.checkValueExpr(expr.getExpr(), env);
+			vExpr = this.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
 			return expr;
 		}
 
 		private AggregationWithRefExpr checkAggregationWithRef(AggregationWithRefExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			EnvIdent envId = self.getID(expr.getIter());
-			ForExprRes iter = self.checkForExprVal(expr.getIter(), env);
+			EnvIdent envId = this.getID(expr.getIter());
+			ForExprRes iter = this.checkForExprVal(expr.getIter(), env);
 			expr = expr.setIter(iter.getNewForExpr());
 			ForExpr inlined = iter.tryGetInlinedForExpr();
-			if (self.schemaOrNull != null && inlined != null)
+			if (this.schemaOrNull != null && inlined != null)
 			{
-				env = DataEnvManip.push(self.schemaOrNull, env, inlined, envId);
+				env = DataEnvManip.push(this.schemaOrNull, env, inlined, envId);
 			}
-			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
+			ValueExpr vExpr = this.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
 			return expr;
 		}
@@ -469,11 +456,10 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ForExprRes checkForExprVal(ForExprVal forExpr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ForExpr expr = IdHelper.tryGetForExpr(forExpr, self.exprs);
+			ForExpr expr = IdHelper.tryGetForExpr(forExpr, this.exprs);
 			string id = IdHelper.tryGetId(forExpr);
 			ForExprRes result;
-			if (self.inline)
+			if (this.inline)
 			{
 				// Nothing to inline: a reference name is still passed through the visitor so that
 				// renaming applies.
@@ -481,7 +467,7 @@ namespace elmevio.manip.impl.common.visitors
 				{
 					if (id != null)
 					{
-						forExpr = ForExprVal.createRef(self.visitor.visitSimpleBaseRef(id));
+						forExpr = ForExprVal.createRef(this.visitor.visitSimpleBaseRef(id));
 					}
 					result = ForExprRes.create(expr, forExpr);
 				}
@@ -491,24 +477,24 @@ namespace elmevio.manip.impl.common.visitors
 					// it is just checked in place.
 					if (id == null)
 					{
-						expr = self.checkForExpr(expr, env, UNKNOWN);
+						expr = this.checkForExpr(expr, env, UNKNOWN);
 						forExpr = ForExprVal.createForExpr(expr);
 					}
 					else
 					{
-						EnvStack varStack = self.getStack(forExpr);
+						EnvStack varStack = this.getStack(forExpr);
 						EnvStack localStack = env.getEnv().getStack();
 						// The body of a named iteration is checked under its own definition stack;
 						// the offset fix below then moves it onto the caller's stack, as in
 						// checkExprRef.
-						expr = self.tryCheckForExprRef(expr, id, self.setStack(env, varStack));
+						expr = this.tryCheckForExprRef(expr, id, this.setStack(env, varStack));
 						if (expr != null)
 						{
 							int localSize = DataEnvHelpers.getAgrEnvSize(varStack, localStack);
 							if (DataEnvHelpers.isValidPrefix(varStack, localStack))
 							{
 								int localOffset = localStack.size() - varStack.size();
-								EnvRefFixer fixer = new EnvRefFixer(self.exprs, self.schemaOrNull, localOffset, localSize);
+								EnvRefFixer fixer = new EnvRefFixer(this.exprs, this.schemaOrNull, localOffset, localSize);
 								expr = fixer.tryFixForExpr(expr, env, EnvIdent.createIdent(id));
 							}
 							else
@@ -520,11 +506,11 @@ namespace elmevio.manip.impl.common.visitors
 						}
 						if (expr != null)
 						{
-							forExpr = self.visitor.visit(id, expr, env, localStack);
+							forExpr = this.visitor.visit(id, expr, env, localStack);
 						}
 						else
 						{
-							id = self.visitor.visitSimpleBaseRef(id);
+							id = this.visitor.visitSimpleBaseRef(id);
 							forExpr = IdHelper.setId(forExpr, id);
 						}
 					}
@@ -532,12 +518,12 @@ namespace elmevio.manip.impl.common.visitors
 			}
 			else if (id != null)
 			{
-				id = self.visitor.visitSimpleBaseRef(id);
+				id = this.visitor.visitSimpleBaseRef(id);
 				forExpr = IdHelper.setId(forExpr, id);
 			}
 			else if (expr != null)
 			{
-				expr = self.checkForExpr(expr, env, UNKNOWN);
+				expr = this.checkForExpr(expr, env, UNKNOWN);
 				forExpr = ForExprVal.createForExpr(expr);
 			}
 			result = ForExprRes.create(expr, forExpr);
@@ -574,56 +560,53 @@ namespace elmevio.manip.impl.common.visitors
 
 		private CmpManyExpr checkCmdMany(CmpManyExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ValueExpr vExpr = self.checkValueExpr(expr.getValueExpr(), env);
+			ValueExpr vExpr = this.checkValueExpr(expr.getValueExpr(), env);
 			expr = expr.setValueExpr(vExpr);
-			ForExpr forExpr = self.checkForExpr(expr.getIter(), env, UNKNOWN);
+			ForExpr forExpr = this.checkForExpr(expr.getIter(), env, UNKNOWN);
 			expr = expr.setIter(forExpr);
-			if (self.schemaOrNull != null)
+			if (this.schemaOrNull != null)
 			{
-				env = DataEnvManip.push(self.schemaOrNull, env, forExpr, UNKNOWN);
+				env = DataEnvManip.push(this.schemaOrNull, env, forExpr, UNKNOWN);
 			}
-			vExpr = self.checkValueExpr(expr.getExpr(), env);
+			vExpr = this.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
 			return expr;
 		}
 
 		private AggregationExpr checkAggregation(AggregationExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ForExpr forExpr = self.checkForExpr(expr.getIter(), env, UNKNOWN);
+			ForExpr forExpr = this.checkForExpr(expr.getIter(), env, UNKNOWN);
 			expr = expr.setIter(forExpr);
-			if (self.schemaOrNull != null)
+			if (this.schemaOrNull != null)
 			{
-				env = DataEnvManip.push(self.schemaOrNull, env, forExpr, UNKNOWN);
+				env = DataEnvManip.push(this.schemaOrNull, env, forExpr, UNKNOWN);
 			}
-			ValueExpr vExpr = self.checkValueExpr(expr.getExpr(), env);
+			ValueExpr vExpr = this.checkValueExpr(expr.getExpr(), env);
 			expr = expr.setExpr(vExpr);
 			return expr;
 		}
 
 		private ForExpr checkForExpr(ForExpr expr, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
 			ForExpr result;
 			if (expr.isForEntity())
 			{
 				ForEntity entity = expr.asForEntity();
-				result = ForExpr.createForEntity(self.checkForEntity(entity, env, ident));
+				result = ForExpr.createForEntity(this.checkForEntity(entity, env, ident));
 			}
 			else if (expr.isForJoin())
 			{
 				ForEntities entities = expr.asForJoin();
-				result = ForExpr.createForJoin(self.checkForEntities(entities, env, ident));
+				result = ForExpr.createForJoin(this.checkForEntities(entities, env, ident));
 			}
 			else if (expr.isGroupBy())
 			{
 				GroupByExpr group = expr.asGroupBy();
-				result = ForExpr.createGroupBy(self.checkGroup(group, env, ident));
+				result = ForExpr.createGroupBy(this.checkGroup(group, env, ident));
 			}
 			else if (expr.isIterGroup())
 			{
-				result = ForExpr.createIterGroup(self.checkIterGroup(expr.asIterGroup(), env, ident));
+				result = ForExpr.createIterGroup(this.checkIterGroup(expr.asIterGroup(), env, ident));
 			}
 			else
 			{
@@ -638,15 +621,14 @@ namespace elmevio.manip.impl.common.visitors
 
 		private IterGroupExpr checkIterGroup(IterGroupExpr expr, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
-			int stackIx = self.checkStackIdx(expr.getRef(), env);
+			int stackIx = this.checkStackIdx(expr.getRef(), env);
 			expr = expr.setRef(stackIx);
-			ERSchema schema = self.schemaOrNull;
+			ERSchema schema = this.schemaOrNull;
 			if (schema != null)
 			{
 				env = DataEnvManip.push(schema, env, ForExpr.createIterGroup(expr), ident);
 			}
-			ValueExpr filter = self.checkValueExpr(expr.getFilter(), env);
+			ValueExpr filter = this.checkValueExpr(expr.getFilter(), env);
 			IterGroupExpr result = expr.setFilter(filter);
 			return result;
 		}
@@ -677,12 +659,11 @@ namespace elmevio.manip.impl.common.visitors
 
 		private GroupByExpr checkGroup(GroupByExpr group, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
-			GroupByForExpr iter = self.checkGroupByForExpr(group.getIter(), env, ident);
+			GroupByForExpr iter = this.checkGroupByForExpr(group.getIter(), env, ident);
 			group = group.setIter(iter);
 			DataEnv envFilter = env;
 			DataEnv envItems = env;
-			ERSchema schema = self.schemaOrNull;
+			ERSchema schema = this.schemaOrNull;
 			if (schema != null)
 			{
 				// Group items see the grouped iteration's variables, while the filter sees the
@@ -690,25 +671,23 @@ namespace elmevio.manip.impl.common.visitors
 				envItems = DataEnvManip.push(schema, env, ForExprHelpers.toForExpr(group.getIter()), ident);
 				envFilter = DataEnvManip.push(schema, env, ForExpr.createGroupBy(group), ident);
 			}
-			group = group.setGroupItems(self.checkGroupItems(group.getGroupItems(), envItems));
-			GroupByExpr result = group.setFilter(self.checkValueExpr(group.getFilter(), envFilter));
+			group = group.setGroupItems(this.checkGroupItems(group.getGroupItems(), envItems));
+			GroupByExpr result = group.setFilter(this.checkValueExpr(group.getFilter(), envFilter));
 			return result;
 		}
 
 		private GroupByForExpr checkGroupByForExpr(GroupByForExpr iter, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
-			GroupByForExpr result = ForExprHelpers.toGroupByForExpr(self.checkForExpr(ForExprHelpers.toForExpr(iter), env, ident));
+			GroupByForExpr result = ForExprHelpers.toGroupByForExpr(this.checkForExpr(ForExprHelpers.toForExpr(iter), env, ident));
 			return result;
 		}
 
 		private GroupItems checkGroupItems(GroupItems items, DataEnv env)
 		{
-			VarRefWalker self = this;
 			int i;
 			// The loop body lives in the iterator clause: each item is checked and written back at
 			// index i. An empty list is returned unchanged.
-			for (i = 0; i < items.size(); items = items.put(i, self.checkGroupItem(items.get(i), env)), i++)
+			for (i = 0; i < items.size(); items = items.put(i, this.checkGroupItem(items.get(i), env)), i++)
 			{
 			}
 			return items;
@@ -716,11 +695,10 @@ namespace elmevio.manip.impl.common.visitors
 
 		private GroupItem checkGroupItem(GroupItem item, DataEnv env)
 		{
-			VarRefWalker self = this;
 			GroupItem result;
 			if (item.isExpr())
 			{
-				result = GroupItem.createExpr(self.checkValueExpr(item.asExpr(), env));
+				result = GroupItem.createExpr(this.checkValueExpr(item.asExpr(), env));
 			}
 			else if (item.isEntity())
 			{
@@ -735,17 +713,16 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ForEntities checkForEntities(ForEntities entities, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
 			int numEntities = entities.size();
 			// Each joined entity is pushed after it is checked, so later entities and their
 			// filters can refer to earlier ones; the first one sees only the outer environment.
 			for (int i = 0; i < numEntities; i++)
 			{
-				ForEntity entity = self.checkForEntity(entities.get(i), env, ident);
+				ForEntity entity = this.checkForEntity(entities.get(i), env, ident);
 				entities = entities.put(i, entity);
-				if (self.schemaOrNull != null)
+				if (this.schemaOrNull != null)
 				{
-					env = DataEnvManip.push(self.schemaOrNull, env, entity, ident);
+					env = DataEnvManip.push(this.schemaOrNull, env, entity, ident);
 				}
 			}
 			return entities;
@@ -753,27 +730,25 @@ namespace elmevio.manip.impl.common.visitors
 
 		private ForEntity checkForEntity(ForEntity entity, DataEnv env, EnvIdent ident)
 		{
-			VarRefWalker self = this;
 			// The domain is checked before the entity is pushed, because a domain cannot refer to
 			// the entity it defines, whereas the filter can.
-			entity = entity.setDomain(self.checkDomain(entity.getDomain(), env));
-			if (self.schemaOrNull != null)
+			entity = entity.setDomain(this.checkDomain(entity.getDomain(), env));
+			if (this.schemaOrNull != null)
 			{
-				env = DataEnvManip.push(self.schemaOrNull, env, entity, ident);
+				env = DataEnvManip.push(this.schemaOrNull, env, entity, ident);
 			}
-			ValueExpr filter = self.checkValueExpr(entity.getFilter().getExpr(), env);
+			ValueExpr filter = this.checkValueExpr(entity.getFilter().getExpr(), env);
 			ForEntity result = entity.setFilter(ValueExprWithText.create("", filter));
 			return result;
 		}
 
 		private DomainExpr checkDomain(DomainExpr domain, DataEnv env)
 		{
-			VarRefWalker self = this;
 			DomainExpr result;
 			if (domain.isLink())
 			{
 				LinkExpr link = domain.asLink();
-				link = link.setEnvRef(self.visitor.visit(link.getEnvRef(), env));
+				link = link.setEnvRef(this.visitor.visit(link.getEnvRef(), env));
 				result = DomainExpr.createLink(link);
 			}
 			else if (domain.isAll())
@@ -783,12 +758,12 @@ namespace elmevio.manip.impl.common.visitors
 			else if (domain.isWhere())
 			{
 				WhereDomain whereDomain = domain.asWhere();
-				result = DomainExpr.createWhere(whereDomain.setCondition(self.checkValueExpr(whereDomain.getCondition(), env)));
+				result = DomainExpr.createWhere(whereDomain.setCondition(this.checkValueExpr(whereDomain.getCondition(), env)));
 			}
 			else if (domain.isUserFunct())
 			{
 				UserFunct funct = domain.asUserFunct();
-				funct = funct.setArgs(self.checkExprs(funct.getArgs(), env));
+				funct = funct.setArgs(this.checkExprs(funct.getArgs(), env));
 				result = DomainExpr.createUserFunct(funct);
 			}
 			else
@@ -800,18 +775,16 @@ namespace elmevio.manip.impl.common.visitors
 
 		private MultiValueExpr checkMulti(MultiValueExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			MultiValueExpr result = expr.setExprs(self.checkExprs(expr.getExprs(), env));
+			MultiValueExpr result = expr.setExprs(this.checkExprs(expr.getExprs(), env));
 			return result;
 		}
 
 		private ValueExprs checkExprs(ValueExprs vExprs, DataEnv env)
 		{
-			VarRefWalker self = this;
 			ValueExpr v;
 			for (int numVals = vExprs.size(), j = 0; j < numVals; j++)
 			{
-				v = self.checkValueExpr(vExprs.get(j), env);
+				v = this.checkValueExpr(vExprs.get(j), env);
 				vExprs = vExprs.put(j, v);
 			}
 			return vExprs;
@@ -819,18 +792,16 @@ namespace elmevio.manip.impl.common.visitors
 
 		private BinaryValueExpr checkBinary(BinaryValueExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			ValueExpr v = self.checkValueExpr(expr.getE1(), env);
+			ValueExpr v = this.checkValueExpr(expr.getE1(), env);
 			expr = expr.setE1(v);
-			v = self.checkValueExpr(expr.getE2(), env);
+			v = this.checkValueExpr(expr.getE2(), env);
 			expr = expr.setE2(v);
 			return expr;
 		}
 
 		private UnaryValueExpr checkUnary(UnaryValueExpr expr, DataEnv env)
 		{
-			VarRefWalker self = this;
-			UnaryValueExpr result = expr.setExpr(self.checkValueExpr(expr.getExpr(), env));
+			UnaryValueExpr result = expr.setExpr(this.checkValueExpr(expr.getExpr(), env));
 			return result;
 		}
 

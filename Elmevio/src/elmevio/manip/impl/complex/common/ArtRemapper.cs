@@ -45,7 +45,6 @@ namespace elmevio.manip.impl.complex.common
 		/// </summary>
 		public virtual void  remap()
 		{
-			ArtRemapper self = this;
 			ArtResult rest = getRemappers(schema, context, content, report);
 			content = DataMapper.mapClipboardContent(schema, content, rest.getRemappers(), report, ptr, false);
 			clipContext = elmevio.reportschema.clipboard.ClipboardDataContext.create (rest.getEntTails (), rest.getVTails ());
@@ -53,7 +52,6 @@ namespace elmevio.manip.impl.complex.common
 		
 		private ArtResult getRemappers (ERSchema schema,DataContext context,RSContent content, ReportSchema report)
 		{
-			ArtRemapper self = this;
 			NewExprDict dict = ExpressionExtractor.extract(report, schema);
 			//Obtinere Keys				
 			RemapperKeys keys = DataContextUtil.getNeededKeys (schema, context, content, dict);
@@ -67,11 +65,11 @@ namespace elmevio.manip.impl.complex.common
 			//Parcurgere key-uri
 			for (int i = 0; i < keysArray.Length; i++) {
 				ReqRemapperKey key = keysArray[i];
-				if (self.isValueKey (dataEnv, key)) {
-					ValueTail vTail = self.tryGetValueTail (dataEnv, key.getKey ());
-					ParamCreateRes pRes = self.getParamName (key.getKey (), @params);
+				if (this.isValueKey (dataEnv, key)) {
+					ValueTail vTail = this.tryGetValueTail (dataEnv, key.getKey ());
+					ParamCreateRes pRes = this.getParamName (key.getKey (), @params);
 					@params = pRes.getParams ();
-					SelectedRemapper sRem = SelectedRemapper.create (key.getKey (), self.getValueAction (vTail.getTailType (), vTail.getIsList (), pRes.getParamName (), key.getCutLink ()));
+					SelectedRemapper sRem = SelectedRemapper.create (key.getKey (), this.getValueAction (vTail.getTailType (), vTail.getIsList (), pRes.getParamName (), key.getCutLink ()));
 					vTails = vTails.put (pRes.getParamName (), vTail);
 					array = array.add (sRem);
 				}
@@ -79,7 +77,7 @@ namespace elmevio.manip.impl.complex.common
 					// When the cut link does not resolve to an entity from the key's own entity,
 					// the key's entity is used and the cut link is cleared, so the tail and the
 					// action never carry a path that fails to resolve.
-					EntityRef tailType = self.getEntityRef (dataEnv, key.getKey ());
+					EntityRef tailType = this.getEntityRef (dataEnv, key.getKey ());
 					
 					EntityType et = DataEnvManip.tryGetEntityFromPath(schema, tailType.getEntityName (), key.getCutLink ());
 					EntityRef eTT = (et != null ? EntityRefHelpers.tryGetEntity (et) : null);
@@ -87,10 +85,10 @@ namespace elmevio.manip.impl.complex.common
 						eTT = tailType;
 						key = key.setCutLink (LinkPath.EMPTY);
 					}
-					EntityTail entTail = self.createEntityTail (dataEnv.getEnv ().getStack (), key, tailType, eTT);
-					ParamCreateRes pRes = self.getParamName (key.getKey (), @params);
+					EntityTail entTail = this.createEntityTail (dataEnv.getEnv ().getStack (), key, tailType, eTT);
+					ParamCreateRes pRes = this.getParamName (key.getKey (), @params);
 					@params = pRes.getParams ();
-					SelectedRemapper sRem = SelectedRemapper.create (key.getKey (), self.getAction (entTail.getTailType (), pRes.getParamName (), key.getCutLink (),schema,report));
+					SelectedRemapper sRem = SelectedRemapper.create (key.getKey (), this.getAction (entTail.getTailType (), pRes.getParamName (), key.getCutLink (),schema,report));
 					entTails = entTails.put (pRes.getParamName (), entTail);
 					array = array.add (sRem);
 				}
@@ -111,7 +109,6 @@ namespace elmevio.manip.impl.complex.common
 		/// </summary>
 		private ValueTail tryGetValueTail (DataEnv dataEnv, RemapperKey key)
 		{
-			ArtRemapper self = this;
 			QueryEnv env = dataEnv.getEnv ();
 			if (key.isEnvRef ()) {
 				EnvRefKey envRef = key.asEnvRef ();
@@ -123,8 +120,8 @@ namespace elmevio.manip.impl.complex.common
 					LocalEnvRef local = type.asLocal ();
 					EnvStack stack = env.getStack ();
 					string name = getIdent (stack.get (local.getStackIx ()));
-					EnvItem ent = self.getItem (stack, local);
-					EntityRef entRef = self.getEntityRef (TailHelper.getEntity (ent));
+					EnvItem ent = this.getItem (stack, local);
+					EntityRef entRef = this.getEntityRef (TailHelper.getEntity (ent));
 					DataType valT = TailHelper.tryGetValueType (ent);
 					if (valT == null) {
 						throw ManipErrors.internalError ();
@@ -254,7 +251,6 @@ namespace elmevio.manip.impl.complex.common
 		/// </summary>
 		private EntityRef getEntityRef (DataEnv env, RemapperKey key)
 		{
-			ArtRemapper self = this;
 			if (key.isEnvRef ()) {
 				EnvRefKey envRef = key.asEnvRef ();
 				EnvRefKind type = envRef.getKind ();
@@ -273,7 +269,7 @@ namespace elmevio.manip.impl.complex.common
 					return EntityRef.create (key.asDomainAll ());
 				}
 				else if (key.isIterGroup ()) {
-					GroupEnv groupEnv = self.tryGetGroup (env.getEnv (), key.asIterGroup ());
+					GroupEnv groupEnv = this.tryGetGroup (env.getEnv (), key.asIterGroup ());
 					if (groupEnv == null) {
 						return EntityRef.create ("");
 					}
@@ -304,7 +300,6 @@ namespace elmevio.manip.impl.complex.common
 		/// </summary>
 		private bool isValueKey (DataEnv env, ReqRemapperKey key)
 		{
-			ArtRemapper self = this;
 			RemapperKey originKey = key.getKey ();
 			if (originKey.isEnvRef ()) {
 				EnvRefKey envRef = originKey.asEnvRef ();
@@ -314,7 +309,7 @@ namespace elmevio.manip.impl.complex.common
 				}
 				EnvItem item;
 				if (type.isLocal ()) {
-					item = self.getItem (env.getEnv ().getStack (), type.asLocal ());
+					item = this.getItem (env.getEnv ().getStack (), type.asLocal ());
 				}
 				else {
 					throw ManipErrors.inconsistentSchema ();

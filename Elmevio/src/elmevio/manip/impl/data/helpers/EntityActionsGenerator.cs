@@ -62,7 +62,6 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		public virtual RemapperActionArray extractRemapperActions(NodeMap map, System.String entity)
 		{
-			EntityActionsGenerator self = this;
 			pathsCount = 0;
 			nodeCount = 0;
 			
@@ -76,9 +75,9 @@ namespace elmevio.manip.impl.data.helpers
 			{
 				for (int j = 0; j < map.size() && !stop; ++j)
 				{
-					if (self.isStop() == false && map.get(j).getType().isNode() && System.String.Equals(map.get(j).getEntity().getEntityName(), entity))
+					if (this.isStop() == false && map.get(j).getType().isNode() && System.String.Equals(map.get(j).getEntity().getEntityName(), entity))
 					{
-						ret = self.appendRemapperActions(ret, self.extractRemapperActions(map, j, 0, i));
+						ret = this.appendRemapperActions(ret, this.extractRemapperActions(map, j, 0, i));
 					}
 				}
 			}
@@ -92,11 +91,10 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private RemapperActionArray appendRemapperActions(RemapperActionArray ret, RemapperActionArray array)
 		{
-			EntityActionsGenerator self = this;
 			for (int i = 0; i < array.size(); i++)
 			{
 				RemapperAction act = array.get(i);
-				if (self.isUseful(act))
+				if (this.isUseful(act))
 					ret = ret.add(act);
 			}
 			return ret;
@@ -109,7 +107,6 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private bool isUseful(RemapperAction act)
 		{
-			EntityActionsGenerator self = this;
 			if (act.isAddParam() || act.isAddOptParam() || act.isDomainAll() || act.isIterGroup() || act.isAddVParam() || act.isLinkToValue() || act.isFunction())
 			{
 				return true;
@@ -117,7 +114,7 @@ namespace elmevio.manip.impl.data.helpers
 			else if (act.isLinkTo())
 			{
 				LinkToAction link = act.asLinkTo();
-				return self.isReasonable(link.getLinkPath()) && true;
+				return this.isReasonable(link.getLinkPath()) && true;
 			}
 			else
 			{
@@ -186,7 +183,6 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private RemapperActionArray extractRemapperActions(NodeMap map, int ix, int length, int maxLength)
 		{
-			EntityActionsGenerator self = this;
 			if (length > maxLength)
 			{
 				return elmevio.reportschema.RemapperActionArray.EMPTY;
@@ -198,13 +194,13 @@ namespace elmevio.manip.impl.data.helpers
 				if (node.getType().isInitial())
 				{
 					
-					return length == maxLength?self.extractRemapperActionsFromInitial(node.getEntity(), node.getType().asInitial()):elmevio.reportschema.RemapperActionArray.EMPTY;
+					return length == maxLength?this.extractRemapperActionsFromInitial(node.getEntity(), node.getType().asInitial()):elmevio.reportschema.RemapperActionArray.EMPTY;
 				}
 				else if (node.getType().isNode())
 				{
 					// The node's entries are cleared in the map passed down, so deeper recursion
 					// cannot re-enter this node and a cycle cannot recurse forever.
-					return self.extractRemapperActionsFromNode(self.cleanMapNode(map, ix), node.getType().asNode(), length, maxLength);
+					return this.extractRemapperActionsFromNode(this.cleanMapNode(map, ix), node.getType().asNode(), length, maxLength);
 				}
 				else
 				{
@@ -215,15 +211,14 @@ namespace elmevio.manip.impl.data.helpers
 		
 		private RemapperActionArray extractRemapperActionsFromInitial(EntityRef entity, EnvRef @ref)
 		{
-			EntityActionsGenerator self = this;
 			RemapperActionArray ret = elmevio.reportschema.RemapperActionArray.EMPTY;
-			if (self.isStop())
+			if (this.isStop())
 				return ret;
 			// Counted only for completed paths, which the stop check can compare against the path
 			// limit.
 			++pathsCount;
 			
-			RemapperAction act = elmevio.reportschema.RemapperAction.createLinkTo(elmevio.reportschema.LinkToAction.create(entity, @ref, elmevio.odl.intf.types.query.LinkPath.EMPTY, elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(@ref, self.env)));
+			RemapperAction act = elmevio.reportschema.RemapperAction.createLinkTo(elmevio.reportschema.LinkToAction.create(entity, @ref, elmevio.odl.intf.types.query.LinkPath.EMPTY, elmevio.manip.impl.common.helpers.DataEnvHelpers.getIdent(@ref, this.env)));
 			return ret.add(act);
 		}
 		
@@ -247,7 +242,6 @@ namespace elmevio.manip.impl.data.helpers
 		
 		private RemapperActionArray extractRemapperActionsFromNode(NodeMap map, Enters enters, int length, int maxLength)
 		{
-			EntityActionsGenerator self = this;
 			RemapperActionArray array = elmevio.reportschema.RemapperActionArray.EMPTY;
 			elmevio.manip.impl.types.Enters.Entry[] enterArray = enters.getAll();
 			for (int i = 0; i < enterArray.Length; ++i)
@@ -256,7 +250,7 @@ namespace elmevio.manip.impl.data.helpers
 				// measure.
 				++nodeCount;
 				
-				if (self.isStop())
+				if (this.isStop())
 					break;
 				
 				// A loop entry points straight to an initial node without an edge, so it only
@@ -265,17 +259,17 @@ namespace elmevio.manip.impl.data.helpers
 				{
 					if (length == maxLength)
 					{
-						elmevio.reportschema.RemapperAction act = self.goByLoopEdge(map.get(enterArray[i].value.asLoop()));
+						elmevio.reportschema.RemapperAction act = this.goByLoopEdge(map.get(enterArray[i].value.asLoop()));
 						array = array.add(act);
 					}
 				}
 				else if (enterArray[i].value.isEdge())
 				{
-					RemapperActionArray arrayRet = self.extractRemapperActions(map, enterArray[i].value.asEdge().getIx(), length + 1, maxLength);
+					RemapperActionArray arrayRet = this.extractRemapperActions(map, enterArray[i].value.asEdge().getIx(), length + 1, maxLength);
 					// Prepends this edge's relation to every path found below, since paths are
 					// assembled from the initial end outward.
 					arrayRet = makeActionsLongerByRel(enterArray[i].value.asEdge().getRef(), arrayRet);
-					array = self.appendRemapperActions(array, arrayRet);
+					array = this.appendRemapperActions(array, arrayRet);
 				}
 				else
 				{

@@ -29,8 +29,7 @@ namespace elmevio.manip.impl.data.helpers
 		
 		private SearchPaths(UserDefERSchema schema, System.String entity)
 		{
-			SearchPaths self = this;
-			this.edges = self.createFastEdges(schema.getEr(), schema.getUf());
+			this.edges = this.createFastEdges(schema.getEr(), schema.getUf());
 			this.entity = entity;
 		}
 		
@@ -40,21 +39,20 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private NodeRelationshipDefs createFastEdges(ERSchema schema, UserDefRels udRels)
 		{
-			SearchPaths self = this;
 			NodeRelationshipDefs defn = elmevio.manip.impl.types.NodeRelationshipDefs.EMPTY;
 			elmevio.odl.intf.types.erschema.RelationshipDefs.Entry[] rels = schema.getRels().getAll();
 			for (int i = 0; i < rels.Length; i++)
 			{
-				defn = self.addRel(defn, rels[i].value.getEntFrom().getEntityName(), elmevio.manip.impl.types.RelationshipName.createErschemaRel(rels[i].key), rels[i].value, true);
-				defn = self.addRel(defn, rels[i].value.getEntTo().getEntityName(), elmevio.manip.impl.types.RelationshipName.createErschemaRel(rels[i].key), rels[i].value, false);
+				defn = this.addRel(defn, rels[i].value.getEntFrom().getEntityName(), elmevio.manip.impl.types.RelationshipName.createErschemaRel(rels[i].key), rels[i].value, true);
+				defn = this.addRel(defn, rels[i].value.getEntTo().getEntityName(), elmevio.manip.impl.types.RelationshipName.createErschemaRel(rels[i].key), rels[i].value, false);
 			}
 			for (int i = 0; i < udRels.size(); ++i)
 			{
 				elmevio.odl.intf.types.erschema.UserDefRel def = udRels.get(i);
 				elmevio.manip.impl.types.RelationshipName relName = elmevio.manip.impl.types.RelationshipName.createUserDefRel(def);
 				Relationship rel = def.getRel();
-				defn = self.addRel(defn, rel.getEntFrom().getEntityName(), relName, rel, true);
-				defn = self.addRel(defn, rel.getEntTo().getEntityName(), relName, rel, false);
+				defn = this.addRel(defn, rel.getEntFrom().getEntityName(), relName, rel, true);
+				defn = this.addRel(defn, rel.getEntTo().getEntityName(), relName, rel, false);
 			}
 			return defn;
 		}
@@ -73,10 +71,9 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private SearchInfo oneStep(SearchInfo oldSearch, bool all)
 		{
-			SearchPaths self = this;
 			// Duplicate indices would expand the same node twice and add identical entries, so the
 			// frontier is made unique first.
-			NodePathArray paths = self.makeUniquePaths(oldSearch.getPaths());
+			NodePathArray paths = this.makeUniquePaths(oldSearch.getPaths());
 			NodeDict dict = oldSearch.getNodeDict();
 			NodeMap map = oldSearch.getNodeMap();
 			NodePathArray pathsRet = elmevio.manip.impl.types.NodePathArray.EMPTY;
@@ -87,9 +84,9 @@ namespace elmevio.manip.impl.data.helpers
 				NodeRelationship nodeRel = edges.tryGet(map.get(ix).getEntity().getEntityName());
 				for (int j = 0; nodeRel != null && j < nodeRel.size(); ++j)
 				{
-					if (self.canGo(map, dict, ix, nodeRel.get(j), all))
+					if (this.canGo(map, dict, ix, nodeRel.get(j), all))
 					{
-						EntityRef newEntityRef = self.getDestEntity(map, ix, nodeRel.get(j).getRelationship());
+						EntityRef newEntityRef = this.getDestEntity(map, ix, nodeRel.get(j).getRelationship());
 						// The first time an entity is reached it gets a fresh node at the end of
 						// the map; later arrivals reuse that index.
 						if (dict.tryGet(newEntityRef.getEntityName()) == null)
@@ -100,7 +97,7 @@ namespace elmevio.manip.impl.data.helpers
 						int ix2 = dict.tryGet(newEntityRef.getEntityName()).intValue();
 						pathsRet = pathsRet.add(ix2);
 						RelationshipWithName rel = nodeRel.get(j);
-						bool destDir = self.getDestDirection(map, ix, rel.getRelationship(), rel.getFwd());
+						bool destDir = this.getDestDirection(map, ix, rel.getRelationship(), rel.getFwd());
 						RelationshipName n = nodeRel.get(j).getName();
 						RelLink nodeRef;
 						if (n.isErschemaRel())
@@ -109,7 +106,7 @@ namespace elmevio.manip.impl.data.helpers
 							nodeRef = RelLink.create(RelRef.create(""), destDir, n.asUserDefRel(), false);
 						else
 							throw ManipErrors.inconsistentSchema();
-						map = self.insertEdgeWalk(map, ix, ix2, nodeRef);
+						map = this.insertEdgeWalk(map, ix, ix2, nodeRef);
 					}
 				}
 			}
@@ -183,14 +180,13 @@ namespace elmevio.manip.impl.data.helpers
 		
 		private NodeMap insertEdgeWalk(NodeMap map, int ix, int destIx, RelLink @ref)
 		{
-			SearchPaths self = this;
 			NodeInfo destNode = map.get(destIx);
 			if (!destNode.getType().isNode())
 			{
 				throw ManipErrors.internalError();
 			}
 			Enters paths = destNode.getType().asNode();
-			System.String fullName = self.getFullName(@ref);
+			System.String fullName = this.getFullName(@ref);
 			// Entry key is relation name, direction and source index, e.g. "R1true" plus 3 gives
 			// "R1true3"; canGo builds the same key to skip an edge already recorded.
 			paths = paths.put(fullName + ix, NodePath.createEdge(NodePathEdge.create(@ref, ix)));
@@ -235,7 +231,6 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private bool canGo(NodeMap map, NodeDict dict, int ixFrom, RelationshipWithName rel, bool all)
 		{
-			SearchPaths self = this;
 			System.String entityName = map.get(ixFrom).getEntity().getEntityName();
 			Relationship relationship = rel.getRelationship();
 			System.String entityNameFrom = relationship.getEntFrom().getEntityName();
@@ -283,7 +278,7 @@ namespace elmevio.manip.impl.data.helpers
 			else
 			{
 				RelationshipName relName = rel.getName();
-				if (map.get(dict.tryGet(destEntityName).intValue()).getType().asNode().tryGet(self.getFullName(relName, rel.getFwd()) + ixFrom + "") == null)
+				if (map.get(dict.tryGet(destEntityName).intValue()).getType().asNode().tryGet(this.getFullName(relName, rel.getFwd()) + ixFrom + "") == null)
 				{
 					return true;
 				}
@@ -300,18 +295,16 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private SearchInfo search(SearchInfo si, bool all)
 		{
-			SearchPaths self = this;
-			si = self.checkInitial(si);
+			si = this.checkInitial(si);
 			while (si.getPaths().size() > 0)
 			{
-				si = self.oneStep(si, all);
+				si = this.oneStep(si, all);
 			}
 			return si;
 		}
 		
 		private SearchInfo checkInitial(SearchInfo si)
 		{
-			SearchPaths self = this;
 			NodeMap map = si.getNodeMap();
 			NodeDict dict = si.getNodeDict();
 			NodePathArray paths = si.getPaths();
@@ -326,7 +319,7 @@ namespace elmevio.manip.impl.data.helpers
 						dict = dict.put(entity, map.size() - 1);
 					}
 					int ix2 = dict.tryGet(entity).intValue();
-					map = self.insertEmptyWalk(map, ix, ix2);
+					map = this.insertEmptyWalk(map, ix, ix2);
 				}
 			}
 			SearchInfo r = SearchInfo.create(map, dict, paths);

@@ -60,10 +60,9 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string joinSingular(string tblref, LinkPath path)
         {
-            var that = this;
             for (var i = 0; i < path.size(); i++)
             {
-                tblref = that.joinSingularLink(tblref, path.get(i));
+                tblref = this.joinSingularLink(tblref, path.get(i));
             }
 
             return tblref;
@@ -77,25 +76,23 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string joinAll(EntityRef ent)
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
-            var ret = that.addDBTable(ent, DbTableKind.createAll(), false, true);
+            var ret = this.addDBTable(ent, DbTableKind.createAll(), false, true);
             return ret;
         }
 
         public virtual string joinWhere(EntityRef ent, CExpr condition)
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
-            var ret = that.addDBTable(ent, DbTableKind.createWhere(condition), false, true);
+            var ret = this.addDBTable(ent, DbTableKind.createWhere(condition), false, true);
             return ret;
         }
 
@@ -107,11 +104,10 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual string joinLink(RelLink link, int coreRef, string tblRef, bool domainTable)
         {
-            var that = this;
             string ttrefRef;
             if (!domainTable)
             {
-                ttrefRef = that.tryFindDependant(coreRef, tblRef, link);
+                ttrefRef = this.tryFindDependant(coreRef, tblRef, link);
                 if (ttrefRef != null)
                 {
                     return ttrefRef;
@@ -124,7 +120,7 @@ namespace elmevio.odl_sql.engine.planner.common
             // aggregate addition.
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
             var target = this.oddl.getTarget(link);
@@ -134,26 +130,26 @@ namespace elmevio.odl_sql.engine.planner.common
                 throw ODLSqlErr.err();
             }
 
-            var ref1 = that.addDBTable(ent, DbTableKind.mkLink(coreRef, tblRef, link), singular, domainTable);
+            var ref1 = this.addDBTable(ent, DbTableKind.mkLink(coreRef, tblRef, link), singular, domainTable);
             if (coreRef == 0)
             {
-                this.core = that.markLinkCols(this.core, tblRef, link, true);
+                this.core = this.markLinkCols(this.core, tblRef, link, true);
                 if (singular)
                 {
-                    that.addDependant(link, tblRef, ref1);
+                    this.addDependant(link, tblRef, ref1);
                 }
             }
 
             // An iterated link also gets a hierarchy extension rooted at the new table.
             if (link.getIterate())
             {
-                that.addHierarchyExt(ref1, tblRef, link);
+                this.addHierarchyExt(ref1, tblRef, link);
             }
 
-            this.core = that.markLinkCols(this.core, ref1, link, false);
+            this.core = this.markLinkCols(this.core, ref1, link, false);
             // Primary key columns of the joined table are always marked, in addition to the link
             // columns.
-            that.addPKMarks(ref1);
+            this.addPKMarks(ref1);
             ttrefRef = ref1;
             return ttrefRef;
         }
@@ -176,16 +172,15 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private void addHierarchyExt(string tblRef, string linkSrcTblRef, RelLink link)
         {
-            var that = this;
             var core = this.core;
             var hExts = this.core.getHierarchyExts();
             var sig = CoreHelpers.getCoreSig(CoreHelpers.removeTable(core, tblRef));
             var tablesInCore = core.getTables();
             var tableInfo = CoreHelpers.findTable(tablesInCore, tblRef);
-            tableInfo = tableInfo.setSource(CTableSource.createDbTable(that.asDBTable(tableInfo.getSource()).setKind(DbTableKind.createAll())));
+            tableInfo = tableInfo.setSource(CTableSource.createDbTable(this.asDBTable(tableInfo.getSource()).setKind(DbTableKind.createAll())));
             tablesInCore = CoreHelpers.setTable(tablesInCore, tblRef, tableInfo);
             core = core.setTables(tablesInCore);
-            core = that.markLinkCols(core, tblRef, link, true);
+            core = this.markLinkCols(core, tblRef, link, true);
             var hExt = CoreHierarchyExt.create(tblRef, sig, core, TblColAliases.EMPTY, ExportedHExprs.EMPTY);
             hExts  = hExts.add(hExt);
             this.core = this.core.setHierarchyExts(hExts);
@@ -226,8 +221,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private string tryFindDependant(int coreRef, string tblRef, RelLink link)
         {
-            var that = this;
-            var tReturn = coreRef == 0 ? that.tryFindDependant(tblRef, link) : null;
+            var tReturn = coreRef == 0 ? this.tryFindDependant(tblRef, link) : null;
             return tReturn;
         }
 
@@ -254,15 +248,14 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private Core markLinkCols(Core core, string tblRef, RelLink link, bool src)
         {
-            var that = this;
             Columns linkColumn;
             if (src)
             {
-                linkColumn = that.getLinkColumns(link, true);
+                linkColumn = this.getLinkColumns(link, true);
             }
             else
             {
-                linkColumn = that.getLinkColumns(link, false);
+                linkColumn = this.getLinkColumns(link, false);
             }
 
             var size = linkColumn.size();
@@ -306,8 +299,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string addEntityParam(EntityRef ent, ParamIdents idents)
         {
-            var that = this;
-            var ret = that.addDBTable(ent, DbTableKind.createParam(idents), false, false);
+            var ret = this.addDBTable(ent, DbTableKind.createParam(idents), false, false);
             return ret;
         }
 
@@ -348,10 +340,9 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual void addFilter(CExpr expr)
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
             this.core = this.core.setFilters(this.core.getFilters().add(expr));
@@ -370,8 +361,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual GBItemRefs generateGroupItemRefs(CGroupByItems gbItems)
         {
-            var that = this;
-            var ret = that.genGBItemRefs(gbItems);
+            var ret = this.genGBItemRefs(gbItems);
             return ret;
         }
 
@@ -411,8 +401,7 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual void groupCore(GBItemRefs refs, CGroupByItems gbItems, CoreSig sig)
         {
-            var that = this;
-            that.turnIntoSubcore();
+            this.turnIntoSubcore();
             sig = CoreHelpers.extendSig(sig, gbItems, refs);
             this.core = CoreMethods.narrowSig(this.core, sig);
             this.core = CoreMethods.clearDependantsInfo(this.core);
@@ -449,10 +438,9 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual void clearForAggr()
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
         }
 
@@ -474,9 +462,8 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string addAggrExt(Core core2, CExpr expr, AggrFunction aggrFunc, ForExpr forExpr, CEnv aggrEnv)
         {
-            var that = this;
             var cAggrExprBodyBody = CAggrExprBody.mkNormal(aggrFunc, expr);
-            var tstringNormal = that.addAggrExt(core2, cAggrExprBodyBody, forExpr, aggrEnv);
+            var tstringNormal = this.addAggrExt(core2, cAggrExprBodyBody, forExpr, aggrEnv);
             return tstringNormal;
         }
 
@@ -487,10 +474,9 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private string addAggrExt(Core core2, CAggrExprBody aggrExprBody, ForExpr forExpr, CEnv aggrEnv)
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
             // -1 means no extension exists yet for this for-expression.
@@ -530,7 +516,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 this.core = this.core.setAggrExts(this.core.getAggrExts().put(existingExt, coreAggrExt));
             }
 
-            var cValue = CValue.create(tstring, that.evalAggrType(aggrExprBody), false, CValueKind.createAggrExt());
+            var cValue = CValue.create(tstring, this.evalAggrType(aggrExprBody), false, CValueKind.createAggrExt());
             this.core = this.core.setValues(this.core.getValues().add(cValue));
             return tstring;
         }
@@ -552,8 +538,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual CoreAggrExt tryFindAggrExt(ForExpr expr)
         {
-            var that = this;
-            var ext = that.findAggrExt(expr);
+            var ext = this.findAggrExt(expr);
             CoreAggrExt aggrExt;
             if (ext == -1)
             {
@@ -589,8 +574,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string addCountAggrExt(Core core2, ForExpr expr, CEnv aggrEnv)
         {
-            var that = this;
-            var tstring = that.addAggrExt(core2, CAggrExprBody.createCount(), expr, aggrEnv);
+            var tstring = this.addAggrExt(core2, CAggrExprBody.createCount(), expr, aggrEnv);
             return tstring;
         }
 
@@ -602,9 +586,8 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual void clearAggrExts()
         {
-            var that = this;
-            that.removeExpensiveFilters();
-            that.removeAggrExtsValues();
+            this.removeExpensiveFilters();
+            this.removeAggrExtsValues();
         }
 
         /// <summary>
@@ -615,8 +598,7 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private void removeAggrExtsValues()
         {
-            var that = this;
-            var usedRefs = that.getUsedRefs();
+            var usedRefs = this.getUsedRefs();
             var aggrExts = this.core.getAggrExts();
             var eoCoreAggrExts = CoreAggrExts.EMPTY;
             var values = this.core.getValues();
@@ -649,7 +631,7 @@ namespace elmevio.odl_sql.engine.planner.common
             for (var j = 0; j < sizeAggrs; j++)
             {
                 var coreAggrExt = aggrExts.get(j);
-                var removedExprs = that.removeCAggrExprs(usedRefs, coreAggrExt);
+                var removedExprs = this.removeCAggrExprs(usedRefs, coreAggrExt);
                 // An extension with no referenced expression is dropped, and its index gets no
                 // entry in the change map.
                 if (removedExprs.size() > 0)
@@ -664,7 +646,7 @@ namespace elmevio.odl_sql.engine.planner.common
             this.core = this.core.setAggrExts(eoCoreAggrExts);
             // This must run after setAggrExts, since table sources hold indexes into the new
             // aggregate extension list.
-            this.core = this.core.setTables(that.correctSpecialTables(this.core.getTables(), changeMap));
+            this.core = this.core.setTables(this.correctSpecialTables(this.core.getTables(), changeMap));
         }
 
         private CAggrExprs removeCAggrExprs(UsedRefs usedRefs, CoreAggrExt ext)
@@ -722,15 +704,14 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private void removeExpensiveFilters()
         {
-            var that = this;
-            var usedRefs = that.getAggrExtsValues();
+            var usedRefs = this.getAggrExtsValues();
             var exprs = this.core.getFilters();
             var newExprs = CExprs.EMPTY;
             var size = exprs.size();
             for (var i = 0; i < size; i++)
             {
                 var expr = exprs.get(i);
-                expr = that.tryRemoveExpensiveExprs(expr, usedRefs, false, false);
+                expr = this.tryRemoveExpensiveExprs(expr, usedRefs, false, false);
                 if (expr != null)
                 {
                     newExprs = newExprs.add(expr);
@@ -749,7 +730,6 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private CExpr tryRemoveExpensiveExprs(CExpr expr, UsedRefs toRemove, bool not, bool all)
         {
-            var that = this;
             CExpr ret;
             if (expr.isConst() || expr.isAttr() || expr.isEntityEq() || expr.isHierarchy())
             {
@@ -757,7 +737,7 @@ namespace elmevio.odl_sql.engine.planner.common
             }
             else if (expr.isSimple())
             {
-                expr = that.tryRemoveExpensiveExprs(expr.asSimple(), toRemove, not, all);
+                expr = this.tryRemoveExpensiveExprs(expr.asSimple(), toRemove, not, all);
                 if (expr == null)
                 {
                     ret = null;
@@ -792,7 +772,6 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private CExpr tryRemoveExpensiveExprs(SimpleCExpr expr, UsedRefs toRemove, bool not, bool all)
         {
-            var that = this;
             var exprs = expr.getExprs();
             var op = expr.getOp();
             var unary = false;
@@ -800,11 +779,11 @@ namespace elmevio.odl_sql.engine.planner.common
             if (op.isUnary())
             {
                 unary = true;
-                exprs = that.tryRemoveUnaryExpensiveExprs(exprs, op.asUnary(), toRemove, not, all);
+                exprs = this.tryRemoveUnaryExpensiveExprs(exprs, op.asUnary(), toRemove, not, all);
             }
             else if (op.isBinary())
             {
-                exprs = that.tryRemoveBinaryExpensiveExprs(exprs, op.asBinary(), toRemove, not, all);
+                exprs = this.tryRemoveBinaryExpensiveExprs(exprs, op.asBinary(), toRemove, not, all);
             }
             else
             {
@@ -822,11 +801,11 @@ namespace elmevio.odl_sql.engine.planner.common
                     // negated and not inside an all-or-nothing context.
                     if (not || all)
                     {
-                        exprs = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
                     }
                     else
                     {
-                        exprs = that.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
                     }
                 }
                 else
@@ -857,14 +836,13 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private CExprs tryRemoveBinaryExpensiveExprs(CExprs exprs, BinaryExprKind kind, UsedRefs toRemove, bool not, bool all)
         {
-            var that = this;
             CExprs ret;
             // Arithmetic, comparison, string and date operators need every operand. If any operand
             // is removed, the whole operator is removed. The flag is forced to true so nested ANDs
             // and ORs below them are also kept whole or dropped whole.
             if (kind.isAdd() || kind.isSub() || kind.isMul() || kind.isDiv() || kind.isNvl() || kind.isCmp() || kind.isStrPrefix() || kind.isStrSuffix() || kind.isStrPos() || kind.isDateDiff() || kind.isDateAdd())
             {
-                ret = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not, true);
+                ret = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not, true);
             }
             else
             {
@@ -875,11 +853,11 @@ namespace elmevio.odl_sql.engine.planner.common
                     // needs every operand, the AND must be kept whole or dropped whole.
                     if (not || all)
                     {
-                        exprs = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
                     }
                     else
                     {
-                        exprs = that.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
                     }
                 }
                 else if (kind.isOr())
@@ -890,11 +868,11 @@ namespace elmevio.odl_sql.engine.planner.common
                     // OR.
                     if (not && !all)
                     {
-                        exprs = that.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveSomeExpensiveExprs(exprs, toRemove, not, all);
                     }
                     else
                     {
-                        exprs = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
+                        exprs = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not, all);
                     }
                 }
                 else
@@ -910,20 +888,19 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private CExprs tryRemoveUnaryExpensiveExprs(CExprs exprs, UnaryExprKind kind, UsedRefs toRemove, bool not, bool all)
         {
-            var that = this;
             var forward = true;
             CExprs ret;
             if (kind.isNeg() || kind.isToString() || kind.isRound() || kind.isToDecimal() || kind.isToInteger() || kind.isIsNull() || kind.isStrLen() || kind.isDatePart() || kind.isExtractDate() || kind.isExtractTime())
             {
                 // Value-level unary functions need their single operand, so the operand is pruned
                 // all-or-nothing and the negation flag is passed through unchanged.
-                ret = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not, true);
+                ret = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not, true);
             }
             else if (kind.isNot())
             {
                 // NOT flips the negation flag. Under an odd number of NOTs an AND behaves like an
                 // OR for pruning purposes, so the AND/OR branches choose differently.
-                ret = that.tryRemoveAllExpensiveExprs(exprs, toRemove, not ^ forward, all);
+                ret = this.tryRemoveAllExpensiveExprs(exprs, toRemove, not ^ forward, all);
             }
             else
             {
@@ -939,12 +916,11 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private CExprs tryRemoveSomeExpensiveExprs(CExprs exprs, UsedRefs toRemove, bool neg, bool all)
         {
-            var that = this;
             var newExprs = CExprs.EMPTY;
             var size = exprs.size();
             for (var i = 0; i < size; i++)
             {
-                var expr = that.tryRemoveExpensiveExprs(exprs.get(i), toRemove, neg, all);
+                var expr = this.tryRemoveExpensiveExprs(exprs.get(i), toRemove, neg, all);
                 if (expr != null)
                 {
                     newExprs = newExprs.add(expr);
@@ -970,12 +946,11 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private CExprs tryRemoveAllExpensiveExprs(CExprs exprs, UsedRefs toRemove, bool neg, bool all)
         {
-            var that = this;
             var newExprs = CExprs.EMPTY;
             var size = exprs.size();
             for (var i = 0; i < size; i++)
             {
-                var expr = that.tryRemoveExpensiveExprs(exprs.get(i), toRemove, neg, all);
+                var expr = this.tryRemoveExpensiveExprs(exprs.get(i), toRemove, neg, all);
                 if (expr == null)
                 {
                     return null;
@@ -999,13 +974,12 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private CTables correctSpecialTables(CTables tables, SpecialTableChangeMap changeMap)
         {
-            var that = this;
             var all = CTables.EMPTY;
             var size = tables.size();
             for (var i = 0; i < size; i++)
             {
                 var table = tables.get(i);
-                all = all.add(that.correct(table, changeMap));
+                all = all.add(this.correct(table, changeMap));
             }
 
             return all;
@@ -1052,7 +1026,6 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private UsedRefs getUsedRefs()
         {
-            var that = this;
             var usedRefs = UsedRefs.EMPTY;
             var tables = this.core.getTables();
             var size = tables.size();
@@ -1066,7 +1039,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
                 if (source.isFunction())
                 {
-                    usedRefs = that.concat(usedRefs, that.getUsedRefs(source.asFunction().getArgs()));
+                    usedRefs = this.concat(usedRefs, this.getUsedRefs(source.asFunction().getArgs()));
                 }
                 else
                 {
@@ -1074,13 +1047,12 @@ namespace elmevio.odl_sql.engine.planner.common
                 }
             }
 
-            usedRefs = that.concat(usedRefs, that.getUsedRefs(this.core.getValues()));
+            usedRefs = this.concat(usedRefs, this.getUsedRefs(this.core.getValues()));
             return usedRefs;
         }
 
         private UsedRefs getUsedRefs(CValues values)
         {
-            var that = this;
             var usedRefs = UsedRefs.EMPTY;
             var size = values.size();
             for (var i = 0; i < size; i++)
@@ -1088,7 +1060,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 var kind = values.get(i).getKind();
                 if (kind.isExpr())
                 {
-                    usedRefs = that.concat(usedRefs, that.getUsedRefs(kind.asExpr().getExpr()));
+                    usedRefs = this.concat(usedRefs, this.getUsedRefs(kind.asExpr().getExpr()));
                 }
                 else
                 {
@@ -1126,7 +1098,6 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private UsedRefs getUsedRefs(CExpr expr, int coreRef)
         {
-            var that = this;
             var usedRefs = UsedRefs.EMPTY;
             UsedRefs tReturn;
             if (expr.isConst() || expr.isAttr() || expr.isEntityEq() || expr.isExists() || expr.isCount())
@@ -1137,7 +1108,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 var exprs = expr.asSimple().getExprs();
                 for (var i = 0; i < exprs.size(); i++)
                 {
-                    usedRefs = that.concat(usedRefs, that.getUsedRefs(exprs.get(i), coreRef));
+                    usedRefs = this.concat(usedRefs, this.getUsedRefs(exprs.get(i), coreRef));
                 }
             }
             else if (expr.isValue())
@@ -1150,24 +1121,24 @@ namespace elmevio.odl_sql.engine.planner.common
             }
             else if (expr.isAggr())
             {
-                usedRefs = that.getUsedRefs(expr.asAggr().getExpr(), coreRef + 1);
+                usedRefs = this.getUsedRefs(expr.asAggr().getExpr(), coreRef + 1);
             }
             else if (expr.isSubquery())
             {
-                usedRefs = that.getUsedRefs(expr.asSubquery().getExpr(), coreRef + 1);
+                usedRefs = this.getUsedRefs(expr.asSubquery().getExpr(), coreRef + 1);
             }
             else if (expr.isCmpMany())
             {
                 var cmpMany = expr.asCmpMany();
-                usedRefs = that.getUsedRefs(cmpMany.getLeft(), coreRef);
-                usedRefs = that.concat(usedRefs, that.getUsedRefs(cmpMany.getRight(), coreRef + 1));
+                usedRefs = this.getUsedRefs(cmpMany.getLeft(), coreRef);
+                usedRefs = this.concat(usedRefs, this.getUsedRefs(cmpMany.getRight(), coreRef + 1));
             }
             else if (expr.isHierarchy())
             {
                 var cHierarchyExpr = expr.asHierarchy();
                 if (cHierarchyExpr.isPath())
                 {
-                    usedRefs = that.getUsedRefs(cHierarchyExpr.asPath().getPathElem(), coreRef);
+                    usedRefs = this.getUsedRefs(cHierarchyExpr.asPath().getPathElem(), coreRef);
                 }
                 else if (!cHierarchyExpr.isLevel())
                 {
@@ -1185,19 +1156,17 @@ namespace elmevio.odl_sql.engine.planner.common
 
         private UsedRefs getUsedRefs(CExpr expr)
         {
-            var that = this;
-            var usedRefs = that.getUsedRefs(expr, 0);
+            var usedRefs = this.getUsedRefs(expr, 0);
             return usedRefs;
         }
 
         private UsedRefs getUsedRefs(CExprs exprs)
         {
-            var that = this;
             var usedRefsAll = UsedRefs.EMPTY;
             var size = exprs.size();
             for (var i = 0; i < size; i++)
             {
-                usedRefsAll = that.concat(usedRefsAll, that.getUsedRefs(exprs.get(i)));
+                usedRefsAll = this.concat(usedRefsAll, this.getUsedRefs(exprs.get(i)));
             }
 
             return usedRefsAll;
@@ -1205,10 +1174,9 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual string joinFunc(CUserFunc func)
         {
-            var that = this;
             if (this.core.getIsGroupped())
             {
-                that.turnIntoSubcore();
+                this.turnIntoSubcore();
             }
 
             var text = this.gen.genTblRef();
@@ -1253,8 +1221,7 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual CoreObj getSubcore()
         {
-            var that = this;
-            var subcore = that.doGetSubcore();
+            var subcore = this.doGetSubcore();
             var wcoreobj = wrap(subcore.getCore(), this.oddl, this.gen);
             return wcoreobj;
         }
@@ -1276,11 +1243,10 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual void updateSubcore(Core subcore, CExpr expr)
         {
-            var that = this;
-            var cVal = that.tryAsValue(expr);
+            var cVal = this.tryAsValue(expr);
             if (cVal != null)
             {
-                that.updateSubcore(subcore, cVal);
+                this.updateSubcore(subcore, cVal);
             }
         }
 
@@ -1290,8 +1256,7 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         private void updateSubcore(Core subcore, ValCExpr valCExpr)
         {
-            var that = this;
-            var core = that.doGetSubcore();
+            var core = this.doGetSubcore();
             core = core.setCore(subcore);
             var valAliases = core.getValAliases();
             valAliases = valAliases.add(ValAlias.create(valCExpr.getVal(), CoreHelpers.genAlias(valAliases)));
@@ -1326,12 +1291,11 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual string addSimpleCount()
         {
-            var that = this;
             var eoCoreSimpleDetailAggrs = this.core.getSimpleDetailAggrs();
             var valRef = this.gen.genValRef();
             eoCoreSimpleDetailAggrs = eoCoreSimpleDetailAggrs.add(CSimpleAggrExpr.create(valRef, CAggrExprBody.createCount()));
             this.core = this.core.setSimpleDetailAggrs(eoCoreSimpleDetailAggrs);
-            that.addSimpleAggrVal(valRef, DataType.createInteger());
+            this.addSimpleAggrVal(valRef, DataType.createInteger());
             return valRef;
         }
 
@@ -1348,18 +1312,17 @@ namespace elmevio.odl_sql.engine.planner.common
         /// </summary>
         public virtual string addSimpleAggr(Core subcore, CExpr expr, AggrFunction aggrFunc, DataType type)
         {
-            var that = this;
-            var cVal = that.tryAsValue(expr);
+            var cVal = this.tryAsValue(expr);
             if (cVal != null)
             {
-                that.updateSubcore(subcore, cVal);
+                this.updateSubcore(subcore, cVal);
             }
 
             var simpleDetailAggrs = this.core.getSimpleDetailAggrs();
             var valRef = this.gen.genValRef();
             simpleDetailAggrs = simpleDetailAggrs.add(CSimpleAggrExpr.create(valRef, CAggrExprBody.mkNormal(aggrFunc, expr)));
             this.core = this.core.setSimpleDetailAggrs(simpleDetailAggrs);
-            that.addSimpleAggrVal(valRef, type);
+            this.addSimpleAggrVal(valRef, type);
             return valRef;
         }
 
