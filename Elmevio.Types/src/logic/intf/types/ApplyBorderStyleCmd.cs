@@ -162,12 +162,12 @@ namespace elmevio.logic.intf.types
 			// so the cache is never read as empty again.
 			if (this.hash == 0)
 			{
-				int result_1 = TYPE_HASH;
-				result_1 = result_1 ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
+				int h = TYPE_HASH;
+				h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
 				// Each field gets its own offset before the XOR. Equal commands hash alike only if
 				// BordersStyleArray's hash agrees with its eq.
-				result_1 = result_1 ^ (this.borderStyle.GetHashCode() + 234126741);
-				this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+				h = h ^ (this.borderStyle.GetHashCode() + 234126741);
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

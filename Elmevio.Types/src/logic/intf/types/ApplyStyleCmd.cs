@@ -161,10 +161,10 @@ namespace elmevio.logic.intf.types
 			// instead so the value stays cached.
 			if (this.hash == 0)
 			{
-				int result_1 = TYPE_HASH;
-				result_1 = result_1 ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
-				result_1 = result_1 ^ (this.style.GetHashCode() + -1595512223);
-				this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+				int h = TYPE_HASH;
+				h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
+				h = h ^ (this.style.GetHashCode() + -1595512223);
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

@@ -122,9 +122,9 @@ namespace elmevio.logic.intf.types
 			// because zero means not yet computed.
 			if (this.hash == 0)
 			{
-				int result_1 = TYPE_HASH;
-				result_1 = result_1 ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.name) + -605825061);
-				this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+				int h = TYPE_HASH;
+				h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.name) + -605825061);
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

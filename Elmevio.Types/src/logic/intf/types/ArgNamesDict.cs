@@ -208,17 +208,17 @@ namespace elmevio.logic.intf.types
 		{
 			if (this.hash == 0)
 			{
-				int result_3 = 0;
+				int h = 0;
 				Iterator fieldEnumerator = this.map.iterator();
 				while (fieldEnumerator.hasNext())
 				{
 					object value = ((ObjectRecord.Entry)fieldEnumerator.next()).value;
 					// XOR of element hashes ignores iteration order, just as eq does. An empty
 					// dictionary yields 0, which is stored as TYPE_HASH.
-					result_3 = result_3 ^ (value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)value) : value.GetHashCode());
+					h = h ^ (value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)value) : value.GetHashCode());
 				}
 				
-				this.hash = result_3 != 0 ? result_3 : TYPE_HASH;
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

@@ -168,10 +168,10 @@ namespace elmevio.logic.intf.types
 			{
 				// The seed differs per variant. Variant 0 gives 1601, and variant 1 gives
 				// 1*(1-79)+1601 = 1523.
-				int result_1 = this.variant * (this.variant - 79) + 1601;
-				result_1 = result_1 ^ (this.value != null ? (this.value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value) : this.value.GetHashCode()) : TYPE_HASH);
+				int h = this.variant * (this.variant - 79) + 1601;
+				h = h ^ (this.value != null ? (this.value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value) : this.value.GetHashCode()) : TYPE_HASH);
 				// Zero stands for not computed, so a zero result is stored as TYPE_HASH.
-				this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

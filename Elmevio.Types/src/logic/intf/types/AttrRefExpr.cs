@@ -237,16 +237,16 @@ namespace elmevio.logic.intf.types
 			// result is stored as TYPE_HASH.
 			if (this.hash == 0)
 			{
-				int result_1 = TYPE_HASH;
+				int h = TYPE_HASH;
 				// A null id contributes only its offset. This keeps the hash consistent with eqId,
 				// which treats two null ids as equal.
-				result_1 = result_1 ^ (this.id != null ? com.ms.vjsharp.lang.StringImpl.hashCode(this.id) + -1345880469 : -1345880469);
+				h = h ^ (this.id != null ? com.ms.vjsharp.lang.StringImpl.hashCode(this.id) + -1345880469 : -1345880469);
 				// Each field adds a distinct offset before the XOR, so the same hash in different
 				// fields contributes differently.
-				result_1 = result_1 ^ (this.attrExpr.GetHashCode() + -945824554);
-				result_1 = result_1 ^ (this.entity.GetHashCode() + 1672228147);
-				result_1 = result_1 ^ (this.type.GetHashCode() + -605623158);
-				this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+				h = h ^ (this.attrExpr.GetHashCode() + -945824554);
+				h = h ^ (this.entity.GetHashCode() + 1672228147);
+				h = h ^ (this.type.GetHashCode() + -605623158);
+				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 			
 			int result = this.hash;

@@ -208,21 +208,21 @@ namespace elmevio.logic.intf.types
 
         public override int GetHashCode()
         {
-            int hash_1;
+            int h;
             // Computed on first call, then reused; this is sound only because every field is
             // readonly.
             if (hash == 0)
             {
-                hash_1 = TYPE_HASH;
+                h = TYPE_HASH;
                 // Calls on the fields without null tests, relying on create and the setters having
                 // checked them.
-                hash_1 ^= StringImpl.hashCode(userId) + 2134472598;
-                hash_1 ^= item.GetHashCode() + -605955997;
-                hash_1 ^= style.GetHashCode() + -1595512223;
-                hash_1 ^= erschema.GetHashCode() + -86015522;
+                h ^= StringImpl.hashCode(userId) + 2134472598;
+                h ^= item.GetHashCode() + -605955997;
+                h ^= style.GetHashCode() + -1595512223;
+                h ^= erschema.GetHashCode() + -86015522;
                 // A result of exactly 0 is replaced by TYPE_HASH, since storing 0 would look like
                 // "not yet computed" and force recomputation on every call.
-                hash = hash_1 != 0 ? hash_1 : TYPE_HASH;
+                hash = h != 0 ? h : TYPE_HASH;
             }
 
             int value_ = hash;

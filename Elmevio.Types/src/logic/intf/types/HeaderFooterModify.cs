@@ -266,28 +266,28 @@ namespace elmevio.logic.intf.types
         /// </summary>
         public override int GetHashCode()
         {
-            int hash_1;
+            int h;
             if (hash == 0)
             {
-                hash_1 = TYPE_HASH;
+                h = TYPE_HASH;
                 // A null flag contributes only its constant, and a set flag contributes its own
                 // hash plus that same constant; null and a value therefore usually differ, in
                 // keeping with eq treating them as different.
-                hash_1 ^= (object)generalHeader != null ? generalHeader.GetHashCode() + -554817979 : 
+                h ^= (object)generalHeader != null ? generalHeader.GetHashCode() + -554817979 : 
                   -554817979;
-                hash_1 ^= (object)generalFooter != null ? generalFooter.GetHashCode() + -602408621 : 
+                h ^= (object)generalFooter != null ? generalFooter.GetHashCode() + -602408621 : 
                   -602408621;
-                hash_1 ^= (object)pageHeader != null ? pageHeader.GetHashCode() + -1136596148 : 
+                h ^= (object)pageHeader != null ? pageHeader.GetHashCode() + -1136596148 : 
                   -1136596148;
-                hash_1 ^= (object)pageFooter != null ? pageFooter.GetHashCode() + -1184186790 : 
+                h ^= (object)pageFooter != null ? pageFooter.GetHashCode() + -1184186790 : 
                   -1184186790;
-                hash_1 ^= (object)firstPageHeader != null ? firstPageHeader.GetHashCode() + 
+                h ^= (object)firstPageHeader != null ? firstPageHeader.GetHashCode() + 
                   721161596 : 721161596;
-                hash_1 ^= (object)lastPageFooter != null ? lastPageFooter.GetHashCode() + -556777072 : 
+                h ^= (object)lastPageFooter != null ? lastPageFooter.GetHashCode() + -556777072 : 
                   -556777072;
                 // A result of exactly 0 is replaced by TYPE_HASH, because 0 marks the cache as
                 // empty.
-                hash = hash_1 != 0 ? hash_1 : TYPE_HASH;
+                hash = h != 0 ? h : TYPE_HASH;
             }
 
             int value_ = hash;

@@ -139,17 +139,17 @@ namespace elmevio.logic.intf.types
         /// </summary>
         public override int GetHashCode()
         {
-            int hash_1;
+            int h;
             if (hash == 0)
             {
-                hash_1 = TYPE_HASH;
+                h = TYPE_HASH;
                 // Called without null tests, relying on create and the setters having rejected
                 // null lengths.
-                hash_1 ^= topSpace.GetHashCode() + 1818362369;
-                hash_1 ^= bottomSpace.GetHashCode() + -1123806645;
+                h ^= topSpace.GetHashCode() + 1818362369;
+                h ^= bottomSpace.GetHashCode() + -1123806645;
                 // A result of exactly 0 is replaced by TYPE_HASH, since 0 means the hash has not
                 // been computed yet.
-                hash = hash_1 != 0 ? hash_1 : TYPE_HASH;
+                hash = h != 0 ? h : TYPE_HASH;
             }
 
             int value_ = hash;

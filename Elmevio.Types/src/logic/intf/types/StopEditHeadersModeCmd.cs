@@ -70,15 +70,15 @@ namespace elmevio.logic.intf.types {
         }
 
         public override int GetHashCode() {
-            int result_1;
+            int h;
             // Zero means the hash is not yet computed, so a result of zero is replaced by
             // TYPE_HASH and the cache still takes hold.
             if (this.hash == 0) {
-                result_1 = -403037539;
+                h = -403037539;
                 // userId is non-null by construction. Strings hash through StringImpl.hashCode
                 // here, as in StepCount.
-                result_1 = result_1 ^ (com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598);
-                this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+                h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598);
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
             int result = this.hash;
             return result;

@@ -107,17 +107,17 @@ namespace elmevio.logic.intf.types {
         }
 
         public override int GetHashCode() {
-            int result_1;
+            int h;
             // Zero means the hash is not yet computed, and a computed zero is stored as TYPE_HASH.
             // Each field's hash gets its own offset before the XOR, so swapping values between
             // fields changes the result.
             if (this.hash == 0) {
-                result_1 = -151999929;
+                h = -151999929;
                 // value and operator_ are dereferenced without a null check. This relies on the
                 // guards in create and the setters.
-                result_1 = result_1 ^ (value.GetHashCode() + -1593319903);
-                result_1 = result_1 ^ (operator_.GetHashCode() + -1999938060);
-                this.hash = result_1 != 0 ? result_1 : TYPE_HASH;
+                h = h ^ (value.GetHashCode() + -1593319903);
+                h = h ^ (operator_.GetHashCode() + -1999938060);
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
             int result = this.hash;
             return result;

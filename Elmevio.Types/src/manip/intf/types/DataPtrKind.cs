@@ -191,8 +191,8 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
             // Zero marks the cache as empty, so a computed zero is stored as TYPE_HASH.
             this.hash = ((retval_ == 0) ? DataPtrKind.TYPE_HASH : retval_);
         }
-        int retval_0 = this.hash;
-        return retval_0;
+        int result = this.hash;
+        return result;
     }
     /*PATTERN: clone*/
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -196,8 +196,8 @@ using java.lang;
           // A computed zero is stored as TYPE_HASH, because zero means the cache is empty.
           this.hash = ((retval_ == 0) ? ExprCorrectOption.TYPE_HASH : retval_);
       }
-      int retval_0 = this.hash;
-      return retval_0;
+      int result = this.hash;
+      return result;
   }
   /*PATTERN: clone*/
   [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -191,8 +191,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
             // A computed zero is stored as TYPE_HASH so the cache does not read as empty.
             this.hash = ((retval_ == 0) ? TYPE_HASH : retval_);
         }
-        int retval_0 = this.hash;
-        return retval_0;
+        int result = this.hash;
+        return result;
     }
     /*PATTERN: clone*/
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

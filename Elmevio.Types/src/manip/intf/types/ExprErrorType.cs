@@ -224,8 +224,8 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
           // A computed zero is stored as TYPE_HASH because zero means the cache is empty.
           this.hash = ((retval_ == 0) ? ExprErrorType.TYPE_HASH : retval_);
       }
-      int retval_0 = this.hash;
-      return retval_0;
+      int result = this.hash;
+      return result;
   }
   /*PATTERN: clone*/
   [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -185,8 +185,8 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
           // A computed zero is stored as TYPE_HASH so the cache does not read as empty.
           this.hash = ((retval_ == 0) ? ExprOption.TYPE_HASH : retval_);
       }
-      int retval_0 = this.hash;
-      return retval_0;
+      int result = this.hash;
+      return result;
   }
   /*PATTERN: clone*/
   [com.ms.vjsharp.cor.JavaFlags(4227076)]

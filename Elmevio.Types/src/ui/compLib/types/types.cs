@@ -37,37 +37,37 @@ public class Rect : schema.runtime.datatypes.ImmObject
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
-    Rect ret_0;
-    ret_0 = new Rect(x, y, w, h);
-    return ret_0;
+    Rect result;
+    result = new Rect(x, y, w, h);
+    return result;
   }
 
   public virtual int getX()
   {
-    int ret_0;
-    ret_0 = x;
-    return ret_0;
+    int result;
+    result = x;
+    return result;
   }
 
   public virtual int getY()
   {
-    int ret_0;
-    ret_0 = y;
-    return ret_0;
+    int result;
+    result = y;
+    return result;
   }
 
   public virtual int getW()
   {
-    int ret_0;
-    ret_0 = w;
-    return ret_0;
+    int result;
+    result = w;
+    return result;
   }
 
   public virtual int getH()
   {
-    int ret_0;
-    ret_0 = h;
-    return ret_0;
+    int result;
+    result = h;
+    return result;
   }
 
   /// <summary>
@@ -77,64 +77,64 @@ public class Rect : schema.runtime.datatypes.ImmObject
   public virtual Rect setX(int x)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Rect ret_0;
-    ret_0 = new Rect(x, y, w, h);
-    return ret_0;
+    Rect result;
+    result = new Rect(x, y, w, h);
+    return result;
   }
 
   public virtual Rect setY(int y)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Rect ret_0;
-    ret_0 = new Rect(x, y, w, h);
-    return ret_0;
+    Rect result;
+    result = new Rect(x, y, w, h);
+    return result;
   }
 
   public virtual Rect setW(int w)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Rect ret_0;
-    ret_0 = new Rect(x, y, w, h);
-    return ret_0;
+    Rect result;
+    result = new Rect(x, y, w, h);
+    return result;
   }
 
   public virtual Rect setH(int h)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Rect ret_0;
-    ret_0 = new Rect(x, y, w, h);
-    return ret_0;
+    Rect result;
+    result = new Rect(x, y, w, h);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     // The type test makes Equals return false for null or any non-Rect before eq is reached.
     if (!(obj is Rect) || !eq((Rect) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual bool eq(Rect obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
@@ -142,7 +142,7 @@ public class Rect : schema.runtime.datatypes.ImmObject
       // The same instance is equal without comparing any fields.
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
@@ -161,47 +161,47 @@ public class Rect : schema.runtime.datatypes.ImmObject
           }
         }
 
-        ret_0 = tmp_0 != 0;
+        result = tmp_0 != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   private static bool eqX(Rect o1, Rect o2)
   {
     int a = o1.getX();
     int b = o2.getX();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqY(Rect o1, Rect o2)
   {
     int a = o1.getY();
     int b = o2.getY();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqW(Rect o1, Rect o2)
   {
     int a = o1.getW();
     int b = o2.getW();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqH(Rect o1, Rect o2)
   {
     int a = o1.getH();
     int b = o2.getH();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   /// <summary>
@@ -223,14 +223,14 @@ public class Rect : schema.runtime.datatypes.ImmObject
     buf.append("h=");
     buf.append(getH());
     buf.append("}");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     // 0 means the hash is not yet computed. Two threads may both compute it, but they store the
     // same value, since it depends only on readonly fields.
     if (hash == 0)
@@ -248,8 +248,8 @@ public class Rect : schema.runtime.datatypes.ImmObject
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   /// <summary>
@@ -259,9 +259,9 @@ public class Rect : schema.runtime.datatypes.ImmObject
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -298,140 +298,140 @@ public class RGB : schema.runtime.datatypes.ImmObject
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
-    RGB ret_0;
-    ret_0 = new RGB(r, g, b);
-    return ret_0;
+    RGB result;
+    result = new RGB(r, g, b);
+    return result;
   }
 
   public virtual int getR()
   {
-    int ret_0;
-    ret_0 = r;
-    return ret_0;
+    int result;
+    result = r;
+    return result;
   }
 
   public virtual int getG()
   {
-    int ret_0;
-    ret_0 = g;
-    return ret_0;
+    int result;
+    result = g;
+    return result;
   }
 
   public virtual int getB()
   {
-    int ret_0;
-    ret_0 = b;
-    return ret_0;
+    int result;
+    result = b;
+    return result;
   }
 
   public virtual RGB setR(int r)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGB ret_0;
-    ret_0 = new RGB(r, g, b);
-    return ret_0;
+    RGB result;
+    result = new RGB(r, g, b);
+    return result;
   }
 
   public virtual RGB setG(int g)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGB ret_0;
-    ret_0 = new RGB(r, g, b);
-    return ret_0;
+    RGB result;
+    result = new RGB(r, g, b);
+    return result;
   }
 
   public virtual RGB setB(int b)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGB ret_0;
-    ret_0 = new RGB(r, g, b);
-    return ret_0;
+    RGB result;
+    result = new RGB(r, g, b);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is RGB) || !eq((RGB) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual bool eq(RGB obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
     {
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
-        int tmp_0;
+        int equal;
         if (!eqR(this, obj) || !eqG(this, obj) || !eqB(this, obj))
         {
           {
-            tmp_0 = 0;
+            equal = 0;
           }
         }
         else
         {
           {
-            tmp_0 = 1;
+            equal = 1;
           }
         }
 
-        ret_0 = tmp_0 != 0;
+        result = equal != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   private static bool eqR(RGB o1, RGB o2)
   {
     int a = o1.getR();
     int b = o2.getR();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqG(RGB o1, RGB o2)
   {
     int a = o1.getG();
     int b = o2.getG();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqB(RGB o1, RGB o2)
   {
     int a = o1.getB();
     int b = o2.getB();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   public override string ToString()
@@ -447,36 +447,36 @@ public class RGB : schema.runtime.datatypes.ImmObject
     buf.append("b=");
     buf.append(getB());
     buf.append("}");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     if (hash == 0)
     {
       {
-        int tmp_0;
-        tmp_0 = TYPE_HASH;
-        tmp_0 = tmp_0 ^ (r + (-874699486));
-        tmp_0 = tmp_0 ^ (g + (-874699497));
-        tmp_0 = tmp_0 ^ (b + (-874699502));
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        int h;
+        h = TYPE_HASH;
+        h = h ^ (r + (-874699486));
+        h = h ^ (g + (-874699497));
+        h = h ^ (b + (-874699502));
+        hash = h != 0 ? h : TYPE_HASH;
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -516,164 +516,164 @@ public class RGBAColor : schema.runtime.datatypes.ImmObject
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
-    RGBAColor ret_0;
-    ret_0 = new RGBAColor(r, g, b, a);
-    return ret_0;
+    RGBAColor result;
+    result = new RGBAColor(r, g, b, a);
+    return result;
   }
 
   public virtual int getR()
   {
-    int ret_0;
-    ret_0 = r;
-    return ret_0;
+    int result;
+    result = r;
+    return result;
   }
 
   public virtual int getG()
   {
-    int ret_0;
-    ret_0 = g;
-    return ret_0;
+    int result;
+    result = g;
+    return result;
   }
 
   public virtual int getB()
   {
-    int ret_0;
-    ret_0 = b;
-    return ret_0;
+    int result;
+    result = b;
+    return result;
   }
 
   public virtual int getA()
   {
-    int ret_0;
-    ret_0 = a;
-    return ret_0;
+    int result;
+    result = a;
+    return result;
   }
 
   public virtual RGBAColor setR(int r)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBAColor ret_0;
-    ret_0 = new RGBAColor(r, g, b, a);
-    return ret_0;
+    RGBAColor result;
+    result = new RGBAColor(r, g, b, a);
+    return result;
   }
 
   public virtual RGBAColor setG(int g)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBAColor ret_0;
-    ret_0 = new RGBAColor(r, g, b, a);
-    return ret_0;
+    RGBAColor result;
+    result = new RGBAColor(r, g, b, a);
+    return result;
   }
 
   public virtual RGBAColor setB(int b)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBAColor ret_0;
-    ret_0 = new RGBAColor(r, g, b, a);
-    return ret_0;
+    RGBAColor result;
+    result = new RGBAColor(r, g, b, a);
+    return result;
   }
 
   public virtual RGBAColor setA(int a)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBAColor ret_0;
-    ret_0 = new RGBAColor(r, g, b, a);
-    return ret_0;
+    RGBAColor result;
+    result = new RGBAColor(r, g, b, a);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is RGBAColor) || !eq((RGBAColor) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual bool eq(RGBAColor obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
     {
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
-        int tmp_0;
+        int equal;
         if (!eqR(this, obj) || !eqG(this, obj) || !eqB(this, obj) || !eqA(this, obj))
         {
           {
-            tmp_0 = 0;
+            equal = 0;
           }
         }
         else
         {
           {
-            tmp_0 = 1;
+            equal = 1;
           }
         }
 
-        ret_0 = tmp_0 != 0;
+        result = equal != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   private static bool eqR(RGBAColor o1, RGBAColor o2)
   {
     int a = o1.getR();
     int b = o2.getR();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqG(RGBAColor o1, RGBAColor o2)
   {
     int a = o1.getG();
     int b = o2.getG();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqB(RGBAColor o1, RGBAColor o2)
   {
     int a = o1.getB();
     int b = o2.getB();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqA(RGBAColor o1, RGBAColor o2)
   {
     int a = o1.getA();
     int b = o2.getA();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   public override string ToString()
@@ -692,37 +692,37 @@ public class RGBAColor : schema.runtime.datatypes.ImmObject
     buf.append("a=");
     buf.append(getA());
     buf.append("}");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     if (hash == 0)
     {
       {
-        int tmp_0;
-        tmp_0 = TYPE_HASH;
-        tmp_0 = tmp_0 ^ (r + (-874699486));
-        tmp_0 = tmp_0 ^ (g + (-874699497));
-        tmp_0 = tmp_0 ^ (b + (-874699502));
-        tmp_0 = tmp_0 ^ (a + (-874699503));
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        int h;
+        h = TYPE_HASH;
+        h = h ^ (r + (-874699486));
+        h = h ^ (g + (-874699497));
+        h = h ^ (b + (-874699502));
+        h = h ^ (a + (-874699503));
+        hash = h != 0 ? h : TYPE_HASH;
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -755,140 +755,140 @@ public class RGBColor : schema.runtime.datatypes.ImmObject
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
-    RGBColor ret_0;
-    ret_0 = new RGBColor(r, g, b);
-    return ret_0;
+    RGBColor result;
+    result = new RGBColor(r, g, b);
+    return result;
   }
 
   public virtual int getR()
   {
-    int ret_0;
-    ret_0 = r;
-    return ret_0;
+    int result;
+    result = r;
+    return result;
   }
 
   public virtual int getG()
   {
-    int ret_0;
-    ret_0 = g;
-    return ret_0;
+    int result;
+    result = g;
+    return result;
   }
 
   public virtual int getB()
   {
-    int ret_0;
-    ret_0 = b;
-    return ret_0;
+    int result;
+    result = b;
+    return result;
   }
 
   public virtual RGBColor setR(int r)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBColor ret_0;
-    ret_0 = new RGBColor(r, g, b);
-    return ret_0;
+    RGBColor result;
+    result = new RGBColor(r, g, b);
+    return result;
   }
 
   public virtual RGBColor setG(int g)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBColor ret_0;
-    ret_0 = new RGBColor(r, g, b);
-    return ret_0;
+    RGBColor result;
+    result = new RGBColor(r, g, b);
+    return result;
   }
 
   public virtual RGBColor setB(int b)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    RGBColor ret_0;
-    ret_0 = new RGBColor(r, g, b);
-    return ret_0;
+    RGBColor result;
+    result = new RGBColor(r, g, b);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is RGBColor) || !eq((RGBColor) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual bool eq(RGBColor obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
     {
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
-        int tmp_0;
+        int equal;
         if (!eqR(this, obj) || !eqG(this, obj) || !eqB(this, obj))
         {
           {
-            tmp_0 = 0;
+            equal = 0;
           }
         }
         else
         {
           {
-            tmp_0 = 1;
+            equal = 1;
           }
         }
 
-        ret_0 = tmp_0 != 0;
+        result = equal != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   private static bool eqR(RGBColor o1, RGBColor o2)
   {
     int a = o1.getR();
     int b = o2.getR();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqG(RGBColor o1, RGBColor o2)
   {
     int a = o1.getG();
     int b = o2.getG();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqB(RGBColor o1, RGBColor o2)
   {
     int a = o1.getB();
     int b = o2.getB();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   public override string ToString()
@@ -904,36 +904,36 @@ public class RGBColor : schema.runtime.datatypes.ImmObject
     buf.append("b=");
     buf.append(getB());
     buf.append("}");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     if (hash == 0)
     {
       {
-        int tmp_0;
-        tmp_0 = TYPE_HASH;
-        tmp_0 = tmp_0 ^ (r + (-874699486));
-        tmp_0 = tmp_0 ^ (g + (-874699497));
-        tmp_0 = tmp_0 ^ (b + (-874699502));
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        int h;
+        h = TYPE_HASH;
+        h = h ^ (r + (-874699486));
+        h = h ^ (g + (-874699497));
+        h = h ^ (b + (-874699502));
+        hash = h != 0 ? h : TYPE_HASH;
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -987,9 +987,9 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 
   public static RGBColorOption createNone()
   {
-    RGBColorOption ret_0;
-    ret_0 = CONST_NONE;
-    return ret_0;
+    RGBColorOption result;
+    result = CONST_NONE;
+    return result;
   }
 
   /// <summary>
@@ -997,16 +997,16 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
   /// </summary>
   public static RGBColorOption createRgb(RGBColor value)
   {
-    RGBColorOption ret_0;
-    ret_0 = new RGBColorOption(1, value);
-    return ret_0;
+    RGBColorOption result;
+    result = new RGBColorOption(1, value);
+    return result;
   }
 
   public static RGBColorOption mkRgb(int r, int g, int b)
   {
-    RGBColorOption ret_0;
-    ret_0 = createRgb(RGBColor.create(r, g, b));
-    return ret_0;
+    RGBColorOption result;
+    result = createRgb(RGBColor.create(r, g, b));
+    return result;
   }
 
   public virtual bool isNone()
@@ -1025,25 +1025,25 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = tmp_0 != 0;
+    return result;
   }
 
   public virtual bool isRgb()
   {
-    bool ret_0;
-    ret_0 = (variant == 1 ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (variant == 1 ? 1 : 0) != 0;
+    return result;
   }
 
   public virtual RGBColor asRgb()
   {
     // This fails on a none, so test isRgb first.
     schema.runtime.err.SchemaException.ensure(isRgb());
-    RGBColor ret_0;
-    ret_0 = (RGBColor) value;
-    return ret_0;
+    RGBColor result;
+    result = (RGBColor) value;
+    return result;
   }
 
   public virtual void match()
@@ -1086,11 +1086,11 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 
   public override string ToString()
   {
-    string ret_0;
+    string result;
     if (isNone())
     {
       {
-        ret_0 = "none";
+        result = "none";
       }
     }
     else
@@ -1099,7 +1099,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
         if (isRgb())
         {
           // Produces, for example, "rgb({r=1, g=2, b=3})".
-          ret_0 = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("rgb(").append((object) asRgb()).ToString()).append(")").ToString();
+          result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("rgb(").append((object) asRgb()).ToString()).append(")").ToString();
         }
         else
         {
@@ -1109,23 +1109,23 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   public virtual bool eq(RGBColorOption obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
     {
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
@@ -1177,32 +1177,32 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
           }
         }
 
-        ret_0 = ret_1 != 0;
+        result = ret_1 != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is RGBColorOption) || !eq((RGBColorOption) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public override int GetHashCode()
@@ -1211,26 +1211,26 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
     if (hash == 0)
     {
       {
-        int tmp_0;
+        int h;
         // The seed depends on the variant: none (0) gives 0*(0-79)+1601 = 1601, and rgb (1) gives
         // 1*(1-79)+1601 = 1523.
-        tmp_0 = variant * (variant - 79) + 1601;
+        h = variant * (variant - 79) + 1601;
         if (value != null)
         {
-          int tmp_1 = tmp_0;
+          int tmp_1 = h;
           object tmp_2 = value;
           // Strings take the J# runtime string hash. Any other value, here an RGBColor, uses its
           // own GetHashCode, which agrees with RGBColor equality.
-          tmp_0 = tmp_1 ^ (!(tmp_2 is string) ? tmp_2.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) tmp_2));
+          h = tmp_1 ^ (!(tmp_2 is string) ? tmp_2.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) tmp_2));
         }
         else
         {
           // A none has no value, so TYPE_HASH stands in for it, and equal nones always hash alike.
-          tmp_0 = tmp_0 ^ TYPE_HASH;
+          h = h ^ TYPE_HASH;
         }
 
         // The same zero rule as the other types: a 0 result is stored as TYPE_HASH.
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        hash = h != 0 ? h : TYPE_HASH;
       }
     }
 
@@ -1241,9 +1241,9 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -1272,39 +1272,39 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
 
   public virtual bool eq(RGBColors obj)
   {
-    bool ret_0;
+    bool result;
     // This dereferences obj, so eq needs a non-null argument. Equals screens out null first
     // through its type test.
-    ret_0 = arr.Equals(obj.arr);
-    return ret_0;
+    result = arr.Equals(obj.arr);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is RGBColors) || !eq((RGBColors) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual int size()
   {
-    int ret_0;
-    ret_0 = arr.size();
-    return ret_0;
+    int result;
+    result = arr.size();
+    return result;
   }
 
   /// <summary>
@@ -1330,9 +1330,9 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
     // Together with put and insert, this check keeps null colours out of the list, so the cast in
     // get only ever sees stored RGBColor values.
     schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
-    RGBColors ret_0;
-    ret_0 = new RGBColors(arr.add(elem));
-    return ret_0;
+    RGBColors result;
+    result = new RGBColors(arr.add(elem));
+    return result;
   }
 
   public virtual RGBColors put(int i, RGBColor elem)
@@ -1352,9 +1352,9 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
     }
 
     schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
-    RGBColors ret_0;
-    ret_0 = new RGBColors(arr.put(i, elem));
-    return ret_0;
+    RGBColors result;
+    result = new RGBColors(arr.put(i, elem));
+    return result;
   }
 
   public virtual RGBColors insert(int pos, RGBColor elem)
@@ -1374,9 +1374,9 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
     }
 
     schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
-    RGBColors ret_0;
-    ret_0 = new RGBColors(arr.insert(pos, elem));
-    return ret_0;
+    RGBColors result;
+    result = new RGBColors(arr.insert(pos, elem));
+    return result;
   }
 
   /// <summary>
@@ -1385,16 +1385,16 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
   /// </summary>
   public virtual RGBColors remove(int index)
   {
-    RGBColors ret_0;
-    ret_0 = new RGBColors(arr.remove(index));
-    return ret_0;
+    RGBColors result;
+    result = new RGBColors(arr.remove(index));
+    return result;
   }
 
   public virtual RGBColors move(int oldpos, int newpos)
   {
-    RGBColors ret_0;
-    ret_0 = new RGBColors(arr.move(oldpos, newpos));
-    return ret_0;
+    RGBColors result;
+    result = new RGBColors(arr.move(oldpos, newpos));
+    return result;
   }
 
   /// <summary>
@@ -1410,24 +1410,24 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
       acc_1 = acc_1.add(obj.get(iter_0));
     }
 
-    RGBColors ret_0;
-    ret_0 = acc_1;
-    return ret_0;
+    RGBColors result;
+    result = acc_1;
+    return result;
   }
 
   public virtual RGBColor get(int ix)
   {
     RGBColor tmp_0 = (RGBColor) arr.get(ix);
-    RGBColor ret_0;
-    ret_0 = tmp_0;
-    return ret_0;
+    RGBColor result;
+    result = tmp_0;
+    return result;
   }
 
   public virtual int find(RGBColor elem)
   {
-    int ret_0;
-    ret_0 = arr.find(elem);
-    return ret_0;
+    int result;
+    result = arr.find(elem);
+    return result;
   }
 
   /// <summary>
@@ -1451,9 +1451,9 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
     }
 
     buf.append("]");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   /// <summary>
@@ -1461,17 +1461,17 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
   /// </summary>
   public override int GetHashCode()
   {
-    int ret_0;
-    ret_0 = arr.GetHashCode();
-    return ret_0;
+    int result;
+    result = arr.GetHashCode();
+    return result;
   }
 
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 
@@ -1546,91 +1546,91 @@ public class Ruler : schema.runtime.datatypes.ImmObject
 
     // hTabPos must be non-null, because GetHashCode calls it without a null test.
     schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual double getUnit()
   {
-    double ret_0;
-    ret_0 = unit;
-    return ret_0;
+    double result;
+    result = unit;
+    return result;
   }
 
   public virtual int getTotal()
   {
-    int ret_0;
-    ret_0 = total;
-    return ret_0;
+    int result;
+    result = total;
+    return result;
   }
 
   public virtual int getOffset()
   {
-    int ret_0;
-    ret_0 = offset;
-    return ret_0;
+    int result;
+    result = offset;
+    return result;
   }
 
   public virtual int getStartMargin()
   {
-    int ret_0;
-    ret_0 = startMargin;
-    return ret_0;
+    int result;
+    result = startMargin;
+    return result;
   }
 
   public virtual int getEndMargin()
   {
-    int ret_0;
-    ret_0 = endMargin;
-    return ret_0;
+    int result;
+    result = endMargin;
+    return result;
   }
 
   public virtual HTabPosArrayOption getHTabPos()
   {
-    HTabPosArrayOption ret_0;
-    ret_0 = hTabPos;
-    return ret_0;
+    HTabPosArrayOption result;
+    result = hTabPos;
+    return result;
   }
 
   public virtual Ruler setUnit(double unit)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual Ruler setTotal(int total)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual Ruler setOffset(int offset)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual Ruler setStartMargin(int startMargin)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual Ruler setEndMargin(int endMargin)
   {
     schema.runtime.err.SchemaException.ensure(true);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public virtual Ruler setHTabPos(HTabPosArrayOption hTabPos)
@@ -1651,116 +1651,116 @@ public class Ruler : schema.runtime.datatypes.ImmObject
 
     // This keeps the non-null rule from create, so a changed ruler still hashes without failing.
     schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
-    Ruler ret_0;
-    ret_0 = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
-    return ret_0;
+    Ruler result;
+    result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
+    return result;
   }
 
   public override bool Equals(object obj)
   {
-    int tmp_0;
+    int equal;
     if (!(obj is Ruler) || !eq((Ruler) obj))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        equal = 1;
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = equal != 0;
+    return result;
   }
 
   public virtual bool eq(Ruler obj)
   {
-    bool ret_0;
+    bool result;
     if (obj == null)
     {
       {
-        ret_0 = false;
+        result = false;
       }
     }
     else
     {
       if (this == obj)
       {
-        ret_0 = true;
+        result = true;
       }
       else
       {
-        int tmp_0;
+        int equal;
         if (!eqUnit(this, obj) || !eqTotal(this, obj) || !eqOffset(this, obj) || !eqStartMargin(this, obj) || !eqEndMargin(this, obj) || !eqHTabPos(this, obj))
         {
           {
-            tmp_0 = 0;
+            equal = 0;
           }
         }
         else
         {
           {
-            tmp_0 = 1;
+            equal = 1;
           }
         }
 
-        ret_0 = tmp_0 != 0;
+        result = equal != 0;
       }
     }
 
-    return ret_0;
+    return result;
   }
 
   private static bool eqUnit(Ruler o1, Ruler o2)
   {
     double a = o1.getUnit();
     double b = o2.getUnit();
-    bool ret_0;
+    bool result;
     // Because this uses ==, a NaN unit never equals another NaN, so two separate rulers with NaN
     // units are unequal. eq still returns true for the very same instance through its reference
     // check.
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqTotal(Ruler o1, Ruler o2)
   {
     int a = o1.getTotal();
     int b = o2.getTotal();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqOffset(Ruler o1, Ruler o2)
   {
     int a = o1.getOffset();
     int b = o2.getOffset();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqStartMargin(Ruler o1, Ruler o2)
   {
     int a = o1.getStartMargin();
     int b = o2.getStartMargin();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqEndMargin(Ruler o1, Ruler o2)
   {
     int a = o1.getEndMargin();
     int b = o2.getEndMargin();
-    bool ret_0;
-    ret_0 = (a == b ? 1 : 0) != 0;
-    return ret_0;
+    bool result;
+    result = (a == b ? 1 : 0) != 0;
+    return result;
   }
 
   private static bool eqHTabPos(Ruler o1, Ruler o2)
@@ -1777,9 +1777,9 @@ public class Ruler : schema.runtime.datatypes.ImmObject
       }
     }
 
-    bool ret_0;
-    ret_0 = tmp_0 != 0;
-    return ret_0;
+    bool result;
+    result = tmp_0 != 0;
+    return result;
   }
 
   public override string ToString()
@@ -1804,35 +1804,35 @@ public class Ruler : schema.runtime.datatypes.ImmObject
     buf.append("hTabPos=");
     buf.append((object) getHTabPos());
     buf.append("}");
-    string ret_0;
-    ret_0 = buf.ToString();
-    return ret_0;
+    string result;
+    result = buf.ToString();
+    return result;
   }
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     if (hash == 0)
     {
       {
-        int tmp_0;
-        tmp_0 = TYPE_HASH;
+        int h;
+        h = TYPE_HASH;
         // unit is folded in twice, once directly and once scaled by -2^31 (-2.147483648E9), before
         // the field offset is added.
-        tmp_0 = tmp_0 ^ ((com.ms.vjsharp.util.Utilities.doubleToInt(unit) ^ com.ms.vjsharp.util.Utilities.doubleToInt(unit * -2.147483648E9)) + (-605604140));
-        tmp_0 = tmp_0 ^ (total + (-1594742796));
-        tmp_0 = tmp_0 ^ (offset + 1950723555);
-        tmp_0 = tmp_0 ^ (startMargin + 1735847264);
-        tmp_0 = tmp_0 ^ (endMargin + (-2111365351));
+        h = h ^ ((com.ms.vjsharp.util.Utilities.doubleToInt(unit) ^ com.ms.vjsharp.util.Utilities.doubleToInt(unit * -2.147483648E9)) + (-605604140));
+        h = h ^ (total + (-1594742796));
+        h = h ^ (offset + 1950723555);
+        h = h ^ (startMargin + 1735847264);
+        h = h ^ (endMargin + (-2111365351));
         // create and setHTabPos both reject null, so hTabPos is non-null here, and this call
         // depends on that.
-        tmp_0 = tmp_0 ^ (hTabPos.GetHashCode() + (-2095139401));
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        h = h ^ (hTabPos.GetHashCode() + (-2095139401));
+        hash = h != 0 ? h : TYPE_HASH;
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   /// <summary>
@@ -1841,9 +1841,9 @@ public class Ruler : schema.runtime.datatypes.ImmObject
   public virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object ret_0;
-    ret_0 = base.MemberwiseClone();
-    return ret_0;
+    object result;
+    result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -48,15 +48,15 @@ namespace elmevio.ui.elmevioCompLib.types
 			
 			// The optional arguments are stored as given, null included. No check ties the page
 			// range to copies or limits their signs.
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0000 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceNameOrNull, printFromPageOrNull, printToPageOrNull, duplexOrNull, copiesOrNull, sortCopiesOrNull);
-			return out_0000;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceNameOrNull, printFromPageOrNull, printToPageOrNull, duplexOrNull, copiesOrNull, sortCopiesOrNull);
+			return result;
 		}
 		//GETTER AND SETTER METHODS FOR PrinterSettings
 		
 		public virtual System.String getJob()
 		{
-			System.String out_0001 = job;
-			return out_0001;
+			System.String result = job;
+			return result;
 		}
 		
 		/// <summary>
@@ -64,38 +64,38 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		public virtual System.String tryGetDeviceName( )
 		{
-			System.String out_0002 = deviceName;
-			return out_0002;
+			System.String result = deviceName;
+			return result;
 		}
 		
 		public virtual java.lang.Long tryGetPrintFromPage( )
 		{
-			java.lang.Long out_0003 = printFromPage;
-			return out_0003;
+			java.lang.Long result = printFromPage;
+			return result;
 		}
 		
 		public virtual java.lang.Long tryGetPrintToPage( )
 		{
-			java.lang.Long out_0004 = printToPage;
-			return out_0004;
+			java.lang.Long result = printToPage;
+			return result;
 		}
 		
 		public virtual java.lang.Boolean tryGetDuplex( )
 		{
-			java.lang.Boolean out_0005 = duplex;
-			return out_0005;
+			java.lang.Boolean result = duplex;
+			return result;
 		}
 		
 		public virtual java.lang.Long tryGetCopies( )
 		{
-			java.lang.Long out_0006 = copies;
-			return out_0006;
+			java.lang.Long result = copies;
+			return result;
 		}
 		
 		public virtual java.lang.Boolean tryGetSortCopies( )
 		{
-			java.lang.Boolean out_0007 = sortCopies;
-			return out_0007;
+			java.lang.Boolean result = sortCopies;
+			return result;
 		}
 		
 		/// <summary>
@@ -107,8 +107,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			// Same rule as create: a null job would break the invariant GetHashCode depends on.
 			schema.runtime.err.SchemaException.ensure(job != null);
 			
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0008 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copies, sortCopies);
-			return out_0008;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copies, sortCopies);
+			return result;
 		}
 		
 		/// <summary>
@@ -116,38 +116,38 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setDeviceName( System.String deviceNameOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0009 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceNameOrNull, printFromPage, printToPage, duplex, copies, sortCopies);
-			return out_0009;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceNameOrNull, printFromPage, printToPage, duplex, copies, sortCopies);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setPrintFromPage( java.lang.Long printFromPageOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0010 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPageOrNull, printToPage, duplex, copies, sortCopies);
-			return out_0010;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPageOrNull, printToPage, duplex, copies, sortCopies);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setPrintToPage( java.lang.Long printToPageOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0011 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPageOrNull, duplex, copies, sortCopies);
-			return out_0011;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPageOrNull, duplex, copies, sortCopies);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setDuplex( java.lang.Boolean duplexOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0012 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplexOrNull, copies, sortCopies);
-			return out_0012;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplexOrNull, copies, sortCopies);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setCopies( java.lang.Long copiesOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0013 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copiesOrNull, sortCopies);
-			return out_0013;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copiesOrNull, sortCopies);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PrinterSettings setSortCopies( java.lang.Boolean sortCopiesOrNull)
 		{
-			elmevio.ui.elmevioCompLib.types.PrinterSettings out_0014 = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copies, sortCopiesOrNull);
-			return out_0014;
+			elmevio.ui.elmevioCompLib.types.PrinterSettings result = new elmevio.ui.elmevioCompLib.types.PrinterSettings(job, deviceName, printFromPage, printToPage, duplex, copies, sortCopiesOrNull);
+			return result;
 		}
 		//EQ-METHOD FOR PrinterSettings
 		
@@ -155,8 +155,8 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// The is test is false for null and for other types, so Equals(null) returns false
 			// without reaching eq.
-			bool out_0015 = (obj is elmevio.ui.elmevioCompLib.types.PrinterSettings) && eq((elmevio.ui.elmevioCompLib.types.PrinterSettings)obj);
-			return out_0015;
+			bool result = (obj is elmevio.ui.elmevioCompLib.types.PrinterSettings) && eq((elmevio.ui.elmevioCompLib.types.PrinterSettings)obj);
+			return result;
 		}
 		
 		/// <summary>
@@ -165,27 +165,27 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		public virtual bool eq( elmevio.ui.elmevioCompLib.types.PrinterSettings obj)
 		{
-			bool out_0016;
+			bool result;
 			
 			if (obj == null)
 			{
 				//not equal
-				out_0016 = false;
+				result = false;
 			}
 			else
 			{
 				if ((object)this == (object)obj)
 				{
 					//equal because these two represent the same object
-					out_0016 = true;
+					result = true;
 				}
 				else
 				{
 					//check the fields
-					out_0016 = eqJob(this, obj) && eqDeviceName(this, obj) && eqPrintFromPage(this, obj) && eqPrintToPage(this, obj) && eqDuplex(this, obj) && eqCopies(this, obj) && eqSortCopies(this, obj);
+					result = eqJob(this, obj) && eqDeviceName(this, obj) && eqPrintFromPage(this, obj) && eqPrintToPage(this, obj) && eqDuplex(this, obj) && eqCopies(this, obj) && eqSortCopies(this, obj);
 				}
 			}
-			return out_0016;
+			return result;
 		}
 		
 		/// <summary>
@@ -194,109 +194,109 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		private static bool eqJob( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			System.String f_0001 = o1.getJob();
-			System.String f_0002 = o2.getJob();
+			System.String v1 = o1.getJob();
+			System.String v2 = o2.getJob();
 			
-			if (f_0001 == null)
+			if (v1 == null)
 			{
-				return f_0002 == null;
+				return v2 == null;
 			}
 			else
 			{
-				return f_0002 != null && f_0001.Equals(f_0002);
+				return v2 != null && v1.Equals(v2);
 			}
 		}
 		
 		private static bool eqDeviceName( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			System.String f_0003 = o1.tryGetDeviceName();
-			System.String f_0004 = o2.tryGetDeviceName();
+			System.String v1 = o1.tryGetDeviceName();
+			System.String v2 = o2.tryGetDeviceName();
 			
-			if (f_0003 == null)
+			if (v1 == null)
 			{
-				return f_0004 == null;
+				return v2 == null;
 			}
 			else
 			{
-				return f_0004 != null && f_0003.Equals(f_0004);
+				return v2 != null && v1.Equals(v2);
 			}
 		}
 		
 		private static bool eqPrintFromPage( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			java.lang.Long f_0005 = o1.tryGetPrintFromPage();
-			java.lang.Long f_0006 = o2.tryGetPrintFromPage();
+			java.lang.Long v1 = o1.tryGetPrintFromPage();
+			java.lang.Long v2 = o2.tryGetPrintFromPage();
 			
 			// Cast to object so this is a plain reference test against null.
-			if ((object)f_0005 == null)
+			if ((object)v1 == null)
 			{
-				return (object)f_0006 == null;
+				return (object)v2 == null;
 			}
 			else
 			{
 				// Boxed values compare by content, so two separately created Long objects holding
 				// the same number are equal.
-				return (object)f_0006 != null && f_0005.Equals((object)f_0006);
+				return (object)v2 != null && v1.Equals((object)v2);
 			}
 		}
 		
 		private static bool eqPrintToPage( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			java.lang.Long f_0007 = o1.tryGetPrintToPage();
-			java.lang.Long f_0008 = o2.tryGetPrintToPage();
+			java.lang.Long v1 = o1.tryGetPrintToPage();
+			java.lang.Long v2 = o2.tryGetPrintToPage();
 			
-			if ((object)f_0007 == null)
+			if ((object)v1 == null)
 			{
-				return (object)f_0008 == null;
+				return (object)v2 == null;
 			}
 			else
 			{
-				return (object)f_0008 != null && f_0007.Equals((object)f_0008);
+				return (object)v2 != null && v1.Equals((object)v2);
 			}
 		}
 		
 		private static bool eqDuplex( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			java.lang.Boolean f_0009 = o1.tryGetDuplex();
-			java.lang.Boolean f_0010 = o2.tryGetDuplex();
+			java.lang.Boolean v1 = o1.tryGetDuplex();
+			java.lang.Boolean v2 = o2.tryGetDuplex();
 			
-			if ((object)f_0009 == null)
+			if ((object)v1 == null)
 			{
-				return (object)f_0010 == null;
+				return (object)v2 == null;
 			}
 			else
 			{
-				return (object)f_0010 != null && f_0009.Equals((object)f_0010);
+				return (object)v2 != null && v1.Equals((object)v2);
 			}
 		}
 		
 		private static bool eqCopies( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			java.lang.Long f_0011 = o1.tryGetCopies();
-			java.lang.Long f_0012 = o2.tryGetCopies();
+			java.lang.Long v1 = o1.tryGetCopies();
+			java.lang.Long v2 = o2.tryGetCopies();
 			
-			if ((object)f_0011 == null)
+			if ((object)v1 == null)
 			{
-				return (object)f_0012 == null;
+				return (object)v2 == null;
 			}
 			else
 			{
-				return (object)f_0012 != null && f_0011.Equals((object)f_0012);
+				return (object)v2 != null && v1.Equals((object)v2);
 			}
 		}
 		
 		private static bool eqSortCopies( elmevio.ui.elmevioCompLib.types.PrinterSettings o1, elmevio.ui.elmevioCompLib.types.PrinterSettings o2)
 		{
-			java.lang.Boolean f_0013 = o1.tryGetSortCopies();
-			java.lang.Boolean f_0014 = o2.tryGetSortCopies();
+			java.lang.Boolean v1 = o1.tryGetSortCopies();
+			java.lang.Boolean v2 = o2.tryGetSortCopies();
 			
-			if ((object)f_0013 == null)
+			if ((object)v1 == null)
 			{
-				return (object)f_0014 == null;
+				return (object)v2 == null;
 			}
 			else
 			{
-				return (object)f_0014 != null && f_0013.Equals((object)f_0014);
+				return (object)v2 != null && v1.Equals((object)v2);
 			}
 		}
 		//TOSTRING AND GETHASHCODE FOR PrinterSettings
@@ -328,8 +328,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			sb.append((object)tryGetSortCopies());
 			sb.append("}");
 			
-			System.String out_0018 = sb.ToString();
-			return out_0018;
+			System.String result = sb.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
@@ -364,8 +364,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			// ObjectImpl.clone runs before the shallow copy, so an exception it raises, declared
 			// above as CloneNotSupportedException, stops the copy.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			System.Object out_0019 =  base.MemberwiseClone();
-			return out_0019;
+			System.Object result =  base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -60,57 +60,57 @@ namespace elmevio.ui.elmevioCompLib.types
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0020 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0020;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		//GETTER AND SETTER METHODS FOR Quadrangle
 		
 		public virtual double getX_tl()
 		{
-			double out_0021 = x_tl;
-			return out_0021;
+			double result = x_tl;
+			return result;
 		}
 		
 		public virtual double getY_tl()
 		{
-			double out_0022 = y_tl;
-			return out_0022;
+			double result = y_tl;
+			return result;
 		}
 		
 		public virtual double getX_tr()
 		{
-			double out_0023 = x_tr;
-			return out_0023;
+			double result = x_tr;
+			return result;
 		}
 		
 		public virtual double getY_tr()
 		{
-			double out_0024 = y_tr;
-			return out_0024;
+			double result = y_tr;
+			return result;
 		}
 		
 		public virtual double getX_br()
 		{
-			double out_0025 = x_br;
-			return out_0025;
+			double result = x_br;
+			return result;
 		}
 		
 		public virtual double getY_br()
 		{
-			double out_0026 = y_br;
-			return out_0026;
+			double result = y_br;
+			return result;
 		}
 		
 		public virtual double getX_bl()
 		{
-			double out_0027 = x_bl;
-			return out_0027;
+			double result = x_bl;
+			return result;
 		}
 		
 		public virtual double getY_bl()
 		{
-			double out_0028 = y_bl;
-			return out_0028;
+			double result = y_bl;
+			return result;
 		}
 		
 		/// <summary>
@@ -123,71 +123,71 @@ namespace elmevio.ui.elmevioCompLib.types
 			// Always passes: a coordinate has no range rule.
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0029 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0029;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setY_tl( double y_tl)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0030 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0030;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setX_tr( double x_tr)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0031 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0031;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setY_tr( double y_tr)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0032 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0032;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setX_br( double x_br)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0033 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0033;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setY_br( double y_br)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0034 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0034;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setX_bl( double x_bl)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0035 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0035;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Quadrangle setY_bl( double y_bl)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Quadrangle out_0036 = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
-			return out_0036;
+			elmevio.ui.elmevioCompLib.types.Quadrangle result = new elmevio.ui.elmevioCompLib.types.Quadrangle(x_tl, y_tl, x_tr, y_tr, x_br, y_br, x_bl, y_bl);
+			return result;
 		}
 		//EQ-METHOD FOR Quadrangle
 		
 		public override bool Equals( System.Object obj)
 		{
-			bool out_0037 = (obj is elmevio.ui.elmevioCompLib.types.Quadrangle) && eq((elmevio.ui.elmevioCompLib.types.Quadrangle)obj);
-			return out_0037;
+			bool result = (obj is elmevio.ui.elmevioCompLib.types.Quadrangle) && eq((elmevio.ui.elmevioCompLib.types.Quadrangle)obj);
+			return result;
 		}
 		
 		/// <summary>
@@ -195,94 +195,94 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		public virtual bool eq( elmevio.ui.elmevioCompLib.types.Quadrangle obj)
 		{
-			bool out_0038;
+			bool result;
 			
 			if (obj == null)
 			{
 				//not equal
-				out_0038 = false;
+				result = false;
 			}
 			else
 			{
 				if ((object)this == (object)obj)
 				{
 					//equal because these two represent the same object
-					out_0038 = true;
+					result = true;
 				}
 				else
 				{
 					//check the fields
-					out_0038 = eqX_tl(this, obj) && eqY_tl(this, obj) && eqX_tr(this, obj) && eqY_tr(this, obj) && eqX_br(this, obj) && eqY_br(this, obj) && eqX_bl(this, obj) && eqY_bl(this, obj);
+					result = eqX_tl(this, obj) && eqY_tl(this, obj) && eqX_tr(this, obj) && eqY_tr(this, obj) && eqX_br(this, obj) && eqY_br(this, obj) && eqX_bl(this, obj) && eqY_bl(this, obj);
 				}
 			}
-			return out_0038;
+			return result;
 		}
 		
 		private static bool eqX_tl( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0037 = o1.getX_tl();
-			double f_0038 = o2.getX_tl();
+			double v1 = o1.getX_tl();
+			double v2 = o2.getX_tl();
 			// Plain == on doubles means 0.0 equals -0.0, and NaN never equals itself. A shape
 			// holding NaN is unequal even to a field-by-field copy, and equals only itself through
 			// the reference test in eq.
-			bool out_0040 = f_0037 == f_0038;
-			return out_0040;
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqY_tl( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0039 = o1.getY_tl();
-			double f_0040 = o2.getY_tl();
-			bool out_0041 = f_0039 == f_0040;
-			return out_0041;
+			double v1 = o1.getY_tl();
+			double v2 = o2.getY_tl();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqX_tr( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0041 = o1.getX_tr();
-			double f_0042 = o2.getX_tr();
-			bool out_0042 = f_0041 == f_0042;
-			return out_0042;
+			double v1 = o1.getX_tr();
+			double v2 = o2.getX_tr();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqY_tr( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0043 = o1.getY_tr();
-			double f_0044 = o2.getY_tr();
-			bool out_0043 = f_0043 == f_0044;
-			return out_0043;
+			double v1 = o1.getY_tr();
+			double v2 = o2.getY_tr();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqX_br( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0045 = o1.getX_br();
-			double f_0046 = o2.getX_br();
-			bool out_0044 = f_0045 == f_0046;
-			return out_0044;
+			double v1 = o1.getX_br();
+			double v2 = o2.getX_br();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqY_br( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0047 = o1.getY_br();
-			double f_0048 = o2.getY_br();
-			bool out_0045 = f_0047 == f_0048;
-			return out_0045;
+			double v1 = o1.getY_br();
+			double v2 = o2.getY_br();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqX_bl( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0049 = o1.getX_bl();
-			double f_0050 = o2.getX_bl();
-			bool out_0046 = f_0049 == f_0050;
-			return out_0046;
+			double v1 = o1.getX_bl();
+			double v2 = o2.getX_bl();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqY_bl( elmevio.ui.elmevioCompLib.types.Quadrangle o1, elmevio.ui.elmevioCompLib.types.Quadrangle o2)
 		{
-			double f_0051 = o1.getY_bl();
-			double f_0052 = o2.getY_bl();
-			bool out_0047 = f_0051 == f_0052;
-			return out_0047;
+			double v1 = o1.getY_bl();
+			double v2 = o2.getY_bl();
+			bool result = v1 == v2;
+			return result;
 		}
 		//TOSTRING AND GETHASHCODE FOR Quadrangle
 		
@@ -316,8 +316,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			sb.append(getY_bl());
 			sb.append("}");
 			
-			System.String out_0048 = sb.ToString();
-			return out_0048;
+			System.String result = sb.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
@@ -351,8 +351,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			// ObjectImpl.clone runs first, so an exception it raises, declared as
 			// CloneNotSupportedException, prevents the shallow copy.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			System.Object out_0049 =  base.MemberwiseClone();
-			return out_0049;
+			System.Object result =  base.MemberwiseClone();
+			return result;
 		}
 	}
 }

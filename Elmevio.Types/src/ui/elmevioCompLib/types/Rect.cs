@@ -44,33 +44,33 @@ namespace elmevio.ui.elmevioCompLib.types
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Rect out_0050 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
-			return out_0050;
+			elmevio.ui.elmevioCompLib.types.Rect result = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return result;
 		}
 		//GETTER AND SETTER METHODS FOR Rect
 		
 		public virtual double getX()
 		{
-			double out_0051 = x;
-			return out_0051;
+			double result = x;
+			return result;
 		}
 		
 		public virtual double getY()
 		{
-			double out_0052 = y;
-			return out_0052;
+			double result = y;
+			return result;
 		}
 		
 		public virtual double getW()
 		{
-			double out_0053 = w;
-			return out_0053;
+			double result = w;
+			return result;
 		}
 		
 		public virtual double getH()
 		{
-			double out_0054 = h;
-			return out_0054;
+			double result = h;
+			return result;
 		}
 		
 		/// <summary>
@@ -81,39 +81,39 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Rect out_0055 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
-			return out_0055;
+			elmevio.ui.elmevioCompLib.types.Rect result = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Rect setY( double y)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Rect out_0056 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
-			return out_0056;
+			elmevio.ui.elmevioCompLib.types.Rect result = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Rect setW( double w)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Rect out_0057 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
-			return out_0057;
+			elmevio.ui.elmevioCompLib.types.Rect result = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.Rect setH( double h)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			
-			elmevio.ui.elmevioCompLib.types.Rect out_0058 = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
-			return out_0058;
+			elmevio.ui.elmevioCompLib.types.Rect result = new elmevio.ui.elmevioCompLib.types.Rect(x, y, w, h);
+			return result;
 		}
 		//EQ-METHOD FOR Rect
 		
 		public override bool Equals( System.Object obj)
 		{
-			bool out_0059 = (obj is elmevio.ui.elmevioCompLib.types.Rect) && eq((elmevio.ui.elmevioCompLib.types.Rect)obj);
-			return out_0059;
+			bool result = (obj is elmevio.ui.elmevioCompLib.types.Rect) && eq((elmevio.ui.elmevioCompLib.types.Rect)obj);
+			return result;
 		}
 		
 		/// <summary>
@@ -122,59 +122,59 @@ namespace elmevio.ui.elmevioCompLib.types
 		/// </summary>
 		public virtual bool eq( elmevio.ui.elmevioCompLib.types.Rect obj)
 		{
-			bool out_0060;
+			bool result;
 			
 			if (obj == null)
 			{
 				//not equal
-				out_0060 = false;
+				result = false;
 			}
 			else
 			{
 				if ((object)this == (object)obj)
 				{
 					//equal because these two represent the same object
-					out_0060 = true;
+					result = true;
 				}
 				else
 				{
 					//check the fields
-					out_0060 = eqX(this, obj) && eqY(this, obj) && eqW(this, obj) && eqH(this, obj);
+					result = eqX(this, obj) && eqY(this, obj) && eqW(this, obj) && eqH(this, obj);
 				}
 			}
-			return out_0060;
+			return result;
 		}
 		
 		private static bool eqX( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
 		{
-			double f_0053 = o1.getX();
-			double f_0054 = o2.getX();
-			bool out_0062 = f_0053 == f_0054;
-			return out_0062;
+			double v1 = o1.getX();
+			double v2 = o2.getX();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqY( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
 		{
-			double f_0055 = o1.getY();
-			double f_0056 = o2.getY();
-			bool out_0063 = f_0055 == f_0056;
-			return out_0063;
+			double v1 = o1.getY();
+			double v2 = o2.getY();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqW( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
 		{
-			double f_0057 = o1.getW();
-			double f_0058 = o2.getW();
-			bool out_0065 = f_0057 == f_0058;
-			return out_0065;
+			double v1 = o1.getW();
+			double v2 = o2.getW();
+			bool result = v1 == v2;
+			return result;
 		}
 		
 		private static bool eqH( elmevio.ui.elmevioCompLib.types.Rect o1, elmevio.ui.elmevioCompLib.types.Rect o2)
 		{
-			double f_0059 = o1.getH();
-			double f_0060 = o2.getH();
-			bool out_0066 = f_0059 == f_0060;
-			return out_0066;
+			double v1 = o1.getH();
+			double v2 = o2.getH();
+			bool result = v1 == v2;
+			return result;
 		}
 		//TOSTRING AND GETHASHCODE FOR Rect
 		
@@ -195,8 +195,8 @@ namespace elmevio.ui.elmevioCompLib.types
 			sb.append(getH());
 			sb.append("}");
 			
-			System.String out_0067 = sb.ToString();
-			return out_0067;
+			System.String result = sb.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
@@ -223,8 +223,8 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// ObjectImpl.clone runs first, so an exception it raises stops the shallow copy.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			System.Object out_0068 =  base.MemberwiseClone();
-			return out_0068;
+			System.Object result =  base.MemberwiseClone();
+			return result;
 		}
 	}
 }

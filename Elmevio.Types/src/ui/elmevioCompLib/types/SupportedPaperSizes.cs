@@ -32,21 +32,21 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// eq and GetHashCode both delegate to arr, which keeps equality and hashing
 			// consistent.
-			bool out_0061 = arr.Equals((object)obj.arr);
-			return out_0061;
+			bool result = arr.Equals((object)obj.arr);
+			return result;
 		}
 		
 		public override bool Equals( System.Object obj)
 		{
-			bool out_0063 = (obj is elmevio.ui.elmevioCompLib.types.SupportedPaperSizes) && eq((elmevio.ui.elmevioCompLib.types.SupportedPaperSizes)obj);
-			return out_0063;
+			bool result = (obj is elmevio.ui.elmevioCompLib.types.SupportedPaperSizes) && eq((elmevio.ui.elmevioCompLib.types.SupportedPaperSizes)obj);
+			return result;
 		}
 		//ORDERED DATA TYPES: ARRAY FOR SupportedPaperSizes
 		
 		public virtual int size()
 		{
-			int out_0066 = arr.size();
-			return out_0066;
+			int result = arr.size();
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes add( elmevio.ui.elmevioCompLib.types.PaperSize elem)
@@ -55,36 +55,36 @@ namespace elmevio.ui.elmevioCompLib.types
 			// PaperSize values and the cast in get sees only those.
 			schema.runtime.err.SchemaException.ensure(elem != null);
 			
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0067 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.add((object)elem));
-			return out_0067;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.add((object)elem));
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes put( int i,  elmevio.ui.elmevioCompLib.types.PaperSize elem)
 		{
 			schema.runtime.err.SchemaException.ensure(elem != null);
 			
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0068 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.put(i, (object)elem));
-			return out_0068;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.put(i, (object)elem));
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes insert( int pos,  elmevio.ui.elmevioCompLib.types.PaperSize elem)
 		{
 			schema.runtime.err.SchemaException.ensure(elem != null);
 			
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0069 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.insert(pos, (object)elem));
-			return out_0069;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.insert(pos, (object)elem));
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes remove( int index)
 		{
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0070 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.remove(index));
-			return out_0070;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.remove(index));
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes move( int oldpos,  int newpos)
 		{
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0071 = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.move(oldpos, newpos));
-			return out_0071;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = new elmevio.ui.elmevioCompLib.types.SupportedPaperSizes(arr.move(oldpos, newpos));
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes concat( elmevio.ui.elmevioCompLib.types.SupportedPaperSizes obj)
@@ -97,21 +97,21 @@ namespace elmevio.ui.elmevioCompLib.types
 				@this = @this.add(obj.get(i));
 			}
 			
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes out_0073 = @this;
-			return out_0073;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = @this;
+			return result;
 		}
 		
 		public virtual elmevio.ui.elmevioCompLib.types.PaperSize get( int ix)
 		{
 			
-			elmevio.ui.elmevioCompLib.types.PaperSize out_0074 = (elmevio.ui.elmevioCompLib.types.PaperSize) arr.get(ix);
-			return out_0074;
+			elmevio.ui.elmevioCompLib.types.PaperSize result = (elmevio.ui.elmevioCompLib.types.PaperSize) arr.get(ix);
+			return result;
 		}
 		
 		public virtual int find( elmevio.ui.elmevioCompLib.types.PaperSize elem)
 		{
-			int out_0075 = arr.find((object)elem);
-			return out_0075;
+			int result = arr.find((object)elem);
+			return result;
 		}
 		//TOSTRING AND GETHASHCODE FOR SupportedPaperSizes
 		
@@ -131,15 +131,15 @@ namespace elmevio.ui.elmevioCompLib.types
 			}
 			sb.append("]");
 			
-			System.String out_0076 = sb.ToString();
-			return out_0076;
+			System.String result = sb.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
 			
-			int out_0077 = arr.GetHashCode();
-			return out_0077;
+			int result = arr.GetHashCode();
+			return result;
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions(@"1;java/lang/CloneNotSupportedException;")]
@@ -148,8 +148,8 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// ObjectImpl.clone runs first, so an exception it raises stops the shallow copy.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			System.Object out_0077 =  base.MemberwiseClone();
-			return out_0077;
+			System.Object result =  base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -226,43 +226,43 @@ namespace elmevio.ui.elmevioCompLib.types{
 		}
 		public virtual View setPageHeight(int pageHeight){
 			SchemaException.ensure(true);
-			View tmpVar_0 = new View(this.pageWidth, pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_0;
+			View result = new View(this.pageWidth, pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setPageNo(int pageNo){
 			SchemaException.ensure(true);
-			View tmpVar_1 = new View(this.pageWidth, this.pageHeight, pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_1;
+			View result = new View(this.pageWidth, this.pageHeight, pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setXGap(int xGap){
 			SchemaException.ensure(true);
-			View tmpVar_2 = new View(this.pageWidth, this.pageHeight, this.pageNo, xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_2;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setYGap(int yGap){
 			SchemaException.ensure(true);
-			View tmpVar_3 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_3;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setX(int x){
 			SchemaException.ensure(true);
-			View tmpVar_4 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_4;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setY(int y){
 			SchemaException.ensure(true);
-			View tmpVar_5 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_5;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setZoom(double zoom){
 			SchemaException.ensure(true);
-			View tmpVar_6 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_6;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setDpi(double dpi){
 			SchemaException.ensure(true);
-			View tmpVar_7 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_7;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		/// <summary>
 		/// This follows the same null rule as create. A View built through the public methods
@@ -270,50 +270,50 @@ namespace elmevio.ui.elmevioCompLib.types{
 		/// </summary>
 		public virtual View setPages(elmevio.renderschema.RenderDocPages pages){
 			SchemaException.ensure(pages != null);
-			View tmpVar_8 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_8;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setCaret(elmevio.ui.framework.types.RectOption caret){
 			SchemaException.ensure(caret != null);
-			View tmpVar_9 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_9;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setMouseCursor(elmevio.logic.intf.types.MouseCursor mouseCursor){
 			SchemaException.ensure(mouseCursor != null);
-			View tmpVar_10 = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_10;
+			View result = new View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setPagesCount(int pagesCount){
 			SchemaException.ensure(true);
-			View tmpVar_11 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_11;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setVisPages(int visPages){
 			SchemaException.ensure(true);
-			View tmpVar_12 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_12;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setFirstPageOffset(int firstPageOffset){
 			SchemaException.ensure(true);
-			View tmpVar_13 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_13;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setFirstVisPageNo(int firstVisPageNo){
 			SchemaException.ensure(true);
-			View tmpVar_14 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, firstVisPageNo, this.firstVisPageOffset, this.rewind);
-			return tmpVar_14;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, firstVisPageNo, this.firstVisPageOffset, this.rewind);
+			return result;
 		}
 		public virtual View setFirstVisPageOffset(int firstVisPageOffset){
 			SchemaException.ensure(true);
-			View tmpVar_15 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, firstVisPageOffset, this.rewind);
-			return tmpVar_15;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, firstVisPageOffset, this.rewind);
+			return result;
 		}
 		/// <summary>
 		/// There is no check here, so passing null clears the rewind point.
 		/// </summary>
 		public virtual View setRewind(elmevio.logic.intf.types.Pnt rewindOrNull){
-			View tmpVar_16 = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, rewindOrNull);
-			return tmpVar_16;
+			View result = new elmevio.ui.elmevioCompLib.types.View(this.pageWidth, this.pageHeight, this.pageNo, this.xGap, this.yGap, this.x, this.y, this.zoom, this.dpi, this.pages, this.caret, this.mouseCursor, this.pagesCount, this.visPages, this.firstPageOffset, this.firstVisPageNo, this.firstVisPageOffset, rewindOrNull);
+			return result;
 		}
 		
 		/** Structural equality checking method.

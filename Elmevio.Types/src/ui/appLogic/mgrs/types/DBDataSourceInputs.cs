@@ -36,32 +36,32 @@ namespace elmevio.ui.appLogic.mgrs.types
 			schema.runtime.err.SchemaException.ensure(db != null);
 			schema.runtime.err.SchemaException.ensure(user != null);
 			schema.runtime.err.SchemaException.ensure(password != null);
-			DBDataSourceInputs result_0 = new DBDataSourceInputs(server, db, user, password);
-			return result_0;
+			DBDataSourceInputs result = new DBDataSourceInputs(server, db, user, password);
+			return result;
 		}
 		
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getServer()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput result_1 = this.server;
-			return result_1;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.server;
+			return result;
 		}
 		
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getDb()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput result_2 = this.db;
-			return result_2;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.db;
+			return result;
 		}
 		
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getUser()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput result_3 = this.user;
-			return result_3;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.user;
+			return result;
 		}
 		
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getPassword()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput result_4 = this.password;
-			return result_4;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.password;
+			return result;
 		}
 		
 		/// <summary>
@@ -71,35 +71,35 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual DBDataSourceInputs setServer(elmevio.ui.appLogic.dialog.types.StringInput server)
 		{
 			schema.runtime.err.SchemaException.ensure(server != null);
-			DBDataSourceInputs result_5 = new DBDataSourceInputs(server, db, user, password);
-			return result_5;
+			DBDataSourceInputs result = new DBDataSourceInputs(server, db, user, password);
+			return result;
 		}
 		
 		public virtual DBDataSourceInputs setDb(elmevio.ui.appLogic.dialog.types.StringInput db)
 		{
 			schema.runtime.err.SchemaException.ensure(db != null);
-			DBDataSourceInputs result_6 = new DBDataSourceInputs(server, db, user, password);
-			return result_6;
+			DBDataSourceInputs result = new DBDataSourceInputs(server, db, user, password);
+			return result;
 		}
 		
 		public virtual DBDataSourceInputs setUser(elmevio.ui.appLogic.dialog.types.StringInput user)
 		{
 			schema.runtime.err.SchemaException.ensure(user != null);
-			DBDataSourceInputs result_7 = new DBDataSourceInputs(server, db, user, password);
-			return result_7;
+			DBDataSourceInputs result = new DBDataSourceInputs(server, db, user, password);
+			return result;
 		}
 		
 		public virtual DBDataSourceInputs setPassword(elmevio.ui.appLogic.dialog.types.StringInput password)
 		{
 			schema.runtime.err.SchemaException.ensure(password != null);
-			DBDataSourceInputs result_8 = new DBDataSourceInputs(server, db, user, password);
-			return result_8;
+			DBDataSourceInputs result = new DBDataSourceInputs(server, db, user, password);
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_9 = ((obj is DBDataSourceInputs) && this.eq((DBDataSourceInputs) obj))?true:false;
-			return result_9;
+			bool result = ((obj is DBDataSourceInputs) && this.eq((DBDataSourceInputs) obj))?true:false;
+			return result;
 		}
 		
 		/// <summary>
@@ -108,20 +108,20 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public virtual bool eq(DBDataSourceInputs obj)
 		{
-			bool result_10;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_10 = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_10 = true;
+				result = true;
 			}
 			else
 			{
-				result_10 = (DBDataSourceInputs.eqServer(this, obj) && DBDataSourceInputs.eqDb(this, obj) && DBDataSourceInputs.eqUser(this, obj) && DBDataSourceInputs.eqPassword(this, obj))?true:false;
+				result = (DBDataSourceInputs.eqServer(this, obj) && DBDataSourceInputs.eqDb(this, obj) && DBDataSourceInputs.eqUser(this, obj) && DBDataSourceInputs.eqPassword(this, obj))?true:false;
 			}
-			return result_10;
+			return result;
 		}
 		
 		/// <summary>
@@ -129,66 +129,66 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		private static bool eqServer(DBDataSourceInputs o1, DBDataSourceInputs o2)
 		{
-			bool result_11;
+			bool result;
 			elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getServer();
 			elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getServer();
 			if (v1 == null)
 			{
-				result_11 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_11 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_11;
+			return result;
 		}
 		
 		private static bool eqDb(DBDataSourceInputs o1, DBDataSourceInputs o2)
 		{
-			bool result_12;
+			bool result;
 			elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getDb();
 			elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getDb();
 			if (v1 == null)
 			{
-				result_12 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_12 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_12;
+			return result;
 		}
 		
 		private static bool eqUser(DBDataSourceInputs o1, DBDataSourceInputs o2)
 		{
-			bool result_13;
+			bool result;
 			elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getUser();
 			elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getUser();
 			if (v1 == null)
 			{
-				result_13 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_13 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_13;
+			return result;
 		}
 		
 		private static bool eqPassword(DBDataSourceInputs o1, DBDataSourceInputs o2)
 		{
-			bool result_14;
+			bool result;
 			elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getPassword();
 			elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getPassword();
 			if (v1 == null)
 			{
-				result_14 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_14 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_14;
+			return result;
 		}
 		
 		public override System.String ToString()
@@ -207,15 +207,15 @@ namespace elmevio.ui.appLogic.mgrs.types
 			s.append("password=");
 			s.append((System.Object) this.getPassword());
 			s.append("}");
-			System.String result_15 = s.ToString();
-			return result_15;
+			System.String result = s.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
 			// Reads all four fields without null checks and relies on the non-null rule kept by
 			// create and the setters.
-			int result_16;
+			int result;
 			if (hash == 0)
 			{
 				int h = TYPE_HASH;
@@ -229,8 +229,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 				// read as not computed, and the hash would be rebuilt on every call.
 				this.hash = (h != 0)?h:TYPE_HASH;
 			}
-			result_16 = hash;
-			return result_16;
+			result = hash;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -241,8 +241,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// CloneNotSupportedException for this method. The copy carries the cached hash along
 			// with the fields.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_17 = base.MemberwiseClone();
-			return result_17;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -20,14 +20,14 @@ namespace elmevio.ui.appLogic.mgrs.types
 		private static readonly DataLimitKind CONST_FETCHALL = new DataLimitKind(0);
 		public static DataLimitKind createFetchAll()
 		{
-			DataLimitKind result_0 = CONST_FETCHALL;
-			return result_0;
+			DataLimitKind result = CONST_FETCHALL;
+			return result;
 		}
 		private static readonly DataLimitKind CONST_ROWLIMIT = new DataLimitKind(1);
 		public static DataLimitKind createRowLimit()
 		{
-			DataLimitKind result_0 = CONST_ROWLIMIT;
-			return result_0;
+			DataLimitKind result = CONST_ROWLIMIT;
+			return result;
 		}
 		public virtual void  match()
 		{
@@ -39,31 +39,31 @@ namespace elmevio.ui.appLogic.mgrs.types
 		}
 		public virtual bool isFetchAll()
 		{
-			bool result_0 = (variant == 0 ? 1:0) != 0;
-			return result_0;
+			bool result = (variant == 0 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isRowLimit()
 		{
-			bool result_1 = (variant == 1 ? 1:0) != 0;
-			return result_1;
+			bool result = (variant == 1 ? 1:0) != 0;
+			return result;
 		}
 		
 		public override System.String ToString()
 		{
-			System.String result_2;
+			System.String result;
 			if (isFetchAll())
 			{
-				result_2 = "fetchAll";
+				result = "fetchAll";
 			}
 			else if (isRowLimit())
 			{
-				result_2 = "rowLimit";
+				result = "rowLimit";
 			}
 			else
 			{
 				throw schema.runtime.err.SchemaException.err();
 			}
-			return result_2;
+			return result;
 		}
 		
 		/// <summary>
@@ -72,30 +72,30 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public virtual bool eq(DataLimitKind obj)
 		{
-			bool result_3;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_3 = false;
+				result = false;
 			}
 			else
 			{
-				result_3 = (variant == obj.variant)?true:false;
+				result = (variant == obj.variant)?true:false;
 			}
-			return result_3;
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_4 = ((obj is DataLimitKind) && this.eq((DataLimitKind) obj))?true:false;
-			return result_4;
+			bool result = ((obj is DataLimitKind) && this.eq((DataLimitKind) obj))?true:false;
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
 			// Variant 0 gives 1601 ^ TYPE_HASH and variant 1 gives (1 * -78) + 1601 = 1523 ^
 			// TYPE_HASH, so the two kinds never share a hash.
-			int result_5 = ((variant * (variant - 79)) + 1601) ^ TYPE_HASH;
-			return result_5;
+			int result = ((variant * (variant - 79)) + 1601) ^ TYPE_HASH;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -103,8 +103,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_6 = base.MemberwiseClone();
-			return result_6;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

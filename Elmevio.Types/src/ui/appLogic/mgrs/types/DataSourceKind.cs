@@ -20,26 +20,26 @@ namespace elmevio.ui.appLogic.mgrs.types
 		private static readonly DataSourceKind CONST_NONE = new DataSourceKind(0);
 		public static DataSourceKind createNone()
 		{
-			DataSourceKind result_0 = CONST_NONE;
-			return result_0;
+			DataSourceKind result = CONST_NONE;
+			return result;
 		}
 		private static readonly DataSourceKind CONST_MS = new DataSourceKind(1);
 		public static DataSourceKind createMs()
 		{
-			DataSourceKind result_0 = CONST_MS;
-			return result_0;
+			DataSourceKind result = CONST_MS;
+			return result;
 		}
 		private static readonly DataSourceKind CONST_ORACLE = new DataSourceKind(2);
 		public static DataSourceKind createOracle()
 		{
-			DataSourceKind result_0 = CONST_ORACLE;
-			return result_0;
+			DataSourceKind result = CONST_ORACLE;
+			return result;
 		}
 		private static readonly DataSourceKind CONST_XML = new DataSourceKind(3);
 		public static DataSourceKind createXml()
 		{
-			DataSourceKind result_0 = CONST_XML;
-			return result_0;
+			DataSourceKind result = CONST_XML;
+			return result;
 		}
 		/// <summary>
 		/// Does nothing for a known kind and throws only when the variant is outside 0 to 3.
@@ -60,23 +60,23 @@ namespace elmevio.ui.appLogic.mgrs.types
 		}
 		public virtual bool isNone()
 		{
-			bool result_1 = (variant == 0 ? 1:0) != 0;
-			return result_1;
+			bool result = (variant == 0 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isMs()
 		{
-			bool result_2 = (variant == 1 ? 1:0) != 0;
-			return result_2;
+			bool result = (variant == 1 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isOracle()
 		{
-			bool result_3 = (variant == 2 ? 1:0) != 0;
-			return result_3;
+			bool result = (variant == 2 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isXml()
 		{
-			bool result_4 = (variant == 3 ? 1:0) != 0;
-			return result_4;
+			bool result = (variant == 3 ? 1:0) != 0;
+			return result;
 		}
 		
 		/// <summary>
@@ -85,56 +85,56 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public override System.String ToString()
 		{
-			System.String result_5;
+			System.String result;
 			if (isNone())
 			{
-				result_5 = "none";
+				result = "none";
 			}
 			else if (isMs())
 			{
-				result_5 = "ms";
+				result = "ms";
 			}
 			else if (isOracle())
 			{
-				result_5 = "oracle";
+				result = "oracle";
 			}
 			else if (isXml())
 			{
-				result_5 = "xml";
+				result = "xml";
 			}
 			else
 			{
 				throw schema.runtime.err.SchemaException.err();
 			}
-			return result_5;
+			return result;
 		}
 		
 		public virtual bool eq(DataSourceKind obj)
 		{
-			bool result_6;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_6 = false;
+				result = false;
 			}
 			else
 			{
-				result_6 = (variant == obj.variant)?true:false;
+				result = (variant == obj.variant)?true:false;
 			}
-			return result_6;
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_7 = ((obj is DataSourceKind) && this.eq((DataSourceKind) obj))?true:false;
-			return result_7;
+			bool result = ((obj is DataSourceKind) && this.eq((DataSourceKind) obj))?true:false;
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
 			// Same formula as DataLimitKind but with this type's TYPE_HASH. Variants 0 to 3 give
 			// 1601, 1523, 1447 and 1373 before the XOR, all distinct.
-			int result_8 = ((variant * (variant - 79)) + 1601) ^ TYPE_HASH;
-			return result_8;
+			int result = ((variant * (variant - 79)) + 1601) ^ TYPE_HASH;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -142,8 +142,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_9 = base.MemberwiseClone();
-			return result_9;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -26,20 +26,20 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			schema.runtime.err.SchemaException.ensure(text != null);
 			schema.runtime.err.SchemaException.ensure(value != null);
-			DensityInput result_0 = new DensityInput(text, value);
-			return result_0;
+			DensityInput result = new DensityInput(text, value);
+			return result;
 		}
 		
 		public virtual System.String getText()
 		{
-			System.String result_1 = this.text;
-			return result_1;
+			System.String result = this.text;
+			return result;
 		}
 		
 		public virtual DensityOption getValue()
 		{
-			DensityOption result_2 = this.value;
-			return result_2;
+			DensityOption result = this.value;
+			return result;
 		}
 		
 		/// <summary>
@@ -48,39 +48,39 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual DensityInput setText(System.String text)
 		{
 			schema.runtime.err.SchemaException.ensure(text != null);
-			DensityInput result_3 = new DensityInput(text, value);
-			return result_3;
+			DensityInput result = new DensityInput(text, value);
+			return result;
 		}
 		
 		public virtual DensityInput setValue(DensityOption value)
 		{
 			schema.runtime.err.SchemaException.ensure(value != null);
-			DensityInput result_4 = new DensityInput(text, value);
-			return result_4;
+			DensityInput result = new DensityInput(text, value);
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_5 = ((obj is DensityInput) && this.eq((DensityInput) obj))?true:false;
-			return result_5;
+			bool result = ((obj is DensityInput) && this.eq((DensityInput) obj))?true:false;
+			return result;
 		}
 		
 		public virtual bool eq(DensityInput obj)
 		{
-			bool result_6;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_6 = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_6 = true;
+				result = true;
 			}
 			else
 			{
-				result_6 = (DensityInput.eqText(this, obj) && DensityInput.eqValue(this, obj))?true:false;
+				result = (DensityInput.eqText(this, obj) && DensityInput.eqValue(this, obj))?true:false;
 			}
-			return result_6;
+			return result;
 		}
 		
 		/// <summary>
@@ -89,34 +89,34 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		private static bool eqText(DensityInput o1, DensityInput o2)
 		{
-			bool result_7;
+			bool result;
 			System.String v1 = o1.getText();
 			System.String v2 = o2.getText();
 			if (v1 == null)
 			{
-				result_7 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_7 = (((v2 != null) && StringImpl.equals(v1, v2))?true:false);
+				result = (((v2 != null) && StringImpl.equals(v1, v2))?true:false);
 			}
-			return result_7;
+			return result;
 		}
 		
 		private static bool eqValue(DensityInput o1, DensityInput o2)
 		{
-			bool result_8;
+			bool result;
 			DensityOption v1 = o1.getValue();
 			DensityOption v2 = o2.getValue();
 			if (v1 == null)
 			{
-				result_8 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_8 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_8;
+			return result;
 		}
 		
 		public override System.String ToString()
@@ -129,13 +129,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 			s.append("value=");
 			s.append((System.Object) this.getValue());
 			s.append("}");
-			System.String result_9 = s.ToString();
-			return result_9;
+			System.String result = s.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
-			int result_10;
+			int result;
 			if (hash == 0)
 			{
 				int h = TYPE_HASH;
@@ -145,8 +145,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 				h ^= (value.GetHashCode() + - 1593319903);
 				this.hash = (h != 0)?h:TYPE_HASH;
 			}
-			result_10 = hash;
-			return result_10;
+			result = hash;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -154,8 +154,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_11 = base.MemberwiseClone();
-			return result_11;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	
@@ -187,24 +187,24 @@ namespace elmevio.ui.appLogic.mgrs.types
 		private static readonly DensityOption CONST_NONE = new DensityOption(0);
 		public static DensityOption createNone()
 		{
-			DensityOption result_0 = CONST_NONE;
-			return result_0;
+			DensityOption result = CONST_NONE;
+			return result;
 		}
 		public static DensityOption createValue(elmevio.reportschema.@base.Length value)
 		{
-			DensityOption result_0 = new DensityOption(1, value);
-			return result_0;
+			DensityOption result = new DensityOption(1, value);
+			return result;
 		}
 		
 		public virtual bool isNone()
 		{
-			bool result_1 = (variant == 0 ? 1:0) != 0;
-			return result_1;
+			bool result = (variant == 0 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isValue()
 		{
-			bool result_2 = (variant == 1 ? 1:0) != 0;
-			return result_2;
+			bool result = (variant == 1 ? 1:0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// Throws for none, so check isValue first.
@@ -212,8 +212,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual elmevio.reportschema.@base.Length asValue()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isValue());
-			elmevio.reportschema.@base.Length result_3 = (elmevio.reportschema.@base.Length) this.value;
-			return result_3;
+			elmevio.reportschema.@base.Length result = (elmevio.reportschema.@base.Length) this.value;
+			return result;
 		}
 		public virtual void  match()
 		{
@@ -239,47 +239,47 @@ namespace elmevio.ui.appLogic.mgrs.types
 		
 		public override System.String ToString()
 		{
-			System.String result_4;
+			System.String result;
 			if (isNone())
 			{
-				result_4 = "none";
+				result = "none";
 			}
 			else if (isValue())
 			{
 				// Produces value(...) wrapped around the Length's own text.
-				result_4 = new System.Text.StringBuilder().Append(new System.Text.StringBuilder().Append("value(").Append(asValue()).ToString()).Append(")").ToString();
+				result = new System.Text.StringBuilder().Append(new System.Text.StringBuilder().Append("value(").Append(asValue()).ToString()).Append(")").ToString();
 			}
 			else
 			{
 				throw schema.runtime.err.SchemaException.err();
 			}
-			return result_4;
+			return result;
 		}
 		
 		public virtual bool eq(DensityOption obj)
 		{
-			bool result_5;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_5 = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_5 = true;
+				result = true;
 			}
 			else
 			{
 				// Variants must match first, then the values are compared by Equals. For none,
 				// both values are null and compare equal.
-				result_5 = ((variant == obj.variant) && ((value == null)?obj.value == null:(!((obj.value == null))) && value.Equals(obj.value)))?true:false;
+				result = ((variant == obj.variant) && ((value == null)?obj.value == null:(!((obj.value == null))) && value.Equals(obj.value)))?true:false;
 			}
-			return result_5;
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_6 = ((obj is DensityOption) && this.eq((DensityOption) obj))?true:false;
-			return result_6;
+			bool result = ((obj is DensityOption) && this.eq((DensityOption) obj))?true:false;
+			return result;
 		}
 		
 		public override int GetHashCode()
@@ -310,8 +310,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_8 = base.MemberwiseClone();
-			return result_8;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -26,20 +26,20 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			schema.runtime.err.SchemaException.ensure(width != null);
 			schema.runtime.err.SchemaException.ensure(height != null);
-			Dim result_0 = new Dim(width, height);
-			return result_0;
+			Dim result = new Dim(width, height);
+			return result;
 		}
 		
 		public virtual elmevio.reportschema.@base.Length getWidth()
 		{
-			elmevio.reportschema.@base.Length result_1 = this.width;
-			return result_1;
+			elmevio.reportschema.@base.Length result = this.width;
+			return result;
 		}
 		
 		public virtual elmevio.reportschema.@base.Length getHeight()
 		{
-			elmevio.reportschema.@base.Length result_2 = this.height;
-			return result_2;
+			elmevio.reportschema.@base.Length result = this.height;
+			return result;
 		}
 		
 		/// <summary>
@@ -49,39 +49,39 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual Dim setWidth(elmevio.reportschema.@base.Length width)
 		{
 			schema.runtime.err.SchemaException.ensure(width != null);
-			Dim result_3 = new Dim(width, height);
-			return result_3;
+			Dim result = new Dim(width, height);
+			return result;
 		}
 		
 		public virtual Dim setHeight(elmevio.reportschema.@base.Length height)
 		{
 			schema.runtime.err.SchemaException.ensure(height != null);
-			Dim result_4 = new Dim(width, height);
-			return result_4;
+			Dim result = new Dim(width, height);
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_5 = ((obj is Dim) && this.eq((Dim) obj))?true:false;
-			return result_5;
+			bool result = ((obj is Dim) && this.eq((Dim) obj))?true:false;
+			return result;
 		}
 		
 		public virtual bool eq(Dim obj)
 		{
-			bool result_6;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_6 = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_6 = true;
+				result = true;
 			}
 			else
 			{
-				result_6 = (Dim.eqWidth(this, obj) && Dim.eqHeight(this, obj))?true:false;
+				result = (Dim.eqWidth(this, obj) && Dim.eqHeight(this, obj))?true:false;
 			}
-			return result_6;
+			return result;
 		}
 		
 		/// <summary>
@@ -89,34 +89,34 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		private static bool eqWidth(Dim o1, Dim o2)
 		{
-			bool result_7;
+			bool result;
 			elmevio.reportschema.@base.Length v1 = o1.getWidth();
 			elmevio.reportschema.@base.Length v2 = o2.getWidth();
 			if (v1 == null)
 			{
-				result_7 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_7 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_7;
+			return result;
 		}
 		
 		private static bool eqHeight(Dim o1, Dim o2)
 		{
-			bool result_8;
+			bool result;
 			elmevio.reportschema.@base.Length v1 = o1.getHeight();
 			elmevio.reportschema.@base.Length v2 = o2.getHeight();
 			if (v1 == null)
 			{
-				result_8 = v2 == null;
+				result = v2 == null;
 			}
 			else
 			{
-				result_8 = (((v2 != null) && v1.eq(v2))?true:false);
+				result = (((v2 != null) && v1.eq(v2))?true:false);
 			}
-			return result_8;
+			return result;
 		}
 		
 		public override System.String ToString()
@@ -129,13 +129,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 			s.append("height=");
 			s.append((System.Object) this.getHeight());
 			s.append("}");
-			System.String result_9 = s.ToString();
-			return result_9;
+			System.String result = s.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
-			int result_10;
+			int result;
 			if (hash == 0)
 			{
 				int h = TYPE_HASH;
@@ -146,8 +146,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 				// Zero is replaced by TYPE_HASH because 0 means not yet computed.
 				this.hash = (h != 0)?h:TYPE_HASH;
 			}
-			result_10 = hash;
-			return result_10;
+			result = hash;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -155,8 +155,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_11 = base.MemberwiseClone();
-			return result_11;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	
@@ -188,16 +188,16 @@ namespace elmevio.ui.appLogic.mgrs.types
 		private static readonly DimOption CONST_NONE = new DimOption(0);
 		public static DimOption createNone()
 		{
-			DimOption result_0 = CONST_NONE;
-			return result_0;
+			DimOption result = CONST_NONE;
+			return result;
 		}
 		/// <summary>
 		/// A null Dim is rejected by the two-argument constructor.
 		/// </summary>
 		public static DimOption createDim(Dim value)
 		{
-			DimOption result_0 = new DimOption(1, value);
-			return result_0;
+			DimOption result = new DimOption(1, value);
+			return result;
 		}
 		/// <summary>
 		/// Builds and wraps a Dim in one step. Dim.create rejects a null width or height before any
@@ -205,19 +205,19 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public static DimOption mkDim(elmevio.reportschema.@base.Length width, elmevio.reportschema.@base.Length height)
 		{
-			DimOption result_0 = DimOption.createDim(Dim.create(width, height));
-			return result_0;
+			DimOption result = DimOption.createDim(Dim.create(width, height));
+			return result;
 		}
 		
 		public virtual bool isNone()
 		{
-			bool result_1 = (variant == 0 ? 1:0) != 0;
-			return result_1;
+			bool result = (variant == 0 ? 1:0) != 0;
+			return result;
 		}
 		public virtual bool isDim()
 		{
-			bool result_2 = (variant == 1 ? 1:0) != 0;
-			return result_2;
+			bool result = (variant == 1 ? 1:0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// Throws unless isDim. The cast holds because only createDim stores a value, and that
@@ -226,8 +226,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual Dim asDim()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isDim());
-			Dim result_3 = (Dim) this.value;
-			return result_3;
+			Dim result = (Dim) this.value;
+			return result;
 		}
 		public virtual void  match()
 		{
@@ -253,51 +253,51 @@ namespace elmevio.ui.appLogic.mgrs.types
 		
 		public override System.String ToString()
 		{
-			System.String result_4;
+			System.String result;
 			if (isNone())
 			{
-				result_4 = "none";
+				result = "none";
 			}
 			else if (isDim())
 			{
-				result_4 = new System.Text.StringBuilder().Append(new System.Text.StringBuilder().Append("dim(").Append(asDim()).ToString()).Append(")").ToString();
+				result = new System.Text.StringBuilder().Append(new System.Text.StringBuilder().Append("dim(").Append(asDim()).ToString()).Append(")").ToString();
 			}
 			else
 			{
 				throw schema.runtime.err.SchemaException.err();
 			}
-			return result_4;
+			return result;
 		}
 		
 		public virtual bool eq(DimOption obj)
 		{
-			bool result_5;
+			bool result;
 			if ((System.Object) obj == null)
 			{
-				result_5 = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_5 = true;
+				result = true;
 			}
 			else
 			{
 				// Equal only when the variants match and the values agree by Equals, which for a
 				// Dim compares width and height.
-				result_5 = ((variant == obj.variant) && ((value == null)?obj.value == null:(!((obj.value == null))) && value.Equals(obj.value)))?true:false;
+				result = ((variant == obj.variant) && ((value == null)?obj.value == null:(!((obj.value == null))) && value.Equals(obj.value)))?true:false;
 			}
-			return result_5;
+			return result;
 		}
 		
 		public override bool Equals(System.Object obj)
 		{
-			bool result_6 = ((obj is DimOption) && this.eq((DimOption) obj))?true:false;
-			return result_6;
+			bool result = ((obj is DimOption) && this.eq((DimOption) obj))?true:false;
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
-			int result_7;
+			int result;
 			if (hash == 0)
 			{
 				// None gives 1601 ^ TYPE_HASH, and a Dim gives 1523 XOR the Dim's own hash.
@@ -312,8 +312,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 				}
 				this.hash = (h != 0)?h:TYPE_HASH;
 			}
-			result_7 = hash;
-			return result_7;
+			result = hash;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -321,8 +321,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object result_8 = base.MemberwiseClone();
-			return result_8;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -40,16 +40,16 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 		public static GroupItemsParseRes createOk(elmevio.odl.intf.types.query.GroupItems value)
 		{
-			GroupItemsParseRes tmp_0 = new GroupItemsParseRes(0, value);
-			return tmp_0;
+			GroupItemsParseRes result = new GroupItemsParseRes(0, value);
+			return result;
 		}
 
 		public static GroupItemsParseRes createFail(int value)
 		{
 			// The value field is typed object, so the int is boxed as java.lang.Integer; asFail
 			// unboxes it again.
-			GroupItemsParseRes tmp_1 = new GroupItemsParseRes(1, new java.lang.Integer(value));
-			return tmp_1;
+			GroupItemsParseRes result = new GroupItemsParseRes(1, new java.lang.Integer(value));
+			return result;
 		}
 
 		// properties, operators and methods:
@@ -63,8 +63,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Reading the wrong variant fails this check rather than surfacing as a cast error.
 			schema.runtime.err.SchemaException.ensure(this.isOk());
-			elmevio.odl.intf.types.query.GroupItems tmp_2 = (elmevio.odl.intf.types.query.GroupItems)this.value;
-			return tmp_2;
+			elmevio.odl.intf.types.query.GroupItems result = (elmevio.odl.intf.types.query.GroupItems)this.value;
+			return result;
 		}
 
 		public virtual bool isFail()
@@ -75,8 +75,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual int asFail()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isFail());
-			int tmp_3 = ((java.lang.Integer)this.value).intValue();
-			return tmp_3;
+			int result = ((java.lang.Integer)this.value).intValue();
+			return result;
 		}
 
 		// pattern matching:

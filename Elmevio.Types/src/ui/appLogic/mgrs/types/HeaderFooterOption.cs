@@ -52,14 +52,14 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 		public static HeaderFooterOption createValue(elmevio.logic.intf.types.HeaderFooterModify value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HeaderFooterOption tmp_0 = new elmevio.ui.appLogic.mgrs.types.HeaderFooterOption(0, value);
-			return tmp_0;
+			elmevio.ui.appLogic.mgrs.types.HeaderFooterOption result = new elmevio.ui.appLogic.mgrs.types.HeaderFooterOption(0, value);
+			return result;
 		}
 
 		public static HeaderFooterOption createNone()
 		{
-			elmevio.ui.appLogic.mgrs.types.HeaderFooterOption tmp_1 = elmevio.ui.appLogic.mgrs.types.HeaderFooterOption.CONST_NONE;
-			return tmp_1;
+			elmevio.ui.appLogic.mgrs.types.HeaderFooterOption result = elmevio.ui.appLogic.mgrs.types.HeaderFooterOption.CONST_NONE;
+			return result;
 		}
 
 		// properties, operators and methods:
@@ -72,8 +72,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual elmevio.logic.intf.types.HeaderFooterModify asValue()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isValue());
-			elmevio.logic.intf.types.HeaderFooterModify tmp_2 = (elmevio.logic.intf.types.HeaderFooterModify)this.value;
-			return tmp_2;
+			elmevio.logic.intf.types.HeaderFooterModify result = (elmevio.logic.intf.types.HeaderFooterModify)this.value;
+			return result;
 		}
 
 		public virtual bool isNone()
@@ -198,8 +198,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// The clone step runs for its check only; the copy is shallow and keeps the cached
 			// hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_5 = base.MemberwiseClone();
-			return tmp_5;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -53,14 +53,14 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 		public static HeaderFooterStyleResult createError()
 		{
-			elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult tmp_0 = elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult.CONST_ERROR;
-			return tmp_0;
+			elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult result = elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult.CONST_ERROR;
+			return result;
 		}
 
 		public static HeaderFooterStyleResult createResult(elmevio.logic.intf.types.HeaderFooterStyle value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult tmp_1 = new elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult(1, value);
-			return tmp_1;
+			elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult result = new elmevio.ui.appLogic.mgrs.types.HeaderFooterStyleResult(1, value);
+			return result;
 		}
 
 		public virtual bool isError()
@@ -77,8 +77,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Reading the style from an error fails here, because error has no value to cast.
 			schema.runtime.err.SchemaException.ensure(this.isResult());
-			elmevio.logic.intf.types.HeaderFooterStyle tmp_2 = (elmevio.logic.intf.types.HeaderFooterStyle)this.value;
-			return tmp_2;
+			elmevio.logic.intf.types.HeaderFooterStyle result = (elmevio.logic.intf.types.HeaderFooterStyle)this.value;
+			return result;
 		}
 
 		// pattern matching:
@@ -198,8 +198,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual  object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_5 = base.MemberwiseClone();
-			return tmp_5;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

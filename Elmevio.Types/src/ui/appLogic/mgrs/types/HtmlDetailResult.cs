@@ -52,32 +52,32 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 		public static HtmlDetailResult createOK()
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult tmp_0 = elmevio.ui.appLogic.mgrs.types.HtmlDetailResult.CONST_OK;
-			return tmp_0;
+			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult result = elmevio.ui.appLogic.mgrs.types.HtmlDetailResult.CONST_OK;
+			return result;
 		}
 
 		public static HtmlDetailResult createFileSaveError(string value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult tmp_1 = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(1, value);
-			return tmp_1;
+			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult result = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(1, value);
+			return result;
 		}
 
 		public static HtmlDetailResult createDirCreateError(string value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult tmp_2 = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(2, value);
-			return tmp_2;
+			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult result = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(2, value);
+			return result;
 		}
 
 		public static HtmlDetailResult createImageSaveError(string value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult tmp_3 = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(3, value);
-			return tmp_3;
+			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult result = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(3, value);
+			return result;
 		}
 
 		public static HtmlDetailResult createChartSaveError(string value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult tmp_4 = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(4, value);
-			return tmp_4;
+			elmevio.ui.appLogic.mgrs.types.HtmlDetailResult result = new elmevio.ui.appLogic.mgrs.types.HtmlDetailResult(4, value);
+			return result;
 		}
 
 		// properties, operators and methods:
@@ -95,8 +95,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual string asFileSaveError()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isFileSaveError());
-			string tmp_5 = (string)this.value;
-			return tmp_5;
+			string result = (string)this.value;
+			return result;
 		}
 
 		public virtual bool isDirCreateError()
@@ -107,8 +107,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual string asDirCreateError()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isDirCreateError());
-			string tmp_6 = (string)this.value;
-			return tmp_6;
+			string result = (string)this.value;
+			return result;
 		}
 
 		public virtual bool isImageSaveError()
@@ -119,8 +119,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual string asImageSaveError()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isImageSaveError());
-			string tmp_7 = (string)this.value;
-			return tmp_7;
+			string result = (string)this.value;
+			return result;
 		}
 
 		public virtual bool isChartSaveError()
@@ -131,8 +131,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual string asChartSaveError()
 		{
 			schema.runtime.err.SchemaException.ensure(this.isChartSaveError());
-			string tmp_8 = (string)this.value;
-			return tmp_8;
+			string result = (string)this.value;
+			return result;
 		}
 
 		// pattern matching:
@@ -291,8 +291,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual  object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_14 = base.MemberwiseClone();
-			return tmp_14;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

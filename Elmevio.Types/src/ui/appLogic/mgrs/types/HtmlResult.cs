@@ -51,14 +51,14 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 		public static HtmlResult createOK()
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlResult tmp_0 = elmevio.ui.appLogic.mgrs.types.HtmlResult.CONST_OK;
-			return tmp_0;
+			elmevio.ui.appLogic.mgrs.types.HtmlResult result = elmevio.ui.appLogic.mgrs.types.HtmlResult.CONST_OK;
+			return result;
 		}
 
 		public static HtmlResult createError(string value)
 		{
-			elmevio.ui.appLogic.mgrs.types.HtmlResult tmp_1 = new elmevio.ui.appLogic.mgrs.types.HtmlResult(1, value);
-			return tmp_1;
+			elmevio.ui.appLogic.mgrs.types.HtmlResult result = new elmevio.ui.appLogic.mgrs.types.HtmlResult(1, value);
+			return result;
 		}
 
 		// properties, operators and methods:
@@ -77,8 +77,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Calling asError on OK fails this check.
 			schema.runtime.err.SchemaException.ensure(this.isError());
-			string tmp_2 = (string)this.value;
-			return tmp_2;
+			string result = (string)this.value;
+			return result;
 		}
 
 		// pattern matching:
@@ -200,8 +200,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// The clone step runs for its check only; the copy is shallow.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_5 = base.MemberwiseClone();
-			return tmp_5;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

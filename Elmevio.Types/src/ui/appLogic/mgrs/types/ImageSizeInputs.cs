@@ -48,40 +48,40 @@ namespace elmevio.ui.appLogic.mgrs.types
 			schema.runtime.err.SchemaException.ensure(verticalScale != null);
 			// preserveRatio is a bool with no constraint, so this check always passes.
 			schema.runtime.err.SchemaException.ensure(true);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_0 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(width, height, horizontalScale, verticalScale, preserveRatio);
-			return tmp_0;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(width, height, horizontalScale, verticalScale, preserveRatio);
+			return result;
 		}
 
 		// getters:
 
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getWidth()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput tmp_1 = this.width;
-			return tmp_1;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.width;
+			return result;
 		}
 
 		public virtual elmevio.ui.appLogic.dialog.types.StringInput getHeight()
 		{
-			elmevio.ui.appLogic.dialog.types.StringInput tmp_2 = this.height;
-			return tmp_2;
+			elmevio.ui.appLogic.dialog.types.StringInput result = this.height;
+			return result;
 		}
 
 		public virtual elmevio.ui.appLogic.dialog.types.IntInput getHorizontalScale()
 		{
-			elmevio.ui.appLogic.dialog.types.IntInput tmp_3 = this.horizontalScale;
-			return tmp_3;
+			elmevio.ui.appLogic.dialog.types.IntInput result = this.horizontalScale;
+			return result;
 		}
 
 		public virtual elmevio.ui.appLogic.dialog.types.IntInput getVerticalScale()
 		{
-			elmevio.ui.appLogic.dialog.types.IntInput tmp_4 = this.verticalScale;
-			return tmp_4;
+			elmevio.ui.appLogic.dialog.types.IntInput result = this.verticalScale;
+			return result;
 		}
 
 		public virtual bool getPreserveRatio()
 		{
-			bool tmp_5 = this.preserveRatio;
-			return tmp_5;
+			bool result = this.preserveRatio;
+			return result;
 		}
 
 		// setters:
@@ -91,37 +91,37 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// Only the replaced field is checked here. The other fields come from this instance,
 			// which was already checked.
 			schema.runtime.err.SchemaException.ensure(width != null);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_6 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(width, this.height, this.horizontalScale, this.verticalScale, this.preserveRatio);
-			return tmp_6;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(width, this.height, this.horizontalScale, this.verticalScale, this.preserveRatio);
+			return result;
 		}
 
 		public virtual ImageSizeInputs setHeight(elmevio.ui.appLogic.dialog.types.StringInput height)
 		{
 			schema.runtime.err.SchemaException.ensure(height != null);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_7 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, height, this.horizontalScale, this.verticalScale, this.preserveRatio);
-			return tmp_7;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, height, this.horizontalScale, this.verticalScale, this.preserveRatio);
+			return result;
 		}
 
 		public virtual ImageSizeInputs setHorizontalScale(elmevio.ui.appLogic.dialog.types.IntInput horizontalScale)
 		{
 			schema.runtime.err.SchemaException.ensure(horizontalScale != null);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_8 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, horizontalScale, this.verticalScale, this.preserveRatio);
-			return tmp_8;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, horizontalScale, this.verticalScale, this.preserveRatio);
+			return result;
 		}
 
 		public virtual ImageSizeInputs setVerticalScale(elmevio.ui.appLogic.dialog.types.IntInput verticalScale)
 		{
 			schema.runtime.err.SchemaException.ensure(verticalScale != null);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_9 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, this.horizontalScale, verticalScale, this.preserveRatio);
-			return tmp_9;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, this.horizontalScale, verticalScale, this.preserveRatio);
+			return result;
 		}
 
 		public virtual ImageSizeInputs setPreserveRatio(bool preserveRatio)
 		{
 			// No constraint applies to the flag, so this check always passes.
 			schema.runtime.err.SchemaException.ensure(true);
-			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs tmp_10 = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, this.horizontalScale, this.verticalScale, preserveRatio);
-			return tmp_10;
+			elmevio.ui.appLogic.mgrs.types.ImageSizeInputs result = new elmevio.ui.appLogic.mgrs.types.ImageSizeInputs(this.width, this.height, this.horizontalScale, this.verticalScale, preserveRatio);
+			return result;
 		}
 
 		// equals:
@@ -260,33 +260,33 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// A plain value comparison, since bool has no identity to consider.
 			bool x = o1.getPreserveRatio();
 			bool y = o2.getPreserveRatio();
-			bool tmp_11 = x == y;
-			return tmp_11;
+			bool result = x == y;
+			return result;
 		}
 
 		public override  string ToString()
 		{
 			// Builds text such as "{width=..., height=..., horizontalScale=..., verticalScale=...,
 			// preserveRatio=true}", with each input shown through its own ToString.
-			java.lang.StringBuffer tmp_12 = new java.lang.StringBuffer();
-			tmp_12.append("{");
-			tmp_12.append("width=");
-			tmp_12.append((object) this.getWidth());
-			tmp_12.append(", ");
-			tmp_12.append("height=");
-			tmp_12.append((object) this.getHeight());
-			tmp_12.append(", ");
-			tmp_12.append("horizontalScale=");
-			tmp_12.append((object) this.getHorizontalScale());
-			tmp_12.append(", ");
-			tmp_12.append("verticalScale=");
-			tmp_12.append((object) this.getVerticalScale());
-			tmp_12.append(", ");
-			tmp_12.append("preserveRatio=");
-			tmp_12.append(this.getPreserveRatio());
-			tmp_12.append("}");
-			string tmp_13 = tmp_12.ToString();
-			return tmp_13;
+			java.lang.StringBuffer sb = new java.lang.StringBuffer();
+			sb.append("{");
+			sb.append("width=");
+			sb.append((object) this.getWidth());
+			sb.append(", ");
+			sb.append("height=");
+			sb.append((object) this.getHeight());
+			sb.append(", ");
+			sb.append("horizontalScale=");
+			sb.append((object) this.getHorizontalScale());
+			sb.append(", ");
+			sb.append("verticalScale=");
+			sb.append((object) this.getVerticalScale());
+			sb.append(", ");
+			sb.append("preserveRatio=");
+			sb.append(this.getPreserveRatio());
+			sb.append("}");
+			string result = sb.ToString();
+			return result;
 		}
 
 		// hashing:
@@ -323,8 +323,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// The clone step runs for its check only. The shallow copy shares the same input
 			// objects and keeps the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_14 = base.MemberwiseClone();
-			return tmp_14;
+			object result = base.MemberwiseClone();
+			return result;
 		}
     }
 }

@@ -44,26 +44,26 @@ namespace elmevio.ui.appLogic.mgrs.types {
             schema.runtime.err.SchemaException.ensure(min != null);
             schema.runtime.err.SchemaException.ensure(max != null);
             schema.runtime.err.SchemaException.ensure(unit != null);
-            InputChartRange result_5 = new InputChartRange(min, max, unit);
-            return result_5;
+            InputChartRange result = new InputChartRange(min, max, unit);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;")]
         public virtual InputChartValueRange getMin() {
-            InputChartValueRange result_0 = this.min;
-            return result_0;
+            InputChartValueRange result = this.min;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;")]
         public virtual InputChartValueRange getMax() {
-            InputChartValueRange result_1 = this.max;
-            return result_1;
+            InputChartValueRange result = this.max;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;")]
         public virtual InputChartValueRange getUnit() {
-            InputChartValueRange result_2 = this.unit;
-            return result_2;
+            InputChartValueRange result = this.unit;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Lgenrap/ui/appLogic/mg" +
@@ -72,100 +72,100 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // Only the minimum changes. Max and unit carry over, and the new instance starts with
             // an uncomputed hash.
             schema.runtime.err.SchemaException.ensure(min != null);
-            InputChartRange result_3 = new InputChartRange(min, this.max, this.unit);
-            return result_3;
+            InputChartRange result = new InputChartRange(min, this.max, this.unit);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Lgenrap/ui/appLogic/mg" +
             "rs/types/InputChartRange;")]
         public virtual InputChartRange setMax(InputChartValueRange max) {
             schema.runtime.err.SchemaException.ensure(max != null);
-            InputChartRange result_4 = new InputChartRange(this.min, max, this.unit);
-            return result_4;
+            InputChartRange result = new InputChartRange(this.min, max, this.unit);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Lgenrap/ui/appLogic/mg" +
             "rs/types/InputChartRange;")]
         public virtual InputChartRange setUnit(InputChartValueRange unit) {
             schema.runtime.err.SchemaException.ensure(unit != null);
-            InputChartRange result_5 = new InputChartRange(this.min, this.max, unit);
-            return result_5;
+            InputChartRange result = new InputChartRange(this.min, this.max, unit);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
             // Null and any object that is not an InputChartRange compare unequal. Everything else
             // is decided by eq.
-            bool result_6 = (obj is InputChartRange) && this.eq(((InputChartRange)(obj)));
-            return result_6;
+            bool result = (obj is InputChartRange) && this.eq(((InputChartRange)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartRange;)Z")]
         public virtual bool eq(InputChartRange obj) {
-            bool result_10;
+            bool result;
             bool result_7 = (obj == null);
             if (result_7) {
-                result_10 = false;
+                result = false;
             } else {
                 // The same reference is equal without comparing the parts.
                 bool result_8 = (this == obj);
                 if (result_8) {
-                    result_10 = true;
+                    result = true;
                 } else {
                     // Parts are compared in the order min, max, unit, stopping at the first
                     // mismatch.
-                    result_10 = (elmevio.ui.appLogic.mgrs.types.InputChartRange.eqMin(this, obj) &&
+                    result = (elmevio.ui.appLogic.mgrs.types.InputChartRange.eqMin(this, obj) &&
                         elmevio.ui.appLogic.mgrs.types.InputChartRange.eqMax(this, obj)) && elmevio.ui.appLogic.mgrs.types.InputChartRange.eqUnit(this, obj);
                 }
             }
-            return result_10;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartRange;Lgenrap/ui/appLogic/mgrs/" +
             "types/InputChartRange;)Z")]
         private static bool eqMin(InputChartRange o1, InputChartRange o2) {
-            bool result_11;
+            bool result;
             InputChartValueRange v1 = o1.getMin();
             InputChartValueRange v2 = o2.getMin();
             // Two nulls count as equal, and a null against a non-null does not. Otherwise the
             // part's own eq decides.
             bool result_9 = (v1 == null);
             if (result_9) {
-                result_11 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_11 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_11;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartRange;Lgenrap/ui/appLogic/mgrs/" +
             "types/InputChartRange;)Z")]
         private static bool eqMax(InputChartRange o1, InputChartRange o2) {
-            bool result_14;
+            bool result;
             InputChartValueRange v1 = o1.getMax();
             InputChartValueRange v2 = o2.getMax();
             bool result_12 = (v1 == null);
             if (result_12) {
-                result_14 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_14 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_14;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartRange;Lgenrap/ui/appLogic/mgrs/" +
             "types/InputChartRange;)Z")]
         private static bool eqUnit(InputChartRange o1, InputChartRange o2) {
-            bool result_17;
+            bool result;
             InputChartValueRange v1 = o1.getUnit();
             InputChartValueRange v2 = o2.getUnit();
             bool result_15 = (v1 == null);
             if (result_15) {
-                result_17 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_17 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_17;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
@@ -183,8 +183,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
             sb.append("unit=");
             sb.append(((object)(this.getUnit())));
             sb.append("}");
-            string result_16 = sb.ToString();
-            return result_16;
+            string result = sb.ToString();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -214,8 +214,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: the clone shares the three part objects and carries over the cached
             // hash, which still matches its equal parts.
-            object result_21 = base.MemberwiseClone();
-            return result_21;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

@@ -36,20 +36,20 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // being present.
             schema.runtime.err.SchemaException.ensure(value != null);
             schema.runtime.err.SchemaException.ensure(kind != null);
-            InputChartValueRange result_0 = new InputChartValueRange(value, kind);
-            return result_0;
+            InputChartValueRange result = new InputChartValueRange(value, kind);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/dialog/types/DoubleInput;")]
         public virtual elmevio.ui.appLogic.dialog.types.DoubleInput getValue() {
-            elmevio.ui.appLogic.dialog.types.DoubleInput result_1 = this.value;
-            return result_1;
+            elmevio.ui.appLogic.dialog.types.DoubleInput result = this.value;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/ValueKind;")]
         public virtual ValueKind getKind() {
-            ValueKind result_2 = this.kind;
-            return result_2;
+            ValueKind result = this.kind;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/dialog/types/DoubleInput;)Lgenrap/ui/appLogic/mgrs/t" +
@@ -58,72 +58,72 @@ namespace elmevio.ui.appLogic.mgrs.types {
             schema.runtime.err.SchemaException.ensure(value != null);
             // Only the value changes. The kind carries over, and the new instance starts with an
             // uncomputed hash.
-            InputChartValueRange result_3 = new InputChartValueRange(value, this.kind);
-            return result_3;
+            InputChartValueRange result = new InputChartValueRange(value, this.kind);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ValueKind;)Lgenrap/ui/appLogic/mgrs/types/" +
             "InputChartValueRange;")]
         public virtual InputChartValueRange setKind(ValueKind kind) {
             schema.runtime.err.SchemaException.ensure(kind != null);
-            InputChartValueRange result_4 = new InputChartValueRange(this.value, kind);
-            return result_4;
+            InputChartValueRange result = new InputChartValueRange(this.value, kind);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_5 = (obj is InputChartValueRange) && this.eq(((InputChartValueRange)(obj)));
-            return result_5;
+            bool result = (obj is InputChartValueRange) && this.eq(((InputChartValueRange)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Z")]
         public virtual bool eq(InputChartValueRange obj) {
-            bool result_8;
+            bool result;
             bool result_6 = (obj == null);
             if (result_6) {
-                result_8 = false;
+                result = false;
             } else {
                 bool result_7 = (this == obj);
                 if (result_7) {
-                    result_8 = true;
+                    result = true;
                 } else {
                     // The value is compared before the kind. A value mismatch skips the kind
                     // comparison.
-                    result_8 = elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqValue(this, obj) && elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqKind(this, obj);
+                    result = elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqValue(this, obj) && elmevio.ui.appLogic.mgrs.types.InputChartValueRange.eqKind(this, obj);
                 }
             }
-            return result_8;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;Lgenrap/ui/appLogi" +
             "c/mgrs/types/InputChartValueRange;)Z")]
         private static bool eqValue(InputChartValueRange o1, InputChartValueRange o2) {
-            bool result_11;
+            bool result;
             elmevio.ui.appLogic.dialog.types.DoubleInput v1 = o1.getValue();
             elmevio.ui.appLogic.dialog.types.DoubleInput v2 = o2.getValue();
             // Null matches only null. Otherwise DoubleInput.eq decides.
             bool result_9 = (v1 == null);
             if (result_9) {
-                result_11 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_11 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_11;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;Lgenrap/ui/appLogi" +
             "c/mgrs/types/InputChartValueRange;)Z")]
         private static bool eqKind(InputChartValueRange o1, InputChartValueRange o2) {
-            bool result_14;
+            bool result;
             ValueKind v1 = o1.getKind();
             ValueKind v2 = o2.getKind();
             bool result_12 = (v1 == null);
             if (result_12) {
-                result_14 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_14 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_14;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
@@ -137,8 +137,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
             sb.append("kind=");
             sb.append(((object)(this.getKind())));
             sb.append("}");
-            string result_13 = sb.ToString();
-            return result_13;
+            string result = sb.ToString();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -162,8 +162,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: value, kind and the cached hash are shared with the original.
-            object result_18 = base.MemberwiseClone();
-            return result_18;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

@@ -25,14 +25,14 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/InputKind;")]
         public static InputKind createComboBox() {
             // Returns the shared constant instead of allocating a new instance.
-            InputKind result_0 = elmevio.ui.appLogic.mgrs.types.InputKind.CONST_COMBOBOX;
-            return result_0;
+            InputKind result = elmevio.ui.appLogic.mgrs.types.InputKind.CONST_COMBOBOX;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/InputKind;")]
         public static InputKind createInputField() {
-            InputKind result_1 = elmevio.ui.appLogic.mgrs.types.InputKind.CONST_INPUTFIELD;
-            return result_1;
+            InputKind result = elmevio.ui.appLogic.mgrs.types.InputKind.CONST_INPUTFIELD;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()V")]
@@ -48,52 +48,52 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
         public virtual bool isComboBox() {
-            bool result_2 = (this.variant == 0);
-            return result_2;
+            bool result = (this.variant == 0);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
         public virtual bool isInputField() {
-            bool result_3 = (this.variant == 1);
-            return result_3;
+            bool result = (this.variant == 1);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
         public override string ToString() {
-            string result_9;
+            string result;
             bool result_4 = this.isComboBox();
             if (result_4) {
-                result_9 = "comboBox";
+                result = "comboBox";
             } else {
                 bool result_5 = this.isInputField();
                 if (result_5) {
-                    result_9 = "inputField";
+                    result = "inputField";
                 } else {
                     // Any variant other than 0 or 1 has no text form and throws.
                     throw schema.runtime.err.SchemaException.err();
                 }
             }
-            return result_9;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKind;)Z")]
         public virtual bool eq(InputKind obj) {
-            bool result_10;
+            bool result;
             bool result_7 = (obj == null);
             if (result_7) {
-                result_10 = false;
+                result = false;
             } else {
                 // Only the variant matters, so two separate instances with the same variant are
                 // equal.
-                result_10 = (this.variant == obj.variant);
+                result = (this.variant == obj.variant);
             }
-            return result_10;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_11 = (obj is InputKind) && this.eq(((InputKind)(obj)));
-            return result_11;
+            bool result = (obj is InputKind) && this.eq(((InputKind)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -108,8 +108,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
-            object result_13 = base.MemberwiseClone();
-            return result_13;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

@@ -29,20 +29,20 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual bool eq(InputKindArray obj) {
             // obj must be non-null, which Equals guarantees through its type test. Element
             // equality is whatever ObjectArray.Equals defines.
-            bool result_0 = this.arr.Equals(((object)(obj.arr)));
-            return result_0;
+            bool result = this.arr.Equals(((object)(obj.arr)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_2 = (obj is InputKindArray) && this.eq(((InputKindArray)(obj)));
-            return result_2;
+            bool result = (obj is InputKindArray) && this.eq(((InputKindArray)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public virtual int size() {
-            int result_3 = this.arr.size();
-            return result_3;
+            int result = this.arr.size();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKind;)Lgenrap/ui/appLogic/mgrs/type" +
@@ -51,38 +51,38 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // Null elements are rejected here, as in put and insert, so only InputKind instances
             // are stored.
             schema.runtime.err.SchemaException.ensure(elem != null);
-            InputKindArray result_4 = new InputKindArray(this.arr.add(((object)(elem))));
-            return result_4;
+            InputKindArray result = new InputKindArray(this.arr.add(((object)(elem))));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(ILgenrap/ui/appLogic/mgrs/types/InputKind;)Lgenrap/ui/appLogic/mgrs/t" +
             "ypes/InputKindArray;")]
         public virtual InputKindArray put(int i, InputKind elem) {
             schema.runtime.err.SchemaException.ensure(elem != null);
-            InputKindArray result_5 = new InputKindArray(this.arr.put(i, ((object)(elem))));
-            return result_5;
+            InputKindArray result = new InputKindArray(this.arr.put(i, ((object)(elem))));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(ILgenrap/ui/appLogic/mgrs/types/InputKind;)Lgenrap/ui/appLogic/mgrs/t" +
             "ypes/InputKindArray;")]
         public virtual InputKindArray insert(int pos, InputKind elem) {
             schema.runtime.err.SchemaException.ensure(elem != null);
-            InputKindArray result_6 = new InputKindArray(this.arr.insert(pos, ((object)(elem))));
-            return result_6;
+            InputKindArray result = new InputKindArray(this.arr.insert(pos, ((object)(elem))));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(I)Lgenrap/ui/appLogic/mgrs/types/InputKindArray;")]
         public virtual InputKindArray remove(int index) {
             // No null check is needed because removing adds no element. ObjectArray handles index
             // validity.
-            InputKindArray result_7 = new InputKindArray(this.arr.remove(index));
-            return result_7;
+            InputKindArray result = new InputKindArray(this.arr.remove(index));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(II)Lgenrap/ui/appLogic/mgrs/types/InputKindArray;")]
         public virtual InputKindArray move(int oldpos, int newpos) {
-            InputKindArray result_8 = new InputKindArray(this.arr.move(oldpos, newpos));
-            return result_8;
+            InputKindArray result = new InputKindArray(this.arr.move(oldpos, newpos));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKindArray;)Lgenrap/ui/appLogic/mgrs" +
@@ -109,8 +109,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual InputKind get(int ix) {
             // The cast holds because only InputKind instances are ever added.
             InputKind result_10 = ((InputKind)(this.arr.get(ix)));
-            InputKind result_11 = result_10;
-            return result_11;
+            InputKind result = result_10;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKind;)I")]
@@ -140,15 +140,15 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 }
             }
             sb.append("]");
-            string result_13 = sb.ToString();
-            return result_13;
+            string result = sb.ToString();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
             // Delegates to the array so that lists equal under eq also hash alike.
-            int result_18 = this.arr.GetHashCode();
-            return result_18;
+            int result = this.arr.GetHashCode();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
@@ -156,8 +156,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: the clone shares the same ObjectArray.
-            object result_19 = base.MemberwiseClone();
-            return result_19;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

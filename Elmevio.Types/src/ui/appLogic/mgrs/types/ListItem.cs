@@ -30,59 +30,59 @@ namespace elmevio.ui.appLogic.mgrs.types {
             schema.runtime.err.SchemaException.ensure(true);
             // The label must be non-null, while an empty string passes.
             schema.runtime.err.SchemaException.ensure(label != null);
-            ListItem result_0 = new ListItem(id, label);
-            return result_0;
+            ListItem result = new ListItem(id, label);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public virtual int getId() {
-            int result_1 = this.id;
-            return result_1;
+            int result = this.id;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
         public virtual string getLabel() {
-            string result_2 = this.label;
-            return result_2;
+            string result = this.label;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(I)Lgenrap/ui/appLogic/mgrs/types/ListItem;")]
         public virtual ListItem setId(int id) {
             schema.runtime.err.SchemaException.ensure(true);
-            ListItem result_3 = new ListItem(id, this.label);
-            return result_3;
+            ListItem result = new ListItem(id, this.label);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/String;)Lgenrap/ui/appLogic/mgrs/types/ListItem;")]
         public virtual ListItem setLabel(string label) {
             schema.runtime.err.SchemaException.ensure(label != null);
-            ListItem result_4 = new ListItem(this.id, label);
-            return result_4;
+            ListItem result = new ListItem(this.id, label);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_5 = (obj is ListItem) && this.eq(((ListItem)(obj)));
-            return result_5;
+            bool result = (obj is ListItem) && this.eq(((ListItem)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;)Z")]
         public virtual bool eq(ListItem obj) {
-            bool result_8;
+            bool result;
             bool result_6 = (obj == null);
             if (result_6) {
-                result_8 = false;
+                result = false;
             } else {
                 bool result_7 = (this == obj);
                 if (result_7) {
-                    result_8 = true;
+                    result = true;
                 } else {
                     // Ids are compared first, and the label comparison runs only when the ids
                     // match.
-                    result_8 = elmevio.ui.appLogic.mgrs.types.ListItem.eqId(this, obj) && elmevio.ui.appLogic.mgrs.types.ListItem.eqLabel(this, obj);
+                    result = elmevio.ui.appLogic.mgrs.types.ListItem.eqId(this, obj) && elmevio.ui.appLogic.mgrs.types.ListItem.eqLabel(this, obj);
                 }
             }
-            return result_8;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;Lgenrap/ui/appLogic/mgrs/type" +
@@ -90,25 +90,25 @@ namespace elmevio.ui.appLogic.mgrs.types {
         private static bool eqId(ListItem o1, ListItem o2) {
             int v1 = o1.getId();
             int v2 = o2.getId();
-            bool result_9 = (v1 == v2);
-            return result_9;
+            bool result = (v1 == v2);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;Lgenrap/ui/appLogic/mgrs/type" +
             "s/ListItem;)Z")]
         private static bool eqLabel(ListItem o1, ListItem o2) {
-            bool result_12;
+            bool result;
             string v1 = o1.getLabel();
             string v2 = o2.getLabel();
             bool result_10 = (v1 == null);
             if (result_10) {
-                result_12 = (v2 == null);
+                result = (v2 == null);
             } else {
                 // Content comparison with no case or culture folding, so "Total" and "total"
                 // differ.
-                result_12 = ((v2 != null) && v1.Equals(v2));
+                result = ((v2 != null) && v1.Equals(v2));
             }
-            return result_12;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
@@ -122,8 +122,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
             sb.append("label=");
             sb.append(this.getLabel());
             sb.append("}");
-            string result_11 = sb.ToString();
-            return result_11;
+            string result = sb.ToString();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -151,8 +151,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: the label string and the cached hash are shared.
-            object result_16 = base.MemberwiseClone();
-            return result_16;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

@@ -34,93 +34,93 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public static OddlEntityDispExpr create(elmevio.odl.intf.types.query.EntityRefOption ero, elmevio.odl.intf.types.query.ValueExpr displExprOrNull) {
             // Only ero is checked. displExprOrNull may be null and is stored as given.
             schema.runtime.err.SchemaException.ensure(ero != null);
-            OddlEntityDispExpr result_0 = new OddlEntityDispExpr(ero, displExprOrNull);
-            return result_0;
+            OddlEntityDispExpr result = new OddlEntityDispExpr(ero, displExprOrNull);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/odl/intf/types/query/EntityRefOption;")]
         public virtual elmevio.odl.intf.types.query.EntityRefOption getEro() {
-            elmevio.odl.intf.types.query.EntityRefOption result_1 = this.ero;
-            return result_1;
+            elmevio.odl.intf.types.query.EntityRefOption result = this.ero;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/odl/intf/types/query/ValueExpr;")]
         public virtual elmevio.odl.intf.types.query.ValueExpr tryGetDisplExpr() {
-            elmevio.odl.intf.types.query.ValueExpr result_2 = this.displExpr;
-            return result_2;
+            elmevio.odl.intf.types.query.ValueExpr result = this.displExpr;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/odl/intf/types/query/EntityRefOption;)Lgenrap/ui/appLogic/mgr" +
             "s/types/OddlEntityDispExpr;")]
         public virtual OddlEntityDispExpr setEro(elmevio.odl.intf.types.query.EntityRefOption ero) {
             schema.runtime.err.SchemaException.ensure(ero != null);
-            OddlEntityDispExpr result_3 = new OddlEntityDispExpr(ero, this.displExpr);
-            return result_3;
+            OddlEntityDispExpr result = new OddlEntityDispExpr(ero, this.displExpr);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/odl/intf/types/query/ValueExpr;)Lgenrap/ui/appLogic/mgrs/type" +
             "s/OddlEntityDispExpr;")]
         public virtual OddlEntityDispExpr setDisplExpr(elmevio.odl.intf.types.query.ValueExpr displExprOrNull) {
             // Passing null clears the display expression while keeping ero.
-            OddlEntityDispExpr result_4 = new OddlEntityDispExpr(this.ero, displExprOrNull);
-            return result_4;
+            OddlEntityDispExpr result = new OddlEntityDispExpr(this.ero, displExprOrNull);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_5 = (obj is OddlEntityDispExpr) && this.eq(((OddlEntityDispExpr)(obj)));
-            return result_5;
+            bool result = (obj is OddlEntityDispExpr) && this.eq(((OddlEntityDispExpr)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;)Z")]
         public virtual bool eq(OddlEntityDispExpr obj) {
-            bool result_8;
+            bool result;
             bool result_6 = (obj == null);
             if (result_6) {
-                result_8 = false;
+                result = false;
             } else {
                 bool result_7 = (this == obj);
                 if (result_7) {
-                    result_8 = true;
+                    result = true;
                 } else {
                     // ero is compared first, then the display expression. Two absent display
                     // expressions count as equal.
-                    result_8 = elmevio.ui.appLogic.mgrs.types.OddlEntityDispExpr.eqEro(this, obj) && elmevio.ui.appLogic.mgrs.types.OddlEntityDispExpr.eqDisplExpr(this, obj);
+                    result = elmevio.ui.appLogic.mgrs.types.OddlEntityDispExpr.eqEro(this, obj) && elmevio.ui.appLogic.mgrs.types.OddlEntityDispExpr.eqDisplExpr(this, obj);
                 }
             }
-            return result_8;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;Lgenrap/ui/appLogic" +
             "/mgrs/types/OddlEntityDispExpr;)Z")]
         private static bool eqEro(OddlEntityDispExpr o1, OddlEntityDispExpr o2) {
-            bool result_11;
+            bool result;
             elmevio.odl.intf.types.query.EntityRefOption v1 = o1.getEro();
             elmevio.odl.intf.types.query.EntityRefOption v2 = o2.getEro();
             bool result_9 = (v1 == null);
             if (result_9) {
-                result_11 = (v2 == null);
+                result = (v2 == null);
             } else {
-                result_11 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_11;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;Lgenrap/ui/appLogic" +
             "/mgrs/types/OddlEntityDispExpr;)Z")]
         private static bool eqDisplExpr(OddlEntityDispExpr o1, OddlEntityDispExpr o2) {
-            bool result_14;
+            bool result;
             elmevio.odl.intf.types.query.ValueExpr v1 = o1.tryGetDisplExpr();
             elmevio.odl.intf.types.query.ValueExpr v2 = o2.tryGetDisplExpr();
             bool result_12 = (v1 == null);
             if (result_12) {
-                result_14 = (v2 == null);
+                result = (v2 == null);
             } else {
                 // A missing expression equals only another missing one. Otherwise ValueExpr.eq
                 // decides.
-                result_14 = ((v2 != null) && v1.eq(v2));
+                result = ((v2 != null) && v1.eq(v2));
             }
-            return result_14;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
@@ -134,8 +134,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // A missing expression appears as "displExpr=null".
             sb.append(((object)(this.tryGetDisplExpr())));
             sb.append("}");
-            string result_13 = sb.ToString();
-            return result_13;
+            string result = sb.ToString();
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -163,8 +163,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: the ero and displExpr objects are shared with the original.
-            object result_19 = base.MemberwiseClone();
-            return result_19;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

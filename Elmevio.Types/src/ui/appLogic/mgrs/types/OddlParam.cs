@@ -30,15 +30,15 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlValueParam;)Lgenrap/ui/appLogic/mg" +
             "rs/types/OddlParam;")]
         public static OddlParam createValue(OddlValueParam value) {
-            OddlParam result_0 = new OddlParam(0, value);
-            return result_0;
+            OddlParam result = new OddlParam(0, value);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;)Lgenrap/ui/appLogic" +
             "/mgrs/types/OddlParam;")]
         public static OddlParam createEntity(OddlEntityDispExpr value) {
-            OddlParam result_1 = new OddlParam(1, value);
-            return result_1;
+            OddlParam result = new OddlParam(1, value);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ValueArrayOption;I)Lgenrap/ui/appLogic/" +
@@ -46,22 +46,22 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public static OddlParam mkValue(ValueArrayOption values, int currentValue) {
             // Builds the value payload and wraps it in one step. Any checks on values and
             // currentValue are those of OddlValueParam.create.
-            OddlParam result_2 = elmevio.ui.appLogic.mgrs.types.OddlParam.createValue(OddlValueParam.create(values, currentValue));
-            return result_2;
+            OddlParam result = elmevio.ui.appLogic.mgrs.types.OddlParam.createValue(OddlValueParam.create(values, currentValue));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/odl/intf/types/query/EntityRefOption;Lgenrap/odl/intf/types/qu" +
             "ery/ValueExpr;)Lgenrap/ui/appLogic/mgrs/types/OddlParam;")]
         public static OddlParam mkEntity(elmevio.odl.intf.types.query.EntityRefOption ero, elmevio.odl.intf.types.query.ValueExpr displExprOrNull) {
             // Same for an entity: ero must be non-null, and displExprOrNull may be null.
-            OddlParam result_3 = elmevio.ui.appLogic.mgrs.types.OddlParam.createEntity(OddlEntityDispExpr.create(ero, displExprOrNull));
-            return result_3;
+            OddlParam result = elmevio.ui.appLogic.mgrs.types.OddlParam.createEntity(OddlEntityDispExpr.create(ero, displExprOrNull));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
         public virtual bool isValue() {
-            bool result_4 = (this.variant == 0);
-            return result_4;
+            bool result = (this.variant == 0);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/OddlValueParam;")]
@@ -69,21 +69,21 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // Reading the wrong variant fails with a SchemaException before the cast, instead of
             // with an InvalidCastException.
             schema.runtime.err.SchemaException.ensure(this.isValue());
-            OddlValueParam result_5 = ((OddlValueParam)(this.value));
-            return result_5;
+            OddlValueParam result = ((OddlValueParam)(this.value));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Z")]
         public virtual bool isEntity() {
-            bool result_6 = (this.variant == 1);
-            return result_6;
+            bool result = (this.variant == 1);
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;")]
         public virtual OddlEntityDispExpr asEntity() {
             schema.runtime.err.SchemaException.ensure(this.isEntity());
-            OddlEntityDispExpr result_7 = ((OddlEntityDispExpr)(this.value));
-            return result_7;
+            OddlEntityDispExpr result = ((OddlEntityDispExpr)(this.value));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()V")]
@@ -113,32 +113,32 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
         public override string ToString() {
-            string result_9;
+            string result;
             bool result_8 = this.isValue();
             if (result_8) {
                 // Prints as "value(...)" or "entity(...)" around the payload's own text.
-                result_9 = ("value(" + this.asValue()) + ")";
+                result = ("value(" + this.asValue()) + ")";
             } else {
                 bool result_10 = this.isEntity();
                 if (result_10) {
-                    result_9 = ("entity(" + this.asEntity()) + ")";
+                    result = ("entity(" + this.asEntity()) + ")";
                 } else {
                     throw schema.runtime.err.SchemaException.err();
                 }
             }
-            return result_9;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlParam;)Z")]
         public virtual bool eq(OddlParam obj) {
-            bool result_19;
+            bool result;
             bool result_16 = (obj == null);
             if (result_16) {
-                result_19 = false;
+                result = false;
             } else {
                 bool result_17 = (this == obj);
                 if (result_17) {
-                    result_19 = true;
+                    result = true;
                 } else {
                     bool result_20;
                     // Different variants are never equal, whatever their payloads.
@@ -150,16 +150,16 @@ namespace elmevio.ui.appLogic.mgrs.types {
                     } else {
                         result_20 = false;
                     }
-                    result_19 = result_20;
+                    result = result_20;
                 }
             }
-            return result_19;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Ljava/lang/Object;)Z")]
         public override bool Equals(object obj) {
-            bool result_21 = (obj is OddlParam) && this.eq(((OddlParam)(obj)));
-            return result_21;
+            bool result = (obj is OddlParam) && this.eq(((OddlParam)(obj)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
@@ -188,8 +188,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
             // Shallow copy: the payload object is shared with the original.
-            object result_26 = base.MemberwiseClone();
-            return result_26;
+            object result = base.MemberwiseClone();
+            return result;
         }
     }
 }

@@ -139,13 +139,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             return result;
         }
         public override bool Equals(object obj) {
-            int tmp_3;
+            int equal;
             if (obj is ArgType && eq((ArgType) obj)) {
-                tmp_3 = 1;
+                equal = 1;
             } else {
-                tmp_3 = 0;
+                equal = 0;
             }
-            bool result = tmp_3 != 0;
+            bool result = equal != 0;
             return result;
         }
         public override int GetHashCode() {

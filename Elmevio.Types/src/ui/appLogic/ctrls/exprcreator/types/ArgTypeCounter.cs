@@ -124,13 +124,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             return result;
         }
         public override bool Equals(object obj) {
-            int tmp_1;
+            int equal;
             if (obj is ArgTypeCounter && eq((ArgTypeCounter) obj)) {
-                tmp_1 = 1;
+                equal = 1;
             } else {
-                tmp_1 = 0;
+                equal = 0;
             }
-            bool result = tmp_1 != 0;
+            bool result = equal != 0;
             return result;
         }
         public virtual bool eq(ArgTypeCounter obj) {
@@ -140,13 +140,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             } else if (this == obj) {
                 result = true;
             } else {
-                int tmp_3;
+                int equal;
                 if (eqExpr(this, obj) && eqInteger(this, obj) && eqBool(this, obj) && eqDecimal(this, obj) && eqString(this, obj) && eqDatetime(this, obj) && eqListing(this, obj) && eqField(this, obj) && eqDataSet(this, obj)) {
-                    tmp_3 = 1;
+                    equal = 1;
                 } else {
-                    tmp_3 = 0;
+                    equal = 0;
                 }
-                result = tmp_3 != 0;
+                result = equal != 0;
             }
             return result;
         }

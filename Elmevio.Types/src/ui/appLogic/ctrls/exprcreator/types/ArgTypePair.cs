@@ -40,13 +40,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             return result;
         }
         public override bool Equals(object obj) {
-            int tmp_1;
+            int equal;
             if (obj is ArgTypePair && eq((ArgTypePair) obj)) {
-                tmp_1 = 1;
+                equal = 1;
             } else {
-                tmp_1 = 0;
+                equal = 0;
             }
-            bool result = tmp_1 != 0;
+            bool result = equal != 0;
             return result;
         }
         public virtual bool eq(ArgTypePair obj) {
@@ -56,50 +56,50 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             } else if (this == obj) {
                 result = true;
             } else {
-                int tmp_3;
+                int equal;
                 if (eqFirst(this, obj) && eqSecond(this, obj)) {
-                    tmp_3 = 1;
+                    equal = 1;
                 } else {
-                    tmp_3 = 0;
+                    equal = 0;
                 }
-                result = tmp_3 != 0;
+                result = equal != 0;
             }
             return result;
         }
         private static bool eqFirst(ArgTypePair o1, ArgTypePair o2) {
             ArgType p1 = o1.getFirst();
             ArgType p2 = o2.getFirst();
-            int tmp_5;
+            int equal;
             if (p1 == null) {
                 if (p2 != null) {
-                    tmp_5 = 0;
+                    equal = 0;
                 } else {
-                    tmp_5 = 1;
+                    equal = 1;
                 }
             } else if (p2 == null || !p1.eq(p2)) {
-                tmp_5 = 0;
+                equal = 0;
             } else {
-                tmp_5 = 1;
+                equal = 1;
             }
-            bool result = tmp_5 != 0;
+            bool result = equal != 0;
             return result;
         }
         private static bool eqSecond(ArgTypePair o1, ArgTypePair o2) {
             ArgType p1 = o1.getSecond();
             ArgType p2 = o2.getSecond();
-            int tmp_7;
+            int equal;
             if (p1 == null) {
                 if (p2 != null) {
-                    tmp_7 = 0;
+                    equal = 0;
                 } else {
-                    tmp_7 = 1;
+                    equal = 1;
                 }
             } else if (p2 == null || !p1.eq(p2)) {
-                tmp_7 = 0;
+                equal = 0;
             } else {
-                tmp_7 = 1;
+                equal = 1;
             }
-            bool result = tmp_7 != 0;
+            bool result = equal != 0;
             return result;
         }
         public override string ToString() {

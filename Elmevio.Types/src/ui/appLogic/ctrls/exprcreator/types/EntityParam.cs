@@ -54,13 +54,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             return result;
         }
         public override bool Equals(object obj) {
-            int tmp_1;
+            int equal;
             if (obj is EntityParam && eq((EntityParam) obj)) {
-                tmp_1 = 1;
+                equal = 1;
             } else {
-                tmp_1 = 0;
+                equal = 0;
             }
-            bool result = tmp_1 != 0;
+            bool result = equal != 0;
             return result;
         }
         public virtual bool eq(EntityParam obj) {
@@ -70,68 +70,68 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             } else if (this == obj) {
                 result = true;
             } else {
-                int tmp_3;
+                int equal;
                 if (eqName(this, obj) && eqParam(this, obj) && eqRef(this, obj)) {
-                    tmp_3 = 1;
+                    equal = 1;
                 } else {
-                    tmp_3 = 0;
+                    equal = 0;
                 }
-                result = tmp_3 != 0;
+                result = equal != 0;
             }
             return result;
         }
         private static bool eqName(EntityParam o1, EntityParam o2) {
             string p1 = o1.getName();
             string p2 = o2.getName();
-            int tmp_5;
+            int equal;
             if (p1 == null) {
                 if (p2 != null) {
-                    tmp_5 = 0;
+                    equal = 0;
                 } else {
-                    tmp_5 = 1;
+                    equal = 1;
                 }
             } else if (p2 == null || !StringImpl.equals(p1, p2)) {
-                tmp_5 = 0;
+                equal = 0;
             } else {
-                tmp_5 = 1;
+                equal = 1;
             }
-            bool result = tmp_5 != 0;
+            bool result = equal != 0;
             return result;
         }
         private static bool eqParam(EntityParam o1, EntityParam o2) {
             string p1 = o1.getParam();
             string p2 = o2.getParam();
-            int tmp_7;
+            int equal;
             if (p1 == null) {
                 if (p2 != null) {
-                    tmp_7 = 0;
+                    equal = 0;
                 } else {
-                    tmp_7 = 1;
+                    equal = 1;
                 }
             } else if (p2 == null || !StringImpl.equals(p1, p2)) {
-                tmp_7 = 0;
+                equal = 0;
             } else {
-                tmp_7 = 1;
+                equal = 1;
             }
-            bool result = tmp_7 != 0;
+            bool result = equal != 0;
             return result;
         }
         private static bool eqRef(EntityParam o1, EntityParam o2) {
             EntityRef p1 = o1.getRef();
             EntityRef p2 = o2.getRef();
-            int tmp_9;
+            int equal;
             if (p1 == null) {
                 if (p2 != null) {
-                    tmp_9 = 0;
+                    equal = 0;
                 } else {
-                    tmp_9 = 1;
+                    equal = 1;
                 }
             } else if (p2 == null || !p1.eq(p2)) {
-                tmp_9 = 0;
+                equal = 0;
             } else {
-                tmp_9 = 1;
+                equal = 1;
             }
-            bool result = tmp_9 != 0;
+            bool result = equal != 0;
             return result;
         }
         public override string ToString() {

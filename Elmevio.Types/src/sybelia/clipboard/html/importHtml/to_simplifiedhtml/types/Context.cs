@@ -57,32 +57,32 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types
 
         public virtual java.lang.Integer tryGetFontSize()
         {
-            java.lang.Integer retnInteger_0 = fontSize;
-            return retnInteger_0;
+            java.lang.Integer result = fontSize;
+            return result;
         }
 
         /** Returns the value of the 'table' field. */
 
         public virtual bool getTable()
         {
-            bool retnBool_0 = table;
-            return retnBool_0;
+            bool result = table;
+            return result;
         }
 
         /** Returns the value of the 'textStyle' field. */
 
         public virtual TextContext tryGetTextStyle()
         {
-            TextContext retnTextContext_0 = textStyle;
-            return retnTextContext_0;
+            TextContext result = textStyle;
+            return result;
         }
 
         /** Returns the value of the 'tableStyle' field. */
 
         public virtual TableContext tryGetTableStyle()
         {
-            TableContext retnTableContext_0 = tableStyle;
-            return retnTableContext_0;
+            TableContext result = tableStyle;
+            return result;
         }
 
         /** Returns a copy of this object with the 'fontSize' field changed to

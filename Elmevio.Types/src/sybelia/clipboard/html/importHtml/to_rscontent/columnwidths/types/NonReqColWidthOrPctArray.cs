@@ -131,8 +131,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
         public virtual NonReqColWidthOrPct get(int ix)
         {
             // The cast holds because only the typed add, put and insert store elements.
-            NonReqColWidthOrPct retnReqColWidthOrPct_0 = ((NonReqColWidthOrPct)(arr.get(ix)));
-            return retnReqColWidthOrPct_0;
+            NonReqColWidthOrPct result = ((NonReqColWidthOrPct)(arr.get(ix)));
+            return result;
 
         }
 

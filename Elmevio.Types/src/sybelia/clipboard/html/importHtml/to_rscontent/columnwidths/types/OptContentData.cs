@@ -54,16 +54,16 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         public virtual ColWidth getWidth()
         {
-            ColWidth retnColWidth_0 = width;
-            return retnColWidth_0;
+            ColWidth result = width;
+            return result;
         }
 
         /** Returns the value of the 'table_content' field. */
 
         public virtual OptTableContent getTableContent()
         {
-            OptTableContent retnOptTableContent_0 = tableContent;
-            return retnOptTableContent_0;
+            OptTableContent result = tableContent;
+            return result;
         }
 
         /** Returns a copy of this object with the 'width' field changed to

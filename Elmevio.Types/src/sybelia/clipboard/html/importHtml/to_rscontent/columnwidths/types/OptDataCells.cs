@@ -130,8 +130,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
         public virtual OptDataRow get(int ix)
         {
             // Only typed methods store elements, so the cast cannot meet another type.
-            OptDataRow retnOptDataRow_0 = ((OptDataRow)(arr.get(ix)));
-            return retnOptDataRow_0;
+            OptDataRow result = ((OptDataRow)(arr.get(ix)));
+            return result;
 
         }
 

@@ -130,8 +130,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
         public virtual OptContentData get(int ix)
         {
             // Every stored element arrived through a typed method, so this cast matches.
-            OptContentData retnOptContentData_0 = ((OptContentData)(arr.get(ix)));
-            return retnOptContentData_0;
+            OptContentData result = ((OptContentData)(arr.get(ix)));
+            return result;
 
         }
 

@@ -131,8 +131,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
         {
             // The typed methods are the only way in, so this cast cannot fail for any stored
             // element.
-            OptTableData retnOptTableData_0 = ((OptTableData)(arr.get(ix)));
-            return retnOptTableData_0;
+            OptTableData result = ((OptTableData)(arr.get(ix)));
+            return result;
 
         }
 

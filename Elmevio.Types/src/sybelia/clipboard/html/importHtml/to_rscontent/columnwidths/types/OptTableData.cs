@@ -61,24 +61,24 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 
         public virtual ColOptTableWidthOrPct getTableWidth()
         {
-            ColOptTableWidthOrPct retnColOptTableWidthOrPct_0 = tableWidth;
-            return retnColOptTableWidthOrPct_0;
+            ColOptTableWidthOrPct result = tableWidth;
+            return result;
         }
 
         /** Returns the value of the 'col_widths' field. */
 
         public virtual ColOptWidthOrPctArray getColWidths()
         {
-            ColOptWidthOrPctArray retnColOptWidthOrPctArray_0 = colWidths;
-            return retnColOptWidthOrPctArray_0;
+            ColOptWidthOrPctArray result = colWidths;
+            return result;
         }
 
         /** Returns the value of the 'cells' field. */
 
         public virtual OptDataCells getCells()
         {
-            OptDataCells retnOptDataCells_0 = cells;
-            return retnOptDataCells_0;
+            OptDataCells result = cells;
+            return result;
         }
 
         /** Returns a copy of this object with the 'table_width' field changed to
