@@ -103,13 +103,11 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartRange;)Z")]
         public virtual bool eq(InputChartRange obj) {
             bool result;
-            bool result_7 = (obj == null);
-            if (result_7) {
+            if (obj == null) {
                 result = false;
             } else {
                 // The same reference is equal without comparing the parts.
-                bool result_8 = (this == obj);
-                if (result_8) {
+                if (this == obj) {
                     result = true;
                 } else {
                     // Parts are compared in the order min, max, unit, stopping at the first
@@ -129,8 +127,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             InputChartValueRange v2 = o2.getMin();
             // Two nulls count as equal, and a null against a non-null does not. Otherwise the
             // part's own eq decides.
-            bool result_9 = (v1 == null);
-            if (result_9) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -144,8 +141,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             InputChartValueRange v1 = o1.getMax();
             InputChartValueRange v2 = o2.getMax();
-            bool result_12 = (v1 == null);
-            if (result_12) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -159,8 +155,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             InputChartValueRange v1 = o1.getUnit();
             InputChartValueRange v2 = o2.getUnit();
-            bool result_15 = (v1 == null);
-            if (result_15) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -192,8 +187,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             int result_20;
             // Computed only on the first call. The readonly fields make the cached value stay
             // correct.
-            bool result_18 = (this.hash == 0);
-            if (result_18) {
+            if (this.hash == 0) {
                 int h = TYPE_HASH;
                 // The parts are dereferenced without checks because create and the setters keep
                 // them non-null. Additions wrap silently in the default unchecked context.

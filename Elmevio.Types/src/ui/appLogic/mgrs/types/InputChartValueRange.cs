@@ -79,12 +79,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputChartValueRange;)Z")]
         public virtual bool eq(InputChartValueRange obj) {
             bool result;
-            bool result_6 = (obj == null);
-            if (result_6) {
+            if (obj == null) {
                 result = false;
             } else {
-                bool result_7 = (this == obj);
-                if (result_7) {
+                if (this == obj) {
                     result = true;
                 } else {
                     // The value is compared before the kind. A value mismatch skips the kind
@@ -102,8 +100,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             elmevio.ui.appLogic.dialog.types.DoubleInput v1 = o1.getValue();
             elmevio.ui.appLogic.dialog.types.DoubleInput v2 = o2.getValue();
             // Null matches only null. Otherwise DoubleInput.eq decides.
-            bool result_9 = (v1 == null);
-            if (result_9) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -117,8 +114,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             ValueKind v1 = o1.getKind();
             ValueKind v2 = o2.getKind();
-            bool result_12 = (v1 == null);
-            if (result_12) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -145,8 +141,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public override int GetHashCode() {
             int result_17;
             // Computed only on the first call. The readonly fields keep the cached value valid.
-            bool result_15 = (this.hash == 0);
-            if (result_15) {
+            if (this.hash == 0) {
                 int h = TYPE_HASH;
                 h ^= this.value.GetHashCode() + -1593319903;
                 h ^= this.kind.GetHashCode() + -605906716;

@@ -61,12 +61,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
         public override string ToString() {
             string result;
-            bool result_4 = this.isComboBox();
-            if (result_4) {
+            if (this.isComboBox()) {
                 result = "comboBox";
             } else {
-                bool result_5 = this.isInputField();
-                if (result_5) {
+                if (this.isInputField()) {
                     result = "inputField";
                 } else {
                     // Any variant other than 0 or 1 has no text form and throws.
@@ -79,8 +77,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKind;)Z")]
         public virtual bool eq(InputKind obj) {
             bool result;
-            bool result_7 = (obj == null);
-            if (result_7) {
+            if (obj == null) {
                 result = false;
             } else {
                 // Only the variant matters, so two separate instances with the same variant are

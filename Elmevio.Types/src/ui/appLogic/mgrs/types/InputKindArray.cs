@@ -133,8 +133,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
                     sb.append(((object)(this.get(i))));
                     // The separator goes only between elements. Two entries print as "[comboBox,
                     // inputField]", and none print as "[]".
-                    bool result_17 = (i < (this.size() - 1));
-                    if (result_17) {
+                    if (i < (this.size() - 1)) {
                         sb.append(", ");
                     }
                 }

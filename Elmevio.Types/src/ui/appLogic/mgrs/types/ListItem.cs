@@ -69,12 +69,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/ListItem;)Z")]
         public virtual bool eq(ListItem obj) {
             bool result;
-            bool result_6 = (obj == null);
-            if (result_6) {
+            if (obj == null) {
                 result = false;
             } else {
-                bool result_7 = (this == obj);
-                if (result_7) {
+                if (this == obj) {
                     result = true;
                 } else {
                     // Ids are compared first, and the label comparison runs only when the ids
@@ -100,8 +98,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             string v1 = o1.getLabel();
             string v2 = o2.getLabel();
-            bool result_10 = (v1 == null);
-            if (result_10) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 // Content comparison with no case or culture folding, so "Total" and "total"
@@ -131,8 +128,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             int result_15;
             // Computed once. Because 0 in the cache means "not computed", a zero result is
             // replaced by TYPE_HASH below.
-            bool result_13 = (this.hash == 0);
-            if (result_13) {
+            if (this.hash == 0) {
                 int h = TYPE_HASH;
                 // The addition wraps silently on overflow in the default unchecked context, for
                 // example when id is int.MaxValue.

@@ -75,12 +75,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlEntityDispExpr;)Z")]
         public virtual bool eq(OddlEntityDispExpr obj) {
             bool result;
-            bool result_6 = (obj == null);
-            if (result_6) {
+            if (obj == null) {
                 result = false;
             } else {
-                bool result_7 = (this == obj);
-                if (result_7) {
+                if (this == obj) {
                     result = true;
                 } else {
                     // ero is compared first, then the display expression. Two absent display
@@ -97,8 +95,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             elmevio.odl.intf.types.query.EntityRefOption v1 = o1.getEro();
             elmevio.odl.intf.types.query.EntityRefOption v2 = o2.getEro();
-            bool result_9 = (v1 == null);
-            if (result_9) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 result = ((v2 != null) && v1.eq(v2));
@@ -112,8 +109,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             bool result;
             elmevio.odl.intf.types.query.ValueExpr v1 = o1.tryGetDisplExpr();
             elmevio.odl.intf.types.query.ValueExpr v2 = o2.tryGetDisplExpr();
-            bool result_12 = (v1 == null);
-            if (result_12) {
+            if (v1 == null) {
                 result = (v2 == null);
             } else {
                 // A missing expression equals only another missing one. Otherwise ValueExpr.eq
@@ -141,8 +137,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
             int result_18;
-            bool result_15 = (this.hash == 0);
-            if (result_15) {
+            if (this.hash == 0) {
                 int h = TYPE_HASH;
                 // ero is dereferenced without a check because create and setEro reject null.
                 h ^= this.ero.GetHashCode() + 1227375122;

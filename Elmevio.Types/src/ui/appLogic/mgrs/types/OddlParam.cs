@@ -114,13 +114,11 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
         public override string ToString() {
             string result;
-            bool result_8 = this.isValue();
-            if (result_8) {
+            if (this.isValue()) {
                 // Prints as "value(...)" or "entity(...)" around the payload's own text.
                 result = ("value(" + this.asValue()) + ")";
             } else {
-                bool result_10 = this.isEntity();
-                if (result_10) {
+                if (this.isEntity()) {
                     result = ("entity(" + this.asEntity()) + ")";
                 } else {
                     throw schema.runtime.err.SchemaException.err();
@@ -132,18 +130,15 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/OddlParam;)Z")]
         public virtual bool eq(OddlParam obj) {
             bool result;
-            bool result_16 = (obj == null);
-            if (result_16) {
+            if (obj == null) {
                 result = false;
             } else {
-                bool result_17 = (this == obj);
-                if (result_17) {
+                if (this == obj) {
                     result = true;
                 } else {
                     bool result_20;
                     // Different variants are never equal, whatever their payloads.
-                    bool result_18 = (this.variant == obj.variant);
-                    if (result_18) {
+                    if (this.variant == obj.variant) {
                         // The payload comparison goes through the payload's own Equals, so it
                         // follows that type's equality rules.
                         result_20 = (this.value == null ? obj.value == null : (obj.value != null && this.value.Equals(obj.value)));
@@ -165,13 +160,11 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
             int result_25;
-            bool result_22 = (this.hash == 0);
-            if (result_22) {
+            if (this.hash == 0) {
                 // Variant seed: 0 gives 0*(-79)+1601 = 1601 and 1 gives 1*(-78)+1601 = 1523. XOR
                 // with the same payload hash keeps the two variants apart.
                 int h = (this.variant * (this.variant - 79) + 1601);
-                bool result_23 = (this.value != null);
-                if (result_23) {
+                if (this.value != null) {
                     h ^= ((this.value is string) ? com.ms.vjsharp.lang.StringImpl.hashCode(((string)(this.value))) : this.value.GetHashCode());
                 } else {
                     h ^= TYPE_HASH;
