@@ -205,15 +205,15 @@ namespace elmevio.config
             // compute the same number.
             if ((this.hash == 0))
             {
-                int result = 1862757852;
+                int h = 1862757852;
                 // Each field gets its own offset before the XOR. The sums wrap on overflow in C#'s
                 // default unchecked context.
-                result = (result ^ (descriptor.GetHashCode() + 1452143807));
-                result = (result ^ (StringImpl.hashCode(user) + -605599461));
-                this.hash = ((result != 0) ? result : 1862757852);
+                h = (h ^ (descriptor.GetHashCode() + 1452143807));
+                h = (h ^ (StringImpl.hashCode(user) + -605599461));
+                this.hash = ((h != 0) ? h : 1862757852);
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

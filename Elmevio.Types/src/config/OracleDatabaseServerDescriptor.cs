@@ -222,23 +222,23 @@ namespace elmevio.config
             {
                 // Per-variant seed: 0*(0-79)+1601 = 1601 for JDBC thin and 1*(1-79)+1601 = 1523
                 // for OLE DB. The payload hash is XORed onto it.
-                int result = variant * (variant - 79) + 1601;
+                int h = variant * (variant - 79) + 1601;
                 if ((value != null))
                 {
                     object o = value;
-                    result = (result ^ ((o is string) ? StringImpl.hashCode(((string)o)) : 
+                    h = (h ^ ((o is string) ? StringImpl.hashCode(((string)o)) : 
                         o.GetHashCode()));
                 }
                 else
                 {
-                    result = (result ^ 824408683);
+                    h = (h ^ 824408683);
                 }
                 // 0 marks the hash as not yet computed, so a zero result is stored as TYPE_HASH's
                 // value instead.
-                this.hash = ((result != 0) ? result : 824408683);
+                this.hash = ((h != 0) ? h : 824408683);
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -203,15 +203,15 @@ namespace elmevio.config
             // StringImpl.hashCode values, which keeps the hash consistent with eq.
             if ((this.hash == 0))
             {
-                int result = 1522628545;
+                int h = 1522628545;
                 // Each field gets a different offset, so swapping provider and datasource usually
                 // changes the hash. The sums wrap on overflow.
-                result = (result ^ (StringImpl.hashCode(provider) + 1808087873));
-                result = (result ^ (StringImpl.hashCode(datasource) + 94146965));
-                this.hash = ((result != 0) ? result : 1522628545);
+                h = (h ^ (StringImpl.hashCode(provider) + 1808087873));
+                h = (h ^ (StringImpl.hashCode(datasource) + 94146965));
+                this.hash = ((h != 0) ? h : 1522628545);
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

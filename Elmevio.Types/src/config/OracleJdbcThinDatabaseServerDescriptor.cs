@@ -203,15 +203,15 @@ namespace elmevio.config
             // hash consistent with eq.
             if ((this.hash == 0))
             {
-                int result = -372628289;
+                int h = -372628289;
                 // Each field gets a different offset, so swapping address and database usually
                 // changes the hash. The sums wrap on overflow.
-                result = (result ^ (StringImpl.hashCode(address) + 743603364));
-                result = (result ^ (StringImpl.hashCode(database) + 290080459));
-                this.hash = ((result != 0) ? result : -372628289);
+                h = (h ^ (StringImpl.hashCode(address) + 743603364));
+                h = (h ^ (StringImpl.hashCode(database) + 290080459));
+                this.hash = ((h != 0) ? h : -372628289);
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

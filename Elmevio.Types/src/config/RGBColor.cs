@@ -185,17 +185,17 @@ namespace elmevio.config
             // TYPE_HASH's value so it is not recomputed.
             if ((this.hash == 0))
             {
-                int result = 1719592630;
+                int h = 1719592630;
                 // Each channel gets its own offset before the XOR, so swapping two channel values
                 // usually changes the hash. The sums wrap silently on overflow in the default
                 // unchecked context.
-                result = (result ^ (r + -874699486));
-                result = (result ^ (g + -874699497));
-                result = (result ^ (b + -874699502));
-                this.hash = ((result != 0) ? result : 1719592630);
+                h = (h ^ (r + -874699486));
+                h = (h ^ (g + -874699497));
+                h = (h ^ (b + -874699502));
+                this.hash = ((h != 0) ? h : 1719592630);
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

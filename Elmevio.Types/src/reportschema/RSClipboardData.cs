@@ -88,13 +88,13 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
     } else if ((object) this == (object) obj) {
       return_ = true;
     } else     {
-      bool return_2;
+      bool equal;
       if (!elmevio.reportschema.RSClipboardData.eqOwn(this, obj) || !elmevio.reportschema.RSClipboardData.eqHtml(this, obj) || !elmevio.reportschema.RSClipboardData.eqTxt(this, obj)) {
-        return_2 = false;
+        equal = false;
       } else {
-        return_2 = true;
+        equal = true;
       }
-      return_ = return_2;
+      return_ = equal;
     }
     return return_;
   }

@@ -182,13 +182,13 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
     } else if ((object) this == (object) obj) {
       return_ = true;
     } else     {
-      bool return_2;
+      bool equal;
       if (this.variant == obj.variant && (this.value == null ? obj.value == null : this.value.Equals(obj.value))) {
-        return_2 = true;
+        equal = true;
       } else {
-        return_2 = false;
+        equal = false;
       }
-      return_ = return_2;
+      return_ = equal;
     }
     return return_;
   }

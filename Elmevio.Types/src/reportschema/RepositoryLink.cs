@@ -79,13 +79,13 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
     } else if ((object) this == (object) obj) {
       return_ = true;
     } else     {
-      bool return_2;
+      bool equal;
       if (!elmevio.reportschema.RepositoryLink.eqPath(this, obj) || !elmevio.reportschema.RepositoryLink.eqParamMappings(this, obj)) {
-        return_2 = false;
+        equal = false;
       } else {
-        return_2 = true;
+        equal = true;
       }
-      return_ = return_2;
+      return_ = equal;
     }
     return return_;
   }

@@ -123,15 +123,15 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
     } else if ((object) this == (object) obj) {
       return_ = true;
     } else     {
-      bool return_2;
+      bool equal;
       // External strings compare with string.Equals, which is ordinal and case-sensitive.
       // Repository links compare through RepositoryLink.Equals.
       if (this.variant == obj.variant && (this.value == null ? obj.value == null : this.value.Equals(obj.value))) {
-        return_2 = true;
+        equal = true;
       } else {
-        return_2 = false;
+        equal = false;
       }
-      return_ = return_2;
+      return_ = equal;
     }
     return return_;
   }

@@ -102,7 +102,7 @@ namespace elmevio.reportschema.selAndPtrs
 			}
 			else if (isInside())
 			{
-				RSCaretInsidePtr content_1 = asInside();
+				RSCaretInsidePtr inside = asInside();
 			}
 			else
 			{

@@ -133,11 +133,11 @@ namespace elmevio.reportschema.selAndPtrs
 			}
 			else if (isGrid())
 			{
-				RSGridEdge content_1 = asGrid();
+				RSGridEdge grid = asGrid();
 			}
 			else if (isIter())
 			{
-				RSIterEdge content_2 = asIter();
+				RSIterEdge iter = asIter();
 			}
 			else
 			{

@@ -112,21 +112,21 @@ namespace elmevio.logic.intf.types {
         }
 
         public override int GetHashCode() {
-            int result;
+            int h;
             // Zero marks the hash as not yet computed, so a computed zero is stored as TYPE_HASH
             // instead and the cache still holds. For a known count the base is 1 * (1 - 79) + 1601
             // = 1523 before the value's hash is XORed in.
             if (this.hash == 0) {
-                result = variant * (variant - 79) + 1601;
+                h = variant * (variant - 79) + 1601;
                 if (this.value != null) {
-                    result = result ^ (value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)value) : value.GetHashCode());
+                    h = h ^ (value is System.String ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)value) : value.GetHashCode());
                 } else {
-                    result ^= TYPE_HASH;
+                    h ^= TYPE_HASH;
                 }
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int result_1 = this.hash;
-            return result_1;
+            int result = this.hash;
+            return result;
         }
 
         public virtual System.Object MemberwiseClone() {

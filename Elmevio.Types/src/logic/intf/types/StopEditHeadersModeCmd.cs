@@ -53,10 +53,10 @@ namespace elmevio.logic.intf.types {
         }
 
         private static bool eqUserId(StopEditHeadersModeCmd o1, StopEditHeadersModeCmd o2) {
-            System.String val_1 = o1.getUserId();
-            System.String val_2 = o2.getUserId();
+            System.String v1 = o1.getUserId();
+            System.String v2 = o2.getUserId();
             // String.Equals is ordinal and case-sensitive.
-            bool result = ((val_1 == null && val_2 == null) || (val_1 != null && val_2 != null && val_1.Equals(val_2))) ? true : false;
+            bool result = ((v1 == null && v2 == null) || (v1 != null && v2 != null && v1.Equals(v2))) ? true : false;
             return result;
         }
 

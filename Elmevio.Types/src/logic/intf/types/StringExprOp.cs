@@ -77,16 +77,16 @@ namespace elmevio.logic.intf.types {
         /// so the eq branch decides.
         /// </summary>
         private static bool eqValue(StringExprOp o1, StringExprOp o2) {
-            elmevio.odl.intf.types.query.ValueExpr val_1 = o1.getValue();
-            elmevio.odl.intf.types.query.ValueExpr val_2 = o2.getValue();
-            bool result = ((val_1 == null && val_2 == null) || (val_1 != null && val_2 != null && val_1.eq(val_2))) ? true : false;
+            elmevio.odl.intf.types.query.ValueExpr v1 = o1.getValue();
+            elmevio.odl.intf.types.query.ValueExpr v2 = o2.getValue();
+            bool result = ((v1 == null && v2 == null) || (v1 != null && v2 != null && v1.eq(v2))) ? true : false;
             return result;
         }
 
         private static bool eqOperator(StringExprOp o1, StringExprOp o2) {
-            StringFilterOperator val_1 = o1.getOperator();
-            StringFilterOperator val_2 = o2.getOperator();
-            bool result = ((val_1 == null && val_2 == null) || (val_1 != null && val_2 != null && val_1.eq(val_2))) ? true : false;
+            StringFilterOperator v1 = o1.getOperator();
+            StringFilterOperator v2 = o2.getOperator();
+            bool result = ((v1 == null && v2 == null) || (v1 != null && v2 != null && v1.eq(v2))) ? true : false;
             return result;
         }
 

@@ -139,19 +139,19 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     {
         if (this.hash == 0)
         {
-            int retval_ = TYPE_HASH;
+            int h = TYPE_HASH;
             // Subtraction binds tighter than XOR, so this XORs in (ix - constant), not (seed ^ ix)
             // - constant.
-            retval_ = retval_ ^
+            h = h ^
                         this.ix -  1345880449;
-            retval_ = retval_ ^
+            h = h ^
                         StringImpl.hashCode(this.id) - 1345880469;
             // A result of exactly zero is replaced by TYPE_HASH. Otherwise the cache would look
             // empty and the hash would be recomputed on every call.
-            this.hash = ((retval_ == 0) ? TYPE_HASH : retval_);
+            this.hash = ((h == 0) ? TYPE_HASH : h);
         }
-        int retval_0 = this.hash;
-        return retval_0;
+        int result = this.hash;
+        return result;
     }
     /*PATTERN: clone*/
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -188,17 +188,17 @@ namespace elmevio.odl_sql.sql.types
 		public override string ToString()
 		{
 			string RETURN;
-			ColsDict.Entry[] entries_0 = getAll();
+			ColsDict.Entry[] entries = getAll();
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("[");
 		
 		
-			for (int i = (0); i < entries_0.Length; ++i)
+			for (int i = (0); i < entries.Length; ++i)
 			{
 			
 			
-				buf.append((entries_0[i].key) + " = " + entries_0[i].value);
-				// size() equals entries_0.Length here, so no separator follows the last entry.
+				buf.append((entries[i].key) + " = " + entries[i].value);
+				// size() equals entries.Length here, so no separator follows the last entry.
 				if (i < size() - 1)
 				{
 					buf.append(", ");

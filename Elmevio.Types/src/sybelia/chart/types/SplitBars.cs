@@ -14,26 +14,26 @@ namespace elmevio.sybelia.chart.types
 	{
 		public static SplitBars create(Bars barsAboveAxe, Bars barsUnderAxe)
 		{
-            bool condition_1;
+            bool barsAboveAxeSet;
 			if (barsAboveAxe == null)
 			{
-				condition_1 = false;
+				barsAboveAxeSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				barsAboveAxeSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
-            bool condition_2;
+			schema.runtime.err.SchemaException.ensure(barsAboveAxeSet);
+            bool barsUnderAxeSet;
 			if (barsUnderAxe == null)
 			{
-				condition_2 = false;
+				barsUnderAxeSet = false;
 			}
 			else
 			{
-				condition_2 = true;
+				barsUnderAxeSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_2);
+			schema.runtime.err.SchemaException.ensure(barsUnderAxeSet);
             SplitBars result = new SplitBars(barsAboveAxe, barsUnderAxe);
             return result;
 		}
@@ -52,31 +52,31 @@ namespace elmevio.sybelia.chart.types
 		/// </summary>
 		public virtual SplitBars setBarsAboveAxe(Bars barsAboveAxe)
 		{
-            bool condition_1;
+            bool barsAboveAxeSet;
 			if (barsAboveAxe == null)
 			{
-				condition_1 = false;
+				barsAboveAxeSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				barsAboveAxeSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(barsAboveAxeSet);
             SplitBars result = new SplitBars(barsAboveAxe, this.barsUnderAxe);
             return result;
 		}
 		public virtual SplitBars setBarsUnderAxe(Bars barsUnderAxe)
 		{
-            bool condition_1;
+            bool barsUnderAxeSet;
 			if (barsUnderAxe == null)
 			{
-				condition_1 = false;
+				barsUnderAxeSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				barsUnderAxeSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(barsUnderAxeSet);
             SplitBars result = new SplitBars(this.barsAboveAxe, barsUnderAxe);
             return result;
 		}
@@ -113,32 +113,32 @@ namespace elmevio.sybelia.chart.types
 		{
 			Bars v1 = o1.getBarsAboveAxe();
 			Bars v2 = o2.getBarsAboveAxe();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		private static bool eqBarsUnderAxe(SplitBars o1, SplitBars o2)
 		{
 			Bars v1 = o1.getBarsUnderAxe();
 			Bars v2 = o2.getBarsUnderAxe();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		

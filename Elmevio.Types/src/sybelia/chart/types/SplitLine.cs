@@ -72,32 +72,32 @@ namespace elmevio.sybelia.chart.types
 		{
 			Line v1 = o1.tryGetLineTop();
 			Line v2 = o2.tryGetLineTop();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		private static bool eqLineBottom(SplitLine o1, SplitLine o2)
 		{
 			Line v1 = o1.tryGetLineBottom();
 			Line v2 = o2.tryGetLineBottom();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		

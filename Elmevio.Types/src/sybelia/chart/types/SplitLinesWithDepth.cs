@@ -14,26 +14,26 @@ namespace elmevio.sybelia.chart.types
 	{
 		public static SplitLinesWithDepth create(LinesWithDepth linesTop, LinesWithDepth linesBottom)
 		{
-            bool condition_1;
+            bool linesTopSet;
 			if (linesTop == null)
 			{
-				condition_1 = false;
+				linesTopSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				linesTopSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
-            bool condition_2;
+			schema.runtime.err.SchemaException.ensure(linesTopSet);
+            bool linesBottomSet;
 			if (linesBottom == null)
 			{
-				condition_2 = false;
+				linesBottomSet = false;
 			}
 			else
 			{
-				condition_2 = true;
+				linesBottomSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_2);
+			schema.runtime.err.SchemaException.ensure(linesBottomSet);
             SplitLinesWithDepth result = new SplitLinesWithDepth(linesTop, linesBottom);
             return result;
 		}
@@ -52,31 +52,31 @@ namespace elmevio.sybelia.chart.types
 		/// </summary>
 		public virtual SplitLinesWithDepth setLinesTop(LinesWithDepth linesTop)
 		{
-            bool condition_1;
+            bool linesTopSet;
 			if (linesTop == null)
 			{
-				condition_1 = false;
+				linesTopSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				linesTopSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(linesTopSet);
             SplitLinesWithDepth result = new SplitLinesWithDepth(linesTop, this.linesBottom);
             return result;
 		}
 		public virtual SplitLinesWithDepth setLinesBottom(LinesWithDepth linesBottom)
 		{
-            bool condition_1;
+            bool linesBottomSet;
 			if (linesBottom == null)
 			{
-				condition_1 = false;
+				linesBottomSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				linesBottomSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(linesBottomSet);
             SplitLinesWithDepth result = new SplitLinesWithDepth(this.linesTop, linesBottom);
             return result;
 		}
@@ -113,32 +113,32 @@ namespace elmevio.sybelia.chart.types
 		{
 			LinesWithDepth v1 = o1.getLinesTop();
 			LinesWithDepth v2 = o2.getLinesTop();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		private static bool eqLinesBottom(SplitLinesWithDepth o1, SplitLinesWithDepth o2)
 		{
 			LinesWithDepth v1 = o1.getLinesBottom();
 			LinesWithDepth v2 = o2.getLinesBottom();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		

@@ -16,16 +16,16 @@ namespace elmevio.sybelia.chart.types
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
-            bool condition_1;
+            bool splitBarsSet;
 			if (splitBars == null)
 			{
-				condition_1 = false;
+				splitBarsSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				splitBarsSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(splitBarsSet);
             StackedBarChartRgn result = new StackedBarChartRgn(x, y, w, h, splitBars);
             return result;
 		}
@@ -84,16 +84,16 @@ namespace elmevio.sybelia.chart.types
 		}
 		public virtual StackedBarChartRgn setSplitBars(SplitBars splitBars)
 		{
-            bool condition_1;
+            bool splitBarsSet;
 			if (splitBars == null)
 			{
-				condition_1 = false;
+				splitBarsSet = false;
 			}
 			else
 			{
-				condition_1 = true;
+				splitBarsSet = true;
 			}
-			schema.runtime.err.SchemaException.ensure(condition_1);
+			schema.runtime.err.SchemaException.ensure(splitBarsSet);
             StackedBarChartRgn result = new StackedBarChartRgn(this.x, this.y, this.w, this.h, splitBars);
             return result;
 		}
@@ -159,16 +159,16 @@ namespace elmevio.sybelia.chart.types
 		{
 			SplitBars v1 = o1.getSplitBars();
 			SplitBars v2 = o2.getSplitBars();
-            bool condition_1;
+            bool equal;
             if (v1 == null)
             {
-                condition_1 = v2 == null;
+                equal = v2 == null;
             }
             else
             {
-                condition_1 = (v2 != null) && (v1.eq(v2));
+                equal = (v2 != null) && (v1.eq(v2));
             }
-            bool result = condition_1;
+            bool result = equal;
             return result;
 		}
 		

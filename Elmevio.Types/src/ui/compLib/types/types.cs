@@ -146,22 +146,22 @@ public class Rect : schema.runtime.datatypes.ImmObject
       }
       else
       {
-        int tmp_0;
+        int equal;
         // The first differing field ends the comparison.
         if (!eqX(this, obj) || !eqY(this, obj) || !eqW(this, obj) || !eqH(this, obj))
         {
           {
-            tmp_0 = 0;
+            equal = 0;
           }
         }
         else
         {
           {
-            tmp_0 = 1;
+            equal = 1;
           }
         }
 
-        result = tmp_0 != 0;
+        result = equal != 0;
       }
     }
 
@@ -236,15 +236,15 @@ public class Rect : schema.runtime.datatypes.ImmObject
     if (hash == 0)
     {
       {
-        int tmp_0;
-        tmp_0 = TYPE_HASH;
-        tmp_0 = tmp_0 ^ (x + (-874699480));
-        tmp_0 = tmp_0 ^ (y + (-874699479));
-        tmp_0 = tmp_0 ^ (w + (-874699481));
-        tmp_0 = tmp_0 ^ (h + (-874699496));
+        int i;
+        i = TYPE_HASH;
+        i = i ^ (x + (-874699480));
+        i = i ^ (y + (-874699479));
+        i = i ^ (w + (-874699481));
+        i = i ^ (h + (-874699496));
         // A computed 0 is replaced by TYPE_HASH, because storing 0 would leave the hash marked as
         // not computed and every call would work it out again. The other types keep the same rule.
-        hash = tmp_0 != 0 ? tmp_0 : TYPE_HASH;
+        hash = i != 0 ? i : TYPE_HASH;
       }
     }
 
@@ -964,23 +964,23 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
   private RGBColorOption(int variant, object value)
   {
     hash = 0;
-    int tmp_0;
+    int valueSet;
     if (value == null)
     {
       {
-        tmp_0 = 0;
+        valueSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        valueSet = 1;
       }
     }
 
     // Every variant built through this constructor must carry a value, so createRgb(null) fails
     // here.
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(valueSet != 0);
     this.variant = variant;
     this.value = value;
   }
@@ -1011,22 +1011,22 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 
   public virtual bool isNone()
   {
-    int tmp_0;
+    int none;
     if (variant != 0)
     {
       {
-        tmp_0 = 0;
+        none = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        none = 1;
       }
     }
 
     bool result;
-    result = tmp_0 != 0;
+    result = none != 0;
     return result;
   }
 
@@ -1129,30 +1129,30 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
       }
       else
       {
-        int ret_1 = 0;
+        int equal = 0;
         // Variants must match first. The values then compare with their Equals, and two null
         // values count as equal.
         if (variant == obj.variant)
         {
-          int tmp_0;
+          int valuesEqual;
           if (value == null)
           {
             {
-              int tmp_1;
+              int otherNull;
               if (obj.value != null)
               {
                 {
-                  tmp_1 = 0;
+                  otherNull = 0;
                 }
               }
               else
               {
                 {
-                  tmp_1 = 1;
+                  otherNull = 1;
                 }
               }
 
-              tmp_0 = tmp_1;
+              valuesEqual = otherNull;
             }
           }
           else
@@ -1160,24 +1160,24 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
             if (obj.value == null || !value.Equals(obj.value))
             {
               {
-                tmp_0 = 0;
+                valuesEqual = 0;
               }
             }
             else
             {
               {
-                tmp_0 = 1;
+                valuesEqual = 1;
               }
             }
           }
 
-          if (tmp_0 != 0)
+          if (valuesEqual != 0)
           {
-            ret_1 = 1;
+            equal = 1;
           }
         }
 
-        result = ret_1 != 0;
+        result = equal != 0;
       }
     }
 
@@ -1207,7 +1207,7 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
 
   public override int GetHashCode()
   {
-    int ret_0;
+    int result;
     if (hash == 0)
     {
       {
@@ -1218,10 +1218,10 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
         if (value != null)
         {
           int tmp_1 = h;
-          object tmp_2 = value;
+          object o = value;
           // Strings take the J# runtime string hash. Any other value, here an RGBColor, uses its
           // own GetHashCode, which agrees with RGBColor equality.
-          h = tmp_1 ^ (!(tmp_2 is string) ? tmp_2.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) tmp_2));
+          h = tmp_1 ^ (!(o is string) ? o.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) o));
         }
         else
         {
@@ -1234,8 +1234,8 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
       }
     }
 
-    ret_0 = hash;
-    return ret_0;
+    result = hash;
+    return result;
   }
 
   public virtual object MemberwiseClone()
@@ -1313,23 +1313,23 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
   /// </summary>
   public virtual RGBColors add(RGBColor elem)
   {
-    int tmp_0;
+    int elemSet;
     if (elem == null)
     {
       {
-        tmp_0 = 0;
+        elemSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        elemSet = 1;
       }
     }
 
     // Together with put and insert, this check keeps null colours out of the list, so the cast in
     // get only ever sees stored RGBColor values.
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(elemSet != 0);
     RGBColors result;
     result = new RGBColors(arr.add(elem));
     return result;
@@ -1337,21 +1337,21 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
 
   public virtual RGBColors put(int i, RGBColor elem)
   {
-    int tmp_0;
+    int elemSet;
     if (elem == null)
     {
       {
-        tmp_0 = 0;
+        elemSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        elemSet = 1;
       }
     }
 
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(elemSet != 0);
     RGBColors result;
     result = new RGBColors(arr.put(i, elem));
     return result;
@@ -1359,21 +1359,21 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
 
   public virtual RGBColors insert(int pos, RGBColor elem)
   {
-    int tmp_0;
+    int elemSet;
     if (elem == null)
     {
       {
-        tmp_0 = 0;
+        elemSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        elemSet = 1;
       }
     }
 
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(elemSet != 0);
     RGBColors result;
     result = new RGBColors(arr.insert(pos, elem));
     return result;
@@ -1403,15 +1403,15 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
   /// </summary>
   public virtual RGBColors concat(RGBColors obj)
   {
-    RGBColors acc_1 = this;
-    int iter_0;
-    for (iter_0 = 0; iter_0 < obj.size(); iter_0++)
+    RGBColors acc = this;
+    int i;
+    for (i = 0; i < obj.size(); i++)
     {
-      acc_1 = acc_1.add(obj.get(iter_0));
+      acc = acc.add(obj.get(i));
     }
 
     RGBColors result;
-    result = acc_1;
+    result = acc;
     return result;
   }
 
@@ -1438,11 +1438,11 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
   {
     java.lang.StringBuffer buf = new java.lang.StringBuffer();
     buf.append("[");
-    int iter_0;
-    for (iter_0 = 0; iter_0 < size(); iter_0++)
+    int i;
+    for (i = 0; i < size(); i++)
     {
-      buf.append((object) get(iter_0));
-      if (iter_0 < size() - 1)
+      buf.append((object) get(i));
+      if (i < size() - 1)
       {
         {
           buf.append(", ");
@@ -1530,22 +1530,22 @@ public class Ruler : schema.runtime.datatypes.ImmObject
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
     schema.runtime.err.SchemaException.ensure(true);
-    int tmp_0;
+    int hTabPosSet;
     if (hTabPos == null)
     {
       {
-        tmp_0 = 0;
+        hTabPosSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        hTabPosSet = 1;
       }
     }
 
     // hTabPos must be non-null, because GetHashCode calls it without a null test.
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(hTabPosSet != 0);
     Ruler result;
     result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
     return result;
@@ -1635,22 +1635,22 @@ public class Ruler : schema.runtime.datatypes.ImmObject
 
   public virtual Ruler setHTabPos(HTabPosArrayOption hTabPos)
   {
-    int tmp_0;
+    int hTabPosSet;
     if (hTabPos == null)
     {
       {
-        tmp_0 = 0;
+        hTabPosSet = 0;
       }
     }
     else
     {
       {
-        tmp_0 = 1;
+        hTabPosSet = 1;
       }
     }
 
     // This keeps the non-null rule from create, so a changed ruler still hashes without failing.
-    schema.runtime.err.SchemaException.ensure(tmp_0 != 0);
+    schema.runtime.err.SchemaException.ensure(hTabPosSet != 0);
     Ruler result;
     result = new Ruler(unit, total, offset, startMargin, endMargin, hTabPos);
     return result;
@@ -1767,18 +1767,18 @@ public class Ruler : schema.runtime.datatypes.ImmObject
   {
     HTabPosArrayOption a = o1.getHTabPos();
     HTabPosArrayOption b = o2.getHTabPos();
-    int tmp_0;
+    int equal;
     // Null on both sides counts as equal and null on one side as unequal. Otherwise the options'
     // own eq decides.
-    if (!((tmp_0 = a == null ? b == null ? 1 : 0 : b == null || !a.eq(b) ? 0 : 1) != 0))
+    if (!((equal = a == null ? b == null ? 1 : 0 : b == null || !a.eq(b) ? 0 : 1) != 0))
     {
       {
-        tmp_0 = 0;
+        equal = 0;
       }
     }
 
     bool result;
-    result = tmp_0 != 0;
+    result = equal != 0;
     return result;
   }
 

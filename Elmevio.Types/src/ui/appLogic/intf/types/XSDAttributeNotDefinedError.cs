@@ -89,14 +89,14 @@ public class XSDAttributeNotDefinedError : ImmObject
 		
 		public override System.String ToString()
 		{
-			System.Text.StringBuilder sb_0 = new System.Text.StringBuilder();
-			sb_0.Append("{");
-			sb_0.Append("name=");
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			sb.Append("{");
+			sb.Append("name=");
 			// Output looks like {name=id}, which ElmevioError.ToString places inside its
 			// parentheses.
-			sb_0.Append(getName());
-			sb_0.Append("}");
-			System.String result = sb_0.ToString();
+			sb.Append(getName());
+			sb.Append("}");
+			System.String result = sb.ToString();
 			return result;
 		}
 		

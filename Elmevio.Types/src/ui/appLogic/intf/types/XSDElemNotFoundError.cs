@@ -89,14 +89,14 @@ public class XSDElemNotFoundError : ImmObject
 		
 		public override System.String ToString()
 		{
-			System.Text.StringBuilder sb_0 = new System.Text.StringBuilder();
-			sb_0.Append("{");
-			sb_0.Append("elem=");
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			sb.Append("{");
+			sb.Append("elem=");
 			// Output looks like {elem=Report}, which ElmevioError.ToString places inside its
 			// parentheses.
-			sb_0.Append(getElem());
-			sb_0.Append("}");
-			System.String result = sb_0.ToString();
+			sb.Append(getElem());
+			sb.Append("}");
+			System.String result = sb.ToString();
 			return result;
 		}
 		

@@ -284,7 +284,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		
 		public override int GetHashCode()
 		{
-			int result_7;
+			int result;
 			if (hash == 0)
 			{
 				// None hashes as 1601 ^ TYPE_HASH. A value uses (1 * -78) + 1601 = 1523 XOR the
@@ -301,8 +301,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 				// A zero result is replaced by TYPE_HASH, since 0 marks the cache as empty.
 				this.hash = (h != 0)?h:TYPE_HASH;
 			}
-			result_7 = hash;
-			return result_7;
+			result = hash;
+			return result;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

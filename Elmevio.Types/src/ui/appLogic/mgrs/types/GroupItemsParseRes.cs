@@ -116,13 +116,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.isOk())
 			{
-				string tmp_4 = @"ok(" + asOk() + @")";
-				return tmp_4;
+				string result = @"ok(" + asOk() + @")";
+				return result;
 			}
 			else if (this.isFail())
 			{
-				string tmp_5 = @"fail(" + asFail() + @")";
-				return tmp_5;
+				string result = @"fail(" + asFail() + @")";
+				return result;
 			}
 			else
 			{
@@ -202,8 +202,8 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// The J# clone step runs first, and its result is discarded. base.MemberwiseClone
 			// makes the shallow copy, which keeps the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object tmp_6 = base.MemberwiseClone();
-			return tmp_6;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

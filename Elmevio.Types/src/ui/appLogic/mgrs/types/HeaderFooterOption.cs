@@ -113,13 +113,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.isValue())
 			{
-				string tmp_3 = @"value(" + asValue() + @")";
-				return tmp_3;
+				string result = @"value(" + asValue() + @")";
+				return result;
 			}
 			else if (this.isNone())
 			{
-				string tmp_4 = "none";
-				return tmp_4;
+				string result = "none";
+				return result;
 			}
 			else
 			{

@@ -116,13 +116,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.isError())
 			{
-				string tmp_3 = "error";
-				return tmp_3;
+				string result = "error";
+				return result;
 			}
 			else if (this.isResult())
 			{
-				string tmp_4 = @"result(" + asResult() + @")";
-				return tmp_4;
+				string result = @"result(" + asResult() + @")";
+				return result;
 			}
 			else
 			{

@@ -193,28 +193,28 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.isOK())
 			{
-				string tmp_9 = "OK";
-				return tmp_9;
+				string result = "OK";
+				return result;
 			}
 			else if (this.isFileSaveError())
 			{
-				string tmp_10 = @"fileSaveError(" + asFileSaveError() + @")";
-				return tmp_10;
+				string result = @"fileSaveError(" + asFileSaveError() + @")";
+				return result;
 			}
 			else if (this.isDirCreateError())
 			{
-				string tmp_11 = @"dirCreateError(" + asDirCreateError() + @")";
-				return tmp_11;
+				string result = @"dirCreateError(" + asDirCreateError() + @")";
+				return result;
 			}
 			else if (this.isImageSaveError())
 			{
-				string tmp_12 = @"imageSaveError(" + asImageSaveError() + @")";
-				return tmp_12;
+				string result = @"imageSaveError(" + asImageSaveError() + @")";
+				return result;
 			}
 			else if (this.isChartSaveError())
 			{
-				string tmp_13 = @"chartSaveError(" + asChartSaveError() + @")";
-				return tmp_13;
+				string result = @"chartSaveError(" + asChartSaveError() + @")";
+				return result;
 			}
 			else
 			{

@@ -116,13 +116,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.isOK())
 			{
-				string tmp_3 = "OK";
-				return tmp_3;
+				string result = "OK";
+				return result;
 			}
 			else if (this.isError())
 			{
-				string tmp_4 = @"error(" + asError() + @")";
-				return tmp_4;
+				string result = @"error(" + asError() + @")";
+				return result;
 			}
 			else
 			{

@@ -184,7 +184,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
-            int result_20;
+            int result;
             // Computed only on the first call. The readonly fields make the cached value stay
             // correct.
             if (this.hash == 0) {
@@ -198,8 +198,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 // computed" and be recomputed on every call.
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            result_20 = this.hash;
-            return result_20;
+            result = this.hash;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

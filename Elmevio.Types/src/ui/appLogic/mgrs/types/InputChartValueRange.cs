@@ -139,7 +139,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
-            int result_17;
+            int result;
             // Computed only on the first call. The readonly fields keep the cached value valid.
             if (this.hash == 0) {
                 int h = TYPE_HASH;
@@ -148,8 +148,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 // A zero result is stored as TYPE_HASH so that 0 can keep meaning "not computed".
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            result_17 = this.hash;
-            return result_17;
+            result = this.hash;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -97,8 +97,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         public override int GetHashCode() {
             // Computed on every call, with no cache field. Variant 0 gives 0*(-79)+1601 = 1601 and
             // variant 1 gives 1*(-78)+1601 = 1523. Each result is then XORed with TYPE_HASH.
-            int result_12 = (this.variant * (this.variant - 79) + 1601) ^ TYPE_HASH;
-            return result_12;
+            int result = (this.variant * (this.variant - 79) + 1601) ^ TYPE_HASH;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

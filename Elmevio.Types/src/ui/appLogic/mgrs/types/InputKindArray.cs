@@ -94,10 +94,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
             InputKindArray result = this;
             int i;
             {
-                int i_13 = 0;
-                int value_15 = obj.size();
-                for (; i_13 < value_15; i_13 += 1) {
-                    i = i_13;
+                int ix = 0;
+                int count = obj.size();
+                for (; ix < count; ix += 1) {
+                    i = ix;
                     result = result.add(obj.get(i));
                 }
             }
@@ -116,8 +116,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(Lgenrap/ui/appLogic/mgrs/types/InputKind;)I")]
         public virtual int find(InputKind elem) {
             // The comparison and the result for a missing element both come from ObjectArray.find.
-            int result_12 = this.arr.find(((object)(elem)));
-            return result_12;
+            int result = this.arr.find(((object)(elem)));
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()Ljava/lang/String;")]
@@ -126,10 +126,10 @@ namespace elmevio.ui.appLogic.mgrs.types {
             sb.append("[");
             int i;
             {
-                int i_14 = 0;
-                int value_16 = this.size();
-                for (; i_14 < value_16; i_14 += 1) {
-                    i = i_14;
+                int ix = 0;
+                int count = this.size();
+                for (; ix < count; ix += 1) {
+                    i = ix;
                     sb.append(((object)(this.get(i))));
                     // The separator goes only between elements. Two entries print as "[comboBox,
                     // inputField]", and none print as "[]".

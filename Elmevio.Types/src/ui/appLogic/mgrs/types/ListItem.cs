@@ -125,7 +125,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
-            int result_15;
+            int result;
             // Computed once. Because 0 in the cache means "not computed", a zero result is
             // replaced by TYPE_HASH below.
             if (this.hash == 0) {
@@ -138,8 +138,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 h ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.label) + -1602565212;
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            result_15 = this.hash;
-            return result_15;
+            result = this.hash;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

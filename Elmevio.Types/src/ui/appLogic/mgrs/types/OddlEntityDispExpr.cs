@@ -136,7 +136,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
-            int result_18;
+            int result;
             if (this.hash == 0) {
                 int h = TYPE_HASH;
                 // ero is dereferenced without a check because create and setEro reject null.
@@ -149,8 +149,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 // "not computed".
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            result_18 = this.hash;
-            return result_18;
+            result = this.hash;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -136,16 +136,16 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 if (this == obj) {
                     result = true;
                 } else {
-                    bool result_20;
+                    bool equal;
                     // Different variants are never equal, whatever their payloads.
                     if (this.variant == obj.variant) {
                         // The payload comparison goes through the payload's own Equals, so it
                         // follows that type's equality rules.
-                        result_20 = (this.value == null ? obj.value == null : (obj.value != null && this.value.Equals(obj.value)));
+                        equal = (this.value == null ? obj.value == null : (obj.value != null && this.value.Equals(obj.value)));
                     } else {
-                        result_20 = false;
+                        equal = false;
                     }
-                    result = result_20;
+                    result = equal;
                 }
             }
             return result;
@@ -159,7 +159,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("()I")]
         public override int GetHashCode() {
-            int result_25;
+            int result;
             if (this.hash == 0) {
                 // Variant seed: 0 gives 0*(-79)+1601 = 1601 and 1 gives 1*(-78)+1601 = 1523. XOR
                 // with the same payload hash keeps the two variants apart.
@@ -172,8 +172,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 // A zero result is stored as TYPE_HASH because a zero cache means "not computed".
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            result_25 = this.hash;
-            return result_25;
+            result = this.hash;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

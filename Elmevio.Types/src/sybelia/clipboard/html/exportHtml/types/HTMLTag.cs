@@ -102,20 +102,20 @@ SchemaException.ensure(kind != null);
         {
             if (obj == null)
             {
-                bool retval_0 = false;
-                return retval_0;
+                bool retval = false;
+                return retval;
             }
             else
             {
                 if (object.ReferenceEquals(this, obj))
                 {
-                    bool retval_1 = true;
-                    return retval_1;
+                    bool retval = true;
+                    return retval;
                 }
                 else
                 {
-                    bool retval_2 = HTMLTag.eqName(this, obj) && HTMLTag.eqParams(this, obj) && HTMLTag.eqKind(this, obj);
-                    return retval_2;
+                    bool retval = HTMLTag.eqName(this, obj) && HTMLTag.eqParams(this, obj) && HTMLTag.eqKind(this, obj);
+                    return retval;
                 }
                 
             }

@@ -192,20 +192,20 @@ SchemaException.ensure(this.isTag());
         {
             if (obj == null)
             {
-                bool retval_0 = false;
-                return retval_0;
+                bool retval = false;
+                return retval;
             }
             else if (object.ReferenceEquals(this, obj))
             {
-                bool retval_1 = true;
-                return retval_1;
+                bool retval = true;
+                return retval;
             }
             else
             {
                 // Variants must match before values are compared, so a text item never equals a
                 // tag item. Values are compared with their own Equals.
-                bool retval_2 = this.variant == obj.variant && (this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value));
-                return retval_2;
+                bool retval = this.variant == obj.variant && (this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value));
+                return retval;
             }
             
         }

@@ -146,20 +146,20 @@ SchemaException.ensure(this.isContent());
         {
             if (obj == null)
             {
-                bool retval_0 = false;
-                return retval_0;
+                bool retval = false;
+                return retval;
             }
             else if (object.ReferenceEquals(this, obj))
             {
-                bool retval_1 = true;
-                return retval_1;
+                bool retval = true;
+                return retval;
             }
             else
             {
                 // Two begin kinds both hold null and compare equal. Content kinds compare their
                 // HTMLTagContent with Equals.
-                bool retval_2 = this.variant == obj.variant && (this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value));
-                return retval_2;
+                bool retval = this.variant == obj.variant && (this.value == null ? obj.value == null : obj.value != null && this.value.Equals(obj.value));
+                return retval;
             }
             
         }

@@ -63,13 +63,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
             }
         }
         public virtual bool isExpr() {
-            int tmp_1;
+            int expr;
             if (variant == 0) {
-                tmp_1 = 1;
+                expr = 1;
             } else {
-                tmp_1 = 0;
+                expr = 0;
             }
-            bool result = tmp_1 != 0;
+            bool result = expr != 0;
             return result;
         }
         public virtual bool isInteger() {

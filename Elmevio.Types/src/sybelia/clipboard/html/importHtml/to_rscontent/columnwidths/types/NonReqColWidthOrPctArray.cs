@@ -117,12 +117,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
             // Appends one element at a time through add, so each is checked for null and a new
             // instance is built per element. Concatenating [a, b, c] with [d, e] builds two
             // instances and returns the second, of size 5. An empty obj returns this itself.
-            NonReqColWidthOrPctArray retnReqColWidthOrPctArray_0 = this;
+            NonReqColWidthOrPctArray result = this;
             for (int i = 0; i < obj.size(); i++)
             {
-                retnReqColWidthOrPctArray_0 = retnReqColWidthOrPctArray_0.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            return retnReqColWidthOrPctArray_0;
+            return result;
 
         }
 

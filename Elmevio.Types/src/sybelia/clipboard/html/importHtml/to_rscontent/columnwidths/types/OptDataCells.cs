@@ -116,12 +116,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
             // Rebuilds through add one row at a time, re-checking each and creating one instance
             // per appended row. Appending a 3-row array to a 2-row array yields three new
             // instances, the last of size 5. An empty obj returns this unchanged.
-            OptDataCells retnOptDataCells_0 = this;
+            OptDataCells result = this;
             for (int i = 0; i < obj.size(); i++)
             {
-                retnOptDataCells_0 = retnOptDataCells_0.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            return retnOptDataCells_0;
+            return result;
 
         }
 

@@ -116,12 +116,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
             // Each element of obj passes through add, which checks it and allocates a new wrapper.
             // Appending 4 entries makes 4 intermediate rows. If obj is empty the result is this
             // same instance.
-            OptDataRow retnOptDataRow_0 = this;
+            OptDataRow result = this;
             for (int i = 0; i < obj.size(); i++)
             {
-                retnOptDataRow_0 = retnOptDataRow_0.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            return retnOptDataRow_0;
+            return result;
 
         }
 

@@ -116,12 +116,12 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
             // Copies by repeated add, so each table from obj is checked again and one instance is
             // created per element. Appending 2 tables to 1 creates 2 instances, the last holding
             // 3. Appending an empty list returns this.
-            OptTableContent retnOptTableContent_0 = this;
+            OptTableContent result = this;
             for (int i = 0; i < obj.size(); i++)
             {
-                retnOptTableContent_0 = retnOptTableContent_0.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            return retnOptTableContent_0;
+            return result;
 
         }
 
