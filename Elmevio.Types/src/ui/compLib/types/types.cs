@@ -1217,11 +1217,10 @@ public class RGBColorOption : schema.runtime.datatypes.ImmObject
         h = variant * (variant - 79) + 1601;
         if (value != null)
         {
-          int tmp_1 = h;
           object o = value;
           // Strings take the J# runtime string hash. Any other value, here an RGBColor, uses its
           // own GetHashCode, which agrees with RGBColor equality.
-          h = tmp_1 ^ (!(o is string) ? o.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) o));
+          h = h ^ (!(o is string) ? o.GetHashCode() : com.ms.vjsharp.lang.StringImpl.hashCode((string) o));
         }
         else
         {
@@ -1417,9 +1416,8 @@ public class RGBColors : schema.runtime.datatypes.ImmObject
 
   public virtual RGBColor get(int ix)
   {
-    RGBColor tmp_0 = (RGBColor) arr.get(ix);
     RGBColor result;
-    result = tmp_0;
+    result = (RGBColor) arr.get(ix);
     return result;
   }
 

@@ -101,15 +101,13 @@ namespace elmevio.ui.appLogic.mgrs.types {
                     result = result.add(obj.get(i));
                 }
             }
-            InputKindArray result_9 = result;
-            return result_9;
+            return result;
         }
         
         [com.ms.vjsharp.cor.JavaMethodDescriptor("(I)Lgenrap/ui/appLogic/mgrs/types/InputKind;")]
         public virtual InputKind get(int ix) {
             // The cast holds because only InputKind instances are ever added.
-            InputKind result_10 = ((InputKind)(this.arr.get(ix)));
-            InputKind result = result_10;
+            InputKind result = ((InputKind)(this.arr.get(ix)));
             return result;
         }
         
