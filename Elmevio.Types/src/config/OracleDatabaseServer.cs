@@ -205,12 +205,12 @@ namespace elmevio.config
             // compute the same number.
             if ((this.hash == 0))
             {
-                int h = 1862757852;
+                int h = TYPE_HASH;
                 // Each field gets its own offset before the XOR. The sums wrap on overflow in C#'s
                 // default unchecked context.
                 h = (h ^ (descriptor.GetHashCode() + 1452143807));
                 h = (h ^ (StringImpl.hashCode(user) + -605599461));
-                this.hash = ((h != 0) ? h : 1862757852);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int result = this.hash;
             return result;

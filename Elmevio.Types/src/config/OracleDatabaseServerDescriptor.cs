@@ -231,11 +231,11 @@ namespace elmevio.config
                 }
                 else
                 {
-                    h = (h ^ 824408683);
+                    h = (h ^ TYPE_HASH);
                 }
                 // 0 marks the hash as not yet computed, so a zero result is stored as TYPE_HASH's
                 // value instead.
-                this.hash = ((h != 0) ? h : 824408683);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int result = this.hash;
             return result;

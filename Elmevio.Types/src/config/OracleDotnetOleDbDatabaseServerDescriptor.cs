@@ -203,12 +203,12 @@ namespace elmevio.config
             // StringImpl.hashCode values, which keeps the hash consistent with eq.
             if ((this.hash == 0))
             {
-                int h = 1522628545;
+                int h = TYPE_HASH;
                 // Each field gets a different offset, so swapping provider and datasource usually
                 // changes the hash. The sums wrap on overflow.
                 h = (h ^ (StringImpl.hashCode(provider) + 1808087873));
                 h = (h ^ (StringImpl.hashCode(datasource) + 94146965));
-                this.hash = ((h != 0) ? h : 1522628545);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int result = this.hash;
             return result;

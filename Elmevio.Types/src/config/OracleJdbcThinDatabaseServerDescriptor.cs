@@ -203,12 +203,12 @@ namespace elmevio.config
             // hash consistent with eq.
             if ((this.hash == 0))
             {
-                int h = -372628289;
+                int h = TYPE_HASH;
                 // Each field gets a different offset, so swapping address and database usually
                 // changes the hash. The sums wrap on overflow.
                 h = (h ^ (StringImpl.hashCode(address) + 743603364));
                 h = (h ^ (StringImpl.hashCode(database) + 290080459));
-                this.hash = ((h != 0) ? h : -372628289);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int result = this.hash;
             return result;

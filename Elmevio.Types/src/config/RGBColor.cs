@@ -185,14 +185,14 @@ namespace elmevio.config
             // TYPE_HASH's value so it is not recomputed.
             if ((this.hash == 0))
             {
-                int h = 1719592630;
+                int h = TYPE_HASH;
                 // Each channel gets its own offset before the XOR, so swapping two channel values
                 // usually changes the hash. The sums wrap silently on overflow in the default
                 // unchecked context.
                 h = (h ^ (r + -874699486));
                 h = (h ^ (g + -874699497));
                 h = (h ^ (b + -874699502));
-                this.hash = ((h != 0) ? h : 1719592630);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int result = this.hash;
             return result;

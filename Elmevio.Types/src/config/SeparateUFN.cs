@@ -155,7 +155,7 @@ namespace elmevio.config
             // no, and 2*(2-79)+1601 = 1447 for both. Each is then XORed with TYPE_HASH's value, so
             // the three hashes differ.
             int result = variant * (variant - 79) + 1601;
-            result = (result ^ 469792186);
+            result = (result ^ TYPE_HASH);
             return result;
         }
         

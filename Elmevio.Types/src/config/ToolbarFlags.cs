@@ -359,7 +359,7 @@ namespace elmevio.config
             int hash = this.hash;
             if (hash == 0)
             {
-                hash = 607108076;
+                hash = TYPE_HASH;
                 // Each true constant is the bitwise complement of its false one (~143655781 ==
                 // -143655782). Toggling one flag therefore inverts every bit of the result, and
                 // toggling two restores it. Flag sets that differ in an even number of flags share
@@ -376,7 +376,7 @@ namespace elmevio.config
                 hash ^= !dataToolbar ? -1170024738 : 1170024737;
                 // A result of 0 would look like an empty cache and be recomputed on every call, so
                 // it is replaced by the type constant.
-                hash = ((hash == 0) ? 607108076 : hash);
+                hash = ((hash == 0) ? TYPE_HASH : hash);
                 this.hash = hash;
             }
 

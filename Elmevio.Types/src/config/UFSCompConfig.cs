@@ -152,14 +152,14 @@ namespace elmevio.config
             int hash = this.hash;
             if (hash == 0)
             {
-                hash = -1554151245;
+                hash = TYPE_HASH;
                 hash ^= !userMode ? 1766067873 : -1766067874;
                 // Needs compOpts to be non-null. Its hash plus a fixed offset is folded into the
                 // running value.
                 hash ^= compOpts.GetHashCode() + -2099683041;
                 // 0 is reserved for an empty cache, so a zero result is replaced by the type
                 // constant.
-                hash = ((hash == 0) ? -1554151245 : hash);
+                hash = ((hash == 0) ? TYPE_HASH : hash);
                 this.hash = hash;
             }
 

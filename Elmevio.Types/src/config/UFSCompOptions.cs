@@ -99,11 +99,11 @@ namespace elmevio.config
             int hash = this.hash;
             if (hash == 0)
             {
-                hash = 1160326989;
+                hash = TYPE_HASH;
                 // Needs a non-null mode. Equal modes hash alike, so this stays consistent with eq.
                 hash ^= ufsWorkingMode.GetHashCode() + -1097695134;
                 // Zero is kept to mean an empty cache.
-                hash = ((hash == 0) ? 1160326989 : hash);
+                hash = ((hash == 0) ? TYPE_HASH : hash);
                 this.hash = hash;
             }
 

@@ -224,11 +224,11 @@ namespace elmevio.config
                 else
                 {
                     // Tag-only variants XOR in the type constant instead of a value hash.
-                    hash ^= 539744050;
+                    hash ^= TYPE_HASH;
                 }
 
                 // Zero is reserved for an empty cache, so it is replaced.
-                hash = ((hash == 0) ? 539744050 : hash);
+                hash = ((hash == 0) ? TYPE_HASH : hash);
                 this.hash = hash;
             }
 

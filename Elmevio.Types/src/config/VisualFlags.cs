@@ -277,7 +277,7 @@ namespace elmevio.config
             int hash = this.hash;
             if (hash == 0)
             {
-                hash = 321890055;
+                hash = TYPE_HASH;
                 // Each true constant is the bitwise complement of its false one (~-1467528715 ==
                 // 1467528714). Toggling one flag therefore inverts every bit of the result, and
                 // toggling two restores it. Instances that differ in an even number of flags share
@@ -291,7 +291,7 @@ namespace elmevio.config
                 hash ^= !showToolbox ? 1255576537 : -1255576538;
                 // A zero result would read as an empty cache, so it is replaced by the type
                 // constant.
-                hash = ((hash == 0) ? 321890055 : hash);
+                hash = ((hash == 0) ? TYPE_HASH : hash);
                 this.hash = hash;
             }
 

@@ -138,7 +138,7 @@ namespace elmevio.logic.intf.appliers {
             // A hash of 0 means "not computed yet". The fields are readonly, so a value computed
             // once stays valid for this instance.
             if ((this.hash == 0)) {
-                int h = 1900619118;
+                int h = TYPE_HASH;
                 object _0 = this.rep;
                 // Each field adds its own offset before the XOR, so moving an equal value into a
                 // different field changes the hash.
@@ -148,7 +148,7 @@ namespace elmevio.logic.intf.appliers {
                 object _2 = this.fileState;
                 h ^= (((_2 != null) ? _2.GetHashCode() : 0) + -563650267);
                 // A computed 0 is stored as the type seed, so a filled cache never reads as empty.
-                this.hash = ((h != 0) ? h : 1900619118);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -287,11 +287,11 @@ namespace elmevio.logic.intf.appliers {
                 else {
                     // Only a variant without a value gets here, because the two-argument
                     // constructor rejects a null value.
-                    h ^= 624316291;
+                    h ^= TYPE_HASH;
                 }
                 // A hash of 0 means "not computed yet". A computed 0 is therefore stored as
                 // TYPE_HASH; otherwise the value would be recomputed on every call.
-                this.hash = ((h != 0) ? h : 624316291);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -404,7 +404,7 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -1550901814;
+                int h = TYPE_HASH;
                 object _0 = this.filePath;
                 // A null path adds only the offset 2059920657, so a state without a path still
                 // gets a fixed hash.
@@ -414,7 +414,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (this.isChanged ? 922885850 : -922885851);
                 // A computed 0 is replaced by the type seed, so the cache never looks empty after
                 // it has been filled.
-                this.hash = ((h != 0) ? h : -1550901814);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -495,11 +495,11 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -1576949969;
+                int h = TYPE_HASH;
                 // There is no null check here. create and setPath both reject a null path and the
                 // constructor is private, so path is never null at this point.
                 h ^= (this.path.GetHashCode() + -605765259);
-                this.hash = ((h != 0) ? h : -1576949969);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -580,10 +580,10 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -1714823391;
+                int h = TYPE_HASH;
                 // As with SaveGrsCmd, path is non-null by construction, so it is not guarded.
                 h ^= (this.path.GetHashCode() + -605765259);
-                this.hash = ((h != 0) ? h : -1714823391);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -664,10 +664,10 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -1187373062;
+                int h = TYPE_HASH;
                 // path is non-null by construction, so it is not guarded.
                 h ^= (this.path.GetHashCode() + -605765259);
-                this.hash = ((h != 0) ? h : -1187373062);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -765,13 +765,13 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -2090124674;
+                int h = TYPE_HASH;
                 // The addition is unchecked and wraps. For example, ix = int.MaxValue plus
                 // -1345880449 gives a positive sum with no exception. Because ix and ixx use
                 // different offsets, swapping the two values usually changes the hash.
                 h ^= (this.ix + -1345880449);
                 h ^= (this.ixx + 1227379161);
-                this.hash = ((h != 0) ? h : -2090124674);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;
@@ -880,13 +880,13 @@ namespace elmevio.logic.intf.appliers {
         }
         public override int GetHashCode() {
             if ((this.hash == 0)) {
-                int h = -1022327808;
+                int h = TYPE_HASH;
                 h ^= (this.path.GetHashCode() + -605765259);
                 // path and label are both non-null because of the checks in create and the set
                 // methods, so neither call is guarded. StringImpl.hashCode is the same string hash
                 // the option type uses for string payloads.
                 h ^= (com.ms.vjsharp.lang.StringImpl.hashCode(this.label) + -1602565212);
-                this.hash = ((h != 0) ? h : -1022327808);
+                this.hash = ((h != 0) ? h : TYPE_HASH);
             }
             int ret = this.hash;
             return ret;

@@ -74,7 +74,7 @@ namespace elmevio.logic.intf.types {
             // Zero means the hash is not yet computed, so a result of zero is replaced by
             // TYPE_HASH and the cache still takes hold.
             if (this.hash == 0) {
-                h = -403037539;
+                h = TYPE_HASH;
                 // userId is non-null by construction. Strings hash through StringImpl.hashCode
                 // here, as in StepCount.
                 h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598);

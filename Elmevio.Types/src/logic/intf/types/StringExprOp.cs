@@ -112,7 +112,7 @@ namespace elmevio.logic.intf.types {
             // Each field's hash gets its own offset before the XOR, so swapping values between
             // fields changes the result.
             if (this.hash == 0) {
-                h = -151999929;
+                h = TYPE_HASH;
                 // value and operator_ are dereferenced without a null check. This relies on the
                 // guards in create and the setters.
                 h = h ^ (value.GetHashCode() + -1593319903);

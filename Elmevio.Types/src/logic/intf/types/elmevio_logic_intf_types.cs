@@ -271,14 +271,14 @@ namespace elmevio.logic.intf.types {
                 {
                     // This literal equals TYPE_HASH. If it changes, change TYPE_HASH and the zero
                     // fallback below along with it.
-                    h = 977333481;
+                    h = TYPE_HASH;
                     h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
                     // scale is dereferenced without a null test. This relies on create and
                     // setScale rejecting null.
                     h = h ^ (this.scale.GetHashCode() + -1596041734);
                     this.hash = ((h != 0)
                                    ? h
-                                   : 977333481);
+                                   : TYPE_HASH);
                 }
             int r1 = this.hash;
             return r1;
@@ -441,7 +441,7 @@ namespace elmevio.logic.intf.types {
                 {
                     // This literal equals TYPE_HASH. Keep it in step with the constant and with
                     // the zero fallback below.
-                    h = 263534286;
+                    h = TYPE_HASH;
                     h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
                     // Both dictionaries are dereferenced directly. This relies on create and the
                     // setters having rejected null.
@@ -449,7 +449,7 @@ namespace elmevio.logic.intf.types {
                     h = h ^ (this.vparams.GetHashCode() + -1752880596);
                     this.hash = ((h != 0)
                                    ? h
-                                   : 263534286);
+                                   : TYPE_HASH);
                 }
             int r1 = this.hash;
             return r1;
@@ -602,7 +602,7 @@ namespace elmevio.logic.intf.types {
                 {
                     // This literal equals TYPE_HASH. Keep it in step with the constant and with
                     // the zero fallback below.
-                    h = 1850488139;
+                    h = TYPE_HASH;
                     h = h ^ (com.ms.vjsharp.lang.StringImpl.hashCode(this.userId) + 2134472598);
                     h = h ^ (this.headersPresence.GetHashCode() + -1090274479);
                     // The count is added directly and wraps on overflow. For example, 0
@@ -610,7 +610,7 @@ namespace elmevio.logic.intf.types {
                     h = h ^ (this.pagesCount + 63491323);
                     this.hash = ((h != 0)
                                    ? h
-                                   : 1850488139);
+                                   : TYPE_HASH);
                 }
             int r1 = this.hash;
             return r1;

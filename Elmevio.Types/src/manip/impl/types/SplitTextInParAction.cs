@@ -184,7 +184,7 @@ namespace elmevio.manip.impl.types
 		{
 			if (this.hash == 0)
 			{
-				int v = 1364310219;
+				int v = TYPE_HASH;
 				// Each field is offset by its own constant before the XOR. For pos = 1000 the term
 				// is 1227386604. Large values wrap in an unchecked context instead of throwing.
 				v = v ^ (this.pos + 1227385604);
@@ -192,7 +192,7 @@ namespace elmevio.manip.impl.types
 				v = v ^ (this.cPos - 606169023);
 				// A zero result is swapped for the seed, so the cache never holds 0. Otherwise
 				// every call would recompute the hash.
-				this.hash = ((v != 0) ? v : 1364310219);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

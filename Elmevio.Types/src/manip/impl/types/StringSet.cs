@@ -242,7 +242,7 @@ namespace elmevio.manip.impl.types
 					v = v ^ ((v1 is string) ? StringImpl.hashCode((string)v1) : (v1.GetHashCode()));
 				}
 				// An empty set leaves v at 0, so its hash is 1814675057.
-				this.hash = ((v != 0) ? v : 1814675057);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

@@ -136,12 +136,12 @@ namespace elmevio.manip.impl.types
 		{
 			if (this.hash == 0)
 			{
-				int v = 1814677808;
+				int v = TYPE_HASH;
 				// StringImpl.hashCode gives the Java string hash, which depends only on the
 				// characters. For "a" it is 97, which makes this term 1227391026.
 				v = v ^ (StringImpl.hashCode(this.val) + 1227390929);
 				// A zero result is swapped for the seed, so the cache never holds 0.
-				this.hash = ((v != 0) ? v : 1814677808);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

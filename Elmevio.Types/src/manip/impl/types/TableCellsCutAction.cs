@@ -239,7 +239,7 @@ namespace elmevio.manip.impl.types
 		{
 			if (this.hash == 0)
 			{
-				int v = 758278677;
+				int v = TYPE_HASH;
 				// The offsets for pos, ixCB and ixCE match those in the other action types, so
 				// equal values give equal terms across types. Only the seed keeps the types apart.
 				v = v ^ (this.pos + 1227385604);
@@ -250,7 +250,7 @@ namespace elmevio.manip.impl.types
 				v = v ^ (this.ixCE - 605953247);
 				v = v ^ (this.ixRE - 605952782);
 				// A zero result is swapped for the seed, so the cache never holds 0.
-				this.hash = ((v != 0) ? v : 758278677);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

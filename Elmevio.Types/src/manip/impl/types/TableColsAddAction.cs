@@ -180,14 +180,14 @@ namespace elmevio.manip.impl.types
 		{
 			if (this.hash == 0)
 			{
-				int v = 382175094;
+				int v = TYPE_HASH;
 				v = v ^ (this.pos + 1227385604);
 				v = v ^ (this.ixCB - 605953250);
 				// For colCount = 3 the term is 2126054594. A colCount above 21429056 makes the sum
 				// wrap to a negative value in an unchecked context.
 				v = v ^ (this.colCount + 2126054591);
 				// A zero result is swapped for the seed, so the cache never holds 0.
-				this.hash = ((v != 0) ? v : 382175094);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

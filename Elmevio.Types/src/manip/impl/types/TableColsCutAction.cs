@@ -235,7 +235,7 @@ namespace elmevio.manip.impl.types
 		{
 			if (this.hash == 0)
 			{
-				int v = 1940395095;
+				int v = TYPE_HASH;
 				v = v ^ (this.pos + 1227385604);
 				v = v ^ (this.ixCB - 605953250);
 				v = v ^ (this.ixCE - 605953247);
@@ -244,7 +244,7 @@ namespace elmevio.manip.impl.types
 				// with the rest.
 				v = v ^ ((this.table).GetHashCode() - 1595176834);
 				// A zero result is swapped for the seed, so the cache never holds 0.
-				this.hash = ((v != 0) ? v : 1940395095);
+				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
 			int r = this.hash;
 			return r;

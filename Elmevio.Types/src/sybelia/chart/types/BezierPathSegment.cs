@@ -125,7 +125,7 @@ namespace elmevio.sybelia.chart.types
             // fields never change.
             if (this.hash == 0)
             {
-                int h = 441632463;
+                int h = TYPE_HASH;
                 // Each field is mixed in with its own offset, so where a hash value sits affects
                 // the result.
                 h ^= this.coords.GetHashCode() + 1615752558;

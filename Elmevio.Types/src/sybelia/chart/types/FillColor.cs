@@ -244,7 +244,7 @@ namespace elmevio.sybelia.chart.types
                 else
                 {
                     // The transparent kind has no value, so a fixed constant is mixed in instead.
-                    h ^= 862086016;
+                    h ^= TYPE_HASH;
                 }
                 // A 0 result would read as "not computed", so TYPE_HASH is cached instead.
                 this.hash = h == 0 ? TYPE_HASH : h;

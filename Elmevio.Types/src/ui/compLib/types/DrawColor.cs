@@ -205,13 +205,13 @@ namespace elmevio.ui.compLib.types
 			int hashValue;
 			if (this.hash == 0)
 			{
-				hashValue = 2124733535;
+				hashValue = TYPE_HASH;
 				// base can be dereferenced without a check because create and setBase reject null.
 				hashValue ^= this.@base.GetHashCode() + -606182367;
 				hashValue ^= (object) this.alphaChannel != null ? this.alphaChannel.GetHashCode() + 532007701 : 532007701;
 				// If the mix comes out as 0, the type constant is stored instead. Otherwise the
 				// cache would look empty and the hash would be recomputed on every call.
-				this.hash = hashValue != 0 ? hashValue : 2124733535;
+				this.hash = hashValue != 0 ? hashValue : TYPE_HASH;
 			}
 			int result = this.hash;
 			return result;

@@ -374,7 +374,7 @@ namespace elmevio.ui.compLib.types
 			int hashValue;
 			if (this.hash == 0)
 			{
-				hashValue = -762481800;
+				hashValue = TYPE_HASH;
 				// Each field gets its own offset, so equal values in different fields do not
 				// cancel. With x1 = y1 = 5, the terms are 5 + -1345880055 and 5 + -1345880024,
 				// which differ, whereas XOR of the bare values would give 0. The additions wrap on
@@ -390,7 +390,7 @@ namespace elmevio.ui.compLib.types
 				hashValue ^= this.color.GetHashCode() + -1610449901;
 				// A zero mix is replaced by the type constant, so the cache is never mistaken for
 				// empty.
-				this.hash = hashValue != 0 ? hashValue : -762481800;
+				this.hash = hashValue != 0 ? hashValue : TYPE_HASH;
 			}
 			int result = this.hash;
 			return result;

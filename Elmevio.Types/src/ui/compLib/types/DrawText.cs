@@ -274,7 +274,7 @@ namespace elmevio.ui.compLib.types
 			int hashValue;
 			if (this.hash == 0)
 			{
-				hashValue = -762246991;
+				hashValue = TYPE_HASH;
 				hashValue ^= this.x + -874699480;
 				hashValue ^= this.y + -874699479;
 				// Content-based string hash, matching the content comparison in eqText, so equal
@@ -284,7 +284,7 @@ namespace elmevio.ui.compLib.types
 				hashValue ^= this.font.GetHashCode() + -606049889;
 				// A zero mix is replaced by the type constant, so the cache is never mistaken for
 				// empty.
-				this.hash = hashValue != 0 ? hashValue : -762246991;
+				this.hash = hashValue != 0 ? hashValue : TYPE_HASH;
 			}
 			int result = this.hash;
 			return result;

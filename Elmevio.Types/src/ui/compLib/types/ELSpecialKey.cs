@@ -238,7 +238,7 @@ namespace elmevio.ui.compLib.types
 			int hashValue;
 			if (this.hash == 0)
 			{
-				hashValue = -2112061715;
+				hashValue = TYPE_HASH;
 				// Each flag's two constants are bitwise complements (~1227371097 == -1227371098).
 				// Toggling one modifier therefore inverts every bit of the mix. For example, the
 				// same key with and without Alt gives h and ~h before the zero substitution.
@@ -249,7 +249,7 @@ namespace elmevio.ui.compLib.types
 				hashValue ^= this.key.GetHashCode() + 1227380495;
 				// A zero mix is replaced by the type constant, so the cache is never mistaken for
 				// empty.
-				this.hash = hashValue != 0 ? hashValue : -2112061715;
+				this.hash = hashValue != 0 ? hashValue : TYPE_HASH;
 			}
 			int result = this.hash;
 			return result;

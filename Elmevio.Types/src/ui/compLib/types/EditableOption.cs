@@ -214,11 +214,11 @@ namespace elmevio.ui.compLib.types
 				else
 				{
 					// Only "no" reaches here, so its hash is 1523 ^ 1014879257.
-					hashValue ^= 1014879257;
+					hashValue ^= TYPE_HASH;
 				}
 				// A zero mix is replaced by the type constant, so the cache is never mistaken for
 				// empty.
-				this.hash = hashValue != 0 ? hashValue : 1014879257;
+				this.hash = hashValue != 0 ? hashValue : TYPE_HASH;
 			}
 			int result = this.hash;
 			return result;

@@ -150,9 +150,9 @@ namespace elmevio.ui.appLogic.filter.types
 		{
 			if (this.hash == 0)
 			{
-				int hashCode = 758481143;
+				int hashCode = TYPE_HASH;
 				hashCode ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.id) + -1345880469;
-				this.hash = ((hashCode != 0) ? hashCode : 758481143);
+				this.hash = ((hashCode != 0) ? hashCode : TYPE_HASH);
 			}
 			int result = this.hash;
 			return result;

@@ -308,11 +308,11 @@ namespace elmevio.ui.appLogic.filter.types
 		{
 			if (this.hash == 0)
 			{
-				int hashCode = 1340165095;
+				int hashCode = TYPE_HASH;
 				hashCode ^= this.arg.GetHashCode() + 1227371270;
 				hashCode ^= this.op.GetHashCode() + -1345880271;
 				hashCode ^= this.args.GetHashCode() + -606196179;
-				this.hash = ((hashCode != 0) ? hashCode : 1340165095);
+				this.hash = ((hashCode != 0) ? hashCode : TYPE_HASH);
 			}
 			int result = this.hash;
 			return result;

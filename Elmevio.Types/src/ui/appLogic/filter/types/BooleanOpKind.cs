@@ -132,7 +132,7 @@ namespace elmevio.ui.appLogic.filter.types
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int num = this.variant * (this.variant - 79) + 1601 ^ -1789939907;
+			int num = this.variant * (this.variant - 79) + 1601 ^ TYPE_HASH;
 			return num;
 		}
 

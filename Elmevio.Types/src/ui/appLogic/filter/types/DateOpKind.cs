@@ -253,7 +253,7 @@ namespace elmevio.ui.appLogic.filter.types
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int num = this.variant * (this.variant - 79) + 1601 ^ -1888836989;
+			int num = this.variant * (this.variant - 79) + 1601 ^ TYPE_HASH;
 			return num;
 		}
 

@@ -309,11 +309,11 @@ namespace elmevio.ui.appLogic.filter.types
 		{
 			if (this.hash == 0)
 			{
-				int hashCode = 766617522;
+				int hashCode = TYPE_HASH;
 				hashCode ^= this.type.GetHashCode() + -605623158;
 				hashCode ^= this.envRef.GetHashCode() + 1672265142;
 				hashCode ^= this.link.GetHashCode() + -605876918;
-				this.hash = ((hashCode != 0) ? hashCode : 766617522);
+				this.hash = ((hashCode != 0) ? hashCode : TYPE_HASH);
 			}
 			int result = this.hash;
 			return result;

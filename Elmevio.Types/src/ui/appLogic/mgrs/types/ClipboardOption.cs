@@ -328,11 +328,11 @@ namespace elmevio.ui.appLogic.mgrs.types
         {
           // A payload-free option mixes in the type constant so its hash differs from the bare
           // seed.
-          code ^= -1842675317;
+          code ^= TYPE_HASH;
         }
         // Zero is reserved for "not cached", so a computed 0 becomes the type constant. The fields
         // are immutable, so computing this twice yields the same number.
-        this.hash = ((code != 0) ? code : -1842675317);
+        this.hash = ((code != 0) ? code : TYPE_HASH);
       }
       int result = this.hash;
       return result;

@@ -312,7 +312,7 @@ namespace elmevio.ui.appLogic.mgrs.types
       bool notCached = code == 0;
       if (notCached)
       {
-        code = 343512870;
+        code = TYPE_HASH;
         // Fields are dereferenced directly here, which relies on the non-null rule enforced at
         // creation.
         int linkPathHash = this.linkPath.GetHashCode();
@@ -327,7 +327,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // Zero is the "not cached" marker, so a computed 0 becomes the type constant.
         if (code == 0)
         {
-          finalCode = 343512870;
+          finalCode = TYPE_HASH;
         }
         else
         {

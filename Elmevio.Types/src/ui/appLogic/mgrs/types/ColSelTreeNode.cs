@@ -397,7 +397,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         }
         else
         {
-          code ^= 1363328954;
+          code ^= TYPE_HASH;
         }
         // Zero is reserved for "not cached", so a computed 0 is stored as the type constant
         // instead.
@@ -406,7 +406,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         int finalCode;
         if (isZero)
         {
-          finalCode = 1363328954;
+          finalCode = TYPE_HASH;
         }
         else
         {

@@ -274,10 +274,10 @@ namespace elmevio.ui.appLogic.mgrs.types
         else
         {
           // None has no colour to mix in, so its hash is 1601 XOR the type constant.
-          code ^= -1763052136;
+          code ^= TYPE_HASH;
         }
         // Zero marks "not cached", so a computed 0 is replaced by the type constant.
-        this.hash = ((code != 0) ? code : -1763052136);
+        this.hash = ((code != 0) ? code : TYPE_HASH);
       }
       int result = this.hash;
       return result;

@@ -340,7 +340,7 @@ namespace elmevio.ui.appLogic.mgrs.types
       bool notCached = code == 0;
       if (notCached)
       {
-        code = 102995179;
+        code = TYPE_HASH;
         // Each field is offset by its own constant before the XOR, so ix 0 and ixx 0 still mix in
         // different numbers. Sums wrap on overflow; for example, ixx = int.MaxValue plus
         // 1227379161 wraps to a negative number.
@@ -355,7 +355,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // Zero marks "not cached", so a computed 0 is stored as the type constant.
         if (code == 0)
         {
-          finalCode = 102995179;
+          finalCode = TYPE_HASH;
         }
         else
         {

@@ -177,13 +177,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 				}
 				else {
 					// Payload-less variants mix in the same constant as TYPE_HASH.
-					o = o ^ -149792999;
+					o = o ^ TYPE_HASH;
 				}
 
 
 				// A computed 0 is replaced by the type constant so that the cache test above does
 				// not recompute on every call.
-				this.hash = o != 0 ? o : -149792999;
+				this.hash = o != 0 ? o : TYPE_HASH;
 
 			}
 			return this.hash;

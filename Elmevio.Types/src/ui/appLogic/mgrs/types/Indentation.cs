@@ -139,7 +139,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			if (this.hash == 0) {
 				// Seeded with TYPE_HASH. Each field hash gets its own offset before the XOR, so
 				// the two fields do not contribute alike.
-				int o = -641434199;
+				int o = TYPE_HASH;
 
 				// Fields are non-null by construction, so no null check is needed here.
 				o = o ^ (this.indentationBy.GetHashCode () + -1705497424);
@@ -148,7 +148,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 
 				// 0 marks "not computed", so a computed 0 is swapped for the seed.
-				this.hash = o != 0 ? o : -641434199;
+				this.hash = o != 0 ? o : TYPE_HASH;
 
 			}
 			return this.hash;

@@ -145,7 +145,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public override int GetHashCode ()
 		{
-			int o = (this.variant * (this.variant - 79) + 1601) ^ 1118777565;
+			int o = (this.variant * (this.variant - 79) + 1601) ^ TYPE_HASH;
 
 
 			return o;

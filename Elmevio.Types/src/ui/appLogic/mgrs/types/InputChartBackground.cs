@@ -241,7 +241,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			if (this.hash == 0) {
 				// Seeded with TYPE_HASH. Each field hash plus a per-field offset is XORed in.
-				int o = 842863266;
+				int o = TYPE_HASH;
 
 				// Strings are hashed through the J# runtime's Java string hash rather than
 				// String.GetHashCode.
@@ -255,7 +255,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 
 				// 0 marks "not computed", so a computed 0 becomes the seed.
-				this.hash = o != 0 ? o : 842863266;
+				this.hash = o != 0 ? o : TYPE_HASH;
 
 			}
 			return this.hash;

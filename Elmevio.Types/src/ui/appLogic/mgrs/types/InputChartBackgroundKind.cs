@@ -126,7 +126,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// </summary>
 		public override int GetHashCode ()
 		{
-			int o = (this.variant * (this.variant - 79) + 1601) ^ -764239530;
+			int o = (this.variant * (this.variant - 79) + 1601) ^ TYPE_HASH;
 
 
 			return o;

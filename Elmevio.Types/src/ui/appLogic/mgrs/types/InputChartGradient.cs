@@ -130,7 +130,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public override int GetHashCode ()
 		{
 			if (this.hash == 0) {
-				int o = -936017500;
+				int o = TYPE_HASH;
 
 				// Because the offsets differ, swapping the colours usually changes the hash. Equal
 				// offsets would make the mix symmetric.
@@ -139,7 +139,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 
 
 				// 0 marks "not computed", so a computed 0 is replaced by the seed.
-				this.hash = o != 0 ? o : -936017500;
+				this.hash = o != 0 ? o : TYPE_HASH;
 
 			}
 			return this.hash;

@@ -202,7 +202,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
             int result;
             if ((this.hash == 0))
             {
-                result = -233188235;
+                result = TYPE_HASH;
                 result = (result ^ (this.toEnt.GetHashCode() + -1594787552));
                 result = (result ^ (this.fromEnt.GetHashCode() + 1296941457));
                 result = (result ^ (this.relLink.GetHashCode() + -1313814301));
@@ -212,7 +212,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
                 result = (result ^ ((this.ufName != null) ? (com.ms.vjsharp.lang.StringImpl.hashCode(this.ufName) + 2121766412) : 2121766412));
                 // The literal equals TYPE_HASH. It replaces a result of 0 so the cache never holds
                 // the "not computed" marker.
-                this.hash = ((result != 0) ? result : -233188235);
+                this.hash = ((result != 0) ? result : TYPE_HASH);
             }
             result = this.hash;
             return result;

@@ -177,11 +177,11 @@ namespace elmevio.ui.appLogic.ufscomp.types
                 {
                     // Variants without a payload XOR in the TYPE_HASH value in place of a payload
                     // hash.
-                    result = (result ^ 2101280353);
+                    result = (result ^ TYPE_HASH);
                 }
                 // A computed 0 is replaced by TYPE_HASH so the cache never holds the "not
                 // computed" marker.
-                this.hash = ((result != 0) ? result : 2101280353);
+                this.hash = ((result != 0) ? result : TYPE_HASH);
             }
             result = this.hash;
             return result;

@@ -258,11 +258,11 @@ namespace elmevio.ui.appLogic.ufscomp.types
                 }
                 else
                 {
-                    result = (result ^ -705354555);
+                    result = (result ^ TYPE_HASH);
                 }
                 // The literal equals TYPE_HASH and stands in for a computed 0, which would mean
                 // "not computed".
-                this.hash = ((result != 0) ? result : -705354555);
+                this.hash = ((result != 0) ? result : TYPE_HASH);
             }
             result = this.hash;
             return result;

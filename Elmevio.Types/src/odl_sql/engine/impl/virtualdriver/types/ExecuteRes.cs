@@ -93,11 +93,11 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
                 // Each field's hash gets its own offset before being XORed in. Without the
                 // offsets, two fields with equal hashes would cancel out. Non-null fields are
                 // required here, and create and the setters enforce them.
-                int num = -1762134773;
+                int num = TYPE_HASH;
                 num ^= (this.rowsets.GetHashCode() + -1016205861);
                 num ^= (this.stmt.GetHashCode() + -605657832);
                 // Zero is kept as the "not computed" marker, so a computed zero becomes TYPE_HASH.
-                this.hash = ((num != 0) ? num : -1762134773);
+                this.hash = ((num != 0) ? num : TYPE_HASH);
             }
             return this.hash;
         }

@@ -88,7 +88,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
         {
             if (this.hash == 0)
             {
-                int num = -1531402383;
+                int num = TYPE_HASH;
                 // The two constants are bitwise complements: ~623886130 = -623886131. So true and
                 // false contribute opposite bit patterns.
                 num ^= ((!this.crossCut) ? -623886131 : 623886130);
@@ -96,7 +96,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
                 num ^= (this.res.GetHashCode() + 1227387216);
                 // A computed zero becomes TYPE_HASH, so zero stays free as the "not computed"
                 // marker.
-                this.hash = ((num != 0) ? num : -1531402383);
+                this.hash = ((num != 0) ? num : TYPE_HASH);
             }
             return this.hash;
         }

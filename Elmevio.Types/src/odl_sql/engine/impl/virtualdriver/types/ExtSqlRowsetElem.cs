@@ -114,14 +114,14 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
             {
                 // Each field's hash is shifted by its own constant before the XOR. This stops two
                 // fields with equal hashes from cancelling each other.
-                int num = 389181412;
+                int num = TYPE_HASH;
                 // The alias uses Java string hashing, which agrees with the content-based
                 // comparison in eqTableAlias.
                 num ^= (StringImpl.hashCode(this.tableAlias) + 668122226);
                 num ^= (this.cols.GetHashCode() + -606139325);
                 num ^= (this.rowset.GetHashCode() + 2045429144);
                 // A computed zero becomes TYPE_HASH, so the cache test treats the hash as stored.
-                this.hash = ((num != 0) ? num : 389181412);
+                this.hash = ((num != 0) ? num : TYPE_HASH);
             }
             return this.hash;
         }

@@ -98,11 +98,11 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
             {
                 // Each field's hash gets a separate offset before the XOR, so equal hashes from
                 // the two fields do not cancel. GetHashCode depends on both fields being non-null.
-                int num = -1459560914;
+                int num = TYPE_HASH;
                 num ^= (this.fromClause.GetHashCode() + -402404599);
                 num ^= (this.env.GetHashCode() + 1227375005);
                 // Zero marks "not computed", so a computed zero is replaced by TYPE_HASH.
-                this.hash = ((num != 0) ? num : -1459560914);
+                this.hash = ((num != 0) ? num : TYPE_HASH);
             }
             return this.hash;
         }

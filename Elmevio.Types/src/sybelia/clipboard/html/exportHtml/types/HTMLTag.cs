@@ -175,14 +175,14 @@ SchemaException.ensure(kind != null);
         {
             if (this.hash == 0)
             {
-                int h = 1954063343;
+                int h = TYPE_HASH;
                 h ^= StringImpl.hashCode(this.name) + -605825061;
                 h ^= this.@params.GetHashCode() + 1975075542;
                 h ^= this.kind.GetHashCode() + -605906716;
                 // A result of exactly 0 is replaced by the seed. Otherwise the cache would look
                 // empty and be recomputed on every call. The seed literal equals TYPE_HASH, so
                 // keep the two the same.
-                this.hash = h != 0?h:1954063343;
+                this.hash = h != 0?h:TYPE_HASH;
             }
             
             int retval = this.hash;

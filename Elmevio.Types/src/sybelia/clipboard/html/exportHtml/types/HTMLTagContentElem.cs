@@ -233,12 +233,12 @@ SchemaException.ensure(this.isTag());
                 }
                 else
                 {
-                    h ^= 668850233;
+                    h ^= TYPE_HASH;
                 }
                 
                 // A zero result is swapped for TYPE_HASH's value. The cache uses 0 for "not
                 // computed", so a stored 0 would be recomputed on every call.
-                this.hash = h != 0?h:668850233;
+                this.hash = h != 0?h:TYPE_HASH;
             }
             
             int retval = this.hash;

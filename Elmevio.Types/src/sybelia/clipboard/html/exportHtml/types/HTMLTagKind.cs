@@ -185,11 +185,11 @@ SchemaException.ensure(this.isContent());
                 {
                     // Begin has no value, so the type constant is mixed in instead of a value
                     // hash.
-                    h ^= 2126169123;
+                    h ^= TYPE_HASH;
                 }
                 
                 // Zero is remapped because the cache treats 0 as "not yet computed".
-                this.hash = h != 0?h:2126169123;
+                this.hash = h != 0?h:TYPE_HASH;
             }
             
             int retval = this.hash;

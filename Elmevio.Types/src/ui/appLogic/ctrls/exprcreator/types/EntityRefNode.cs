@@ -278,7 +278,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
             int val_;
             if (this.hash == 0)
             {
-                val_ = 766617522;
+                val_ = TYPE_HASH;
                 // Each field hash gets its own offset before the XOR, so two fields with the same
                 // hash do not cancel each other out.
                 val_ = val_ ^ (this.type.GetHashCode() + -605623158);
@@ -290,7 +290,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
                 // 0 is the "not computed" marker, so a zero result is replaced by the type
                 // constant; otherwise it would be recomputed on every call. Threads that race here
                 // all compute and write the same value.
-                val_ = ((val_ != 0) ? val_ : 766617522);
+                val_ = ((val_ != 0) ? val_ : TYPE_HASH);
                 this.hash = val_;
             }
             int result = this.hash;

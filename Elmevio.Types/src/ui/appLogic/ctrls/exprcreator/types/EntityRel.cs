@@ -194,7 +194,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
             int val_;
             if (this.hash == 0)
             {
-                val_ = 1263390102;
+                val_ = TYPE_HASH;
                 // The per-field offsets keep link and toEntity from cancelling when their hashes
                 // are equal. Without them, any relation whose two parts hash alike would hash to
                 // the bare type constant.
@@ -202,7 +202,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
                 val_ = val_ ^ (this.toEntity.GetHashCode() + 612371342);
                 // A zero result would read as "not computed", so it is replaced by the type
                 // constant.
-                val_ = ((val_ != 0) ? val_ : 1263390102);
+                val_ = ((val_ != 0) ? val_ : TYPE_HASH);
                 this.hash = val_;
             }
             int result = this.hash;

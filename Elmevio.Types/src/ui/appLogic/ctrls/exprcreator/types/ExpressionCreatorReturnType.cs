@@ -244,7 +244,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
             // variant 0 gives 1601, variant 1 gives 1523 and variant 3 gives 1373, so all eight
             // kinds get distinct values. The result is not cached, since it costs only a few
             // integer operations.
-            int result = this.variant * (this.variant - 79) + 1601 ^ 1973310974;
+            int result = this.variant * (this.variant - 79) + 1601 ^ TYPE_HASH;
             return result;
         }
         

@@ -191,14 +191,14 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
             int val_;
             if (this.hash == 0)
             {
-                val_ = -1025826891;
+                val_ = TYPE_HASH;
                 // Separate offsets keep a spec whose name equals its field from hashing to the
                 // bare type constant. Without them, the two equal string hashes would cancel in
                 // the XOR.
                 val_ = val_ ^ (StringImpl.hashCode(this.name) + -605825061);
                 val_ = val_ ^ (StringImpl.hashCode(this.field) + -1607864918);
                 // 0 marks the cache as empty, so a zero result is swapped for the type constant.
-                val_ = ((val_ != 0) ? val_ : -1025826891);
+                val_ = ((val_ != 0) ? val_ : TYPE_HASH);
                 this.hash = val_;
             }
             int result = this.hash;

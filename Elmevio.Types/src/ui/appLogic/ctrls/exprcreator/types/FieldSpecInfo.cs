@@ -168,14 +168,14 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
             int val_;
             if (this.hash == 0)
             {
-                val_ = -1672669693;
+                val_ = TYPE_HASH;
                 val_ = val_ ^ (StringImpl.hashCode(this.info) + -605961730);
                 // The addition wraps on overflow in unchecked C#, yet each ix still maps to its
                 // own term. For example, ix 0 adds -1345880449 and ix 1 adds -1345880448.
                 val_ = val_ ^ (this.ix + -1345880449);
                 // A zero result is replaced by the type constant so that 0 keeps meaning "not
                 // computed".
-                val_ = ((val_ != 0) ? val_ : -1672669693);
+                val_ = ((val_ != 0) ? val_ : TYPE_HASH);
                 this.hash = val_;
             }
             int result = this.hash;
