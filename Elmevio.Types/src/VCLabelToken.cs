@@ -49,33 +49,33 @@ public static VCLabelToken create(long x, long y, long w, long h, string text, l
 }
 /*public*/ public virtual long getX()
 {
-long GenTemp9222557 = this.x;
-return GenTemp9222557;
+long result = this.x;
+return result;
 }
 /*public*/ public virtual long getY()
 {
-long GenTemp9222558 = this.y;
-return GenTemp9222558;
+long result = this.y;
+return result;
 }
 /*public*/ public virtual long getW()
 {
-long GenTemp9222559 = this.w;
-return GenTemp9222559;
+long result = this.w;
+return result;
 }
 /*public*/ public virtual long getH()
 {
-long GenTemp9222560 = this.h;
-return GenTemp9222560;
+long result = this.h;
+return result;
 }
 /*public*/ public virtual string getText()
 {
-string GenTemp9222561 = this.text;
-return GenTemp9222561;
+string result = this.text;
+return result;
 }
 /*public*/ public virtual long getBase()
 {
-long GenTemp9222562 = this._base;
-return GenTemp9222562;
+long result = this._base;
+return result;
 }
 /// <summary>
 /// Returns a copy with only x replaced and leaves this token as it was. The other setters work the
@@ -144,29 +144,29 @@ private static bool eqX(VCLabelToken o1, VCLabelToken o2)
 {
 long x1 = o1.getX();
 long x2 = o2.getX();
-bool GenTemp9222597 = x1 == x2;
-return GenTemp9222597;
+bool result = x1 == x2;
+return result;
 }
 private static bool eqY(VCLabelToken o1, VCLabelToken o2)
 {
 long y1 = o1.getY();
 long y2 = o2.getY();
-bool GenTemp9222598 = y1 == y2;
-return GenTemp9222598;
+bool result = y1 == y2;
+return result;
 }
 private static bool eqW(VCLabelToken o1, VCLabelToken o2)
 {
 long w1 = o1.getW();
 long w2 = o2.getW();
-bool GenTemp9222599 = w1 == w2;
-return GenTemp9222599;
+bool result = w1 == w2;
+return result;
 }
 private static bool eqH(VCLabelToken o1, VCLabelToken o2)
 {
 long h1 = o1.getH();
 long h2 = o2.getH();
-bool GenTemp9222600 = h1 == h2;
-return GenTemp9222600;
+bool result = h1 == h2;
+return result;
 }
 /// <summary>
 /// Text is compared with string.Equals, which is ordinal and case-sensitive, so "Total" and "total"
@@ -186,8 +186,8 @@ private static bool eqBase(VCLabelToken o1, VCLabelToken o2)
 {
 long _base1 = o1.getBase();
 long _base2 = o2.getBase();
-bool GenTemp9222601 = _base1 == _base2;
-return GenTemp9222601;
+bool result = _base1 == _base2;
+return result;
 }
 public override string ToString()
 {
@@ -213,8 +213,8 @@ sb.Append(", ");
 sb.Append("base=");
 sb.Append(getBase());
 sb.Append("}");
-string GenTemp9222602 = sb.ToString();
-return GenTemp9222602;
+string result = sb.ToString();
+return result;
 }
 /// <summary>
 /// Makes a shallow copy available outside the class. The copy shares the same text reference, and
@@ -222,8 +222,8 @@ return GenTemp9222602;
 /// </summary>
 public virtual System.Object MemberwiseClone()
 {
-object GenTemp9222603 = base.MemberwiseClone();
-return GenTemp9222603;
+object result = base.MemberwiseClone();
+return result;
 }
 }
 }   // types

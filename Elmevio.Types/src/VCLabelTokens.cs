@@ -26,8 +26,8 @@ this.arr = arr;
 /*public*/ public virtual bool eq(VCLabelTokens obj)
 {
 // Expects a non-null argument. Equals calls this only after its type test has ruled out null.
-bool GenTemp9222604 = arr.Equals(obj.arr);
-return GenTemp9222604;
+bool result = arr.Equals(obj.arr);
+return result;
 }
 public override bool Equals(System.Object obj)
 {
@@ -35,38 +35,38 @@ return (obj is VCLabelTokens && eq((VCLabelTokens) obj));
 }
 /*public*/ public virtual int size()
 {
-int GenTemp9222605 = this.arr.size();
-return GenTemp9222605;
+int result = this.arr.size();
+return result;
 }
 /*public*/ public virtual VCLabelTokens add(VCLabelToken elem)
 {
     // Null is refused here and in put and insert, so only VCLabelToken instances are stored and
     // the cast in get holds.
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLabelTokens GenTemp9222606 = new VCLabelTokens(this.arr.add(elem));
-    return GenTemp9222606;
+    VCLabelTokens result = new VCLabelTokens(this.arr.add(elem));
+    return result;
 }
 /*public*/ public virtual VCLabelTokens put(int i, VCLabelToken elem)
 {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLabelTokens GenTemp9222607 = new VCLabelTokens(this.arr.put(i, (System.Object)elem));
-    return GenTemp9222607;
+    VCLabelTokens result = new VCLabelTokens(this.arr.put(i, (System.Object)elem));
+    return result;
 }
 /*public*/ public virtual VCLabelTokens insert(int pos, VCLabelToken elem)
 {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLabelTokens GenTemp9222608 = new VCLabelTokens(this.arr.insert(pos, (System.Object)elem));
-    return GenTemp9222608;
+    VCLabelTokens result = new VCLabelTokens(this.arr.insert(pos, (System.Object)elem));
+    return result;
 }
 /*public*/ public virtual VCLabelTokens remove(int index)
 {
-VCLabelTokens GenTemp9222609 = new VCLabelTokens(this.arr.remove(index));
-return GenTemp9222609;
+VCLabelTokens result = new VCLabelTokens(this.arr.remove(index));
+return result;
 }
 /*public*/ public virtual VCLabelTokens move(int oldpos, int newpos)
 {
-VCLabelTokens GenTemp9222610 = new VCLabelTokens(this.arr.move(oldpos, newpos));
-return GenTemp9222610;
+VCLabelTokens result = new VCLabelTokens(this.arr.move(oldpos, newpos));
+return result;
 }
 /*public*/ public virtual VCLabelTokens concat(VCLabelTokens obj)
 {
@@ -81,13 +81,13 @@ return GenTemp9222614;
 /*public*/ public virtual VCLabelToken get(int ix)
 {
 VCLabelToken GenTemp9222619 = (VCLabelToken) this.arr.get(ix);
-VCLabelToken GenTemp9222620 = GenTemp9222619;
-return GenTemp9222620;
+VCLabelToken result = GenTemp9222619;
+return result;
 }
 /*public*/ public virtual int find(VCLabelToken elem)
 {
-int GenTemp9222622 = this.arr.find(elem);
-return GenTemp9222622;
+int result = this.arr.find(elem);
+return result;
 }
 public override string ToString()
 {
@@ -103,20 +103,20 @@ for (int i = 0 ; i < this.size() ; i++)
     }
 }
 sb.Append("]");
-string GenTemp9222623 = sb.ToString();
-return GenTemp9222623;
+string result = sb.ToString();
+return result;
 }
 public override int GetHashCode()
 {
 // Hash and equality both defer to the underlying array, so keep the two paired when changing
 // either.
-int GenTemp9222624 = this.arr.GetHashCode();
-return GenTemp9222624;
+int result = this.arr.GetHashCode();
+return result;
 }
 public virtual System.Object MemberwiseClone()
 {
-object GenTemp9222625 = base.MemberwiseClone();
-return GenTemp9222625;
+object result = base.MemberwiseClone();
+return result;
 }
 }
 }   // types

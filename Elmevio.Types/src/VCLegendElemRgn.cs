@@ -49,33 +49,33 @@ public static VCLegendElemRgn create(long x, long y, long w, long h, VCLegendPic
 }
 /*public*/ public virtual long getX()
 {
-long GenTemp9222626 = this.x;
-return GenTemp9222626;
+long result = this.x;
+return result;
 }
 /*public*/ public virtual long getY()
 {
-long GenTemp9222627 = this.y;
-return GenTemp9222627;
+long result = this.y;
+return result;
 }
 /*public*/ public virtual long getW()
 {
-long GenTemp9222629 = this.w;
-return GenTemp9222629;
+long result = this.w;
+return result;
 }
 /*public*/ public virtual long getH()
 {
-long GenTemp9222630 = this.h;
-return GenTemp9222630;
+long result = this.h;
+return result;
 }
 /*public*/ public virtual VCLegendPict getPict()
 {
-VCLegendPict GenTemp9222632 = this.pict;
-return GenTemp9222632;
+VCLegendPict result = this.pict;
+return result;
 }
 /*public*/ public virtual VCLabel getLabel()
 {
-VCLabel GenTemp9222633 = this.label;
-return GenTemp9222633;
+VCLabel result = this.label;
+return result;
 }
 public virtual VCLegendElemRgn setX(long x)
 {
@@ -140,29 +140,29 @@ private static bool eqX(VCLegendElemRgn o1, VCLegendElemRgn o2)
 {
 long x1 = o1.getX();
 long x2 = o2.getX();
-bool GenTemp9222636 = x1 == x2;
-return GenTemp9222636;
+bool result = x1 == x2;
+return result;
 }
 private static bool eqY(VCLegendElemRgn o1, VCLegendElemRgn o2)
 {
 long y1 = o1.getY();
 long y2 = o2.getY();
-bool GenTemp9222637 = y1 == y2;
-return GenTemp9222637;
+bool result = y1 == y2;
+return result;
 }
 private static bool eqW(VCLegendElemRgn o1, VCLegendElemRgn o2)
 {
 long w1 = o1.getW();
 long w2 = o2.getW();
-bool GenTemp9222638 = w1 == w2;
-return GenTemp9222638;
+bool result = w1 == w2;
+return result;
 }
 private static bool eqH(VCLegendElemRgn o1, VCLegendElemRgn o2)
 {
 long h1 = o1.getH();
 long h2 = o2.getH();
-bool GenTemp9222639 = h1 == h2;
-return GenTemp9222639;
+bool result = h1 == h2;
+return result;
 }
 /// <summary>
 /// Pictures are compared by value through VCLegendPict.eq, not by reference, so two swatches built
@@ -215,16 +215,16 @@ sb.Append(", ");
 sb.Append("label=");
 sb.Append(this.getLabel());
 sb.Append("}");
-string GenTemp9222640 = sb.ToString();
-return GenTemp9222640;
+string result = sb.ToString();
+return result;
 }
 /// <summary>
 /// Shallow public copy. The clone shares the picture and label instances rather than copying them.
 /// </summary>
 public virtual System.Object MemberwiseClone()
 {
-object GenTemp9222641 = base.MemberwiseClone();
-return GenTemp9222641;
+object result = base.MemberwiseClone();
+return result;
 }
 }
 }   // types

@@ -26,8 +26,8 @@ this.arr = arr;
 /*public*/ public virtual bool eq(VCLegendElemRgns obj)
 {
 // The argument must not be null. Equals only reaches this after its type test.
-bool GenTemp9222642 = arr.Equals(obj.arr);
-return GenTemp9222642;
+bool result = arr.Equals(obj.arr);
+return result;
 }
 public override bool Equals(System.Object obj)
 {
@@ -35,38 +35,38 @@ return (obj is VCLegendElemRgns && eq((VCLegendElemRgns) obj));
 }
 /*public*/ public virtual int size()
 {
-int GenTemp9222643 = this.arr.size();
-return GenTemp9222643;
+int result = this.arr.size();
+return result;
 }
 /*public*/ public virtual VCLegendElemRgns add(VCLegendElemRgn elem)
 {
     // Null entries are refused here, in put and in insert. Every stored element is therefore a
     // VCLegendElemRgn, and the cast in get holds.
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLegendElemRgns GenTemp9222644 = new VCLegendElemRgns(this.arr.add(elem));
-    return GenTemp9222644;
+    VCLegendElemRgns result = new VCLegendElemRgns(this.arr.add(elem));
+    return result;
 }
 /*public*/ public virtual VCLegendElemRgns put(int i, VCLegendElemRgn elem)
 {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLegendElemRgns GenTemp9222645 = new VCLegendElemRgns(this.arr.put(i, (System.Object)elem));
-    return GenTemp9222645;
+    VCLegendElemRgns result = new VCLegendElemRgns(this.arr.put(i, (System.Object)elem));
+    return result;
 }
 /*public*/ public virtual VCLegendElemRgns insert(int pos, VCLegendElemRgn elem)
 {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    VCLegendElemRgns GenTemp9222646 = new VCLegendElemRgns(this.arr.insert(pos, (System.Object)elem));
-    return GenTemp9222646;
+    VCLegendElemRgns result = new VCLegendElemRgns(this.arr.insert(pos, (System.Object)elem));
+    return result;
 }
 /*public*/ public virtual VCLegendElemRgns remove(int index)
 {
-VCLegendElemRgns GenTemp9222647 = new VCLegendElemRgns(this.arr.remove(index));
-return GenTemp9222647;
+VCLegendElemRgns result = new VCLegendElemRgns(this.arr.remove(index));
+return result;
 }
 /*public*/ public virtual VCLegendElemRgns move(int oldpos, int newpos)
 {
-VCLegendElemRgns GenTemp9222648 = new VCLegendElemRgns(this.arr.move(oldpos, newpos));
-return GenTemp9222648;
+VCLegendElemRgns result = new VCLegendElemRgns(this.arr.move(oldpos, newpos));
+return result;
 }
 /*public*/ public virtual VCLegendElemRgns concat(VCLegendElemRgns obj)
 {
@@ -81,13 +81,13 @@ return GenTemp9222652;
 /*public*/ public virtual VCLegendElemRgn get(int ix)
 {
 VCLegendElemRgn GenTemp9222657 = (VCLegendElemRgn) this.arr.get(ix);
-VCLegendElemRgn GenTemp9222658 = GenTemp9222657;
-return GenTemp9222658;
+VCLegendElemRgn result = GenTemp9222657;
+return result;
 }
 /*public*/ public virtual int find(VCLegendElemRgn elem)
 {
-int GenTemp9222660 = this.arr.find(elem);
-return GenTemp9222660;
+int result = this.arr.find(elem);
+return result;
 }
 public override string ToString()
 {
@@ -103,19 +103,19 @@ for (int i = 0 ; i < this.size() ; i++)
     }
 }
 sb.Append("]");
-string GenTemp9222661 = sb.ToString();
-return GenTemp9222661;
+string result = sb.ToString();
+return result;
 }
 public override int GetHashCode()
 {
 // Paired with eq: both use the underlying array, so change them together.
-int GenTemp9222662 = this.arr.GetHashCode();
-return GenTemp9222662;
+int result = this.arr.GetHashCode();
+return result;
 }
 public virtual System.Object MemberwiseClone()
 {
-object GenTemp9222663 = base.MemberwiseClone();
-return GenTemp9222663;
+object result = base.MemberwiseClone();
+return result;
 }
 }
 }   // types

@@ -40,18 +40,18 @@ public static VCLegendPict create(Rect rect, string fillColor, global::elmevio.r
 }
 /*public*/ public virtual Rect getRect()
 {
-Rect GenTemp9222664 = this.rect;
-return GenTemp9222664;
+Rect result = this.rect;
+return result;
 }
 /*public*/ public virtual string getFillColor()
 {
-string GenTemp9222666 = this.fillColor;
-return GenTemp9222666;
+string result = this.fillColor;
+return result;
 }
 /*public*/ public virtual global::elmevio.reportschema.@base.RSBorderLine getLineStyle()
 {
-global::elmevio.reportschema.@base.RSBorderLine GenTemp9222668 = this.lineStyle;
-return GenTemp9222668;
+global::elmevio.reportschema.@base.RSBorderLine result = this.lineStyle;
+return result;
 }
 public virtual VCLegendPict setRect(Rect rect)
 {
@@ -130,8 +130,8 @@ sb.Append(", ");
 sb.Append("lineStyle=");
 sb.Append(this.getLineStyle());
 sb.Append("}");
-string GenTemp9222670 = sb.ToString();
-return GenTemp9222670;
+string result = sb.ToString();
+return result;
 }
 public override int GetHashCode()
 {
@@ -154,8 +154,8 @@ return GenTemp9222673;
 public virtual System.Object MemberwiseClone()
 {
 // The clone also copies the cached hash, which stays valid because its fields are identical.
-object GenTemp9222674 = base.MemberwiseClone();
-return GenTemp9222674;
+object result = base.MemberwiseClone();
+return result;
 }
 }
 }   // types

@@ -23,20 +23,20 @@ namespace elmevio.sybelia.sybelia_doc
 	{
 		public virtual long getHeight()
 		{
-			long OceanTmpVar__2 = this.height;
-			return OceanTmpVar__2;
+			long result = this.height;
+			return result;
 		}
 
 		public virtual long getBaseline()
 		{
-			long OceanTmpVar__5 = this.baseline;
-			return OceanTmpVar__5;
+			long result = this.baseline;
+			return result;
 		}
 
 		public virtual PosTokens getTokens()
 		{
-			PosTokens OceanTmpVar__8 = this.tokens;
-			return OceanTmpVar__8;
+			PosTokens result = this.tokens;
+			return result;
 		}
 
 		/// <summary>
@@ -45,15 +45,15 @@ namespace elmevio.sybelia.sybelia_doc
 		public virtual PosTokenLine setHeight(long height)
 		{
 			SchemaException.ensure(true);
-			PosTokenLine OceanTmpVar__11 = new PosTokenLine(height, this.baseline, this.tokens);
-			return OceanTmpVar__11;
+			PosTokenLine result = new PosTokenLine(height, this.baseline, this.tokens);
+			return result;
 		}
 
 		public virtual PosTokenLine setBaseline(long baseline)
 		{
 			SchemaException.ensure(true);
-			PosTokenLine OceanTmpVar__15 = new PosTokenLine(this.height, baseline, this.tokens);
-			return OceanTmpVar__15;
+			PosTokenLine result = new PosTokenLine(this.height, baseline, this.tokens);
+			return result;
 		}
 
 		/// <summary>
@@ -63,34 +63,34 @@ namespace elmevio.sybelia.sybelia_doc
 		public virtual PosTokenLine setTokens(PosTokens tokens)
 		{
 			SchemaException.ensure(!(tokens == null));
-			PosTokenLine OceanTmpVar__18 = new PosTokenLine(this.height, this.baseline, tokens);
-			return OceanTmpVar__18;
+			PosTokenLine result = new PosTokenLine(this.height, this.baseline, tokens);
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
 			// Null or another type gives false, because the is test fails before eq runs.
-			bool OceanTmpVar__21 = ((obj is PosTokenLine) && this.eq(((PosTokenLine)(obj))));
-			return OceanTmpVar__21;
+			bool result = ((obj is PosTokenLine) && this.eq(((PosTokenLine)(obj))));
+			return result;
 		}
 
 		public virtual bool eq(PosTokenLine obj)
 		{
-			bool OceanTmpVar__24;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// All three fields must match. The same instance already returned true in the
 					// branch above.
-					OceanTmpVar__24 = ((((PosTokenLine.eqHeight(this, obj)) && (PosTokenLine.eqBaseline(this, obj))) && (PosTokenLine.eqTokens(this, obj))));
+					result = ((((PosTokenLine.eqHeight(this, obj)) && (PosTokenLine.eqBaseline(this, obj))) && (PosTokenLine.eqTokens(this, obj))));
 				}
 				else
-					OceanTmpVar__24 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__24 = false;
-			return OceanTmpVar__24;
+				result = false;
+			return result;
 		}
 
 		private static bool eqHeight(PosTokenLine o1, PosTokenLine o2)
@@ -98,16 +98,16 @@ namespace elmevio.sybelia.sybelia_doc
 			long l1 = o1.getHeight();
 			long l2 = o2.getHeight();
 			// The +1/-1 mapping comes down to plain l1 == l2.
-			bool OceanTmpVar__28 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__28;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		private static bool eqBaseline(PosTokenLine o1, PosTokenLine o2)
 		{
 			long l1 = o1.getBaseline();
 			long l2 = o2.getBaseline();
-			bool OceanTmpVar__31 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__31;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		private static bool eqTokens(PosTokenLine o1, PosTokenLine o2)
@@ -116,8 +116,8 @@ namespace elmevio.sybelia.sybelia_doc
 			PosTokens l2 = o2.getTokens();
 			// Two null lists count as equal and one null list as unequal. Otherwise PosTokens.eq
 			// decides.
-			bool OceanTmpVar__34 = ((((l1 == null)) ? (((l2 == null)) ? +1 : -1) : (((((l2 == null)) ? -1 : (((l1.eq(l2)) ? +1 : -1)))))) == +1);
-			return OceanTmpVar__34;
+			bool result = ((((l1 == null)) ? (((l2 == null)) ? +1 : -1) : (((((l2 == null)) ? -1 : (((l1.eq(l2)) ? +1 : -1)))))) == +1);
+			return result;
 		}
 
 		/// <summary>
@@ -136,8 +136,8 @@ namespace elmevio.sybelia.sybelia_doc
 			sb.append(("tokens="));
 			sb.append(this.getTokens());
 			sb.append(("}"));
-			String OceanTmpVar__35 = sb.ToString();
-			return OceanTmpVar__35;
+			String result = sb.ToString();
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
@@ -145,8 +145,8 @@ namespace elmevio.sybelia.sybelia_doc
 			// ObjectImpl.clone runs first and its result is discarded. The returned copy comes
 			// from base.MemberwiseClone.
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__37 = (base.MemberwiseClone());
-			return OceanTmpVar__37;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private const int TYPE_HASH = 864573881;
@@ -167,8 +167,8 @@ namespace elmevio.sybelia.sybelia_doc
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
 			SchemaException.ensure(!(tokens == null));
-			PosTokenLine OceanTmpVar__40 = new PosTokenLine(height, baseline, tokens);
-			return OceanTmpVar__40;
+			PosTokenLine result = new PosTokenLine(height, baseline, tokens);
+			return result;
 		}
 	}
 }

@@ -28,48 +28,48 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual bool eq(PosTokens obj)
 		{
-			bool OceanTmpVar__43;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// Identical references skip the element comparison. Otherwise equality is
 					// whatever ListObjectArray.Equals decides.
-					OceanTmpVar__43 = this.arr.Equals(obj.arr);
+					result = this.arr.Equals(obj.arr);
 				}
 				else
-					OceanTmpVar__43 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__43 = false;
-			return OceanTmpVar__43;
+				result = false;
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__44 = ((obj is PosTokens) && this.eq(((PosTokens)(obj))));
-			return OceanTmpVar__44;
+			bool result = ((obj is PosTokens) && this.eq(((PosTokens)(obj))));
+			return result;
 		}
 
 		public virtual int size()
 		{
-			int OceanTmpVar__47 = this.arr.size();
-			return OceanTmpVar__47;
+			int result = this.arr.size();
+			return result;
 		}
 
 		public virtual PosTokens add(PosToken elem)
 		{
 			// Null elements are rejected, so get never yields null for a list built through add.
 			SchemaException.ensure(!(elem == null));
-			PosTokens OceanTmpVar__50 = new PosTokens(this.arr.add(elem));
-			return OceanTmpVar__50;
+			PosTokens result = new PosTokens(this.arr.add(elem));
+			return result;
 		}
 
 		public virtual PosToken get(int ix)
 		{
 			PosToken OceanTmpVar__54 = ((PosToken)(this.arr.get(ix)));
-			PosToken OceanTmpVar__53 = OceanTmpVar__54;
-			return OceanTmpVar__53;
+			PosToken result = OceanTmpVar__54;
+			return result;
 		}
 
 		public override String ToString()
@@ -88,23 +88,23 @@ namespace elmevio.sybelia.sybelia_doc
 				}
 			}
 			sb.append(("]"));
-			String OceanTmpVar__55 = sb.ToString();
-			return OceanTmpVar__55;
+			String result = sb.ToString();
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
 			// The hash comes from the same array that eq compares, so equal lists get equal
 			// hashes.
-			int OceanTmpVar__57 = this.arr.GetHashCode();
-			return OceanTmpVar__57;
+			int result = this.arr.GetHashCode();
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__59 = (base.MemberwiseClone());
-			return OceanTmpVar__59;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private readonly ListObjectArray arr;

@@ -28,38 +28,38 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public static RCElemRgn createPar(ParRgn value)
 		{
-			RCElemRgn OceanTmpVar__61 = new RCElemRgn(0, value);
-			return OceanTmpVar__61;
+			RCElemRgn result = new RCElemRgn(0, value);
+			return result;
 		}
 
 		public static RCElemRgn createTable(TableRgn value)
 		{
-			RCElemRgn OceanTmpVar__62 = new RCElemRgn(1, value);
-			return OceanTmpVar__62;
+			RCElemRgn result = new RCElemRgn(1, value);
+			return result;
 		}
 
 		public static RCElemRgn createGrid(GridRgn value)
 		{
-			RCElemRgn OceanTmpVar__63 = new RCElemRgn(2, value);
-			return OceanTmpVar__63;
+			RCElemRgn result = new RCElemRgn(2, value);
+			return result;
 		}
 
 		public static RCElemRgn createIter(IterRgn value)
 		{
-			RCElemRgn OceanTmpVar__64 = new RCElemRgn(3, value);
-			return OceanTmpVar__64;
+			RCElemRgn result = new RCElemRgn(3, value);
+			return result;
 		}
 
 		public static RCElemRgn createPageBr(PageBrRgn value)
 		{
-			RCElemRgn OceanTmpVar__65 = new RCElemRgn(4, value);
-			return OceanTmpVar__65;
+			RCElemRgn result = new RCElemRgn(4, value);
+			return result;
 		}
 
 		public static RCElemRgn createChart(ChartRgn value)
 		{
-			RCElemRgn OceanTmpVar__66 = new RCElemRgn(5, value);
-			return OceanTmpVar__66;
+			RCElemRgn result = new RCElemRgn(5, value);
+			return result;
 		}
 
 		/// <summary>
@@ -68,8 +68,8 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public static RCElemRgn mkPar(long x, long y, long w, long h, bool isTop, bool isBottom, int contentPos, TextLines lines, bool isHidden, bool addBorderThickness)
 		{
-			RCElemRgn OceanTmpVar__67 = RCElemRgn.createPar(ParRgn.create(x, y, w, h, isTop, isBottom, contentPos, lines, isHidden, addBorderThickness));
-			return OceanTmpVar__67;
+			RCElemRgn result = RCElemRgn.createPar(ParRgn.create(x, y, w, h, isTop, isBottom, contentPos, lines, isHidden, addBorderThickness));
+			return result;
 		}
 
 		/// <summary>
@@ -77,38 +77,38 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public static RCElemRgn mkTable(long x, long y, long w, long h, int contentPos, TCellRgns cells, DelimitingSign beforeElemSignOrNull, DelimitingSign afterElemSignOrNull, bool isHidden, int rowFirst, int rowNum, int lastCol)
 		{
-			RCElemRgn OceanTmpVar__68 = RCElemRgn.createTable(TableRgn.create(x, y, w, h, contentPos, cells, beforeElemSignOrNull, afterElemSignOrNull, isHidden, rowFirst, rowNum, lastCol));
-			return OceanTmpVar__68;
+			RCElemRgn result = RCElemRgn.createTable(TableRgn.create(x, y, w, h, contentPos, cells, beforeElemSignOrNull, afterElemSignOrNull, isHidden, rowFirst, rowNum, lastCol));
+			return result;
 		}
 
 		public static RCElemRgn mkGrid(long x, long y, long w, long h, int contentPos, GCellRgns cells, DelimitingSign beforeElemSignOrNull, DelimitingSign afterElemSignOrNull, GridColSigns gridColSigns, bool isHidden, int rowFirst, int rowNum, int lastCol, bool isFirstBreaked, bool isLastBreaked)
 		{
-			RCElemRgn OceanTmpVar__69 = RCElemRgn.createGrid(GridRgn.create(x, y, w, h, contentPos, cells, beforeElemSignOrNull, afterElemSignOrNull, gridColSigns, isHidden, rowFirst, rowNum, lastCol, isFirstBreaked, isLastBreaked));
-			return OceanTmpVar__69;
+			RCElemRgn result = RCElemRgn.createGrid(GridRgn.create(x, y, w, h, contentPos, cells, beforeElemSignOrNull, afterElemSignOrNull, gridColSigns, isHidden, rowFirst, rowNum, lastCol, isFirstBreaked, isLastBreaked));
+			return result;
 		}
 
 		public static RCElemRgn mkIter(long x, long y, long w, long h, int contentPos, IterElemRgns regions, DelimitingSign beforeElemSignOrNull, DelimitingSign afterElemSignOrNull, bool isHidden, int itemFirst, int itemNum)
 		{
-			RCElemRgn OceanTmpVar__70 = RCElemRgn.createIter(IterRgn.create(x, y, w, h, contentPos, regions, beforeElemSignOrNull, afterElemSignOrNull, isHidden, itemFirst, itemNum));
-			return OceanTmpVar__70;
+			RCElemRgn result = RCElemRgn.createIter(IterRgn.create(x, y, w, h, contentPos, regions, beforeElemSignOrNull, afterElemSignOrNull, isHidden, itemFirst, itemNum));
+			return result;
 		}
 
 		public static RCElemRgn mkPageBr(long x, long y, long w, long h, int contentPos, DelimitingSign pageBrSign, DelimitingSign afterElemSignOrNull, bool isHidden)
 		{
-			RCElemRgn OceanTmpVar__71 = RCElemRgn.createPageBr(PageBrRgn.create(x, y, w, h, contentPos, pageBrSign, afterElemSignOrNull, isHidden));
-			return OceanTmpVar__71;
+			RCElemRgn result = RCElemRgn.createPageBr(PageBrRgn.create(x, y, w, h, contentPos, pageBrSign, afterElemSignOrNull, isHidden));
+			return result;
 		}
 
 		public static RCElemRgn mkChart(long x, long y, long w, long h, VChartRgn chart, int contentPos, TextLines lines, DelimitingSign beforeElemSign, DelimitingSign afterElemSign, bool isHidden)
 		{
-			RCElemRgn OceanTmpVar__72 = RCElemRgn.createChart(ChartRgn.create(x, y, w, h, chart, contentPos, lines, beforeElemSign, afterElemSign, isHidden));
-			return OceanTmpVar__72;
+			RCElemRgn result = RCElemRgn.createChart(ChartRgn.create(x, y, w, h, chart, contentPos, lines, beforeElemSign, afterElemSign, isHidden));
+			return result;
 		}
 
 		public virtual bool isPar()
 		{
-			bool OceanTmpVar__73 = ((((this.variant) == (0))) ? (true) : (false));
-			return OceanTmpVar__73;
+			bool result = ((((this.variant) == (0))) ? (true) : (false));
+			return result;
 		}
 
 		/// <summary>
@@ -117,73 +117,73 @@ namespace elmevio.sybelia.sybelia_doc
 		public virtual ParRgn asPar()
 		{
 			SchemaException.ensure(this.isPar());
-			ParRgn OceanTmpVar__76 = ((ParRgn)(this.value));
-			return OceanTmpVar__76;
+			ParRgn result = ((ParRgn)(this.value));
+			return result;
 		}
 
 		public virtual bool isTable()
 		{
-			bool OceanTmpVar__77 = ((((this.variant) == (1))) ? (true) : (false));
-			return OceanTmpVar__77;
+			bool result = ((((this.variant) == (1))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual TableRgn asTable()
 		{
 			SchemaException.ensure(this.isTable());
-			TableRgn OceanTmpVar__80 = ((TableRgn)(this.value));
-			return OceanTmpVar__80;
+			TableRgn result = ((TableRgn)(this.value));
+			return result;
 		}
 
 		public virtual bool isGrid()
 		{
-			bool OceanTmpVar__81 = ((((this.variant) == (2))) ? (true) : (false));
-			return OceanTmpVar__81;
+			bool result = ((((this.variant) == (2))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual GridRgn asGrid()
 		{
 			SchemaException.ensure(this.isGrid());
-			GridRgn OceanTmpVar__84 = ((GridRgn)(this.value));
-			return OceanTmpVar__84;
+			GridRgn result = ((GridRgn)(this.value));
+			return result;
 		}
 
 		public virtual bool isIter()
 		{
-			bool OceanTmpVar__85 = ((((this.variant) == (3))) ? (true) : (false));
-			return OceanTmpVar__85;
+			bool result = ((((this.variant) == (3))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual IterRgn asIter()
 		{
 			SchemaException.ensure(this.isIter());
-			IterRgn OceanTmpVar__88 = ((IterRgn)(this.value));
-			return OceanTmpVar__88;
+			IterRgn result = ((IterRgn)(this.value));
+			return result;
 		}
 
 		public virtual bool isPageBr()
 		{
-			bool OceanTmpVar__89 = ((((this.variant) == (4))) ? (true) : (false));
-			return OceanTmpVar__89;
+			bool result = ((((this.variant) == (4))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual PageBrRgn asPageBr()
 		{
 			SchemaException.ensure(this.isPageBr());
-			PageBrRgn OceanTmpVar__92 = ((PageBrRgn)(this.value));
-			return OceanTmpVar__92;
+			PageBrRgn result = ((PageBrRgn)(this.value));
+			return result;
 		}
 
 		public virtual bool isChart()
 		{
-			bool OceanTmpVar__93 = ((((this.variant) == (5))) ? (true) : (false));
-			return OceanTmpVar__93;
+			bool result = ((((this.variant) == (5))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual ChartRgn asChart()
 		{
 			SchemaException.ensure(this.isChart());
-			ChartRgn OceanTmpVar__96 = ((ChartRgn)(this.value));
-			return OceanTmpVar__96;
+			ChartRgn result = ((ChartRgn)(this.value));
+			return result;
 		}
 
 		/// <summary>
@@ -270,64 +270,64 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public override String ToString()
 		{
-			String OceanTmpVar__99;
+			String result;
 			if (this.isPar())
 			{
-				OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("par(")).append(this.asPar()).ToString()).append((")")).ToString();
+				result = new StringBuffer().append(new StringBuffer().append(("par(")).append(this.asPar()).ToString()).append((")")).ToString();
 			}
 			else
 				if (this.isTable())
 				{
-					OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("table(")).append(this.asTable()).ToString()).append((")")).ToString();
+					result = new StringBuffer().append(new StringBuffer().append(("table(")).append(this.asTable()).ToString()).append((")")).ToString();
 				}
 				else
 					if (this.isGrid())
 					{
-						OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("grid(")).append(this.asGrid()).ToString()).append((")")).ToString();
+						result = new StringBuffer().append(new StringBuffer().append(("grid(")).append(this.asGrid()).ToString()).append((")")).ToString();
 					}
 					else
 						if (this.isIter())
 						{
-							OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("iter(")).append(this.asIter()).ToString()).append((")")).ToString();
+							result = new StringBuffer().append(new StringBuffer().append(("iter(")).append(this.asIter()).ToString()).append((")")).ToString();
 						}
 						else
 							if (this.isPageBr())
 							{
-								OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("pageBr(")).append(this.asPageBr()).ToString()).append((")")).ToString();
+								result = new StringBuffer().append(new StringBuffer().append(("pageBr(")).append(this.asPageBr()).ToString()).append((")")).ToString();
 							}
 							else
 								if (this.isChart())
 								{
-									OceanTmpVar__99 = new StringBuffer().append(new StringBuffer().append(("chart(")).append(this.asChart()).ToString()).append((")")).ToString();
+									result = new StringBuffer().append(new StringBuffer().append(("chart(")).append(this.asChart()).ToString()).append((")")).ToString();
 								}
 								else
 									throw SchemaException.err();
-			return OceanTmpVar__99;
+			return result;
 		}
 
 		public virtual bool eq(RCElemRgn obj)
 		{
-			bool OceanTmpVar__100;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// Tags must match before the values are compared with Equals. Equal regions
 					// wrapped under different tags are unequal.
-					OceanTmpVar__100 = ((((((this.variant) == (obj.variant)) ? (((((this.value == null)) ? (((obj.value == null)) ? true : (false)) : (((((obj.value == null)) ? (false) : ((this.value.Equals(obj.value) ? true : false)))))))) : (false)))) ? (true) : (false));
+					result = ((((((this.variant) == (obj.variant)) ? (((((this.value == null)) ? (((obj.value == null)) ? true : (false)) : (((((obj.value == null)) ? (false) : ((this.value.Equals(obj.value) ? true : false)))))))) : (false)))) ? (true) : (false));
 				}
 				else
-					OceanTmpVar__100 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__100 = false;
-			return OceanTmpVar__100;
+				result = false;
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__103 = ((obj is RCElemRgn) && this.eq(((RCElemRgn)(obj))));
-			return OceanTmpVar__103;
+			bool result = ((obj is RCElemRgn) && this.eq(((RCElemRgn)(obj))));
+			return result;
 		}
 
 		public override int GetHashCode()
@@ -350,15 +350,15 @@ namespace elmevio.sybelia.sybelia_doc
 				// place.
 				this.hash = ((((h) != (0))) ? (h) : (TYPE_HASH));
 			}
-			int OceanTmpVar__104 = this.hash;
-			return OceanTmpVar__104;
+			int result = this.hash;
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__106 = (base.MemberwiseClone());
-			return OceanTmpVar__106;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private const int TYPE_HASH = -1376404647;

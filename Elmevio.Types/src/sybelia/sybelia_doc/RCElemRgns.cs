@@ -28,48 +28,48 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual bool eq(RCElemRgns obj)
 		{
-			bool OceanTmpVar__109;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// A null argument gives false and the same reference gives true before the
 					// arrays are compared.
-					OceanTmpVar__109 = this.arr.Equals(obj.arr);
+					result = this.arr.Equals(obj.arr);
 				}
 				else
-					OceanTmpVar__109 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__109 = false;
-			return OceanTmpVar__109;
+				result = false;
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__110 = ((obj is RCElemRgns) && this.eq(((RCElemRgns)(obj))));
-			return OceanTmpVar__110;
+			bool result = ((obj is RCElemRgns) && this.eq(((RCElemRgns)(obj))));
+			return result;
 		}
 
 		public virtual int size()
 		{
-			int OceanTmpVar__113 = this.arr.size();
-			return OceanTmpVar__113;
+			int result = this.arr.size();
+			return result;
 		}
 
 		public virtual RCElemRgns add(RCElemRgn elem)
 		{
 			// Null elements are rejected, so get never yields null for lists built through add.
 			SchemaException.ensure(!(elem == null));
-			RCElemRgns OceanTmpVar__116 = new RCElemRgns(this.arr.add(elem));
-			return OceanTmpVar__116;
+			RCElemRgns result = new RCElemRgns(this.arr.add(elem));
+			return result;
 		}
 
 		public virtual RCElemRgn get(int ix)
 		{
 			RCElemRgn OceanTmpVar__120 = ((RCElemRgn)(this.arr.get(ix)));
-			RCElemRgn OceanTmpVar__119 = OceanTmpVar__120;
-			return OceanTmpVar__119;
+			RCElemRgn result = OceanTmpVar__120;
+			return result;
 		}
 
 		public override String ToString()
@@ -88,22 +88,22 @@ namespace elmevio.sybelia.sybelia_doc
 				}
 			}
 			sb.append(("]"));
-			String OceanTmpVar__121 = sb.ToString();
-			return OceanTmpVar__121;
+			String result = sb.ToString();
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
 			// The hash is taken from the same array that eq compares, so equal lists hash alike.
-			int OceanTmpVar__123 = this.arr.GetHashCode();
-			return OceanTmpVar__123;
+			int result = this.arr.GetHashCode();
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__125 = (base.MemberwiseClone());
-			return OceanTmpVar__125;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private readonly ListObjectArray arr;

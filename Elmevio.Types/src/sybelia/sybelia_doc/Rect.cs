@@ -23,26 +23,26 @@ namespace elmevio.sybelia.sybelia_doc
 	{
 		public virtual long getX()
 		{
-			long OceanTmpVar__128 = this.x;
-			return OceanTmpVar__128;
+			long result = this.x;
+			return result;
 		}
 
 		public virtual long getY()
 		{
-			long OceanTmpVar__131 = this.y;
-			return OceanTmpVar__131;
+			long result = this.y;
+			return result;
 		}
 
 		public virtual long getW()
 		{
-			long OceanTmpVar__134 = this.w;
-			return OceanTmpVar__134;
+			long result = this.w;
+			return result;
 		}
 
 		public virtual long getH()
 		{
-			long OceanTmpVar__137 = this.h;
-			return OceanTmpVar__137;
+			long result = this.h;
+			return result;
 		}
 
 		/// <summary>
@@ -52,54 +52,54 @@ namespace elmevio.sybelia.sybelia_doc
 		public virtual Rect setX(long x)
 		{
 			SchemaException.ensure(true);
-			Rect OceanTmpVar__140 = new Rect(x, this.y, this.w, this.h);
-			return OceanTmpVar__140;
+			Rect result = new Rect(x, this.y, this.w, this.h);
+			return result;
 		}
 
 		public virtual Rect setY(long y)
 		{
 			SchemaException.ensure(true);
-			Rect OceanTmpVar__142 = new Rect(this.x, y, this.w, this.h);
-			return OceanTmpVar__142;
+			Rect result = new Rect(this.x, y, this.w, this.h);
+			return result;
 		}
 
 		public virtual Rect setW(long w)
 		{
 			SchemaException.ensure(true);
-			Rect OceanTmpVar__144 = new Rect(this.x, this.y, w, this.h);
-			return OceanTmpVar__144;
+			Rect result = new Rect(this.x, this.y, w, this.h);
+			return result;
 		}
 
 		public virtual Rect setH(long h)
 		{
 			SchemaException.ensure(true);
-			Rect OceanTmpVar__146 = new Rect(this.x, this.y, this.w, h);
-			return OceanTmpVar__146;
+			Rect result = new Rect(this.x, this.y, this.w, h);
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__148 = ((obj is Rect) && this.eq(((Rect)(obj))));
-			return OceanTmpVar__148;
+			bool result = ((obj is Rect) && this.eq(((Rect)(obj))));
+			return result;
 		}
 
 		public virtual bool eq(Rect obj)
 		{
-			bool OceanTmpVar__151;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// All four fields must match, checked in x, y, w, h order. The first mismatch
 					// stops the rest.
-					OceanTmpVar__151 = ((((((Rect.eqX(this, obj)) && (Rect.eqY(this, obj)))) && (Rect.eqW(this, obj)))) && (Rect.eqH(this, obj)));
+					result = ((((((Rect.eqX(this, obj)) && (Rect.eqY(this, obj)))) && (Rect.eqW(this, obj)))) && (Rect.eqH(this, obj)));
 				}
 				else
-					OceanTmpVar__151 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__151 = false;
-			return OceanTmpVar__151;
+				result = false;
+			return result;
 		}
 
 		private static bool eqX(Rect o1, Rect o2)
@@ -107,32 +107,32 @@ namespace elmevio.sybelia.sybelia_doc
 			long l1 = o1.getX();
 			long l2 = o2.getX();
 			// Comes down to l1 == l2. The +1/-1 step only restates it.
-			bool OceanTmpVar__155 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__155;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		private static bool eqY(Rect o1, Rect o2)
 		{
 			long l1 = o1.getY();
 			long l2 = o2.getY();
-			bool OceanTmpVar__158 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__158;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		private static bool eqW(Rect o1, Rect o2)
 		{
 			long l1 = o1.getW();
 			long l2 = o2.getW();
-			bool OceanTmpVar__161 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__161;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		private static bool eqH(Rect o1, Rect o2)
 		{
 			long l1 = o1.getH();
 			long l2 = o2.getH();
-			bool OceanTmpVar__164 = ((((l1) == (l2) ? +1 : -1)) == +1);
-			return OceanTmpVar__164;
+			bool result = ((((l1) == (l2) ? +1 : -1)) == +1);
+			return result;
 		}
 
 		/// <summary>
@@ -154,8 +154,8 @@ namespace elmevio.sybelia.sybelia_doc
 			sb.append(("h="));
 			sb.append(this.getH());
 			sb.append(("}"));
-			String OceanTmpVar__165 = sb.ToString();
-			return OceanTmpVar__165;
+			String result = sb.ToString();
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
@@ -163,8 +163,8 @@ namespace elmevio.sybelia.sybelia_doc
 			// ObjectImpl.clone runs first and its result is discarded. The returned copy comes
 			// from base.MemberwiseClone.
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__167 = (base.MemberwiseClone());
-			return OceanTmpVar__167;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private const int TYPE_HASH = 2543108;
@@ -192,8 +192,8 @@ namespace elmevio.sybelia.sybelia_doc
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
 			SchemaException.ensure(true);
-			Rect OceanTmpVar__170 = new Rect(x, y, w, h);
-			return OceanTmpVar__170;
+			Rect result = new Rect(x, y, w, h);
+			return result;
 		}
 	}
 }

@@ -27,15 +27,15 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public static RenderLine createPagebr()
 		{
-			RenderLine OceanTmpVar__172 = RenderLine.CONST_PAGEBR;
-			return OceanTmpVar__172;
+			RenderLine result = RenderLine.CONST_PAGEBR;
+			return result;
 		}
 
 		private static readonly RenderLine CONST_PAGEBR = new RenderLine(0);
 		public static RenderLine createLine(PosTokenLine value)
 		{
-			RenderLine OceanTmpVar__173 = new RenderLine(1, value);
-			return OceanTmpVar__173;
+			RenderLine result = new RenderLine(1, value);
+			return result;
 		}
 
 		/// <summary>
@@ -43,20 +43,20 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public static RenderLine mkLine(long height, long baseline, PosTokens tokens)
 		{
-			RenderLine OceanTmpVar__174 = RenderLine.createLine(PosTokenLine.create(height, baseline, tokens));
-			return OceanTmpVar__174;
+			RenderLine result = RenderLine.createLine(PosTokenLine.create(height, baseline, tokens));
+			return result;
 		}
 
 		public virtual bool isPagebr()
 		{
-			bool OceanTmpVar__175 = ((((this.variant) == (0))) ? (true) : (false));
-			return OceanTmpVar__175;
+			bool result = ((((this.variant) == (0))) ? (true) : (false));
+			return result;
 		}
 
 		public virtual bool isLine()
 		{
-			bool OceanTmpVar__176 = ((((this.variant) == (1))) ? (true) : (false));
-			return OceanTmpVar__176;
+			bool result = ((((this.variant) == (1))) ? (true) : (false));
+			return result;
 		}
 
 		/// <summary>
@@ -65,8 +65,8 @@ namespace elmevio.sybelia.sybelia_doc
 		public virtual PosTokenLine asLine()
 		{
 			SchemaException.ensure(this.isLine());
-			PosTokenLine OceanTmpVar__179 = ((PosTokenLine)(this.value));
-			return OceanTmpVar__179;
+			PosTokenLine result = ((PosTokenLine)(this.value));
+			return result;
 		}
 
 		public virtual void match()
@@ -107,44 +107,44 @@ namespace elmevio.sybelia.sybelia_doc
 		/// </summary>
 		public override String ToString()
 		{
-			String OceanTmpVar__180;
+			String result;
 			if (this.isPagebr())
 			{
-				OceanTmpVar__180 = ("pagebr");
+				result = ("pagebr");
 			}
 			else
 				if (this.isLine())
 				{
-					OceanTmpVar__180 = new StringBuffer().append(new StringBuffer().append(("line(")).append(this.asLine()).ToString()).append((")")).ToString();
+					result = new StringBuffer().append(new StringBuffer().append(("line(")).append(this.asLine()).ToString()).append((")")).ToString();
 				}
 				else
 					throw SchemaException.err();
-			return OceanTmpVar__180;
+			return result;
 		}
 
 		public virtual bool eq(RenderLine obj)
 		{
-			bool OceanTmpVar__181;
+			bool result;
 			if ((!((obj == null))))
 			{
 				if ((!(System.Object.ReferenceEquals(this, obj))))
 				{
 					// Two page breaks both have null values and so compare equal. Lines compare
 					// their PosTokenLine with Equals.
-					OceanTmpVar__181 = ((((((this.variant) == (obj.variant)) ? (((((this.value == null)) ? (((obj.value == null)) ? true : (false)) : (((((obj.value == null)) ? (false) : ((this.value.Equals(obj.value) ? true : false)))))))) : (false)))) ? (true) : (false));
+					result = ((((((this.variant) == (obj.variant)) ? (((((this.value == null)) ? (((obj.value == null)) ? true : (false)) : (((((obj.value == null)) ? (false) : ((this.value.Equals(obj.value) ? true : false)))))))) : (false)))) ? (true) : (false));
 				}
 				else
-					OceanTmpVar__181 = true;
+					result = true;
 			}
 			else
-				OceanTmpVar__181 = false;
-			return OceanTmpVar__181;
+				result = false;
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__184 = ((obj is RenderLine) && this.eq(((RenderLine)(obj))));
-			return OceanTmpVar__184;
+			bool result = ((obj is RenderLine) && this.eq(((RenderLine)(obj))));
+			return result;
 		}
 
 		public override int GetHashCode()
@@ -163,15 +163,15 @@ namespace elmevio.sybelia.sybelia_doc
 				// Zero is reserved for "not computed", so a zero result is replaced by TYPE_HASH.
 				this.hash = ((((h) != (0))) ? (h) : (TYPE_HASH));
 			}
-			int OceanTmpVar__185 = this.hash;
-			return OceanTmpVar__185;
+			int result = this.hash;
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__187 = (base.MemberwiseClone());
-			return OceanTmpVar__187;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private const int TYPE_HASH = -1107654966;

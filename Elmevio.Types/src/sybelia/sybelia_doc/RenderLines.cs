@@ -33,54 +33,54 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual bool eq(RenderLines obj)
 		{
-			bool OceanTmpVar__190 = this.arr.Equals(obj.arr);
-			return OceanTmpVar__190;
+			bool result = this.arr.Equals(obj.arr);
+			return result;
 		}
 
 		public override bool Equals(Object obj)
 		{
-			bool OceanTmpVar__191 = ((obj is RenderLines) && this.eq(((RenderLines)(obj))));
-			return OceanTmpVar__191;
+			bool result = ((obj is RenderLines) && this.eq(((RenderLines)(obj))));
+			return result;
 		}
 
 		public virtual int size()
 		{
-			int OceanTmpVar__194 = this.arr.size();
-			return OceanTmpVar__194;
+			int result = this.arr.size();
+			return result;
 		}
 
 		public virtual RenderLines add(RenderLine elem)
 		{
 			SchemaException.ensure(!(elem == null));
-			RenderLines OceanTmpVar__197 = new RenderLines(this.arr.add(elem));
-			return OceanTmpVar__197;
+			RenderLines result = new RenderLines(this.arr.add(elem));
+			return result;
 		}
 
 		public virtual RenderLines put(int i, RenderLine elem)
 		{
 			// put rejects null elements, just as add and insert do.
 			SchemaException.ensure(!(elem == null));
-			RenderLines OceanTmpVar__201 = new RenderLines(this.arr.put(i, elem));
-			return OceanTmpVar__201;
+			RenderLines result = new RenderLines(this.arr.put(i, elem));
+			return result;
 		}
 
 		public virtual RenderLines insert(int pos, RenderLine elem)
 		{
 			SchemaException.ensure(!(elem == null));
-			RenderLines OceanTmpVar__206 = new RenderLines(this.arr.insert(pos, elem));
-			return OceanTmpVar__206;
+			RenderLines result = new RenderLines(this.arr.insert(pos, elem));
+			return result;
 		}
 
 		public virtual RenderLines remove(int index)
 		{
-			RenderLines OceanTmpVar__210 = new RenderLines(this.arr.remove(index));
-			return OceanTmpVar__210;
+			RenderLines result = new RenderLines(this.arr.remove(index));
+			return result;
 		}
 
 		public virtual RenderLines move(int oldpos, int newpos)
 		{
-			RenderLines OceanTmpVar__214 = new RenderLines(this.arr.move(oldpos, newpos));
-			return OceanTmpVar__214;
+			RenderLines result = new RenderLines(this.arr.move(oldpos, newpos));
+			return result;
 		}
 
 		/// <summary>
@@ -98,21 +98,21 @@ namespace elmevio.sybelia.sybelia_doc
 					res = res.add(obj.get(i));
 				}
 			}
-			RenderLines OceanTmpVar__218 = res;
-			return OceanTmpVar__218;
+			RenderLines result = res;
+			return result;
 		}
 
 		public virtual RenderLine get(int ix)
 		{
 			RenderLine OceanTmpVar__222 = ((RenderLine)(this.arr.get(ix)));
-			RenderLine OceanTmpVar__221 = OceanTmpVar__222;
-			return OceanTmpVar__221;
+			RenderLine result = OceanTmpVar__222;
+			return result;
 		}
 
 		public virtual int find(RenderLine elem)
 		{
-			int OceanTmpVar__223 = this.arr.find(elem);
-			return OceanTmpVar__223;
+			int result = this.arr.find(elem);
+			return result;
 		}
 
 		public override String ToString()
@@ -130,22 +130,22 @@ namespace elmevio.sybelia.sybelia_doc
 				}
 			}
 			sb.append(("]"));
-			String OceanTmpVar__224 = sb.ToString();
-			return OceanTmpVar__224;
+			String result = sb.ToString();
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
 			// The hash is taken from the same array that eq compares, so equal lists hash alike.
-			int OceanTmpVar__226 = this.arr.GetHashCode();
-			return OceanTmpVar__226;
+			int result = this.arr.GetHashCode();
+			return result;
 		}
 
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object OceanTmpVar__228 = (base.MemberwiseClone());
-			return OceanTmpVar__228;
+			System.Object result = (base.MemberwiseClone());
+			return result;
 		}
 
 		private readonly ObjectArray arr;

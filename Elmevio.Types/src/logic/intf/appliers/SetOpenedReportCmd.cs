@@ -83,12 +83,12 @@ public class SetOpenedReportCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf6 = new StringBuffer();
-    buf6 . append("{");
-    buf6 . append("path=");
-    buf6 . append((Object)getPath());
-    buf6 . append("}");
-    String __r7 = buf6 . ToString();
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("path=");
+    buf . append((Object)getPath());
+    buf . append("}");
+    String __r7 = buf . ToString();
     return __r7;
   }
 

@@ -100,16 +100,16 @@ public class SetReportInPathCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf10 = new StringBuffer();
-    buf10 . append("{");
-    buf10 . append("rep=");
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("rep=");
     // Prints as "{rep=R, path=P}", with R and P taken from each part's own ToString.
-    buf10 . append((Object)getRep());
-    buf10 . append(", ");
-    buf10 . append("path=");
-    buf10 . append((Object)getPath());
-    buf10 . append("}");
-    String __r11 = buf10 . ToString();
+    buf . append((Object)getRep());
+    buf . append(", ");
+    buf . append("path=");
+    buf . append((Object)getPath());
+    buf . append("}");
+    String __r11 = buf . ToString();
     return __r11;
   }
 

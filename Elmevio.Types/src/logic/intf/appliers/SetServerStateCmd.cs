@@ -82,12 +82,12 @@ public class SetServerStateCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf6 = new StringBuffer();
-    buf6 . append("{");
-    buf6 . append("state=");
-    buf6 . append((Object)getState());
-    buf6 . append("}");
-    String __r7 = buf6 . ToString();
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("state=");
+    buf . append((Object)getState());
+    buf . append("}");
+    String __r7 = buf . ToString();
     return __r7;
   }
 

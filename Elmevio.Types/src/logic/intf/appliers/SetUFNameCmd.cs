@@ -144,23 +144,23 @@ public class SetUFNameCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf16 = new StringBuffer();
-    buf16 . append("{");
-    buf16 . append("elem=");
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("elem=");
     // Prints as "{elem=E, name=N, format=F, fields=D}", with each part rendered by its own
     // ToString.
-    buf16 . append((Object)getElem());
-    buf16 . append(", ");
-    buf16 . append("name=");
-    buf16 . append((Object)getName());
-    buf16 . append(", ");
-    buf16 . append("format=");
-    buf16 . append((Object)getFormat());
-    buf16 . append(", ");
-    buf16 . append("fields=");
-    buf16 . append((Object)getFields());
-    buf16 . append("}");
-    String __r17 = buf16 . ToString();
+    buf . append((Object)getElem());
+    buf . append(", ");
+    buf . append("name=");
+    buf . append((Object)getName());
+    buf . append(", ");
+    buf . append("format=");
+    buf . append((Object)getFormat());
+    buf . append(", ");
+    buf . append("fields=");
+    buf . append((Object)getFields());
+    buf . append("}");
+    String __r17 = buf . ToString();
     return __r17;
   }
 

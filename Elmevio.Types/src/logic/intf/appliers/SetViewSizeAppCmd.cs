@@ -107,16 +107,16 @@ public class SetViewSizeAppCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf10 = new StringBuffer();
-    buf10 . append("{");
-    buf10 . append("width=");
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("width=");
     // The ints print as decimals, for example "{width=800, height=600}".
-    buf10 . append(getWidth());
-    buf10 . append(", ");
-    buf10 . append("height=");
-    buf10 . append(getHeight());
-    buf10 . append("}");
-    String __r11 = buf10 . ToString();
+    buf . append(getWidth());
+    buf . append(", ");
+    buf . append("height=");
+    buf . append(getHeight());
+    buf . append("}");
+    String __r11 = buf . ToString();
     return __r11;
   }
 

@@ -106,16 +106,16 @@ public class SetViewSizeCmd : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf10 = new StringBuffer();
-    buf10 . append("{");
-    buf10 . append("w=");
+    StringBuffer buf = new StringBuffer();
+    buf . append("{");
+    buf . append("w=");
     // Prints as "{w=800, h=600}" for w 800 and h 600.
-    buf10 . append(getW());
-    buf10 . append(", ");
-    buf10 . append("h=");
-    buf10 . append(getH());
-    buf10 . append("}");
-    String __r11 = buf10 . ToString();
+    buf . append(getW());
+    buf . append(", ");
+    buf . append("h=");
+    buf . append(getH());
+    buf . append("}");
+    String __r11 = buf . ToString();
     return __r11;
   }
 

@@ -111,19 +111,19 @@ public class StringArray : ImmObject
 
   /// For printing
   public override String ToString() {
-    StringBuffer buf16 = new StringBuffer();
-    buf16 . append("[");
+    StringBuffer buf = new StringBuffer();
+    buf . append("[");
     int /* primitive */ i17;
     // Separators go only between elements: ["a", "b"] prints as "[a, b]" and an empty array prints
     // as "[]".
     for (i17= 0; i17 < size(); i17++) {
-      buf16 . append(@get(i17));
+      buf . append(@get(i17));
       if (i17 < size()-1)
-        buf16 . append(", ");
+        buf . append(", ");
 
     }
-    buf16 . append("]");
-    String __r18 = buf16 . ToString();
+    buf . append("]");
+    String __r18 = buf . ToString();
     return __r18;
   }
 

@@ -388,137 +388,137 @@ namespace elmevio.logic.intf.appliers
 
         private static bool eqLogX( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogX();
-            long o20 = o2.getLogX();
+            long v1 = o1.getLogX();
+            long v2 = o2.getLogX();
             // Exact integer comparison; there is no tolerance for logical coordinates.
-            return ( o10 == o20 ) ? true : false;
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqLogY( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogY();
-            long o20 = o2.getLogY();
-            return ( o10 == o20 ) ? true : false;
+            long v1 = o1.getLogY();
+            long v2 = o2.getLogY();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqLogW( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogW();
-            long o20 = o2.getLogW();
-            return ( o10 == o20 ) ? true : false;
+            long v1 = o1.getLogW();
+            long v2 = o2.getLogW();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqLogH( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogH();
-            long o20 = o2.getLogH();
-            return ( o10 == o20 ) ? true : false;
+            long v1 = o1.getLogH();
+            long v2 = o2.getLogH();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqFirstPageNo( Viewport o1, Viewport o2 )
         {
-            int o10 = o1.getFirstPageNo();
-            int o20 = o2.getFirstPageNo();
-            return ( o10 == o20 ) ? true : false;
+            int v1 = o1.getFirstPageNo();
+            int v2 = o2.getFirstPageNo();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqZoom( Viewport o1, Viewport o2 )
         {
-            double o10 = o1.getZoom();
-            double o20 = o2.getZoom();
+            double v1 = o1.getZoom();
+            double v2 = o2.getZoom();
             // Plain double equality: NaN never equals NaN, so two separate copies with NaN zoom
             // compare unequal, while 0.0 and -0.0 compare equal.
-            return ( o10 == o20 ) ? true : false;
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqZoomVariant( Viewport o1, Viewport o2 )
         {
-            ZoomVariant o10 = o1.getZoomVariant();
-            ZoomVariant o20 = o2.getZoomVariant();
+            ZoomVariant v1 = o1.getZoomVariant();
+            ZoomVariant v2 = o2.getZoomVariant();
             // The null branches only matter if a null zoomVariant ever reaches the constructor;
             // create and setZoomVariant both check it for null.
-            return ( o10 == null ) ? ( ( o20 == null ) ? true : false ) : ( ( o20 != null && o10.eq( o20 ) ) ? true : false );
+            return ( v1 == null ) ? ( ( v2 == null ) ? true : false ) : ( ( v2 != null && v1.eq( v2 ) ) ? true : false );
         }
 
         private static bool eqLogXGap( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogXGap();
-            long o20 = o2.getLogXGap();
-            return ( o10 == o20 ) ? true : false;
+            long v1 = o1.getLogXGap();
+            long v2 = o2.getLogXGap();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqLogYGap( Viewport o1, Viewport o2 )
         {
-            long o10 = o1.getLogYGap();
-            long o20 = o2.getLogYGap();
-            return ( o10 == o20 ) ? true : false;
+            long v1 = o1.getLogYGap();
+            long v2 = o2.getLogYGap();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqVisiblePages( Viewport o1, Viewport o2 )
         {
-            int o10 = o1.getVisiblePages();
-            int o20 = o2.getVisiblePages();
-            return ( o10 == o20 ) ? true : false;
+            int v1 = o1.getVisiblePages();
+            int v2 = o2.getVisiblePages();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqRenderView( Viewport o1, Viewport o2 )
         {
-            RenderDoc o10 = o1.getRenderView();
-            RenderDoc o20 = o2.getRenderView();
+            RenderDoc v1 = o1.getRenderView();
+            RenderDoc v2 = o2.getRenderView();
             // Compared by value through RenderDoc.eq, not by reference, so two equal renders from
             // separate objects still match.
-            return ( o10 == null ) ? ( ( o20 == null ) ? true : false ) : ( ( o20 != null && o10.eq( o20 ) ) ? true : false );
+            return ( v1 == null ) ? ( ( v2 == null ) ? true : false ) : ( ( v2 != null && v1.eq( v2 ) ) ? true : false );
         }
 
         private static bool eqCaret( Viewport o1, Viewport o2 )
         {
-            CaretOption o10 = o1.getCaret();
-            CaretOption o20 = o2.getCaret();
+            CaretOption v1 = o1.getCaret();
+            CaretOption v2 = o2.getCaret();
             // Compared by value through CaretOption.eq, so separately built but equal carets
             // match.
-            return ( o10 == null ) ? ( ( o20 == null ) ? true : false ) : ( ( o20 != null && o10.eq( o20 ) ) ? true : false );
+            return ( v1 == null ) ? ( ( v2 == null ) ? true : false ) : ( ( v2 != null && v1.eq( v2 ) ) ? true : false );
         }
 
         private static bool eqMouseCursor( Viewport o1, Viewport o2 )
         {
-            MouseCursor o10 = o1.getMouseCursor();
-            MouseCursor o20 = o2.getMouseCursor();
+            MouseCursor v1 = o1.getMouseCursor();
+            MouseCursor v2 = o2.getMouseCursor();
             // Compared by value through MouseCursor.eq, so separately built but equal cursors
             // match.
-            return ( o10 == null ) ? ( ( o20 == null ) ? true : false ) : ( ( o20 != null && o10.eq( o20 ) ) ? true : false );
+            return ( v1 == null ) ? ( ( v2 == null ) ? true : false ) : ( ( v2 != null && v1.eq( v2 ) ) ? true : false );
         }
 
         private static bool eqCaretPage( Viewport o1, Viewport o2 )
         {
-            int o10 = o1.getCaretPage();
-            int o20 = o2.getCaretPage();
-            return ( o10 == o20 ) ? true : false;
+            int v1 = o1.getCaretPage();
+            int v2 = o2.getCaretPage();
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqGoToCaret( Viewport o1, Viewport o2 )
         {
-            bool o10 = o1.getGoToCaret();
-            bool o20 = o2.getGoToCaret();
+            bool v1 = o1.getGoToCaret();
+            bool v2 = o2.getGoToCaret();
             // A viewport that differs only in this flag counts as unequal, so pending flags take
             // part in equality.
-            return ( o10 == o20 ) ? true : false;
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqUpdateViewportWindow( Viewport o1, Viewport o2 )
         {
-            bool o10 = o1.getUpdateViewportWindow();
-            bool o20 = o2.getUpdateViewportWindow();
+            bool v1 = o1.getUpdateViewportWindow();
+            bool v2 = o2.getUpdateViewportWindow();
             // As with goToCaret, this flag takes part in equality.
-            return ( o10 == o20 ) ? true : false;
+            return ( v1 == v2 ) ? true : false;
         }
 
         private static bool eqRewind( Viewport o1, Viewport o2 )
         {
-            Pnt o10 = o1.tryGetRewind();
-            Pnt o20 = o2.tryGetRewind();
+            Pnt v1 = o1.tryGetRewind();
+            Pnt v2 = o2.tryGetRewind();
             // Rewind is the one reference field that may legitimately be null. Two null rewinds
             // count as equal, and null against a set point counts as unequal.
-            return ( o10 == null ) ? ( ( o20 == null ) ? true : false ) : ( ( o20 != null && o10.eq( o20 ) ) ? true : false );
+            return ( v1 == null ) ? ( ( v2 == null ) ? true : false ) : ( ( v2 != null && v1.eq( v2 ) ) ? true : false );
         }
 
         

@@ -36,20 +36,20 @@ private AutoScroll(int variant, Object value)
 }
 
 public static AutoScroll createNone()
-{    AutoScroll constAut0 = CONST_NONE;
-   return constAut0;
+{    AutoScroll result = CONST_NONE;
+   return result;
 
 }
 
 public static AutoScroll createDragScroll(Loc value)
-{    AutoScroll constAut1 = new AutoScroll(1, value);
-   return constAut1;
+{    AutoScroll result = new AutoScroll(1, value);
+   return result;
 
 }
 
 public static AutoScroll mkDragScroll(long x, long y, int pageIx)
-{    AutoScroll constAut2 = createDragScroll(Loc.create(x, y, pageIx));
-   return constAut2;
+{    AutoScroll result = createDragScroll(Loc.create(x, y, pageIx));
+   return result;
 
 }
 
@@ -63,15 +63,15 @@ public virtual bool isNone()
 }
 
 public virtual bool isDragScroll()
-{    bool constAut4 = variant == 1;
-   return constAut4;
+{    bool result = variant == 1;
+   return result;
 
 }
 
 public virtual Loc asDragScroll()
 {    SchemaException.ensure(isDragScroll());
-   Loc constAut5 = (Loc) value;
-   return constAut5;
+   Loc result = (Loc) value;
+   return result;
 
 }
 
@@ -109,68 +109,68 @@ public virtual void matchUnpack()
 }
 
 public override String ToString()
-{    String constAut6;
+{    String result;
    if (isNone())
-   {    constAut6 = "none";
+   {    result = "none";
    
    }
    else if (isDragScroll())
-   {    constAut6 = "dragScroll(" + asDragScroll() + ")";
+   {    result = "dragScroll(" + asDragScroll() + ")";
    
    }
    else
    {    throw SchemaException.err();
    
    }
-   return constAut6;
+   return result;
 
 }
 
 public virtual bool eq(AutoScroll obj)
-{    bool constAut8;
+{    bool result;
    if (obj == null)
-     constAut8 = false;
+     result = false;
    else if (this == obj)
-     constAut8 = true;
+     result = true;
    else
-     constAut8 = variant == obj.variant && ((value == null)?(obj.value == null):(obj.value != null && value.Equals(obj.value)));
-   return constAut8;
+     result = variant == obj.variant && ((value == null)?(obj.value == null):(obj.value != null && value.Equals(obj.value)));
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut9 = obj is AutoScroll
+{    bool result = obj is AutoScroll
             && eq((AutoScroll) obj);
-   return constAut9;
+   return result;
 
 }
 
 public override int GetHashCode()
-{    int constAut11;
+{    int h;
    // A hash of 0 means not computed yet. none gives 1601 XOR TYPE_HASH; dragScroll gives
    // 1*(1-79)+1601 = 1523, XORed with the Loc's hash.
    if (hash == 0)
-   {    constAut11 = variant * (variant - 79) + 1601;
+   {    h = variant * (variant - 79) + 1601;
    
    if (value != null)
    {    Object obj = value;
    
    // Strings use the J# runtime's Java-style string hash, not String.GetHashCode.
-   constAut11 ^= (obj is String) ? com.ms.vjsharp.lang.StringImpl.hashCode((String) obj)
+   h ^= (obj is String) ? com.ms.vjsharp.lang.StringImpl.hashCode((String) obj)
      : obj.GetHashCode();
    
    }
    else
-   {    constAut11 ^= TYPE_HASH;
+   {    h ^= TYPE_HASH;
    
    }
    
    // A computed 0 is replaced by TYPE_HASH, so the cache never stays at "unset" and is not
    // recomputed on every call.
-   hash = constAut11 != 0 ? constAut11 : TYPE_HASH;
+   hash = h != 0 ? h : TYPE_HASH;
    }
-   int constAut10 = hash;
-   return constAut10;
+   int result = hash;
+   return result;
 
 }
 

@@ -26,20 +26,20 @@ private BackspaceCmd(String userId, ERSchema schema)
 public static BackspaceCmd create(String userId, ERSchema schema)
 {    SchemaException.ensure(userId != null);
    SchemaException.ensure(schema != null);
-   BackspaceCmd constAut0 = new BackspaceCmd(userId, schema);
-   return constAut0;
+   BackspaceCmd result = new BackspaceCmd(userId, schema);
+   return result;
 
 }
 
 public virtual String getUserId()
-{    String constAut1 = userId;
-   return constAut1;
+{    String result = userId;
+   return result;
 
 }
 
 public virtual ERSchema getSchema()
-{    ERSchema constAut3 = schema;
-   return constAut3;
+{    ERSchema result = schema;
+   return result;
 
 }
 
@@ -48,22 +48,22 @@ public virtual ERSchema getSchema()
 /// </summary>
 public virtual BackspaceCmd setUserId(String userId)
 {    SchemaException.ensure(userId != null);
-   BackspaceCmd constAut5 = new BackspaceCmd(userId, schema);
-   return constAut5;
+   BackspaceCmd result = new BackspaceCmd(userId, schema);
+   return result;
 
 }
 
 public virtual BackspaceCmd setSchema(ERSchema schema)
 {    SchemaException.ensure(schema != null);
-   BackspaceCmd constAut7 = new BackspaceCmd(userId, schema);
-   return constAut7;
+   BackspaceCmd result = new BackspaceCmd(userId, schema);
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut9 = obj is BackspaceCmd
+{    bool result = obj is BackspaceCmd
             && eq((BackspaceCmd) obj);
-   return constAut9;
+   return result;
 
 }
 
@@ -72,42 +72,42 @@ public override bool Equals(Object obj)
 /// mismatch.
 /// </summary>
 public virtual bool eq(BackspaceCmd obj)
-{    bool constAut10;
+{    bool result;
    if (obj == null)
-     constAut10 = false;
+     result = false;
    else if (this == obj)
-     constAut10 = true;
+     result = true;
    else
-     constAut10 = eqUserId(this, obj) && eqSchema(this, obj);
-   return constAut10;
+     result = eqUserId(this, obj) && eqSchema(this, obj);
+   return result;
 
 }
 
 private static bool eqUserId(BackspaceCmd o1, BackspaceCmd o2)
 {    String obj = o1.getUserId();
    String obj2 = o2.getUserId();
-   bool constAut12;
+   bool result;
    if (obj == null)
-     constAut12 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut12 = false;
+     result = false;
    else
-     constAut12 = ((String) obj).Equals(obj2);
-   return constAut12;
+     result = ((String) obj).Equals(obj2);
+   return result;
 
 }
 
 private static bool eqSchema(BackspaceCmd o1, BackspaceCmd o2)
 {    ERSchema obj = o1.getSchema();
    ERSchema obj2 = o2.getSchema();
-   bool constAut13;
+   bool result;
    if (obj == null)
-     constAut13 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut13 = false;
+     result = false;
    else
-     constAut13 = ((ERSchema) obj).eq(obj2);
-   return constAut13;
+     result = ((ERSchema) obj).eq(obj2);
+   return result;
 
 }
 
@@ -120,29 +120,29 @@ public override String ToString()
    stringBuffer.append("schema=");
    stringBuffer.append((Object) getSchema());
    stringBuffer.append("}");
-   String constAut15 = stringBuffer.ToString();
-   return constAut15;
+   String result = stringBuffer.ToString();
+   return result;
 
 }
 
 public override int GetHashCode()
-{    int constAut17;
+{    int h;
    // A hash of 0 means not computed yet.
    if (hash == 0)
-   {    constAut17 = TYPE_HASH;
+   {    h = TYPE_HASH;
    
    // Each field is offset by its own constant before the XOR, so the two contributions differ even
    // when the field hashes coincide. schema is dereferenced without a null test and relies on the
    // non-null invariant.
-   constAut17 ^= com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598;
+   h ^= com.ms.vjsharp.lang.StringImpl.hashCode(userId) + 2134472598;
    
-   constAut17 ^= schema.GetHashCode() + 2062515953;
+   h ^= schema.GetHashCode() + 2062515953;
    
    // A computed 0 becomes TYPE_HASH, so the cached value is never read as "unset".
-   hash = constAut17 != 0 ? constAut17 : TYPE_HASH;
+   hash = h != 0 ? h : TYPE_HASH;
    }
-   int constAut16 = hash;
-   return constAut16;
+   int result = hash;
+   return result;
 
 }
 

@@ -27,20 +27,20 @@ public static BasicFilterExpr create(BasicFilterField expr,
             FilterExprOp @operator)
 {    SchemaException.ensure(expr != null);
    SchemaException.ensure(@operator != null);
-   BasicFilterExpr constAut0 = new BasicFilterExpr(expr, @operator);
-   return constAut0;
+   BasicFilterExpr result = new BasicFilterExpr(expr, @operator);
+   return result;
 
 }
 
 public virtual BasicFilterField getExpr()
-{    BasicFilterField constAut1 = expr;
-   return constAut1;
+{    BasicFilterField result = expr;
+   return result;
 
 }
 
 public virtual FilterExprOp getOperator()
-{    FilterExprOp constAut3 = @operator;
-   return constAut3;
+{    FilterExprOp result = @operator;
+   return result;
 
 }
 
@@ -49,22 +49,22 @@ public virtual FilterExprOp getOperator()
 /// </summary>
 public virtual BasicFilterExpr setExpr(BasicFilterField expr)
 {    SchemaException.ensure(expr != null);
-   BasicFilterExpr constAut5 = new BasicFilterExpr(expr, @operator);
-   return constAut5;
+   BasicFilterExpr result = new BasicFilterExpr(expr, @operator);
+   return result;
 
 }
 
 public virtual BasicFilterExpr setOperator(FilterExprOp @operator)
 {    SchemaException.ensure(@operator != null);
-   BasicFilterExpr constAut7 = new BasicFilterExpr(expr, @operator);
-   return constAut7;
+   BasicFilterExpr result = new BasicFilterExpr(expr, @operator);
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut9 = obj is BasicFilterExpr
+{    bool result = obj is BasicFilterExpr
             && eq((BasicFilterExpr) obj);
-   return constAut9;
+   return result;
 
 }
 
@@ -73,42 +73,42 @@ public override bool Equals(Object obj)
 /// operator is not compared if expr differs.
 /// </summary>
 public virtual bool eq(BasicFilterExpr obj)
-{    bool constAut10;
+{    bool result;
    if (obj == null)
-     constAut10 = false;
+     result = false;
    else if (this == obj)
-     constAut10 = true;
+     result = true;
    else
-     constAut10 = eqExpr(this, obj) && eqOperator(this, obj);
-   return constAut10;
+     result = eqExpr(this, obj) && eqOperator(this, obj);
+   return result;
 
 }
 
 private static bool eqExpr(BasicFilterExpr o1, BasicFilterExpr o2)
 {    BasicFilterField obj = o1.getExpr();
    BasicFilterField obj2 = o2.getExpr();
-   bool constAut12;
+   bool result;
    if (obj == null)
-     constAut12 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut12 = false;
+     result = false;
    else
-     constAut12 = ((BasicFilterField) obj).eq(obj2);
-   return constAut12;
+     result = ((BasicFilterField) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqOperator(BasicFilterExpr o1, BasicFilterExpr o2)
 {    FilterExprOp obj = o1.getOperator();
    FilterExprOp obj2 = o2.getOperator();
-   bool constAut13;
+   bool result;
    if (obj == null)
-     constAut13 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut13 = false;
+     result = false;
    else
-     constAut13 = ((FilterExprOp) obj).eq(obj2);
-   return constAut13;
+     result = ((FilterExprOp) obj).eq(obj2);
+   return result;
 
 }
 
@@ -124,27 +124,27 @@ public override String ToString()
    stringBuffer.append("operator=");
    stringBuffer.append((Object) getOperator());
    stringBuffer.append("}");
-   String constAut15 = stringBuffer.ToString();
-   return constAut15;
+   String result = stringBuffer.ToString();
+   return result;
 
 }
 
 public override int GetHashCode()
-{    int constAut17;
+{    int h;
    if (hash == 0)
-   {    constAut17 = TYPE_HASH;
+   {    h = TYPE_HASH;
    
    // Neither field is null-tested here; both are guaranteed non-null at construction. The
    // per-field offsets keep equal hashes in the two fields from cancelling under XOR.
-   constAut17 ^= expr.GetHashCode() + -606070971;
+   h ^= expr.GetHashCode() + -606070971;
    
-   constAut17 ^= @operator.GetHashCode() + -1999938060;
+   h ^= @operator.GetHashCode() + -1999938060;
    
    // Substitutes TYPE_HASH for 0, because 0 marks the cache as empty.
-   hash = constAut17 != 0 ? constAut17 : TYPE_HASH;
+   hash = h != 0 ? h : TYPE_HASH;
    }
-   int constAut16 = hash;
-   return constAut16;
+   int result = hash;
+   return result;
 
 }
 

@@ -30,21 +30,21 @@ public BasicFilterExprs()
 }
 
 public virtual bool eq(BasicFilterExprs obj)
-{    bool constAut0 = arr.Equals(obj.arr);
-   return constAut0;
+{    bool result = arr.Equals(obj.arr);
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut2 = obj is BasicFilterExprs
+{    bool result = obj is BasicFilterExprs
             && eq((BasicFilterExprs) obj);
-   return constAut2;
+   return result;
 
 }
 
 public virtual int size()
-{    int constAut4 = arr.size();
-   return constAut4;
+{    int result = arr.size();
+   return result;
 
 }
 
@@ -54,35 +54,35 @@ public virtual int size()
 /// </summary>
 public virtual BasicFilterExprs add(BasicFilterExpr elem)
 {    SchemaException.ensure(elem != null);
-   BasicFilterExprs constAut6 = new BasicFilterExprs(arr.add(elem));
-   return constAut6;
+   BasicFilterExprs result = new BasicFilterExprs(arr.add(elem));
+   return result;
 
 }
 
 public virtual BasicFilterExprs put(int i, BasicFilterExpr elem)
 {    SchemaException.ensure(elem != null);
-   BasicFilterExprs constAut8 = new BasicFilterExprs(arr.put(i, elem));
-   return constAut8;
+   BasicFilterExprs result = new BasicFilterExprs(arr.put(i, elem));
+   return result;
 
 }
 
 public virtual BasicFilterExprs insert(int pos, BasicFilterExpr elem)
 {    SchemaException.ensure(elem != null);
-   BasicFilterExprs constAut10 = new BasicFilterExprs(arr.insert(pos, elem));
-   return constAut10;
+   BasicFilterExprs result = new BasicFilterExprs(arr.insert(pos, elem));
+   return result;
 
 }
 
 public virtual BasicFilterExprs remove(int index)
-{    BasicFilterExprs constAut12 = new BasicFilterExprs(arr.remove(index));
-   return constAut12;
+{    BasicFilterExprs result = new BasicFilterExprs(arr.remove(index));
+   return result;
 
 }
 
 public virtual BasicFilterExprs move(int oldpos, int newpos)
-{    BasicFilterExprs constAut13 = new BasicFilterExprs(arr.move(oldpos,
+{    BasicFilterExprs result = new BasicFilterExprs(arr.move(oldpos,
             newpos));
-   return constAut13;
+   return result;
 
 }
 
@@ -91,23 +91,23 @@ public virtual BasicFilterExprs move(int oldpos, int newpos)
 /// this same instance is returned. For example, [a, b].concat([c]) gives [a, b, c].
 /// </summary>
 public virtual BasicFilterExprs concat(BasicFilterExprs obj)
-{    BasicFilterExprs constAut14 = this;
+{    BasicFilterExprs result = this;
    for (int i = 0; i < obj.size(); i++)
-       constAut14 = constAut14.add(obj.get(i));
-   return constAut14;
+       result = result.add(obj.get(i));
+   return result;
 
 }
 
 public virtual BasicFilterExpr get(int ix)
 {    BasicFilterExpr constAut16 = (BasicFilterExpr) arr.get(ix);
-   BasicFilterExpr constAut15 = constAut16;
-   return constAut15;
+   BasicFilterExpr result = constAut16;
+   return result;
 
 }
 
 public virtual int find(BasicFilterExpr elem)
-{    int constAut18 = arr.find(elem);
-   return constAut18;
+{    int result = arr.find(elem);
+   return result;
 
 }
 
@@ -121,8 +121,8 @@ public override String ToString()
        if (i < size() - 1) stringBuffer.append(", ");
    }
    stringBuffer.append("]");
-   String constAut20 = stringBuffer.ToString();
-   return constAut20;
+   String result = stringBuffer.ToString();
+   return result;
 
 }
 
@@ -130,8 +130,8 @@ public override String ToString()
 /// Equality and hashing both delegate to arr, which keeps them consistent. Nothing is cached here.
 /// </summary>
 public override int GetHashCode()
-{    int constAut22 = arr.GetHashCode();
-   return constAut22;
+{    int result = arr.GetHashCode();
+   return result;
 
 }
 

@@ -25,14 +25,14 @@ private BasicFilterField(int variant, Object value)
 }
 
 public static BasicFilterField createRefExpr(ValueRefExpr value)
-{    BasicFilterField constAut0 = new BasicFilterField(0, value);
-   return constAut0;
+{    BasicFilterField result = new BasicFilterField(0, value);
+   return result;
 
 }
 
 public static BasicFilterField createAggregation(AggregationFilterExp value)
-{    BasicFilterField constAut1 = new BasicFilterField(1, value);
-   return constAut1;
+{    BasicFilterField result = new BasicFilterField(1, value);
+   return result;
 
 }
 
@@ -40,14 +40,14 @@ public static BasicFilterField createAggregation(AggregationFilterExp value)
 /// count and exist both hold a ForExprFilterExpr, so only the variant number tells them apart.
 /// </summary>
 public static BasicFilterField createCount(ForExprFilterExpr value)
-{    BasicFilterField constAut2 = new BasicFilterField(2, value);
-   return constAut2;
+{    BasicFilterField result = new BasicFilterField(2, value);
+   return result;
 
 }
 
 public static BasicFilterField createExist(ForExprFilterExpr value)
-{    BasicFilterField constAut3 = new BasicFilterField(3, value);
-   return constAut3;
+{    BasicFilterField result = new BasicFilterField(3, value);
+   return result;
 
 }
 
@@ -56,9 +56,9 @@ public static BasicFilterField createExist(ForExprFilterExpr value)
 /// </summary>
 public static BasicFilterField mkAggregation(AggregationFilterArg attr,
             AggrFunction fun)
-{    BasicFilterField constAut4 = createAggregation(
+{    BasicFilterField result = createAggregation(
             AggregationFilterExp.create(attr, fun));
-   return constAut4;
+   return result;
 
 }
 
@@ -73,47 +73,47 @@ public virtual bool isRefExpr()
 
 public virtual ValueRefExpr asRefExpr()
 {    SchemaException.ensure(isRefExpr());
-   ValueRefExpr constAut6 = (ValueRefExpr) value;
-   return constAut6;
+   ValueRefExpr result = (ValueRefExpr) value;
+   return result;
 
 }
 
 public virtual bool isAggregation()
-{    bool constAut7 = variant == 1;
-   return constAut7;
+{    bool result = variant == 1;
+   return result;
 
 }
 
 public virtual AggregationFilterExp asAggregation()
 {    SchemaException.ensure(isAggregation());
-   AggregationFilterExp constAut8 = (AggregationFilterExp) value;
-   return constAut8;
+   AggregationFilterExp result = (AggregationFilterExp) value;
+   return result;
 
 }
 
 public virtual bool isCount()
-{    bool constAut9 = variant == 2;
-   return constAut9;
+{    bool result = variant == 2;
+   return result;
 
 }
 
 public virtual ForExprFilterExpr asCount()
 {    SchemaException.ensure(isCount());
-   ForExprFilterExpr constAut10 = (ForExprFilterExpr) value;
-   return constAut10;
+   ForExprFilterExpr result = (ForExprFilterExpr) value;
+   return result;
 
 }
 
 public virtual bool isExist()
-{    bool constAut11 = variant == 3;
-   return constAut11;
+{    bool result = variant == 3;
+   return result;
 
 }
 
 public virtual ForExprFilterExpr asExist()
 {    SchemaException.ensure(isExist());
-   ForExprFilterExpr constAut12 = (ForExprFilterExpr) value;
-   return constAut12;
+   ForExprFilterExpr result = (ForExprFilterExpr) value;
+   return result;
 
 }
 
@@ -169,28 +169,28 @@ public virtual void matchUnpack()
 }
 
 public override String ToString()
-{    String constAut13;
+{    String result;
    if (isRefExpr())
-   {    constAut13 = "refExpr(" + asRefExpr() + ")";
+   {    result = "refExpr(" + asRefExpr() + ")";
    
    }
    else if (isAggregation())
-   {    constAut13 = "aggregation(" + asAggregation() + ")";
+   {    result = "aggregation(" + asAggregation() + ")";
    
    }
    else if (isCount())
-   {    constAut13 = "count(" + asCount() + ")";
+   {    result = "count(" + asCount() + ")";
    
    }
    else if (isExist())
-   {    constAut13 = "exist(" + asExist() + ")";
+   {    result = "exist(" + asExist() + ")";
    
    }
    else
    {    throw SchemaException.err();
    
    }
-   return constAut13;
+   return result;
 
 }
 
@@ -199,47 +199,47 @@ public override String ToString()
 /// their payloads are equal.
 /// </summary>
 public virtual bool eq(BasicFilterField obj)
-{    bool constAut15;
+{    bool result;
    if (obj == null)
-     constAut15 = false;
+     result = false;
    else if (this == obj)
-     constAut15 = true;
+     result = true;
    else
-     constAut15 = variant == obj.variant && ((value == null)?(obj.value == null):(obj.value != null && value.Equals(obj.value)));
-   return constAut15;
+     result = variant == obj.variant && ((value == null)?(obj.value == null):(obj.value != null && value.Equals(obj.value)));
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut16 = obj is BasicFilterField
+{    bool result = obj is BasicFilterField
             && eq((BasicFilterField) obj);
-   return constAut16;
+   return result;
 
 }
 
 public override int GetHashCode()
-{    int constAut18;
+{    int h;
    if (hash == 0)
-   {    constAut18 = variant * (variant - 79) + 1601;
+   {    h = variant * (variant - 79) + 1601;
    
    if (value != null)
    {    Object obj = value;
    
    // Strings would use the J# runtime's Java-style string hash.
-   constAut18 ^= (obj is String) ? com.ms.vjsharp.lang.StringImpl.hashCode((String) obj)
+   h ^= (obj is String) ? com.ms.vjsharp.lang.StringImpl.hashCode((String) obj)
      : obj.GetHashCode();
    
    }
    else
-   {    constAut18 ^= TYPE_HASH;
+   {    h ^= TYPE_HASH;
    
    }
    
    // 0 marks the cache as empty, so a computed 0 is stored as TYPE_HASH.
-   hash = constAut18 != 0 ? constAut18 : TYPE_HASH;
+   hash = h != 0 ? h : TYPE_HASH;
    }
-   int constAut17 = hash;
-   return constAut17;
+   int result = hash;
+   return result;
 
 }
 

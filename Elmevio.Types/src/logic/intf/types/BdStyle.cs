@@ -44,51 +44,51 @@ public static BdStyle create(BorderLine leftOrNull, BorderLine rightOrNull,
             BorderLine horizInnerOrNull, BorderLine vertInnerOrNull,
             BorderLine bdLine)
 {    SchemaException.ensure(bdLine != null);
-   BdStyle constAut0 = new BdStyle(leftOrNull, rightOrNull, bottomOrNull,
+   BdStyle result = new BdStyle(leftOrNull, rightOrNull, bottomOrNull,
             topOrNull, horizInnerOrNull, vertInnerOrNull, bdLine);
-   return constAut0;
+   return result;
 
 }
 
 public virtual BorderLine tryGetLeft()
-{    BorderLine constAut1 = left;
-   return constAut1;
+{    BorderLine result = left;
+   return result;
 
 }
 
 public virtual BorderLine tryGetRight()
-{    BorderLine constAut3 = right;
-   return constAut3;
+{    BorderLine result = right;
+   return result;
 
 }
 
 public virtual BorderLine tryGetBottom()
-{    BorderLine constAut5 = bottom;
-   return constAut5;
+{    BorderLine result = bottom;
+   return result;
 
 }
 
 public virtual BorderLine tryGetTop()
-{    BorderLine constAut7 = top;
-   return constAut7;
+{    BorderLine result = top;
+   return result;
 
 }
 
 public virtual BorderLine tryGetHorizInner()
-{    BorderLine constAut9 = horizInner;
-   return constAut9;
+{    BorderLine result = horizInner;
+   return result;
 
 }
 
 public virtual BorderLine tryGetVertInner()
-{    BorderLine constAut11 = vertInner;
-   return constAut11;
+{    BorderLine result = vertInner;
+   return result;
 
 }
 
 public virtual BorderLine getBdLine()
-{    BorderLine constAut13 = bdLine;
-   return constAut13;
+{    BorderLine result = bdLine;
+   return result;
 
 }
 
@@ -97,44 +97,44 @@ public virtual BorderLine getBdLine()
 /// unchanged.
 /// </summary>
 public virtual BdStyle setLeft(BorderLine leftOrNull)
-{    BdStyle constAut15 = new BdStyle(leftOrNull, right, bottom, top,
+{    BdStyle result = new BdStyle(leftOrNull, right, bottom, top,
             horizInner, vertInner, bdLine);
-   return constAut15;
+   return result;
 
 }
 
 public virtual BdStyle setRight(BorderLine rightOrNull)
-{    BdStyle constAut16 = new BdStyle(left, rightOrNull, bottom, top,
+{    BdStyle result = new BdStyle(left, rightOrNull, bottom, top,
             horizInner, vertInner, bdLine);
-   return constAut16;
+   return result;
 
 }
 
 public virtual BdStyle setBottom(BorderLine bottomOrNull)
-{    BdStyle constAut17 = new BdStyle(left, right, bottomOrNull, top,
+{    BdStyle result = new BdStyle(left, right, bottomOrNull, top,
             horizInner, vertInner, bdLine);
-   return constAut17;
+   return result;
 
 }
 
 public virtual BdStyle setTop(BorderLine topOrNull)
-{    BdStyle constAut18 = new BdStyle(left, right, bottom, topOrNull,
+{    BdStyle result = new BdStyle(left, right, bottom, topOrNull,
             horizInner, vertInner, bdLine);
-   return constAut18;
+   return result;
 
 }
 
 public virtual BdStyle setHorizInner(BorderLine horizInnerOrNull)
-{    BdStyle constAut19 = new BdStyle(left, right, bottom, top,
+{    BdStyle result = new BdStyle(left, right, bottom, top,
             horizInnerOrNull, vertInner, bdLine);
-   return constAut19;
+   return result;
 
 }
 
 public virtual BdStyle setVertInner(BorderLine vertInnerOrNull)
-{    BdStyle constAut20 = new BdStyle(left, right, bottom, top,
+{    BdStyle result = new BdStyle(left, right, bottom, top,
             horizInner, vertInnerOrNull, bdLine);
-   return constAut20;
+   return result;
 
 }
 
@@ -144,15 +144,15 @@ public virtual BdStyle setVertInner(BorderLine vertInnerOrNull)
 /// </summary>
 public virtual BdStyle setBdLine(BorderLine bdLine)
 {    SchemaException.ensure(bdLine != null);
-   BdStyle constAut21 = new BdStyle(left, right, bottom, top, horizInner,
+   BdStyle result = new BdStyle(left, right, bottom, top, horizInner,
             vertInner, bdLine);
-   return constAut21;
+   return result;
 
 }
 
 public override bool Equals(Object obj)
-{    bool constAut23 = obj is BdStyle && eq((BdStyle) obj);
-   return constAut23;
+{    bool result = obj is BdStyle && eq((BdStyle) obj);
+   return result;
 
 }
 
@@ -161,115 +161,115 @@ public override bool Equals(Object obj)
 /// the first difference. Two null sides are equal, and null against a line is unequal.
 /// </summary>
 public virtual bool eq(BdStyle obj)
-{    bool constAut24;
+{    bool result;
    if (obj == null)
-     constAut24 = false;
+     result = false;
    else if (this == obj)
-     constAut24 = true;
+     result = true;
    else
-     constAut24 = eqLeft(this, obj) && eqRight(this, obj)
+     result = eqLeft(this, obj) && eqRight(this, obj)
                && eqBottom(this, obj) && eqTop(this, obj)
                && eqHorizInner(this, obj) && eqVertInner(this, obj)
                && eqBdLine(this, obj);
-   return constAut24;
+   return result;
 
 }
 
 private static bool eqLeft(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetLeft();
    BorderLine obj2 = o2.tryGetLeft();
-   bool constAut26;
+   bool result;
    if (obj == null)
-     constAut26 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut26 = false;
+     result = false;
    else
-     constAut26 = ((BorderLine) obj).eq(obj2);
-   return constAut26;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqRight(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetRight();
    BorderLine obj2 = o2.tryGetRight();
-   bool constAut27;
+   bool result;
    if (obj == null)
-     constAut27 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut27 = false;
+     result = false;
    else
-     constAut27 = ((BorderLine) obj).eq(obj2);
-   return constAut27;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqBottom(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetBottom();
    BorderLine obj2 = o2.tryGetBottom();
-   bool constAut28;
+   bool result;
    if (obj == null)
-     constAut28 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut28 = false;
+     result = false;
    else
-     constAut28 = ((BorderLine) obj).eq(obj2);
-   return constAut28;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqTop(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetTop();
    BorderLine obj2 = o2.tryGetTop();
-   bool constAut29;
+   bool result;
    if (obj == null)
-     constAut29 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut29 = false;
+     result = false;
    else
-     constAut29 = ((BorderLine) obj).eq(obj2);
-   return constAut29;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqHorizInner(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetHorizInner();
    BorderLine obj2 = o2.tryGetHorizInner();
-   bool constAut30;
+   bool result;
    if (obj == null)
-     constAut30 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut30 = false;
+     result = false;
    else
-     constAut30 = ((BorderLine) obj).eq(obj2);
-   return constAut30;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqVertInner(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.tryGetVertInner();
    BorderLine obj2 = o2.tryGetVertInner();
-   bool constAut31;
+   bool result;
    if (obj == null)
-     constAut31 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut31 = false;
+     result = false;
    else
-     constAut31 = ((BorderLine) obj).eq(obj2);
-   return constAut31;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
 private static bool eqBdLine(BdStyle o1, BdStyle o2)
 {    BorderLine obj = o1.getBdLine();
    BorderLine obj2 = o2.getBdLine();
-   bool constAut32;
+   bool result;
    if (obj == null)
-     constAut32 = obj2 == null;
+     result = obj2 == null;
    else if (obj2 == null)
-     constAut32 = false;
+     result = false;
    else
-     constAut32 = ((BorderLine) obj).eq(obj2);
-   return constAut32;
+     result = ((BorderLine) obj).eq(obj2);
+   return result;
 
 }
 
@@ -301,47 +301,47 @@ public override String ToString()
    stringBuffer.append("bdLine=");
    stringBuffer.append((Object) getBdLine());
    stringBuffer.append("}");
-   String constAut34 = stringBuffer.ToString();
-   return constAut34;
+   String result = stringBuffer.ToString();
+   return result;
 
 }
 
 public override int GetHashCode()
-{    int constAut36;
+{    int h;
    // A hash of 0 means not computed yet.
    if (hash == 0)
-   {    constAut36 = TYPE_HASH;
+   {    h = TYPE_HASH;
    
    // The conditional binds looser than +. A null side contributes only its constant, and a present
    // side contributes its hash plus the same constant. Distinct constants per side make the same
    // BorderLine on left and on right change the hash differently. A side whose hash is 0 collides
    // with a null side, but eq still tells them apart.
-   constAut36 ^= (left == null) ? -605881001 : left.GetHashCode()
+   h ^= (left == null) ? -605881001 : left.GetHashCode()
      + -605881001;
    
-   constAut36 ^= (right == null) ? -1596780852 : right.GetHashCode()
+   h ^= (right == null) ? -1596780852 : right.GetHashCode()
      + -1596780852;
    
-   constAut36 ^= (bottom == null) ? 1587274619 : bottom.GetHashCode()
+   h ^= (bottom == null) ? 1587274619 : bottom.GetHashCode()
      + 1587274619;
    
-   constAut36 ^= (top == null) ? 1227389445 : top.GetHashCode()
+   h ^= (top == null) ? 1227389445 : top.GetHashCode()
      + 1227389445;
    
-   constAut36 ^= (horizInner == null) ? -741926326 : horizInner.GetHashCode()
+   h ^= (horizInner == null) ? -741926326 : horizInner.GetHashCode()
      + -741926326;
    
-   constAut36 ^= (vertInner == null) ? -644334507 : vertInner.GetHashCode()
+   h ^= (vertInner == null) ? -644334507 : vertInner.GetHashCode()
      + -644334507;
    
    // No null test here; this relies on bdLine being non-null from create and setBdLine.
-   constAut36 ^= bdLine.GetHashCode() + 1575913638;
+   h ^= bdLine.GetHashCode() + 1575913638;
    
    // A computed 0 is stored as TYPE_HASH, so the cache never stays at its "unset" value.
-   hash = constAut36 != 0 ? constAut36 : TYPE_HASH;
+   hash = h != 0 ? h : TYPE_HASH;
    }
-   int constAut35 = hash;
-   return constAut35;
+   int result = hash;
+   return result;
 
 }
 

@@ -152,16 +152,16 @@ namespace elmevio.logic.intf.types
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuffer buf1 = new StringBuffer();
-			buf1.append("{");
-			buf1.append("ptr=");
-			buf1.append((object) this.getPtr());
-			buf1.append(", ");
-			buf1.append("x=");
-			buf1.append(this.getX());
-			buf1.append("}");
+			StringBuffer buf = new StringBuffer();
+			buf.append("{");
+			buf.append("ptr=");
+			buf.append((object) this.getPtr());
+			buf.append(", ");
+			buf.append("x=");
+			buf.append(this.getX());
+			buf.append("}");
 			string retValue;
-			retValue = buf1.ToString();
+			retValue = buf.ToString();
 			
 			return retValue;
 		}

@@ -160,19 +160,19 @@ namespace elmevio.logic.intf.types
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuffer buf1 = new StringBuffer();
-			buf1.append("{");
-			buf1.append("clip=");
-			buf1.append((object) this.getClip());
-			buf1.append(", ");
-			buf1.append("realExternal=");
-			buf1.append(this.getRealExternal());
-			buf1.append(", ");
-			buf1.append("special=");
-			buf1.append(this.getSpecial());
-			buf1.append("}");
+			StringBuffer buf = new StringBuffer();
+			buf.append("{");
+			buf.append("clip=");
+			buf.append((object) this.getClip());
+			buf.append(", ");
+			buf.append("realExternal=");
+			buf.append(this.getRealExternal());
+			buf.append(", ");
+			buf.append("special=");
+			buf.append(this.getSpecial());
+			buf.append("}");
 			string retValue;
-			retValue = buf1.ToString();
+			retValue = buf.ToString();
 			
 			return retValue;
 		}

@@ -159,19 +159,19 @@ namespace elmevio.logic.intf.types
 		}
 		public override string ToString()
 		{
-			StringBuffer buf1 = new StringBuffer();
-			buf1.append("{");
-			buf1.append("place=");
-			buf1.append((object) this.tryGetPlace());
-			buf1.append(", ");
-			buf1.append("canDrop=");
-			buf1.append(this.getCanDrop());
-			buf1.append(", ");
-			buf1.append("realExternal=");
-			buf1.append(this.getRealExternal());
-			buf1.append("}");
+			StringBuffer buf = new StringBuffer();
+			buf.append("{");
+			buf.append("place=");
+			buf.append((object) this.tryGetPlace());
+			buf.append(", ");
+			buf.append("canDrop=");
+			buf.append(this.getCanDrop());
+			buf.append(", ");
+			buf.append("realExternal=");
+			buf.append(this.getRealExternal());
+			buf.append("}");
 			string retValue;
-			retValue = buf1.ToString();
+			retValue = buf.ToString();
 			
 			return retValue;
 		}

@@ -190,22 +190,22 @@ namespace elmevio.logic.intf.types
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuffer buf1 = new StringBuffer();
-			buf1.append("{");
-			buf1.append("ptr=");
-			buf1.append((object) this.getPtr());
-			buf1.append(", ");
-			buf1.append("pos=");
-			buf1.append(this.getPos());
-			buf1.append(", ");
-			buf1.append("srcCol=");
-			buf1.append(this.getSrcCol());
-			buf1.append(", ");
-			buf1.append("target=");
-			buf1.append(this.getTarget());
-			buf1.append("}");
+			StringBuffer buf = new StringBuffer();
+			buf.append("{");
+			buf.append("ptr=");
+			buf.append((object) this.getPtr());
+			buf.append(", ");
+			buf.append("pos=");
+			buf.append(this.getPos());
+			buf.append(", ");
+			buf.append("srcCol=");
+			buf.append(this.getSrcCol());
+			buf.append(", ");
+			buf.append("target=");
+			buf.append(this.getTarget());
+			buf.append("}");
 			string retValue;
-			retValue = buf1.ToString();
+			retValue = buf.ToString();
 			
 			return retValue;
 		}

@@ -174,19 +174,19 @@ namespace elmevio.logic.intf.types
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuffer buf1 = new StringBuffer();
-			buf1.append("{");
-			buf1.append("content=");
-			buf1.append((object) this.getContent());
-			buf1.append(", ");
-			buf1.append("place=");
-			buf1.append((object) this.tryGetPlace());
-			buf1.append(", ");
-			buf1.append("canDrop=");
-			buf1.append(this.getCanDrop());
-			buf1.append("}");
+			StringBuffer buf = new StringBuffer();
+			buf.append("{");
+			buf.append("content=");
+			buf.append((object) this.getContent());
+			buf.append(", ");
+			buf.append("place=");
+			buf.append((object) this.tryGetPlace());
+			buf.append(", ");
+			buf.append("canDrop=");
+			buf.append(this.getCanDrop());
+			buf.append("}");
 			string retValue;
-			retValue = buf1.ToString();
+			retValue = buf.ToString();
 			
 			return retValue;
 		}

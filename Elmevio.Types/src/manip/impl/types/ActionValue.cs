@@ -66,56 +66,56 @@ namespace elmevio.manip.impl.types
             schema.runtime.err.SchemaException.ensure(true);
             schema.runtime.err.SchemaException.ensure(true);
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14554 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14554;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
 
         public virtual bool getElemKindMatch()
         {
-            bool result14562 = elemKindMatch;
-            return result14562;
+            bool result = elemKindMatch;
+            return result;
         }
         
         public virtual int getElemKindMatchExt()
         {
-            int result14575 = elemKindMatchExt;
-            return result14575;
+            int result = elemKindMatchExt;
+            return result;
         }
         
         public virtual bool getElemTypeMatch()
         {
-            bool result14587 = elemTypeMatch;
-            return result14587;
+            bool result = elemTypeMatch;
+            return result;
         }
         
         public virtual int getCutPathMatch()
         {
-            int result14601 = cutPathMatch;
-            return result14601;
+            int result = cutPathMatch;
+            return result;
         }
         
         public virtual int getRootPathMatch()
         {
-            int result14616 = rootPathMatch;
-            return result14616;
+            int result = rootPathMatch;
+            return result;
         }
         
         public virtual bool getIdentMatch()
         {
-            bool result14628 = identMatch;
-            return result14628;
+            bool result = identMatch;
+            return result;
         }
         
         public virtual int getStackDepth()
         {
-            int result14642 = stackDepth;
-            return result14642;
+            int result = stackDepth;
+            return result;
         }
         
         public virtual int getPathLength()
         {
-            int result14657 = pathLength;
-            return result14657;
+            int result = pathLength;
+            return result;
         }
         
         /// <summary>
@@ -125,58 +125,58 @@ namespace elmevio.manip.impl.types
         public virtual ActionValue setElemKindMatch(bool elemKindMatch)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14670 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14670;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
 
         public virtual ActionValue setElemKindMatchExt(int elemKindMatchExt)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14687 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14687;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
 
         
         public virtual ActionValue setElemTypeMatch(bool elemTypeMatch)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14701 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14701;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
         
         public virtual ActionValue setCutPathMatch(int cutPathMatch)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14719 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14719;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
         
         public virtual ActionValue setRootPathMatch(int rootPathMatch)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14738 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14738;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
         
         public virtual ActionValue setIdentMatch(bool identMatch)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14752 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14752;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
 
         public virtual ActionValue setStackDepth(int stackDepth)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14770 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14770;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
         
         public virtual ActionValue setPathLength(int pathLength)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            ActionValue result14785 = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
-            return result14785;
+            ActionValue result = new ActionValue(elemKindMatch, elemKindMatchExt, elemTypeMatch, cutPathMatch, rootPathMatch, identMatch, stackDepth, pathLength);
+            return result;
         }
         
         /// <summary>
@@ -184,8 +184,8 @@ namespace elmevio.manip.impl.types
         /// </summary>
         public override bool Equals(object obj)
         {
-            bool result14798 = obj is ActionValue && eq((ActionValue)obj);
-            return result14798;
+            bool result = obj is ActionValue && eq((ActionValue)obj);
+            return result;
         }
         
         /// <summary>
@@ -195,89 +195,89 @@ namespace elmevio.manip.impl.types
         /// </summary>
         public virtual bool eq(ActionValue obj)
         {
-            bool result14821;
+            bool result;
             if (obj == null)
             {
-                result14821 = false;
+                result = false;
             }
             else
             {
                 if (this == obj)
                 {
-                    result14821 = true;
+                    result = true;
                 }
                 else
                 {
                     bool result14828 = eqElemKindMatch(this, obj) && eqElemKindMatchExt(this, obj) && eqElemTypeMatch(this, obj) && eqCutPathMatch(this, obj) && eqRootPathMatch(this, obj) && eqIdentMatch(this, obj) && eqStackDepth(this, obj) && eqPathLength(this, obj);
-                    result14821 = result14828;
+                    result = result14828;
                 }
             }
 
-            return result14821;
+            return result;
         }
 
         private static bool eqElemKindMatch(ActionValue o1, ActionValue o2)
         {
             bool o1ElemKindMatch = o1.getElemKindMatch();
             bool o2ElemKindMatch = o2.getElemKindMatch();
-            bool result14848 = (o1ElemKindMatch == o2ElemKindMatch);
-            return result14848;
+            bool result = (o1ElemKindMatch == o2ElemKindMatch);
+            return result;
         }
         
         private static bool eqElemKindMatchExt(ActionValue o1, ActionValue o2)
         {
             int o1ElemKindMatchExt = o1.getElemKindMatchExt();
             int o2ElemKindMatchExt = o2.getElemKindMatchExt();
-            bool result14880 = (o1ElemKindMatchExt == o2ElemKindMatchExt);
-            return result14880;
+            bool result = (o1ElemKindMatchExt == o2ElemKindMatchExt);
+            return result;
         }
         
         private static bool eqElemTypeMatch(ActionValue o1, ActionValue o2)
         {
             bool o1ElemTypeMatch = o1.getElemTypeMatch();
             bool o2ElemTypeMatch = o2.getElemTypeMatch();
-            bool result14912 = (o1ElemTypeMatch == o2ElemTypeMatch);
-            return result14912;
+            bool result = (o1ElemTypeMatch == o2ElemTypeMatch);
+            return result;
         }
         
         private static bool eqCutPathMatch(ActionValue o1, ActionValue o2)
         {
             int o1CutPathMatch = o1.getCutPathMatch();
             int o2CutPathMatch = o2.getCutPathMatch();
-            bool result14944 = (o1CutPathMatch == o2CutPathMatch);
-            return result14944;
+            bool result = (o1CutPathMatch == o2CutPathMatch);
+            return result;
         }
         
         private static bool eqRootPathMatch(ActionValue o1, ActionValue o2)
         {
             int o1RootPathMatch = o1.getRootPathMatch();
             int o2RootPathMatch = o2.getRootPathMatch();
-            bool result14976 = (o1RootPathMatch == o2RootPathMatch);
-            return result14976;
+            bool result = (o1RootPathMatch == o2RootPathMatch);
+            return result;
         }
 
         private static bool eqIdentMatch(ActionValue o1, ActionValue o2)
         {
             bool o1IdentMatch = o1.getIdentMatch();
             bool o2IdentMatch = o2.getIdentMatch();
-            bool result14991 = (o1IdentMatch == o2IdentMatch);
-            return result14991;
+            bool result = (o1IdentMatch == o2IdentMatch);
+            return result;
         }
 
         private static bool eqStackDepth(ActionValue o1, ActionValue o2)
         {
             int o1StackDepth = o1.getStackDepth();
             int o2StackDepth = o2.getStackDepth();
-            bool result15026 = (o1StackDepth == o2StackDepth);
-            return result15026;
+            bool result = (o1StackDepth == o2StackDepth);
+            return result;
         }
 
         private static bool eqPathLength(ActionValue o1, ActionValue o2)
         {
             int o1PathLength = o1.getPathLength();
             int o2PathLength = o2.getPathLength();
-            bool result15042 = (o1PathLength == o2PathLength);
-            return result15042;
+            bool result = (o1PathLength == o2PathLength);
+            return result;
         }
 
         /// <summary>

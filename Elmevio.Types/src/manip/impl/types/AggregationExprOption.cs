@@ -33,14 +33,14 @@ namespace elmevio.manip.impl.types
 
         public static AggregationExprOption createExpr(AggregationExprWithPos value)
         {
-            AggregationExprOption result29251 = new AggregationExprOption(0, value);
-            return result29251;
+            AggregationExprOption result = new AggregationExprOption(0, value);
+            return result;
         }
         
         public static AggregationExprOption createError(elmevio.manip.intf.types.ExprErrorDescr value)
         {
-            AggregationExprOption result29262 = new AggregationExprOption(1, value);
-            return result29262;
+            AggregationExprOption result = new AggregationExprOption(1, value);
+            return result;
         }
 
         /// <summary>
@@ -49,14 +49,14 @@ namespace elmevio.manip.impl.types
         /// </summary>
         public static AggregationExprOption mkExpr(elmevio.odl.intf.types.query.AggregationWithRefExpr aggregExpr, int ix)
         {
-            AggregationExprOption result29272 = createExpr(AggregationExprWithPos.create(aggregExpr, ix));
-            return result29272;
+            AggregationExprOption result = createExpr(AggregationExprWithPos.create(aggregExpr, ix));
+            return result;
         }
 
         public virtual bool isExpr()
         {
-            bool result29284 = variant == 0;
-            return result29284;
+            bool result = variant == 0;
+            return result;
         }
 
         /// <summary>
@@ -68,14 +68,14 @@ namespace elmevio.manip.impl.types
             schema.runtime.err.SchemaException.ensure(isExpr());
             AggregationExprWithPos exprValue;
             exprValue = (AggregationExprWithPos)value;
-            AggregationExprWithPos tmp15715 = exprValue;
-            return tmp15715;
+            AggregationExprWithPos result = exprValue;
+            return result;
         }
 
         public virtual bool isError()
         {
-            bool result15730 = variant == 1;
-            return result15730;
+            bool result = variant == 1;
+            return result;
         }
         
         public virtual elmevio.manip.intf.types.ExprErrorDescr asError()
@@ -83,8 +83,8 @@ namespace elmevio.manip.impl.types
             schema.runtime.err.SchemaException.ensure(isError());
             elmevio.manip.intf.types.ExprErrorDescr errorValue;
             errorValue = (elmevio.manip.intf.types.ExprErrorDescr)value;
-            elmevio.manip.intf.types.ExprErrorDescr tmp15757 = errorValue;
-            return tmp15757;
+            elmevio.manip.intf.types.ExprErrorDescr result = errorValue;
+            return result;
         }
         
         /// <summary>
@@ -126,16 +126,16 @@ namespace elmevio.manip.impl.types
 
         public override string ToString()
         {
-            string result29286;
+            string result;
             if (isExpr())
             {
-                result29286 = ("expr(" + asExpr() + ")");
+                result = ("expr(" + asExpr() + ")");
             }
             else
             {
                 if (isError())
                 {
-                    result29286 = ("error(" + asError() + ")");
+                    result = ("error(" + asError() + ")");
                 }
                 else
                 {
@@ -143,38 +143,38 @@ namespace elmevio.manip.impl.types
                 }
             }
 
-            return result29286;
+            return result;
         }
         
         public virtual bool eq(AggregationExprOption obj)
         {
-            bool result29306;
+            bool result;
             if (obj == null)
             {
-                result29306 = false;
+                result = false;
             }
             else
             {
                 if (this == obj)
                 {
-                    result29306 = true;
+                    result = true;
                 }
                 else
                 {
                     // Two options are equal only when both the variant and the payload agree.
                     // Payloads are compared with their Equals.
                     bool result29313 = variant == obj.variant && (value == null ? obj.value == null : !(value == null || obj.value == null) && value.Equals(obj.value));
-                    result29306 = result29313;
+                    result = result29313;
                 }
             }
 
-            return result29306;
+            return result;
         }
         
         public override bool Equals(object obj)
         {
-            bool result29324 = obj is AggregationExprOption && eq((AggregationExprOption)obj);
-            return result29324;
+            bool result = obj is AggregationExprOption && eq((AggregationExprOption)obj);
+            return result;
         }
 
         public override int GetHashCode()

@@ -37,20 +37,20 @@ namespace elmevio.manip.impl.types
         {
             schema.runtime.err.SchemaException.ensure((aggregExpr != null));
             schema.runtime.err.SchemaException.ensure(true);
-            AggregationExprWithPos result36156 = new AggregationExprWithPos(aggregExpr, ix);
-            return result36156;
+            AggregationExprWithPos result = new AggregationExprWithPos(aggregExpr, ix);
+            return result;
         }
 
         public virtual elmevio.odl.intf.types.query.AggregationWithRefExpr getAggregExpr()
         {
-            elmevio.odl.intf.types.query.AggregationWithRefExpr result36174 = aggregExpr;
-            return result36174;
+            elmevio.odl.intf.types.query.AggregationWithRefExpr result = aggregExpr;
+            return result;
         }
         
         public virtual int getIx()
         {
-            int result36187 = ix;
-            return result36187;
+            int result = ix;
+            return result;
         }
         
         /// <summary>
@@ -60,44 +60,44 @@ namespace elmevio.manip.impl.types
         public virtual AggregationExprWithPos setAggregExpr(elmevio.odl.intf.types.query.AggregationWithRefExpr aggregExpr)
         {
             schema.runtime.err.SchemaException.ensure((aggregExpr != null));
-            AggregationExprWithPos result36202 = new AggregationExprWithPos(aggregExpr, ix);
-            return result36202;
+            AggregationExprWithPos result = new AggregationExprWithPos(aggregExpr, ix);
+            return result;
         }
 
         public virtual AggregationExprWithPos setIx(int ix)
         {
             schema.runtime.err.SchemaException.ensure(true);
-            AggregationExprWithPos result36220 = new AggregationExprWithPos(aggregExpr, ix);
-            return result36220;
+            AggregationExprWithPos result = new AggregationExprWithPos(aggregExpr, ix);
+            return result;
         }
         
         public override bool Equals(object obj)
         {
-            bool result36233 = obj is AggregationExprWithPos && eq((AggregationExprWithPos)obj);
-            return result36233;
+            bool result = obj is AggregationExprWithPos && eq((AggregationExprWithPos)obj);
+            return result;
         }
         
         public virtual bool eq(AggregationExprWithPos obj)
         {
-            bool result36256;
+            bool result;
             if (obj == null)
             {
-                result36256 = false;
+                result = false;
             }
             else
             {
                 if (this == obj)
                 {
-                    result36256 = true;
+                    result = true;
                 }
                 else
                 {
                     bool result36263 = eqAggregExpr(this, obj) && eqIx(this, obj);
-                    result36256 = result36263;
+                    result = result36263;
                 }
             }
 
-            return result36256;
+            return result;
         }
 
         /// <summary>
@@ -108,16 +108,16 @@ namespace elmevio.manip.impl.types
         {
             elmevio.odl.intf.types.query.AggregationWithRefExpr o1AggregExpr = o1.getAggregExpr();
             elmevio.odl.intf.types.query.AggregationWithRefExpr o2AggregExpr = o2.getAggregExpr();
-            bool result36274 = (o1AggregExpr == null ? o2AggregExpr == null : !(o1AggregExpr == null || o2AggregExpr == null) && o1AggregExpr.eq(o2AggregExpr));
-            return result36274;
+            bool result = (o1AggregExpr == null ? o2AggregExpr == null : !(o1AggregExpr == null || o2AggregExpr == null) && o1AggregExpr.eq(o2AggregExpr));
+            return result;
         }
         
         private static bool eqIx(AggregationExprWithPos o1, AggregationExprWithPos o2)
         {
             int o1Ix = o1.getIx();
             int o2Ix = o2.getIx();
-            bool result36294 = (o1Ix == o2Ix);
-            return result36294;
+            bool result = (o1Ix == o2Ix);
+            return result;
         }
 
         public override string ToString()

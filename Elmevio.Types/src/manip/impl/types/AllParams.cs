@@ -40,8 +40,8 @@ namespace elmevio.manip.impl.types
             [JavaFlags(4227073)]
             public override string ToString()
             {
-                string result8918 = ObjectImpl.jloToString(this);
-                return result8918;
+                string result = ObjectImpl.jloToString(this);
+                return result;
             }
         }
 
@@ -75,16 +75,16 @@ namespace elmevio.manip.impl.types
             Iterator i;
             ObjectRecord.Entry e;
             AllParams.Entry oe;
-            bool result7766;
+            bool result;
             if (obj == null)
             {
-                result7766 = false;
+                result = false;
             }
             else
             {
                 if (this == obj)
                 {
-                    result7766 = true;
+                    result = true;
                 }
                 else
                 {
@@ -92,11 +92,11 @@ namespace elmevio.manip.impl.types
                     // direction.
                     if (map.size() != obj.map.size())
                     {
-                        result7766 = false;
+                        result = false;
                     }
                     else
                     {
-                        result7766 = true;
+                        result = true;
                         i = map.iterator();
                         while (i.hasNext())
                         {
@@ -105,13 +105,13 @@ namespace elmevio.manip.impl.types
                             oe = obj.tryGetEntry(e.key);
                             if (oe == null)
                             {
-                                result7766 = false;
+                                result = false;
                                 break;
                             }
 
                             if (!eqElem(castElem(e.value), oe.value))
                             {
-                                result7766 = false;
+                                result = false;
                                 break;
                             }
                         }
@@ -119,39 +119,39 @@ namespace elmevio.manip.impl.types
                 }
             }
 
-            return result7766;
+            return result;
         }
 
         private static bool eqElem(string o1, string o2)
         {
-            bool result7791 = (o1 == null ? o2 == null : !(o1 == null || o2 == null) && StringImpl.equals(o1, o2));
-            return result7791;
+            bool result = (o1 == null ? o2 == null : !(o1 == null || o2 == null) && StringImpl.equals(o1, o2));
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool result7809 = obj is AllParams && eq((AllParams)obj);
-            return result7809;
+            bool result = obj is AllParams && eq((AllParams)obj);
+            return result;
         }
 
         public virtual bool hasKey(string key)
         {
-            bool result7827 = map.hasField(key);
-            return result7827;
+            bool result = map.hasField(key);
+            return result;
         }
 
         private static string castElem(object obj)
         {
             string ret7841;
             ret7841 = (string)obj;
-            string result7846 = ret7841;
-            return result7846;
+            string result = ret7841;
+            return result;
         }
         
         public virtual string tryGet(string key)
         {
-            string result7855 = (string)map.get(key);
-            return result7855;
+            string result = (string)map.get(key);
+            return result;
         }
         
         /// <summary>
@@ -159,17 +159,17 @@ namespace elmevio.manip.impl.types
         /// </summary>
         public virtual AllParams.Entry tryGetEntry(string key)
         {
-            AllParams.Entry result7865;
+            AllParams.Entry result;
             if (hasKey(key))
             {
-                result7865 = new AllParams.Entry(key, castElem(map.get(key)));
+                result = new AllParams.Entry(key, castElem(map.get(key)));
             }
             else
             {
-                result7865 = null;
+                result = null;
             }
 
-            return result7865;
+            return result;
         }
 
         /// <summary>
@@ -195,8 +195,8 @@ namespace elmevio.manip.impl.types
                 ret[destIndex++] = new AllParams.Entry(e.key, castElem(e.value));
             }
 
-            AllParams.Entry[] result7895 = ret;
-            return result7895;
+            AllParams.Entry[] result = ret;
+            return result;
         }
         
         public virtual string[] getAllValues()
@@ -218,8 +218,8 @@ namespace elmevio.manip.impl.types
                 ret[destIndex++] = castElem(val);
             }
 
-            string[] result7919 = ret;
-            return result7919;
+            string[] result = ret;
+            return result;
         }
         
         /// <summary>
@@ -229,8 +229,8 @@ namespace elmevio.manip.impl.types
         public virtual AllParams put(string key, string elem)
         {
             SchemaException.ensure((elem != null && key != null));
-            AllParams result7955 = new AllParams(map.put(key, elem));
-            return result7955;
+            AllParams result = new AllParams(map.put(key, elem));
+            return result;
         }
         
         /// <summary>
@@ -239,14 +239,14 @@ namespace elmevio.manip.impl.types
         public virtual AllParams remove(string key)
         {
             SchemaException.ensure((key != null));
-            AllParams result7976 = new AllParams(map.removeKey(key));
-            return result7976;
+            AllParams result = new AllParams(map.removeKey(key));
+            return result;
         }
 
         public virtual int size()
         {
-            int result7987 = map.size();
-            return result7987;
+            int result = map.size();
+            return result;
         }
         
         /// <summary>
@@ -266,8 +266,8 @@ namespace elmevio.manip.impl.types
             }
 
             ret.append("]");
-            string result7992 = ret.ToString();
-            return result7992;
+            string result = ret.ToString();
+            return result;
         }
         
         /// <summary>

@@ -39,26 +39,26 @@ namespace elmevio.manip.impl.types
             SchemaException.ensure((remappers != null));
             SchemaException.ensure((entTails != null));
             SchemaException.ensure((vTails != null));
-            ArtResult result34729 = new ArtResult(remappers, entTails, vTails);
-            return result34729;
+            ArtResult result = new ArtResult(remappers, entTails, vTails);
+            return result;
         }
 
         public virtual elmevio.reportschema.SelectedRemapperArray getRemappers()
         {
-            elmevio.reportschema.SelectedRemapperArray result34753 = remappers;
-            return result34753;
+            elmevio.reportschema.SelectedRemapperArray result = remappers;
+            return result;
         }
 
         public virtual elmevio.reportschema.clipboard.EntityTails getEntTails()
         {
-            elmevio.reportschema.clipboard.EntityTails result34770 = entTails;
-            return result34770;
+            elmevio.reportschema.clipboard.EntityTails result = entTails;
+            return result;
         }
 
         public virtual elmevio.reportschema.clipboard.ValueTails getVTails()
         {
-            elmevio.reportschema.clipboard.ValueTails result34787 = vTails;
-            return result34787;
+            elmevio.reportschema.clipboard.ValueTails result = vTails;
+            return result;
         }
         
         /// <summary>
@@ -68,28 +68,28 @@ namespace elmevio.manip.impl.types
         public virtual ArtResult setRemappers(elmevio.reportschema.SelectedRemapperArray remappers)
         {
             SchemaException.ensure((remappers != null));
-            ArtResult result34806 = new ArtResult(remappers, entTails, vTails);
-            return result34806;
+            ArtResult result = new ArtResult(remappers, entTails, vTails);
+            return result;
         }
 
         public virtual ArtResult setEntTails(elmevio.reportschema.clipboard.EntityTails entTails)
         {
             SchemaException.ensure((entTails != null));
-            ArtResult result34823 = new ArtResult(remappers, entTails, vTails);
-            return result34823;
+            ArtResult result = new ArtResult(remappers, entTails, vTails);
+            return result;
         }
 
         public virtual ArtResult setVTails(elmevio.reportschema.clipboard.ValueTails vTails)
         {
             SchemaException.ensure((vTails != null));
-            ArtResult result34840 = new ArtResult(remappers, entTails, vTails);
-            return result34840;
+            ArtResult result = new ArtResult(remappers, entTails, vTails);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool result34868 = obj is ArtResult && eq((ArtResult)obj);
-            return result34868;
+            bool result = obj is ArtResult && eq((ArtResult)obj);
+            return result;
         }
 
         /// <summary>
@@ -98,49 +98,49 @@ namespace elmevio.manip.impl.types
         /// </summary>
         public virtual bool eq(ArtResult obj)
         {
-            bool result34891;
+            bool result;
             if (obj == null)
             {
-                result34891 = false;
+                result = false;
             }
             else
             {
                 if (this == obj)
                 {
-                    result34891 = true;
+                    result = true;
                 }
                 else
                 {
                     bool result34898 = eqRemappers(this, obj) && eqEntTails(this, obj) && eqVTails(this, obj);
-                    result34891 = result34898;
+                    result = result34898;
                 }
             }
 
-            return result34891;
+            return result;
         }
         
         private static bool eqRemappers(ArtResult o1, ArtResult o2)
         {
             elmevio.reportschema.SelectedRemapperArray o1Remappers = o1.getRemappers();
             elmevio.reportschema.SelectedRemapperArray o2Remappers = o2.getRemappers();
-            bool result34909 = (o1Remappers == null ? o2Remappers == null : !(o1Remappers == null || o2Remappers == null) && o1Remappers.eq(o2Remappers));
-            return result34909;
+            bool result = (o1Remappers == null ? o2Remappers == null : !(o1Remappers == null || o2Remappers == null) && o1Remappers.eq(o2Remappers));
+            return result;
         }
         
         private static bool eqEntTails(ArtResult o1, ArtResult o2)
         {
             elmevio.reportschema.clipboard.EntityTails o1EntTails = o1.getEntTails();
             elmevio.reportschema.clipboard.EntityTails o2EntTails = o2.getEntTails();
-            bool result34929 = (o1EntTails == null ? o2EntTails == null : !(o1EntTails == null || o2EntTails == null) && o1EntTails.eq(o2EntTails));
-            return result34929;
+            bool result = (o1EntTails == null ? o2EntTails == null : !(o1EntTails == null || o2EntTails == null) && o1EntTails.eq(o2EntTails));
+            return result;
         }
         
         private static bool eqVTails(ArtResult o1, ArtResult o2)
         {
             elmevio.reportschema.clipboard.ValueTails o1VTails = o1.getVTails();
             elmevio.reportschema.clipboard.ValueTails o2VTails = o2.getVTails();
-            bool result34952 = (o1VTails == null ? o2VTails == null : !(o1VTails == null || o2VTails == null) && o1VTails.eq(o2VTails));
-            return result34952;
+            bool result = (o1VTails == null ? o2VTails == null : !(o1VTails == null || o2VTails == null) && o1VTails.eq(o2VTails));
+            return result;
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace elmevio.manip.impl.types
             ret.append("vTails=");
             ret.append(getVTails());
             ret.append("}");
-            string result34956 = ret.ToString();
-            return result34956;
+            string result = ret.ToString();
+            return result;
         }
         
         /// <summary>

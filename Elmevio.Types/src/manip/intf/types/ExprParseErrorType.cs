@@ -90,44 +90,44 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public static ExprParseErrorType createUnknownDatePart()
 		{
-			ExprParseErrorType RNDRAUX070;
-			RNDRAUX070 = CONST_UNKNOWNDATEPART;
-			return RNDRAUX070;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNDATEPART;
+			return result;
 		}
 
 		public static ExprParseErrorType createEmptyVarRef()
 		{
-			ExprParseErrorType RNDRAUX071;
-			RNDRAUX071 = CONST_EMPTYVARREF;
-			return RNDRAUX071;
+			ExprParseErrorType result;
+			result = CONST_EMPTYVARREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createEmptyExprRef()
 		{
-			ExprParseErrorType RNDRAUX072;
-			RNDRAUX072 = CONST_EMPTYEXPRREF;
-			return RNDRAUX072;
+			ExprParseErrorType result;
+			result = CONST_EMPTYEXPRREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createUnknownFunction()
 		{
-			ExprParseErrorType RNDRAUX073;
-			RNDRAUX073 = CONST_UNKNOWNFUNCTION;
-			return RNDRAUX073;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNFUNCTION;
+			return result;
 		}
 
 		public static ExprParseErrorType createUnknownLocalRef()
 		{
-			ExprParseErrorType RNDRAUX074;
-			RNDRAUX074 = CONST_UNKNOWNLOCALREF;
-			return RNDRAUX074;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNLOCALREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createUnknownFolioKind()
 		{
-			ExprParseErrorType RNDRAUX075;
-			RNDRAUX075 = CONST_UNKNOWNFOLIOKIND;
-			return RNDRAUX075;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNFOLIOKIND;
+			return result;
 		}
 
 		/// <summary>
@@ -136,177 +136,177 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public static ExprParseErrorType createExpectNoParams()
 		{
-			ExprParseErrorType RNDRAUX076;
-			RNDRAUX076 = CONST_EXPECTNOPARAMS;
-			return RNDRAUX076;
+			ExprParseErrorType result;
+			result = CONST_EXPECTNOPARAMS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectExact1Par()
 		{
-			ExprParseErrorType RNDRAUX077;
-			RNDRAUX077 = CONST_EXPECTEXACT1PAR;
-			return RNDRAUX077;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEXACT1PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectExact2Pars()
 		{
-			ExprParseErrorType RNDRAUX078;
-			RNDRAUX078 = CONST_EXPECTEXACT2PARS;
-			return RNDRAUX078;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEXACT2PARS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectExact1Or2Pars()
 		{
-			ExprParseErrorType RNDRAUX079;
-			RNDRAUX079 = CONST_EXPECTEXACT1OR2PARS;
-			return RNDRAUX079;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEXACT1OR2PARS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectExact3Pars()
 		{
-			ExprParseErrorType RNDRAUX080;
-			RNDRAUX080 = CONST_EXPECTEXACT3PARS;
-			return RNDRAUX080;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEXACT3PARS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectExact4Pars()
 		{
-			ExprParseErrorType RNDRAUX081;
-			RNDRAUX081 = CONST_EXPECTEXACT4PARS;
-			return RNDRAUX081;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEXACT4PARS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectLeast1Par()
 		{
-			ExprParseErrorType RNDRAUX082;
-			RNDRAUX082 = CONST_EXPECTLEAST1PAR;
-			return RNDRAUX082;
+			ExprParseErrorType result;
+			result = CONST_EXPECTLEAST1PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectLeast2Pars()
 		{
-			ExprParseErrorType RNDRAUX083;
-			RNDRAUX083 = CONST_EXPECTLEAST2PARS;
-			return RNDRAUX083;
+			ExprParseErrorType result;
+			result = CONST_EXPECTLEAST2PARS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectConst1Par()
 		{
-			ExprParseErrorType RNDRAUX084;
-			RNDRAUX084 = CONST_EXPECTCONST1PAR;
-			return RNDRAUX084;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCONST1PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectConst2Par()
 		{
-			ExprParseErrorType RNDRAUX085;
-			RNDRAUX085 = CONST_EXPECTCONST2PAR;
-			return RNDRAUX085;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCONST2PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectConst3Par()
 		{
-			ExprParseErrorType RNDRAUX086;
-			RNDRAUX086 = CONST_EXPECTCONST3PAR;
-			return RNDRAUX086;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCONST3PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectConst4Par()
 		{
-			ExprParseErrorType RNDRAUX087;
-			RNDRAUX087 = CONST_EXPECTCONST4PAR;
-			return RNDRAUX087;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCONST4PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectConst5Par()
 		{
-			ExprParseErrorType RNDRAUX088;
-			RNDRAUX088 = CONST_EXPECTCONST5PAR;
-			return RNDRAUX088;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCONST5PAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectParams()
 		{
-			ExprParseErrorType RNDRAUX089;
-			RNDRAUX089 = CONST_EXPECTPARAMS;
-			return RNDRAUX089;
+			ExprParseErrorType result;
+			result = CONST_EXPECTPARAMS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectDomainExpr()
 		{
-			ExprParseErrorType RNDRAUX090;
-			RNDRAUX090 = CONST_EXPECTDOMAINEXPR;
-			return RNDRAUX090;
+			ExprParseErrorType result;
+			result = CONST_EXPECTDOMAINEXPR;
+			return result;
 		}
 
 		public static ExprParseErrorType createNotExpectDomainExpr()
 		{
-			ExprParseErrorType RNDRAUX091;
-			RNDRAUX091 = CONST_NOTEXPECTDOMAINEXPR;
-			return RNDRAUX091;
+			ExprParseErrorType result;
+			result = CONST_NOTEXPECTDOMAINEXPR;
+			return result;
 		}
 
 		public static ExprParseErrorType createUnknownLang()
 		{
-			ExprParseErrorType RNDRAUX092;
-			RNDRAUX092 = CONST_UNKNOWNLANG;
-			return RNDRAUX092;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNLANG;
+			return result;
 		}
 
 		public static ExprParseErrorType createErrorInExprRef()
 		{
-			ExprParseErrorType RNDRAUX093;
-			RNDRAUX093 = CONST_ERRORINEXPRREF;
-			return RNDRAUX093;
+			ExprParseErrorType result;
+			result = CONST_ERRORINEXPRREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectEnvRef()
 		{
-			ExprParseErrorType RNDRAUX094;
-			RNDRAUX094 = CONST_EXPECTENVREF;
-			return RNDRAUX094;
+			ExprParseErrorType result;
+			result = CONST_EXPECTENVREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectLocal()
 		{
-			ExprParseErrorType RNDRAUX095;
-			RNDRAUX095 = CONST_EXPECTLOCAL;
-			return RNDRAUX095;
+			ExprParseErrorType result;
+			result = CONST_EXPECTLOCAL;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectString()
 		{
-			ExprParseErrorType RNDRAUX096;
-			RNDRAUX096 = CONST_EXPECTSTRING;
-			return RNDRAUX096;
+			ExprParseErrorType result;
+			result = CONST_EXPECTSTRING;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectForExpr()
 		{
-			ExprParseErrorType RNDRAUX097;
-			RNDRAUX097 = CONST_EXPECTFOREXPR;
-			return RNDRAUX097;
+			ExprParseErrorType result;
+			result = CONST_EXPECTFOREXPR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectGroupByForExpr()
 		{
-			ExprParseErrorType RNDRAUX098;
-			RNDRAUX098 = CONST_EXPECTGROUPBYFOREXPR;
-			return RNDRAUX098;
+			ExprParseErrorType result;
+			result = CONST_EXPECTGROUPBYFOREXPR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectGroupItem()
 		{
-			ExprParseErrorType RNDRAUX099;
-			RNDRAUX099 = CONST_EXPECTGROUPITEM;
-			return RNDRAUX099;
+			ExprParseErrorType result;
+			result = CONST_EXPECTGROUPITEM;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectTableName()
 		{
-			ExprParseErrorType RNDRAUX0100;
-			RNDRAUX0100 = CONST_EXPECTTABLENAME;
-			return RNDRAUX0100;
+			ExprParseErrorType result;
+			result = CONST_EXPECTTABLENAME;
+			return result;
 		}
 
 		/// <summary>
@@ -315,93 +315,93 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public static ExprParseErrorType createUnexpectedEnd()
 		{
-			ExprParseErrorType RNDRAUX0101;
-			RNDRAUX0101 = CONST_UNEXPECTEDEND;
-			return RNDRAUX0101;
+			ExprParseErrorType result;
+			result = CONST_UNEXPECTEDEND;
+			return result;
 		}
 
 		public static ExprParseErrorType createOperLostArgs()
 		{
-			ExprParseErrorType RNDRAUX0102;
-			RNDRAUX0102 = CONST_OPERLOSTARGS;
-			return RNDRAUX0102;
+			ExprParseErrorType result;
+			result = CONST_OPERLOSTARGS;
+			return result;
 		}
 
 		public static ExprParseErrorType createExprBadNumberOfElem()
 		{
-			ExprParseErrorType RNDRAUX0103;
-			RNDRAUX0103 = CONST_EXPRBADNUMBEROFELEM;
-			return RNDRAUX0103;
+			ExprParseErrorType result;
+			result = CONST_EXPRBADNUMBEROFELEM;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectRPar()
 		{
-			ExprParseErrorType RNDRAUX0104;
-			RNDRAUX0104 = CONST_EXPECTRPAR;
-			return RNDRAUX0104;
+			ExprParseErrorType result;
+			result = CONST_EXPECTRPAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectLPar()
 		{
-			ExprParseErrorType RNDRAUX0105;
-			RNDRAUX0105 = CONST_EXPECTLPAR;
-			return RNDRAUX0105;
+			ExprParseErrorType result;
+			result = CONST_EXPECTLPAR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectVarRef()
 		{
-			ExprParseErrorType RNDRAUX0106;
-			RNDRAUX0106 = CONST_EXPECTVARREF;
-			return RNDRAUX0106;
+			ExprParseErrorType result;
+			result = CONST_EXPECTVARREF;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectLParOrColon()
 		{
-			ExprParseErrorType RNDRAUX0107;
-			RNDRAUX0107 = CONST_EXPECTLPARORCOLON;
-			return RNDRAUX0107;
+			ExprParseErrorType result;
+			result = CONST_EXPECTLPARORCOLON;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectComma()
 		{
-			ExprParseErrorType RNDRAUX0108;
-			RNDRAUX0108 = CONST_EXPECTCOMMA;
-			return RNDRAUX0108;
+			ExprParseErrorType result;
+			result = CONST_EXPECTCOMMA;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectRParOrComma()
 		{
-			ExprParseErrorType RNDRAUX0109;
-			RNDRAUX0109 = CONST_EXPECTRPARORCOMMA;
-			return RNDRAUX0109;
+			ExprParseErrorType result;
+			result = CONST_EXPECTRPARORCOMMA;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectEnd()
 		{
-			ExprParseErrorType RNDRAUX0110;
-			RNDRAUX0110 = CONST_EXPECTEND;
-			return RNDRAUX0110;
+			ExprParseErrorType result;
+			result = CONST_EXPECTEND;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectBegExpr()
 		{
-			ExprParseErrorType RNDRAUX0111;
-			RNDRAUX0111 = CONST_EXPECTBEGEXPR;
-			return RNDRAUX0111;
+			ExprParseErrorType result;
+			result = CONST_EXPECTBEGEXPR;
+			return result;
 		}
 
 		public static ExprParseErrorType createExpectOper()
 		{
-			ExprParseErrorType RNDRAUX0112;
-			RNDRAUX0112 = CONST_EXPECTOPER;
-			return RNDRAUX0112;
+			ExprParseErrorType result;
+			result = CONST_EXPECTOPER;
+			return result;
 		}
 
 		public static ExprParseErrorType createUnknownFormat()
 		{
-			ExprParseErrorType RNDRAUX0113;
-			RNDRAUX0113 = CONST_UNKNOWNFORMAT;
-			return RNDRAUX0113;
+			ExprParseErrorType result;
+			result = CONST_UNKNOWNFORMAT;
+			return result;
 		}
 
 
@@ -608,65 +608,65 @@ namespace elmevio.manip.intf.types
 			{
 				RNDRAUX0114 = 0;
 			}
-			bool RNDRAUX0115;
-			RNDRAUX0115 = RNDRAUX0114 != 0;
-			return RNDRAUX0115;
+			bool result;
+			result = RNDRAUX0114 != 0;
+			return result;
 		}
 
 		public virtual bool isEmptyVarRef()
 		{
-			bool RNDRAUX0116;
-			RNDRAUX0116 = (this.variant == 1 ? 1 : 0) != 0;
-			return RNDRAUX0116;
+			bool result;
+			result = (this.variant == 1 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isEmptyExprRef()
 		{
-			bool RNDRAUX0117;
-			RNDRAUX0117 = (this.variant == 2 ? 1 : 0) != 0;
-			return RNDRAUX0117;
+			bool result;
+			result = (this.variant == 2 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnknownFunction()
 		{
-			bool RNDRAUX0118;
-			RNDRAUX0118 = (this.variant == 3 ? 1 : 0) != 0;
-			return RNDRAUX0118;
+			bool result;
+			result = (this.variant == 3 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnknownLocalRef()
 		{
-			bool RNDRAUX0119;
-			RNDRAUX0119 = (this.variant == 4 ? 1 : 0) != 0;
-			return RNDRAUX0119;
+			bool result;
+			result = (this.variant == 4 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnknownFolioKind()
 		{
-			bool RNDRAUX0120;
-			RNDRAUX0120 = (this.variant == 5 ? 1 : 0) != 0;
-			return RNDRAUX0120;
+			bool result;
+			result = (this.variant == 5 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectNoParams()
 		{
-			bool RNDRAUX0121;
-			RNDRAUX0121 = (this.variant == 6 ? 1 : 0) != 0;
-			return RNDRAUX0121;
+			bool result;
+			result = (this.variant == 6 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectExact1Par()
 		{
-			bool RNDRAUX0122;
-			RNDRAUX0122 = (this.variant == 7 ? 1 : 0) != 0;
-			return RNDRAUX0122;
+			bool result;
+			result = (this.variant == 7 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectExact2Pars()
 		{
-			bool RNDRAUX0123;
-			RNDRAUX0123 = (this.variant == 8 ? 1 : 0) != 0;
-			return RNDRAUX0123;
+			bool result;
+			result = (this.variant == 8 ? 1 : 0) != 0;
+			return result;
 		}
 
 		/// <summary>
@@ -675,240 +675,240 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public virtual bool isExpectExact1Or2Pars()
 		{
-			bool RNDRAUX0124;
-			RNDRAUX0124 = (this.variant == 9 ? 1 : 0) != 0;
-			return RNDRAUX0124;
+			bool result;
+			result = (this.variant == 9 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectExact3Pars()
 		{
-			bool RNDRAUX0125;
-			RNDRAUX0125 = (this.variant == 10 ? 1 : 0) != 0;
-			return RNDRAUX0125;
+			bool result;
+			result = (this.variant == 10 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectExact4Pars()
 		{
-			bool RNDRAUX0126;
-			RNDRAUX0126 = (this.variant == 11 ? 1 : 0) != 0;
-			return RNDRAUX0126;
+			bool result;
+			result = (this.variant == 11 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectLeast1Par()
 		{
-			bool RNDRAUX0127;
-			RNDRAUX0127 = (this.variant == 12 ? 1 : 0) != 0;
-			return RNDRAUX0127;
+			bool result;
+			result = (this.variant == 12 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectLeast2Pars()
 		{
-			bool RNDRAUX0128;
-			RNDRAUX0128 = (this.variant == 13 ? 1 : 0) != 0;
-			return RNDRAUX0128;
+			bool result;
+			result = (this.variant == 13 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectConst1Par()
 		{
-			bool RNDRAUX0129;
-			RNDRAUX0129 = (this.variant == 14 ? 1 : 0) != 0;
-			return RNDRAUX0129;
+			bool result;
+			result = (this.variant == 14 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectConst2Par()
 		{
-			bool RNDRAUX0130;
-			RNDRAUX0130 = (this.variant == 15 ? 1 : 0) != 0;
-			return RNDRAUX0130;
+			bool result;
+			result = (this.variant == 15 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectConst3Par()
 		{
-			bool RNDRAUX0131;
-			RNDRAUX0131 = (this.variant == 16 ? 1 : 0) != 0;
-			return RNDRAUX0131;
+			bool result;
+			result = (this.variant == 16 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectConst4Par()
 		{
-			bool RNDRAUX0132;
-			RNDRAUX0132 = (this.variant == 17 ? 1 : 0) != 0;
-			return RNDRAUX0132;
+			bool result;
+			result = (this.variant == 17 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectConst5Par()
 		{
-			bool RNDRAUX0133;
-			RNDRAUX0133 = (this.variant == 18 ? 1 : 0) != 0;
-			return RNDRAUX0133;
+			bool result;
+			result = (this.variant == 18 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectParams()
 		{
-			bool RNDRAUX0134;
-			RNDRAUX0134 = (this.variant == 19 ? 1 : 0) != 0;
-			return RNDRAUX0134;
+			bool result;
+			result = (this.variant == 19 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectDomainExpr()
 		{
-			bool RNDRAUX0135;
-			RNDRAUX0135 = (this.variant == 20 ? 1 : 0) != 0;
-			return RNDRAUX0135;
+			bool result;
+			result = (this.variant == 20 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isNotExpectDomainExpr()
 		{
-			bool RNDRAUX0136;
-			RNDRAUX0136 = (this.variant == 21 ? 1 : 0) != 0;
-			return RNDRAUX0136;
+			bool result;
+			result = (this.variant == 21 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnknownLang()
 		{
-			bool RNDRAUX0137;
-			RNDRAUX0137 = (this.variant == 22 ? 1 : 0) != 0;
-			return RNDRAUX0137;
+			bool result;
+			result = (this.variant == 22 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isErrorInExprRef()
 		{
-			bool RNDRAUX0138;
-			RNDRAUX0138 = (this.variant == 23 ? 1 : 0) != 0;
-			return RNDRAUX0138;
+			bool result;
+			result = (this.variant == 23 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectEnvRef()
 		{
-			bool RNDRAUX0139;
-			RNDRAUX0139 = (this.variant == 24 ? 1 : 0) != 0;
-			return RNDRAUX0139;
+			bool result;
+			result = (this.variant == 24 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectLocal()
 		{
-			bool RNDRAUX0140;
-			RNDRAUX0140 = (this.variant == 25 ? 1 : 0) != 0;
-			return RNDRAUX0140;
+			bool result;
+			result = (this.variant == 25 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectString()
 		{
-			bool RNDRAUX0141;
-			RNDRAUX0141 = (this.variant == 26 ? 1 : 0) != 0;
-			return RNDRAUX0141;
+			bool result;
+			result = (this.variant == 26 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectForExpr()
 		{
-			bool RNDRAUX0142;
-			RNDRAUX0142 = (this.variant == 27 ? 1 : 0) != 0;
-			return RNDRAUX0142;
+			bool result;
+			result = (this.variant == 27 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectGroupByForExpr()
 		{
-			bool RNDRAUX0143;
-			RNDRAUX0143 = (this.variant == 28 ? 1 : 0) != 0;
-			return RNDRAUX0143;
+			bool result;
+			result = (this.variant == 28 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectGroupItem()
 		{
-			bool RNDRAUX0144;
-			RNDRAUX0144 = (this.variant == 29 ? 1 : 0) != 0;
-			return RNDRAUX0144;
+			bool result;
+			result = (this.variant == 29 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectTableName()
 		{
-			bool RNDRAUX0145;
-			RNDRAUX0145 = (this.variant == 30 ? 1 : 0) != 0;
-			return RNDRAUX0145;
+			bool result;
+			result = (this.variant == 30 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnexpectedEnd()
 		{
-			bool RNDRAUX0146;
-			RNDRAUX0146 = (this.variant == 31 ? 1 : 0) != 0;
-			return RNDRAUX0146;
+			bool result;
+			result = (this.variant == 31 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isOperLostArgs()
 		{
-			bool RNDRAUX0147;
-			RNDRAUX0147 = (this.variant == 32 ? 1 : 0) != 0;
-			return RNDRAUX0147;
+			bool result;
+			result = (this.variant == 32 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExprBadNumberOfElem()
 		{
-			bool RNDRAUX0148;
-			RNDRAUX0148 = (this.variant == 33 ? 1 : 0) != 0;
-			return RNDRAUX0148;
+			bool result;
+			result = (this.variant == 33 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectRPar()
 		{
-			bool RNDRAUX0149;
-			RNDRAUX0149 = (this.variant == 34 ? 1 : 0) != 0;
-			return RNDRAUX0149;
+			bool result;
+			result = (this.variant == 34 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectLPar()
 		{
-			bool RNDRAUX0150;
-			RNDRAUX0150 = (this.variant == 35 ? 1 : 0) != 0;
-			return RNDRAUX0150;
+			bool result;
+			result = (this.variant == 35 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectVarRef()
 		{
-			bool RNDRAUX0151;
-			RNDRAUX0151 = (this.variant == 36 ? 1 : 0) != 0;
-			return RNDRAUX0151;
+			bool result;
+			result = (this.variant == 36 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectLParOrColon()
 		{
-			bool RNDRAUX0152;
-			RNDRAUX0152 = (this.variant == 37 ? 1 : 0) != 0;
-			return RNDRAUX0152;
+			bool result;
+			result = (this.variant == 37 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectComma()
 		{
-			bool RNDRAUX0153;
-			RNDRAUX0153 = (this.variant == 38 ? 1 : 0) != 0;
-			return RNDRAUX0153;
+			bool result;
+			result = (this.variant == 38 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectRParOrComma()
 		{
-			bool RNDRAUX0154;
-			RNDRAUX0154 = (this.variant == 39 ? 1 : 0) != 0;
-			return RNDRAUX0154;
+			bool result;
+			result = (this.variant == 39 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectEnd()
 		{
-			bool RNDRAUX0155;
-			RNDRAUX0155 = (this.variant == 40 ? 1 : 0) != 0;
-			return RNDRAUX0155;
+			bool result;
+			result = (this.variant == 40 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectBegExpr()
 		{
-			bool RNDRAUX0156;
-			RNDRAUX0156 = (this.variant == 41 ? 1 : 0) != 0;
-			return RNDRAUX0156;
+			bool result;
+			result = (this.variant == 41 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExpectOper()
 		{
-			bool RNDRAUX0157;
-			RNDRAUX0157 = (this.variant == 42 ? 1 : 0) != 0;
-			return RNDRAUX0157;
+			bool result;
+			result = (this.variant == 42 ? 1 : 0) != 0;
+			return result;
 		}
 
 		/// <summary>
@@ -917,9 +917,9 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public virtual bool isUnknownFormat()
 		{
-			bool RNDRAUX0158;
-			RNDRAUX0158 = (this.variant == 43 ? 1 : 0) != 0;
-			return RNDRAUX0158;
+			bool result;
+			result = (this.variant == 43 ? 1 : 0) != 0;
+			return result;
 		}
 
 
@@ -930,229 +930,229 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public override string ToString()
 		{
-			string RNDRAUX0159;
+			string result;
 			if (this.isUnknownDatePart())
 			{
-				RNDRAUX0159 = "UnknownDatePart";
+				result = "UnknownDatePart";
 			}
 			else
 				if (this.isEmptyVarRef())
 				{
-					RNDRAUX0159 = "EmptyVarRef";
+					result = "EmptyVarRef";
 				}
 				else
 					if (this.isEmptyExprRef())
 					{
-						RNDRAUX0159 = "EmptyExprRef";
+						result = "EmptyExprRef";
 					}
 					else
 						if (this.isUnknownFunction())
 						{
-							RNDRAUX0159 = "UnknownFunction";
+							result = "UnknownFunction";
 						}
 						else
 							if (this.isUnknownLocalRef())
 							{
-								RNDRAUX0159 = "UnknownLocalRef";
+								result = "UnknownLocalRef";
 							}
 							else
 								if (this.isUnknownFolioKind())
 								{
-									RNDRAUX0159 = "UnknownFolioKind";
+									result = "UnknownFolioKind";
 								}
 								else
 									if (this.isExpectNoParams())
 									{
-										RNDRAUX0159 = "ExpectNoParams";
+										result = "ExpectNoParams";
 									}
 									else
 										if (this.isExpectExact1Par())
 										{
-											RNDRAUX0159 = "ExpectExact1Par";
+											result = "ExpectExact1Par";
 										}
 										else
 											if (this.isExpectExact2Pars())
 											{
-												RNDRAUX0159 = "ExpectExact2Pars";
+												result = "ExpectExact2Pars";
 											}
 											else
 												if (this.isExpectExact1Or2Pars())
 												{
-													RNDRAUX0159 = "ExpectExact1Or2Pars";
+													result = "ExpectExact1Or2Pars";
 												}
 												else
 													if (this.isExpectExact3Pars())
 													{
-														RNDRAUX0159 = "ExpectExact3Pars";
+														result = "ExpectExact3Pars";
 													}
 													else
 														if (this.isExpectExact4Pars())
 														{
-															RNDRAUX0159 = "ExpectExact4Pars";
+															result = "ExpectExact4Pars";
 														}
 														else
 															if (this.isExpectLeast1Par())
 															{
-																RNDRAUX0159 = "ExpectLeast1Par";
+																result = "ExpectLeast1Par";
 															}
 															else
 																if (this.isExpectLeast2Pars())
 																{
-																	RNDRAUX0159 = "ExpectLeast2Pars";
+																	result = "ExpectLeast2Pars";
 																}
 																else
 																	if (this.isExpectConst1Par())
 																	{
-																		RNDRAUX0159 = "ExpectConst1Par";
+																		result = "ExpectConst1Par";
 																	}
 																	else
 																		if (this.isExpectConst2Par())
 																		{
-																			RNDRAUX0159 = "ExpectConst2Par";
+																			result = "ExpectConst2Par";
 																		}
 																		else
 																			if (this.isExpectConst3Par())
 																			{
-																				RNDRAUX0159 = "ExpectConst3Par";
+																				result = "ExpectConst3Par";
 																			}
 																			else
 																				if (this.isExpectConst4Par())
 																				{
-																					RNDRAUX0159 = "ExpectConst4Par";
+																					result = "ExpectConst4Par";
 																				}
 																				else
 																					if (this.isExpectConst5Par())
 																					{
-																						RNDRAUX0159 = "ExpectConst5Par";
+																						result = "ExpectConst5Par";
 																					}
 																					else
 																						if (this.isExpectParams())
 																						{
-																							RNDRAUX0159 = "ExpectParams";
+																							result = "ExpectParams";
 																						}
 																						else
 																							if (this.isExpectDomainExpr())
 																							{
-																								RNDRAUX0159 = "ExpectDomainExpr";
+																								result = "ExpectDomainExpr";
 																							}
 																							else
 																								if (this.isNotExpectDomainExpr())
 																								{
-																									RNDRAUX0159 = "NotExpectDomainExpr";
+																									result = "NotExpectDomainExpr";
 																								}
 																								else
 																									if (this.isUnknownLang())
 																									{
-																										RNDRAUX0159 = "UnknownLang";
+																										result = "UnknownLang";
 																									}
 																									else
 																										if (this.isErrorInExprRef())
 																										{
-																											RNDRAUX0159 = "ErrorInExprRef";
+																											result = "ErrorInExprRef";
 																										}
 																										else
 																											if (this.isExpectEnvRef())
 																											{
-																												RNDRAUX0159 = "ExpectEnvRef";
+																												result = "ExpectEnvRef";
 																											}
 																											else
 																												if (this.isExpectLocal())
 																												{
-																													RNDRAUX0159 = "ExpectLocal";
+																													result = "ExpectLocal";
 																												}
 																												else
 																													if (this.isExpectString())
 																													{
-																														RNDRAUX0159 = "ExpectString";
+																														result = "ExpectString";
 																													}
 																													else
 																														if (this.isExpectForExpr())
 																														{
-																															RNDRAUX0159 = "ExpectForExpr";
+																															result = "ExpectForExpr";
 																														}
 																														else
 																															if (this.isExpectGroupByForExpr())
 																															{
-																																RNDRAUX0159 = "ExpectGroupByForExpr";
+																																result = "ExpectGroupByForExpr";
 																															}
 																															else
 																																if (this.isExpectGroupItem())
 																																{
-																																	RNDRAUX0159 = "ExpectGroupItem";
+																																	result = "ExpectGroupItem";
 																																}
 																																else
 																																	if (this.isExpectTableName())
 																																	{
-																																		RNDRAUX0159 = "ExpectTableName";
+																																		result = "ExpectTableName";
 																																	}
 																																	else
 																																		if (this.isUnexpectedEnd())
 																																		{
-																																			RNDRAUX0159 = "UnexpectedEnd";
+																																			result = "UnexpectedEnd";
 																																		}
 																																		else
 																																			if (this.isOperLostArgs())
 																																			{
-																																				RNDRAUX0159 = "OperLostArgs";
+																																				result = "OperLostArgs";
 																																			}
 																																			else
 																																				if (this.isExprBadNumberOfElem())
 																																				{
-																																					RNDRAUX0159 = "ExprBadNumberOfElem";
+																																					result = "ExprBadNumberOfElem";
 																																				}
 																																				else
 																																					if (this.isExpectRPar())
 																																					{
-																																						RNDRAUX0159 = "ExpectRPar";
+																																						result = "ExpectRPar";
 																																					}
 																																					else
 																																						if (this.isExpectLPar())
 																																						{
-																																							RNDRAUX0159 = "ExpectLPar";
+																																							result = "ExpectLPar";
 																																						}
 																																						else
 																																							if (this.isExpectVarRef())
 																																							{
-																																								RNDRAUX0159 = "ExpectVarRef";
+																																								result = "ExpectVarRef";
 																																							}
 																																							else
 																																								if (this.isExpectLParOrColon())
 																																								{
-																																									RNDRAUX0159 = "ExpectLParOrColon";
+																																									result = "ExpectLParOrColon";
 																																								}
 																																								else
 																																									if (this.isExpectComma())
 																																									{
-																																										RNDRAUX0159 = "ExpectComma";
+																																										result = "ExpectComma";
 																																									}
 																																									else
 																																										if (this.isExpectRParOrComma())
 																																										{
-																																											RNDRAUX0159 = "ExpectRParOrComma";
+																																											result = "ExpectRParOrComma";
 																																										}
 																																										else
 																																											if (this.isExpectEnd())
 																																											{
-																																												RNDRAUX0159 = "ExpectEnd";
+																																												result = "ExpectEnd";
 																																											}
 																																											else
 																																												if (this.isExpectBegExpr())
 																																												{
-																																													RNDRAUX0159 = "ExpectBegExpr";
+																																													result = "ExpectBegExpr";
 																																												}
 																																												else
 																																													if (this.isExpectOper())
 																																													{
-																																														RNDRAUX0159 = "ExpectOper";
+																																														result = "ExpectOper";
 																																													}
 																																													else
 																																														if (this.isUnknownFormat())
 																																														{
-																																															RNDRAUX0159 = "UnknownFormat";
+																																															result = "UnknownFormat";
 																																														}
 																																														else
 																																															throw schema.runtime.err.SchemaException.err();
-			return RNDRAUX0159;
+			return result;
 		}
 
 		/// <summary>
@@ -1161,16 +1161,16 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public virtual bool eq(ExprParseErrorType obj)
 		{
-			bool RNDRAUX0160;
+			bool result;
 			if (obj == null)
 			{
-				RNDRAUX0160 = false;
+				result = false;
 			}
 			else
 			{
-				RNDRAUX0160 = (this.variant == obj.variant ? 1 : 0) != 0;
+				result = (this.variant == obj.variant ? 1 : 0) != 0;
 			}
-			return RNDRAUX0160;
+			return result;
 		}
 
 		public override bool Equals(object obj)
@@ -1183,9 +1183,9 @@ namespace elmevio.manip.intf.types
 			else
 				b = 1;
 
-			bool RNDRAUX0161;
-			RNDRAUX0161 = b != 0;
-			return RNDRAUX0161;
+			bool result;
+			result = b != 0;
+			return result;
 		}
 
 		/// <summary>
@@ -1193,13 +1193,13 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int RNDRAUX0162;
+			int result;
 			// The addition binds before the XOR, giving (v*(v-79)+1601) ^ TYPE_HASH. For code 0
 			// this is 1601 ^ TYPE_HASH; code 1 gives 1523 and code 43 gives 53 before the XOR. The
 			// polynomial is symmetric about 39.5, so codes 36/43, 37/42, 38/41 and 39/40 share a
 			// hash code. Equals still tells them apart. All values stay far from int overflow.
-			RNDRAUX0162 = variant * (variant - 79) + 1601 ^ TYPE_HASH;
-			return RNDRAUX0162;
+			result = variant * (variant - 79) + 1601 ^ TYPE_HASH;
+			return result;
 		}
 
 
@@ -1212,9 +1212,9 @@ namespace elmevio.manip.intf.types
 		{
 			// The object handed back is the one from base.MemberwiseClone on the next lines.
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object RNDRAUX0163;
-			RNDRAUX0163 = base.MemberwiseClone();
-			return RNDRAUX0163;
+			object result;
+			result = base.MemberwiseClone();
+			return result;
 		}
 
 		/// <summary>

@@ -33,16 +33,16 @@ namespace elmevio.manip.intf.types
 
 		public static ExprSyntaxErrorType createIncorrectChar()
 		{
-			ExprSyntaxErrorType RNDRAUX0163;
-			RNDRAUX0163 = CONST_INCORRECTCHAR;
-			return RNDRAUX0163;
+			ExprSyntaxErrorType result;
+			result = CONST_INCORRECTCHAR;
+			return result;
 		}
 
 		public static ExprSyntaxErrorType createIncorrectEscape()
 		{
-			ExprSyntaxErrorType RNDRAUX0164;
-			RNDRAUX0164 = CONST_INCORRECTESCAPE;
-			return RNDRAUX0164;
+			ExprSyntaxErrorType result;
+			result = CONST_INCORRECTESCAPE;
+			return result;
 		}
 
 		/// <summary>
@@ -51,30 +51,30 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public static ExprSyntaxErrorType createUnexpectedEnd()
 		{
-			ExprSyntaxErrorType RNDRAUX0165;
-			RNDRAUX0165 = CONST_UNEXPECTEDEND;
-			return RNDRAUX0165;
+			ExprSyntaxErrorType result;
+			result = CONST_UNEXPECTEDEND;
+			return result;
 		}
 
 		public static ExprSyntaxErrorType createBadVarRef()
 		{
-			ExprSyntaxErrorType RNDRAUX0166;
-			RNDRAUX0166 = CONST_BADVARREF;
-			return RNDRAUX0166;
+			ExprSyntaxErrorType result;
+			result = CONST_BADVARREF;
+			return result;
 		}
 
 		public static ExprSyntaxErrorType createExprRefCycle()
 		{
-			ExprSyntaxErrorType RNDRAUX0167;
-			RNDRAUX0167 = CONST_EXPRREFCYCLE;
-			return RNDRAUX0167;
+			ExprSyntaxErrorType result;
+			result = CONST_EXPRREFCYCLE;
+			return result;
 		}
 
 		public static ExprSyntaxErrorType createIncorrectDate()
 		{
-			ExprSyntaxErrorType RNDRAUX0168;
-			RNDRAUX0168 = CONST_INCORRECTDATE;
-			return RNDRAUX0168;
+			ExprSyntaxErrorType result;
+			result = CONST_INCORRECTDATE;
+			return result;
 		}
 
 
@@ -118,96 +118,96 @@ namespace elmevio.manip.intf.types
 			else
 				b = 0;
 
-			bool RNDRAUX0169;
-			RNDRAUX0169 = b != 0;
-			return RNDRAUX0169;
+			bool result;
+			result = b != 0;
+			return result;
 		}
 
 		public virtual bool isIncorrectEscape()
 		{
-			bool RNDRAUX0170;
-			RNDRAUX0170 = (this.variant == 1 ? 1 : 0) != 0;
-			return RNDRAUX0170;
+			bool result;
+			result = (this.variant == 1 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isUnexpectedEnd()
 		{
-			bool RNDRAUX0171;
-			RNDRAUX0171 = (this.variant == 2 ? 1 : 0) != 0;
-			return RNDRAUX0171;
+			bool result;
+			result = (this.variant == 2 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isBadVarRef()
 		{
-			bool RNDRAUX0172;
-			RNDRAUX0172 = (this.variant == 3 ? 1 : 0) != 0;
-			return RNDRAUX0172;
+			bool result;
+			result = (this.variant == 3 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isExprRefCycle()
 		{
-			bool RNDRAUX0173;
-			RNDRAUX0173 = (this.variant == 4 ? 1 : 0) != 0;
-			return RNDRAUX0173;
+			bool result;
+			result = (this.variant == 4 ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual bool isIncorrectDate()
 		{
-			bool RNDRAUX0174;
-			RNDRAUX0174 = (this.variant == 5 ? 1 : 0) != 0;
-			return RNDRAUX0174;
+			bool result;
+			result = (this.variant == 5 ? 1 : 0) != 0;
+			return result;
 		}
 
 
 		public override string ToString()
 		{
-			string RNDRAUX0175;
+			string result;
 			if (this.isIncorrectChar())
 			{
-				RNDRAUX0175 = "IncorrectChar";
+				result = "IncorrectChar";
 			}
 			else
 				if (this.isIncorrectEscape())
 				{
-					RNDRAUX0175 = "IncorrectEscape";
+					result = "IncorrectEscape";
 				}
 				else
 					if (this.isUnexpectedEnd())
 					{
-						RNDRAUX0175 = "UnexpectedEnd";
+						result = "UnexpectedEnd";
 					}
 					else
 						if (this.isBadVarRef())
 						{
-							RNDRAUX0175 = "BadVarRef";
+							result = "BadVarRef";
 						}
 						else
 							if (this.isExprRefCycle())
 							{
-								RNDRAUX0175 = "ExprRefCycle";
+								result = "ExprRefCycle";
 							}
 							else
 								if (this.isIncorrectDate())
 								{
-									RNDRAUX0175 = "IncorrectDate";
+									result = "IncorrectDate";
 								}
 								else
 									throw schema.runtime.err.SchemaException.err();
-			return RNDRAUX0175;
+			return result;
 		}
 
 		public virtual bool eq(ExprSyntaxErrorType obj)
 		{
-			bool RNDRAUX0176;
+			bool result;
 			if (obj == null)
 			{
-				RNDRAUX0176 = false;
+				result = false;
 			}
 			else
 			{
-				RNDRAUX0176 = (this.variant == obj.variant ? 1 : 0) != 0;
+				result = (this.variant == obj.variant ? 1 : 0) != 0;
 			}
-			return RNDRAUX0176;
+			return result;
 		}
 
 		public override bool Equals(object obj)
@@ -218,27 +218,27 @@ namespace elmevio.manip.intf.types
 			else
 				b = 1;
 
-			bool RNDRAUX0177;
-			RNDRAUX0177 = b != 0;
-			return RNDRAUX0177;
+			bool result;
+			result = b != 0;
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
-			int RNDRAUX0178;
+			int result;
 			// Code 0 gives 1601 and code 5 gives 1231 before the XOR. The six codes give six
 			// distinct values.
-			RNDRAUX0178 = variant * (variant - 79) + 1601 ^ TYPE_HASH;
-			return RNDRAUX0178;
+			result = variant * (variant - 79) + 1601 ^ TYPE_HASH;
+			return result;
 		}
 
 
 		public virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
-			object RNDRAUX0179;
-			RNDRAUX0179 = base.MemberwiseClone();
-			return RNDRAUX0179;
+			object result;
+			result = base.MemberwiseClone();
+			return result;
 		}
 
 		/// <summary>

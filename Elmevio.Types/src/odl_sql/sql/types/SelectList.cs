@@ -144,8 +144,8 @@ public class SelectList : ImmObject
     public virtual SelectItem get(Int32 ix)
     {
         var tmpr1 = (SelectItem) this.arr.get(ix);
-        var tmpr2 = tmpr1;
-        return tmpr2;
+        var result = tmpr1;
+        return result;
     }
     
     public virtual Int32 find(SelectItem elem)

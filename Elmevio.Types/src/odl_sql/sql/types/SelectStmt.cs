@@ -134,12 +134,12 @@ public class SelectStmt : ImmObject
     /// </summary>
     private static bool eqQueryExpr(SelectStmt o1, SelectStmt o2)
     {
-        var tmpr2 = o1.getQueryExpr();
-        var tmpr3 = o2.getQueryExpr();
+        var v1 = o1.getQueryExpr();
+        var v2 = o2.getQueryExpr();
         int tmpr7;
-        if (tmpr2 == null)
+        if (v1 == null)
         {
-            if (tmpr3 != null)
+            if (v2 != null)
             {
                 tmpr7 = 0;
             }
@@ -148,7 +148,7 @@ public class SelectStmt : ImmObject
                 tmpr7 = 1;
             }
         }
-        else if (tmpr3 == null || !tmpr2.eq(tmpr3))
+        else if (v2 == null || !v1.eq(v2))
         {
             tmpr7 = 0;
         }
@@ -165,12 +165,12 @@ public class SelectStmt : ImmObject
     /// </summary>
     private static bool eqOrderByClause(SelectStmt o1, SelectStmt o2)
     {
-        var tmpr2 = o1.tryGetOrderByClause();
-        var tmpr3 = o2.tryGetOrderByClause();
+        var v1 = o1.tryGetOrderByClause();
+        var v2 = o2.tryGetOrderByClause();
         int tmpr7;
-        if (tmpr2 == null)
+        if (v1 == null)
         {
-            if (tmpr3 != null)
+            if (v2 != null)
             {
                 tmpr7 = 0;
             }
@@ -179,7 +179,7 @@ public class SelectStmt : ImmObject
                 tmpr7 = 1;
             }
         }
-        else if (tmpr3 == null || !tmpr2.eq(tmpr3))
+        else if (v2 == null || !v1.eq(v2))
         {
             tmpr7 = 0;
         }

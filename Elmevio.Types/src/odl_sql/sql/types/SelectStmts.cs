@@ -148,8 +148,8 @@ public class SelectStmts : ImmObject
     public virtual SelectStmt get(Int32 ix)
     {
         var tmpr1 = (SelectStmt) this.arr.get(ix);
-        var tmpr2 = tmpr1;
-        return tmpr2;
+        var result = tmpr1;
+        return result;
     }
     
     public virtual Int32 find(SelectStmt elem)

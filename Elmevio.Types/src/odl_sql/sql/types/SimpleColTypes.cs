@@ -115,8 +115,8 @@ public class SimpleColTypes : ImmObject
     public virtual bool get(Int32 ix)
     {
         var tmpr1 = (java.lang.Boolean) this.arr.get(ix);
-        var tmpr2 = tmpr1.booleanValue();
-        return tmpr2;
+        var result = tmpr1.booleanValue();
+        return result;
     }
     
     /// <summary>

@@ -155,12 +155,12 @@ public class SqlAggrExpr : ImmObject
     /// </summary>
     private static bool eqExpr(SqlAggrExpr o1, SqlAggrExpr o2)
     {
-        var tmpr2 = o1.getExpr();
-        var tmpr3 = o2.getExpr();
+        var v1 = o1.getExpr();
+        var v2 = o2.getExpr();
         int tmpr7;
-        if (tmpr2 == null)
+        if (v1 == null)
         {
-            if (tmpr3 != null)
+            if (v2 != null)
             {
                 tmpr7 = 0;
             }
@@ -169,7 +169,7 @@ public class SqlAggrExpr : ImmObject
                 tmpr7 = 1;
             }
         }
-        else if (tmpr3 == null || !tmpr2.eq(tmpr3))
+        else if (v2 == null || !v1.eq(v2))
         {
             tmpr7 = 0;
         }
@@ -183,12 +183,12 @@ public class SqlAggrExpr : ImmObject
     
     private static bool eqKind(SqlAggrExpr o1, SqlAggrExpr o2)
     {
-        var tmpr2 = o1.getKind();
-        var tmpr3 = o2.getKind();
+        var v1 = o1.getKind();
+        var v2 = o2.getKind();
         int tmpr7;
-        if (tmpr2 == null)
+        if (v1 == null)
         {
-            if (tmpr3 != null)
+            if (v2 != null)
             {
                 tmpr7 = 0;
             }
@@ -197,7 +197,7 @@ public class SqlAggrExpr : ImmObject
                 tmpr7 = 1;
             }
         }
-        else if (tmpr3 == null || !tmpr2.eq(tmpr3))
+        else if (v2 == null || !v1.eq(v2))
         {
             tmpr7 = 0;
         }

@@ -128,18 +128,18 @@ public class ObjectSize :
 	* Member Equality
 	*/
 	private static bool eqLeftCorner(elmevio.sybelia.intf.types.ObjectSize o1, elmevio.sybelia.intf.types.ObjectSize o2) {
-		elmevio.sybelia.intf.types.Point o10 = o1.getLeftCorner ();
-		elmevio.sybelia.intf.types.Point o20 = o2.getLeftCorner ();
+		elmevio.sybelia.intf.types.Point v1 = o1.getLeftCorner ();
+		elmevio.sybelia.intf.types.Point v2 = o2.getLeftCorner ();
 		// The null branches treat two null corners as equal, though create never stores a null.
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	/**
 	* Member Equality
 	*/
 	private static bool eqRightCorner(elmevio.sybelia.intf.types.ObjectSize o1, elmevio.sybelia.intf.types.ObjectSize o2) {
-		elmevio.sybelia.intf.types.Point o10 = o1.getRightCorner ();
-		elmevio.sybelia.intf.types.Point o20 = o2.getRightCorner ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.sybelia.intf.types.Point v1 = o1.getRightCorner ();
+		elmevio.sybelia.intf.types.Point v2 = o2.getRightCorner ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	// Default string converter
 	public override System.String ToString()

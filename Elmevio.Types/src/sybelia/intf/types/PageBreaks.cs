@@ -150,25 +150,25 @@ public class PageBreaks :
 	* Member Equality
 	*/
 	private static bool eqPtrs(elmevio.sybelia.intf.types.PageBreaks o1, elmevio.sybelia.intf.types.PageBreaks o2) {
-		elmevio.reportschema.RSLinePtrs o10 = o1.getPtrs ();
-		elmevio.reportschema.RSLinePtrs o20 = o2.getPtrs ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.reportschema.RSLinePtrs v1 = o1.getPtrs ();
+		elmevio.reportschema.RSLinePtrs v2 = o2.getPtrs ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	/**
 	* Member Equality
 	*/
 	private static bool eqHeadersLimits(elmevio.sybelia.intf.types.PageBreaks o1, elmevio.sybelia.intf.types.PageBreaks o2) {
-		elmevio.sybelia.intf.types.HeadersLimits o10 = o1.getHeadersLimits ();
-		elmevio.sybelia.intf.types.HeadersLimits o20 = o2.getHeadersLimits ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.sybelia.intf.types.HeadersLimits v1 = o1.getHeadersLimits ();
+		elmevio.sybelia.intf.types.HeadersLimits v2 = o2.getHeadersLimits ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	/**
 	* Member Equality
 	*/
 	private static bool eqFirstDirty(elmevio.sybelia.intf.types.PageBreaks o1, elmevio.sybelia.intf.types.PageBreaks o2) {
-		elmevio.reportschema.FirstDirtyPageNr o10 = o1.getFirstDirty ();
-		elmevio.reportschema.FirstDirtyPageNr o20 = o2.getFirstDirty ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.reportschema.FirstDirtyPageNr v1 = o1.getFirstDirty ();
+		elmevio.reportschema.FirstDirtyPageNr v2 = o2.getFirstDirty ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	// Default string converter
 	public override System.String ToString()

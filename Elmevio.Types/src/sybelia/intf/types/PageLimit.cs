@@ -124,17 +124,17 @@ public class PageLimit :
 	* Member Equality
 	*/
 	private static bool eqNext(elmevio.sybelia.intf.types.PageLimit o1, elmevio.sybelia.intf.types.PageLimit o2) {
-		elmevio.sybelia.intf.types.LBreak o10 = o1.getNext ();
-		elmevio.sybelia.intf.types.LBreak o20 = o2.getNext ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.sybelia.intf.types.LBreak v1 = o1.getNext ();
+		elmevio.sybelia.intf.types.LBreak v2 = o2.getNext ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	/**
 	* Member Equality
 	*/
 	private static bool eqHeadersLimit(elmevio.sybelia.intf.types.PageLimit o1, elmevio.sybelia.intf.types.PageLimit o2) {
-		elmevio.sybelia.intf.types.HeadersLimit o10 = o1.getHeadersLimit ();
-		elmevio.sybelia.intf.types.HeadersLimit o20 = o2.getHeadersLimit ();
-		return ((o10 == null)?(o20 == null):(((o20 != null) && o10.eq (o20))));
+		elmevio.sybelia.intf.types.HeadersLimit v1 = o1.getHeadersLimit ();
+		elmevio.sybelia.intf.types.HeadersLimit v2 = o2.getHeadersLimit ();
+		return ((v1 == null)?(v2 == null):(((v2 != null) && v1.eq (v2))));
 	}
 	// Default string converter
 	public override System.String ToString()

@@ -125,50 +125,50 @@ namespace elmevio.ui.appLogic.layouts {
         }
         
         private static bool eqLeft(TableMargin o1, TableMargin o2) {
-            int l10 = o1.getLeft();
-            int l20 = o2.getLeft();
-            bool l30 = (l10 == l20);
-            return l30;
+            int v1 = o1.getLeft();
+            int v2 = o2.getLeft();
+            bool result = (v1 == v2);
+            return result;
         }
         
         private static bool eqTop(TableMargin o1, TableMargin o2) {
-            int l10 = o1.getTop();
-            int l20 = o2.getTop();
-            bool l30 = (l10 == l20);
-            return l30;
+            int v1 = o1.getTop();
+            int v2 = o2.getTop();
+            bool result = (v1 == v2);
+            return result;
         }
         
         private static bool eqHorizontal(TableMargin o1, TableMargin o2) {
-            int l10 = o1.getHorizontal();
-            int l20 = o2.getHorizontal();
-            bool l30 = (l10 == l20);
-            return l30;
+            int v1 = o1.getHorizontal();
+            int v2 = o2.getHorizontal();
+            bool result = (v1 == v2);
+            return result;
         }
         
         private static bool eqVertical(TableMargin o1, TableMargin o2) {
-            int l10 = o1.getVertical();
-            int l20 = o2.getVertical();
-            bool l30 = (l10 == l20);
-            return l30;
+            int v1 = o1.getVertical();
+            int v2 = o2.getVertical();
+            bool result = (v1 == v2);
+            return result;
         }
         
         public override string ToString() {
-            java.lang.StringBuffer l10 = new java.lang.StringBuffer();
-            l10.append("{");
-            l10.append("left=");
-            l10.append(this.getLeft());
-            l10.append(", ");
-            l10.append("top=");
-            l10.append(this.getTop());
-            l10.append(", ");
-            l10.append("horizontal=");
-            l10.append(this.getHorizontal());
-            l10.append(", ");
-            l10.append("vertical=");
-            l10.append(this.getVertical());
-            l10.append("}");
-            string l20 = l10.ToString();
-            return l20;
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("left=");
+            sb.append(this.getLeft());
+            sb.append(", ");
+            sb.append("top=");
+            sb.append(this.getTop());
+            sb.append(", ");
+            sb.append("horizontal=");
+            sb.append(this.getHorizontal());
+            sb.append(", ");
+            sb.append("vertical=");
+            sb.append(this.getVertical());
+            sb.append("}");
+            string result = sb.ToString();
+            return result;
         }
         
         public override int GetHashCode() {

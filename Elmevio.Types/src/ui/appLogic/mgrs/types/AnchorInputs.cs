@@ -68,24 +68,24 @@ namespace elmevio.ui.appLogic.mgrs.types {
         }
         
         private static bool eqName(AnchorInputs o1, AnchorInputs o2) {
-            elmevio.ui.appLogic.dialog.types.StringInput l10 = o1.getName();
-            elmevio.ui.appLogic.dialog.types.StringInput l20 = o2.getName();
-            bool l30 = (((l10 == null) 
-                        && (l20 == null)) 
-                        || ((l10 != null) 
-                        && ((l20 != null) 
-                        && l10.eq(l20))));
-            return l30;
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getName();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getName();
+            bool result = (((v1 == null) 
+                        && (v2 == null)) 
+                        || ((v1 != null) 
+                        && ((v2 != null) 
+                        && v1.eq(v2))));
+            return result;
         }
         
         public override string ToString() {
-            java.lang.StringBuffer l10 = new java.lang.StringBuffer();
-            l10.append("{");
-            l10.append("name=");
-            l10.append(((object)(this.getName())));
-            l10.append("}");
-            string l20 = l10.ToString();
-            return l20;
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("name=");
+            sb.append(((object)(this.getName())));
+            sb.append("}");
+            string result = sb.ToString();
+            return result;
         }
         
         public override int GetHashCode() {

@@ -123,69 +123,69 @@ namespace elmevio.ui.appLogic.mgrs.types {
         }
         
         private static bool eqLeft(CellMarginsInputs o1, CellMarginsInputs o2) {
-            elmevio.ui.appLogic.dialog.types.StringInput l10 = o1.getLeft();
-            elmevio.ui.appLogic.dialog.types.StringInput l20 = o2.getLeft();
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getLeft();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getLeft();
             // Both null counts as equal and one null as unequal. Otherwise the result comes from
             // StringInput.eq.
-            bool l30 = (((l10 == null) 
-                        && (l20 == null)) 
-                        || ((l10 != null) 
-                        && ((l20 != null) 
-                        && l10.eq(l20))));
-            return l30;
+            bool result = (((v1 == null) 
+                        && (v2 == null)) 
+                        || ((v1 != null) 
+                        && ((v2 != null) 
+                        && v1.eq(v2))));
+            return result;
         }
         
         private static bool eqRight(CellMarginsInputs o1, CellMarginsInputs o2) {
-            elmevio.ui.appLogic.dialog.types.StringInput l10 = o1.getRight();
-            elmevio.ui.appLogic.dialog.types.StringInput l20 = o2.getRight();
-            bool l30 = (((l10 == null) 
-                        && (l20 == null)) 
-                        || ((l10 != null) 
-                        && ((l20 != null) 
-                        && l10.eq(l20))));
-            return l30;
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getRight();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getRight();
+            bool result = (((v1 == null) 
+                        && (v2 == null)) 
+                        || ((v1 != null) 
+                        && ((v2 != null) 
+                        && v1.eq(v2))));
+            return result;
         }
         
         private static bool eqTop(CellMarginsInputs o1, CellMarginsInputs o2) {
-            elmevio.ui.appLogic.dialog.types.StringInput l10 = o1.getTop();
-            elmevio.ui.appLogic.dialog.types.StringInput l20 = o2.getTop();
-            bool l30 = (((l10 == null) 
-                        && (l20 == null)) 
-                        || ((l10 != null) 
-                        && ((l20 != null) 
-                        && l10.eq(l20))));
-            return l30;
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getTop();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getTop();
+            bool result = (((v1 == null) 
+                        && (v2 == null)) 
+                        || ((v1 != null) 
+                        && ((v2 != null) 
+                        && v1.eq(v2))));
+            return result;
         }
         
         private static bool eqBottom(CellMarginsInputs o1, CellMarginsInputs o2) {
-            elmevio.ui.appLogic.dialog.types.StringInput l10 = o1.getBottom();
-            elmevio.ui.appLogic.dialog.types.StringInput l20 = o2.getBottom();
-            bool l30 = (((l10 == null) 
-                        && (l20 == null)) 
-                        || ((l10 != null) 
-                        && ((l20 != null) 
-                        && l10.eq(l20))));
-            return l30;
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getBottom();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getBottom();
+            bool result = (((v1 == null) 
+                        && (v2 == null)) 
+                        || ((v1 != null) 
+                        && ((v2 != null) 
+                        && v1.eq(v2))));
+            return result;
         }
         
         public override string ToString() {
-            java.lang.StringBuffer l10 = new java.lang.StringBuffer();
-            l10.append("{");
-            l10.append("left=");
+            java.lang.StringBuffer sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("left=");
             // The casts select the append(Object) overload, so each input is written as text.
-            l10.append(((object)(this.getLeft())));
-            l10.append(", ");
-            l10.append("right=");
-            l10.append(((object)(this.getRight())));
-            l10.append(", ");
-            l10.append("top=");
-            l10.append(((object)(this.getTop())));
-            l10.append(", ");
-            l10.append("bottom=");
-            l10.append(((object)(this.getBottom())));
-            l10.append("}");
-            string l20 = l10.ToString();
-            return l20;
+            sb.append(((object)(this.getLeft())));
+            sb.append(", ");
+            sb.append("right=");
+            sb.append(((object)(this.getRight())));
+            sb.append(", ");
+            sb.append("top=");
+            sb.append(((object)(this.getTop())));
+            sb.append(", ");
+            sb.append("bottom=");
+            sb.append(((object)(this.getBottom())));
+            sb.append("}");
+            string result = sb.ToString();
+            return result;
         }
         
         public override int GetHashCode() {

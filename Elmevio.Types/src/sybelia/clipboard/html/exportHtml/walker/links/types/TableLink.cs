@@ -197,11 +197,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
         {
             if (0 == hash)
             {
-                int r21 = TYPE_HASH;
-                r21 ^= begin.GetHashCode() + (-1611676327);
-                r21 ^= end.GetHashCode() + 1227374987;
-                r21 ^= data.GetHashCode() + (-606122758);
-                hash = r21 != 0 ? r21 : TYPE_HASH;
+                int h = TYPE_HASH;
+                h ^= begin.GetHashCode() + (-1611676327);
+                h ^= end.GetHashCode() + 1227374987;
+                h ^= data.GetHashCode() + (-606122758);
+                hash = h != 0 ? h : TYPE_HASH;
             }
             return hash;
         }

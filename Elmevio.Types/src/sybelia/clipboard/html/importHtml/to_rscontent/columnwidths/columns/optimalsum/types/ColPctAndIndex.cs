@@ -114,10 +114,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
         {
             if (hash == 0)
             {
-                int r23 = TYPE_HASH;
-                r23 ^= pct.GetHashCode() + 1227385233;
-                r23 ^= index + (-1604946558);
-                hash = r23 != 0 ? r23 : TYPE_HASH;
+                int h = TYPE_HASH;
+                h ^= pct.GetHashCode() + 1227385233;
+                h ^= index + (-1604946558);
+                hash = h != 0 ? h : TYPE_HASH;
             }
             return hash;
         }

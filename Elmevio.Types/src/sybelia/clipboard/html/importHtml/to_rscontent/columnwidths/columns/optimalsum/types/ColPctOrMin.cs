@@ -136,24 +136,24 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
 
         public override bool Equals(object obj)
         {
-            bool r19 = obj is ColPctOrMin && eq((ColPctOrMin) obj);
-            return r19;
+            bool result = obj is ColPctOrMin && eq((ColPctOrMin) obj);
+            return result;
         }
 
         public override int GetHashCode()
         {
             if (hash == 0)
             {
-                int r20 = variant*(variant - 79) + 1601;
+                int h = variant*(variant - 79) + 1601;
                 if (value != null)
                 {
-                    int r = r20;
+                    int r = h;
                     object r22 = value;
-                    r20 = r ^ (!(r22 is string) ? r22.GetHashCode() : StringImpl.hashCode((string) r22));
+                    h = r ^ (!(r22 is string) ? r22.GetHashCode() : StringImpl.hashCode((string) r22));
                 }
                 else
-                    r20 ^= TYPE_HASH;
-                hash = r20 != 0 ? r20 : TYPE_HASH;
+                    h ^= TYPE_HASH;
+                hash = h != 0 ? h : TYPE_HASH;
             }
             return hash;
         }
