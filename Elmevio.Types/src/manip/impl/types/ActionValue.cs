@@ -208,8 +208,8 @@ namespace elmevio.manip.impl.types
                 }
                 else
                 {
-                    bool result14828 = eqElemKindMatch(this, obj) && eqElemKindMatchExt(this, obj) && eqElemTypeMatch(this, obj) && eqCutPathMatch(this, obj) && eqRootPathMatch(this, obj) && eqIdentMatch(this, obj) && eqStackDepth(this, obj) && eqPathLength(this, obj);
-                    result = result14828;
+                    bool equal = eqElemKindMatch(this, obj) && eqElemKindMatchExt(this, obj) && eqElemTypeMatch(this, obj) && eqCutPathMatch(this, obj) && eqRootPathMatch(this, obj) && eqIdentMatch(this, obj) && eqStackDepth(this, obj) && eqPathLength(this, obj);
+                    result = equal;
                 }
             }
 

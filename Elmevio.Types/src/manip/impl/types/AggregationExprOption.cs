@@ -163,8 +163,8 @@ namespace elmevio.manip.impl.types
                 {
                     // Two options are equal only when both the variant and the payload agree.
                     // Payloads are compared with their Equals.
-                    bool result29313 = variant == obj.variant && (value == null ? obj.value == null : !(value == null || obj.value == null) && value.Equals(obj.value));
-                    result = result29313;
+                    bool equal = variant == obj.variant && (value == null ? obj.value == null : !(value == null || obj.value == null) && value.Equals(obj.value));
+                    result = equal;
                 }
             }
 

@@ -92,8 +92,8 @@ namespace elmevio.manip.impl.types
                 }
                 else
                 {
-                    bool result36263 = eqAggregExpr(this, obj) && eqIx(this, obj);
-                    result = result36263;
+                    bool equal = eqAggregExpr(this, obj) && eqIx(this, obj);
+                    result = equal;
                 }
             }
 

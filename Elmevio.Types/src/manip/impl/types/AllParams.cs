@@ -182,11 +182,11 @@ namespace elmevio.manip.impl.types
             int destIndex;
             Iterator i;
             ObjectRecord.Entry e;
-            int tmp7890 = map.size();
-            if (tmp7890 < 0)
+            int count = map.size();
+            if (count < 0)
                 throw new NegativeArraySizeException();
 
-            ret = new AllParams.Entry[tmp7890];
+            ret = new AllParams.Entry[count];
             destIndex = 0;
             i = map.iterator();
             while (i.hasNext())
@@ -205,11 +205,11 @@ namespace elmevio.manip.impl.types
             int destIndex;
             Iterator i;
             object val;
-            int tmp7914 = map.size();
-            if (tmp7914 < 0)
+            int count = map.size();
+            if (count < 0)
                 throw new NegativeArraySizeException();
 
-            ret = new string[tmp7914];
+            ret = new string[count];
             destIndex = 0;
             i = map.iterator();
             while (i.hasNext())
@@ -289,8 +289,8 @@ namespace elmevio.manip.impl.types
                 {
                     e = ((ObjectRecord.Entry)i.next());
                     keyHash = StringImpl.hashCode(e.key);
-                    object tmp8311 = e.value;
-                    valueHash = (!(tmp8311 is string)) ? tmp8311.GetHashCode() : StringImpl.hashCode((string)tmp8311);
+                    object o = e.value;
+                    valueHash = (!(o is string)) ? o.GetHashCode() : StringImpl.hashCode((string)o);
                     // Operator precedence makes this valueHash | (~keyHash). Entries are combined
                     // by XOR, so the result does not depend on iteration order, matching eq. For
                     // example, a keyHash of 0 gives ~0 = -1, any valueHash | -1 is -1, and so h ^=

@@ -111,8 +111,8 @@ namespace elmevio.manip.impl.types
                 }
                 else
                 {
-                    bool result34898 = eqRemappers(this, obj) && eqEntTails(this, obj) && eqVTails(this, obj);
-                    result = result34898;
+                    bool equal = eqRemappers(this, obj) && eqEntTails(this, obj) && eqVTails(this, obj);
+                    result = equal;
                 }
             }
 

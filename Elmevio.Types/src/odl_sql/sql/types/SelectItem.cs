@@ -48,16 +48,16 @@ public class SelectItem : ImmObject
     private SelectItem(int variant, System.Object value)
     {
         this.hash = 0;
-        int tmpr1;
+        int valueSet;
         if (value == null)
         {
-            tmpr1 = 0;
+            valueSet = 0;
         }
         else
         {
-            tmpr1 = 1;
+            valueSet = 1;
         }
-        SchemaException.ensure(tmpr1 != 0);
+        SchemaException.ensure(valueSet != 0);
         this.variant = variant;
         this.value = value;
     }
@@ -208,67 +208,67 @@ public class SelectItem : ImmObject
         {
             // Equal when the variants match and the payloads are Equals. Two stars compare equal
             // because both values are null.
-            int tmpr23;
+            int equal;
             if (variant != obj.variant)
             {
-                tmpr23 = 0;
+                equal = 0;
             }
             else if (value == null)
             {
-                tmpr23 = (obj.value == null) ? 1 : 0;
+                equal = (obj.value == null) ? 1 : 0;
             }
             else if (obj.value == null || !value.Equals(obj.value))
             {
-                tmpr23 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr23 = 1;
+                equal = 1;
             }
-            result = ((tmpr23 != 0) ? true : false);
+            result = ((equal != 0) ? true : false);
         }
         return result;
     }
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SelectItem) || !this.eq((SelectItem) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
     public override int GetHashCode()
     {
-        Int32 result;
+        Int32 h;
         if (this.hash == 0)
         {
             // Per-variant seed: variant 0 gives 1601, 1 gives 1523 and 2 gives 1447.
-            result = this.variant * (this.variant - 79) + 1601;
+            h = this.variant * (this.variant - 79) + 1601;
             if (this.value != null)
             {
-                var tmpr11 = result;
-                var tmpr12 = this.value;
+                var tmpr11 = h;
+                var o = this.value;
                 // A string payload is hashed through StringImpl.hashCode rather than the .NET
                 // string hash.
-                result = tmpr11 ^ ((tmpr12 is string) ? StringImpl.hashCode((string) tmpr12) : tmpr12.GetHashCode());
+                h = tmpr11 ^ ((o is string) ? StringImpl.hashCode((string) o) : o.GetHashCode());
             }
             else
             {
-                result ^= TYPE_HASH;
+                h ^= TYPE_HASH;
             }
             // A computed 0 is replaced by TYPE_HASH so the cache test above keeps working.
-            this.hash = (result != 0) ? result : TYPE_HASH;
+            this.hash = (h != 0) ? h : TYPE_HASH;
         }
-        var tmpr9 = this.hash;
-        return tmpr9;
+        var result = this.hash;
+        return result;
     }
 }
 }

@@ -42,16 +42,16 @@ public class SelectList : ImmObject
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SelectList) || !this.eq((SelectList) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -66,48 +66,48 @@ public class SelectList : ImmObject
     /// </summary>
     public virtual SelectList add(SelectItem elem)
     {
-        int tmpr4;
+        int elemSet;
         if (elem == null)
         {
-            tmpr4 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr4 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr4 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectList(this.arr.add(elem));
         return result;
     }
     
     public virtual SelectList put(Int32 i, SelectItem elem)
     {
-        int tmpr6;
+        int elemSet;
         if (elem == null)
         {
-            tmpr6 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr6 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr6 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectList(this.arr.put(i, elem));
         return result;
     }
     
     public virtual SelectList insert(Int32 pos, SelectItem elem)
     {
-        int tmpr8;
+        int elemSet;
         if (elem == null)
         {
-            tmpr8 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr8 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr8 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectList(this.arr.insert(pos, elem));
         return result;
     }
@@ -131,13 +131,13 @@ public class SelectList : ImmObject
     /// </summary>
     public virtual SelectList concat(SelectList obj)
     {
-        var tmpr2 = this;
+        var acc = this;
         Int32 i;
         for (i = 0; i < obj.size(); i++)
         {
-            tmpr2 = tmpr2.add(obj.get(i));
+            acc = acc.add(obj.get(i));
         }
-        var result = tmpr2;
+        var result = acc;
         return result;
     }
     

@@ -36,16 +36,16 @@ public class SelectStmt : ImmObject
     /// </summary>
     public static SelectStmt create(QueryExpr queryExpr, OrderByClause orderByClauseOrNull)
     {
-        int tmpr2;
+        int queryExprSet;
         if (queryExpr == null)
         {
-            tmpr2 = 0;
+            queryExprSet = 0;
         }
         else
         {
-            tmpr2 = 1;
+            queryExprSet = 1;
         }
-        SchemaException.ensure(tmpr2 != 0);
+        SchemaException.ensure(queryExprSet != 0);
         var result = new SelectStmt(queryExpr, orderByClauseOrNull);
         return result;
     }
@@ -64,16 +64,16 @@ public class SelectStmt : ImmObject
     
     public virtual SelectStmt setQueryExpr(QueryExpr queryExpr)
     {
-        int tmpr3;
+        int queryExprSet;
         if (queryExpr == null)
         {
-            tmpr3 = 0;
+            queryExprSet = 0;
         }
         else
         {
-            tmpr3 = 1;
+            queryExprSet = 1;
         }
-        SchemaException.ensure(tmpr3 != 0);
+        SchemaException.ensure(queryExprSet != 0);
         var result = new SelectStmt(queryExpr, this.orderByClause);
         return result;
     }
@@ -89,16 +89,16 @@ public class SelectStmt : ImmObject
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SelectStmt) || !this.eq((SelectStmt) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -115,16 +115,16 @@ public class SelectStmt : ImmObject
         }
         else
         {
-            int tmpr4;
+            int equal;
             if (!(eqQueryExpr(this, obj) && eqOrderByClause(this, obj)))
             {
-                tmpr4 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr4 = 1;
+                equal = 1;
             }
-            result = ((tmpr4 != 0) ? true : false);
+            result = ((equal != 0) ? true : false);
         }
         return result;
     }
@@ -136,27 +136,27 @@ public class SelectStmt : ImmObject
     {
         var v1 = o1.getQueryExpr();
         var v2 = o2.getQueryExpr();
-        int tmpr7;
+        int equal;
         if (v1 == null)
         {
             if (v2 != null)
             {
-                tmpr7 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr7 = 1;
+                equal = 1;
             }
         }
         else if (v2 == null || !v1.eq(v2))
         {
-            tmpr7 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr7 = 1;
+            equal = 1;
         }
-        var result = (tmpr7 != 0) ? true : false;
+        var result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -167,27 +167,27 @@ public class SelectStmt : ImmObject
     {
         var v1 = o1.tryGetOrderByClause();
         var v2 = o2.tryGetOrderByClause();
-        int tmpr7;
+        int equal;
         if (v1 == null)
         {
             if (v2 != null)
             {
-                tmpr7 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr7 = 1;
+                equal = 1;
             }
         }
         else if (v2 == null || !v1.eq(v2))
         {
-            tmpr7 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr7 = 1;
+            equal = 1;
         }
-        var result = (tmpr7 != 0) ? true : false;
+        var result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -207,21 +207,21 @@ public class SelectStmt : ImmObject
     
     public override int GetHashCode()
     {
-        Int32 result;
+        Int32 h;
         if (this.hash == 0)
         {
-            result = TYPE_HASH;
+            h = TYPE_HASH;
             // queryExpr is dereferenced without a check, relying on the non-null rule enforced at
             // construction. The added constants wrap on overflow in the default unchecked context.
-            result ^= this.queryExpr.GetHashCode() + -1043589235;
+            h ^= this.queryExpr.GetHashCode() + -1043589235;
             // A missing clause still mixes in the constant, so a null clause and a clause whose
             // hash is 0 contribute the same value.
-            result ^= ((this.orderByClause != null) ? (this.orderByClause.GetHashCode() + -110886204) : -110886204);
+            h ^= ((this.orderByClause != null) ? (this.orderByClause.GetHashCode() + -110886204) : -110886204);
             // Keeps 0 free as the not-computed marker.
-            this.hash = (result != 0) ? result : TYPE_HASH;
+            this.hash = (h != 0) ? h : TYPE_HASH;
         }
-        var tmpr9 = this.hash;
-        return tmpr9;
+        var result = this.hash;
+        return result;
     }
     
     [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

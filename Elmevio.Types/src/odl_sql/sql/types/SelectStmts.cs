@@ -42,16 +42,16 @@ public class SelectStmts : ImmObject
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SelectStmts) || !this.eq((SelectStmts) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -66,48 +66,48 @@ public class SelectStmts : ImmObject
     /// </summary>
     public virtual SelectStmts add(SelectStmt elem)
     {
-        int tmpr4;
+        int elemSet;
         if (elem == null)
         {
-            tmpr4 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr4 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr4 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectStmts(this.arr.add(elem));
         return result;
     }
     
     public virtual SelectStmts put(Int32 i, SelectStmt elem)
     {
-        int tmpr6;
+        int elemSet;
         if (elem == null)
         {
-            tmpr6 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr6 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr6 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectStmts(this.arr.put(i, elem));
         return result;
     }
     
     public virtual SelectStmts insert(Int32 pos, SelectStmt elem)
     {
-        int tmpr8;
+        int elemSet;
         if (elem == null)
         {
-            tmpr8 = 0;
+            elemSet = 0;
         }
         else
         {
-            tmpr8 = 1;
+            elemSet = 1;
         }
-        SchemaException.ensure(tmpr8 != 0);
+        SchemaException.ensure(elemSet != 0);
         var result = new SelectStmts(this.arr.insert(pos, elem));
         return result;
     }
@@ -131,13 +131,13 @@ public class SelectStmts : ImmObject
     /// </summary>
     public virtual SelectStmts concat(SelectStmts obj)
     {
-        var tmpr2 = this;
+        var acc = this;
         Int32 i;
         for (i = 0; i < obj.size(); i++)
         {
-            tmpr2 = tmpr2.add(obj.get(i));
+            acc = acc.add(obj.get(i));
         }
-        var result = tmpr2;
+        var result = acc;
         return result;
     }
     

@@ -38,16 +38,16 @@ public class SimpleColTypes : ImmObject
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SimpleColTypes) || !this.eq((SimpleColTypes) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -96,15 +96,15 @@ public class SimpleColTypes : ImmObject
     
     public virtual SimpleColTypes concat(SimpleColTypes obj)
     {
-        var tmpr2 = this;
+        var acc = this;
         Int32 i;
         for (i = 0; i < obj.size(); i++)
         {
             // get unboxes to bool and add boxes again, so the copied flags are new Boolean objects
             // holding the same values.
-            tmpr2 = tmpr2.add(obj.get(i));
+            acc = acc.add(obj.get(i));
         }
-        var result = tmpr2;
+        var result = acc;
         return result;
     }
     
@@ -114,8 +114,8 @@ public class SimpleColTypes : ImmObject
     /// </summary>
     public virtual bool get(Int32 ix)
     {
-        var tmpr1 = (java.lang.Boolean) this.arr.get(ix);
-        var result = tmpr1.booleanValue();
+        var b = (java.lang.Boolean) this.arr.get(ix);
+        var result = b.booleanValue();
         return result;
     }
     

@@ -36,26 +36,26 @@ public class SqlAggrExpr : ImmObject
     /// </summary>
     public static SqlAggrExpr create(SqlExpr expr, SqlAggrKind kind)
     {
-        int tmpr1;
+        int exprSet;
         if (expr == null)
         {
-            tmpr1 = 0;
+            exprSet = 0;
         }
         else
         {
-            tmpr1 = 1;
+            exprSet = 1;
         }
-        SchemaException.ensure(tmpr1 != 0);
-        int tmpr3;
+        SchemaException.ensure(exprSet != 0);
+        int kindSet;
         if (kind == null)
         {
-            tmpr3 = 0;
+            kindSet = 0;
         }
         else
         {
-            tmpr3 = 1;
+            kindSet = 1;
         }
-        SchemaException.ensure(tmpr3 != 0);
+        SchemaException.ensure(kindSet != 0);
         var result = new SqlAggrExpr(expr, kind);
         return result;
     }
@@ -74,16 +74,16 @@ public class SqlAggrExpr : ImmObject
     
     public virtual SqlAggrExpr setExpr(SqlExpr expr)
     {
-        int tmpr3;
+        int exprSet;
         if (expr == null)
         {
-            tmpr3 = 0;
+            exprSet = 0;
         }
         else
         {
-            tmpr3 = 1;
+            exprSet = 1;
         }
-        SchemaException.ensure(tmpr3 != 0);
+        SchemaException.ensure(exprSet != 0);
         var result = new SqlAggrExpr(expr, this.kind);
         return result;
     }
@@ -93,32 +93,32 @@ public class SqlAggrExpr : ImmObject
     /// </summary>
     public virtual SqlAggrExpr setKind(SqlAggrKind kind)
     {
-        int tmpr3;
+        int kindSet;
         if (kind == null)
         {
-            tmpr3 = 0;
+            kindSet = 0;
         }
         else
         {
-            tmpr3 = 1;
+            kindSet = 1;
         }
-        SchemaException.ensure(tmpr3 != 0);
+        SchemaException.ensure(kindSet != 0);
         var result = new SqlAggrExpr(this.expr, kind);
         return result;
     }
     
     public override bool Equals(System.Object obj)
     {
-        int tmpr1;
+        int equal;
         if (!(obj is SqlAggrExpr) || !this.eq((SqlAggrExpr) obj))
         {
-            tmpr1 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr1 = 1;
+            equal = 1;
         }
-        bool result = (tmpr1 != 0) ? true : false;
+        bool result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -135,17 +135,17 @@ public class SqlAggrExpr : ImmObject
         }
         else
         {
-            int tmpr4;
+            int equal;
             // Short-circuits, so kinds are compared only when the expressions match.
             if (!(eqExpr(this, obj) && eqKind(this, obj)))
             {
-                tmpr4 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr4 = 1;
+                equal = 1;
             }
-            result = ((tmpr4 != 0) ? true : false);
+            result = ((equal != 0) ? true : false);
         }
         return result;
     }
@@ -157,27 +157,27 @@ public class SqlAggrExpr : ImmObject
     {
         var v1 = o1.getExpr();
         var v2 = o2.getExpr();
-        int tmpr7;
+        int equal;
         if (v1 == null)
         {
             if (v2 != null)
             {
-                tmpr7 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr7 = 1;
+                equal = 1;
             }
         }
         else if (v2 == null || !v1.eq(v2))
         {
-            tmpr7 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr7 = 1;
+            equal = 1;
         }
-        var result = (tmpr7 != 0) ? true : false;
+        var result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -185,27 +185,27 @@ public class SqlAggrExpr : ImmObject
     {
         var v1 = o1.getKind();
         var v2 = o2.getKind();
-        int tmpr7;
+        int equal;
         if (v1 == null)
         {
             if (v2 != null)
             {
-                tmpr7 = 0;
+                equal = 0;
             }
             else
             {
-                tmpr7 = 1;
+                equal = 1;
             }
         }
         else if (v2 == null || !v1.eq(v2))
         {
-            tmpr7 = 0;
+            equal = 0;
         }
         else
         {
-            tmpr7 = 1;
+            equal = 1;
         }
-        var result = (tmpr7 != 0) ? true : false;
+        var result = (equal != 0) ? true : false;
         return result;
     }
     
@@ -225,20 +225,20 @@ public class SqlAggrExpr : ImmObject
     
     public override int GetHashCode()
     {
-        Int32 result;
+        Int32 h;
         if (this.hash == 0)
         {
-            result = TYPE_HASH;
+            h = TYPE_HASH;
             // Each field hash is offset by its own constant before the XOR, so the two fields do
             // not contribute symmetrically. The additions wrap silently in the default unchecked
             // context.
-            result ^= this.expr.GetHashCode() + -606070971;
-            result ^= this.kind.GetHashCode() + -605906716;
+            h ^= this.expr.GetHashCode() + -606070971;
+            h ^= this.kind.GetHashCode() + -605906716;
             // A result of 0 becomes TYPE_HASH, keeping 0 as the not-computed marker.
-            this.hash = (result != 0) ? result : TYPE_HASH;
+            this.hash = (h != 0) ? h : TYPE_HASH;
         }
-        var tmpr9 = this.hash;
-        return tmpr9;
+        var result = this.hash;
+        return result;
     }
     
     [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -167,27 +167,27 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
     
                 hash ^= spec + -605661941;
                 {
-                  int hashcode1014 = -606118943;
-                  int hashcode4;
+                  int salt = -606118943;
+                  int fieldHash;
                   {
                     int hc1 = StringImpl.hashCode(desc);
-                    hashcode4 = (hashcode1014 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode4;
+                  hash ^= fieldHash;
                 }
                 
                 {
-                  int hashcode1214 = -606044140;
-                  int hashcode6;
+                  int salt = -606044140;
+                  int fieldHash;
                   {
                     // func serves its hash from its own cache, so a nested spec is hashed once
                     // however many args share it.
                     int hc1 = func.GetHashCode();
-                    hashcode6 = (hashcode1214 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode6;
+                  hash ^= fieldHash;
                 }
                 // Same zero sentinel rule as the other types: 0 is never stored as a finished
                 // hash.

@@ -197,49 +197,49 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
                 int hash = TYPE_HASH;
     
                 {
-                  int hashcode1014 = -605825061;
-                  int hashcode4;
+                  int salt = -605825061;
+                  int fieldHash;
                   {
                     int hc1 = StringImpl.hashCode(name);
-                    hashcode4 = (hashcode1014 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode4;
+                  hash ^= fieldHash;
                 }
                 
                 {
-                  int hashcode1214 = -606118943;
-                  int hashcode6;
+                  int salt = -606118943;
+                  int fieldHash;
                   {
                     int hc1 = StringImpl.hashCode(desc);
-                    hashcode6 = (hashcode1214 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode6;
+                  hash ^= fieldHash;
                 }
                 
                 {
-                  int hashcode1414 = -605906716;
-                  int hashcode8;
+                  int salt = -605906716;
+                  int fieldHash;
                   {
                     // kind and result supply their own cached hashes. Any change to how they hash
                     // changes every FunctionSpec hash.
                     int hc1 = kind.GetHashCode();
-                    hashcode8 = (hashcode1414 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode8;
+                  hash ^= fieldHash;
                 }
                 
                 {
-                  int hashcode1614 = 2036076909;
-                  int hashcode10;
+                  int salt = 2036076909;
+                  int fieldHash;
                   {
                     int hc1 = result.GetHashCode();
-                    hashcode10 = (hashcode1614 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode10;
+                  hash ^= fieldHash;
                 }
                 // A mixed result of 0 is replaced by TYPE_HASH so the cache counts as filled.
                 this.hash = hash != 0 ? hash : TYPE_HASH;

@@ -134,16 +134,16 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
                 int hash = TYPE_HASH;
     
                 {
-                  int hashcode1014 = -605961730;
-                  int hashcode4;
+                  int salt = -605961730;
+                  int fieldHash;
                   {
                     // The info text gets its own offset so that it and ix do not cancel in the
                     // XOR.
                     int hc1 = StringImpl.hashCode(info);
-                    hashcode4 = (hashcode1014 + hc1);
+                    fieldHash = (salt + hc1);
                   }
                   ;
-                  hash ^= hashcode4;
+                  hash ^= fieldHash;
                 }
                 
                 // ix is added to its offset, and large values wrap on overflow, e.g. int.MaxValue
