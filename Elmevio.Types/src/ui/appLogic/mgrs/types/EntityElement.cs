@@ -15,9 +15,9 @@ namespace elmevio.ui.appLogic.mgrs.types {
 		/// Lazily cached hash code; 0 means not yet computed.
 		/// </summary>
 		private int hash;
-		private readonly Pks1 pks;
+		private readonly EntityPKEntries pks;
 		private readonly DisplRepr displRepr;
-		private EntityElement(Pks1 pks, DisplRepr displRepr) {
+		private EntityElement(EntityPKEntries pks, DisplRepr displRepr) {
 			this.hash = 0;
 			this.pks = pks;
 			this.displRepr = displRepr;
@@ -25,21 +25,21 @@ namespace elmevio.ui.appLogic.mgrs.types {
 		/// <summary>
 		/// Both parts must be non-null, so later code can dereference them without checks.
 		/// </summary>
-		public static EntityElement create(Pks1 pks, DisplRepr displRepr) {
+		public static EntityElement create(EntityPKEntries pks, DisplRepr displRepr) {
 			schema.runtime.err.SchemaException.ensure(pks != null);
 			schema.runtime.err.SchemaException.ensure(displRepr != null);
 			EntityElement obj = new EntityElement(pks, displRepr);
 			return obj;
 		}
-		public virtual Pks1 getPks() {
-			Pks1 pks = this.pks;
+		public virtual EntityPKEntries getPks() {
+			EntityPKEntries pks = this.pks;
 			return pks;
 		}
 		public virtual DisplRepr getDisplRepr() {
 			DisplRepr displRepr = this.displRepr;
 			return displRepr;
 		}
-		public virtual EntityElement setPks(Pks1 pks) {
+		public virtual EntityElement setPks(EntityPKEntries pks) {
 			schema.runtime.err.SchemaException.ensure(pks != null);
 			EntityElement obj = new EntityElement(pks, displRepr);
 			return obj;
@@ -65,8 +65,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
 			return result;
 		}
 		private static bool eqPks(EntityElement o1, EntityElement o2) {
-			Pks1 pks = o1.getPks();
-			Pks1 pks1 = o2.getPks();
+			EntityPKEntries pks = o1.getPks();
+			EntityPKEntries pks1 = o2.getPks();
 			bool result = pks == null ? pks1 == null : pks1 != null && pks.eq(pks1);
 			return result;
 		}

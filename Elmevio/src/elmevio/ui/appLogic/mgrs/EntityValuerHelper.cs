@@ -95,7 +95,7 @@ namespace elmevio.ui.appLogic.mgrs
 				for (int r = 0, n = rows.size(); r < n; r++)
 				{
 					TreeData row = rows.get(r);
-					Pks1 pks = Pks1.EMPTY;
+					EntityPKEntries pks = EntityPKEntries.EMPTY;
 					for (int i = 0; i < colNames.size(); i++)
 					{
 						pks = pks.put(EntityPKEntry.create(colNames.get(i), getText(row, PK_KEY + i), types.get(i)));

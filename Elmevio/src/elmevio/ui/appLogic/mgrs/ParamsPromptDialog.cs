@@ -1464,7 +1464,7 @@ namespace elmevio.ui.appLogic.mgrs
 				/// Only the key columns in pkValues are checked. Extra columns in pks are ignored,
 				/// and an empty pkValues array matches the first element.
 				/// </summary>
-				private bool match(elmevio.ui.appLogic.mgrs.types.Pks1 pks, elmevio.ui.appLogic.mgrs.types.PK[] pkValues)
+				private bool match(elmevio.ui.appLogic.mgrs.types.EntityPKEntries pks, elmevio.ui.appLogic.mgrs.types.PK[] pkValues)
 				{
 					for (int i = 0; i < pkValues.Length; i++)
 					{

@@ -6,9 +6,9 @@ using elmevio.odl.intf.types.datatypes;
 
 namespace elmevio.ui.appLogic.mgrs.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class Pks1 : schema.runtime.datatypes.ImmObject {
+  public class EntityPKEntries : schema.runtime.datatypes.ImmObject {
 
-    public static readonly elmevio.ui.appLogic.mgrs.types.Pks1 EMPTY = new Pks1();
+    public static readonly elmevio.ui.appLogic.mgrs.types.EntityPKEntries EMPTY = new EntityPKEntries();
 
     private const int TYPE_HASH = 2489721;
 
@@ -16,19 +16,19 @@ namespace elmevio.ui.appLogic.mgrs.types {
 
     private int hash;
 
-    private Pks1(schema.runtime.@internal.datatypes.ObjectRecord map) {
+    private EntityPKEntries(schema.runtime.@internal.datatypes.ObjectRecord map) {
       hash = 0;
       this.map = map;
     }
 
-    private Pks1() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
+    private EntityPKEntries() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
     }
 
-    public static elmevio.ui.appLogic.mgrs.types.Pks1 create() {
+    public static elmevio.ui.appLogic.mgrs.types.EntityPKEntries create() {
       return EMPTY;
     }
 
-    public virtual bool eq(Pks1 obj) {
+    public virtual bool eq(EntityPKEntries obj) {
       if (obj == null) {
         return false;
       }
@@ -40,9 +40,9 @@ namespace elmevio.ui.appLogic.mgrs.types {
       }
       java.util.Iterator iter = map.iterator();
       while (iter.hasNext()) {
-        elmevio.ui.appLogic.mgrs.types.EntityPKEntry elem = Pks1.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+        elmevio.ui.appLogic.mgrs.types.EntityPKEntry elem = EntityPKEntries.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
         elmevio.ui.appLogic.mgrs.types.EntityPKEntry other = obj.tryGet(getKey(elem));
-        if (other == null || !Pks1.eqElem(elem, other)) {
+        if (other == null || !EntityPKEntries.eqElem(elem, other)) {
           return false;
         }
       }
@@ -57,7 +57,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
     }
 
     public override bool Equals(object obj) {
-      return obj is Pks1 && eq((Pks1) obj);
+      return obj is EntityPKEntries && eq((EntityPKEntries) obj);
     }
 
     public virtual bool hasKey(string key) {
@@ -77,7 +77,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
       int i = 0;
       java.util.Iterator iter = map.iterator();
       while (iter.hasNext()) {
-        arr[i++] = Pks1.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+        arr[i++] = EntityPKEntries.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
       }
       return arr;
     }
@@ -86,18 +86,18 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return map.size();
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.Pks1 put(elmevio.ui.appLogic.mgrs.types.EntityPKEntry elem) {
+    public virtual elmevio.ui.appLogic.mgrs.types.EntityPKEntries put(elmevio.ui.appLogic.mgrs.types.EntityPKEntry elem) {
       schema.runtime.err.SchemaException.ensure(elem != null && getKey(elem) != null);
-      return new Pks1(map.put(getKey(elem), (object) elem));
+      return new EntityPKEntries(map.put(getKey(elem), (object) elem));
     }
 
     private string getKey(elmevio.ui.appLogic.mgrs.types.EntityPKEntry elem) {
       return elem.getAttr();
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.Pks1 remove(string key) {
+    public virtual elmevio.ui.appLogic.mgrs.types.EntityPKEntries remove(string key) {
       schema.runtime.err.SchemaException.ensure(key != null);
-      return new Pks1(map.removeKey(key));
+      return new EntityPKEntries(map.removeKey(key));
     }
 
     public override string ToString() {
