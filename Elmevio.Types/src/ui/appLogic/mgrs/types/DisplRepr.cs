@@ -40,8 +40,8 @@ namespace elmevio.ui.appLogic.mgrs.types {
       }
       java.util.Iterator iter = map.iterator();
       while (iter.hasNext()) {
-        elmevio.ui.appLogic.mgrs.types.DisplRepr1 elem = DisplRepr.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
-        elmevio.ui.appLogic.mgrs.types.DisplRepr1 other = obj.tryGet(getKey(elem));
+        elmevio.ui.appLogic.mgrs.types.DisplReprEntry elem = DisplRepr.castElem(((schema.runtime.@internal.datatypes.ObjectRecord.Entry) iter.next()).value);
+        elmevio.ui.appLogic.mgrs.types.DisplReprEntry other = obj.tryGet(getKey(elem));
         if (other == null || !DisplRepr.eqElem(elem, other)) {
           return false;
         }
@@ -49,7 +49,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return true;
     }
 
-    private static bool eqElem(elmevio.ui.appLogic.mgrs.types.DisplRepr1 o1, elmevio.ui.appLogic.mgrs.types.DisplRepr1 o2) {
+    private static bool eqElem(elmevio.ui.appLogic.mgrs.types.DisplReprEntry o1, elmevio.ui.appLogic.mgrs.types.DisplReprEntry o2) {
       if (o1 == null) {
         return o2 == null;
       }
@@ -64,16 +64,16 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return map.hasField(key);
     }
 
-    private static elmevio.ui.appLogic.mgrs.types.DisplRepr1 castElem(object obj) {
-      return (elmevio.ui.appLogic.mgrs.types.DisplRepr1) obj;
+    private static elmevio.ui.appLogic.mgrs.types.DisplReprEntry castElem(object obj) {
+      return (elmevio.ui.appLogic.mgrs.types.DisplReprEntry) obj;
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr1 tryGet(string key) {
-      return (elmevio.ui.appLogic.mgrs.types.DisplRepr1) map.get(key);
+    public virtual elmevio.ui.appLogic.mgrs.types.DisplReprEntry tryGet(string key) {
+      return (elmevio.ui.appLogic.mgrs.types.DisplReprEntry) map.get(key);
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr1[] getAll() {
-      elmevio.ui.appLogic.mgrs.types.DisplRepr1[] arr = new elmevio.ui.appLogic.mgrs.types.DisplRepr1[map.size()];
+    public virtual elmevio.ui.appLogic.mgrs.types.DisplReprEntry[] getAll() {
+      elmevio.ui.appLogic.mgrs.types.DisplReprEntry[] arr = new elmevio.ui.appLogic.mgrs.types.DisplReprEntry[map.size()];
       int i = 0;
       java.util.Iterator iter = map.iterator();
       while (iter.hasNext()) {
@@ -86,12 +86,12 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return map.size();
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr put(elmevio.ui.appLogic.mgrs.types.DisplRepr1 elem) {
+    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr put(elmevio.ui.appLogic.mgrs.types.DisplReprEntry elem) {
       schema.runtime.err.SchemaException.ensure(elem != null && getKey(elem) != null);
       return new DisplRepr(map.put(getKey(elem), (object) elem));
     }
 
-    private string getKey(elmevio.ui.appLogic.mgrs.types.DisplRepr1 elem) {
+    private string getKey(elmevio.ui.appLogic.mgrs.types.DisplReprEntry elem) {
       return elem.getName();
     }
 
@@ -101,7 +101,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
     }
 
     public override string ToString() {
-      elmevio.ui.appLogic.mgrs.types.DisplRepr1[] all = getAll();
+      elmevio.ui.appLogic.mgrs.types.DisplReprEntry[] all = getAll();
       java.lang.StringBuffer buffer = new java.lang.StringBuffer();
       buffer.append("[");
       for (int i = 0; i < all.Length; i++) {

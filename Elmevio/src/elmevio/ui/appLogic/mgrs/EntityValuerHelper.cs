@@ -105,7 +105,7 @@ namespace elmevio.ui.appLogic.mgrs
 					{
 						if (all[i].value.tryGetDisplayExpr() != null && all[i].value.getRef().getEntityName() == entityName)
 						{
-							displ = displ.put(DisplRepr1.create(all[i].key, getText(row, DISPL_KEY + i)));
+							displ = displ.put(DisplReprEntry.create(all[i].key, getText(row, DISPL_KEY + i)));
 						}
 					}
 					rval = rval.add(EntityElement.create(pks, displ));

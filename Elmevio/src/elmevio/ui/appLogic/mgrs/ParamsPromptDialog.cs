@@ -937,7 +937,7 @@ namespace elmevio.ui.appLogic.mgrs
 				/// </summary>
 				private System.String getComboString(elmevio.ui.appLogic.mgrs.types.EntityElement element)
 				{
-					elmevio.ui.appLogic.mgrs.types.DisplRepr1 d = element.getDisplRepr().tryGet(this.enclosingInstance.getName());
+					elmevio.ui.appLogic.mgrs.types.DisplReprEntry d = element.getDisplRepr().tryGet(this.enclosingInstance.getName());
 					if (d != null)
 						return d.getDisplayValue();
 					elmevio.ui.appLogic.mgrs.types.EntityPKEntry[] entryArr = element.getPks().getAll();

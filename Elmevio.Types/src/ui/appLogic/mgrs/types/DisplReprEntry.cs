@@ -6,7 +6,7 @@ using elmevio.odl.intf.types.datatypes;
 
 namespace elmevio.ui.appLogic.mgrs.types {
   [com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
-  public class DisplRepr1 : schema.runtime.datatypes.ImmObject {
+  public class DisplReprEntry : schema.runtime.datatypes.ImmObject {
 
     private const int TYPE_HASH = 1064513170;
 
@@ -16,16 +16,16 @@ namespace elmevio.ui.appLogic.mgrs.types {
 
     private readonly string displayValue;
 
-    private DisplRepr1(string name, string displayValue) {
+    private DisplReprEntry(string name, string displayValue) {
       hash = 0;
       this.name = name;
       this.displayValue = displayValue;
     }
 
-    public static elmevio.ui.appLogic.mgrs.types.DisplRepr1 create(string name, string displayValue) {
+    public static elmevio.ui.appLogic.mgrs.types.DisplReprEntry create(string name, string displayValue) {
       schema.runtime.err.SchemaException.ensure(name != null);
       schema.runtime.err.SchemaException.ensure(displayValue != null);
-      return new DisplRepr1(name, displayValue);
+      return new DisplReprEntry(name, displayValue);
     }
 
     public virtual string getName() {
@@ -36,21 +36,21 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return displayValue;
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr1 setName(string name) {
+    public virtual elmevio.ui.appLogic.mgrs.types.DisplReprEntry setName(string name) {
       schema.runtime.err.SchemaException.ensure(name != null);
-      return new DisplRepr1(name, displayValue);
+      return new DisplReprEntry(name, displayValue);
     }
 
-    public virtual elmevio.ui.appLogic.mgrs.types.DisplRepr1 setDisplayValue(string displayValue) {
+    public virtual elmevio.ui.appLogic.mgrs.types.DisplReprEntry setDisplayValue(string displayValue) {
       schema.runtime.err.SchemaException.ensure(displayValue != null);
-      return new DisplRepr1(name, displayValue);
+      return new DisplReprEntry(name, displayValue);
     }
 
     public override bool Equals(object obj) {
-      return obj is DisplRepr1 && eq((DisplRepr1) obj);
+      return obj is DisplReprEntry && eq((DisplReprEntry) obj);
     }
 
-    public virtual bool eq(DisplRepr1 obj) {
+    public virtual bool eq(DisplReprEntry obj) {
       if (obj == null) {
         return false;
       }
@@ -60,7 +60,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return eqName(this, obj) && eqDisplayValue(this, obj);
     }
 
-    private static bool eqName(elmevio.ui.appLogic.mgrs.types.DisplRepr1 o1, elmevio.ui.appLogic.mgrs.types.DisplRepr1 o2) {
+    private static bool eqName(elmevio.ui.appLogic.mgrs.types.DisplReprEntry o1, elmevio.ui.appLogic.mgrs.types.DisplReprEntry o2) {
       string name1 = o1.getName();
       string name2 = o2.getName();
       if (name1 == null) {
@@ -69,7 +69,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
       return name2 != null && com.ms.vjsharp.lang.StringImpl.equals(name1, (object) name2);
     }
 
-    private static bool eqDisplayValue(elmevio.ui.appLogic.mgrs.types.DisplRepr1 o1, elmevio.ui.appLogic.mgrs.types.DisplRepr1 o2) {
+    private static bool eqDisplayValue(elmevio.ui.appLogic.mgrs.types.DisplReprEntry o1, elmevio.ui.appLogic.mgrs.types.DisplReprEntry o2) {
       string displayValue1 = o1.getDisplayValue();
       string displayValue2 = o2.getDisplayValue();
       if (displayValue1 == null) {
