@@ -57,8 +57,8 @@ public static AutoScroll mkDragScroll(long x, long y, int pageIx)
 /// True exactly when variant is 0.
 /// </summary>
 public virtual bool isNone()
-{    bool constAut3 = variant != 0;
-   return !constAut3;
+{    bool notNone = variant != 0;
+   return !notNone;
 
 }
 

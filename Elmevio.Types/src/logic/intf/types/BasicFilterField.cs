@@ -66,8 +66,8 @@ public static BasicFilterField mkAggregation(AggregationFilterArg attr,
 /// True exactly when variant is 0.
 /// </summary>
 public virtual bool isRefExpr()
-{    bool constAut5 = variant != 0;
-   return !constAut5;
+{    bool notRefExpr = variant != 0;
+   return !notRefExpr;
 
 }
 

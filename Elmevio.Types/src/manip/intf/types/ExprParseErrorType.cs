@@ -599,17 +599,17 @@ namespace elmevio.manip.intf.types
 		/// </summary>
 		public virtual bool isUnknownDatePart()
 		{
-			int RNDRAUX0114;
+			int unknownDatePart;
 			if (this.variant == 0)
 			{
-				RNDRAUX0114 = 1;
+				unknownDatePart = 1;
 			}
 			else
 			{
-				RNDRAUX0114 = 0;
+				unknownDatePart = 0;
 			}
 			bool result;
-			result = RNDRAUX0114 != 0;
+			result = unknownDatePart != 0;
 			return result;
 		}
 

@@ -148,10 +148,10 @@ namespace elmevio.ui.compLib.types
 				if (this.value != null)
 				{
 					int hashcode1 = h;
-					System.Object temp1 = this.value;
+					System.Object o = this.value;
 					// Strings are hashed through StringImpl.hashCode; other values use their own
 					// GetHashCode.
-					h = hashcode1 ^ (((temp1 is System.String))?( StringImpl.hashCode((System.String)(System.String)temp1)):(temp1.GetHashCode()));
+					h = hashcode1 ^ (((o is System.String))?( StringImpl.hashCode((System.String)(System.String)o)):(o.GetHashCode()));
 				}
 				else
 				{

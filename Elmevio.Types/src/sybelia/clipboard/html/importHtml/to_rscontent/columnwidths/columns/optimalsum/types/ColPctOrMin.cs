@@ -148,8 +148,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
                 if (value != null)
                 {
                     int r = h;
-                    object r22 = value;
-                    h = r ^ (!(r22 is string) ? r22.GetHashCode() : StringImpl.hashCode((string) r22));
+                    object o = value;
+                    h = r ^ (!(o is string) ? o.GetHashCode() : StringImpl.hashCode((string) o));
                 }
                 else
                     h ^= TYPE_HASH;
