@@ -75,13 +75,11 @@ return result;
 VCLabelTokens result = this;
 for (int i = 0 ; i < obj.size() ; i++)
     result = result.add(obj.get(i));
-VCLabelTokens GenTemp9222614 = result;
-return GenTemp9222614;
+return result;
 }
 /*public*/ public virtual VCLabelToken get(int ix)
 {
-VCLabelToken GenTemp9222619 = (VCLabelToken) this.arr.get(ix);
-VCLabelToken result = GenTemp9222619;
+VCLabelToken result = (VCLabelToken) this.arr.get(ix);
 return result;
 }
 /*public*/ public virtual int find(VCLabelToken elem)

@@ -75,13 +75,11 @@ return result;
 VCLegendElemRgns result = this;
 for (int i = 0 ; i < obj.size() ; i++)
     result = result.add(obj.get(i));
-VCLegendElemRgns GenTemp9222652 = result;
-return GenTemp9222652;
+return result;
 }
 /*public*/ public virtual VCLegendElemRgn get(int ix)
 {
-VCLegendElemRgn GenTemp9222657 = (VCLegendElemRgn) this.arr.get(ix);
-VCLegendElemRgn result = GenTemp9222657;
+VCLegendElemRgn result = (VCLegendElemRgn) this.arr.get(ix);
 return result;
 }
 /*public*/ public virtual int find(VCLegendElemRgn elem)

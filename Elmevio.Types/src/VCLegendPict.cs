@@ -148,8 +148,7 @@ result ^= com.ms.vjsharp.lang.StringImpl.hashCode(fillColor) + -378161072;
 result ^= lineStyle.GetHashCode() + -1043412275;
 hash = (result != 0 ? result : TYPE_HASH);
 }
-int GenTemp9222673 = hash;
-return GenTemp9222673;
+return hash;
 }
 public virtual System.Object MemberwiseClone()
 {

@@ -67,8 +67,7 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual PosToken get(int ix)
 		{
-			PosToken OceanTmpVar__54 = ((PosToken)(this.arr.get(ix)));
-			PosToken result = OceanTmpVar__54;
+			PosToken result = ((PosToken)(this.arr.get(ix)));
 			return result;
 		}
 

@@ -67,8 +67,7 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual RCElemRgn get(int ix)
 		{
-			RCElemRgn OceanTmpVar__120 = ((RCElemRgn)(this.arr.get(ix)));
-			RCElemRgn result = OceanTmpVar__120;
+			RCElemRgn result = ((RCElemRgn)(this.arr.get(ix)));
 			return result;
 		}
 

@@ -104,8 +104,7 @@ namespace elmevio.sybelia.sybelia_doc
 
 		public virtual RenderLine get(int ix)
 		{
-			RenderLine OceanTmpVar__222 = ((RenderLine)(this.arr.get(ix)));
-			RenderLine result = OceanTmpVar__222;
+			RenderLine result = ((RenderLine)(this.arr.get(ix)));
 			return result;
 		}
 

@@ -99,8 +99,7 @@ public virtual BasicFilterExprs concat(BasicFilterExprs obj)
 }
 
 public virtual BasicFilterExpr get(int ix)
-{    BasicFilterExpr constAut16 = (BasicFilterExpr) arr.get(ix);
-   BasicFilterExpr result = constAut16;
+{    BasicFilterExpr result = (BasicFilterExpr) arr.get(ix);
    return result;
 
 }

@@ -254,11 +254,10 @@ public class SelectItem : ImmObject
             h = this.variant * (this.variant - 79) + 1601;
             if (this.value != null)
             {
-                var tmpr11 = h;
                 var o = this.value;
                 // A string payload is hashed through StringImpl.hashCode rather than the .NET
                 // string hash.
-                h = tmpr11 ^ ((o is string) ? StringImpl.hashCode((string) o) : o.GetHashCode());
+                h = h ^ ((o is string) ? StringImpl.hashCode((string) o) : o.GetHashCode());
             }
             else
             {

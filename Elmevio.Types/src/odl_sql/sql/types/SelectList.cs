@@ -143,8 +143,7 @@ public class SelectList : ImmObject
     
     public virtual SelectItem get(Int32 ix)
     {
-        var tmpr1 = (SelectItem) this.arr.get(ix);
-        var result = tmpr1;
+        var result = (SelectItem) this.arr.get(ix);
         return result;
     }
     

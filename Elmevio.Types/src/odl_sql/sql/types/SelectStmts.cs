@@ -147,8 +147,7 @@ public class SelectStmts : ImmObject
     /// </summary>
     public virtual SelectStmt get(Int32 ix)
     {
-        var tmpr1 = (SelectStmt) this.arr.get(ix);
-        var result = tmpr1;
+        var result = (SelectStmt) this.arr.get(ix);
         return result;
     }
     

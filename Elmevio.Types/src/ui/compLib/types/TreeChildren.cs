@@ -147,11 +147,10 @@ namespace elmevio.ui.compLib.types
 				int h = this.variant * (this.variant - 79) + 1601;
 				if (this.value != null)
 				{
-					int hashcode1 = h;
 					System.Object o = this.value;
 					// Strings are hashed through StringImpl.hashCode; other values use their own
 					// GetHashCode.
-					h = hashcode1 ^ (((o is System.String))?( StringImpl.hashCode((System.String)(System.String)o)):(o.GetHashCode()));
+					h = h ^ (((o is System.String))?( StringImpl.hashCode((System.String)(System.String)o)):(o.GetHashCode()));
 				}
 				else
 				{

@@ -147,9 +147,8 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
                 int h = variant*(variant - 79) + 1601;
                 if (value != null)
                 {
-                    int r = h;
                     object o = value;
-                    h = r ^ (!(o is string) ? o.GetHashCode() : StringImpl.hashCode((string) o));
+                    h = h ^ (!(o is string) ? o.GetHashCode() : StringImpl.hashCode((string) o));
                 }
                 else
                     h ^= TYPE_HASH;
