@@ -174,7 +174,7 @@ namespace elmevio.reportschema
         /// and the cached hash.
         /// </summary>
         public new virtual Object MemberwiseClone() {
-            ObjectImpl.clone((object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 		#endregion

@@ -109,7 +109,7 @@ namespace elmevio.reportschema
         }
 
         public new virtual Object MemberwiseClone() {
-            ObjectImpl.clone((object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 		#endregion

@@ -129,7 +129,7 @@ namespace elmevio.reportschema
         /// Public shallow copy. The copy shares linkPath, attr and the cached hash.
         /// </summary>
         public new virtual Object MemberwiseClone() {
-            ObjectImpl.clone((object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 		#endregion

@@ -136,7 +136,7 @@ namespace elmevio.reportschema
         /// Public shallow copy. The copy shares entity, format and the cached hash.
         /// </summary>
         public new virtual Object MemberwiseClone() {
-            ObjectImpl.clone((object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 		#endregion

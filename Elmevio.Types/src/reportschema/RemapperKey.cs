@@ -230,7 +230,7 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
   /// </summary>
   public new virtual object MemberwiseClone()
   {
-    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    com.ms.vjsharp.lang.ObjectImpl.clone(this);
     object return_ = base.MemberwiseClone();
     return return_;
   }

@@ -149,7 +149,7 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
   /// </summary>
   public new virtual object MemberwiseClone()
   {
-    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    com.ms.vjsharp.lang.ObjectImpl.clone(this);
     object return_ = base.MemberwiseClone();
     return return_;
   }

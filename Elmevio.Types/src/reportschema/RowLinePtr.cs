@@ -167,7 +167,7 @@ public class RowLinePtr : schema.runtime.datatypes.ImmObject
   
   public new virtual object MemberwiseClone()
   {
-    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    com.ms.vjsharp.lang.ObjectImpl.clone(this);
     object return_ = base.MemberwiseClone();
     return return_;
   }

@@ -166,7 +166,7 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
   
   public new virtual object MemberwiseClone()
   {
-    com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+    com.ms.vjsharp.lang.ObjectImpl.clone(this);
     object return_ = base.MemberwiseClone();
     return return_;
   }

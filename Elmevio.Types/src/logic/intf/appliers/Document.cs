@@ -246,7 +246,7 @@ namespace elmevio.logic.intf.appliers {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
-            ObjectImpl.clone(((object)(this)));
+            ObjectImpl.clone(this);
             object result = base.MemberwiseClone();
             return result;
         }

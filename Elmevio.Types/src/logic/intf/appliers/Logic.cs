@@ -674,7 +674,7 @@ namespace elmevio.logic.intf.appliers{
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		public virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 	}

@@ -257,7 +257,7 @@ namespace elmevio.logic.intf.types
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		public virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

@@ -150,7 +150,7 @@ namespace elmevio.logic.intf.types {
     [com.ms.vjsharp.cor.JavaFlags(4227076)]
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public virtual object MemberwiseClone() {
-      com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+      com.ms.vjsharp.lang.ObjectImpl.clone(this);
       return base.MemberwiseClone();
     }
   }

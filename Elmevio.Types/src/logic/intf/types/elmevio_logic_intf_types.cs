@@ -152,7 +152,7 @@ namespace elmevio.logic.intf.types {
         /// cached hash, and that value stays correct because every field is copied with it.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -289,7 +289,7 @@ namespace elmevio.logic.intf.types {
         /// remains valid.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -456,7 +456,7 @@ namespace elmevio.logic.intf.types {
         }
 
 		public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -617,7 +617,7 @@ namespace elmevio.logic.intf.types {
         }
 
 		public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -818,7 +818,7 @@ namespace elmevio.logic.intf.types {
         }
 
 		public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -925,7 +925,7 @@ namespace elmevio.logic.intf.types {
         }
 
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }
@@ -1034,7 +1034,7 @@ namespace elmevio.logic.intf.types {
         /// an equal object.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object ret = base.MemberwiseClone();
             return ret;
         }

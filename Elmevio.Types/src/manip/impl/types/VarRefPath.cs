@@ -124,7 +124,7 @@ namespace elmevio.manip.impl.types {
         /// Shallow copy: the clone shares the field references and the cached hash.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }

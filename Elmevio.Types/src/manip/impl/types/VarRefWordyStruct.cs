@@ -182,7 +182,7 @@ namespace elmevio.manip.impl.types {
         /// Shallow copy that shares all four references and the cached hash.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }

@@ -245,7 +245,7 @@ namespace elmevio.manip.intf.types {
         }
 
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }

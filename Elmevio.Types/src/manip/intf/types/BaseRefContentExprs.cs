@@ -151,7 +151,7 @@ namespace elmevio.manip.intf.types {
         /// Shallow copy: the clone shares the three references and the cached hash.
         /// </summary>
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }

@@ -1211,7 +1211,7 @@ namespace elmevio.manip.intf.types
 		public virtual object MemberwiseClone()
 		{
 			// The object handed back is the one from base.MemberwiseClone on the next lines.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result;
 			result = base.MemberwiseClone();
 			return result;

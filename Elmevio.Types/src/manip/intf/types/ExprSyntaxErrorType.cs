@@ -235,7 +235,7 @@ namespace elmevio.manip.intf.types
 
 		public virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result;
 			result = base.MemberwiseClone();
 			return result;

@@ -346,7 +346,7 @@ public class ManipParStyle : ImmObject
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		public virtual object MemberwiseClone()
 		{
-			ObjectImpl.clone((object)this);
+			ObjectImpl.clone(this);
 			// The shallow copy keeps the same part objects and the cached hash. The hash stays
 			// valid because the fields are copied unchanged.
 			object result = base.MemberwiseClone();

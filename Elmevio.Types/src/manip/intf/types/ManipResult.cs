@@ -197,7 +197,7 @@ public class ManipResult : ImmObject
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		public virtual object MemberwiseClone()
 		{
-			ObjectImpl.clone((object)this);
+			ObjectImpl.clone(this);
 			// The copy shares the same report, caret and caretArray objects and keeps the cached
 			// hash.
 			object result = base.MemberwiseClone();

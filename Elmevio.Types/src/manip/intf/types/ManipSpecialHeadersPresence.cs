@@ -136,7 +136,7 @@ public class ManipSpecialHeadersPresence : ImmObject
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
-			ObjectImpl.clone((object)this);
+			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

@@ -128,7 +128,7 @@ namespace elmevio.odl_sql.sql.types
 		
 		public virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

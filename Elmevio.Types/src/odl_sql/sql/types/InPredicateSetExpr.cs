@@ -193,7 +193,7 @@ namespace elmevio.odl_sql.sql.types
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual new object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             var _res = base.MemberwiseClone();
             return _res;
         }

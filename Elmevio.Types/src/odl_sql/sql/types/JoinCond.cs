@@ -144,7 +144,7 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             // Shallow copy, with the cached hash copied along.
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             var _res = base.MemberwiseClone();
             return _res;
         }

@@ -137,7 +137,7 @@ namespace elmevio.odl_sql.sql.types
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual new object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             var _res = base.MemberwiseClone();
             return _res;
         }

@@ -210,7 +210,7 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             // Shallow copy that also carries over the cached hash.
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             var _res = base.MemberwiseClone();
             return _res;
         }

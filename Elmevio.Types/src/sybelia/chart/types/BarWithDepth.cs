@@ -191,7 +191,7 @@ namespace elmevio.sybelia.chart.types
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // The copy is shallow, so the clone refers to the same Bar instance.
             object retVal = base.MemberwiseClone();
             return retVal;

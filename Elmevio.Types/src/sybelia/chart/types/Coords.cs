@@ -101,7 +101,7 @@ namespace elmevio.sybelia.chart.types
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object retVal = base.MemberwiseClone();
             return retVal;
         }

@@ -125,7 +125,7 @@ namespace elmevio.sybelia.chart.types
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // A shallow copy, which carries the full state because both fields are longs.
             object retVal = base.MemberwiseClone();
             return retVal;

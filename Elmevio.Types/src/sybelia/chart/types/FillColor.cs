@@ -257,7 +257,7 @@ namespace elmevio.sybelia.chart.types
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone()
         {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object retVal = base.MemberwiseClone();
             return retVal;
         }

@@ -81,7 +81,7 @@ namespace elmevio.sybelia.intf.types {
         public virtual System.Object MemberwiseClone() {
             // The result of this call is discarded; the copy returned is the shallow one from
             // base.MemberwiseClone.
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object result = base.MemberwiseClone();
             return result;
         }

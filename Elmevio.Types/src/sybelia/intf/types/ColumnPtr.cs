@@ -125,7 +125,7 @@ namespace elmevio.sybelia.intf.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076
         )]
         public virtual System.Object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object result = base.MemberwiseClone();
             return result;
         }

@@ -209,7 +209,7 @@ namespace elmevio.sybelia.intf.types {
         public virtual System.Object MemberwiseClone() {
             // The result of this call is discarded; the shallow copy from base.MemberwiseClone is
             // returned.
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             System.Object result = base.MemberwiseClone();
             return result;
         }

@@ -250,7 +250,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // The copy shares the readonly fields and keeps the cached hash. That hash stays
             // correct because no field can change afterwards.
             object clone = base.MemberwiseClone();
@@ -477,7 +477,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }
@@ -630,7 +630,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }
@@ -929,7 +929,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object clone = base.MemberwiseClone();
             return clone;
         }
@@ -1088,7 +1088,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }
@@ -1246,7 +1246,7 @@ namespace elmevio.sybelia.intf.types
 
         public virtual object MemberwiseClone()
         {
-            global::com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object res = base.MemberwiseClone();
             return res;
         }

@@ -94,7 +94,7 @@ namespace elmevio.ui.appLogic.layouts
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual System.Object MemberwiseClone()
 		{
-			ObjectImpl.clone((object) this);
+			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

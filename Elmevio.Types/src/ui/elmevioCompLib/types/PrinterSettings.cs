@@ -363,7 +363,7 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// ObjectImpl.clone runs before the shallow copy, so an exception it raises, declared
 			// above as CloneNotSupportedException, stops the copy.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			System.Object result =  base.MemberwiseClone();
 			return result;
 		}

@@ -350,7 +350,7 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// ObjectImpl.clone runs first, so an exception it raises, declared as
 			// CloneNotSupportedException, prevents the shallow copy.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			System.Object result =  base.MemberwiseClone();
 			return result;
 		}

@@ -222,7 +222,7 @@ namespace elmevio.ui.elmevioCompLib.types
 		public virtual System.Object MemberwiseClone()
 		{
 			// ObjectImpl.clone runs first, so an exception it raises stops the shallow copy.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			System.Object result =  base.MemberwiseClone();
 			return result;
 		}

@@ -194,7 +194,7 @@ namespace elmevio.odl_sql.engine.planner.types
 		/// </summary>
 		public new virtual object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			Object copy = base.MemberwiseClone();
 			return copy;
 		}

@@ -96,7 +96,7 @@ namespace elmevio.ui.appLogic.intf.types
 		{
 			// ObjectImpl.clone runs before the shallow copy. The copy shares the name string and
 			// keeps any cached hash.
-			ObjectImpl.clone((object) this);
+			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

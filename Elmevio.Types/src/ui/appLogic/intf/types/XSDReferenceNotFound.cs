@@ -97,7 +97,7 @@ namespace elmevio.ui.appLogic.intf.types
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual System.Object MemberwiseClone()
 		{
-			ObjectImpl.clone((object) this);
+			ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

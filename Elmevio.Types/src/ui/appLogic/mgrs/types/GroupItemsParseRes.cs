@@ -201,7 +201,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// The J# clone step runs first, and its result is discarded. base.MemberwiseClone
 			// makes the shallow copy, which keeps the cached hash.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

@@ -197,7 +197,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// The clone step runs for its check only; the copy is shallow and keeps the cached
 			// hash.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

@@ -290,7 +290,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		[JavaFlags(4227076)]
 		public virtual  object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

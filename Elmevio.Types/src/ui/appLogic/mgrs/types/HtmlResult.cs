@@ -199,7 +199,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual  object MemberwiseClone()
 		{
 			// The clone step runs for its check only; the copy is shallow.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

@@ -322,7 +322,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// The clone step runs for its check only. The shallow copy shares the same input
 			// objects and keeps the cached hash.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			object result = base.MemberwiseClone();
 			return result;
 		}

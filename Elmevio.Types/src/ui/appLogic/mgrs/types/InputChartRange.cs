@@ -205,7 +205,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // Shallow copy: the clone shares the three part objects and carries over the cached
             // hash, which still matches its equal parts.
             object result = base.MemberwiseClone();

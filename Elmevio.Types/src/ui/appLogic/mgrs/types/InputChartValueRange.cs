@@ -155,7 +155,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // Shallow copy: value, kind and the cached hash are shared with the original.
             object result = base.MemberwiseClone();
             return result;

@@ -145,7 +145,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone(((object)(this)));
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // Shallow copy: the label string and the cached hash are shared.
             object result = base.MemberwiseClone();
             return result;

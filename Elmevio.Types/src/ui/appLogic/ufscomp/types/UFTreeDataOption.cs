@@ -147,7 +147,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             object a = base.MemberwiseClone();
             return a;
         }

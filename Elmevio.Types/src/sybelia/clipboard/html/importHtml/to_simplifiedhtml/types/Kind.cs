@@ -77,7 +77,7 @@ int result = (variant*(variant - 79) + 1601) ^ TYPE_HASH;
 return result;
 }
 public new virtual object MemberwiseClone () {
-com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+com.ms.vjsharp.lang.ObjectImpl.clone(this);
 object result = base.MemberwiseClone();
 return result;
 }

@@ -94,7 +94,7 @@ int result = hash;
 return result;
 }
 public new virtual object MemberwiseClone () {
-com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+com.ms.vjsharp.lang.ObjectImpl.clone(this);
 object result = base.MemberwiseClone();
 return result;
 }

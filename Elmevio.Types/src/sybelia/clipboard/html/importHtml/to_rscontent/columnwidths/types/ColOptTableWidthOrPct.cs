@@ -283,7 +283,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 			// ObjectImpl.clone runs first, so if it throws the declared
 			// CloneNotSupportedException, no copy is made. The copy is shallow: it shares the
 			// payload and the cached hash.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 
 		} //-- java/lang/Object elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColOptTableWidthOrPct.clone();

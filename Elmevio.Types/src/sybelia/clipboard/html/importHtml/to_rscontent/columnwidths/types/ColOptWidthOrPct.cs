@@ -237,7 +237,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 		{
 			// ObjectImpl.clone runs before the copy, so a failure there stops it. The copy is
 			// shallow and shares the payload.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 
 		} //-- java/lang/Object elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColOptWidthOrPct.clone();
