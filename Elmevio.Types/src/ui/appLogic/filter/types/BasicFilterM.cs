@@ -46,26 +46,26 @@ namespace elmevio.ui.appLogic.filter.types
 				num = 1;
 			}
 			SchemaException.ensure(num != 0);
-			int num2;
+			int opSet;
 			if (op == null)
 			{
-				num2 = 0;
+				opSet = 0;
 			}
 			else
 			{
-				num2 = 1;
+				opSet = 1;
 			}
-			SchemaException.ensure(num2 != 0);
-			int num3;
+			SchemaException.ensure(opSet != 0);
+			int argsSet;
 			if (args == null)
 			{
-				num3 = 0;
+				argsSet = 0;
 			}
 			else
 			{
-				num3 = 1;
+				argsSet = 1;
 			}
-			SchemaException.ensure(num3 != 0);
+			SchemaException.ensure(argsSet != 0);
 			BasicFilterM result = new BasicFilterM(arg, op, args);
 			return result;
 		}

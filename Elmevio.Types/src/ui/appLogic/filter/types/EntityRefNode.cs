@@ -47,26 +47,26 @@ namespace elmevio.ui.appLogic.filter.types
 				num = 1;
 			}
 			SchemaException.ensure(num != 0);
-			int num2;
+			int envRefSet;
 			if (envRef == null)
 			{
-				num2 = 0;
+				envRefSet = 0;
 			}
 			else
 			{
-				num2 = 1;
+				envRefSet = 1;
 			}
-			SchemaException.ensure(num2 != 0);
-			int num3;
+			SchemaException.ensure(envRefSet != 0);
+			int linkSet;
 			if (link == null)
 			{
-				num3 = 0;
+				linkSet = 0;
 			}
 			else
 			{
-				num3 = 1;
+				linkSet = 1;
 			}
-			SchemaException.ensure(num3 != 0);
+			SchemaException.ensure(linkSet != 0);
 			EntityRefNode result = new EntityRefNode(type, envRef, link);
 			return result;
 		}
