@@ -16,14 +16,14 @@ namespace elmevio.sybelia.rdom.impl {
 	/// </summary>
 	public class ParElemNodeImpl : ParElemNode {
 		private readonly int pos;
-		private readonly ParNodeImpl brh;
+		private readonly ParNodeImpl parentNode;
 		private readonly RSParElem rs;
 		private readonly DataContext data;
 
 		public ParElemNodeImpl(int pos, ParNodeImpl parent, RSParElem rs, DataContext data)
 		{
 			this.pos = pos;
-			this.brh = parent;
+			this.parentNode = parent;
 			this.rs = rs;
 			this.data = data;
 		}
@@ -52,7 +52,7 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual ParNode getParent()
 		{
-			return brh;
+			return parentNode;
 		}
 
 		public virtual RNodeVariant asVariant()
@@ -62,7 +62,7 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual elmevio.sybelia.rdom.intf.RNode parent()
 		{
-			return brh;
+			return parentNode;
 		}
 
 		public virtual int getParPos()

@@ -14,7 +14,7 @@ namespace elmevio.sybelia.rdom.impl {
 	/// context all match.
 	/// </summary>
 	public class ParNodeImpl : ParNode {
-		private readonly ContentElemNodeImpl bri;
+		private readonly ContentElemNodeImpl parentNode;
         private readonly RSPar rs;
 		private readonly DataContext data;
 		private readonly bool emptyContentPar;
@@ -22,7 +22,7 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public ParNodeImpl(ContentElemNodeImpl parent, RSPar rs, DataContext data, bool emptyContentPar)
 		{
-			this.bri = parent;
+			this.parentNode = parent;
 			this.rs = rs;
 			this.data = data;
 			this.emptyContentPar = emptyContentPar;
@@ -70,7 +70,7 @@ namespace elmevio.sybelia.rdom.impl {
 		}
 
 		public virtual ContentElemNode getParent() {
-			return bri;
+			return parentNode;
 		}
 
 		public virtual int size()
@@ -92,7 +92,7 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual elmevio.sybelia.rdom.intf.RNode parent()
 		{
-		    return bri;
+		    return parentNode;
 		}
 
 		public virtual bool isEmptyContentPar()

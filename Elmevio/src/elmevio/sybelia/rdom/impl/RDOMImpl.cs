@@ -15,7 +15,7 @@ namespace elmevio.sybelia.rdom.impl {
   /// </summary>
   public class ChartNodeImpl: ChartNode {
     public ChartNodeImpl(ContentElemNodeImpl parent, RSChart chart, DataContext data) {
-      this.brb = parent;
+      this.parentNode = parent;
       this.dataContext = data;
       // Evaluation happens eagerly, so building the node runs the data query even if the chart
       // ends up hidden.
@@ -24,11 +24,11 @@ namespace elmevio.sybelia.rdom.impl {
     }
 
     public RNode parent() {
-      return brb;
+      return parentNode;
     }
 
     public ContentElemNode getParent() {
-      return brb;
+      return parentNode;
     }
 
     public RNodeVariant asVariant() {
@@ -51,7 +51,7 @@ namespace elmevio.sybelia.rdom.impl {
       return data;
     }
 
-    readonly ContentElemNodeImpl brb;
+    readonly ContentElemNodeImpl parentNode;
     readonly DataContext dataContext;
     readonly ChartDataOpt data;
     readonly RSChart rs;
@@ -66,7 +66,7 @@ namespace elmevio.sybelia.rdom.impl {
   public class ContentElemNodeImpl: ContentElemNode {
     public ContentElemNodeImpl(int pos, ContentNodeImpl parent, RSContentElem rs, DataContext data, bool emptyContentPar) {
       this.pos = pos;
-      this.brc = parent;
+      this.parentNode = parent;
       this.rs = rs;
       if (rs.isPar()) {
         // Only paragraphs receive the emptyContentPar flag; the other node kinds ignore it.
@@ -148,7 +148,7 @@ namespace elmevio.sybelia.rdom.impl {
     }
 
     public ContentNode getParent() {
-      return brc;
+      return parentNode;
     }
 
     public int getContentPos() {
@@ -160,7 +160,7 @@ namespace elmevio.sybelia.rdom.impl {
     /// match the element's index in the parent.
     /// </summary>
     public RSContentElemPtr getPtr() {
-      return RSContentElemPtr.create(brc.getPtr(), pos);
+      return RSContentElemPtr.create(parentNode.getPtr(), pos);
     }
 
     public RNodeVariant asVariant() {
@@ -168,11 +168,11 @@ namespace elmevio.sybelia.rdom.impl {
     }
 
     public RNode parent() {
-      return brc;
+      return parentNode;
     }
 
     private readonly int pos;
-    private readonly ContentNodeImpl brc;
+    private readonly ContentNodeImpl parentNode;
     private readonly RSContentElem rs;
     private readonly RNode node;
   }

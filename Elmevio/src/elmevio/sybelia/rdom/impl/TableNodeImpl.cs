@@ -13,13 +13,13 @@ namespace elmevio.sybelia.rdom.impl {
 	/// demand.
 	/// </summary>
 	public class TableNodeImpl : TableNode {
-		private readonly ContentElemNodeImpl bri;
+		private readonly ContentElemNodeImpl parentNode;
 		private readonly RSTable rs;
 		private readonly DataContext data;
 
 		public TableNodeImpl(ContentElemNodeImpl parent, RSTable rs, DataContext data)
 		{
-			this.bri = parent;
+			this.parentNode = parent;
 			this.rs = rs;
 			this.data = data;
 		}
@@ -54,7 +54,7 @@ namespace elmevio.sybelia.rdom.impl {
 		private RSContentEdge mkCellEdge(int col, int row)
 		{
 			// The edge takes row before column, the reverse of this method's parameter order.
-			RSContentEdge res = EdgeBuilder.mkTableEdge(bri.getContentPos(), row, col);
+			RSContentEdge res = EdgeBuilder.mkTableEdge(parentNode.getContentPos(), row, col);
 			return res;
 		}
 
@@ -67,7 +67,7 @@ namespace elmevio.sybelia.rdom.impl {
 		}
 
 		private ContentNode getContent() {
-        	ContentNode res = bri.getParent();
+        	ContentNode res = parentNode.getParent();
         	return res;
 		}
 
@@ -78,12 +78,12 @@ namespace elmevio.sybelia.rdom.impl {
 
 		public virtual elmevio.sybelia.rdom.intf.RNode parent()
 		{
-		    return bri;
+		    return parentNode;
 		}
 
 		public virtual ContentElemNode getParent()
 		{
-			return bri;
+			return parentNode;
 		}
 
 		public virtual bool isHidden(RSContentModifierArray modifiers, data.types.ExprValues selValues)
