@@ -54,7 +54,7 @@ public sealed class BinarySearch {
   [InnerAttribute]
   public sealed class BinarySearchResult {
 
-    private BinarySearch ez;
+    private BinarySearch owner;
 
     private readonly int index;
     private readonly bool exact;
@@ -63,7 +63,7 @@ public sealed class BinarySearch {
 
     [JavaFlags(2)]
     public BinarySearchResult(BinarySearch a,  Object o) {
-      ez = a; if (a == null) throw new java.lang.NullPointerException();
+      owner = a; if (a == null) throw new java.lang.NullPointerException();
       // For an empty array, index is 0, the result is inexact, and every neighbour query returns
       // null.
       if (a.arr.size() == 0) {
@@ -115,7 +115,7 @@ public sealed class BinarySearch {
     private int firstEqual () {
       Err.ensure(exact);
 
-      Object found = ez.arr.at(index);
+      Object found = owner.arr.at(index);
       // This finds the first index whose element is not less than the found one, searching in [0,
       // index]. For 1,2,2,2 with index 3, the result is 1.
       int l = 0, r = index;
@@ -124,7 +124,7 @@ public sealed class BinarySearch {
       // other case we could ahve stumbled upon one.
       while (l < r) {
         int m = (l+r)/2;
-        if (ez.cmp.compare(ez.arr.at(m), found) < 0) {
+        if (owner.cmp.compare(owner.arr.at(m), found) < 0) {
           l = m+1;
         } else {
           r = m;
@@ -140,13 +140,13 @@ public sealed class BinarySearch {
     private int lastEqual () {
       Err.ensure(exact);
 
-      Object found = ez.arr.at(index);
-      int l = index, r = ez.arr.size()-1;
+      Object found = owner.arr.at(index);
+      int l = index, r = owner.arr.size()-1;
       while (l < r) {
         // The midpoint rounds up so that l = m always makes progress. Without it, the loop would
         // never end once r = l+1.
         int m = (l+r+1)/2;
-        if (ez.cmp.compare(found, ez.arr.at(m)) < 0) {
+        if (owner.cmp.compare(found, owner.arr.at(m)) < 0) {
           r = m-1;
         } else {
           l = m;
@@ -199,7 +199,7 @@ public sealed class BinarySearch {
         } else {
           mid = index+1;
         }
-        if (mid >= ez.arr.size()) {
+        if (mid >= owner.arr.size()) {
           result = null;
         } else {
           result = new java.lang.Integer(mid);
@@ -242,7 +242,7 @@ public sealed class BinarySearch {
           // the first element above it.
           mid = index+1;
         }
-        if (mid >= ez.arr.size()) {
+        if (mid >= owner.arr.size()) {
           result = null;
         } else {
           result = new java.lang.Integer(mid);
