@@ -122,9 +122,8 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
         private TextBoxHandle createExpresionBox(CompsFactory cFactory)
         {
-            ExpressionCreatorDialog that = this;
             Model maySwitchToExpert = new ConstModel( java.lang.Boolean.TRUE );
-            TextBoxHandle ret =  cFactory.createRichTextBox(10, 60, exprSM.getModel(), exprSM.getSetter(), maySwitchToExpert, that.getExprChangedProc(), true);
+            TextBoxHandle ret =  cFactory.createRichTextBox(10, 60, exprSM.getModel(), exprSM.getSetter(), maySwitchToExpert, this.getExprChangedProc(), true);
             return ret;
         }
 
@@ -166,8 +165,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
         private void showErrorInformation(int ix, string desc)
         {
-            ExpressionCreatorDialog that = this;
-            that.showInfo( InfoLabelData.create( desc, true ) );
+            this.showInfo( InfoLabelData.create( desc, true ) );
             // The cursor is placed at the error index, and focus is returned to the box so the
             // user can edit at that point.
             exprBox.moveCursor(ix, false);
@@ -190,16 +188,15 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
         private string tryShow(ParentComp pc, CompsFactory cFactory)
         {
-            ExpressionCreatorDialog that = this;
             MsgBoxValidator mv = new MyValidator(this);
             // The validator runs before OK closes the dialog, so an invalid expression keeps the
             // dialog open.
-            MsgBoxResult result = CustomMsgBox.show( pc, cFactory, that.dict.getExpressionCreatorDialog(), that.mainComp, ButtonsConsts.OK_CANCEL, mv, dict );
+            MsgBoxResult result = CustomMsgBox.show( pc, cFactory, this.dict.getExpressionCreatorDialog(), this.mainComp, ButtonsConsts.OK_CANCEL, mv, dict );
             string ret;
             // OK returns the joined single-line text, not the raw box contents. Every other known
             // result returns null, and an unexpected result raises an error.
             if( result.isOK() )
-                ret = that.getExpr();
+                ret = this.getExpr();
             else
             if( result.isCANCEL() || result.isYES() || result.isNO() || result.isAPPLY() || result.isDialogCancel() )
                 ret = null;
@@ -312,8 +309,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
         private bool validateExpr()
         {
-            ExpressionCreatorDialog that = this;
-            string expr = that.getExpr();
+            string expr = this.getExpr();
             ExprCorrectOption co = ecIntf.checkSyntaxExprCorrect( expr );
             bool ret;
             // The semantic check runs only after the syntax check passes. A type mismatch carries
@@ -323,7 +319,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
                 bool ok =  ecIntf.checkSemanticExprCorrect( expr, type );
                 if( !ok ) {
                     string tm =  (string)this.dict.getTypeMismatch().get();
-                    that.showErrorInformation( 0, tm );
+                    this.showErrorInformation( 0, tm );
                 }
                 ret = ok;
             }
@@ -333,7 +329,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
                 ExprErrorDescr err = co.asError();        
                 string errDescr =  ExprErrorHelper.getErrorDesc( err, this.dict );
                 // A syntax error places the cursor at the index the checker reports.
-                that.showErrorInformation( err.getIx(), errDescr );
+                this.showErrorInformation( err.getIx(), errDescr );
                 ret = false;
             }
             else

@@ -61,12 +61,11 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		public virtual ExpressionCreatorIntf create(bool details)
 		{
 			ExpressionCreatorIntf retVal;
-			ExpressionCreatorFactory this_ = this;
-			ocean.models.Model envM = this_.mkEnvModel(details);
+			ocean.models.Model envM = this.mkEnvModel(details);
 			// Without details, expressions get the expression env and page expressions get a
 			// separate folio env; with details both use the same folio env model.
-			ocean.models.Model folioEnvM = !details ? this_.mkEnvModel(true) : envM;
-			retVal = this_.create(envM, folioEnvM);
+			ocean.models.Model folioEnvM = !details ? this.mkEnvModel(true) : envM;
+			retVal = this.create(envM, folioEnvM);
 			return retVal;
 		}
 		private ocean.models.Model mkEnvModel(bool folio)

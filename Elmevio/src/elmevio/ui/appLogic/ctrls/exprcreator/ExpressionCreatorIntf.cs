@@ -56,8 +56,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		private elmevio.odl.intf.types.erschema.ODDLIndex getODDLIndex()
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.erschema.ODDLIndex ix = t.getODDLValue().getIndex();
+			elmevio.odl.intf.types.erschema.ODDLIndex ix = this.getODDLValue().getIndex();
 			return ix;
 		}
 
@@ -86,7 +85,6 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual elmevio.odl.intf.types.erschema.EntityDefs getEntities()
 		{
-			ExpressionCreatorIntf t = this;
 			elmevio.odl.intf.types.erschema.EntityDefs entities;
 			if (!showDataSet)
 			{
@@ -94,7 +92,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else
 			{
-				elmevio.odl.intf.types.erschema.ERSchema schema = t.getERSchema();
+				elmevio.odl.intf.types.erschema.ERSchema schema = this.getERSchema();
 				entities = schema.getEntities();
 			}
 			return entities;
@@ -102,8 +100,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual elmevio.odl.intf.types.erschema.FunctionDefs getFunctions()
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.erschema.FunctionDefs functions = t.getERSchema().getFunctions();
+			elmevio.odl.intf.types.erschema.FunctionDefs functions = this.getERSchema().getFunctions();
 			return functions;
 		}
 
@@ -130,19 +127,17 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual bool checkExpr(elmevio.ufn.intf.types.UFExpr expr)
 		{
-			ExpressionCreatorIntf t = this;
 			elmevio.odl.intf.types.erschema.PrivilegeGroup group = (elmevio.odl.intf.types.erschema.PrivilegeGroup)privilegeGroupM.get();
 			// Builds a new set of user expressions for each check.
-			bool res = ufnIntf.checkExpr(group, expr, elmevio.ufn.UFNFactory.createUFExprs(), t.getERSchema());
+			bool res = ufnIntf.checkExpr(group, expr, elmevio.ufn.UFNFactory.createUFExprs(), this.getERSchema());
 			return res;
 		}
 
 		public virtual elmevio.logic.intf.types.ExprCorrectOption checkSyntaxExprCorrect(string expr)
 		{
-			ExpressionCreatorIntf t = this;
 			// Syntax checking uses both the report and folio environments, while the semantic
 			// check only uses the report environment.
-			elmevio.logic.intf.types.ExprCorrectOption res = exprFunc.checkExprCorrect(expr, t.getEnv(), t.getFolioEnv());
+			elmevio.logic.intf.types.ExprCorrectOption res = exprFunc.checkExprCorrect(expr, this.getEnv(), this.getFolioEnv());
 			return res;
 		}
 
@@ -159,8 +154,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		public virtual bool checkSemanticExprCorrect(string expr, elmevio.ui.appLogic.ctrls.exprcreator.types.ExpressionCreatorReturnType type)
 		{
 			bool res = true;
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.ExtendedEnv env = t.getEnv();
+			elmevio.odl.intf.types.query.ExtendedEnv env = this.getEnv();
 			elmevio.ufn.intf.types.UFNames ufnames = getUFNames();
 			// A null result means the text did not parse as a value expression. It is not an error
 			// by itself, because the fixed report keywords below never parse and are recognised by
@@ -196,7 +190,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			{
 				// A parse can succeed and still produce an error node. Only a tree that is not an
 				// error goes on to type inference.
-				bool err = t.ifValueExprError(ve);
+				bool err = this.ifValueExprError(ve);
 				if (!err)
 				{
 					elmevio.odl.intf.types.datatypes.DataType dt = textExpr.tryGetDataType(ve, env);
@@ -269,15 +263,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual elmevio.logic.intf.types.GridAccessibleExprs tryGetAvlFields()
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.logic.intf.types.GridAccessibleExprs gae = exprFunc.tryGetGridAccessibleExprs(t.getEnv(), t.getFolioEnv());
+			elmevio.logic.intf.types.GridAccessibleExprs gae = exprFunc.tryGetGridAccessibleExprs(this.getEnv(), this.getFolioEnv());
 			return gae;
 		}
 
 		public virtual exprcreator.types.Stack getStack()
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.QueryEnv env = t.getEnv().getEnv();
+			elmevio.odl.intf.types.query.QueryEnv env = this.getEnv().getEnv();
 			elmevio.odl.intf.types.query.EnvStack stack = env.getStack();
 			exprcreator.types.Stack res = exprcreator.types.Stack.EMPTY;
 			for (int i = 0; i < stack.size(); i++)
@@ -287,18 +279,17 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 				// items. The item index used in local references counts in this order.
 				elmevio.odl.intf.types.query.EnvItems items = item.getItems().insert(0, item.getItem());
 				// A level counts as grouped whenever it has a group, whatever that group holds.
-				res = res.add(t.getStackElem(items, item.getIdent(), item.tryGetGroup() != null));
+				res = res.add(this.getStackElem(items, item.getIdent(), item.tryGetGroup() != null));
 			}
 			return res;
 		}
 
 		private exprcreator.types.StackElem getStackElem(elmevio.odl.intf.types.query.EnvItems items, elmevio.odl.intf.types.query.EnvIdent ident, bool group)
 		{
-			ExpressionCreatorIntf t = this;
 			exprcreator.types.StackItems arr = exprcreator.types.StackItems.EMPTY;
 			for (int i = 0; i < items.size(); i++)
 			{
-				arr = arr.add(t.getStackItem(items.get(i)));
+				arr = arr.add(this.getStackItem(items.get(i)));
 			}
 			exprcreator.types.StackElem elem = exprcreator.types.StackElem.create(ident, group, arr);
 			return elem;
@@ -326,16 +317,15 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual string getLabel(elmevio.logic.intf.types.ValueRefExpr expr)
 		{
-			ExpressionCreatorIntf t = this;
 			string name = getName(expr);
 			string label;
 			if (expr.isRefExpr())
 			{
-				label = t.getLabelDesc(name, expr.asRefExpr().getType());
+				label = this.getLabelDesc(name, expr.asRefExpr().getType());
 			}
 			else if (expr.isAttrRefExpr())
 			{
-				label = t.getLabelDesc(name, expr.asAttrRefExpr().getType());
+				label = this.getLabelDesc(name, expr.asAttrRefExpr().getType());
 			}
 			else
 			{
@@ -350,7 +340,6 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual string getName(elmevio.logic.intf.types.ValueRefExpr expr)
 		{
-			ExpressionCreatorIntf t = this;
 			string name;
 			if (expr.isRefExpr())
 			{
@@ -370,11 +359,11 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 					elmevio.logic.intf.types.AttrExpr attrE = refExpr.getAttrExpr();
 					if (attrE.isAttrValueExpr())
 					{
-						name = t.getLabelForAttr(attrE.asAttrValueExpr(), refExpr.getEntity());
+						name = this.getLabelForAttr(attrE.asAttrValueExpr(), refExpr.getEntity());
 					}
 					else if (attrE.isUserExpr())
 					{
-						name = t.getLabelForUserExpr(attrE.asUserExpr(), refExpr.getEntity());
+						name = this.getLabelForUserExpr(attrE.asUserExpr(), refExpr.getEntity());
 					}
 					else
 					{
@@ -395,7 +384,6 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual string getExpr(elmevio.logic.intf.types.ValueRefExpr expr)
 		{
-			ExpressionCreatorIntf t = this;
 			string res;
 			if (expr.isRefExpr())
 			{
@@ -405,7 +393,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			else if (expr.isAttrRefExpr())
 			{
 				elmevio.logic.intf.types.AttrRefExpr refExpr = expr.asAttrRefExpr();
-				res = t.getExprForAttr(refExpr);
+				res = this.getExprForAttr(refExpr);
 			}
 			else
 			{
@@ -450,19 +438,17 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual elmevio.ui.appLogic.erschema.types.EntityAttrOrExprArray getAttrOrExprArray(elmevio.odl.intf.types.erschema.EntityRef entity)
 		{
-			ExpressionCreatorIntf t = this;
 			// Access rights and user mode are passed on, so the list holds only what this user may
 			// see.
-			elmevio.ui.appLogic.erschema.types.EntityAttrOrExprArray res = elmevio.ui.appLogic.ufscomp.EntityUtils.getAttrOrExprArray(entity, t.getERSchema(), getUFNames(), t.getODDLIndex(), t.getHierarchySupport(), (elmevio.odl.intf.types.erschema.PrivilegeGroup)privilegeGroupM.get(), userMode);
+			elmevio.ui.appLogic.erschema.types.EntityAttrOrExprArray res = elmevio.ui.appLogic.ufscomp.EntityUtils.getAttrOrExprArray(entity, this.getERSchema(), getUFNames(), this.getODDLIndex(), this.getHierarchySupport(), (elmevio.odl.intf.types.erschema.PrivilegeGroup)privilegeGroupM.get(), userMode);
 			return res;
 		}
 
 		public virtual exprcreator.types.EntityRelArray getRefs(elmevio.odl.intf.types.erschema.EntityRef entity)
 		{
-			ExpressionCreatorIntf t = this;
 			// Uses the same privilege and user-mode filtering as the attribute list, then converts
 			// to the editor's own relation type.
-			exprcreator.types.EntityRelArray eras = convert(elmevio.ui.appLogic.ufscomp.EntityUtils.getEntityRelArray(entity, t.getERSchema(), getUFNames(), t.getODDLIndex(), t.getHierarchySupport(), (elmevio.odl.intf.types.erschema.PrivilegeGroup)privilegeGroupM.get(), userMode));
+			exprcreator.types.EntityRelArray eras = convert(elmevio.ui.appLogic.ufscomp.EntityUtils.getEntityRelArray(entity, this.getERSchema(), getUFNames(), this.getODDLIndex(), this.getHierarchySupport(), (elmevio.odl.intf.types.erschema.PrivilegeGroup)privilegeGroupM.get(), userMode));
 			return eras;
 		}
 
@@ -508,15 +494,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual string getValueLabel(elmevio.odl.intf.types.query.EnvIdent ident, elmevio.odl.intf.types.datatypes.DataType type)
 		{
-			ExpressionCreatorIntf t = this;
-			string valLabel = t.getLabelDesc(getIdentLabel(ident), type);
+			string valLabel = this.getLabelDesc(getIdentLabel(ident), type);
 			return valLabel;
 		}
 
 		public virtual string getEntityLabel(elmevio.odl.intf.types.query.EnvIdent ident, elmevio.odl.intf.types.query.EntityRefOption entRef)
 		{
-			ExpressionCreatorIntf t = this;
-			string label = getIdentLabel(ident) + " : " + t.getEntityLabel(entRef);
+			string label = getIdentLabel(ident) + " : " + this.getEntityLabel(entRef);
 			return label;
 		}
 
@@ -543,8 +527,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		private string getLabelDesc(string id, elmevio.odl.intf.types.datatypes.DataType type)
 		{
-			ExpressionCreatorIntf t = this;
-			string label = id + " : " + t.getTypeLabel(type);
+			string label = id + " : " + this.getTypeLabel(type);
 			return label;
 		}
 
@@ -602,7 +585,6 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		private string getExprForUserExpr(elmevio.ufn.intf.types.ExprWithName ewn, elmevio.odl.intf.types.erschema.EntityRef type)
 		{
-			ExpressionCreatorIntf t = this;
 			elmevio.ufn.intf.types.UFNames ufnames = getUFNames();
 			// User expressions are printed against an empty environment with no stack, parameters
 			// or expression dictionary, so they must not depend on local or parameter references.
@@ -617,21 +599,20 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else
 			{
-				res = t.getLabelForUserExpr(ewn, type);
+				res = this.getLabelForUserExpr(ewn, type);
 			}
 			return res;
 		}
 
 		private string getExprForAttr(elmevio.logic.intf.types.AttrRefExpr attr)
 		{
-			ExpressionCreatorIntf t = this;
 			elmevio.logic.intf.types.AttrExpr attrE = attr.getAttrExpr();
 			if (attrE.isAttrValueExpr())
 			{
 				elmevio.odl.intf.types.query.AttrValueExpr v = attrE.asAttrValueExpr();
-				string attrLabel = t.doGetLabelForAttr(v, attr.getEntity());
-				string envRefLabel = t.getLabel(v.getEnvRef());
-				string linkPathLabel = t.getLabel(v.getLinkPath());
+				string attrLabel = this.doGetLabelForAttr(v, attr.getEntity());
+				string envRefLabel = this.getLabel(v.getEnvRef());
+				string linkPathLabel = this.getLabel(v.getLinkPath());
 				// The result has the form "[envref linkpath attribute]", for example
 				// "[./->Orders/Amount]". It uses the same prefix builders as getLinkLabel, so both
 				// kinds of label stay consistent.
@@ -640,7 +621,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else if (attrE.isUserExpr())
 			{
-				string lab = t.getExprForUserExpr(attrE.asUserExpr(), attr.getEntity());
+				string lab = this.getExprForUserExpr(attrE.asUserExpr(), attr.getEntity());
 				return lab;
 			}
 			else
@@ -716,11 +697,10 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual exprcreator.types.VEParams getParams()
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.QueryEnv env = t.getEnv().getEnv();
+			elmevio.odl.intf.types.query.QueryEnv env = this.getEnv().getEnv();
 			exprcreator.types.VEParams @params = exprcreator.types.VEParams.EMPTY;
-			@params = t.addEntityParams(@params, t.getEntityParams());
-			@params = t.addValueParams(@params, env.getVParams());
+			@params = this.addEntityParams(@params, this.getEntityParams());
+			@params = this.addValueParams(@params, env.getVParams());
 			return @params;
 		}
 
@@ -730,8 +710,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		private document.RSEntityParams getEntityParams()
 		{
-			ExpressionCreatorIntf t = this;
-			document.RSEntityParams eparams = t.tryGetPassedEntityParams();
+			document.RSEntityParams eparams = this.tryGetPassedEntityParams();
 			document.RSEntityParams res;
 			if (eparams != null)
 			{
@@ -739,7 +718,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			}
 			else
 			{
-				elmevio.logic.intf.appliers.Logic logic = t.tryGetLogic();
+				elmevio.logic.intf.appliers.Logic logic = this.tryGetLogic();
 				if (logic == null)
 				{
 					res = document.RSEntityParams.EMPTY;
@@ -846,15 +825,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual elmevio.odl.intf.types.query.ValueExpr tryRemapExpr(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.odl.intf.types.erschema.EntityRef entityRef, elmevio.odl.intf.types.query.EnvRef envRef, elmevio.odl.intf.types.query.LinkPath path)
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.ValueExpr res = textExpr.tryRemapExpr(expr, entityRef, envRef, path, t.getEnv());
+			elmevio.odl.intf.types.query.ValueExpr res = textExpr.tryRemapExpr(expr, entityRef, envRef, path, this.getEnv());
 			return res;
 		}
 
 		public virtual elmevio.odl.intf.types.datatypes.DataType tryGetDataType(elmevio.odl.intf.types.query.ValueExpr expr)
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.ExtendedEnv querry = t.getEnv();
+			elmevio.odl.intf.types.query.ExtendedEnv querry = this.getEnv();
 			elmevio.odl.intf.types.datatypes.DataType dt = textExpr.tryGetDataType(expr, querry);
 			return dt;
 		}
@@ -884,8 +861,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual bool isUserQuery(string key)
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.erschema.EntitiesSQLMapping emap = tryGetEntitiesSQLMapping(t.getODDLValue());
+			elmevio.odl.intf.types.erschema.EntitiesSQLMapping emap = tryGetEntitiesSQLMapping(this.getODDLValue());
 			bool res;
 			if (emap == null)
 			{
@@ -905,7 +881,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 				}
 				else
 				{
-					res = t.isUserQuery(e.value.getSqlTable());
+					res = this.isUserQuery(e.value.getSqlTable());
 				}
 			}
 			return res;
@@ -954,8 +930,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		public virtual string reformatExpression(string expr)
 		{
-			ExpressionCreatorIntf t = this;
-			elmevio.odl.intf.types.query.ExtendedEnv env = t.getEnv();
+			elmevio.odl.intf.types.query.ExtendedEnv env = this.getEnv();
 			elmevio.ufn.intf.types.UFNames ufnames = getUFNames();
 			elmevio.odl.intf.types.query.ValueExpr ve = textExpr.tryParseValueExpr(expr, env, ufnames);
 			string result;
@@ -973,9 +948,8 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual string getProcedureLabel(elmevio.odl.intf.types.erschema.FunctionRef funRef, elmevio.odl.intf.types.erschema.ReturnType ret)
 		{
-			ExpressionCreatorIntf t = this;
 			string label = getProcedureLabel(funRef);
-			string retLabel = t.getProcedureType(ret);
+			string retLabel = this.getProcedureType(ret);
 			string res = label + " : " + retLabel;
 			return res;
 		}
@@ -996,11 +970,10 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 		/// </summary>
 		private string getProcedureType(elmevio.odl.intf.types.erschema.ReturnType ret)
 		{
-			ExpressionCreatorIntf t = this;
 			string retLabel;
 			if (ret.isSimple())
 			{
-				retLabel = t.getTypeLabel(ret.asSimple());
+				retLabel = this.getTypeLabel(ret.asSimple());
 			}
 			else if (ret.isTable())
 			{
@@ -1019,15 +992,13 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual string getProcedureParamLabel(elmevio.odl.intf.types.erschema.FunctionParam param)
 		{
-			ExpressionCreatorIntf t = this;
-			string label = param.getName() + " : " + t.getTypeLabel(param.getType());
+			string label = param.getName() + " : " + this.getTypeLabel(param.getType());
 			return label;
 		}
 
 		public virtual string getProcedureReturnValueLabel(elmevio.odl.intf.types.erschema.AttrRef attrRef, elmevio.odl.intf.types.erschema.FieldAttrType value)
 		{
-			ExpressionCreatorIntf t = this;
-			string label = attrRef.getKey() + " : " + t.getTypeLabel(value.getType());
+			string label = attrRef.getKey() + " : " + this.getTypeLabel(value.getType());
 			return label;
 		}
 
@@ -1140,8 +1111,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 
 		public virtual string getLinkLabel(elmevio.odl.intf.types.query.LinkPath link, elmevio.odl.intf.types.query.EnvRef envRef)
 		{
-			ExpressionCreatorIntf t = this;
-			string res = "[" + t.getLabel(envRef) + t.getLabel(link) + "]";
+			string res = "[" + this.getLabel(envRef) + this.getLabel(link) + "]";
 			return res;
 		}
 	}
