@@ -28,12 +28,11 @@ namespace elmevio.ui.appLogic.filter
 
         public virtual FilterMgr.EntityFunc getEntityFunc()
         {
-            FilterMgr that = this;
             // Privileges and hierarchy support are read once here and fixed in the returned
             // object, so later changes to the models are not seen by it until a new one is
             // requested.
-            PrivilegeGroup privileges = that.tryGetGroupPrivileges();
-            bool hierarchySupport = that.getHierarchySupport();
+            PrivilegeGroup privileges = this.tryGetGroupPrivileges();
+            bool hierarchySupport = this.getHierarchySupport();
             FilterMgr.EntityFunc EntityFunc = new FilterMgr.EntityFuncImpl(this, hierarchySupport, privileges);
             return EntityFunc;
         }
@@ -96,19 +95,17 @@ namespace elmevio.ui.appLogic.filter
 
         private elmevio.odl.intf.types.query.ExtendedEnv getEnv()
         {
-            FilterMgr that = this;
-            elmevio.odl.intf.types.query.ExtendedEnv extendedEnv = that.exprFunc.tryGetCurrentFilterlExprEnv();
+            elmevio.odl.intf.types.query.ExtendedEnv extendedEnv = this.exprFunc.tryGetCurrentFilterlExprEnv();
             // A filter expression being edited has its own environment; without one, an empty
             // environment is built that still carries the report schema's value parameters, so
             // parameter references can parse and type-check.
-            elmevio.odl.intf.types.query.ExtendedEnv extendedEnv2 = extendedEnv != null ? extendedEnv : elmevio.odl.intf.types.query.ExtendedEnv.create(elmevio.odl.ODLFactory.createEnvHelpers().mkEmptyEnv(elmevio.odl.intf.types.query.RSQueryParams.EMPTY, that.getRSQueryValueParams()), elmevio.odl.intf.types.query.ExprDict.EMPTY);
+            elmevio.odl.intf.types.query.ExtendedEnv extendedEnv2 = extendedEnv != null ? extendedEnv : elmevio.odl.intf.types.query.ExtendedEnv.create(elmevio.odl.ODLFactory.createEnvHelpers().mkEmptyEnv(elmevio.odl.intf.types.query.RSQueryParams.EMPTY, this.getRSQueryValueParams()), elmevio.odl.intf.types.query.ExprDict.EMPTY);
             return extendedEnv2;
         }
 
         private elmevio.odl.intf.types.query.RSQueryValueParams getRSQueryValueParams()
         {
-            FilterMgr that = this;
-            elmevio.reportschema.document.ReportSchema reportSchema = that.tryGetRS();
+            elmevio.reportschema.document.ReportSchema reportSchema = this.tryGetRS();
             // Without a report schema the empty parameter set is used, so parameter lookups never
             // fail on a missing schema.
             elmevio.odl.intf.types.query.RSQueryValueParams rSQueryValueParams = reportSchema != null ? reportSchema.getValueParams() : elmevio.odl.intf.types.query.RSQueryValueParams.EMPTY;
@@ -117,11 +114,10 @@ namespace elmevio.ui.appLogic.filter
 
         private elmevio.ui.appLogic.filter.types.ParamArgs doGetParamsForArg(elmevio.ui.appLogic.filter.types.ArgType type)
         {
-            FilterMgr that = this;
             elmevio.ui.appLogic.filter.types.ParamArgs oParamArgs;
             if (type.isDataType())
             {
-                oParamArgs = that.getParamsForArg(type.asDataType());
+                oParamArgs = this.getParamsForArg(type.asDataType());
             }
             else
             {
@@ -131,16 +127,15 @@ namespace elmevio.ui.appLogic.filter
                 {
                     throw ocean.common.Err.errM(type);
                 }
-                oParamArgs = that.getParamsForArg(elmevio.odl.intf.types.datatypes.DataType.createInteger());
+                oParamArgs = this.getParamsForArg(elmevio.odl.intf.types.datatypes.DataType.createInteger());
             }
             return oParamArgs;
         }
 
         private elmevio.ui.appLogic.filter.types.ParamArgs getParamsForArg(elmevio.odl.intf.types.datatypes.DataType type)
         {
-            FilterMgr that = this;
             elmevio.ui.appLogic.filter.types.ParamArgs paramArgs = elmevio.ui.appLogic.filter.types.ParamArgs.EMPTY;
-            elmevio.odl.intf.types.query.RSQueryValueParams rSQueryValueParams = that.getRSQueryValueParams();
+            elmevio.odl.intf.types.query.RSQueryValueParams rSQueryValueParams = this.getRSQueryValueParams();
 
             foreach (elmevio.odl.intf.types.query.RSQueryValueParams.Entry entry in rSQueryValueParams.getAll())
             {
@@ -159,13 +154,12 @@ namespace elmevio.ui.appLogic.filter
 
         public virtual elmevio.odl.intf.types.datatypes.DataValueArray doGetFieldValues(elmevio.logic.intf.types.BasicFilterField arg)
         {
-            FilterMgr that = this;
             elmevio.odl.intf.types.datatypes.DataValueArray result;
             // Only plain value references can have sample values; aggregations, counts and
             // existence checks get an empty array, and any other field kind throws.
             if (arg.isRefExpr())
             {
-                result = that.getFieldValues(arg.asRefExpr());
+                result = this.getFieldValues(arg.asRefExpr());
             }
             else if (arg.isAggregation() || arg.isCount() || arg.isExist())
             {
@@ -180,7 +174,6 @@ namespace elmevio.ui.appLogic.filter
 
         private elmevio.odl.intf.types.datatypes.DataValueArray getFieldValues(elmevio.logic.intf.types.ValueRefExpr refExpr)
         {
-            FilterMgr that = this;
             elmevio.odl.intf.types.datatypes.DataValueArray result;
             // A reference to a named expression yields no sample values; only attribute references
             // are looked up in the data source.
@@ -207,7 +200,7 @@ namespace elmevio.ui.appLogic.filter
                     }
                     throw ocean.common.Err.errM(attrExpr);
                 }
-                elmevio.logic.intf.appliers.Document oDocument = ((elmevio.logic.intf.appliers.DocumentOption) that.documentM.get()).tryGetDocument();
+                elmevio.logic.intf.appliers.Document oDocument = ((elmevio.logic.intf.appliers.DocumentOption) this.documentM.get()).tryGetDocument();
                 // The data limit stays null when no document is loaded, and the value lookup is
                 // then made without a limit.
                 elmevio.odl.intf.types.query.DataLimit dataLimit = null;
@@ -215,24 +208,22 @@ namespace elmevio.ui.appLogic.filter
                 {
                     dataLimit = oDocument.tryGetDataLimit();
                 }
-                result = elmevio.ui.appLogic.helpers.FieldValueRetriver.getValuesForField(that.dataSource, attrRefExpr.getEntity(), attrExpr.asAttrValueExpr().getAttrRef(), that.getODDLSchema(), dataLimit);
+                result = elmevio.ui.appLogic.helpers.FieldValueRetriver.getValuesForField(this.dataSource, attrRefExpr.getEntity(), attrExpr.asAttrValueExpr().getAttrRef(), this.getODDLSchema(), dataLimit);
             }
             return result;
         }
 
         private elmevio.odl.intf.types.query.ValueExpr tryDoParse(string txt)
         {
-            FilterMgr that = this;
-            elmevio.ufn.intf.types.UFNames oUFNames = that.getUFNames();
-            elmevio.odl.intf.types.query.ValueExpr oValueExpr = that.exprFunc.tryParseValueExpr(txt, that.getEnv(), oUFNames);
+            elmevio.ufn.intf.types.UFNames oUFNames = this.getUFNames();
+            elmevio.odl.intf.types.query.ValueExpr oValueExpr = this.exprFunc.tryParseValueExpr(txt, this.getEnv(), oUFNames);
             return oValueExpr;
         }
 
         private bool doIsCorrectType(elmevio.odl.intf.types.query.ValueExpr expr, elmevio.ui.appLogic.filter.types.ArgType type)
         {
-            FilterMgr that = this;
-            elmevio.odl.intf.types.query.ExtendedEnv oEnv = that.getEnv();
-            elmevio.odl.intf.types.datatypes.DataType tryResolveType = that.tryResolveType(expr, oEnv);
+            elmevio.odl.intf.types.query.ExtendedEnv oEnv = this.getEnv();
+            elmevio.odl.intf.types.datatypes.DataType tryResolveType = this.tryResolveType(expr, oEnv);
             bool result;
             // An expression whose type cannot be resolved is treated as not matching rather than
             // raising an error.
@@ -242,15 +233,14 @@ namespace elmevio.ui.appLogic.filter
             }
             else
             {
-                result = elmevio.odl.ODLFactory.createTypeEval().isMatchingType(that.toDataType(type), tryResolveType);
+                result = elmevio.odl.ODLFactory.createTypeEval().isMatchingType(this.toDataType(type), tryResolveType);
             }
             return result;
         }
 
         private elmevio.odl.intf.types.datatypes.DataType tryResolveType(elmevio.odl.intf.types.query.ValueExpr expr)
         {
-            FilterMgr that = this;
-            elmevio.odl.intf.types.datatypes.DataType oDataType = that.exprFunc.tryGetDataType(expr, that.getEnv());
+            elmevio.odl.intf.types.datatypes.DataType oDataType = this.exprFunc.tryGetDataType(expr, this.getEnv());
             return oDataType;
         }
 
@@ -289,15 +279,13 @@ namespace elmevio.ui.appLogic.filter
 
         private string tryDoGetErrorDescr(string txt)
         {
-            FilterMgr that = this;
-            string text = elmevio.ui.appLogic.helpers.ExprErrorHelper.tryGetErrorDescr(that.expressionFunc.checkExprCorrect(txt), that.dictionary);
+            string text = elmevio.ui.appLogic.helpers.ExprErrorHelper.tryGetErrorDescr(this.expressionFunc.checkExprCorrect(txt), this.dictionary);
             return text;
         }
 
         private string doTryPrint(elmevio.odl.intf.types.query.ValueExpr arg)
         {
-            FilterMgr that = this;
-            string value = that.exprFunc.tryPrettyPrintValueExpr(arg, that.getUFNames(), that.getEnv());
+            string value = this.exprFunc.tryPrettyPrintValueExpr(arg, this.getUFNames(), this.getEnv());
             // A failed pretty print yields an empty string, never null.
             string result = (value != null ? value : "");
             return result;
@@ -305,16 +293,14 @@ namespace elmevio.ui.appLogic.filter
 
         private string doGetLabelForAttr(elmevio.odl.intf.types.query.AttrValueExpr v, EntityRef type)
         {
-            FilterMgr that = this;
-            elmevio.ufn.intf.types.UFNames oUFNames = that.getUFNames();
+            elmevio.ufn.intf.types.UFNames oUFNames = this.getUFNames();
             string attrUFName = elmevio.ufn.UFNFactory.create().getAttrUFName(oUFNames, type, v.getAttrRef());
             return attrUFName;
         }
 
         private string doGetLabelForUserExpr(elmevio.ufn.intf.types.ExprWithName ewn, EntityRef type)
         {
-            FilterMgr that = this;
-            elmevio.ufn.intf.types.UFNames oUFNames = that.getUFNames();
+            elmevio.ufn.intf.types.UFNames oUFNames = this.getUFNames();
             // A user expression is labelled by looking up its name as if it were an attribute of
             // the entity.
             string attrUFName = elmevio.ufn.UFNFactory.create().getAttrUFName(oUFNames, type, AttrRef.create(ewn.getName()));
@@ -323,32 +309,30 @@ namespace elmevio.ui.appLogic.filter
 
         private string doGetLinkUFName(elmevio.ui.appLogic.erschema.types.ToEntityRel ent)
         {
-            FilterMgr that = this;
             elmevio.odl.intf.types.query.RelLink oRelLink = ent.getLink();
-            string linkUFName = elmevio.ufn.UFNFactory.create().getLinkUFName(that.getUFNames(), oRelLink.getRelRef(), oRelLink.getForward());
+            string linkUFName = elmevio.ufn.UFNFactory.create().getLinkUFName(this.getUFNames(), oRelLink.getRelRef(), oRelLink.getForward());
             return linkUFName;
         }
 
         private string doGetFilterName(elmevio.logic.intf.types.BasicFilterField arg)
         {
-            FilterMgr that = this;
             string result;
             if (arg.isRefExpr())
             {
-                result = that.getRefFilterName(arg.asRefExpr());
+                result = this.getRefFilterName(arg.asRefExpr());
             }
             else
             {
                 if (arg.isAggregation())
                 {
-                    result = that.getLabelForAggreg(arg.asAggregation());
+                    result = this.getLabelForAggreg(arg.asAggregation());
                 }
                 else
                 {
                     if (arg.isCount())
                     {
                         // Count label shape is "<number of records> <in> <for expression>".
-                        result = (string) that.dictionary.getNumberOfRecord().get() + " " + (string) that.dictionary.getIn().get() + " " + that.getLabelForForExpr(arg.asCount());
+                        result = (string) this.dictionary.getNumberOfRecord().get() + " " + (string) this.dictionary.getIn().get() + " " + this.getLabelForForExpr(arg.asCount());
                     }
                     else
                     {
@@ -358,7 +342,7 @@ namespace elmevio.ui.appLogic.filter
                         }
                         // Existence label shape is "<exist record> <in> <for expression>"; any
                         // field kind other than reference, aggregation, count or existence throws.
-                        result = (string) that.dictionary.getExistRecord().get() + " " + (string) that.dictionary.getIn().get() + " " + that.getLabelForForExpr(arg.asExist());
+                        result = (string) this.dictionary.getExistRecord().get() + " " + (string) this.dictionary.getIn().get() + " " + this.getLabelForForExpr(arg.asExist());
                     }
                 }
             }
@@ -367,7 +351,6 @@ namespace elmevio.ui.appLogic.filter
 
         private string getRefFilterName(elmevio.logic.intf.types.ValueRefExpr expr)
         {
-            FilterMgr that = this;
             string result;
             if (expr.isRefExpr())
             {
@@ -395,7 +378,7 @@ namespace elmevio.ui.appLogic.filter
                         // Label shape is "<attribute name> <from> [<env ref label><link path
                         // label>]", for example an attribute reached two levels up through one
                         // forward link prints as "Name from [../../->Orders]".
-                        result = that.doGetLabelForAttr(attrValueExpr, attrRefExpr.getEntity()) + " " + (string) that.dictionary.getFrom().get() + " [" + that.getLabel(attrValueExpr.getEnvRef()) + that.getLabel(attrValueExpr.getLinkPath()) + "]";
+                        result = this.doGetLabelForAttr(attrValueExpr, attrRefExpr.getEntity()) + " " + (string) this.dictionary.getFrom().get() + " [" + this.getLabel(attrValueExpr.getEnvRef()) + this.getLabel(attrValueExpr.getLinkPath()) + "]";
                     }
                     else
                     {
@@ -403,7 +386,7 @@ namespace elmevio.ui.appLogic.filter
                         {
                             throw ocean.common.Err.errM(attrExpr);
                         }
-                        result = that.doGetLabelForUserExpr(attrExpr.asUserExpr(), attrRefExpr.getEntity());
+                        result = this.doGetLabelForUserExpr(attrExpr.asUserExpr(), attrRefExpr.getEntity());
                     }
                 }
             }
@@ -412,7 +395,6 @@ namespace elmevio.ui.appLogic.filter
 
         private string getLabel(elmevio.odl.intf.types.query.EnvRef envRef)
         {
-            FilterMgr that = this;
             elmevio.odl.intf.types.query.EnvRefKind oRef = envRef.getRef();
             string result;
             if (oRef.isParam())
@@ -429,7 +411,7 @@ namespace elmevio.ui.appLogic.filter
                 // Builds a relative path label: one "../" per stack level (or "./" at depth zero),
                 // then the item index and a slash unless the item index is 0. Example: stack index
                 // 2, item index 3 gives "../../3/"; stack index 0, item index 0 gives "./".
-                result = FilterMgr.printEnvRefPrefix(localEnvRef.getStackIx()) + ((localEnvRef.getItemIx() != 0) ? (that.printInt(localEnvRef.getItemIx()) + "/") : "");
+                result = FilterMgr.printEnvRefPrefix(localEnvRef.getStackIx()) + ((localEnvRef.getItemIx() != 0) ? (this.printInt(localEnvRef.getItemIx()) + "/") : "");
             }
             return result;
         }
@@ -460,8 +442,7 @@ namespace elmevio.ui.appLogic.filter
 
         private string getLabel(elmevio.odl.intf.types.query.LinkPath linkPath)
         {
-            FilterMgr that = this;
-            elmevio.ufn.intf.types.UFNames uFNames = that.getUFNames();
+            elmevio.ufn.intf.types.UFNames uFNames = this.getUFNames();
             string text = "";
             int i = 0;
             int num = linkPath.size();
@@ -481,12 +462,11 @@ namespace elmevio.ui.appLogic.filter
 
         private string getLabelForForExpr(elmevio.logic.intf.types.ForExprFilterExpr expr)
         {
-            FilterMgr that = this;
             string result;
             if (expr.isForEntity())
             {
                 elmevio.odl.intf.types.query.ForEntity forEntity = expr.asForEntity();
-                string value = that.exprFunc.tryPrettyPrintForExpr(elmevio.odl.intf.types.query.ForExpr.createForEntity(forEntity), that.getEnv(), that.getUFNames());
+                string value = this.exprFunc.tryPrettyPrintForExpr(elmevio.odl.intf.types.query.ForExpr.createForEntity(forEntity), this.getEnv(), this.getUFNames());
                 // A for-expression that cannot be printed shows "???" so the label is still
                 // complete.
                 result = ((value != null) ? value : "???");
@@ -504,24 +484,23 @@ namespace elmevio.ui.appLogic.filter
 
         public virtual string getLabelForAggreg(elmevio.logic.intf.types.AggregationFilterExp exp)
         {
-            FilterMgr that = this;
             elmevio.odl.intf.types.query.AggrFunction oFun = exp.getFun();
             string value;
             if (oFun.isSum())
             {
-                value = (string) that.dictionary.getSumFilterLabel().get();
+                value = (string) this.dictionary.getSumFilterLabel().get();
             }
             else if (oFun.isAvg())
             {
-                value = (string) that.dictionary.getAvgFilterLabel().get();
+                value = (string) this.dictionary.getAvgFilterLabel().get();
             }
             else if (oFun.isMax())
             {
-                value = (string) that.dictionary.getMaxFilterLabel().get();
+                value = (string) this.dictionary.getMaxFilterLabel().get();
             }
             else if (oFun.isMin())
             {
-                value = (string) that.dictionary.getMinFilterLabel().get();
+                value = (string) this.dictionary.getMinFilterLabel().get();
             }
             else
             {
@@ -530,7 +509,7 @@ namespace elmevio.ui.appLogic.filter
             elmevio.logic.intf.types.AggregationFilterArg arg = exp.getAttr();
             // Aggregation label shape is "<function> <value label> <from> <for expression> <is>";
             // only sum, avg, max and min are accepted and anything else throws.
-            string text = value + " " + that.getLabel(arg.getExpr()) + " " + (string) that.dictionary.getFrom().get() + " " + that.getLabelForForExpr(arg.getForEntity()) + " " + (string) that.dictionary.getIs().get();
+            string text = value + " " + this.getLabel(arg.getExpr()) + " " + (string) this.dictionary.getFrom().get() + " " + this.getLabelForForExpr(arg.getForEntity()) + " " + (string) this.dictionary.getIs().get();
             return text;
         }
 
@@ -540,7 +519,6 @@ namespace elmevio.ui.appLogic.filter
         /// </summary>
         private string getLabel(elmevio.logic.intf.types.ValueRefExpr expr)
         {
-            FilterMgr that = this;
             string result;
             if (expr.isRefExpr())
             {
@@ -563,7 +541,7 @@ namespace elmevio.ui.appLogic.filter
                     elmevio.logic.intf.types.AttrExpr attrExpr = attrRefExpr.getAttrExpr();
                     if (attrExpr.isAttrValueExpr())
                     {
-                        result = that.doGetLabelForAttr(attrExpr.asAttrValueExpr(), attrRefExpr.getEntity());
+                        result = this.doGetLabelForAttr(attrExpr.asAttrValueExpr(), attrRefExpr.getEntity());
                     }
                     else
                     {
@@ -571,7 +549,7 @@ namespace elmevio.ui.appLogic.filter
                         {
                             throw ocean.common.Err.errM(attrExpr);
                         }
-                        result = that.doGetLabelForUserExpr(attrExpr.asUserExpr(), attrRefExpr.getEntity());
+                        result = this.doGetLabelForUserExpr(attrExpr.asUserExpr(), attrRefExpr.getEntity());
                     }
                 }
             }
@@ -594,8 +572,7 @@ namespace elmevio.ui.appLogic.filter
 
         public virtual elmevio.odl.intf.types.query.ExtendedEnv getFilterEnv()
         {
-            FilterMgr that = this;
-            elmevio.odl.intf.types.query.ExtendedEnv eEnv = that.exprFunc.tryGetCurrentFilterlExprEnv();
+            elmevio.odl.intf.types.query.ExtendedEnv eEnv = this.exprFunc.tryGetCurrentFilterlExprEnv();
             // Unlike getEnv, this fallback carries no value parameters at all, so a remap done
             // with no current filter environment sees an empty parameter set.
             elmevio.odl.intf.types.query.ExtendedEnv result = eEnv != null ? eEnv : elmevio.odl.intf.types.query.ExtendedEnv.create(elmevio.odl.intf.types.query.QueryEnv.create(elmevio.odl.intf.types.query.EnvStack.EMPTY, elmevio.odl.intf.types.query.RSQueryParams.EMPTY, elmevio.odl.intf.types.query.RSQueryValueParams.EMPTY), elmevio.odl.intf.types.query.ExprDict.EMPTY);

@@ -43,10 +43,9 @@ namespace elmevio.ui.appLogic.filter
 
 		public virtual Model getExprModel(int i)
 		{
-			FiltersComp filtersComp = this;
 			// Only the upper bound is checked here; a negative i reaches the list get call.
 			Err.ensure(i < this.size());
-			FiltersComp.FilterWithDisposer filterWithDisposer = filtersComp.getExprsListAt(i);
+			FiltersComp.FilterWithDisposer filterWithDisposer = this.getExprsListAt(i);
 			Model filterM = filterWithDisposer.filterM;
 			return filterM;
 		}
@@ -63,7 +62,6 @@ namespace elmevio.ui.appLogic.filter
 
 		public FiltersComp(SimpleModel[] exprs, CompsFactory cFact, FiltersComp.FilterCompFactory fFact, Dictionary dictionary)
 		{
-			FiltersComp filtersComp = this;
 			this.cFactory = cFact;
 			this.fFactory = fFact;
 			this.dictionary = dictionary;
@@ -81,7 +79,6 @@ namespace elmevio.ui.appLogic.filter
 
 		private Panel createFilterPanel(SimpleModel[] exprs)
 		{
-			FiltersComp filtersComp = this;
 			// The literal 445 here is the same value as FILTER_WIDTH.
 			Panel panel = FrameworkCreator.createPanel(new FiltersComp.MyLayout(445));
 			int i = 0;
@@ -91,7 +88,7 @@ namespace elmevio.ui.appLogic.filter
 			{
 				SimpleModel simpleModel = exprs[i];
 				Err.errN(simpleModel);
-				filtersComp.addExpFilter(panel, i, simpleModel);
+				this.addExpFilter(panel, i, simpleModel);
 			}
 			Panel panel2 = panel;
 			return panel2;
@@ -116,24 +113,21 @@ namespace elmevio.ui.appLogic.filter
 
 		public virtual void addExpFilter(SimpleModel fM)
 		{
-			FiltersComp filtersComp = this;
 			// Appends at the end, because the current size is used as the insertion index.
-			filtersComp.addExpFilter(filtersComp.filters, filtersComp.exprsList.size(), fM);
+			this.addExpFilter(this.filters, this.exprsList.size(), fM);
 		}
 
 
 		private void addExpFilter(Panel myPanel, int i, SimpleModel expr)
 		{
-
-			FiltersComp filtersComp = this;
-			CompHandle filter = filtersComp.fFactory.createFilter(expr);
-			string id = filtersComp.genId();
+			CompHandle filter = this.fFactory.createFilter(expr);
+			string id = this.genId();
 			// The disposer kept here is what myPanel.add returned; removeFilter calls dispose on
 			// it to take the row off the panel, so the row and the list entry go away together.
-			filtersComp.exprsList.add(i, new FiltersComp.FilterWithDisposer(myPanel.add(filtersComp.createFilter(filter, id), ImmOption.createNone()), expr.getModel(), id));
+			this.exprsList.add(i, new FiltersComp.FilterWithDisposer(myPanel.add(this.createFilter(filter, id), ImmOption.createNone()), expr.getModel(), id));
 			// Published after every change so that views observing getListSizeModel see the
 			// current count.
-			filtersComp.listSizeSM.set(new Integer(filtersComp.exprsList.size()));
+			this.listSizeSM.set(new Integer(this.exprsList.size()));
 		}
 
 
@@ -148,9 +142,8 @@ namespace elmevio.ui.appLogic.filter
 
 		private CompHandle createFilter(CompHandle filter, string id)
 		{
-			FiltersComp filtersComp = this;
 			Panel panel = FrameworkCreator.createPanel(new UniLayout(2, 1, 5, 0));
-			panel.add(filtersComp.createDelButton(id), ImmOption.createNone());
+			panel.add(this.createDelButton(id), ImmOption.createNone());
 			panel.add(filter, ImmOption.createNone());
 			Insets insets = Insets.create(5, 5, 0, 0);
 			Panel panel2 = FrameworkCreator.createPanelWithInsets(insets, new UniLayout(1, 1));
@@ -175,24 +168,22 @@ namespace elmevio.ui.appLogic.filter
 
 		private void removeFilter(string id)
 		{
-			FiltersComp filtersComp = this;
 			// Looks up the position by id at click time, because a position captured when the
 			// button was created would be stale after other removals.
-			int num = filtersComp.findFilterById(id);
-			FiltersComp.FilterWithDisposer filterWithDisposer = filtersComp.getExprsListAt(num);
+			int num = this.findFilterById(id);
+			FiltersComp.FilterWithDisposer filterWithDisposer = this.getExprsListAt(num);
 			// Dispose comes before the list removal while num still points at this entry.
 			filterWithDisposer.disp.dispose();
-			filtersComp.exprsList.remove(num);
-			filtersComp.listSizeSM.set(new Integer(filtersComp.exprsList.size()));
+			this.exprsList.remove(num);
+			this.listSizeSM.set(new Integer(this.exprsList.size()));
 		}
 
 
 		private int findFilterById(string id)
 		{
-			FiltersComp filtersComp = this;
-			for (int i = 0; i < filtersComp.exprsList.size(); i = i + 1)
+			for (int i = 0; i < this.exprsList.size(); i = i + 1)
 			{
- 				FiltersComp.FilterWithDisposer filterWithDisposer = filtersComp.getExprsListAt(i);
+ 				FiltersComp.FilterWithDisposer filterWithDisposer = this.getExprsListAt(i);
 				if (filterWithDisposer.id.Equals(id))
 				{
 					return i;
