@@ -23,23 +23,21 @@ namespace elmevio.ui.appLogic.layouts
      
     public virtual Dim getPrefSize(LayoutDataArray ldata, Dim area)
     {
-      FlowLayout self = this;
       // The preferred size is the bounding box of an actual layout, so it depends on the area
       // width passed in.
-      Dim rval = self.getDimension(this.layout(ldata, area));
+      Dim rval = this.getDimension(this.layout(ldata, area));
       return rval;
     }
      
     public virtual RectArray layout(LayoutDataArray ldata, Dim area)
     {
-      FlowLayout self = this;
       // Sorting by position decides placement order, and sorting back by original index makes the
       // output rectangles line up with the input children.
-      FlowLayout.OrderedDim[] orderedDims = self.getOrderedDims(ldata);
+      FlowLayout.OrderedDim[] orderedDims = this.getOrderedDims(ldata);
       Sorter.sort(orderedDims, new FlowLayout.OrderedDimComparator(this));
-      FlowLayout.OrderedRect[] ordRects = self.layoutDims(orderedDims, area);
+      FlowLayout.OrderedRect[] ordRects = this.layoutDims(orderedDims, area);
       Sorter.sort(ordRects, new FlowLayout.OrderedRectComparator(this));
-      RectArray rval = self.getRectArray(ordRects);
+      RectArray rval = this.getRectArray(ordRects);
       return rval;
     }
     
@@ -62,7 +60,6 @@ namespace elmevio.ui.appLogic.layouts
     
     private FlowLayout.OrderedDim[] getOrderedDims(LayoutDataArray ldata)
     {
-      FlowLayout self = this;
       int len = ldata.size();
       if (len < 0)
       {
@@ -76,7 +73,7 @@ namespace elmevio.ui.appLogic.layouts
 	
 	// The key is the constraint's position; the child's own index is carried separately so the
 	// result can be restored to input order.
-	int ix = self.getPosition(i, ldata.get(i).getConstrain());
+	int ix = this.getPosition(i, ldata.get(i).getConstrain());
 	rval[i] = new FlowLayout.OrderedDim(this, i, ix, ldata.get(i).getPrefSize());
       }
       

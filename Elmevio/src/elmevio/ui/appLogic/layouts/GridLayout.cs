@@ -18,14 +18,13 @@ namespace elmevio.ui.appLogic.layouts
 
     public virtual Dim getPrefSize(LayoutDataArray array, Dim area)
     {
-      GridLayout self = this;
       int width = 0;
       int height = 0;
       if (array.size() > 0)
       {
 
 	GridLayout.Locations locs = new GridLayout.Locations(this, array);
-	GridLayout.Dimensions dims = self.getDimensions(locs);
+	GridLayout.Dimensions dims = this.getDimensions(locs);
 	width = dims.width;
 	height = dims.height;
       }
@@ -40,17 +39,16 @@ namespace elmevio.ui.appLogic.layouts
     /// </summary>
     public virtual RectArray layout(LayoutDataArray array, Dim area)
     {
-      GridLayout self = this;
       RectArray rval = new RectArray();
       if (array.size() > 0)
       {
 
 	GridLayout.Locations locs = new GridLayout.Locations(this, array);
-	GridLayout.Dimensions dims = self.getDimensions(locs);
+	GridLayout.Dimensions dims = this.getDimensions(locs);
 	// updateDimensions comes from another part of this partial class and adjusts the preferred
 	// dimensions to the given area before placement.
-	dims = self.updateDimensions(dims, area);
-	rval = self.layout(array, dims);
+	dims = this.updateDimensions(dims, area);
+	rval = this.layout(array, dims);
       }
       
       RectArray result = rval;
@@ -59,7 +57,6 @@ namespace elmevio.ui.appLogic.layouts
     
     private RectArray layout(LayoutDataArray array, GridLayout.Dimensions dims)
     {
-      GridLayout self = this;
       RectArray rval = new RectArray();
 
       for (int i = 0, size = array.size(); i < size; i++)
@@ -70,7 +67,7 @@ namespace elmevio.ui.appLogic.layouts
 	{
 	  
 	  GridLocation location = (GridLocation) option.asValue();
-	  Rect rect = self.getRect(location, dims);
+	  Rect rect = this.getRect(location, dims);
 	  rval = rval.add(rect);
 	}
 	else
@@ -143,14 +140,13 @@ namespace elmevio.ui.appLogic.layouts
 
     private GridLayout.Dimensions getDimensions(GridLayout.Locations locs)
     {
-      GridLayout self = this;
       GridLayout.Dimensions dims = new GridLayout.Dimensions(this, hGap, vGap);
-      dims.left = self.maxW(locs.topleft, locs.left, locs.bottomleft);
-      dims.center = self.maxW(locs.top, locs.center, locs.bottom);
-      dims.right = self.maxW(locs.topright, locs.right, locs.bottomright);
-      dims.top = self.maxH(locs.topleft, locs.top, locs.topright);
-      dims.middle = self.maxH(locs.left, locs.center, locs.right);
-      dims.bottom = self.maxH(locs.bottomleft, locs.bottom, locs.bottomright);
+      dims.left = this.maxW(locs.topleft, locs.left, locs.bottomleft);
+      dims.center = this.maxW(locs.top, locs.center, locs.bottom);
+      dims.right = this.maxW(locs.topright, locs.right, locs.bottomright);
+      dims.top = this.maxH(locs.topleft, locs.top, locs.topright);
+      dims.middle = this.maxH(locs.left, locs.center, locs.right);
+      dims.bottom = this.maxH(locs.bottomleft, locs.bottom, locs.bottomright);
       // With left=50, center=100, right=0 and hGap=5, the width is 55 + 100 + 0 = 155, because a
       // zero-width column contributes neither its size nor a gap.
       dims.width = dims.getLeftWithGap() + dims.center + dims.getRightWithGap();
@@ -162,15 +158,13 @@ namespace elmevio.ui.appLogic.layouts
 
     private int maxW(Dim dim1, Dim dim2, Dim dim3)
     {
-      GridLayout self = this;
-      int rval = self.max(dim1.getW(), dim2.getW(), dim3.getW());
+      int rval = this.max(dim1.getW(), dim2.getW(), dim3.getW());
       return rval;
     }
 
     private int maxH(Dim dim1, Dim dim2, Dim dim3)
     {
-      GridLayout self = this;
-      int rval = self.max(dim1.getH(), dim2.getH(), dim3.getH());
+      int rval = this.max(dim1.getH(), dim2.getH(), dim3.getH());
       return rval;
     }
 
@@ -298,7 +292,6 @@ namespace elmevio.ui.appLogic.layouts
       /// </summary>
       public Locations(GridLayout enclosing, LayoutDataArray array)
       {
-	GridLayout.Locations self = this;
 	for (int i = 0, size = array.size(); i < size; i++)
 	{
 	  LayoutData layoutData = array.get(i);
@@ -307,7 +300,7 @@ namespace elmevio.ui.appLogic.layouts
 	  {
 	    
 	    GridLocation location = (GridLocation) option.asValue();
-	    self.setLocationDim(location, layoutData.getPrefSize());
+	    this.setLocationDim(location, layoutData.getPrefSize());
 	  }
 	  else
 	  {
@@ -322,7 +315,7 @@ namespace elmevio.ui.appLogic.layouts
 	  }
 	}
 	
-	self.setEmptyLocation();
+	this.setEmptyLocation();
       }
       
       private void setEmptyLocation()

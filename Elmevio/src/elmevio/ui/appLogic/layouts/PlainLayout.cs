@@ -26,12 +26,11 @@ namespace elmevio.ui.appLogic.layouts
 
     public virtual Dim getPrefSize(LayoutDataArray array, Dim area)
     {
-      PlainLayout self = this;
       Dim rval;
       if (width < 0 || heigth < 0)
       {
 	
-	rval = self.getDimension(array);
+	rval = this.getDimension(array);
       }
       else
       {

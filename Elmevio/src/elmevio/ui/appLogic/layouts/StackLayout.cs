@@ -13,12 +13,11 @@ namespace elmevio.ui.appLogic.layouts
     /// </summary>
     public virtual Dim getPrefSize(LayoutDataArray ldata, Dim area)
     {
-      StackLayout self = this;
       Dim maxDim = elmevio.ui.framework.types.Dim.create(0, 0);
       
       for (int index = 0, len = ldata.size(); index < len; index++)
       {
-	maxDim = self.max(maxDim, ldata.get(index).getPrefSize());
+	maxDim = this.max(maxDim, ldata.get(index).getPrefSize());
       }
       
       Dim rval = maxDim;
@@ -27,8 +26,7 @@ namespace elmevio.ui.appLogic.layouts
     
     private Dim max(Dim dim1, Dim dim2)
     {
-      StackLayout self = this;
-      Dim rval = elmevio.ui.framework.types.Dim.create(self.max(dim1.getW(), dim2.getW()), self.max(dim1.getH(), dim2.getH()));
+      Dim rval = elmevio.ui.framework.types.Dim.create(this.max(dim1.getW(), dim2.getW()), this.max(dim1.getH(), dim2.getH()));
       return rval;
     }
     
@@ -50,13 +48,12 @@ namespace elmevio.ui.appLogic.layouts
     /// </summary>
     public virtual RectArray layout(LayoutDataArray ldata, Dim area)
     {
-      StackLayout self = this;
       RectArray result;
 
       RectArray rval = elmevio.ui.framework.types.RectArray.EMPTY;
-      Dim prefS = self.getPrefSize(ldata, area);
-      int w = self.min(prefS.getW(), area.getW());
-      int h = self.min(prefS.getH(), area.getH());
+      Dim prefS = this.getPrefSize(ldata, area);
+      int w = this.min(prefS.getW(), area.getW());
+      int h = this.min(prefS.getH(), area.getH());
       int len = ldata.size();
       Rect firstR = elmevio.ui.framework.types.Rect.create(0, 0, w, h);
       Rect anotherR = elmevio.ui.framework.types.Rect.create(0, 0, 0, 0);
@@ -83,7 +80,7 @@ namespace elmevio.ui.appLogic.layouts
 	
 	// getRect from another part of this partial class positions the w by h box within the area
 	// according to the location.
-	firstR = self.getRect(location, area, w, h);
+	firstR = this.getRect(location, area, w, h);
 	rval = rval.add(firstR);
       }
 
