@@ -34,7 +34,6 @@ namespace elmevio.ui.appLogic.mgrs
 		public static readonly elmevio.odl.intf.types.erschema.PrivilegeGroup EMPTY_GROUP;
 		public PrivilegesMgr(ParentComp pc, elmevio.ui.compLib.@base.CompsFactory cFactory, ocean.models.Model erSchemaM, ocean.models.Model logicModel, LogicCmd.MMIntf logicMM, Dictionary dictionary)
 		{
-			PrivilegesMgr b = this;
 			this.parentComp = pc;
 			this.cFactory = cFactory;
 			this.erSchemaM = erSchemaM;
@@ -44,7 +43,7 @@ namespace elmevio.ui.appLogic.mgrs
 			this.dictionary = dictionary;
 			// The action is built with a constant true model, so it is always enabled.
 			ocean.models.Model enabledM = new ocean.models.ConstModel(java.lang.Boolean.TRUE);
-			this.showPrivilegesDialogAction = PrivilegesMgr.createAction(b.doShowPrivilegeDialogProc(), dictionary.getPrivilegesActionName(), enabledM);
+			this.showPrivilegesDialogAction = PrivilegesMgr.createAction(this.doShowPrivilegeDialogProc(), dictionary.getPrivilegesActionName(), enabledM);
 		}
 		
 		private static elmevio.ui.compLib.@base.Action createAction(ocean.common.Proc handle, ocean.models.Model labelM, ocean.models.Model enabled)

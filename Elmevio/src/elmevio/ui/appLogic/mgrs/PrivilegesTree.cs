@@ -129,16 +129,15 @@ namespace elmevio.ui.appLogic.mgrs {
         * Creates Tree nodes. 
         */
         private void createTreeNodes(UniqueIdGen gen) {
-            PrivilegesTree that = this;
-            PrivilegeGroup privilegeGroup = ((PrivilegeGroup)(that.groupM.get()));
-            EntityDefs.Entry[] entities = that.er.getEntities().getAll();
+            PrivilegeGroup privilegeGroup = ((PrivilegeGroup)(this.groupM.get()));
+            EntityDefs.Entry[] entities = this.er.getEntities().getAll();
             // The fields are reset before anything is appended. Lines 147 and 192 concatenate onto
             // them, so without the reset a rebuild would keep the previous nodes in front of the
             // new ones.
-            that.posNodes = TreeViewNodes.EMPTY;
+            this.posNodes = TreeViewNodes.EMPTY;
             TreeViewNodes returnedEntPosNodes = TreeViewNodes.EMPTY;
             TreeViewNodes returnedEntNegNodes = TreeViewNodes.EMPTY;
-            that.negNodes = TreeViewNodes.EMPTY;
+            this.negNodes = TreeViewNodes.EMPTY;
             TreeViewNodes posNodes = TreeViewNodes.EMPTY;
             TreeViewNodes negNodes = TreeViewNodes.EMPTY;
             {
@@ -153,15 +152,15 @@ namespace elmevio.ui.appLogic.mgrs {
                     string entKey = entry.key;
                     // The positive and negative rules differ, so one entity can appear in both
                     // trees: allowed attributes on one side, denied attributes on the other.
-                    returnedEntPosNodes = that.addPosEntityNode(entity, entKey, returnedEntPosNodes, privilegeGroup, gen, entity.getIsReturnEntity());
-                    returnedEntNegNodes = that.addNegEntityNode(entity, entKey, returnedEntNegNodes, privilegeGroup, gen, entity.getIsReturnEntity());
+                    returnedEntPosNodes = this.addPosEntityNode(entity, entKey, returnedEntPosNodes, privilegeGroup, gen, entity.getIsReturnEntity());
+                    returnedEntNegNodes = this.addNegEntityNode(entity, entKey, returnedEntNegNodes, privilegeGroup, gen, entity.getIsReturnEntity());
                 }
             }
             // Entities come first and functions are appended after them. Each group is sorted by
             // name on its own; the two groups are not merged into one sorted list.
-            that.posNodes = that.posNodes.concat(returnedEntPosNodes).concat(posNodes);
-            that.negNodes = that.negNodes.concat(returnedEntNegNodes).concat(negNodes);
-            that.createFunctionNodes(privilegeGroup, gen);
+            this.posNodes = this.posNodes.concat(returnedEntPosNodes).concat(posNodes);
+            this.negNodes = this.negNodes.concat(returnedEntNegNodes).concat(negNodes);
+            this.createFunctionNodes(privilegeGroup, gen);
         }
         
         /// <summary>
@@ -184,10 +183,9 @@ namespace elmevio.ui.appLogic.mgrs {
         }
         
         private void createFunctionNodes(PrivilegeGroup privilegeGroup, UniqueIdGen gen) {
-            PrivilegesTree that = this;
             TreeViewNodes positive = TreeViewNodes.EMPTY;
             TreeViewNodes negative = TreeViewNodes.EMPTY;
-            FunctionDefs funcs = that.er.getFunctions();
+            FunctionDefs funcs = this.er.getFunctions();
             {
                 FunctionDefs.Entry[] arr = funcs.getAll();
                 int len = arr.Length;
@@ -196,10 +194,10 @@ namespace elmevio.ui.appLogic.mgrs {
                 for (int i = 0; (i < len); i++) {
                     FunctionDefs.Entry func = arr[i];
                     Err.errN(func);
-                    if ((!that.returnsTable(func))) {
+                    if ((!this.returnsTable(func))) {
                         FunctionRef funcRef = FunctionRef.create(func.key);
-                        TreeViewNode node = that.createFuncNode(funcRef, gen.getNewId());
-                        if (that.ufnIntf.checkFunction(privilegeGroup, funcRef)) {
+                        TreeViewNode node = this.createFuncNode(funcRef, gen.getNewId());
+                        if (this.ufnIntf.checkFunction(privilegeGroup, funcRef)) {
                             positive = positive.add(node);
                         }
                         else {
@@ -210,8 +208,8 @@ namespace elmevio.ui.appLogic.mgrs {
             }
             positive = PrivilegesTree.sortByName(positive);
             negative = PrivilegesTree.sortByName(negative);
-            that.posNodes = that.posNodes.concat(positive);
-            that.negNodes = that.negNodes.concat(negative);
+            this.posNodes = this.posNodes.concat(positive);
+            this.negNodes = this.negNodes.concat(negative);
         }
         
         /// <summary>
@@ -219,18 +217,17 @@ namespace elmevio.ui.appLogic.mgrs {
         /// list even when no attribute is allowed, so the list may be empty.
         /// </summary>
         private TreeViewNodes addPosEntityNode(Entity entity, string key, TreeViewNodes nodes, PrivilegeGroup privilegeGroup, UniqueIdGen gen, bool isReturnEntity) {
-            PrivilegesTree that = this;
             EntityRef entRef = EntityRef.create(key);
             TreeViewNodes result;
-            if ((!that.ufnIntf.checkEntity(privilegeGroup, entRef))) {
+            if ((!this.ufnIntf.checkEntity(privilegeGroup, entRef))) {
                 result = nodes;
             }
             else {
                 PrivilegesSelTreeNode data = PrivilegesSelTreeNode.createEnt(entRef);
                 string entId = gen.getNewId();
-                TreeViewNodes attrNodes = that.createAttrNodes(entRef, entity.getAttr(), privilegeGroup, gen, true);
+                TreeViewNodes attrNodes = this.createAttrNodes(entRef, entity.getAttr(), privilegeGroup, gen, true);
                 int icon = (isReturnEntity ? PrivilegesTree.ICON_FUNC : PrivilegesTree.ICON_ENTITY);
-                string entityUFName = that.ufnIntf.getEntityUFName(that.ufNames, entRef);
+                string entityUFName = this.ufnIntf.getEntityUFName(this.ufNames, entRef);
                 TreeViewNode node = createNode(entId, entityUFName, icon, data, TreeChildren.createChildren(attrNodes));
                 // The whole list is re-sorted after every insert, so entities stay in name order
                 // whatever order the schema returns them in.
@@ -244,9 +241,8 @@ namespace elmevio.ui.appLogic.mgrs {
         /// not checkEntity allows the entity. An entity with no denied attribute is left out.
         /// </summary>
         private TreeViewNodes addNegEntityNode(Entity entity, string key, TreeViewNodes nodes, PrivilegeGroup privilegeGroup, UniqueIdGen gen, bool isReturnEntity) {
-            PrivilegesTree that = this;
             EntityRef entRef = EntityRef.create(key);
-            TreeViewNodes attrNodes = that.createAttrNodes(entRef, entity.getAttr(), privilegeGroup, gen, false);
+            TreeViewNodes attrNodes = this.createAttrNodes(entRef, entity.getAttr(), privilegeGroup, gen, false);
             TreeViewNodes result;
             if ((attrNodes.size() == 0)) {
                 result = nodes;
@@ -255,7 +251,7 @@ namespace elmevio.ui.appLogic.mgrs {
                 PrivilegesSelTreeNode data = PrivilegesSelTreeNode.createEnt(entRef);
                 string entId = gen.getNewId();
                 int icon = (isReturnEntity ? PrivilegesTree.ICON_FUNC : PrivilegesTree.ICON_ENTITY);
-                string entityUFName = that.ufnIntf.getEntityUFName(that.ufNames, entRef);
+                string entityUFName = this.ufnIntf.getEntityUFName(this.ufNames, entRef);
                 TreeViewNode node = createNode(entId, entityUFName, icon, data, TreeChildren.createChildren(attrNodes));
                 result = PrivilegesTree.sortByName(nodes.add(node));
             }
@@ -263,7 +259,6 @@ namespace elmevio.ui.appLogic.mgrs {
         }
         
         private TreeViewNodes createAttrNodes(EntityRef ent, RecAttrType attr, PrivilegeGroup privilegeGroup, UniqueIdGen gen, bool positive) {
-            PrivilegesTree that = this;
             RecAttrType.Entry[] entries = attr.getAll();
             TreeViewNodes nodes = TreeViewNodes.EMPTY;
             {
@@ -277,8 +272,8 @@ namespace elmevio.ui.appLogic.mgrs {
                     AttrRef attrRef = AttrRef.create(entry.key);
                     // With the same group, each attribute passes exactly one of the two branches,
                     // so it lands in the positive list or the negative list, never both.
-                    if ((((positive && that.ufnIntf.checkAttr(privilegeGroup, ent, attrRef))) || ((!positive && (!that.ufnIntf.checkAttr(privilegeGroup, ent, attrRef)))))) {
-                        TreeViewNode node = that.createAttrNode(ent, attrRef, gen.getNewId());
+                    if ((((positive && this.ufnIntf.checkAttr(privilegeGroup, ent, attrRef))) || ((!positive && (!this.ufnIntf.checkAttr(privilegeGroup, ent, attrRef)))))) {
+                        TreeViewNode node = this.createAttrNode(ent, attrRef, gen.getNewId());
                         nodes = nodes.add(node);
                     }
                 }
@@ -288,16 +283,14 @@ namespace elmevio.ui.appLogic.mgrs {
         }
         
         private TreeViewNode createAttrNode(EntityRef ent, AttrRef attr, string id) {
-            PrivilegesTree that = this;
-            string attrUFName = that.ufnIntf.getAttrUFName(that.ufNames, ent, attr);
+            string attrUFName = this.ufnIntf.getAttrUFName(this.ufNames, ent, attr);
             PrivilegesSelTreeNode selData = PrivilegesSelTreeNode.createAttr(EntityAttrRef.create(ent, attr));
             TreeViewNode node = createNode(id, attrUFName, PrivilegesTree.ICON_ATTRIB, selData, TreeChildren.createNone());
             return node;
         }
         
         private TreeViewNode createFuncNode(FunctionRef func, string id) {
-            PrivilegesTree that = this;
-            string funcUFName = that.ufnIntf.getFunctionUFName(that.ufNames, func);
+            string funcUFName = this.ufnIntf.getFunctionUFName(this.ufNames, func);
             PrivilegesSelTreeNode selData = PrivilegesSelTreeNode.createFunc(func);
             TreeViewNode node = createNode(id, funcUFName, PrivilegesTree.ICON_FUNC, selData, TreeChildren.createNone());
             return node;
@@ -415,11 +408,10 @@ namespace elmevio.ui.appLogic.mgrs {
             }
 
             public virtual void setSelectedNodes(TreeNodesPtr selectedNodes) {
-                PrivilegesTree.TreeController that = this;
                 // An empty selection is ignored here, so the previous selection stays in place
                 // instead of being cleared.
                 if ((selectedNodes.size() > 0)) {
-                    that.doSelect(selectedNodes);
+                    this.doSelect(selectedNodes);
                 }
             }
 
@@ -427,11 +419,10 @@ namespace elmevio.ui.appLogic.mgrs {
                 System.Object mutex = @lock;
                 System.Threading.Monitor.Enter(mutex);
                 try {
-                    PrivilegesTree.TreeController that = this;
                     {
-                        MultiSelTreeView tree = PrivilegesTree.getTreeModel(that.treeSM);
+                        MultiSelTreeView tree = PrivilegesTree.getTreeModel(this.treeSM);
                         tree = tree.setNodesPtr(selectedNodes);
-                        that.treeSM.set(tree);
+                        this.treeSM.set(tree);
                     }
                 }
                 finally {
@@ -440,10 +431,9 @@ namespace elmevio.ui.appLogic.mgrs {
             }
 
             public virtual void addToSelection(TreeNodePtr ptr) {
-                PrivilegesTree.TreeController that = this;
-                TreeNodesPtr selectedNodes = that.getSelectedNodes();
+                TreeNodesPtr selectedNodes = this.getSelectedNodes();
                 selectedNodes = selectedNodes.add(ptr);
-                that.doSelect(selectedNodes);
+                this.doSelect(selectedNodes);
             }
 
             /// <summary>
@@ -451,27 +441,24 @@ namespace elmevio.ui.appLogic.mgrs {
             /// still written back.
             /// </summary>
             public virtual void removeFromSelection(TreeNodePtr ptr) {
-                PrivilegesTree.TreeController that = this;
-                TreeNodesPtr selectedNodes = that.getSelectedNodes();
+                TreeNodesPtr selectedNodes = this.getSelectedNodes();
                 int pos = selectedNodes.find(ptr);
                 if ((pos >= 0)) {
                     selectedNodes = selectedNodes.remove(pos);
                 }
-                that.doSelect(selectedNodes);
+                this.doSelect(selectedNodes);
             }
 
             public virtual void setSelectedNode(TreeNodePtr ptr) {
-                PrivilegesTree.TreeController that = this;
-                that.doSelect(TreeNodesPtr.EMPTY.add(ptr));
+                this.doSelect(TreeNodesPtr.EMPTY.add(ptr));
             }
 
             private TreeNodesPtr getSelectedNodes() {
                 System.Object mutex = @lock;
                 System.Threading.Monitor.Enter(mutex);
                 try {
-                    PrivilegesTree.TreeController that = this;
                     {
-                        return PrivilegesTree.getTreeModel(that.treeSM).getNodesPtr();
+                        return PrivilegesTree.getTreeModel(this.treeSM).getNodesPtr();
                     }
                 }
                 finally {
@@ -494,14 +481,13 @@ namespace elmevio.ui.appLogic.mgrs {
                 this.prefix = "";
             }
             public virtual string getNewId() {
-                UniqueIdGen that = this;
-                string result = ((that.prefix) + that.lastUnused);
-                if ((that.lastUnused == long.MaxValue)) {
-                    that.lastUnused = 0;
-                    that.prefix = ((that.prefix) + "_");
+                string result = ((this.prefix) + this.lastUnused);
+                if ((this.lastUnused == long.MaxValue)) {
+                    this.lastUnused = 0;
+                    this.prefix = ((this.prefix) + "_");
                 }
                 else {
-                    that.lastUnused++;
+                    this.lastUnused++;
                 }
                 return result;
             }

@@ -59,10 +59,9 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		public MultiSelTreeView createTree(EntityRef entityRef, DefaultFields selectedFields)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
-			TreeViewNodes buildFromNodes = thiz.createTreeNodes(entityRef);
-			MultiSelTreeView tree = thiz.figureSelections(buildFromNodes, selectedFields);
+			TreeViewNodes buildFromNodes = this.createTreeNodes(entityRef);
+			MultiSelTreeView tree = this.figureSelections(buildFromNodes, selectedFields);
 			return tree;
 		}
 		
@@ -85,7 +84,6 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private TreeViewNodes expand(ColSelTreeNode node)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			if (node.isAttrOrExpr() || node.isAggr())
 				throw Err.err();
@@ -94,11 +92,11 @@ namespace elmevio.ui.appLogic.mgrs
 			if (node.isSingleRel())
 			{
 				ToEntityRel rel = node.asSingleRel();
-                nodes = thiz.createTreeNodes(rel.getToEntity());
+                nodes = this.createTreeNodes(rel.getToEntity());
 			}
 			else if (node.isMultiRel())
 			{
-	            nodes = thiz.createAggrNodes(node.asMultiRel());
+	            nodes = this.createAggrNodes(node.asMultiRel());
 			}
 			else
 				throw Err.errM(node);
@@ -113,7 +111,6 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private TreeViewNodes createTreeNodes(EntityRef entityRef)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			TreeViewNodes treeNodes = TreeViewNodes.EMPTY;
 			UniqueIdGen gen = new UniqueIdGen();
@@ -122,10 +119,10 @@ namespace elmevio.ui.appLogic.mgrs
 			// Attributes are concatenated before relations, and createDefaulSelection depends on
 			// that order: it scans the roots in order and stops after the first five attribute
 			// nodes.
-			treeNodes = treeNodes.concat(thiz.createAttrNodes(attrs, gen, entityRef));
+			treeNodes = treeNodes.concat(this.createAttrNodes(attrs, gen, entityRef));
 			
 			EntityRelArray rels = entityUtils.getEntityRelArray(entityRef);
-			treeNodes = treeNodes.concat(thiz.createRelsNodes(rels, gen));
+			treeNodes = treeNodes.concat(this.createRelsNodes(rels, gen));
 			
 			return treeNodes;
 		}
@@ -193,7 +190,6 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeViewNodes createRelsNodes(EntityRelArray rels, UniqueIdGen gen)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			TreeViewNodes singleNodes = TreeViewNodes.EMPTY, multiNodes = TreeViewNodes.EMPTY;
 			for (int ii = 0; ii < rels.size(); ii++)
@@ -204,11 +200,11 @@ namespace elmevio.ui.appLogic.mgrs
 					// Ids are drawn in schema order across both lists before they are split and
 					// sorted; a to-one and a to-many relation never share an id because they share
 					// the generator, and attribute ids from the same generator come before them.
-					multiNodes = multiNodes.add(thiz.createMultiRelNode(rel.asToMany(), gen.getNewId()));
+					multiNodes = multiNodes.add(this.createMultiRelNode(rel.asToMany(), gen.getNewId()));
 				}
 				else if (rel.isToOne())
 				{
-					singleNodes = singleNodes.add(thiz.createSingleRelNode(rel.asToOne(), gen.getNewId()));
+					singleNodes = singleNodes.add(this.createSingleRelNode(rel.asToOne(), gen.getNewId()));
 				}
 				else
 					throw Err.errM(rel);
@@ -222,9 +218,8 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeViewNode createSingleRelNode(ToEntityRel rel, string id)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
-			string label = thiz.getRelTreeLabel(rel);
+			string label = this.getRelTreeLabel(rel);
 			int icon;
             if (rel.getLink().tryGetUserDefRel() != null)
 				icon = ICON_SINGLE_REL_ADDED;
@@ -239,9 +234,8 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeViewNode createMultiRelNode(ToEntityRel rel, string id)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
-			string label = thiz.getRelTreeLabel(rel);
+			string label = this.getRelTreeLabel(rel);
 			TreeChildren children = TreeChildren.createLazy();
 			ColSelTreeNode data = ColSelTreeNode.createMultiRel(rel);
 			TreeViewNode node = createNode(id, label, ICON_MULTI_REL, data, children);
@@ -254,7 +248,6 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private TreeViewNodes createAggrNodes(ToEntityRel rel)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			EntityAttrOrExprArray nativeAttrs = entityUtils.getAttrOrExprArray(rel.getToEntity());
 			TreeViewNodes aggrNodes = TreeViewNodes.EMPTY;
@@ -267,7 +260,7 @@ namespace elmevio.ui.appLogic.mgrs
 				// sum, 1 is avg, 2 is min, 3 is max. When a function has no matching attributes
 				// its node is skipped, which leaves a gap in the ids; for example an entity with
 				// no numeric fields yields only ids 2 and 3.
-				TreeViewNode aggrNode = thiz.tryCreateAggrNode(nativeAttrs, fun, ii, rel.getToEntity());
+				TreeViewNode aggrNode = this.tryCreateAggrNode(nativeAttrs, fun, ii, rel.getToEntity());
 				if (aggrNode != null)
 					aggrNodes = aggrNodes.add(aggrNode);
 			}
@@ -276,7 +269,6 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeViewNode tryCreateAggrNode(EntityAttrOrExprArray attrs, AggrFunction fun, int id, EntityRef entRef)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			// Sum and avg keep only integer and decimal attributes; min and max keep every
 			// attribute. An empty result means no node is made for that function.
@@ -286,10 +278,10 @@ namespace elmevio.ui.appLogic.mgrs
 			
 			// The attribute nodes under each aggregate get their own generator, so their ids
 			// restart at "0" under every aggregate node.
-			TreeViewNodes treeNodes = thiz.createAttrNodes(attrs, new UniqueIdGen(), entRef);
+			TreeViewNodes treeNodes = this.createAttrNodes(attrs, new UniqueIdGen(), entRef);
 			TreeChildren children = TreeChildren.createChildren(treeNodes);
 			
-			string label = thiz.getAggrLabel(fun);
+			string label = this.getAggrLabel(fun);
 			ColSelTreeNode data = ColSelTreeNode.createAggr(fun);
 			TreeViewNode node = createNode("" + id, label, ICON_AGGR, data, children);
 			return node;
@@ -485,19 +477,18 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private MultiSelTreeView figureSelections(TreeViewNodes rootNodes, DefaultFields selectedFields)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			TreeNodesPtr selPtrs = TreeNodesPtr.EMPTY;
 			LazyTreeAccessor treeAccessor = new LazyTreeAccessor(this, rootNodes);
 			for (int ii = 0; ii < selectedFields.size(); ii++)
 			{
 				DefaultField field = selectedFields.get(ii);
-				TreeNodePtr fieldPtr = thiz.tryFindField(field, treeAccessor);
+				TreeNodePtr fieldPtr = this.tryFindField(field, treeAccessor);
 				if (fieldPtr != null)
                     selPtrs = selPtrs.add(fieldPtr);
 			}
 			if (selPtrs.size() == 0)
-				selPtrs = thiz.createDefaulSelection(rootNodes);
+				selPtrs = this.createDefaulSelection(rootNodes);
 			
 			MultiSelTreeView multiSelTree = MultiSelTreeView.create(selPtrs, treeAccessor.getRoots(), false);
 			return multiSelTree;
@@ -528,7 +519,6 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeNodePtr tryFindField(DefaultField field, LazyTreeAccessor treeAccessor)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			ScalarLinkPath scalarPath = field.getLinkPath();
 			LinkPath linkPath;
@@ -547,18 +537,17 @@ namespace elmevio.ui.appLogic.mgrs
 			else
 				throw Err.errM(scalarPath);
 			
-			TreeNodePtr fieldPtr = thiz.tryFindField(linkPath, funOrNull, field.getAttrOrExpr(), treeAccessor);
+			TreeNodePtr fieldPtr = this.tryFindField(linkPath, funOrNull, field.getAttrOrExpr(), treeAccessor);
 			return fieldPtr;
 		}
 		
 		private TreeNodePtr tryFindField(LinkPath path, AggrFunction funOrNull, AttrOrExpr attrOrExpr, LazyTreeAccessor treeAccessor)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			// Walks the relation chain of the saved path from the roots, expanding lazy relations
 			// on the way. An empty path stops at the root pointer, meaning the attribute sits
 			// directly on the base entity.
-			TreeNodePtr linkPtr = thiz.tryWalkRelLink(TreeNodePtr.EMPTY, path, treeAccessor, treeAccessor.getRoots());
+			TreeNodePtr linkPtr = this.tryWalkRelLink(TreeNodePtr.EMPTY, path, treeAccessor, treeAccessor.getRoots());
 			if (linkPtr == null)
 				return null;
 			
@@ -568,7 +557,7 @@ namespace elmevio.ui.appLogic.mgrs
 				// For an aggregate field, the walk ends on a to-many relation node whose children
 				// are the aggregate nodes; the attribute is then looked up under the matching
 				// aggregate instead of directly under the relation.
-				parentPtr = thiz.tryFindAggr(linkPtr, funOrNull, treeAccessor);
+				parentPtr = this.tryFindAggr(linkPtr, funOrNull, treeAccessor);
 				if (parentPtr == null)
 					return null;
 			}
@@ -577,7 +566,7 @@ namespace elmevio.ui.appLogic.mgrs
 				parentPtr = linkPtr;
 			}
 			
-			TreeNodePtr attrPtr = thiz.tryFindAttr(parentPtr, attrOrExpr, treeAccessor);
+			TreeNodePtr attrPtr = this.tryFindAttr(parentPtr, attrOrExpr, treeAccessor);
 			return attrPtr;
 		}
 		
@@ -614,7 +603,6 @@ namespace elmevio.ui.appLogic.mgrs
 		/// </summary>
 		private TreeNodePtr tryWalkRelLink(TreeNodePtr parentPtr, LinkPath path, LazyTreeAccessor treeAccessor, TreeViewNodes currLevel)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			TreeNodePtr resPtr;
 			if (path.size() == 0)
@@ -632,7 +620,7 @@ namespace elmevio.ui.appLogic.mgrs
 				else
 				{
 					parentPtr = parentPtr.add(node.getId());
-					resPtr = thiz.tryWalkRelLink(parentPtr, path.remove(0), treeAccessor, node.getChildren());
+					resPtr = this.tryWalkRelLink(parentPtr, path.remove(0), treeAccessor, node.getChildren());
 				}
 			}
 			return resPtr;
@@ -640,7 +628,6 @@ namespace elmevio.ui.appLogic.mgrs
 		
 		private TreeNodePtr tryWalkRelLink(TreeNodePtr parentPtr, LinkPath path, LazyTreeAccessor treeAccessor, TreeChildren children)
 		{
-			SelectEntityFieldsTree thiz = this;
 			
 			TreeNodePtr resPtr;
 			if (path.size() == 0)
@@ -667,7 +654,7 @@ namespace elmevio.ui.appLogic.mgrs
 				else
 					throw Err.errM(children);
 				
-				resPtr = thiz.tryWalkRelLink(parentPtr, path, treeAccessor, childNodes);
+				resPtr = this.tryWalkRelLink(parentPtr, path, treeAccessor, childNodes);
 			}
 			return resPtr;
 		}
@@ -1023,26 +1010,24 @@ namespace elmevio.ui.appLogic.mgrs
 			
 			public virtual void setSelectedNodes(TreeNodesPtr selectedNodes)
 			{
-				SelectEntityFieldsTree.FieldsTreeMM thiz = this;
 				
 				// Only attribute nodes can be selected. A request made only of relation or
 				// aggregate nodes leaves the selection as it was, while an explicitly empty
 				// request clears it.
-				TreeNodesPtr attrs = thiz.filterAttrs(selectedNodes);
+				TreeNodesPtr attrs = this.filterAttrs(selectedNodes);
 				if (attrs.size() > 0 || selectedNodes.size() == 0)
-					thiz.doSelect(attrs);
+					this.doSelect(attrs);
 			}
 
 			
 			private TreeNodesPtr filterAttrs(TreeNodesPtr selectedNodes)
 			{
-				SelectEntityFieldsTree.FieldsTreeMM thiz = this;
 				
 				TreeNodesPtr attrs = TreeNodesPtr.EMPTY;
 				for (int ii = 0; ii < selectedNodes.size(); ii++)
 				{
 					TreeNodePtr ptr = selectedNodes.get(ii);
-					if (thiz.isAttrNode(ptr))
+					if (this.isAttrNode(ptr))
 					{
 						attrs = attrs.add(ptr);
 					}
@@ -1065,43 +1050,40 @@ namespace elmevio.ui.appLogic.mgrs
 			
 			public virtual void addToSelection(TreeNodePtr ptr)
 			{
-				SelectEntityFieldsTree.FieldsTreeMM thiz = this;
 				
-				if (thiz.isAttrNode(ptr))
+				if (this.isAttrNode(ptr))
 				{
 					// The read of the selection and the later doSelect take the lock separately,
 					// so a selection change made between them can be overwritten.
-					TreeNodesPtr selectedNodes = thiz.getSelectedNodes();
+					TreeNodesPtr selectedNodes = this.getSelectedNodes();
 					selectedNodes = selectedNodes.add(ptr);
-					thiz.doSelect(selectedNodes);
+					this.doSelect(selectedNodes);
 				}
 			}
 
 			
 			public virtual void removeFromSelection(TreeNodePtr ptr)
 			{
-				SelectEntityFieldsTree.FieldsTreeMM thiz = this;
 				
-				if (thiz.isAttrNode(ptr))
+				if (this.isAttrNode(ptr))
 				{
-					TreeNodesPtr selectedNodes = thiz.getSelectedNodes();
+					TreeNodesPtr selectedNodes = this.getSelectedNodes();
 					int ii = selectedNodes.find(ptr);
 					if (ii >= 0)
 					{
 						selectedNodes = selectedNodes.remove(ii);
 					}
-					thiz.doSelect(selectedNodes);
+					this.doSelect(selectedNodes);
 				}
 			}
 
 			
 			public virtual void setSelectedNode(TreeNodePtr ptr)
 			{
-				SelectEntityFieldsTree.FieldsTreeMM thiz = this;
 				
-				if (thiz.isAttrNode(ptr))
+				if (this.isAttrNode(ptr))
 				{
-					thiz.doSelect(TreeNodesPtr.EMPTY.add(ptr));
+					this.doSelect(TreeNodesPtr.EMPTY.add(ptr));
 				}
 			}
 
