@@ -97,11 +97,10 @@ namespace elmevio.ui.appLogic.mgrs {
 		}
 
 		private ChartStyleModify tryShow(ParentComp pc, SimpleModel lineSM, SimpleModel rangeSM, Model titleM, DialogContent content) {
-			ChartAxeYDialog owner = this;
 			DialogResult res = OkCancelDialog.show( pc, this.cFactory, titleM, content, this.dictionary );
 			ChartStyleModify v;
 			if (res.isOK()) {
-				v = owner.getChartStyleModify( lineSM, rangeSM );
+				v = this.getChartStyleModify( lineSM, rangeSM );
 			} else if (res.isCANCEL()) {
 				v = null;
 			} else {

@@ -90,7 +90,6 @@ namespace elmevio.ui.appLogic.mgrs
 
         private ChartStyleModify tryShow(ParentComp pc, Panel mainPanel, SimpleModel chartSM, SimpleModel lineSM, Model titleM)
         {
-            ChartElemDialog dialog1 = this;
 
             CompHandle mainPanelHandle = mainPanel.getHandle();
             MsgBoxResult msgBoxResult = CustomMsgBox.show(pc, this.cFactory, titleM, mainPanelHandle, ButtonsConsts.OK_CANCEL, this.dictionary);
@@ -102,7 +101,7 @@ namespace elmevio.ui.appLogic.mgrs
             {
                 // The font result is read from the same FontDialog that supplied the font tab
                 // panel, so it reflects the user's edits on that tab.
-                dialogResult = dialog1.createDialogResult(chartSM, this.fontDialog.getResult(), lineSM);
+                dialogResult = this.createDialogResult(chartSM, this.fontDialog.getResult(), lineSM);
             }
             else if (msgBoxResult.isCANCEL() || msgBoxResult.isYES() || msgBoxResult.isNO() || msgBoxResult.isAPPLY() || msgBoxResult.isDialogCancel())
             {
@@ -433,9 +432,8 @@ namespace elmevio.ui.appLogic.mgrs
         /// </summary>
         private RSStyleModifier getModifyFont(FontOption oldFont, FontOption newFont)
         {
-            ChartElemDialog thisDialog = this;
 
-            RSFontModifier fontModifier = RSFontModifier.create(thisDialog.tryGetFontName(oldFont, newFont), thisDialog.tryGetFontSize(oldFont, newFont), thisDialog.tryGetDensity(oldFont, newFont), thisDialog.tryGetColor(oldFont, newFont), thisDialog.tryGetBgColor(oldFont, newFont), thisDialog.tryGetBold(oldFont, newFont), thisDialog.tryGetItalic(oldFont, newFont), thisDialog.tryGetStrike(oldFont, newFont), thisDialog.tryGetSubSup(oldFont, newFont), thisDialog.tryGetUnderline(oldFont, newFont), thisDialog.tryGetShade(oldFont, newFont));
+            RSFontModifier fontModifier = RSFontModifier.create(this.tryGetFontName(oldFont, newFont), this.tryGetFontSize(oldFont, newFont), this.tryGetDensity(oldFont, newFont), this.tryGetColor(oldFont, newFont), this.tryGetBgColor(oldFont, newFont), this.tryGetBold(oldFont, newFont), this.tryGetItalic(oldFont, newFont), this.tryGetStrike(oldFont, newFont), this.tryGetSubSup(oldFont, newFont), this.tryGetUnderline(oldFont, newFont), this.tryGetShade(oldFont, newFont));
 
             RSStyleModifier styleModifier = RSStyleModifier.create(fontModifier, null, null, null);
             return styleModifier;
@@ -468,13 +466,12 @@ namespace elmevio.ui.appLogic.mgrs
         /// </summary>
         private ChartStyleModify createDialogResult(SimpleModel chartSM, FontOption selectedFont, SimpleModel lineSM)
         {
-            ChartElemDialog thisDialog = this;
 
             // chartSM must hold an InputChartBackground; any other content makes this cast throw
             // InvalidCastException.
             RSChartBackground newBackground = ChartDialogHelper.tryGetChartBackground((InputChartBackground)chartSM.get(), this.oldAreaFill.getBackground(), this.iFactory);
 
-            RSStyleModifier modifyFont = thisDialog.getModifyFont(this.oldFont, selectedFont);
+            RSStyleModifier modifyFont = this.getModifyFont(this.oldFont, selectedFont);
             // lineSM must hold an RSBorderLine, or null; any other content makes this cast throw.
             RSBorderLine newBorderLine = (RSBorderLine)lineSM.get();
 

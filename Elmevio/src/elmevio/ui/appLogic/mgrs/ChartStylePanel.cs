@@ -51,7 +51,6 @@ namespace elmevio.ui.appLogic.mgrs
 
         private Panel createMainPanel()
         {
-            ChartStylePanel sp = this;
 
             int size = chartStyles.size();
             // The combo entries are indices into chartStyles, not the styles themselves; names
@@ -71,9 +70,9 @@ namespace elmevio.ui.appLogic.mgrs
             Panel mainPanel = FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.UniLayout(1, 0, 5, 5));
 
             Panel stylesPanel = FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.UniLayout(1, 0, 5, 5));
-            sp.addToPanel(stylesPanel, cFactory.createTextLabel(dictionary.getChartStyle()));
-            sp.addToPanel(stylesPanel, cFactory.createComboBox(comboAction, EMPTY_PROC));
-            sp.addToPanel(mainPanel, stylesPanel.getHandle());
+            this.addToPanel(stylesPanel, cFactory.createTextLabel(dictionary.getChartStyle()));
+            this.addToPanel(stylesPanel, cFactory.createComboBox(comboAction, EMPTY_PROC));
+            this.addToPanel(mainPanel, stylesPanel.getHandle());
 
             return mainPanel;
         }
@@ -86,14 +85,13 @@ namespace elmevio.ui.appLogic.mgrs
 
         private void changeStyle(ChartDesc desc)
         {
-            ChartStylePanel sp = this;
 
             ChartInputs oldInput = (ChartInputs) chartSM.get();
             ChartInputs newInput = ChartDialogHelper.createChartInputsFromDesc(desc, dictionary);
 
             // The old inputs are kept and only look-related fields are overwritten, so data, size
             // and range the user already edited survive the style change.
-            chartSM.set(sp.changeStyleInput(oldInput, newInput));
+            chartSM.set(this.changeStyleInput(oldInput, newInput));
             // The legend position lives in a separate model, so it must be set on its own; the
             // chart inputs alone do not carry it to the panel.
             RSChartLegendPos legend = desc.getLegend().getPos();
@@ -102,7 +100,6 @@ namespace elmevio.ui.appLogic.mgrs
 
         private ChartInputs changeStyleInput(ChartInputs oldInput, ChartInputs newInput)
         {
-            ChartStylePanel sp = this;
 
             oldInput = oldInput.setTitleVisible(newInput.getTitleVisible());
             oldInput = oldInput.setTitleColor(newInput.getTitleColor());
@@ -114,7 +111,7 @@ namespace elmevio.ui.appLogic.mgrs
             oldInput = oldInput.setHGridVisible(newInput.getHGridVisible());
             oldInput = oldInput.setVGridVisible(newInput.getVGridVisible());
             oldInput = oldInput.setRotation(newInput.getRotation());
-            oldInput = oldInput.setSeries(sp.changeSeriesStyle(oldInput.getSeries(), newInput.getSeries()));
+            oldInput = oldInput.setSeries(this.changeSeriesStyle(oldInput.getSeries(), newInput.getSeries()));
             oldInput = oldInput.setVGridWall(newInput.getVGridWall());
             oldInput = oldInput.setHGridWall(newInput.getHGridWall());
 

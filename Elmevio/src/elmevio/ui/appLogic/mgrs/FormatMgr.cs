@@ -69,8 +69,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 		private void doShowParDialog()
 		{
-			FormatMgr fm = this;
-			elmevio.logic.intf.appliers.LogicOption logicOption = fm.getLogicOption();
+			elmevio.logic.intf.appliers.LogicOption logicOption = this.getLogicOption();
             // With no report open there is nothing to format, so the request is ignored quietly.
             if (logicOption.isNone())
             {
@@ -90,7 +89,7 @@ namespace elmevio.ui.appLogic.mgrs
                 else
                 {
                     psModify = ParSettingsDialog.tryShow(
-                        parentComp, rs1, cFactory, fm.getStyleFromModel(),
+                        parentComp, rs1, cFactory, this.getStyleFromModel(),
                         gFactory, errorDialog, dictionary, userColorM, configMM);
                     // A null result means the user cancelled, so the logic model is left
                     // unchanged.

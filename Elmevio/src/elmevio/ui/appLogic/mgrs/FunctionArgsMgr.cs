@@ -105,8 +105,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 		private Function tryGetFunction(string functionName)
 		{
-			FunctionArgsMgr fm = this;
-			return fm.getERSchema().getFunctions().tryGet(functionName);
+			return this.getERSchema().getFunctions().tryGet(functionName);
 		}
 
 		private ERSchema getERSchema()
@@ -121,8 +120,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 		private ValueExprs tryPromptForArgs(string functionName, ExtendedEnv dropEnv, bool constsOnly)
 		{
-			FunctionArgsMgr fm = this;
-			Function function = fm.tryGetFunction(functionName);
+			Function function = this.tryGetFunction(functionName);
 			// Returns null for an unknown function name, the same as a cancelled dialog.
 			if (function != null)
 			{
@@ -133,9 +131,9 @@ namespace elmevio.ui.appLogic.mgrs
 				{
 					FunctionParam param = parameters.get(i);
 					// Each label is the parameter name followed by a colon, for example "count:".
-					functionParameters = functionParameters.add(FunctionParameter.create((new StringBuffer()).append(param.getName()).append(":").ToString(), fm.getValue(fm.getDefaultArg(param)), param.getType()));
+					functionParameters = functionParameters.add(FunctionParameter.create((new StringBuffer()).append(param.getName()).append(":").ToString(), this.getValue(this.getDefaultArg(param)), param.getType()));
 				}
-				return FunctionParamsDialog.tryShow(pc, cFactory, exprTextFunc, dropEnv, fm.getUFNames(), functionParameters, ecFact, dictionary, constsOnly);
+				return FunctionParamsDialog.tryShow(pc, cFactory, exprTextFunc, dropEnv, this.getUFNames(), functionParameters, ecFact, dictionary, constsOnly);
 			}
 			return null;
 		}

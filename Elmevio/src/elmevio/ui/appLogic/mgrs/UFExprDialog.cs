@@ -124,13 +124,12 @@ namespace elmevio.ui.appLogic.mgrs
 		///@return          the ExpressionCreator button 
 		private CompHandle mkExprCreatorButton()
 		{
-			UFExprDialog f = this;
 			ExpressionCreatorMM mgrAdapter = new ExprCreatedHandler(this);
 
 			// The creator reads the expression through the filtered model and writes back through
 			// ExprCreatedHandler. Its environment holds only this dialog's entity, so expressions
 			// can refer to that entity's attributes.
-			ExpressionCreatorMgr expressionCreator = new ExpressionCreatorMgr(f.getExprTextModel(), mgrAdapter, pc, cf, CompsHelper.MODEL_TRUE, dictionary, ecFactory.create(new ConstModel(f.createEnv())), ExpressionCreatorReturnType.createExpr());
+			ExpressionCreatorMgr expressionCreator = new ExpressionCreatorMgr(this.getExprTextModel(), mgrAdapter, pc, cf, CompsHelper.MODEL_TRUE, dictionary, ecFactory.create(new ConstModel(this.createEnv())), ExpressionCreatorReturnType.createExpr());
 
 			Action newGUIAct = expressionCreator.creatorAction;
 			CompHandle button = cf.createToolbarButton(newGUIAct, CompsHelper.EMPTY_PROC);
@@ -189,7 +188,6 @@ namespace elmevio.ui.appLogic.mgrs
 		///<param name= "isEdit">  Edit flag</param>
 		private UFExprDialogResult tryShow(ParentComp pc, bool isEdit)
 		{
-			UFExprDialog f = this;
 
 			Model title;
 			if (isEdit)
@@ -202,11 +200,11 @@ namespace elmevio.ui.appLogic.mgrs
 			{
 				title = dictionary.getUfexprWizardDialogTitle();
 			}
-			Panel panel = f.createPanel();
+			Panel panel = this.createPanel();
 
 			DialogContent content = new DialogContent(title, panel.getHandle());
 
-			StringValidator v = f.getInputValidator();
+			StringValidator v = this.getInputValidator();
 			Model t = new ConstModel(java.lang.Boolean.TRUE);
 			// The name field is checked by NameValidator for duplicates; 30 is the preferred width
 			// passed to the field.
@@ -219,7 +217,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 			// The expression field carries the Expression Creator button as its neighbour and is
 			// checked by ExprValidator.
-			InputField exprIF = InputField.createStrWithNeighbour(exprTextSM.getModel(), exprTextSM.getSetter(), dictionary.getExprField(), vs, 30, t, ToStringFilterHelper.getFromAny(), content, f.mkExprCreatorButton());
+			InputField exprIF = InputField.createStrWithNeighbour(exprTextSM.getModel(), exprTextSM.getSetter(), dictionary.getExprField(), vs, 30, t, ToStringFilterHelper.getFromAny(), content, this.mkExprCreatorButton());
 
 			InputField.Array ifs = InputField.Array.EMPTY;
 			ifs = ifs.add(nameIF);
@@ -227,7 +225,7 @@ namespace elmevio.ui.appLogic.mgrs
 
 			CompHandle fields = EditBox.createGroup(cf, ifs, Insets.create(0, 0, 0, 0));
 
-			f.addPanel(panel, fields);
+			this.addPanel(panel, fields);
 
 			DialogResult r = OkCancelDialog.show(pc, cf, title, content, dictionary);
 
@@ -237,7 +235,7 @@ namespace elmevio.ui.appLogic.mgrs
 			// error.
 			if (r.isOK())
 			{
-				result = UFExprDialogResult.create(f.getExprName(), f.getExprText());
+				result = UFExprDialogResult.create(this.getExprName(), this.getExprText());
 			}
 			else if (r.isCANCEL())
 			{
@@ -379,14 +377,13 @@ namespace elmevio.ui.appLogic.mgrs
 			}
 			public virtual ValidationResult validate(object o)
 			{
-				UFExprDialog.NameValidator f = this;
 
 				string name = (string)(o);
 				ValidationResult result;
 				// Keeping the current name is always valid, so editing a column without renaming
 				// it does not flag a clash with itself. oldName is fixed at construction, so the
 				// check is against the name the dialog opened with, not later edits.
-				if (!string.Equals(name, owner.oldName) && f.columnNameExists(name))
+				if (!string.Equals(name, owner.oldName) && this.columnNameExists(name))
 				{
 					result = ValidationResult.createSemInvalid(InvalidString.create((string)(owner.dictionary.getUfexprColumnExists().get()), name));
 				}

@@ -75,12 +75,11 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private void doShowQueryDialog(QueryInfo queryInfoOrNull)
 		{
-			var item = this;
 			UserQueryWizard.QueryInfoGetter getter;
-			getter = new QueryInfoGetterImpl(item);
+			getter = new QueryInfoGetterImpl(this);
             QueryInfoResult result;
 			result = UserQueryWizard.show(parentComp, cFactory, queryInfoOrNull,
-					dictionary, getter, dialog, item.getOddlSchema(), sqlM);
+					dictionary, getter, dialog, this.getOddlSchema(), sqlM);
 			// Cancel leaves the document unchanged. Any result that is neither cancel nor OK
 			// throws.
 			if (result.isCancel())
@@ -90,7 +89,7 @@ namespace elmevio.ui.appLogic.mgrs;
 			{
 				QueryInfo queryInfo;
 				queryInfo = result.asOk();
-				item.changeOrAddQuery(queryInfo);
+				this.changeOrAddQuery(queryInfo);
 			}
 			else
 			{
@@ -100,24 +99,22 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		public virtual void editUserQuery(string queryName)
 		{
-			var item = this;
 			QueryInfo queryInfo;
-			queryInfo = item.tryGetQueryInfo(queryName);
+			queryInfo = this.tryGetQueryInfo(queryName);
 			if (queryInfo == null)
 			{
 			}
 			else
 			{
 				// An unknown query name is ignored and no dialog is shown.
-				item.doShowQueryDialog(queryInfo);
+				this.doShowQueryDialog(queryInfo);
 			}
 		}
 
 		private Action createAddAction()
 		{
-			var item = this;
 			Proc proc;
-			proc = new AddQueryProc(item);
+			proc = new AddQueryProc(this);
 			Action result;
 			result = createAction(proc, dictionary
 					.getUserQueriesAddQueryAction(), null, getSQLModel(docM));
@@ -126,10 +123,9 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		public virtual void removeUserQuery(string queryName)
 		{
-			var item = this;
 			var state = (ServerState)stateM.get();
 			ODDLSchema oddl;
-			oddl = item.getOddlSchema();
+			oddl = this.getOddlSchema();
 			oddl = removeQuery(oddl, queryName);
 			ODDLIndex index;
 			index = ODLFactory.create().getIndex(oddl);
@@ -138,7 +134,7 @@ namespace elmevio.ui.appLogic.mgrs;
 			// The logic command is sent before the schema update, so both the user-defined entity
 			// and its schema entry are removed by the time the new schema is stored.
 			docMM.logicCmd(LogicCmd.createRemoveUserDefEnt(queryName));
-			docMM.setODDL(state, ODDLValue.create(AppODDLSchema.create(oddl, entWithoutPk), index, item.getDataSourceSchema()));
+			docMM.setODDL(state, ODDLValue.create(AppODDLSchema.create(oddl, entWithoutPk), index, this.getDataSourceSchema()));
 		}
 
 		/// <summary>
@@ -161,7 +157,6 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private QueryMetaRes tryRetrieveQueryMetadata(string query)
 		{
-			var item = this;
 			var state = (ServerState)stateM.get();
 			var server = state.getServer();
 			var odlState = state.getOddlState();
@@ -173,7 +168,7 @@ namespace elmevio.ui.appLogic.mgrs;
 				if (result.isOk())
 				{
 					ODDLSchema schema;
-					schema = item.getOddlSchema();
+					schema = this.getOddlSchema();
 					QueryMetaRes res;
 					res = dataSource.tryRetrieveQueryMetadata(schema, query);
 					return res;
@@ -349,17 +344,16 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private void changeOrAddQuery(QueryInfo queryInfo)
 		{
-			var item = this;
 			var state = (ServerState)stateM.get();
-			var oddl = item.getOddlSchema();
-			var dataSourceSchema = item.getDataSourceSchema();
+			var oddl = this.getOddlSchema();
+			var dataSourceSchema = this.getDataSourceSchema();
 			// Builds the new schema, then records the query text in the logic definitions, and
 			// only then corrects the query arguments against the new schema, so the arguments are
 			// checked against the schema that is about to be stored.
 			oddl = changeOrAddQuery(oddl, queryInfo);
 			var index = ODLFactory.create().getIndex(oddl);
-			item.updateUfn(queryInfo);
-			var args = item.tryCorrectEntityArgs(oddl);
+			this.updateUfn(queryInfo);
+			var args = this.tryCorrectEntityArgs(oddl);
 			var entWithoutPk = PrimaryKeyHelper.createEntsWithoutPK(oddl.getMapping());
 			var odlValue = ODDLValue.create(AppODDLSchema.create(oddl, entWithoutPk), index, dataSourceSchema);
 			// A null result means there is no open document or no logic, so only the schema is
@@ -439,8 +433,7 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private QueryInfo tryGetQueryInfo(string queryName)
 		{
-			var item = this;
-			var oddl = item.getOddlSchema();
+			var oddl = this.getOddlSchema();
 			var er = oddl.getEr();
 			var mapping = oddl.getMapping();
 			var entities = er.getEntities();
@@ -469,8 +462,7 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private UFNames getUFNames()
 		{
-			var item = this;
-			var ufs = item.getUFSchema();
+			var ufs = this.getUFSchema();
 			var ufn = UFNHelpers.getEnhancedUFNames(ufs);
 			return ufn;
 		}
@@ -482,8 +474,7 @@ namespace elmevio.ui.appLogic.mgrs;
 		/// </summary>
 		private bool checkUniqueQueryName(string queryName)
 		{
-			var item = this;
-			var oddl = item.getOddlSchema();
+			var oddl = this.getOddlSchema();
 			var er = oddl.getEr();
 			var entities = er.getEntities();
 			if (entities.hasKey(queryName))
@@ -528,8 +519,7 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		private void updateUfn(QueryInfo queryInfo)
 		{
-			var item = this;
-			var queryText = item.tryGetQueryText(queryInfo);
+			var queryText = this.tryGetQueryText(queryInfo);
 			// A table-name mapping has no query text, so no user-defined entity is put into the
 			// logic for it.
 			if (queryText == null)
@@ -577,14 +567,13 @@ namespace elmevio.ui.appLogic.mgrs;
 
 		public virtual ODDLSchema addUserQueries(ODDLSchema sch, UFUserDefEntArray userDefEnts)
 		{
-			var item = this;
 			var n = userDefEnts.size();
 			for (var i = 0; i < n; i++)
 			{
 				var udef = userDefEnts.get(i);
 				// Stored-procedure entities are skipped, and only user queries are added back to
 				// the schema.
-				var txt = item.tryGetQueryText(udef.getEntKind());
+				var txt = this.tryGetQueryText(udef.getEntKind());
 				if (txt != null)
 				{
 					sch = addUserQueries(sch, udef.getEnt().getCols(), udef.getName(), txt);
