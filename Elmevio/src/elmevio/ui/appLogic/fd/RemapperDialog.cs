@@ -89,7 +89,6 @@ namespace elmevio.ui.appLogic.fd {
 		/// visibility check.
 		/// </summary>
 		public RemapperDialog(CompsFactory cFactory, DataRemapperArray rarray, ERSchema er, UFSchema ufs, Dictionary dictionary) {
-			RemapperDialog d = this;
 			this.cFactory = cFactory;
 			this.er = er;
 			this.ufs = ufs;
@@ -99,11 +98,11 @@ namespace elmevio.ui.appLogic.fd {
 			// means there is decided by ufnIntf.
 			privilegeGroupOrNull = tryGetPrivileges(ufs.tryGetPrivileges());
 			ufnIntf = UFNFactory.create();
-			TreeViewNodes nodes = d.createTreeNodes(rarray);
-			TreeNodesPtr ptr = d.createNodesPtr(nodes);
+			TreeViewNodes nodes = this.createTreeNodes(rarray);
+			TreeNodesPtr ptr = this.createNodesPtr(nodes);
 			MultiSelTreeView tree = MultiSelTreeView.create(ptr, nodes, false);
 			treeSM = new SimpleModel(tree);
-			dialogHandle = d.createDialogContent();
+			dialogHandle = this.createDialogContent();
 		}
 		
 		/// <summary>
@@ -177,12 +176,11 @@ namespace elmevio.ui.appLogic.fd {
 		/// Any dialog result other than OK or Cancel throws rather than being read as either.
 		/// </summary>
 		private SelectedRemapperArray tryShow(ParentComp pc) {
-			RemapperDialog g = this;
 			elmevio.ui.appLogic.dialog.types.DialogResult res = elmevio.ui.appLogic.dialog.OkCancelDialog.showResizable(pc, cFactory, dictionary.getRemapperName(), dialogHandle, dictionary);
 			SelectedRemapperArray selectedOrNull;
 			if (res.isOK()) {
 				MultiSelTreeView tree = (MultiSelTreeView)treeSM.get();
-				selectedOrNull = g.getSelectedActions(tree.getNodes(), tree.getNodesPtr());
+				selectedOrNull = this.getSelectedActions(tree.getNodes(), tree.getNodesPtr());
 			} else if (res.isCANCEL()) {
 				selectedOrNull = null;
 			} else {
@@ -244,7 +242,6 @@ namespace elmevio.ui.appLogic.fd {
 		}
 		
 		private TreeViewNodes createTreeNodes(DataRemapperArray rarray) {
-			RemapperDialog d = this;
 			TreeViewNodes nodes = TreeViewNodes.EMPTY;
 			int i = 0;
 			for (int len = rarray.size(); i < len; i++) {
@@ -252,7 +249,7 @@ namespace elmevio.ui.appLogic.fd {
 				// Node ids are the array index, e.g. the third remapper gets "2"; selectNode
 				// matches siblings by this first pointer element.
 				String id = i.ToString();
-				TreeViewNode remapperNode = d.createRemapperNode(id, remapper);
+				TreeViewNode remapperNode = this.createRemapperNode(id, remapper);
 				nodes = nodes.add(remapperNode);
 			}
 			TreeViewNodes treeViewNodes = nodes;
@@ -260,7 +257,6 @@ namespace elmevio.ui.appLogic.fd {
 		}
 		
 		private TreeViewNode createRemapperNode(String id, DataRemapper data) {
-			RemapperDialog f = this;
 			TreeViewNodes children = TreeViewNodes.EMPTY;
 			RemapperActionArray actions = data.getActions();
 			{
@@ -276,14 +272,14 @@ namespace elmevio.ui.appLogic.fd {
 					// action-kind tests.
 					Err.errN(action);
 					String actionId = k.ToString();
-					TreeViewNode actionNode = f.tryCreateActionNode(actionId, data.getKey(), action, data.getTypeName());
+					TreeViewNode actionNode = this.tryCreateActionNode(actionId, data.getKey(), action, data.getTypeName());
 					if (actionNode != null) {
 						children = children.add(actionNode);
 					}
 				}
 			}
 			RefKind refKind = data.getRefKind();
-			String text = f.createRefKindText(refKind, data.getKey(), data.getTypeName());
+			String text = this.createRefKindText(refKind, data.getKey(), data.getTypeName());
 			// Base and variable references add the entity's user-facing name; value and param
 			// kinds already carry their text, and any other kind throws.
 			if (refKind.isBaseRef() || refKind.isVarRef()) {
@@ -325,7 +321,6 @@ namespace elmevio.ui.appLogic.fd {
 		/// remapper key with the action, which is what is later returned.
 		/// </summary>
 		private TreeViewNode tryCreateActionNode(String id, RemapperKey key, RemapperAction action, String typeName) {
-			RemapperDialog g = this;
 			String text = "";
 			if (action.isAddParam()) {
 				AddParamAction addParam = action.asAddParam();
@@ -335,7 +330,7 @@ namespace elmevio.ui.appLogic.fd {
 					LinkToAction linkTo = action.asLinkTo();
 					// The target entity is checked before the path, so a hidden entity skips the
 					// per-link checks.
-					if (!g.checkEntity(linkTo.getRef()) || !g.checkLinkPath(linkTo.getLinkPath())) {
+					if (!this.checkEntity(linkTo.getRef()) || !this.checkLinkPath(linkTo.getLinkPath())) {
 						return null;
 					}
 					EnvRefKind @ref = linkTo.getEnvRef().getRef();
@@ -343,7 +338,7 @@ namespace elmevio.ui.appLogic.fd {
 						text = text + ((String)dictionary.getRemapperLinkToParam().get() + " " + @ref.asParam());
 					} else {
 						if (@ref.isLocal()) {
-							text = text + g.getLocalLinkString(linkTo.getIdent(), @ref.asLocal());
+							text = text + this.getLocalLinkString(linkTo.getIdent(), @ref.asLocal());
 						} else {
 							throw Err.err();
 						}
@@ -351,7 +346,7 @@ namespace elmevio.ui.appLogic.fd {
 					// The path text is added only for a non-empty path, after the param or local
 					// part.
 					if (linkTo.getLinkPath().size() > 0) {
-						text = text + (" " + ((String)dictionary.getRemapperLinkToAs().get()) + " " + g.createLinkPathText(linkTo.getLinkPath()));
+						text = text + (" " + ((String)dictionary.getRemapperLinkToAs().get()) + " " + this.createLinkPathText(linkTo.getLinkPath()));
 					}
 				} else {
 					if (action.isAddVParam()) {
@@ -364,7 +359,7 @@ namespace elmevio.ui.appLogic.fd {
 								text = ((String)dictionary.getRemapperLinkToValueParam().get()) + " " + ref2.asParam();
 							} else {
 								if (ref2.isLocal()) {
-									text = text + g.getLocalLinkString(linkTo2.getIdent(), ref2.asLocal());
+									text = text + this.getLocalLinkString(linkTo2.getIdent(), ref2.asLocal());
 								} else {
 									throw Err.err();
 								}
@@ -374,7 +369,7 @@ namespace elmevio.ui.appLogic.fd {
 								text = ((String)dictionary.getRemapperDomainAll().get() + " ") + UFNFactory.create().getEntityUFName(ufn, action.asDomainAll());
 							} else {
 								if (action.isIterGroup()) {
-									text = ((String)dictionary.getRemapperIterGroup().get() + " ") + g.getString(action.asIterGroup().getIdent());
+									text = ((String)dictionary.getRemapperIterGroup().get() + " ") + this.getString(action.asIterGroup().getIdent());
 								} else {
 									if (action.isFunction()) {
 										text = ((String)dictionary.getRemapperFunction().get() + " ") + action.asFunction().getRef().getFn();
@@ -401,15 +396,14 @@ namespace elmevio.ui.appLogic.fd {
 		/// link's target entity can be resolved and is visible. An empty path passes.
 		/// </summary>
 		private bool checkLinkPath(LinkPath linkPath) {
-			RemapperDialog f = this;
 			for (int i = 0; i < linkPath.size(); i++) {
 				RelLink link = linkPath.get(i);
 				UserDefRel linkOrNull = link.tryGetUserDefRel();
-				if (linkOrNull != null && !f.checkLink(linkOrNull)) {
+				if (linkOrNull != null && !this.checkLink(linkOrNull)) {
 					return false;
 				}
-				EntityRef targetOrNull = f.tryGetTarget(link);
-				if (targetOrNull == null || !f.checkEntity(targetOrNull)) {
+				EntityRef targetOrNull = this.tryGetTarget(link);
+				if (targetOrNull == null || !this.checkEntity(targetOrNull)) {
 					return false;
 				}
 			}
@@ -440,16 +434,15 @@ namespace elmevio.ui.appLogic.fd {
 		/// must be visible for the link to show.
 		/// </summary>
 		private bool checkLink(UserDefRel link) {
-			RemapperDialog g = this;
 			EntityRef ent1 = link.getRel().getEntFrom();
 			EntityRef ent2 = link.getRel().getEntTo();
 			EqConds eqConds = link.getEqConds();
 			for (int i = 0; i < eqConds.size(); i++) {
 				EqCond eq = eqConds.get(i);
-				if (!g.checkAttr(eq.getCol1(), ent1)) {
+				if (!this.checkAttr(eq.getCol1(), ent1)) {
 					return false;
 				}
-				if (!g.checkAttr(eq.getCol2(), ent2)) {
+				if (!this.checkAttr(eq.getCol2(), ent2)) {
 					return false;
 				}
 			}
@@ -468,8 +461,7 @@ namespace elmevio.ui.appLogic.fd {
 		}
 		
 		private String getLocalLinkString(EnvIdent ident, LocalEnvRef @ref) {
-			RemapperDialog c = this;
-			String text = (String)dictionary.getRemapperLinkToEntity().get() + " " + c.getString(ident);
+			String text = (String)dictionary.getRemapperLinkToEntity().get() + " " + this.getString(ident);
 			// Item index 0 is not shown; only a positive index adds the group item text.
 			if (@ref.getItemIx() > 0) {
 				text = text + (" " + ((String)dictionary.getRemapperLinkToGroupItem().get()) + " " + @ref.getItemIx());
@@ -497,22 +489,20 @@ namespace elmevio.ui.appLogic.fd {
 		/// empty path gives "".
 		/// </summary>
 		private String createLinkPathText(LinkPath path) {
-			RemapperDialog d = this;
 			String txt = "";
 			if (path.size() > 0) {
-				txt = d.getLinkName(path.get(0));
+				txt = this.getLinkName(path.get(0));
 			}
 			for (int i = 1; i < path.size(); i++) {
-				txt = txt + " <--> " + d.getLinkName(path.get(i));
+				txt = txt + " <--> " + this.getLinkName(path.get(i));
 			}
 			String res = txt;
 			return res;
 		}
 		
 		private String getLinkName(RelLink link) {
-			RemapperDialog c = this;
 			String tmp = UFNHelpers.tryGetLinkUFName(this.ufs, link);
-			tmp = c.getFullLinkName(tmp, link);
+			tmp = this.getFullLinkName(tmp, link);
 			// Iterated links are marked with a trailing "*".
 			if (link.getIterate()) {
 				tmp = tmp + "*";
@@ -604,18 +594,15 @@ namespace elmevio.ui.appLogic.fd {
 			/// gesture still leaves one action per remapper.
 			/// </summary>
 			public virtual void selectAsSingle(TreeNodePtr ptr) {
-				RemapperDialog.MyTreeMM c = this;
-				c.selectNode(ptr);
+				this.selectNode(ptr);
 			}
 			
 			public virtual void selectAsAdditional(TreeNodePtr ptr) {
-				RemapperDialog.MyTreeMM c = this;
-				c.selectNode(ptr);
+				this.selectNode(ptr);
 			}
 			
 			public virtual void selectAsRange(TreeNodePtr ptr) {
-				RemapperDialog.MyTreeMM c = this;
-				c.selectNode(ptr);
+				this.selectNode(ptr);
 			}
 			
 			public virtual void handleDoubleClick(TreeNodePtr ptr) {

@@ -40,7 +40,6 @@ namespace elmevio.ui.appLogic.portal.repository
 		/// </summary>
 		public RepositoryComp(elmevio.ui.appLogic.intf.Functions func, ocean.models.Model repositoryM, ocean.models.Model docM, ocean.models.Model logicM, elmevio.logic.intf.appliers.LogicCmd.MMIntf logicMM, elmevio.logic.intf.appliers.RepositoryCmd.MMIntf repTreeMM, elmevio.logic.intf.appliers.AppCmd.MMIntf appMM, elmevio.ui.appLogic.ctrls.exprcreator.ExpressionCreatorFactory ecFact, elmevio.ui.appLogic.intf.ReposedReportFileHandler reposedReportFileHandler, ocean.models.Model linkActiveM, elmevio.ui.compLib.@base.CompsFactory factory, elmevio.ui.framework.ParentComp parentComp, elmevio.ui.lang.Dictionary dictionary)
 		{
-			RepositoryComp d = this;
 			cFactory = factory;
 			this.dictionary = dictionary;
 			elmevio.ui.appLogic.portal.repository.impl.RepositoryCompHandler a = new 
@@ -50,12 +49,12 @@ namespace elmevio.ui.appLogic.portal.repository
 			// The context menu is wrapped in a ConstModel, so the menu is fixed once here and does
 			// not change with the selection.
 			elmevio.ui.framework.CompHandle c = cFactory.createSingleTree(elmevio.ui.appLogic.resources.Config.TREE_SIZE, b.getTreeModel(), b.getTreeMM(), 
-				new ocean.models.ConstModel(d.createTreeContextMenu(b)));
+				new ocean.models.ConstModel(this.createTreeContextMenu(b)));
 
 			mainPanel = elmevio.ui.framework.FrameworkCreator.createPanel(new elmevio.ui.appLogic.layouts.GridLayout());
 			// The toolbar and the tree share the manager's action objects, so enabling or
 			// disabling an action affects the button and the menu item alike.
-			addToPanel(d.createToolbar(b), elmevio.ui.appLogic.layouts.GridLocation.createTop(), mainPanel);
+			addToPanel(this.createToolbar(b), elmevio.ui.appLogic.layouts.GridLocation.createTop(), mainPanel);
 
 			addToPanel(c, elmevio.ui.appLogic.layouts.GridLocation.createCenter(), mainPanel);
 		}
@@ -66,17 +65,16 @@ namespace elmevio.ui.appLogic.portal.repository
 		/// </summary>
 		private elmevio.ui.framework.CompHandle createToolbar(elmevio.ui.appLogic.portal.repository.impl.RepositoryMgr repositoryMgr)
 		{
-			RepositoryComp c = this;
 			elmevio.ui.compLib.@base.ToolbarHandle a = cFactory.createToolbar();
 
-			a.add(c.getToolButton(repositoryMgr.createDirectoryAction));
-			a.add(c.getToolButton(repositoryMgr.createReportAction));
-			a.add(c.getToolButton(repositoryMgr.editAction));
+			a.add(this.getToolButton(repositoryMgr.createDirectoryAction));
+			a.add(this.getToolButton(repositoryMgr.createReportAction));
+			a.add(this.getToolButton(repositoryMgr.editAction));
 
 			a.addSeparator();
 
-			a.add(c.getToolButton(repositoryMgr.addLinkAction));
-			a.add(c.getToolButton(repositoryMgr.gotoLinkedAction));
+			a.add(this.getToolButton(repositoryMgr.addLinkAction));
+			a.add(this.getToolButton(repositoryMgr.gotoLinkedAction));
 
 			elmevio.ui.framework.CompHandle b = a.getHandle();
 

@@ -26,7 +26,6 @@ namespace elmevio.ui.appLogic.portal.repository.impl {
 		/// The dialog content is built here, so main exists before tryShow shows it.
 		/// </summary>
 		private TreeLabelDialog(CompsFactory cFactory, ParentComp parentComp, String label, Dictionary dictionary) {
-			TreeLabelDialog pThis = this;
 
 			this.dictionary = dictionary;
 			cf = cFactory;
@@ -35,7 +34,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl {
 			// The text box writes straight into this model; the starting value is the label passed
 			// in.
 			nameSM = new SimpleModel(label);
-			main = pThis.createMain();
+			main = this.createMain();
 		}
 
 		private Panel createPanel() {
@@ -46,11 +45,10 @@ namespace elmevio.ui.appLogic.portal.repository.impl {
 		}
 
 		private CompHandle createMain() {
-			TreeLabelDialog pThis = this;
 
-			Panel panel = pThis.createPanel();
+			Panel panel = this.createPanel();
 
-			pThis.addPanel(panel, pThis.createTextBox(1, 30, nameSM));
+			this.addPanel(panel, this.createTextBox(1, 30, nameSM));
 
 			CompHandle main = panel.getHandle();
 			return main;
@@ -79,13 +77,12 @@ namespace elmevio.ui.appLogic.portal.repository.impl {
 		/// dialog; any other result raises an error.
 		/// </summary>
 		private String tryShow() {
-			TreeLabelDialog pThis = this;
 
 			MsgBoxResult res = CustomMsgBox.show(parentComp, cf, dictionary.getSetName(), main, ButtonsConsts.OK_CANCEL, dictionary);
 
 			string str;
 			if(res.isOK()) {
-				str = pThis.getName();
+				str = this.getName();
 			} else if(res.isCANCEL() || res.isYES() || res.isNO() || res.isAPPLY() || res.isDialogCancel()) {
 				str = null;
 			} else {
