@@ -82,10 +82,9 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		private CompHandle createMain()
 		{
-			UFNameDialog uf = this;
-			Panel p = uf.createPanel();
-			CompsHelper.addToPanel(p, cf.createTextLabel(uf.getPromptBegin()));
-			CompsHelper.addToPanel(p, uf.createTextBox());
+			Panel p = this.createPanel();
+			CompsHelper.addToPanel(p, cf.createTextLabel(this.getPromptBegin()));
+			CompsHelper.addToPanel(p, this.createTextBox());
 			CompHandle h = p.getHandle();
 			return h;
 		}
@@ -111,18 +110,17 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		private Model getPromptBegin()
 		{
-			UFNameDialog uf = this;
 			UFSchemaElem elem = this.elem;
 			string mid;
 			// The prompt is built only for entities and attributes; every other element kind
 			// throws.
 			if (elem.isEntity())
 			{
-				mid = (string)dictionary.getUfnamePromptEntity().get() + uf.cutName(elem.asEntity().getEntityName());
+				mid = (string)dictionary.getUfnamePromptEntity().get() + this.cutName(elem.asEntity().getEntityName());
 			}
 			else if (elem.isAttr())
 			{
-				mid = (string)dictionary.getUfnamePromptAttr().get() + uf.cutName(elem.asAttr().getAttr().getKey());
+				mid = (string)dictionary.getUfnamePromptAttr().get() + this.cutName(elem.asAttr().getAttr().getKey());
 			}
 			else if (elem.isUfExpr())
 			{
@@ -150,13 +148,12 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		private UFNameDialogResult tryGetResult()
 		{
-			UFNameDialog uf = this;
 			UFNameDialogResult r;
 			// The name is read again for the result, which is safe because nothing runs between
 			// the check and the build.
-			if (UFNameChecker.nameOK(elem, erSchema, ufNames, uf.getNameFwd()))
+			if (UFNameChecker.nameOK(elem, erSchema, ufNames, this.getNameFwd()))
 			{
-				r = UFNameDialogResult.createContent(elmevio.ufn.intf.types.UFName.createNormal(uf.getNameFwd()));
+				r = UFNameDialogResult.createContent(elmevio.ufn.intf.types.UFName.createNormal(this.getNameFwd()));
 			}
 			else
 			{
@@ -168,7 +165,6 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		private UFNameDialogResult doShow(ParentComp pc)
 		{
-			UFNameDialog uf = this;
 			MsgBoxResult mbRes = CustomMsgBox.show(pc, cf, dictionary.getUfnameDialogTitle(), this.main, ButtonsConsts.YES_NO_CANCEL, new NameValidator(this), dictionary);
 			UFNameDialogResult ufRes;
 			// Every closing button except YES and NO aborts; NO is the only choice that clears the
@@ -182,7 +178,7 @@ namespace elmevio.ui.appLogic.ufscomp
 				// tryGetResult runs a second time here, after the validator already accepted YES,
 				// so the error dialog can appear again only if the check result changed in
 				// between.
-				UFNameDialogResult x = uf.tryGetResult();
+				UFNameDialogResult x = this.tryGetResult();
 				if (x != null)
 				{
 					ufRes = x;

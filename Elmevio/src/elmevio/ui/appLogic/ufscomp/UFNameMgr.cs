@@ -80,7 +80,6 @@ namespace elmevio.ui.appLogic.ufscomp
 		
 		public virtual void  editUFName(elmevio.ufn.intf.types.UFSchemaElem elem)
 		{
-			UFNameMgr self = this;
 			UFNIntf ufnIntf = UFNFactory.create();
 			UFNames ufn = getUFNames(this.logicM);
 			// The user-given name is removed first, so the name found on the copy is the one the
@@ -105,7 +104,7 @@ namespace elmevio.ui.appLogic.ufscomp
 			}
 			// The dialog is given the entity's SQL attribute mapping. For XML mappings, or
 			// elements without an entity, this is null.
-			ElemNameOption option = NewUFNameDialog.show(this.pc, this.cFactory, ufn.tryGetUfExprs(), self.tryGetEntityAttrs(self.tryGetEntityRef(elem)), preset, oldUFName, elem, ufn, self.getERSchema(), this.errorDialog, this.dictionary);
+			ElemNameOption option = NewUFNameDialog.show(this.pc, this.cFactory, ufn.tryGetUfExprs(), this.tryGetEntityAttrs(this.tryGetEntityRef(elem)), preset, oldUFName, elem, ufn, this.getERSchema(), this.errorDialog, this.dictionary);
 			if (option.isValue())
 			{
 				preset = option.asValue();
@@ -115,15 +114,15 @@ namespace elmevio.ui.appLogic.ufscomp
 					DefaultFields df = elmevio.ufn.helpers.UFNHelpers.getEntityUFFields(ufn, elem);
 					// Calculated fields are renamed by replacing the expression itself, not just
 					// its display name.
-					EntityAttrRef entityAttrRef = self.tryAsUfExpr(elem);
+					EntityAttrRef entityAttrRef = this.tryAsUfExpr(elem);
 					if (entityAttrRef == null)
 					{
 						this.logicMM.setUFName(elem, preset.asCustom(), exprFormat, df);
-						self.waitForModelUpdate(elem, preset.asCustom());
+						this.waitForModelUpdate(elem, preset.asCustom());
 					}
 					else
 					{
-						self.udpateNameForUFExpr(entityAttrRef, preset.asCustom(), exprFormat, df);
+						this.udpateNameForUFExpr(entityAttrRef, preset.asCustom(), exprFormat, df);
 					}
 				}
 				else if (preset.isDefault())
@@ -161,17 +160,16 @@ namespace elmevio.ui.appLogic.ufscomp
 		
 		private void  udpateNameForUFExpr(EntityAttrRef entityAttrRef, UFName name, ExprFormat exprFormat, DefaultFields df)
 		{
-			UFNameMgr self = this;
 			UFExprsIntf exprsIntf = UFNFactory.createUFExprs();
 			EntityRef entityRef = entityAttrRef.getEntity();
 			AttrRef attrRef = entityAttrRef.getAttr();
-			UFExpr ufExpr = exprsIntf.tryGetUFExpr(self.getUFExprs(), entityRef, attrRef);
+			UFExpr ufExpr = exprsIntf.tryGetUFExpr(this.getUFExprs(), entityRef, attrRef);
 			Err.errN(ufExpr);
             
 			// The old expression and any attribute name under the old key are removed before the
 			// new expression is written, so the old key does not keep a stale name.
 			this.logicMM.removeUFExpr(EntityAttrRef.create(entityRef, attrRef));
-			self.removeAttrUFName(entityRef, attrRef);
+			this.removeAttrUFName(entityRef, attrRef);
 			
 			string attrName;
 			if (name.isNormal())
@@ -188,7 +186,7 @@ namespace elmevio.ui.appLogic.ufscomp
 			// always stay in step for calculated fields.
 			UFName newName = UFName.createNormal(attrName);
 			this.logicMM.setUFName(newUfExprElem, newName, exprFormat, df);
-			self.waitForModelUpdate(newUfExprElem, newName);
+			this.waitForModelUpdate(newUfExprElem, newName);
 		}
 		
 		private void  removeAttrUFName(EntityRef ent, AttrRef attr)
@@ -204,8 +202,7 @@ namespace elmevio.ui.appLogic.ufscomp
 		
 		private UFExprs getUFExprs()
 		{
-			UFNameMgr self = this;
-			UFExprs e = self.getUFSchema().getExprs();
+			UFExprs e = this.getUFSchema().getExprs();
 			return (e);
 		}
 		
@@ -225,7 +222,6 @@ namespace elmevio.ui.appLogic.ufscomp
 		/// </summary>
 		public virtual bool promptForUFName(UFSchemaElem ufElem)
 		{
-			UFNameMgr self = this;
 			UFNames ufn = getUFNames(this.logicM);
 			if (UFNFactory.create().hasUFName(ufn, ufElem))
 				return true;
@@ -249,8 +245,8 @@ namespace elmevio.ui.appLogic.ufscomp
 					// The automatic name is the element's own key, the entity name, or the
 					// function name.
 					UFName name = UFName.createNormal(ufElem.asAttr().getAttr().getKey());
-					self.doSetUFName(ufElem, ufn, name);
-					self.waitForModelUpdate(ufElem, name);
+					this.doSetUFName(ufElem, ufn, name);
+					this.waitForModelUpdate(ufElem, name);
 					return true;
 				}
 			}
@@ -259,8 +255,8 @@ namespace elmevio.ui.appLogic.ufscomp
 				if (helper.autoAddUFName())
 				{
 					UFName name = UFName.createNormal(ufElem.asEntity().getEntityName());
-					self.doSetUFName(ufElem, ufn, name);
-					self.waitForModelUpdate(ufElem, name);
+					this.doSetUFName(ufElem, ufn, name);
+					this.waitForModelUpdate(ufElem, name);
 					return true;
 				}
 			}
@@ -273,8 +269,8 @@ namespace elmevio.ui.appLogic.ufscomp
 				if (helper.autoAddUFName())
 				{
 					UFName name = UFName.createNormal(ufElem.asFun().getFn());
-					self.doSetUFName(ufElem, ufn, name);
-					self.waitForModelUpdate(ufElem, name);
+					this.doSetUFName(ufElem, ufn, name);
+					this.waitForModelUpdate(ufElem, name);
 					return true;
 				}
 			}
@@ -296,12 +292,12 @@ namespace elmevio.ui.appLogic.ufscomp
 				if (n == null)
 					return true;
 				
-				UFNameDialogResult result = UFNameDialog.showDialog(this.pc, this.cFactory, ufElem, n, self.getERSchema(), getUFNames(this.logicM), this.errorDialog, this.dictionary);
+				UFNameDialogResult result = UFNameDialog.showDialog(this.pc, this.cFactory, ufElem, n, this.getERSchema(), getUFNames(this.logicM), this.errorDialog, this.dictionary);
 				if (result.isContent())
 				{
 					UFName name = result.asContent();
 					// No wait follows a name chosen in the dialog, unlike the automatic paths.
-					self.doSetUFName(ufElem, ufn, name);
+					this.doSetUFName(ufElem, ufn, name);
 					return true;
 				}
 				else if (result.isNone())
@@ -328,7 +324,6 @@ namespace elmevio.ui.appLogic.ufscomp
 		
 		public virtual void  promptForUFFormat(UFSchemaElem ufElem)
 		{
-			UFNameMgr self = this;
 			
 			// These kinds always go on to the format dialog. Links go on only when they carry no
 			// user-defined relation.
@@ -373,7 +368,7 @@ namespace elmevio.ui.appLogic.ufscomp
 				if (epx != null)
 				{
 					this.logicMM.setUFName(ufElem, name, epx, df);
-					self.waitForModelUpdate(ufElem, name);
+					this.waitForModelUpdate(ufElem, name);
 				}
 			}
 		}
@@ -430,20 +425,19 @@ namespace elmevio.ui.appLogic.ufscomp
 
 		public virtual void autoAddUFNames(UFNameableElems elems)
 		{
-			UFNameMgr self = this;
 			for (int i = 0; i < elems.size(); i++)
 			{
-				UFSchemaElem ufElem = self.toUFSchemaElem(elems.@get(i));
-				UFName name = self.getDefaultUFName(elems.@get(i));
+				UFSchemaElem ufElem = this.toUFSchemaElem(elems.@get(i));
+				UFName name = this.getDefaultUFName(elems.@get(i));
 				// Names are re-read on every pass so the format and default fields come from the
 				// model as it stands after the previous element's change.
-				self.doSetUFName(ufElem, getUFNames(this.logicM), name);
+				this.doSetUFName(ufElem, getUFNames(this.logicM), name);
 				// Only the last element is waited for. Each setUFName is issued in order, so
 				// seeing the last one in the model stands for the whole batch. An empty list
 				// issues no change and no wait.
 				if (i == elems.size() - 1)
 				{
-					self.waitForModelUpdate(ufElem, name);
+					this.waitForModelUpdate(ufElem, name);
 				}
 			}
 		}

@@ -39,9 +39,8 @@ namespace elmevio.ui.appLogic.ufscomp {
 		}
 
 		public virtual void 	addUserDefRel(		EntityRef 			elem) {
-			UFRelMgr	t				= this;
 			UFUserDefRel	userDefRel		= UFRelDialog.tryShowDialog(pc, 
-					cf, errDialog, docM, t.getUfn(), elem, t.tryGetPrivileges(), dictionary);
+					cf, errDialog, docM, this.getUfn(), elem, this.tryGetPrivileges(), dictionary);
 			// A null result means the dialog was cancelled or produced nothing, so the logic model
 			// is left untouched.
 			if(userDefRel == null)
@@ -64,7 +63,6 @@ namespace elmevio.ui.appLogic.ufscomp {
 		}
 
 		public virtual void 	editUserDefRel(		string 				ident) {
-			UFRelMgr		t				= this;
 			ExtLogic		x				= (ExtLogic) logicM.get();
 			UFUserDefRel	userDefRel		= tryFindUserDefRel(ident, x.getUfs().getUserDefRels());
 			// An ident with no matching relation ends the edit silently without opening the
@@ -73,7 +71,7 @@ namespace elmevio.ui.appLogic.ufscomp {
 				return;
 			
 			userDefRel	= UFRelDialog.tryShowDialog(pc, cf,
-					errDialog, docM, t.getUfn(), userDefRel, t.tryGetPrivileges(), dictionary);
+					errDialog, docM, this.getUfn(), userDefRel, this.tryGetPrivileges(), dictionary);
 			if(userDefRel == null)
 				return;
 			

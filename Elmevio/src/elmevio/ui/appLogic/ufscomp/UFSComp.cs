@@ -21,22 +21,21 @@ namespace elmevio.ui.appLogic.ufscomp {
 
 		public UFSComp(CompsFactory cFactory, UFSMgr mgr,
 					   Proc focusTransfer, Dictionary dictionary, bool userMode) {
-			UFSComp t = this;
 			this.cFactory = cFactory;
 			this.dictionary = dictionary;
 			this.userMode = userMode;
 			ToolbarHandle 	toolbarInter	= cFactory.createToolbar();
 			// Every toolbar button receives focusTransfer so that focus can be handed on after the
 			// button is used.
-			toolbarInter.add(t.createButton(mgr.pasteAction, focusTransfer));
-			toolbarInter.add(t.createButton(mgr.specialPasteAction, focusTransfer));
+			toolbarInter.add(this.createButton(mgr.pasteAction, focusTransfer));
+			toolbarInter.add(this.createButton(mgr.specialPasteAction, focusTransfer));
 			toolbarInter.addSeparator();
-			toolbarInter.add(t.createButton(mgr.addOddlParamAction, focusTransfer));
+			toolbarInter.add(this.createButton(mgr.addOddlParamAction, focusTransfer));
 			// Tree options are hidden in user mode; the separator is inside the branch so no
 			// trailing divider is left behind.
 			if (!userMode) {
 				toolbarInter.addSeparator();
-				toolbarInter.add(t.createButton(mgr.showTreeOptionsAction, focusTransfer));
+				toolbarInter.add(this.createButton(mgr.showTreeOptionsAction, focusTransfer));
 			}
 
 			CompHandle multiTree = cFactory.createMultiTree(Config.TREE_SIZE,

@@ -129,7 +129,6 @@ namespace elmevio.ui.appLogic.updaters
         /// </summary>
         private void doRefreshODDL(bool sameServer)
         {
-            OddlUpdater oddlUpdater = this;
             ODDLSchema dataSourceSch = this.dataSource.tryRetrieveODDL();
             ServerState serverState = (ServerState)this.stateM.get();
             // A null schema means the server could not be reached: the state becomes an offline
@@ -145,9 +144,9 @@ namespace elmevio.ui.appLogic.updaters
                 // The raw server schema is kept as the third part of the value before it is merged
                 // with the document's schema.
                 ODDLSchema oldSchema = dataSourceSch;
-                dataSourceSch = oddlUpdater.addMissingEnts(oldSchema, oddlUpdater.getOldSchema(), true, sameServer);
+                dataSourceSch = this.addMissingEnts(oldSchema, this.getOldSchema(), true, sameServer);
                 ODDLIndex index = ODLFactory.create().getIndex(dataSourceSch);
-                RSQueryArgs queryArgs = oddlUpdater.tryCorrectEntityArgs(dataSourceSch);
+                RSQueryArgs queryArgs = this.tryCorrectEntityArgs(dataSourceSch);
                 ODDLValue value = ODDLValue.create(AppODDLSchema.create(dataSourceSch, PrimaryKeyHelper.createEntsWithoutPK(dataSourceSch.getMapping())), index, oldSchema);
                 // Query arguments are only written back when the document and its logic exist and
                 // they were corrected, otherwise only the schema and state change.
@@ -200,11 +199,10 @@ namespace elmevio.ui.appLogic.updaters
         /// </summary>
         private ODDLSchema addMissingEnts(ODDLSchema dataSourceSch, ODDLSchema docSchema, bool validate, bool sameServer)
         {
-            OddlUpdater oddlUpdater = this;
-            ODDLSchema grsSchema = oddlUpdater.getGrsSchema(docSchema);
+            ODDLSchema grsSchema = this.getGrsSchema(docSchema);
             elmevio.odl.intf.ODLIntf oDlIntf = ODLFactory.create();
             ODDLSchema schema1 = oDlIntf.addMissingInfo(dataSourceSch, docSchema, grsSchema, sameServer);
-            UFSchema ufSchema = oddlUpdater.getUFSchema();
+            UFSchema ufSchema = this.getUFSchema();
             ODDLSchema schema2 = UFNFactory.create().addUFSInfo(schema1, ufSchema, sameServer);
             return oDlIntf.checkMapping(dataSource, schema2, validate);
         }
@@ -241,14 +239,13 @@ namespace elmevio.ui.appLogic.updaters
         /// </summary>
         private void doRefreshWithoutDataSource()
         {
-            OddlUpdater oddlUpdater = this;
             ODDLSchema sch1 = EMPTY_SCHEMA;
-            ODDLSchema oldSchema = oddlUpdater.getOldSchema();
-            ODDLSchema sch2 = oddlUpdater.getGrsSchema(oldSchema);
+            ODDLSchema oldSchema = this.getOldSchema();
+            ODDLSchema sch2 = this.getGrsSchema(oldSchema);
             ServerState serverState = (ServerState)this.stateM.get();
-            ODDLSchema oddlSchema = oddlUpdater.addMissingEnts(sch2, oldSchema, false, true);
+            ODDLSchema oddlSchema = this.addMissingEnts(sch2, oldSchema, false, true);
             ODDLIndex index = ODLFactory.create().getIndex(oddlSchema);
-            RSQueryArgs queryArgs = oddlUpdater.tryCorrectEntityArgs(oddlSchema);
+            RSQueryArgs queryArgs = this.tryCorrectEntityArgs(oddlSchema);
             // The raw part of the value is the empty schema, since no server supplied one.
             ODDLValue value = ODDLValue.create(AppODDLSchema.create(oddlSchema, PrimaryKeyHelper.createEntsWithoutPK(oddlSchema.getMapping())), index, sch1);
             if (queryArgs != null)
