@@ -81,7 +81,6 @@ namespace elmevio.ui.appLogic.comps {
         private readonly ocean.common.Disposable disposableOrNull;
         /*internal*/ public readonly elmevio.ui.compLib.@base.Action action;
         /*internal*/ public CheckBox(elmevio.ui.compLib.@base.Action action, SubComponent childOrNull) {
-            CheckBoxGroup.CheckBox _this = this;
             this.action = action;
             this.childOrNull = childOrNull;
             // Without a child there is nothing to drive, so no enabled listener is registered and
@@ -89,7 +88,7 @@ namespace elmevio.ui.appLogic.comps {
             if (childOrNull != null) {
                 ocean.common.Monitor lockAux = new ocean.common.Monitor();
                 ocean.common.ProcQueue procQueueAux = new ocean.common.ProcQueue(lockAux);
-                ocean.common.Proc chg = _this.getEnabledChanged();
+                ocean.common.Proc chg = this.getEnabledChanged();
                 // Run once now so the child starts out in step with the current enabled state
                 // before any change arrives.
                 chg.run();

@@ -186,8 +186,7 @@ namespace elmevio.ui.appLogic.comps
         /// </summary>
         private CompHandle createPanel(int beg, int end, ProcDispatcher procQueue)
         {
-            NewRadioButtonGroup _this = this;
-            bool hasSubComp = _this.hasSubComponents(beg, end);
+            bool hasSubComp = this.hasSubComponents(beg, end);
             UniLayout lay;
             if (hasSubComp)
             {
@@ -203,12 +202,12 @@ namespace elmevio.ui.appLogic.comps
                 NewRadioButtonGroup.RadioButton entry = this.entries[i];
                 // A null entry is an error here rather than a silently skipped row.
                 Err.errN(entry);
-                Action action = _this.getAction(entry);
+                Action action = this.getAction(entry);
                 CompHandle radiobutton = CompsHelper.createRadioButton(this.cf, action);
                 SubComponent subComp = entry.tryGetChild();
                 if (subComp != null)
                 {
-                    _this.addComponents(panel, radiobutton, subComp);
+                    this.addComponents(panel, radiobutton, subComp);
                     Model o = action.selectedOrNull;
                     // Only actions built with a selected model can drive the child; getAction
                     // always supplies one, so a null here is an error.
@@ -259,7 +258,6 @@ namespace elmevio.ui.appLogic.comps
         /// </summary>
         private Panel createMainPanel(Model label, int divider)
         {
-            NewRadioButtonGroup _this = this;
             CachedProcQueue lockedProcQ = new CachedProcQueue(new ocean.common.ProcQueue(this.@lock));
             Panel mainPanel = FrameworkCreator.createPanel(new UniLayout(0, 2));
             CompsHelper.addToPanel(mainPanel, CompsHelper.createTextLabel(this.cf, label));
@@ -269,13 +267,13 @@ namespace elmevio.ui.appLogic.comps
             if (divider != -1)
             {
                 Panel columns = FrameworkCreator.createPanel(new UniLayout(2, 0));
-                CompsHelper.addToPanel(columns, _this.createPanel(0, divider, lockedProcQ));
-                CompsHelper.addToPanel(columns, _this.createPanel(divider, entries.Length, lockedProcQ));
+                CompsHelper.addToPanel(columns, this.createPanel(0, divider, lockedProcQ));
+                CompsHelper.addToPanel(columns, this.createPanel(divider, entries.Length, lockedProcQ));
                 content = columns.getHandle();
             }
             else
             {
-                content = _this.createPanel(0, entries.Length, lockedProcQ);
+                content = this.createPanel(0, entries.Length, lockedProcQ);
             }
             CompsHelper.addToPanel(mainPanel, content);
             return mainPanel;

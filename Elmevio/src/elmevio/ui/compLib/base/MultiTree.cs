@@ -75,11 +75,10 @@ namespace elmevio.ui.compLib.@base
 
 		public virtual void selectAsAdditional(TreeNodePtr ptr)
 		{
-			MultiTree th = this;
 			object lock0 = @lock;
 			lock (lock0)
 			{
-				if (th.belongsToSelection(ptr))
+				if (this.belongsToSelection(ptr))
 				{
 					mm.removeFromSelection(ptr);
 				}
@@ -94,7 +93,6 @@ namespace elmevio.ui.compLib.@base
 
 		public virtual void selectAsRange(TreeNodePtr ptr)
 		{
-			MultiTree th = this;
 			object lock0 = @lock;
 			lock (lock0)
 			{
@@ -102,33 +100,33 @@ namespace elmevio.ui.compLib.@base
 				{
 					// The C# lock is re-entrant, so calling selectAsSingle inside this lock does
 					// not deadlock.
-					th.selectAsSingle(ptr);
+					this.selectAsSingle(ptr);
 				}
 				else 
 				{
 					// The range is only applied among siblings, and only when both ends are
 					// leaves. Otherwise the click is ignored and the anchor stays where it was.
-					if (th.areSiblings(ptr, anchor))
+					if (this.areSiblings(ptr, anchor))
 					{
-						TreeViewNodes siblings = th.findSiblings(ptr);
-						int anchorInd = th.findAmongSiblings(anchor, siblings);
-						int clickInd = th.findAmongSiblings(ptr, siblings);
+						TreeViewNodes siblings = this.findSiblings(ptr);
+						int anchorInd = this.findAmongSiblings(anchor, siblings);
+						int clickInd = this.findAmongSiblings(ptr, siblings);
 						if (anchorInd == -1 || clickInd == -1)
 						{
 							return;
 						}
-						if (th.isLeaf(anchorInd, siblings) && th.isLeaf(clickInd, siblings))
+						if (this.isLeaf(anchorInd, siblings) && this.isLeaf(clickInd, siblings))
 						{
 							TreeNodesPtr sel = null;
 							if (clickInd < anchorInd)
 							{
 								// Indexes are ordered before the call so that selectRange always
 								// counts upward.
-								sel = th.selectRange(clickInd, anchorInd, siblings, ptr);
+								sel = this.selectRange(clickInd, anchorInd, siblings, ptr);
 							}
 							else 
 							{
-								sel = th.selectRange(anchorInd, clickInd, siblings, ptr);
+								sel = this.selectRange(anchorInd, clickInd, siblings, ptr);
 							}
 							mm.setSelectedNodes(sel);
 						}
@@ -171,7 +169,6 @@ namespace elmevio.ui.compLib.@base
 
 		private TreeViewNodes findSiblings(TreeNodePtr ptr)
 		{
-			MultiTree th = this;
 			MultiSelTreeView mstv = (MultiSelTreeView)tree.get();
 			TreeViewNodes nodes = mstv.getNodes();
 			// Walks the path from the root without its last element. Children must already be
@@ -182,7 +179,7 @@ namespace elmevio.ui.compLib.@base
 				{
 					if (nodes.get(i).getId().Equals(ptr.get(ind)))
 					{
-						nodes = th.getChildren(nodes.get(i));
+						nodes = this.getChildren(nodes.get(i));
 					}
 				}
 			}

@@ -57,13 +57,12 @@ namespace elmevio.ui.host.@base.ttf_fmtr.impl {
 		}
 
 		public virtual int getWidth(char ch) {
-			FontMImpl othis = this;
 			java.lang.Integer key = new java.lang.Integer((int)ch);
-			java.lang.Integer val = (java.lang.Integer)othis.chars[key] ;
+			java.lang.Integer val = (java.lang.Integer)this.chars[key] ;
 			// Widths are computed once per character and then served from the cache.
 			if (val == null) {
-				val = new java.lang.Integer(othis.getCharWidth(ch));
-				othis.chars[key] = val;
+				val = new java.lang.Integer(this.getCharWidth(ch));
+				this.chars[key] = val;
 				return val.intValue();
 			}
 			return val.intValue();

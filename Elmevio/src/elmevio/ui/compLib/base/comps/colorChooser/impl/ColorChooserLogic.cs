@@ -24,7 +24,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 		/// </summary>
 		public virtual ColorChooserState invoke(ColorChooserState state, CCLogicCmd cmd, CCLogicExternalCmd.MMIntf externalCmd) 
 		{
-			ColorChooserLogic th = this;
 			ColorChooserState _ret = state;
 			CCSelection sel = state.getSelection();
 			RGBColors userColors = state.getContent().getUserColors();
@@ -33,49 +32,49 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 			int columns = state.getNumColorsInColumn();
 			if (cmd.isMoveSelectionUp()) 
 			{
-				_ret = (_ret).setSelection(th.moveUp(sel, numBaseColors, numUserColors, columns));
+				_ret = (_ret).setSelection(this.moveUp(sel, numBaseColors, numUserColors, columns));
 			}
 			else 
 			{
 				if (cmd.isMoveSelectionDown()) 
 				{
-					_ret = (_ret).setSelection(th.moveDown(sel, numBaseColors, numUserColors, columns));
+					_ret = (_ret).setSelection(this.moveDown(sel, numBaseColors, numUserColors, columns));
 				}
 				else 
 				{
 					if (cmd.isMoveSelectionRight()) 
 					{
-						_ret = (_ret).setSelection(th.moveRight(sel, numBaseColors, numUserColors, columns));
+						_ret = (_ret).setSelection(this.moveRight(sel, numBaseColors, numUserColors, columns));
 					}
 					else 
 					{
 						if (cmd.isMoveSelectionLeft()) 
 						{
-							_ret = (_ret).setSelection(th.moveLeft(sel, numBaseColors, numUserColors, columns));
+							_ret = (_ret).setSelection(this.moveLeft(sel, numBaseColors, numUserColors, columns));
 						}
 						else 
 						{
 							if (cmd.isMoveSelectionHome()) 
 							{
-								_ret = (_ret).setSelection(th.moveHome(sel, numBaseColors, numUserColors, columns));
+								_ret = (_ret).setSelection(this.moveHome(sel, numBaseColors, numUserColors, columns));
 							}
 							else 
 							{
 								if (cmd.isMoveSelectionEnd()) 
 								{
-									_ret = (_ret).setSelection(th.moveEnd(sel, numBaseColors, numUserColors, columns));
+									_ret = (_ret).setSelection(this.moveEnd(sel, numBaseColors, numUserColors, columns));
 								}
 								else 
 								{
 									if (cmd.isMoveSelectionNext()) 
 									{
-										_ret = (_ret).setSelection(th.moveNext(sel, numBaseColors, numUserColors, columns));
+										_ret = (_ret).setSelection(this.moveNext(sel, numBaseColors, numUserColors, columns));
 									}
 									else 
 									{
 										if (cmd.isMoveSelectionBack()) 
 										{
-											_ret = (_ret).setSelection(th.moveBack(sel, numBaseColors, numUserColors, columns));
+											_ret = (_ret).setSelection(this.moveBack(sel, numBaseColors, numUserColors, columns));
 										}
 										else 
 										{
@@ -96,7 +95,7 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 														// The only branch that also signals the outside
 														// through externalCmd; all others just return a
 														// changed state.
-														_ret = th.moreColorsClosed(cmd.asMoreColorsClosed(), _ret, userColors, numUserColors, columns, externalCmd);
+														_ret = this.moreColorsClosed(cmd.asMoreColorsClosed(), _ret, userColors, numUserColors, columns, externalCmd);
 													}
 													else 
 													{
@@ -175,7 +174,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveBack(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
@@ -187,7 +185,7 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 				{
 					// Going back from any user colour lands on the last base colour, not on the
 					// previous user colour.
-					_ret = th.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
+					_ret = this.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
@@ -204,11 +202,11 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 							// and 8 columns it is index 7.
 							if (columns > numUserColors) 
 							{
-								_ret = th.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
+								_ret = this.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
 							}
 							else 
 							{
-								return th.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
+								return this.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
 							}
 						}
 						else 
@@ -224,11 +222,10 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveNext(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
-				_ret = th.createNewBaseSel(0, numBaseColors, numUserColors, columns);
+				_ret = this.createNewBaseSel(0, numBaseColors, numUserColors, columns);
 			}
 			else 
 			{
@@ -242,7 +239,7 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 					{
 						if (numUserColors != 0) 
 						{
-							_ret = th.createNewUserSel(0, numBaseColors, numUserColors, columns);
+							_ret = this.createNewUserSel(0, numBaseColors, numUserColors, columns);
 						}
 						else 
 						{
@@ -268,7 +265,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveEnd(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			// End and Home do nothing on the single cells default and more colours.
 			if (currentSel.isDefault() || currentSel.isMoreColors()) 
@@ -280,13 +276,13 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 				{
 					// Index columns - 1 can be past the last user colour, and createNewUserSel
 					// then turns it into more colours.
-					_ret = th.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
+					_ret = this.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
 					if (currentSel.isBase()) 
 					{
-						_ret = th.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -300,7 +296,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveHome(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault() || currentSel.isMoreColors()) 
 			{
@@ -309,13 +304,13 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 			{
 				if (currentSel.isUser()) 
 				{
-					_ret = th.createNewUserSel(0, numBaseColors, numUserColors, columns);
+					_ret = this.createNewUserSel(0, numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
 					if (currentSel.isBase()) 
 					{
-						_ret = th.createNewBaseSel(0, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(0, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -329,7 +324,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveLeft(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
@@ -340,14 +334,14 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 				if (currentSel.isUser()) 
 				{
 					int cur = currentSel.asUser();
-					_ret = th.createNewUserSel(cur - 1, numBaseColors, numUserColors, columns);
+					_ret = this.createNewUserSel(cur - 1, numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
 					if (currentSel.isBase()) 
 					{
 						int cur = currentSel.asBase();
-						_ret = th.createNewBaseSel(cur - 1, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(cur - 1, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -355,11 +349,11 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 						{
 							if (columns > numUserColors) 
 							{
-								_ret = th.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
+								_ret = this.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
 							}
 							else 
 							{
-								_ret = th.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
+								_ret = this.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
 							}
 						}
 						else 
@@ -375,25 +369,24 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveRight(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
-				_ret = th.createNewBaseSel(0, numBaseColors, numUserColors, columns);
+				_ret = this.createNewBaseSel(0, numBaseColors, numUserColors, columns);
 			}
 			else 
 			{
 				if (currentSel.isUser()) 
 				{
 					int cur = currentSel.asUser();
-					_ret = th.createNewUserSel(cur + 1, numBaseColors, numUserColors, columns);
+					_ret = this.createNewUserSel(cur + 1, numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
 					if (currentSel.isBase()) 
 					{
 						int cur = currentSel.asBase();
-						_ret = th.createNewBaseSel(cur + 1, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(cur + 1, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -414,11 +407,10 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveDown(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
-				_ret = th.createNewBaseSel(0, numBaseColors, numUserColors, columns);
+				_ret = this.createNewBaseSel(0, numBaseColors, numUserColors, columns);
 			}
 			else 
 			{
@@ -433,7 +425,7 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 						int cur = currentSel.asBase();
 						// Down adds one row. Going past the last base colour drops into the user
 						// row at the same column.
-						_ret = th.createNewBaseSel(cur + columns, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(cur + columns, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -454,7 +446,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 
 		private CCSelection moveUp(CCSelection currentSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret = currentSel;
 			if (currentSel.isDefault()) 
 			{
@@ -467,14 +458,14 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 					// Up from user column c goes to the last base row at that column. With 40 base
 					// colours and 8 columns, c = 2 gives 40 - 6 = 34. This assumes numBaseColors
 					// is a multiple of columns.
-					_ret = th.createNewBaseSel(numBaseColors - (columns - currentSel.asUser()), numBaseColors, numUserColors, columns);
+					_ret = this.createNewBaseSel(numBaseColors - (columns - currentSel.asUser()), numBaseColors, numUserColors, columns);
 				}
 				else 
 				{
 					if (currentSel.isBase()) 
 					{
 						int cur = currentSel.asBase();
-						_ret = th.createNewBaseSel(cur - columns, numBaseColors, numUserColors, columns);
+						_ret = this.createNewBaseSel(cur - columns, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
@@ -482,11 +473,11 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 						{
 							if (columns > numUserColors) 
 							{
-								_ret = th.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
+								_ret = this.createNewUserSel(numUserColors - 1, numBaseColors, numUserColors, columns);
 							}
 							else 
 							{
-								_ret = th.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
+								_ret = this.createNewUserSel(columns - 1, numBaseColors, numUserColors, columns);
 							}
 						}
 						else 
@@ -506,11 +497,10 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 		/// </summary>
 		private CCSelection createNewUserSel(int newSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret;
 			if (numUserColors == 0 || newSel < 0)
 			{
-				_ret = th.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
+				_ret = this.createNewBaseSel(numBaseColors - 1, numBaseColors, numUserColors, columns);
 			}
 			else 
 			{
@@ -532,7 +522,6 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 		/// </summary>
 		private CCSelection createNewBaseSel(int newSel, int numBaseColors, int numUserColors, int columns) 
 		{
-			ColorChooserLogic th = this;
 			CCSelection _ret;
 			if (newSel < 0)
 			{
@@ -546,12 +535,12 @@ namespace elmevio.ui.compLib.@base.comps.colorChooser.impl
 				{
 						// With 40 base colours and 8 columns, newSel 42 gives (42 - 8) % 8 = 2,
 						// which is user column 2.
-						int ind = th.columnInRow(newSel - columns, columns);
+						int ind = this.columnInRow(newSel - columns, columns);
 						if (ind >= numUserColors)
 					{
 							ind = numUserColors - 1;
 						}
-						_ret = th.createNewUserSel(ind, numBaseColors, numUserColors, columns);
+						_ret = this.createNewUserSel(ind, numBaseColors, numUserColors, columns);
 					}
 					else 
 					{
