@@ -51,7 +51,7 @@ namespace elmevio.ui.appLogic.filter {
                             resultString = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("param(\"").append(getEscapedString(value)).ToString()).append("\")").ToString();
                         }
                     } else {
-                        throw ocean.common.Err.errM((Object)r);
+                        throw ocean.common.Err.errM(r);
                     }
                 }
             }
@@ -114,7 +114,7 @@ namespace elmevio.ui.appLogic.filter {
                     if (type.isYear()) {
                         result = elmevio.odl.ODLFactory.createValidator().checkData(elmevio.odl.intf.types.datatypes.DataType.createInteger(), value);
                     } else {
-                        throw ocean.common.Err.errM((Object)type);
+                        throw ocean.common.Err.errM(type);
                     }
                 }
             }
@@ -190,7 +190,7 @@ namespace elmevio.ui.appLogic.filter {
                                 result = null;
                             }
                         } else {
-                            throw ocean.common.Err.errM((Object)newKind);
+                            throw ocean.common.Err.errM(newKind);
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace elmevio.ui.appLogic.filter {
                         if (type.isError()) {
                             result = false;
                         } else {
-                            throw ocean.common.Err.errM((Object)type);
+                            throw ocean.common.Err.errM(type);
                         }
                     }
                 }
@@ -326,7 +326,7 @@ namespace elmevio.ui.appLogic.filter {
                 if (t.isMonth() || t.isYear()) {
                     result = false;
                 } else {
-                    throw ocean.common.Err.errM((Object)t);
+                    throw ocean.common.Err.errM(t);
                 }
             }
             return result;
@@ -345,14 +345,14 @@ namespace elmevio.ui.appLogic.filter {
                     if (type.isDatetime()) {
                         result = true;
                     } else {
-                        throw ocean.common.Err.errM((Object)type);
+                        throw ocean.common.Err.errM(type);
                     }
                 }
             } else {
                 if (t.isMonth() || t.isYear()) {
                     result = false;
                 } else {
-                    throw ocean.common.Err.errM((Object)t);
+                    throw ocean.common.Err.errM(t);
                 }
             }
             return result;
@@ -384,7 +384,7 @@ namespace elmevio.ui.appLogic.filter {
                             if (kind.isMonth()) {
                                 result = elmevio.ui.appLogic.filter.types.ArgType.createMonth();
                             } else {
-                                throw ocean.common.Err.errM((Object)kind);
+                                throw ocean.common.Err.errM(kind);
                             }
                         }
                     }
@@ -395,7 +395,7 @@ namespace elmevio.ui.appLogic.filter {
                         if (op.isBooleanOp() || op.isExistOp()) {
                             throw ocean.common.Err.err();
                         } else {
-                            throw ocean.common.Err.errM((Object)op);
+                            throw ocean.common.Err.errM(op);
                         }
                     }
                 }
@@ -421,7 +421,7 @@ namespace elmevio.ui.appLogic.filter {
                             elmevio.logic.intf.types.ValueRefExpr refExpr = arg.asRefExpr();
                             type = getType(refExpr);
                         } else {
-                            throw ocean.common.Err.errM((Object)arg);
+                            throw ocean.common.Err.errM(arg);
                         }
                     }
                 }
@@ -436,7 +436,7 @@ namespace elmevio.ui.appLogic.filter {
                 if (r.isAttrRefExpr()) {
                     type = r.asAttrRefExpr().getType();
                 } else {
-                    throw ocean.common.Err.errM((Object)r);
+                    throw ocean.common.Err.errM(r);
                 }
             }
             return type;
@@ -457,14 +457,14 @@ namespace elmevio.ui.appLogic.filter {
                         if (fun.isMax() || fun.isMin()) {
                             result = true;
                         } else {
-                            throw ocean.common.Err.errM((Object)fun);
+                            throw ocean.common.Err.errM(fun);
                         }
                     }
                 } else {
                     if (type.isBoolean() || type.isError()) {
                         result = false;
                     } else {
-                        throw ocean.common.Err.errM((Object)type);
+                        throw ocean.common.Err.errM(type);
                     }
                 }
             }
@@ -485,7 +485,7 @@ namespace elmevio.ui.appLogic.filter {
                     if (type.isYear()) {
                         vals = elmevio.odl.intf.types.datatypes.DataValueArray.EMPTY;
                     } else {
-                        throw ocean.common.Err.errM((Object)type);
+                        throw ocean.common.Err.errM(type);
                     }
                 }
             }
@@ -499,7 +499,7 @@ namespace elmevio.ui.appLogic.filter {
                 if (type.isDatetime()) {
                     vals = dbArgs;
                 } else {
-                    throw ocean.common.Err.errM((Object)type);
+                    throw ocean.common.Err.errM(type);
                 }
             }
             return vals;
@@ -521,7 +521,7 @@ namespace elmevio.ui.appLogic.filter {
                         if (fun.isMin()) {
                             result = "Min";
                         } else {
-                            throw ocean.common.Err.errM((Object)fun);
+                            throw ocean.common.Err.errM(fun);
                         }
                     }
                 }
@@ -539,7 +539,7 @@ namespace elmevio.ui.appLogic.filter {
                 if (arg.isExist()) {
                     result = true;
                 } else {
-                    throw ocean.common.Err.errM((Object)arg);
+                    throw ocean.common.Err.errM(arg);
                 }
             }
             return result;
