@@ -278,8 +278,7 @@ namespace elmevio.manip.impl
 		/// </summary>
 		virtual public ValueExprWithText tryGetValueExprWithText(ERSchema schema, ReportSchema rs, UFNames ufNames, RSSel sel)
 		{
-            TextManipImpl genThis = this;
-			ValueExprWithEnv valueExprWithEnv = genThis.tryGetValueExprWithoutText(schema, rs, sel);
+			ValueExprWithEnv valueExprWithEnv = this.tryGetValueExprWithoutText(schema, rs, sel);
 			ValueExprWithText result;
 
 			if (valueExprWithEnv == null)

@@ -100,14 +100,13 @@ namespace elmevio.manip.impl.structmanip
         /// </summary>
         public virtual SplitInfo split(RSCaretParPtr ptr)
         {
-            ParManip outer = this;
             if (ptr.isParEnd())
             {
                 return SplitInfo.create(false, this.par.getElems().size());
             }
             else if (ptr.isInside())
             {
-                return outer.splitParPos(ptr.asInside().getParPos(), ptr.asInside().getParElemPtr());
+                return this.splitParPos(ptr.asInside().getParPos(), ptr.asInside().getParElemPtr());
             }
             else
             {
@@ -117,7 +116,6 @@ namespace elmevio.manip.impl.structmanip
 
         private SplitInfo splitParPos(int parPos, RSParElemPtr ptr)
         {
-            ParManip outer = this;
             if (ptr.isOther())
             {
                 // A caret left of a non-text element cuts before it; a caret on its right side
@@ -126,7 +124,7 @@ namespace elmevio.manip.impl.structmanip
             }
             else if (ptr.isTextPos())
             {
-                return outer.splitText(parPos, ptr.asTextPos());
+                return this.splitText(parPos, ptr.asTextPos());
             }
             else
             {
@@ -136,14 +134,13 @@ namespace elmevio.manip.impl.structmanip
 
         private SplitInfo splitText(int parPos, RSParTextPtr ptr)
         {
-            ParManip outer = this;
             // Cuts at an element boundary when the caret sits before the first character or after
             // the last character, so no empty text element is made.
             if (ptr.getCharPos() == 0 && ptr.getSide().isLeft())
             {
                 return SplitInfo.create(false, parPos);
             }
-            else if (ptr.getCharPos() == outer.getText(parPos).Length - 1 && ptr.getSide().isRight())
+            else if (ptr.getCharPos() == this.getText(parPos).Length - 1 && ptr.getSide().isRight())
             {
                 return SplitInfo.create(false, parPos + 1);
             }
@@ -156,8 +153,8 @@ namespace elmevio.manip.impl.structmanip
                     // on: right of char 2 gives cPos 3.
                     cPos++;
                 }
-                string elemTxt = outer.getText(parPos);
-                return outer.splitText(elemTxt, parPos, cPos);
+                string elemTxt = this.getText(parPos);
+                return this.splitText(elemTxt, parPos, cPos);
             }
         }
 
@@ -173,18 +170,17 @@ namespace elmevio.manip.impl.structmanip
 
         public virtual SplitInfo splitRight(RSSelParPtr end)
         {
-            ParManip outer = this;
             if (end.isParEnd())
             {
                 return SplitInfo.create(false, this.par.getElems().size());
             }
             else if (end.isOtherElem())
             {
-                return outer.splitRightNearOther(end.asOtherElem());
+                return this.splitRightNearOther(end.asOtherElem());
             }
             else if (end.isTextElem())
             {
-                return outer.splitRightNearText(end.asTextElem());
+                return this.splitRightNearText(end.asTextElem());
             }
             else
             {
@@ -194,10 +190,9 @@ namespace elmevio.manip.impl.structmanip
 
         private SplitInfo splitRightNearText(RSTextPtr ptr)
         {
-            ParManip outer = this;
             // The end is inclusive, so the cut goes after the pointed-at character; at the last
             // character it falls at the next element boundary.
-            string elemTxt = outer.getText(ptr.getParElemPos());
+            string elemTxt = this.getText(ptr.getParElemPos());
             if (ptr.getCharPos() == elemTxt.Length - 1)
             {
                 return SplitInfo.create(false, ptr.getParElemPos() + 1);
@@ -206,7 +201,7 @@ namespace elmevio.manip.impl.structmanip
             {
                 int pos = ptr.getParElemPos();
                 int cPos = ptr.getCharPos() + 1;
-                return outer.splitText(elemTxt, pos, cPos);
+                return this.splitText(elemTxt, pos, cPos);
             }
         }
 
@@ -235,18 +230,17 @@ namespace elmevio.manip.impl.structmanip
 
         public virtual SplitInfo splitLeft(RSSelParPtr begin)
         {
-            ParManip outer = this;
             if (begin.isParEnd())
             {
                 return SplitInfo.create(false, this.par.getElems().size());
             }
             else if (begin.isOtherElem())
             {
-                return outer.splitLeftNearOther(begin.asOtherElem());
+                return this.splitLeftNearOther(begin.asOtherElem());
             }
             else if (begin.isTextElem())
             {
-                return outer.splitLeftNearText(begin.asTextElem());
+                return this.splitLeftNearText(begin.asTextElem());
             }
             else
             {
@@ -256,8 +250,7 @@ namespace elmevio.manip.impl.structmanip
 
         private SplitInfo splitLeftNearText(RSTextPtr ptr)
         {
-            ParManip outer = this;
-            string elemTxt = outer.getText(ptr.getParElemPos());
+            string elemTxt = this.getText(ptr.getParElemPos());
             // The begin is inclusive, so the cut goes before the pointed-at character.
             if (ptr.getCharPos() == 0)
             {
@@ -267,7 +260,7 @@ namespace elmevio.manip.impl.structmanip
             {
                 int pos = ptr.getParElemPos();
                 int cPos = ptr.getCharPos();
-                return outer.splitText(elemTxt, pos, cPos);
+                return this.splitText(elemTxt, pos, cPos);
             }
         }
 

@@ -97,7 +97,6 @@ namespace elmevio.manip.impl.structmanip
         /// </summary>
         public virtual void improve(int min, int max)
         {
-            ParOptimizer outer = this;
             int from = min - 1;
             int to = 0;
             for (; ; )
@@ -120,7 +119,7 @@ namespace elmevio.manip.impl.structmanip
                 }
                 caret = caretMapper.map(caret);
                 mapper = new MapperCombiner(mapper, cond);
-                outer.join(from, to - 1);
+                this.join(from, to - 1);
                 max -= to - 1 - from;
             }
         }

@@ -62,7 +62,6 @@ namespace elmevio.manip.impl.structmanip {
         /// row and column count stays the same, so the selection mapper is left unchanged.
         /// </summary>
         public virtual void cutCells(int ixCB, int ixRB, int ixCE, int ixRE) {            
-            TableManip me = this;            
             RSTableRows rows = table.getRows();
             for (int rI = ixRB; rI <= ixRE; ++rI) {
                 RSTableCells cells = rows.get(rI).getCells();
@@ -70,7 +69,7 @@ namespace elmevio.manip.impl.structmanip {
                     RSTableCell tCell = cells.get(cI);
                     // Every put returns a new collection, so each cell and row has to be written
                     // back into its parent.
-                    cells = cells.put(cI, tCell.setCell(tCell.getCell().setContent(me.createEmptyContent())));
+                    cells = cells.put(cI, tCell.setCell(tCell.getCell().setContent(this.createEmptyContent())));
                 }
                 rows = rows.put(rI, RSTableRow.create(cells));
             }
@@ -224,7 +223,6 @@ namespace elmevio.manip.impl.structmanip {
         /// grows only as much as needed.
         /// </summary>
         public virtual void tablePaste(int row, int col, RSTable pasteTable, bool cross) {            
-            TableManip me = this;            
             int remainedCols = 0;    
             int rEndCol = col + pasteTable.getCols().size() - 1;
             int rEndRow = row + pasteTable.getRows().size() - 1;            
@@ -244,9 +242,9 @@ namespace elmevio.manip.impl.structmanip {
             table = TableExpander.expandTable(table, remainedCols, remainedRows, col, cross);
             // Cells are pasted first and then the borders. Both rely on the expansion above, which
             // makes every target index exist.
-            table = me.pasteRows(table, pasteTable.getRows(), row, col);
-            table = table.setVertBorders(me.pasteBorders(table.getVertBorders(), pasteTable.getVertBorders(), row, col));
-            table = table.setHorizBorders(me.pasteBorders(table.getHorizBorders(), pasteTable.getHorizBorders(), row, col));
+            table = this.pasteRows(table, pasteTable.getRows(), row, col);
+            table = table.setVertBorders(this.pasteBorders(table.getVertBorders(), pasteTable.getVertBorders(), row, col));
+            table = table.setHorizBorders(this.pasteBorders(table.getHorizBorders(), pasteTable.getHorizBorders(), row, col));
             MapperTablePasteCond tablePasteMapper = new MapperTablePasteCond(pos, col, remainedCols, row, remainedRows, cross);
             mapper = new MapperCombinerCond(mapper, tablePasteMapper);
             shape = shape.add(ManipAction.create(context, ActionKind.createTablePaste(TablePasteAction.create(pos, col, rEndCol, row, rEndRow, cross, table))));

@@ -32,9 +32,7 @@ namespace elmevio.manip.impl.common.visitors
 		
 		virtual public Expr walkExpr(DataEnv env, DataEnv folioEnv, Expr expr)
 		{
-            ConvertVisitor genThis = this;
-
-			return genThis.convert(expr);
+			return this.convert(expr);
 		}
 		
 		/// <summary>
@@ -43,7 +41,6 @@ namespace elmevio.manip.impl.common.visitors
 		/// </summary>
 		private Expr convert(Expr expr)
 		{
-            ConvertVisitor genThis = this;
 			Expr result;
 			if (expr.isExprWithId())
 				result = expr;
@@ -54,7 +51,7 @@ namespace elmevio.manip.impl.common.visitors
 				// converted expression has a non-null id.
 				if (id == null)
 					id = "";
-				result = Expr.createExprWithId(ExprWithId.create(id, genThis.getExprKind(expr)));
+				result = Expr.createExprWithId(ExprWithId.create(id, this.getExprKind(expr)));
 			}
 			return result;
 		}
@@ -65,12 +62,11 @@ namespace elmevio.manip.impl.common.visitors
         /// </summary>
         private ExprKind getExprKind(Expr expr)
         {
-            ConvertVisitor genThis = this;
             ExprKind exprKind;
             if (expr.isGlobal())
                 exprKind = ExprKind.createGlobal(expr.asGlobal().getQuery());
             else if (expr.isLocal())
-                exprKind = ExprKind.createLocal(genThis.getLocalExpr(expr.asLocal().getText(), expr.asLocal().getKind()));
+                exprKind = ExprKind.createLocal(this.getLocalExpr(expr.asLocal().getText(), expr.asLocal().getKind()));
             else if (expr.isError())
                 exprKind = ExprKind.createError(expr.asError());
             else if (expr.isExprWithId())

@@ -104,11 +104,9 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkExpr(DataEnv localEnv, DataEnv folioEnv, Expr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			if (expr.isExprWithId())
 			{
-				enclosingInstance.checkExprWithId(localEnv, folioEnv, expr.asExprWithId());
+				this.checkExprWithId(localEnv, folioEnv, expr.asExprWithId());
 			}
 			else
 			{
@@ -125,17 +123,15 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkExprWithId(DataEnv localEnv, DataEnv folioEnv, ExprWithId exprWithId)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			ExprKind exprKind = exprWithId.getExpr();
 
 			if (exprKind.isGlobal())
 			{
-				enclosingInstance.checkVar(localEnv, exprKind.asGlobal());
+				this.checkVar(localEnv, exprKind.asGlobal());
 			}
 			else if (exprKind.isLocal())
 			{
-				enclosingInstance.checkLocal(localEnv, folioEnv, exprKind.asLocal());
+				this.checkLocal(localEnv, folioEnv, exprKind.asLocal());
 			}
 			else
 			{
@@ -154,26 +150,24 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkLocal(DataEnv localEnv, DataEnv folioEnv, NewLocalExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			NewLocalExprKind kind = expr.getKind();
 			if (kind.isFolioSum())
 			{
 				RSQueryVarRef varRef = kind.asFolioSum().getExpr();
-				enclosingInstance.checkVar(folioEnv, varRef);
+				this.checkVar(folioEnv, varRef);
 			}
 			else if (kind.isWordy())
 			{
 				Wordy wordy = kind.asWordy();
 
 				RSQueryVarRef varRef = wordy.getValue().getQuery();
-				enclosingInstance.checkVar(localEnv, varRef);
+				this.checkVar(localEnv, varRef);
 
 				varRef = wordy.getMajorText().getQuery();
-				enclosingInstance.checkVar(localEnv, varRef);
+				this.checkVar(localEnv, varRef);
 
 				varRef = wordy.getMinorText().getQuery();
-				enclosingInstance.checkVar(localEnv, varRef);
+				this.checkVar(localEnv, varRef);
 			}
 			else
 			{
@@ -191,47 +185,44 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkVar(DataEnv localEnv, RSQueryVarRef @ref)
 		{
-			ContextCutVisitor enclosingInstance = this;
-			enclosingInstance.checkValueExpr(localEnv, @ref.getExpr().getExpr());
+			this.checkValueExpr(localEnv, @ref.getExpr().getExpr());
 		}
 
 		private void  checkValueExpr(DataEnv localEnv, ValueExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			if (expr.isAggregation())
 			{
-				enclosingInstance.checkAggregation(localEnv, expr.asAggregation());
+				this.checkAggregation(localEnv, expr.asAggregation());
 			}
 			else if (expr.isAttribute())
 			{
-				enclosingInstance.checkAttribute(localEnv, expr.asAttribute());
+				this.checkAttribute(localEnv, expr.asAttribute());
 			}
 			else if (expr.isBinaryExpr())
 			{
-				enclosingInstance.checkBinaryExpr(localEnv, expr.asBinaryExpr());
+				this.checkBinaryExpr(localEnv, expr.asBinaryExpr());
 			}
 			else if (expr.isCmpMany())
 			{
-				enclosingInstance.checkCmpMany(localEnv, expr.asCmpMany());
+				this.checkCmpMany(localEnv, expr.asCmpMany());
 			}
 			else if (expr.isConstVal())
 			{
 			}
 			else if (expr.isCount())
 			{
-				enclosingInstance.checkForExpr(localEnv, expr.asCount());
+				this.checkForExpr(localEnv, expr.asCount());
 			}
 			else if (expr.isExists())
 			{
-				enclosingInstance.checkForExpr(localEnv, expr.asExists());
+				this.checkForExpr(localEnv, expr.asExists());
 			}
 			else if (expr.isSpecialSql())
 			{
 			}
 			else if (expr.isMultiExpr())
 			{
-				enclosingInstance.checkMultiExpr(localEnv, expr.asMultiExpr());
+				this.checkMultiExpr(localEnv, expr.asMultiExpr());
 			}
 			else if (expr.isValueParam())
 			{
@@ -250,7 +241,7 @@ namespace elmevio.manip.impl.data.helpers
 			}
 			else if (expr.isUnary())
 			{
-				enclosingInstance.checkUnary(localEnv, expr.asUnary());
+				this.checkUnary(localEnv, expr.asUnary());
 			}
 			else if (expr.isValueRef())
 			{
@@ -258,19 +249,19 @@ namespace elmevio.manip.impl.data.helpers
 				// A stack ref becomes a requirement only when it points into the free part of the
 				// stack and holds a value. Entity refs are handled through attributes and links
 				// instead.
-				if (enclosingInstance.isFree(localEnv, localEnvRef.getStackIx()))
+				if (this.isFree(localEnv, localEnvRef.getStackIx()))
 				{
 					bool isValue = DataEnvHelpers.isValue(localEnv, localEnvRef);
 					if (isValue)
 					{
-						ReqRemapperKey key = ReqRemapperKey.create(RemapperKey.createEnvRef(EnvRefKey.create(enclosingInstance.getAbsoluteRef(localEnv, EnvRefKind.createLocal(localEnvRef)), false)), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
+						ReqRemapperKey key = ReqRemapperKey.create(RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(localEnv, EnvRefKind.createLocal(localEnvRef)), false)), elmevio.odl.intf.types.query.LinkPath.EMPTY, Qty.createOne(), false);
 						keys = keys.put(key.getKey().ToString(), key);
 					}
 				}
 			}
 			else if (expr.isParentheses())
 			{
-				enclosingInstance.checkValueExpr(localEnv, expr.asParentheses());
+				this.checkValueExpr(localEnv, expr.asParentheses());
 			}
 			else if (expr.isExprRef())
 			{
@@ -281,23 +272,23 @@ namespace elmevio.manip.impl.data.helpers
 			}
 			else if (expr.isAggregationWithRef())
 			{
-				enclosingInstance.checkAggregationWithRef(localEnv, expr.asAggregationWithRef());
+				this.checkAggregationWithRef(localEnv, expr.asAggregationWithRef());
 			}
 			else if (expr.isCmpManyWithRef())
 			{
-				enclosingInstance.checkCmpManyWithRef(localEnv, expr.asCmpManyWithRef());
+				this.checkCmpManyWithRef(localEnv, expr.asCmpManyWithRef());
 			}
 			else if (expr.isExistsWithRef())
 			{
-				enclosingInstance.checkForExprVal(localEnv, expr.asExistsWithRef());
+				this.checkForExprVal(localEnv, expr.asExistsWithRef());
 			}
 			else if (expr.isCountWithRef())
 			{
-				enclosingInstance.checkForExprVal(localEnv, expr.asCountWithRef());
+				this.checkForExprVal(localEnv, expr.asCountWithRef());
 			}
 			else if (expr.isHierarchyExpr())
 			{
-				enclosingInstance.checkHierarchyExpr(localEnv, expr.asHierarchyExpr());
+				this.checkHierarchyExpr(localEnv, expr.asHierarchyExpr());
 			}
 			else
 			{
@@ -307,12 +298,10 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkHierarchyExpr(DataEnv localEnv, HierarchyExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			EnvRef @ref = expr.getEnvRef();
 			// The hierarchy root is recorded as a base reference with iterate set to true, unlike
 			// domain links, which pass false.
-			enclosingInstance.checkLinkExpr(localEnv, LinkExpr.create(@ref, elmevio.odl.intf.types.query.LinkPath.EMPTY), true);
+			this.checkLinkExpr(localEnv, LinkExpr.create(@ref, elmevio.odl.intf.types.query.LinkPath.EMPTY), true);
 
 			var exprKind = expr.getKind();
 
@@ -327,7 +316,7 @@ namespace elmevio.manip.impl.data.helpers
 			int offset = DataEnvHelpers.asLocal(@ref);
 			stackOffset += offset;
 			bool isEnvFree;
-			if (enclosingInstance.isFree(@ref, localEnv))
+			if (this.isFree(@ref, localEnv))
 			{
 				isEnvFree = true;
 			}
@@ -348,7 +337,7 @@ namespace elmevio.manip.impl.data.helpers
 				{
 					env = localEnv;
 				}
-				enclosingInstance.checkValueExpr(localEnv, pathExpr.getPathElem());
+				this.checkValueExpr(localEnv, pathExpr.getPathElem());
 			}
 			else if (exprKind.isLevel())
 			{
@@ -365,8 +354,7 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkAggregationWithRef(DataEnv localEnv, AggregationWithRefExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-			enclosingInstance.checkForExprVal(localEnv, expr.getIter());
+			this.checkForExprVal(localEnv, expr.getIter());
 			// The iteration is pushed only when its for-expression can be resolved through exprs.
 			// Otherwise the inner expression is checked in the unchanged environment, so its stack
 			// indices are read one level lower.
@@ -375,32 +363,29 @@ namespace elmevio.manip.impl.data.helpers
 			{
 				localEnv = DataEnvManip.push(this.schema, localEnv, forExpr, UNKNOWN);
 			}
-			enclosingInstance.checkValueExpr(localEnv, expr.getExpr());
+			this.checkValueExpr(localEnv, expr.getExpr());
 		}
 
 		private void  checkCmpManyWithRef(DataEnv localEnv, CmpManyWithRefExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			// The compared value is checked before the push because it lives in the enclosing
 			// scope. Only the inner expression sees the iteration variable.
-			enclosingInstance.checkValueExpr(localEnv, expr.getValueExpr());
-			enclosingInstance.checkForExprVal(localEnv, expr.getIter());
+			this.checkValueExpr(localEnv, expr.getValueExpr());
+			this.checkForExprVal(localEnv, expr.getIter());
 			
 			ForExpr forExpr = IdHelper.tryGetForExpr(expr.getIter(), exprs);
 			if (forExpr != null)
 			{
 				localEnv = DataEnvManip.push(this.schema, localEnv, forExpr, UNKNOWN);
 			}
-			enclosingInstance.checkValueExpr(localEnv, expr.getExpr());
+			this.checkValueExpr(localEnv, expr.getExpr());
 		}
 
 		private void  checkForExprVal(DataEnv localEnv, ForExprVal val)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			if (val.isForExpr())
 			{
-				enclosingInstance.checkForExpr(localEnv, val.asForExpr());
+				this.checkForExpr(localEnv, val.asForExpr());
 			}
 			else if (val.isRef())
 			{
@@ -414,61 +399,50 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void  checkMultiExpr(DataEnv localEnv, MultiValueExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
-			enclosingInstance.checkExprs(localEnv, expr.getExprs());
+			this.checkExprs(localEnv, expr.getExprs());
 		}
 
 		private void  checkExprs(DataEnv localEnv, ValueExprs vExprs)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			for (int i = 0; i < vExprs.size(); i++)
 			{
-				enclosingInstance.checkValueExpr(localEnv, vExprs.get(i));
+				this.checkValueExpr(localEnv, vExprs.get(i));
 			}
 		}
 
 		private void  checkUnary(DataEnv localEnv, UnaryValueExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
-			enclosingInstance.checkValueExpr(localEnv, expr.getExpr());
+			this.checkValueExpr(localEnv, expr.getExpr());
 		}
 
 		private void  checkCmpMany(DataEnv localEnv, CmpManyExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			// Same ordering as the with-ref variant: the value is checked outside the iteration
 			// and the inner expression inside it.
-			enclosingInstance.checkValueExpr(localEnv, expr.getValueExpr());
-			enclosingInstance.checkForExpr(localEnv, expr.getIter());
+			this.checkValueExpr(localEnv, expr.getValueExpr());
+			this.checkForExpr(localEnv, expr.getIter());
 
 			localEnv = DataEnvManip.push(this.schema, localEnv, expr.getIter(), UNKNOWN);
-			enclosingInstance.checkValueExpr(localEnv, expr.getExpr());
+			this.checkValueExpr(localEnv, expr.getExpr());
 		}
 
 		private void  checkBinaryExpr(DataEnv localEnv, BinaryValueExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
-			enclosingInstance.checkValueExpr(localEnv, expr.getE1());
-			enclosingInstance.checkValueExpr(localEnv, expr.getE2());
+			this.checkValueExpr(localEnv, expr.getE1());
+			this.checkValueExpr(localEnv, expr.getE2());
 		}
 
 		private void  checkAttribute(DataEnv localEnv, AttrValueExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-			
 			var varLocalN = expr.getEnvRef();
-			if (enclosingInstance.isFree(varLocalN, localEnv))
+			if (this.isFree(varLocalN, localEnv))
 			{
 				// Attribute access needs the entity with quantity One, along the attribute's link
 				// path. Non-entity free refs are ignored.
 				bool isEntity = DataEnvHelpers.isEntity(localEnv, varLocalN.getRef());
 				if (isEntity)
 				{
-					enclosingInstance.addVarRef(RemapperKey.createEnvRef(EnvRefKey.create(enclosingInstance.getAbsoluteRef(localEnv, varLocalN.getRef()), false)), expr.getLinkPath());
+					this.addVarRef(RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(localEnv, varLocalN.getRef()), false)), expr.getLinkPath());
 				}
 			}
 		}
@@ -524,27 +498,21 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private void  addVarRef(RemapperKey key, elmevio.odl.intf.types.query.LinkPath linkPath)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
-			enclosingInstance.addRef(ReqRemapperKey.create(key, linkPath, Qty.createOne(), false));
+			this.addRef(ReqRemapperKey.create(key, linkPath, Qty.createOne(), false));
 		}
 
 		private void  addBaseRef(RemapperKey key, elmevio.odl.intf.types.query.LinkPath linkPath, bool allowIterGroup)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
-			enclosingInstance.addRef(ReqRemapperKey.create(key, linkPath, Qty.createMany(), allowIterGroup));
+			this.addRef(ReqRemapperKey.create(key, linkPath, Qty.createMany(), allowIterGroup));
 		}	
 		
 		private void checkAggregation(DataEnv localEnv, AggregationExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-			
 			// The iteration is checked in the outer scope first, then the aggregated expression is
 			// checked with the iteration pushed.
-			enclosingInstance.checkForExpr(localEnv, expr.getIter());
+			this.checkForExpr(localEnv, expr.getIter());
 			localEnv = DataEnvManip.push(this.schema, localEnv, expr.getIter(), EnvIdent.createUnknown());
-			enclosingInstance.checkValueExpr(localEnv, expr.getExpr());
+			this.checkValueExpr(localEnv, expr.getExpr());
 		}
 		
 		#region  Walk
@@ -553,11 +521,10 @@ namespace elmevio.manip.impl.data.helpers
 		///<returns> <code>grid</code> </returns>
 		public virtual RSGrid walkGrid(DataEnv localEnv, RSGrid grid)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			// Resets the hierarchy state so that an earlier walk cannot leave an offset behind.
 			insideHExpr = false;
 			stackOffset = 0;
-			enclosingInstance.checkBaseRef(localEnv, grid.getBaseRef().getQuery());		
+			this.checkBaseRef(localEnv, grid.getBaseRef().getQuery());		
 			return grid;
 		}
 		
@@ -565,10 +532,9 @@ namespace elmevio.manip.impl.data.helpers
 		///<returns> <code>chart</code> </returns>
 		public virtual RSChart walkChart(DataEnv env, RSChart chart)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			insideHExpr = false;
 			stackOffset = 0;
-			enclosingInstance.checkBaseRef(env, chart.getBaseRef().getQuery());
+			this.checkBaseRef(env, chart.getBaseRef().getQuery());
 			return chart;
 		}								
 
@@ -580,11 +546,9 @@ namespace elmevio.manip.impl.data.helpers
 		///</summary>
 		private void checkForExpr(DataEnv localEnv, ForExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-			
 			if (expr.isForEntity())
 			{
-				enclosingInstance.checkForEntity(localEnv, expr.asForEntity());
+				this.checkForEntity(localEnv, expr.asForEntity());
 			}
 			else if (expr.isForJoin())
 			{
@@ -594,11 +558,11 @@ namespace elmevio.manip.impl.data.helpers
 			}
 			else if (expr.isGroupBy())
 			{
-				enclosingInstance.checkGroupBy(localEnv, expr.asGroupBy());
+				this.checkGroupBy(localEnv, expr.asGroupBy());
 			}
 			else if (expr.isIterGroup())
 			{
-				enclosingInstance.checkIterGroup(localEnv, expr.asIterGroup());
+				this.checkIterGroup(localEnv, expr.asIterGroup());
 			}
 			else if (expr.isError())
 			{
@@ -612,35 +576,31 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void checkGroupBy(DataEnv localEnv, GroupByExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			// The iteration is checked in the outer environment. The group items see the iteration
 			// pushed, while the filter sees the group-by itself pushed onto the original
 			// environment, not onto groupEnv.
 			ForExpr iter = ForExprHelpers.toForExpr(expr.getIter());
-			enclosingInstance.checkForExpr(localEnv, iter);
+			this.checkForExpr(localEnv, iter);
 			DataEnv groupEnv = DataEnvManip.push(this.schema, localEnv, iter, elmevio.odl.intf.types.query.EnvIdent.createUnknown());
-			enclosingInstance.checkGroupItems(groupEnv, expr.getGroupItems());
+			this.checkGroupItems(groupEnv, expr.getGroupItems());
 
 			DataEnv folioEnv = DataEnvManip.push(this.schema, localEnv, elmevio.odl.intf.types.query.ForExpr.createGroupBy(expr), elmevio.odl.intf.types.query.EnvIdent.createUnknown());
-			enclosingInstance.checkValueExpr(folioEnv, expr.getFilter());
+			this.checkValueExpr(folioEnv, expr.getFilter());
 		}
 
 		private void checkGroupItems(DataEnv localEnv, GroupItems items)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			for (int i = 0; i < items.size(); i++)
 			{
-				enclosingInstance.checkGroupItem(localEnv, items.get(i));
+				this.checkGroupItem(localEnv, items.get(i));
 			}
 		}
 
 		private void checkGroupItem(DataEnv localEnv, GroupItem item)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			if (item.isExpr())
 			{
-				enclosingInstance.checkValueExpr(localEnv, item.asExpr());
+				this.checkValueExpr(localEnv, item.asExpr());
 			}
 			else if (item.isEntity())
 			{
@@ -654,20 +614,18 @@ namespace elmevio.manip.impl.data.helpers
 
 		private void checkIterGroup(DataEnv localEnv, IterGroupExpr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			// Only a free ref to a group is recorded, always with quantity Many and iterate-group
 			// allowed. The filter is still checked in every case.
-			if (enclosingInstance.isFree(localEnv, expr.getRef()))
+			if (this.isFree(localEnv, expr.getRef()))
 			{
 				bool isGroup = elmevio.manip.impl.common.helpers.DataEnvHelpers.isGroup(localEnv, expr.getRef());
 				if (isGroup)
 				{
-					enclosingInstance.addBaseRef(RemapperKey.createIterGroup(enclosingInstance.getAbsoluteRef(localEnv, expr.getRef())), elmevio.odl.intf.types.query.LinkPath.EMPTY, true);
+					this.addBaseRef(RemapperKey.createIterGroup(this.getAbsoluteRef(localEnv, expr.getRef())), elmevio.odl.intf.types.query.LinkPath.EMPTY, true);
 				}
 			}
 			DataEnv groupEnv = DataEnvManip.push(this.schema, localEnv, ForExpr.createIterGroup(expr), EnvIdent.createUnknown());
-			enclosingInstance.checkValueExpr(groupEnv, expr.getFilter());
+			this.checkValueExpr(groupEnv, expr.getFilter());
 		}
 
 		/// <returns> true daca <code>ref</code> este tip LOCAL indexeaza in 
@@ -675,7 +633,6 @@ namespace elmevio.manip.impl.data.helpers
 		/// </returns>
 		private bool isFree(EnvRef @ref, DataEnv localEnv)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			bool result;
 			EnvRefKind refKind = @ref.getRef();
 			if (refKind.isParam())
@@ -684,7 +641,7 @@ namespace elmevio.manip.impl.data.helpers
 			}
 			else if (refKind.isLocal())
 			{
-				result = enclosingInstance.isFree(localEnv, refKind.asLocal().getStackIx());
+				result = this.isFree(localEnv, refKind.asLocal().getStackIx());
 			}
 			else
 			{
@@ -716,50 +673,46 @@ namespace elmevio.manip.impl.data.helpers
 		/// </summary>
 		private void checkBaseRef(DataEnv localEnv, RSQueryBaseRef query)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			// The sort order is checked with the base iteration pushed, since the sort keys refer
 			// to its rows.
 			ForExpr iter = query.getExpr().getIter();
-			enclosingInstance.checkForExpr(localEnv, iter);
+			this.checkForExpr(localEnv, iter);
 
 			DataEnv orderEnv = DataEnvManip.push(this.schema, localEnv, iter, EnvIdent.createUnknown());
-			enclosingInstance.checkSortOrder(orderEnv, query.getExpr().getSortOrder());
+			this.checkSortOrder(orderEnv, query.getExpr().getSortOrder());
 		}
 
 		private void checkSortOrder(DataEnv localEnv, SortOrder order)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			for (int i = 0; i < order.size(); i++)
 			{
-				enclosingInstance.checkValueExpr(localEnv, order.get(i).getExpr().getExpr());
+				this.checkValueExpr(localEnv, order.get(i).getExpr().getExpr());
 			}
 		}
 
 		private void checkForEntity(DataEnv localEnv, ForEntity entity)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			DomainExpr domainExpr = entity.getDomain();
 
 			if (domainExpr.isAll())
 			{
 				// A domain over all entities may be regrouped only when no iteration has been
 				// pushed yet, that is, when the local stack has the same size as the outer env.
-				bool allowIterGroup = enclosingInstance.getSize(localEnv) == enclosingInstance.getEnvSize();
-				enclosingInstance.addBaseRef(RemapperKey.createDomainAll((domainExpr.asAll()).getEntityName()), elmevio.odl.intf.types.query.LinkPath.EMPTY, allowIterGroup);
+				bool allowIterGroup = this.getSize(localEnv) == this.getEnvSize();
+				this.addBaseRef(RemapperKey.createDomainAll((domainExpr.asAll()).getEntityName()), elmevio.odl.intf.types.query.LinkPath.EMPTY, allowIterGroup);
 			}
 			else if (domainExpr.isWhere())
 			{
-				enclosingInstance.checkValueExpr(localEnv, (domainExpr.asWhere()).getCondition());
+				this.checkValueExpr(localEnv, (domainExpr.asWhere()).getCondition());
 			}
 			else if (domainExpr.isUserFunct())
 			{
 				UserFunct uf = domainExpr.asUserFunct();
-				enclosingInstance.checkExprs(localEnv, uf.getArgs());
+				this.checkExprs(localEnv, uf.getArgs());
 			}
 			else if (domainExpr.isLink())
 			{
-				enclosingInstance.checkLinkExpr(localEnv, entity.getDomain().asLink(), false);
+				this.checkLinkExpr(localEnv, entity.getDomain().asLink(), false);
 			}
 			else
 			{
@@ -768,13 +721,11 @@ namespace elmevio.manip.impl.data.helpers
 
 			// The filter sees the entity variable pushed, while the domain was checked without it.
 			localEnv = DataEnvManip.push(this.schema, localEnv, entity, EnvIdent.createUnknown());
-			enclosingInstance.checkValueExpr(localEnv, entity.getFilter().getExpr());
+			this.checkValueExpr(localEnv, entity.getFilter().getExpr());
 		}
 
 		private void checkLinkExpr(DataEnv localEnv, LinkExpr link, bool iterate)
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			var o = link.getEnvRef();
 			var refKind = o.getRef();
 
@@ -786,7 +737,7 @@ namespace elmevio.manip.impl.data.helpers
 			}
 			else if (refKind.isLocal())
 			{
-				free = enclosingInstance.isFree(localEnv, refKind.asLocal().getStackIx());
+				free = this.isFree(localEnv, refKind.asLocal().getStackIx());
 			}
 			else
 			{
@@ -800,10 +751,9 @@ namespace elmevio.manip.impl.data.helpers
 			{
 				if (free)
 				{
-					ContextCutVisitor enclosingInstance1 = this;
 					// Same rule as for domain-all: iterate-group is allowed only at the outermost
 					// level, where the local stack size equals the outer env size.
-					enclosingInstance1.addBaseRef(RemapperKey.createEnvRef(EnvRefKey.create(enclosingInstance.getAbsoluteRef(localEnv, refKind), iterate)), path, enclosingInstance.getSize(localEnv) == enclosingInstance.getEnvSize());
+					this.addBaseRef(RemapperKey.createEnvRef(EnvRefKey.create(this.getAbsoluteRef(localEnv, refKind), iterate)), path, this.getSize(localEnv) == this.getEnvSize());
 				}
 			}
 		}
@@ -821,10 +771,9 @@ namespace elmevio.manip.impl.data.helpers
 		///<returns>iter</returns>
 		public virtual RSIter walkIter(DataEnv localEnv, RSIter iter)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			insideHExpr = false;
 			stackOffset = 0;
-			enclosingInstance.checkBaseRef(localEnv, iter.getBaseRef().getQuery());
+			this.checkBaseRef(localEnv, iter.getBaseRef().getQuery());
 			return iter;
 		}		
 		
@@ -835,19 +784,16 @@ namespace elmevio.manip.impl.data.helpers
 		/// is globalized</returns>
 		public virtual Expr walkExpr(DataEnv localEnv, DataEnv folioEnv, Expr expr)
 		{
-			ContextCutVisitor enclosingInstance = this;
 			// Resets the hierarchy state before checking. The expression itself is returned
 			// unchanged, and only keys is updated.
 			insideHExpr = false;
 			stackOffset = 0;
-			enclosingInstance.checkExpr(localEnv, folioEnv, expr);
+			this.checkExpr(localEnv, folioEnv, expr);
 			return expr;
 		}
 		#endregion
 		private void addRef(ReqRemapperKey newReq) 
 		{
-			ContextCutVisitor enclosingInstance = this;
-
 			ReqRemapperKey old = keys.tryGet(newReq.getKey().ToString());
 
 			if (old == null)
@@ -869,7 +815,7 @@ namespace elmevio.manip.impl.data.helpers
 			
 			// When the key is new, old was set to newReq just above, so the common prefix is
 			// newReq's own path and the path stays unchanged.
-			elmevio.odl.intf.types.query.LinkPath newPath = enclosingInstance.findSmallestAncessor(old, newReq);
+			elmevio.odl.intf.types.query.LinkPath newPath = this.findSmallestAncessor(old, newReq);
 			newReq = newReq.setCutLink(newPath);
 			keys = keys.put(newReq.getKey().ToString(), newReq);
 		}

@@ -46,7 +46,6 @@ namespace elmevio.manip.impl.shape.impl
 		/// </summary>
 		public virtual void map(ManipShape shape)
 		{
-            ShapeApplier shapeApplier = this;
 			int count = shape.size();
             // This initial value is always overwritten inside the loop; with an empty shape
             // nothing is remapped.
@@ -57,7 +56,7 @@ namespace elmevio.manip.impl.shape.impl
 				mapper = getMapper(action);
 				// Page breaks live only in main content, so header and footer edits must leave
 				// them untouched. MappingWalker.map throws on header or footer contexts.
-				if (shapeApplier.isMainContentAction(action))
+				if (this.isMainContentAction(action))
 				{
 					breaks = PageBreaksRemapper.remap(breaks, mapper);
 				}

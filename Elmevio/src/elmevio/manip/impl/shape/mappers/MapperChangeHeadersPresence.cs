@@ -33,12 +33,11 @@ namespace elmevio.manip.impl.shape.mappers {
         }
         
         public virtual RSCaret map(RSCaret caret) {
-            MapperChangeHeadersPresence my = this;
             RSCaret result;
             {
                 // Carets in main content get null here and stay put. A caret in a header or footer
                 // moves to the start of the matching header or footer in newRS.
-                RSCaret newCaret = this.tryFigureHeadersCaret(caret.getPrefix().getKind(), my.newRS, my.pagesCount);
+                RSCaret newCaret = this.tryFigureHeadersCaret(caret.getPrefix().getKind(), this.newRS, this.pagesCount);
                 RSCaret chosen;
                 if (newCaret != null) {
                     chosen = newCaret;
@@ -51,7 +50,6 @@ namespace elmevio.manip.impl.shape.mappers {
         }
         
         private RSCaret tryFigureHeadersCaret(ReportElemPtr oldCaretKind, ReportSchema newRS, int pagesCount) {
-            MapperChangeHeadersPresence my = this;
             RSCaret result;
             if (oldCaretKind.isMainContent()) {
                 result = null;
@@ -68,7 +66,7 @@ namespace elmevio.manip.impl.shape.mappers {
                 ReportElemPtr newCaretKind = this.wrap(newKind, oldCaretKind);
                 // The old position inside the content cannot carry over to a different header, so
                 // the caret resets to the beginning.
-                result = my.getStartCaret(newRS, newCaretKind);
+                result = this.getStartCaret(newRS, newCaretKind);
             }
             return result;
         }
@@ -104,7 +102,6 @@ namespace elmevio.manip.impl.shape.mappers {
         /// newRS now has one.
         /// </summary>
         private HeadersPtr figureHeadersCaretKind(HeadersPtr curCaretKind, ReportSchema rs, int pagesCount) {
-            MapperChangeHeadersPresence my = this;
             int lastPageNo = pagesCount - 1;
             int pageNo = this.getPageNumber(curCaretKind, lastPageNo);
             HeadersPtr result;

@@ -46,9 +46,8 @@ namespace elmevio.manip.impl.shape.mappers {
         /// non-grid lines at that position are an internal error.
         /// </summary>
         private RSLinePtr mapToplevel(RSLinePtr pBr) {
-            MapperGridColsAdd my = this;
             RSLinePtr result;
-            if (pBr.getPos() != my.pos) {
+            if (pBr.getPos() != this.pos) {
                 result = pBr;
             } else {
                 LineType lP = pBr.getLine();

@@ -86,7 +86,6 @@ namespace elmevio.manip.impl.shape.mappers {
         }
         
         public virtual RSCaret map(RSCaret caret) {
-            MapperGridColsCut my = this;
             RSCaret result;
             {
                 RSReportContPtr prefix = caret.getPrefix();
@@ -109,7 +108,7 @@ namespace elmevio.manip.impl.shape.mappers {
                             ix = this.ixCB - 1;
                         }
                         gridEdge = gridEdge.setCol(ix);
-                        RSContent content = my.getEdgeContent(gridEdge.getRow());
+                        RSContent content = this.getEdgeContent(gridEdge.getRow());
                         caret = caret.setSufix(CaretHelper.createSuffixAtBeginOfContent(content));
                         caret = caret.setPrefix(ContextHelper.addEdge(this.context, contEdge.setElemEdge(RSContentElemEdge.createGrid(gridEdge))));
                     } else if (edgeCol > this.ixCE) {
@@ -133,7 +132,6 @@ namespace elmevio.manip.impl.shape.mappers {
         /// column 0 after the cut. Otherwise it is column ixCB - 1, which keeps its index.
         /// </summary>
         private RSContent getEdgeContent(RSIterEdge edge) {
-            MapperGridColsCut my = this;
             RSGridHeader rowHeaderOk = null;
             int edgeCol;
             if (this.ixCB == 0) {
@@ -143,24 +141,24 @@ namespace elmevio.manip.impl.shape.mappers {
             }
             RSContent result;
             if (edge.isDetail()) {
-                result = my.grid.getColumns().get(edgeCol).getDetail().getContent();
+                result = this.grid.getColumns().get(edgeCol).getDetail().getContent();
             } else {
                 if (edge.isHeader()) {
-                    rowHeaderOk = my.grid.tryGetNormalHeader();
+                    rowHeaderOk = this.grid.tryGetNormalHeader();
                 } else if (edge.isPageHeader()) {
-                    if (my.grid.tryGetPageHeader() == null) {
+                    if (this.grid.tryGetPageHeader() == null) {
                         rowHeaderOk = null;
                     } else {
-                        rowHeaderOk = my.grid.tryGetPageHeader().getHeader();
+                        rowHeaderOk = this.grid.tryGetPageHeader().getHeader();
                     }
                 } else if (edge.isPageFooter()) {
-                    if (my.grid.tryGetPageFooter() == null) {
+                    if (this.grid.tryGetPageFooter() == null) {
                         rowHeaderOk = null;
                     } else {
-                        rowHeaderOk = my.grid.tryGetPageFooter().getHeader();
+                        rowHeaderOk = this.grid.tryGetPageFooter().getHeader();
                     }
                 } else if (edge.isFooter()) {
-                    rowHeaderOk = my.grid.tryGetNormalFooter();
+                    rowHeaderOk = this.grid.tryGetNormalFooter();
                 } else {
                     throw ManipErrors.inconsistentSchema();
                 }

@@ -59,7 +59,6 @@ namespace elmevio.manip.impl.shape.mappers
 		/// </summary>
 		private RSLinePtr tryMapBreak(RSLinePtr pbreak, RSContentPtr ptr)
 		{
-			MappingWalker walker = this;
             RSLinePtr r;
 			if (ptr.size() == 0)
 			{
@@ -81,17 +80,17 @@ namespace elmevio.manip.impl.shape.mappers
                     ///we look at the type we need to get, and perform the mapping and return this changed type
 					if (type.isGridLine())
 					{
-                        lineType = walker.mapGrid(type.asGridLine(), elemEdge, tail);
+                        lineType = this.mapGrid(type.asGridLine(), elemEdge, tail);
 						r = pbreak.setLine(lineType);
 					}
 					else if (type.isTableLine())
 					{
-						lineType = walker.mapTable(type.asTableLine(), elemEdge, tail);
+						lineType = this.mapTable(type.asTableLine(), elemEdge, tail);
 						r = pbreak.setLine(lineType);
 					}
 					else if (type.isIterLine())
 					{
-						lineType = walker.mapIter(type.asIterLine(), elemEdge, tail);
+						lineType = this.mapIter(type.asIterLine(), elemEdge, tail);
 						r = pbreak.setLine(lineType);
 					}
 					else
@@ -121,7 +120,6 @@ namespace elmevio.manip.impl.shape.mappers
 
 		private LineType mapGrid(RowLinePtr ptr, RSContentElemEdge elemEdge, RSContentPtr tail)
 		{
-			MappingWalker walker = this;
 			ManipErrors.checkData(elemEdge.isGrid());
 			RSGridEdge edge = elemEdge.asGrid();
             RSIterEdge row = edge.getRow();
@@ -131,7 +129,7 @@ namespace elmevio.manip.impl.shape.mappers
 			if (row.isDetail())
 			{
                 int colIx = edge.getCol();
-				rowLine = walker.map(ptr, (java.lang.Integer) null, colIx, tail);
+				rowLine = this.map(ptr, (java.lang.Integer) null, colIx, tail);
 			}
 			else if (row.isHeader() || row.isFooter() || row.isPageHeader() || row.isPageFooter())
 			{
@@ -147,12 +145,11 @@ namespace elmevio.manip.impl.shape.mappers
 
 		private LineType mapTable(RowLinePtr ptr, RSContentElemEdge elemEdge, RSContentPtr tail)
 		{
-			MappingWalker walker = this;
 			ManipErrors.checkData(elemEdge.isTable());
             RSTableEdge edge = elemEdge.asTable();
             int rowIx = edge.getRow();
             int colIx = edge.getCol();
-            RowLinePtr rowLine = walker.map(ptr, new java.lang.Integer(rowIx), colIx, tail);
+            RowLinePtr rowLine = this.map(ptr, new java.lang.Integer(rowIx), colIx, tail);
             LineType r = LineType.createTableLine(rowLine);
 			return r;
 		}
@@ -164,7 +161,6 @@ namespace elmevio.manip.impl.shape.mappers
 		/// </summary>
 		private RowLinePtr map(RowLinePtr linePtr, java.lang.Integer rowIxOrNull, int colIx, RSContentPtr ptr)
 		{
-			MappingWalker walker = this;
             RowLinePtr r;
 			if (linePtr.isInsideRow())
 			{
@@ -175,7 +171,7 @@ namespace elmevio.manip.impl.shape.mappers
 					RSLinePtrOption option = options.get(colIx);
 					if (option.isLine())
 					{
-						RSLinePtr line = walker.tryMapBreak(option.asLine(), ptr);
+						RSLinePtr line = this.tryMapBreak(option.asLine(), ptr);
 						RSLinePtrOption mappedOption;
 						if (line == null)
 						{
@@ -215,8 +211,7 @@ namespace elmevio.manip.impl.shape.mappers
 
 		private LineType mapIter(IterLinePtr linePtr, RSContentElemEdge elemEdge, RSContentPtr ptr)
 		{
-			MappingWalker walker = this;
-            RSLinePtr p = walker.tryMapBreak(linePtr.getPos(), ptr);
+            RSLinePtr p = this.tryMapBreak(linePtr.getPos(), ptr);
             LineType r;
 			// When the inner mapping yields null, the original iterator line is kept rather than
 			// cleared, unlike the None used for row columns.

@@ -145,13 +145,11 @@ public class BorderStyleJoiner{
 	/// but still yield a null thickness.
 	/// </summary>
 	public virtual void joinBordersAttr(RSBorderLine line){
-	      BorderStyleJoiner joiner = this;
-		     
               // line is dereferenced below, so a null line throws here rather than being treated
               // as mixed.
-              joiner.joinColor(line);
-              joiner.joinLineStyle(line);
-              joiner.joinThickness(line);
+              this.joinColor(line);
+              this.joinLineStyle(line);
+              this.joinThickness(line);
 
             
 	}

@@ -31,10 +31,9 @@ namespace elmevio.manip.impl.structmanip.mappers {
         /// outside this context and pos are returned unchanged.
         /// </summary>
         public virtual RSCaret map(RSCaret caret) {            
-            CaretMapperAfterParOptimizer me = this;
             int done = l;
             int textLen = 0;
-            RSCaretElemPar carElemPar = me.tryGetCaretElemPar(caret);
+            RSCaretElemPar carElemPar = this.tryGetCaretElemPar(caret);
             if (carElemPar == null) {
                 return caret;
             } else {
@@ -50,11 +49,11 @@ namespace elmevio.manip.impl.structmanip.mappers {
                     // Loops while element t is text with the same font as element done. textLen
                     // collects the length of the merged texts that lie before the caret.
                     while (t < par.getElems().size() && (t <= max && (par.getElems().get(done).getKind().isText() && (par.getElems().get(t).getKind().isText() && par.getElems().get(t).getFont().eq(font))))) {
-                        textLen = me.updateTextLen(carElemPar, textLen, t);
+                        textLen = this.updateTextLen(carElemPar, textLen, t);
                         t++;
                     }
-                    carElemPar = me.updateSingleCaretElem(carElemPar, done, t, textLen);
-                    caret = me.updateCaret(caret, carElemPar);
+                    carElemPar = this.updateSingleCaretElem(carElemPar, done, t, textLen);
+                    caret = this.updateCaret(caret, carElemPar);
                     return caret;
                 }
             }
@@ -72,7 +71,6 @@ namespace elmevio.manip.impl.structmanip.mappers {
         /// inside the run lands on element l, offset by the length of the text before it.
         /// </summary>
         RSCaretElemPar updateSingleCaretElem(RSCaretElemPar carElemPar, int l, int r, int textLen) {         
-            CaretMapperAfterParOptimizer me = this;
             if (carElemPar != null) {               
                 if (carElemPar.getParPos() >= l) {
                     int parPosOffset = 0;
@@ -85,7 +83,7 @@ namespace elmevio.manip.impl.structmanip.mappers {
                         charOffset = textLen;
                     }
                     if ((parPosOffset != 0) || (charOffset != 0)) {
-                        carElemPar = me.updateCaretElem(carElemPar, parPosOffset, charOffset);
+                        carElemPar = this.updateCaretElem(carElemPar, parPosOffset, charOffset);
                     }
                 }
             }
@@ -114,11 +112,10 @@ namespace elmevio.manip.impl.structmanip.mappers {
         }
 
         RSCaretElemPar tryGetCaretElemPar(RSCaret car) {            
-            CaretMapperAfterParOptimizer me = this;
             if (car == null) {
                 return null;
             } else if (ContextComparator.isSame(car.getPrefix(), context)) {
-                return me.tryGetCaretElemPar(car.getSufix());
+                return this.tryGetCaretElemPar(car.getSufix());
             } else {
                 return null;
             }

@@ -21,12 +21,11 @@ namespace elmevio.manip.impl.structmanip.mappers {
         /// selection passes through unchanged.
         /// </summary>
         public virtual RSCondSel tryMap(RSCondSel selOrNull) {            
-            MapperChartIntoGridCond me = this;
             if (selOrNull == null) {
                 return null;
             } else if (selOrNull.isNormal()) {
                 RSNormalCondSel sel = selOrNull.asNormal();
-                return me.mapNormal(sel);
+                return this.mapNormal(sel);
             } else if (selOrNull.isGrid() || selOrNull.isTable() || selOrNull.isIter() || selOrNull.isGridCells()) {
                 return selOrNull;
             } else {

@@ -23,18 +23,17 @@ namespace elmevio.manip.impl.structmanip.mappers {
         }
         
         public virtual RSCondSel tryMap(RSCondSel selOrNull) {            
-            MapperCutGridCond me = this;
             if (selOrNull == null) {
                 return null;
             } else if (selOrNull.isNormal()) {
                 RSNormalCondSel sel = selOrNull.asNormal();
-                return me.tryMapNormal(sel);
+                return this.tryMapNormal(sel);
             } else if (selOrNull.isGrid()) {
                 RSGridCondSel sel = selOrNull.asGrid();
                 if (sel.getPos() != pos) {
                     return null;
                 }
-                RSGridCondSel gridCondSel = me.tryMapGrid(sel.getBegin(), sel.getEnd());
+                RSGridCondSel gridCondSel = this.tryMapGrid(sel.getBegin(), sel.getEnd());
                 if (gridCondSel == null) {
                     return null;
                 } else {
@@ -45,7 +44,7 @@ namespace elmevio.manip.impl.structmanip.mappers {
                 if (sel.getPos() != pos) {
                     return null;
                 }
-                RSGridCondSel gridCondSel = me.tryMapGrid(sel.getBegin(), sel.getEnd());
+                RSGridCondSel gridCondSel = this.tryMapGrid(sel.getBegin(), sel.getEnd());
                 if (gridCondSel == null) {
                     return null;
                 } else {
@@ -90,7 +89,6 @@ namespace elmevio.manip.impl.structmanip.mappers {
         }
 
         RSCondSel tryMapNormal(RSNormalCondSel sel) {            
-            MapperCutGridCond me = this;
             int beginPos = sel.getBegin().getPos();
             int endPos = sel.getEnd().getPos();
             RSIterRow bRow = begin.getRow();
@@ -101,7 +99,7 @@ namespace elmevio.manip.impl.structmanip.mappers {
                 return null;
             }
             if (beginPos == pos) {
-                RSIterRow gridRow = me.getGridRow(sel.getBegin());
+                RSIterRow gridRow = this.getGridRow(sel.getBegin());
                 if (SelCompare.isGreater(gridRow, end.getRow())) {
                     return null;
                 }
@@ -112,7 +110,7 @@ namespace elmevio.manip.impl.structmanip.mappers {
                 }
             }
             if (endPos == pos) {
-                RSIterRow gridRow = me.getGridRow(sel.getEnd());
+                RSIterRow gridRow = this.getGridRow(sel.getEnd());
                 if (SelCompare.isLess(gridRow, begin.getRow())) {
                     return null;
                 }

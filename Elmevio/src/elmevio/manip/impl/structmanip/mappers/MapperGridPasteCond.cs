@@ -25,7 +25,6 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			MapperGridPasteCond tempVar = this;
 			if (selOrNull == null)
 			{
 				return null;
@@ -38,11 +37,11 @@ namespace elmevio.manip.impl.structmanip.mappers
 			{
 				// Grid and grid-cells selections share RSGridCondSel, so one mapGrid serves both,
 				// and each result is rewrapped in its own kind.
-				return RSCondSel.createGrid(tempVar.mapGrid(selOrNull.asGrid()));
+				return RSCondSel.createGrid(this.mapGrid(selOrNull.asGrid()));
 			}
 			else if (selOrNull.isGridCells())
 			{
-				return RSCondSel.createGridCells(tempVar.mapGrid(selOrNull.asGridCells()));
+				return RSCondSel.createGridCells(this.mapGrid(selOrNull.asGridCells()));
 			}
 			else
 			{
@@ -52,13 +51,12 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSGridCondSel mapGrid(RSGridCondSel gridSel)
 		{
-			MapperGridPasteCond tempVar = this;
 			// Only the grid that received the paste is touched. Column indices of grids at other
 			// positions stay valid.
-			if (gridSel.getPos() == tempVar.pos)
+			if (gridSel.getPos() == this.pos)
 			{
-				RSGridSelPtr begin = tempVar.mapBeginGridPtr(gridSel.getBegin());
-				RSGridSelPtr end = tempVar.mapEndGridPtr(gridSel.getEnd());
+				RSGridSelPtr begin = this.mapBeginGridPtr(gridSel.getBegin());
+				RSGridSelPtr end = this.mapEndGridPtr(gridSel.getEnd());
 				gridSel = gridSel.setBegin(begin);
 				gridSel = gridSel.setEnd(end);
 			}

@@ -20,14 +20,13 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			MapperGroupByCondInside tempVar = this;
 			if (selOrNull == null)
 			{
 				return null;
 			}
 			else
 			{
-				return tempVar.tryMapSel(selOrNull);
+				return this.tryMapSel(selOrNull);
 			}
 		}
 		

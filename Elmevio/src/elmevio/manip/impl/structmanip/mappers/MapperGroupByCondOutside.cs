@@ -20,33 +20,31 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			MapperGroupByCondOutside tempVar = this;
 			if (selOrNull == null)
 			{
 				return null;
 			}
 			else
 			{
-				return tempVar.tryMapSel(selOrNull);
+				return this.tryMapSel(selOrNull);
 			}
 		}
 		
 		private RSCondSel tryMapSel(RSCondSel sel)
 		{
-			MapperGroupByCondOutside tempVar = this;
 			if (sel.isNormal())
 			{
 				RSNormalCondSel normalSel = sel.asNormal();
 				// Normal selections are kept, but either endpoint that sat on the grouped element
 				// is moved to its detail row.
-				return RSCondSel.mkNormal(tempVar.mapSelPtr(normalSel.getBegin()), tempVar.mapSelPtr(normalSel.getEnd()));
+				return RSCondSel.mkNormal(this.mapSelPtr(normalSel.getBegin()), this.mapSelPtr(normalSel.getEnd()));
 			}
 			else if (sel.isGrid())
 			{
 				RSGridCondSel gridSel = sel.asGrid();
 				// Grid, iter and grid-cells selections on the grouped element reach the final null
 				// and are dropped. Those elsewhere are kept as they are.
-				if (gridSel.getPos() != tempVar.pos)
+				if (gridSel.getPos() != this.pos)
 				{
 					return sel;
 				}
@@ -58,7 +56,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			else if (sel.isIter())
 			{
 				RSIterCondSel iterSel = sel.asIter();
-				if (iterSel.getPos() != tempVar.pos)
+				if (iterSel.getPos() != this.pos)
 				{
 					return sel;
 				}
@@ -66,7 +64,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 			else if (sel.isGridCells())
 			{
 				RSGridCondSel gridSel = sel.asGridCells();
-				if (gridSel.getPos() != tempVar.pos)
+				if (gridSel.getPos() != this.pos)
 				{
 					return sel;
 				}
@@ -80,8 +78,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSSelPtr mapSelPtr(RSSelPtr ptr)
 		{
-			MapperGroupByCondOutside tempVar = this;
-			if (ptr.getPos() == tempVar.pos)
+			if (ptr.getPos() == this.pos)
 			{
 				// The element at pos now behaves as an iteration, so the pointer targets its
 				// detail grid row.

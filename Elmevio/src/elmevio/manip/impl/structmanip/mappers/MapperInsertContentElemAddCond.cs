@@ -32,24 +32,23 @@ namespace elmevio.manip.impl.structmanip.mappers
 		public virtual RSCondSel tryMap(RSCondSel sel)
 		{
 			
-			MapperInsertContentElemAddCond tempVar = this;
 			if (sel.isNormal())
 			{
-				return RSCondSel.createNormal(tempVar.mapNormal(sel.asNormal()));
+				return RSCondSel.createNormal(this.mapNormal(sel.asNormal()));
 			}
 			else if (sel.isGrid())
 			{
-                return RSCondSel.createGrid(tempVar.mapGrid(sel.asGrid()));
+                return RSCondSel.createGrid(this.mapGrid(sel.asGrid()));
 
 			}
 			else if (sel.isGridCells())
 			{
-				return RSCondSel.createGridCells(tempVar.mapGrid(sel.asGridCells()));
+				return RSCondSel.createGridCells(this.mapGrid(sel.asGridCells()));
 			}
 
             else if (sel.isTable())
 			{
-                return RSCondSel.createTable(tempVar.mapTable(sel.asTable()));
+                return RSCondSel.createTable(this.mapTable(sel.asTable()));
 
 			}
 			else if (sel.isIter())
@@ -94,7 +93,6 @@ namespace elmevio.manip.impl.structmanip.mappers
 		{
 
 
-            MapperInsertContentElemAddCond tempVar = this;
     		// pos is the document index of the last pasted element. For example, with offset 4 and
     		// 3 pasted elements, pos is 6.
     		int pos = contentPosOffset + pasteContent.getElems().size() - 1;
@@ -105,13 +103,13 @@ namespace elmevio.manip.impl.structmanip.mappers
     		{
     			return end;
     		}
-    		if (!tempVar.isPar(content.getElems().get(pos + 1)))
+    		if (!this.isPar(content.getElems().get(pos + 1)))
     		{
     			return end;
     		}
     		if (pasteElem.isPar())
     		{
-    			return tempVar.mapEndPtr(end, pasteElem.asPar());
+    			return this.mapEndPtr(end, pasteElem.asPar());
     		}
     		else if (pasteElem.isTable() || pasteElem.isGrid() || pasteElem.isIter() || pasteElem.isPageBr() || pasteElem.isChart())
     		{
@@ -125,7 +123,6 @@ namespace elmevio.manip.impl.structmanip.mappers
 
 		private RSSelPtr mapEndPtr(RSSelPtr end, RSPar par)
 		{
-			MapperInsertContentElemAddCond tempVar = this;
 			RSSelElemPtr elemPtr = end.getElemPtr();
 			if (elemPtr.isPar())
 			{
@@ -135,7 +132,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 				// offsets.
 				if (parPtr.isParEnd())
 				{
-					return end.setElemPtr(RSSelElemPtr.createPar(tempVar.getNewEndPtr(par)));
+					return end.setElemPtr(RSSelElemPtr.createPar(this.getNewEndPtr(par)));
 				}
 				else if (parPtr.isTextElem() || parPtr.isOtherElem())
 				{

@@ -23,30 +23,29 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			MapperInsertContentElemCond tempVar = this;
 			if (selOrNull == null)
 			{
 				return null;
 			}
 			else if (selOrNull.isGrid())
 			{
-				return RSCondSel.createGrid(tempVar.mapGrid(selOrNull.asGrid()));
+				return RSCondSel.createGrid(this.mapGrid(selOrNull.asGrid()));
 			}
 			else if (selOrNull.isGridCells())
 			{
-				return RSCondSel.createGridCells(tempVar.mapGrid(selOrNull.asGridCells()));
+				return RSCondSel.createGridCells(this.mapGrid(selOrNull.asGridCells()));
 			}
 			else if (selOrNull.isIter())
 			{
-				return RSCondSel.createIter(tempVar.mapIter(selOrNull.asIter()));
+				return RSCondSel.createIter(this.mapIter(selOrNull.asIter()));
 			}
 			else if (selOrNull.isNormal())
 			{
-				return RSCondSel.createNormal(tempVar.mapNormal(selOrNull.asNormal()));
+				return RSCondSel.createNormal(this.mapNormal(selOrNull.asNormal()));
 			}
 			else if (selOrNull.isTable())
 			{
-				return RSCondSel.createTable(tempVar.mapTable(selOrNull.asTable()));
+				return RSCondSel.createTable(this.mapTable(selOrNull.asTable()));
 			}
 			else
 			{
@@ -56,18 +55,16 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSNormalCondSel mapNormal(RSNormalCondSel sel)
 		{
-			MapperInsertContentElemCond tempVar = this;
-			sel = sel.setBegin(tempVar.mapNormalPtr(sel.getBegin()));
-			sel = sel.setEnd(tempVar.mapNormalPtr(sel.getEnd()));
+			sel = sel.setBegin(this.mapNormalPtr(sel.getBegin()));
+			sel = sel.setEnd(this.mapNormalPtr(sel.getEnd()));
 			return sel;
 		}
 		
 		private RSSelPtr mapNormalPtr(RSSelPtr ptr)
 		{
-			MapperInsertContentElemCond tempVar = this;
 			// The test uses >=, so a selection that started exactly at pos follows its element to
 			// pos+1 instead of landing on the inserted one.
-			if (ptr.getPos() >= tempVar.pos)
+			if (ptr.getPos() >= this.pos)
 			{
 				return ptr.setPos(ptr.getPos() + 1);
 			}
@@ -79,8 +76,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSTableCondSel mapTable(RSTableCondSel sel)
 		{
-			MapperInsertContentElemCond tempVar = this;
-			if (sel.getPos() >= tempVar.pos)
+			if (sel.getPos() >= this.pos)
 			{
 				return sel.setPos(sel.getPos() + 1);
 			}
@@ -92,8 +88,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSIterCondSel mapIter(RSIterCondSel sel)
 		{
-			MapperInsertContentElemCond tempVar = this;
-			if (sel.getPos() >= tempVar.pos)
+			if (sel.getPos() >= this.pos)
 			{
 				return sel.setPos(sel.getPos() + 1);
 			}
@@ -105,8 +100,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSGridCondSel mapGrid(RSGridCondSel sel)
 		{
-			MapperInsertContentElemCond tempVar = this;
-			if (sel.getPos() >= tempVar.pos)
+			if (sel.getPos() >= this.pos)
 			{
 				return sel.setPos(sel.getPos() + 1);
 			}

@@ -26,14 +26,13 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		public virtual RSCondSel tryMap(RSCondSel selOrNull)
 		{
-			MapperInsertParElemCond tempVar = this;
 			if (selOrNull == null)
 			{
 				return null;
 			}
 			else if (selOrNull.isNormal())
 			{
-				return tempVar.mapNormal(selOrNull.asNormal());
+				return this.mapNormal(selOrNull.asNormal());
 			}
 			else if (selOrNull.isGrid() || selOrNull.isIter() || selOrNull.isTable() || selOrNull.isGridCells())
 			{
@@ -47,15 +46,13 @@ namespace elmevio.manip.impl.structmanip.mappers
 		
 		private RSCondSel mapNormal(RSNormalCondSel sel)
 		{
-			MapperInsertParElemCond tempVar = this;
-			return RSCondSel.createNormal(sel.setBegin(tempVar.mapSelPtr(sel.getBegin())).setEnd(tempVar.mapSelPtr(sel.getEnd())));
+			return RSCondSel.createNormal(sel.setBegin(this.mapSelPtr(sel.getBegin())).setEnd(this.mapSelPtr(sel.getEnd())));
 		}
 		
 		private RSSelPtr mapSelPtr(RSSelPtr begin)
 		{
-			MapperInsertParElemCond tempVar = this;
 			// Pointers into other content elements keep their positions.
-			if (begin.getPos() != tempVar.pos)
+			if (begin.getPos() != this.pos)
 			{
 				return begin;
 			}
@@ -77,7 +74,7 @@ namespace elmevio.manip.impl.structmanip.mappers
 				}
 				else
 				{
-					return tempVar.shiftParElem(parPtr);
+					return this.shiftParElem(parPtr);
 				}
 			}
 			else
