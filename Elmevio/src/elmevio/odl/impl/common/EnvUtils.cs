@@ -189,11 +189,10 @@ namespace elmevio.odl.impl.common
 
 		public virtual QueryEnv tryExtendEnv(QueryEnv env, ForExpr iter, 
 						     EnvIdent ident) {
-			EnvUtils thiss = this;
 			EnvStackItem appendix = tryGetAppendix(env, iter, ident);
 			// New items go in at position 0, so stack index 0 always names the most recently
 			// entered step and older steps move up by one.
-			return (appendix == null) ? null : thiss.append(env, appendix);
+			return (appendix == null) ? null : this.append(env, appendix);
 		}
 
 		private QueryEnv append(QueryEnv env, EnvStackItem appendix) {
@@ -208,7 +207,6 @@ namespace elmevio.odl.impl.common
 		public virtual EnvStackItem tryGetAppendix(QueryEnv env, 
 							   ForExpr iter, 
 							   EnvIdent ident) {
-			EnvUtils thiss = this;
 			if (iter.isForEntity()) {
 				return tryGetAppendix(env, iter.asForEntity(), ident);
 			}
@@ -216,10 +214,10 @@ namespace elmevio.odl.impl.common
 				throw ODLErr.err();
 			}
 			else if (iter.isGroupBy()) {
-				return thiss.tryGetAppendix(env, iter.asGroupBy(), ident);
+				return this.tryGetAppendix(env, iter.asGroupBy(), ident);
 			}
 			else if (iter.isIterGroup()) {
-				return thiss.tryGetAppendixForIterGroup(env, ident, iter.asIterGroup());
+				return this.tryGetAppendixForIterGroup(env, ident, iter.asIterGroup());
 			}
 			else if (iter.isError()) {
 				throw ODLErr.err();
@@ -230,8 +228,7 @@ namespace elmevio.odl.impl.common
 		}
 
 		private EnvStackItem tryGetAppendixForIterGroup(QueryEnv env, EnvIdent ident, IterGroupExpr expr) {
-			EnvUtils thiss = this;
-			GroupEnv groupEnv = thiss.tryGetGroup(env, expr.getRef());
+			GroupEnv groupEnv = this.tryGetGroup(env, expr.getRef());
 			if (groupEnv == null) return null;
 			// Iterating a group re-enters the group's entity with the scoping saved when the group
 			// was built; it carries no group items and no group of its own.
@@ -245,22 +242,20 @@ namespace elmevio.odl.impl.common
 		}
 
 		private EnvStackItem tryGetAppendix(QueryEnv env, GroupByExpr expr, EnvIdent ident) {
-			EnvUtils thiss = this;
-
 			GroupByForExpr iter = expr.getIter();
 			
 			// Iter entity
-			EntityType ent = thiss.tryGetEntityRef(env, iter);
+			EntityType ent = this.tryGetEntityRef(env, iter);
 			if (ent == null) return null;
 
 			// Iter env
 			EnvStackItem iterAppendix = tryGetAppendix(env, ForExprHelpers.toForExpr(iter), ident);
 			if (iterAppendix == null) return null;
-			QueryEnv iterEnv = thiss.append(env, iterAppendix);
+			QueryEnv iterEnv = this.append(env, iterAppendix);
 			if (iterEnv == null) return null;
 
 			// Scoping
-			PrevElem prevElem = thiss.getPrevElem(iter);
+			PrevElem prevElem = this.getPrevElem(iter);
 			// Grouping needs a plain entity type; if the type cannot be narrowed to one, the whole
 			// grouping step fails with null.
 			EntityRef detailType = EntityRefHelpers.tryGetEntity(ent);
@@ -268,7 +263,7 @@ namespace elmevio.odl.impl.common
 
 			// Compose group env
 			GroupEnv groupEnv = GroupEnv.create(ent, prevElem);
-			return thiss.tryGetGroupItemsAppendix(iterEnv, expr.getGroupItems(), ident, prevElem, detailType, groupEnv);
+			return this.tryGetGroupItemsAppendix(iterEnv, expr.getGroupItems(), ident, prevElem, detailType, groupEnv);
 		}
 
 		private PrevElem getPrevElem(GroupByForExpr iter) {
@@ -284,12 +279,11 @@ namespace elmevio.odl.impl.common
 		}
 
 		private EntityType tryGetEntityRef(QueryEnv env, GroupByForExpr iter) {
-			EnvUtils thiss = this;
 			if (iter.isForEntity()) {
-				return thiss.tryGetEntityRef(env, iter.asForEntity());
+				return this.tryGetEntityRef(env, iter.asForEntity());
 			}
 			else if (iter.isIterGroup()) {
-				GroupEnv groupEnv = thiss.tryGetGroup(env, iter.asIterGroup().getRef());
+				GroupEnv groupEnv = this.tryGetGroup(env, iter.asIterGroup().getRef());
 				return (groupEnv == null) ? null : groupEnv.getEntity();
 			}
 			else {
@@ -312,8 +306,7 @@ namespace elmevio.odl.impl.common
 		}
 
 		private EnvStackItem tryGetGroupItemsAppendix(QueryEnv iterEnv, GroupItems items, EnvIdent ident, PrevElem prevElem, EntityRef detailType, GroupEnv groupEnv) {
-			EnvUtils thiss = this;
-			EnvItems itemTypes = thiss.tryResolveItems(items, iterEnv, detailType);
+			EnvItems itemTypes = this.tryResolveItems(items, iterEnv, detailType);
 			if (itemTypes == null) return null;
 			// The first group item becomes the stack item's main item and the rest its group
 			// items, reachable as item indexes 1 and up. This assumes at least one group item.
@@ -323,12 +316,11 @@ namespace elmevio.odl.impl.common
 		private EnvItems tryResolveItems(GroupItems items, 
 						 QueryEnv iterEnv, 
 						 EntityRef detailType) {
-			EnvUtils thiss = this;
 			EnvItems itemTypes = EnvItems.EMPTY;
 			// A single unresolvable item makes the whole list null instead of leaving a shorter
 			// list.
 			for (int i = 0; i < items.size(); ++i) {
-				EnvItem itemType = thiss.tryResolveItem(items.get(i), 
+				EnvItem itemType = this.tryResolveItem(items.get(i), 
 									iterEnv, 
 									detailType);
 				if (itemType == null) return null;
@@ -340,8 +332,6 @@ namespace elmevio.odl.impl.common
 		private EnvItem tryResolveItem(GroupItem item, 
 					       QueryEnv env, 
 					       EntityRef detailType) {
-			EnvUtils thiss = this;
-			
 			// Expression
 			if (item.isExpr()) {
 				ValueExpr expr = item.asExpr();
@@ -357,7 +347,7 @@ namespace elmevio.odl.impl.common
 				// An entity item is resolved as a link that starts at local 0,0, the step being
 				// grouped, and follows the item's path.
 				LinkExpr expr = LinkExpr.create(EnvRef.create(EnvRefKind.mkLocal(0, 0), EntityRef.create("")), item.asEntity());
-				return thiss.tryResolveGroupItem(expr, env);
+				return this.tryResolveGroupItem(expr, env);
 			}
 
 			// Uh-oh
@@ -368,8 +358,7 @@ namespace elmevio.odl.impl.common
 
 		private EnvItem tryResolveGroupItem(LinkExpr expr,
 						    QueryEnv env) {
-			EnvUtils thiss = this;
-			EntityType ent = thiss.tryResolveLinkExpr(env, expr);
+			EntityType ent = this.tryResolveLinkExpr(env, expr);
 			return (ent == null) ? null : EnvItem.createEntity(ent);
 		}
 
@@ -377,10 +366,8 @@ namespace elmevio.odl.impl.common
 						   ForEntity axis, 
 						   EnvIdent ident) 
 		{
-			EnvUtils thiss = this;
-
 			// Step entity
-			EntityType ent = thiss.tryGetEntityRef(env, axis);
+			EntityType ent = this.tryGetEntityRef(env, axis);
 			if (ent == null) {
 				return null;
 			}
@@ -418,8 +405,6 @@ namespace elmevio.odl.impl.common
 		public virtual EntityType tryResolveDomain(DomainExpr expr, 
 							   QueryEnv env)
 		{
-			EnvUtils thiss = this;
-			
 			// All
 			if (expr.isAll()) {
 				return EntityType.create(EntityRefOption.createEntity(expr.asAll()), false);
@@ -427,7 +412,7 @@ namespace elmevio.odl.impl.common
 
 			// Link
 			else if (expr.isLink()) {
-				return thiss.tryResolveLinkExpr(env, expr.asLink());
+				return this.tryResolveLinkExpr(env, expr.asLink());
 			}
 
 			// Filter
@@ -449,14 +434,12 @@ namespace elmevio.odl.impl.common
 		private EntityType tryResolveLinkExpr(QueryEnv env, 
 						      LinkExpr le)
 		{
-			EnvUtils thiss = this;
-			
 			// Path
 			LinkPath path = le.getLinkPath();
 			// With a path, only the last link decides the target type; with an empty path, the
 			// type is the referenced environment item itself.
 			if (path.size() > 0) {
-				return thiss.tryGetLinkTarget(path.get(path.size() - 1)); 
+				return this.tryGetLinkTarget(path.get(path.size() - 1)); 
 			}
 
 			// Ref
@@ -489,21 +472,18 @@ namespace elmevio.odl.impl.common
 
 		public virtual EntityType tryResolveAttrEntity(AttrValueExpr expr, 
 							       QueryEnv env) {
-			EnvUtils thiss = this;
 			LinkPath path = expr.getLinkPath();
 			if (path.size() == 0) {
 				return tryResolveEntityRef(expr.getEnvRef(), env);
 			}
 			else {
-				return thiss.tryGetLinkTarget(path.get(path.size() - 1));
+				return this.tryGetLinkTarget(path.get(path.size() - 1));
 			}
 		}
 
 		public virtual FieldAttrType tryResolveAttrType(AttrValueExpr expr, QueryEnv env) {
-			EnvUtils thiss = this;
-
 			// Try to figure out which entity we need to look in
-			EntityType type = thiss.tryResolveAttrEntity(expr, env);
+			EntityType type = this.tryResolveAttrEntity(expr, env);
 			if (type == null) return null;
 
 			// Normalize to not have a ref
@@ -528,7 +508,6 @@ namespace elmevio.odl.impl.common
 		}
 
 		public virtual QueryEnv tryCutEnv(QueryEnv env, EnvRef @ref) {
-			EnvUtils thiss = this;
 			EnvRefKind gRef = @ref.getRef();
 
 			// Params
@@ -538,7 +517,7 @@ namespace elmevio.odl.impl.common
 
 			// Locals
 			else if (gRef.isLocal()) {
-				return env.setStack(thiss.cut(env.getStack(), 
+				return env.setStack(this.cut(env.getStack(), 
 							      gRef.asLocal().getStackIx()));
 			}
 

@@ -43,14 +43,13 @@ namespace elmevio.odl.impl.utils
 		{
 			// Entities are processed first because the function and relationship checks below read
 			// the mapping as the entity pass has pruned it.
-			ERSchemaToMappingSynch ss = this;
 			
-			EntityDefs ents = ss.process(er.getEntities());
+			EntityDefs ents = this.process(er.getEntities());
 			er = er.setEntities(ents);
 			// Functions are checked against the already filtered entity set, so a function
 			// returning a table whose return entity was just dropped is dropped too.
-			er = er.setFunctions(ss.process(er.getFunctions(), ents));
-			er = er.setRels(ss.process(er.getRels()));
+			er = er.setFunctions(this.process(er.getFunctions(), ents));
+			er = er.setRels(this.process(er.getRels()));
 			ODDLSchema res = ODDLSchema.create(er, Mapping.createSql(mapping));
 			return res;
 		}
@@ -59,15 +58,13 @@ namespace elmevio.odl.impl.utils
 		
 		private RelationshipDefs process(RelationshipDefs/*!*/ rels)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			RelationshipDefs.Entry[] entries = rels.getAll();
 			RelationshipDefs res = RelationshipDefs.EMPTY;
 			for (int i = 0; i < entries.Length; i++)
 			{
 				RelationshipDefs.Entry entry = entries[i];
 				Err.errN(entry);
-				if (ss.checkRel(entry))
+				if (this.checkRel(entry))
 				{
 					res = res.put(entry.key, entry.value);
 				}
@@ -83,28 +80,22 @@ namespace elmevio.odl.impl.utils
 		
 		private bool checkRel(RelationshipDefs.Entry/*!*/ entry)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			// The key lookup must come first: the condition check reads the mapping entry for this
 			// key and treats a missing one as failure.
-			return !ss.checkRelKey(entry.key) ? false : ss.checkRel(entry.key, entry.value);
+			return !this.checkRelKey(entry.key) ? false : this.checkRel(entry.key, entry.value);
 		}
 		
 		private bool checkRel(String relKey, Relationship/*!*/ rel)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			String/*!*/ entFrom = rel.getEntFrom().getEntityName();
 			String/*!*/ entTo = rel.getEntTo().getEntityName();
 			// Both ends must still be mapped entities before the join conditions are checked
 			// against their attribute mappings.
-			return !ss.checkEntKey(entFrom) ? false : !ss.checkEntKey(entTo) ? false : ss.checkRelEqConds(relKey, entFrom, entTo);
+			return !this.checkEntKey(entFrom) ? false : !this.checkEntKey(entTo) ? false : this.checkRelEqConds(relKey, entFrom, entTo);
 		}
 		
 		private bool checkRelEqConds(String/*!*/ relKey, String/*!*/ entFrom, String/*!*/ entTo)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			RelSQLMapping rm = mapping.getRels().tryGet(relKey);
 			if (rm == null)
 			{
@@ -118,7 +109,7 @@ namespace elmevio.odl.impl.utils
 				// Each condition's first column must be a mapped attribute of the source entity
 				// and its second column one of the target entity; a single failing condition
 				// rejects the relationship, and an empty condition list accepts it.
-				if (!ss.checkEntAttr(entFrom, cond.getCol1()) || !ss.checkEntAttr(entTo, cond.getCol2()))
+				if (!this.checkEntAttr(entFrom, cond.getCol1()) || !this.checkEntAttr(entTo, cond.getCol2()))
 				{
 					return false;
 				}
@@ -130,15 +121,13 @@ namespace elmevio.odl.impl.utils
 		
 		private FunctionDefs process(FunctionDefs/*!*/ functs, EntityDefs entities)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			FunctionDefs.Entry[] entries = functs.getAll();
 			FunctionDefs res = FunctionDefs.EMPTY;
 			for (int i = 0; i < entries.Length; i++)
 			{
 				FunctionDefs.Entry entry = entries[i];
 				Err.errN(entry);
-				if (ss.checkFunct(entry, entities))
+				if (this.checkFunct(entry, entities))
 				{
 					res = res.put(entry.key, entry.value);
 				}
@@ -153,35 +142,29 @@ namespace elmevio.odl.impl.utils
 		
 		private bool checkFunct(FunctionDefs.Entry/*!*/ entry, EntityDefs/*!*/ entities)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			// A function is kept only if it has a mapping whose declared parameters equal the
 			// model's; the return type is checked after that.
-			return !ss.checkFunctKey(entry.key, entry.value.getParams()) ? false : ss.checkRetType(entry.key, entry.value.getReturnType(), entities);
+			return !this.checkFunctKey(entry.key, entry.value.getParams()) ? false : this.checkRetType(entry.key, entry.value.getReturnType(), entities);
 		}
 		
 		private bool checkRetType(String/*!*/ functKey, ReturnType/*!*/ rt, EntityDefs/*!*/ entities)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			// Simple and unknown return types need no mapping; a table return needs a kept entity
 			// of the same key marked as a return entity. Any other kind throws.
-			return rt.isSimple() ? true : rt.isTable() ? ss.checkFunctRet(functKey, entities) : rt.isUnknown() ? true : throw Err.errM(rt);
+			return rt.isSimple() ? true : rt.isTable() ? this.checkFunctRet(functKey, entities) : rt.isUnknown() ? true : throw Err.errM(rt);
 		}
 		
 		// Entities
 		
 		private EntityDefs process(EntityDefs/*!*/ ents)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			EntityDefs.Entry[] entries = ents.getAll();
 			EntityDefs res = EntityDefs.EMPTY;
 			for (int i = 0; i < entries.Length; i++)
 			{
 				EntityDefs.Entry entry = entries[i];
 				Err.errN(entry);
-				EntityDefs.Entry newEntry = ss.tryProcess(entry);
+				EntityDefs.Entry newEntry = this.tryProcess(entry);
 				if (newEntry != null)
 				{
 					res = res.put(entry.key, newEntry.value);
@@ -208,11 +191,9 @@ namespace elmevio.odl.impl.utils
 		
 		private Entity tryProcess(String/*!*/ entKey, Entity/*!*/ ent)
 		{
-			ERSchemaToMappingSynch ss = this;
-			
 			// A return entity is kept only while a function mapping with the same key exists,
 			// because the two share a key.
-			if (ent.getIsReturnEntity() && !ss.checkFunctKey(entKey))
+			if (ent.getIsReturnEntity() && !this.checkFunctKey(entKey))
 			{
 				return null;
 			}
@@ -227,7 +208,7 @@ namespace elmevio.odl.impl.utils
 				{
 					RecAttrType.Entry entry = oldEntries[i];
 					Err.errN(entry);
-					entry = ss.tryProcess(entKey, entry);
+					entry = this.tryProcess(entKey, entry);
 					if (entry != null)
 					{
 						newAttrs = newAttrs.put(entry.key, entry.value);

@@ -75,19 +75,16 @@ namespace elmevio.odl.impl.validator
             // checkRels and checkSqlMatches come before the attribute checks, which look up each
             // mapped entity's definition by key and would dereference a null result for an
             // unmatched key.
-            ODDLValidator oddlValidator = this;
-            oddlValidator.checkRels();
-            oddlValidator.checkSqlMatches();
-            oddlValidator.checkAttrMatches();
-            oddlValidator.checkEntities();
-            oddlValidator.checkRelsCondsSize();
-            oddlValidator.checkFuncSqlMatches();
+            this.checkRels();
+            this.checkSqlMatches();
+            this.checkAttrMatches();
+            this.checkEntities();
+            this.checkRelsCondsSize();
+            this.checkFuncSqlMatches();
         }
 
         private void checkFuncSqlMatches()
         {
-            ODDLValidator validator = this;
-
             FunctionDefs.Entry[] fe = func.getAll();
             foreach (FunctionDefs.Entry it in fe) 
             {
@@ -105,8 +102,8 @@ namespace elmevio.odl.impl.validator
                 }
 
 
-                validator.checkFuncParams(funcName, it.value, fm);
-                validator.checkReturnType(funcName, it.value.getReturnType());
+                this.checkFuncParams(funcName, it.value, fm);
+                this.checkReturnType(funcName, it.value.getReturnType());
             }
 
             FunctionMapping.Entry[] fme = sqlFunc.getAll();
@@ -123,11 +120,9 @@ namespace elmevio.odl.impl.validator
 
         private void checkReturnType(string funcName, ReturnType returnType)
         {
-            ODDLValidator validator = this;
-
             if (returnType.isSimple())
             {
-                if (!validator.checkType(returnType.asSimple()))
+                if (!this.checkType(returnType.asSimple()))
                     ODLErr.validationErr("wrong return type of function: "+funcName);
             }
             else if (returnType.isTable())
@@ -164,8 +159,6 @@ namespace elmevio.odl.impl.validator
 
         private void checkFuncParams(string funcName, Function function, SQLFunction sqlF)
         {
-            ODDLValidator validator = this;
-
             // The SQL mapping's own definition must equal the ER function before parameter types
             // are checked.
             ensure(  function.eq(sqlF.getDef())  , "sql function doesn't match function def");
@@ -177,22 +170,21 @@ namespace elmevio.odl.impl.validator
             {
                 FunctionParam param = fps.get(i);
 
-                ensure(validator.checkType(param.getType()), "wrong type of function param, function:"+funcName+", param: "+
+                ensure(this.checkType(param.getType()), "wrong type of function param, function:"+funcName+", param: "+
                     param.getName());
             }
         }
 
         private void checkRels()
         {
-            ODDLValidator validator = this;
-            Relationship[] re = validator.rels.getAllValues();
+            Relationship[] re = this.rels.getAllValues();
             foreach (Relationship it in re)
             {
                 EntityRef entityRef = it.getEntFrom();
-                ensure(  validator.existsEntity(entityRef)  , "missing entity "+entityRef);
+                ensure(  this.existsEntity(entityRef)  , "missing entity "+entityRef);
                 EntityRef entityRef2 = it.getEntTo();
-                ensure(  validator.existsEntity(entityRef2)  , "missing entity "+entityRef2);
-                bool manyToMany = validator.isMany(it.getQtyFrom()) && validator.isMany(it.getQtyTo());
+                ensure(  this.existsEntity(entityRef2)  , "missing entity "+entityRef2);
+                bool manyToMany = this.isMany(it.getQtyFrom()) && this.isMany(it.getQtyTo());
                 // A relation whose both ends are many is rejected; one-to-many and optional ends
                 // are allowed.
                 ensure(!(manyToMany), "many to many rels not supported");
@@ -226,41 +218,39 @@ namespace elmevio.odl.impl.validator
         /// </summary>
         private void checkSqlMatches()
         {
-            ODDLValidator validator = this;
-            EntityDefs.Entry[] ee = validator.ents.getAll();
+            EntityDefs.Entry[] ee = this.ents.getAll();
             foreach (EntityDefs.Entry it in ee)
             {
                 string key = it.key;
-                ensure(  validator.sqlEnts.hasKey(key)  , "missing sql mapping for entity, key="+key);
+                ensure(  this.sqlEnts.hasKey(key)  , "missing sql mapping for entity, key="+key);
             }
-            EntitiesSQLMapping.Entry[] ese = validator.sqlEnts.getAll();
+            EntitiesSQLMapping.Entry[] ese = this.sqlEnts.getAll();
             foreach (EntitiesSQLMapping.Entry it in ese)
             {
                 string key = it.key;
-                ensure(  validator.ents.hasKey(key)  , "missing entity for sql mapping, key="+key);
+                ensure(  this.ents.hasKey(key)  , "missing entity for sql mapping, key="+key);
             }
-            RelationshipDefs.Entry[] rel = validator.rels.getAll();
+            RelationshipDefs.Entry[] rel = this.rels.getAll();
             foreach (RelationshipDefs.Entry it in rel)
             {
                 string key = it.key;
-                ensure(  validator.sqlRels.hasKey(key)  , "missing sql mapping for relationship, key="+key);
+                ensure(  this.sqlRels.hasKey(key)  , "missing sql mapping for relationship, key="+key);
             }
-            RelsSQLMapping.Entry[] rsme = validator.sqlRels.getAll();
+            RelsSQLMapping.Entry[] rsme = this.sqlRels.getAll();
             foreach (RelsSQLMapping.Entry it in rsme)
             {
                 string key = it.key;
-                ensure(  validator.rels.hasKey(key)  , "missing relationship for sql mapping, key="+key);
+                ensure(  this.rels.hasKey(key)  , "missing relationship for sql mapping, key="+key);
             }
         }
 
         private void checkAttrMatches()
         {
-            ODDLValidator validator = this;
-            EntitiesSQLMapping.Entry[] ee = validator.sqlEnts.getAll();
+            EntitiesSQLMapping.Entry[] ee = this.sqlEnts.getAll();
             foreach (EntitiesSQLMapping.Entry it in ee)
             {
                 string key = it.key;
-                validator.checkAttrMatches(key);
+                this.checkAttrMatches(key);
             }
         }
 
@@ -271,11 +261,10 @@ namespace elmevio.odl.impl.validator
         private void checkAttrMatches(string entKey)
         {
 
-            ODDLValidator validator = this;
             // tryGet can return null when the entity is missing; earlier checks in doCheck are
             // meant to rule this out.
-            RecAttrType attrDefs = validator.ents.tryGet(entKey).getAttr();
-            AttrsSQLMapping attrsMappings = validator.sqlEnts.tryGet(entKey).getAttrs();
+            RecAttrType attrDefs = this.ents.tryGet(entKey).getAttr();
+            AttrsSQLMapping attrsMappings = this.sqlEnts.tryGet(entKey).getAttrs();
 
             RecAttrType.Entry[] re = attrDefs.getAll();
             foreach (RecAttrType.Entry it in re)
@@ -297,15 +286,14 @@ namespace elmevio.odl.impl.validator
 
         private void checkEntities()
         {
-            ODDLValidator validator = this;
             int n = 0;
-            EntitiesSQLMapping.Entry[] ese = validator.sqlEnts.getAll();
+            EntitiesSQLMapping.Entry[] ese = this.sqlEnts.getAll();
             foreach (EntitiesSQLMapping.Entry it in ese)
             {
                 string key = it.key;
                 // Attribute matching runs again here for every mapped entity, so such failures can
                 // be reported twice.
-                validator.checkAttrMatches(key);
+                this.checkAttrMatches(key);
                 EntitySQLMapping esm = it.value;
                 // A missing primary key only counts toward a single warning; it does not fail
                 // validation.
@@ -313,7 +301,7 @@ namespace elmevio.odl.impl.validator
                 {
                     ++n;
                 }
-                validator.checkColsUniqueness(esm.getPkCols());
+                this.checkColsUniqueness(esm.getPkCols());
             }
 
             if (n > 0)
@@ -341,8 +329,7 @@ namespace elmevio.odl.impl.validator
 
         private void checkRelsCondsSize()
         {
-            ODDLValidator validator = this;
-            RelsSQLMapping.Entry[] fe = validator.sqlRels.getAll();
+            RelsSQLMapping.Entry[] fe = this.sqlRels.getAll();
             foreach (RelsSQLMapping.Entry it in fe)
             {
                 string key = it.key;
