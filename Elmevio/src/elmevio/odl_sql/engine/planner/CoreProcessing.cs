@@ -90,7 +90,6 @@ namespace elmevio.odl_sql.engine.planner
 
 		public virtual CoreEnv nestCore(CoreStack cs, Env env, ForExpr iter)
 		{
-			CoreProcessing coreProcessing = this;
 			CoreObj core = CoreObj.createEmpty(cs.getODDL(), cs.getAliasGen());
 			Env extendedEnv = env.increaseCoreRefs();
 			return new CoreEnv(core, extendCore(cs, core, extendedEnv, iter, true));
@@ -98,8 +97,7 @@ namespace elmevio.odl_sql.engine.planner
 
 		public virtual Env extendCore(CoreStack cs, CoreObj core, Env env, ForExpr iter)
 		{
-			CoreProcessing coreProcessing = this;
-			return coreProcessing.extendCore(cs, core, env, iter, false);
+			return this.extendCore(cs, core, env, iter, false);
 		}
 
 		/// <summary>
@@ -108,7 +106,6 @@ namespace elmevio.odl_sql.engine.planner
 		/// </summary>
 		private Env extendCore(CoreStack cs, CoreObj core, Env env, ForExpr iter, bool nested)
 		{
-			CoreProcessing coreProcessing = this;
 			Env result;
 			if (iter.isForEntity())
 			{
@@ -123,7 +120,7 @@ namespace elmevio.odl_sql.engine.planner
 				}
 				if (iter.isGroupBy())
 				{
-					result = coreProcessing.extendByGroupBy(iter.asGroupBy(), cs, core, env);
+					result = this.extendByGroupBy(iter.asGroupBy(), cs, core, env);
 				}
 				else if (iter.isIterGroup())
 				{
@@ -143,13 +140,12 @@ namespace elmevio.odl_sql.engine.planner
 
 		private Env extendByForEntity(ForEntity iter, CoreStack cs, CoreObj core, Env env)
 		{
-			CoreProcessing coreProcessing = this;
 			Env newEnv = extendByDomain(iter.getDomain(), cs, core, env);
 			ValueExpr vexpr = iter.getFilter().getExpr();
 			// An always-true filter is skipped so no redundant condition is added to the query.
 			if (!vexpr.eq(TRUE_VEXPR))
 			{
-				CExpr filterExpr = coreProcessing.importExpr(cs, core, newEnv, vexpr);
+				CExpr filterExpr = this.importExpr(cs, core, newEnv, vexpr);
 				core.addFilter(filterExpr);
 			}
 			return newEnv;
@@ -157,7 +153,6 @@ namespace elmevio.odl_sql.engine.planner
 
 		private Env extendByDomain(DomainExpr de, CoreStack cs, CoreObj core, Env env)
 		{
-			CoreProcessing coreProcessing = this;
 			Env result;
 			if (de.isLink())
 			{
@@ -172,7 +167,7 @@ namespace elmevio.odl_sql.engine.planner
 			else if (de.isWhere())
 			{
 				WhereDomain wdomain = de.asWhere();
-				CExpr filter = coreProcessing.importExpr(cs, core, env, wdomain.getCondition());
+				CExpr filter = this.importExpr(cs, core, env, wdomain.getCondition());
 				string tbl = core.joinWhere(wdomain.getEntity(), filter);
 				result = env.pushEntity(EntityType.create(EntityRefOption.createEntity(wdomain.getEntity()), false), 0, tbl);
 			}
@@ -188,7 +183,7 @@ namespace elmevio.odl_sql.engine.planner
 				int size = vexprs.size();
 				for (int i = 0; i < size; i++)
 				{
-					cfArgs = cfArgs.add(coreProcessing.importExpr(cs, core, env, vexprs.get(i)));
+					cfArgs = cfArgs.add(this.importExpr(cs, core, env, vexprs.get(i)));
 				}
 				CUserFunc cf = CUserFunc.create(f.getName(), cfArgs);
 				string tbl = core.joinFunc(cf);
@@ -220,7 +215,6 @@ namespace elmevio.odl_sql.engine.planner
 
 		private Env extendByGroupBy(GroupByExpr iter, CoreStack cs, CoreObj core, Env env)
 		{
-			CoreProcessing coreProcessing = this;
 			// The signature is read before the inner iteration extends the core, so groupCore
 			// receives the signature as it was before this group.
 			CoreSig aggrSig = core.getInfo().getSig();
@@ -231,7 +225,7 @@ namespace elmevio.odl_sql.engine.planner
 			EntityType entType = newEnv.resolveEntity(envRef);
 			CoreTblRef core_tbl = newEnv.translateEntity(envRef);
 			GroupItems items = iter.getGroupItems();
-			CGroupByItems citems = coreProcessing.importGBExpr(cs, core, newEnv, items);
+			CGroupByItems citems = this.importGBExpr(cs, core, newEnv, items);
 			GBItemRefs refs = core.generateGroupItemRefs(citems);
 			core.addGroupItemRefs(refs, citems);
 			// The ungrouped core is captured before groupCore replaces its contents, so later
@@ -246,7 +240,7 @@ namespace elmevio.odl_sql.engine.planner
 			ValueExpr filterExpr = iter.getFilter();
 			if (!filterExpr.eq(TRUE_VEXPR))
 			{
-				CExpr filter = coreProcessing.importExpr(cs, core, env, filterExpr);
+				CExpr filter = this.importExpr(cs, core, env, filterExpr);
 				core.addFilter(filter);
 			}
 			return env;
@@ -282,14 +276,13 @@ namespace elmevio.odl_sql.engine.planner
 
 		private CGroupByItems importGBExpr(CoreStack cs, CoreObj core, Env env, GroupItems items)
 		{
-			CoreProcessing coreProcessing = this;
 			CGroupByItems result = CGroupByItems.EMPTY;
 			for (int i = 0; i < items.size(); i++)
 			{
 				GroupItem item = items.get(i);
 				if (item.isExpr())
 				{
-					CExpr expr = coreProcessing.importExpr(cs, core, env, item.asExpr());
+					CExpr expr = this.importExpr(cs, core, env, item.asExpr());
 					result = result.add(CGroupByItem.createExpr(expr));
 				}
 				else
@@ -299,7 +292,7 @@ namespace elmevio.odl_sql.engine.planner
 						throw Err.errM(item);
 					}
 					LinkExpr linkExpr = LinkExpr.create(EnvRef.create(EnvRefKind.mkLocal(0, 0), EntityRef.create("")), item.asEntity());
-					CoreTblRef expr = coreProcessing.importExpr(cs, core, env, linkExpr);
+					CoreTblRef expr = this.importExpr(cs, core, env, linkExpr);
 					result = result.add(CGroupByItem.createLink(expr));
 				}
 			}
@@ -308,7 +301,6 @@ namespace elmevio.odl_sql.engine.planner
 
 		private Env extendByIterGroup(CoreStack cs, CoreObj core, Env env, bool nested, IterGroupExpr expr)
 		{
-			CoreProcessing coreProcessing = this;
 			CEnvGroupInfo groupInfo = tryGetGroup(env.getEnv(), expr.getRef());
 			// A missing group at the given stack index raises an error instead of returning null.
 			ODLSqlErr.ensure(groupInfo != null);
@@ -336,13 +328,13 @@ namespace elmevio.odl_sql.engine.planner
 				// lb counts the levels the detail iteration itself just pushed, so the references
 				// shifted for the group items skip past those new local levels.
 				int lb = newEnv.getStackDepth() - env.getStackDepth();
-				CExpr preparedFilter = coreProcessing.prepareGroupFilter(fullInfo, cs, core, dx, lb, newEnv);
+				CExpr preparedFilter = this.prepareGroupFilter(fullInfo, cs, core, dx, lb, newEnv);
 				core.addFilter(preparedFilter);
 			}
 			ValueExpr filterExpr = expr.getFilter();
 			if (!filterExpr.eq(TRUE_VEXPR))
 			{
-				CExpr filter = coreProcessing.importExpr(cs, core, newEnv, filterExpr);
+				CExpr filter = this.importExpr(cs, core, newEnv, filterExpr);
 				core.addFilter(filter);
 			}
 			return newEnv;
@@ -361,7 +353,6 @@ namespace elmevio.odl_sql.engine.planner
 
 		private CExpr prepareGroupFilter(CEnvFullGroupInfo gbInfo, CoreStack cs, CoreObj core, int dx, int lb, Env env2)
 		{
-			CoreProcessing coreProcessing = this;
 			CEnvGBItems gbItems = gbInfo.getGbItems();
 			CExprs eqs = CExprs.EMPTY;
 			for (int i = 0; i < gbItems.size(); i++)
@@ -374,7 +365,7 @@ namespace elmevio.odl_sql.engine.planner
 					// must be shifted by dx and lb before it is imported in the current
 					// environment.
 					ValueExpr vexpr = ODLFactory.createEnvStackRefChanger().changeValueExprStackRefs(item.getExpr(), null, dx, lb);
-					CExpr rightExpr = coreProcessing.importExpr(cs, core, env2, vexpr);
+					CExpr rightExpr = this.importExpr(cs, core, env2, vexpr);
 					// The group value belongs to the outer core, so the current core is pushed
 					// onto the stack while the value reference is built, then popped back even on
 					// failure.
@@ -382,13 +373,13 @@ namespace elmevio.odl_sql.engine.planner
 					CExpr leftExpr;
 					try
 					{
-						leftExpr = coreProcessing.mkValCExpr(cs, item);
+						leftExpr = this.mkValCExpr(cs, item);
 					}
 					finally
 					{
 						cs.popInto(core);
 					}
-					eqs = eqs.add(coreProcessing.mkValCmp(leftExpr, rightExpr));
+					eqs = eqs.add(this.mkValCmp(leftExpr, rightExpr));
 				}
 				else
 				{
@@ -400,7 +391,7 @@ namespace elmevio.odl_sql.engine.planner
 					{
 						CEnvLinkGBItem item = gbItem.asLink();
 						LinkExpr linkExpr = ODLFactory.createEnvStackRefChanger().changeLinkExprStackRefs(item.getLink(), dx, lb);
-						CoreTblRef rightTblRef = coreProcessing.importExpr(cs, core, env2, linkExpr);
+						CoreTblRef rightTblRef = this.importExpr(cs, core, env2, linkExpr);
 						CoreTblRef leftTblRef = CoreTblRef.create(item.getCore(), item.getTbl());
 						eqs = eqs.add(CExpr.mkEntityEq(leftTblRef, rightTblRef));
 					}

@@ -49,11 +49,10 @@ namespace elmevio.odl_sql.metadata.impl
 
 		ODDLSchema doPrepareODDL()
 		{
-			ODDLPreparer thiz = this;
-			thiz.prepareEnts();
-			thiz.prepareRels();
-			thiz.prepareFuncts();
-			thiz.removeBadFunctions();
+			this.prepareEnts();
+			this.prepareRels();
+			this.prepareFuncts();
+			this.removeBadFunctions();
 			return ODDLSchema.create
 			(ERSchema.create(ents, rels, funct),
 			 Mapping.createSql(SQLMapping.create(sqlEnts, sqlRels, sqlFuncts)));
@@ -65,11 +64,10 @@ namespace elmevio.odl_sql.metadata.impl
 		/// mappings by the shared name.
 		/// </summary>
 		void removeBadFunctions() {
-			ODDLPreparer thiz = this;
 			foreach(string fName in funcNames.getAllValues()) {
 				Err.errN(fName);
-				if (!thiz.isFunctionOK(fName))
-					thiz.removeFunction(fName);
+				if (!this.isFunctionOK(fName))
+					this.removeFunction(fName);
 			}
 		}
 
@@ -78,9 +76,7 @@ namespace elmevio.odl_sql.metadata.impl
 		/// so no mapping points at a missing definition.
 		/// </summary>
 		void removeFunction(string fName) {
-			ODDLPreparer thiz = this;
-
-			string sqlFuncName = thiz.tryFindSQLFuncName(fName);
+			string sqlFuncName = this.tryFindSQLFuncName(fName);
 			if (sqlFuncName != null)
 				funcNames = funcNames.remove(sqlFuncName);
 
@@ -105,18 +101,16 @@ namespace elmevio.odl_sql.metadata.impl
 		/// A function missing from either map counts as OK, so nothing is removed for it.
 		/// </summary>
 		bool isFunctionOK(string fName) {
-			ODDLPreparer thiz = this;
-
 			Function erFunct = funct.tryGet(fName);
 			SQLFunction sqlFunct = sqlFuncts.tryGet(fName);
 			if ((erFunct != null) && (sqlFunct != null)) {
 				FunctionParams ps = erFunct.getParams();
 				int size = ps.size();
 				for(int i = 0; i < size; i++) {
-					if (!thiz.isParamOK(ps.get(i)))
+					if (!this.isParamOK(ps.get(i)))
 						return false;
 				}
-				if (!thiz.isReturnTypeOK(fName, 
+				if (!this.isReturnTypeOK(fName, 
 						erFunct.getReturnType(), 
 						sqlFunct.getKind()))
 					return false;
@@ -127,9 +121,8 @@ namespace elmevio.odl_sql.metadata.impl
 		bool isReturnTypeOK(string name, ReturnType returnType, FunctKind kind) {
 			// XOR with true negates isError: a mapped simple type is OK, an error type is not.
 			bool xor = true;
-			ODDLPreparer thiz = this;
 			if (returnType.isSimple()) {
-				return thiz.isError(returnType.asSimple()) ^ xor;
+				return this.isError(returnType.asSimple()) ^ xor;
 			} else if (returnType.isUnknown()) {
 				// A routine with no return type is fine only as a procedure; a function that
 				// returns nothing is rejected.
@@ -193,39 +186,37 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		void prepareFuncts() {
-			ODDLPreparer thiz = this;
 			int size = functions.size();
 			for(int i = 0; i < size; i++) {
-				thiz.addFunction(functions.get(i));
+				this.addFunction(functions.get(i));
 			}
 		}
 
 		void addFunction(ISFunction function) {
-			ODDLPreparer thiz = this;
 			FunctionParams functParams = FunctionParams.EMPTY;
 			ISParameters paramsList = function.getParameters();
 			int pLen = paramsList.size();
 			for(int i = 0; i < pLen; i++) {
 				ISParameter isParam = paramsList.get(i);
 				FunctionParam erParam = FunctionParam.create(isParam.getName(),
-						thiz.getType(isParam.getDatatype()),
-						thiz.getMode(isParam.getParameter_mode()));
+						this.getType(isParam.getDatatype()),
+						this.getMode(isParam.getParameter_mode()));
 				functParams = functParams.add(erParam);
 			}
-			ReturnType retType = thiz.getReturnType(function.getDatatype());
+			ReturnType retType = this.getReturnType(function.getDatatype());
 			Function newFunct = Function.create(functParams, retType);
 			ISQName qName = function.getName();
-			string schemaName = thiz.getSqlTable(qName);
+			string schemaName = this.getSqlTable(qName);
 			// Reuses the entity name of a matching result table, so the function and its result
 			// entity share one key and isReturnTypeOK can find the table by name.
 			string erName = (string)funcNames.tryGet(schemaName);
 			if (erName == null) {
-				erName = thiz.mkUniqueName(qName.getName());
+				erName = this.mkUniqueName(qName.getName());
 				funcNames = funcNames.put(schemaName, erName);
 			}
 			funct = funct.put(erName, newFunct);
 			sqlFuncts = sqlFuncts.put(erName, SQLFunction.create(schemaName,
-						  newFunct, thiz.getKind(retType), SQLFuncStatus.createOk()));
+						  newFunct, this.getKind(retType), SQLFuncStatus.createOk()));
 
 
 		}
@@ -279,18 +270,16 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		void prepareEnts() {
-			ODDLPreparer thiz = this;
 			int size = tables.size();
 			for(int i = 0; i < size; i++) {
 				ISTable table = tables.get(i);
-				thiz.addEntity(table);
+				this.addEntity(table);
 			}
-			thiz.fillPrimaryKeyInfo();
+			this.fillPrimaryKeyInfo();
 		}
 
 		void addEntity(ISTable table) {
-			ODDLPreparer thiz = this;
-			string entName = thiz.createEntName(table.getName().getName());
+			string entName = this.createEntName(table.getName().getName());
 			RecAttrType attrs = RecAttrType.EMPTY;
 			AttrsSQLMapping sqlAttrs = AttrsSQLMapping.EMPTY;
 			for(int i = 0; i < table.getColumns().size(); i++) {
@@ -308,7 +297,7 @@ namespace elmevio.odl_sql.metadata.impl
 			}
 			if (attrs.size() != 0) {
 				ents = ents.put(entName, Entity.create(attrs, table.getIsReturnTable()));
-				string sqlTable = thiz.getSqlTable(table.getName());
+				string sqlTable = this.getSqlTable(table.getName());
 				EntitySQLMapping esm = EntitySQLMapping.create(
 					SQLTableDef.createSqlTableName(sqlTable), sqlAttrs,
 					PKColumns.EMPTY, false, SQLEntityStatus.createOk());
@@ -408,7 +397,6 @@ namespace elmevio.odl_sql.metadata.impl
 		/// Must run after all entities exist, since it looks them up by table position and name.
 		/// </summary>
 		void fillPrimaryKeyInfo() {
-			ODDLPreparer thiz = this;
 			int size = keys.size();
 			for(int i = 0; i < size; i++) {
 				ISKey key = keys.get(i);
@@ -434,10 +422,10 @@ namespace elmevio.odl_sql.metadata.impl
 
 				for(int j = 0; j < pkCols.size(); j++) {
 					System.String pkColName = pkCols.get(j);
-					ISColumn col = thiz.findColumn(t.getColumns(), pkColName);
+					ISColumn col = this.findColumn(t.getColumns(), pkColName);
 					if (col == null) {
 						// A primary key naming a column the table lacks aborts preparation.
-						throw thiz.err("Coudn't find column " + pkColName + ", key= " + key);
+						throw this.err("Coudn't find column " + pkColName + ", key= " + key);
 					}
 					if (col.getNullable()) {
 						ODLSqlErr.warn("nullable primary key column " + pkColName + 
@@ -503,8 +491,7 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		string createEntName(string str) {
-			ODDLPreparer thiz = this;
-			string name = thiz.mkUniqueName(str);
+			string name = this.mkUniqueName(str);
 			entNames = entNames.add(name);
 			return name;
 		}
@@ -531,7 +518,6 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		void prepareRels() {
-			ODDLPreparer thiz = this;
 			int size = keys.size();
 			for(int i = 0; i < size; i++) {
 				ISKey key = keys.get(i);
@@ -541,7 +527,7 @@ namespace elmevio.odl_sql.metadata.impl
 				if (type.isPrimary() || type.isUnique()) {
 					continue;
 				} else if (type.isForeign()) {
-					thiz.addFKeyRelationship(key, type.asForeign());
+					this.addFKeyRelationship(key, type.asForeign());
 				} else {
 					throw ODLSqlErr.err();
 				}
@@ -549,7 +535,6 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		void addFKeyRelationship(ISKey key, ISQName pk) {
-			ODDLPreparer thiz = this;
 			int pkNum = QNameUtils.tryGetEntry(keyIx, pk);
 			if (pkNum  == -1) {
 				ODLSqlErr.warn("can't find PK " + pk 
@@ -559,7 +544,7 @@ namespace elmevio.odl_sql.metadata.impl
 				ISKey pkKey = keys.get(pkNum);
 				// Relationship names use the key's schema and name, e.g. "S.FK_A", not
 				// mkUniqueName, so they never clash with entity names.
-				string entName = thiz.mkRelName(key.getName());
+				string entName = this.mkRelName(key.getName());
 				int fkEN = QNameUtils.tryGetEntry(tableIx, key.getTable()); 
 				if (fkEN == -1) {
 					MetadataUtil.warnBadRel(key, key.getTable());
@@ -572,7 +557,7 @@ namespace elmevio.odl_sql.metadata.impl
 				}
 				ISTable fkTable = tables.get(fkEN);
 				RelQty many = RelQty.createMany();
-				bool nullables = thiz.isNullable(key.getColumns() ,fkTable);
+				bool nullables = this.isNullable(key.getColumns() ,fkTable);
 				// The referenced side is optional only when every FK column is nullable; one
 				// non-null column makes it mandatory.
 				RelQty one = nullables?RelQty.createOneOrNone():RelQty.createOne();
@@ -581,7 +566,7 @@ namespace elmevio.odl_sql.metadata.impl
 						EntityRef.create((string)entNames.get(fkEN)),
 						EntityRef.create((string)entNames.get(uqEN)),
 						many, one);
-				EqConds conds = thiz.mkConds(key.getColumns(),pkKey.getColumns());
+				EqConds conds = this.mkConds(key.getColumns(),pkKey.getColumns());
 				RelSQLMapping rdm = RelSQLMapping.create(conds);
 				rels = rels.put(entName, relationship);	
 				sqlRels = sqlRels.put(entName, rdm);	
@@ -607,10 +592,9 @@ namespace elmevio.odl_sql.metadata.impl
 		}
 
 		bool isNullable(ColumnNameList list, ISTable fkTable) {
-			ODDLPreparer thiz = this;
 			int size = list.size();
 			for(int i = 0; i < size; i++) {
-				ISColumn col = thiz.findColumn(fkTable.getColumns(), list.get(i));
+				ISColumn col = this.findColumn(fkTable.getColumns(), list.get(i));
 				// Assumes each FK column exists in its table; findColumn returns null otherwise.
 				if (!col.getNullable())
 					return false;

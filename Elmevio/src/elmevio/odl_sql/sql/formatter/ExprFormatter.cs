@@ -43,23 +43,22 @@ namespace elmevio.odl_sql.sql.formatter {
         /// Dispatches on the expression kind; a kind not listed throws.
         /// </summary>
         public virtual void writeExpr(SqlExpr expr) {
-            ExprFormatter me = this;
-            if (expr.isBinaryExpr()) { me.writeBinaryExpr(expr.asBinaryExpr()); }
-            else if (expr.isUnaryExpr()) { me.writeUnaryExpr(expr.asUnaryExpr()); }
-            else if (expr.isCaseSearched()) { me.writeCaseSearchedExpr(expr.asCaseSearched()); }
-            else if (expr.isCaseSimple()) { me.writeCaseSimpleExpr(expr.asCaseSimple()); }
-            else if (expr.isColumn()) { me.writeColumnExpr(expr.asColumn()); }
-            else if (expr.isConstant()) { me.writeConstant(expr.asConstant()); }
-            else if (expr.isParam()) { me.writeParam(expr.asParam()); }
-            else if (expr.isPredicate()) { me.writePredicate(expr.asPredicate()); }
-            else if (expr.isScalarFunc()) { me.writeScalarFunc(expr.asScalarFunc()); }
-            else if (expr.isScalarSubquery()) { me.writeSubQuery(expr.asScalarSubquery()); }
-            else if (expr.isCast()) { me.writeCast(expr.asCast()); }
-            else if (expr.isConvert()) { me.writeCast(expr.asConvert()); }
-            else if (expr.isKeyword()) { me.writeKeyword(expr.asKeyword()); }
-            else if (expr.isPrior()) { me.writePrior(expr.asPrior()); }
-            else if (expr.isLevel()) { me.writeLevel(); }
-            else if (expr.isPath()) { me.writePath(expr.asPath()); }
+            if (expr.isBinaryExpr()) { this.writeBinaryExpr(expr.asBinaryExpr()); }
+            else if (expr.isUnaryExpr()) { this.writeUnaryExpr(expr.asUnaryExpr()); }
+            else if (expr.isCaseSearched()) { this.writeCaseSearchedExpr(expr.asCaseSearched()); }
+            else if (expr.isCaseSimple()) { this.writeCaseSimpleExpr(expr.asCaseSimple()); }
+            else if (expr.isColumn()) { this.writeColumnExpr(expr.asColumn()); }
+            else if (expr.isConstant()) { this.writeConstant(expr.asConstant()); }
+            else if (expr.isParam()) { this.writeParam(expr.asParam()); }
+            else if (expr.isPredicate()) { this.writePredicate(expr.asPredicate()); }
+            else if (expr.isScalarFunc()) { this.writeScalarFunc(expr.asScalarFunc()); }
+            else if (expr.isScalarSubquery()) { this.writeSubQuery(expr.asScalarSubquery()); }
+            else if (expr.isCast()) { this.writeCast(expr.asCast()); }
+            else if (expr.isConvert()) { this.writeCast(expr.asConvert()); }
+            else if (expr.isKeyword()) { this.writeKeyword(expr.asKeyword()); }
+            else if (expr.isPrior()) { this.writePrior(expr.asPrior()); }
+            else if (expr.isLevel()) { this.writeLevel(); }
+            else if (expr.isPath()) { this.writePath(expr.asPath()); }
             else { throw err(); }
         }
 
@@ -67,86 +66,77 @@ namespace elmevio.odl_sql.sql.formatter {
         /// Oracle hierarchical-query syntax; the separator is written as a quoted string literal.
         /// </summary>
         private void writePath(SqlPathExpr expr) {
-            ExprFormatter me = this;
-            me.echo("SYS_CONNECT_BY_PATH(");
-            me.writeExpr(expr.getExpr());
-            me.echo(", ");
-            me.sw.echoString(expr.getSep());
-            me.echo(")");
+            this.echo("SYS_CONNECT_BY_PATH(");
+            this.writeExpr(expr.getExpr());
+            this.echo(", ");
+            this.sw.echoString(expr.getSep());
+            this.echo(")");
         }
 
         private void writeLevel() {
-            ExprFormatter me = this;
-            me.echo("LEVEL");
+            this.echo("LEVEL");
         }
 
         private void writePrior(SqlExpr expr) {
-            ExprFormatter me = this;
-            me.echo("PRIOR(");
-            me.writeExpr(expr);
-            me.echo(")");
+            this.echo("PRIOR(");
+            this.writeExpr(expr);
+            this.echo(")");
         }
 
         private void writeKeyword(System.String keyword) {
-            ExprFormatter me = this;
-            me.echo(keyword);
+            this.echo(keyword);
         }
 
         /// <summary>
         /// Writes the data type text as given, without quoting.
         /// </summary>
         private void writeCast(CastExpr expr) {
-            ExprFormatter me = this;
-            me.echo("CAST(");
-            me.writeExpr(expr.getExpr());
-            me.echo(" AS ");
-            me.echo(expr.getDataType());
-            me.echo(")");
+            this.echo("CAST(");
+            this.writeExpr(expr.getExpr());
+            this.echo(" AS ");
+            this.echo(expr.getDataType());
+            this.echo(")");
         }
 
         /// <summary>
         /// Both the data type and the extra parameter are written as given.
         /// </summary>
         private void writeCast(ConvertExpr expr) {
-            ExprFormatter me = this;
-            me.echo("CONVERT(");
-            me.echo(expr.getDataType());
-            me.echo(" , ");
-            me.writeExpr(expr.getExpr());
-            me.echo(" , ");
-            me.echo(expr.getExtraParam());
-            me.echo(")");
+            this.echo("CONVERT(");
+            this.echo(expr.getDataType());
+            this.echo(" , ");
+            this.writeExpr(expr.getExpr());
+            this.echo(" , ");
+            this.echo(expr.getExtraParam());
+            this.echo(")");
         }
 
         private void writeScalarFunc(ScalarFunction function) {
-            ExprFormatter me = this;
-            me.echo(function.getName());
-            me.echo("(");
+            this.echo(function.getName());
+            this.echo("(");
             SqlExprs args = function.getArgs();
             for (int i = 0; i < args.size(); i++) {
                 if (i > 0) {
-                    me.echo(", ");
+                    this.echo(", ");
                 }
-                me.writeExpr(args.get(i));
+                this.writeExpr(args.get(i));
             }
-            me.echo(")");
+            this.echo(")");
         }
 
         private void writeColumnExpr(ColumnExpr e) {
-            ExprFormatter me = this;
             if (e.tryGetTableAlias() != null) {
-                me.echo(e.tryGetTableAlias());
-                me.echo(".");
+                this.echo(e.tryGetTableAlias());
+                this.echo(".");
             }
-            me.echo(e.getName());
+            this.echo(e.getName());
         }
 
         private void writeUnaryExpr(SqlUnaryOpExpr e) {
-            ExprFormatter me = this;
-            me.echo("(");
-            me.echo(SqlFmtLex.getUnaryOp(e.getOp()));
-            me.writeExpr(e.getExpr());
-            me.echo(")");
+            this.echo("(");
+            this.echo(SqlFmtLex.getUnaryOp(e.getOp()));
+            this.writeExpr(e.getExpr());
+            this.echo(")");
         }
 
         /// <summary>
@@ -154,73 +144,67 @@ namespace elmevio.odl_sql.sql.formatter {
         /// operand precedence never depends on operator rules, e.g. (a + (b * c)).
         /// </summary>
         private void writeBinaryExpr(SqlBinaryOpExpr e) {
-            ExprFormatter me = this;
             if (e.getOp().isNvl()) {
-                me.writeNvlExpr(e);
+                this.writeNvlExpr(e);
             } else {
-                me.echo("(");
-                me.writeExpr(e.getExpr1());
-                me.echo(" ");
-                me.echo(SqlFmtLex.getBinaryOp(e.getOp(), me.isOracle));
-                me.echo(" ");
-                me.writeExpr(e.getExpr2());
-                me.echo(")");
+                this.echo("(");
+                this.writeExpr(e.getExpr1());
+                this.echo(" ");
+                this.echo(SqlFmtLex.getBinaryOp(e.getOp(), this.isOracle));
+                this.echo(" ");
+                this.writeExpr(e.getExpr2());
+                this.echo(")");
             }
         }
 
         private void writeNvlExpr(SqlBinaryOpExpr e) {
-            ExprFormatter me = this;
-            ExprFormatter me2 = this;
             // The same null-replacement operation is spelled ISNULL for SQL Server and NVL for
             // Oracle.
-            me2.echo(!me.isOracle ? "ISNULL(" : "NVL(");
-            me.writeExpr(e.getExpr1());
-            me.echo(",");
-            me.writeExpr(e.getExpr2());
-            me.echo(")");
+            this.echo(!this.isOracle ? "ISNULL(" : "NVL(");
+            this.writeExpr(e.getExpr1());
+            this.echo(",");
+            this.writeExpr(e.getExpr2());
+            this.echo(")");
         }
 
         private void writeSubQuery(ScalarQuery query) {
-            ExprFormatter me = this;
-            me.echo("(");
-            me.writeQueryExpr(query.getQueryExpr());
-            me.echo(")");
+            this.echo("(");
+            this.writeQueryExpr(query.getQueryExpr());
+            this.echo(")");
         }
 
         private void writeCaseSearchedExpr(CaseSearchedExpr expr) {
-            ExprFormatter me = this;
             // A CASE with no rules and no ELSE is written as "CASE END".
-            me.echo("CASE");
+            this.echo("CASE");
             CaseSearchedRules rules = expr.getRules();
             for (int i = 0; i < rules.size(); i++) {
-                me.echo(" WHEN ");
-                me.writePredicate(rules.get(i).getWhen());
-                me.echo(" THEN ");
-                me.writeExpr(rules.get(i).getResult());
+                this.echo(" WHEN ");
+                this.writePredicate(rules.get(i).getWhen());
+                this.echo(" THEN ");
+                this.writeExpr(rules.get(i).getResult());
             }
             if (expr.tryGetElseResult() != null) {
-                me.echo(" ELSE ");
-                me.writeExpr(expr.tryGetElseResult());
+                this.echo(" ELSE ");
+                this.writeExpr(expr.tryGetElseResult());
             }
-            me.echo(" END");
+            this.echo(" END");
         }
 
         private void writeCaseSimpleExpr(CaseSimpleExpr expr) {
-            ExprFormatter me = this;
-            me.echo("CASE ");
-            me.writeExpr(expr.getInput());
+            this.echo("CASE ");
+            this.writeExpr(expr.getInput());
             CaseSimpleRules rules = expr.getRules();
             for (int i = 0; i < rules.size(); i++) {
-                me.echo(" WHEN ");
-                me.writeExpr(rules.get(i).getWhen());
-                me.echo(" THEN ");
-                me.writeExpr(rules.get(i).getResult());
+                this.echo(" WHEN ");
+                this.writeExpr(rules.get(i).getWhen());
+                this.echo(" THEN ");
+                this.writeExpr(rules.get(i).getResult());
             }
             if (expr.tryGetElseResult() != null) {
-                me.echo(" ELSE ");
-                me.writeExpr(expr.tryGetElseResult());
+                this.echo(" ELSE ");
+                this.writeExpr(expr.tryGetElseResult());
             }
-            me.echo(" END");
+            this.echo(" END");
         }
 
         /// <summary>
@@ -228,7 +212,6 @@ namespace elmevio.odl_sql.sql.formatter {
         /// their text.
         /// </summary>
         private void writeConstant(SqlConstant c) {
-            ExprFormatter me = this;
             System.String value = "";
             bool isStringValue = false;
             if (c.isDecimalValue()) { value = c.asDecimalValue(); }
@@ -239,13 +222,13 @@ namespace elmevio.odl_sql.sql.formatter {
             else if (c.isOtherValue()) { value = c.asOtherValue(); }
             else { throw err(); }
             if (isStringValue) {
-                me.sw.echoString(value);
+                this.sw.echoString(value);
             } else {
                 // An empty non-string value is written as the SQL null literal.
                 if (((System.Object) value).Equals("")) {
-                    me.echo("null");
+                    this.echo("null");
                 } else {
-                    me.echo(value);
+                    this.echo(value);
                 }
             }
         }

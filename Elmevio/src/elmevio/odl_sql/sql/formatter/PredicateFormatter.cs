@@ -38,137 +38,123 @@ namespace elmevio.odl_sql.sql.formatter {
         /// grouping.
         /// </summary>
         public virtual void writePredicate(Predicate p) {
-            PredicateFormatter me = this;
             if (p.isExpr()) {
-                me.writeExpr(p.asExpr());
+                this.writeExpr(p.asExpr());
             } else {
-                me.echo("(");
-                me.writePredicateNonExpr(p);
-                me.echo(")");
+                this.echo("(");
+                this.writePredicateNonExpr(p);
+                this.echo(")");
             }
         }
 
         private void writePredicateNonExpr(Predicate p) {
-            PredicateFormatter me = this;
-            if (p.isAlternative()) { me.writeAlternative(p.asAlternative()); }
-            else if (p.isConjunction()) { me.writeConjunction(p.asConjunction()); }
-            else if (p.isBelongsTo()) { me.writeBelongsTo(p.asBelongsTo()); }
-            else if (p.isBetween()) { me.writeBetween(p.asBetween()); }
-            else if (p.isCheckNull()) { me.writeCheckNull(p.asCheckNull()); }
-            else if (p.isCmpMany()) { me.writeCmpMany(p.asCmpMany()); }
-            else if (p.isComparision()) { me.writeComparision(p.asComparision()); }
-            else if (p.isExists()) { me.echo("EXISTS"); me.writeSubQuery(p.asExists()); }
-            else if (p.isNegation()) { me.echo("NOT "); me.writePredicate(p.asNegation()); }
-            else if (p.isStringLike()) { me.writeStringLike(p.asStringLike()); }
+            if (p.isAlternative()) { this.writeAlternative(p.asAlternative()); }
+            else if (p.isConjunction()) { this.writeConjunction(p.asConjunction()); }
+            else if (p.isBelongsTo()) { this.writeBelongsTo(p.asBelongsTo()); }
+            else if (p.isBetween()) { this.writeBetween(p.asBetween()); }
+            else if (p.isCheckNull()) { this.writeCheckNull(p.asCheckNull()); }
+            else if (p.isCmpMany()) { this.writeCmpMany(p.asCmpMany()); }
+            else if (p.isComparision()) { this.writeComparision(p.asComparision()); }
+            else if (p.isExists()) { this.echo("EXISTS"); this.writeSubQuery(p.asExists()); }
+            else if (p.isNegation()) { this.echo("NOT "); this.writePredicate(p.asNegation()); }
+            else if (p.isStringLike()) { this.writeStringLike(p.asStringLike()); }
             else { throw err(); }
         }
 
         private void writeStringLike(LikePredicate lp) {
-            PredicateFormatter me = this;
-            me.writeExpr(lp.getStringExpr());
-            PredicateFormatter me2 = this;
+            this.writeExpr(lp.getStringExpr());
             // The match pattern is always written as a string literal, never as an expression.
-            me2.echo(!lp.getNot() ? " LIKE " : " NOT LIKE ");
-            me.sw.echoString(lp.getMatch());
+            this.echo(!lp.getNot() ? " LIKE " : " NOT LIKE ");
+            this.sw.echoString(lp.getMatch());
             if (lp.tryGetEscapeChar() != null) {
-                me.echo(" ESCAPE ");
+                this.echo(" ESCAPE ");
                 // Only the first character of the escape string is written.
-                me.sw.echoChar(lp.tryGetEscapeChar()[0]);
+                this.sw.echoChar(lp.tryGetEscapeChar()[0]);
             }
         }
 
         private void writeComparision(CmpPredicate cp) {
-            PredicateFormatter me = this;
-            me.writeExpr(cp.getExpr1());
+            this.writeExpr(cp.getExpr1());
             // The comparison operator text is written with no added spaces around it.
-            me.echo(SqlFmtLex.getCmpKind(cp.getCmpKind()));
-            me.writeExpr(cp.getExpr2());
+            this.echo(SqlFmtLex.getCmpKind(cp.getCmpKind()));
+            this.writeExpr(cp.getExpr2());
         }
 
         private void writeCmpMany(CmpManyPredicate mp) {
-            PredicateFormatter me = this;
-            me.writeExpr(mp.getExpr());
-            me.echo(SqlFmtLex.getCmpKind(mp.getCmpKind()) + " " + SqlFmtLex.getCmpManyKind(mp.getKind()));
-            me.writeSubQuery(mp.getSubQuery());
+            this.writeExpr(mp.getExpr());
+            this.echo(SqlFmtLex.getCmpKind(mp.getCmpKind()) + " " + SqlFmtLex.getCmpManyKind(mp.getKind()));
+            this.writeSubQuery(mp.getSubQuery());
         }
 
         private void writeCheckNull(CheckNullPredicate np) {
-            PredicateFormatter me = this;
-            me.writeExpr(np.getExpr());
-            PredicateFormatter me2 = this;
-            me2.echo(!np.getNot() ? " IS NULL" : " IS NOT NULL");
+            this.writeExpr(np.getExpr());
+            this.echo(!np.getNot() ? " IS NULL" : " IS NOT NULL");
         }
 
         private void writeBetween(BetweenPredicate b) {
-            PredicateFormatter me = this;
-            me.writeExpr(b.getExpr());
-            me.echo(" BETWEEN ");
-            me.writeExpr(b.getLowBound());
-            me.echo(" AND ");
-            me.writeExpr(b.getHighBound());
+            this.writeExpr(b.getExpr());
+            this.echo(" BETWEEN ");
+            this.writeExpr(b.getLowBound());
+            this.echo(" AND ");
+            this.writeExpr(b.getHighBound());
         }
 
         private void writeBelongsTo(InPredicate inp) {
-            PredicateFormatter me = this;
-            me.writeExpr(inp.getExpr());
+            this.writeExpr(inp.getExpr());
             if (inp.getNot()) {
-                me.echo(" NOT");
+                this.echo(" NOT");
             }
-            me.echo(" IN ");
-            me.writeInPredicateSetExpr(inp.getTargetSet());
+            this.echo(" IN ");
+            this.writeInPredicateSetExpr(inp.getTargetSet());
         }
 
         private void writeConjunction(PredicateList list) {
-            PredicateFormatter me = this;
             for (int i = 0; i < list.size(); i++) {
                 if (i > 0) {
-                    me.echo(" AND ");
+                    this.echo(" AND ");
                 }
                 Predicate p = list.get(i);
-                me.writePredicate(p);
+                this.writePredicate(p);
             }
             // An empty AND list is written as an always-true condition.
             if (list.size() == 0) {
-                me.echo("1=1");
+                this.echo("1=1");
             }
         }
 
         private void writeAlternative(PredicateList list) {
-            PredicateFormatter me = this;
             for (int i = 0; i < list.size(); i++) {
                 if (i > 0) {
-                    me.echo(" OR ");
+                    this.echo(" OR ");
                 }
-                me.writePredicate(list.get(i));
+                this.writePredicate(list.get(i));
             }
             // An empty OR list is written as an always-false condition.
             if (list.size() == 0) {
-                me.echo("1=0");
+                this.echo("1=0");
             }
         }
 
         private void writeSubQuery(RestrictedSelectStmt stmt) {
-            PredicateFormatter me = this;
-            me.echo("(");
-            me.writeQueryExpr(stmt.getQueryExpr());
-            me.echo(")");
+            this.echo("(");
+            this.writeQueryExpr(stmt.getQueryExpr());
+            this.echo(")");
         }
 
         private void writeInPredicateSetExpr(InPredicateSetExpr expr) {
-            PredicateFormatter me = this;
             // An empty expression list is written as "()".
             if (expr.isExprList()) {
                 SqlExprList list = expr.asExprList();
-                me.echo("(");
+                this.echo("(");
                 for (int i = 0; i < list.size(); i++) {
                     if (i > 0) {
-                        me.echo(", ");
+                        this.echo(", ");
                     }
-                    me.writeExpr(list.get(i));
+                    this.writeExpr(list.get(i));
                 }
-                me.echo(")");
+                this.echo(")");
             } else if (expr.isSubQuery()) {
-                me.writeSubQuery(expr.asSubQuery());
+                this.writeSubQuery(expr.asSubQuery());
             } else {
                 throw err();
             }

@@ -36,7 +36,6 @@ namespace elmevio.odl_sql.engine.planner.common
 
         public virtual Core turnIntoSubcore(Core core, string subcoreAlias)
         {
-            CoreMethods i = this;
             int b;
             CTable c;
             CTables a = CTables.EMPTY;
@@ -68,14 +67,13 @@ namespace elmevio.odl_sql.engine.planner.common
 
             // Aliases are built from the inner core as it is now; columns marked later get theirs
             // through markColumn.
-            Subcore g = i.addAliases(core, subcoreAlias);
+            Subcore g = this.addAliases(core, subcoreAlias);
             Core h = Core.create(a, d, CExprs.EMPTY, false, g, CoreAggrExts.EMPTY, CoreHierarchyExts.EMPTY, CSimpleAggrExprs.EMPTY);
             return h;
         }
 
         private Subcore addAliases(Core core, string subcoreAlias)
         {
-            CoreMethods l = this;
             int d;
             string e;
             TableInfo f;
@@ -88,7 +86,7 @@ namespace elmevio.odl_sql.engine.planner.common
                 f = b.getTable(e);
                 // Only columns already marked as used on a regular table get an alias here, one
                 // per column.
-                a = l.addAliases(a, e, f);
+                a = this.addAliases(a, e, f);
             }
 
             int i;

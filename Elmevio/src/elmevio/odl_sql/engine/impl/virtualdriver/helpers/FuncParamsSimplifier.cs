@@ -58,13 +58,11 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		}
 
 		private FromClause simplify(FromClause from) {
-			FuncParamsSimplifier tmp;
 			int i;
-			tmp = this;
 			for (i = 0; i < from.size(); i++) {
 				// The simplified flag is dropped at root level, because a cross join is already a
 				// valid root source.
-				from = from.put(i, tmp.simplify(from.get(i)).getTs());
+				from = from.put(i, this.simplify(from.get(i)).getTs());
 			}
 			return from;
 		}
@@ -83,14 +81,11 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		}
 
 		private SimplifyRes simplify(TableSource source) {
-			FuncParamsSimplifier tmp;
-
-			tmp = this;
 			if (source.isTable()) {
-				source = tmp.simplify(source.asTable());
+				source = this.simplify(source.asTable());
 				// A table that was rewritten comes back as a cross join of aux and table. The flag
 				// tells the parent to split it.
-				if (tmp.tryAsCrossJoin(source) != null)
+				if (this.tryAsCrossJoin(source) != null)
 					return SimplifyRes.create(true, source);
 
 				return SimplifyRes.create(false, source);
@@ -103,7 +98,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				left = join.getLeft();
 				right = join.getRight();
 				CrossJoinedTable tmpTable;
-				tmpTable = tmp.simplify(left, right);
+				tmpTable = this.simplify(left, right);
 				return SimplifyRes.create(false, TableSource.createJoinedTable(join.setLeft(tmpTable.getLeft()).setRight(tmpTable.getRight())));
 			}
 			if (source.isCrossJoin()) {
@@ -113,7 +108,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 				join = source.asCrossJoin();
 				left = join.getLeft();
 				right = join.getRight();
-				join = tmp.simplify(left, right);
+				join = this.simplify(left, right);
 				return SimplifyRes.create(false, TableSource.createCrossJoin(CrossJoinedTable.create(join.getLeft(), join.getRight())));
 			}
 			throw Err.errM(source);
@@ -125,16 +120,13 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		/// (L CROSS aux) JOIN F, which keeps the join condition on the original pair.
 		/// </summary>
 		private CrossJoinedTable simplify(TableSource left, TableSource right) {
-			FuncParamsSimplifier tmp;
-
-			tmp = this;
-			left = tmp.simplify(left).getTs();
+			left = this.simplify(left).getTs();
 			SimplifyRes tableRes;
-			tableRes = tmp.simplify(right);
+			tableRes = this.simplify(right);
 			right = tableRes.getTs();
 			if (tableRes.getSimplified()) {
 				CrossJoinedTable cross;
-				cross = tmp.tryAsCrossJoin(right);
+				cross = this.tryAsCrossJoin(right);
 				Err.errN(cross);
 				left = TableSource.mkCrossJoin(left, cross.getLeft());
 				right = cross.getRight();
@@ -145,10 +137,8 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		}
 
 		private TableSource simplify(TableAliasExpr expr) {
-			FuncParamsSimplifier tmp;
 			TableExpr table;
 
-			tmp = this;
 			table = expr.getTable();
 			if (table.isTableName()) {
 				return TableSource.createTable(expr);
@@ -156,35 +146,33 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			if (table.isWhereTable()) {
 				// The where-table condition is handled as a single-argument list, so getArgs
 				// returns exactly one expression.
-				return tmp.simplify(table.asWhereTable(), expr.tryGetAlias());
+				return this.simplify(table.asWhereTable(), expr.tryGetAlias());
 			}
 			if (table.isDerivedTable()) {
 				expr = expr.setTable(TableExpr.createDerivedTable(doSimplify(table.asDerivedTable())));
 				return TableSource.createTable(expr);
 			}
 			if (table.isUserFunction()) {
-				return tmp.simplify(table.asUserFunction(), expr.tryGetAlias());
+				return this.simplify(table.asUserFunction(), expr.tryGetAlias());
 			}
 			throw Err.errM(table);
 		}
 
 		private TableSource simplify(WhereTable table, String aliasOrNull) {
-			FuncParamsSimplifier tmp;
 			ParamArray @params;
 			SqlExprs argsTmp;
 			String auxTableAlias;
-			tmp = this;
 			argsTmp = SqlExprs.EMPTY.add(table.getCondition());
-			@params = tmp.getParamsArray(argsTmp);
+			@params = this.getParamsArray(argsTmp);
 
-			if (tmp.isSupported(@params)) {
+			if (this.isSupported(@params)) {
 				return TableSource.createTable(TableAliasExpr.create(TableExpr.createWhereTable(table), aliasOrNull));
 			}
 
-			auxTableAlias = tmp.getNewAlias();
+			auxTableAlias = this.getNewAlias();
 			SelectStmt auxStmt;
-			auxStmt = tmp.getAuxStmt(@params);
-			argsTmp = tmp.getArgs(@params, auxTableAlias);
+			auxStmt = this.getAuxStmt(@params);
+			argsTmp = this.getArgs(@params, auxTableAlias);
 
 			table = table.setCondition(argsTmp.get(0));
 			// The aux derived table comes first, so its columns are available to the table that
@@ -194,22 +182,20 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		}
 
 		private TableSource simplify(UserFunction function, String aliasOrNull) {
-			FuncParamsSimplifier tmp;
 			ParamArray @params;
 			SqlExprs argsTmp;
 			String auxTableAlias;
-			tmp = this;
 			argsTmp = FunctionArgsHelper.toSqlExprs(function.getArgs());
-			@params = tmp.getParamsArray(argsTmp);
+			@params = this.getParamsArray(argsTmp);
 
-			if (tmp.isSupported(@params)) {
+			if (this.isSupported(@params)) {
 				return TableSource.createTable(TableAliasExpr.create(TableExpr.createUserFunction(function), aliasOrNull));
 			}
 
-			auxTableAlias = tmp.getNewAlias();
+			auxTableAlias = this.getNewAlias();
 			SelectStmt auxStmt;
-			auxStmt = tmp.getAuxStmt(@params);
-			argsTmp = tmp.getArgs(@params, auxTableAlias);
+			auxStmt = this.getAuxStmt(@params);
+			argsTmp = this.getArgs(@params, auxTableAlias);
 
 			// Argument types are kept by position from the original arguments, because getArgs
 			// returns one expression per original argument.
@@ -247,10 +233,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 		/// columns.
 		/// </summary>
 		private SelectStmt getAuxStmt(ParamArray array) {
-			FuncParamsSimplifier tmp;
-
-			tmp = this;
-			return SelectStmt.create(QueryExpr.createSelect(QuerySpec.create(MultiKind.createAll(), null, tmp.getSelectList(array), null, null, null, null)), null);
+			return SelectStmt.create(QueryExpr.createSelect(QuerySpec.create(MultiKind.createAll(), null, this.getSelectList(array), null, null, null, null)), null);
 		}
 
 		/// <summary>
