@@ -51,8 +51,7 @@ namespace elmevio.logic.appliers{
 
 		public virtual elmevio.logic.intf.appliers.LogicCmd.MMIntf getMM()
 		{
-			LogicApplier m = this;
-			elmevio.logic.intf.appliers.LogicCmd.MMIntf intf_temp = m.createLogicMM();
+			elmevio.logic.intf.appliers.LogicCmd.MMIntf intf_temp = this.createLogicMM();
 			return intf_temp;
 		}
 
@@ -98,8 +97,7 @@ namespace elmevio.logic.appliers{
 		/// </summary>
 		private void resetArgsToUpdate()
 		{
-			LogicApplier logicApplier = this;
-			DocumentLogicState dls = logicApplier.getDls();
+			DocumentLogicState dls = this.getDls();
 			if (dls.isNone())
 				return; 
 
@@ -113,8 +111,8 @@ namespace elmevio.logic.appliers{
 				if (dls.isLogic())
 				{
 					ELState eLState = dls.asLogic();
-					eLState = eLState.setQueryArgsToUpdate(logicApplier.addQueryArgsToUpdate(eLState.getQueryArgsToUpdate(), ArgNamesDict.EMPTY));
-					logicApplier.setDls(DocumentLogicState.createLogic(eLState));
+					eLState = eLState.setQueryArgsToUpdate(this.addQueryArgsToUpdate(eLState.getQueryArgsToUpdate(), ArgNamesDict.EMPTY));
+					this.setDls(DocumentLogicState.createLogic(eLState));
 				}
 				else
 				{

@@ -23,7 +23,6 @@ namespace elmevio.logic.impl
         /// </summary>
         public virtual ELState apply(ELState els, LogicCmd cmd) {
 	    const bool ONE = true;
-	    UpdateInvoker localthis = this;
 
 	    if(cmd.isSetMouseCursor()) {
 	        els = els.setMouseCursor(cmd.asSetMouseCursor());
@@ -88,7 +87,7 @@ namespace elmevio.logic.impl
 	    } else if (cmd.isCloseContextMenu()) {
 	        // Only a close aimed at the location where the menu was opened, or is opening, closes
 	        // it; any other location leaves it as it is.
-	        if(localthis.needClose(els.getContextMenuState(), cmd.asCloseContextMenu()))
+	        if(this.needClose(els.getContextMenuState(), cmd.asCloseContextMenu()))
 		    els = els.setContextMenuState(ContextMenuInternalState.createClosed());	    
 	    } else if (cmd.isFind()) {
 	        els = upd.updateCaret(els);
@@ -101,13 +100,13 @@ namespace elmevio.logic.impl
 		    RSChartElemPtr ptr = cmd.asSetChartSelection();
 		    els = ELStateHelper.setChartSelection(els, ptr);
 	    } else if (cmd.isSelectCondSel()) {
-		    els = localthis.highlightSelection(els, cmd.asSelectCondSel());
+		    els = this.highlightSelection(els, cmd.asSelectCondSel());
 		    els = upd.updateDrawing(els);
 	    } else if (cmd.isSelectRptLink()) {
-		    els = localthis.highlightSelection(els, cmd.asSelectRptLink());
+		    els = this.highlightSelection(els, cmd.asSelectRptLink());
 		    els = upd.updateDrawing(els);
 	    } else if (cmd.isSetVisualFlags()) {
-		    els = localthis.setVisualFlags(els, cmd.asSetVisualFlags());
+		    els = this.setVisualFlags(els, cmd.asSetVisualFlags());
 		    els = upd.updateDrawing(els);
 	    } else {
 	        // Any command kind not handled above ends up here and raises an error.

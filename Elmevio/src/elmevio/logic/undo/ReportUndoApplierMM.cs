@@ -49,34 +49,32 @@ namespace elmevio.logic.undo {
         }
         private void doInvoke(
                                 elmevio.logic.intf.types.ReportCmd reportCmd) {
-            ReportUndoApplierMM b = this;
             // The page breaks in force before the command are stored with it, so replaying it
             // later starts from the same page breaks.
             elmevio.logic.intf.types.UndoCmd a
                 = elmevio.logic.intf.types.UndoCmd.create(
                     elmevio.logic.intf.types.UndoCmdKind.createReportCmd(
                         reportCmd), cur.getPBreaks());
-            cur = b.apply(cur, a);
-            b.addUndoCmd(a);
+            cur = this.apply(cur, a);
+            this.addUndoCmd(a);
         }
         /// <summary>
         /// Any new command clears the redo list, so a redo can never be applied on top of a history
         /// it did not come from.
         /// </summary>
         private void addUndoCmd(elmevio.logic.intf.types.UndoCmd ucmd) {
-            ReportUndoApplierMM d = this;
             elmevio.logic.intf.types.UndoCmds a
                 = undoQueue.getRedo();
             elmevio.logic.intf.types.UndoCmds b
                 = undoQueue.getCmds();
             elmevio.logic.intf.types.ReportState c
                 = undoQueue.getTail();
-            b = d.addAndCompressSetCaret(b, ucmd);
+            b = this.addAndCompressSetCaret(b, ucmd);
             // Trimming replays each dropped command onto the tail, so tail plus remaining commands
             // still rebuild the current state. With 101 commands, one is applied to the tail and
             // removed.
             for (; b.size() > MAX_UNDO_LEN; b = b.remove(0)) {
-                c = d.apply(c, b.get(0));
+                c = this.apply(c, b.get(0));
             }
             if (a.size() > 0) {
                 a = new elmevio.logic.intf.types.UndoCmds();
@@ -92,7 +90,6 @@ namespace elmevio.logic.undo {
         private elmevio.logic.intf.types.UndoCmds addAndCompressSetCaret(
                                    elmevio.logic.intf.types.UndoCmds cmds,
                                    elmevio.logic.intf.types.UndoCmd cur) {
-            ReportUndoApplierMM f = this;
             elmevio.logic.intf.types.UndoCmd a
                 = cmds.size() == 0 ? (elmevio.logic.intf.types.UndoCmd) null
                 : cmds.get(cmds.size() - 1);
@@ -104,8 +101,8 @@ namespace elmevio.logic.undo {
                     if (cur.getCmdKind().isReportCmd()) {
                         b = a.getCmdKind().asReportCmd();
                         c = cur.getCmdKind().asReportCmd();
-                        if (f.isCaretMove(b)
-                            && f.isCaretMove(c)
+                        if (this.isCaretMove(b)
+                            && this.isCaretMove(c)
                             && com.ms.vjsharp.lang.StringImpl.equals(
                                    UserIdGetter.getUserId(b),
                                    (System.Object) UserIdGetter.getUserId(c)))
@@ -145,10 +142,9 @@ namespace elmevio.logic.undo {
         private elmevio.logic.intf.types.ReportState applyCmds(
                                    elmevio.logic.intf.types.ReportState state,
                                    elmevio.logic.intf.types.UndoCmds cmds) {
-            ReportUndoApplierMM d = this;
             for (int i = 0; i < cmds.size(); i++) {
                 elmevio.logic.intf.types.UndoCmd undoCmd = cmds.get(i);
-                state = d.apply(state, undoCmd);
+                state = this.apply(state, undoCmd);
             }
             return state;
         }
@@ -157,13 +153,12 @@ namespace elmevio.logic.undo {
         /// rebuilds the current state by replaying the remaining commands from the tail.
         /// </summary>
         public virtual void undo(string userId) {
-            ReportUndoApplierMM e = this;
             elmevio.logic.intf.types.UndoCmds cmds
                 = undoQueue.getCmds();
             elmevio.logic.intf.types.UndoCmds redo
                 = undoQueue.getRedo();
             if (cmds.size() != 0) {
-                int lastUserCmdIdx = e.getLastUserCmd(userId, cmds);
+                int lastUserCmdIdx = this.getLastUserCmd(userId, cmds);
                 if (lastUserCmdIdx != -1) {
                     elmevio.logic.intf.types.UndoCmd lastUserCmd
                         = cmds.get(lastUserCmdIdx);
@@ -171,10 +166,10 @@ namespace elmevio.logic.undo {
                     cmds = cmds.remove(lastUserCmdIdx);
                     // Full replay is needed because later commands from other users may depend on
                     // the removed one.
-                    cur = e.applyCmds(undoQueue.getTail(), cmds);
+                    cur = this.applyCmds(undoQueue.getTail(), cmds);
                     // Page layout can change anywhere after a replay, so every page from the first
                     // on is marked for recalculation.
-                    e.markPBreaksDirty();
+                    this.markPBreaksDirty();
                     undoQueue = undoQueue.setCmds(cmds);
                     undoQueue = undoQueue.setRedo(redo);
                 }
@@ -205,20 +200,19 @@ namespace elmevio.logic.undo {
         /// replaying the history.
         /// </summary>
         public virtual void redo(string userId) {
-            ReportUndoApplierMM e = this;
             elmevio.logic.intf.types.UndoCmds cmds
                 = undoQueue.getCmds();
             elmevio.logic.intf.types.UndoCmds redo
                 = undoQueue.getRedo();
             if (redo.size() != 0) {
-                int lastUserCmdIdx = e.getLastUserCmd(userId, redo);
+                int lastUserCmdIdx = this.getLastUserCmd(userId, redo);
                 if (lastUserCmdIdx != -1) {
                     elmevio.logic.intf.types.UndoCmd lastUserCmd
                         = redo.get(lastUserCmdIdx);
                     redo = redo.remove(lastUserCmdIdx);
                     cmds = cmds.add(lastUserCmd);
-                    cur = e.apply(cur, lastUserCmd);
-                    e.markPBreaksDirty();
+                    cur = this.apply(cur, lastUserCmd);
+                    this.markPBreaksDirty();
                     undoQueue = undoQueue.setCmds(cmds);
                     undoQueue = undoQueue.setRedo(redo);
                 }
