@@ -64,11 +64,11 @@ public class TreeDataWalker {
 
         
 
-        XmlEntityShortcuts result0 = XmlEntityShortcuts.EMPTY;
+        XmlEntityShortcuts entityShortcuts = XmlEntityShortcuts.EMPTY;
 
         
 
-        XmlEntityPositions result1 = XmlEntityPositions.EMPTY;
+        XmlEntityPositions entityPositions = XmlEntityPositions.EMPTY;
 
         
 
@@ -93,7 +93,7 @@ public class TreeDataWalker {
 
             
 
-            result0 = result0.put(XMLSchemaHelper.getREL(e.key), records);
+            entityShortcuts = entityShortcuts.put(XMLSchemaHelper.getREL(e.key), records);
 
             
 
@@ -103,12 +103,12 @@ public class TreeDataWalker {
 
             
 
-            result1 = result1.put(XmlEntityPosition.create(XMLSchemaHelper.getREL(e.key), recordPositions));
+            entityPositions = entityPositions.put(XmlEntityPosition.create(XMLSchemaHelper.getREL(e.key), recordPositions));
         }
 
-        shortcuts = result0;
+        shortcuts = entityShortcuts;
 
-        treePositions = result1;
+        treePositions = entityPositions;
     }
 
     

@@ -687,31 +687,31 @@ namespace elmevio.odl_xml.engine {
             return result;
         }
 
-        elmevio.odl_xml.types.StringNullOrError computeIfElseExpr(elmevio.odl_xml.types.StringOrNull r1, elmevio.odl.intf.types.query.ValueExprs exprs, elmevio.odl_xml.types.XmlEnvStack stack) {
-            if (r1.isString()) {
+        elmevio.odl_xml.types.StringNullOrError computeIfElseExpr(elmevio.odl_xml.types.StringOrNull val0, elmevio.odl.intf.types.query.ValueExprs exprs, elmevio.odl_xml.types.XmlEnvStack stack) {
+            if (val0.isString()) {
                 // The condition counts as true only if it compares equal to "true" as a boolean.
                 // Otherwise the else branch runs. Only the chosen branch is evaluated. Index 1 is
                 // the then branch and index 2 is the else branch.
-                elmevio.odl_xml.types.BoolOrError cmp1 = XmlArithmeticComputer.computeCmpBoolean(r1.asString(), "true", elmevio.odl.intf.types.query.CmpExprKind.createEq(), elmevio.odl.intf.types.datatypes.DataType.createBoolean());
-                if (cmp1.isBool()) {
-                    if (cmp1.asBool()) {
+                elmevio.odl_xml.types.BoolOrError cmp = XmlArithmeticComputer.computeCmpBoolean(val0.asString(), "true", elmevio.odl.intf.types.query.CmpExprKind.createEq(), elmevio.odl.intf.types.datatypes.DataType.createBoolean());
+                if (cmp.isBool()) {
+                    if (cmp.asBool()) {
                         elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.get(1), stack);
                         return result;
                     } else {
                         elmevio.odl_xml.types.StringNullOrError result = this.computeValueExpr(exprs.get(2), stack);
                         return result;
                     }
-                } else if (cmp1.isErr()) {
-                    elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp1.asErr());
+                } else if (cmp.isErr()) {
+                    elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp.asErr());
                     return result;
                 } else {
-                    throw ocean.common.Err.errM(cmp1);
+                    throw ocean.common.Err.errM(cmp);
                 }
-            } else if (r1.isNull()) {
+            } else if (val0.isNull()) {
                 elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createNull();
                 return result;
             } else {
-                throw ocean.common.Err.errM(r1);
+                throw ocean.common.Err.errM(val0);
             }
         }
 
@@ -738,32 +738,32 @@ namespace elmevio.odl_xml.engine {
                             // evaluating it as one value.
                             string valueParam = this.tryAsValueParam(expr);
                             if (valueParam != null) {
-                                elmevio.odl_xml.types.BoolOrError cmp1 = this.computeInForValueParam(expr, valStr, leftType);
-                                if (cmp1.isBool()) {
-                                    if (cmp1.asBool()) {
+                                elmevio.odl_xml.types.BoolOrError cmp = this.computeInForValueParam(expr, valStr, leftType);
+                                if (cmp.isBool()) {
+                                    if (cmp.asBool()) {
                                         elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createString("true");
                                         return result;
                                     }
-                                } else if (cmp1.isErr()) {
-                                    elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp1.asErr());
+                                } else if (cmp.isErr()) {
+                                    elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp.asErr());
                                     return result;
                                 } else {
-                                    throw ocean.common.Err.errM(cmp1);
+                                    throw ocean.common.Err.errM(cmp);
                                 }
                             } else {
                                 elmevio.odl_xml.types.StringNullOrError cmpValidationfrom = this.computeValueExpr(expr, stack);
                                 if (cmpValidationfrom.isString()) {
-                                    elmevio.odl_xml.types.BoolOrError cmp1 = XmlArithmeticComputer.computeCmpBoolean(valStr, cmpValidationfrom.asString(), elmevio.odl.intf.types.query.CmpExprKind.createEq(), leftType);
-                                    if (cmp1.isBool()) {
-                                        if (cmp1.asBool()) {
+                                    elmevio.odl_xml.types.BoolOrError cmp = XmlArithmeticComputer.computeCmpBoolean(valStr, cmpValidationfrom.asString(), elmevio.odl.intf.types.query.CmpExprKind.createEq(), leftType);
+                                    if (cmp.isBool()) {
+                                        if (cmp.asBool()) {
                                             elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createString("true");
                                             return result;
                                         }
-                                    } else if (cmp1.isErr()) {
-                                        elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp1.asErr());
+                                    } else if (cmp.isErr()) {
+                                        elmevio.odl_xml.types.StringNullOrError result = elmevio.odl_xml.types.StringNullOrError.createErr(cmp.asErr());
                                         return result;
                                     } else {
-                                        throw ocean.common.Err.errM(cmp1);
+                                        throw ocean.common.Err.errM(cmp);
                                     }
                                 } else if (cmpValidationfrom.isNull()) {
                                     // no-op
@@ -818,15 +818,15 @@ namespace elmevio.odl_xml.engine {
                                     throw ocean.common.Err.errM(result);
                                 }
                             }
-                            elmevio.odl_xml.types.BoolOrError cmp1 = XmlArithmeticComputer.computeCmpBoolean(leftVal, value, elmevio.odl.intf.types.query.CmpExprKind.createEq(), leftType);
-                            if (cmp1.isBool()) {
-                                if (cmp1.asBool()) {
-                                    return cmp1;
+                            elmevio.odl_xml.types.BoolOrError cmp = XmlArithmeticComputer.computeCmpBoolean(leftVal, value, elmevio.odl.intf.types.query.CmpExprKind.createEq(), leftType);
+                            if (cmp.isBool()) {
+                                if (cmp.asBool()) {
+                                    return cmp;
                                 }
-                            } else if (cmp1.isErr()) {
-                                return cmp1;
+                            } else if (cmp.isErr()) {
+                                return cmp;
                             } else {
-                                throw ocean.common.Err.errM(cmp1);
+                                throw ocean.common.Err.errM(cmp);
                             }
                         }
                     }
@@ -920,7 +920,7 @@ namespace elmevio.odl_xml.engine {
             return false;
         }
 
-        elmevio.odl_xml.types.StringNullOrError computeSubstringExpr(elmevio.odl_xml.types.StringOrNull r0, elmevio.odl.intf.types.query.ValueExprs exprs, elmevio.odl_xml.types.XmlEnvStack stack)
+        elmevio.odl_xml.types.StringNullOrError computeSubstringExpr(elmevio.odl_xml.types.StringOrNull val0, elmevio.odl.intf.types.query.ValueExprs exprs, elmevio.odl_xml.types.XmlEnvStack stack)
         {
             {
                 // Start and length are evaluated before the source string is checked, so a null or
@@ -953,8 +953,8 @@ namespace elmevio.odl_xml.engine {
                     throw ocean.common.Err.errM(start);
                 }
 
-                if (r0.isString()) {
-                    string str = r0.asString();
+                if (val0.isString()) {
+                    string str = val0.asString();
                     // Start is 1-based, and the end is start plus length. Both are clamped to [1,
                     // length+1] before they become 0-based substring bounds. For "abcdef" with
                     // start 2 and length 3, the positions are 2 and 5, so the result is
@@ -962,11 +962,11 @@ namespace elmevio.odl_xml.engine {
                     // and 3, so the result is "ab". A start past the end gives "".
                     int startPos = this.getNum(startVal, 1, com.ms.vjsharp.lang.StringImpl.length(str) + 1);
                     int endPos = this.getNum(startVal + lenVal, 1, com.ms.vjsharp.lang.StringImpl.length(str) + 1);
-                    return elmevio.odl_xml.types.StringNullOrError.createString(com.ms.vjsharp.lang.StringImpl.substring(r0.asString(), startPos - 1, endPos - 1));
-                } else if (r0.isNull()) {
+                    return elmevio.odl_xml.types.StringNullOrError.createString(com.ms.vjsharp.lang.StringImpl.substring(val0.asString(), startPos - 1, endPos - 1));
+                } else if (val0.isNull()) {
                     return elmevio.odl_xml.types.StringNullOrError.createNull();
                 } else {
-                    throw ocean.common.Err.errM(r0);
+                    throw ocean.common.Err.errM(val0);
                 }
             }
         }
