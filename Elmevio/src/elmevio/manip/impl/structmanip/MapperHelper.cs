@@ -11,10 +11,10 @@ namespace elmevio.manip.impl.structmanip
         /// </summary>
         public static RSContent mapContentCondSel(RSContent content, CondSelMapper mapper)
         {
-            elmevio.reportschema.document.RSContentModifierArray res1 = ContentModifierRemapper.remap(content.getContentModifiers(), mapper);
-            content = content.setContentModifiers(res1);
-            elmevio.reportschema.document.RSContentLinks res2 = ContentModifierRemapper.remap(content.getLinks(), mapper);
-            content = content.setLinks(res2);
+            elmevio.reportschema.document.RSContentModifierArray modifiers = ContentModifierRemapper.remap(content.getContentModifiers(), mapper);
+            content = content.setContentModifiers(modifiers);
+            elmevio.reportschema.document.RSContentLinks links = ContentModifierRemapper.remap(content.getLinks(), mapper);
+            content = content.setLinks(links);
             return content;
         }
     }

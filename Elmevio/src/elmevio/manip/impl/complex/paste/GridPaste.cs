@@ -51,14 +51,14 @@ namespace elmevio.manip.impl.complex.paste
 				}
 				// Column compatibility is checked on the clipboard content before remapping. Only
 				// when it holds is the target grid's base ref ident passed to the mapper.
-				RSContentElem rSContentElem2 = rSContent.getElems().get(0);
+				RSContentElem firstElem = rSContent.getElems().get(0);
 				string text = null;
-				if (rSContentElem2.isTable() || rSContentElem2.isIter() || rSContentElem2.isPageBr() || rSContentElem2.isPar() || rSContentElem2.isChart())
+				if (firstElem.isTable() || firstElem.isIter() || firstElem.isPageBr() || firstElem.isPar() || firstElem.isChart())
 				{
 				}
 				else
 				{
-					if (!rSContentElem2.isGrid())
+					if (!firstElem.isGrid())
 					{
 						throw ManipErrors.inconsistentSchema();
 					}
@@ -73,7 +73,7 @@ namespace elmevio.manip.impl.complex.paste
 					// Remapping starts again from the clipboard's original content, so the first
 					// element has to be read again afterwards.
 					rSContent = DataMapper.mapClipboardContent(schema, clipboard.getContent(), remapper, report, place.getGridPtr().getContent(), true, text);
-					rSContentElem2 = rSContent.getElems().get(0);
+					firstElem = rSContent.getElems().get(0);
 				}
 				string titleOrNull = clipboard.tryGetTitle();
 				// Several pasted elements, a non-grid element, or a grid that failed the column
@@ -82,13 +82,13 @@ namespace elmevio.manip.impl.complex.paste
 				{
 					result = GridPaste.pasteNormalContentInGrid(rSContent, report, place, titleOrNull);
 				}
-				else if (rSContentElem2.isTable() || rSContentElem2.isIter() || rSContentElem2.isPageBr() || rSContentElem2.isPar() || rSContentElem2.isChart())
+				else if (firstElem.isTable() || firstElem.isIter() || firstElem.isPageBr() || firstElem.isPar() || firstElem.isChart())
 				{
 					result = GridPaste.pasteNormalContentInGrid(rSContent, report, place, titleOrNull);
 				}
 				else
 				{
-					if (!rSContentElem2.isGrid())
+					if (!firstElem.isGrid())
 					{
 						throw ManipErrors.inconsistentSchema();
 					}
@@ -96,7 +96,7 @@ namespace elmevio.manip.impl.complex.paste
 					// clipboard grid, not the remapped one.
 					if (flag)
 					{
-						result = GridPaste.pasteGridInGridVLine(rSContentElem2.asGrid(), report, place);
+						result = GridPaste.pasteGridInGridVLine(firstElem.asGrid(), report, place);
 					}
 					else
 					{

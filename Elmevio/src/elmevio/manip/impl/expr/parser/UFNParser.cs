@@ -162,13 +162,13 @@ public class UFNParser
         if (toIdx == -1)
             return null;
 
-        String entName2 = str.Substring(0,toIdx).Trim();
+        String entName1 = str.Substring(0,toIdx).Trim();
    
         RelQty qty1 = null;
-        if (entName2.StartsWith(qtyOne))
+        if (entName1.StartsWith(qtyOne))
         {
             qty1 = RelQty.createMany();
-            entName2 = entName2.Substring(1);
+            entName1 = entName1.Substring(1);
         }
         else 
             qty1 = RelQty.createOne();
@@ -190,19 +190,19 @@ public class UFNParser
             on_part = false;
         }
 
-        String entNameEg0 = str.Substring(0,toIdx).Trim();
+        String entName2 = str.Substring(0,toIdx).Trim();
 
         RelQty qty2 = null;
-        if (entNameEg0.StartsWith(qtyOne))
+        if (entName2.StartsWith(qtyOne))
         {
             qty2 = RelQty.createMany();
-            entNameEg0 = entNameEg0.Substring(1);
+            entName2 = entName2.Substring(1);
         }
         else
             qty2 = RelQty.createOne();
 
-        EntityRef entity1 = getEntityRef(entName2,ufn);
-        EntityRef entity2 = getEntityRef(entNameEg0,ufn);
+        EntityRef entity1 = getEntityRef(entName1,ufn);
+        EntityRef entity2 = getEntityRef(entName2,ufn);
 
         EqConds conds = EqConds.EMPTY;
         if (!on_part) 
