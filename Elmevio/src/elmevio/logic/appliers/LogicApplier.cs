@@ -51,8 +51,7 @@ namespace elmevio.logic.appliers{
 
 		public virtual elmevio.logic.intf.appliers.LogicCmd.MMIntf getMM()
 		{
-			elmevio.logic.intf.appliers.LogicCmd.MMIntf intf_temp = this.createLogicMM();
-			return intf_temp;
+			return this.createLogicMM();
 		}
 
 		/// <summary>

@@ -51,8 +51,8 @@ public class DataTrimmer{
             treeData=treeData.put(ent.key,res.data);
             treeLimits=treeLimits.put(ent.key,res.limits);
         }
-        LimitedTreeData res2=LimitedTreeData.create(treeData,treeLimits);
-        return res2;
+        LimitedTreeData result=LimitedTreeData.create(treeData,treeLimits);
+        return result;
     }
     /// <summary>
     /// Scalars, idents, nulls and errors pass through with their limits. Arrays keep their first

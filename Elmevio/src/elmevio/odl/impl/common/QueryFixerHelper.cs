@@ -120,8 +120,8 @@ namespace elmevio.odl.impl.common {
         /// of stack entry 2.
         /// </summary>
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkNoEntityItemAtItemsPos(int stackIx, int itemIx) {
-            elmevio.odl.intf.types.fixer.ItemPosFixerMsg fixerMsg2 = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(stackIx, itemIx);
-            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createNoEntityItemAtPos(fixerMsg2));
+            elmevio.odl.intf.types.fixer.ItemPosFixerMsg itemPos = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(stackIx, itemIx);
+            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createNoEntityItemAtPos(itemPos));
             return fixerMsg;
         }
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkNoExpressionReference(string reference) {
@@ -176,21 +176,21 @@ namespace elmevio.odl.impl.common {
         /// Copies the stack and item indexes out of giRef, so giRef must not be null.
         /// </summary>
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkLocalPositionOutside(elmevio.odl.intf.types.query.LocalEnvRef giRef) {
-            elmevio.odl.intf.types.fixer.ItemPosFixerMsg fixerMsg2 = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(giRef.getStackIx(), giRef.getItemIx());
-            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createPosOutsideItems(fixerMsg2));
+            elmevio.odl.intf.types.fixer.ItemPosFixerMsg itemPos = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(giRef.getStackIx(), giRef.getItemIx());
+            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createPosOutsideItems(itemPos));
             return fixerMsg;
         }
         /// <summary>
         /// Same as mkLocalPositionOutside, but produces the VR-specific stack message type.
         /// </summary>
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkVRLocalPositionOutside(elmevio.odl.intf.types.query.LocalEnvRef @ref) {
-            elmevio.odl.intf.types.fixer.ItemPosFixerMsg fixerMsg2 = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(@ref.getStackIx(), @ref.getItemIx());
-            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRPosOutsideItems(fixerMsg2));
+            elmevio.odl.intf.types.fixer.ItemPosFixerMsg itemPos = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(@ref.getStackIx(), @ref.getItemIx());
+            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRPosOutsideItems(itemPos));
             return fixerMsg;
         }
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkVrNoValueItemAtItemsPos(int stackIx, int itemIx) {
-            elmevio.odl.intf.types.fixer.ItemPosFixerMsg fixerMsg2 = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(stackIx, itemIx);
-            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRNoValueItemAtPos(fixerMsg2));
+            elmevio.odl.intf.types.fixer.ItemPosFixerMsg itemPos = elmevio.odl.intf.types.fixer.ItemPosFixerMsg.create(stackIx, itemIx);
+            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createStack(elmevio.odl.intf.types.fixer.StackFixerMsgType.createVRNoValueItemAtPos(itemPos));
             return fixerMsg;
         }
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkVRPosOutsideStack(int stackIx) {
@@ -203,10 +203,10 @@ namespace elmevio.odl.impl.common {
         /// side the second. Swapping the pairs would reverse the join in the message.
         /// </summary>
         public static elmevio.odl.intf.types.fixer.QueryFixerMsg mkIncorrectJoinColumnsType(string attr1, string fromName, string attr2, string toName) {
-            elmevio.odl.intf.types.fixer.AttributeFixerMsg fixerMsg2 = elmevio.odl.intf.types.fixer.AttributeFixerMsg.create(fromName, attr1);
-            elmevio.odl.intf.types.fixer.AttributeFixerMsg fixerMsg3 = elmevio.odl.intf.types.fixer.AttributeFixerMsg.create(toName, attr2);
-            elmevio.odl.intf.types.fixer.JoinFixerMsg fixerMsg4 = elmevio.odl.intf.types.fixer.JoinFixerMsg.create(fixerMsg2, fixerMsg3);
-            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createRelationships(elmevio.odl.intf.types.fixer.RelationshipsFixerMsgType.createIncorrectJoinColumnsType(fixerMsg4));
+            elmevio.odl.intf.types.fixer.AttributeFixerMsg fromAttr = elmevio.odl.intf.types.fixer.AttributeFixerMsg.create(fromName, attr1);
+            elmevio.odl.intf.types.fixer.AttributeFixerMsg toAttr = elmevio.odl.intf.types.fixer.AttributeFixerMsg.create(toName, attr2);
+            elmevio.odl.intf.types.fixer.JoinFixerMsg join = elmevio.odl.intf.types.fixer.JoinFixerMsg.create(fromAttr, toAttr);
+            elmevio.odl.intf.types.fixer.QueryFixerMsg fixerMsg = elmevio.odl.intf.types.fixer.QueryFixerMsg.createRelationships(elmevio.odl.intf.types.fixer.RelationshipsFixerMsgType.createIncorrectJoinColumnsType(join));
             return fixerMsg;
         }
     }

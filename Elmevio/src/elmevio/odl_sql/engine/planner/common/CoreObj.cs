@@ -959,17 +959,17 @@ namespace elmevio.odl_sql.engine.planner.common
                 newExprs = newExprs.add(expr);
             }
 
-            CExprs ret1;
+            CExprs ret;
             if (newExprs.size() > 0)
             {
-                ret1 = newExprs;
+                ret = newExprs;
             }
             else
             {
-                ret1 = null;
+                ret = null;
             }
 
-            return ret1;
+            return ret;
         }
 
         private CTables correctSpecialTables(CTables tables, SpecialTableChangeMap changeMap)
