@@ -39,10 +39,9 @@ namespace schema.valmetix.writer
 		/// </summary>
 		public virtual void writeXmlRoot(XMLOutput out_Renamed, TypeExt type, SchemaTraverser obj)
 		{
-			ValmeTixWriter _this = this;
 			String command_typeName = XmlMapping.mapType(type);
 			MyXmlOut.XmlElem command_rootElem = MyXmlOut.create(out_Renamed, command_typeName);
-			_this.writeXml(command_rootElem.getBody(), type, obj);
+			this.writeXml(command_rootElem.getBody(), type, obj);
 			command_rootElem.close();
 		}
 		
@@ -52,7 +51,6 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeXml(MyXmlOut.XmlBody out_Renamed, TypeExt type, SchemaTraverser obj)
 		{
-			ValmeTixWriter _this = this;
 			Converter c;
 			if ((c = ConvUtils.tryGetConverter(type,converters)) != null)
 			{
@@ -61,19 +59,19 @@ namespace schema.valmetix.writer
 			}
 			else if (obj.schemaIsArray())
 			{
-				_this.writeArrayOrDict(out_Renamed, type, obj.schemaArrayTrav());
+				this.writeArrayOrDict(out_Renamed, type, obj.schemaArrayTrav());
 			}
 			else if (obj.schemaIsStruct())
 			{
-				_this.writeStruct(out_Renamed, type, obj.schemaStructTrav());
+				this.writeStruct(out_Renamed, type, obj.schemaStructTrav());
 			}
 			else if (obj.schemaIsVariant())
 			{
-				_this.writeVariant(out_Renamed, type, obj.schemaVariantTrav());
+				this.writeVariant(out_Renamed, type, obj.schemaVariantTrav());
 			}
 			else if (obj.schemaIsSimple())
 			{
-				_this.writePrimitive(out_Renamed, type, obj.schemaSimpleTrav());
+				this.writePrimitive(out_Renamed, type, obj.schemaSimpleTrav());
 			}
 			else
 			{
@@ -87,9 +85,8 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeBinary(MyXmlOut.XmlBody out_Renamed, SimpleVal val)
 		{
-			ValmeTixWriter _this = this;
 			if (!val.isBinary())
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			SchemaBinary b = val.asBinary();
 			MyXmlOut.XmlElem blob = out_Renamed.createElem("smallblob");
 			PrimitiveWriter.writeBinary(blob.getBody(), b);
@@ -102,13 +99,12 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writePrimitive(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, SimpleVal val)
 		{
-			ValmeTixWriter _this = this;
 			PrimitiveTypeHint hint = typeExt.getJavaHints().tryGetType();
 			Err.ensure(typeExt.getType().isPrimitive());
 			Err.ensure(hint != null);
 			if (hint.isBinary())
 			{
-				_this.writeBinary(out_Renamed, val);
+				this.writeBinary(out_Renamed, val);
 			}
 			else if (hint.isJava())
 			{
@@ -131,16 +127,15 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeVariant(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, VariantTraverser trav)
 		{
-			ValmeTixWriter _this = this;
 			String variantName = trav.getVariantName();
-			VariantLabel variant = _this.figureVariant(variantName, typeExt);
+			VariantLabel variant = this.figureVariant(variantName, typeExt);
 			String variantLabel = XmlMapping.mapLabel(variant);
 			MyXmlOut.XmlElem e = out_Renamed.createElem(variantLabel);
 			SchemaTraverser valueTrav = trav.tryGetValue();
 			if (valueTrav != null)
 			{
-				TypeExt t = _this.figureType(variant, typeExt);
-				_this.writeXml(e.getBody(), t, valueTrav);
+				TypeExt t = this.figureType(variant, typeExt);
+				this.writeXml(e.getBody(), t, valueTrav);
 			}
 			e.close();
 		}
@@ -151,11 +146,10 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private TypeExt figureType(VariantLabel variant, TypeExt typeExt)
 		{
-			ValmeTixWriter _this = this;
 			String typeName = variant.tryGetType();
 			if (typeName == null)
 			{
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			}
 			TypeExt t = typeExt.resolveType(typeName);
 			return t;
@@ -167,11 +161,10 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private VariantLabel figureVariant(String label, TypeExt typeExt)
 		{
-			ValmeTixWriter _this = this;
 			Type type = typeExt.getType();
 			if (!type.isVariant())
 			{
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			}
 			VariantLabelArray variants = type.asVariant();
 			for (int i = 0; i < variants.size(); i++)
@@ -181,7 +174,7 @@ namespace schema.valmetix.writer
 					return variants.get(i);
 				}
 			}
-			throw _this.travMismatch();
+			throw this.travMismatch();
 		}
 		
 		/// <summary>
@@ -190,9 +183,8 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav)
 		{
-			ValmeTixWriter _this = this;
-			_this.writeStruct(out_Renamed, typeExt, trav, true);
-			_this.writeStruct(out_Renamed, typeExt, trav, false);
+			this.writeStruct(out_Renamed, typeExt, trav, true);
+			this.writeStruct(out_Renamed, typeExt, trav, false);
 		}
 		
 		/// <summary>
@@ -201,10 +193,9 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav, bool attrsWriteMode)
 		{
-			ValmeTixWriter _this = this;
 			Type type = typeExt.getType();
 			if (!type.isStruct())
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			FieldArray flds = type.asStruct();
 			for (int i = 0; i < flds.size(); i++)
 			{
@@ -215,12 +206,12 @@ namespace schema.valmetix.writer
 				{
 					if (attrsWriteMode)
 					{
-						_this.writeFieldInAttr(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+						this.writeFieldInAttr(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
 					}
 				}
 				else if (!attrsWriteMode)
 				{
-					_this.writeFieldInElem(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+					this.writeFieldInElem(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
 				}
 			}
 		}
@@ -232,16 +223,15 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeFieldInElem(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
 		{
-			ValmeTixWriter _this = this;
 			if (XmlMapping.isInlined(fld, fldType))
 			{
 				Err.errN(fieldValue);
-				_this.writeXml(out_Renamed, fldType, fieldValue);
+				this.writeXml(out_Renamed, fldType, fieldValue);
 			}
 			else if (!isDefault && fieldValue != null)
 			{
 				MyXmlOut.XmlElem elem = out_Renamed.createElem(xmlName);
-				_this.writeXml(elem.getBody(), fldType, fieldValue);
+				this.writeXml(elem.getBody(), fldType, fieldValue);
 				elem.close();
 			}
 		}
@@ -252,10 +242,9 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeFieldInAttr(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
 		{
-			ValmeTixWriter _this = this;
 			if (!isDefault && fieldValue != null)
 			{
-				String text = _this.convertToString(fldType, fieldValue);
+				String text = this.convertToString(fldType, fieldValue);
 				out_Renamed.attr(xmlName, text);
 			}
 		}
@@ -266,7 +255,6 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private String convertToString(TypeExt type, SchemaTraverser obj)
 		{
-			ValmeTixWriter _this = this;
 			Converter c;
 			String result;
 			if ((c = ConvUtils.tryGetConverter(type,converters)) != null)
@@ -294,25 +282,24 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeArrayOrDict(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, ArrayTraverser traverser)
 		{
-			ValmeTixWriter _this = this;
 			Type type = typeExt.getType();
 			if (type.isDictExtKey())
 			{
-				_this.writeDictExtKey(out_Renamed, typeExt.resolveType(type.asDictExtKey()), traverser);
+				this.writeDictExtKey(out_Renamed, typeExt.resolveType(type.asDictExtKey()), traverser);
 				return;
 			}
 			if (type.isAlias() || type.isExtern() || type.isPrimitive() || type.isStruct() || type.isVariant())
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			if (type.isArray())
 			{
 				TypeExt elem = typeExt.resolveType(type.asArray());
 				if (typeExt.getJavaHints().isDict())
 				{
-					_this.writeDict(out_Renamed, elem, typeExt.getJavaHints().tryGetDictKey(), traverser);
+					this.writeDict(out_Renamed, elem, typeExt.getJavaHints().tryGetDictKey(), traverser);
 				}
 				else
 				{
-					_this.writeArray(out_Renamed, elem, traverser);
+					this.writeArray(out_Renamed, elem, traverser);
 				}
 			}
 			else
@@ -326,13 +313,12 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeArray(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
 		{
-			ValmeTixWriter _this = this;
 			String elemXmlName = XmlMapping.mapType(elemType);
 			MyXmlOut.XmlElemStream strm = out_Renamed.createStream(elemXmlName);
 			while (trav.hasNext())
 			{
 				MyXmlOut.XmlElem e = strm.createElem();
-				_this.writeXml(e.getBody(), elemType, trav.next());
+				this.writeXml(e.getBody(), elemType, trav.next());
 				e.close();
 			}
 		}
@@ -343,7 +329,6 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeDictExtKey(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
 		{
-			ValmeTixWriter _this = this;
 			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
 			while (trav.hasNext())
 			{
@@ -353,7 +338,7 @@ namespace schema.valmetix.writer
 				MyXmlOut.XmlElem e = strm.createElem();
 				MyXmlOut.XmlBody elemBody = e.getBody();
 				elemBody.attr("key", elemTrav.getKey());
-				_this.writeXml(elemBody, elemType, elemTrav.getEntry());
+				this.writeXml(elemBody, elemType, elemTrav.getEntry());
 				e.close();
 			}
 		}
@@ -364,15 +349,14 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeDict(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, DictKey key, ArrayTraverser trav)
 		{
-			ValmeTixWriter _this = this;
 			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
 			while (trav.hasNext())
 			{
 				MyXmlOut.XmlElem e = strm.createElem();
 				SchemaTraverser record = trav.next();
 				MyXmlOut.XmlBody elemOut = e.getBody();
-				_this.writeDictElem(elemOut, elemType, key.getName(), record, true);
-				_this.writeDictElem(elemOut, elemType, key.getName(), record, false);
+				this.writeDictElem(elemOut, elemType, key.getName(), record, true);
+				this.writeDictElem(elemOut, elemType, key.getName(), record, false);
 				e.close();
 			}
 		}
@@ -383,7 +367,6 @@ namespace schema.valmetix.writer
 		/// </summary>
 		private void writeDictElem(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, String keyFieldName, SchemaTraverser obj, bool attrsWriteMode)
 		{
-			ValmeTixWriter _this = this;
 			if (!obj.schemaIsStruct())
 			{
 				throw Err.err("Dictionary element must be a record");
@@ -391,7 +374,7 @@ namespace schema.valmetix.writer
 			StructTraverser trav = obj.schemaStructTrav();
 			Type type = typeExt.getType();
 			if (!type.isStruct())
-				throw _this.travMismatch();
+				throw this.travMismatch();
 			FieldArray flds = type.asStruct();
 			for (int i = 0; i < flds.size(); i++)
 			{
@@ -410,12 +393,12 @@ namespace schema.valmetix.writer
 				{
 					if (attrsWriteMode)
 					{
-						_this.writeFieldInAttr(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+						this.writeFieldInAttr(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
 					}
 				}
 				else if (!attrsWriteMode)
 				{
-					_this.writeFieldInElem(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+					this.writeFieldInElem(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
 				}
 			}
 		}

@@ -45,7 +45,6 @@ namespace schema.valmetix.xmlout
 		/// </summary>
 		public virtual void writeAttr(String name, String value)
 		{
-			XMLLex _this = this;
 			try
 			{
 				if (value == null)
@@ -56,7 +55,7 @@ namespace schema.valmetix.xmlout
 				out_Renamed.write(' ');
 				out_Renamed.write(name);
 				out_Renamed.write("=\"");
-				_this.writeAttrValue(value);
+				this.writeAttrValue(value);
 				out_Renamed.write('\"');
 			}
 			catch (java.io.IOException e)

@@ -43,9 +43,8 @@ namespace schema.valmetix.xmlout
 		
 		public virtual void tag(String name)
 		{
-			XMLOutput _this = this;
-			_this.flushTag();
-			_this.checkName(name);
+			this.flushTag();
+			this.checkName(name);
 			xml.write("<" + name);
 			openTag = true;
 			stack.add(name);
@@ -61,12 +60,11 @@ namespace schema.valmetix.xmlout
 		
 		public virtual void attr(String name, String value)
 		{
-			XMLOutput _this = this;
 			if (!openTag)
 			{
 				throw new XMLOutputException("Cannot write xml attribute after content, name=" + name);
 			}
-			_this.checkName(name);
+			this.checkName(name);
 			if (value != null)
 			{
 				xml.writeAttr(name, value);
@@ -75,8 +73,7 @@ namespace schema.valmetix.xmlout
 		
 		public virtual void text(String text)
 		{
-			XMLOutput _this = this;
-			_this.flushTag();
+			this.flushTag();
 			xml.writeText(text);
 		}
 		
@@ -86,13 +83,12 @@ namespace schema.valmetix.xmlout
 		/// </summary>
 		public virtual void endTag(String name)
 		{
-			XMLOutput _this = this;
 			String top = ((String) stack.remove(stack.size() - 1));
 			if (!StringImpl.equals(name, top))
 			{
 				throw new XMLOutputException("Cannot end tag " + name + ", expected here " + top);
 			}
-			_this.doEndTag(name);
+			this.doEndTag(name);
 		}
 		
 		/// <summary>
@@ -113,14 +109,12 @@ namespace schema.valmetix.xmlout
 		
 		public virtual void endTag()
 		{
-			XMLOutput _this = this;
-			_this.doEndTag((String) stack.remove(stack.size() - 1));
+			this.doEndTag((String) stack.remove(stack.size() - 1));
 		}
 		
 		public virtual void writeBase64(java.io.InputStream in_Renamed)
 		{
-			XMLOutput _this = this;
-			_this.flushTag();
+			this.flushTag();
 			xml.writeBase64(in_Renamed);
 		}
 		

@@ -127,8 +127,7 @@ namespace schema.valmetix.xmlscan.intf
 		/// </summary>
 		public virtual bool isWhitespace()
 		{
-			XMLToken _this = this;
-			bool result = type == T_CHARS && _this.isWhitespace(text);
+			bool result = type == T_CHARS && this.isWhitespace(text);
 			return result;
 		}
 		
@@ -204,7 +203,6 @@ namespace schema.valmetix.xmlscan.intf
         /// </summary>
         public virtual String info()
 		{
-			XMLToken _this = this;
 			String result;
 			if (type == T_CHARS)
 			{
@@ -212,7 +210,7 @@ namespace schema.valmetix.xmlscan.intf
 			}
 			else if (type == T_STARTTAG)
 			{
-				result = "<" + text + _this.attrInfo() + ">";
+				result = "<" + text + this.attrInfo() + ">";
 			}
 			else if (type == T_ENDTAG)
 			{
