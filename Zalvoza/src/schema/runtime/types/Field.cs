@@ -129,9 +129,7 @@ namespace schema.runtime.types
 
     public virtual Boolean eq(Field obj)
     {
-      Object self;
       Object other;
-      self = this;
       other = obj;
       Boolean result;
       // Null gives false and the same reference gives true, both before any field is compared.
@@ -139,7 +137,7 @@ namespace schema.runtime.types
       {
         result = false;
       }
-      else if (self == other)
+      else if (this == other)
       {
         result = true;
       }
@@ -395,9 +393,7 @@ namespace schema.runtime.types
 
         public override UntypedConstr nextFieldConstr()
         {
-          StructBuilder _this;
-          _this = this;
-          _this.disposePrevious();
+          this.disposePrevious();
           // Finishes the previous field first, then hands out a constructor for field number next
           // and moves next on. A fifth call throws.
           switch (this.owner.next++)
@@ -426,9 +422,7 @@ namespace schema.runtime.types
         /// </summary>
         public override void skipNextOptField()
         {
-          StructBuilder _this;
-          _this = this;
-          _this.disposePrevious();
+          this.disposePrevious();
           switch (this.owner.next++)
           {
             default:
@@ -444,14 +438,12 @@ namespace schema.runtime.types
 
         public override void done()
         {
-          StructBuilder _this;
-          _this = this;
           // done may be called only once, and only after all four field constructors have been
           // handed out (next == 4). It completes the last one, hints, before marking the builder
           // done.
           SchemaException.ensure(this.owner.isDone ^ true);
           SchemaException.ensure(this.owner.next == 4);
-          _this.disposePrevious();
+          this.disposePrevious();
           this.owner.isDone = true;
         }
       }

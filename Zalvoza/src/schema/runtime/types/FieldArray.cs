@@ -230,9 +230,7 @@ namespace schema.runtime.types
         private Field.Constr nextOrNull;
         public override UntypedConstr nextElemConstr()
         {
-          ArrayBuilder _this;
-          _this = this;
-          _this.disposePrevious();
+          this.disposePrevious();
           nextOrNull = Field.constructor();
           UntypedConstr result;
           result = nextOrNull.asUntyped();
@@ -241,11 +239,9 @@ namespace schema.runtime.types
 
         public override void done()
         {
-          ArrayBuilder _this;
-          _this = this;
           // done may run only once; it appends the element still being built.
           SchemaException.ensure(this.owner.isDone ^ true);
-          _this.disposePrevious();
+          this.disposePrevious();
           this.owner.isDone = true;
         }
       }

@@ -84,16 +84,14 @@ namespace schema.runtime.types
     /// </summary>
     public virtual Boolean eq(FullType obj)
     {
-      Object self;
       Object other;
-      self = this;
       other = obj;
       Boolean result;
       if (obj == null)
       {
         result = false;
       }
-      else if (self == other)
+      else if (this == other)
       {
         result = true;
       }
@@ -275,9 +273,7 @@ namespace schema.runtime.types
 
         public override UntypedConstr nextFieldConstr()
         {
-          StructBuilder _this;
-          _this = this;
-          _this.disposePrevious();
+          this.disposePrevious();
           // Finishes the previous member first, then hands out the next one; a third call throws.
           switch (this.owner.next++)
           {
@@ -299,9 +295,7 @@ namespace schema.runtime.types
         /// </summary>
         public override void skipNextOptField()
         {
-          StructBuilder _this;
-          _this = this;
-          _this.disposePrevious();
+          this.disposePrevious();
           switch (this.owner.next++)
           {
             default:
@@ -317,13 +311,11 @@ namespace schema.runtime.types
 
         public override void done()
         {
-          StructBuilder _this;
-          _this = this;
           // Requires both members to have been started (next == 2) and done not to have been
           // called before; it completes the typeDef before marking the builder done.
           SchemaException.ensure(this.owner.isDone ^ true);
           SchemaException.ensure(this.owner.next == 2);
-          _this.disposePrevious();
+          this.disposePrevious();
           this.owner.isDone = true;
         }
       }

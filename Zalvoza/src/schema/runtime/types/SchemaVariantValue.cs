@@ -240,8 +240,7 @@ namespace schema.runtime.types
 				}
 				public override UntypedConstr nextFieldConstr()
 				{
-					StructConstrImpl outer = this;
-					outer.disposePrevious();
+					this.disposePrevious();
 					// The post-increment returns the current field index and advances to the next
 					// one, so fields are always visited in declaration order.
 					switch (this.constr.next++)
@@ -262,8 +261,7 @@ namespace schema.runtime.types
 				}
 				public override void skipNextOptField()
 				{
-					StructConstrImpl outer = this;
-					outer.disposePrevious();
+					this.disposePrevious();
 					switch (this.constr.next++)
 					{
 						// Only field 1 (value) is optional; trying to skip the name raises an
@@ -287,12 +285,11 @@ namespace schema.runtime.types
 				}
 				public override void done()
 				{
-					StructConstrImpl outer = this;
 					// done() may run only once, and only after both fields were built or skipped
 					// (next == 2); the last field is closed before the builder is marked finished.
 					SchemaException.ensure(this.constr.isDone == false);
 					SchemaException.ensure(this.constr.next == 2);
-					outer.disposePrevious();
+					this.disposePrevious();
 					this.constr.isDone = true;
 				}
 

@@ -167,8 +167,7 @@ namespace schema.runtime.types {
             [JavaFlags(4227076)]
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
             public virtual Object MemberwiseClone() {
-                Object thisTmp = this;
-                ObjectImpl.clone(thisTmp);
+                ObjectImpl.clone(this);
                 Object result = base.MemberwiseClone();
                 return result;
             }
