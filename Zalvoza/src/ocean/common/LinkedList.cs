@@ -43,17 +43,15 @@ namespace ocean.common
 		/// </summary>
 		public virtual object removeFirst()
 		{
-			LinkedList linkedListT = this;
 			object objectT = head.next.obj;
-			linkedListT.removeEntry(head.next);
+			this.removeEntry(head.next);
 			object result = objectT;
 			return result;
 		}
 		public virtual object removeLast()
 		{
-			LinkedList linkedListT = this;
 			object objectT = head.prev.obj;
-			linkedListT.removeEntry(head.prev);
+			this.removeEntry(head.prev);
 			object result = objectT;
 			return result;
 		}
@@ -85,18 +83,15 @@ namespace ocean.common
 		}
 		public virtual void addFirst(object o)
 		{
-			LinkedList linkedListT = this;
-			linkedListT.addBefore(o, head.next);
+			this.addBefore(o, head.next);
 		}
 		public virtual void addLast(object o)
 		{
-			LinkedList linkedListT = this;
-			linkedListT.addBefore(o, head);
+			this.addBefore(o, head);
 		}
 		public virtual void add(object o)
 		{
-			LinkedList linkedListT = this;
-			linkedListT.addBefore(o, head);
+			this.addBefore(o, head);
 		}
 		/// <summary>
 		/// Inserts o immediately before e: passing head appends at the tail, passing head.next
@@ -115,13 +110,12 @@ namespace ocean.common
 		/// </summary>
 		public virtual bool remove(object o)
 		{
-			LinkedList linkedListT = this;
 			Err.errN(o);
 			for (LinkedList.Entry entry = head.next; entry != head; entry = entry.next)
 			{
 				if (o.Equals(entry.obj))
 				{
-					linkedListT.removeEntry(entry);
+					this.removeEntry(entry);
 					return true;
 				}
 			}

@@ -15,7 +15,6 @@ namespace ocean.common
 			this.n = 0;
 			// The size must be positive, so grow always starts from a non-empty buffer.
 			Err.ensure(size > 0);
-			StringBuild stringBuild = this;
 			int num = size; if (num >= 0)
 			{
 			}
@@ -23,7 +22,7 @@ namespace ocean.common
 			{
 				throw new java.lang.NegativeArraySizeException();
 			}
-			stringBuild.buf = new char[num];
+			this.buf = new char[num];
 		}
 		public virtual void append(string s)
 		{
@@ -49,10 +48,9 @@ namespace ocean.common
 		}
 		public virtual void append(char c)
 		{
-			StringBuild stringBuild = this;
-			Err.errN(stringBuild.buf);
-			int newSize = stringBuild.n + 1;
-			stringBuild.grow(newSize);
+			Err.errN(this.buf);
+			int newSize = this.n + 1;
+			this.grow(newSize);
 			this.buf[this.n] = c;
 			this.n = newSize;
 		}

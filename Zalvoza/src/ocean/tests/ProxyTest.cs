@@ -108,8 +108,7 @@ public class ProxyTest {
   }
 
   private void testImplementation() {
-    ProxyTest self = this;
-    self.test(java.lang.Class.FromType(typeof(ProxyTest.Interface)).getName(), new Implementation(this));
+    this.test(java.lang.Class.FromType(typeof(ProxyTest.Interface)).getName(), new Implementation(this));
   } /*method testImplementation*/
 
   public static void runTest() {

@@ -34,58 +34,57 @@ public class OceanXMLWriter {
 
   /// <exception cref="java.io.IOException" />
   public virtual void write(zalvoza.ocean.datatypes.ImmObj obj) {
-    OceanXMLWriter _this = this;
     if (obj is zalvoza.ocean.datatypes.ImmIDMap) {
       out_renamed.write("<idmap>");
-      _this.writeIDMap(((zalvoza.ocean.datatypes.ImmIDMap)obj));
+      this.writeIDMap(((zalvoza.ocean.datatypes.ImmIDMap)obj));
       out_renamed.write("</idmap>");
     }
     else {
       if (obj is zalvoza.ocean.datatypes.ImmInt) {
         out_renamed.write("<int>");
-        _this.writeInt(((zalvoza.ocean.datatypes.ImmInt)obj));
+        this.writeInt(((zalvoza.ocean.datatypes.ImmInt)obj));
         out_renamed.write("</int>");
       }
       else {
         if (obj is zalvoza.ocean.datatypes.ImmFloat) {
           out_renamed.write("<float>");
-          _this.writeFloat(((zalvoza.ocean.datatypes.ImmFloat)obj));
+          this.writeFloat(((zalvoza.ocean.datatypes.ImmFloat)obj));
           out_renamed.write("</float>");
         }
         else {
           if (obj is zalvoza.ocean.datatypes.ImmRecord) {
             out_renamed.write("<record>");
-            _this.writeRecord(((zalvoza.ocean.datatypes.ImmRecord)obj));
+            this.writeRecord(((zalvoza.ocean.datatypes.ImmRecord)obj));
             out_renamed.write("</record>");
           }
           else {
             if (obj is zalvoza.ocean.datatypes.ImmArray) {
               out_renamed.write("<array>");
-              _this.writeArray(((zalvoza.ocean.datatypes.ImmArray)obj));
+              this.writeArray(((zalvoza.ocean.datatypes.ImmArray)obj));
               out_renamed.write("</array>");
             }
             else {
               if (obj is zalvoza.ocean.datatypes.ImmString) {
                 out_renamed.write("<string>");
-                _this.writeString(((zalvoza.ocean.datatypes.ImmString)obj));
+                this.writeString(((zalvoza.ocean.datatypes.ImmString)obj));
                 out_renamed.write("</string>");
               }
               else {
                 if (obj is zalvoza.ocean.datatypes.ImmCol) {
                   out_renamed.write("<col>");
-                  _this.writeCol(((zalvoza.ocean.datatypes.ImmCol)obj));
+                  this.writeCol(((zalvoza.ocean.datatypes.ImmCol)obj));
                   out_renamed.write("</col>");
                 }
                 else {
                   if (obj is zalvoza.ocean.datatypes.ImmBlob) {
                     out_renamed.write("<blob>");
-                    _this.writeBlob(((zalvoza.ocean.datatypes.ImmBlob)obj));
+                    this.writeBlob(((zalvoza.ocean.datatypes.ImmBlob)obj));
                     out_renamed.write("</blob>");
                   }
                   else {
                     if (obj is zalvoza.ocean.datatypes.ImmPair) {
                       out_renamed.write("<pair>");
-                      _this.writePair(((zalvoza.ocean.datatypes.ImmPair)obj));
+                      this.writePair(((zalvoza.ocean.datatypes.ImmPair)obj));
                       out_renamed.write("</pair>");
                     }
                     else {

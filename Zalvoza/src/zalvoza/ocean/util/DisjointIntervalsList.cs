@@ -124,11 +124,10 @@ public sealed  class DisjointIntervalsList
         /// </summary>
         public virtual void glueLeftToInterval()
         {
-            Location w = this;
-            if (w.isInInterval() && !w.isLeftEnd()) {
+            if (this.isInInterval() && !this.isLeftEnd()) {
                 return;
             }
-            if (w.isLeftEnd()) {
+            if (this.isLeftEnd()) {
                 index += -1;
             }
             if (index >= 0) {
@@ -146,8 +145,7 @@ public sealed  class DisjointIntervalsList
         /// </summary>
         public virtual void glueRightToInterval()
         {
-            Location z = this;
-            if (z.isInInterval() && !z.isRightEnd()) {
+            if (this.isInInterval() && !this.isRightEnd()) {
                 return;
             }
             index++;
@@ -163,10 +161,9 @@ public sealed  class DisjointIntervalsList
 
         public virtual Integer getIntervalIndex()
         {
-            Location w = this;
             
-            if (w.isInInterval()) {
-                return new Integer(w.intervalIndex());
+            if (this.isInInterval()) {
+                return new Integer(this.intervalIndex());
             }
             
             return null;

@@ -22,19 +22,17 @@ namespace zalvoza.ocean.util
 
         public  IncreasingSplineFunction(double x0 , double[] dx , double y0 , double[] dy)
         {
-            IncreasingSplineFunction self = this;
             // Each x step needs a matching y step.
             Err.ensure(dx.Length == dy.Length);
 
             splines = dx.Length;
             this.dx = dx;
             this.dy = dy;
-            self.calculatePoints(x0, y0);
+            this.calculatePoints(x0, y0);
         }
         
         private void calculatePoints(double x0 , double y0)
         {
-            IncreasingSplineFunction self = this;
             x = new double[splines + 1];
             y = new double[splines + 1];
 
@@ -102,8 +100,7 @@ namespace zalvoza.ocean.util
         private java.lang.Double mapOddToNull(double arg , double[] args , double[] dArgs , 
             double[] values , double[] dValues)
         {
-            IncreasingSplineFunction self = this;
-            int idx = self.findArg(args, arg);
+            int idx = this.findArg(args, arg);
             if (idx < 0 || idx >= args.Length - 1) {
                 return null;
             } 
@@ -112,7 +109,7 @@ namespace zalvoza.ocean.util
                 return null;
             }
            
-            return new java.lang.Double(self.scale(arg , args[idx] , dArgs[idx] , 
+            return new java.lang.Double(this.scale(arg , args[idx] , dArgs[idx] , 
                 values[idx] , dValues[idx]));
         }
         
@@ -123,8 +120,7 @@ namespace zalvoza.ocean.util
         private double mapGlueOddToNearest(double arg , double[] args , double[] dArgs , 
             double[] values , double[] dValues)
         {
-            IncreasingSplineFunction self = this;
-            int idx = self.findArg(args , arg);
+            int idx = this.findArg(args , arg);
             if (idx < 0) {
                 return values[0];
             } 
@@ -132,9 +128,9 @@ namespace zalvoza.ocean.util
                 return values[args.Length - 1];
             } 
             if (idx % 2 == 1) {
-                return self.glue(arg , args[idx] , dArgs[idx] , values[idx] , values[idx + 1]);
+                return this.glue(arg , args[idx] , dArgs[idx] , values[idx] , values[idx + 1]);
             } 
-            return self.scale(arg , args[idx] , dArgs[idx] , values[idx] , dValues[idx]);
+            return this.scale(arg , args[idx] , dArgs[idx] , values[idx] , dValues[idx]);
         }
         
         
@@ -144,8 +140,7 @@ namespace zalvoza.ocean.util
         private double map(double arg , double[] args , double[] dArgs , 
             double[] values , double[] dValues)
         {
-            IncreasingSplineFunction self = this;
-            int idx = self.findArg(args, arg);
+            int idx = this.findArg(args, arg);
             
             if (idx < 0) {
                 return values[0];
@@ -154,48 +149,42 @@ namespace zalvoza.ocean.util
                 return values[args.Length - 1];
             } 
             
-            return self.scale(arg , args[idx] , dArgs[idx] , values[idx] , dValues[idx]);
+            return this.scale(arg , args[idx] , dArgs[idx] , values[idx] , dValues[idx]);
         }
 
         public virtual java.lang.Double getYOddToNull(double xarg)
         {
-            IncreasingSplineFunction self = this;
-            java.lang.Double r = self.mapOddToNull(xarg, x, dx, y, dy);
+            java.lang.Double r = this.mapOddToNull(xarg, x, dx, y, dy);
             return r;
         }
 
         public virtual java.lang.Double getXOddToNull(double yarg)
         {
-            IncreasingSplineFunction self = this;
-            java.lang.Double r = self.mapOddToNull(yarg, y, dy, x, dx);
+            java.lang.Double r = this.mapOddToNull(yarg, y, dy, x, dx);
             return r;
         }
 
         public virtual double getYGlueOddToNearest(double xarg)
         {
-            IncreasingSplineFunction self = this;
-            double r = self.mapGlueOddToNearest(xarg, x, dx, y, dy);
+            double r = this.mapGlueOddToNearest(xarg, x, dx, y, dy);
             return r;
         }
 
         public virtual double getXGlueOddToNearest(double yarg)
         {
-            IncreasingSplineFunction self = this;
-            double r = self.mapGlueOddToNearest(yarg, y, dy, x, dx);
+            double r = this.mapGlueOddToNearest(yarg, y, dy, x, dx);
             return r;
         }
 
         public virtual double getY(double xarg)
         {
-            IncreasingSplineFunction self = this;
-            double r = self.map(xarg, x, dx, y, dy);
+            double r = this.map(xarg, x, dx, y, dy);
             return r;
         }
 
         public virtual double getX(double yarg)
         {
-            IncreasingSplineFunction self = this;
-            double r = self.map(yarg, y, dy, x, dx);
+            double r = this.map(yarg, y, dy, x, dx);
             return r;
         }
     }
