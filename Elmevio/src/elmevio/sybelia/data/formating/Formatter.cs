@@ -30,8 +30,6 @@ namespace elmevio.sybelia.data.formating
         public virtual FormattedParElem format(TextMetrics tm, RSParElem elem,
             RSContentModifierArray selections, ExprValues selValues)
         {
-            Formatter 
-            self = this;
             bool isHidden = false;
             // The base font is checked before any rule runs, so an element with no matching rules
             // still leaves with a font the metrics accept.
@@ -47,7 +45,7 @@ namespace elmevio.sybelia.data.formating
                 {
                     RSStyleModifier modif = selection.getModifier();
                     RSFont font = elem.getFont();
-                    font = self.modify(font, modif.getFontStyle());
+                    font = this.modify(font, modif.getFontStyle());
                     // A rule can set a font name the metrics do not know. Re-checking after every
                     // rule keeps each intermediate font measurable.
                     if (!tm.isCorrectFont(font))
@@ -99,8 +97,6 @@ namespace elmevio.sybelia.data.formating
         /// </summary>
         private RSFont modify(RSFont font, RSFontModifier modif)
         {
-            Formatter 
-            self = this;
             
             Color bgColor = modif.tryGetBgColor();
             if (bgColor != null)
@@ -132,7 +128,7 @@ namespace elmevio.sybelia.data.formating
             {
                 font = font.setItalic(italic.booleanValue());
             }
-            RSFont result = self.modifySpecialEffects(font, modif);
+            RSFont result = this.modifySpecialEffects(font, modif);
             return result;
         }
         
@@ -205,15 +201,13 @@ namespace elmevio.sybelia.data.formating
         public virtual RSFont modifyFont(TextMetrics tm, RSFont @base, 
             RSContentModifierArray modifiers, ExprValues selValues)
         {
-            Formatter 
-            self = this;
             RSFont  font = ensureCorrectFont(tm, @base);
             for (int i = 0; i < modifiers.size(); i++)
             {
                 RSContentModifier modif = modifiers.get(i);
                 if (evaluator.getBoolean(modif.getExpr(), selValues))
                 {
-                    font = self.modify(font, modif.getModifier().getFontStyle());
+                    font = this.modify(font, modif.getModifier().getFontStyle());
                     font = ensureCorrectFont(tm, font);
                 }
             }

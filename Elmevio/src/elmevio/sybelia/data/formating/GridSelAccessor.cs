@@ -393,8 +393,6 @@ namespace elmevio.sybelia.data.formating
         /// </summary>
         public virtual RSContentModifierArray getWholeElemModifiers(RSGrid grid)
         {
-            GridSelAccessor 
-            self = this;
             RSContentModifierArray result = parentModif;
             for (int i = 0; i < selections.size(); i++)
             {
@@ -419,7 +417,7 @@ namespace elmevio.sybelia.data.formating
                 {
                     RSSelPtr beg = sel.asNormal().getBegin();
                     RSSelPtr end = sel.asNormal().getEnd();
-                    if (self.isWholeSelected(grid, beg, end))
+                    if (this.isWholeSelected(grid, beg, end))
                     {
                         result = result.add(selections.get(i));
                     }
@@ -464,8 +462,6 @@ namespace elmevio.sybelia.data.formating
         public virtual RSContentModifierArray getWholeRowModifiers(RSGrid grid, 
 			RSIterRow rowNr)
         {
-            GridSelAccessor 
-            self = this;
             int last = grid.getColumns().size() - 1;
             RSContentModifierArray result = parentModif;
             for (int i = 0; i < selections.size(); i++)
@@ -474,7 +470,7 @@ namespace elmevio.sybelia.data.formating
                 if (sel.isGrid())
                 {
                     RSGridCondSel gsel = sel.asGrid();
-                    if (self.isWholeRow(gsel, rowNr, last))
+                    if (this.isWholeRow(gsel, rowNr, last))
                     {
                         result = result.add(selections.get(i));
                     }
@@ -482,14 +478,14 @@ namespace elmevio.sybelia.data.formating
                 else if (sel.isGridCells())
                 {
                     RSGridCondSel gsel = sel.asGridCells();
-                    if (self.isWholeRow(gsel, rowNr, last))
+                    if (this.isWholeRow(gsel, rowNr, last))
                     {
                         result = result.add(selections.get(i));
                     }
                 }
                 else if (sel.isNormal())
                 {
-                    if (self.isWholeRow(sel.asNormal(), rowNr))
+                    if (this.isWholeRow(sel.asNormal(), rowNr))
                     {
                         result = result.add(selections.get(i));
                     }
@@ -616,8 +612,6 @@ namespace elmevio.sybelia.data.formating
         /// </summary>
         public virtual RSContentModifierArray getWholeColModifiers(RSGrid grid, int colNr)
         {
-            GridSelAccessor
-            self = this;
             RSContentModifierArray result = parentModif;
             for (int i = 0; i < selections.size(); i++)
             {
@@ -647,7 +641,7 @@ namespace elmevio.sybelia.data.formating
                 {
                     RSSelPtr beg = sel.asNormal().getBegin();
                     RSSelPtr end = sel.asNormal().getEnd();
-                    if (self.isWholeSelected(grid, beg, end))
+                    if (this.isWholeSelected(grid, beg, end))
                     {
                         result = result.add(selections.get(i));
                     }            

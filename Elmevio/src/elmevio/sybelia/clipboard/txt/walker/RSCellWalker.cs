@@ -29,9 +29,7 @@ public class RSCellWalker {
     }
     
     public void walk(RSCell cell) {
-        RSCellWalker me;
-        me = this;
-        me.walk(cell.getContent());
+        this.walk(cell.getContent());
     }
 } // class RSCellWalker
 

@@ -35,14 +35,10 @@ public class RSContentWalker {
 	}
     
 	private void walk(RSContent content) {
-	    RSContentWalker me;
-		me = this;
-		me.walk(content.getElems());
+		this.walk(content.getElems());
 	}
 	
 	private void walk(RSContentElems elems) {
-			RSContentWalker me;
-			me = this;
 		    for (int i = 0; i < elems.size(); ++i) {
 		        // The accessor is narrowed to element i before walking it, so modifiers and
 		        // selection values belong to that element.
@@ -51,25 +47,23 @@ public class RSContentWalker {
                 // Inside a table the last element ends with a tab instead of a newline, which
                 // keeps all of a cell's text on one row line.
                 tabEnd = (i == elems.size() - 1 && inTable);
-				me.walk(elems.get(i), tabEnd);
+				this.walk(elems.get(i), tabEnd);
 		    }
 		}
 		
 		private void walk(RSContentElem elem, bool tabEnd) {
-		    RSContentWalker me;
-			me = this;
 			if (elem.isPar()) {
-				me.walk(elem.asPar());
+				this.walk(elem.asPar());
 			} else if (elem.isTable()) {
-				me.walk(elem.asTable());
+				this.walk(elem.asTable());
 			} else if (elem.isGrid()) {
-				me.walk(elem.asGrid());
+				this.walk(elem.asGrid());
 			} else if (elem.isIter()) {
-				me.walk(elem.asIter());
+				this.walk(elem.asIter());
 			} else if (elem.isPageBr()) {
-			    me.walkPageBr();
+			    this.walkPageBr();
 			} else if (elem.isChart()) {
-				me.walk(elem.asChart());
+				this.walk(elem.asChart());
 			} else {
 				throw SybeliaErr.err("inconsistent schema");
 			}
@@ -106,10 +100,8 @@ public class RSContentWalker {
 		}
 		
 		private void walk(RSGrid grid) {
-			RSContentWalker me;
-			me = this;
 		    GridSelAccessor accessor;
-		    accessor = me.prepareSelector(grid, selAcc);
+		    accessor = this.prepareSelector(grid, selAcc);
 			if (!data.haveHiddenEfect(accessor.getWholeElemModifiers(grid), accessor.getSelValues())) {
 		        RSGridWalker gridWalker;
 			    gridWalker = new RSGridWalker(txt, data, tm, accessor);
@@ -133,10 +125,8 @@ public class RSContentWalker {
 		}
 		
 		private void walk(RSIter iter) {
-			RSContentWalker me;
-			me = this;
 		    IterSelAccessor accessor;
-		    accessor = me.prepareSelector(iter, selAcc);
+		    accessor = this.prepareSelector(iter, selAcc);
 			// Visibility of a repeating section is decided from its parent's modifiers, not from
 			// row-level ones.
 			if (!data.haveHiddenEfect(accessor.getParentModifiers(), accessor.getSelValues())) {

@@ -53,22 +53,20 @@ public class RSGridWalker {
 	    RSGridPageHeader pageHeader;
 	    pageHeader = grid.tryGetPageHeader();
 	    
-	    RSGridWalker me;
-	    me = this;
 
 	    if (normalHeader != null) {
-	        me.walkHeader(grid, normalHeader, margin, false);
+	        this.walkHeader(grid, normalHeader, margin, false);
 	    }
 
 	    if (pageHeader != null) {
-	        me.walkHeader(grid, pageHeader.getHeader(), margin, true);
+	        this.walkHeader(grid, pageHeader.getHeader(), margin, true);
 	    }
 
 	    // The accessor is narrowed to the detail row before detail rows are walked. Headers and
 	    // footers narrow it to their own rows.
 	    accessor = accessor.trimToRow(RSIterRow.createDetail());
 		int detailSize;
-		detailSize = me.detailWalk(grid.getBaseRef(), grid.getColumns(), grid.getBorder(), margin);
+		detailSize = this.detailWalk(grid.getBaseRef(), grid.getColumns(), grid.getBorder(), margin);
 
 		RSGridHeader normalFooter;
 		normalFooter = grid.tryGetNormalFooter();
@@ -78,32 +76,26 @@ public class RSGridWalker {
 
 		// The page footer is written before the normal footer, the reverse of the header order.
 		if (pageFooter != null) {
-			me.walkFooter(grid, margin, detailSize, pageFooter.getHeader(), true);
+			this.walkFooter(grid, margin, detailSize, pageFooter.getHeader(), true);
 		}
 
 		if (normalFooter != null) {
-			me.walkFooter(grid, margin, detailSize, normalFooter, false);
+			this.walkFooter(grid, margin, detailSize, normalFooter, false);
 		}
     }
     
 	private void walkFooter(RSGrid grid, RSMargin margin, int size, RSGridHeader normalFooter, bool isPage) {
-		RSGridWalker me;
-		me = this;
 		accessor = accessor.trimToRow(isPage ? RSIterRow.createPageFooter() : RSIterRow.createFooter());
 		// The footer edge points at the last detail row. With zero rows this gives -1.
-		me.headerWalk(normalFooter, grid.getColumns(), grid.getBorder().getBottom(), false, margin, RSIterEdge.createFooter(size - 1));
+		this.headerWalk(normalFooter, grid.getColumns(), grid.getBorder().getBottom(), false, margin, RSIterEdge.createFooter(size - 1));
 	}
 
 	private void walkHeader(RSGrid grid, RSGridHeader normalHeader, RSMargin margin, bool isPage) {
-		RSGridWalker me;
-		me = this;
 		accessor = accessor.trimToRow(isPage ? RSIterRow.createPageHeader() : RSIterRow.createHeader());
-		me.headerWalk(normalHeader, grid.getColumns(), grid.getBorder().getTop(), true, margin, RSIterEdge.createHeader(0));
+		this.headerWalk(normalHeader, grid.getColumns(), grid.getBorder().getTop(), true, margin, RSIterEdge.createHeader(0));
 	}
 
 	private void rowsWalk(RSGridColumns columns, RSBorderLines vertical, RSBorderLines top, RSBorderLines bottom, RSMargin margin, RSIterEdge iterEdge) {
-	    RSGridWalker me;
-	    me = this;
 		int n;
 		n = columns.size();
 		for (int i = 0; i < n; i++) {
@@ -111,7 +103,7 @@ public class RSGridWalker {
 			column = (RSGridColumn) columns.get(i);
 			// Vertical border lists have one more entry than columns, so column i uses lines i and
 			// i+1.
-			me.walk(column.getDetail(), top.get(i), vertical.get(i + 1), bottom.get(i), vertical.get(i), margin, accessor.getCellContent(i), iterEdge, i);
+			this.walk(column.getDetail(), top.get(i), vertical.get(i + 1), bottom.get(i), vertical.get(i), margin, accessor.getCellContent(i), iterEdge, i);
 			if (i != n - 1) {
 				txt.append('\t');
 			}
@@ -119,17 +111,15 @@ public class RSGridWalker {
 	}
 	
 	private void headerWalk(RSGridHeader header, RSGridColumns columns, RSBorderLines innerLines, bool isHeader, RSMargin margin, RSIterEdge iterEdge) {
-		RSGridWalker me;
-		me = this;
 		int n;
 		n = header.getCells().size();
 		for (int i = 0; i < n; i++) {
 			RSCell cell;
 			cell = header.getCells().get(i);
 			if (isHeader) {
-				me.walk(cell, header.getHorizBorders().get(i), header.getVertBorders().get(i + 1), innerLines.get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i);
+				this.walk(cell, header.getHorizBorders().get(i), header.getVertBorders().get(i + 1), innerLines.get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i);
 			} else {
-				me.walk(cell, innerLines.get(i), header.getVertBorders().get(i + 1), header.getHorizBorders().get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i);
+				this.walk(cell, innerLines.get(i), header.getVertBorders().get(i + 1), header.getHorizBorders().get(i), header.getVertBorders().get(i), margin, accessor.getCellContent(i), iterEdge, i);
 			}
 			if (i != n - 1) {
 				txt.append('\t');
@@ -139,8 +129,6 @@ public class RSGridWalker {
 	}
 	
 	private int detailWalk(IterRef @ref, RSGridColumns columns, RSGridBorder border, RSMargin margin) {
-		RSGridWalker me;
-		me = this;
 		DataContext dataContext;
 		dataContext = data;
 		DataContextArray columnValues;
@@ -154,10 +142,10 @@ public class RSGridWalker {
 			data = (DataContext) columnValues.get(i);
             RSIterEdge edge;
             edge = RSIterEdge.createDetail(i);
-			me.rowsWalk(columns,
+			this.rowsWalk(columns,
 				   border.getVertical(),
-				   me.getTopLine(i, border.getTop(), border.getMiddle()),
-				   me.getBottomLine(i, size, border.getMiddle(), border.getBottom()),
+				   this.getTopLine(i, border.getTop(), border.getMiddle()),
+				   this.getBottomLine(i, size, border.getMiddle(), border.getBottom()),
 				   margin,
 				   edge);
 			txt.append('\n');

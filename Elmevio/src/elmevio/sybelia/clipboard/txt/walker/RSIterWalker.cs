@@ -34,14 +34,10 @@ public class RSIterWalker {
     }
 
     public void walk(RSIter iter)  {
-        RSIterWalker me;
-        me = this;
-        me.addDetail(iter);
+        this.addDetail(iter);
     }
 
 	private void addDetail(RSIter iter) {
-		RSIterWalker me;
-		me = this;
 
 		DataContextArray dataContexts;
 		dataContexts = data.getArray(iter.getBaseRef().getIdent());
@@ -59,7 +55,7 @@ public class RSIterWalker {
             selAcc = accessor.trimToRow(RSIterRow.createDetail()).getCurrentRow();
             RSIterEdge edge;
             edge = RSIterEdge.createDetail(i);
-			me.walk(iter.getContent(), selAcc, edge);
+			this.walk(iter.getContent(), selAcc, edge);
 		}
 	}
 

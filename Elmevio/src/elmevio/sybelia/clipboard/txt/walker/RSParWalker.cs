@@ -26,25 +26,19 @@ public class RSParWalker {
     }
 
     public void walk(RSPar par) {
-        RSParWalker me;
-        me = this;
-        me.walk(par.getElems());
+        this.walk(par.getElems());
     }
 
     private void walk(RSParElems elems) {
-        RSParWalker me;
-        me = this;
         for (int i = 0; i < elems.size(); ++i) {
             // The accessor is narrowed to position i before formatting, so modifiers are looked up
             // for this element.
             accessor = accessor.trimToPos(i);
-            me.unformattedElemWalk(elems.get(i));
+            this.unformattedElemWalk(elems.get(i));
         }
     }
 
     private void unformattedElemWalk(RSParElem elem) {
-        RSParWalker me;
-        me = this;
         RSParElemKind kind;
         kind = elem.getKind();
         if (kind.isText()) {
@@ -54,22 +48,20 @@ public class RSParWalker {
             // Plain text can split into several formatted pieces, each with its own hidden flag.
             formattedElems = data.formatText(tm, text, elem.getFont(), accessor, 0);
             for (int i = 0; i < formattedElems.size(); ++i) {
-                me.formattedParElemWalk(formattedElems.get(i));
+                this.formattedParElemWalk(formattedElems.get(i));
             }
         } else if (kind.isExpr() || kind.isBr() || kind.isHTab() || kind.isNbsp() || kind.isImage() || kind.isAnchor()) {
             FormattedParElem formattedElem;
             formattedElem = data.format(tm, elem, accessor.getCurrentParElemModifiers(), accessor.getSelValues());
-            me.formattedParElemWalk(formattedElem);
+            this.formattedParElemWalk(formattedElem);
         } else {
             throw SybeliaErr.err("inconsistent schema");
         }
     }
 
     private void formattedParElemWalk(FormattedParElem formatted) {
-        RSParWalker me;
-        me = this;
         if (!formatted.getIsHidden()) {
-            me.formattedElemWalk(formatted.getElem());
+            this.formattedElemWalk(formatted.getElem());
         }
     }
 
