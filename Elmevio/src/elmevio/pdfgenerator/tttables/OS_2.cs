@@ -39,13 +39,12 @@ namespace elmevio.pdfgenerator.tttables
 		
 		public OS_2(sbyte[] contents, int unitsPerEm)
 		{
-			OS_2 this_Renamed = this;
 			
 			reader = new RandomAccessArrayReader(contents);
-			int version = this_Renamed.readShort(0);
-			fsType = this_Renamed.readShort(8);
-			typoAscender = this_Renamed.readShort(68);
-			typoDescender = this_Renamed.readShort(70);
+			int version = this.readShort(0);
+			fsType = this.readShort(8);
+			typoAscender = this.readShort(68);
+			typoDescender = this.readShort(70);
 			// Version 0 tables carry no code page range fields, so both read as zero.
 			if (version == 0)
 			{
@@ -61,7 +60,7 @@ namespace elmevio.pdfgenerator.tttables
 			// Only versions above 1 hold a cap height; older ones use the scaled estimate.
 			if (version > 1)
 			{
-				capHeight = this_Renamed.readShort(88);
+				capHeight = this.readShort(88);
 			}
 			else
 			{
