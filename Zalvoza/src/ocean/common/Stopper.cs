@@ -69,12 +69,12 @@ namespace ocean.common
 			string result;
 			try
 			{
-				long num = java.lang.System.currentTimeMillis();
-				string value = "" + ((object)(num - this.lastTime));
-				string value2 = (this.lastTime != this.startTime) ? (" (" + ((object)(num - this.startTime)) + ")") : "";
-				string value3 = value + value2 + " ms";
-				this.lastTime = num;
-				result = value3;
+				long now = java.lang.System.currentTimeMillis();
+				string sinceLast = "" + ((object)(now - this.lastTime));
+				string sinceStart = (this.lastTime != this.startTime) ? (" (" + ((object)(now - this.startTime)) + ")") : "";
+				string text = sinceLast + sinceStart + " ms";
+				this.lastTime = now;
+				result = text;
 			}
 			finally
 			{

@@ -218,10 +218,10 @@ namespace schema.runtime.@internal.adt
 			Iterator iterator2 = map.getIterator();
 			while (iterator2.hasNext())
 			{
-				PersistentMapEntry persistentMapEntry2 = (PersistentMapEntry)iterator2.next();
+				PersistentMapEntry otherEntry = (PersistentMapEntry)iterator2.next();
 				// A null value stored under a key in this map matches only a null value in the other map.
-				Object value = this.@get(persistentMapEntry2.key);
-				if (!this.contains(persistentMapEntry2.key) || (value == null ? persistentMapEntry2.value != null : !value.Equals(persistentMapEntry2.value)))
+				Object value = this.@get(otherEntry.key);
+				if (!this.contains(otherEntry.key) || (value == null ? otherEntry.value != null : !value.Equals(otherEntry.value)))
 				{
 					bool result2 = false;
 					return result2;

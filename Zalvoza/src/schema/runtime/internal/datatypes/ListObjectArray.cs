@@ -209,14 +209,14 @@ namespace schema.runtime.@internal.datatypes
 		private bool equalsAllElem(ListObjectArray other)
 		{
 			ListObjectArray.ListEntry listEntry = this.head;
-			ListObjectArray.ListEntry listEntry2 = other.head;
+			ListObjectArray.ListEntry otherEntry = other.head;
 			// Both chains are walked from the last element back; each step moves both cursors, on
 			// different lines.
-			for (; listEntry != null && listEntry2 != null; listEntry2 = listEntry2.prev)
+			for (; listEntry != null && otherEntry != null; otherEntry = otherEntry.prev)
 			{
 				if (listEntry.o == null)
 				{
-					if (listEntry2.o != null)
+					if (otherEntry.o != null)
 					{
 						bool result = false;
 						return result;
@@ -225,7 +225,7 @@ namespace schema.runtime.@internal.datatypes
 
 				else
 				{
-					if (!listEntry.o.Equals(listEntry2.o))
+					if (!listEntry.o.Equals(otherEntry.o))
 					{
 						bool result2 = false;
 						return result2;
@@ -235,7 +235,7 @@ namespace schema.runtime.@internal.datatypes
 				listEntry = listEntry.prev;
 			}
 			// True only if both chains end together; the counts were already compared in Equals.
-			bool result3 = listEntry == listEntry2;
+			bool result3 = listEntry == otherEntry;
 			return result3;
 		}
 
