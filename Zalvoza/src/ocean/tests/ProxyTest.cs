@@ -81,25 +81,25 @@ public class ProxyTest {
     ProxyHandler handler1 = new PrintingHandler(this);
     // The cast holds because the proxy is created for the class named by interf; passing a name
     // that Interface does not match would fail here.
-    Interface obj1 = (Interface)ProxyFactory.create(intClass, handler1);
+    Interface printingProxy = (Interface)ProxyFactory.create(intClass, handler1);
 
-    obj1.methodA();
-    obj1.methodB(1);
-    obj1.methodC("obe", new java.lang.Integer(2));
+    printingProxy.methodA();
+    printingProxy.methodB(1);
+    printingProxy.methodC("obe", new java.lang.Integer(2));
 
     /* Another proxy */
     ProxyHandler handler2 = new ForwardingHandler(this, obj, implClass, impl);
-    Interface obj2 = (Interface)ProxyFactory.create(intClass, handler2);
+    Interface forwardingProxy = (Interface)ProxyFactory.create(intClass, handler2);
 
-    obj2.methodA();
-    obj2.methodB(1);
-    obj2.methodC("obe", new java.lang.Integer(2));
+    forwardingProxy.methodA();
+    forwardingProxy.methodB(1);
+    forwardingProxy.methodC("obe", new java.lang.Integer(2));
     // Negative and fractional values check that each primitive kind survives boxing through the
     // handler's object array unchanged.
-    obj2.methodD(-1, -2, -3, -4L, 'a', -0.5f, -0.6, true);
+    forwardingProxy.methodD(-1, -2, -3, -4L, 'a', -0.5f, -0.6, true);
     // Same values as methodD but already boxed, so both the primitive and wrapper paths are
     // exercised.
-    obj2.methodE(new java.lang.Byte((sbyte)(-1)), new java.lang.Short((short)(-2)), new java.lang.Integer(-3), 
+    forwardingProxy.methodE(new java.lang.Byte((sbyte)(-1)), new java.lang.Short((short)(-2)), new java.lang.Integer(-3), 
 		 new java.lang.Long(-4L), new java.lang.Character('a'), new java.lang.Float(-0.5f),
 		 new java.lang.Double(-0.6), java.lang.Boolean.TRUE);
   } /*method test*/
@@ -148,12 +148,12 @@ public class ProxyTest {
 
     public readonly OceanClass implClass;
     public readonly NotExactlyImplementation impl;
-    public readonly object obj2;
+    public readonly object target;
 
     public virtual void invoke(OceanMethod method, object[] args) {
     // Every call goes to the real object first; methodC is then also sent to impl, so it prints
     // twice.
-    method.invoke(obj2, args);
+    method.invoke(target, args);
     if (method.getName().Equals("methodC")) { 
       // The Interface method cannot be invoked on impl because impl is not an Interface, so the
       // matching method is looked up again on implClass by name.
@@ -162,10 +162,10 @@ public class ProxyTest {
     }
     }
 
-    public ForwardingHandler(ProxyTest outer, object obj2,
+    public ForwardingHandler(ProxyTest outer, object target,
 		    OceanClass implClass, NotExactlyImplementation impl) {
       this.outer = outer;
-      this.obj2 = obj2;
+      this.target = target;
       this.implClass = implClass;
       this.impl = impl;
     }
