@@ -37,10 +37,10 @@ namespace schema.valmetix.writer
 		/// The root element is named after the mapped type, and the whole value is written as its
 		/// body.
 		/// </summary>
-		public virtual void writeXmlRoot(XMLOutput out_Renamed, TypeExt type, SchemaTraverser obj)
+		public virtual void writeXmlRoot(XMLOutput @out, TypeExt type, SchemaTraverser obj)
 		{
 			String command_typeName = XmlMapping.mapType(type);
-			MyXmlOut.XmlElem command_rootElem = MyXmlOut.create(out_Renamed, command_typeName);
+			MyXmlOut.XmlElem command_rootElem = MyXmlOut.create(@out, command_typeName);
 			this.writeXml(command_rootElem.getBody(), type, obj);
 			command_rootElem.close();
 		}
@@ -49,29 +49,29 @@ namespace schema.valmetix.writer
 		/// A registered converter for the type takes priority over the structural kind, so a
 		/// converted record or array becomes plain text.
 		/// </summary>
-		private void writeXml(MyXmlOut.XmlBody out_Renamed, TypeExt type, SchemaTraverser obj)
+		private void writeXml(MyXmlOut.XmlBody @out, TypeExt type, SchemaTraverser obj)
 		{
 			Converter c;
 			if ((c = ConvUtils.tryGetConverter(type,converters)) != null)
 			{
 				String text = c.convertToText(obj);
-				out_Renamed.text(text);
+				@out.text(text);
 			}
 			else if (obj.schemaIsArray())
 			{
-				this.writeArrayOrDict(out_Renamed, type, obj.schemaArrayTrav());
+				this.writeArrayOrDict(@out, type, obj.schemaArrayTrav());
 			}
 			else if (obj.schemaIsStruct())
 			{
-				this.writeStruct(out_Renamed, type, obj.schemaStructTrav());
+				this.writeStruct(@out, type, obj.schemaStructTrav());
 			}
 			else if (obj.schemaIsVariant())
 			{
-				this.writeVariant(out_Renamed, type, obj.schemaVariantTrav());
+				this.writeVariant(@out, type, obj.schemaVariantTrav());
 			}
 			else if (obj.schemaIsSimple())
 			{
-				this.writePrimitive(out_Renamed, type, obj.schemaSimpleTrav());
+				this.writePrimitive(@out, type, obj.schemaSimpleTrav());
 			}
 			else
 			{
@@ -83,12 +83,12 @@ namespace schema.valmetix.writer
 		/// A binary value is wrapped in a "smallblob" element; any other simple value here means
 		/// the schema and traverser disagree.
 		/// </summary>
-		private void writeBinary(MyXmlOut.XmlBody out_Renamed, SimpleVal val)
+		private void writeBinary(MyXmlOut.XmlBody @out, SimpleVal val)
 		{
 			if (!val.isBinary())
 				throw this.travMismatch();
 			SchemaBinary b = val.asBinary();
-			MyXmlOut.XmlElem blob = out_Renamed.createElem("smallblob");
+			MyXmlOut.XmlElem blob = @out.createElem("smallblob");
 			PrimitiveWriter.writeBinary(blob.getBody(), b);
 			blob.close();
 		}
@@ -97,19 +97,19 @@ namespace schema.valmetix.writer
 		/// The type must be primitive and carry a type hint; the hint, not the runtime value,
 		/// decides between binary and string output.
 		/// </summary>
-		private void writePrimitive(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, SimpleVal val)
+		private void writePrimitive(MyXmlOut.XmlBody @out, TypeExt typeExt, SimpleVal val)
 		{
 			PrimitiveTypeHint hint = typeExt.getJavaHints().tryGetType();
 			Err.ensure(typeExt.getType().isPrimitive());
 			Err.ensure(hint != null);
 			if (hint.isBinary())
 			{
-				this.writeBinary(out_Renamed, val);
+				this.writeBinary(@out, val);
 			}
 			else if (hint.isJava())
 			{
 				String _str = StringConverter.convertToString(val);
-				out_Renamed.text(_str);
+				@out.text(_str);
 			}
 			else if (hint.isImmRef())
 			{
@@ -125,12 +125,12 @@ namespace schema.valmetix.writer
 		/// A variant becomes one element named after its label; a label with no value yields an
 		/// empty element.
 		/// </summary>
-		private void writeVariant(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, VariantTraverser trav)
+		private void writeVariant(MyXmlOut.XmlBody @out, TypeExt typeExt, VariantTraverser trav)
 		{
 			String variantName = trav.getVariantName();
 			VariantLabel variant = this.figureVariant(variantName, typeExt);
 			String variantLabel = XmlMapping.mapLabel(variant);
-			MyXmlOut.XmlElem e = out_Renamed.createElem(variantLabel);
+			MyXmlOut.XmlElem e = @out.createElem(variantLabel);
 			SchemaTraverser valueTrav = trav.tryGetValue();
 			if (valueTrav != null)
 			{
@@ -181,17 +181,17 @@ namespace schema.valmetix.writer
 		/// Two passes are needed because attributes can only be written while the start tag is
 		/// still open, before any child content.
 		/// </summary>
-		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav)
+		private void writeStruct(MyXmlOut.XmlBody @out, TypeExt typeExt, StructTraverser trav)
 		{
-			this.writeStruct(out_Renamed, typeExt, trav, true);
-			this.writeStruct(out_Renamed, typeExt, trav, false);
+			this.writeStruct(@out, typeExt, trav, true);
+			this.writeStruct(@out, typeExt, trav, false);
 		}
 		
 		/// <summary>
 		/// Each field is written in exactly one of the two passes, depending on whether its type
 		/// maps to an attribute.
 		/// </summary>
-		private void writeStruct(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, StructTraverser trav, bool attrsWriteMode)
+		private void writeStruct(MyXmlOut.XmlBody @out, TypeExt typeExt, StructTraverser trav, bool attrsWriteMode)
 		{
 			Type type = typeExt.getType();
 			if (!type.isStruct())
@@ -206,12 +206,12 @@ namespace schema.valmetix.writer
 				{
 					if (attrsWriteMode)
 					{
-						this.writeFieldInAttr(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+						this.writeFieldInAttr(@out, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
 					}
 				}
 				else if (!attrsWriteMode)
 				{
-					this.writeFieldInElem(out_Renamed, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
+					this.writeFieldInElem(@out, field_xmlName, fld, fldType, trav.tryGetField(i), trav.isDefault(i));
 				}
 			}
 		}
@@ -221,16 +221,16 @@ namespace schema.valmetix.writer
 		/// and its value must not be null. Other fields are left out when they are default or
 		/// absent.
 		/// </summary>
-		private void writeFieldInElem(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
+		private void writeFieldInElem(MyXmlOut.XmlBody @out, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
 		{
 			if (XmlMapping.isInlined(fld, fldType))
 			{
 				Err.errN(fieldValue);
-				this.writeXml(out_Renamed, fldType, fieldValue);
+				this.writeXml(@out, fldType, fieldValue);
 			}
 			else if (!isDefault && fieldValue != null)
 			{
-				MyXmlOut.XmlElem elem = out_Renamed.createElem(xmlName);
+				MyXmlOut.XmlElem elem = @out.createElem(xmlName);
 				this.writeXml(elem.getBody(), fldType, fieldValue);
 				elem.close();
 			}
@@ -240,12 +240,12 @@ namespace schema.valmetix.writer
 		/// Default or absent values produce no attribute, so a reader sees them as missing, not
 		/// empty.
 		/// </summary>
-		private void writeFieldInAttr(MyXmlOut.XmlBody out_Renamed, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
+		private void writeFieldInAttr(MyXmlOut.XmlBody @out, String xmlName, Field fld, TypeExt fldType, SchemaTraverser fieldValue, bool isDefault)
 		{
 			if (!isDefault && fieldValue != null)
 			{
 				String text = this.convertToString(fldType, fieldValue);
-				out_Renamed.attr(xmlName, text);
+				@out.attr(xmlName, text);
 			}
 		}
 		
@@ -280,12 +280,12 @@ namespace schema.valmetix.writer
 		/// Dictionaries with an external key are checked first, before the alias, primitive, struct
 		/// and variant kinds are rejected.
 		/// </summary>
-		private void writeArrayOrDict(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, ArrayTraverser traverser)
+		private void writeArrayOrDict(MyXmlOut.XmlBody @out, TypeExt typeExt, ArrayTraverser traverser)
 		{
 			Type type = typeExt.getType();
 			if (type.isDictExtKey())
 			{
-				this.writeDictExtKey(out_Renamed, typeExt.resolveType(type.asDictExtKey()), traverser);
+				this.writeDictExtKey(@out, typeExt.resolveType(type.asDictExtKey()), traverser);
 				return;
 			}
 			if (type.isAlias() || type.isExtern() || type.isPrimitive() || type.isStruct() || type.isVariant())
@@ -295,11 +295,11 @@ namespace schema.valmetix.writer
 				TypeExt elem = typeExt.resolveType(type.asArray());
 				if (typeExt.getJavaHints().isDict())
 				{
-					this.writeDict(out_Renamed, elem, typeExt.getJavaHints().tryGetDictKey(), traverser);
+					this.writeDict(@out, elem, typeExt.getJavaHints().tryGetDictKey(), traverser);
 				}
 				else
 				{
-					this.writeArray(out_Renamed, elem, traverser);
+					this.writeArray(@out, elem, traverser);
 				}
 			}
 			else
@@ -311,10 +311,10 @@ namespace schema.valmetix.writer
 		/// <summary>
 		/// Each array item becomes its own element, named after the element type.
 		/// </summary>
-		private void writeArray(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
+		private void writeArray(MyXmlOut.XmlBody @out, TypeExt elemType, ArrayTraverser trav)
 		{
 			String elemXmlName = XmlMapping.mapType(elemType);
-			MyXmlOut.XmlElemStream strm = out_Renamed.createStream(elemXmlName);
+			MyXmlOut.XmlElemStream strm = @out.createStream(elemXmlName);
 			while (trav.hasNext())
 			{
 				MyXmlOut.XmlElem e = strm.createElem();
@@ -327,9 +327,9 @@ namespace schema.valmetix.writer
 		/// Each entry becomes an "elem" element, with its key in a "key" attribute and the entry
 		/// value as the body.
 		/// </summary>
-		private void writeDictExtKey(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, ArrayTraverser trav)
+		private void writeDictExtKey(MyXmlOut.XmlBody @out, TypeExt elemType, ArrayTraverser trav)
 		{
-			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
+			MyXmlOut.XmlElemStream strm = @out.createStream("elem");
 			while (trav.hasNext())
 			{
 				SchemaTraverser arrayElem = trav.next();
@@ -347,9 +347,9 @@ namespace schema.valmetix.writer
 		/// Each record becomes an "elem" element and is written in two passes, attributes first and
 		/// then elements, as records are.
 		/// </summary>
-		private void writeDict(MyXmlOut.XmlBody out_Renamed, TypeExt elemType, DictKey key, ArrayTraverser trav)
+		private void writeDict(MyXmlOut.XmlBody @out, TypeExt elemType, DictKey key, ArrayTraverser trav)
 		{
-			MyXmlOut.XmlElemStream strm = out_Renamed.createStream("elem");
+			MyXmlOut.XmlElemStream strm = @out.createStream("elem");
 			while (trav.hasNext())
 			{
 				MyXmlOut.XmlElem e = strm.createElem();
@@ -365,7 +365,7 @@ namespace schema.valmetix.writer
 		/// The field whose name matches the dictionary key, ignoring case, is written under the
 		/// name "key" in place of its mapped name.
 		/// </summary>
-		private void writeDictElem(MyXmlOut.XmlBody out_Renamed, TypeExt typeExt, String keyFieldName, SchemaTraverser obj, bool attrsWriteMode)
+		private void writeDictElem(MyXmlOut.XmlBody @out, TypeExt typeExt, String keyFieldName, SchemaTraverser obj, bool attrsWriteMode)
 		{
 			if (!obj.schemaIsStruct())
 			{
@@ -393,12 +393,12 @@ namespace schema.valmetix.writer
 				{
 					if (attrsWriteMode)
 					{
-						this.writeFieldInAttr(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+						this.writeFieldInAttr(@out, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
 					}
 				}
 				else if (!attrsWriteMode)
 				{
-					this.writeFieldInElem(out_Renamed, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
+					this.writeFieldInElem(@out, xmlName, fld, fieldType, trav.tryGetField(i), trav.isDefault(i));
 				}
 			}
 		}

@@ -9,18 +9,18 @@ namespace schema.valmetix.xmlout
 	/// </summary>
 	public class XMLLex
 	{
-		private readonly java.io.Writer out_Renamed;
+		private readonly java.io.Writer @out;
 		
-		public XMLLex(java.io.Writer out_Renamed)
+		public XMLLex(java.io.Writer @out)
 		{
-			this.out_Renamed = out_Renamed;
+			this.@out = @out;
 		}
 		
 		public virtual void write(String raw)
 		{
 			try
 			{
-				out_Renamed.write(raw);
+				@out.write(raw);
 			}
 			catch (java.io.IOException e)
 			{
@@ -32,7 +32,7 @@ namespace schema.valmetix.xmlout
 		{
 			try
 			{
-				out_Renamed.write(rawC);
+				@out.write(rawC);
 			}
 			catch (java.io.IOException e)
 			{
@@ -52,11 +52,11 @@ namespace schema.valmetix.xmlout
 					// This is not XML, but we just allow it
 					return ;
 				}
-				out_Renamed.write(' ');
-				out_Renamed.write(name);
-				out_Renamed.write("=\"");
+				@out.write(' ');
+				@out.write(name);
+				@out.write("=\"");
 				this.writeAttrValue(value);
-				out_Renamed.write('\"');
+				@out.write('\"');
 			}
 			catch (java.io.IOException e)
 			{
@@ -78,21 +78,21 @@ namespace schema.valmetix.xmlout
 					char c = chars[i];
 					switch (c)
 					{
-						case '&':  out_Renamed.write("&amp;");  break;
-						case '<':  out_Renamed.write("&lt;");  break;
-						case '>':  out_Renamed.write("&gt;"); break;
+						case '&':  @out.write("&amp;");  break;
+						case '<':  @out.write("&lt;");  break;
+						case '>':  @out.write("&gt;"); break;
 						
 						default: 
 							switch (c)
 							{
 								// Tab, newline and carriage return are kept literally in element
 								// text.
-								case '\t': case '\n': case '\r': out_Renamed.write(c); break;
+								case '\t': case '\n': case '\r': @out.write(c); break;
 								
 								default: 
 									if (c < 32)
 										break; 
-									out_Renamed.write(c); 
+									@out.write(c); 
 									break;
 								
 							}
@@ -120,11 +120,11 @@ namespace schema.valmetix.xmlout
 					char c = chars[i];
 					switch (c)
 					{
-						case '&':  out_Renamed.write("&amp;");  break;
-						case '<':  out_Renamed.write("&lt;");  break;
-						case '>':  out_Renamed.write("&gt;"); break;
+						case '&':  @out.write("&amp;");  break;
+						case '<':  @out.write("&lt;");  break;
+						case '>':  @out.write("&gt;"); break;
 						
-						case '"':  out_Renamed.write("&quot;");  break;
+						case '"':  @out.write("&quot;");  break;
 						
 						default: 
 							switch (c)
@@ -132,12 +132,12 @@ namespace schema.valmetix.xmlout
 								// Tab, CR and LF are written as character references, for example
 								// tab becomes "&#9;", so attribute-value normalisation does not
 								// turn them into spaces.
-								case '\t': case '\n': case '\r': out_Renamed.write("&#" + (int) c + ';'); break;
+								case '\t': case '\n': case '\r': @out.write("&#" + (int) c + ';'); break;
 								
 								default: 
 									if (c < 32)
 										break; 
-									out_Renamed.write(c); 
+									@out.write(c); 
 									break; 
 								
 							}
@@ -154,11 +154,11 @@ namespace schema.valmetix.xmlout
 		/// <summary>
 		/// The input stream is always closed, even on failure; errors during the close are ignored.
 		/// </summary>
-		public virtual void writeBase64(java.io.InputStream in_Renamed)
+		public virtual void writeBase64(java.io.InputStream @in)
 		{
 			try
 			{
-				Base64.Encoder.copyToBase64(in_Renamed, out_Renamed);
+				Base64.Encoder.copyToBase64(@in, @out);
 			}
 			catch (java.io.IOException e)
 			{
@@ -168,9 +168,9 @@ namespace schema.valmetix.xmlout
 			{
 				try
 				{
-					if (in_Renamed != null)
+					if (@in != null)
 					{
-						in_Renamed.close();
+						@in.close();
 					}
 				}
 				catch (java.io.IOException)

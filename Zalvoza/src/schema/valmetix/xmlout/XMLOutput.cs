@@ -112,10 +112,10 @@ namespace schema.valmetix.xmlout
 			this.doEndTag((String) stack.remove(stack.size() - 1));
 		}
 		
-		public virtual void writeBase64(java.io.InputStream in_Renamed)
+		public virtual void writeBase64(java.io.InputStream @in)
 		{
 			this.flushTag();
-			xml.writeBase64(in_Renamed);
+			xml.writeBase64(@in);
 		}
 		
 		public virtual void checkEnd()
