@@ -96,59 +96,59 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  public static zalvoza.ocean.datatypes.ImmObj read(java.io.DataInputStream in_renamed) {
-    sbyte typeNo = in_renamed.readByte();
+  public static zalvoza.ocean.datatypes.ImmObj read(java.io.DataInputStream @in) {
+    sbyte typeNo = @in.readByte();
     switch (typeNo) {
       case ID_TN:{
-        return readID(in_renamed);
+        return readID(@in);
       }
 
       case OLDIDMAP_TN:{
-        return readOldIDMap(in_renamed);
+        return readOldIDMap(@in);
       }
 
       case INT_TN:{
-        return readInt(in_renamed);
+        return readInt(@in);
       }
 
       case FLOAT_TN:{
-        return readFloat(in_renamed);
+        return readFloat(@in);
       }
 
       case RECORD_TN:{
-        return readRecord(in_renamed);
+        return readRecord(@in);
       }
 
       case STRING_TN:{
-        return readString(in_renamed);
+        return readString(@in);
       }
 
       case ARRAY_TN:{
-        return readArray(in_renamed);
+        return readArray(@in);
       }
 
       case OLDCOL_TN:{
-        return readOldCol(in_renamed);
+        return readOldCol(@in);
       }
 
       case COL_TN:{
-        return readCol(in_renamed);
+        return readCol(@in);
       }
 
       case BLOB_TN:{
-        return readBlob(in_renamed);
+        return readBlob(@in);
       }
 
       case PAIR_TN:{
-        return readPair(in_renamed);
+        return readPair(@in);
       }
 
       case SMALLBLOB_TN:{
-        return readSmallBlob(in_renamed);
+        return readSmallBlob(@in);
       }
 
       case IDMAP_TN:{
-        return readIDMap(in_renamed);
+        return readIDMap(@in);
       }
 
       default:{
@@ -158,8 +158,8 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmString readID(java.io.DataInputStream in_renamed) {
-    int id = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmString readID(java.io.DataInputStream @in) {
+    int id = @in.readInt();
     return new zalvoza.ocean.datatypes.ImmString("" + id);
   }
 
@@ -170,9 +170,9 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readSmallBlob(java.io.DataInputStream in_renamed) {
-    int length = in_renamed.readInt();
-    sbyte[] bytes = ScmUtils.readExactly(in_renamed, length);
+  private static zalvoza.ocean.datatypes.ImmObj readSmallBlob(java.io.DataInputStream @in) {
+    int length = @in.readInt();
+    sbyte[] bytes = ScmUtils.readExactly(@in, length);
     return new zalvoza.ocean.datatypes.ImmSmallBlob(bytes);
   }
 
@@ -185,9 +185,9 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmBlob readBlob(java.io.DataInputStream in_renamed) {
-    long length = in_renamed.readLong();
-    return zalvoza.ocean.datatypes.ImmBlob.create(in_renamed, length);
+  private static zalvoza.ocean.datatypes.ImmBlob readBlob(java.io.DataInputStream @in) {
+    long length = @in.readLong();
+    return zalvoza.ocean.datatypes.ImmBlob.create(@in, length);
   }
 
   /// <exception cref="java.io.IOException" />
@@ -202,39 +202,39 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmCol readOldCol(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmCol readOldCol(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmCol result = zalvoza.ocean.datatypes.ImmCol.ZERO;
     for (int i = 0; i < size; i++) {
-      string key = readID(in_renamed).asString();
-      zalvoza.ocean.datatypes.ImmObj value = read(in_renamed);
+      string key = readID(@in).asString();
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
       result = result.add(key, value);
     }
     return result;
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmCol readCol(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmCol readCol(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmCol result = zalvoza.ocean.datatypes.ImmCol.ZERO;
     for (int i = 0; i < size; i++) {
-      string key = readString(in_renamed).asString();
-      zalvoza.ocean.datatypes.ImmObj value = read(in_renamed);
+      string key = readString(@in).asString();
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
       result = result.add(key, value);
     }
     return result;
   }
 
   /// <exception cref="java.io.IOException" />
-  private static void writeRecord(java.io.DataOutputStream @out, zalvoza.ocean.datatypes.ImmRecord record_renamed) {
+  private static void writeRecord(java.io.DataOutputStream @out, zalvoza.ocean.datatypes.ImmRecord record) {
     int size = 0;
-    java.util.Iterator i = record_renamed.getIterator();
+    java.util.Iterator i = record.getIterator();
     while (i.hasNext()) {
       i.next();
       size++;
     }
     @out.writeInt(size);
-    i = record_renamed.getIterator();
+    i = record.getIterator();
     while (i.hasNext()) {
       zalvoza.ocean.adt.PersistentMapEntry entry = ((zalvoza.ocean.adt.PersistentMapEntry)i.next());
       @out.writeUTF(((string)entry.key));
@@ -243,12 +243,12 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readRecord(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmObj readRecord(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmRecord result = zalvoza.ocean.datatypes.ImmRecord.ZERO;
     for (int i = 0; i < size; i++) {
-      string key = in_renamed.readUTF();
-      zalvoza.ocean.datatypes.ImmObj value = read(in_renamed);
+      string key = @in.readUTF();
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
       result = result.put(key, value);
     }
     return result;
@@ -256,28 +256,28 @@ public class OceanIO {
 
   /// <exception cref="java.io.IOException" />
   private static void writeInt(java.io.DataOutputStream @out, zalvoza.ocean.datatypes.ImmInt i) {
-    long val_Renamed = i.asLong();
-    @out.writeLong(val_Renamed);
+    long value = i.asLong();
+    @out.writeLong(value);
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readInt(java.io.DataInputStream in_renamed) {
-    long val_Renamed = in_renamed.readLong();
-    return new zalvoza.ocean.datatypes.ImmInt(val_Renamed);
+  private static zalvoza.ocean.datatypes.ImmObj readInt(java.io.DataInputStream @in) {
+    long value = @in.readLong();
+    return new zalvoza.ocean.datatypes.ImmInt(value);
   }
 
   /// <exception cref="java.io.IOException" />
   private static void writeFloat(java.io.DataOutputStream @out, zalvoza.ocean.datatypes.ImmFloat i) {
-    double val_Renamed = i.asDouble();
-    Err.errB((double.IsInfinity(val_Renamed)));
-    Err.errB((double.IsNaN(val_Renamed)));
-    @out.writeDouble(val_Renamed);
+    double value = i.asDouble();
+    Err.errB((double.IsInfinity(value)));
+    Err.errB((double.IsNaN(value)));
+    @out.writeDouble(value);
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmFloat readFloat(java.io.DataInputStream in_renamed) {
-    double val_Renamed = in_renamed.readDouble();
-    return new zalvoza.ocean.datatypes.ImmFloat(val_Renamed);
+  private static zalvoza.ocean.datatypes.ImmFloat readFloat(java.io.DataInputStream @in) {
+    double value = @in.readDouble();
+    return new zalvoza.ocean.datatypes.ImmFloat(value);
   }
 
   /// <exception cref="java.io.IOException" />
@@ -298,24 +298,24 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmIDMap readOldIDMap(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmIDMap readOldIDMap(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmIDMap result = zalvoza.ocean.datatypes.ImmIDMap.ZERO;
     for (int i = 0; i < size; i++) {
-      string key = readID(in_renamed).asString();
-      zalvoza.ocean.datatypes.ImmObj value = read(in_renamed);
+      string key = readID(@in).asString();
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
       result = result.put(key, value);
     }
     return result;
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmIDMap readIDMap(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmIDMap readIDMap(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmIDMap result = zalvoza.ocean.datatypes.ImmIDMap.ZERO;
     for (int i = 0; i < size; i++) {
-      string key = readString(in_renamed).asString();
-      zalvoza.ocean.datatypes.ImmObj value = read(in_renamed);
+      string key = readString(@in).asString();
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
       result = result.put(key, value);
     }
     return result;
@@ -330,12 +330,12 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readArray(java.io.DataInputStream in_renamed) {
-    int size = in_renamed.readInt();
+  private static zalvoza.ocean.datatypes.ImmObj readArray(java.io.DataInputStream @in) {
+    int size = @in.readInt();
     zalvoza.ocean.datatypes.ImmArray result = zalvoza.ocean.datatypes.ImmArray.ZERO;
     for (int i = 0; i < size; i++) {
-      zalvoza.ocean.datatypes.ImmObj val_Renamed = read(in_renamed);
-      result = result.add(val_Renamed);
+      zalvoza.ocean.datatypes.ImmObj value = read(@in);
+      result = result.add(value);
     }
     return result;
   }
@@ -346,8 +346,8 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readString(java.io.DataInputStream in_renamed) {
-    string str = in_renamed.readUTF();
+  private static zalvoza.ocean.datatypes.ImmObj readString(java.io.DataInputStream @in) {
+    string str = @in.readUTF();
     return new zalvoza.ocean.datatypes.ImmString(str);
   }
 
@@ -358,9 +358,9 @@ public class OceanIO {
   }
 
   /// <exception cref="java.io.IOException" />
-  private static zalvoza.ocean.datatypes.ImmObj readPair(java.io.DataInputStream in_renamed) {
-    zalvoza.ocean.datatypes.ImmObj first = read(in_renamed);
-    zalvoza.ocean.datatypes.ImmObj second = read(in_renamed);
+  private static zalvoza.ocean.datatypes.ImmObj readPair(java.io.DataInputStream @in) {
+    zalvoza.ocean.datatypes.ImmObj first = read(@in);
+    zalvoza.ocean.datatypes.ImmObj second = read(@in);
     return new zalvoza.ocean.datatypes.ImmPair(first, second);
   }
 

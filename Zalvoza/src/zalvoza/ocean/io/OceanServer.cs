@@ -7,7 +7,7 @@ public class OceanServer {
 
   private volatile bool running = true;
 
-  private readonly Monitor lock_renamed = new Monitor();
+  private readonly Monitor @lock = new Monitor();
 
   private readonly java.util.HashSet sockets = new java.util.HashSet();
 
@@ -20,7 +20,7 @@ public class OceanServer {
   }
 
   private void addSocket(ScmSocket s) {
-    lock (lock_renamed) {
+    lock (@lock) {
       if (running) {
         sockets.add(s);
       }
@@ -31,7 +31,7 @@ public class OceanServer {
   }
 
   private void removeSocket(ScmSocket s) {
-    lock (lock_renamed) {
+    lock (@lock) {
       sockets.remove(s);
     }
   }
@@ -48,7 +48,7 @@ public class OceanServer {
   }
 
   public virtual void stop() {
-    lock (lock_renamed) {
+    lock (@lock) {
       if (!running) return;
       java.lang.System.err.println("RemoteServer.stop()");
       running = false;

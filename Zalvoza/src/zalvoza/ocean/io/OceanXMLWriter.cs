@@ -10,18 +10,18 @@ namespace zalvoza.ocean.io {
 public class OceanXMLWriter {
   private readonly XMLWriter xml;
 
-  private readonly java.io.Writer out_renamed;
+  private readonly java.io.Writer @out;
 
   public OceanXMLWriter(XMLWriter xml) {
     this.xml = xml;
-    out_renamed = xml.getWriter();
+    @out = xml.getWriter();
   }
 
   /// <exception cref="java.io.IOException" />
   public static void writeXML(java.io.File f, zalvoza.ocean.datatypes.ImmObj obj, string type) {
-    java.io.OutputStream out_renamed = new java.io.FileOutputStream(f);
+    java.io.OutputStream @out = new java.io.FileOutputStream(f);
     string enc = "UTF-8";
-    java.io.BufferedWriter bufOut = new java.io.BufferedWriter(new java.io.OutputStreamWriter(out_renamed, enc));
+    java.io.BufferedWriter bufOut = new java.io.BufferedWriter(new java.io.OutputStreamWriter(@out, enc));
     XMLWriter xml = new XMLWriter(bufOut);
     xml.writeXMLDeclaration(enc);
     bufOut.write("<oceanobject ");
@@ -35,57 +35,57 @@ public class OceanXMLWriter {
   /// <exception cref="java.io.IOException" />
   public virtual void write(zalvoza.ocean.datatypes.ImmObj obj) {
     if (obj is zalvoza.ocean.datatypes.ImmIDMap) {
-      out_renamed.write("<idmap>");
+      @out.write("<idmap>");
       this.writeIDMap(((zalvoza.ocean.datatypes.ImmIDMap)obj));
-      out_renamed.write("</idmap>");
+      @out.write("</idmap>");
     }
     else {
       if (obj is zalvoza.ocean.datatypes.ImmInt) {
-        out_renamed.write("<int>");
+        @out.write("<int>");
         this.writeInt(((zalvoza.ocean.datatypes.ImmInt)obj));
-        out_renamed.write("</int>");
+        @out.write("</int>");
       }
       else {
         if (obj is zalvoza.ocean.datatypes.ImmFloat) {
-          out_renamed.write("<float>");
+          @out.write("<float>");
           this.writeFloat(((zalvoza.ocean.datatypes.ImmFloat)obj));
-          out_renamed.write("</float>");
+          @out.write("</float>");
         }
         else {
           if (obj is zalvoza.ocean.datatypes.ImmRecord) {
-            out_renamed.write("<record>");
+            @out.write("<record>");
             this.writeRecord(((zalvoza.ocean.datatypes.ImmRecord)obj));
-            out_renamed.write("</record>");
+            @out.write("</record>");
           }
           else {
             if (obj is zalvoza.ocean.datatypes.ImmArray) {
-              out_renamed.write("<array>");
+              @out.write("<array>");
               this.writeArray(((zalvoza.ocean.datatypes.ImmArray)obj));
-              out_renamed.write("</array>");
+              @out.write("</array>");
             }
             else {
               if (obj is zalvoza.ocean.datatypes.ImmString) {
-                out_renamed.write("<string>");
+                @out.write("<string>");
                 this.writeString(((zalvoza.ocean.datatypes.ImmString)obj));
-                out_renamed.write("</string>");
+                @out.write("</string>");
               }
               else {
                 if (obj is zalvoza.ocean.datatypes.ImmCol) {
-                  out_renamed.write("<col>");
+                  @out.write("<col>");
                   this.writeCol(((zalvoza.ocean.datatypes.ImmCol)obj));
-                  out_renamed.write("</col>");
+                  @out.write("</col>");
                 }
                 else {
                   if (obj is zalvoza.ocean.datatypes.ImmBlob) {
-                    out_renamed.write("<blob>");
+                    @out.write("<blob>");
                     this.writeBlob(((zalvoza.ocean.datatypes.ImmBlob)obj));
-                    out_renamed.write("</blob>");
+                    @out.write("</blob>");
                   }
                   else {
                     if (obj is zalvoza.ocean.datatypes.ImmPair) {
-                      out_renamed.write("<pair>");
+                      @out.write("<pair>");
                       this.writePair(((zalvoza.ocean.datatypes.ImmPair)obj));
-                      out_renamed.write("</pair>");
+                      @out.write("</pair>");
                     }
                     else {
                       Err.err("Cannot handle XML writing object " + obj);
@@ -103,7 +103,7 @@ public class OceanXMLWriter {
   /// <exception cref="java.io.IOException" />
   private void writeBlob(zalvoza.ocean.datatypes.ImmBlob blob) {
     java.io.InputStream inStream = blob.openBufferedStream();
-    Base64.Encoder.copyToBase64(inStream, out_renamed);
+    Base64.Encoder.copyToBase64(inStream, @out);
     inStream.close();
   }
 
@@ -112,35 +112,35 @@ public class OceanXMLWriter {
     zalvoza.ocean.datatypes.ImmArray ids = col.getIDs();
     for (int i = 0; i < ids.size(); i++) {
       string id = ids.get(i).asString();
-      out_renamed.write("<elem id=\"");
+      @out.write("<elem id=\"");
       xml.writeAttrValue(id);
-      out_renamed.write("\">");
+      @out.write("\">");
       write(col.get(id));
-      out_renamed.write("</elem>");
+      @out.write("</elem>");
     }
   }
 
   /// <exception cref="java.io.IOException" />
-  private void writeRecord(zalvoza.ocean.datatypes.ImmRecord record_renamed) {
-    java.util.Iterator i = record_renamed.getIterator();
+  private void writeRecord(zalvoza.ocean.datatypes.ImmRecord record) {
+    java.util.Iterator i = record.getIterator();
     while (i.hasNext()) {
       zalvoza.ocean.adt.PersistentMapEntry entry = ((zalvoza.ocean.adt.PersistentMapEntry)i.next());
-      out_renamed.write("<field name=\"");
-      out_renamed.write(((string)entry.key));
-      out_renamed.write("\">");
+      @out.write("<field name=\"");
+      @out.write(((string)entry.key));
+      @out.write("\">");
       write((zalvoza.ocean.datatypes.ImmObj)entry.value);
-      out_renamed.write("</field>");
+      @out.write("</field>");
     }
   }
 
   /// <exception cref="java.io.IOException" />
   private void writeInt(zalvoza.ocean.datatypes.ImmInt i) {
-    out_renamed.write("" + i.asLong());
+    @out.write("" + i.asLong());
   }
 
   /// <exception cref="java.io.IOException" />
   private void writeFloat(zalvoza.ocean.datatypes.ImmFloat i) {
-    out_renamed.write("" + java.lang.Double.toString(i.asDouble()));
+    @out.write("" + java.lang.Double.toString(i.asDouble()));
   }
 
   /// <exception cref="java.io.IOException" />
@@ -148,20 +148,20 @@ public class OceanXMLWriter {
     java.util.Iterator i = map.getIterator();
     while (i.hasNext()) {
       zalvoza.ocean.adt.PersistentMapEntry entry = ((zalvoza.ocean.adt.PersistentMapEntry)i.next());
-      out_renamed.write("<elem id=\"");
+      @out.write("<elem id=\"");
       xml.writeAttrValue(((string)entry.key));
-      out_renamed.write("\">");
+      @out.write("\">");
       write((zalvoza.ocean.datatypes.ImmObj)entry.value);
-      out_renamed.write("</elem>");
+      @out.write("</elem>");
     }
   }
 
   /// <exception cref="java.io.IOException" />
   private void writeArray(zalvoza.ocean.datatypes.ImmArray arr) {
     for (int i = 0; i < arr.size(); i++) {
-      out_renamed.write("<elem>");
+      @out.write("<elem>");
       write(arr.get(i));
-      out_renamed.write("</elem>");
+      @out.write("</elem>");
     }
   }
 
@@ -172,12 +172,12 @@ public class OceanXMLWriter {
 
   /// <exception cref="java.io.IOException" />
   private void writePair(zalvoza.ocean.datatypes.ImmPair p) {
-    out_renamed.write("<first>");
+    @out.write("<first>");
     write(p.first);
-    out_renamed.write("</first>");
-    out_renamed.write("<second>");
+    @out.write("</first>");
+    @out.write("<second>");
     write(p.second);
-    out_renamed.write("</second>");
+    @out.write("</second>");
   }
 }
 }

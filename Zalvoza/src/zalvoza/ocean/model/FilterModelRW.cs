@@ -2,8 +2,8 @@ namespace zalvoza.ocean.model {
 public abstract class FilterModelRW : ModelRW {
   public readonly ModelRW baseModel;
 
-  public FilterModelRW(ModelRW base_renamed) {
-    baseModel = base_renamed;
+  public FilterModelRW(ModelRW @base) {
+    baseModel = @base;
   }
 
   public override void addListener(java.lang.Runnable r) {

@@ -4,7 +4,7 @@ namespace zalvoza.ocean.model {
 public class OceanFieldModel : zalvoza.ocean.model.FilterModel {
   private readonly string key;
 
-  public OceanFieldModel(zalvoza.ocean.model.Model base_renamed, string key) : base(base_renamed) {
+  public OceanFieldModel(zalvoza.ocean.model.Model @base, string key) : base(@base) {
     this.key = key;
   }
 
