@@ -117,7 +117,7 @@ namespace elmevio.sybelia.draw_utils {
 			DrawText txt = DrawText.create(x, textBase, /*false*/ false, /*false*/ false, signFont.getFontName(), getFontSize(signFont), getDensity(signFont), text, this.color(color));
 			drawCmd(DrawCmd.createText(txt));
 		}
-		private void  drawShade(RSFont font, System.String text, Rect rect, long base_Renamed, long lineH){
+		private void  drawShade(RSFont font, System.String text, Rect rect, long @base, long lineH){
 			Shade sh = font.getShade();
 			if (sh.isNone()) {
 			}
@@ -127,13 +127,13 @@ namespace elmevio.sybelia.draw_utils {
 				long h = rect.getH();
 				// The shadow is offset by h/30 right and h/25 down, so with h 300 it shifts 10 and
 				// 12; it also gets its own grey underline and strike.
-				sh_txt = DrawText.create(x+h/30, base_Renamed+h/25, font.getBold(), font.getItalic(), font.getFontName(), getFontSize(font), getDensity(font), text, "#C0C0C0");
+				sh_txt = DrawText.create(x+h/30, @base+h/25, font.getBold(), font.getItalic(), font.getFontName(), getFontSize(font), getDensity(font), text, "#C0C0C0");
 				drawCmd(DrawCmd.createText(sh_txt));
 				Rect rr2 = Rect.create(rect.getX()+h/30, rect.getY()+h/25, rect.getW(), rect.getH());
 				// The shade colour still passes through color(), so inactive drawing turns it grey
 				// too.
 				RSFont rrf = font.setColor(Color.createColor("#C0C0C0"));
-				drawTextSpecial(rr2, base_Renamed+h/25, lineH, rrf);
+				drawTextSpecial(rr2, @base+h/25, lineH, rrf);
 			}
 			else {
 				throw Err.errM(sh);
@@ -149,7 +149,7 @@ namespace elmevio.sybelia.draw_utils {
 				drawStrike(font, rect, textBase);
 			}
 		}
-		private void  drawStrike(RSFont font, Rect rect, long base_Renamed){
+		private void  drawStrike(RSFont font, Rect rect, long @base){
 			long l = rect.getX();
 			long t = rect.getY();
 			long width = rect.getW();
@@ -176,7 +176,7 @@ namespace elmevio.sybelia.draw_utils {
 				throw Err.errM(st);
 			}
 		}
-		private void  drawUnderline(RSFont font, Rect rect, long base_Renamed, long lineH){
+		private void  drawUnderline(RSFont font, Rect rect, long @base, long lineH){
 			long lineW = lineH/16;
 			Underline u = font.getUnderline();
 			/*boolean*/ bool isDouble = u.eq(Underline.createDouble());
@@ -195,7 +195,7 @@ namespace elmevio.sybelia.draw_utils {
 			long width = rect.getW()-delta+dText;
 			// The line is placed below the baseline by half its thickness, rounded up, plus lineW
 			// and half a logical pixel.
-			long y = base_Renamed+(delta+1)/2+lineW+dText;
+			long y = @base+(delta+1)/2+lineW+dText;
 			LineStyle ls = getLineStyle(u);
 			drawLine(l, y, l+width, y, ls, delta, font.getColor());
 			if (isDouble){

@@ -194,8 +194,8 @@ namespace elmevio.sybelia.impl
 		[JavaFlags(4227073)]
 		public override System.String ToString()
 		{
-			System.String string_Renamed = ObjectImpl.jloToString(this);
-			return string_Renamed;
+			System.String @string = ObjectImpl.jloToString(this);
+			return @string;
 		}
 	}
 }

@@ -369,10 +369,10 @@ namespace elmevio.sybelia.caret.place
 		/// at x = 2000 ends up at x = 2100. The setter results are assigned back because the new
 		/// rectangle is returned.
 		/// </summary>
-		private Rect shiftRect(Rect rect, Rect base_Renamed)
+		private Rect shiftRect(Rect rect, Rect @base)
 		{
-			rect = rect.setX(rect.getX() + base_Renamed.getX());
-			rect = rect.setY(rect.getY() + base_Renamed.getY());
+			rect = rect.setX(rect.getX() + @base.getX());
+			rect = rect.setY(rect.getY() + @base.getY());
 			return rect;
 		}
 	}

@@ -22,14 +22,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 			return @params;
 		}
 		
-		private static CSSParams addIfNotEmpty(CSSParams params_Renamed, Values topStyle, System.String styleName)
+		private static CSSParams addIfNotEmpty(CSSParams @params, Values topStyle, System.String styleName)
 		{
 			if (topStyle.size() > 0)
 			{
-				params_Renamed = params_Renamed.add(CSSParam.create(styleName, topStyle));
+				@params = @params.add(CSSParam.create(styleName, topStyle));
 			}
 			
-			return params_Renamed;
+			return @params;
 		}
 		
 		/// <summary>

@@ -21,8 +21,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 			HTMLTag tag = HTMLTagHelper.createContentHTMLTag("table", raws);
 			tag = HTMLTagHelper.addTextParam(tag, "cellspacing", CELL_SPACING);
 			tag = HTMLTagHelper.addTextParam(tag, "cellpadding", CELL_PADDING);
-			CSSParams params_Renamed = (CSSParams.EMPTY).add(CSSParam.create("border-collapse", (Values.EMPTY).add("collapse")));
-			params_Renamed = params_Renamed.add(CSSParam.create("border", (Values.EMPTY).add("none")));
+			CSSParams @params = (CSSParams.EMPTY).add(CSSParam.create("border-collapse", (Values.EMPTY).add("collapse")));
+			@params = @params.add(CSSParam.create("border", (Values.EMPTY).add("none")));
 			
 			// The indent becomes a margin only when it is non-zero in logical pixels, and only on
 			// the aligned side; a centred table ignores it.
@@ -30,11 +30,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 			{
 				if (halign.isLeft())
 				{
-					params_Renamed = params_Renamed.add(CSSParam.create("margin-left", (Values.EMPTY).add(HTMLTagHelper.asCSS(indent))));
+					@params = @params.add(CSSParam.create("margin-left", (Values.EMPTY).add(HTMLTagHelper.asCSS(indent))));
 				}
 				else if (halign.isRight())
 				{
-					params_Renamed = params_Renamed.add(CSSParam.create("margin-right", (Values.EMPTY).add(HTMLTagHelper.asCSS(indent))));
+					@params = @params.add(CSSParam.create("margin-right", (Values.EMPTY).add(HTMLTagHelper.asCSS(indent))));
 				}
 				else
 				{
@@ -46,7 +46,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 				}
 			}
 			
-			tag = formatter.addCSSParams(tag, "style", params_Renamed);
+			tag = formatter.addCSSParams(tag, "style", @params);
 			HTMLTag results = addDivHAlign(halign, tag);
 			return results;
 		}

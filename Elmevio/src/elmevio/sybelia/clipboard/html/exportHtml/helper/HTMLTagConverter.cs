@@ -119,12 +119,12 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper
 			}
 		}
 		
-		private void  walkParams(HTMLTagParams params_Renamed)
+		private void  walkParams(HTMLTagParams @params)
 		{
-			for (int i = 0; i < params_Renamed.size(); i++)
+			for (int i = 0; i < @params.size(); i++)
 			{
 				buffer.Append(' ');
-				walkParam(params_Renamed.get(i));
+				walkParam(@params.get(i));
 			}
 		}
 		

@@ -34,11 +34,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 		/// </summary>
 		public static System.String convert(System.String s)
 		{
-			int decimal_Renamed = HTMLEntityConverter.getDecimal(s);
-			if (decimal_Renamed != 0)
+			int @decimal = HTMLEntityConverter.getDecimal(s);
+			if (@decimal != 0)
 			{
 				// The cast truncates to 16 bits, so code points above 0xFFFF are not kept intact.
-				char ch = (char) decimal_Renamed;
+				char ch = (char) @decimal;
 				System.String result = "" + ch;
 				return result;
 			}

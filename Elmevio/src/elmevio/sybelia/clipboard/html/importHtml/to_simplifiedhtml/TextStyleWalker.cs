@@ -313,33 +313,33 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
                     }
 
                     // The original string is passed rather than the lowercased one.
-                    result = result.setColor(SimplifiedHTMLUtils.strToColor(value_Renamed.asStr()));
+                    result = result.setColor(SimplifiedHTMLUtils.strToColor(value.asStr()));
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
-                    result = result.setColor(value_Renamed.asCol());
+                    result = result.setColor(value.asCol());
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -354,10 +354,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -365,21 +365,21 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
                     result = textAlignStyleRest(result, str);
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -420,10 +420,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -440,21 +440,21 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
                     result = textDecorationStyleRest(result, str, context);
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -515,10 +515,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -532,21 +532,21 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
                     result = result.setShade(elmevio.reportschema.@base.Shade.createSome());
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -562,10 +562,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -577,23 +577,23 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
                         continue;
                     }
 
-                    result = result.setBgColor(SimplifiedHTMLUtils.strToColor(value_Renamed.asStr()));
+                    result = result.setBgColor(SimplifiedHTMLUtils.strToColor(value.asStr()));
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
-                    result = result.setBgColor(value_Renamed.asCol());
+                    result = result.setBgColor(value.asCol());
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -610,32 +610,32 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    elmevio.reportschema.@base.Color colorOrNull = SimplifiedHTMLUtils.tryStrToColor(value_Renamed.asStr());
+                    elmevio.reportschema.@base.Color colorOrNull = SimplifiedHTMLUtils.tryStrToColor(value.asStr());
                     if (colorOrNull != null)
                     {
                         // The value is converted a second time with strToColor after tryStrToColor
                         // has accepted it.
-                        result = result.setBgColor(SimplifiedHTMLUtils.strToColor(value_Renamed.asStr()));
+                        result = result.setBgColor(SimplifiedHTMLUtils.strToColor(value.asStr()));
                     }
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     continue;
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
-                    result = result.setBgColor(value_Renamed.asCol());
+                    result = result.setBgColor(value.asCol());
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -651,11 +651,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
+                elmevio.convertschema.PropertyValue value = values.get(i);
                 
-                if (value_Renamed.isStr())
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -666,22 +666,22 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
                         continue;
                     }
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
                     // A later length in the list overrides an earlier one.
-                    result = result.setDensity(value_Renamed.asLen());
+                    result = result.setDensity(value.asLen());
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -698,11 +698,11 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
+                elmevio.convertschema.PropertyValue value = values.get(i);
 
-                if (value_Renamed.isStr())
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -714,27 +714,27 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
                         continue;
                     }
 
-                    java.lang.Double doubleLineSpacingOrNull = tryCalcLineSpacing(value_Renamed.asStr());
+                    java.lang.Double doubleLineSpacingOrNull = tryCalcLineSpacing(value.asStr());
                     if (doubleLineSpacingOrNull != null)
                     {
                         result = result.setSpacing(elmevio.reportschema.document.RSLineSpacing.createMultiple(doubleLineSpacingOrNull.doubleValue()));
                     }
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
-                    result = result.setSpacing(elmevio.reportschema.document.RSLineSpacing.createAtLeast(value_Renamed.asLen()));
+                    result = result.setSpacing(elmevio.reportschema.document.RSLineSpacing.createAtLeast(value.asLen()));
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 
@@ -791,10 +791,10 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
             int i;
             for (i = 0; (i < values.size()); i++)
             {
-                elmevio.convertschema.PropertyValue value_Renamed = values.get(i);
-                if (value_Renamed.isStr())
+                elmevio.convertschema.PropertyValue value = values.get(i);
+                if (value.isStr())
                 {
-                    String str = StringImpl.toLowerCase(value_Renamed.asStr());
+                    String str = StringImpl.toLowerCase(value.asStr());
                     if (StringImpl.equals(str, "inherit"))
                     {
                         continue;
@@ -802,21 +802,21 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml
 
                     result = setPercentageValue(result, str);
                 }
-                else if (value_Renamed.isLen())
+                else if (value.isLen())
                 {
-                    result = setIndent(result, value_Renamed.asLen(), false);
+                    result = setIndent(result, value.asLen(), false);
                 }
-                else if (value_Renamed.isCol())
+                else if (value.isCol())
                 {
                     continue;
                 }
-                else if (value_Renamed.isUrl())
+                else if (value.isUrl())
                 {
                     continue;
                 }
                 else
                 {
-                    throw Err.errM(value_Renamed);
+                    throw Err.errM(value);
                 }
             }
 

@@ -53,16 +53,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.external.impl
 		{
 			// A null value means the expression could not be resolved, which yields the
 			// generator's invalid-link text instead of an empty link.
-			System.String value_Renamed = ParamValuesRetriever.tryGetValue(report, data, contentPtr, expr);
+			System.String value = ParamValuesRetriever.tryGetValue(report, data, contentPtr, expr);
 			System.String results;
 			
-			if (value_Renamed == null)
+			if (value == null)
 			{
 				results = linkGen.invalidLink();
 			}
 			else
 			{
-				results = value_Renamed;
+				results = value;
 			}
 			
 			return results;
