@@ -93,8 +93,8 @@ namespace elmevio.pdfgenerator.elements
 				}
 				else
 					throw Err.errM(fileStreamOption);
-				java.io.BufferedOutputStream out_Renamed = new java.io.BufferedOutputStream(file, BUF_SIZE);
-				writer = new TextFileWriter(out_Renamed);
+				java.io.BufferedOutputStream @out = new java.io.BufferedOutputStream(file, BUF_SIZE);
+				writer = new TextFileWriter(@out);
 
 				RefNumberGenerator refNumGen = new RefNumberGenerator();
 
@@ -153,8 +153,8 @@ namespace elmevio.pdfgenerator.elements
 				else
 					throw Err.errM(fileStreamOption);
 
-				java.io.BufferedOutputStream out_Renamed = new java.io.BufferedOutputStream(file, BUF_SIZE);
-				writer = new TextFileWriter(out_Renamed);
+				java.io.BufferedOutputStream @out = new java.io.BufferedOutputStream(file, BUF_SIZE);
+				writer = new TextFileWriter(@out);
 
 				RefNumberGenerator refNumGen = new RefNumberGenerator();
 

@@ -18,11 +18,11 @@ namespace elmevio.pdfgenerator.tttables
 		private readonly RandomAccessArrayReader reader;
 		private readonly int length;
 		private readonly int unitsPerEm;
-		private readonly Monitor lock_Renamed;
+		private readonly Monitor @lock;
 		
 		public Hmtx(sbyte[] contents, int length, int unitsPerEm)
 		{
-			this.lock_Renamed = new Monitor();
+			this.@lock = new Monitor();
 			reader = new RandomAccessArrayReader(contents);
 			this.length = length;
 			this.unitsPerEm = unitsPerEm;
@@ -30,7 +30,7 @@ namespace elmevio.pdfgenerator.tttables
 		
 		private int readWidth(int ind)
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				// Indices past the stored count fall back to the last entry, so an out-of-range glyph
 				// gets the last stored advance width.

@@ -14,7 +14,7 @@ namespace elmevio.pdfgenerator.tttables
 	public class Kern
 	{
 		private readonly HashMap kernPairs;
-		private readonly Monitor lock_Renamed;
+		private readonly Monitor @lock;
 		
 		/// <summary>
 		/// Reads the horizontal format-0 subtables of raw 'kern' table bytes: each pair of glyph
@@ -23,7 +23,7 @@ namespace elmevio.pdfgenerator.tttables
 		/// </summary>
 		public Kern(sbyte[] contents, int unitsPerEm)
 		{
-			lock_Renamed = new Monitor();
+			@lock = new Monitor();
 			kernPairs = new HashMap();
 			zalvoza.ocean.common.RandomAccessArrayReader reader = new zalvoza.ocean.common.RandomAccessArrayReader(contents);
 			reader.readUnsignedShort();
@@ -74,7 +74,7 @@ namespace elmevio.pdfgenerator.tttables
 		/// </summary>
 		public virtual int getKerning(char glIndFirst, char glIndSecond)
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				object v = kernPairs.get(key(glIndFirst, glIndSecond));
 				return v == null ? 0 : (int) v;

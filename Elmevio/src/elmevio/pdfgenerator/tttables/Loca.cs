@@ -18,11 +18,11 @@ namespace elmevio.pdfgenerator.tttables
 		private readonly bool shortOffsets;
 		private readonly int bytesPerEntry;
 		private readonly int entryCount;
-		private readonly Monitor lock_Renamed;
+		private readonly Monitor @lock;
 		
 		public Loca(sbyte[] contents, bool shortOffsets)
 		{
-			this.lock_Renamed = new Monitor();
+			this.@lock = new Monitor();
 			reader = new RandomAccessArrayReader(contents);
 			this.shortOffsets = shortOffsets;
 			if (shortOffsets)
@@ -40,7 +40,7 @@ namespace elmevio.pdfgenerator.tttables
 		
 		public virtual int getOffset(int index)
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				if (index >= entryCount)
 				{

@@ -20,12 +20,12 @@ namespace elmevio.pdfgenerator.utils
 		private readonly int ascender;
 		private readonly int descender;
 		
-		public static AFMMapper create(java.io.InputStream is_Renamed, UnicodeMapper uMapper)
+		public static AFMMapper create(java.io.InputStream @is, UnicodeMapper uMapper)
 		{
 			// Both arguments are checked for null before the stream is parsed.
-			Err.errN(is_Renamed);
+			Err.errN(@is);
 			Err.errN(uMapper);
-			elmevio.pdfgenerator.types.AFM afm = AFMParser.parse(is_Renamed);
+			elmevio.pdfgenerator.types.AFM afm = AFMParser.parse(@is);
 			AFMMapper result = create(afm, uMapper);
 			return result;
 		}

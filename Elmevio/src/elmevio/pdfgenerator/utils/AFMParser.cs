@@ -78,11 +78,11 @@ namespace elmevio.pdfgenerator.utils
 		private const System.String tKPX = "KPX";
 		private const System.String tKPY = "KPY";
 		
-		public static AFM parse(java.io.InputStream is_Renamed)
+		public static AFM parse(java.io.InputStream @is)
 		{
-			Err.errN(is_Renamed);
+			Err.errN(@is);
 			// Creating the reader may fail; it is checked before any parsing starts.
-			TextFileReader reader = TextFileReader.tryCreate(is_Renamed);
+			TextFileReader reader = TextFileReader.tryCreate(@is);
 			Err.errN(reader);
 			AFM result = parse(reader);
 			// The reader is only closed after a successful parse; an exception leaves it open.

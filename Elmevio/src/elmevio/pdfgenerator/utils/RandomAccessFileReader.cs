@@ -9,7 +9,7 @@ namespace elmevio.pdfgenerator.utils
 		private readonly System.String fileName;
 		private java.io.RandomAccessFile file;
 		private bool closed;
-        private readonly System.Object lock_Renamed = new System.Object();
+        private readonly System.Object @lock = new System.Object();
 		
 		public static RandomAccessFileReader tryCreate(System.String fileName)
 		{
@@ -30,7 +30,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual bool skipBytes(int n)
 		{
-            lock (lock_Renamed)
+            lock (@lock)
             {
                 int skip = n;
                 try
@@ -55,7 +55,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual bool seek(long pos)
 		{
-            lock (lock_Renamed)
+            lock (@lock)
             {
                 try
                 {
@@ -71,7 +71,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual bool readBytes(System.SByte[] b, int bOff, int bToProc)
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				int offset = bOff;
 				int count = bToProc;
@@ -111,7 +111,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual System.String readStringUnicode(int nBytes)
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				System.Text.StringBuilder buff = new System.Text.StringBuilder();
 				for (int i = 0; i < nBytes / 2; i++)
@@ -124,7 +124,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual int readShort()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				try
 				{
@@ -140,7 +140,7 @@ namespace elmevio.pdfgenerator.utils
 		
         public virtual int readUnsignedShort()
         {
-            lock (lock_Renamed)
+            lock (@lock)
             {
                 try
                 {
@@ -156,7 +156,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual int readInt()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				try
 				{
@@ -185,7 +185,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual char readChar()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				try
 				{
@@ -201,7 +201,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual bool open()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				if (!closed)
 				{
@@ -221,7 +221,7 @@ namespace elmevio.pdfgenerator.utils
 		
 		public virtual void  close()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				try
 				{

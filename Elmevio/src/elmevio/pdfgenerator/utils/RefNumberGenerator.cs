@@ -16,7 +16,7 @@ namespace elmevio.pdfgenerator.utils
     public class RefNumberGenerator
 	{
 		private int number;
-        private readonly object lock_Renamed = new object();
+        private readonly object @lock = new object();
 		public RefNumberGenerator():base()
 		{
 			reset();
@@ -31,7 +31,7 @@ namespace elmevio.pdfgenerator.utils
 	    /// </seealso>
 		public virtual int getRefNumber()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				return ++number;
 			}
@@ -46,7 +46,7 @@ namespace elmevio.pdfgenerator.utils
 	    /// </seealso>
 		public virtual int getLastNumber()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				return number;
 			}
@@ -61,7 +61,7 @@ namespace elmevio.pdfgenerator.utils
 	    /// </seealso>
 		public virtual void  reset()
 		{
-			lock (lock_Renamed)
+			lock (@lock)
 			{
 				number = 0;
 			}
