@@ -114,9 +114,8 @@ namespace oracle
 					// the array allocation throw, and zero gives a list whose every index is out
 					// of range.
 					m_dynamic = false;
-					DBData enclInstance = this;
 					m_dynamic = false;
-					enclInstance.m_items = new DBItem[nitems];
+					this.m_items = new DBItem[nitems];
 				}
 				
 				/// <summary> Set an item in the data item list.
@@ -156,9 +155,8 @@ namespace oracle
 				{
 					m_dynamic = false;
 					m_dynamic = true;
-					DBData enclInstance = this;
 					java.util.Vector vector = new java.util.Vector();
-					enclInstance.m_vector = vector;
+					this.m_vector = vector;
 				}
 				
 				/// <summary>

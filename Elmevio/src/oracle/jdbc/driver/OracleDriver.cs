@@ -254,7 +254,6 @@ namespace oracle.jdbc.driver
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public virtual Connection connect(string url, Properties info)
 		{
-			OracleDriver oracleDriver = this;
 			
 			// "jdbc:default:connection" is rewritten as a kprb address before acceptance checks,
 			// keeping any tail after the 23-character prefix, so "jdbc:default:connection:"
@@ -271,7 +270,7 @@ namespace oracle.jdbc.driver
 			// Code 1 means the address is not for this driver and null is returned so
 			// DriverManager can try another driver; code 2 means it names oracle with an unknown
 			// or missing subprotocol and fails with an error.
-			int acceptCode = oracleDriver.oracleAcceptsURL(url);
+			int acceptCode = this.oracleAcceptsURL(url);
 			if (acceptCode == 1)
 				return null;
 			if (acceptCode == 2)
@@ -282,7 +281,7 @@ namespace oracle.jdbc.driver
 
 			// A null result here comes from parseUrl for an address with "@" but no "/", so
 			// connect returns null rather than throwing.
-			Hashtable urlParts = oracleDriver.parseUrl(url);
+			Hashtable urlParts = this.parseUrl(url);
 			if (urlParts == null)
 				return null;
 			// Values in info take precedence over those in the address; the address only fills in
@@ -296,7 +295,7 @@ namespace oracle.jdbc.driver
 				user = (string) urlParts.get("user");
 			// Runs on the user from either source, so a trailing " as option" is split off
 			// whichever supplied it.
-			user = oracleDriver.parseLoginOption(user, info);
+			user = this.parseLoginOption(user, info);
 			if (password == null)
 				password = (string) urlParts.get("password");
 			if (database == null)
@@ -365,7 +364,7 @@ namespace oracle.jdbc.driver
 
 			// Every option below is applied through a cast, so getConnectionInstance must return
 			// an OracleConnection or these calls throw InvalidCastException.
-			java.sql.Connection connection = oracleDriver.getConnectionInstance(protocol, url, user, password, database, info);
+			java.sql.Connection connection = this.getConnectionInstance(protocol, url, user, password, database, info);
 			if (prefetch != null)
 				((OracleConnection) connection).setDefaultRowPrefetch(Integer.parseInt(prefetch));
 			if (batch != null)
@@ -441,9 +440,8 @@ namespace oracle.jdbc.driver
 		
 		public virtual bool acceptsURL(string url)
 		{
-			OracleDriver oracleDriver = this;
 			
-			if (oracleDriver.oracleAcceptsURL(url) == 3)
+			if (this.oracleAcceptsURL(url) == 3)
 				return true;
 			return false;
 		}

@@ -1162,11 +1162,10 @@ namespace oracle.jdbc.driver
 		{
 			// The id is drawn only after the type is set, so every unnamed savepoint gets a fresh
 			// value from the shared seed.
-			OracleSavepoint _ref = this;
 			m_id = INVALID_ID_VALUE;
 			m_type = UNKNOWN_SAVEPOINT_TYPE;
 			m_type = UNNAMED_SAVEPOINT_TYPE;
-			m_id = _ref.getNextId();
+			m_id = this.getNextId();
 			m_name = null;
 		}
 

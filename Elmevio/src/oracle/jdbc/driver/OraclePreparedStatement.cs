@@ -282,7 +282,6 @@ namespace oracle.jdbc.driver
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         private void privateClose(string param0) {
-            OraclePreparedStatement var1 = this;
             if (!this.closed) {
                 // A pending JDBC-style batch is discarded on close rather than executed.
                 // Oracle-style pending rows are sent.
@@ -315,21 +314,20 @@ namespace oracle.jdbc.driver
                 // Cleanup runs only for the implicit or uncached path. An explicitly cached
                 // statement keeps its bind state.
                 if (param0 == null) {
-                    var1.cleanup();
+                    this.cleanup();
                 }
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setExecuteBatch(int param0) {
-            OraclePreparedStatement var2 = this;
             // Oracle-style and JDBC-style batching are mutually exclusive for the life of the
             // statement. Once either style is chosen, the other is rejected.
             if (this.m_batchStyle == 2) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(90,"operation cannot be mixed with JDBC-2.0-style batching");
             }
             this.m_batchStyle = (short)1;
-            var2.set_execute_batch(param0);
+            this.set_execute_batch(param0);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -946,10 +944,9 @@ namespace oracle.jdbc.driver
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setAsciiStream(int param0, java.io.InputStream param1, int param2) {
-            OraclePreparedStatement var3 = this;
             // Streams cannot be batched, so the batch size is forced to 1 first. This sends any
             // pending Oracle-style rows.
-            var3.set_execute_batch(1);
+            this.set_execute_batch(1);
             if (param1 != null) {
                 int var5 = param0 - 1;
                 int var6 = this.connection.db_access.getMinAsciiStreamSize(this.connection,this.min_ascii_stream_size);
@@ -985,8 +982,7 @@ namespace oracle.jdbc.driver
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBinaryStream(int param0, java.io.InputStream param1, int param2) {
-            OraclePreparedStatement var3 = this;
-            var3.set_execute_batch(1);
+            this.set_execute_batch(1);
             if (param1 != null) {
                 int var5 = param0 - 1;
                 if (this.sql_kind == 1 || param2 <= this.min_binary_stream_size || !((OracleStatement) this).isRegularResultSet()) {
@@ -1012,8 +1008,7 @@ namespace oracle.jdbc.driver
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")][Obsolete]
         public virtual void setUnicodeStream(int param0, java.io.InputStream param1, int param2) {
-            OraclePreparedStatement var3 = this;
-            var3.set_execute_batch(1);
+            this.set_execute_batch(1);
 
             if (param1 != null) {
                 int var5 = param0 - 1;
@@ -1685,8 +1680,7 @@ namespace oracle.jdbc.driver
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setCharacterStream(int param0, java.io.Reader param1, int param2) {
-            OraclePreparedStatement var3 = this;
-            var3.set_execute_batch(1);
+            this.set_execute_batch(1);
             if (param1 != null) {
                 int var5 = param0 - 1;
                 // The form of use defaults to 2 when no bind set exists. This picks the national
@@ -1724,7 +1718,6 @@ namespace oracle.jdbc.driver
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDate(int param0, java.sql.Date param1, Calendar param2) {
-            OraclePreparedStatement var3 = this;
             int var5 = param0;
             oracle.sql.DATE var6;
             if (param1 == null) {
@@ -1735,11 +1728,10 @@ namespace oracle.jdbc.driver
                 oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
                 var6 = var7;
             }
-            var3.setDATE(var5,var6);
+            this.setDATE(var5,var6);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTime(int param0, java.sql.Time param1, Calendar param2) {
-            OraclePreparedStatement var3 = this;
             int var5 = param0;
             oracle.sql.DATE var6;
             if (param1 == null) {
@@ -1748,11 +1740,10 @@ namespace oracle.jdbc.driver
                 oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
                 var6 = var7;
             }
-            var3.setDATE(var5,var6);
+            this.setDATE(var5,var6);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTimestamp(int param0, java.sql.Timestamp param1, Calendar param2) {
-            OraclePreparedStatement var3 = this;
             int var5 = param0;
             oracle.sql.DATE var6;
             if (param1 == null) {
@@ -1761,7 +1752,7 @@ namespace oracle.jdbc.driver
                 oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
                 var6 = var7;
             }
-            var3.setDATE(var5,var6);
+            this.setDATE(var5,var6);
         }
         public virtual void setCheckBindTypes(bool param0) {
             this.check_bind_types = param0;
@@ -1865,9 +1856,8 @@ namespace oracle.jdbc.driver
                 }
 
                 ((OracleStatement)this).doExecuteWithTimeout();
-                OraclePreparedStatement var7 = this;
                 OracleResultSetImpl var8 = new OracleResultSetImpl(this.connection,this);
-                var7.current_result_set = var8;
+                this.current_result_set = var8;
                 this.m_realRsetType = (int)this.m_userRsetType;
             } else {
                 try {
@@ -1924,9 +1914,8 @@ namespace oracle.jdbc.driver
                     ((OracleStatement)this).prepare_for_new_result((bool)true);
                     ((OracleStatement)this).doExecuteWithTimeout();
                     this.m_binds = this.binds_in;
-                    OraclePreparedStatement var4 = this;
                     OracleResultSetImpl var5 = new OracleResultSetImpl(this.connection,this);
-                    var4.current_result_set = var5;
+                    this.current_result_set = var5;
                     var1 = (int)1;
                 }
             }

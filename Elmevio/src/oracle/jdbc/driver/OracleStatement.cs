@@ -187,7 +187,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         private void internal_close()
         {
-            OracleStatement statement = this;
             this.closed = true;
             // The statement is removed whenever no cache exists, when statementType is 0, or when
             // cacheState is CLOSED or NON_CACHED. Otherwise it stays registered with the
@@ -200,7 +199,7 @@ namespace oracle.jdbc.driver
             this.clearWarnings();
             // cleanup runs last because scrollStmt_cleanup can close a result set that may still
             // use the defines.
-            statement.cleanup();
+            this.cleanup();
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -901,7 +900,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual java.sql.SQLWarning getWarnings()
         {
-            OracleStatement statement = this;
             java.sql.SQLWarning firstWarning = this.m_warning;
             java.sql.SQLWarning nextWarning = this.connection.db_access.getWarnings();
             java.sql.SQLWarning warning3;
@@ -914,7 +912,7 @@ namespace oracle.jdbc.driver
                 firstWarning.setNextWarning(nextWarning);
                 warning3 = firstWarning;
             }
-            statement.m_warning = warning3;
+            this.m_warning = warning3;
             return this.m_warning;
         }
 
@@ -2308,7 +2306,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
         public virtual java.io.InputStream getAsciiStreamValue(bool param0, int param1)
         {
-            OracleStatement statement = this;
             int index = param1 - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
@@ -2406,12 +2403,12 @@ namespace oracle.jdbc.driver
                     }
                 case 0x71:
                     {
-                        oracle.sql.BLOB bLOBValue = statement.get_blob_value(dataSet, index, rowIndex);
+                        oracle.sql.BLOB bLOBValue = this.get_blob_value(dataSet, index, rowIndex);
                         return bLOBValue.asciiStreamValue();
                     }
                 case 0x70:
                     {
-                        oracle.sql.CLOB cLOBValue = statement.get_clob_value(dataSet, index, rowIndex);
+                        oracle.sql.CLOB cLOBValue = this.get_clob_value(dataSet, index, rowIndex);
                         return cLOBValue.asciiStreamValue();
                     }
             }
@@ -2533,7 +2530,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
         public virtual java.io.InputStream getBinaryStreamValue(bool param0, int param1)
         {
-            OracleStatement statement = this;
             int index = param1 - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
@@ -2620,12 +2616,12 @@ namespace oracle.jdbc.driver
                     }
                 case 0x71:
                     {
-                        oracle.sql.BLOB bLOBValue = statement.get_blob_value(dataSet, index, rowIndex);
+                        oracle.sql.BLOB bLOBValue = this.get_blob_value(dataSet, index, rowIndex);
                         return bLOBValue.binaryStreamValue();
                     }
                 case 0x70:
                     {
-                        oracle.sql.CLOB cLOBValue = statement.get_clob_value(dataSet, index, rowIndex);
+                        oracle.sql.CLOB cLOBValue = this.get_clob_value(dataSet, index, rowIndex);
                         return cLOBValue.binaryStreamValue();
                     }
             }
@@ -2640,7 +2636,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
         public virtual java.io.Reader getCharacterStreamValue(bool param0, int param1)
         {
-            OracleStatement statement = this;
             int index = param1 - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
@@ -2754,12 +2749,12 @@ namespace oracle.jdbc.driver
                     }
                 case 0x71:
                     {
-                        oracle.sql.BLOB bLOBValue = statement.get_blob_value(dataSet, index, rowIndex);
+                        oracle.sql.BLOB bLOBValue = this.get_blob_value(dataSet, index, rowIndex);
                         return bLOBValue.characterStreamValue();
                     }
                 case 0x70:
                     {
-                        oracle.sql.CLOB cLOBValue = statement.get_clob_value(dataSet, index, rowIndex);
+                        oracle.sql.CLOB cLOBValue = this.get_clob_value(dataSet, index, rowIndex);
                         return cLOBValue.characterStreamValue();
                     }
             }
@@ -2780,7 +2775,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
         public virtual object getObjectValue(bool param0, int param1, java.util.Dictionary param2)
         {
-            OracleStatement statement = this;
             this.prepare_for_new_get(param0, param1);
             int externalType = this.get_value_external_type(param0, param1);
             double dbl;
@@ -2860,7 +2854,7 @@ namespace oracle.jdbc.driver
 
                     case 0x6d:
                         {
-                            oracle.sql.Datum datum4 = statement.getNamedTypeValue(param0, param1);
+                            oracle.sql.Datum datum4 = this.getNamedTypeValue(param0, param1);
                             if (datum4 == null)
                             {
                                 return null;
@@ -2978,7 +2972,7 @@ namespace oracle.jdbc.driver
                     {
                         param2 = null;
                     }
-                    namedTypeValue = statement.getNamedTypeValue(param0, param1);
+                    namedTypeValue = this.getNamedTypeValue(param0, param1);
                     if (namedTypeValue is oracle.sql.STRUCT)
                     {
                         return ((oracle.sql.STRUCT)namedTypeValue).toJdbc(param2);
@@ -2992,7 +2986,6 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
         public virtual oracle.sql.Datum getOracleObjectValue(bool param0, int param1)
         {
-            OracleStatement statement = this;
             this.prepare_for_new_get(param0, param1);
             switch (this.get_value_type(param0, param1))
             {
@@ -3039,7 +3032,7 @@ namespace oracle.jdbc.driver
                     return this.getBFILEValue(param0, param1);
 
                 case 0x6d:
-                    return statement.getNamedTypeValue(param0, param1);
+                    return this.getNamedTypeValue(param0, param1);
 
                 case 0x6f:
                     return this.getREFValue(param0, param1);
@@ -3287,8 +3280,7 @@ namespace oracle.jdbc.driver
         [JavaFlags(0x20), MethodImpl(MethodImplOptions.Synchronized)]
         public virtual void fetchedFirstColumns()
         {
-            OracleStatement statement = this;
-            int streamColumn = statement.getNextStreamColumn(1);
+            int streamColumn = this.getNextStreamColumn(1);
             if (streamColumn > 0)
             {
                 // A stream at 1-based k means the first k-1 columns came back with the execute.
@@ -3313,7 +3305,6 @@ namespace oracle.jdbc.driver
         [MethodImpl(MethodImplOptions.Synchronized)]
         private int[] getNextFetchColumnRange()
         {
-            OracleStatement statement = this;
             // The counter moves past the column fetched last before any check, so a call that
             // returns null has still consumed one column position.
             this.m_lastFetchedColumn++;
@@ -3341,7 +3332,7 @@ namespace oracle.jdbc.driver
             // getNextStreamColumn takes a 1-based column, and numArray[0] already holds the
             // 1-based form of the current 0-based position. The search therefore begins at the
             // column just after the one this range starts on.
-            int streamColumn = statement.getNextStreamColumn(numArray[0]);
+            int streamColumn = this.getNextStreamColumn(numArray[0]);
             // With a stream column found at 1-based k, the range ends at k-1, the last non-stream
             // column before it. With 0 (no stream column left), the range runs to the final
             // column. Example: 5 columns with a stream at 1-based 4 and the range starting at

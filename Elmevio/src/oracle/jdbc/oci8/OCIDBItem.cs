@@ -24,7 +24,6 @@ namespace oracle.jdbc.oci8
 		{
 			this.cur_length_plsqlindextable = param1;
 			this.is_null = false;
-			OCIDBItem item = this;
 			// The array is sized to the type's maximum, not to the current count. Callers must set
 			// the type before the item, or param1 above the maximum will overrun the array.
 			int num = param2.max_length_plsqlindextable;
@@ -32,7 +31,7 @@ namespace oracle.jdbc.oci8
 			{
 				throw new java.lang.NegativeArraySizeException();
 			}
-			item.indextable_value = new object[num];
+			this.indextable_value = new object[num];
 			for (int i = 0; i < this.cur_length_plsqlindextable; i++)
 			{
 				// Null elements stay null in indextable_value. Non-null elements keep shared bytes

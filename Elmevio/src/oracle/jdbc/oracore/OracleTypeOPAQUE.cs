@@ -133,14 +133,12 @@ namespace oracle.jdbc.oracore{
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		public virtual oracle.sql.OPAQUE unpickle81(PickleContext picklecontext,oracle.sql.OPAQUE opaque,int i,Dictionary dictionary)
 		{
-			OracleTypeOPAQUE oracletypeopaque=this;
-			return oracletypeopaque.unpickle81datum(picklecontext,opaque);
+			return this.unpickle81datum(picklecontext,opaque);
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override object unpickle81rec(PickleContext picklecontext,int i,Dictionary dictionary)
 		{
-			OracleTypeOPAQUE oracletypeopaque=this;
 			// An element-null marker in the first byte means a null value. Nothing more is read
 			// for it.
 			int firstByte=picklecontext.readByte_pctx();
@@ -154,7 +152,7 @@ namespace oracle.jdbc.oracore{
 			switch(format){
 			case 1:
 			case 2:
-				return oracletypeopaque.unpickle81datum(picklecontext,null);
+				return this.unpickle81datum(picklecontext,null);
 			case 3:
 				oracle.sql.OPAQUE opaque=new oracle.sql.OPAQUE(this.createOpaqueDescriptor(),picklecontext.readDataValue_pctx(),(java.sql.Connection)this.m_conn);
 				return opaque;

@@ -138,9 +138,8 @@ namespace oracle.jdbc.oracore{
 				if(this.m_hasName==false&&this.getFullName(false)==null){
 					OracleTypeADT oracletypeadt=new OracleTypeADT(this.getParent(),this.getOrder(),(java.sql.Connection)this.m_conn);
 					OracleTypeADT adtType=oracletypeadt;
-					OracleTypeREF refType=this;
 					StructDescriptor structdescriptor=new StructDescriptor(adtType,(java.sql.Connection)this.m_conn);
-					refType.m_descriptor=structdescriptor;
+					this.m_descriptor=structdescriptor;
 				}
 				else{
 					this.m_descriptor=StructDescriptor.createDescriptor(this.m_fullName,this.m_conn);

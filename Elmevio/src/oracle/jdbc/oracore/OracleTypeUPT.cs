@@ -258,13 +258,11 @@ namespace oracle.jdbc.oracore{
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override object unpickle81rec(PickleContext picklecontext,int i,Dictionary dictionary)
 		{
-			OracleTypeUPT self=this;
-			OracleTypeUPT logSource=this;
 			int module=16;
 			int category=8;
 			int level=32;
 			StringBuffer stringbuffer=new StringBuffer("OracleTypeUPT.unpickle81rec(");
-			oracle.jdbc.driver.OracleLog.print((object)logSource,module,category,level,stringbuffer.append((object)picklecontext).append(") ").append(this.m_fullName).ToString());
+			oracle.jdbc.driver.OracleLog.print((object)this,module,category,level,stringbuffer.append((object)picklecontext).append(") ").append(this.m_fullName).ToString());
 			int firstByte=picklecontext.readByte_pctx();
 			// An element-null marker ends the value at one byte.
 			if((int)(firstByte & 255)==PickleContext.KOPI20_LN_ELNL){
@@ -279,13 +277,12 @@ namespace oracle.jdbc.oracore{
 				return null;
 			}
 			picklecontext.skipRestOfLength_pctx((sbyte)firstByte);
-			return self.unpickle81UPT(picklecontext,i,dictionary);
+			return this.unpickle81UPT(picklecontext,i,dictionary);
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override object unpickle81rec(PickleContext picklecontext,sbyte b,int i,Dictionary dictionary)
 		{
-			OracleTypeUPT self=this;
 			long l=picklecontext.readRestOfLength_pctx(b);
 			if(i==9){
 				int length=(int)l;
@@ -294,7 +291,7 @@ namespace oracle.jdbc.oracore{
 				}
 				return null;
 			}
-			return self.unpickle81UPT(picklecontext,i,dictionary);
+			return this.unpickle81UPT(picklecontext,i,dictionary);
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		private object unpickle81UPT(PickleContext picklecontext,int i,Dictionary dictionary)

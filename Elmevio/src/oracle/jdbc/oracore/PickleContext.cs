@@ -136,16 +136,14 @@ namespace oracle.jdbc.oracore
 		/// </summary>
 		public void initStream_pctx(int capacity)
 		{
-			PickleContext _this = this;
 			PickleOutputStream streamParm = new PickleOutputStream(capacity);
-			_this.stream_pctx = streamParm;
+			this.stream_pctx = streamParm;
 		}
 
 		public void initStream_pctx()
 		{
-			PickleContext _this = this;
 			PickleOutputStream streamParm = new PickleOutputStream();
-			_this.stream_pctx = streamParm;
+			this.stream_pctx = streamParm;
 		}
 
 		public int lenbytes_pctx(int length)

@@ -193,21 +193,18 @@ namespace oracle.jdbc.pool
 		{
             // The stack and table are created again here even though the field initializers
             // already create them, so every constructor path starts with empty collections.
-            OracleConnectionCacheImpl temp = this;
             java.util.Stack stack = new java.util.Stack();
-            temp.m_cache = stack;
-            OracleConnectionCacheImpl temp2 = this;
+            this.m_cache = stack;
             java.util.Hashtable hashTable = new java.util.Hashtable();
-            temp2.m_activeCache = hashTable;
+            this.m_activeCache = hashTable;
 
             m_cpds = cpds;
 
-            OracleConnectionCacheImpl temp4 = this;
             // A single listener, built over this data source, is shared by every pooled
             // connection; detachSingleConnection removes it from a connection using this same
             // reference.
             OracleConnectionEventListener p_Event = new OracleConnectionEventListener((DataSource)this);
-            temp4.m_ocel = p_Event;
+            this.m_ocel = p_Event;
 			m_dataSourceName = "OracleConnectionCacheImpl";
 		}
 				
@@ -316,9 +313,8 @@ namespace oracle.jdbc.pool
 					m_password == null)
 					DBError.throwSqlException(79, null);
 				
-				OracleConnectionCacheImpl temp = this;
 				OracleConnectionPoolDataSource temp2 = new OracleConnectionPoolDataSource();
-				temp.m_cpds = temp2;
+				this.m_cpds = temp2;
 
 				((OracleDataSource)this).copy((OracleDataSource)m_cpds);
 			}
@@ -374,10 +370,9 @@ namespace oracle.jdbc.pool
 		public virtual void closePooledConnection(PooledConnection pc) //throws SQLException
 		{
 			// removed the active connection listener
-			OracleConnectionCacheImpl temp = this;
 			// Detaching comes first so that closing the connection cannot raise events to the
 			// cache's listener.
-			temp.detachSingleConnection(pc);
+			this.detachSingleConnection(pc);
 			closeSingleConnection(pc);
 		}
 		
@@ -554,7 +549,6 @@ namespace oracle.jdbc.pool
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public virtual void setMinLimit(int p_minLimit) //throws SQLException
 		{
-			OracleConnectionCacheImpl temp = this;
 			// Error 68 is thrown if the new minimum is negative or exceeds the current maximum.
 			if (p_minLimit < 0 ||
 				p_minLimit > _MAX_LIMIT)
@@ -568,11 +562,11 @@ namespace oracle.jdbc.pool
 				// minimum of 5 opens 3 more, and the count is then set to 5.
 				for (int i = m_cacheSize; i < _MIN_LIMIT; i++)
 				{
-					PooledConnection pc = temp.getNewPoolOrXAConnection();
+					PooledConnection pc = this.getNewPoolOrXAConnection();
 
 					// If opening a connection throws partway through, the connections already
 					// pushed stay on the stack but m_cacheSize is not raised to include them.
-					temp.putConnectionToCache(pc);
+					this.putConnectionToCache(pc);
 				}
 				m_cacheSize = _MIN_LIMIT;
 			}
@@ -755,14 +749,12 @@ namespace oracle.jdbc.pool
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public virtual void setCacheTimeToLiveTimeout(long p_timeOut) //throws SQLException
 		{
-			OracleConnectionCacheImpl temp = this;
 			// The timeout thread object is created on first use, even when the timeout is then
 			// disabled, but it is only started when a positive timeout is given.
 			if (m_timeOutThread == null)
 			{
-				OracleConnectionCacheImpl temp2 = this;
 				OracleConnectionCacheTimeOutThread p_conncct = new OracleConnectionCacheTimeOutThread(this);
-				temp2.m_timeOutThread      = p_conncct;
+				this.m_timeOutThread      = p_conncct;
 			}
 
             // If time out is negative or zero - make time out value
@@ -773,14 +765,13 @@ namespace oracle.jdbc.pool
 				// A value of zero or less resets the timeout to -1 and records warning 111; no
 				// error is thrown.
 				m_cacheTTLTimeOut = DEFAULT_CACHE_TIMEOUT;
-				OracleConnectionCacheImpl temp3 = this;
                 SQLWarning sw = m_warning;
-				temp3.m_warning = DBError.addSqlWarning( sw, 111, null );
+				this.m_warning = DBError.addSqlWarning( sw, 111, null );
 			}
 			else
 			{
 				m_cacheTTLTimeOut = p_timeOut;
-                temp.checkAndStartTimeOutThread();
+                this.checkAndStartTimeOutThread();
             }
 		}
 
@@ -794,13 +785,11 @@ namespace oracle.jdbc.pool
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public virtual void setCacheInactivityTimeout(long p_timeOut) //throws SQLException
 		{
-			OracleConnectionCacheImpl temp = this;
 			// Same lazy creation as in setCacheTimeToLiveTimeout.
 			if (m_timeOutThread == null)
 			{
-				OracleConnectionCacheImpl temp2 = this;
 				OracleConnectionCacheTimeOutThread p_conncct = new OracleConnectionCacheTimeOutThread(this);
-				temp2.m_timeOutThread      = p_conncct;
+				this.m_timeOutThread      = p_conncct;
 			}
 
             // If time out is negative or zero - make time out value
@@ -810,14 +799,13 @@ namespace oracle.jdbc.pool
 			{
 				// A value of zero or less resets the timeout to -1 and records warning 124.
 				m_cacheInactivityTimeOut = DEFAULT_CACHE_TIMEOUT;
-				OracleConnectionCacheImpl temp3 = this;
                 SQLWarning sw = m_warning;
-				temp3.m_warning = DBError.addSqlWarning( sw, 124, null );
+				this.m_warning = DBError.addSqlWarning( sw, 124, null );
 			}
 			else
 			{
 				m_cacheInactivityTimeOut = p_timeOut;
-                temp.checkAndStartTimeOutThread();
+                this.checkAndStartTimeOutThread();
             }
 		}
 
@@ -837,9 +825,8 @@ namespace oracle.jdbc.pool
 				// A value of zero or less resets the timeout to -1 and records warning 127; this
 				// setter never creates or starts the timeout thread.
 				m_cacheFixedWaitTimeOut = DEFAULT_CACHE_TIMEOUT;
-				OracleConnectionCacheImpl temp = this;
                 SQLWarning sw = m_warning;
-				temp.m_warning = DBError.addSqlWarning( sw, 127, null );
+				this.m_warning = DBError.addSqlWarning( sw, 127, null );
 			}
 			else
 				m_cacheFixedWaitTimeOut = p_timeOut;
@@ -916,9 +903,8 @@ namespace oracle.jdbc.pool
 			// A value of zero or less falls back to 900 seconds and records warning 112.
 			if( p_timeOut <= 0 ) {
 				m_threadInterval = DEFAULT_THREAD_INTERVAL;
-				OracleConnectionCacheImpl temp = this;
                 SQLWarning sw = m_warning;
-				temp.m_warning = DBError.addSqlWarning( sw, 112, null);
+				this.m_warning = DBError.addSqlWarning( sw, 112, null);
 			} else
 				m_threadInterval = p_timeOut;
 			
@@ -929,9 +915,8 @@ namespace oracle.jdbc.pool
 			if ((m_cacheTTLTimeOut > 0 && (m_threadInterval > m_cacheTTLTimeOut)) ||
 				(m_cacheInactivityTimeOut > 0 && (m_threadInterval > m_cacheInactivityTimeOut)) )
 			{	
-				OracleConnectionCacheImpl temp = this;
                 SQLWarning sw = m_warning;
-				temp.m_warning = DBError.addSqlWarning( sw, 113, null);
+				this.m_warning = DBError.addSqlWarning( sw, 113, null);
 			}
 		}
 

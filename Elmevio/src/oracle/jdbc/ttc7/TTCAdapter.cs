@@ -14,7 +14,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
 		public virtual PlsqlTTCDataSet createPlsqlTTCDataSet(oracle.jdbc.dbaccess.DBType[] param0, oracle.jdbc.dbaccess.DBData[] param1, oracle.jdbc.dbaccess.DBType[] param2, oracle.jdbc.dbaccess.DBData[] param3)
 		{
-			TTCAdapter param4 = this;
 			oracle.jdbc.dbaccess.DBType[] inTypeList;
 			if (param0 != null)
 			{
@@ -67,7 +66,7 @@ namespace oracle.jdbc.ttc7
 			sbyte[] rstatus = new sbyte[n];
 			// The columns are built and rstatus is filled in the same pass, so the data set
 			// receives status bytes that already match its columns.
-			PlsqlTTCColumn[] columns = param4.createBindColumns(inTypes, inData, outTypes, outData, rstatus);
+			PlsqlTTCColumn[] columns = this.createBindColumns(inTypes, inData, outTypes, outData, rstatus);
 			PlsqlTTCDataSet tTCDataSet = new PlsqlTTCDataSet(columns, rstatus);
 			PlsqlTTCDataSet ret = tTCDataSet;
 			return ret;
@@ -76,7 +75,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
 		private PlsqlTTCColumn[] createBindColumns(oracle.jdbc.dbaccess.DBType[] param0, oracle.jdbc.dbaccess.DBData[] param1, oracle.jdbc.dbaccess.DBType[] param2, oracle.jdbc.dbaccess.DBData[] param3, sbyte[] param4)
 		{
-			TTCAdapter param5 = this;
 			int max = param4.Length;
 			if (max <= - 1)
 			{
@@ -102,7 +100,7 @@ namespace oracle.jdbc.ttc7
 					param4[n] |= 16;
 					// The out type is applied first, so for an in/out position the column takes
 					// its type from the out list.
-					cols[n] = new PlsqlTTCColumn(param5.newTTCType(param2[n]));
+					cols[n] = new PlsqlTTCColumn(this.newTTCType(param2[n]));
 				}
 				if (n < param0.Length && param0[n] != null)
 				{
@@ -115,7 +113,7 @@ namespace oracle.jdbc.ttc7
 					// column never gets replaced.
 					if (cols[n] == null)
 					{
-						cols[n] = new PlsqlTTCColumn(param5.newTTCType(param0[n]));
+						cols[n] = new PlsqlTTCColumn(this.newTTCType(param0[n]));
 					}
 				}
 				if ((param4[n] & 16) > 0)
@@ -149,7 +147,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
 		public virtual NonPlsqlTTCDataSet createNonPlsqlTTCDataSet(oracle.jdbc.dbaccess.DBType[] param0, oracle.jdbc.dbaccess.DBData[] param1, int param2, bool param3)
 		{
-			TTCAdapter param4 = this;
 			oracle.jdbc.dbaccess.DBType[] typeList;
 			if (param0 != null)
 			{
@@ -172,7 +169,7 @@ namespace oracle.jdbc.ttc7
 			oracle.jdbc.dbaccess.DBData[] data = dataList;
 			// With no data arrays there are no rows, whatever row count the caller asked for.
 			int rows = ((data.Length != 0)?param2:0);
-			NonPlsqlTTCDataSet tTCDataSet = new NonPlsqlTTCDataSet(param4.createNonPlsqlTTCColumnArray(types, data, rows, param3), rows);
+			NonPlsqlTTCDataSet tTCDataSet = new NonPlsqlTTCDataSet(this.createNonPlsqlTTCColumnArray(types, data, rows, param3), rows);
 			NonPlsqlTTCDataSet ret = tTCDataSet;
 			return ret;
 		}
@@ -180,7 +177,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
 		private NonPlsqlTTCColumn[] createNonPlsqlTTCColumnArray(oracle.jdbc.dbaccess.DBType[] param0, oracle.jdbc.dbaccess.DBData[] param1, int param2, bool param3)
 		{
-			TTCAdapter param4 = this;
 			int num1 = 0;
 			// The columns stay empty unless data, types and a nonzero row count are all present,
 			// so an empty bind makes no columns.
@@ -198,7 +194,7 @@ namespace oracle.jdbc.ttc7
 			{
 				// Each column gets one item per row; param0 is indexed in step with param1, so it
 				// must have at least as many entries as the data array.
-				NonPlsqlTTCColumn tTCColumn1 = new NonPlsqlTTCColumn(param4.newTTCType(param0[n]), param2, param3, param4.newTTCItemArray(param1[n], param2, param0[n]));
+				NonPlsqlTTCColumn tTCColumn1 = new NonPlsqlTTCColumn(this.newTTCType(param0[n]), param2, param3, this.newTTCItemArray(param1[n], param2, param0[n]));
 				nonPlsqlTTCColumnArray[n] = tTCColumn1;
 			}
 			return nonPlsqlTTCColumnArray;

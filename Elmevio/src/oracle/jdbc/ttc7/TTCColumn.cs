@@ -35,12 +35,11 @@ namespace oracle.jdbc.ttc7
 		public virtual void  print(int param0, int param1, int param2)
 		{
 			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCColumn.print --- ");
-			TTCColumn param3 = this;
 			int param4 = param0;
 			int param5 = param1;
 			int param6 = param2;
 			System.String param7 = (new StringBuffer("             TTCColumn.rowsDepth   = ")).append(rowsDepth).ToString();
-			OracleLog.print(param3, param4, param5, param6, param7);
+			OracleLog.print(this, param4, param5, param6, param7);
 			// The type dump is written between the enter and exit lines, so nested output stays
 			// grouped.
 			type.print(param0, param1, param2);

@@ -28,7 +28,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public TTCDataSet(TTCColumn[] param0, int param1)
 		{
-			TTCDataSet param2 = this;
 			TTCColumn[] cols;
 			if (param0 != null)
 			{
@@ -40,7 +39,7 @@ namespace oracle.jdbc.ttc7
 			}
 			// A null column list becomes an empty array, so the loops and columns.Length always
 			// have something to work on.
-			param2.columns = cols;
+			this.columns = cols;
 			depth = param1;
 		}
 		
@@ -86,41 +85,36 @@ namespace oracle.jdbc.ttc7
 		{
 			OracleLog.print(this, param0, param1, param2, "   ---- Enter: TTCDataSet.print --- ");
 			OracleLog.print(this, param0, param1, param2, "     +++ Beginning of Columns Info +++++++ ");
-			TTCDataSet param3 = this;
 			int param4 = param0;
 			int param5 = param1;
 			int param6 = param2;
 			System.String param7 = (new StringBuffer("         columns.length = ")).append(columns.Length).ToString();
-			OracleLog.print(param3, param4, param5, param6, param7);
+			OracleLog.print(this, param4, param5, param6, param7);
 			for (int n = 0; n < columns.Length; n = 1 + n)
 			{
-				TTCDataSet param8 = this;
 				int param9 = param0;
 				int param10 = param1;
 				int param11 = param2;
 				System.String param12 = (new StringBuffer("Column # ")).append(n).ToString();
-				OracleLog.print(param8, param9, param10, param11, param12);
+				OracleLog.print(this, param9, param10, param11, param12);
 				columns[n].print(param0, param1, param2);
 			}
 			OracleLog.print(this, param0, param1, param2, "     +++ End of Columns Info +++++++ ");
-			TTCDataSet param13 = this;
 			int param14 = param0;
 			int param15 = param1;
 			int param16 = param2;
 			System.String param17 = (new StringBuffer("     TTCDataSet.depth          =")).append(depth).ToString();
-			OracleLog.print(param13, param14, param15, param16, param17);
-			TTCDataSet param18 = this;
+			OracleLog.print(this, param14, param15, param16, param17);
 			int param19 = param0;
 			int param20 = param1;
 			int param21 = param2;
 			System.String param22 = (new StringBuffer("     TTCDataSet.marshaledRows  =")).append(marshaledRows).ToString();
-			OracleLog.print(param18, param19, param20, param21, param22);
-			TTCDataSet param23 = this;
+			OracleLog.print(this, param19, param20, param21, param22);
 			int param24 = param0;
 			int param25 = param1;
 			int param26 = param2;
 			System.String param27 = (new StringBuffer("     TTCDataSet.unmarshaledRows=")).append(unmarshaledRows).ToString();
-			OracleLog.print(param23, param24, param25, param26, param27);
+			OracleLog.print(this, param24, param25, param26, param27);
 			OracleLog.print(this, param0, param1, param2, "   ---- Exit: TTCDataSet.print --- ");
 		}
 		

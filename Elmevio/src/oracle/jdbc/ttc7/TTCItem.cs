@@ -49,10 +49,9 @@ namespace oracle.jdbc.ttc7
 			}
 			else
 			{
-				TTCItem param2 = this;
 				// A null array is stored as empty bytes, so marshal always has an array to send,
 				// even a zero-length one.
-				param2.byte_value = new sbyte[0];
+				this.byte_value = new sbyte[0];
 				this.data_size = 0;
 			}
 		}
@@ -79,8 +78,7 @@ namespace oracle.jdbc.ttc7
 			}
 			else
 			{
-				TTCItem param3 = this;
-				param3.byte_value = new sbyte[0];
+				this.byte_value = new sbyte[0];
 				this.data_size = 0;
 			}
 		}
@@ -138,7 +136,6 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public override char[] getChars(short param0)
 		{
-			TTCItem param1 = this;
 			int max = this.data_size;
 			if (max <= - 1)
 			{
@@ -146,7 +143,7 @@ namespace oracle.jdbc.ttc7
 			}
 			// data_size chars is always enough room, since no character decodes from fewer than
 			// one byte; char_size holds the count actually used.
-			param1.char_value = new char[max];
+			this.char_value = new char[max];
 			if (param0 == 2)
 			{
 				this.char_size = this.meg.conv.NCHARBytesToJavaChars(this.byte_value, this.data_size, this.char_value);
@@ -202,10 +199,9 @@ namespace oracle.jdbc.ttc7
 			int[] tempArray = new int[1];
 			this.meg.unmarshalCLR(this, tempArray);
 			this.data_size = tempArray[0];
-			TTCItem param0 = this;
 			// A received length of 0 or less marks the value as null.
 			int nullFlag = ((tempArray[0] > 0)?0:1);
-			param0.is_null = (nullFlag != 0);
+			this.is_null = (nullFlag != 0);
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;java/sql/SQLException;")]
@@ -220,45 +216,39 @@ namespace oracle.jdbc.ttc7
 		{
 			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCItem.print --- ");
 			OracleLog.print(this, param0, param1, param2, "             +++ TTCItem.DBItem  Information +++");
-			TTCItem param3 = this;
 			int param4 = param0;
 			int param5 = param1;
 			int param6 = param2;
 			System.String param7 = (new StringBuffer("             DBItem.byte_value is: ")).append((this.byte_value != null?"Not NULL":" NULL ")).ToString();
-			OracleLog.print(param3, param4, param5, param6, param7);
+			OracleLog.print(this, param4, param5, param6, param7);
 			if (this.byte_value != null)
 			{
-				TTCItem param8 = this;
 				int param9 = param0;
 				int param10 = param1;
 				int param11 = param2;
 				System.String param12 = (new StringBuffer("             DBItem.byte_value.length = ")).append(this.byte_value.Length).ToString();
-				OracleLog.print(param8, param9, param10, param11, param12);
+				OracleLog.print(this, param9, param10, param11, param12);
 			}
-			TTCItem param13 = this;
 			int param14 = param0;
 			int param15 = param1;
 			int param16 = param2;
 			System.String param17 = (new StringBuffer("             DBItem.stream_value is: ")).append((this.stream_value != null?"Not NULL":" NULL ")).ToString();
-			OracleLog.print(param13, param14, param15, param16, param17);
-			TTCItem param18 = this;
+			OracleLog.print(this, param14, param15, param16, param17);
 			int param19 = param0;
 			int param20 = param1;
 			int param21 = param2;
 			System.String param22 = (new StringBuffer("             DBItem.data_size = ")).append(this.data_size).ToString();
-			OracleLog.print(param18, param19, param20, param21, param22);
-			TTCItem param23 = this;
+			OracleLog.print(this, param19, param20, param21, param22);
 			int param24 = param0;
 			int param25 = param1;
 			int param26 = param2;
 			System.String param27 = (new StringBuffer("             DBItem.original_size = ")).append(this.original_size).ToString();
-			OracleLog.print(param23, param24, param25, param26, param27);
-			TTCItem param28 = this;
+			OracleLog.print(this, param24, param25, param26, param27);
 			int param29 = param0;
 			int param30 = param1;
 			int param31 = param2;
 			System.String param32 = (new StringBuffer("             DBItem.max_out_size = ")).append(this.max_out_size).ToString();
-			OracleLog.print(param28, param29, param30, param31, param32);
+			OracleLog.print(this, param29, param30, param31, param32);
 			OracleLog.print(this, param0, param1, param2, "             +++ End of TTCItem.DBItem  Info.+++");
 			OracleLog.print(this, param0, param1, param2, "           ---- Exit: TTCItem.print --- ");
 		}
