@@ -291,7 +291,6 @@ namespace oracle.sql
         [JavaFlags(0)]
         public virtual int toLength(oracle.sql.ARRAY a)
         {
-            ArrayDescriptor _this = this;
             // An m_numElems of -1 means the length is not known yet. Once computed it is stored
             // back on the ARRAY, so later calls skip the work and any locator query. Sources are
             // tried in this order: Datum array, native array, locator, byte image.
@@ -323,7 +322,7 @@ namespace oracle.sql
                         a.m_numElems = ((char[])a.m_objArray).Length;
                 }
                 else if (a.m_locator != null)
-                    a.m_numElems = _this.toLengthFromLocator(a.m_locator);
+                    a.m_numElems = this.toLengthFromLocator(a.m_locator);
                 else if (a.shareBytes() != null)
                 {
                     // Unpacking the image may set m_numElems directly, or may only yield a locator
@@ -333,7 +332,7 @@ namespace oracle.sql
                     if ((int)a.m_numElems == -1)
                     {
                         if (a.m_locator != null)
-                            a.m_numElems = _this.toLengthFromLocator(a.m_locator);
+                            a.m_numElems = this.toLengthFromLocator(a.m_locator);
                         else
                             oracle.jdbc.dbaccess.DBError.throwSqlException(1, "Unable to get array length");
                     }
@@ -416,7 +415,6 @@ namespace oracle.sql
         [JavaFlags(0)]
         public virtual Datum[] toOracleArray(ARRAY arr, long _index, int _count_, bool _keep)
         {
-            ArrayDescriptor _this = this;
             Datum[] result = arr.m_datumArray;
 
             if (result == null)
@@ -424,15 +422,15 @@ namespace oracle.sql
                 if (arr.m_objArray != null) // if we have a java object array ...
                     result = this.toOracleArray(arr.m_objArray, _index, _count_); // .. make an Oracle array out of it
                 else if (arr.m_locator != null) // locator based array...
-                    result = _this.toOracleArrayFromLocator(arr.m_locator, _index, _count_, null); // make an oracle array out of the storage table
+                    result = this.toOracleArrayFromLocator(arr.m_locator, _index, _count_, null); // make an oracle array out of the storage table
                 else if (arr.shareBytes() != null)
                 {
                     // The unpacked range follows index and count. If the elements live in a
                     // storage table, only a locator comes back and they are fetched by query.
-                    _this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, 1, null);
+                    this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, 1, null);
 
                     if (arr.m_locator != null)
-                        result = _this.toOracleArrayFromLocator(arr.m_locator, _index, _count_, null);
+                        result = this.toOracleArrayFromLocator(arr.m_locator, _index, _count_, null);
                     else
                         result = arr.m_datumArray;
 
@@ -492,13 +490,12 @@ namespace oracle.sql
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual object[] toJavaArray(ARRAY arr, long _index, int _count_, java.util.Dictionary _typemap, bool _keep)
         {
-            ArrayDescriptor _this = this;
 
             object[] result = null;
 
             if (arr.m_objArray != null && !(arr.m_objArray is object[]))
             {
-                result = (object[])_this.toJavaArray(_this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _typemap);
+                result = (object[])this.toJavaArray(this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _typemap);
             }
             else if (arr.m_objArray != null)
             {
@@ -512,28 +509,28 @@ namespace oracle.sql
 
                 if (_count <= 0)
                 {
-                    return makeJavaArray(_count, _this.getBaseType());
+                    return makeJavaArray(_count, this.getBaseType());
                 }
                 
-                result = makeJavaArray(_count, _this.getBaseType());
+                result = makeJavaArray(_count, this.getBaseType());
                 java.lang.System.arraycopy(arr.m_objArray, (int)_index - 1, result, 0, _count);
             }
             else
             {
                 if (arr.m_datumArray != null)
                 {
-                    result = (object[])_this.toJavaArray(arr.m_datumArray, _index, _count_, _typemap);
+                    result = (object[])this.toJavaArray(arr.m_datumArray, _index, _count_, _typemap);
                 }
                 else if (arr.m_locator != null)
                 {
-                    result = _this.toArrayFromLocator(arr.m_locator, _index, _count_, _typemap);
+                    result = this.toArrayFromLocator(arr.m_locator, _index, _count_, _typemap);
                 }
                 else if (arr.shareBytes() != null)
                 {
-                    _this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, 2, _typemap);
+                    this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, 2, _typemap);
 
                     if (arr.m_locator != null)
-                        result = _this.toArrayFromLocator(arr.m_locator, _index, _count_, _typemap);
+                        result = this.toArrayFromLocator(arr.m_locator, _index, _count_, _typemap);
                     else
                         result = (object[])arr.m_objArray;
                 }
@@ -543,7 +540,7 @@ namespace oracle.sql
                 // Only a clone is cached, so edits to the returned array do not reach arr.
                 // Elements of types 2002 and 2008, which descType describes through
                 // StructDescriptor, are never cached, and neither is a null result.
-                if (_keep && _this.getBaseType() != 2002 && _this.getBaseType() != 2008 && result != null)
+                if (_keep && this.getBaseType() != 2002 && this.getBaseType() != 2008 && result != null)
                 {
                     object[] _this1 = result;
                     arr.m_objArray = _this1.Clone();
@@ -563,9 +560,8 @@ namespace oracle.sql
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         private Datum[] toOracleArrayFromLocator(sbyte[] loc, long _index, int _count_, java.util.Dictionary _typemap)
         {
-            ArrayDescriptor _this = this;
 
-            int _length = _this.toLengthFromLocator(loc);
+            int _length = this.toLengthFromLocator(loc);
 
             // The length comes from a separate count query, run before any rows are read. An index
             // past the end gives a zero or negative count, which returns an empty array without
@@ -603,9 +599,8 @@ namespace oracle.sql
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         private object[] toArrayFromLocator(sbyte[] loc, long _index, int _count_, java.util.Dictionary _typemap)
         {
-            ArrayDescriptor _this = this;
 
-            int _length = _this.toLengthFromLocator(loc);
+            int _length = this.toLengthFromLocator(loc);
 
             int _count = (_count_ != -1) ? (int)java.lang.Math.min((_length - _index + 1), (long)_count_) : (int)(_length - _index + 1);
                 
@@ -613,11 +608,11 @@ namespace oracle.sql
 
 			if (_count <= 0)
 			{
-				result = makeJavaArray(0, _this.getBaseType());
+				result = makeJavaArray(0, this.getBaseType());
 			}
 			else
 			{
-				result = makeJavaArray(_count, _this.getBaseType());
+				result = makeJavaArray(_count, this.getBaseType());
                 java.sql.ResultSet _rs = this.toResultSetFromLocator(loc, _index, _count_, _typemap);
 				int i = 0;
 
@@ -770,13 +765,12 @@ namespace oracle.sql
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual Datum[] toOracleArray(object _inarr, long _index, int _count_)
         {
-            ArrayDescriptor _this = this;
             Datum[] result = null;
 
             // A null input returns null, not an empty array.
             if (_inarr != null)
             {
-                oracle.jdbc.oracore.OracleType arrayType = _this.getElementType();
+                oracle.jdbc.oracore.OracleType arrayType = this.getElementType();
                 // The element type does the conversion and applies index and count itself.
                 result = (oracle.sql.Datum[])arrayType.toDatumArray(_inarr, (oracle.jdbc.@internal.OracleConnection)(oracle.jdbc.driver.OracleConnection)m_conn, _index, _count_);
             }
@@ -953,11 +947,10 @@ namespace oracle.sql
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual object toNumericArray(ARRAY arr, long _index, int _count_, int _jdbcty, bool _keep)
         {
-            ArrayDescriptor _this = this;
 
             // Only NUMBER or FLOAT elements can be returned as primitive arrays. Any other element
             // type fails with error 23 before conversion starts.
-            if (!(_this.getElementType() is oracle.jdbc.oracore.OracleTypeNUMBER) && !(_this.getElementType() is oracle.jdbc.oracore.OracleTypeFLOAT))
+            if (!(this.getElementType() is oracle.jdbc.oracore.OracleTypeNUMBER) && !(this.getElementType() is oracle.jdbc.oracore.OracleTypeFLOAT))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(23, null);
             }
@@ -1072,7 +1065,7 @@ namespace oracle.sql
                 }
                 else
                 {
-                    result = _this.toNumericArray(_this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _jdbcty);
+                    result = this.toNumericArray(this.toOracleArray(arr.m_objArray, _index, _count_), 1L, -1, _jdbcty);
                 }
             }
             else
@@ -1081,20 +1074,20 @@ namespace oracle.sql
 
                 if (arr.m_datumArray != null)
                 {
-                    obarr = _this.toNumericArray(arr.m_datumArray, _index, _count_, _jdbcty);
+                    obarr = this.toNumericArray(arr.m_datumArray, _index, _count_, _jdbcty);
                 }
                 else if (arr.m_locator != null)
                 {
-                    obarr = _this.toNumericArrayFromLocator(arr.m_locator, _index, _count_, _jdbcty);
+                    obarr = this.toNumericArrayFromLocator(arr.m_locator, _index, _count_, _jdbcty);
                 }
                 else if (arr.shareBytes() != null)
                 {
                     // The requested type code is passed on to the unpacking, and its output is
                     // read from m_objArray.
-                    _this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, _jdbcty, null);
+                    this.m_pickler.unlinearize(arr.shareBytes(), arr.m_imgOffset, arr, _index, _count_, _jdbcty, null);
 
                     if (arr.m_locator != null)
-                        obarr = _this.toNumericArrayFromLocator(arr.m_locator, _index, _count_, _jdbcty);
+                        obarr = this.toNumericArrayFromLocator(arr.m_locator, _index, _count_, _jdbcty);
                     else
                         obarr = arr.m_objArray;
                 }

@@ -243,9 +243,8 @@ namespace oracle.sql
         //throws SQLException
         {
             oracle.sql.BfileDBAccess bfiledbaccess = getDBAccess();
-            oracle.sql.BFILE bfile = this;
             getInternalConnection();
-            java.io.Reader reader = bfiledbaccess.newConversionReader(bfile, 8);
+            java.io.Reader reader = bfiledbaccess.newConversionReader(this, 8);
             return reader;
         }
 
@@ -253,9 +252,8 @@ namespace oracle.sql
         //throws SQLException
         {
             oracle.sql.BfileDBAccess bfiledbaccess = getDBAccess();
-            oracle.sql.BFILE bfile = this;
             getInternalConnection();
-            java.io.InputStream inputstream = bfiledbaccess.newConversionInputStream(bfile, 2);
+            java.io.InputStream inputstream = bfiledbaccess.newConversionInputStream(this, 2);
             return inputstream;
         }
 

@@ -357,9 +357,8 @@ namespace oracle.sql
         //throws SQLException
         {
             oracle.sql.BlobDBAccess blobdbaccess = getDBAccess();
-            oracle.sql.BLOB blob = this;
             getInternalConnection();
-            java.io.Reader reader = blobdbaccess.newConversionReader(blob, 8);
+            java.io.Reader reader = blobdbaccess.newConversionReader(this, 8);
             return reader;
         }
 
@@ -367,9 +366,8 @@ namespace oracle.sql
         //throws SQLException
         {
             oracle.sql.BlobDBAccess blobdbaccess = getDBAccess();
-            oracle.sql.BLOB blob = this;
             getInternalConnection();
-            java.io.InputStream inputstream = blobdbaccess.newConversionInputStream(blob, 2);
+            java.io.InputStream inputstream = blobdbaccess.newConversionInputStream(this, 2);
             return inputstream;
         }
 

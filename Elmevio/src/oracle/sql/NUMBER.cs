@@ -51,7 +51,6 @@ namespace oracle.sql
         {
             // The value's runtime type picks the conversion; any other type, null included, fails
             // with "Initialization failed".
-            NUMBER self = this;
             if ((value is java.lang.Integer))
             {
                 ((Datum)this).setShareBytes(toBytes(((java.lang.Integer)value).intValue()));
@@ -96,7 +95,7 @@ namespace oracle.sql
                                     {
                                         if ((value is System.String))
                                         {
-                                            ((Datum)this).setShareBytes(self.stringToBytes(((System.String)value)));
+                                            ((Datum)this).setShareBytes(this.stringToBytes(((System.String)value)));
                                         }
                                         else
                                         {

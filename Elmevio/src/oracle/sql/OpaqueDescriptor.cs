@@ -44,18 +44,16 @@ namespace oracle.sql
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public OpaqueDescriptor(System.String param0, java.sql.Connection param1) : base(param0, param1)
 		{
-			OpaqueDescriptor descriptor = this;
 			// Name-based constructors must build the pickler here, because every size and flag
 			// query casts m_pickler to OracleTypeOPAQUE.
-			descriptor.initPickler();
+			this.initPickler();
 		}
 		
 		/// <exception cref="java.sql.SQLException">Thrown by certain methods.</exception>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		public OpaqueDescriptor(SQLName param0, java.sql.Connection param1) : base(param0, param1)
 		{
-			OpaqueDescriptor descriptor = this;
-			descriptor.initPickler();
+			this.initPickler();
 		}
 		
 		/// <exception cref="java.sql.SQLException">Thrown by certain methods.</exception>

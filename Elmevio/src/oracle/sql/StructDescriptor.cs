@@ -25,17 +25,15 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public StructDescriptor(string name, java.sql.Connection conn) : base(name, conn)
     {
-      StructDescriptor _this = this;
-      _this.m_numLocalAttrs = -1;
-      _this.initPickler();
+      this.m_numLocalAttrs = -1;
+      this.initPickler();
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public StructDescriptor(SQLName name, java.sql.Connection conn) : base(name, conn)
     {
-      StructDescriptor _this = this;
-      _this.m_numLocalAttrs = -1;
-      _this.initPickler();
+      this.m_numLocalAttrs = -1;
+      this.initPickler();
     }
 
     /// <summary>
@@ -209,8 +207,7 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual int getLength()
     {
-      StructDescriptor structDescriptor = this;
-      int length = structDescriptor.getFieldTypes().Length;
+      int length = this.getFieldTypes().Length;
       return length;
     }
 
@@ -246,11 +243,10 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual Datum[] toOracleArray(object[] attributes)
     {
-      StructDescriptor _this = this;
       Datum[] datums = (Datum[])null;
       if (attributes != null)
       {
-        OracleType[] typeArray = _this.getFieldTypes();
+        OracleType[] typeArray = this.getFieldTypes();
         int length = typeArray.Length;
         if (attributes.Length != length)
           DBError.throwSqlException(49, null);
@@ -316,12 +312,11 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual bool isInstantiable()
     {
-      StructDescriptor _this = this;
       // The boxed flag doubles as the loaded marker. A null value means the metadata has not been
       // fetched yet.
-      if ((object)_this.m_isInstanciable == null)
-        _this.initMetaData1();
-      bool flag = _this.m_isInstanciable.booleanValue();
+      if ((object)this.m_isInstanciable == null)
+        this.initMetaData1();
+      bool flag = this.m_isInstanciable.booleanValue();
       return flag;
     }
 
@@ -335,15 +330,14 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string getSupertypeName()
     {
-      StructDescriptor _this = this;
       string str = (string)null;
-      if (_this.isSubtype())
+      if (this.isSubtype())
       {
         // Null means not loaded. The pre-9000 path stores an empty string, which stops later
         // reloads.
-        if (_this.m_supertype == null)
-          _this.initMetaData1();
-        str = _this.m_supertype;
+        if (this.m_supertype == null)
+          this.initMetaData1();
+        str = this.m_supertype;
       }
       return str;
     }
@@ -351,18 +345,17 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual int getLocalAttributeCount()
     {
-      StructDescriptor _this = this;
       int localAttributeCount;
       // For a type with no supertype every attribute is local, so the count comes straight from
       // the attribute types.
-      if (!_this.isSubtype())
+      if (!this.isSubtype())
         localAttributeCount = ((OracleTypeADT)m_pickler).getAttrTypes().Length;
       else
       {
         // -1 is the not-loaded marker set by every constructor.
-        if (_this.m_numLocalAttrs == -1)
-          _this.initMetaData1();
-        localAttributeCount = _this.m_numLocalAttrs;
+        if (this.m_numLocalAttrs == -1)
+          this.initMetaData1();
+        localAttributeCount = this.m_numLocalAttrs;
       }
       return localAttributeCount;
     }
@@ -370,10 +363,9 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string[] getSubtypeNames()
     {
-      StructDescriptor _this = this;
-      if (_this.m_subtypes == null)
-        _this.initMetaData2();
-      return _this.m_subtypes;
+      if (this.m_subtypes == null)
+        this.initMetaData2();
+      return this.m_subtypes;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -388,15 +380,14 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string getAttributeJavaName(int i)
     {
-      StructDescriptor _this = this;
       string str = (string)null;
       // i is used as a direct index, so it must lie inside the attribute range. Otherwise the
       // array access throws.
-      if (_this.isJavaObject())
+      if (this.isJavaObject())
       {
-        if (_this.m_attrJavaNames == null)
-          _this.initMetaData3();
-        str = _this.m_attrJavaNames[i];
+        if (this.m_attrJavaNames == null)
+          this.initMetaData3();
+        str = this.m_attrJavaNames[i];
       }
       return str;
     }
@@ -404,13 +395,12 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string[] getAttributeJavaNames()
     {
-      StructDescriptor _this = this;
       string[] strArray;
-      if (_this.isJavaObject())
+      if (this.isJavaObject())
       {
-        if (_this.m_attrJavaNames == null)
-          _this.initMetaData3();
-        strArray = _this.m_attrJavaNames;
+        if (this.m_attrJavaNames == null)
+          this.initMetaData3();
+        strArray = this.m_attrJavaNames;
       }
       else
         strArray = new string[0];
@@ -680,16 +670,15 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     private void initMetaData1()
     {
-      StructDescriptor _this = this;
       // Server versions at or above 9000 load hierarchy metadata. Older servers get fixed
       // defaults: instantiable, an empty supertype and zero local attributes.
       if (m_conn.getVersionNumber() >= 9000)
       {
-        _this.initMetaData1_9_0();
+        this.initMetaData1_9_0();
       }
       else
       {
-        _this.initMetaData1_pre_9_0();
+        this.initMetaData1_pre_9_0();
       }
     }
 
@@ -700,29 +689,26 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     private void initMetaData1_pre_9_0()
     {
-      StructDescriptor _this = this;
-      _this.m_isInstanciable = new java.lang.Boolean(true);
-      _this.m_supertype = "";
-      _this.m_numLocalAttrs = 0;
+      this.m_isInstanciable = new java.lang.Boolean(true);
+      this.m_supertype = "";
+      this.m_numLocalAttrs = 0;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     private void initMetaData2()
     {
-      StructDescriptor _this = this;
       // Older servers report no subtypes, given as an empty array instead of null, so the next
       // call does not reload.
       if (m_conn.getVersionNumber() >= 9000)
-        _this.initMetaData2_9_0();
+        this.initMetaData2_9_0();
       else
-        _this.m_subtypes = new string[0];
+        this.m_subtypes = new string[0];
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     private void initMetaData2_pre_9_0()
     {
-      StructDescriptor _this = this;
-      _this.m_subtypes = new string[0];
+      this.m_subtypes = new string[0];
     }
 
     [JavaThrownExceptions("1;java/io/IOException;")]

@@ -53,16 +53,15 @@ namespace oracle.sql.converter
 		/// </summary>
 		public override int toUnicode(int param0)
 		{
-				CharacterConverterGB18030 LocalThis = this;
 				int ucsChar;
 
 				// Linear indexes from 189000 (GBSURSTART - GBBMPSTART) up are computed by formula
 				// rather than looked up.
 				// Example: linear 189000 gives 1752754 + 189000 - 1876218 = 65536, which is packed
 				// as 0xD800DC00.
-				if (LocalThis.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
+				if (this.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
 				{
-					ucsChar = 1752754 + LocalThis.bMPLinear(param0) - GBSURSTART;
+					ucsChar = 1752754 + this.bMPLinear(param0) - GBSURSTART;
 					return ((ucsChar - USURSTART >> 10 | 55296) << 16 | (ucsChar & 1023 | 56320));
 				}
 				SQLException ex;
@@ -70,7 +69,7 @@ namespace oracle.sql.converter
 				// range search, never the level tables.
 				if (param0 >> 16 != 0)
 				{
-					ucsChar = LocalThis.bMPOracle2Unicode(param0);
+					ucsChar = this.bMPOracle2Unicode(param0);
 					
 
 					// The range search uses 0 to mean "not found", so a real mapping to U+0000
@@ -113,10 +112,9 @@ namespace oracle.sql.converter
         /// </summary>
         public override int toUnicodeWithReplacement(int param0)
         {
-            CharacterConverterGB18030 LocalThis = this;
-            if (LocalThis.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
+            if (this.bMPLinear(param0) >= GBSURSTART - GBBMPSTART)
             {
-                int ucsChar = 1752754 + LocalThis.bMPLinear(param0) - GBSURSTART;
+                int ucsChar = 1752754 + this.bMPLinear(param0) - GBSURSTART;
                 
                 // Surrogates
                 return ((ucsChar - USURSTART >> 10 | 55296) << 16 | (ucsChar & 1023 | 56320));
@@ -125,7 +123,7 @@ namespace oracle.sql.converter
             {
                 if (param0 >> 16 != 0)
                 {
-                    int ucsChar = LocalThis.bMPOracle2Unicode(param0);
+                    int ucsChar = this.bMPOracle2Unicode(param0);
                     if (ucsChar == 0)
                     {
                         ucsChar = m_ucsCharReplacement;
@@ -152,7 +150,6 @@ namespace oracle.sql.converter
         /// </summary>
         public virtual int toOracleCharacterGB(char param0, char param1)
         {
-            CharacterConverterGB18030 LocalThis = this;
             if (param1 != 0)
             {
                 // Only the low 10 bits of each half are used, so an unpaired or out-of-range input
@@ -163,7 +160,7 @@ namespace oracle.sql.converter
                 {
                     // 1876218 - 1687218 = 189000 is the linear offset of the first supplementary
                     // code. bMPunLinear expects an offset from the 81 30 81 30 origin.
-                    result = LocalThis.bMPunLinear(GBSURSTART + (ucsChar - USURSTART) - GBBMPSTART);
+                    result = this.bMPunLinear(GBSURSTART + (ucsChar - USURSTART) - GBBMPSTART);
                     return result;
                 }
                 else
@@ -185,7 +182,7 @@ namespace oracle.sql.converter
                     result2 = m_oraCharLevel2[m_oraCharLevel1[i] + j] & 65535;
                 else
                 {
-                    result2 = LocalThis.bMPUnicode2Oracle(param0);
+                    result2 = this.bMPUnicode2Oracle(param0);
 					
 					
                     if (result2 == 0)
@@ -206,13 +203,12 @@ namespace oracle.sql.converter
 		/// </summary>
 		public virtual int toOracleCharacterWithReplacementGB(char param0, char param1)
 		{
-				CharacterConverterGB18030 LocalThis = this;
 				if (param1 != 0)
 				{
 						int ucsChar = ((1023 & param0) << 10 | param1 & 1023) + USURSTART;
 						if (ucsChar >= USURSTART && ucsChar <= USUREND)
 						{
-								int result2 = LocalThis.bMPunLinear(GBSURSTART + (ucsChar - USURSTART) - GBBMPSTART);
+								int result2 = this.bMPunLinear(GBSURSTART + (ucsChar - USURSTART) - GBBMPSTART);
 								return result2;
 						}
 						else
@@ -228,7 +224,7 @@ namespace oracle.sql.converter
 								result3 = m_oraCharLevel2[m_oraCharLevel1[j] + k] & 65535;
 						else
 						{
-								result3 = LocalThis.bMPUnicode2Oracle(param0);
+								result3 = this.bMPUnicode2Oracle(param0);
 								
 								if (result3 == 0)
 								{
@@ -553,23 +549,21 @@ namespace oracle.sql.converter
 		//Use last level mapping to get gb from unicode
 		private int bMPUnicode2Oracle(char param0)
 		{
-				CharacterConverterGB18030 LocalThis = this;
-				int i = LocalThis.searchgbMapping(param0, true);
+				int i = this.searchgbMapping(param0, true);
 				if (i == -1)
 				{
 						return 0;
 				}
 				else
 				{
-						return LocalThis.bMPunLinear(i);
+						return this.bMPunLinear(i);
 				}
 		}
 
 		//Use last level mapping to get unicode from gb
 		private int bMPOracle2Unicode(int param0)
 		{
-				CharacterConverterGB18030 LocalThis = this;
-				int i = LocalThis.searchgbMapping((char) LocalThis.bMPLinear(param0), false);
+				int i = this.searchgbMapping((char) this.bMPLinear(param0), false);
 				if (i == -1)
 				{
 						return 0;
