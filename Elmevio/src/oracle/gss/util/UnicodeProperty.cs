@@ -81,7 +81,6 @@ public class UnicodeProperty : Serializable {
    /// </summary>
    public virtual void setData(int codePoint, int value, bool trackRange)
    {
-      UnicodeProperty self = this;
       int[] entry = new Int32[Convert.ToInt32(1)];
       java.lang.Integer boxed = new java.lang.Integer(codePoint);
       java.lang.Integer key = boxed;
@@ -90,7 +89,7 @@ public class UnicodeProperty : Serializable {
       if (trackRange)
       {
          sortedVector.addElement(key);
-         self.storeMappingRange(codePoint, htable1, htable2, htable3);
+         this.storeMappingRange(codePoint, htable1, htable2, htable3);
       }
    }
    /// <summary>

@@ -161,16 +161,15 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("1;oracle/net/ns/NetException;") ]
 		public virtual void init(oracle.net.ns.SessionAtts session)
 		{
-			Ano self = this;
 			sAtts = session;
 			sAtts.ano = this;
 			int serviceCount = 4;
-			self.services = new Service[serviceCount];
+			this.services = new Service[serviceCount];
 			int serviceIdCount = 5;
-			self.servicesById = new Service[serviceIdCount];
+			this.servicesById = new Service[serviceIdCount];
 			AnoComm comm = new AnoComm(session);
-			self.anoComm = comm;
-			servicesLength = self.e();
+			this.anoComm = comm;
+			servicesLength = this.e();
 			// Thirteen header bytes precede the services: magic (4), length (2), version (4),
 			// service count (2) and flags (1), matching sendHeader.
 			packetLength = 13 + servicesLength;
@@ -191,7 +190,6 @@ namespace oracle.net.ano
 				// has capped at services.Length.
 				services[index].a();
 			}
-			Ano self = this;
 			int active;
 			// Slots 2 and 3 are the services that require encrypted streams; if neither is active
 			// the session stays in the clear.
@@ -203,7 +201,7 @@ namespace oracle.net.ano
 			{
 				active = 1;
 			}
-			self.cryptoNeeded = active != 0;
+			this.cryptoNeeded = active != 0;
 			return;
 		}
 
@@ -216,14 +214,13 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual void negotiation()
 		{
-			Ano self = this;
 			// Order matters: all local services are written and flushed before the peer's header
 			// is read, and streams switch only after activation.
-			self.sendHeader();
-			self.sendServices();
-			self.receiveHeader();
-			self.receiveServices();
-			self.activateServices();
+			this.sendHeader();
+			this.sendServices();
+			this.receiveHeader();
+			this.receiveServices();
+			this.activateServices();
 			if (cryptoNeeded)
 			{
 				oracle.net.ns.SessionAtts session = sAtts;

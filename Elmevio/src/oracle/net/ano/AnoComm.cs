@@ -13,10 +13,9 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual int readUB2()
 		{
-			AnoComm self = this;
 			int size = 2;
 			sbyte[] buffer = new sbyte[size];
-			int value = (int)self.readNumber(buffer);
+			int value = (int)this.readNumber(buffer);
 			return value & 65535;
 		}
 
@@ -72,17 +71,15 @@ namespace oracle.net.ano
 		[ JavaFlags(4) ]
 		public virtual sbyte[] receiveRaw()
 		{
-			AnoComm self = this;
-			int length = self.receiveHeader(1);
-			return self.readRaw(length);
+			int length = this.receiveHeader(1);
+			return this.readRaw(length);
 		}
 
 		[ JavaFlags(4) ]
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual long receiveVersion()
 		{
-			AnoComm self = this;
-			self.receiveHeader(5);
+			this.receiveHeader(5);
 			return readUB4();
 		}
 
@@ -108,8 +105,7 @@ namespace oracle.net.ano
 		[ JavaFlags(4) ]
 		public virtual void sendPktHeader(int length, int type)
 		{
-			AnoComm self = this;
-			self.checkPacketHeader(length, type);
+			this.checkPacketHeader(length, type);
 			writeUB2(length);
 			writeUB2(type);
 			return;
@@ -122,8 +118,7 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual int receiveUB2()
 		{
-			AnoComm self = this;
-			self.receiveHeader(3);
+			this.receiveHeader(3);
 			int value = readUB2();
 			return value & 65535;
 		}
@@ -224,8 +219,7 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual short receiveUB1()
 		{
-			AnoComm self = this;
-			self.receiveHeader(2);
+			this.receiveHeader(2);
 			int value = readUB1();
 			return (short)value;
 		}
@@ -234,8 +228,7 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual int[] receiveUB2Array()
 		{
-			AnoComm self = this;
-			int length = self.receiveHeader(1);
+			int length = this.receiveHeader(1);
 			long magic = readUB4();
 			int arrayType = readUB2();
 			long count = readUB4();
@@ -286,10 +279,9 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("1;java/io/IOException;") ]
 		public virtual void writeUB2(int value)
 		{
-			AnoComm self = this;
 			int size = 2;
 			sbyte[] buffer = new sbyte[size];
-			int length = self.toBytes((short)(65535 & value), buffer);
+			int length = this.toBytes((short)(65535 & value), buffer);
 			output.write(buffer, 0, length);
 		}
 
@@ -347,10 +339,9 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual long readUB4()
 		{
-			AnoComm self = this;
 			int size = 4;
 			sbyte[] buffer = new sbyte[size];
-			long value = self.readNumber(buffer);
+			long value = this.readNumber(buffer);
 			return value;
 		}
 
@@ -358,10 +349,9 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("1;java/io/IOException;") ]
 		public virtual void writeUB4(long value)
 		{
-			AnoComm self = this;
 			int size = 4;
 			sbyte[] buffer = new sbyte[size];
-			int length = self.toBytes((int)(-1L & value), buffer);
+			int length = this.toBytes((int)(-1L & value), buffer);
 			output.write(buffer, 0, length);
 		}
 
@@ -454,8 +444,7 @@ namespace oracle.net.ano
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		public virtual long receiveUB4()
 		{
-			AnoComm self = this;
-			self.receiveHeader(4);
+			this.receiveHeader(4);
 			long value = readUB4();
 			return value;
 		}
@@ -464,19 +453,17 @@ namespace oracle.net.ano
 		[ JavaFlags(4) ]
 		public virtual System.String receiveString()
 		{
-			AnoComm self = this;
-			int length = self.receiveHeader(0);
-			System.String value = com.ms.vjsharp.lang.StringImpl.createString(self.readRaw(length));
+			int length = this.receiveHeader(0);
+			System.String value = com.ms.vjsharp.lang.StringImpl.createString(this.readRaw(length));
 			return value;
 		}
 
 		[ JavaThrownExceptions("2;oracle/net/ns/NetException;java/io/IOException;") ]
 		private int receiveHeader(int expectedType)
 		{
-			AnoComm self = this;
 			int length = readUB2();
 			int type = readUB2();
-			self.checkHeader(length, type, expectedType);
+			this.checkHeader(length, type, expectedType);
 			return length;
 		}
 
@@ -514,8 +501,7 @@ namespace oracle.net.ano
 		[ JavaFlags(4) ]
 		public virtual int receiveStatus()
 		{
-			AnoComm self = this;
-			self.receiveHeader(6);
+			this.receiveHeader(6);
 			return readUB2();
 		}
 

@@ -176,7 +176,6 @@ namespace oracle.net.ano
         }
         public override void send(int param0)
         {
-            CryptoDataPacket packet = this;
             java.io.IOException error;
             // The session key is set up on the first send; setupSessionKey sets keyState to 3, so
             // later sends skip this.
@@ -184,7 +183,7 @@ namespace oracle.net.ano
             {
                 try
                 {
-                    packet.setupSessionKey();
+                    this.setupSessionKey();
                 }
                 catch (java.io.IOException ex)
                 {
