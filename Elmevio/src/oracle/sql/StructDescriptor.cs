@@ -282,8 +282,8 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public override bool isInHierarchyOf(string dscTypeName)
     {
-      StructDescriptor _this = this;
-      string name = ((TypeDescriptor)_this).getName();
+      StructDescriptor descriptor = this;
+      string name = ((TypeDescriptor)descriptor).getName();
       bool flag;
       if (dscTypeName.Equals((object)name))
         flag = true;
@@ -291,7 +291,7 @@ namespace oracle.sql
       {
         while (true)
         {
-          string supertypeName = _this.getSupertypeName();
+          string supertypeName = descriptor.getSupertypeName();
           // A non-subtype reports no supertype, which ends the walk at the root type.
           if (supertypeName == null)
           {
@@ -303,7 +303,7 @@ namespace oracle.sql
             flag = true;
             break;
           }
-          _this = StructDescriptor.createDescriptor(supertypeName, m_conn);
+          descriptor = StructDescriptor.createDescriptor(supertypeName, m_conn);
         }
       }
       return flag;
