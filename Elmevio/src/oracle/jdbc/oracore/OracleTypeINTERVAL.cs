@@ -61,11 +61,11 @@ namespace oracle.jdbc.oracore
 		/// This must mirror writeObject byte for byte. Each precision is written as a single byte,
 		/// so values above 127 come back negative.
 		/// </summary>
-		public virtual void readObject(java.io.ObjectInputStream is_Renamed)
+		public virtual void readObject(java.io.ObjectInputStream @is)
 		{
-			type = (sbyte)is_Renamed.readByte();
-			lfprec = (int)is_Renamed.readByte();
-			fsprec = (int)is_Renamed.readByte();
+			type = (sbyte)@is.readByte();
+			lfprec = (int)@is.readByte();
+			fsprec = (int)@is.readByte();
 		}
 		private void writeObject(java.io.ObjectOutputStream os)
 		{

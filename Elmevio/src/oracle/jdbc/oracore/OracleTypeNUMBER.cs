@@ -582,10 +582,10 @@ namespace oracle.jdbc.oracore
 			os.writeInt(m_scale);
 			os.writeInt(m_precision);
 		}
-		private void readObject(java.io.ObjectInputStream is_Renamed)
+		private void readObject(java.io.ObjectInputStream @is)
 		{
-			m_scale = is_Renamed.readInt();
-			m_precision = is_Renamed.readInt();
+			m_scale = @is.readInt();
+			m_precision = @is.readInt();
 		}
 	}
 }

@@ -185,9 +185,9 @@ namespace oracle.jdbc.oracore
 		{
 			os.writeInt(length);
 		}
-		private void readObject(java.io.ObjectInputStream is_Renamed)
+		private void readObject(java.io.ObjectInputStream @is)
 		{
-			length = is_Renamed.readInt();
+			length = @is.readInt();
 		}
 	}
 }

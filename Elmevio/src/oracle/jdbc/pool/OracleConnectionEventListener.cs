@@ -36,9 +36,9 @@ namespace oracle.jdbc.pool
 			return ;
 		}
 		
-		/// <param name="event_Renamed">is a ConnectionEvent object containing the pooled connection as its source object.
+		/// <param name="event">is a ConnectionEvent object containing the pooled connection as its source object.
 		/// </param>
-		public virtual void  connectionClosed(javax.sql.ConnectionEvent event_Renamed)
+		public virtual void  connectionClosed(javax.sql.ConnectionEvent @event)
 		{
 			lock (this)
 			{
@@ -47,7 +47,7 @@ namespace oracle.jdbc.pool
 					// Events are ignored unless the data source is an OracleConnectionCache.
 					if ((m_ds == null) || (!(m_ds is oracle.jdbc.pool.OracleConnectionCache)))
 						return ;
-					((oracle.jdbc.pool.OracleConnectionCache) m_ds).reusePooledConnection((javax.sql.PooledConnection) event_Renamed.getSource());
+					((oracle.jdbc.pool.OracleConnectionCache) m_ds).reusePooledConnection((javax.sql.PooledConnection) @event.getSource());
 				}
 				catch (java.sql.SQLException)
 				{
@@ -60,9 +60,9 @@ namespace oracle.jdbc.pool
 		/// This method is invoked when a database error occurs on a pooled
 		/// connection. The connection is closed so that it is not reused.
 		/// </summary>
-		/// <param name="event_Renamed">Event giving the connection object in error state.
+		/// <param name="event">Event giving the connection object in error state.
 		/// </param>
-		public virtual void  connectionErrorOccurred(javax.sql.ConnectionEvent event_Renamed)
+		public virtual void  connectionErrorOccurred(javax.sql.ConnectionEvent @event)
 		{
 			lock (this)
 			{
@@ -70,7 +70,7 @@ namespace oracle.jdbc.pool
 				{
 					if ((m_ds == null) || (!(m_ds is oracle.jdbc.pool.OracleConnectionCache)))
 						return ;
-					((oracle.jdbc.pool.OracleConnectionCache) m_ds).closePooledConnection((javax.sql.PooledConnection) event_Renamed.getSource());
+					((oracle.jdbc.pool.OracleConnectionCache) m_ds).closePooledConnection((javax.sql.PooledConnection) @event.getSource());
 				}
 				catch (java.sql.SQLException e)
 				{

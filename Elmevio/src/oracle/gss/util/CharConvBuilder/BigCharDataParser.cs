@@ -10,7 +10,7 @@ namespace oracle.gss.util.CharConvBuilder
 	public class BigCharDataParser : CharDataParser
 	{
 		/// <exception cref="IOException"/>
-		public BigCharDataParser(FileInputStream in_Renamed) : base(in_Renamed)
+		public BigCharDataParser(FileInputStream @in) : base(@in)
 		{
 		}
 	}

@@ -31,9 +31,9 @@ namespace oracle.gss.util.CharConvBuilder
 		}
 		
 		/// <exception cref="IOException"/>
-		public CharDataParser(FileInputStream in_Renamed):this()
+		public CharDataParser(FileInputStream @in):this()
 		{
-			StreamTokenizer tokenizer = TokenParser.getTokenizer(in_Renamed);
+			StreamTokenizer tokenizer = TokenParser.getTokenizer(@in);
 			int finished = 0;
 			int state = 0;
 			System.String tokenValue = "";

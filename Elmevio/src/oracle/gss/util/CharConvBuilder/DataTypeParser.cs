@@ -27,11 +27,11 @@ namespace oracle.gss.util.CharConvBuilder
 		public int typeID;
 		
 		/// <exception cref="IOException"/>
-		public DataTypeParser(FileInputStream in_Renamed)
+		public DataTypeParser(FileInputStream @in)
 		{
 			this.LeadCode = new char[MAXLEADCODE];
 			
-			StreamTokenizer tokenizer = TokenParser.getTokenizer(in_Renamed);
+			StreamTokenizer tokenizer = TokenParser.getTokenizer(@in);
 			int state = 0;
 			System.String tokenValue = "";
 			int depth = 1;
