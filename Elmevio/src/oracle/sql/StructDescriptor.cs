@@ -476,27 +476,27 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string descType()
     {
-      StringBuffer out_Renamed = new StringBuffer();
-      string str = this.descType(out_Renamed, 0);
+      StringBuffer @out = new StringBuffer();
+      string str = this.descType(@out, 0);
       return str;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     [JavaFlags(0)]
-    public virtual string descType(StringBuffer out_Renamed, int i)
+    public virtual string descType(StringBuffer @out, int i)
     {
       string str = "";
       for (int level = 0; level < i; ++level)
         str = str + "  ";
       string str1 = str + "  ";
-      out_Renamed.append(str);
-      out_Renamed.append(((TypeDescriptor)this).getTypeName());
-      out_Renamed.append("\n");
-      out_Renamed.append(str);
-      out_Renamed.append(new StringBuffer("Subtype=").append(this.getOracleTypeADT().isSubType()).ToString());
-      out_Renamed.append(new StringBuffer(" JavaObject=").append(this.getOracleTypeADT().isJavaObject()).ToString());
-      out_Renamed.append(new StringBuffer(" FinalType=").append(this.getOracleTypeADT().isFinalType()).ToString());
-      out_Renamed.append("\n");
+      @out.append(str);
+      @out.append(((TypeDescriptor)this).getTypeName());
+      @out.append("\n");
+      @out.append(str);
+      @out.append(new StringBuffer("Subtype=").append(this.getOracleTypeADT().isSubType()).ToString());
+      @out.append(new StringBuffer(" JavaObject=").append(this.getOracleTypeADT().isJavaObject()).ToString());
+      @out.append(new StringBuffer(" FinalType=").append(this.getOracleTypeADT().isFinalType()).ToString());
+      @out.append("\n");
       java.sql.ResultSetMetaData metaData = this.getMetaData();
       int num1 = metaData.getColumnCount();
       for (int index = 0; index < num1; ++index)
@@ -508,26 +508,26 @@ namespace oracle.sql
         if (num2 == 2002 || num2 == 2008)
         {
           StructDescriptor structDescriptor = StructDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((StructDescriptor)structDescriptor).descType(out_Renamed, i + 1);
+          ((StructDescriptor)structDescriptor).descType(@out, i + 1);
         }
         else if (num2 == 2003)
         {
           ArrayDescriptor arrayDescriptor = ArrayDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((ArrayDescriptor)arrayDescriptor).descType(out_Renamed, i + 1);
+          ((ArrayDescriptor)arrayDescriptor).descType(@out, i + 1);
         }
         else if (num2 == 2007)
         {
           OpaqueDescriptor opaqueDescriptor = OpaqueDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((OpaqueDescriptor)opaqueDescriptor).descType(out_Renamed, i + 1);
+          ((OpaqueDescriptor)opaqueDescriptor).descType(@out, i + 1);
         }
         else
         {
-          out_Renamed.append(str1);
-          out_Renamed.append(metaData.getColumnTypeName(index + 1));
-          out_Renamed.append("\n");
+          @out.append(str1);
+          @out.append(metaData.getColumnTypeName(index + 1));
+          @out.append("\n");
         }
       }
-      string str2 = out_Renamed.ToString();
+      string str2 = @out.ToString();
       return str2;
     }
 
@@ -712,12 +712,12 @@ namespace oracle.sql
     }
 
     [JavaThrownExceptions("1;java/io/IOException;")]
-    private void writeObject(java.io.ObjectOutputStream out_Renamed)
+    private void writeObject(java.io.ObjectOutputStream @out)
     {
     }
 
     [JavaThrownExceptions("2;java/io/IOException;java/lang/ClassNotFoundException;")]
-    private void readObject(java.io.ObjectInputStream in_Renamed)
+    private void readObject(java.io.ObjectInputStream @in)
     {
     }
 

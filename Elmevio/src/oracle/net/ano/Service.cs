@@ -38,11 +38,11 @@ namespace oracle.net.ano
 
 
 
-		public virtual void g(Service service_Renamed)
+		public virtual void g(Service received)
 		{
-			receivedService = service_Renamed.receivedService;
-			numSubPackets = service_Renamed.numSubPackets;
-			oracleError = service_Renamed.oracleError;
+			receivedService = received.receivedService;
+			numSubPackets = received.numSubPackets;
+			oracleError = received.oracleError;
 			d();
 			c();
 		}
