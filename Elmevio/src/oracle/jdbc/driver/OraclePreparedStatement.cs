@@ -14,12 +14,12 @@ namespace oracle.jdbc.driver
     [JavaInterfaces("2;oracle/jdbc/internal/OraclePreparedStatement;oracle/jdbc/driver/ScrollRsetStatement;")]
     public class OraclePreparedStatement : OracleStatement, oracle.jdbc.@internal.OraclePreparedStatement, ScrollRsetStatement {
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public OraclePreparedStatement(OracleConnection param0, string param1, int param2, int param3)
-            : this(param0,param1,param2,param3,1003,1007) {
+        public OraclePreparedStatement(OracleConnection conn, string sql, int batchValue, int prefetch)
+            : this(conn,sql,batchValue,prefetch,1003,1007) {
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public OraclePreparedStatement(OracleConnection param0, string param1, int param2, int param3, int param4, int param5)
-            : base(param0,param2,param3,param4,param5) {
+        public OraclePreparedStatement(OracleConnection conn, string sql, int batchValue, int prefetch, int resultSetType, int resultSetConcurrency)
+            : base(conn,batchValue,prefetch,resultSetType,resultSetConcurrency) {
             this.check_bind_types = (bool)true;
             this.has_ref_cursors = (bool)false;
             this.m_batchStyle = (short)0;
@@ -27,19 +27,19 @@ namespace oracle.jdbc.driver
             this.need_to_parse = true;
             this.has_ref_cursors = (bool)false;
             this.prepare_for_new_result(true);
-            this.sql_query = param1;
-            this.m_originalSql = param1;
+            this.sql_query = sql;
+            this.m_originalSql = sql;
             this.clear_params = true;
             this.m_binds = null;
             this.m_scrollRsetTypeSolved = false;
             this.premature_batch_count = (short)0;
             // The input bind set is created before parseSqlKind. The stream-size limits below
             // depend on the server version reported by the connection.
-            this.binds_in = param0.db_access.createDBDataSet(param0,this,param2,(short)1);
+            this.binds_in = conn.db_access.createDBDataSet(conn,this,batchValue,(short)1);
             this.parseSqlKind();
             // Servers with version 8000 or higher accept larger inline values, so they get higher
             // thresholds for switching to streamed binds.
-            if (param0.db_access.getVersionNumber() >= 8000) {
+            if (conn.db_access.getVersionNumber() >= 8000) {
                 this.min_binary_stream_size = (int)2000;
                 this.min_ascii_stream_size = (int)4000;
             } else {
@@ -210,8 +210,8 @@ namespace oracle.jdbc.driver
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void closeWithKey(string param0) {
-            this.privateClose(param0);
+        public override void closeWithKey(string key) {
+            this.privateClose(key);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
@@ -281,7 +281,7 @@ namespace oracle.jdbc.driver
             base.close();
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private void privateClose(string param0) {
+        private void privateClose(string key) {
             if (!this.closed) {
                 // A pending JDBC-style batch is discarded on close rather than executed.
                 // Oracle-style pending rows are sent.
@@ -295,7 +295,7 @@ namespace oracle.jdbc.driver
                 // caching, and a non-null key means explicit caching. If the chosen kind is
                 // disabled, the statement really closes.
                 if (this.dbstmt != null && this.connection.isStatementCacheInitialized() && this.cacheState != OracleStatement.CLOSED && this.cacheState != OracleStatement.NON_CACHED) {
-                    if (param0 == null) {
+                    if (key == null) {
                         if (this.connection.getImplicitCachingEnabled()) {
                             this.connection.cacheImplicitStatement(this,this.sql_query,this.statementType,this.m_userRsetType);
                         } else {
@@ -303,7 +303,7 @@ namespace oracle.jdbc.driver
                             base.close();
                         }
                     } else if (this.connection.getExplicitCachingEnabled()) {
-                        this.connection.cacheExplicitStatement(this,param0);
+                        this.connection.cacheExplicitStatement(this,key);
                     } else {
                         this.cacheState = OracleStatement.CLOSED;
                         base.close();
@@ -313,37 +313,37 @@ namespace oracle.jdbc.driver
                 }
                 // Cleanup runs only for the implicit or uncached path. An explicitly cached
                 // statement keeps its bind state.
-                if (param0 == null) {
+                if (key == null) {
                     this.cleanup();
                 }
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setExecuteBatch(int param0) {
+        public virtual void setExecuteBatch(int batchValue) {
             // Oracle-style and JDBC-style batching are mutually exclusive for the life of the
             // statement. Once either style is chosen, the other is rejected.
             if (this.m_batchStyle == 2) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(90,"operation cannot be mixed with JDBC-2.0-style batching");
             }
             this.m_batchStyle = (short)1;
-            this.set_execute_batch(param0);
+            this.set_execute_batch(batchValue);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private void set_execute_batch(int param0) {
+        private void set_execute_batch(int batchValue) {
             // The batch size must be at least 1.
-            if (param0 <= 0) {
+            if (batchValue <= 0) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(42);
             }
             // Changing the batch size sends any rows already queued under the old size. This
             // happens before the bind set is resized, so no row is lost or split.
-            if (param0 != this.batch) {
-                this.batch = (short)param0;
+            if (batchValue != this.batch) {
+                this.batch = (short)batchValue;
                 if (this.m_currentRank > (short)0) {
                     this.sendBatch();
                 }
-                this.binds_in.setBatchSize(param0);
+                this.binds_in.setBatchSize(batchValue);
                 this.need_to_parse = true;
             }
         }
@@ -353,19 +353,19 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineParameterTypeBytes(int param0, int param1, int param2) {
+        public virtual void defineParameterTypeBytes(int parameterIndex, int sqlType, int maxSize) {
             // The size must not be negative and the parameter index is 1-based. Each JDBC type
             // code is mapped to the driver's internal type before it is stored at index minus one.
             // Unsupported codes raise an error.
-            if (param2 < 0) {
+            if (maxSize < 0) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(53);
             }
-            if (param0 < 1) {
+            if (parameterIndex < 1) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(3);
             }
-            switch (param1) {
+            switch (sqlType) {
             case 1:
-                param1 = 96;
+                sqlType = 96;
                 break;
             case 2:
             case 3:
@@ -374,153 +374,153 @@ namespace oracle.jdbc.driver
             case 6:
             case 7:
             case 8:
-                param1 = 6;
+                sqlType = 6;
                 break;
             case 12:
-                param1 = 1;
+                sqlType = 1;
                 break;
             case 91:
             case 92:
-                param1 = 12;
+                sqlType = 12;
                 break;
             case 93:
-                param1 = 180;
+                sqlType = 180;
                 break;
             case 999:
-                param1 = 999;
+                sqlType = 999;
                 break;
             case -101:
-                param1 = 181;
+                sqlType = 181;
                 break;
             case -100:
-                param1 = 180;
+                sqlType = 180;
                 break;
             case -104:
-                param1 = 183;
+                sqlType = 183;
                 break;
             case -103:
-                param1 = 182;
+                sqlType = 182;
                 break;
             case -102:
-                param1 = 231;
+                sqlType = 231;
                 break;
             case -13:
-                param1 = 114;
+                sqlType = 114;
                 break;
             case -10:
-                param1 = 102;
+                sqlType = 102;
                 break;
             case -8:
-                param1 = 104;
+                sqlType = 104;
                 break;
             case -3:
             case -2:
-                param1 = 23;
+                sqlType = 23;
                 break;
             case -7:
             case -6:
             case -5:
-                param1 = 6;
+                sqlType = 6;
                 break;
             case 2004:
-                param1 = 113;
+                sqlType = 113;
                 break;
             case 2005:
-                param1 = 112;
+                sqlType = 112;
                 break;
             default:
                 oracle.jdbc.dbaccess.DBError.throwSqlException(23);
                 break;
             }
-            this.binds_in.setType(param0 - 1,param1,param2,(short)1);
+            this.binds_in.setType(parameterIndex - 1,sqlType,maxSize,(short)1);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineParameterTypeChars(int param0, int param1, int param2) {
+        public virtual void defineParameterTypeChars(int parameterIndex, int sqlType, int maxChars) {
             // For character types, the length in characters is scaled to bytes by the
             // character-set ratio. For example, 10 characters with a ratio of 3 reserve 30 bytes.
             // Other types pass their size unchanged.
-            int var4 = this.connection.db_access.getNlsRatio();
-            if (param1 == 1 || param1 == 12) {
-                this.defineParameterTypeBytes(param0,param1,param2 * var4);
+            int nlsRatio = this.connection.db_access.getNlsRatio();
+            if (sqlType == 1 || sqlType == 12) {
+                this.defineParameterTypeBytes(parameterIndex,sqlType,maxChars * nlsRatio);
             } else {
-                this.defineParameterTypeBytes(param0,param1,param2);
+                this.defineParameterTypeBytes(parameterIndex,sqlType,maxChars);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineParameterType(int param0, int param1, int param2) {
+        public virtual void defineParameterType(int parameterIndex, int sqlType, int maxSize) {
             // The size is scaled by the connection's data size factor before it is treated as
             // bytes.
-            this.defineParameterTypeBytes(param0,param1,param2 * (int)this.connection.dataSizeScale);
+            this.defineParameterTypeBytes(parameterIndex,sqlType,maxSize * (int)this.connection.dataSizeScale);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual ResultSetMetaData getMetaData() {
-            ResultSet var1 = this.getResultSet();
-            return var1 != null ? var1.getMetaData() : null;
+            ResultSet resultSet = this.getResultSet();
+            return resultSet != null ? resultSet.getMetaData() : null;
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
-        public virtual void setItem(int param0, int param1, sbyte[] param2) {
-            this.checkBindTypes(true,param0,param1);
-            bool var4 = this.binds_in.setBytesBindItem(param0,(int)this.m_currentRank,param1,param2);
+        public virtual void setItem(int index, int type, sbyte[] value) {
+            this.checkBindTypes(true,index,type);
+            bool changed = this.binds_in.setBytesBindItem(index,(int)this.m_currentRank,type,value);
             // Only the non-thin protocols need a re-parse when the bind item reports a change.
-            if (!StringImpl.equals(this.connection.getProtocolType(),"thin") && !StringImpl.equals(this.connection.getProtocolType(),"thin-server") && var4 == true) {
+            if (!StringImpl.equals(this.connection.getProtocolType(),"thin") && !StringImpl.equals(this.connection.getProtocolType(),"thin-server") && changed == true) {
                 this.need_to_parse = true;
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
-        public virtual void setItem(int param0, int param1, string param2) {
-            this.checkBindTypes(true,param0,param1);
-            bool var4 = this.binds_in.setBytesBindItem(param0,(int)this.m_currentRank,param1,param2);
-            if (!StringImpl.equals(this.connection.getProtocolType(),"thin") && !StringImpl.equals(this.connection.getProtocolType(),"thin-server") && var4 == true) {
+        public virtual void setItem(int index, int type, string value) {
+            this.checkBindTypes(true,index,type);
+            bool changed = this.binds_in.setBytesBindItem(index,(int)this.m_currentRank,type,value);
+            if (!StringImpl.equals(this.connection.getProtocolType(),"thin") && !StringImpl.equals(this.connection.getProtocolType(),"thin-server") && changed == true) {
                 this.need_to_parse = true;
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
-        public virtual void setStreamItem(int param0, int param1, java.io.InputStream param2, int param3) {
-            if (param3 < 0) {
+        public virtual void setStreamItem(int index, int type, java.io.InputStream stream, int length) {
+            if (length < 0) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(43);
             }
-            this.checkBindTypes((bool)true,param0,param1);
-            this.binds_in.setStreamBindItem(param0,(int)this.m_currentRank,param1,param2,param3);
+            this.checkBindTypes((bool)true,index,type);
+            this.binds_in.setStreamBindItem(index,(int)this.m_currentRank,type,stream,length);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setNull(int param0, int param1, string param2) {
+        public virtual void setNull(int parameterIndex, int sqlType, string typeName) {
             // Object, array, opaque and ref types need a type name to build a descriptor for the
             // null. All other types use the plain setNull.
-            if (param1 != 2002 && param1 != 2008 && param1 != 2003 && param1 != 2007 && param1 != 2006) {
-                this.setNull(param0,param1);
+            if (sqlType != 2002 && sqlType != 2008 && sqlType != 2003 && sqlType != 2007 && sqlType != 2006) {
+                this.setNull(parameterIndex,sqlType);
             } else {
-                int var4 = ((OracleStatement)this).get_internal_type(param1);
-                OracleType var5 = null;
-                int var6 = param0 - 1;
+                int internalType = ((OracleStatement)this).get_internal_type(sqlType);
+                OracleType otype = null;
+                int index = parameterIndex - 1;
                 // The flag is set only while the null is being bound and is cleared afterwards. An
                 // exception from the checks leaves it set.
                 this.columnSetNull = true;
-                this.checkBindTypes(true,var6,var4);
+                this.checkBindTypes(true,index,internalType);
 
                 oracle.sql.StructDescriptor descriptor;
-                switch (param1) {
+                switch (sqlType) {
                 case 2002:
                 case 2008:
                 case 2006:
-                    descriptor = oracle.sql.StructDescriptor.createDescriptor(param2,this.connection);
-                    var5 = descriptor.getOracleTypeADT();
+                    descriptor = oracle.sql.StructDescriptor.createDescriptor(typeName,this.connection);
+                    otype = descriptor.getOracleTypeADT();
                     break;
                 case 2003:
-                    oracle.sql.ArrayDescriptor arrayDescriptor = oracle.sql.ArrayDescriptor.createDescriptor(param2,this.connection);
-                    var5 = arrayDescriptor.getOracleTypeCOLLECTION();
+                    oracle.sql.ArrayDescriptor arrayDescriptor = oracle.sql.ArrayDescriptor.createDescriptor(typeName,this.connection);
+                    otype = arrayDescriptor.getOracleTypeCOLLECTION();
                     break;
                 case 2007:
-                    oracle.sql.OpaqueDescriptor opaqueDescriptor = oracle.sql.OpaqueDescriptor.createDescriptor(param2,this.connection);
-                    var5 = opaqueDescriptor.getPickler();
+                    oracle.sql.OpaqueDescriptor opaqueDescriptor = oracle.sql.OpaqueDescriptor.createDescriptor(typeName,this.connection);
+                    otype = opaqueDescriptor.getPickler();
                     break;
                 default:
                     oracle.jdbc.dbaccess.DBError.throwSqlException(1);
                     break;
                 }
-                if (this.binds_in.setNullADTBindItem(var6,(int)this.m_currentRank,var4,var5)) {
+                if (this.binds_in.setNullADTBindItem(index,(int)this.m_currentRank,internalType,otype)) {
                     this.need_to_parse = true;
                 }
                 this.columnSetNull = false;
@@ -528,182 +528,182 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setNull(int param0, int param1) {
+        public virtual void setNull(int parameterIndex, int sqlType) {
             // The plain setNull refuses the named types, because they need a type name.
-            if (param1 == 2002 || param1 == 2008 || param1 == 2003 || param1 == 2007 || param1 == 2006) {
-                int var3 = 4;
-                java.lang.StringBuffer var4 = new java.lang.StringBuffer("sqlType=");
-                oracle.jdbc.dbaccess.DBError.throwSqlException(var3,var4.append(param1).ToString());
+            if (sqlType == 2002 || sqlType == 2008 || sqlType == 2003 || sqlType == 2007 || sqlType == 2006) {
+                int errorCode = 4;
+                java.lang.StringBuffer message = new java.lang.StringBuffer("sqlType=");
+                oracle.jdbc.dbaccess.DBError.throwSqlException(errorCode,message.append(sqlType).ToString());
             }
-            int var2 = param0 - 1;
-            int var3x = ((OracleStatement)this).get_internal_type(param1);
+            int index = parameterIndex - 1;
+            int internalType = ((OracleStatement)this).get_internal_type(sqlType);
             this.columnSetNull = true;
-            this.checkBindTypes(true,var2,var3x);
+            this.checkBindTypes(true,index,internalType);
             // Two internal types are replaced by their non-stream counterparts when a null is
             // bound, since a null carries no stream.
-            switch (var3x) {
+            switch (internalType) {
             case 8:
-                var3x = 1;
+                internalType = 1;
                 break;
             case 24:
-                var3x = 23;
+                internalType = 23;
                 break;
             }
-            this.binds_in.setNullBindItem(var2,(int)this.m_currentRank,var3x);
+            this.binds_in.setNullBindItem(index,(int)this.m_currentRank,internalType);
             this.columnSetNull = false;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBoolean(int param0, bool param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setBoolean(int parameterIndex, bool x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setByte(int param0, sbyte param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setByte(int parameterIndex, sbyte x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setShort(int param0, short param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setShort(int parameterIndex, short x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setInt(int param0, int param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setInt(int parameterIndex, int x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setLong(int param0, long param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setLong(int parameterIndex, long x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setFloat(int param0, float param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setFloat(int parameterIndex, float x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setDouble(int param0, double param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = oracle.sql.NUMBER.toBytes(param1);
-            this.setItem(var3,6,var4);
+        public virtual void setDouble(int parameterIndex, double x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = oracle.sql.NUMBER.toBytes(x);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBigDecimal(int param0, BigDecimal param1) {
-            int var3 = param0 - 1;
+        public virtual void setBigDecimal(int parameterIndex, BigDecimal x) {
+            int index = parameterIndex - 1;
 
-            sbyte[] var4 = (sbyte[])(param1 != null ? oracle.sql.NUMBER.toBytes(param1) : null);
+            sbyte[] bytes = (sbyte[])(x != null ? oracle.sql.NUMBER.toBytes(x) : null);
 
-            this.setItem(var3,6,var4);
+            this.setItem(index,6,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setString(int param0, string param1) {
-            int var3 = param0 - 1;
+        public virtual void setString(int parameterIndex, string x) {
+            int index = parameterIndex - 1;
             // The thin protocol binds the Java string and converts it later. Other protocols
             // convert it here, using the national character set when the form of use is 2.
-            bool var4 = StringImpl.equals(this.connection.getProtocolType(),"thin");
-            bool var5 = false;
+            bool isThin = StringImpl.equals(this.connection.getProtocolType(),"thin");
+            bool isNChar = false;
             if (this.binds_in != null) {
-                var5 = this.binds_in.getFormOfUse(param0 - 1) == 2;
+                isNChar = this.binds_in.getFormOfUse(parameterIndex - 1) == 2;
             }
 
-            if (var4) {
-                this.setItem(var3,1,param1);
+            if (isThin) {
+                this.setItem(index,1,x);
             } else {
-                sbyte[] var7;
-                if (var5) {
-                    var7 = this.connection.conversion.StringToNCharBytes(param1);
+                sbyte[] bytes;
+                if (isNChar) {
+                    bytes = this.connection.conversion.StringToNCharBytes(x);
                 } else {
-                    var7 = this.connection.conversion.StringToCharBytes(param1);
+                    bytes = this.connection.conversion.StringToCharBytes(x);
                 }
 
-                this.setItem(var3,1,var7);
+                this.setItem(index,1,bytes);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setFixedCHAR(int param0, string param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = this.connection.conversion.StringToCharBytes(param1);
-            this.setItem(var3,999,var4);
+        public virtual void setFixedCHAR(int parameterIndex, string x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = this.connection.conversion.StringToCharBytes(x);
+            this.setItem(index,999,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")][Obsolete]
-        public virtual void setCursor(int param0, ResultSet param1) {
+        public virtual void setCursor(int parameterIndex, ResultSet x) {
             throw oracle.jdbc.dbaccess.DBError.newSqlException(23);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setROWID(int param0, oracle.sql.ROWID param1) {
-            int var3 = param0 - 1;
-            oracle.sql.ROWID var4 = param1;
+        public virtual void setROWID(int parameterIndex, oracle.sql.ROWID x) {
+            int index = parameterIndex - 1;
+            oracle.sql.ROWID var4 = x;
             if (var4 == null) {
-                this.setItem(var3,104,(sbyte[])null);
+                this.setItem(index,104,(sbyte[])null);
             } else {
-                this.setItem(var3,104,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,104,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setArray(int param0, oracle.jdbc2.Array param1) {
-            this.setARRAY(param0,(oracle.sql.ARRAY)(object)param1);
+        public virtual void setArray(int parameterIndex, oracle.jdbc2.Array x) {
+            this.setARRAY(parameterIndex,(oracle.sql.ARRAY)(object)x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setARRAY(int param0, oracle.sql.ARRAY param1) {
-            if (param1 == null) {
+        public virtual void setARRAY(int parameterIndex, oracle.sql.ARRAY x) {
+            if (x == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68);
             }
-            if (param1.getDescriptor() == null) {
+            if (x.getDescriptor() == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(61);
             }
-            int var3 = param0 - 1;
-            this.checkBindTypes((bool)true,var3,109);
-            sbyte[] var4 = param1.toBytes();
-            if (this.binds_in.setADTBindItem(var3,(int)this.m_currentRank,109,var4,(OracleType)param1.getDescriptor().getOracleTypeCOLLECTION())) {
+            int index = parameterIndex - 1;
+            this.checkBindTypes((bool)true,index,109);
+            sbyte[] bytes = x.toBytes();
+            if (this.binds_in.setADTBindItem(index,(int)this.m_currentRank,109,bytes,(OracleType)x.getDescriptor().getOracleTypeCOLLECTION())) {
                 this.need_to_parse = true;
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setOPAQUE(int param0, oracle.sql.OPAQUE param1) {
-            int var3 = param0 - 1;
-            if (param1 == null) {
+        public virtual void setOPAQUE(int parameterIndex, oracle.sql.OPAQUE x) {
+            int index = parameterIndex - 1;
+            if (x == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68);
             }
-            if (param1.getDescriptor() == null) {
+            if (x.getDescriptor() == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(61);
             }
-            this.checkBindTypes((bool)true,var3,109);
-            sbyte[] var4 = param1.toBytes();
-            if (this.binds_in.setADTBindItem(var3,(int)this.m_currentRank,109,var4,(OracleType)(oracle.jdbc.oracore.OracleTypeOPAQUE)param1.getDescriptor().getPickler())) {
+            this.checkBindTypes((bool)true,index,109);
+            sbyte[] bytes = x.toBytes();
+            if (this.binds_in.setADTBindItem(index,(int)this.m_currentRank,109,bytes,(OracleType)(oracle.jdbc.oracore.OracleTypeOPAQUE)x.getDescriptor().getPickler())) {
                 this.need_to_parse = true;
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setStructDescriptor(int param0, oracle.sql.StructDescriptor param1) {
-            int var3 = param0 - 1;
-            if (param1 == null) {
+        public virtual void setStructDescriptor(int parameterIndex, oracle.sql.StructDescriptor descriptor) {
+            int index = parameterIndex - 1;
+            if (descriptor == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68);
             }
-            this.checkBindTypes((bool)true,var3,109);
-                this.binds_in.setADTBindType(var3,(int)this.m_currentRank,109,(OracleType)param1.getOracleTypeADT());
+            this.checkBindTypes((bool)true,index,109);
+                this.binds_in.setADTBindType(index,(int)this.m_currentRank,109,(OracleType)descriptor.getOracleTypeADT());
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -712,662 +712,662 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setSTRUCT(int param0, oracle.sql.STRUCT param1) {
-            int var3 = param0 - 1;
-            if (param1 == null) {
+        public virtual void setSTRUCT(int parameterIndex, oracle.sql.STRUCT x) {
+            int index = parameterIndex - 1;
+            if (x == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68);
             }
-            oracle.sql.StructDescriptor var4 = param1.getDescriptor();
-            if (var4 == null) {
+            oracle.sql.StructDescriptor descriptor = x.getDescriptor();
+            if (descriptor == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(61);
             }
-            this.checkBindObjectTypes((bool)true,var3,109,var4);
-            sbyte[] var5 = param1.toBytes();
-            if (this.binds_in.setADTBindItem(var3,(int)this.m_currentRank,109,var5,(OracleType)var4.getOracleTypeADT())) {
+            this.checkBindObjectTypes((bool)true,index,109,descriptor);
+            sbyte[] bytes = x.toBytes();
+            if (this.binds_in.setADTBindItem(index,(int)this.m_currentRank,109,bytes,(OracleType)descriptor.getOracleTypeADT())) {
                 this.need_to_parse = true;
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setRAW(int param0, oracle.sql.RAW param1) {
-            int var3 = param0 - 1;
-            oracle.sql.RAW var4 = param1;
+        public virtual void setRAW(int parameterIndex, oracle.sql.RAW x) {
+            int index = parameterIndex - 1;
+            oracle.sql.RAW var4 = x;
             if (var4 == null) {
-                this.setItem(var3,23,(sbyte[])null);
+                this.setItem(index,23,(sbyte[])null);
             } else {
-                this.setItem(var3,23,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,23,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setCHAR(int param0, oracle.sql.CHAR param1) {
-            oracle.sql.CHAR var2 = param1;
-            if (var2 != null) {
-                int var4 = (short)var2.getCharacterSet().getOracleId();
-                Object var5;
-                if (this.binds_in != null && this.binds_in.getFormOfUse(param0 - 1) == 2) {
-                    var5 = this.connection.conversion.getAccessNCharSetObj();
+        public virtual void setCHAR(int parameterIndex, oracle.sql.CHAR x) {
+            oracle.sql.CHAR value = x;
+            if (value != null) {
+                int charSetId = (short)value.getCharacterSet().getOracleId();
+                Object charSet;
+                if (this.binds_in != null && this.binds_in.getFormOfUse(parameterIndex - 1) == 2) {
+                    charSet = this.connection.conversion.getAccessNCharSetObj();
                 } else {
-                    var5 = this.connection.conversion.getAccessCharSetObj();
+                    charSet = this.connection.conversion.getAccessCharSetObj();
                 }
                 // A CHAR in a different character set from the one the bind uses is converted to
                 // that set first. The set is the national one when the form of use is 2.
-                if (var5 != null && var4 != ((oracle.sql.CharacterSet)var5).getOracleId()) {
-                    sbyte[] var6 = ((oracle.sql.Datum)var2).getBytes();
-                    oracle.sql.CHAR var7 = new oracle.sql.CHAR(((oracle.sql.CharacterSet)var5).convert(param1.getCharacterSet(),var6,0,var6.Length),(oracle.sql.CharacterSet)var5);
-                    var2 = var7;
+                if (charSet != null && charSetId != ((oracle.sql.CharacterSet)charSet).getOracleId()) {
+                    sbyte[] bytes = ((oracle.sql.Datum)value).getBytes();
+                    oracle.sql.CHAR converted = new oracle.sql.CHAR(((oracle.sql.CharacterSet)charSet).convert(x.getCharacterSet(),bytes,0,bytes.Length),(oracle.sql.CharacterSet)charSet);
+                    value = converted;
                 }
             }
-            int var3 = param0 - 1;
-            oracle.sql.CHAR var8 = var2;
+            int index = parameterIndex - 1;
+            oracle.sql.CHAR var8 = value;
             if (var8 == null) {
-                this.setItem(var3,1,(sbyte[])null);
+                this.setItem(index,1,(sbyte[])null);
             } else {
-                this.setItem(var3,1,((oracle.sql.Datum)var8).getBytes());
+                this.setItem(index,1,((oracle.sql.Datum)var8).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setDATE(int param0, oracle.sql.DATE param1) {
-            int var3 = param0 - 1;
-            oracle.sql.DATE var4 = param1;
+        public virtual void setDATE(int parameterIndex, oracle.sql.DATE x) {
+            int index = parameterIndex - 1;
+            oracle.sql.DATE var4 = x;
             if (var4 == null) {
-                this.setItem(var3,12,(sbyte[])null);
+                this.setItem(index,12,(sbyte[])null);
             } else {
-                this.setItem(var3,12,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,12,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setNUMBER(int param0, oracle.sql.NUMBER param1) {
-            int var3 = param0 - 1;
-            oracle.sql.NUMBER var4 = param1;
+        public virtual void setNUMBER(int parameterIndex, oracle.sql.NUMBER x) {
+            int index = parameterIndex - 1;
+            oracle.sql.NUMBER var4 = x;
             if (var4 == null) {
-                this.setItem(var3,6,(sbyte[])null);
+                this.setItem(index,6,(sbyte[])null);
             } else {
-                this.setItem(var3,6,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,6,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private void setDatum(int param0, int param1, oracle.sql.Datum param2) {
-            if (param2 == null) {
-                this.setItem(param0,param1,(sbyte[])null);
+        private void setDatum(int index, int type, oracle.sql.Datum datum) {
+            if (datum == null) {
+                this.setItem(index,type,(sbyte[])null);
             } else {
-                this.setItem(param0,param1,param2.getBytes());
+                this.setItem(index,type,datum.getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBLOB(int param0, oracle.sql.BLOB param1) {
-            int var3 = param0 - 1;
-            oracle.sql.BLOB var4 = param1;
+        public virtual void setBLOB(int parameterIndex, oracle.sql.BLOB x) {
+            int index = parameterIndex - 1;
+            oracle.sql.BLOB var4 = x;
             if (var4 == null) {
-                this.setItem(var3,113,(sbyte[])null);
+                this.setItem(index,113,(sbyte[])null);
             } else {
-                this.setItem(var3,113,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,113,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBlob(int param0, oracle.jdbc2.Blob param1) {
-            this.setBLOB(param0,(oracle.sql.BLOB)(object)param1);
+        public virtual void setBlob(int parameterIndex, oracle.jdbc2.Blob x) {
+            this.setBLOB(parameterIndex,(oracle.sql.BLOB)(object)x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setCLOB(int param0, oracle.sql.CLOB param1) {
-            int var3 = param0 - 1;
-            oracle.sql.CLOB var4 = param1;
+        public virtual void setCLOB(int parameterIndex, oracle.sql.CLOB x) {
+            int index = parameterIndex - 1;
+            oracle.sql.CLOB var4 = x;
             if (var4 == null) {
-                this.setItem(var3,112,(sbyte[])null);
+                this.setItem(index,112,(sbyte[])null);
             } else {
-                this.setItem(var3,112,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,112,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setClob(int param0, oracle.jdbc2.Clob param1) {
-            this.setCLOB(param0,(oracle.sql.CLOB)(object)param1);
+        public virtual void setClob(int parameterIndex, oracle.jdbc2.Clob x) {
+            this.setCLOB(parameterIndex,(oracle.sql.CLOB)(object)x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBFILE(int param0, oracle.sql.BFILE param1) {
-            int var3 = param0 - 1;
-            oracle.sql.BFILE var4 = param1;
+        public virtual void setBFILE(int parameterIndex, oracle.sql.BFILE x) {
+            int index = parameterIndex - 1;
+            oracle.sql.BFILE var4 = x;
             if (var4 == null) {
-                this.setItem(var3,114,(sbyte[])null);
+                this.setItem(index,114,(sbyte[])null);
             } else {
-                this.setItem(var3,114,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,114,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBfile(int param0, oracle.sql.BFILE param1) {
-            this.setBFILE(param0,param1);
+        public virtual void setBfile(int parameterIndex, oracle.sql.BFILE x) {
+            this.setBFILE(parameterIndex,x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBytes(int param0, sbyte[] param1) {
-            int var3 = param0 - 1;
-            if (param1 != null) {
+        public virtual void setBytes(int parameterIndex, sbyte[] x) {
+            int index = parameterIndex - 1;
+            if (x != null) {
                 // The bytes are copied so that later changes to the caller's array do not alter
                 // the bound value.
-                sbyte[] var4 = new sbyte[param1.Length];
-                System.Buffer.BlockCopy(param1,0,var4,0,param1.Length);
-                this.setItem(var3,23,var4);
+                sbyte[] copy = new sbyte[x.Length];
+                System.Buffer.BlockCopy(x,0,copy,0,x.Length);
+                this.setItem(index,23,copy);
             } else {
-                this.setItem(var3,23,(sbyte[])null);
+                this.setItem(index,23,(sbyte[])null);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setInternalBytes(int param0, sbyte[] param1, int param2) {
-            int var4 = param0 - 1;
-            this.setItem(var4,param2,param1);
+        public virtual void setInternalBytes(int parameterIndex, sbyte[] x, int type) {
+            int index = parameterIndex - 1;
+            this.setItem(index,type,x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setDate(int param0, java.sql.Date param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = this.connection.conversion.DateToDateBytes(param1);
-            this.setItem(var3,12,var4);
+        public virtual void setDate(int parameterIndex, java.sql.Date x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = this.connection.conversion.DateToDateBytes(x);
+            this.setItem(index,12,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTime(int param0, java.sql.Time param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4 = this.connection.conversion.TimeToDateBytes(param1);
-            this.setItem(var3,12,var4);
+        public virtual void setTime(int parameterIndex, java.sql.Time x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes = this.connection.conversion.TimeToDateBytes(x);
+            this.setItem(index,12,bytes);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTimestamp(int param0, java.sql.Timestamp param1) {
-            int var3 = param0 - 1;
-            sbyte[] var4;
+        public virtual void setTimestamp(int parameterIndex, java.sql.Timestamp x) {
+            int index = parameterIndex - 1;
+            sbyte[] bytes;
             // In v8-compatible mode a Timestamp is bound as a DATE, which has no fractional
             // seconds. Otherwise it is bound as a TIMESTAMP.
             if (((OracleConnection)this.connection).m_v8compatible) {
-                var4 = oracle.sql.DATE.toBytes(param1);
-                this.setItem(var3,12,var4);
+                bytes = oracle.sql.DATE.toBytes(x);
+                this.setItem(index,12,bytes);
             } else {
-                var4 = oracle.sql.TIMESTAMP.toBytes(param1);
-                this.setItem(var3,180,var4);
+                bytes = oracle.sql.TIMESTAMP.toBytes(x);
+                this.setItem(index,180,bytes);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setINTERVALYM(int param0, oracle.sql.INTERVALYM param1) {
-            int var3 = param0 - 1;
-            oracle.sql.INTERVALYM var4 = param1;
+        public virtual void setINTERVALYM(int parameterIndex, oracle.sql.INTERVALYM x) {
+            int index = parameterIndex - 1;
+            oracle.sql.INTERVALYM var4 = x;
             if (var4 == null) {
-                this.setItem(var3,182,(sbyte[])null);
+                this.setItem(index,182,(sbyte[])null);
             } else {
-                this.setItem(var3,182,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,182,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTIMESTAMP(int param0, oracle.sql.TIMESTAMP param1) {
-            int var3 = param0 - 1;
-            oracle.sql.TIMESTAMP var4 = param1;
+        public virtual void setTIMESTAMP(int parameterIndex, oracle.sql.TIMESTAMP x) {
+            int index = parameterIndex - 1;
+            oracle.sql.TIMESTAMP var4 = x;
             if (var4 == null) {
-                this.setItem(var3,180,(sbyte[])null);
+                this.setItem(index,180,(sbyte[])null);
             } else {
-                this.setItem(var3,180,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,180,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTIMESTAMPTZ(int param0, oracle.sql.TIMESTAMPTZ param1) {
-            int var3 = param0 - 1;
-            oracle.sql.TIMESTAMPTZ var4 = param1;
+        public virtual void setTIMESTAMPTZ(int parameterIndex, oracle.sql.TIMESTAMPTZ x) {
+            int index = parameterIndex - 1;
+            oracle.sql.TIMESTAMPTZ var4 = x;
             if (var4 == null) {
-                this.setItem(var3,181,(sbyte[])null);
+                this.setItem(index,181,(sbyte[])null);
             } else {
-                this.setItem(var3,181,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,181,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTIMESTAMPLTZ(int param0, oracle.sql.TIMESTAMPLTZ param1) {
+        public virtual void setTIMESTAMPLTZ(int parameterIndex, oracle.sql.TIMESTAMPLTZ x) {
             // Local-time-zone timestamps require a session time zone on the connection.
             if (this.connection.getSessionTimeZone() == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(105);
             }
-            int var3 = param0 - 1;
-            oracle.sql.TIMESTAMPLTZ var4 = param1;
+            int index = parameterIndex - 1;
+            oracle.sql.TIMESTAMPLTZ var4 = x;
             if (var4 == null) {
-                this.setItem(var3,231,(sbyte[])null);
+                this.setItem(index,231,(sbyte[])null);
             } else {
-                this.setItem(var3,231,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,231,((oracle.sql.Datum)var4).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setAsciiStream(int param0, java.io.InputStream param1, int param2) {
+        public virtual void setAsciiStream(int parameterIndex, java.io.InputStream stream, int length) {
             // Streams cannot be batched, so the batch size is forced to 1 first. This sends any
             // pending Oracle-style rows.
             this.set_execute_batch(1);
-            if (param1 != null) {
-                int var5 = param0 - 1;
-                int var6 = this.connection.db_access.getMinAsciiStreamSize(this.connection,this.min_ascii_stream_size);
+            if (stream != null) {
+                int index = parameterIndex - 1;
+                int minSize = this.connection.db_access.getMinAsciiStreamSize(this.connection,this.min_ascii_stream_size);
                 // Short streams, kind 1 statements and non-regular result sets read the whole
                 // stream into memory and bind it as a plain value. Longer streams are bound as a
                 // stream of the declared length.
-                if (this.sql_kind == 1 || param2 <= var6 || !((OracleStatement) this).isRegularResultSet()) {
+                if (this.sql_kind == 1 || length <= minSize || !((OracleStatement) this).isRegularResultSet()) {
                     try {
-                        int count = (int)param2;
+                        int count = (int)length;
                         // A negative length raises NegativeArraySizeException before any
                         // allocation. That exception is not an IOException, so the catch below
                         // does not turn it into an SQLException.
-                        if (param2 <= -1) {
+                        if (length <= -1) {
                             throw new java.lang.NegativeArraySizeException();
                         }
-                        sbyte[] var4 = new sbyte[count];
+                        sbyte[] buffer = new sbyte[count];
                         // Reads repeat until the declared length is filled or the stream ends.
-                        for (int n = 0, r = 0; n < param2 && (r = param1.read(var4,n,param2 - n)) != -1; n += r) { }
-                        sbyte[] var7 = this.connection.conversion.asciiBytesToCHARBytes(var4);
-                        this.setItem(var5,1,var7);
-                    } catch (java.io.IOException var8) {
-                        oracle.jdbc.dbaccess.DBError.throwSqlException(var8);
+                        for (int n = 0, r = 0; n < length && (r = stream.read(buffer,n,length - n)) != -1; n += r) { }
+                        sbyte[] charBytes = this.connection.conversion.asciiBytesToCHARBytes(buffer);
+                        this.setItem(index,1,charBytes);
+                    } catch (java.io.IOException e) {
+                        oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
                     return;
                 }
 
-                java.io.InputStream var9 = this.connection.conversion.ConvertStream(param1,5,param2);
-                this.setStreamItem(var5,8,var9,param2);
+                java.io.InputStream convertedStream = this.connection.conversion.ConvertStream(stream,5,length);
+                this.setStreamItem(index,8,convertedStream,length);
             } else {
-                this.setString(param0,(string)null);
+                this.setString(parameterIndex,(string)null);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setBinaryStream(int param0, java.io.InputStream param1, int param2) {
+        public virtual void setBinaryStream(int parameterIndex, java.io.InputStream stream, int length) {
             this.set_execute_batch(1);
-            if (param1 != null) {
-                int var5 = param0 - 1;
-                if (this.sql_kind == 1 || param2 <= this.min_binary_stream_size || !((OracleStatement) this).isRegularResultSet()) {
+            if (stream != null) {
+                int index = parameterIndex - 1;
+                if (this.sql_kind == 1 || length <= this.min_binary_stream_size || !((OracleStatement) this).isRegularResultSet()) {
                     try {
-                        int count = (int)param2;
-                        if (param2 <= -1) {
+                        int count = (int)length;
+                        if (length <= -1) {
                             throw new java.lang.NegativeArraySizeException();
                         }
-                        sbyte[] var4 = new sbyte[count];
-                        for (int n = 0, r = 0; n < param2 && (r = param1.read(var4,n,param2 - n)) != -1; n += r) { }
-                        this.setItem(var5,23,var4);
-                    } catch (java.io.IOException var6) {
-                        oracle.jdbc.dbaccess.DBError.throwSqlException(var6);
+                        sbyte[] buffer = new sbyte[count];
+                        for (int n = 0, r = 0; n < length && (r = stream.read(buffer,n,length - n)) != -1; n += r) { }
+                        this.setItem(index,23,buffer);
+                    } catch (java.io.IOException e) {
+                        oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
                     return;
                 }
 
-                this.setStreamItem(var5,24,param1,param2);
+                this.setStreamItem(index,24,stream,length);
             } else {
-                this.setBytes(param0,(sbyte[])null);
+                this.setBytes(parameterIndex,(sbyte[])null);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")][Obsolete]
-        public virtual void setUnicodeStream(int param0, java.io.InputStream param1, int param2) {
+        public virtual void setUnicodeStream(int parameterIndex, java.io.InputStream stream, int length) {
             this.set_execute_batch(1);
 
-            if (param1 != null) {
-                int var5 = param0 - 1;
-                java.io.InputStream var6 = this.connection.conversion.ConvertStream(param1,4,param2);
+            if (stream != null) {
+                int index = parameterIndex - 1;
+                java.io.InputStream convertedStream = this.connection.conversion.ConvertStream(stream,4,length);
                 // The threshold is expressed in characters. For example, with an ascii minimum of
                 // 4000, a ratio of 1 and a max char size of 2, the threshold is 2*(4000/1)/2 =
                 // 4000. Integer division truncates at each step.
-                int var7 = 2 * (this.min_ascii_stream_size / (int)this.connection.db_access.getC2SNlsRatio()) / this.connection.conversion.getMaxCharbyteSize();
-                if (this.sql_kind == 1 || param2 <= var7 || !((OracleStatement) this).isRegularResultSet()) {
+                int threshold = 2 * (this.min_ascii_stream_size / (int)this.connection.db_access.getC2SNlsRatio()) / this.connection.conversion.getMaxCharbyteSize();
+                if (this.sql_kind == 1 || length <= threshold || !((OracleStatement) this).isRegularResultSet()) {
                     try {
-                        ByteArrayOutputStream var8 = new ByteArrayOutputStream(1024);
-                        ByteArrayOutputStream var9 = var8;
+                        ByteArrayOutputStream bytesOut = new ByteArrayOutputStream(1024);
+                        ByteArrayOutputStream var9 = bytesOut;
                         int count = (int)1024;
-                        sbyte[] var4 = new sbyte[count];
+                        sbyte[] buffer = new sbyte[count];
                         int byteRead;
-                        while ((byteRead = var6.read(var4)) != -1) {
-                            var9.write(var4,0,byteRead);
+                        while ((byteRead = convertedStream.read(buffer)) != -1) {
+                            var9.write(buffer,0,byteRead);
                         }
 
-                        this.setItem(var5,1,var8.toByteArray());
+                        this.setItem(index,1,bytesOut.toByteArray());
                         var9.close();
-                    } catch (java.io.IOException var10) {
-                        oracle.jdbc.dbaccess.DBError.throwSqlException(var10);
+                    } catch (java.io.IOException e) {
+                        oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
                     return;
                 }
 
                 // The stream length is given in characters, so it is scaled to bytes by the
                 // maximum bytes per character.
-                this.setStreamItem(var5,8,var6,param2 * this.connection.conversion.getMaxCharbyteSize());
+                this.setStreamItem(index,8,convertedStream,length * this.connection.conversion.getMaxCharbyteSize());
             } else {
-                this.setString(param0,(string)null);
+                this.setString(parameterIndex,(string)null);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")][Obsolete]
-        public virtual void setCustomDatum(int param0, oracle.sql.CustomDatum param1) {
-            oracle.sql.Datum var3 = param1.toDatum(this.connection);
-            this.setOracleObject(param0,var3);
+        public virtual void setCustomDatum(int parameterIndex, oracle.sql.CustomDatum x) {
+            oracle.sql.Datum datum = x.toDatum(this.connection);
+            this.setOracleObject(parameterIndex,datum);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setORAData(int param0, oracle.sql.ORAData param1) {
-            oracle.sql.Datum var3 = param1.toDatum(this.connection);
-            this.setOracleObject(param0,var3);
+        public virtual void setORAData(int parameterIndex, oracle.sql.ORAData x) {
+            oracle.sql.Datum datum = x.toDatum(this.connection);
+            this.setOracleObject(parameterIndex,datum);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setObject(int param0, object param1, int param2, int param3) {
+        public virtual void setObject(int parameterIndex, object x, int targetSqlType, int scale) {
             // A null value for object, array, opaque or ref types still goes through its typed
             // setter, which raises its own error. A null for any other type binds an SQL null of
             // that type.
-            if (param1 == null && param2 != 2002 && param2 != 2008 && param2 != 2003 && param2 != 2007 && param2 != 2006) {
-                this.setNull(param0,param2);
+            if (x == null && targetSqlType != 2002 && targetSqlType != 2008 && targetSqlType != 2003 && targetSqlType != 2007 && targetSqlType != 2006) {
+                this.setNull(parameterIndex,targetSqlType);
             } else {
-                switch (param2) {
+                switch (targetSqlType) {
                 case -103:
-                    this.setINTERVALYM(param0,(oracle.sql.INTERVALYM)param1);
+                    this.setINTERVALYM(parameterIndex,(oracle.sql.INTERVALYM)x);
                     break;
                 case -102:
-                    this.setTIMESTAMPLTZ(param0,(oracle.sql.TIMESTAMPLTZ)param1);
+                    this.setTIMESTAMPLTZ(parameterIndex,(oracle.sql.TIMESTAMPLTZ)x);
                     break;
                 case -101:
-                    this.setTIMESTAMPTZ(param0,(oracle.sql.TIMESTAMPTZ)param1);
+                    this.setTIMESTAMPTZ(parameterIndex,(oracle.sql.TIMESTAMPTZ)x);
                     break;
                 case -100:
-                    this.setTIMESTAMP(param0,(oracle.sql.TIMESTAMP)param1);
+                    this.setTIMESTAMP(parameterIndex,(oracle.sql.TIMESTAMP)x);
                     break;
                 case -13:
-                    this.setBFILE(param0,(oracle.sql.BFILE)param1);
+                    this.setBFILE(parameterIndex,(oracle.sql.BFILE)x);
                     break;
                 case -8:
-                    this.setROWID(param0,(oracle.sql.ROWID)param1);
+                    this.setROWID(parameterIndex,(oracle.sql.ROWID)x);
                     break;
                 // The value is coerced into the JDBC type given by the code. Strings are parsed,
                 // and booleans become 1 or 0. A value of any other class is rejected with a
                 // conversion error.
                 case -7:
-                    if (param1 is java.lang.Boolean) {
-                        this.setByte(param0,(sbyte)(((java.lang.Boolean)param1).booleanValue() ? 1 : 0));
-                    } else if (param1 is string) {
-                        java.lang.Boolean var50 = new java.lang.Boolean((string)param1);
-                        this.setByte(param0,(sbyte)(var50.booleanValue() ? 1 : 0));
+                    if (x is java.lang.Boolean) {
+                        this.setByte(parameterIndex,(sbyte)(((java.lang.Boolean)x).booleanValue() ? 1 : 0));
+                    } else if (x is string) {
+                        java.lang.Boolean parsed = new java.lang.Boolean((string)x);
+                        this.setByte(parameterIndex,(sbyte)(parsed.booleanValue() ? 1 : 0));
                     } else {
-                        if (!(param1 is java.lang.Number)) {
+                        if (!(x is java.lang.Number)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
                         // Any number whose low byte is zero binds as 0. For example, 256 binds as
                         // 0 and 257 binds as 1.
-                        this.setInt(param0,((java.lang.Number)param1).byteValue() == (sbyte)0 ? 0 : 1);
+                        this.setInt(parameterIndex,((java.lang.Number)x).byteValue() == (sbyte)0 ? 0 : 1);
                     }
                     break;
                 case -6:
-                    if (param1 is java.lang.Number) {
-                        this.setByte(param0,((java.lang.Number)param1).byteValue());
-                    } else if (param1 is string) {
-                        this.setByte(param0,java.lang.Byte.parseByte((string)param1));
+                    if (x is java.lang.Number) {
+                        this.setByte(parameterIndex,((java.lang.Number)x).byteValue());
+                    } else if (x is string) {
+                        this.setByte(parameterIndex,java.lang.Byte.parseByte((string)x));
                     }
                     else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setByte(param0,(sbyte)(((java.lang.Boolean)param1).booleanValue() ? 1 : 0));
+                        this.setByte(parameterIndex,(sbyte)(((java.lang.Boolean)x).booleanValue() ? 1 : 0));
                     }
                     break;
                 case -5:
-                    if (param1 is java.lang.Number) {
-                        this.setLong(param0,((java.lang.Number)param1).longValue());
-                    } else if (param1 is string) {
-                        this.setLong(param0,java.lang.Long.parseLong((string)param1));
+                    if (x is java.lang.Number) {
+                        this.setLong(parameterIndex,((java.lang.Number)x).longValue());
+                    } else if (x is string) {
+                        this.setLong(parameterIndex,java.lang.Long.parseLong((string)x));
                     } else
                     {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setLong(param0,((java.lang.Boolean)param1).booleanValue() ? 1L : 0L);
+                        this.setLong(parameterIndex,((java.lang.Boolean)x).booleanValue() ? 1L : 0L);
                     }
                     break;
                 case -4:
                 case -3:
-                    this.setBytes(param0,(sbyte[])param1);
+                    this.setBytes(parameterIndex,(sbyte[])x);
                     break;
                 case -2:
-                    if (param1 is oracle.sql.RAW) {
-                        this.setRAW(param0,(oracle.sql.RAW)param1);
+                    if (x is oracle.sql.RAW) {
+                        this.setRAW(parameterIndex,(oracle.sql.RAW)x);
                     } else {
-                        this.setBytes(param0,(sbyte[])param1);
+                        this.setBytes(parameterIndex,(sbyte[])x);
                     }
                     break;
                 case -1:
                 case 12:
-                    if (param1 is string) {
-                        this.setString(param0,(string)param1);
-                    } else if (param1 is java.lang.Boolean) {
-                        this.setString(param0,StringImpl.valueOf(((java.lang.Boolean)param1).booleanValue() ? 1 : 0));
-                    } else if (param1 is java.lang.Integer) {
-                        this.setString(param0,StringImpl.valueOf((int)((java.lang.Integer)param1).intValue()));
-                    } else if (param1 is java.lang.Long) {
-                        this.setString(param0,StringImpl.valueOf((long)((java.lang.Long)param1).longValue()));
-                    } else if (param1 is java.lang.Float) {
-                        this.setString(param0,StringImpl.valueOf((float)((java.lang.Float)param1).floatValue()));
-                    } else if (param1 is java.lang.Double) {
-                        this.setString(param0,StringImpl.valueOf((double)((java.lang.Double)param1).doubleValue()));
-                    } else if (param1 is BigDecimal) {
-                        this.setString(param0,((BigDecimal)param1).ToString());
-                    } else if (param1 is java.sql.Date) {
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Date)param1).ToString()));
-                    } else if (param1 is java.sql.Time) {
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Time)param1).ToString()));
+                    if (x is string) {
+                        this.setString(parameterIndex,(string)x);
+                    } else if (x is java.lang.Boolean) {
+                        this.setString(parameterIndex,StringImpl.valueOf(((java.lang.Boolean)x).booleanValue() ? 1 : 0));
+                    } else if (x is java.lang.Integer) {
+                        this.setString(parameterIndex,StringImpl.valueOf((int)((java.lang.Integer)x).intValue()));
+                    } else if (x is java.lang.Long) {
+                        this.setString(parameterIndex,StringImpl.valueOf((long)((java.lang.Long)x).longValue()));
+                    } else if (x is java.lang.Float) {
+                        this.setString(parameterIndex,StringImpl.valueOf((float)((java.lang.Float)x).floatValue()));
+                    } else if (x is java.lang.Double) {
+                        this.setString(parameterIndex,StringImpl.valueOf((double)((java.lang.Double)x).doubleValue()));
+                    } else if (x is BigDecimal) {
+                        this.setString(parameterIndex,((BigDecimal)x).ToString());
+                    } else if (x is java.sql.Date) {
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Date)x).ToString()));
+                    } else if (x is java.sql.Time) {
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Time)x).ToString()));
                     } else {
-                        if (!(param1 is java.sql.Timestamp)) {
+                        if (!(x is java.sql.Timestamp)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Timestamp)param1).ToString()));
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Timestamp)x).ToString()));
                     }
                     break;
                 case 1:
-                    if (param1 is oracle.sql.CHAR) {
-                        this.setCHAR(param0,(oracle.sql.CHAR)param1);
-                    } else if (param1 is string) {
-                        this.setString(param0,(string)param1);
-                    } else if (param1 is java.lang.Boolean) {
-                        this.setString(param0,StringImpl.valueOf((int)(((java.lang.Boolean)param1).booleanValue() ? 1 : 0)));
-                    } else if (param1 is java.lang.Integer) {
-                        this.setString(param0,StringImpl.valueOf((int)((java.lang.Integer)param1).intValue()));
-                    } else if (param1 is java.lang.Long) {
-                        this.setString(param0,StringImpl.valueOf((long)((java.lang.Long)param1).longValue()));
-                    } else if (param1 is java.lang.Float) {
-                        this.setString(param0,StringImpl.valueOf((float)((java.lang.Float)param1).floatValue()));
-                    } else if (param1 is java.lang.Double) {
-                        this.setString(param0,StringImpl.valueOf((double)((java.lang.Double)param1).doubleValue()));
-                    } else if (param1 is BigDecimal) {
-                        this.setString(param0,((BigDecimal)param1).ToString());
-                    } else if (param1 is java.sql.Date) {
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Date)param1).ToString()));
-                    } else if (param1 is java.sql.Time) {
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Time)param1).ToString()));
+                    if (x is oracle.sql.CHAR) {
+                        this.setCHAR(parameterIndex,(oracle.sql.CHAR)x);
+                    } else if (x is string) {
+                        this.setString(parameterIndex,(string)x);
+                    } else if (x is java.lang.Boolean) {
+                        this.setString(parameterIndex,StringImpl.valueOf((int)(((java.lang.Boolean)x).booleanValue() ? 1 : 0)));
+                    } else if (x is java.lang.Integer) {
+                        this.setString(parameterIndex,StringImpl.valueOf((int)((java.lang.Integer)x).intValue()));
+                    } else if (x is java.lang.Long) {
+                        this.setString(parameterIndex,StringImpl.valueOf((long)((java.lang.Long)x).longValue()));
+                    } else if (x is java.lang.Float) {
+                        this.setString(parameterIndex,StringImpl.valueOf((float)((java.lang.Float)x).floatValue()));
+                    } else if (x is java.lang.Double) {
+                        this.setString(parameterIndex,StringImpl.valueOf((double)((java.lang.Double)x).doubleValue()));
+                    } else if (x is BigDecimal) {
+                        this.setString(parameterIndex,((BigDecimal)x).ToString());
+                    } else if (x is java.sql.Date) {
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Date)x).ToString()));
+                    } else if (x is java.sql.Time) {
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Time)x).ToString()));
                     } else {
-                        if (!(param1 is java.sql.Timestamp)) {
+                        if (!(x is java.sql.Timestamp)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setString(param0,StringImpl.valueOf((object)((java.sql.Timestamp)param1).ToString()));
+                        this.setString(parameterIndex,StringImpl.valueOf((object)((java.sql.Timestamp)x).ToString()));
                     }
                     break;
                 case 2:
-                    if (param1 is oracle.sql.NUMBER) {
-                        this.setNUMBER(param0,(oracle.sql.NUMBER)param1);
-                    } else if (param1 is java.lang.Integer) {
-                        this.setInt(param0,((java.lang.Integer)param1).intValue());
-                    } else if (param1 is java.lang.Long) {
-                        this.setLong(param0,((java.lang.Long)param1).longValue());
-                    } else if (param1 is java.lang.Float) {
-                        this.setFloat(param0,((java.lang.Float)param1).floatValue());
-                    } else if (param1 is java.lang.Double) {
-                        this.setDouble(param0,((java.lang.Double)param1).doubleValue());
-                    } else if (param1 is BigDecimal) {
-                        this.setBigDecimal(param0,(BigDecimal)param1);
-                    } else if (param1 is string) {
-                        this.setNUMBER(param0,new oracle.sql.NUMBER((string)param1,0));
+                    if (x is oracle.sql.NUMBER) {
+                        this.setNUMBER(parameterIndex,(oracle.sql.NUMBER)x);
+                    } else if (x is java.lang.Integer) {
+                        this.setInt(parameterIndex,((java.lang.Integer)x).intValue());
+                    } else if (x is java.lang.Long) {
+                        this.setLong(parameterIndex,((java.lang.Long)x).longValue());
+                    } else if (x is java.lang.Float) {
+                        this.setFloat(parameterIndex,((java.lang.Float)x).floatValue());
+                    } else if (x is java.lang.Double) {
+                        this.setDouble(parameterIndex,((java.lang.Double)x).doubleValue());
+                    } else if (x is BigDecimal) {
+                        this.setBigDecimal(parameterIndex,(BigDecimal)x);
+                    } else if (x is string) {
+                        this.setNUMBER(parameterIndex,new oracle.sql.NUMBER((string)x,0));
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setInt(param0,((java.lang.Boolean)param1).booleanValue() ? 1 : 0);
+                        this.setInt(parameterIndex,((java.lang.Boolean)x).booleanValue() ? 1 : 0);
                     }
                     break;
                 case 3:
-                    if (param1 is BigDecimal) {
-                        this.setBigDecimal(param0,(BigDecimal)param1);
-                    } else if (param1 is java.lang.Number) {
+                    if (x is BigDecimal) {
+                        this.setBigDecimal(parameterIndex,(BigDecimal)x);
+                    } else if (x is java.lang.Number) {
                         // Numbers other than BigDecimal go through double, so long values beyond
                         // 2^53 can lose precision.
-                        this.setBigDecimal(param0,new BigDecimal(((java.lang.Number)param1).doubleValue()));
-                    } else if (param1 is oracle.sql.NUMBER) {
-                        this.setBigDecimal(param0,((oracle.sql.NUMBER)param1).bigDecimalValue());
-                    } else if (param1 is string) {
-                        this.setBigDecimal(param0,new BigDecimal((string)param1));
+                        this.setBigDecimal(parameterIndex,new BigDecimal(((java.lang.Number)x).doubleValue()));
+                    } else if (x is oracle.sql.NUMBER) {
+                        this.setBigDecimal(parameterIndex,((oracle.sql.NUMBER)x).bigDecimalValue());
+                    } else if (x is string) {
+                        this.setBigDecimal(parameterIndex,new BigDecimal((string)x));
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setBigDecimal(param0,new BigDecimal(((java.lang.Boolean)param1).booleanValue() ? 1.0 : 0.0));
+                        this.setBigDecimal(parameterIndex,new BigDecimal(((java.lang.Boolean)x).booleanValue() ? 1.0 : 0.0));
                     }
                     break;
                 case 4:
-                    if (param1 is java.lang.Number) {
-                        this.setInt(param0,((java.lang.Number)param1).intValue());
-                    } else if (param1 is string) {
-                        this.setInt(param0,java.lang.Integer.parseInt((string)param1));
+                    if (x is java.lang.Number) {
+                        this.setInt(parameterIndex,((java.lang.Number)x).intValue());
+                    } else if (x is string) {
+                        this.setInt(parameterIndex,java.lang.Integer.parseInt((string)x));
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setInt(param0,((java.lang.Boolean)param1).booleanValue() ? 1 : 0);
+                        this.setInt(parameterIndex,((java.lang.Boolean)x).booleanValue() ? 1 : 0);
                     }
                     break;
                 case 5:
-                    if (param1 is java.lang.Number) {
-                        this.setShort(param0,((java.lang.Number)param1).shortValue());
-                    } else if (param1 is string) {
-                        this.setShort(param0,java.lang.Short.parseShort((string)param1));
+                    if (x is java.lang.Number) {
+                        this.setShort(parameterIndex,((java.lang.Number)x).shortValue());
+                    } else if (x is string) {
+                        this.setShort(parameterIndex,java.lang.Short.parseShort((string)x));
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setShort(param0,(short)(((java.lang.Boolean)param1).booleanValue() ? 1 : 0));
+                        this.setShort(parameterIndex,(short)(((java.lang.Boolean)x).booleanValue() ? 1 : 0));
                     }
                     break;
                 case 6:
                 case 8:
-                    if (param1 is java.lang.Number) {
-                        this.setDouble(param0,((java.lang.Number)param1).doubleValue());
-                    } else if (param1 is string) {
-                        this.setDouble(param0,java.lang.Double.valueOf((string)param1).doubleValue());
+                    if (x is java.lang.Number) {
+                        this.setDouble(parameterIndex,((java.lang.Number)x).doubleValue());
+                    } else if (x is string) {
+                        this.setDouble(parameterIndex,java.lang.Double.valueOf((string)x).doubleValue());
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setDouble(param0,((java.lang.Boolean)param1).booleanValue() ? 1.0 : 0.0);
+                        this.setDouble(parameterIndex,((java.lang.Boolean)x).booleanValue() ? 1.0 : 0.0);
                     }
                     break;
                 case 7:
-                    if (param1 is java.lang.Number) {
-                        this.setFloat(param0,((java.lang.Number)param1).floatValue());
-                    } else if (param1 is string) {
-                        this.setFloat(param0,java.lang.Float.valueOf((string)param1).floatValue());
+                    if (x is java.lang.Number) {
+                        this.setFloat(parameterIndex,((java.lang.Number)x).floatValue());
+                    } else if (x is string) {
+                        this.setFloat(parameterIndex,java.lang.Float.valueOf((string)x).floatValue());
                     } else {
-                        if (!(param1 is java.lang.Boolean)) {
+                        if (!(x is java.lang.Boolean)) {
                             oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                             break;
                         }
 
-                        this.setFloat(param0,((java.lang.Boolean)param1).booleanValue() ? 1.0F : 0.0F);
+                        this.setFloat(parameterIndex,((java.lang.Boolean)x).booleanValue() ? 1.0F : 0.0F);
                     }
                     break;
                 case 91:
-                    if (param1 is oracle.sql.DATE) {
-                        this.setDATE(param0,(oracle.sql.DATE)param1);
-                    } else if (param1 is java.sql.Date) {
-                        this.setDate(param0,(java.sql.Date)param1);
-                    } else if (param1 is java.sql.Timestamp) {
-                        this.setTimestamp(param0,(java.sql.Timestamp)param1);
-                    } else if (param1 is string) {
-                        this.setDate(param0,java.sql.Date.valueOf((string)param1));
+                    if (x is oracle.sql.DATE) {
+                        this.setDATE(parameterIndex,(oracle.sql.DATE)x);
+                    } else if (x is java.sql.Date) {
+                        this.setDate(parameterIndex,(java.sql.Date)x);
+                    } else if (x is java.sql.Timestamp) {
+                        this.setTimestamp(parameterIndex,(java.sql.Timestamp)x);
+                    } else if (x is string) {
+                        this.setDate(parameterIndex,java.sql.Date.valueOf((string)x));
                     } else {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                     }
                     break;
                 case 92:
-                    if (param1 is java.sql.Time) {
-                        this.setTime(param0,(java.sql.Time)param1);
-                    } else if (param1 is java.sql.Timestamp) {
-                        this.setTime(param0,new java.sql.Time(((java.sql.Timestamp)param1).getTime()));
-                    } else if (param1 is java.sql.Date) {
-                        this.setTime(param0,new java.sql.Time(((java.sql.Date)param1).getTime()));
-                    } else if (param1 is string) {
-                        this.setTime(param0,java.sql.Time.valueOf((string)param1));
+                    if (x is java.sql.Time) {
+                        this.setTime(parameterIndex,(java.sql.Time)x);
+                    } else if (x is java.sql.Timestamp) {
+                        this.setTime(parameterIndex,new java.sql.Time(((java.sql.Timestamp)x).getTime()));
+                    } else if (x is java.sql.Date) {
+                        this.setTime(parameterIndex,new java.sql.Time(((java.sql.Date)x).getTime()));
+                    } else if (x is string) {
+                        this.setTime(parameterIndex,java.sql.Time.valueOf((string)x));
                     } else {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                     }
                     break;
                 case 93:
-                    if (param1 is oracle.sql.TIMESTAMP) {
-                        this.setTIMESTAMP(param0,(oracle.sql.TIMESTAMP)param1);
-                    } else if (param1 is java.sql.Timestamp) {
-                        this.setTimestamp(param0,(java.sql.Timestamp)param1);
-                    } else if (param1 is java.sql.Date) {
-                        this.setDate(param0,(java.sql.Date)param1);
-                    } else if (param1 is oracle.sql.DATE) {
-                        this.setDATE(param0,(oracle.sql.DATE)param1);
-                    } else if (param1 is string) {
-                        this.setTimestamp(param0,java.sql.Timestamp.valueOf((string)param1));
+                    if (x is oracle.sql.TIMESTAMP) {
+                        this.setTIMESTAMP(parameterIndex,(oracle.sql.TIMESTAMP)x);
+                    } else if (x is java.sql.Timestamp) {
+                        this.setTimestamp(parameterIndex,(java.sql.Timestamp)x);
+                    } else if (x is java.sql.Date) {
+                        this.setDate(parameterIndex,(java.sql.Date)x);
+                    } else if (x is oracle.sql.DATE) {
+                        this.setDATE(parameterIndex,(oracle.sql.DATE)x);
+                    } else if (x is string) {
+                        this.setTimestamp(parameterIndex,java.sql.Timestamp.valueOf((string)x));
                     } else {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(132);
                     }
                     break;
                 case 999:
-                    this.setFixedCHAR(param0,(string)param1);
+                    this.setFixedCHAR(parameterIndex,(string)x);
                     break;
                 case 2002:
-                    this.setSTRUCT(param0,oracle.sql.STRUCT.toSTRUCT(param1,this.connection));
+                    this.setSTRUCT(parameterIndex,oracle.sql.STRUCT.toSTRUCT(x,this.connection));
                     break;
                 case 2003:
-                    this.setARRAY(param0,oracle.sql.ARRAY.toARRAY(param1,this.connection));
+                    this.setARRAY(parameterIndex,oracle.sql.ARRAY.toARRAY(x,this.connection));
                     break;
                 case 2004:
-                    this.setBLOB(param0,(oracle.sql.BLOB)param1);
+                    this.setBLOB(parameterIndex,(oracle.sql.BLOB)x);
                     break;
                 case 2005:
-                    this.setCLOB(param0,(oracle.sql.CLOB)param1);
+                    this.setCLOB(parameterIndex,(oracle.sql.CLOB)x);
                     break;
                 case 2006:
-                    this.setREF(param0,(oracle.sql.REF)param1);
+                    this.setREF(parameterIndex,(oracle.sql.REF)x);
                     break;
                 case 2007:
-                    this.setOPAQUE(param0,(oracle.sql.OPAQUE)param1);
+                    this.setOPAQUE(parameterIndex,(oracle.sql.OPAQUE)x);
                     break;
                 case 2008:
-                    this.setSTRUCT(param0,oracle.sql.STRUCT.toSTRUCT(param1,this.connection));
+                    this.setSTRUCT(parameterIndex,oracle.sql.STRUCT.toSTRUCT(x,this.connection));
                     break;
                 default:
                     oracle.jdbc.dbaccess.DBError.throwSqlException(4);
@@ -1376,103 +1376,103 @@ namespace oracle.jdbc.driver
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setObject(int param0, object param1, int param2) {
-            this.setObject(param0,param1,param2,0);
+        public virtual void setObject(int parameterIndex, object x, int targetSqlType) {
+            this.setObject(parameterIndex,x,targetSqlType,0);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setRefType(int param0, oracle.sql.REF param1) {
-            this.setREF(param0,param1);
-        }
-        [MethodImpl(MethodImplOptions.Synchronized)]
-        [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setRef(int param0, oracle.jdbc2.Ref param1) {
-            this.setREF(param0,(oracle.sql.REF)(object)param1);
+        public virtual void setRefType(int parameterIndex, oracle.sql.REF x) {
+            this.setREF(parameterIndex,x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setREF(int param0, oracle.sql.REF param1) {
-            if (param1 == null) {
+        public virtual void setRef(int parameterIndex, oracle.jdbc2.Ref x) {
+            this.setREF(parameterIndex,(oracle.sql.REF)(object)x);
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        [JavaThrownExceptions("1;java/sql/SQLException;")]
+        public virtual void setREF(int parameterIndex, oracle.sql.REF x) {
+            if (x == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68);
             }
-            if (param1.getDescriptor() == null) {
+            if (x.getDescriptor() == null) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(52);
             }
-            int var3 = param0 - 1;
-            this.checkBindTypes((bool)true,var3,111);
-            sbyte[] var4 = ((oracle.sql.Datum)param1).getBytes();
-            if (this.binds_in.setADTBindItem(var3,(int)this.m_currentRank,111,var4,(OracleType)param1.getDescriptor().getOracleTypeADT())) {
+            int index = parameterIndex - 1;
+            this.checkBindTypes((bool)true,index,111);
+            sbyte[] bytes = ((oracle.sql.Datum)x).getBytes();
+            if (this.binds_in.setADTBindItem(index,(int)this.m_currentRank,111,bytes,(OracleType)x.getDescriptor().getOracleTypeADT())) {
                 this.need_to_parse = true;
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setObject(int param0, object param1) {
-            if (param1 is oracle.sql.ORAData) {
-                this.setORAData(param0,(oracle.sql.ORAData)param1);
-            } else if (param1 is oracle.sql.CustomDatum) {
-                this.setCustomDatum(param0,(oracle.sql.CustomDatum)param1);
+        public virtual void setObject(int parameterIndex, object x) {
+            if (x is oracle.sql.ORAData) {
+                this.setORAData(parameterIndex,(oracle.sql.ORAData)x);
+            } else if (x is oracle.sql.CustomDatum) {
+                this.setCustomDatum(parameterIndex,(oracle.sql.CustomDatum)x);
             } else {
                 // Values without their own conversion are mapped to a JDBC type code by class. A
                 // class that matches nothing gets 1111, which setObject rejects.
-                int var3 = this.sqlTypeForObject(param1);
-                this.setObject(param0,param1,var3,0);
+                int sqlType = this.sqlTypeForObject(x);
+                this.setObject(parameterIndex,x,sqlType,0);
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setOracleObject(int param0, oracle.sql.Datum param1) {
-            this.setObject(param0,(object)param1);
+        public virtual void setOracleObject(int parameterIndex, oracle.sql.Datum x) {
+            this.setObject(parameterIndex,(object)x);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setPlsqlIndexTable(int param0, object param1, int param2, int param3, int param4, int param5) {
+        public virtual void setPlsqlIndexTable(int parameterIndex, object arrayData, int maxLen, int curLen, int elemSqlType, int elemMaxLen) {
             // The maximum length and current length must be non-negative, with current length not
             // above maximum. Only character and numeric element types are accepted.
-            if (param2 < 0 || param3 < 0 || param2 < param3) {
+            if (maxLen < 0 || curLen < 0 || maxLen < curLen) {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68,"maxLen < 0, curLen < 0 or maxLen < curLen ");
             }
-            int var6 = ((OracleStatement)this).get_internal_type(param4);
-            this.checkPlsqlIndexTableBindTypes(true,param0 - 1,param2,var6,param5);
-            object var7 = null;
-            switch (var6) {
+            int internalType = ((OracleStatement)this).get_internal_type(elemSqlType);
+            this.checkPlsqlIndexTableBindTypes(true,parameterIndex - 1,maxLen,internalType,elemMaxLen);
+            object datums = null;
+            switch (internalType) {
             case 1:
             case 96:
-                if (param1 is oracle.sql.CHAR[]) {
-                    var7 = (oracle.sql.Datum[])param1;
-                } else if (param1 is string[]) {
-                    string[] var8 = (string[])param1;
+                if (arrayData is oracle.sql.CHAR[]) {
+                    datums = (oracle.sql.Datum[])arrayData;
+                } else if (arrayData is string[]) {
+                    string[] strings = (string[])arrayData;
 
-                    int count = var8.Length;
+                    int count = strings.Length;
                     oracle.sql.CHAR[] arrCHAR = new oracle.sql.CHAR[count];
-                    for(int var10 = 0; var10 < var8.Length; ++var10) {
-                        sbyte[] var11 = this.connection.conversion.StringToCharBytes(var8[var10]);
+                    for(int i = 0; i < strings.Length; ++i) {
+                        sbyte[] bytes = this.connection.conversion.StringToCharBytes(strings[i]);
                         // Each element starts as an empty CHAR in the connection's character set.
                         // Its bytes are replaced only when the conversion returns non-null.
-                        arrCHAR[var10] = new oracle.sql.CHAR(string.Empty,oracle.sql.CharacterSet.make(this.connection.getJdbcCsId()));
-                        if (var11 != null) {
-                            arrCHAR[var10].setBytes(var11);
+                        arrCHAR[i] = new oracle.sql.CHAR(string.Empty,oracle.sql.CharacterSet.make(this.connection.getJdbcCsId()));
+                        if (bytes != null) {
+                            arrCHAR[i].setBytes(bytes);
                         }
 
                     }
-                    var7 = arrCHAR;
+                    datums = arrCHAR;
                 }
                 break;
             case 2:
             case 6:
-                var7 = oracle.jdbc.oracore.OracleTypeNUMBER.toNUMBERArray(param1,(OracleConnection)this.connection,1L,param3);
+                datums = oracle.jdbc.oracore.OracleTypeNUMBER.toNUMBERArray(arrayData,(OracleConnection)this.connection,1L,curLen);
                 break;
             default:
                 oracle.jdbc.dbaccess.DBError.throwSqlException(97);
                 return ;
             }
 
-            if (this.binds_in.setPlsqlIndexTableItem(param0 - 1,(int)this.m_currentRank,(oracle.sql.Datum[])var7,param2,param3,var6,param5)) {
+            if (this.binds_in.setPlsqlIndexTableItem(parameterIndex - 1,(int)this.m_currentRank,(oracle.sql.Datum[])datums,maxLen,curLen,internalType,elemMaxLen)) {
                 this.need_to_parse = true;
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(0)]
         public virtual void checkPlsqlIndexTableBindTypes(bool param0, int param1, int param2, int param3, int param4) {
-            int var6 = 0;
+            int result = 0;
             switch (param3) {
             case 1:
             case 2:
@@ -1482,13 +1482,13 @@ namespace oracle.jdbc.driver
                     return;
                 }
                 if (param0) {
-                    var6 = this.binds_in.checkPlsqlIndexTableBindTypes(this.binds_out,param1,param2,param4,param3);
+                    result = this.binds_in.checkPlsqlIndexTableBindTypes(this.binds_out,param1,param2,param4,param3);
                 } else {
-                    var6 = this.binds_out.checkPlsqlIndexTableBindTypes(this.binds_in,param1,param2,param4,param3);
+                    result = this.binds_out.checkPlsqlIndexTableBindTypes(this.binds_in,param1,param2,param4,param3);
                 }
                 // A type conflict on an index-table bind flushes the pending batch, forces a
                 // re-parse and drops the column defines.
-                if (var6 == -1) {
+                if (result == -1) {
                     this.sendBatch();
                     this.need_to_parse = true;
                     ((OracleStatement) this).clearDefines();
@@ -1513,19 +1513,19 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
         public virtual void checkBindTypes(bool param0, int param1, int param2) {
             if (this.check_bind_types) {
-                int var4;
+                int result;
                 if (param0) {
-                    var4 = this.binds_in.checkBindTypes(this.binds_out,param1,param2);
+                    result = this.binds_in.checkBindTypes(this.binds_out,param1,param2);
                 } else {
-                    var4 = this.binds_out.checkBindTypes(this.binds_in,param1,param2);
+                    result = this.binds_out.checkBindTypes(this.binds_in,param1,param2);
                 }
                 // A result of -1 means the new bind type differs from the one already recorded for
                 // this position. Rows batched under the old type must go out before the statement
                 // is re-parsed. JDBC-style batches are executed and Oracle-style batches are sent.
                 // The current row is captured first because sending or executing may reset the
                 // rank.
-                if (var4 == -1) {
-                    int var5 = this.m_currentRank;
+                if (result == -1) {
+                    int rank = this.m_currentRank;
                     if (this.m_batchStyle == 2) {
                         this.executeBatch();
                     } else if (this.m_currentRank > (short)0) {
@@ -1534,20 +1534,20 @@ namespace oracle.jdbc.driver
                     this.need_to_parse = true;
                     // This clears the row that was in progress when the type changed, using the
                     // rank from before the flush.
-                    this.binds_in.clearItem(var5,true);
+                    this.binds_in.clearItem(rank,true);
                 }
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(4)]
         public virtual void checkBindObjectTypes(bool param0, int param1, int param2, oracle.sql.StructDescriptor param3) {
             if (this.check_bind_types) {
-                int var5;
+                int result;
                 if (param0) {
-                    var5 = this.binds_in.checkBindObjectTypes(this.binds_out,param1,param2,param3);
+                    result = this.binds_in.checkBindObjectTypes(this.binds_out,param1,param2,param3);
                 } else {
-                    var5 = this.binds_out.checkBindObjectTypes(this.binds_in,param1,param2,param3);
+                    result = this.binds_out.checkBindObjectTypes(this.binds_in,param1,param2,param3);
                 }
-                if (var5 == -1) {
+                if (result == -1) {
                     if (this.m_currentRank > (short)0) {
                         this.premature_batch_count = this.sendBatch();
                     }
@@ -1670,92 +1670,92 @@ namespace oracle.jdbc.driver
                 this.binds_in.clearItem((int)this.m_currentRank,false);
             }
         }
-        private void printByteArray(sbyte[] param0) {
-            if (param0 != null) {
-                int var3 = param0.Length;
-                for(int var4 = 0; var4 < var3; ++var4) {
-                    int var2 = param0[var4] & 255;
+        private void printByteArray(sbyte[] bytes) {
+            if (bytes != null) {
+                int length = bytes.Length;
+                for(int i = 0; i < length; ++i) {
+                    int b = bytes[i] & 255;
                 }
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setCharacterStream(int param0, java.io.Reader param1, int param2) {
+        public virtual void setCharacterStream(int parameterIndex, java.io.Reader reader, int length) {
             this.set_execute_batch(1);
-            if (param1 != null) {
-                int var5 = param0 - 1;
+            if (reader != null) {
+                int index = parameterIndex - 1;
                 // The form of use defaults to 2 when no bind set exists. This picks the national
                 // character path in the conversion below.
-                short var6 = 2;
+                short formOfUse = 2;
                 if (this.binds_in != null) {
-                    var6 = this.binds_in.getFormOfUse(var5);
+                    formOfUse = this.binds_in.getFormOfUse(index);
                 }
-                java.io.InputStream var7 = this.connection.conversion.ConvertStream(param1,7,param2,var6);
+                java.io.InputStream convertedStream = this.connection.conversion.ConvertStream(reader,7,length,formOfUse);
                 // The threshold is in characters. For example, 4000 / 1 / 2 = 2000 characters with
                 // the same values as above.
-                int var8 = this.min_ascii_stream_size / (int)this.connection.db_access.getC2SNlsRatio() / this.connection.conversion.getMaxCharbyteSize();
-                if (this.sql_kind == 1 || param2 <= var8 || !((OracleStatement) this).isRegularResultSet()) {
+                int threshold = this.min_ascii_stream_size / (int)this.connection.db_access.getC2SNlsRatio() / this.connection.conversion.getMaxCharbyteSize();
+                if (this.sql_kind == 1 || length <= threshold || !((OracleStatement) this).isRegularResultSet()) {
                     try {
-                        ByteArrayOutputStream var9 = new ByteArrayOutputStream(1024);
-                        ByteArrayOutputStream var10 = var9;
+                        ByteArrayOutputStream bytesOut = new ByteArrayOutputStream(1024);
+                        ByteArrayOutputStream var10 = bytesOut;
                         int count = (int)1024;
-                        sbyte[] var4 = new sbyte[count];
-                        int var12;
-                        while ((var12 = var7.read(var4)) != -1) {
-                            var10.write(var4,0,var12);
+                        sbyte[] buffer = new sbyte[count];
+                        int byteRead;
+                        while ((byteRead = convertedStream.read(buffer)) != -1) {
+                            var10.write(buffer,0,byteRead);
                         }
-                        this.setItem(var5,1,var9.toByteArray());
+                        this.setItem(index,1,bytesOut.toByteArray());
                         var10.close();
-                    } catch (java.io.IOException var11) {
-                        oracle.jdbc.dbaccess.DBError.throwSqlException(var11);
+                    } catch (java.io.IOException e) {
+                        oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
                     return;
                 }
 
-                this.setStreamItem(var5,8,var7,param2 * this.connection.conversion.getMaxCharbyteSize());
+                this.setStreamItem(index,8,convertedStream,length * this.connection.conversion.getMaxCharbyteSize());
             } else {
-                this.setString(param0,(string)null);
+                this.setString(parameterIndex,(string)null);
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setDate(int param0, java.sql.Date param1, Calendar param2) {
-            int var5 = param0;
-            oracle.sql.DATE var6;
-            if (param1 == null) {
-                var6 = null;
+        public virtual void setDate(int parameterIndex, java.sql.Date x, Calendar calendar) {
+            int var5 = parameterIndex;
+            oracle.sql.DATE date;
+            if (x == null) {
+                date = null;
             } else {
                 // With a Calendar, dates, times and timestamps are all bound as a DATE built in
                 // that calendar. A timestamp therefore loses its fractional seconds.
-                oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
-                var6 = var7;
+                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
+                date = var7;
             }
-            this.setDATE(var5,var6);
+            this.setDATE(var5,date);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTime(int param0, java.sql.Time param1, Calendar param2) {
-            int var5 = param0;
-            oracle.sql.DATE var6;
-            if (param1 == null) {
-                var6 = null;
+        public virtual void setTime(int parameterIndex, java.sql.Time x, Calendar calendar) {
+            int var5 = parameterIndex;
+            oracle.sql.DATE date;
+            if (x == null) {
+                date = null;
             } else {
-                oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
-                var6 = var7;
+                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
+                date = var7;
             }
-            this.setDATE(var5,var6);
+            this.setDATE(var5,date);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setTimestamp(int param0, java.sql.Timestamp param1, Calendar param2) {
-            int var5 = param0;
-            oracle.sql.DATE var6;
-            if (param1 == null) {
-                var6 = null;
+        public virtual void setTimestamp(int parameterIndex, java.sql.Timestamp x, Calendar calendar) {
+            int var5 = parameterIndex;
+            oracle.sql.DATE date;
+            if (x == null) {
+                date = null;
             } else {
-                oracle.sql.DATE var7 = new oracle.sql.DATE(param1,param2);
-                var6 = var7;
+                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
+                date = var7;
             }
-            this.setDATE(var5,var6);
+            this.setDATE(var5,date);
         }
-        public virtual void setCheckBindTypes(bool param0) {
-            this.check_bind_types = param0;
+        public virtual void setCheckBindTypes(bool flag) {
+            this.check_bind_types = flag;
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(20)]
         public void setOracleBatchStyle() {
@@ -1801,7 +1801,7 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void addBatch(string param0) {
+        public override void addBatch(string sql) {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23);
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1843,8 +1843,8 @@ namespace oracle.jdbc.driver
 
                 return rowCount;
             }
-            int var1 = (int)1;
-            string var2 = (string)null;
+            int succeeded = (int)1;
+            string message = (string)null;
             // The rewritten SQL is needed only when the flag asks for an added identifier.
             // Otherwise the SQL runs as given, and the real result-set type equals the requested
             // one.
@@ -1885,11 +1885,11 @@ namespace oracle.jdbc.driver
                 }
                 catch (java.sql.SQLException exc)
                 {
-                    var1 = (int) 0;
-                    var2 = exc.getMessage();
+                    succeeded = (int) 0;
+                    message = exc.getMessage();
                     this.m_binds = this.binds_in;
                 }
-                if (var1 != 0) {
+                if (succeeded != 0) {
 
                     this.m_realRsetType = (int)this.m_userRsetType;
                 } else {
@@ -1916,14 +1916,14 @@ namespace oracle.jdbc.driver
                     this.m_binds = this.binds_in;
                     OracleResultSetImpl var5 = new OracleResultSetImpl(this.connection,this);
                     this.current_result_set = var5;
-                    var1 = (int)1;
+                    succeeded = (int)1;
                 }
             }
             // The scroll result set is built only when some execution succeeded. Otherwise the
             // caller gets a generic "Unable to create result set" error.
-            if (this.current_result_set != null && var1 != 0) {
+            if (this.current_result_set != null && succeeded != 0) {
                 if (this.m_userRsetType != this.m_realRsetType) {
-                    this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning,91,var2);
+                    this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning,91,message);
                 }
                 this.m_scrollRset = ResultSetUtil.createScrollResultSet(this,this.current_result_set,this.m_realRsetType);
             } else {
@@ -1941,18 +1941,18 @@ namespace oracle.jdbc.driver
             this.clear_params = true;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setDisableStmtCaching(bool param0) {
+        public virtual void setDisableStmtCaching(bool disable) {
             bool var2 = true;
-            if (param0 == var2) {
+            if (disable == var2) {
                 this.cacheState = OracleStatement.NON_CACHED;
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setFormOfUse(int param0, short param1) {
-            this.binds_in.setFormOfUse(param0, param1);
+        public virtual void setFormOfUse(int parameterIndex, short formOfUse) {
+            this.binds_in.setFormOfUse(parameterIndex, formOfUse);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setURL(int param0, java.net.URL param1) {
+        public virtual void setURL(int parameterIndex, java.net.URL x) {
             oracle.jdbc.dbaccess.DBError.throwSqlException(23);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
