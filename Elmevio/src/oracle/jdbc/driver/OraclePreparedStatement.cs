@@ -651,11 +651,10 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setROWID(int parameterIndex, oracle.sql.ROWID x) {
             int index = parameterIndex - 1;
-            oracle.sql.ROWID var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,104,(sbyte[])null);
             } else {
-                this.setItem(index,104,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,104,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -731,11 +730,10 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setRAW(int parameterIndex, oracle.sql.RAW x) {
             int index = parameterIndex - 1;
-            oracle.sql.RAW var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,23,(sbyte[])null);
             } else {
-                this.setItem(index,23,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,23,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -759,33 +757,30 @@ namespace oracle.jdbc.driver
                 }
             }
             int index = parameterIndex - 1;
-            oracle.sql.CHAR var8 = value;
-            if (var8 == null) {
+            if (value == null) {
                 this.setItem(index,1,(sbyte[])null);
             } else {
-                this.setItem(index,1,((oracle.sql.Datum)var8).getBytes());
+                this.setItem(index,1,((oracle.sql.Datum)value).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDATE(int parameterIndex, oracle.sql.DATE x) {
             int index = parameterIndex - 1;
-            oracle.sql.DATE var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,12,(sbyte[])null);
             } else {
-                this.setItem(index,12,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,12,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setNUMBER(int parameterIndex, oracle.sql.NUMBER x) {
             int index = parameterIndex - 1;
-            oracle.sql.NUMBER var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,6,(sbyte[])null);
             } else {
-                this.setItem(index,6,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,6,((oracle.sql.Datum)x).getBytes());
             }
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -800,11 +795,10 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBLOB(int parameterIndex, oracle.sql.BLOB x) {
             int index = parameterIndex - 1;
-            oracle.sql.BLOB var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,113,(sbyte[])null);
             } else {
-                this.setItem(index,113,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,113,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -816,11 +810,10 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setCLOB(int parameterIndex, oracle.sql.CLOB x) {
             int index = parameterIndex - 1;
-            oracle.sql.CLOB var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,112,(sbyte[])null);
             } else {
-                this.setItem(index,112,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,112,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -832,11 +825,10 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setBFILE(int parameterIndex, oracle.sql.BFILE x) {
             int index = parameterIndex - 1;
-            oracle.sql.BFILE var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,114,(sbyte[])null);
             } else {
-                this.setItem(index,114,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,114,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -897,33 +889,30 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setINTERVALYM(int parameterIndex, oracle.sql.INTERVALYM x) {
             int index = parameterIndex - 1;
-            oracle.sql.INTERVALYM var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,182,(sbyte[])null);
             } else {
-                this.setItem(index,182,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,182,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTIMESTAMP(int parameterIndex, oracle.sql.TIMESTAMP x) {
             int index = parameterIndex - 1;
-            oracle.sql.TIMESTAMP var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,180,(sbyte[])null);
             } else {
-                this.setItem(index,180,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,180,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTIMESTAMPTZ(int parameterIndex, oracle.sql.TIMESTAMPTZ x) {
             int index = parameterIndex - 1;
-            oracle.sql.TIMESTAMPTZ var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,181,(sbyte[])null);
             } else {
-                this.setItem(index,181,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,181,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -934,11 +923,10 @@ namespace oracle.jdbc.driver
                 oracle.jdbc.dbaccess.DBError.throwSqlException(105);
             }
             int index = parameterIndex - 1;
-            oracle.sql.TIMESTAMPLTZ var4 = x;
-            if (var4 == null) {
+            if (x == null) {
                 this.setItem(index,231,(sbyte[])null);
             } else {
-                this.setItem(index,231,((oracle.sql.Datum)var4).getBytes());
+                this.setItem(index,231,((oracle.sql.Datum)x).getBytes());
             }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1020,16 +1008,15 @@ namespace oracle.jdbc.driver
                 if (this.sql_kind == 1 || length <= threshold || !((OracleStatement) this).isRegularResultSet()) {
                     try {
                         ByteArrayOutputStream bytesOut = new ByteArrayOutputStream(1024);
-                        ByteArrayOutputStream var9 = bytesOut;
                         int count = (int)1024;
                         sbyte[] buffer = new sbyte[count];
                         int byteRead;
                         while ((byteRead = convertedStream.read(buffer)) != -1) {
-                            var9.write(buffer,0,byteRead);
+                            bytesOut.write(buffer,0,byteRead);
                         }
 
                         this.setItem(index,1,bytesOut.toByteArray());
-                        var9.close();
+                        bytesOut.close();
                     } catch (java.io.IOException e) {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
@@ -1696,15 +1683,14 @@ namespace oracle.jdbc.driver
                 if (this.sql_kind == 1 || length <= threshold || !((OracleStatement) this).isRegularResultSet()) {
                     try {
                         ByteArrayOutputStream bytesOut = new ByteArrayOutputStream(1024);
-                        ByteArrayOutputStream var10 = bytesOut;
                         int count = (int)1024;
                         sbyte[] buffer = new sbyte[count];
                         int byteRead;
                         while ((byteRead = convertedStream.read(buffer)) != -1) {
-                            var10.write(buffer,0,byteRead);
+                            bytesOut.write(buffer,0,byteRead);
                         }
                         this.setItem(index,1,bytesOut.toByteArray());
-                        var10.close();
+                        bytesOut.close();
                     } catch (java.io.IOException e) {
                         oracle.jdbc.dbaccess.DBError.throwSqlException(e);
                     }
@@ -1718,41 +1704,35 @@ namespace oracle.jdbc.driver
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setDate(int parameterIndex, java.sql.Date x, Calendar calendar) {
-            int var5 = parameterIndex;
             oracle.sql.DATE date;
             if (x == null) {
                 date = null;
             } else {
                 // With a Calendar, dates, times and timestamps are all bound as a DATE built in
                 // that calendar. A timestamp therefore loses its fractional seconds.
-                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
-                date = var7;
+                date = new oracle.sql.DATE(x,calendar);
             }
-            this.setDATE(var5,date);
+            this.setDATE(parameterIndex,date);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTime(int parameterIndex, java.sql.Time x, Calendar calendar) {
-            int var5 = parameterIndex;
             oracle.sql.DATE date;
             if (x == null) {
                 date = null;
             } else {
-                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
-                date = var7;
+                date = new oracle.sql.DATE(x,calendar);
             }
-            this.setDATE(var5,date);
+            this.setDATE(parameterIndex,date);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public virtual void setTimestamp(int parameterIndex, java.sql.Timestamp x, Calendar calendar) {
-            int var5 = parameterIndex;
             oracle.sql.DATE date;
             if (x == null) {
                 date = null;
             } else {
-                oracle.sql.DATE var7 = new oracle.sql.DATE(x,calendar);
-                date = var7;
+                date = new oracle.sql.DATE(x,calendar);
             }
-            this.setDATE(var5,date);
+            this.setDATE(parameterIndex,date);
         }
         public virtual void setCheckBindTypes(bool flag) {
             this.check_bind_types = flag;
@@ -1856,8 +1836,7 @@ namespace oracle.jdbc.driver
                 }
 
                 ((OracleStatement)this).doExecuteWithTimeout();
-                OracleResultSetImpl var8 = new OracleResultSetImpl(this.connection,this);
-                this.current_result_set = var8;
+                this.current_result_set = new OracleResultSetImpl(this.connection,this);
                 this.m_realRsetType = (int)this.m_userRsetType;
             } else {
                 try {
@@ -1914,8 +1893,7 @@ namespace oracle.jdbc.driver
                     ((OracleStatement)this).prepare_for_new_result((bool)true);
                     ((OracleStatement)this).doExecuteWithTimeout();
                     this.m_binds = this.binds_in;
-                    OracleResultSetImpl var5 = new OracleResultSetImpl(this.connection,this);
-                    this.current_result_set = var5;
+                    this.current_result_set = new OracleResultSetImpl(this.connection,this);
                     succeeded = (int)1;
                 }
             }
@@ -1942,8 +1920,7 @@ namespace oracle.jdbc.driver
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public virtual void setDisableStmtCaching(bool disable) {
-            bool var2 = true;
-            if (disable == var2) {
+            if (disable == true) {
                 this.cacheState = OracleStatement.NON_CACHED;
             }
         }
