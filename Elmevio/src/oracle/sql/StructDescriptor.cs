@@ -476,59 +476,59 @@ namespace oracle.sql
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     public virtual string descType()
     {
-      StringBuffer @out = new StringBuffer();
-      string str = this.descType(@out, 0);
-      return str;
+      StringBuffer buffer = new StringBuffer();
+      string result = this.descType(buffer, 0);
+      return result;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
     [JavaFlags(0)]
-    public virtual string descType(StringBuffer @out, int i)
+    public virtual string descType(StringBuffer buffer, int indent)
     {
-      string str = "";
-      for (int level = 0; level < i; ++level)
-        str = str + "  ";
-      string str1 = str + "  ";
-      @out.append(str);
-      @out.append(((TypeDescriptor)this).getTypeName());
-      @out.append("\n");
-      @out.append(str);
-      @out.append(new StringBuffer("Subtype=").append(this.getOracleTypeADT().isSubType()).ToString());
-      @out.append(new StringBuffer(" JavaObject=").append(this.getOracleTypeADT().isJavaObject()).ToString());
-      @out.append(new StringBuffer(" FinalType=").append(this.getOracleTypeADT().isFinalType()).ToString());
-      @out.append("\n");
+      string spaces = "";
+      for (int level = 0; level < indent; ++level)
+        spaces = spaces + "  ";
+      string spacesMore = spaces + "  ";
+      buffer.append(spaces);
+      buffer.append(((TypeDescriptor)this).getTypeName());
+      buffer.append("\n");
+      buffer.append(spaces);
+      buffer.append(new StringBuffer("Subtype=").append(this.getOracleTypeADT().isSubType()).ToString());
+      buffer.append(new StringBuffer(" JavaObject=").append(this.getOracleTypeADT().isJavaObject()).ToString());
+      buffer.append(new StringBuffer(" FinalType=").append(this.getOracleTypeADT().isFinalType()).ToString());
+      buffer.append("\n");
       java.sql.ResultSetMetaData metaData = this.getMetaData();
-      int num1 = metaData.getColumnCount();
-      for (int index = 0; index < num1; ++index)
+      int columnCount = metaData.getColumnCount();
+      for (int index = 0; index < columnCount; ++index)
       {
         // Metadata columns are 1-based, while the loop index is 0-based.
-        int num2 = metaData.getColumnType(index + 1);
+        int columnType = metaData.getColumnType(index + 1);
         // Structure-like, array and opaque attributes recurse one level deeper through their own
         // descriptors. Every other attribute prints only its type name.
-        if (num2 == 2002 || num2 == 2008)
+        if (columnType == 2002 || columnType == 2008)
         {
           StructDescriptor structDescriptor = StructDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((StructDescriptor)structDescriptor).descType(@out, i + 1);
+          ((StructDescriptor)structDescriptor).descType(buffer, indent + 1);
         }
-        else if (num2 == 2003)
+        else if (columnType == 2003)
         {
           ArrayDescriptor arrayDescriptor = ArrayDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((ArrayDescriptor)arrayDescriptor).descType(@out, i + 1);
+          ((ArrayDescriptor)arrayDescriptor).descType(buffer, indent + 1);
         }
-        else if (num2 == 2007)
+        else if (columnType == 2007)
         {
           OpaqueDescriptor opaqueDescriptor = OpaqueDescriptor.createDescriptor(metaData.getColumnTypeName(index + 1), m_conn);
-          ((OpaqueDescriptor)opaqueDescriptor).descType(@out, i + 1);
+          ((OpaqueDescriptor)opaqueDescriptor).descType(buffer, indent + 1);
         }
         else
         {
-          @out.append(str1);
-          @out.append(metaData.getColumnTypeName(index + 1));
-          @out.append("\n");
+          buffer.append(spacesMore);
+          buffer.append(metaData.getColumnTypeName(index + 1));
+          buffer.append("\n");
         }
       }
-      string str2 = @out.ToString();
-      return str2;
+      string result = buffer.ToString();
+      return result;
     }
 
     [JavaThrownExceptions("1;java/sql/SQLException;")]
