@@ -59,8 +59,7 @@ namespace oracle.jdbc.driver
     		// that index.
     		if (this.i < this.length)
     		{
-    			java.lang.Integer local1 = new java.lang.Integer(this.i);
-    			DBError.throwSqlException(33, local1);
+    			DBError.throwSqlException(33, new java.lang.Integer(this.i));
     		}
     		
     		return this.oracle_sql.ToString();
@@ -131,10 +130,9 @@ namespace oracle.jdbc.driver
     						this.c = (StringImpl.charAt(this.odbc_sql, this.i));
     						if (this.c != '}')
     						{
-    							System.String local2 = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(": Expecting \"}\" got \"").append(this.c).append("\"").ToString();
-    							System.String local3 = StringImpl.createString(local2);
-    							System.String local4 = local3;
-    							DBError.throwSqlException(33, local4);
+    							System.String text = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(": Expecting \"}\" got \"").append(this.c).append("\"").ToString();
+    							System.String message = StringImpl.createString(text);
+    							DBError.throwSqlException(33, message);
     						}
     						
     						this.i++;
@@ -237,10 +235,9 @@ namespace oracle.jdbc.driver
     		}
     		else
     		{
-    			System.String local = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(": ").append(param0).ToString();
-    			System.String local1 = StringImpl.createString(local);
-    			System.String local2 = local1;
-    			DBError.throwSqlException(34, local2);
+    			System.String text = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(": ").append(param0).ToString();
+    			System.String message = StringImpl.createString(text);
+    			DBError.throwSqlException(34, message);
     		}
     	}
     	
@@ -263,10 +260,9 @@ namespace oracle.jdbc.driver
     
     		if (this.c != '=')
     		{
-    			System.String local = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(". Expecting \"=\" got \"").append(this.c).append("\"").ToString();
-    			System.String local1 = StringImpl.createString(local);
-    			System.String local2 = local1;
-    			DBError.throwSqlException(33, local2);
+    			System.String text = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(". Expecting \"=\" got \"").append(this.c).append("\"").ToString();
+    			System.String message = StringImpl.createString(text);
+    			DBError.throwSqlException(33, message);
     		}
     		
     		this.i++;
@@ -275,10 +271,9 @@ namespace oracle.jdbc.driver
     
     		if (!StringImpl.startsWith(this.odbc_sql, "call", this.i))
     		{
-    			System.String local3 = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(". Expecting \"call\"").ToString();
-    			System.String local4 = StringImpl.createString(local3);
-    			System.String local5 = local4;
-    			DBError.throwSqlException(33, local5);
+    			System.String text = (new java.lang.StringBuffer(StringImpl.valueOf(this.i))).append(". Expecting \"call\"").ToString();
+    			System.String message = StringImpl.createString(text);
+    			DBError.throwSqlException(33, message);
     		}
     		
     		// This skips exactly four characters, so "call" must follow '=' directly apart from
