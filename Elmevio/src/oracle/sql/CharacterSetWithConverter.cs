@@ -27,8 +27,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		// ZHTEUC, 6 two byte fixed, 7 Shift, 9 GB18030. Each cast relies on the converter class
 		// matching its group id.
 		if (a.getGroupId() == 0) {
-			CharacterSet1Byte obj1 = new CharacterSet1Byte(param0, (oracle.sql.converter.CharacterConverter1Byte)(object)a);
-			c = obj1;
+			c = new CharacterSet1Byte(param0, (oracle.sql.converter.CharacterConverter1Byte)(object)a);
 			t = c;
 		}
 		else {
@@ -40,8 +39,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetSJIS e, u;
 		if (a.getGroupId() == 4) {
-			CharacterSetSJIS obj2 = new CharacterSetSJIS(param0, (oracle.sql.converter.CharacterConverterSJIS)(object)a);
-			e = obj2;
+			e = new CharacterSetSJIS(param0, (oracle.sql.converter.CharacterConverterSJIS)(object)a);
 			u = e;
 		}
 		else {
@@ -53,8 +51,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetShift g, v;
 		if (a.getGroupId() == 7) {
-			CharacterSetShift obj3 = new CharacterSetShift(param0, (oracle.sql.converter.CharacterConverterShift)(object)a);
-			g = obj3;
+			g = new CharacterSetShift(param0, (oracle.sql.converter.CharacterConverterShift)(object)a);
 			v = g;
 		}
 		else {
@@ -66,8 +63,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSet2ByteFixed i, w;
 		if (a.getGroupId() == 6) {
-			CharacterSet2ByteFixed obj4 = new CharacterSet2ByteFixed(param0, (oracle.sql.converter.CharacterConverter2ByteFixed)(object)a);
-			i = obj4;
+			i = new CharacterSet2ByteFixed(param0, (oracle.sql.converter.CharacterConverter2ByteFixed)(object)a);
 			w = i;
 		}
 		else {
@@ -79,8 +75,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetGB18030 k, x;
 		if (a.getGroupId() == 9) {
-			CharacterSetGB18030 obj5 = new CharacterSetGB18030(param0, (oracle.sql.converter.CharacterConverterGB18030)(object)a);
-			k = obj5;
+			k = new CharacterSetGB18030(param0, (oracle.sql.converter.CharacterConverterGB18030)(object)a);
 			x = k;
 		}
 		else {
@@ -92,8 +87,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSet12Byte m, y;
 		if (a.getGroupId() == 1) {
-			CharacterSet12Byte obj6 = new CharacterSet12Byte(param0, (oracle.sql.converter.CharacterConverter12Byte)(object)a);
-			m = obj6;
+			m = new CharacterSet12Byte(param0, (oracle.sql.converter.CharacterConverter12Byte)(object)a);
 			y = m;
 		}
 		else {
@@ -105,8 +99,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetJAEUC o, z;
 		if (a.getGroupId() == 2) {
-			CharacterSetJAEUC obj7 = new CharacterSetJAEUC(param0, (oracle.sql.converter.CharacterConverterJAEUC)(object)a);
-			o = obj7;
+			o = new CharacterSetJAEUC(param0, (oracle.sql.converter.CharacterConverterJAEUC)(object)a);
 			z = o;
 		}
 		else {
@@ -118,8 +111,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetZHTEUC q, ab;
 		if (a.getGroupId() == 5) {
-			CharacterSetZHTEUC obj8 = new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)a);
-			q = obj8;
+			q = new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)a);
 			ab = q;
 		}
 		else {

@@ -27,8 +27,7 @@ public class CharacterSetZHTEUC : CharacterSetWithConverter {
 	[JavaFlags(8)]
 	public static CharacterSetZHTEUC getInstance(int param0, oracle.sql.converter.CharacterConverter param1) {
 		if (param1.getGroupId() == 5) {
-			CharacterSetZHTEUC obj0 = new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)param1);
-			return obj0;
+			return new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)param1);
 		}
 		return null;
 	}

@@ -37,18 +37,16 @@ namespace oracle.jdbc.xa
 			// with XAER_NOTA.
 			if (globalTxId != null && globalTxId.Length > MAXGTRIDSIZE)
 			{
-				javax.transaction.xa.XAException obj2 = new javax.transaction.xa.XAException(
+				throw new javax.transaction.xa.XAException(
 					javax.transaction.xa.XAException.XAER_NOTA);
-				throw obj2;
 			}
 
 			this.gtrid = globalTxId;
 
 			if (brancheQualifierId != null && brancheQualifierId.Length > MAXBQUALSIZE)
 			{
-				javax.transaction.xa.XAException obj2 = new javax.transaction.xa.XAException(
+				throw new javax.transaction.xa.XAException(
 					javax.transaction.xa.XAException.XAER_NOTA);
-				throw obj2;
 			}	
 		
 			this.bqual = brancheQualifierId;
