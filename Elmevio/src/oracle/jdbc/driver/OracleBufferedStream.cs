@@ -48,9 +48,9 @@ namespace oracle.jdbc.driver
         {
             // Advances past at most the bytes still buffered. For example, with count 10, pos 7
             // and num 5, it moves 3 and returns 3.
-            int num2 = (num <= (this.count - this.pos)) ? num : (this.count - this.pos);
-            this.pos += num2;
-            return num2;
+            int flushed = (num <= (this.count - this.pos)) ? num : (this.count - this.pos);
+            this.pos += flushed;
+            return flushed;
         }
 
         public virtual int writeBytes(sbyte[] dest, int off, int len)
@@ -88,19 +88,19 @@ namespace oracle.jdbc.driver
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/io/IOException;")]
         public override int read(sbyte[] b, int off, int len)
         {
-            int num = off;
+            int offset = off;
             if (!this.closed && !this.isNull())
             {
-                int num2;
+                int end;
                 // The length is clamped to the array length and not to the space after off. When
                 // off is greater than 0 and len is large, the end can pass b.Length.
                 if (len > b.Length)
                 {
-                    num2 = num + b.Length;
+                    end = offset + b.Length;
                 }
                 else
                 {
-                    num2 = num + len;
+                    end = offset + len;
                 }
                 // The first refill is checked separately, so an exhausted stream returns -1 and
                 // not 0.
@@ -108,14 +108,14 @@ namespace oracle.jdbc.driver
                 {
                     return -1;
                 }
-                num += this.writeBytes(b, num, num2 - num);
+                offset += this.writeBytes(b, offset, end - offset);
                 // Keeps refilling until the request is filled or the source is drained, so a short
                 // count means the end was reached.
-                while ((num < num2) && this.needBytes())
+                while ((offset < end) && this.needBytes())
                 {
-                    num += this.writeBytes(b, num, num2 - num);
+                    offset += this.writeBytes(b, offset, end - offset);
                 }
-                return (num - off);
+                return (offset - off);
             }
             return -1;
         }
@@ -156,8 +156,8 @@ namespace oracle.jdbc.driver
         [JavaThrownExceptions("1;java/io/IOException;")]
         public virtual long skip(int skippedbytes)
         {
-            int num = 0;
-            int num2 = skippedbytes;
+            int skipped = 0;
+            int toSkip = skippedbytes;
             if (this.closed || this.isNull())
             {
                 return -1;
@@ -167,11 +167,11 @@ namespace oracle.jdbc.driver
             {
                 return -1;
             }
-            while ((num < num2) && this.needBytes())
+            while ((skipped < toSkip) && this.needBytes())
             {
-                num += this.flushBytes(num2 - num);
+                skipped += this.flushBytes(toSkip - skipped);
             }
-            return num;
+            return skipped;
         }
     }
 }

@@ -150,32 +150,32 @@ namespace oracle.jdbc.driver
         public override long skip(long skipBy)
         {
             this.ensureOpen();
-            long num = 0L;
+            long skipped = 0L;
             if (((this.count - this.pos) >= skipBy))
             {
                 // The skip fits inside the buffer, so it is done locally without a database call.
                 this.pos = (int)(this.pos + skipBy);
-                num += skipBy;
-                return num;
+                skipped += skipBy;
+                return skipped;
             }
-            num += this.count - this.pos;
+            skipped += this.count - this.pos;
             this.pos = this.count;
             try
             {
-                long num2 = 0L;
+                long remaining = 0L;
                 // This counts the characters remaining from m_lobOffset to the end of the LOB. For
                 // example, with length 100 and offset 91 it is 10, so the skip is capped at the
                 // end.
-                num2 = (this.m_clob.length() - this.m_lobOffset) + 1L;
-                if (num2 >= (skipBy - num))
+                remaining = (this.m_clob.length() - this.m_lobOffset) + 1L;
+                if (remaining >= (skipBy - skipped))
                 {
-                    this.m_lobOffset += skipBy - num;
-                    num += skipBy - num;
+                    this.m_lobOffset += skipBy - skipped;
+                    skipped += skipBy - skipped;
                 }
                 else
                 {
-                    this.m_lobOffset += num2;
-                    num += num2;
+                    this.m_lobOffset += remaining;
+                    skipped += remaining;
                 }
             }
             catch (SQLException exception)
@@ -183,7 +183,7 @@ namespace oracle.jdbc.driver
                 IOException exception2 = new IOException(exception.getMessage());
                 throw exception2;
             }
-            return num;
+            return skipped;
         }
     }
 }

@@ -67,13 +67,13 @@ namespace oracle.jdbc.driver
         public override void write(sbyte[] bs, int off, int len)
         {
             this.ensureOpen();
-            int num = off;
+            int offset = off;
             // Copying is clamped to the bytes actually present after off.
-            int num2 = num + java.lang.Math.min(len, bs.Length - off);
-            while (num < num2)
+            int end = offset + java.lang.Math.min(len, bs.Length - off);
+            while (offset < end)
             {                
-                int num3 = java.lang.Math.min(this.m_bufSize - this.m_count, num2 - num);
-                Array.Copy(bs, num, this.m_buf, this.m_count, num3); num += num3; this.m_count += num3;
+                int chunk = java.lang.Math.min(this.m_bufSize - this.m_count, end - offset);
+                Array.Copy(bs, offset, this.m_buf, this.m_count, chunk); offset += chunk; this.m_count += chunk;
                 // Flushing as soon as the buffer fills keeps each putChars call to at most one
                 // chunk.
                 if (this.m_count >= this.m_bufSize)

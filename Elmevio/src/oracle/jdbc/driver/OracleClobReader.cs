@@ -73,16 +73,16 @@ namespace oracle.jdbc.driver
             {
                 return -1;
             }
-            int num = off;
+            int offset = off;
             // This clamps to the room after off. For example, with a 10-character cbuf, off 4 and
             // len 20, it reads at most 6.
-            int num2 = off + java.lang.Math.min(len, cbuf.Length - off);
-            num += this.writeChars(cbuf, num, num2 - num);
-            while ((num < num2) && this.needChars())
+            int end = off + java.lang.Math.min(len, cbuf.Length - off);
+            offset += this.writeChars(cbuf, offset, end - offset);
+            while ((offset < end) && this.needChars())
             {
-                num += this.writeChars(cbuf, num, num2 - num);
+                offset += this.writeChars(cbuf, offset, end - offset);
             }
-            return (num - off);
+            return (offset - off);
         }
 
         [JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
@@ -205,29 +205,29 @@ namespace oracle.jdbc.driver
         public override long skip(long num)
         {
             this.ensureOpen();
-            long num2 = 0L;
+            long skipped = 0L;
             if (((this.count - this.pos) >= num))
             {
                 this.pos = (int)(this.pos + num);
-                num2 += num;
-                return num2;
+                skipped += num;
+                return skipped;
             }
-            num2 += this.count - this.pos;
+            skipped += this.count - this.pos;
             this.pos = this.count;
             try
             {
                 // The count of characters left in the LOB is 1-based, so the length plus 1 minus
                 // the offset. A skip past the end is cut to this amount.
-                long num3 = (this.clob.length() - this.lob_offset) + 1L;
-                if (num3 >= (num - num2))
+                long remaining = (this.clob.length() - this.lob_offset) + 1L;
+                if (remaining >= (num - skipped))
                 {
-                    this.lob_offset += num - num2;
-                    num2 += num - num2;
+                    this.lob_offset += num - skipped;
+                    skipped += num - skipped;
                 }
                 else
                 {
-                    this.lob_offset += num3;
-                    num2 += num3;
+                    this.lob_offset += remaining;
+                    skipped += remaining;
                 }
             }
             catch (SQLException exception)
@@ -235,7 +235,7 @@ namespace oracle.jdbc.driver
                 IOException exception2 = new IOException(exception.getMessage());
                 throw exception2;
             }
-            return num2;
+            return skipped;
         }
     }
 }
