@@ -142,11 +142,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override string getString(int param0)
+        public override string getString(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.stringValue();
@@ -156,7 +156,7 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.ResultSet getCursor(int param0)
+        public override java.sql.ResultSet getCursor(int columnIndex)
         {
             lock (this)
             {
@@ -444,22 +444,22 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override bool getBoolean(int param0)
+        public override bool getBoolean(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 // A null element reads as false, just as the numeric getters below read null as 0.
                 return a != null && a.booleanValue();
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte getByte(int param0)
+        public override sbyte getByte(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.byteValue();
@@ -469,11 +469,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override short getShort(int param0)
+        public override short getShort(int columnIndex)
         {
             lock (this)
             {
-                long a = this.getLong(param0);
+                long a = this.getLong(columnIndex);
                 // Range-checked through the long value, so a value outside short range raises an
                 // error instead of wrapping.
                 if (a > short.MaxValue || a < short.MinValue)
@@ -486,11 +486,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int getInt(int param0)
+        public override int getInt(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.intValue();
@@ -500,11 +500,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override long getLong(int param0)
+        public override long getLong(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.longValue();
@@ -514,11 +514,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override float getFloat(int param0)
+        public override float getFloat(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.floatValue();
@@ -528,11 +528,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override double getDouble(int param0)
+        public override double getDouble(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.doubleValue();
@@ -542,11 +542,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.math.BigDecimal getBigDecimal(int param0, int param1)
+        public override java.math.BigDecimal getBigDecimal(int columnIndex, int scale)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.bigDecimalValue();
@@ -556,11 +556,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override sbyte[] getBytes(int param0)
+        public override sbyte[] getBytes(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.RAW)
@@ -576,11 +576,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(int param0)
+        public override java.sql.Date getDate(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.dateValue();
@@ -590,11 +590,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(int param0)
+        public override java.sql.Time getTime(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.timeValue();
@@ -604,11 +604,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(int param0)
+        public override java.sql.Timestamp getTimestamp(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.timestampValue();
@@ -618,11 +618,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getAsciiStream(int param0)
+        public override java.io.InputStream getAsciiStream(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.asciiStreamValue();
@@ -632,11 +632,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getUnicodeStream(int param0)
+        public override java.io.InputStream getUnicodeStream(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     oracle.jdbc.dbaccess.DBConversion b = this.m_conn.conversion;
@@ -665,11 +665,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.InputStream getBinaryStream(int param0)
+        public override java.io.InputStream getBinaryStream(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.binaryStreamValue();
@@ -679,12 +679,12 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getObject(int param0)
+        public override object getObject(int column)
         {
             lock (this)
             {
                 // Uses the type map supplied at construction, which may be null.
-                return this.getObject(param0, this.m_map);
+                return this.getObject(column, this.m_map);
             }
         }
         
@@ -727,16 +727,16 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int findColumn(string param0)
+        public override int findColumn(string columnLabel)
         {
             lock (this)
             {
                 // Column names are matched case-insensitively against the two fixed columns only.
-                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(param0, "index"))
+                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(columnLabel, "index"))
                 {
                     return 1;
                 }
-                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(param0, "value"))
+                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(columnLabel, "value"))
                 {
                     return 2;
                 }
@@ -756,18 +756,18 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override object getObject(int param0, java.util.Dictionary param1)
+        public override object getObject(int i, java.util.Dictionary map)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(i);
                 if (a != null)
                 {
                     if (a is oracle.sql.STRUCT)
                     {
                         // Only STRUCT elements use the type map; every other type uses its default
                         // conversion.
-                        return ((oracle.sql.STRUCT)a).toJdbc(param1);
+                        return ((oracle.sql.STRUCT)a).toJdbc(map);
                     }
                     return a.toJdbc();
                 }
@@ -776,47 +776,47 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Ref getRef(int param0)
+        public override oracle.jdbc2.Ref getRef(int i)
         {
             lock (this)
             {
-                return this.getREF(param0);
+                return this.getREF(i);
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Blob getBlob(int param0)
+        public override oracle.jdbc2.Blob getBlob(int i)
         {
             lock (this)
             {
-                return this.getBLOB(param0);
+                return this.getBLOB(i);
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Clob getClob(int param0)
+        public override oracle.jdbc2.Clob getClob(int i)
         {
             lock (this)
             {
-                return this.getCLOB(param0);
+                return this.getCLOB(i);
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.jdbc2.Array getArray(int param0)
+        public override oracle.jdbc2.Array getArray(int i)
         {
             lock (this)
             {
-                return this.getARRAY(param0);
+                return this.getARRAY(i);
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.io.Reader getCharacterStream(int param0)
+        public override java.io.Reader getCharacterStream(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.characterStreamValue();
@@ -826,11 +826,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.math.BigDecimal getBigDecimal(int param0)
+        public override java.math.BigDecimal getBigDecimal(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     return a.bigDecimalValue();
@@ -840,11 +840,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Date getDate(int param0, java.util.Calendar param1)
+        public override java.sql.Date getDate(int columnIndex, java.util.Calendar cal)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     oracle.sql.DATE c;
@@ -862,7 +862,7 @@ namespace oracle.jdbc.driver
                     if (c != null)
                     {
                         // The calendar is applied by the DATE conversion itself.
-                        return c.dateValue(param1);
+                        return c.dateValue(cal);
                     }
                 }
                 return null;
@@ -870,11 +870,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Time getTime(int param0, java.util.Calendar param1)
+        public override java.sql.Time getTime(int columnIndex, java.util.Calendar cal)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     oracle.sql.DATE c;
@@ -889,7 +889,7 @@ namespace oracle.jdbc.driver
                     }
                     if (c != null)
                     {
-                        return c.timeValue(param1);
+                        return c.timeValue(cal);
                     }
                 }
                 return null;
@@ -897,11 +897,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override java.sql.Timestamp getTimestamp(int param0, java.util.Calendar param1)
+        public override java.sql.Timestamp getTimestamp(int columnIndex, java.util.Calendar cal)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     oracle.sql.DATE c;
@@ -916,7 +916,7 @@ namespace oracle.jdbc.driver
                     }
                     if (c != null)
                     {
-                        return c.timestampValue(param1);
+                        return c.timestampValue(cal);
                     }
                 }
                 return null;
@@ -976,20 +976,20 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setFetchSize(int param0)
+        public override void setFetchSize(int rows)
         {
             // Negative sizes are rejected, and 0 restores the connection default.
-            if (param0 < 0)
+            if (rows < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(68, null);
                 return;
             }
-            else if (param0 == 0)
+            else if (rows == 0)
             {
                 this.m_fetchSz = oracle.jdbc.driver.OracleConnection.DEFAULT_ROW_PREFETCH;
                 return;
             }
-            this.m_fetchSz = param0;
+            this.m_fetchSz = rows;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -55,7 +55,7 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override ResultSet getCursor(int param0)
+		public override ResultSet getCursor(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
@@ -69,189 +69,189 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override System.Object getObject(int param0)
+		public override System.Object getObject(int column)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override System.String getString(int param0)
+		public override System.String getString(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool getBoolean(int param0)
+		public override bool getBoolean(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return false;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override sbyte getByte(int param0)
+		public override sbyte getByte(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override short getShort(int param0)
+		public override short getShort(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override int getInt(int param0)
+		public override int getInt(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long getLong(int param0)
+		public override long getLong(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override float getFloat(int param0)
+		public override float getFloat(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override double getDouble(int param0)
+		public override double getDouble(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override BigDecimal getBigDecimal(int param0, int param1)
+		public override BigDecimal getBigDecimal(int columnIndex, int scale)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override sbyte[] getBytes(int param0)
+		public override sbyte[] getBytes(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Date getDate(int param0)
+		public override Date getDate(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Time getTime(int param0)
+		public override Time getTime(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Timestamp getTimestamp(int param0)
+		public override Timestamp getTimestamp(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override InputStream getAsciiStream(int param0)
+		public override InputStream getAsciiStream(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override InputStream getUnicodeStream(int param0)
+		public override InputStream getUnicodeStream(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override InputStream getBinaryStream(int param0)
+		public override InputStream getBinaryStream(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override System.Object getObject(int param0, Dictionary param1)
+		public override System.Object getObject(int i, Dictionary map)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc2.Ref getRef(int param0)
+		public override oracle.jdbc2.Ref getRef(int i)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc2.Blob getBlob(int param0)
+		public override oracle.jdbc2.Blob getBlob(int i)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc2.Clob getClob(int param0)
+		public override oracle.jdbc2.Clob getClob(int i)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc2.Array getArray(int param0)
+		public override oracle.jdbc2.Array getArray(int i)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Reader getCharacterStream(int param0)
+		public override Reader getCharacterStream(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override BigDecimal getBigDecimal(int param0)
+		public override BigDecimal getBigDecimal(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Date getDate(int param0, Calendar param1)
+		public override Date getDate(int columnIndex, Calendar cal)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Time getTime(int param0, Calendar param1)
+		public override Time getTime(int columnIndex, Calendar cal)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override Timestamp getTimestamp(int param0, Calendar param1)
+		public override Timestamp getTimestamp(int columnIndex, Calendar cal)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
@@ -265,7 +265,7 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override int findColumn(System.String param0)
+		public override int findColumn(System.String columnLabel)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
@@ -470,14 +470,14 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool absolute(int param0)
+		public override bool absolute(int row)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return false;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool relative(int param0)
+		public override bool relative(int rows)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return false;
@@ -491,9 +491,9 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void setFetchDirection(int param0)
+		public override void setFetchDirection(int direction)
 		{
-			if (param0 != FETCH_FORWARD)
+			if (direction != FETCH_FORWARD)
 				DBError.throwUnsupportedFeatureSqlException();
 		}
 
@@ -504,7 +504,7 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void setFetchSize(int param0)
+		public override void setFetchSize(int rows)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
@@ -596,235 +596,235 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateNull(int param0)
+		public override void updateNull(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBoolean(int param0, bool param1)
+		public override void updateBoolean(int columnIndex, bool x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateByte(int param0, sbyte param1)
+		public override void updateByte(int columnIndex, sbyte x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateShort(int param0, short param1)
+		public override void updateShort(int columnIndex, short x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateInt(int param0, int param1)
+		public override void updateInt(int columnIndex, int x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateLong(int param0, long param1)
+		public override void updateLong(int columnIndex, long x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateFloat(int param0, float param1)
+		public override void updateFloat(int columnIndex, float x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateDouble(int param0, double param1)
+		public override void updateDouble(int columnIndex, double x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBigDecimal(int param0, BigDecimal param1)
+		public override void updateBigDecimal(int columnIndex, BigDecimal x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateString(int param0, System.String param1)
+		public override void updateString(int columnIndex, System.String x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBytes(int param0, sbyte[] param1)
+		public override void updateBytes(int columnIndex, sbyte[] x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateDate(int param0, Date param1)
+		public override void updateDate(int columnIndex, Date x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateTime(int param0, Time param1)
+		public override void updateTime(int columnIndex, Time x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateTimestamp(int param0, Timestamp param1)
+		public override void updateTimestamp(int columnIndex, Timestamp x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateAsciiStream(int param0, InputStream param1, int param2)
+		public override void updateAsciiStream(int columnIndex, InputStream x, int length)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBinaryStream(int param0, InputStream param1, int param2)
+		public override void updateBinaryStream(int columnIndex, InputStream x, int length)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateCharacterStream(int param0, Reader param1, int param2)
+		public override void updateCharacterStream(int columnIndex, Reader x, int length)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateObject(int param0, System.Object param1, int param2)
+		public override void updateObject(int columnIndex, System.Object x, int scale)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateObject(int param0, System.Object param1)
+		public override void updateObject(int columnIndex, System.Object x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateOracleObject(int param0, oracle.sql.Datum param1)
+		public override void updateOracleObject(int columnIndex, oracle.sql.Datum x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateROWID(int param0, oracle.sql.ROWID param1)
+		public override void updateROWID(int columnIndex, oracle.sql.ROWID x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateNUMBER(int param0, oracle.sql.NUMBER param1)
+		public override void updateNUMBER(int columnIndex, oracle.sql.NUMBER x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateDATE(int param0, oracle.sql.DATE param1)
+		public override void updateDATE(int columnIndex, oracle.sql.DATE x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateARRAY(int param0, oracle.sql.ARRAY param1)
+		public override void updateARRAY(int columnIndex, oracle.sql.ARRAY x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateSTRUCT(int param0, oracle.sql.STRUCT param1)
+		public override void updateSTRUCT(int columnIndex, oracle.sql.STRUCT x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateOPAQUE(int param0, oracle.sql.OPAQUE param1)
+		public override void updateOPAQUE(int columnIndex, oracle.sql.OPAQUE x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateREF(int param0, oracle.sql.REF param1)
+		public override void updateREF(int columnIndex, oracle.sql.REF x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateCHAR(int param0, oracle.sql.CHAR param1)
+		public override void updateCHAR(int columnIndex, oracle.sql.CHAR x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateRAW(int param0, oracle.sql.RAW param1)
+		public override void updateRAW(int columnIndex, oracle.sql.RAW x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBLOB(int param0, oracle.sql.BLOB param1)
+		public override void updateBLOB(int columnIndex, oracle.sql.BLOB x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateCLOB(int param0, oracle.sql.CLOB param1)
+		public override void updateCLOB(int columnIndex, oracle.sql.CLOB x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBFILE(int param0, oracle.sql.BFILE param1)
+		public override void updateBFILE(int columnIndex, oracle.sql.BFILE x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBfile(int param0, oracle.sql.BFILE param1)
+		public override void updateBfile(int columnIndex, oracle.sql.BFILE x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateCustomDatum(int param0, oracle.sql.CustomDatum param1)
+		public override void updateCustomDatum(int columnIndex, oracle.sql.CustomDatum x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateORAData(int param0, oracle.sql.ORAData param1)
+		public override void updateORAData(int columnIndex, oracle.sql.ORAData x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateRef(int param0, oracle.jdbc2.Ref param1)
+		public override void updateRef(int columnIndex, oracle.jdbc2.Ref x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateBlob(int param0, oracle.jdbc2.Blob param1)
+		public override void updateBlob(int columnIndex, oracle.jdbc2.Blob x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateClob(int param0, oracle.jdbc2.Clob param1)
+		public override void updateClob(int columnIndex, oracle.jdbc2.Clob x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void updateArray(int param0, oracle.jdbc2.Array param1)
+		public override void updateArray(int columnIndex, oracle.jdbc2.Array x)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 		}

@@ -160,111 +160,111 @@ namespace oracle.jdbc.driver
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override string getString(int param0)
+		public override string getString(int columnIndex)
 		{
-			return statement.getStringValue(true, param0);
+			return statement.getStringValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override bool getBoolean(int param0)
+		public override bool getBoolean(int columnIndex)
 		{
-			return statement.getBooleanValue(true, param0);
+			return statement.getBooleanValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override sbyte getByte(int param0)
+		public override sbyte getByte(int columnIndex)
 		{
-			return statement.getByteValue(true, param0);
+			return statement.getByteValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override short getShort(int param0)
+		public override short getShort(int columnIndex)
 		{
-			return statement.getShortValue(true, param0);
+			return statement.getShortValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override int getInt(int param0)
+		public override int getInt(int columnIndex)
 		{
-			return statement.getIntValue(true, param0);
+			return statement.getIntValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override long getLong(int param0)
+		public override long getLong(int columnIndex)
 		{
-			return statement.getLongValue(true, param0);
+			return statement.getLongValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override float getFloat(int param0)
+		public override float getFloat(int columnIndex)
 		{
-			return statement.getFloatValue(true, param0);
+			return statement.getFloatValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override double getDouble(int param0)
+		public override double getDouble(int columnIndex)
 		{
-			return statement.getDoubleValue(true, param0);
+			return statement.getDoubleValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.math.BigDecimal getBigDecimal(int param0, int param1)
+		public override java.math.BigDecimal getBigDecimal(int columnIndex, int scale)
 		{
-			return statement.getBigDecimalValue(true, param0, param1);
+			return statement.getBigDecimalValue(true, columnIndex, scale);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override sbyte[] getBytes(int param0)
+		public override sbyte[] getBytes(int columnIndex)
 		{
-			return statement.getBytesValue(true, param0);
+			return statement.getBytesValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.sql.Date getDate(int param0)
+		public override java.sql.Date getDate(int columnIndex)
 		{
-			return statement.getDateValue(true, param0);
+			return statement.getDateValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.sql.Time getTime(int param0)
+		public override java.sql.Time getTime(int columnIndex)
 		{
-			return statement.getTimeValue(true, param0);
+			return statement.getTimeValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.sql.Timestamp getTimestamp(int param0)
+		public override java.sql.Timestamp getTimestamp(int columnIndex)
 		{
-			return statement.getTimestampValue(true, param0);
+			return statement.getTimestampValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.io.InputStream getAsciiStream(int param0)
+		public override java.io.InputStream getAsciiStream(int columnIndex)
 		{
-			return statement.getAsciiStreamValue(true, param0);
+			return statement.getAsciiStreamValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.io.InputStream getUnicodeStream(int param0)
+		public override java.io.InputStream getUnicodeStream(int columnIndex)
 		{
-			return statement.getUnicodeStreamValue(true, param0);
+			return statement.getUnicodeStreamValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.io.InputStream getBinaryStream(int param0)
+		public override java.io.InputStream getBinaryStream(int columnIndex)
 		{
-			return statement.getBinaryStreamValue(true, param0);
+			return statement.getBinaryStreamValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override object getObject(int param0)
+		public override object getObject(int column)
 		{
-			return statement.getObjectValue(true, param0);
+			return statement.getObjectValue(true, column);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.sql.ResultSet getCursor(int param0)
+		public override java.sql.ResultSet getCursor(int columnIndex)
 		{
-			return statement.getCursorValue(true, param0);
+			return statement.getCursorValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -366,67 +366,67 @@ namespace oracle.jdbc.driver
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override object getObject(int param0, java.util.Dictionary param1)
+		public override object getObject(int i, java.util.Dictionary map)
 		{
-			return statement.getObjectValue(true, param0, param1);
+			return statement.getObjectValue(true, i, map);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.jdbc2.Ref getRef(int param0)
+		public override oracle.jdbc2.Ref getRef(int i)
 		{
-			return getREF(param0);
+			return getREF(i);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.jdbc2.Blob getBlob(int param0)
+		public override oracle.jdbc2.Blob getBlob(int i)
 		{
-			return getBLOB(param0);
+			return getBLOB(i);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.jdbc2.Clob getClob(int param0)
+		public override oracle.jdbc2.Clob getClob(int i)
 		{
-			return getCLOB(param0);
+			return getCLOB(i);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.jdbc2.Array getArray(int param0)
+		public override oracle.jdbc2.Array getArray(int i)
 		{
-			return getARRAY(param0);
+			return getARRAY(i);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override java.io.Reader getCharacterStream(int param0)
+		public override java.io.Reader getCharacterStream(int columnIndex)
 		{
-			return statement.getCharacterStreamValue(true, param0);
+			return statement.getCharacterStreamValue(true, columnIndex);
 		}
 
 		/// <summary>
 		/// The single-argument overload passes a scale of 0 to the statement, unlike the
 		/// two-argument form, where the caller chooses the scale.
 		/// </summary>
-		public override java.math.BigDecimal getBigDecimal(int param0)
+		public override java.math.BigDecimal getBigDecimal(int columnIndex)
 		{
-			return statement.getBigDecimalValue(true, param0, 0);
+			return statement.getBigDecimalValue(true, columnIndex, 0);
 		}
 
 		/// <summary>
 		/// The Calendar overloads and the interval and timestamp getters below are not
 		/// synchronized, unlike the getters above.
 		/// </summary>
-		public override java.sql.Date getDate(int param0, java.util.Calendar param1)
+		public override java.sql.Date getDate(int columnIndex, java.util.Calendar cal)
 		{
-			return statement.getDateValue(true, param0, param1);
+			return statement.getDateValue(true, columnIndex, cal);
 		}
 
-		public override java.sql.Time getTime(int param0, java.util.Calendar param1)
+		public override java.sql.Time getTime(int columnIndex, java.util.Calendar cal)
 		{
-			return statement.getTimeValue(true, param0, param1);
+			return statement.getTimeValue(true, columnIndex, cal);
 		}
 
-		public override java.sql.Timestamp getTimestamp(int param0, java.util.Calendar param1)
+		public override java.sql.Timestamp getTimestamp(int columnIndex, java.util.Calendar cal)
 		{
-			return statement.getTimestampValue(true, param0, param1);
+			return statement.getTimestampValue(true, columnIndex, cal);
 		}
 
 		public override oracle.sql.INTERVALYM getINTERVALYM(int param0)
@@ -449,11 +449,11 @@ namespace oracle.jdbc.driver
 			return statement.getTIMESTAMPLTZValue(true, param0);
 		}
 
-		public override void setFetchSize(int param0)
+		public override void setFetchSize(int rows)
 		{
 			// Fetch size is stored as the statement's prefetch count; the two false flags separate
 			// this call from a statement-level setting.
-			statement.setPrefetchInternal(param0, false, false);
+			statement.setPrefetchInternal(rows, false, false);
 		}
 
 		public override int getFetchSize()
@@ -524,9 +524,9 @@ namespace oracle.jdbc.driver
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override int findColumn(string param0)
+		public override int findColumn(string columnLabel)
 		{
-			return statement.get_column_index(param0);
+			return statement.get_column_index(columnLabel);
 		}
 
 		public virtual bool isEmptyResultSet()
