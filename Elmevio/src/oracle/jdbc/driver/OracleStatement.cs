@@ -3878,16 +3878,16 @@ namespace oracle.jdbc.driver
         /// Scrollable and updatable result set types go through doScrollStmtExecuteQuery.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual java.sql.ResultSet executeQuery(string param0)
+        public virtual java.sql.ResultSet executeQuery(string sql)
         {
             this.ensureOpen();
             this.checkIfJdbcBatchExists();
             this.executionType = EXECUTE_QUERY;
-            this.setSql(param0);
+            this.setSql(sql);
             this.prepare_for_new_result(true);
             if (!this.isRegularResultSet())
             {
-                return this.doScrollStmtExecuteQuery(param0);
+                return this.doScrollStmtExecuteQuery(sql);
             }
             this.doExecuteWithTimeout();
             this.current_result_set = new OracleResultSetImpl(this.connection, this);
@@ -3899,16 +3899,16 @@ namespace oracle.jdbc.driver
         /// DML).
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual int executeUpdate(string param0)
+        public virtual int executeUpdate(string sql)
         {
             this.ensureOpen();
             this.checkIfJdbcBatchExists();
             this.executionType = EXECUTE_UPDATE;
-            this.setSql(param0);
+            this.setSql(sql);
             this.prepare_for_new_result(true);
             if (!this.isRegularResultSet())
             {
-                this.doScrollStmtExecuteQuery(param0);
+                this.doScrollStmtExecuteQuery(sql);
             }
             else
             {
@@ -3922,16 +3922,16 @@ namespace oracle.jdbc.driver
         /// getUpdateCount gives its result.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual bool execute(string param0)
+        public virtual bool execute(string sql)
         {
             this.ensureOpen();
             this.checkIfJdbcBatchExists();
             this.executionType = EXECUTE_NORMAL;
-            this.setSql(param0);
+            this.setSql(sql);
             this.prepare_for_new_result(true);
             if (!this.isRegularResultSet())
             {
-                return this.doScrollStmtExecuteQuery(param0) != null;
+                return this.doScrollStmtExecuteQuery(sql) != null;
             }
             this.doExecuteWithTimeout();
             return this.sql_kind == 0;

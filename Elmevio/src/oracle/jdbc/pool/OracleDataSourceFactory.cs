@@ -9,11 +9,11 @@ namespace oracle.jdbc.pool
 	{
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/Exception;")]
-		public virtual object getObjectInstance(object param0, javax.naming.Name param1, javax.naming.Context param2, Hashtable param3)
+		public virtual object getObjectInstance(object obj, javax.naming.Name name, javax.naming.Context nameCtx, Hashtable environment)
 		{
 			// This fails with a cast exception if the object is not a Reference. Each looked-up
 			// address must also be a StringRefAddr, or its cast fails too.
-			javax.naming.Reference reference = (javax.naming.Reference) param0;
+			javax.naming.Reference reference = (javax.naming.Reference) obj;
 			OracleDataSource dataSource = null;
 			string className = reference.getClassName();
 			Properties poolConfig = new Properties();
