@@ -149,9 +149,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  initNls(oracle.jdbc.driver.OracleConnection param0)
+		public override void  initNls(oracle.jdbc.driver.OracleConnection connection)
 		{
-			((oracle.jdbc.dbaccess.DBAccess) this).setNlsParamsClient(param0);
+			((oracle.jdbc.dbaccess.DBAccess) this).setNlsParamsClient(connection);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -170,9 +170,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override void  setAutoCommit(bool param0)
+		public override void  setAutoCommit(bool autoCommit)
 		{
-			check_error(set_auto_commit(param0), null);
+			check_error(set_auto_commit(autoCommit), null);
 		}
 		
 		/// <summary>
@@ -191,9 +191,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override void  closeQuery(oracle.jdbc.dbaccess.DBStatement param0)
+		public override void  closeQuery(oracle.jdbc.dbaccess.DBStatement statement)
 		{
-			check_error(close_query((oracle.jdbc.oci8.OCIDBStatement) param0), (oracle.jdbc.oci8.OCIDBStatement) param0);
+			check_error(close_query((oracle.jdbc.oci8.OCIDBStatement) statement), (oracle.jdbc.oci8.OCIDBStatement) statement);
 		}
 		
 		/// <summary>
@@ -202,11 +202,11 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  close(oracle.jdbc.dbaccess.DBStatement param0)
+		public override void  close(oracle.jdbc.dbaccess.DBStatement statement)
 		{
-			((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized = false;
-			((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized = false;
-			check_error(close_stmt((oracle.jdbc.oci8.OCIDBStatement) param0), (oracle.jdbc.oci8.OCIDBStatement) param0);
+			((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized = false;
+			((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized = false;
+			check_error(close_stmt((oracle.jdbc.oci8.OCIDBStatement) statement), (oracle.jdbc.oci8.OCIDBStatement) statement);
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
@@ -222,27 +222,27 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override oracle.jdbc.dbaccess.DBColumn[] describe(oracle.jdbc.dbaccess.DBStatement param0)
+		public override oracle.jdbc.dbaccess.DBColumn[] describe(oracle.jdbc.dbaccess.DBStatement statement)
 		{
-			int num_cols = get_column_count((oracle.jdbc.oci8.OCIDBStatement) param0);
-			check_error(num_cols, (oracle.jdbc.oci8.OCIDBStatement) param0);
+			int num_cols = get_column_count((oracle.jdbc.oci8.OCIDBStatement) statement);
+			check_error(num_cols, (oracle.jdbc.oci8.OCIDBStatement) statement);
 			// A negative count that check_error did not turn into an exception is rejected here,
 			// before any array is allocated.
 			if (num_cols <= - 1)
 				throw new java.lang.NegativeArraySizeException();
 			oracle.jdbc.dbaccess.DBColumn[] columns = new oracle.jdbc.dbaccess.DBColumn[num_cols];
-			((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized = false;
+			((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized = false;
 			for (int i = 0; i < columns.Length; i = i + 1)
 			{
 				columns[i] = new oracle.jdbc.dbaccess.DBColumn();
-				sbyte[] b = get_describe((oracle.jdbc.oci8.OCIDBStatement) param0, columns[i], i + 1);
+				sbyte[] b = get_describe((oracle.jdbc.oci8.OCIDBStatement) statement, columns[i], i + 1);
 				if (b != null)
 				{
 					enterColumnName(b, columns[i]);
 				}
 				else
 				{
-					check_error(oracle.jdbc.oci8.OCIDBAccess.EOJ_ERROR, (oracle.jdbc.oci8.OCIDBStatement) param0);
+					check_error(oracle.jdbc.oci8.OCIDBAccess.EOJ_ERROR, (oracle.jdbc.oci8.OCIDBStatement) statement);
 				}
 			}
 			return columns;
@@ -681,17 +681,17 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override int fetch(oracle.jdbc.dbaccess.DBStatement param0, oracle.jdbc.dbaccess.DBDataSet param1, int param2)
+		public override int fetch(oracle.jdbc.dbaccess.DBStatement statement, oracle.jdbc.dbaccess.DBDataSet dataSet, int rowCount)
 		{
 			const bool OK_to_proceed = true;
 			int num_cols = 0;
 			int fetch_status = 0;
 			oracle.jdbc.dbaccess.DBType[] define_types = null;
 			oracle.jdbc.dbaccess.DBData[] define_values = null;
-			if (param1 != null)
+			if (dataSet != null)
 			{
-				define_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) param1).getDBTypes();
-				define_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) param1).getDBData();
+				define_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) dataSet).getDBTypes();
+				define_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) dataSet).getDBData();
 			}
 			// An empty or null define set skips the native fetch and returns 0.
 			if (define_types != null)
@@ -704,42 +704,42 @@ namespace oracle.jdbc.oci8
 				curr_out_types = define_types;
 				start_index = 0;
 				end_index = 0;
-				if ((((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized != OK_to_proceed) || (((oracle.jdbc.oci8.OCIDBStatement) param0).row_prefetch != param2))
+				if ((((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized != OK_to_proceed) || (((oracle.jdbc.oci8.OCIDBStatement) statement).row_prefetch != rowCount))
 				{
-					check_error(initialize_define_columns((oracle.jdbc.oci8.OCIDBStatement) param0, define_types.Length, param2), null);
+					check_error(initialize_define_columns((oracle.jdbc.oci8.OCIDBStatement) statement, define_types.Length, rowCount), null);
 					for (int i = 0; i < define_types.Length; i = i + 1)
 					{
 						if (define_types[i] != null)
-							check_error(set_up_define_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, define_types[i], param2, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_define_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, define_types[i], rowCount, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 					}
-					((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized = true;
+					((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized = true;
 				}
-				((oracle.jdbc.oci8.OCIDBStatement) param0).row_prefetch = param2;
-				fetch_status = do_fetch((oracle.jdbc.oci8.OCIDBStatement) param0, param2, 0);
+				((oracle.jdbc.oci8.OCIDBStatement) statement).row_prefetch = rowCount;
+				fetch_status = do_fetch((oracle.jdbc.oci8.OCIDBStatement) statement, rowCount, 0);
 				if ((fetch_status != -2) && (fetch_status < 0))
 				{
-					check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) param0);
+					check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) statement);
 				}
 				else
 				{
-					copy_back_to_next_stream((oracle.jdbc.oci8.OCIDBStatement) param0, fetch_status);
+					copy_back_to_next_stream((oracle.jdbc.oci8.OCIDBStatement) statement, fetch_status);
 				}
 			}
-			if ((fetch_status != -2) && (fetch_status < param2))
+			if ((fetch_status != -2) && (fetch_status < rowCount))
 				free_temp_alloc();
 
 			return fetch_status;
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override int fetch(oracle.jdbc.dbaccess.DBStatement param0, oracle.jdbc.dbaccess.DBDataSet param1, int param2, int param3)
+		public override int fetch(oracle.jdbc.dbaccess.DBStatement statement, oracle.jdbc.dbaccess.DBDataSet dataSet, int row, int column)
 		{
 			return 0;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override int read(oracle.jdbc.dbaccess.DBStatement param0, sbyte[] param1, int param2)
+		public override int read(oracle.jdbc.dbaccess.DBStatement statement, sbyte[] buffer, int length)
 		{
 			oracle.jdbc.dbaccess.DBError.throwSqlException(89, null);
 			return oracle.jdbc.oci8.OCIDBAccess.EOJ_ERROR;
@@ -926,9 +926,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc.dbaccess.DBStatement RefCursorBytesToDBStatement(sbyte[] param0)
+		public override oracle.jdbc.dbaccess.DBStatement RefCursorBytesToDBStatement(sbyte[] cursorBytes)
 		{
-			return RefCursorBytesToDBStatement(null, param0);
+			return RefCursorBytesToDBStatement(null, cursorBytes);
 		}
 		
 		/// <summary>
@@ -959,9 +959,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override sbyte[] DBStatementToRefCursorBytes(oracle.jdbc.dbaccess.DBStatement param0)
+		public override sbyte[] DBStatementToRefCursorBytes(oracle.jdbc.dbaccess.DBStatement statement)
 		{
-			return get_cursor_bytes((oracle.jdbc.oci8.OCIDBStatement) param0);
+			return get_cursor_bytes((oracle.jdbc.oci8.OCIDBStatement) statement);
 		}
 		
 		/// <summary>
@@ -983,9 +983,9 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  shutdown(int param0)
+		public override void  shutdown(int mode)
 		{
-			check_error(shutdown_db(param0), null);
+			check_error(shutdown_db(mode), null);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1005,25 +1005,25 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  getOracleTypeADT(oracle.jdbc.oracore.OracleTypeADT param0)
+		public override void  getOracleTypeADT(oracle.jdbc.oracore.OracleTypeADT type)
 		{
-			if (param0 != null)
+			if (type != null)
 			{
-				SQLName sqlName = new SQLName(param0.getFullName(), (OracleConnection) param0.getConnection());
+				SQLName sqlName = new SQLName(type.getFullName(), (OracleConnection) type.getConnection());
 				string s = ("\"" + sqlName.getSchema() + "\".\"" + sqlName.getSimpleName() + "\"");
 				sbyte[] b = conversion.StringToCharBytes(s);
-				check_error(get_tdo_ptr(param0, b, b.Length), null);
+				check_error(get_tdo_ptr(type, b, b.Length), null);
 			}
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void  getObjectValueFromRef(oracle.jdbc.dbaccess.DBItem param0, oracle.jdbc.dbaccess.DBType param1, oracle.jdbc.dbaccess.DBItem param2, oracle.jdbc.dbaccess.DBType param3)
+		public virtual void  getObjectValueFromRef(oracle.jdbc.dbaccess.DBItem refItem, oracle.jdbc.dbaccess.DBType refType, oracle.jdbc.dbaccess.DBItem valueItem, oracle.jdbc.dbaccess.DBType valueType)
 		{
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual void  setObjectValueFromRef(oracle.jdbc.dbaccess.DBItem param0, oracle.jdbc.dbaccess.DBType param1, oracle.jdbc.dbaccess.DBItem param2, oracle.jdbc.dbaccess.DBType param3)
+		public virtual void  setObjectValueFromRef(oracle.jdbc.dbaccess.DBItem refItem, oracle.jdbc.dbaccess.DBType refType, oracle.jdbc.dbaccess.DBItem valueItem, oracle.jdbc.dbaccess.DBType valueType)
 		{
 		}
 		
@@ -1045,21 +1045,21 @@ namespace oracle.jdbc.oci8
 		/// and 114. The LOB methods size their locator buffers from these values. Code 102 asks the
 		/// native layer for its cursor size.
 		/// </summary>
-		public override oracle.jdbc.dbaccess.DBType createDBType(int param0, bool param1)
+		public override oracle.jdbc.dbaccess.DBType createDBType(int n, bool bUseStream)
 		{
 			
-			switch (param0)
+			switch (n)
 			{
 				
 				case 102: 
 				{
-					return new oracle.jdbc.oci8.OCIDBType(this, param0, get_cursor_size(), version_num, param1);
+					return new oracle.jdbc.oci8.OCIDBType(this, n, get_cursor_size(), version_num, bUseStream);
 					
 				}
 				
 				case 104: 
 				{
-					return new oracle.jdbc.oci8.OCIDBType(this, 104, 4096, version_num, param1);
+					return new oracle.jdbc.oci8.OCIDBType(this, 104, 4096, version_num, bUseStream);
 					
 				}
 				
@@ -1067,13 +1067,13 @@ namespace oracle.jdbc.oci8
 				case 113: 
 				case 114: 
 				{
-					return new oracle.jdbc.oci8.OCIDBType(this, param0, 1024, version_num, param1);
+					return new oracle.jdbc.oci8.OCIDBType(this, n, 1024, version_num, bUseStream);
 					
 				}
 				
 				default: 
 				{
-					return new oracle.jdbc.oci8.OCIDBType(this, param0, version_num, param1);
+					return new oracle.jdbc.oci8.OCIDBType(this, n, version_num, bUseStream);
 				}
 				
 			}
@@ -1085,10 +1085,10 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc.dbaccess.DBType createDBType(int param0, bool param1, bool param2)
+		public override oracle.jdbc.dbaccess.DBType createDBType(int n, bool bUseStream, bool bIsPlsqlArray)
 		{
-			oracle.jdbc.dbaccess.DBType dbType = createDBType(param0, true);
-			if (param2 && !param1)
+			oracle.jdbc.dbaccess.DBType dbType = createDBType(n, true);
+			if (bIsPlsqlArray && !bUseStream)
 				dbType.setPlsqlMaxLength();
 			return dbType;
 		}
@@ -1098,22 +1098,22 @@ namespace oracle.jdbc.oci8
 		/// gets a plain item sized to max_length.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.jdbc.dbaccess.DBItem createDBItem(oracle.jdbc.dbaccess.DBType param0)
+		public override oracle.jdbc.dbaccess.DBItem createDBItem(oracle.jdbc.dbaccess.DBType dbType)
 		{
-			if (param0.type == 109)
+			if (dbType.type == 109)
 			{
-				OracleTypeADT otype = (oracle.jdbc.oracore.OracleTypeADT) param0.otype;
+				OracleTypeADT otype = (oracle.jdbc.oracore.OracleTypeADT) dbType.otype;
 				if (otype != null && (otype.getSimpleName() == "ANYDATA"))
 					return new oracle.jdbc.oci8.OCIDBItem();
 				else
-					return new oracle.jdbc.dbaccess.DBItem(param0.max_length);
+					return new oracle.jdbc.dbaccess.DBItem(dbType.max_length);
 			}
-			else if (param0.type == 998)
+			else if (dbType.type == 998)
 			{
 				return new oracle.jdbc.oci8.OCIDBItem();
 			}
 			else
-				return new oracle.jdbc.dbaccess.DBItem(param0.max_length);
+				return new oracle.jdbc.dbaccess.DBItem(dbType.max_length);
 		}
 		
 		/// <summary>
@@ -1122,53 +1122,53 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobRead(oracle.sql.BLOB param0, long param1, long param2, sbyte[] param3)
+		public override long lobRead(oracle.sql.BLOB lob, long offset, long length, sbyte[] buffer)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 			// A non-positive length or a missing buffer reads nothing and returns 0. A length
 			// larger than the buffer is cut to the buffer size. For example, 5000 requested into a
 			// 4096-element array reads at most 4096.
-			if (param2 <= 0 || param3 == null)
+			if (length <= 0 || buffer == null)
 				return 0;
-			if (param2 > param3.Length)
-				param2 = param3.Length;
-			return blobRead(loc, param1, param2, param3);
+			if (length > buffer.Length)
+				length = buffer.Length;
+			return blobRead(loc, offset, length, buffer);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobRead(oracle.sql.BFILE param0, long param1, long param2, sbyte[] param3)
+		public override long lobRead(oracle.sql.BFILE file, long offset, long length, sbyte[] buffer)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
-			if (param2 <= 0 || param3 == null)
+			if (length <= 0 || buffer == null)
 				return 0;
-			if (param2 > param3.Length)
-				param2 = param3.Length;
-			return blobRead(loc, param1, param2, param3);
+			if (length > buffer.Length)
+				length = buffer.Length;
+			return blobRead(loc, offset, length, buffer);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobRead(oracle.sql.CLOB param0, long param1, long param2, char[] param3)
+		public override long lobRead(oracle.sql.CLOB lob, long offset, long length, char[] buffer)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
-			if (param2 <= 0 || param3 == null)
+			if (length <= 0 || buffer == null)
 				return 0;
-			if (param2 > param3.Length)
-				param2 = param3.Length;
-			return clobRead(loc, param1, param2, param3, param0.isNCLOB());
+			if (length > buffer.Length)
+				length = buffer.Length;
+			return clobRead(loc, offset, length, buffer, lob.isNCLOB());
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -1201,41 +1201,41 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobWrite(oracle.sql.BLOB param0, long param1, sbyte[] param2, int param3)
+		public override long lobWrite(oracle.sql.BLOB lob, long offset, sbyte[] data, int length)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
-			if (param2 == null)
+			if (data == null)
 				return 0;
 			oracle.jdbc.dbaccess.DBType tmp = createDBType(113, false);
 			if (tmp.max_length <= - 1)
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] nloc = new sbyte[tmp.max_length];
-			long num_bytes_written = blobWrite(loc, param1, param2, nloc, param3);
-			param0.setLocator(nloc);
+			long num_bytes_written = blobWrite(loc, offset, data, nloc, length);
+			lob.setLocator(nloc);
 			return num_bytes_written;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobWrite(oracle.sql.CLOB param0, long param1, char[] param2, int param3)
+		public override long lobWrite(oracle.sql.CLOB lob, long offset, char[] data, int length)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
-			if (param2 == null)
+			if (data == null)
 				return 0;
 			oracle.jdbc.dbaccess.DBType tmp = createDBType(112, false);
 			if (tmp.max_length <= - 1)
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] nloc = new sbyte[tmp.max_length];
-			long num_chars_written = clobWrite(loc, param1, param2, nloc, param0.isNCLOB(), param3);
-			param0.setLocator(nloc);
+			long num_chars_written = clobWrite(loc, offset, data, nloc, lob.isNCLOB(), length);
+			lob.setLocator(nloc);
 			return num_chars_written;
 		}
 		
@@ -1260,10 +1260,10 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobLength(oracle.sql.BLOB param0)
+		public override long lobLength(oracle.sql.BLOB lob)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1272,10 +1272,10 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobLength(oracle.sql.BFILE param0)
+		public override long lobLength(oracle.sql.BFILE file)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1284,10 +1284,10 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long lobLength(oracle.sql.CLOB param0)
+		public override long lobLength(oracle.sql.CLOB lob)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1305,10 +1305,10 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  fileOpen(oracle.sql.BFILE param0)
+		public override void  fileOpen(oracle.sql.BFILE file)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1320,16 +1320,16 @@ namespace oracle.jdbc.oci8
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] nloc = new sbyte[tmp.max_length];
 			check_error(bfile_open(loc, loc.Length, nloc, nloc.Length), null);
-			param0.setLocator(nloc);
+			file.setLocator(nloc);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool fileIsOpen(oracle.sql.BFILE param0)
+		public override bool fileIsOpen(oracle.sql.BFILE file)
 		{
 			sbyte[] loc = null;
 			int is_open = 0;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1398,10 +1398,10 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  fileClose(oracle.sql.BFILE param0)
+		public override void  fileClose(oracle.sql.BFILE file)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1411,14 +1411,14 @@ namespace oracle.jdbc.oci8
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] nloc = new sbyte[tmp.max_length];
 			check_error(bfile_close(loc, loc.Length, nloc, nloc.Length), null);
-			param0.setLocator(nloc);
+			file.setLocator(nloc);
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long getLobChunkSize(oracle.sql.BLOB param0)
+		public override long getLobChunkSize(oracle.sql.BLOB lob)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1426,10 +1426,10 @@ namespace oracle.jdbc.oci8
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override long getLobChunkSize(oracle.sql.CLOB param0)
+		public override long getLobChunkSize(oracle.sql.CLOB lob)
 		{
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (lob == null || (loc = lob.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
@@ -1453,16 +1453,16 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  trimLob(java.sql.Connection param0, oracle.sql.Datum param1, int param2, long param3)
+		public override void  trimLob(java.sql.Connection connection, oracle.sql.Datum lob, int lobType, long newLength)
 		{
 			sbyte[] loc = null;
-			if (param1 == null || (loc = param1.shareBytes()) == null)
+			if (lob == null || (loc = lob.shareBytes()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 
             oracle.jdbc.dbaccess.DBType tmp = null;
-            switch (param2)
+            switch (lobType)
             {
                 
                 case -13: 
@@ -1495,8 +1495,8 @@ namespace oracle.jdbc.oci8
             if (tmp.max_length <= - 1)
                 throw new java.lang.NegativeArraySizeException();
             sbyte[] nloc = new sbyte[tmp.max_length];
-			check_error(lob_trim(param2, param3, loc, loc.Length, nloc, nloc.Length), null);
-			param1.setShareBytes(nloc);
+			check_error(lob_trim(lobType, newLength, loc, loc.Length, nloc, nloc.Length), null);
+			lob.setShareBytes(nloc);
 		}
 		
 		/// <summary>
@@ -1506,18 +1506,18 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.Datum createTemporaryLob(java.sql.Connection param0, bool param1, int param2, int param3, short param4)
+		public override oracle.sql.Datum createTemporaryLob(java.sql.Connection connection, bool cache, int duration, int lobType, short charsetForm)
 		{
             oracle.jdbc.dbaccess.DBType tmp = null;
 			oracle.sql.DatumWithConnection retval = null;
 
-            switch (param3)
+            switch (lobType)
             {
                 
                 case -13: 
                 {
                     tmp = createDBType(114, false);
-					retval = new oracle.sql.BFILE((oracle.jdbc.driver.OracleConnection) param0);
+					retval = new oracle.sql.BFILE((oracle.jdbc.driver.OracleConnection) connection);
                     break;
                     
                 }
@@ -1525,7 +1525,7 @@ namespace oracle.jdbc.oci8
                 case 2004: 
                 {
                     tmp = createDBType(113, false);
-					retval = new oracle.sql.BLOB((oracle.jdbc.driver.OracleConnection) param0);
+					retval = new oracle.sql.BLOB((oracle.jdbc.driver.OracleConnection) connection);
                     break;
                     
                 }
@@ -1533,8 +1533,8 @@ namespace oracle.jdbc.oci8
                 case 2005: 
                 {
                     tmp = createDBType(112, false);
-					tmp.FormOfUse = param4;
-					retval = new oracle.sql.CLOB((oracle.jdbc.driver.OracleConnection) param0, param4);
+					tmp.FormOfUse = charsetForm;
+					retval = new oracle.sql.CLOB((oracle.jdbc.driver.OracleConnection) connection, charsetForm);
                     break;
                     
                 }
@@ -1548,7 +1548,7 @@ namespace oracle.jdbc.oci8
             if (tmp.max_length <= - 1)
                 throw new java.lang.NegativeArraySizeException();
             sbyte[] loc = new sbyte[tmp.max_length];
-			check_error(lob_createTemporary(param3, param1, param2, loc, loc.Length, param4), null);
+			check_error(lob_createTemporary(lobType, cache, duration, loc, loc.Length, charsetForm), null);
 			retval.setShareBytes(loc);
 			return retval;
 		}
@@ -1559,16 +1559,16 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  freeTemporaryLob(java.sql.Connection param0, oracle.sql.Datum param1, int param2)
+		public override void  freeTemporaryLob(java.sql.Connection connection, oracle.sql.Datum lob, int lobType)
 		{
 			sbyte[] loc = null;
-			if (param1 == null || (loc = param1.shareBytes()) == null)
+			if (lob == null || (loc = lob.shareBytes()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 
             oracle.jdbc.dbaccess.DBType tmp = null;
-            switch (param2)
+            switch (lobType)
             {
                 
                 case -13: 
@@ -1601,8 +1601,8 @@ namespace oracle.jdbc.oci8
             if (tmp.max_length <= - 1)
                 throw new java.lang.NegativeArraySizeException();
             sbyte[] nloc = new sbyte[tmp.max_length];
-			check_error(lob_freeTemporary(param2, loc, loc.Length, nloc, nloc.Length), null);
-			param1.setShareBytes(nloc);
+			check_error(lob_freeTemporary(lobType, loc, loc.Length, nloc, nloc.Length), null);
+			lob.setShareBytes(nloc);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1632,16 +1632,16 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  openLob(java.sql.Connection param0, oracle.sql.Datum param1, int param2, int param3)
+		public override void  openLob(java.sql.Connection connection, oracle.sql.Datum lob, int mode, int lobType)
 		{
 			sbyte[] loc = null;
-			if (param1 == null || (loc = param1.shareBytes()) == null)
+			if (lob == null || (loc = lob.shareBytes()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 
             oracle.jdbc.dbaccess.DBType tmp = null;
-            switch (param3)
+            switch (lobType)
             {
                 
                 case -13: 
@@ -1674,22 +1674,22 @@ namespace oracle.jdbc.oci8
             if (tmp.max_length <= - 1)
                 throw new java.lang.NegativeArraySizeException();
             sbyte[] nloc = new sbyte[tmp.max_length];
-			check_error(lob_open(param3, loc, loc.Length, param2, nloc, nloc.Length), null);
-			param1.setShareBytes(nloc);
+			check_error(lob_open(lobType, loc, loc.Length, mode, nloc, nloc.Length), null);
+			lob.setShareBytes(nloc);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool isLobOpen(java.sql.Connection param0, oracle.sql.Datum param1, int param2)
+		public override bool isLobOpen(java.sql.Connection connection, oracle.sql.Datum lob, int lobType)
 		{
 			sbyte[] loc = null;
 			int temp = 0;
-			if (param1 == null || (loc = param1.shareBytes()) == null)
+			if (lob == null || (loc = lob.shareBytes()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 
-			temp = lob_isOpen(param2, loc, loc.Length);
+			temp = lob_isOpen(lobType, loc, loc.Length);
 			check_error(temp, null);
 			if (temp != 1)
 			{
@@ -1705,16 +1705,16 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  closeLob(java.sql.Connection param0, oracle.sql.Datum param1, int param2)
+		public override void  closeLob(java.sql.Connection connection, oracle.sql.Datum lob, int lobType)
 		{
 			sbyte[] loc = null;
-			if (param1 == null || (loc = param1.shareBytes()) == null)
+			if (lob == null || (loc = lob.shareBytes()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
 
             oracle.jdbc.dbaccess.DBType tmp = null;
-            switch (param2)
+            switch (lobType)
             {
                 
                 case -13: 
@@ -1747,8 +1747,8 @@ namespace oracle.jdbc.oci8
             if (tmp.max_length <= - 1)
                 throw new java.lang.NegativeArraySizeException();
             sbyte[] nloc = new sbyte[tmp.max_length];
-			check_error(lob_close(param2, loc, loc.Length, nloc, nloc.Length), null);
-			param1.setShareBytes(nloc);
+			check_error(lob_close(lobType, loc, loc.Length, nloc, nloc.Length), null);
+			lob.setShareBytes(nloc);
 		}
 		
 		/// <summary>
@@ -1887,9 +1887,9 @@ namespace oracle.jdbc.oci8
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/ClassNotFoundException;")]
-		public override java.lang.Class safelyGetClassForName(string param0)
+		public override java.lang.Class safelyGetClassForName(string className)
 		{
-			return java.lang.Class.forName(param0);
+			return java.lang.Class.forName(className);
 		}
 
         public override void registerConnection(oracle.jdbc.driver.OracleConnection param0)

@@ -20,59 +20,59 @@ namespace oracle.jdbc.oci8
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override bool setPlsqlIndexTableItem(int param0, int param1, Datum[] param2, int param3, int param4, int param5, int param6)
+        public override bool setPlsqlIndexTableItem(int requiredLength, int position, Datum[] x, int obj_type, int elem_type, int elem_internal_type, int max_array_length)
         {
             // 998 is the bind type code used for every index-table parameter here; the type is
             // created on first use and reused after that.
-            OCIDBType oCIDBType = (OCIDBType)base._createOrGetBindDBType(param0, 998);
+            OCIDBType oCIDBType = (OCIDBType)base._createOrGetBindDBType(requiredLength, 998);
             // On the first row the type fields are set outright. On later rows they only ever
             // grow, so the type's limits end up covering every row bound so far.
             if (base.m_first_row)
             {
-                oCIDBType.setPlsqlIndexTableTypeFields(param3, param6, param5, this._versionNum);
-                base._setBindDBType(param0, oCIDBType);
+                oCIDBType.setPlsqlIndexTableTypeFields(obj_type, max_array_length, elem_internal_type, this._versionNum);
+                base._setBindDBType(requiredLength, oCIDBType);
             }
             else
             {
                 // A zero or negative length leaves the recorded maximum alone.
-                if (param3 > 0 && param3 > oCIDBType.max_length_plsqlindextable)
+                if (obj_type > 0 && obj_type > oCIDBType.max_length_plsqlindextable)
                 {
-                    oCIDBType.max_length_plsqlindextable = param3;
+                    oCIDBType.max_length_plsqlindextable = obj_type;
                 }
-                if (param6 > 0 && param6 > oCIDBType.max_length)
+                if (max_array_length > 0 && max_array_length > oCIDBType.max_length)
                 {
-                    oCIDBType.max_length = param6;
+                    oCIDBType.max_length = max_array_length;
                 }
             }
             // This runs after the type is settled, because the item sizes its value array from the
             // type's max_length_plsqlindextable.
-            OCIDBItem oCIDBItem = (OCIDBItem)base._createOrGetDBItem(param0, oCIDBType, param1);
-            oCIDBItem.setPlsqlIndexTableItemFields(param2, param4, oCIDBType);
-            base._setBindDBItem(param0, oCIDBItem);
+            OCIDBItem oCIDBItem = (OCIDBItem)base._createOrGetDBItem(requiredLength, oCIDBType, position);
+            oCIDBItem.setPlsqlIndexTableItemFields(x, elem_type, oCIDBType);
+            base._setBindDBItem(requiredLength, oCIDBItem);
             return true;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int getPlsqlIndexTableType(int param0)
+        public override int getPlsqlIndexTableType(int position)
         {
-            return ((OCIDBType)this.getDBTypes()[param0]).element_type_plsqlindextable;
+            return ((OCIDBType)this.getDBTypes()[position]).element_type_plsqlindextable;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override void setPlsqlIndexTableType(int param0, int param1, int param2, int param3)
+        public override void setPlsqlIndexTableType(int position, int type, int maxLength, int maxSize)
         {
-            OCIDBType oCIDBType = (OCIDBType)base._createOrGetBindDBType(param0, 998);
-            oCIDBType.setPlsqlIndexTableTypeFields(param1, param2, param3, this._versionNum);
-            base._setBindDBType(param0, oCIDBType);
+            OCIDBType oCIDBType = (OCIDBType)base._createOrGetBindDBType(position, 998);
+            oCIDBType.setPlsqlIndexTableTypeFields(type, maxLength, maxSize, this._versionNum);
+            base._setBindDBType(position, oCIDBType);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override Datum[] getPlsqlIndexTableItem(int param0, int param1)
+        public override Datum[] getPlsqlIndexTableItem(int position, int index)
         {
             DBData[] array = base.getDBData();
             base.getDBTypes();
-            int plsqlIndexTableType = this.getPlsqlIndexTableType(param0);
-            OCIDBItem oCIDBItem = (OCIDBItem)array[param0].getItem(param1);
+            int plsqlIndexTableType = this.getPlsqlIndexTableType(position);
+            OCIDBItem oCIDBItem = (OCIDBItem)array[position].getItem(index);
             // The item's current element count sets the result length. A negative count throws
             // before any array is allocated.
             int num = oCIDBItem.cur_length_plsqlindextable;
@@ -125,7 +125,7 @@ namespace oracle.jdbc.oci8
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override int checkPlsqlIndexTableBindTypes(DBDataSet param0, int param1, int param2, int param3, int param4)
+        public override int checkPlsqlIndexTableBindTypes(DBDataSet IDB, int nRows, int index, int max_array, int length)
         {
             // The first row has nothing earlier to compare with, so it always reports 0.
             if (base.m_first_row)
@@ -134,11 +134,11 @@ namespace oracle.jdbc.oci8
             }
             // Returns -1 if this data set's type has changed, otherwise checks the other data set
             // when one is given.
-            if (this.isTypeChanged(this, param1, param2, param3, param4))
+            if (this.isTypeChanged(this, nRows, index, max_array, length))
             {
                 return -1;
             }
-            if (param0 != null && this.isTypeChanged((OCIDBDataSet)param0, param1, param2, param3, param4))
+            if (IDB != null && this.isTypeChanged((OCIDBDataSet)IDB, nRows, index, max_array, length))
             {
                 return -1;
             }

@@ -29,9 +29,9 @@ namespace oracle.jdbc.oci8
 			this.row_prefetch = 0;
 		}
 
-		public override void setDefinesInitialized(bool param0)
+		public override void setDefinesInitialized(bool initialized)
 		{
-			this.defines_initialized = param0;
+			this.defines_initialized = initialized;
 		}
 	}
 }

@@ -42,17 +42,17 @@ namespace oracle.jdbc.oci8
 			this.max_length = param1;
 		}
 
-		public override void setMaxSize(int param0)
+		public override void setMaxSize(int newMaxSize)
 		{
 			// Only for defines of type 96, 1 or FIXED_CHAR is the size scaled by the
 			// server-to-client NLS ratio. For example, 10 with a ratio of 3 gives 30. Binds keep
 			// the raw size.
 			if (!this.m_isBind && (this.type == 96 || this.type == 1 || this.type == FIXED_CHAR))
 			{
-				this.max_length = param0 * this.m_dbaccess.getS2CNlsRatio();
+				this.max_length = newMaxSize * this.m_dbaccess.getS2CNlsRatio();
 				return;
 			}
-			this.max_length = param0;
+			this.max_length = newMaxSize;
 		}
 	}
 }
