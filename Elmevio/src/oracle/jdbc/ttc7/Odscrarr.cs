@@ -167,11 +167,11 @@ namespace oracle.jdbc.ttc7
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void fillupDBcols(DBColumn[] param0)
+        public virtual void fillupDBcols(DBColumn[] dbc)
         {
             for (int a = 0; a < numuds; a = 1 + a)
             {
-                param0[colOffset + a] = new DBColumn(colnames[a], uds[a].udsnull, (int)uds[a].udsoac.oacdty, (int)uds[a].udsoac.oacflg, (int)uds[a].udsoac.oacpre, (int)uds[a].udsoac.oacscl, uds[a].udsoac.oacmxl, uds[a].udsoac.oacmal, uds[a].udsoac.oacfl2);
+                dbc[colOffset + a] = new DBColumn(colnames[a], uds[a].udsnull, (int)uds[a].udsoac.oacdty, (int)uds[a].udsoac.oacflg, (int)uds[a].udsoac.oacpre, (int)uds[a].udsoac.oacscl, uds[a].udsoac.oacmxl, uds[a].udsoac.oacmal, uds[a].udsoac.oacfl2);
             } 
         }
 

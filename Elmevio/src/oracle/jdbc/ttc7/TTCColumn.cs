@@ -32,18 +32,18 @@ namespace oracle.jdbc.ttc7
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public virtual void  print(int param0, int param1, int param2)
+		public virtual void  print(int on, int funcCall, int option)
 		{
-			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCColumn.print --- ");
-			int param4 = param0;
-			int param5 = param1;
-			int param6 = param2;
+			OracleLog.print(this, on, funcCall, option, "           ---- Enter: TTCColumn.print --- ");
+			int param4 = on;
+			int param5 = funcCall;
+			int param6 = option;
 			System.String param7 = (new StringBuffer("             TTCColumn.rowsDepth   = ")).append(rowsDepth).ToString();
 			OracleLog.print(this, param4, param5, param6, param7);
 			// The type dump is written between the enter and exit lines, so nested output stays
 			// grouped.
-			type.print(param0, param1, param2);
-			OracleLog.print(this, param0, param1, param2, "           ---- Exit: TTCColumn.print --- ");
+			type.print(on, funcCall, option);
+			OracleLog.print(this, on, funcCall, option, "           ---- Exit: TTCColumn.print --- ");
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227072)]
 		public override System.String ToString()

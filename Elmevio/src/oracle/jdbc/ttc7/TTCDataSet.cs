@@ -81,46 +81,46 @@ namespace oracle.jdbc.ttc7
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public virtual void  print(int param0, int param1, int param2)
+		public virtual void  print(int on, int funcCall, int option)
 		{
-			OracleLog.print(this, param0, param1, param2, "   ---- Enter: TTCDataSet.print --- ");
-			OracleLog.print(this, param0, param1, param2, "     +++ Beginning of Columns Info +++++++ ");
-			int param4 = param0;
-			int param5 = param1;
-			int param6 = param2;
+			OracleLog.print(this, on, funcCall, option, "   ---- Enter: TTCDataSet.print --- ");
+			OracleLog.print(this, on, funcCall, option, "     +++ Beginning of Columns Info +++++++ ");
+			int param4 = on;
+			int param5 = funcCall;
+			int param6 = option;
 			System.String param7 = (new StringBuffer("         columns.length = ")).append(columns.Length).ToString();
 			OracleLog.print(this, param4, param5, param6, param7);
 			for (int n = 0; n < columns.Length; n = 1 + n)
 			{
-				int param9 = param0;
-				int param10 = param1;
-				int param11 = param2;
+				int param9 = on;
+				int param10 = funcCall;
+				int param11 = option;
 				System.String param12 = (new StringBuffer("Column # ")).append(n).ToString();
 				OracleLog.print(this, param9, param10, param11, param12);
-				columns[n].print(param0, param1, param2);
+				columns[n].print(on, funcCall, option);
 			}
-			OracleLog.print(this, param0, param1, param2, "     +++ End of Columns Info +++++++ ");
-			int param14 = param0;
-			int param15 = param1;
-			int param16 = param2;
+			OracleLog.print(this, on, funcCall, option, "     +++ End of Columns Info +++++++ ");
+			int param14 = on;
+			int param15 = funcCall;
+			int param16 = option;
 			System.String param17 = (new StringBuffer("     TTCDataSet.depth          =")).append(depth).ToString();
 			OracleLog.print(this, param14, param15, param16, param17);
-			int param19 = param0;
-			int param20 = param1;
-			int param21 = param2;
+			int param19 = on;
+			int param20 = funcCall;
+			int param21 = option;
 			System.String param22 = (new StringBuffer("     TTCDataSet.marshaledRows  =")).append(marshaledRows).ToString();
 			OracleLog.print(this, param19, param20, param21, param22);
-			int param24 = param0;
-			int param25 = param1;
-			int param26 = param2;
+			int param24 = on;
+			int param25 = funcCall;
+			int param26 = option;
 			System.String param27 = (new StringBuffer("     TTCDataSet.unmarshaledRows=")).append(unmarshaledRows).ToString();
 			OracleLog.print(this, param24, param25, param26, param27);
-			OracleLog.print(this, param0, param1, param2, "   ---- Exit: TTCDataSet.print --- ");
+			OracleLog.print(this, on, funcCall, option, "   ---- Exit: TTCDataSet.print --- ");
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public virtual bool  unmarshalRow(int param0, int param1)
+		public virtual bool  unmarshalRow(int row, int col)
 		{
 			return false;
 		}

@@ -212,45 +212,45 @@ namespace oracle.jdbc.ttc7
 			this.original_size = this.meg.processIndicator(this.is_null, this.data_size);
 		}
 		
-		public virtual void  print(int param0, int param1, int param2)
+		public virtual void  print(int on, int funcCall, int option)
 		{
-			OracleLog.print(this, param0, param1, param2, "           ---- Enter: TTCItem.print --- ");
-			OracleLog.print(this, param0, param1, param2, "             +++ TTCItem.DBItem  Information +++");
-			int param4 = param0;
-			int param5 = param1;
-			int param6 = param2;
+			OracleLog.print(this, on, funcCall, option, "           ---- Enter: TTCItem.print --- ");
+			OracleLog.print(this, on, funcCall, option, "             +++ TTCItem.DBItem  Information +++");
+			int param4 = on;
+			int param5 = funcCall;
+			int param6 = option;
 			System.String param7 = (new StringBuffer("             DBItem.byte_value is: ")).append((this.byte_value != null?"Not NULL":" NULL ")).ToString();
 			OracleLog.print(this, param4, param5, param6, param7);
 			if (this.byte_value != null)
 			{
-				int param9 = param0;
-				int param10 = param1;
-				int param11 = param2;
+				int param9 = on;
+				int param10 = funcCall;
+				int param11 = option;
 				System.String param12 = (new StringBuffer("             DBItem.byte_value.length = ")).append(this.byte_value.Length).ToString();
 				OracleLog.print(this, param9, param10, param11, param12);
 			}
-			int param14 = param0;
-			int param15 = param1;
-			int param16 = param2;
+			int param14 = on;
+			int param15 = funcCall;
+			int param16 = option;
 			System.String param17 = (new StringBuffer("             DBItem.stream_value is: ")).append((this.stream_value != null?"Not NULL":" NULL ")).ToString();
 			OracleLog.print(this, param14, param15, param16, param17);
-			int param19 = param0;
-			int param20 = param1;
-			int param21 = param2;
+			int param19 = on;
+			int param20 = funcCall;
+			int param21 = option;
 			System.String param22 = (new StringBuffer("             DBItem.data_size = ")).append(this.data_size).ToString();
 			OracleLog.print(this, param19, param20, param21, param22);
-			int param24 = param0;
-			int param25 = param1;
-			int param26 = param2;
+			int param24 = on;
+			int param25 = funcCall;
+			int param26 = option;
 			System.String param27 = (new StringBuffer("             DBItem.original_size = ")).append(this.original_size).ToString();
 			OracleLog.print(this, param24, param25, param26, param27);
-			int param29 = param0;
-			int param30 = param1;
-			int param31 = param2;
+			int param29 = on;
+			int param30 = funcCall;
+			int param31 = option;
 			System.String param32 = (new StringBuffer("             DBItem.max_out_size = ")).append(this.max_out_size).ToString();
 			OracleLog.print(this, param29, param30, param31, param32);
-			OracleLog.print(this, param0, param1, param2, "             +++ End of TTCItem.DBItem  Info.+++");
-			OracleLog.print(this, param0, param1, param2, "           ---- Exit: TTCItem.print --- ");
+			OracleLog.print(this, on, funcCall, option, "             +++ End of TTCItem.DBItem  Info.+++");
+			OracleLog.print(this, on, funcCall, option, "           ---- Exit: TTCItem.print --- ");
 		}
 	}
 }
