@@ -174,7 +174,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void closeWithKey(string param0)
+        public virtual void closeWithKey(string key)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
         }
@@ -3566,9 +3566,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void addBatch(string param0)
+        public virtual void addBatch(string sql)
         {
-            this.m_batchItems.addElement(param0);
+            this.m_batchItems.addElement(sql);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
@@ -3774,9 +3774,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool isNCHAR(int param0)
+        public virtual bool isNCHAR(int column)
         {
-            if (this.getDBDescription()[param0].FormOfUse != 2)
+            if (this.getDBDescription()[column].FormOfUse != 2)
             {
                 return false;
             }

@@ -165,12 +165,12 @@ namespace oracle.jdbc.pool
 		}
 	
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public virtual void setLogWriter(PrintWriter param0)
+		public virtual void setLogWriter(PrintWriter writer)
 		{
-			this.m_pw = param0;
+			this.m_pw = writer;
 			// Besides being stored here, the writer is passed to OracleLog, so it applies to
 			// driver logging in general as well.
-			OracleLog.setLogWriter(param0);
+			OracleLog.setLogWriter(writer);
 		}
 	
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -481,7 +481,7 @@ namespace oracle.jdbc.pool
 		}
 	
 		[JavaFlags(4)]
-		public virtual void trace(string param0)
+		public virtual void trace(string message)
 		{
 			// Only a fixed message is logged, and only when a log writer has been set. The
 			// argument is not used.

@@ -365,21 +365,21 @@ namespace oracle.jdbc.pool
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.PreparedStatement getStatementWithKey(string param0)
+		public virtual java.sql.PreparedStatement getStatementWithKey(string key)
 		{
 			if (m_physicalConn != null)
 			{
-				return ((oracle.jdbc.driver.OracleConnection)m_physicalConn).getStatementWithKey(param0);
+				return ((oracle.jdbc.driver.OracleConnection)m_physicalConn).getStatementWithKey(key);
 			}
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.sql.CallableStatement getCallWithKey(string param0)
+		public virtual java.sql.CallableStatement getCallWithKey(string key)
 		{
 			if (m_physicalConn != null)
 			{
-				return ((oracle.jdbc.driver.OracleConnection)m_physicalConn).getCallWithKey(param0);
+				return ((oracle.jdbc.driver.OracleConnection)m_physicalConn).getCallWithKey(key);
 			}
 			return null;
 		}
