@@ -60,9 +60,9 @@ namespace oracle.net.ano
 		/// number 0.
 		/// </summary>
 		[JavaFlags(0)]
-		public override int a(SessionAtts param0)
+		public override int a(SessionAtts sessionAtts)
 		{
-			base.a(param0);		// Call configure of the base Service class
+			base.a(sessionAtts);		// Call configure of the base Service class
 			service = 1;				// This Service has the value 1 always.
 			// Three fixed subpackets plus two per selected driver (number and name), e.g. two
 			// drivers give 7.

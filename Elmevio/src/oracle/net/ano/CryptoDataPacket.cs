@@ -174,7 +174,7 @@ namespace oracle.net.ano
             pktOffset = 10 + dataLen;
             length = 10 + dataLen;
         }
-        public override void send(int param0)
+        public override void send(int flags)
         {
             java.io.IOException error;
             // The session key is set up on the first send; setupSessionKey sets keyState to 3, so
@@ -200,7 +200,7 @@ namespace oracle.net.ano
                 error = ex;
                 throw error;
             }
-            base.send(param0);
+            base.send(flags);
         }
         private void setupSessionKey()
         {
@@ -241,14 +241,14 @@ namespace oracle.net.ano
                 }
             }
         }
-        public override int putDataInBuffer(sbyte[] param0, int param1, int param2)
+        public override int putDataInBuffer(sbyte[] source, int offset, int maxCount)
         {
             // Only as many bytes are taken as leave room for the crypto overhead; for example an
             // 8192-byte buffer, overhead 21 and pktOffset 10 allow 8161.
-            int copied = Math.Min(buffer.Length - cryptoOverhead - pktOffset, param2);
+            int copied = Math.Min(buffer.Length - cryptoOverhead - pktOffset, maxCount);
             if (copied > 0)
             {
-                Array.Copy(param0, param1, buffer, pktOffset, copied);
+                Array.Copy(source, offset, buffer, pktOffset, copied);
                 pktOffset += copied;
                 // The buffer counts as full exactly when the data plus the reserved overhead
                 // reaches the buffer length.

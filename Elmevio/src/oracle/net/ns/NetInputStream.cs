@@ -23,11 +23,11 @@ namespace oracle.net.ns
 				return - 1;
 			return tmpBuf[0] & 0xff;
 		}
-		public override int read(sbyte[] param0)
+		public override int read(sbyte[] b)
 		{
-			return read(param0, 0, param0.Length);
+			return read(b, 0, b.Length);
 		}
-		public override int read(sbyte[] param0, int param1, int param2)
+		public override int read(sbyte[] b, int off, int len)
 		{
 			int totalBytesRead = 0;
 			try
@@ -36,9 +36,9 @@ namespace oracle.net.ns
 				{
 					if (daPkt == null || daPkt.availableBytesToRead <= 0)
 						getNextPacket();
-					totalBytesRead += daPkt.getDataFromBuffer(param0, param1 + totalBytesRead, param2 - totalBytesRead);
+					totalBytesRead += daPkt.getDataFromBuffer(b, off + totalBytesRead, len - totalBytesRead);
 				}
-				while (totalBytesRead < param2);
+				while (totalBytesRead < len);
 			}
 			catch (NetException ne)
 			{

@@ -21,10 +21,10 @@ namespace oracle.net.ns
 			sAtts = sessionAtts;
 			daPkt = new DataPacket(sessionAtts, param1);
 		}
-		public override void  write(int param0)
+		public override void  write(int b)
 		{
 			// Buffer it up in this class
-			tmpBuf[0] = (sbyte) param0;
+			tmpBuf[0] = (sbyte) b;
 			write(tmpBuf);
 		}
         public override void write(sbyte[] param0)
