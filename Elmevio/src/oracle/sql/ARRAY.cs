@@ -186,14 +186,14 @@ namespace oracle.sql
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		virtual public object getArray(long param0, int param1)
+		virtual public object getArray(long offset, int count)
 		{
 			// Start index is 1-based and must be at least 1; a count of 0 is allowed.
-			if(param0 < 1L || param1 < 0)
+			if(offset < 1L || count < 0)
 			{
 				DBError.throwSqlException(68, "getArray()");
 			}
-			return this.m_descriptor.toJavaArray(this, param0, param1, this.getMap(), false);
+			return this.m_descriptor.toJavaArray(this, offset, count, this.getMap(), false);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -257,14 +257,14 @@ namespace oracle.sql
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		virtual public Datum[] getOracleArray(long param0, int param1)
+		virtual public Datum[] getOracleArray(long offset, int count)
 		{
 			// Same range rule as getArray: 1-based start, non-negative count.
-			if(param0 < 1L || param1 < 0)
+			if(offset < 1L || count < 0)
 			{
 				DBError.throwSqlException(68, "getOracleArray()");
 			}
-			return this.m_descriptor.toOracleArray(this, param0, param1, false);
+			return this.m_descriptor.toOracleArray(this, offset, count, false);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -322,13 +322,13 @@ namespace oracle.sql
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		virtual public void setLocator(sbyte[] param0)
+		virtual public void setLocator(sbyte[] locator)
 		{
 			// Null or empty input is ignored, so an earlier locator is never cleared through this
 			// setter.
-			if(param0 != null && param0.Length != 0)
+			if(locator != null && locator.Length != 0)
 			{
-				this.m_locator = param0;
+				this.m_locator = locator;
 			}
 		}
 
@@ -479,9 +479,9 @@ namespace oracle.sql
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		virtual public void setAutoBuffering(bool param0)
+		virtual public void setAutoBuffering(bool enable)
 		{
-			this.m_enableBuffering = param0;
+			this.m_enableBuffering = enable;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]

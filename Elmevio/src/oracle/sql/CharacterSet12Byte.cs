@@ -23,12 +23,12 @@ namespace oracle
 			}
 
 			[com.ms.vjsharp.cor.JavaFlags(8)]
-			public static oracle.sql.CharacterSet12Byte getInstance(int param0, oracle.sql.converter.CharacterConverter param1)
+			public static oracle.sql.CharacterSet12Byte getInstance(int id, oracle.sql.converter.CharacterConverter converter)
 			{
 				// Any converter outside group 1 yields null.
-				if (param1.getGroupId() == 1)
+				if (converter.getGroupId() == 1)
 				{
-					oracle.sql.CharacterSet12Byte characterSet = new oracle.sql.CharacterSet12Byte(param0, (oracle.sql.converter.CharacterConverter12Byte) param1);
+					oracle.sql.CharacterSet12Byte characterSet = new oracle.sql.CharacterSet12Byte(id, (oracle.sql.converter.CharacterConverter12Byte) converter);
 					return characterSet;
 				}
 				else

@@ -16,11 +16,11 @@ namespace oracle.sql
 		/// Returns null unless the converter's group id is 0. The cast relies on group 0 always
 		/// holding a CharacterConverter1Byte.
 		/// </summary>
-		public static CharacterSet1Byte getInstance(int param0, CharacterConverter param1)
+		public static CharacterSet1Byte getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 0)
+			if (converter.getGroupId() == 0)
 			{
-				CharacterSet1Byte localCharacterSet1Byte = new CharacterSet1Byte(param0, (CharacterConverter1Byte) param1);
+				CharacterSet1Byte localCharacterSet1Byte = new CharacterSet1Byte(id, (CharacterConverter1Byte) converter);
 				return localCharacterSet1Byte;
 			}
 			return null;

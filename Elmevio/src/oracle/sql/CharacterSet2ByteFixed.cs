@@ -20,11 +20,11 @@ namespace oracle.sql
 		/// Returns null unless the converter's group id is 6, the only group cast to
 		/// CharacterConverter2ByteFixed here.
 		/// </summary>
-		public static CharacterSet2ByteFixed getInstance(int param0, CharacterConverter param1)
+		public static CharacterSet2ByteFixed getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 6)
+			if (converter.getGroupId() == 6)
 			{
-				CharacterSet2ByteFixed localCharacterSet2ByteFixed = new CharacterSet2ByteFixed(param0, (CharacterConverter2ByteFixed) param1);
+				CharacterSet2ByteFixed localCharacterSet2ByteFixed = new CharacterSet2ByteFixed(id, (CharacterConverter2ByteFixed) converter);
 				return localCharacterSet2ByteFixed;
 			}
 			return null;

@@ -12,11 +12,11 @@ namespace oracle.sql
 		public CharacterSetGB18030(int param0, CharacterConverterGB18030 param1):base(param0, param1)
 		{
 		}
-		public static CharacterSetGB18030 getInstance(int param0, CharacterConverter param1)
+		public static CharacterSetGB18030 getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 9)
+			if (converter.getGroupId() == 9)
 			{
-				CharacterSetGB18030 localCharacterSetGB18030 = new CharacterSetGB18030(param0, (CharacterConverterGB18030) param1);
+				CharacterSetGB18030 localCharacterSetGB18030 = new CharacterSetGB18030(id, (CharacterConverterGB18030) converter);
 				return localCharacterSetGB18030;
 			}
 			return null;

@@ -14,11 +14,11 @@ namespace oracle.sql
 		public CharacterSetJAEUC(int param0, CharacterConverterJAEUC param1):base(param0, param1)
 		{
 		}
-		public static CharacterSetJAEUC getInstance(int param0, CharacterConverter param1)
+		public static CharacterSetJAEUC getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 2)
+			if (converter.getGroupId() == 2)
 			{
-				CharacterSetJAEUC localCharacterSetJAEUC = new CharacterSetJAEUC(param0, (CharacterConverterJAEUC) param1);
+				CharacterSetJAEUC localCharacterSetJAEUC = new CharacterSetJAEUC(id, (CharacterConverterJAEUC) converter);
 				return localCharacterSetJAEUC;
 			}
 			return null;

@@ -18,11 +18,11 @@ namespace oracle.sql
 		/// <summary>
 		/// Returns null unless the converter's group id is 4.
 		/// </summary>
-		public static CharacterSetSJIS getInstance(int param0, CharacterConverter param1)
+		public static CharacterSetSJIS getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 4)
+			if (converter.getGroupId() == 4)
 			{
-				CharacterSetSJIS localCharacterSetSJIS = new CharacterSetSJIS(param0, (CharacterConverterSJIS) param1);
+				CharacterSetSJIS localCharacterSetSJIS = new CharacterSetSJIS(id, (CharacterConverterSJIS) converter);
 				return localCharacterSetSJIS;
 			}
 			return null;

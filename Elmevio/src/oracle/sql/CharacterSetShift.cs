@@ -15,11 +15,11 @@ namespace oracle.sql
 		public CharacterSetShift(int param0, CharacterConverterShift param1):base(param0, param1)
 		{
 		}
-		public static CharacterSetShift getInstance(int param0, CharacterConverter param1)
+		public static CharacterSetShift getInstance(int id, CharacterConverter converter)
 		{
-			if (param1.getGroupId() == 7)
+			if (converter.getGroupId() == 7)
 			{
-				CharacterSetShift localCharacterSetShift = new CharacterSetShift(param0, (CharacterConverterShift) param1);
+				CharacterSetShift localCharacterSetShift = new CharacterSetShift(id, (CharacterConverterShift) converter);
 				return localCharacterSetShift;
 			}
 			return null;

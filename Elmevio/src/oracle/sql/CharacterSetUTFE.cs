@@ -60,16 +60,16 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 	/// Decodes byte by byte; any malformed sequence replaces the whole result with three question
 	/// marks rather than just the bad character.
 	/// </summary>
-	public override string toStringWithReplacement(sbyte[] param0, int param1, int param2) {
-		int l = param2;
+	public override string toStringWithReplacement(sbyte[] bytes, int offset, int length) {
+		int l = length;
 		// A negative length fails here; otherwise the output buffer has one char per input byte,
 		// which is enough because every sequence yields exactly one char.
-		if (param2 <= -1) {
+		if (length <= -1) {
 			throw new java.lang.NegativeArraySizeException();
 		}
 		char[] a = new char[l];
-		int b = param1;
-		int c = param1 + param2;
+		int b = offset;
+		int c = offset + length;
 		int d = 0;
 		int e, f, g;
 		CharacterSetUTFE h;
@@ -80,9 +80,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 				sbyte[][] m = CharacterSetUTFE.utfe2utf8m;
 				// The byte is sign-extended to int, so the masks after the shift keep both nibbles
 				// within 0 to 15.
-				e = (int)param0[b];
+				e = (int)bytes[b];
 				sbyte[] n =  m[e >> 4 & 15];
-				sbyte[] o = param0;
+				sbyte[] o = bytes;
 				int p = b;
 				b ++;
 				e = (int)o[p];
@@ -131,9 +131,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] u = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] v = u[e >> 4 & 15];
-					sbyte[] w = param0;
+					sbyte[] w = bytes;
 					int x = b;
 					b ++;
 					e = (int)w[x];
@@ -159,9 +159,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] ab = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] ad = ab[e >> 4 & 15];
-					sbyte[] am = param0;
+					sbyte[] am = bytes;
 					int ap = b;
 					b ++;
 					e = (int)am[ap];
@@ -171,9 +171,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] @as = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] ba =  @as[e >> 4 & 15];
-					sbyte[] bb = param0;
+					sbyte[] bb = bytes;
 					int bc = b;
 					b ++;
 					e = (int)bb[bc];
@@ -196,9 +196,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] bg = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] bl = bg[e >> 4 & 15];
-					sbyte[] bo = param0;
+					sbyte[] bo = bytes;
 					int bp = b;
 					b ++;
 					e = (int)bo[bp];
@@ -208,9 +208,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] br = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] bt =  br[e >> 4 & 15];
-					sbyte[] bw = param0;
+					sbyte[] bw = bytes;
 					int by = b;
 					b ++;
 					e = (int)bw[by];
@@ -220,9 +220,9 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 						oracle.gss.util.NLSError.throwSQLException(17055, h);
 					}
 					sbyte[][] ca = CharacterSetUTFE.utfe2utf8m;
-					e = (int)param0[b];
+					e = (int)bytes[b];
 					sbyte[] cb =  ca[e >> 4 & 15];
-					sbyte[] cc = param0;
+					sbyte[] cc = bytes;
 					int ce = b;
 					b ++;
 					e = (int)cc[ce];
@@ -258,8 +258,8 @@ public class CharacterSetUTFE : CharacterSet, CharacterRepConstants {
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
-	public override string toString(sbyte[] param0, int param1, int param2) {
-		return this.toStringWithReplacement(param0, param1, param2);
+	public override string toString(sbyte[] bytes, int offset, int length) {
+		return this.toStringWithReplacement(bytes, offset, length);
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -16,9 +16,9 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 	}
 
 	[JavaFlags(8)]
-	public static CharacterSet getInstance(int param0) {
+	public static CharacterSet getInstance(int oracleId) {
 		// Returns null when the id has no converter or its group id is not one handled below.
-		oracle.sql.converter.CharacterConverter a = oracle.sql.converter.CharacterConverter.getInstance(param0);
+		oracle.sql.converter.CharacterConverter a = oracle.sql.converter.CharacterConverter.getInstance(oracleId);
 		if (a == null) {
 			return null;
 		}
@@ -27,7 +27,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		// ZHTEUC, 6 two byte fixed, 7 Shift, 9 GB18030. Each cast relies on the converter class
 		// matching its group id.
 		if (a.getGroupId() == 0) {
-			c = new CharacterSet1Byte(param0, (oracle.sql.converter.CharacterConverter1Byte)(object)a);
+			c = new CharacterSet1Byte(oracleId, (oracle.sql.converter.CharacterConverter1Byte)(object)a);
 			t = c;
 		}
 		else {
@@ -39,7 +39,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetSJIS e, u;
 		if (a.getGroupId() == 4) {
-			e = new CharacterSetSJIS(param0, (oracle.sql.converter.CharacterConverterSJIS)(object)a);
+			e = new CharacterSetSJIS(oracleId, (oracle.sql.converter.CharacterConverterSJIS)(object)a);
 			u = e;
 		}
 		else {
@@ -51,7 +51,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetShift g, v;
 		if (a.getGroupId() == 7) {
-			g = new CharacterSetShift(param0, (oracle.sql.converter.CharacterConverterShift)(object)a);
+			g = new CharacterSetShift(oracleId, (oracle.sql.converter.CharacterConverterShift)(object)a);
 			v = g;
 		}
 		else {
@@ -63,7 +63,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSet2ByteFixed i, w;
 		if (a.getGroupId() == 6) {
-			i = new CharacterSet2ByteFixed(param0, (oracle.sql.converter.CharacterConverter2ByteFixed)(object)a);
+			i = new CharacterSet2ByteFixed(oracleId, (oracle.sql.converter.CharacterConverter2ByteFixed)(object)a);
 			w = i;
 		}
 		else {
@@ -75,7 +75,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetGB18030 k, x;
 		if (a.getGroupId() == 9) {
-			k = new CharacterSetGB18030(param0, (oracle.sql.converter.CharacterConverterGB18030)(object)a);
+			k = new CharacterSetGB18030(oracleId, (oracle.sql.converter.CharacterConverterGB18030)(object)a);
 			x = k;
 		}
 		else {
@@ -87,7 +87,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSet12Byte m, y;
 		if (a.getGroupId() == 1) {
-			m = new CharacterSet12Byte(param0, (oracle.sql.converter.CharacterConverter12Byte)(object)a);
+			m = new CharacterSet12Byte(oracleId, (oracle.sql.converter.CharacterConverter12Byte)(object)a);
 			y = m;
 		}
 		else {
@@ -99,7 +99,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetJAEUC o, z;
 		if (a.getGroupId() == 2) {
-			o = new CharacterSetJAEUC(param0, (oracle.sql.converter.CharacterConverterJAEUC)(object)a);
+			o = new CharacterSetJAEUC(oracleId, (oracle.sql.converter.CharacterConverterJAEUC)(object)a);
 			z = o;
 		}
 		else {
@@ -111,7 +111,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		}
 		CharacterSetZHTEUC q, ab;
 		if (a.getGroupId() == 5) {
-			q = new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)a);
+			q = new CharacterSetZHTEUC(oracleId, (oracle.sql.converter.CharacterConverterZHTEUC)(object)a);
 			ab = q;
 		}
 		else {
@@ -122,7 +122,7 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 			return r;
 		}
 		if (a.getGroupId() == 3) {
-			CharacterSetLCFixed s = new CharacterSetLCFixed(param0, (oracle.sql.converter.CharacterConverterLCFixed)(object)a);
+			CharacterSetLCFixed s = new CharacterSetLCFixed(oracleId, (oracle.sql.converter.CharacterConverterLCFixed)(object)a);
 			return s;
 		}
 		return null;
@@ -146,13 +146,13 @@ public abstract class CharacterSetWithConverter : CharacterSet {
 		return true;
 	}
 
-	public override string toStringWithReplacement(sbyte[] param0, int param1, int param2) {
-		return this.m_converter.toUnicodeStringWithReplacement(param0, param1, param2);
+	public override string toStringWithReplacement(sbyte[] bytes, int offset, int length) {
+		return this.m_converter.toUnicodeStringWithReplacement(bytes, offset, length);
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]
-	public override string toString(sbyte[] param0, int param1, int param2) {
-		return this.m_converter.toUnicodeString(param0, param1, param2);
+	public override string toString(sbyte[] bytes, int offset, int length) {
+		return this.m_converter.toUnicodeString(bytes, offset, length);
 	}
 
 	[JavaThrownExceptions("1;java/sql/SQLException;")]

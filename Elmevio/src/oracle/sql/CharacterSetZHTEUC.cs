@@ -25,9 +25,9 @@ public class CharacterSetZHTEUC : CharacterSetWithConverter {
 	}
 
 	[JavaFlags(8)]
-	public static CharacterSetZHTEUC getInstance(int param0, oracle.sql.converter.CharacterConverter param1) {
-		if (param1.getGroupId() == 5) {
-			return new CharacterSetZHTEUC(param0, (oracle.sql.converter.CharacterConverterZHTEUC)(object)param1);
+	public static CharacterSetZHTEUC getInstance(int id, oracle.sql.converter.CharacterConverter converter) {
+		if (converter.getGroupId() == 5) {
+			return new CharacterSetZHTEUC(id, (oracle.sql.converter.CharacterConverterZHTEUC)(object)converter);
 		}
 		return null;
 	}

@@ -62,9 +62,9 @@ namespace oracle.sql
 		/// <summary>
 		/// Stores the physical connection found inside param0 rather than param0 itself.
 		/// </summary>
-		public virtual void  setPhysicalConnectionOf(java.sql.Connection param0)
+		public virtual void  setPhysicalConnectionOf(java.sql.Connection conn)
 		{
-			this.physicalConnection = oracle.jdbc.driver.OracleConnection.physicalConnectionWithin(param0);
+			this.physicalConnection = oracle.jdbc.driver.OracleConnection.physicalConnectionWithin(conn);
 		}
 		
 		[JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -150,7 +150,7 @@ namespace oracle.sql
 		/// Parses "[+|-]years-months", for example "-2-3" gives years -2 and months -3, and both
 		/// are stored with their offsets added.
 		/// </summary>
-		public static sbyte[] toBytes(System.String param0)
+		public static sbyte[] toBytes(System.String value)
 		{
 			int length = oracle.sql.INTERVALYM.INTERVALYMMAXLENGTH;
 			if (length <= -1)
@@ -158,7 +158,7 @@ namespace oracle.sql
 				throw new java.lang.NegativeArraySizeException();
 			}
 			sbyte[] array = new sbyte[length];
-			System.String strSrc = com.ms.vjsharp.lang.StringImpl.trim(param0);
+			System.String strSrc = com.ms.vjsharp.lang.StringImpl.trim(value);
 			// Throws if the trimmed text is empty.
 			char sign = com.ms.vjsharp.lang.StringImpl.charAt(strSrc, 0);
 			int start;
@@ -216,16 +216,16 @@ namespace oracle.sql
 		/// Decodes the five bytes back into text; one negative field makes the whole result print
 		/// with a leading minus.
 		/// </summary>
-		public static System.String toString(sbyte[] param0)
+		public static System.String toString(sbyte[] bytes)
 		{
 			int positive = 1;
-			int years = oracle.sql.INTERVALYM.LEFTSHIFTFIRSTNIBBLE(param0[0]);
-			years |= oracle.sql.INTERVALYM.LEFTSHIFTSECONDNIBBLE(param0[1]);
-			years |= oracle.sql.INTERVALYM.LEFTSHIFTTHIRDNIBBLE(param0[2]);
-			years |= param0[3] & 255;
+			int years = oracle.sql.INTERVALYM.LEFTSHIFTFIRSTNIBBLE(bytes[0]);
+			years |= oracle.sql.INTERVALYM.LEFTSHIFTSECONDNIBBLE(bytes[1]);
+			years |= oracle.sql.INTERVALYM.LEFTSHIFTTHIRDNIBBLE(bytes[2]);
+			years |= bytes[3] & 255;
 			years -= oracle.sql.INTERVALYM.INTYMYEAROFFSET;
 			// Uses the signed byte here, unlike the year bytes, which are masked to unsigned.
-			int months = (int) param0[4] - oracle.sql.INTERVALYM.INTYMMONTHOFFSET;
+			int months = (int) bytes[4] - oracle.sql.INTERVALYM.INTYMMONTHOFFSET;
 			if (years < 0)
 			{
 				positive = 0;

@@ -13,28 +13,28 @@ namespace oracle.sql
 		
 		/// <exception cref="java.sql.SQLException">Thrown by certain methods.</exception>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public static OpaqueDescriptor createDescriptor(System.String param0, java.sql.Connection param1)
+		public static OpaqueDescriptor createDescriptor(System.String name, java.sql.Connection conn)
 		{
 			// A null or empty name, or a null connection, raises SQLException 60 before the
 			// connection is cast. A connection that is not an OracleConnection fails the cast
 			// below.
-			if (param0 == null || com.ms.vjsharp.lang.StringImpl.length(param0) == 0 || (System.Object) param1 == null)
+			if (name == null || com.ms.vjsharp.lang.StringImpl.length(name) == 0 || (System.Object) conn == null)
 				oracle.jdbc.dbaccess.DBError.throwSqlException(60, "Invalid arguments");
 			
-			SQLName sqlName = new SQLName(param0, (oracle.jdbc.OracleConnection) param1);
+			SQLName sqlName = new SQLName(name, (oracle.jdbc.OracleConnection) conn);
 			SQLName sqlNameObj = sqlName;
 			System.String name_ = sqlNameObj.getName();
 			// The cache key is the parsed name, not param0, so inputs that parse to the same name
 			// share one descriptor. The cast throws InvalidCastException if another descriptor
 			// kind is cached under that key.
-			OpaqueDescriptor createDesc = (OpaqueDescriptor) ((oracle.jdbc.OracleConnection) param1).getDescriptor(name_);
+			OpaqueDescriptor createDesc = (OpaqueDescriptor) ((oracle.jdbc.OracleConnection) conn).getDescriptor(name_);
 			if (createDesc == null)
 			{
 				OpaqueDescriptor newOpaqueDescriptor_ = new OpaqueDescriptor(sqlNameObj, 
-					param1);
+					conn);
 				
 				createDesc = newOpaqueDescriptor_;
-				((oracle.jdbc.OracleConnection) param1).putDescriptor(name_, createDesc);
+				((oracle.jdbc.OracleConnection) conn).putDescriptor(name_, createDesc);
 			}
 			
 			return createDesc;
@@ -152,21 +152,21 @@ namespace oracle.sql
 
 		/// <exception cref="java.sql.SQLException">Thrown by certain methods.</exception>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.lang.Class getClass(java.util.Dictionary param0)
+		public virtual java.lang.Class getClass(java.util.Dictionary map)
 		{
 			System.String tdsName = getName();
 			// The map is tried with up to six spellings and the first non-null hit wins: the plain
 			// getName() result, then the bare type name, "T", "S"."T", "S".T and S."T" (S is the
 			// schema, T is the type name). A mapping under a later spelling is ignored when an
 			// earlier one matches.
-			java.lang.Class returnType = (java.lang.Class) param0.get(tdsName);
+			java.lang.Class returnType = (java.lang.Class) map.get(tdsName);
 			System.String schemaName_ = getSchemaName();
 			System.String typeName_ = getTypeName();
 			
 			// Try Unquoted String first when user name matches the schema name.
 			if (returnType == null && com.ms.vjsharp.lang.StringImpl.equals(((oracle.jdbc.OracleConnection) m_conn).getUserName(), 
 				schemaName_))
-				returnType = (java.lang.Class) param0.get(typeName_);
+				returnType = (java.lang.Class) map.get(typeName_);
 			
 			// When s_parseAllFormat is false, only the first two spellings are tried.
 			if (SQLName.s_parseAllFormat == false)
@@ -179,14 +179,14 @@ namespace oracle.sql
 				schemaName_))
 			{
 				msg = new java.lang.StringBuffer("\"");
-				returnType = (java.lang.Class) param0.get(msg.append(typeName_).append("\"").ToString());
+				returnType = (java.lang.Class) map.get(msg.append(typeName_).append("\"").ToString());
 			}
 			
 			// Then check full quoted style name.
 			if (returnType == null)
 			{
 				msg = new java.lang.StringBuffer("\"");
-				returnType = (java.lang.Class) param0.get(msg.append(schemaName_).append("\"").append(".").
+				returnType = (java.lang.Class) map.get(msg.append(schemaName_).append("\"").append(".").
 					append("\"").append(typeName_).append("\"").ToString());
 			}
 			
@@ -195,7 +195,7 @@ namespace oracle.sql
 			{
 				msg = new java.lang.StringBuffer("\"");
 				
-				returnType = (java.lang.Class) param0.get(msg.append(schemaName_).append("\"").append(".").
+				returnType = (java.lang.Class) map.get(msg.append(schemaName_).append("\"").append(".").
 					append(typeName_).ToString());
 			}
 			
@@ -203,7 +203,7 @@ namespace oracle.sql
 			if (returnType == null)
 			{
 				msg = new java.lang.StringBuffer(com.ms.vjsharp.lang.StringImpl.valueOf(schemaName_));
-				returnType = (java.lang.Class) param0.get(msg.append(".").append("\"").
+				returnType = (java.lang.Class) map.get(msg.append(".").append("\"").
 					append(typeName_).append("\"").ToString());
 			}
 			return returnType;

@@ -222,15 +222,15 @@ namespace oracle.sql
 		}
 
 		// Converts a string to an Oracle internal timestamp reference.
-		public static sbyte[] toBytes(string param0)
+		public static sbyte[] toBytes(string value)
 		{
-			return toBytes(Timestamp.valueOf(param0));
+			return toBytes(Timestamp.valueOf(value));
 		}
 
 		// Converts a Java date to an Oracle internal timestamp reference.
-		public static sbyte[] toBytes(Date param0)
+		public static sbyte[] toBytes(Date value)
 		{
-			if (param0 == null)
+			if (value == null)
 			{
 				return null;
 			}
@@ -241,7 +241,7 @@ namespace oracle.sql
 			}
 			sbyte[] bytes = new sbyte[num];
 			Calendar instance = Calendar.getInstance();
-			instance.setTime(param0);
+			instance.setTime(value);
 			// Year 2024 is split as 2024/100+100 = 120 and 2024%100+100 = 124.
 			bytes[0] = (sbyte)(instance.@get(1) / 100 + 100);
 			bytes[1] = (sbyte)(instance.@get(1) % 100 + 100);
@@ -257,9 +257,9 @@ namespace oracle.sql
 		}
 
 		// Converts a Java time to an Oracle internal timestamp reference.
-		public static sbyte[] toBytes(Time param0)
+		public static sbyte[] toBytes(Time value)
 		{
-			if (param0 == null)
+			if (value == null)
 			{
 				return null;
 			}
@@ -270,7 +270,7 @@ namespace oracle.sql
 			}
 			sbyte[] bytes = new sbyte[num];
 			Calendar instance = Calendar.getInstance();
-			instance.setTime(param0);
+			instance.setTime(value);
 			// A time carries no date, so the default century, decade, month and day fill the date
 			// part.
 			bytes[0] = (sbyte)oracle.sql.TIMESTAMP.CENTURY_DEFAULT;
@@ -285,13 +285,13 @@ namespace oracle.sql
 		}
 
 		// Converts a Java Timestamp to an Oracle internal timestamp reference.
-		public static sbyte[] toBytes(Timestamp param0)
+		public static sbyte[] toBytes(Timestamp value)
 		{
-			if (param0 == null)
+			if (value == null)
 			{
 				return null;
 			}
-			int nanos = param0.getNanos();
+			int nanos = value.getNanos();
 			int i;
 			sbyte[] bytes;
 			// A zero fraction selects the short form without the four nanosecond bytes, so the
@@ -316,7 +316,7 @@ namespace oracle.sql
 			}
 			sbyte[] array = bytes;
 			Calendar instance = Calendar.getInstance();
-			instance.setTime(param0);
+			instance.setTime(value);
 			array[0] = (sbyte)(instance.@get(1) / 100 + 100);
 			array[1] = (sbyte)(instance.@get(1) % 100 + 100);
 			array[2] = (sbyte)(instance.@get(2) + 1);
@@ -372,9 +372,9 @@ namespace oracle.sql
 
 		// Converts an Oracle internal timestamp reference to a Java date.
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public static Date toDate(sbyte[] param0)
+		public static Date toDate(sbyte[] bytes)
 		{
-			int num = param0.Length;
+			int num = bytes.Length;
 			int[] values;
 
 			if (num == oracle.sql.TIMESTAMP.SIZE_TIMESTAMP)
@@ -398,9 +398,9 @@ namespace oracle.sql
 			int index;
 			// Input longer than the chosen buffer throws an index exception; shorter input leaves
 			// later fields at zero.
-			for (index = 0; index < param0.Length; index = 1 + index)
+			for (index = 0; index < bytes.Length; index = 1 + index)
 			{
-				values[index] = (int)(param0[index] & 255);
+				values[index] = (int)(bytes[index] & 255);
 			}
 			int year = (values[0] - 100) * 100 + (values[1] - 100);
 			Calendar instance = Calendar.getInstance();
@@ -424,10 +424,10 @@ namespace oracle.sql
 		}
 
 		// Converts an Oracle internal timestamp reference to a string.
-		public static string toString(sbyte[] param0)
+		public static string toString(sbyte[] bytes)
 		{
 			int nanos = 0;
-			int length = param0.Length;
+			int length = bytes.Length;
 			int[] values;
 
 			if (length == oracle.sql.TIMESTAMP.SIZE_TIMESTAMP)
@@ -449,16 +449,16 @@ namespace oracle.sql
 				values = new int[size];
 			}
 			int i;
-			for (i = 0; i < param0.Length; i = 1 + i)
+			for (i = 0; i < bytes.Length; i = 1 + i)
 			{
 				// Adding 256 to a negative byte gives the same 0..255 value as masking with 255.
-				if (param0[i] < 0)
+				if (bytes[i] < 0)
 				{
-					values[i] = (int)param0[i] + 256;
+					values[i] = (int)bytes[i] + 256;
 				}
 				else
 				{
-					values[i] = (int)param0[i];
+					values[i] = (int)bytes[i];
 				}
 			}
 			// The time fields are lowered by one here for display only; the month and day keep
@@ -482,9 +482,9 @@ namespace oracle.sql
 
 		// Converts an Oracle internal timestamp reference to a Java time.
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public static Time toTime(sbyte[] param0)
+		public static Time toTime(sbyte[] bytes)
 		{
-			int num = param0.Length;
+			int num = bytes.Length;
 			int[] values;
 
 			if (num == oracle.sql.TIMESTAMP.SIZE_TIMESTAMP)
@@ -506,9 +506,9 @@ namespace oracle.sql
 				values = new int[size];
 			}
 			int index;
-			for (index = 0; index < param0.Length; index = 1 + index)
+			for (index = 0; index < bytes.Length; index = 1 + index)
 			{
-				values[index] = (int)(param0[index] & 255);
+				values[index] = (int)(bytes[index] & 255);
 			}
 			int year = (values[0] - 100) * 100 + (values[1] - 100);
 			Calendar instance = Calendar.getInstance();
@@ -528,9 +528,9 @@ namespace oracle.sql
 
 		// Converts an Oracle internal timestamp reference to a Java Timestamp.
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public static Timestamp toTimestamp(sbyte[] param0)
+		public static Timestamp toTimestamp(sbyte[] bytes)
 		{
-			int num = param0.Length;
+			int num = bytes.Length;
 			int[] values;
 
 			if (num == oracle.sql.TIMESTAMP.SIZE_TIMESTAMP)
@@ -552,9 +552,9 @@ namespace oracle.sql
 				values = new int[size];
 			}
 			int index;
-			for (index = 0; index < param0.Length; index = 1 + index)
+			for (index = 0; index < bytes.Length; index = 1 + index)
 			{
-				values[index] = (int)(param0[index] & 255);
+				values[index] = (int)(bytes[index] & 255);
 			}
 			int year = (values[0] - 100) * 100 + (values[1] - 100);
 			Calendar instance = Calendar.getInstance();

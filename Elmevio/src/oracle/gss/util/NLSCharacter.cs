@@ -114,14 +114,14 @@ namespace oracle.gss.util
 		}
 
 		[Obsolete((string)null, false)]
-		public static string XmlToSqlName(string param0)
+		public static string XmlToSqlName(string xmlName)
 		{
 			// The shared XmlValidate is created on first use by any of these three wrappers.
 			if (NLSCharacter.xmlValidate == null)
 			{
 				NLSCharacter.xmlValidate = new XmlValidate();
 			}
-			return NLSCharacter.xmlValidate.XmlToSqlName(param0);
+			return NLSCharacter.xmlValidate.XmlToSqlName(xmlName);
 		}
 
 		[Obsolete((string)null, false)]
@@ -136,13 +136,13 @@ namespace oracle.gss.util
 		}
 
 		[Obsolete((string)null, false)]
-		public static string SqlToXmlName(string param0, short param1)
+		public static string SqlToXmlName(string sqlName, short escapeMode)
 		{
 			if (NLSCharacter.xmlValidate == null)
 			{
 				NLSCharacter.xmlValidate = new XmlValidate();
 			}
-			return NLSCharacter.xmlValidate.SqlToXmlName(param0, param1);
+			return NLSCharacter.xmlValidate.SqlToXmlName(sqlName, escapeMode);
 		}
 
 		[JavaFlags(4227072)]

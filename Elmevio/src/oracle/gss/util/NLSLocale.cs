@@ -130,11 +130,11 @@ namespace oracle.gss.util
 		/// Returns null for versions above 5 (JDK_LATEST_VERSION), and also when the class cannot
 		/// be loaded.
 		/// </summary>
-		public static NLSLocale getInstance(int param0)
+		public static NLSLocale getInstance(int version)
 		{
 			NLSLocale nLSLocale = null;
-			Integer integer = new Integer(param0);
-			if (param0 > 5)
+			Integer integer = new Integer(version);
+			if (version > 5)
 			{
 				return null;
 			}
@@ -154,7 +154,7 @@ namespace oracle.gss.util
 				}
 			}
 			string str = "oracle.gss.util.NLSLocale";
-			string hexString = Integer.toHexString(param0);
+			string hexString = Integer.toHexString(version);
 			// The version is zero-padded to three hex digits, so version 5 loads
 			// "oracle.gss.util.NLSLocale005".
 			str = new StringBuffer(StringImpl.valueOf(str)).append(StringImpl.substring("000", 0, StringImpl.length("000") - StringImpl.length(hexString))).append(hexString).ToString();

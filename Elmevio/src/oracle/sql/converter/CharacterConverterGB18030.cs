@@ -664,7 +664,7 @@ namespace oracle.sql.converter
 		/// <summary>
 		/// Adds nothing when no extra mappings exist.
 		/// </summary>
-		public override void extractExtraMappings(Vector param0)
+		public override void extractExtraMappings(Vector mappings)
 		{
 				if (extraUnicodeToOracleMapping == null)
 				{
@@ -675,7 +675,7 @@ namespace oracle.sql.converter
 						int[] pair = new int[2];
 						pair[0] = extraUnicodeToOracleMapping[i][0];
 						pair[1] = extraUnicodeToOracleMapping[i][1];
-						param0.addElement(pair);
+						mappings.addElement(pair);
 				}
 		}
 
