@@ -35,11 +35,7 @@ namespace oracle.jdbc.ttc7
 		public virtual void  print(int on, int funcCall, int option)
 		{
 			OracleLog.print(this, on, funcCall, option, "           ---- Enter: TTCColumn.print --- ");
-			int param4 = on;
-			int param5 = funcCall;
-			int param6 = option;
-			System.String param7 = (new StringBuffer("             TTCColumn.rowsDepth   = ")).append(rowsDepth).ToString();
-			OracleLog.print(this, param4, param5, param6, param7);
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             TTCColumn.rowsDepth   = ")).append(rowsDepth).ToString());
 			// The type dump is written between the enter and exit lines, so nested output stays
 			// grouped.
 			type.print(on, funcCall, option);

@@ -85,36 +85,16 @@ namespace oracle.jdbc.ttc7
 		{
 			OracleLog.print(this, on, funcCall, option, "   ---- Enter: TTCDataSet.print --- ");
 			OracleLog.print(this, on, funcCall, option, "     +++ Beginning of Columns Info +++++++ ");
-			int param4 = on;
-			int param5 = funcCall;
-			int param6 = option;
-			System.String param7 = (new StringBuffer("         columns.length = ")).append(columns.Length).ToString();
-			OracleLog.print(this, param4, param5, param6, param7);
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("         columns.length = ")).append(columns.Length).ToString());
 			for (int n = 0; n < columns.Length; n = 1 + n)
 			{
-				int param9 = on;
-				int param10 = funcCall;
-				int param11 = option;
-				System.String param12 = (new StringBuffer("Column # ")).append(n).ToString();
-				OracleLog.print(this, param9, param10, param11, param12);
+				OracleLog.print(this, on, funcCall, option, (new StringBuffer("Column # ")).append(n).ToString());
 				columns[n].print(on, funcCall, option);
 			}
 			OracleLog.print(this, on, funcCall, option, "     +++ End of Columns Info +++++++ ");
-			int param14 = on;
-			int param15 = funcCall;
-			int param16 = option;
-			System.String param17 = (new StringBuffer("     TTCDataSet.depth          =")).append(depth).ToString();
-			OracleLog.print(this, param14, param15, param16, param17);
-			int param19 = on;
-			int param20 = funcCall;
-			int param21 = option;
-			System.String param22 = (new StringBuffer("     TTCDataSet.marshaledRows  =")).append(marshaledRows).ToString();
-			OracleLog.print(this, param19, param20, param21, param22);
-			int param24 = on;
-			int param25 = funcCall;
-			int param26 = option;
-			System.String param27 = (new StringBuffer("     TTCDataSet.unmarshaledRows=")).append(unmarshaledRows).ToString();
-			OracleLog.print(this, param24, param25, param26, param27);
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("     TTCDataSet.depth          =")).append(depth).ToString());
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("     TTCDataSet.marshaledRows  =")).append(marshaledRows).ToString());
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("     TTCDataSet.unmarshaledRows=")).append(unmarshaledRows).ToString());
 			OracleLog.print(this, on, funcCall, option, "   ---- Exit: TTCDataSet.print --- ");
 		}
 		

@@ -216,39 +216,15 @@ namespace oracle.jdbc.ttc7
 		{
 			OracleLog.print(this, on, funcCall, option, "           ---- Enter: TTCItem.print --- ");
 			OracleLog.print(this, on, funcCall, option, "             +++ TTCItem.DBItem  Information +++");
-			int param4 = on;
-			int param5 = funcCall;
-			int param6 = option;
-			System.String param7 = (new StringBuffer("             DBItem.byte_value is: ")).append((this.byte_value != null?"Not NULL":" NULL ")).ToString();
-			OracleLog.print(this, param4, param5, param6, param7);
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.byte_value is: ")).append((this.byte_value != null?"Not NULL":" NULL ")).ToString());
 			if (this.byte_value != null)
 			{
-				int param9 = on;
-				int param10 = funcCall;
-				int param11 = option;
-				System.String param12 = (new StringBuffer("             DBItem.byte_value.length = ")).append(this.byte_value.Length).ToString();
-				OracleLog.print(this, param9, param10, param11, param12);
+				OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.byte_value.length = ")).append(this.byte_value.Length).ToString());
 			}
-			int param14 = on;
-			int param15 = funcCall;
-			int param16 = option;
-			System.String param17 = (new StringBuffer("             DBItem.stream_value is: ")).append((this.stream_value != null?"Not NULL":" NULL ")).ToString();
-			OracleLog.print(this, param14, param15, param16, param17);
-			int param19 = on;
-			int param20 = funcCall;
-			int param21 = option;
-			System.String param22 = (new StringBuffer("             DBItem.data_size = ")).append(this.data_size).ToString();
-			OracleLog.print(this, param19, param20, param21, param22);
-			int param24 = on;
-			int param25 = funcCall;
-			int param26 = option;
-			System.String param27 = (new StringBuffer("             DBItem.original_size = ")).append(this.original_size).ToString();
-			OracleLog.print(this, param24, param25, param26, param27);
-			int param29 = on;
-			int param30 = funcCall;
-			int param31 = option;
-			System.String param32 = (new StringBuffer("             DBItem.max_out_size = ")).append(this.max_out_size).ToString();
-			OracleLog.print(this, param29, param30, param31, param32);
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.stream_value is: ")).append((this.stream_value != null?"Not NULL":" NULL ")).ToString());
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.data_size = ")).append(this.data_size).ToString());
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.original_size = ")).append(this.original_size).ToString());
+			OracleLog.print(this, on, funcCall, option, (new StringBuffer("             DBItem.max_out_size = ")).append(this.max_out_size).ToString());
 			OracleLog.print(this, on, funcCall, option, "             +++ End of TTCItem.DBItem  Info.+++");
 			OracleLog.print(this, on, funcCall, option, "           ---- Exit: TTCItem.print --- ");
 		}
