@@ -220,8 +220,8 @@ namespace oracle.jdbc.oracore
 				}
 				return null;
 			}
-			sbyte[] param3 = param0.readDataValue_pctx();
-			return this.toObject(param3, param1, param2);
+			sbyte[] bytes = param0.readDataValue_pctx();
+			return this.toObject(bytes, param1, param2);
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -244,8 +244,8 @@ namespace oracle.jdbc.oracore
 				}
 				return null;
 			}
-			sbyte[] param4 = param0.readDataValue_pctx(param1);
-			return this.toObject(param4, param2, param3);
+			sbyte[] bytes = param0.readDataValue_pctx(param1);
+			return this.toObject(bytes, param2, param3);
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]

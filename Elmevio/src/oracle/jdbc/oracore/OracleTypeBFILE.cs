@@ -84,8 +84,7 @@ namespace oracle.jdbc.oracore
 			{
 				return param0;
 			}
-			sbyte[] param3 = param0;
-			DBError.throwSqlException(59, param3);
+			DBError.throwSqlException(59, param0);
 			return null;
 		}
 

@@ -105,15 +105,10 @@ namespace oracle.jdbc.ttc7
 			{
 				if (this.meg.proSvrVer >= 6 && !this.is_null)
 				{
-					MAREngine param2 = this.meg;
-					int param0 = this.data_size;
-					param2.marshalUB2(param0);
+					this.meg.marshalUB2(this.data_size);
 				}
 			}
-			MAREngine param3 = this.meg;
-			sbyte[] param1 = this.byte_value;
-			int param4 = this.data_size;
-			param3.marshalCLR(param1, param4);
+			this.meg.marshalCLR(this.byte_value, this.data_size);
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -159,8 +154,7 @@ namespace oracle.jdbc.ttc7
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
 		public virtual void  marshalPLSQL()
 		{
-			MAREngine param0 = this.meg;
-			param0.marshalCLR(new sbyte[0], 0);
+			this.meg.marshalCLR(new sbyte[0], 0);
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
