@@ -15,8 +15,7 @@ public partial class Dictionary {
 	/// the others.
 	/// </summary>
 	public virtual Model getEmailSendDialogTitle() {
-		Model toReturn = new DictionaryM(EMAIL_SEND_DIALOG_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(EMAIL_SEND_DIALOG_TITLE, langModel);
 	}
 
 
@@ -25,62 +24,52 @@ public partial class Dictionary {
 	/// than punctuation or spacing. Trimming it before use could change how the joined title looks.
 	/// </summary>
 	public virtual Model getChartTitleDivider() {
-		Model toReturn = new DictionaryM(CHART_TITLE_DIVIDER, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_TITLE_DIVIDER, langModel);
 	}
 
 
 	public virtual Model getOr() {
-		Model toReturn = new DictionaryM(OR, langModel);
-		return toReturn;
+		return new DictionaryM(OR, langModel);
 	}
 
 
 	public virtual Model getColFormatGroupSubject() {
-		Model toReturn = new DictionaryM(COL_FORMAT_GROUP_SUBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(COL_FORMAT_GROUP_SUBJECT, langModel);
 	}
 
 
 	public virtual Model getDatetimeFormatLabel() {
-		Model toReturn = new DictionaryM(DATETIME_FORMAT_LABEL, langModel);
-		return toReturn;
+		return new DictionaryM(DATETIME_FORMAT_LABEL, langModel);
 	}
 
 
 	public virtual Model getAvgFilterLabel() {
-		Model toReturn = new DictionaryM(AVG_FILTER_LABEL, langModel);
-		return toReturn;
+		return new DictionaryM(AVG_FILTER_LABEL, langModel);
 	}
 
 
 	public virtual Model getFileUfnActionName() {
-		Model toReturn = new DictionaryM(FILE_UFN_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(FILE_UFN_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getYear() {
-		Model toReturn = new DictionaryM(YEAR, langModel);
-		return toReturn;
+		return new DictionaryM(YEAR, langModel);
 	}
 
 
 	public virtual Model getDelLinkMenu() {
-		Model toReturn = new DictionaryM(DEL_LINK_MENU, langModel);
-		return toReturn;
+		return new DictionaryM(DEL_LINK_MENU, langModel);
 	}
 
 
 	public virtual Model getCopy() {
-		Model toReturn = new DictionaryM(COPY, langModel);
-		return toReturn;
+		return new DictionaryM(COPY, langModel);
 	}
 
 
 	public virtual Model getFieldsToInsertTitle() {
-		Model toReturn = new DictionaryM(FIELDS_TO_INSERT_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(FIELDS_TO_INSERT_TITLE, langModel);
 	}
 
 
@@ -90,14 +79,12 @@ public partial class Dictionary {
 	/// reaches DictionaryM as is.
 	/// </summary>
 	public virtual Model getImagePercentUnit(Model model1) {
-		Model toReturn = new DictionaryM(IMAGE_PERCENT_UNIT, langModel, model1);
-		return toReturn;
+		return new DictionaryM(IMAGE_PERCENT_UNIT, langModel, model1);
 	}
 
 
 	public virtual Model getPdfWarningFontsNotFoundList() {
-		Model toReturn = new DictionaryM(PDF_WARNING_FONTS_NOT_FOUND_LIST, langModel);
-		return toReturn;
+		return new DictionaryM(PDF_WARNING_FONTS_NOT_FOUND_LIST, langModel);
 	}
 
 
@@ -107,20 +94,17 @@ public partial class Dictionary {
 	/// carry that position or the item it refers to.
 	/// </summary>
 	public virtual Model getQueryFixerStackPosOutsideItems(Model model1) {
-		Model toReturn = new DictionaryM(QUERY_FIXER_STACK_POS_OUTSIDE_ITEMS, langModel, model1);
-		return toReturn;
+		return new DictionaryM(QUERY_FIXER_STACK_POS_OUTSIDE_ITEMS, langModel, model1);
 	}
 
 
 	public virtual Model getCenterAlign() {
-		Model toReturn = new DictionaryM(CENTER_ALIGN, langModel);
-		return toReturn;
+		return new DictionaryM(CENTER_ALIGN, langModel);
 	}
 
 
 	public virtual Model getOddlParamDateType() {
-		Model toReturn = new DictionaryM(ODDL_PARAM_DATE_TYPE, langModel);
-		return toReturn;
+		return new DictionaryM(ODDL_PARAM_DATE_TYPE, langModel);
 	}
 
 
@@ -133,74 +117,62 @@ public partial class Dictionary {
 	/// picks one.
 	/// </summary>
 	public virtual Model getGreaterIncErrFemininum(Model[] models) {
-		Model toReturn = new DictionaryM(GREATER_INC_ERR_FEMININUM, langModel, models);
-		return toReturn;
+		return new DictionaryM(GREATER_INC_ERR_FEMININUM, langModel, models);
 	}
 
 
 	public virtual Model getOwnerPasswdConfirmObject() {
-		Model toReturn = new DictionaryM(OWNER_PASSWD_CONFIRM_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(OWNER_PASSWD_CONFIRM_OBJECT, langModel);
 	}
 
 
 	public virtual Model getHelpContentsAppmenu() {
-		Model toReturn = new DictionaryM(HELP_CONTENTS_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(HELP_CONTENTS_APPMENU, langModel);
 	}
 
 
 	public virtual Model getUserDefRelOneToMany() {
-		Model toReturn = new DictionaryM(USER_DEF_REL_ONE_TO_MANY, langModel);
-		return toReturn;
+		return new DictionaryM(USER_DEF_REL_ONE_TO_MANY, langModel);
 	}
 
 
 	public virtual Model getImageSizeHeader() {
-		Model toReturn = new DictionaryM(IMAGE_SIZE_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(IMAGE_SIZE_HEADER, langModel);
 	}
 
 
 	public virtual Model getUfscompWorkingMode() {
-		Model toReturn = new DictionaryM(UFSCOMP_WORKING_MODE, langModel);
-		return toReturn;
+		return new DictionaryM(UFSCOMP_WORKING_MODE, langModel);
 	}
 
 
 	public virtual Model getUfexprDialogName() {
-		Model toReturn = new DictionaryM(UFEXPR_DIALOG_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(UFEXPR_DIALOG_NAME, langModel);
 	}
 
 
 	public virtual Model getSizeName() {
-		Model toReturn = new DictionaryM(SIZE_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(SIZE_NAME, langModel);
 	}
 
 
 	public virtual Model getXmlErrorDivByZero() {
-		Model toReturn = new DictionaryM(XML_ERROR_DIV_BY_ZERO, langModel);
-		return toReturn;
+		return new DictionaryM(XML_ERROR_DIV_BY_ZERO, langModel);
 	}
 
 
 	public virtual Model getChartPosWidhtObject() {
-		Model toReturn = new DictionaryM(CHART_POS_WIDHT_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_POS_WIDHT_OBJECT, langModel);
 	}
 
 
 	public virtual Model getIndentationRightObject() {
-		Model toReturn = new DictionaryM(INDENTATION_RIGHT_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(INDENTATION_RIGHT_OBJECT, langModel);
 	}
 
 
 	public virtual Model getXsdMissingNamespaceError() {
-		Model toReturn = new DictionaryM(XSD_MISSING_NAMESPACE_ERROR, langModel);
-		return toReturn;
+		return new DictionaryM(XSD_MISSING_NAMESPACE_ERROR, langModel);
 	}
 
 
@@ -209,8 +181,7 @@ public partial class Dictionary {
 	/// it.
 	/// </summary>
 	public virtual Model getEmptyErr(Model model1) {
-		Model toReturn = new DictionaryM(EMPTY_ERR, langModel, model1);
-		return toReturn;
+		return new DictionaryM(EMPTY_ERR, langModel, model1);
 	}
 
 
@@ -219,8 +190,7 @@ public partial class Dictionary {
 	/// fields, so the caller is expected to supply that limit or the item the limit applies to.
 	/// </summary>
 	public virtual Model getGridAggrFieldsMax(Model model1) {
-		Model toReturn = new DictionaryM(GRID_AGGR_FIELDS_MAX, langModel, model1);
-		return toReturn;
+		return new DictionaryM(GRID_AGGR_FIELDS_MAX, langModel, model1);
 	}
 
 
@@ -229,50 +199,42 @@ public partial class Dictionary {
 	/// that does not exist, so the argument is expected to identify that file.
 	/// </summary>
 	public virtual Model getFileNoExists(Model model1) {
-		Model toReturn = new DictionaryM(FILE_NO_EXISTS, langModel, model1);
-		return toReturn;
+		return new DictionaryM(FILE_NO_EXISTS, langModel, model1);
 	}
 
 
 	public virtual Model getFilterChosen() {
-		Model toReturn = new DictionaryM(FILTER_CHOSEN, langModel);
-		return toReturn;
+		return new DictionaryM(FILTER_CHOSEN, langModel);
 	}
 
 
 	public virtual Model getHelpTitle() {
-		Model toReturn = new DictionaryM(HELP_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(HELP_TITLE, langModel);
 	}
 
 
 	public virtual Model getImageSizeHeightObject() {
-		Model toReturn = new DictionaryM(IMAGE_SIZE_HEIGHT_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(IMAGE_SIZE_HEIGHT_OBJECT, langModel);
 	}
 
 
 	public virtual Model getNewOddlParamHeader() {
-		Model toReturn = new DictionaryM(NEW_ODDL_PARAM_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(NEW_ODDL_PARAM_HEADER, langModel);
 	}
 
 
 	public virtual Model getPrevPageAppmenu() {
-		Model toReturn = new DictionaryM(PREV_PAGE_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(PREV_PAGE_APPMENU, langModel);
 	}
 
 
 	public virtual Model getGroupByDialogAdd() {
-		Model toReturn = new DictionaryM(GROUP_BY_DIALOG_ADD, langModel);
-		return toReturn;
+		return new DictionaryM(GROUP_BY_DIALOG_ADD, langModel);
 	}
 
 
 	public virtual Model getSaveButtonToolTip() {
-		Model toReturn = new DictionaryM(SAVE_BUTTON_TOOL_TIP, langModel);
-		return toReturn;
+		return new DictionaryM(SAVE_BUTTON_TOOL_TIP, langModel);
 	}
 
 
@@ -281,8 +243,7 @@ public partial class Dictionary {
 	/// is an option label, not a message.
 	/// </summary>
 	public virtual Model getFunctionLocalWordyNoneOptionForDec() {
-		Model toReturn = new DictionaryM(FUNCTION_LOCAL_WORDY_NONE_OPTION_FOR_DEC, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_LOCAL_WORDY_NONE_OPTION_FOR_DEC, langModel);
 	}
 
 
@@ -291,146 +252,122 @@ public partial class Dictionary {
 	/// the translated text, because this getter cannot supply one.
 	/// </summary>
 	public virtual Model getParseErrExpectAtLeast1Par() {
-		Model toReturn = new DictionaryM(PARSE_ERR_EXPECT_AT_LEAST_1_PAR, langModel);
-		return toReturn;
+		return new DictionaryM(PARSE_ERR_EXPECT_AT_LEAST_1_PAR, langModel);
 	}
 
 
 	public virtual Model getUfexprDialogExpr() {
-		Model toReturn = new DictionaryM(UFEXPR_DIALOG_EXPR, langModel);
-		return toReturn;
+		return new DictionaryM(UFEXPR_DIALOG_EXPR, langModel);
 	}
 
 
 	public virtual Model getFileNameHeader() {
-		Model toReturn = new DictionaryM(FILE_NAME_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(FILE_NAME_HEADER, langModel);
 	}
 
 
 	public virtual Model getChartXAxisLabelObject() {
-		Model toReturn = new DictionaryM(CHART_X_AXIS_LABEL_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_X_AXIS_LABEL_OBJECT, langModel);
 	}
 
 
 	public virtual Model getChartStyleFromGrid() {
-		Model toReturn = new DictionaryM(CHART_STYLE_FROM_GRID, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_STYLE_FROM_GRID, langModel);
 	}
 
 
 	public virtual Model getOddlParamValueEmptyWarn() {
-		Model toReturn = new DictionaryM(ODDL_PARAM_VALUE_EMPTY_WARN, langModel);
-		return toReturn;
+		return new DictionaryM(ODDL_PARAM_VALUE_EMPTY_WARN, langModel);
 	}
 
 
 	public virtual Model getUngroupMenu() {
-		Model toReturn = new DictionaryM(UNGROUP_MENU, langModel);
-		return toReturn;
+		return new DictionaryM(UNGROUP_MENU, langModel);
 	}
 
 
 	public virtual Model getUpdateButtonToolTip() {
-		Model toReturn = new DictionaryM(UPDATE_BUTTON_TOOL_TIP, langModel);
-		return toReturn;
+		return new DictionaryM(UPDATE_BUTTON_TOOL_TIP, langModel);
 	}
 
 
 	public virtual Model getColFormatSeparatorObject() {
-		Model toReturn = new DictionaryM(COL_FORMAT_SEPARATOR_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(COL_FORMAT_SEPARATOR_OBJECT, langModel);
 	}
 
 
 	public virtual Model getInsertRowNumberMenu() {
-		Model toReturn = new DictionaryM(INSERT_ROW_NUMBER_MENU, langModel);
-		return toReturn;
+		return new DictionaryM(INSERT_ROW_NUMBER_MENU, langModel);
 	}
 
 
 	public virtual Model getChartYLabel() {
-		Model toReturn = new DictionaryM(CHART_Y_LABEL, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_Y_LABEL, langModel);
 	}
 
 
 	public virtual Model getDangerousFunctions() {
-		Model toReturn = new DictionaryM(DANGEROUS_FUNCTIONS, langModel);
-		return toReturn;
+		return new DictionaryM(DANGEROUS_FUNCTIONS, langModel);
 	}
 
 
 	public virtual Model getChartLine() {
-		Model toReturn = new DictionaryM(CHART_LINE, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_LINE, langModel);
 	}
 
 
 	public virtual Model getNegElems() {
-		Model toReturn = new DictionaryM(NEG_ELEMS, langModel);
-		return toReturn;
+		return new DictionaryM(NEG_ELEMS, langModel);
 	}
 
 
 	public virtual Model getTableInsertRowForContextMenu() {
-		Model toReturn = new DictionaryM(TABLE_INSERT_ROW_FOR_CONTEXT_MENU, langModel);
-		return toReturn;
+		return new DictionaryM(TABLE_INSERT_ROW_FOR_CONTEXT_MENU, langModel);
 	}
 
 
 	public virtual Model getChangeName() {
-		Model toReturn = new DictionaryM(CHANGE_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(CHANGE_NAME, langModel);
 	}
 
 
 	public virtual Model getNoParams() {
-		Model toReturn = new DictionaryM(NO_PARAMS, langModel);
-		return toReturn;
+		return new DictionaryM(NO_PARAMS, langModel);
 	}
 
 
 	public virtual Model getChartAxeYSubject() {
-		Model toReturn = new DictionaryM(CHART_AXE_Y_SUBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_AXE_Y_SUBJECT, langModel);
 	}
 
 
 	public virtual Model getMinLabel() {
-		Model toReturn = new DictionaryM(MIN_LABEL, langModel);
-		return toReturn;
+		return new DictionaryM(MIN_LABEL, langModel);
 	}
 
 
 	public virtual Model getChangeServerQuestion() {
-		Model toReturn = new DictionaryM(CHANGE_SERVER_QUESTION, langModel);
-		return toReturn;
+		return new DictionaryM(CHANGE_SERVER_QUESTION, langModel);
 	}
 
 
 	public virtual Model getGeneratingPdf() {
-		Model toReturn = new DictionaryM(GENERATING_PDF, langModel);
-		return toReturn;
+		return new DictionaryM(GENERATING_PDF, langModel);
 	}
 
 
 	public virtual Model getIndentationSpecial() {
-		Model toReturn = new DictionaryM(INDENTATION_SPECIAL, langModel);
-		return toReturn;
+		return new DictionaryM(INDENTATION_SPECIAL, langModel);
 	}
 
 
 	public virtual Model getBottomMargin() {
-		Model toReturn = new DictionaryM(BOTTOM_MARGIN, langModel);
-		return toReturn;
+		return new DictionaryM(BOTTOM_MARGIN, langModel);
 	}
 
 
 	public virtual Model getConfigOpenFileActionName() {
-		Model toReturn = new DictionaryM(CONFIG_OPEN_FILE_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(CONFIG_OPEN_FILE_ACTION_NAME, langModel);
 	}
 
 
@@ -439,26 +376,22 @@ public partial class Dictionary {
 	/// counterpart of getQueryFixerStackPosOutsideItems.
 	/// </summary>
 	public virtual Model getQueryFixerStackVrPosOutsideStack(Model model1) {
-		Model toReturn = new DictionaryM(QUERY_FIXER_STACK_VR_POS_OUTSIDE_STACK, langModel, model1);
-		return toReturn;
+		return new DictionaryM(QUERY_FIXER_STACK_VR_POS_OUTSIDE_STACK, langModel, model1);
 	}
 
 
 	public virtual Model getNewUfnActionName() {
-		Model toReturn = new DictionaryM(NEW_UFN_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(NEW_UFN_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getIndentationLeftSubject() {
-		Model toReturn = new DictionaryM(INDENTATION_LEFT_SUBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(INDENTATION_LEFT_SUBJECT, langModel);
 	}
 
 
 	public virtual Model getLimitNoLimit() {
-		Model toReturn = new DictionaryM(LIMIT_NO_LIMIT, langModel);
-		return toReturn;
+		return new DictionaryM(LIMIT_NO_LIMIT, langModel);
 	}
 
 
@@ -466,128 +399,107 @@ public partial class Dictionary {
 	/// Takes one argument for the message, passed through unchanged to DictionaryM.
 	/// </summary>
 	public virtual Model getQueryFixerPriviNoAttrAccess(Model model1) {
-		Model toReturn = new DictionaryM(QUERY_FIXER_PRIVI_NO_ATTR_ACCESS, langModel, model1);
-		return toReturn;
+		return new DictionaryM(QUERY_FIXER_PRIVI_NO_ATTR_ACCESS, langModel, model1);
 	}
 
 
 	public virtual Model getColFormatGroupField() {
-		Model toReturn = new DictionaryM(COL_FORMAT_GROUP_FIELD, langModel);
-		return toReturn;
+		return new DictionaryM(COL_FORMAT_GROUP_FIELD, langModel);
 	}
 
 
 	public virtual Model getFunctionDateAddMinuteOption() {
-		Model toReturn = new DictionaryM(FUNCTION_DATE_ADD_MINUTE_OPTION, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_DATE_ADD_MINUTE_OPTION, langModel);
 	}
 
 
 	public virtual Model getName() {
-		Model toReturn = new DictionaryM(NAME, langModel);
-		return toReturn;
+		return new DictionaryM(NAME, langModel);
 	}
 
 
 	public virtual Model getMoveUpCondSelActionName() {
-		Model toReturn = new DictionaryM(MOVE_UP_COND_SEL_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(MOVE_UP_COND_SEL_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getNextPageToolbar() {
-		Model toReturn = new DictionaryM(NEXT_PAGE_TOOLBAR, langModel);
-		return toReturn;
+		return new DictionaryM(NEXT_PAGE_TOOLBAR, langModel);
 	}
 
 
 	public virtual Model getImageVerticalScaleSubject() {
-		Model toReturn = new DictionaryM(IMAGE_VERTICAL_SCALE_SUBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(IMAGE_VERTICAL_SCALE_SUBJECT, langModel);
 	}
 
 
 	public virtual Model getFromPageBottom() {
-		Model toReturn = new DictionaryM(FROM_PAGE_BOTTOM, langModel);
-		return toReturn;
+		return new DictionaryM(FROM_PAGE_BOTTOM, langModel);
 	}
 
 
 	public virtual Model getParseErrExpectConst3Par() {
-		Model toReturn = new DictionaryM(PARSE_ERR_EXPECT_CONST_3_PAR, langModel);
-		return toReturn;
+		return new DictionaryM(PARSE_ERR_EXPECT_CONST_3_PAR, langModel);
 	}
 
 
 	public virtual Model getInvalidBottomMargin() {
-		Model toReturn = new DictionaryM(INVALID_BOTTOM_MARGIN, langModel);
-		return toReturn;
+		return new DictionaryM(INVALID_BOTTOM_MARGIN, langModel);
 	}
 
 
 	public virtual Model getFunctionDateAddDesc() {
-		Model toReturn = new DictionaryM(FUNCTION_DATE_ADD_DESC, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_DATE_ADD_DESC, langModel);
 	}
 
 
 	public virtual Model getAddSumActionName() {
-		Model toReturn = new DictionaryM(ADD_SUM_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(ADD_SUM_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getExpandActionName() {
-		Model toReturn = new DictionaryM(EXPAND_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(EXPAND_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getOneandahalfSpacing() {
-		Model toReturn = new DictionaryM(ONEANDAHALF_SPACING, langModel);
-		return toReturn;
+		return new DictionaryM(ONEANDAHALF_SPACING, langModel);
 	}
 
 
 	public virtual Model getImageSizeHeight() {
-		Model toReturn = new DictionaryM(IMAGE_SIZE_HEIGHT, langModel);
-		return toReturn;
+		return new DictionaryM(IMAGE_SIZE_HEIGHT, langModel);
 	}
 
 
 	public virtual Model getHtabSetTabs() {
-		Model toReturn = new DictionaryM(HTAB_SET_TABS, langModel);
-		return toReturn;
+		return new DictionaryM(HTAB_SET_TABS, langModel);
 	}
 
 
 	public virtual Model getUserdefrelDialogTitle() {
-		Model toReturn = new DictionaryM(USERDEFREL_DIALOG_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(USERDEFREL_DIALOG_TITLE, langModel);
 	}
 
 
 	public virtual Model getAscendingSort() {
-		Model toReturn = new DictionaryM(ASCENDING_SORT, langModel);
-		return toReturn;
+		return new DictionaryM(ASCENDING_SORT, langModel);
 	}
 
 
 	public virtual Model getColumnProperties() {
-		Model toReturn = new DictionaryM(COLUMN_PROPERTIES, langModel);
-		return toReturn;
+		return new DictionaryM(COLUMN_PROPERTIES, langModel);
 	}
 
 
 	public virtual Model getRedoActionName() {
-		Model toReturn = new DictionaryM(REDO_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(REDO_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getSaveGrsActionName() {
-		Model toReturn = new DictionaryM(SAVE_GRS_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(SAVE_GRS_ACTION_NAME, langModel);
 	}
 
 
@@ -596,14 +508,12 @@ public partial class Dictionary {
 	/// the array is passed without a copy or check, and the caller picks the gender variant.
 	/// </summary>
 	public virtual Model getGreaterExcErrMasculinum(Model[] models) {
-		Model toReturn = new DictionaryM(GREATER_EXC_ERR_MASCULINUM, langModel, models);
-		return toReturn;
+		return new DictionaryM(GREATER_EXC_ERR_MASCULINUM, langModel, models);
 	}
 
 
 	public virtual Model getMarginsNFormatErrMsg() {
-		Model toReturn = new DictionaryM(MARGINS_N_FORMAT_ERR_MSG, langModel);
-		return toReturn;
+		return new DictionaryM(MARGINS_N_FORMAT_ERR_MSG, langModel);
 	}
 
 
@@ -612,230 +522,192 @@ public partial class Dictionary {
 	/// to add any spacing itself, because this getter adds nothing.
 	/// </summary>
 	public virtual Model getIs() {
-		Model toReturn = new DictionaryM(IS, langModel);
-		return toReturn;
+		return new DictionaryM(IS, langModel);
 	}
 
 
 	public virtual Model getEmptyDocumentGrsName() {
-		Model toReturn = new DictionaryM(EMPTY_DOCUMENT_GRS_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(EMPTY_DOCUMENT_GRS_NAME, langModel);
 	}
 
 
 	public virtual Model getOk() {
-		Model toReturn = new DictionaryM(OK, langModel);
-		return toReturn;
+		return new DictionaryM(OK, langModel);
 	}
 
 
 	public virtual Model getChartFormattingAppmenu() {
-		Model toReturn = new DictionaryM(CHART_FORMATTING_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_FORMATTING_APPMENU, langModel);
 	}
 
 
 	public virtual Model getFindAppmenu() {
-		Model toReturn = new DictionaryM(FIND_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(FIND_APPMENU, langModel);
 	}
 
 
 	public virtual Model getFunctionLocalFolioPastOption() {
-		Model toReturn = new DictionaryM(FUNCTION_LOCAL_FOLIO_PAST_OPTION, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_LOCAL_FOLIO_PAST_OPTION, langModel);
 	}
 
 
 	public virtual Model getPaste() {
-		Model toReturn = new DictionaryM(PASTE, langModel);
-		return toReturn;
+		return new DictionaryM(PASTE, langModel);
 	}
 
 
 	public virtual Model getMoveSelLeft() {
-		Model toReturn = new DictionaryM(MOVE_SEL_LEFT, langModel);
-		return toReturn;
+		return new DictionaryM(MOVE_SEL_LEFT, langModel);
 	}
 
 
 	public virtual Model getSearchTitle() {
-		Model toReturn = new DictionaryM(SEARCH_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(SEARCH_TITLE, langModel);
 	}
 
 
 	public virtual Model getFunctionOtherType() {
-		Model toReturn = new DictionaryM(FUNCTION_OTHER_TYPE, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_OTHER_TYPE, langModel);
 	}
 
 
 	public virtual Model getPreviewToolbar() {
-		Model toReturn = new DictionaryM(PREVIEW_TOOLBAR, langModel);
-		return toReturn;
+		return new DictionaryM(PREVIEW_TOOLBAR, langModel);
 	}
 
 
 	public virtual Model getExprFilterAppmenu() {
-		Model toReturn = new DictionaryM(EXPR_FILTER_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(EXPR_FILTER_APPMENU, langModel);
 	}
 
 
 	public virtual Model getXmlErrorNullArgument() {
-		Model toReturn = new DictionaryM(XML_ERROR_NULL_ARGUMENT, langModel);
-		return toReturn;
+		return new DictionaryM(XML_ERROR_NULL_ARGUMENT, langModel);
 	}
 
 
 	public virtual Model getChartType() {
-		Model toReturn = new DictionaryM(CHART_TYPE, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_TYPE, langModel);
 	}
 
 
 	public virtual Model getBorderActionName() {
-		Model toReturn = new DictionaryM(BORDER_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(BORDER_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getRemapperLinkToValueParam() {
-		Model toReturn = new DictionaryM(REMAPPER_LINK_TO_VALUE_PARAM, langModel);
-		return toReturn;
+		return new DictionaryM(REMAPPER_LINK_TO_VALUE_PARAM, langModel);
 	}
 
 
 	public virtual Model getMyDataAppmenu() {
-		Model toReturn = new DictionaryM(MY_DATA_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(MY_DATA_APPMENU, langModel);
 	}
 
 
 	public virtual Model getPdfErrorFileExistCannotWrite() {
-		Model toReturn = new DictionaryM(PDF_ERROR_FILE_EXIST_CANNOT_WRITE, langModel);
-		return toReturn;
+		return new DictionaryM(PDF_ERROR_FILE_EXIST_CANNOT_WRITE, langModel);
 	}
 
 
 	public virtual Model getExcelPreviewAppmenu() {
-		Model toReturn = new DictionaryM(EXCEL_PREVIEW_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(EXCEL_PREVIEW_APPMENU, langModel);
 	}
 
 
 	public virtual Model getGeneratePdfFailure() {
-		Model toReturn = new DictionaryM(GENERATE_PDF_FAILURE, langModel);
-		return toReturn;
+		return new DictionaryM(GENERATE_PDF_FAILURE, langModel);
 	}
 
 
 	public virtual Model getExpandExprAppmenu() {
-		Model toReturn = new DictionaryM(EXPAND_EXPR_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(EXPAND_EXPR_APPMENU, langModel);
 	}
 
 
 	public virtual Model getDataSourceTitle() {
-		Model toReturn = new DictionaryM(DATA_SOURCE_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(DATA_SOURCE_TITLE, langModel);
 	}
 
 
 	public virtual Model getGuessWarningCaption() {
-		Model toReturn = new DictionaryM(GUESS_WARNING_CAPTION, langModel);
-		return toReturn;
+		return new DictionaryM(GUESS_WARNING_CAPTION, langModel);
 	}
 
 
 	public virtual Model getItalicName() {
-		Model toReturn = new DictionaryM(ITALIC_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(ITALIC_NAME, langModel);
 	}
 
 
 	public virtual Model getOpenImageErrTitle() {
-		Model toReturn = new DictionaryM(OPEN_IMAGE_ERR_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(OPEN_IMAGE_ERR_TITLE, langModel);
 	}
 
 
 	public virtual Model getNewGrsActionName() {
-		Model toReturn = new DictionaryM(NEW_GRS_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(NEW_GRS_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getSqlErrorQueryExtract() {
-		Model toReturn = new DictionaryM(SQL_ERROR_QUERY_EXTRACT, langModel);
-		return toReturn;
+		return new DictionaryM(SQL_ERROR_QUERY_EXTRACT, langModel);
 	}
 
 
 	public virtual Model getAddMinActionName() {
-		Model toReturn = new DictionaryM(ADD_MIN_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(ADD_MIN_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getShowTableLines() {
-		Model toReturn = new DictionaryM(SHOW_TABLE_LINES, langModel);
-		return toReturn;
+		return new DictionaryM(SHOW_TABLE_LINES, langModel);
 	}
 
 
 	public virtual Model getShowFormulas() {
-		Model toReturn = new DictionaryM(SHOW_FORMULAS, langModel);
-		return toReturn;
+		return new DictionaryM(SHOW_FORMULAS, langModel);
 	}
 
 
 	public virtual Model getFunctionDateDiffDesc() {
-		Model toReturn = new DictionaryM(FUNCTION_DATE_DIFF_DESC, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_DATE_DIFF_DESC, langModel);
 	}
 
 
 	public virtual Model getAddUfNames() {
-		Model toReturn = new DictionaryM(ADD_UF_NAMES, langModel);
-		return toReturn;
+		return new DictionaryM(ADD_UF_NAMES, langModel);
 	}
 
 
 	public virtual Model getChartFormattingHeader() {
-		Model toReturn = new DictionaryM(CHART_FORMATTING_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_FORMATTING_HEADER, langModel);
 	}
 
 
 	public virtual Model getEditReportTreeActionName() {
-		Model toReturn = new DictionaryM(EDIT_REPORT_TREE_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(EDIT_REPORT_TREE_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getParAlign() {
-		Model toReturn = new DictionaryM(PAR_ALIGN, langModel);
-		return toReturn;
+		return new DictionaryM(PAR_ALIGN, langModel);
 	}
 
 
 	public virtual Model getLangArg() {
-		Model toReturn = new DictionaryM(LANG_ARG, langModel);
-		return toReturn;
+		return new DictionaryM(LANG_ARG, langModel);
 	}
 
 
 	public virtual Model getChartDefaultAxes() {
-		Model toReturn = new DictionaryM(CHART_DEFAULT_AXES, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_DEFAULT_AXES, langModel);
 	}
 
 
 	public virtual Model getChartValueRange() {
-		Model toReturn = new DictionaryM(CHART_VALUE_RANGE, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_VALUE_RANGE, langModel);
 	}
 
 
@@ -843,20 +715,17 @@ public partial class Dictionary {
 	/// Array variant with the Neutrum key. The array is passed as is to DictionaryM.
 	/// </summary>
 	public virtual Model getOutOfRangeErrNeutrum(Model[] models) {
-		Model toReturn = new DictionaryM(OUT_OF_RANGE_ERR_NEUTRUM, langModel, models);
-		return toReturn;
+		return new DictionaryM(OUT_OF_RANGE_ERR_NEUTRUM, langModel, models);
 	}
 
 
 	public virtual Model getFunctionDateAddHourOption() {
-		Model toReturn = new DictionaryM(FUNCTION_DATE_ADD_HOUR_OPTION, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_DATE_ADD_HOUR_OPTION, langModel);
 	}
 
 
 	public virtual Model getPositive() {
-		Model toReturn = new DictionaryM(POSITIVE, langModel);
-		return toReturn;
+		return new DictionaryM(POSITIVE, langModel);
 	}
 
 
@@ -865,38 +734,32 @@ public partial class Dictionary {
 	/// named.
 	/// </summary>
 	public virtual Model getFalseC() {
-		Model toReturn = new DictionaryM(FALSE_C, langModel);
-		return toReturn;
+		return new DictionaryM(FALSE_C, langModel);
 	}
 
 
 	public virtual Model getSaveInLabel() {
-		Model toReturn = new DictionaryM(SAVE_IN_LABEL, langModel);
-		return toReturn;
+		return new DictionaryM(SAVE_IN_LABEL, langModel);
 	}
 
 
 	public virtual Model getExpressionFormatName() {
-		Model toReturn = new DictionaryM(EXPRESSION_FORMAT_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(EXPRESSION_FORMAT_NAME, langModel);
 	}
 
 
 	public virtual Model getExcelAppmenu() {
-		Model toReturn = new DictionaryM(EXCEL_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(EXCEL_APPMENU, langModel);
 	}
 
 
 	public virtual Model getHtabPosition() {
-		Model toReturn = new DictionaryM(HTAB_POSITION, langModel);
-		return toReturn;
+		return new DictionaryM(HTAB_POSITION, langModel);
 	}
 
 
 	public virtual Model getAskDeleteUfnUnknownItem() {
-		Model toReturn = new DictionaryM(ASK_DELETE_UFN_UNKNOWN_ITEM, langModel);
-		return toReturn;
+		return new DictionaryM(ASK_DELETE_UFN_UNKNOWN_ITEM, langModel);
 	}
 
 
@@ -904,8 +767,7 @@ public partial class Dictionary {
 	/// Takes one argument for the confirmation question, passed through unchanged to DictionaryM.
 	/// </summary>
 	public virtual Model getAskDeleteRepositoryNode(Model model1) {
-		Model toReturn = new DictionaryM(ASK_DELETE_REPOSITORY_NODE, langModel, model1);
-		return toReturn;
+		return new DictionaryM(ASK_DELETE_REPOSITORY_NODE, langModel, model1);
 	}
 
 
@@ -914,14 +776,12 @@ public partial class Dictionary {
 	/// set of stack messages that take one argument.
 	/// </summary>
 	public virtual Model getQueryFixerStackNoEntityItemAtPos(Model model1) {
-		Model toReturn = new DictionaryM(QUERY_FIXER_STACK_NO_ENTITY_ITEM_AT_POS, langModel, model1);
-		return toReturn;
+		return new DictionaryM(QUERY_FIXER_STACK_NO_ENTITY_ITEM_AT_POS, langModel, model1);
 	}
 
 
 	public virtual Model getHtabDefSizeIncorrect() {
-		Model toReturn = new DictionaryM(HTAB_DEF_SIZE_INCORRECT, langModel);
-		return toReturn;
+		return new DictionaryM(HTAB_DEF_SIZE_INCORRECT, langModel);
 	}
 
 
@@ -929,98 +789,82 @@ public partial class Dictionary {
 	/// Array variant with the Femininum key. The array is passed without a copy or check.
 	/// </summary>
 	public virtual Model getOutOfRangeErrFemininum(Model[] models) {
-		Model toReturn = new DictionaryM(OUT_OF_RANGE_ERR_FEMININUM, langModel, models);
-		return toReturn;
+		return new DictionaryM(OUT_OF_RANGE_ERR_FEMININUM, langModel, models);
 	}
 
 
 	public virtual Model getPageFormatMsg() {
-		Model toReturn = new DictionaryM(PAGE_FORMAT_MSG, langModel);
-		return toReturn;
+		return new DictionaryM(PAGE_FORMAT_MSG, langModel);
 	}
 
 
 	public virtual Model getLeftMargin() {
-		Model toReturn = new DictionaryM(LEFT_MARGIN, langModel);
-		return toReturn;
+		return new DictionaryM(LEFT_MARGIN, langModel);
 	}
 
 
 	public virtual Model getEditChartGridWall() {
-		Model toReturn = new DictionaryM(EDIT_CHART_GRID_WALL, langModel);
-		return toReturn;
+		return new DictionaryM(EDIT_CHART_GRID_WALL, langModel);
 	}
 
 
 	public virtual Model getEnumDefaultValue() {
-		Model toReturn = new DictionaryM(ENUM_DEFAULT_VALUE, langModel);
-		return toReturn;
+		return new DictionaryM(ENUM_DEFAULT_VALUE, langModel);
 	}
 
 
 	public virtual Model getChangeStateQuestion() {
-		Model toReturn = new DictionaryM(CHANGE_STATE_QUESTION, langModel);
-		return toReturn;
+		return new DictionaryM(CHANGE_STATE_QUESTION, langModel);
 	}
 
 
 	public virtual Model getInsertChartAppmenu() {
-		Model toReturn = new DictionaryM(INSERT_CHART_APPMENU, langModel);
-		return toReturn;
+		return new DictionaryM(INSERT_CHART_APPMENU, langModel);
 	}
 
 
 	public virtual Model getHtabDefSizeEmpty() {
-		Model toReturn = new DictionaryM(HTAB_DEF_SIZE_EMPTY, langModel);
-		return toReturn;
+		return new DictionaryM(HTAB_DEF_SIZE_EMPTY, langModel);
 	}
 
 
 	public virtual Model getPrimaryKeyCols() {
-		Model toReturn = new DictionaryM(PRIMARY_KEY_COLS, langModel);
-		return toReturn;
+		return new DictionaryM(PRIMARY_KEY_COLS, langModel);
 	}
 
 
 	public virtual Model getUserName() {
-		Model toReturn = new DictionaryM(USER_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(USER_NAME, langModel);
 	}
 
 
 	public virtual Model getUfstOptionsActionName() {
-		Model toReturn = new DictionaryM(UFST_OPTIONS_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(UFST_OPTIONS_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getAlignRightToolbar() {
-		Model toReturn = new DictionaryM(ALIGN_RIGHT_TOOLBAR, langModel);
-		return toReturn;
+		return new DictionaryM(ALIGN_RIGHT_TOOLBAR, langModel);
 	}
 
 
 	public virtual Model getCopyActionName() {
-		Model toReturn = new DictionaryM(COPY_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(COPY_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getAddCol() {
-		Model toReturn = new DictionaryM(ADD_COL, langModel);
-		return toReturn;
+		return new DictionaryM(ADD_COL, langModel);
 	}
 
 
 	public virtual Model getParseErrExpectBegExpr() {
-		Model toReturn = new DictionaryM(PARSE_ERR_EXPECT_BEG_EXPR, langModel);
-		return toReturn;
+		return new DictionaryM(PARSE_ERR_EXPECT_BEG_EXPR, langModel);
 	}
 
 
 	public virtual Model getTopPageMarginObject() {
-		Model toReturn = new DictionaryM(TOP_PAGE_MARGIN_OBJECT, langModel);
-		return toReturn;
+		return new DictionaryM(TOP_PAGE_MARGIN_OBJECT, langModel);
 	}
 
 
@@ -1029,86 +873,72 @@ public partial class Dictionary {
 	/// separator. Trimming or replacing it changes how the joined list looks.
 	/// </summary>
 	public virtual Model getEnumListDivider() {
-		Model toReturn = new DictionaryM(ENUM_LIST_DIVIDER, langModel);
-		return toReturn;
+		return new DictionaryM(ENUM_LIST_DIVIDER, langModel);
 	}
 
 
 	public virtual Model getFilterEmptyArgError() {
-		Model toReturn = new DictionaryM(FILTER_EMPTY_ARG_ERROR, langModel);
-		return toReturn;
+		return new DictionaryM(FILTER_EMPTY_ARG_ERROR, langModel);
 	}
 
 
 	public virtual Model getColorName() {
-		Model toReturn = new DictionaryM(COLOR_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(COLOR_NAME, langModel);
 	}
 
 
 	public virtual Model getDataSourceHeader() {
-		Model toReturn = new DictionaryM(DATA_SOURCE_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(DATA_SOURCE_HEADER, langModel);
 	}
 
 
 	public virtual Model getPageSetupHeader() {
-		Model toReturn = new DictionaryM(PAGE_SETUP_HEADER, langModel);
-		return toReturn;
+		return new DictionaryM(PAGE_SETUP_HEADER, langModel);
 	}
 
 
 	public virtual Model getUserdefrelDialogEntity1() {
-		Model toReturn = new DictionaryM(USERDEFREL_DIALOG_ENTITY1, langModel);
-		return toReturn;
+		return new DictionaryM(USERDEFREL_DIALOG_ENTITY1, langModel);
 	}
 
 
 	public virtual Model getPageToolbar() {
-		Model toReturn = new DictionaryM(PAGE_TOOLBAR, langModel);
-		return toReturn;
+		return new DictionaryM(PAGE_TOOLBAR, langModel);
 	}
 
 
 	public virtual Model getRemoveCol() {
-		Model toReturn = new DictionaryM(REMOVE_COL, langModel);
-		return toReturn;
+		return new DictionaryM(REMOVE_COL, langModel);
 	}
 
 
 	public virtual Model getGroupByExprsActionName() {
-		Model toReturn = new DictionaryM(GROUP_BY_EXPRS_ACTION_NAME, langModel);
-		return toReturn;
+		return new DictionaryM(GROUP_BY_EXPRS_ACTION_NAME, langModel);
 	}
 
 
 	public virtual Model getInsertPageNumberLast() {
-		Model toReturn = new DictionaryM(INSERT_PAGE_NUMBER_LAST, langModel);
-		return toReturn;
+		return new DictionaryM(INSERT_PAGE_NUMBER_LAST, langModel);
 	}
 
 
 	public virtual Model getChartPie() {
-		Model toReturn = new DictionaryM(CHART_PIE, langModel);
-		return toReturn;
+		return new DictionaryM(CHART_PIE, langModel);
 	}
 
 
 	public virtual Model getNumberFormatTitle() {
-		Model toReturn = new DictionaryM(NUMBER_FORMAT_TITLE, langModel);
-		return toReturn;
+		return new DictionaryM(NUMBER_FORMAT_TITLE, langModel);
 	}
 
 
 	public virtual Model getInteger() {
-		Model toReturn = new DictionaryM(INTEGER, langModel);
-		return toReturn;
+		return new DictionaryM(INTEGER, langModel);
 	}
 
 
 	public virtual Model getEndsWith() {
-		Model toReturn = new DictionaryM(ENDS_WITH, langModel);
-		return toReturn;
+		return new DictionaryM(ENDS_WITH, langModel);
 	}
 
 
@@ -1117,32 +947,27 @@ public partial class Dictionary {
 	/// parenthesis or a comma.
 	/// </summary>
 	public virtual Model getParseErrExpectRparOrComma() {
-		Model toReturn = new DictionaryM(PARSE_ERR_EXPECT_RPAR_OR_COMMA, langModel);
-		return toReturn;
+		return new DictionaryM(PARSE_ERR_EXPECT_RPAR_OR_COMMA, langModel);
 	}
 
 
 	public virtual Model getFunctionTextStrposDesc() {
-		Model toReturn = new DictionaryM(FUNCTION_TEXT_STRPOS_DESC, langModel);
-		return toReturn;
+		return new DictionaryM(FUNCTION_TEXT_STRPOS_DESC, langModel);
 	}
 
 
 	public virtual Model getValue() {
-		Model toReturn = new DictionaryM(VALUE, langModel);
-		return toReturn;
+		return new DictionaryM(VALUE, langModel);
 	}
 
 
 	public virtual Model getEditChartXValueLabels() {
-		Model toReturn = new DictionaryM(EDIT_CHART_X_VALUE_LABELS, langModel);
-		return toReturn;
+		return new DictionaryM(EDIT_CHART_X_VALUE_LABELS, langModel);
 	}
 
 
 	public virtual Model getConfigAppmenuMainItem() {
-		Model toReturn = new DictionaryM(CONFIG_APPMENU_MAIN_ITEM, langModel);
-		return toReturn;
+		return new DictionaryM(CONFIG_APPMENU_MAIN_ITEM, langModel);
 	}
 }
 

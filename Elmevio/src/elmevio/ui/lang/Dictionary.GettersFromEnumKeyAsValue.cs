@@ -17,11 +17,9 @@ namespace elmevio.ui.lang
 			// Each call builds a new DictionaryM from the key constant and the current langModel.
 			// A text fetched before a language switch keeps the langModel it was built with, so
 			// re-fetch it after switching.
-			Model model = new DictionaryM(ENUM_KEY_AS_VALUE, langModel);
-
 			// The getter is virtual, so a subclass can override it to return a different model for
 			// this key without changing the callers.
-			return model;
+			return new DictionaryM(ENUM_KEY_AS_VALUE, langModel);
 		}
 
 		/// <summary>
@@ -29,9 +27,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getClearCondSelSelection()
 		{
-			Model model = new DictionaryM(CLEAR_COND_SEL_SELECTION, langModel);
-
-			return model;
+			return new DictionaryM(CLEAR_COND_SEL_SELECTION, langModel);
 		}
 
 		/// <summary>
@@ -39,9 +35,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRight()
 		{
-			Model model = new DictionaryM(RIGHT, langModel);
-
-			return model;
+			return new DictionaryM(RIGHT, langModel);
 		}
 
 		/// <summary>
@@ -52,9 +46,7 @@ namespace elmevio.ui.lang
 			// The caller's model is passed as the only argument for this message. The key constant
 			// and this getter's parameter list must stay in step, because the compiler cannot
 			// check that the text expects one argument.
-			Model model = new DictionaryM(BAD_IDENTIFIER, langModel, model1);
-
-			return model;
+			return new DictionaryM(BAD_IDENTIFIER, langModel, model1);
 		}
 
 		/// <summary>
@@ -62,9 +54,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUserQueryQueryObject()
 		{
-			Model model = new DictionaryM(USER_QUERY_QUERY_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(USER_QUERY_QUERY_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -72,9 +62,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCondSelTitleObject()
 		{
-			Model model = new DictionaryM(COND_SEL_TITLE_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(COND_SEL_TITLE_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -82,9 +70,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOwnerPasswdObject()
 		{
-			Model model = new DictionaryM(OWNER_PASSWD_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(OWNER_PASSWD_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -92,9 +78,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPdfFileFilterDescr()
 		{
-			Model model = new DictionaryM(PDF_FILE_FILTER_DESCR, langModel);
-
-			return model;
+			return new DictionaryM(PDF_FILE_FILTER_DESCR, langModel);
 		}
 
 		/// <summary>
@@ -102,9 +86,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionCompareLtDesc()
 		{
-			Model model = new DictionaryM(FUNCTION_COMPARE_LT_DESC, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_COMPARE_LT_DESC, langModel);
 		}
 
 		/// <summary>
@@ -112,9 +94,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCopyMenu()
 		{
-			Model model = new DictionaryM(COPY_MENU, langModel);
-
-			return model;
+			return new DictionaryM(COPY_MENU, langModel);
 		}
 
 		/// <summary>
@@ -122,9 +102,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getAllowedModifyingContent()
 		{
-			Model model = new DictionaryM(ALLOWED_MODIFYING_CONTENT, langModel);
-
-			return model;
+			return new DictionaryM(ALLOWED_MODIFYING_CONTENT, langModel);
 		}
 
 		/// <summary>
@@ -132,9 +110,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSaveFileMessageSimple()
 		{
-			Model model = new DictionaryM(SAVE_FILE_MESSAGE_SIMPLE, langModel);
-
-			return model;
+			return new DictionaryM(SAVE_FILE_MESSAGE_SIMPLE, langModel);
 		}
 
 		/// <summary>
@@ -142,9 +118,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartTitle()
 		{
-			Model model = new DictionaryM(EDIT_CHART_TITLE, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_TITLE, langModel);
 		}
 
 		/// <summary>
@@ -152,9 +126,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGroupItemKindExpr()
 		{
-			Model model = new DictionaryM(GROUP_ITEM_KIND_EXPR, langModel);
-
-			return model;
+			return new DictionaryM(GROUP_ITEM_KIND_EXPR, langModel);
 		}
 
 		/// <summary>
@@ -162,9 +134,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionDateDiffQuarterOption()
 		{
-			Model model = new DictionaryM(FUNCTION_DATE_DIFF_QUARTER_OPTION, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_DATE_DIFF_QUARTER_OPTION, langModel);
 		}
 
 		/// <summary>
@@ -174,9 +144,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. The caller's model goes to DictionaryM after
 			// langModel, in the same position as in the other one-argument getters.
-			Model model = new DictionaryM(SAVE_UFN_FILE_MESSAGE, langModel, model1);
-
-			return model;
+			return new DictionaryM(SAVE_UFN_FILE_MESSAGE, langModel, model1);
 		}
 
 		/// <summary>
@@ -184,9 +152,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getColFormatBreakSymbolObject()
 		{
-			Model model = new DictionaryM(COL_FORMAT_BREAK_SYMBOL_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(COL_FORMAT_BREAK_SYMBOL_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -194,9 +160,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPaperFormat()
 		{
-			Model model = new DictionaryM(PAPER_FORMAT, langModel);
-
-			return model;
+			return new DictionaryM(PAPER_FORMAT, langModel);
 		}
 
 		/// <summary>
@@ -204,9 +168,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getHtmlFileFilterDescr()
 		{
-			Model model = new DictionaryM(HTML_FILE_FILTER_DESCR, langModel);
-
-			return model;
+			return new DictionaryM(HTML_FILE_FILTER_DESCR, langModel);
 		}
 
 		/// <summary>
@@ -216,9 +178,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. Callers pass a single model here, not an array, so
 			// the text gets exactly one argument.
-			Model model = new DictionaryM(REGISTERED_LICENCE_TYPE, langModel, model1);
-
-			return model;
+			return new DictionaryM(REGISTERED_LICENCE_TYPE, langModel, model1);
 		}
 
 		/// <summary>
@@ -226,9 +186,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImportWizardDataLimitRecords()
 		{
-			Model model = new DictionaryM(IMPORT_WIZARD_DATA_LIMIT_RECORDS, langModel);
-
-			return model;
+			return new DictionaryM(IMPORT_WIZARD_DATA_LIMIT_RECORDS, langModel);
 		}
 
 		/// <summary>
@@ -236,9 +194,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParamValueObject()
 		{
-			Model model = new DictionaryM(PARAM_VALUE_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(PARAM_VALUE_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -246,9 +202,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFolioSumAppmenu()
 		{
-			Model model = new DictionaryM(FOLIO_SUM_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(FOLIO_SUM_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -256,9 +210,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOledbProviderName()
 		{
-			Model model = new DictionaryM(OLEDB_PROVIDER_NAME, langModel);
-
-			return model;
+			return new DictionaryM(OLEDB_PROVIDER_NAME, langModel);
 		}
 
 		/// <summary>
@@ -266,9 +218,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFilterExprName()
 		{
-			Model model = new DictionaryM(FILTER_EXPR_NAME, langModel);
-
-			return model;
+			return new DictionaryM(FILTER_EXPR_NAME, langModel);
 		}
 
 		/// <summary>
@@ -276,9 +226,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartRotation()
 		{
-			Model model = new DictionaryM(CHART_ROTATION, langModel);
-
-			return model;
+			return new DictionaryM(CHART_ROTATION, langModel);
 		}
 
 		/// <summary>
@@ -286,9 +234,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUseUserPasswd()
 		{
-			Model model = new DictionaryM(USE_USER_PASSWD, langModel);
-
-			return model;
+			return new DictionaryM(USE_USER_PASSWD, langModel);
 		}
 
 		/// <summary>
@@ -296,9 +242,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImageFileFilterDescr()
 		{
-			Model model = new DictionaryM(IMAGE_FILE_FILTER_DESCR, langModel);
-
-			return model;
+			return new DictionaryM(IMAGE_FILE_FILTER_DESCR, langModel);
 		}
 
 		/// <summary>
@@ -306,9 +250,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getXsdBadReferenceError()
 		{
-			Model model = new DictionaryM(XSD_BAD_REFERENCE_ERROR, langModel);
-
-			return model;
+			return new DictionaryM(XSD_BAD_REFERENCE_ERROR, langModel);
 		}
 
 		/// <summary>
@@ -316,9 +258,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSntxErrIncorrEscape()
 		{
-			Model model = new DictionaryM(SNTX_ERR_INCORR_ESCAPE, langModel);
-
-			return model;
+			return new DictionaryM(SNTX_ERR_INCORR_ESCAPE, langModel);
 		}
 
 		/// <summary>
@@ -326,9 +266,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getErrorRetrievingOddl()
 		{
-			Model model = new DictionaryM(ERROR_RETRIEVING_ODDL, langModel);
-
-			return model;
+			return new DictionaryM(ERROR_RETRIEVING_ODDL, langModel);
 		}
 
 		/// <summary>
@@ -336,9 +274,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParameterType()
 		{
-			Model model = new DictionaryM(PARAMETER_TYPE, langModel);
-
-			return model;
+			return new DictionaryM(PARAMETER_TYPE, langModel);
 		}
 
 		/// <summary>
@@ -348,9 +284,7 @@ namespace elmevio.ui.lang
 		{
 			// The constant name is used exactly as declared, including its letter case. Renaming
 			// it here without renaming the declaration would not compile.
-			Model model = new DictionaryM(OPENING_XLS_FIlE, langModel);
-
-			return model;
+			return new DictionaryM(OPENING_XLS_FIlE, langModel);
 		}
 
 		/// <summary>
@@ -358,9 +292,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionLocalFolio()
 		{
-			Model model = new DictionaryM(FUNCTION_LOCAL_FOLIO, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_LOCAL_FOLIO, langModel);
 		}
 
 		/// <summary>
@@ -368,9 +300,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getWwwAppmenu()
 		{
-			Model model = new DictionaryM(WWW_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(WWW_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -378,9 +308,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getHomeFolderToolTip()
 		{
-			Model model = new DictionaryM(HOME_FOLDER_TOOL_TIP, langModel);
-
-			return model;
+			return new DictionaryM(HOME_FOLDER_TOOL_TIP, langModel);
 		}
 
 		/// <summary>
@@ -388,9 +316,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCopyAppmenu()
 		{
-			Model model = new DictionaryM(COPY_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(COPY_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -398,9 +324,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRemoveSubmenuName()
 		{
-			Model model = new DictionaryM(REMOVE_SUBMENU_NAME, langModel);
-
-			return model;
+			return new DictionaryM(REMOVE_SUBMENU_NAME, langModel);
 		}
 
 		/// <summary>
@@ -408,9 +332,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getXmlErrorIncorrectDecimal()
 		{
-			Model model = new DictionaryM(XML_ERROR_INCORRECT_DECIMAL, langModel);
-
-			return model;
+			return new DictionaryM(XML_ERROR_INCORRECT_DECIMAL, langModel);
 		}
 
 		/// <summary>
@@ -418,9 +340,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRepReadError()
 		{
-			Model model = new DictionaryM(REP_READ_ERROR, langModel);
-
-			return model;
+			return new DictionaryM(REP_READ_ERROR, langModel);
 		}
 
 		/// <summary>
@@ -428,9 +348,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartBackgroundButton()
 		{
-			Model model = new DictionaryM(CHART_BACKGROUND_BUTTON, langModel);
-
-			return model;
+			return new DictionaryM(CHART_BACKGROUND_BUTTON, langModel);
 		}
 
 		/// <summary>
@@ -438,9 +356,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartElemFontContextMenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_ELEM_FONT_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_ELEM_FONT_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -448,9 +364,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getServerMssqlDescr()
 		{
-			Model model = new DictionaryM(SERVER_MSSQL_DESCR, langModel);
-
-			return model;
+			return new DictionaryM(SERVER_MSSQL_DESCR, langModel);
 		}
 
 		/// <summary>
@@ -458,9 +372,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartAddSerie()
 		{
-			Model model = new DictionaryM(CHART_ADD_SERIE, langModel);
-
-			return model;
+			return new DictionaryM(CHART_ADD_SERIE, langModel);
 		}
 
 		/// <summary>
@@ -468,9 +380,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPasteSpecialMenu()
 		{
-			Model model = new DictionaryM(PASTE_SPECIAL_MENU, langModel);
-
-			return model;
+			return new DictionaryM(PASTE_SPECIAL_MENU, langModel);
 		}
 
 		/// <summary>
@@ -478,9 +388,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionProperties()
 		{
-			Model model = new DictionaryM(FUNCTION_PROPERTIES, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_PROPERTIES, langModel);
 		}
 
 		/// <summary>
@@ -488,9 +396,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCurrentUfnameMyName()
 		{
-			Model model = new DictionaryM(CURRENT_UFNAME_MY_NAME, langModel);
-
-			return model;
+			return new DictionaryM(CURRENT_UFNAME_MY_NAME, langModel);
 		}
 
 		/// <summary>
@@ -498,9 +404,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImageScaleAppmenu()
 		{
-			Model model = new DictionaryM(IMAGE_SCALE_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(IMAGE_SCALE_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -508,9 +412,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUfexprWizardDialogPrompt()
 		{
-			Model model = new DictionaryM(UFEXPR_WIZARD_DIALOG_PROMPT, langModel);
-
-			return model;
+			return new DictionaryM(UFEXPR_WIZARD_DIALOG_PROMPT, langModel);
 		}
 
 		/// <summary>
@@ -518,9 +420,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUserdefrelDialogCond()
 		{
-			Model model = new DictionaryM(USERDEFREL_DIALOG_COND, langModel);
-
-			return model;
+			return new DictionaryM(USERDEFREL_DIALOG_COND, langModel);
 		}
 
 		/// <summary>
@@ -528,9 +428,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImportWizardXmlMsg()
 		{
-			Model model = new DictionaryM(IMPORT_WIZARD_XML_MSG, langModel);
-
-			return model;
+			return new DictionaryM(IMPORT_WIZARD_XML_MSG, langModel);
 		}
 
 		/// <summary>
@@ -538,9 +436,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartGridWallContextMenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_GRID_WALL_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_GRID_WALL_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -548,9 +444,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSaveRepActionName()
 		{
-			Model model = new DictionaryM(SAVE_REP_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(SAVE_REP_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -558,9 +452,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getClipContextLabel()
 		{
-			Model model = new DictionaryM(CLIP_CONTEXT_LABEL, langModel);
-
-			return model;
+			return new DictionaryM(CLIP_CONTEXT_LABEL, langModel);
 		}
 
 		/// <summary>
@@ -568,9 +460,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParseErrExpectExact0Pars()
 		{
-			Model model = new DictionaryM(PARSE_ERR_EXPECT_EXACT_0_PARS, langModel);
-
-			return model;
+			return new DictionaryM(PARSE_ERR_EXPECT_EXACT_0_PARS, langModel);
 		}
 
 		/// <summary>
@@ -578,9 +468,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartNewSerieExpr()
 		{
-			Model model = new DictionaryM(CHART_NEW_SERIE_EXPR, langModel);
-
-			return model;
+			return new DictionaryM(CHART_NEW_SERIE_EXPR, langModel);
 		}
 
 		/// <summary>
@@ -588,9 +476,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPageSetupDialogName()
 		{
-			Model model = new DictionaryM(PAGE_SETUP_DIALOG_NAME, langModel);
-
-			return model;
+			return new DictionaryM(PAGE_SETUP_DIALOG_NAME, langModel);
 		}
 
 		/// <summary>
@@ -598,9 +484,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFindToolbar()
 		{
-			Model model = new DictionaryM(FIND_TOOLBAR, langModel);
-
-			return model;
+			return new DictionaryM(FIND_TOOLBAR, langModel);
 		}
 
 		/// <summary>
@@ -610,9 +494,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. The model is handed to DictionaryM as given, so a
 			// null passed here goes straight through to DictionaryM.
-			Model model = new DictionaryM(QUERY_FIXER_STACK_CANNOT_PARAM_FOR_HIERARCHY, langModel, model1);
-
-			return model;
+			return new DictionaryM(QUERY_FIXER_STACK_CANNOT_PARAM_FOR_HIERARCHY, langModel, model1);
 		}
 
 		/// <summary>
@@ -620,9 +502,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getDelChartAxeXAppmenu()
 		{
-			Model model = new DictionaryM(DEL_CHART_AXE_X_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(DEL_CHART_AXE_X_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -630,9 +510,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSqlForbidden()
 		{
-			Model model = new DictionaryM(SQL_FORBIDDEN, langModel);
-
-			return model;
+			return new DictionaryM(SQL_FORBIDDEN, langModel);
 		}
 
 		/// <summary>
@@ -640,9 +518,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUfnameAmbigousUfNames()
 		{
-			Model model = new DictionaryM(UFNAME_AMBIGOUS_UF_NAMES, langModel);
-
-			return model;
+			return new DictionaryM(UFNAME_AMBIGOUS_UF_NAMES, langModel);
 		}
 
 		/// <summary>
@@ -650,9 +526,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getInsertEntity()
 		{
-			Model model = new DictionaryM(INSERT_ENTITY, langModel);
-
-			return model;
+			return new DictionaryM(INSERT_ENTITY, langModel);
 		}
 
 		/// <summary>
@@ -660,9 +534,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getLinkToolbox()
 		{
-			Model model = new DictionaryM(LINK_TOOLBOX, langModel);
-
-			return model;
+			return new DictionaryM(LINK_TOOLBOX, langModel);
 		}
 
 		/// <summary>
@@ -670,9 +542,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getMoveDownCondSelActionName()
 		{
-			Model model = new DictionaryM(MOVE_DOWN_COND_SEL_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(MOVE_DOWN_COND_SEL_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -680,9 +550,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getNewFolderToolTip()
 		{
-			Model model = new DictionaryM(NEW_FOLDER_TOOL_TIP, langModel);
-
-			return model;
+			return new DictionaryM(NEW_FOLDER_TOOL_TIP, langModel);
 		}
 
 		/// <summary>
@@ -690,9 +558,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRefreshDataName()
 		{
-			Model model = new DictionaryM(REFRESH_DATA_NAME, langModel);
-
-			return model;
+			return new DictionaryM(REFRESH_DATA_NAME, langModel);
 		}
 
 		/// <summary>
@@ -700,9 +566,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionCompareGtDesc()
 		{
-			Model model = new DictionaryM(FUNCTION_COMPARE_GT_DESC, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_COMPARE_GT_DESC, langModel);
 		}
 
 		/// <summary>
@@ -710,9 +574,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCountAppmenu()
 		{
-			Model model = new DictionaryM(COUNT_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(COUNT_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -720,9 +582,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPageHeaderObject()
 		{
-			Model model = new DictionaryM(PAGE_HEADER_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(PAGE_HEADER_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -730,9 +590,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImportWizardSourceXml()
 		{
-			Model model = new DictionaryM(IMPORT_WIZARD_SOURCE_XML, langModel);
-
-			return model;
+			return new DictionaryM(IMPORT_WIZARD_SOURCE_XML, langModel);
 		}
 
 		/// <summary>
@@ -740,9 +598,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartTypeAppmenu()
 		{
-			Model model = new DictionaryM(CHART_TYPE_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(CHART_TYPE_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -750,9 +606,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFileRepActionName()
 		{
-			Model model = new DictionaryM(FILE_REP_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(FILE_REP_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -760,9 +614,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartDataAreaBgContextMenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_DATA_AREA_BG_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_DATA_AREA_BG_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -770,9 +622,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartAxeX()
 		{
-			Model model = new DictionaryM(EDIT_CHART_AXE_X, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_AXE_X, langModel);
 		}
 
 		/// <summary>
@@ -780,9 +630,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getInvalidXmlOrXsd()
 		{
-			Model model = new DictionaryM(INVALID_XML_OR_XSD, langModel);
-
-			return model;
+			return new DictionaryM(INVALID_XML_OR_XSD, langModel);
 		}
 
 		/// <summary>
@@ -790,9 +638,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getNoChangesSpacing()
 		{
-			Model model = new DictionaryM(NO_CHANGES_SPACING, langModel);
-
-			return model;
+			return new DictionaryM(NO_CHANGES_SPACING, langModel);
 		}
 
 		/// <summary>
@@ -800,9 +646,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getConfigSaveOnExitActionName()
 		{
-			Model model = new DictionaryM(CONFIG_SAVE_ON_EXIT_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(CONFIG_SAVE_ON_EXIT_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -810,9 +654,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartStyleDefault()
 		{
-			Model model = new DictionaryM(CHART_STYLE_DEFAULT, langModel);
-
-			return model;
+			return new DictionaryM(CHART_STYLE_DEFAULT, langModel);
 		}
 
 		/// <summary>
@@ -820,9 +662,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUserQueryIdField()
 		{
-			Model model = new DictionaryM(USER_QUERY_ID_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(USER_QUERY_ID_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -830,9 +670,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getXmlField()
 		{
-			Model model = new DictionaryM(XML_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(XML_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -840,9 +678,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getDigtsLabel()
 		{
-			Model model = new DictionaryM(DIGTS_LABEL, langModel);
-
-			return model;
+			return new DictionaryM(DIGTS_LABEL, langModel);
 		}
 
 		/// <summary>
@@ -850,9 +686,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParseErrExpectLpar()
 		{
-			Model model = new DictionaryM(PARSE_ERR_EXPECT_LPAR, langModel);
-
-			return model;
+			return new DictionaryM(PARSE_ERR_EXPECT_LPAR, langModel);
 		}
 
 		/// <summary>
@@ -860,9 +694,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getIndentationByObject()
 		{
-			Model model = new DictionaryM(INDENTATION_BY_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(INDENTATION_BY_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -872,9 +704,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message, like getGridAggrFieldsSum. The two getters differ
 			// only in the key they pass.
-			Model model = new DictionaryM(GRID_AGGR_FIELDS_AVG, langModel, model1);
-
-			return model;
+			return new DictionaryM(GRID_AGGR_FIELDS_AVG, langModel, model1);
 		}
 
 		/// <summary>
@@ -882,9 +712,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRepWriteError()
 		{
-			Model model = new DictionaryM(REP_WRITE_ERROR, langModel);
-
-			return model;
+			return new DictionaryM(REP_WRITE_ERROR, langModel);
 		}
 
 		/// <summary>
@@ -892,9 +720,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGroupItemKindExprMenu()
 		{
-			Model model = new DictionaryM(GROUP_ITEM_KIND_EXPR_MENU, langModel);
-
-			return model;
+			return new DictionaryM(GROUP_ITEM_KIND_EXPR_MENU, langModel);
 		}
 
 		/// <summary>
@@ -902,9 +728,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSeparateOther()
 		{
-			Model model = new DictionaryM(SEPARATE_OTHER, langModel);
-
-			return model;
+			return new DictionaryM(SEPARATE_OTHER, langModel);
 		}
 
 		/// <summary>
@@ -912,9 +736,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParseErrEmptyVarRef()
 		{
-			Model model = new DictionaryM(PARSE_ERR_EMPTY_VAR_REF, langModel);
-
-			return model;
+			return new DictionaryM(PARSE_ERR_EMPTY_VAR_REF, langModel);
 		}
 
 		/// <summary>
@@ -922,9 +744,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPageSetupActionName()
 		{
-			Model model = new DictionaryM(PAGE_SETUP_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(PAGE_SETUP_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -932,9 +752,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getColFormatCurrencyField()
 		{
-			Model model = new DictionaryM(COL_FORMAT_CURRENCY_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(COL_FORMAT_CURRENCY_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -942,9 +760,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSavingUfnFile()
 		{
-			Model model = new DictionaryM(SAVING_UFN_FILE, langModel);
-
-			return model;
+			return new DictionaryM(SAVING_UFN_FILE, langModel);
 		}
 
 		/// <summary>
@@ -952,9 +768,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSpacingAfterSubject()
 		{
-			Model model = new DictionaryM(SPACING_AFTER_SUBJECT, langModel);
-
-			return model;
+			return new DictionaryM(SPACING_AFTER_SUBJECT, langModel);
 		}
 
 		/// <summary>
@@ -962,9 +776,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEntityParams()
 		{
-			Model model = new DictionaryM(ENTITY_PARAMS, langModel);
-
-			return model;
+			return new DictionaryM(ENTITY_PARAMS, langModel);
 		}
 
 		/// <summary>
@@ -972,9 +784,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getDelChartDataAreaAppmenu()
 		{
-			Model model = new DictionaryM(DEL_CHART_DATA_AREA_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(DEL_CHART_DATA_AREA_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -982,9 +792,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUfscompUserdefRels()
 		{
-			Model model = new DictionaryM(UFSCOMP_USERDEF_RELS, langModel);
-
-			return model;
+			return new DictionaryM(UFSCOMP_USERDEF_RELS, langModel);
 		}
 
 		/// <summary>
@@ -992,9 +800,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getValueRefkindText()
 		{
-			Model model = new DictionaryM(VALUE_REFKIND_TEXT, langModel);
-
-			return model;
+			return new DictionaryM(VALUE_REFKIND_TEXT, langModel);
 		}
 
 		/// <summary>
@@ -1002,9 +808,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionLocalType()
 		{
-			Model model = new DictionaryM(FUNCTION_LOCAL_TYPE, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_LOCAL_TYPE, langModel);
 		}
 
 		/// <summary>
@@ -1012,9 +816,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getMarginsErrTitle()
 		{
-			Model model = new DictionaryM(MARGINS_ERR_TITLE, langModel);
-
-			return model;
+			return new DictionaryM(MARGINS_ERR_TITLE, langModel);
 		}
 
 		/// <summary>
@@ -1022,9 +824,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGridMainHeader()
 		{
-			Model model = new DictionaryM(GRID_MAIN_HEADER, langModel);
-
-			return model;
+			return new DictionaryM(GRID_MAIN_HEADER, langModel);
 		}
 
 		/// <summary>
@@ -1032,9 +832,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getAccurateSpacing()
 		{
-			Model model = new DictionaryM(ACCURATE_SPACING, langModel);
-
-			return model;
+			return new DictionaryM(ACCURATE_SPACING, langModel);
 		}
 
 		/// <summary>
@@ -1042,9 +840,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getTabulationAppmenu()
 		{
-			Model model = new DictionaryM(TABULATION_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(TABULATION_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1052,9 +848,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRetrieveOddlSuccess()
 		{
-			Model model = new DictionaryM(RETRIEVE_ODDL_SUCCESS, langModel);
-
-			return model;
+			return new DictionaryM(RETRIEVE_ODDL_SUCCESS, langModel);
 		}
 
 		/// <summary>
@@ -1062,9 +856,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGroupByEntityActionName()
 		{
-			Model model = new DictionaryM(GROUP_BY_ENTITY_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(GROUP_BY_ENTITY_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1072,9 +864,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getRegistrationCode()
 		{
-			Model model = new DictionaryM(REGISTRATION_CODE, langModel);
-
-			return model;
+			return new DictionaryM(REGISTRATION_CODE, langModel);
 		}
 
 		/// <summary>
@@ -1082,9 +872,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFileTypeHeader()
 		{
-			Model model = new DictionaryM(FILE_TYPE_HEADER, langModel);
-
-			return model;
+			return new DictionaryM(FILE_TYPE_HEADER, langModel);
 		}
 
 		/// <summary>
@@ -1092,9 +880,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPdfField()
 		{
-			Model model = new DictionaryM(PDF_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(PDF_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -1102,9 +888,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPasteAppmenu()
 		{
-			Model model = new DictionaryM(PASTE_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(PASTE_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1114,9 +898,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. The model passed in is the only value given to the
 			// text for this key.
-			Model model = new DictionaryM(ASK_DELETE_UFN_ITEM, langModel, model1);
-
-			return model;
+			return new DictionaryM(ASK_DELETE_UFN_ITEM, langModel, model1);
 		}
 
 		/// <summary>
@@ -1124,9 +906,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getLinespacingAtObject()
 		{
-			Model model = new DictionaryM(LINESPACING_AT_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(LINESPACING_AT_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -1134,9 +914,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPdValueArgKind()
 		{
-			Model model = new DictionaryM(PD_VALUE_ARG_KIND, langModel);
-
-			return model;
+			return new DictionaryM(PD_VALUE_ARG_KIND, langModel);
 		}
 
 		/// <summary>
@@ -1144,9 +922,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionDatePartMonthOption()
 		{
-			Model model = new DictionaryM(FUNCTION_DATE_PART_MONTH_OPTION, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_DATE_PART_MONTH_OPTION, langModel);
 		}
 
 		/// <summary>
@@ -1154,9 +930,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartVgridContextMenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_VGRID_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_VGRID_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -1164,9 +938,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionDateGetCurrentDate()
 		{
-			Model model = new DictionaryM(FUNCTION_DATE_GET_CURRENT_DATE, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_DATE_GET_CURRENT_DATE, langModel);
 		}
 
 		/// <summary>
@@ -1174,9 +946,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPrintNoPages()
 		{
-			Model model = new DictionaryM(PRINT_NO_PAGES, langModel);
-
-			return model;
+			return new DictionaryM(PRINT_NO_PAGES, langModel);
 		}
 
 		/// <summary>
@@ -1184,9 +954,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCondSelExprObject()
 		{
-			Model model = new DictionaryM(COND_SEL_EXPR_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(COND_SEL_EXPR_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -1194,9 +962,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartAxeXAppmenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_AXE_X_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_AXE_X_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1204,9 +970,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionLocalWordyNumbOptionForInt()
 		{
-			Model model = new DictionaryM(FUNCTION_LOCAL_WORDY_NUMB_OPTION_FOR_INT, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_LOCAL_WORDY_NUMB_OPTION_FOR_INT, langModel);
 		}
 
 		/// <summary>
@@ -1214,9 +978,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getToolbox()
 		{
-			Model model = new DictionaryM(TOOLBOX, langModel);
-
-			return model;
+			return new DictionaryM(TOOLBOX, langModel);
 		}
 
 		/// <summary>
@@ -1224,9 +986,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGreat()
 		{
-			Model model = new DictionaryM(GREAT, langModel);
-
-			return model;
+			return new DictionaryM(GREAT, langModel);
 		}
 
 		/// <summary>
@@ -1234,9 +994,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPasswdDialogHeaderText()
 		{
-			Model model = new DictionaryM(PASSWD_DIALOG_HEADER_TEXT, langModel);
-
-			return model;
+			return new DictionaryM(PASSWD_DIALOG_HEADER_TEXT, langModel);
 		}
 
 		/// <summary>
@@ -1244,9 +1002,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOpenImageErrMsg()
 		{
-			Model model = new DictionaryM(OPEN_IMAGE_ERR_MSG, langModel);
-
-			return model;
+			return new DictionaryM(OPEN_IMAGE_ERR_MSG, langModel);
 		}
 
 		/// <summary>
@@ -1254,9 +1010,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPdfAppmenu()
 		{
-			Model model = new DictionaryM(PDF_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(PDF_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1264,9 +1018,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getListViewButtonToolTip()
 		{
-			Model model = new DictionaryM(LIST_VIEW_BUTTON_TOOL_TIP, langModel);
-
-			return model;
+			return new DictionaryM(LIST_VIEW_BUTTON_TOOL_TIP, langModel);
 		}
 
 		/// <summary>
@@ -1274,9 +1026,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSelectAllActionName()
 		{
-			Model model = new DictionaryM(SELECT_ALL_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(SELECT_ALL_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1284,9 +1034,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPrintPrepare()
 		{
-			Model model = new DictionaryM(PRINT_PREPARE, langModel);
-
-			return model;
+			return new DictionaryM(PRINT_PREPARE, langModel);
 		}
 
 		/// <summary>
@@ -1294,9 +1042,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOddlParamNumType()
 		{
-			Model model = new DictionaryM(ODDL_PARAM_NUM_TYPE, langModel);
-
-			return model;
+			return new DictionaryM(ODDL_PARAM_NUM_TYPE, langModel);
 		}
 
 		/// <summary>
@@ -1306,9 +1052,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. The header text is built from the caller's model
 			// together with the current language.
-			Model model = new DictionaryM(PARAM_PROPERTIES_HEADER, langModel, model1);
-
-			return model;
+			return new DictionaryM(PARAM_PROPERTIES_HEADER, langModel, model1);
 		}
 
 		/// <summary>
@@ -1316,9 +1060,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getXmlDataFileFilterDescr()
 		{
-			Model model = new DictionaryM(XML_DATA_FILE_FILTER_DESCR, langModel);
-
-			return model;
+			return new DictionaryM(XML_DATA_FILE_FILTER_DESCR, langModel);
 		}
 
 		/// <summary>
@@ -1326,9 +1068,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOfflineAppmenu()
 		{
-			Model model = new DictionaryM(OFFLINE_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(OFFLINE_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1336,9 +1076,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getParDialogName()
 		{
-			Model model = new DictionaryM(PAR_DIALOG_NAME, langModel);
-
-			return model;
+			return new DictionaryM(PAR_DIALOG_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1349,9 +1087,7 @@ namespace elmevio.ui.lang
 			// Unlike the single-model getters, this one forwards a whole array. The number and
 			// order of elements must match what the text for this key expects. This getter does
 			// not check the array's length, or whether it is null or empty.
-			Model model = new DictionaryM(LESSER_INC_ERR_FEMININUM, langModel, models);
-
-			return model;
+			return new DictionaryM(LESSER_INC_ERR_FEMININUM, langModel, models);
 		}
 
 		/// <summary>
@@ -1359,9 +1095,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getToolbarsAppmenu()
 		{
-			Model model = new DictionaryM(TOOLBARS_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(TOOLBARS_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1369,9 +1103,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOpenRepActionName()
 		{
-			Model model = new DictionaryM(OPEN_REP_ACTION_NAME, langModel);
-
-			return model;
+			return new DictionaryM(OPEN_REP_ACTION_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1379,9 +1111,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getJustifyAlign()
 		{
-			Model model = new DictionaryM(JUSTIFY_ALIGN, langModel);
-
-			return model;
+			return new DictionaryM(JUSTIFY_ALIGN, langModel);
 		}
 
 		/// <summary>
@@ -1389,9 +1119,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFileDateHeader()
 		{
-			Model model = new DictionaryM(FILE_DATE_HEADER, langModel);
-
-			return model;
+			return new DictionaryM(FILE_DATE_HEADER, langModel);
 		}
 
 		/// <summary>
@@ -1399,9 +1127,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUserDefRelFromNameObject()
 		{
-			Model model = new DictionaryM(USER_DEF_REL_FROM_NAME_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(USER_DEF_REL_FROM_NAME_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -1409,9 +1135,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getUserQueryNameObject()
 		{
-			Model model = new DictionaryM(USER_QUERY_NAME_OBJECT, langModel);
-
-			return model;
+			return new DictionaryM(USER_QUERY_NAME_OBJECT, langModel);
 		}
 
 		/// <summary>
@@ -1419,9 +1143,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getImportWizardWorkOffline()
 		{
-			Model model = new DictionaryM(IMPORT_WIZARD_WORK_OFFLINE, langModel);
-
-			return model;
+			return new DictionaryM(IMPORT_WIZARD_WORK_OFFLINE, langModel);
 		}
 
 		/// <summary>
@@ -1429,9 +1151,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOraDriverName()
 		{
-			Model model = new DictionaryM(ORA_DRIVER_NAME, langModel);
-
-			return model;
+			return new DictionaryM(ORA_DRIVER_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1439,9 +1159,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOpenReportTreeContextMenu()
 		{
-			Model model = new DictionaryM(OPEN_REPORT_TREE_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(OPEN_REPORT_TREE_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -1449,9 +1167,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOpeningRepositoryFile()
 		{
-			Model model = new DictionaryM(OPENING_REPOSITORY_FILE, langModel);
-
-			return model;
+			return new DictionaryM(OPENING_REPOSITORY_FILE, langModel);
 		}
 
 		/// <summary>
@@ -1459,9 +1175,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartFillDialogName()
 		{
-			Model model = new DictionaryM(CHART_FILL_DIALOG_NAME, langModel);
-
-			return model;
+			return new DictionaryM(CHART_FILL_DIALOG_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1469,9 +1183,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getDecreasePriority()
 		{
-			Model model = new DictionaryM(DECREASE_PRIORITY, langModel);
-
-			return model;
+			return new DictionaryM(DECREASE_PRIORITY, langModel);
 		}
 
 		/// <summary>
@@ -1479,9 +1191,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getVarrefkindText()
 		{
-			Model model = new DictionaryM(VARREFKIND_TEXT, langModel);
-
-			return model;
+			return new DictionaryM(VARREFKIND_TEXT, langModel);
 		}
 
 		/// <summary>
@@ -1490,9 +1200,7 @@ namespace elmevio.ui.lang
 		public virtual Model getGridAggrFieldsSum(Model model1)
 		{
 			// This is a one-argument message, like getGridAggrFieldsAvg. Only the key differs.
-			Model model = new DictionaryM(GRID_AGGR_FIELDS_SUM, langModel, model1);
-
-			return model;
+			return new DictionaryM(GRID_AGGR_FIELDS_SUM, langModel, model1);
 		}
 
 		/// <summary>
@@ -1500,9 +1208,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPrinterSettingsError()
 		{
-			Model model = new DictionaryM(PRINTER_SETTINGS_ERROR, langModel);
-
-			return model;
+			return new DictionaryM(PRINTER_SETTINGS_ERROR, langModel);
 		}
 
 		/// <summary>
@@ -1510,9 +1216,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getPassField()
 		{
-			Model model = new DictionaryM(PASS_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(PASS_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -1520,9 +1224,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionLocalPages()
 		{
-			Model model = new DictionaryM(FUNCTION_LOCAL_PAGES, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_LOCAL_PAGES, langModel);
 		}
 
 		/// <summary>
@@ -1530,9 +1232,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCancel()
 		{
-			Model model = new DictionaryM(CANCEL, langModel);
-
-			return model;
+			return new DictionaryM(CANCEL, langModel);
 		}
 
 		/// <summary>
@@ -1542,9 +1242,7 @@ namespace elmevio.ui.lang
 		{
 			// The array is forwarded unchanged. The caller decides how many elements there are and
 			// in what order, and that must match the text for this key.
-			Model model = new DictionaryM(OUT_OF_RANGE_UNIT_ERR_NEUTRUM, langModel, models);
-
-			return model;
+			return new DictionaryM(OUT_OF_RANGE_UNIT_ERR_NEUTRUM, langModel, models);
 		}
 
 		/// <summary>
@@ -1552,9 +1250,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getGray()
 		{
-			Model model = new DictionaryM(GRAY, langModel);
-
-			return model;
+			return new DictionaryM(GRAY, langModel);
 		}
 
 		/// <summary>
@@ -1562,9 +1258,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSpacingAfterField()
 		{
-			Model model = new DictionaryM(SPACING_AFTER_FIELD, langModel);
-
-			return model;
+			return new DictionaryM(SPACING_AFTER_FIELD, langModel);
 		}
 
 		/// <summary>
@@ -1572,9 +1266,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getEditChartFormattingContextMenu()
 		{
-			Model model = new DictionaryM(EDIT_CHART_FORMATTING_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(EDIT_CHART_FORMATTING_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -1582,9 +1274,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getExpressionCreatorReportExpressions()
 		{
-			Model model = new DictionaryM(EXPRESSION_CREATOR_REPORT_EXPRESSIONS, langModel);
-
-			return model;
+			return new DictionaryM(EXPRESSION_CREATOR_REPORT_EXPRESSIONS, langModel);
 		}
 
 		/// <summary>
@@ -1592,9 +1282,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getOddlParamNullValue()
 		{
-			Model model = new DictionaryM(ODDL_PARAM_NULL_VALUE, langModel);
-
-			return model;
+			return new DictionaryM(ODDL_PARAM_NULL_VALUE, langModel);
 		}
 
 		/// <summary>
@@ -1602,9 +1290,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSaveAppmenu()
 		{
-			Model model = new DictionaryM(SAVE_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(SAVE_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1612,9 +1298,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getAllowedOperations()
 		{
-			Model model = new DictionaryM(ALLOWED_OPERATIONS, langModel);
-
-			return model;
+			return new DictionaryM(ALLOWED_OPERATIONS, langModel);
 		}
 
 		/// <summary>
@@ -1622,9 +1306,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getBoldFont()
 		{
-			Model model = new DictionaryM(BOLD_FONT, langModel);
-
-			return model;
+			return new DictionaryM(BOLD_FONT, langModel);
 		}
 
 		/// <summary>
@@ -1632,9 +1314,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSaveAsAppmenu()
 		{
-			Model model = new DictionaryM(SAVE_AS_APPMENU, langModel);
-
-			return model;
+			return new DictionaryM(SAVE_AS_APPMENU, langModel);
 		}
 
 		/// <summary>
@@ -1642,9 +1322,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFunctionCompareType()
 		{
-			Model model = new DictionaryM(FUNCTION_COMPARE_TYPE, langModel);
-
-			return model;
+			return new DictionaryM(FUNCTION_COMPARE_TYPE, langModel);
 		}
 
 		/// <summary>
@@ -1652,9 +1330,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getInsertDataContextMenu()
 		{
-			Model model = new DictionaryM(INSERT_DATA_CONTEXT_MENU, langModel);
-
-			return model;
+			return new DictionaryM(INSERT_DATA_CONTEXT_MENU, langModel);
 		}
 
 		/// <summary>
@@ -1663,9 +1339,7 @@ namespace elmevio.ui.lang
 		public virtual Model getPrimaryKeyNotSetMsg(Model model1)
 		{
 			// This is a one-argument message. The caller's model is forwarded without any check.
-			Model model = new DictionaryM(PRIMARY_KEY_NOT_SET_MSG, langModel, model1);
-
-			return model;
+			return new DictionaryM(PRIMARY_KEY_NOT_SET_MSG, langModel, model1);
 		}
 
 		/// <summary>
@@ -1673,9 +1347,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getColFormatBreakSymbolName()
 		{
-			Model model = new DictionaryM(COL_FORMAT_BREAK_SYMBOL_NAME, langModel);
-
-			return model;
+			return new DictionaryM(COL_FORMAT_BREAK_SYMBOL_NAME, langModel);
 		}
 
 		/// <summary>
@@ -1683,9 +1355,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSchemaPos()
 		{
-			Model model = new DictionaryM(SCHEMA_POS, langModel);
-
-			return model;
+			return new DictionaryM(SCHEMA_POS, langModel);
 		}
 
 		/// <summary>
@@ -1693,9 +1363,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getChartWidth()
 		{
-			Model model = new DictionaryM(CHART_WIDTH, langModel);
-
-			return model;
+			return new DictionaryM(CHART_WIDTH, langModel);
 		}
 
 		/// <summary>
@@ -1703,9 +1371,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getCannotPasteProc()
 		{
-			Model model = new DictionaryM(CANNOT_PASTE_PROC, langModel);
-
-			return model;
+			return new DictionaryM(CANNOT_PASTE_PROC, langModel);
 		}
 
 		/// <summary>
@@ -1713,9 +1379,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getAllowedPrinting()
 		{
-			Model model = new DictionaryM(ALLOWED_PRINTING, langModel);
-
-			return model;
+			return new DictionaryM(ALLOWED_PRINTING, langModel);
 		}
 
 		/// <summary>
@@ -1723,9 +1387,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getConfigReadError()
 		{
-			Model model = new DictionaryM(CONFIG_READ_ERROR, langModel);
-
-			return model;
+			return new DictionaryM(CONFIG_READ_ERROR, langModel);
 		}
 
 		/// <summary>
@@ -1733,9 +1395,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getFalse()
 		{
-			Model model = new DictionaryM(FALSE, langModel);
-
-			return model;
+			return new DictionaryM(FALSE, langModel);
 		}
 
 		/// <summary>
@@ -1745,9 +1405,7 @@ namespace elmevio.ui.lang
 		{
 			// The array is forwarded as is. Its element order must match the text for this key, as
 			// in getLesserIncErrFemininum and getOutOfRangeUnitErrNeutrum.
-			Model model = new DictionaryM(GREATER_INC_ERR_NEUTRUM, langModel, models);
-
-			return model;
+			return new DictionaryM(GREATER_INC_ERR_NEUTRUM, langModel, models);
 		}
 
 		/// <summary>
@@ -1755,9 +1413,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual Model getSetValueTitle()
 		{
-			Model model = new DictionaryM(SET_VALUE_TITLE, langModel);
-
-			return model;
+			return new DictionaryM(SET_VALUE_TITLE, langModel);
 		}
 
 		/// <summary>
@@ -1767,9 +1423,7 @@ namespace elmevio.ui.lang
 		{
 			// This is a one-argument message. As in the other getters, a new model is created on
 			// every call, so the result can be kept or thrown away without affecting later calls.
-			Model model = new DictionaryM(BAD_FUNCTION_ARG, langModel, model1);
-
-			return model;
+			return new DictionaryM(BAD_FUNCTION_ARG, langModel, model1);
 		}
 	}
 }

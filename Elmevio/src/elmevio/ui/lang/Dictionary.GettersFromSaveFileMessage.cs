@@ -14,9 +14,7 @@ namespace elmevio.ui.lang
         {
             // Passing langModel rather than a fixed string keeps the returned text tied to the
             // dictionary's language model.
-            Model model = new DictionaryM (SAVE_FILE_MESSAGE, langModel, model1);
-
-            return model;
+            return new DictionaryM (SAVE_FILE_MESSAGE, langModel, model1);
         }
 
         /// <summary>
@@ -25,9 +23,7 @@ namespace elmevio.ui.lang
         /// </summary>
         public virtual Model getQueryFixerPriviNoFuncAccess ()
         {
-            Model model = new DictionaryM (QUERY_FIXER_PRIVI_NO_FUNC_ACCESS, langModel);
-
-            return model;
+            return new DictionaryM (QUERY_FIXER_PRIVI_NO_FUNC_ACCESS, langModel);
         }
 
         /// <summary>
@@ -36,37 +32,27 @@ namespace elmevio.ui.lang
         /// </summary>
         public virtual Model getMarginsBottomErrMsg ()
         {
-            Model model = new DictionaryM (MARGINS_BOTTOM_ERR_MSG, langModel);
-
-            return model;
+            return new DictionaryM (MARGINS_BOTTOM_ERR_MSG, langModel);
         }
 
         public virtual Model getSumRangeInfo ()
         {
-            Model model = new DictionaryM (SUM_RANGE_INFO, langModel);
-
-            return model;
+            return new DictionaryM (SUM_RANGE_INFO, langModel);
         }
 
         public virtual Model getDelChartVGridWallAppmenu ()
         {
-            Model model = new DictionaryM (DEL_CHART_V_GRID_WALL_APPMENU, langModel);
-
-            return model;
+            return new DictionaryM (DEL_CHART_V_GRID_WALL_APPMENU, langModel);
         }
 
         public virtual Model getServerXml ()
         {
-            Model model = new DictionaryM (SERVER_XML, langModel);
-
-            return model;
+            return new DictionaryM (SERVER_XML, langModel);
         }
 
         public virtual Model getUseOwnerPasswd ()
         {
-            Model model = new DictionaryM (USE_OWNER_PASSWD, langModel);
-
-            return model;
+            return new DictionaryM (USE_OWNER_PASSWD, langModel);
         }
 
         /// <summary>
@@ -76,65 +62,47 @@ namespace elmevio.ui.lang
         /// </summary>
         public virtual Model getImageSizeWrongHeight (Model[] models)
         {
-            Model model = new DictionaryM (IMAGE_SIZE_WRONG_HEIGHT, langModel, models);
-
-            return model;
+            return new DictionaryM (IMAGE_SIZE_WRONG_HEIGHT, langModel, models);
         }
 
         public virtual Model getSetPrimaryKeyHeader ()
         {
-            Model model = new DictionaryM (SET_PRIMARY_KEY_HEADER, langModel);
-
-            return model;
+            return new DictionaryM (SET_PRIMARY_KEY_HEADER, langModel);
         }
 
         public virtual Model getMarginsLeftErrMsg ()
         {
-            Model model = new DictionaryM (MARGINS_LEFT_ERR_MSG, langModel);
-
-            return model;
+            return new DictionaryM (MARGINS_LEFT_ERR_MSG, langModel);
         }
 
         public virtual Model getGenerateHtmlDirCreateError ()
         {
-            Model model = new DictionaryM (GENERATE_HTML_DIR_CREATE_ERROR, langModel);
-
-            return model;
+            return new DictionaryM (GENERATE_HTML_DIR_CREATE_ERROR, langModel);
         }
 
         public virtual Model getRemapperLinkToGroupItem ()
         {
-            Model model = new DictionaryM (REMAPPER_LINK_TO_GROUP_ITEM, langModel);
-
-            return model;
+            return new DictionaryM (REMAPPER_LINK_TO_GROUP_ITEM, langModel);
         }
 
         public virtual Model getChartElemDialogName ()
         {
-            Model model = new DictionaryM (CHART_ELEM_DIALOG_NAME, langModel);
-
-            return model;
+            return new DictionaryM (CHART_ELEM_DIALOG_NAME, langModel);
         }
 
         public virtual Model getFunctionDateExtractTimeDesc ()
         {
-            Model model = new DictionaryM (FUNCTION_DATE_EXTRACT_TIME_DESC, langModel);
-
-            return model;
+            return new DictionaryM (FUNCTION_DATE_EXTRACT_TIME_DESC, langModel);
         }
 
         public virtual Model getQueryFixerPriviNoEntityAccess ()
         {
-            Model model = new DictionaryM (QUERY_FIXER_PRIVI_NO_ENTITY_ACCESS, langModel);
-
-            return model;
+            return new DictionaryM (QUERY_FIXER_PRIVI_NO_ENTITY_ACCESS, langModel);
         }
 
         public virtual Model getImageSizeDialogTitle ()
         {
-            Model model = new DictionaryM (IMAGE_SIZE_DIALOG_TITLE, langModel);
-
-            return model;
+            return new DictionaryM (IMAGE_SIZE_DIALOG_TITLE, langModel);
         }
 
         /// <summary>
@@ -143,107 +111,77 @@ namespace elmevio.ui.lang
         /// </summary>
         public virtual Model getParseErrExpectExact1Par ()
         {
-            Model model = new DictionaryM (PARSE_ERR_EXPECT_EXACT_1_PAR, langModel);
-
-            return model;
+            return new DictionaryM (PARSE_ERR_EXPECT_EXACT_1_PAR, langModel);
         }
 
         public virtual Model getDataSourceHistBrowserHeader ()
         {
-            Model model = new DictionaryM (DATA_SOURCE_HIST_BROWSER_HEADER, langModel);
-
-            return model;
+            return new DictionaryM (DATA_SOURCE_HIST_BROWSER_HEADER, langModel);
         }
 
         public virtual Model getNeverAdd ()
         {
-            Model model = new DictionaryM (NEVER_ADD, langModel);
-
-            return model;
+            return new DictionaryM (NEVER_ADD, langModel);
         }
 
         public virtual Model getEditDefaultsFieldsContextMenu ()
         {
-            Model model = new DictionaryM (EDIT_DEFAULTS_FIELDS_CONTEXT_MENU, langModel);
-
-            return model;
+            return new DictionaryM (EDIT_DEFAULTS_FIELDS_CONTEXT_MENU, langModel);
         }
 
         public virtual Model getSpacingBeforeSubject ()
         {
-            Model model = new DictionaryM (SPACING_BEFORE_SUBJECT, langModel);
-
-            return model;
+            return new DictionaryM (SPACING_BEFORE_SUBJECT, langModel);
         }
 
         public virtual Model getAddSumMenu ()
         {
-            Model model = new DictionaryM (ADD_SUM_MENU, langModel);
-
-            return model;
+            return new DictionaryM (ADD_SUM_MENU, langModel);
         }
 
         public virtual Model getSumFilterLabel ()
         {
-            Model model = new DictionaryM (SUM_FILTER_LABEL, langModel);
-
-            return model;
+            return new DictionaryM (SUM_FILTER_LABEL, langModel);
         }
 
         public virtual Model getDetails ()
         {
-            Model model = new DictionaryM (DETAILS, langModel);
-
-            return model;
+            return new DictionaryM (DETAILS, langModel);
         }
 
         public virtual Model getIncorrectChar ()
         {
-            Model model = new DictionaryM (INCORRECT_CHAR, langModel);
-
-            return model;
+            return new DictionaryM (INCORRECT_CHAR, langModel);
         }
 
         public virtual Model getCurrentUfnameDefaultName ()
         {
-            Model model = new DictionaryM (CURRENT_UFNAME_DEFAULT_NAME, langModel);
-
-            return model;
+            return new DictionaryM (CURRENT_UFNAME_DEFAULT_NAME, langModel);
         }
 
         public virtual Model getRemapperName ()
         {
-            Model model = new DictionaryM (REMAPPER_NAME, langModel);
-
-            return model;
+            return new DictionaryM (REMAPPER_NAME, langModel);
         }
 
         public virtual Model getNormalName ()
         {
-            Model model = new DictionaryM (NORMAL_NAME, langModel);
-
-            return model;
+            return new DictionaryM (NORMAL_NAME, langModel);
         }
 
         public virtual Model getDatetimeDateLabel ()
         {
-            Model model = new DictionaryM (DATETIME_DATE_LABEL, langModel);
-
-            return model;
+            return new DictionaryM (DATETIME_DATE_LABEL, langModel);
         }
 
         public virtual Model getMoveSelRight ()
         {
-            Model model = new DictionaryM (MOVE_SEL_RIGHT, langModel);
-
-            return model;
+            return new DictionaryM (MOVE_SEL_RIGHT, langModel);
         }
 
         public virtual Model getFunctionLogicOrDesc ()
         {
-            Model model = new DictionaryM (FUNCTION_LOGIC_OR_DESC, langModel);
-
-            return model;
+            return new DictionaryM (FUNCTION_LOGIC_OR_DESC, langModel);
         }
 
         /// <summary>
@@ -252,86 +190,62 @@ namespace elmevio.ui.lang
         /// </summary>
         public virtual Model getGenerateHtmlChartSaveError ()
         {
-            Model model = new DictionaryM (GENERATE_HTML_CHART_SAVE_ERROR, langModel);
-
-            return model;
+            return new DictionaryM (GENERATE_HTML_CHART_SAVE_ERROR, langModel);
         }
 
         public virtual Model getFunctionDateType ()
         {
-            Model model = new DictionaryM (FUNCTION_DATE_TYPE, langModel);
-
-            return model;
+            return new DictionaryM (FUNCTION_DATE_TYPE, langModel);
         }
 
         public virtual Model getFunctionConversionDecDesc ()
         {
-            Model model = new DictionaryM (FUNCTION_CONVERSION_DEC_DESC, langModel);
-
-            return model;
+            return new DictionaryM (FUNCTION_CONVERSION_DEC_DESC, langModel);
         }
 
         public virtual Model getEditChartElem ()
         {
-            Model model = new DictionaryM (EDIT_CHART_ELEM, langModel);
-
-            return model;
+            return new DictionaryM (EDIT_CHART_ELEM, langModel);
         }
 
         public virtual Model getParseErrExpectExact2Pars ()
         {
-            Model model = new DictionaryM (PARSE_ERR_EXPECT_EXACT_2_PARS, langModel);
-
-            return model;
+            return new DictionaryM (PARSE_ERR_EXPECT_EXACT_2_PARS, langModel);
         }
 
         public virtual Model getDataSourceHistBrowserTitle ()
         {
-            Model model = new DictionaryM (DATA_SOURCE_HIST_BROWSER_TITLE, langModel);
-
-            return model;
+            return new DictionaryM (DATA_SOURCE_HIST_BROWSER_TITLE, langModel);
         }
 
         public virtual Model getParameterError ()
         {
-            Model model = new DictionaryM (PARAMETER_ERROR, langModel);
-
-            return model;
+            return new DictionaryM (PARAMETER_ERROR, langModel);
         }
 
         public virtual Model getPositivePrivileges ()
         {
-            Model model = new DictionaryM (POSITIVE_PRIVILEGES, langModel);
-
-            return model;
+            return new DictionaryM (POSITIVE_PRIVILEGES, langModel);
         }
 
         public virtual Model getCutMenu ()
         {
-            Model model = new DictionaryM (CUT_MENU, langModel);
-
-            return model;
+            return new DictionaryM (CUT_MENU, langModel);
         }
 
         public virtual Model getShowContentActionName ()
         {
-            Model model = new DictionaryM (SHOW_CONTENT_ACTION_NAME, langModel);
-
-            return model;
+            return new DictionaryM (SHOW_CONTENT_ACTION_NAME, langModel);
         }
 
         public virtual Model getParseErrExpectExact1Or2Pars ()
         {
-            Model model = new DictionaryM (PARSE_ERR_EXPECT_EXACT_1_OR_2_PARS, langModel);
-
-            return model;
+            return new DictionaryM (PARSE_ERR_EXPECT_EXACT_1_OR_2_PARS, langModel);
         }
 
         public virtual Model getDown ()
         {
-            Model model = new DictionaryM (DOWN, langModel);
-
-            return model;
+            return new DictionaryM (DOWN, langModel);
         }
     }
 }

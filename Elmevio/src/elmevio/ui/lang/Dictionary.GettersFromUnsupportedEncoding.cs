@@ -13,41 +13,29 @@ namespace elmevio.ui.lang{
 		/// accessor at another key changes what every caller of that accessor shows.
 		/// </summary>
 		public virtual Model getUnsupportedEncoding(){
-			Model m;
 			// langModel is read on every call rather than captured once, so each new DictionaryM
 			// is built with whatever langModel holds at that moment.
-			m = new DictionaryM(UNSUPPORTED_ENCODING,langModel); 
-			return m;
+			return new DictionaryM(UNSUPPORTED_ENCODING,langModel);
 		} 
 		
 		public virtual Model getUserQueryQueryField(){
-			Model m;
-			m = new DictionaryM(USER_QUERY_QUERY_FIELD,langModel); 
-			return m;
+			return new DictionaryM(USER_QUERY_QUERY_FIELD,langModel);
 		} 
 		
 		public virtual Model getPageFooter(){
-			Model m;
-			m = new DictionaryM(PAGE_FOOTER,langModel); 
-			return m;
+			return new DictionaryM(PAGE_FOOTER,langModel);
 		} 
 		
 		public virtual Model getXmlObject(){
-			Model m;
-			m = new DictionaryM(XML_OBJECT,langModel); 
-			return m;
+			return new DictionaryM(XML_OBJECT,langModel);
 		} 
 		
 		public virtual Model getNavigationToolbarAppmenu(){
-			Model m;
-			m = new DictionaryM(NAVIGATION_TOOLBAR_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(NAVIGATION_TOOLBAR_APPMENU,langModel);
 		} 
 		
 		public virtual Model getSaveUfnBeforeOpenAssociatedUfnFileMessage(){
-			Model m;
-			m = new DictionaryM(SAVE_UFN_BEFORE_OPEN_ASSOCIATED_UFN_FILE_MESSAGE,langModel); 
-			return m;
+			return new DictionaryM(SAVE_UFN_BEFORE_OPEN_ASSOCIATED_UFN_FILE_MESSAGE,langModel);
 		} 
 		
 		/// <summary>
@@ -56,165 +44,111 @@ namespace elmevio.ui.lang{
 		/// what the text is filled with.
 		/// </summary>
 		public virtual Model getRegisteredLicenceNumber(Model model1){
-			Model m;
-			m = new DictionaryM(REGISTERED_LICENCE_NUMBER,langModel,model1); 
-			return m;
+			return new DictionaryM(REGISTERED_LICENCE_NUMBER,langModel,model1);
 		} 
 		
 		public virtual Model getEditChartBackgroudAppmenu(){
-			Model m;
-			m = new DictionaryM(EDIT_CHART_BACKGROUD_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(EDIT_CHART_BACKGROUD_APPMENU,langModel);
 		} 
 		
 		public virtual Model getOddlParams(){
-			Model m;
-			m = new DictionaryM(ODDL_PARAMS,langModel); 
-			return m;
+			return new DictionaryM(ODDL_PARAMS,langModel);
 		} 
 		
 		public virtual Model getShowContext(){
-			Model m;
-			m = new DictionaryM(SHOW_CONTEXT,langModel); 
-			return m;
+			return new DictionaryM(SHOW_CONTEXT,langModel);
 		} 
 		
 		public virtual Model getShowParams(){
-			Model m;
-			m = new DictionaryM(SHOW_PARAMS,langModel); 
-			return m;
+			return new DictionaryM(SHOW_PARAMS,langModel);
 		} 
 		
 		public virtual Model getCreateTable(){
-			Model m;
-			m = new DictionaryM(CREATE_TABLE,langModel); 
-			return m;
+			return new DictionaryM(CREATE_TABLE,langModel);
 		} 
 		
 		public virtual Model getPageOrient(){
-			Model m;
-			m = new DictionaryM(PAGE_ORIENT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_ORIENT,langModel);
 		} 
 		
 		public virtual Model getEditChartHGridAppmenu(){
-			Model m;
-			m = new DictionaryM(EDIT_CHART_H_GRID_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(EDIT_CHART_H_GRID_APPMENU,langModel);
 		} 
 		
 		public virtual Model getFontBgName(){
-			Model m;
-			m = new DictionaryM(FONT_BG_NAME,langModel); 
-			return m;
+			return new DictionaryM(FONT_BG_NAME,langModel);
 		} 
 		
 		public virtual Model getFilesOfTypeLabel(){
-			Model m;
-			m = new DictionaryM(FILES_OF_TYPE_LABEL,langModel); 
-			return m;
+			return new DictionaryM(FILES_OF_TYPE_LABEL,langModel);
 		} 
 		
 		public virtual Model getCellMarginDialogTitle(){
-			Model m;
-			m = new DictionaryM(CELL_MARGIN_DIALOG_TITLE,langModel); 
-			return m;
+			return new DictionaryM(CELL_MARGIN_DIALOG_TITLE,langModel);
 		} 
 		
 		public virtual Model getLinespacing(){
-			Model m;
-			m = new DictionaryM(LINESPACING,langModel); 
-			return m;
+			return new DictionaryM(LINESPACING,langModel);
 		} 
 		
 		public virtual Model getUfexprWizardDialogLabelObject(){
-			Model m;
-			m = new DictionaryM(UFEXPR_WIZARD_DIALOG_LABEL_OBJECT,langModel); 
-			return m;
+			return new DictionaryM(UFEXPR_WIZARD_DIALOG_LABEL_OBJECT,langModel);
 		} 
 		
 		public virtual Model getUpFolderToolTip(){
-			Model m;
-			m = new DictionaryM(UP_FOLDER_TOOL_TIP,langModel); 
-			return m;
+			return new DictionaryM(UP_FOLDER_TOOL_TIP,langModel);
 		} 
 		
 		public virtual Model getSpecialSignsToolbar(){
-			Model m;
-			m = new DictionaryM(SPECIAL_SIGNS_TOOLBAR,langModel); 
-			return m;
+			return new DictionaryM(SPECIAL_SIGNS_TOOLBAR,langModel);
 		} 
 		
 		public virtual Model getChartDefLabelsExpr(){
-			Model m;
-			m = new DictionaryM(CHART_DEF_LABELS_EXPR,langModel); 
-			return m;
+			return new DictionaryM(CHART_DEF_LABELS_EXPR,langModel);
 		} 
 		
 		public virtual Model getQueryFixerEntitiesEntityExpressionNotAllowed(){
-			Model m;
-			m = new DictionaryM(QUERY_FIXER_ENTITIES_ENTITY_EXPRESSION_NOT_ALLOWED,langModel); 
-			return m;
+			return new DictionaryM(QUERY_FIXER_ENTITIES_ENTITY_EXPRESSION_NOT_ALLOWED,langModel);
 		} 
 		
 		public virtual Model getParAlignLeft(){
-			Model m;
-			m = new DictionaryM(PAR_ALIGN_LEFT,langModel); 
-			return m;
+			return new DictionaryM(PAR_ALIGN_LEFT,langModel);
 		} 
 		
 		public virtual Model getCreateAnchor(){
-			Model m;
-			m = new DictionaryM(CREATE_ANCHOR,langModel); 
-			return m;
+			return new DictionaryM(CREATE_ANCHOR,langModel);
 		} 
 		
 		public virtual Model getUnregisteredVersion(){
-			Model m;
-			m = new DictionaryM(UNREGISTERED_VERSION,langModel); 
-			return m;
+			return new DictionaryM(UNREGISTERED_VERSION,langModel);
 		} 
 		
 		public virtual Model getFooter(){
-			Model m;
-			m = new DictionaryM(FOOTER,langModel); 
-			return m;
+			return new DictionaryM(FOOTER,langModel);
 		} 
 		
 		public virtual Model getPreviousRecord(){
-			Model m;
-			m = new DictionaryM(PREVIOUS_RECORD,langModel); 
-			return m;
+			return new DictionaryM(PREVIOUS_RECORD,langModel);
 		} 
 		
 		public virtual Model getConfigFileFilterDescr(){
-			Model m;
-			m = new DictionaryM(CONFIG_FILE_FILTER_DESCR,langModel); 
-			return m;
+			return new DictionaryM(CONFIG_FILE_FILTER_DESCR,langModel);
 		} 
 		
 		public virtual Model getApply(){
-			Model m;
-			m = new DictionaryM(APPLY,langModel); 
-			return m;
+			return new DictionaryM(APPLY,langModel);
 		} 
 		
 		public virtual Model getIsEmpty(){
-			Model m;
-			m = new DictionaryM(IS_EMPTY,langModel); 
-			return m;
+			return new DictionaryM(IS_EMPTY,langModel);
 		} 
 		
 		public virtual Model getChartDialogNameEdit(){
-			Model m;
-			m = new DictionaryM(CHART_DIALOG_NAME_EDIT,langModel); 
-			return m;
+			return new DictionaryM(CHART_DIALOG_NAME_EDIT,langModel);
 		} 
 		
 		public virtual Model getEditChartVgridWall(){
-			Model m;
-			m = new DictionaryM(EDIT_CHART_VGRID_WALL,langModel); 
-			return m;
+			return new DictionaryM(EDIT_CHART_VGRID_WALL,langModel);
 		} 
 		
 		/// <summary>
@@ -222,165 +156,111 @@ namespace elmevio.ui.lang{
 		/// fill-in value.
 		/// </summary>
 		public virtual Model getUserdefrelDialogQty2(){
-			Model m;
-			m = new DictionaryM(USERDEFREL_DIALOG_QTY2,langModel); 
-			return m;
+			return new DictionaryM(USERDEFREL_DIALOG_QTY2,langModel);
 		} 
 		
 		public virtual Model getGridPageFooter(){
-			Model m;
-			m = new DictionaryM(GRID_PAGE_FOOTER,langModel); 
-			return m;
+			return new DictionaryM(GRID_PAGE_FOOTER,langModel);
 		} 
 		
 		public virtual Model getOpenAppmenu(){
-			Model m;
-			m = new DictionaryM(OPEN_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(OPEN_APPMENU,langModel);
 		} 
 		
 		public virtual Model getColFormatGroupObject(){
-			Model m;
-			m = new DictionaryM(COL_FORMAT_GROUP_OBJECT,langModel); 
-			return m;
+			return new DictionaryM(COL_FORMAT_GROUP_OBJECT,langModel);
 		} 
 		
 		public virtual Model getPageHeightSubject(){
-			Model m;
-			m = new DictionaryM(PAGE_HEIGHT_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_HEIGHT_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getExportAppmenu(){
-			Model m;
-			m = new DictionaryM(EXPORT_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(EXPORT_APPMENU,langModel);
 		} 
 		
 		public virtual Model getAllPageZoom(){
-			Model m;
-			m = new DictionaryM(ALL_PAGE_ZOOM,langModel); 
-			return m;
+			return new DictionaryM(ALL_PAGE_ZOOM,langModel);
 		} 
 		
 		public virtual Model getPrintPreviewAppmenu(){
-			Model m;
-			m = new DictionaryM(PRINT_PREVIEW_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(PRINT_PREVIEW_APPMENU,langModel);
 		} 
 		
 		public virtual Model getFunctionDateDiffWeekOption(){
-			Model m;
-			m = new DictionaryM(FUNCTION_DATE_DIFF_WEEK_OPTION,langModel); 
-			return m;
+			return new DictionaryM(FUNCTION_DATE_DIFF_WEEK_OPTION,langModel);
 		} 
 		
 		public virtual Model getAllBordersAction(){
-			Model m;
-			m = new DictionaryM(ALL_BORDERS_ACTION,langModel); 
-			return m;
+			return new DictionaryM(ALL_BORDERS_ACTION,langModel);
 		} 
 		
 		public virtual Model getExprFormatContextMenu(){
-			Model m;
-			m = new DictionaryM(EXPR_FORMAT_CONTEXT_MENU,langModel); 
-			return m;
+			return new DictionaryM(EXPR_FORMAT_CONTEXT_MENU,langModel);
 		} 
 		
 		public virtual Model getPagePortraitOrient(){
-			Model m;
-			m = new DictionaryM(PAGE_PORTRAIT_ORIENT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_PORTRAIT_ORIENT,langModel);
 		} 
 		
 		public virtual Model getExprFormatName(){
-			Model m;
-			m = new DictionaryM(EXPR_FORMAT_NAME,langModel); 
-			return m;
+			return new DictionaryM(EXPR_FORMAT_NAME,langModel);
 		} 
 		
 		public virtual Model getChooseParamsMapping(){
-			Model m;
-			m = new DictionaryM(CHOOSE_PARAMS_MAPPING,langModel); 
-			return m;
+			return new DictionaryM(CHOOSE_PARAMS_MAPPING,langModel);
 		} 
 		
 		public virtual Model getInsertPageNumberPlaceTxt(){
-			Model m;
-			m = new DictionaryM(INSERT_PAGE_NUMBER_PLACE_TXT,langModel); 
-			return m;
+			return new DictionaryM(INSERT_PAGE_NUMBER_PLACE_TXT,langModel);
 		} 
 		
 		public virtual Model getChartPosIndentSubject(){
-			Model m;
-			m = new DictionaryM(CHART_POS_INDENT_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(CHART_POS_INDENT_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getPriceLabel(){
-			Model m;
-			m = new DictionaryM(PRICE_LABEL,langModel); 
-			return m;
+			return new DictionaryM(PRICE_LABEL,langModel);
 		} 
 		
 		public virtual Model getSaveFileOptionDialogText(){
-			Model m;
-			m = new DictionaryM(SAVE_FILE_OPTION_DIALOG_TEXT,langModel); 
-			return m;
+			return new DictionaryM(SAVE_FILE_OPTION_DIALOG_TEXT,langModel);
 		} 
 		
 		public virtual Model getXsdInvalidKeyError(){
-			Model m;
-			m = new DictionaryM(XSD_INVALID_KEY_ERROR,langModel); 
-			return m;
+			return new DictionaryM(XSD_INVALID_KEY_ERROR,langModel);
 		} 
 		
 		public virtual Model getLeftBorderAction(){
-			Model m;
-			m = new DictionaryM(LEFT_BORDER_ACTION,langModel); 
-			return m;
+			return new DictionaryM(LEFT_BORDER_ACTION,langModel);
 		} 
 		
 		public virtual Model getToolsMenuName(){
-			Model m;
-			m = new DictionaryM(TOOLS_MENU_NAME,langModel); 
-			return m;
+			return new DictionaryM(TOOLS_MENU_NAME,langModel);
 		} 
 		
 		public virtual Model getPageWidthSubject(){
-			Model m;
-			m = new DictionaryM(PAGE_WIDTH_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_WIDTH_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getUserQueryNoConn(){
-			Model m;
-			m = new DictionaryM(USER_QUERY_NO_CONN,langModel); 
-			return m;
+			return new DictionaryM(USER_QUERY_NO_CONN,langModel);
 		} 
 		
 		public virtual Model getFunctionLocalWordyTextOptionForInt(){
-			Model m;
-			m = new DictionaryM(FUNCTION_LOCAL_WORDY_TEXT_OPTION_FOR_INT,langModel); 
-			return m;
+			return new DictionaryM(FUNCTION_LOCAL_WORDY_TEXT_OPTION_FOR_INT,langModel);
 		} 
 		
 		public virtual Model getExprLabel(){
-			Model m;
-			m = new DictionaryM(EXPR_LABEL,langModel); 
-			return m;
+			return new DictionaryM(EXPR_LABEL,langModel);
 		} 
 		
 		public virtual Model getDataLimitAppmenu(){
-			Model m;
-			m = new DictionaryM(DATA_LIMIT_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(DATA_LIMIT_APPMENU,langModel);
 		} 
 		
 		public virtual Model getUserdefrelDialogQty1(){
-			Model m;
-			m = new DictionaryM(USERDEFREL_DIALOG_QTY1,langModel); 
-			return m;
+			return new DictionaryM(USERDEFREL_DIALOG_QTY1,langModel);
 		} 
 		
 		/// <summary>
@@ -388,75 +268,51 @@ namespace elmevio.ui.lang{
 		/// is a Model like every other accessor.
 		/// </summary>
 		public virtual Model getTrue(){
-			Model m;
-			m = new DictionaryM(TRUE,langModel); 
-			return m;
+			return new DictionaryM(TRUE,langModel);
 		} 
 		
 		public virtual Model getNewLinkName(){
-			Model m;
-			m = new DictionaryM(NEW_LINK_NAME,langModel); 
-			return m;
+			return new DictionaryM(NEW_LINK_NAME,langModel);
 		} 
 		
 		public virtual Model getViewToolbarAppmenu(){
-			Model m;
-			m = new DictionaryM(VIEW_TOOLBAR_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(VIEW_TOOLBAR_APPMENU,langModel);
 		} 
 		
 		public virtual Model getDelCondSelActionName(){
-			Model m;
-			m = new DictionaryM(DEL_COND_SEL_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(DEL_COND_SEL_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getColFormatCurrencySubject(){
-			Model m;
-			m = new DictionaryM(COL_FORMAT_CURRENCY_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(COL_FORMAT_CURRENCY_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getOpenXlsActionName(){
-			Model m;
-			m = new DictionaryM(OPEN_XLS_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(OPEN_XLS_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getSpRefresh(){
-			Model m;
-			m = new DictionaryM(SP_REFRESH,langModel); 
-			return m;
+			return new DictionaryM(SP_REFRESH,langModel);
 		} 
 		
 		public virtual Model getFunctionDateAddDayOption(){
-			Model m;
-			m = new DictionaryM(FUNCTION_DATE_ADD_DAY_OPTION,langModel); 
-			return m;
+			return new DictionaryM(FUNCTION_DATE_ADD_DAY_OPTION,langModel);
 		} 
 		
 		public virtual Model getUfstOptions(){
-			Model m;
-			m = new DictionaryM(UFST_OPTIONS,langModel); 
-			return m;
+			return new DictionaryM(UFST_OPTIONS,langModel);
 		} 
 		
 		public virtual Model getPreviousPage(){
-			Model m;
-			m = new DictionaryM(PREVIOUS_PAGE,langModel); 
-			return m;
+			return new DictionaryM(PREVIOUS_PAGE,langModel);
 		} 
 		
 		public virtual Model getInsertAppmenu(){
-			Model m;
-			m = new DictionaryM(INSERT_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(INSERT_APPMENU,langModel);
 		} 
 		
 		public virtual Model getXmlErrorDatakindMismatch(){
-			Model m;
-			m = new DictionaryM(XML_ERROR_DATAKIND_MISMATCH,langModel); 
-			return m;
+			return new DictionaryM(XML_ERROR_DATAKIND_MISMATCH,langModel);
 		} 
 		
 		/// <summary>
@@ -464,15 +320,11 @@ namespace elmevio.ui.lang{
 		/// that value lands in the text; this method only pairs the two.
 		/// </summary>
 		public virtual Model getQueryFixerStackPosOutsideStack(Model model1){
-			Model m;
-			m = new DictionaryM(QUERY_FIXER_STACK_POS_OUTSIDE_STACK,langModel,model1); 
-			return m;
+			return new DictionaryM(QUERY_FIXER_STACK_POS_OUTSIDE_STACK,langModel,model1);
 		} 
 		
 		public virtual Model getReportFileFilterDescr(){
-			Model m;
-			m = new DictionaryM(REPORT_FILE_FILTER_DESCR,langModel); 
-			return m;
+			return new DictionaryM(REPORT_FILE_FILTER_DESCR,langModel);
 		} 
 		
 		/// <summary>
@@ -480,165 +332,111 @@ namespace elmevio.ui.lang{
 		/// unchanged.
 		/// </summary>
 		public virtual Model getUserdefrelDialogUnknownColumn(Model model1){
-			Model m;
-			m = new DictionaryM(USERDEFREL_DIALOG_UNKNOWN_COLUMN,langModel,model1); 
-			return m;
+			return new DictionaryM(USERDEFREL_DIALOG_UNKNOWN_COLUMN,langModel,model1);
 		} 
 		
 		public virtual Model getOddlValue(){
-			Model m;
-			m = new DictionaryM(ODDL_VALUE,langModel); 
-			return m;
+			return new DictionaryM(ODDL_VALUE,langModel);
 		} 
 		
 		public virtual Model getInsertPageNumberFirst(){
-			Model m;
-			m = new DictionaryM(INSERT_PAGE_NUMBER_FIRST,langModel); 
-			return m;
+			return new DictionaryM(INSERT_PAGE_NUMBER_FIRST,langModel);
 		} 
 		
 		public virtual Model getDoubleStrikeName(){
-			Model m;
-			m = new DictionaryM(DOUBLE_STRIKE_NAME,langModel); 
-			return m;
+			return new DictionaryM(DOUBLE_STRIKE_NAME,langModel);
 		} 
 		
 		public virtual Model getDialogSelectButton(){
-			Model m;
-			m = new DictionaryM(DIALOG_SELECT_BUTTON,langModel); 
-			return m;
+			return new DictionaryM(DIALOG_SELECT_BUTTON,langModel);
 		} 
 		
 		public virtual Model getPdfWarningItalic(){
-			Model m;
-			m = new DictionaryM(PDF_WARNING_ITALIC,langModel); 
-			return m;
+			return new DictionaryM(PDF_WARNING_ITALIC,langModel);
 		} 
 		
 		public virtual Model getCondSelDialogTitle(){
-			Model m;
-			m = new DictionaryM(COND_SEL_DIALOG_TITLE,langModel); 
-			return m;
+			return new DictionaryM(COND_SEL_DIALOG_TITLE,langModel);
 		} 
 		
 		public virtual Model getDocumentListRefresh(){
-			Model m;
-			m = new DictionaryM(DOCUMENT_LIST_REFRESH,langModel); 
-			return m;
+			return new DictionaryM(DOCUMENT_LIST_REFRESH,langModel);
 		} 
 		
 		public virtual Model getSearchHeader(){
-			Model m;
-			m = new DictionaryM(SEARCH_HEADER,langModel); 
-			return m;
+			return new DictionaryM(SEARCH_HEADER,langModel);
 		} 
 		
 		public virtual Model getUserdefrelDialogEmptyName(){
-			Model m;
-			m = new DictionaryM(USERDEFREL_DIALOG_EMPTY_NAME,langModel); 
-			return m;
+			return new DictionaryM(USERDEFREL_DIALOG_EMPTY_NAME,langModel);
 		} 
 		
 		public virtual Model getMessageError(){
-			Model m;
-			m = new DictionaryM(MESSAGE_ERROR,langModel); 
-			return m;
+			return new DictionaryM(MESSAGE_ERROR,langModel);
 		} 
 		
 		public virtual Model getQueryFixerPriviNoSqlAccess(){
-			Model m;
-			m = new DictionaryM(QUERY_FIXER_PRIVI_NO_SQL_ACCESS,langModel); 
-			return m;
+			return new DictionaryM(QUERY_FIXER_PRIVI_NO_SQL_ACCESS,langModel);
 		} 
 		
 		public virtual Model getRepFileFilterDescr(){
-			Model m;
-			m = new DictionaryM(REP_FILE_FILTER_DESCR,langModel); 
-			return m;
+			return new DictionaryM(REP_FILE_FILTER_DESCR,langModel);
 		} 
 		
 		public virtual Model getTableInsertColForContextMenu(){
-			Model m;
-			m = new DictionaryM(TABLE_INSERT_COL_FOR_CONTEXT_MENU,langModel); 
-			return m;
+			return new DictionaryM(TABLE_INSERT_COL_FOR_CONTEXT_MENU,langModel);
 		} 
 		
 		public virtual Model getUnderlineFont(){
-			Model m;
-			m = new DictionaryM(UNDERLINE_FONT,langModel); 
-			return m;
+			return new DictionaryM(UNDERLINE_FONT,langModel);
 		} 
 		
 		public virtual Model getFirstlineIndentation(){
-			Model m;
-			m = new DictionaryM(FIRSTLINE_INDENTATION,langModel); 
-			return m;
+			return new DictionaryM(FIRSTLINE_INDENTATION,langModel);
 		} 
 		
 		public virtual Model getUserDefRelConditions(){
-			Model m;
-			m = new DictionaryM(USER_DEF_REL_CONDITIONS,langModel); 
-			return m;
+			return new DictionaryM(USER_DEF_REL_CONDITIONS,langModel);
 		} 
 		
 		public virtual Model getAnchorToolbar(){
-			Model m;
-			m = new DictionaryM(ANCHOR_TOOLBAR,langModel); 
-			return m;
+			return new DictionaryM(ANCHOR_TOOLBAR,langModel);
 		} 
 		
 		public virtual Model getHtabAlign(){
-			Model m;
-			m = new DictionaryM(HTAB_ALIGN,langModel); 
-			return m;
+			return new DictionaryM(HTAB_ALIGN,langModel);
 		} 
 		
 		public virtual Model getInsertChartMenu(){
-			Model m;
-			m = new DictionaryM(INSERT_CHART_MENU,langModel); 
-			return m;
+			return new DictionaryM(INSERT_CHART_MENU,langModel);
 		} 
 		
 		public virtual Model getChangeChartIntoGridMenu(){
-			Model m;
-			m = new DictionaryM(CHANGE_CHART_INTO_GRID_MENU,langModel); 
-			return m;
+			return new DictionaryM(CHANGE_CHART_INTO_GRID_MENU,langModel);
 		} 
 		
 		public virtual Model getExprFormatAppmenu(){
-			Model m;
-			m = new DictionaryM(EXPR_FORMAT_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(EXPR_FORMAT_APPMENU,langModel);
 		} 
 		
 		public virtual Model getHeaderFooterAppmenu(){
-			Model m;
-			m = new DictionaryM(HEADER_FOOTER_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(HEADER_FOOTER_APPMENU,langModel);
 		} 
 		
 		public virtual Model getFontDialogName(){
-			Model m;
-			m = new DictionaryM(FONT_DIALOG_NAME,langModel); 
-			return m;
+			return new DictionaryM(FONT_DIALOG_NAME,langModel);
 		} 
 		
 		public virtual Model getRecentlyUsed(){
-			Model m;
-			m = new DictionaryM(RECENTLY_USED,langModel); 
-			return m;
+			return new DictionaryM(RECENTLY_USED,langModel);
 		} 
 		
 		public virtual Model getPriviligesWarningDetails(){
-			Model m;
-			m = new DictionaryM(PRIVILIGES_WARNING_DETAILS,langModel); 
-			return m;
+			return new DictionaryM(PRIVILIGES_WARNING_DETAILS,langModel);
 		} 
 		
 		public virtual Model getParseErrExpectComma(){
-			Model m;
-			m = new DictionaryM(PARSE_ERR_EXPECT_COMMA,langModel); 
-			return m;
+			return new DictionaryM(PARSE_ERR_EXPECT_COMMA,langModel);
 		} 
 		
 		/// <summary>
@@ -646,207 +444,141 @@ namespace elmevio.ui.lang{
 		/// setting, so treat it as display text.
 		/// </summary>
 		public virtual Model getDecimalPoint(){
-			Model m;
-			m = new DictionaryM(DECIMAL_POINT,langModel); 
-			return m;
+			return new DictionaryM(DECIMAL_POINT,langModel);
 		} 
 		
 		public virtual Model getAvgLabel(){
-			Model m;
-			m = new DictionaryM(AVG_LABEL,langModel); 
-			return m;
+			return new DictionaryM(AVG_LABEL,langModel);
 		} 
 		
 		public virtual Model getCreateReportTreeContextMenu(){
-			Model m;
-			m = new DictionaryM(CREATE_REPORT_TREE_CONTEXT_MENU,langModel); 
-			return m;
+			return new DictionaryM(CREATE_REPORT_TREE_CONTEXT_MENU,langModel);
 		} 
 		
 		public virtual Model getColFormatDate(){
-			Model m;
-			m = new DictionaryM(COL_FORMAT_DATE,langModel); 
-			return m;
+			return new DictionaryM(COL_FORMAT_DATE,langModel);
 		} 
 		
 		public virtual Model getChartLegendVisible(){
-			Model m;
-			m = new DictionaryM(CHART_LEGEND_VISIBLE,langModel); 
-			return m;
+			return new DictionaryM(CHART_LEGEND_VISIBLE,langModel);
 		} 
 		
 		public virtual Model getPlainSpacingLabel(){
-			Model m;
-			m = new DictionaryM(PLAIN_SPACING_LABEL,langModel); 
-			return m;
+			return new DictionaryM(PLAIN_SPACING_LABEL,langModel);
 		} 
 		
 		public virtual Model getWhereForbidden(){
-			Model m;
-			m = new DictionaryM(WHERE_FORBIDDEN,langModel); 
-			return m;
+			return new DictionaryM(WHERE_FORBIDDEN,langModel);
 		} 
 		
 		public virtual Model getChartNewSerieName(){
-			Model m;
-			m = new DictionaryM(CHART_NEW_SERIE_NAME,langModel); 
-			return m;
+			return new DictionaryM(CHART_NEW_SERIE_NAME,langModel);
 		} 
 		
 		public virtual Model getInsertDataAppmenu(){
-			Model m;
-			m = new DictionaryM(INSERT_DATA_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(INSERT_DATA_APPMENU,langModel);
 		} 
 		
 		public virtual Model getExitAppmenu(){
-			Model m;
-			m = new DictionaryM(EXIT_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(EXIT_APPMENU,langModel);
 		} 
 		
 		public virtual Model getOpenGrsActionName(){
-			Model m;
-			m = new DictionaryM(OPEN_GRS_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(OPEN_GRS_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getHtabPosName(){
-			Model m;
-			m = new DictionaryM(HTAB_POS_NAME,langModel); 
-			return m;
+			return new DictionaryM(HTAB_POS_NAME,langModel);
 		} 
 		
 		public virtual Model getImageVerticalScaleObject(){
-			Model m;
-			m = new DictionaryM(IMAGE_VERTICAL_SCALE_OBJECT,langModel); 
-			return m;
+			return new DictionaryM(IMAGE_VERTICAL_SCALE_OBJECT,langModel);
 		} 
 		
 		public virtual Model getBefore(){
-			Model m;
-			m = new DictionaryM(BEFORE,langModel); 
-			return m;
+			return new DictionaryM(BEFORE,langModel);
 		} 
 		
 		public virtual Model getHelpButton(){
-			Model m;
-			m = new DictionaryM(HELP_BUTTON,langModel); 
-			return m;
+			return new DictionaryM(HELP_BUTTON,langModel);
 		} 
 		
 		public virtual Model getUserQueryNonEditable(){
-			Model m;
-			m = new DictionaryM(USER_QUERY_NON_EDITABLE,langModel); 
-			return m;
+			return new DictionaryM(USER_QUERY_NON_EDITABLE,langModel);
 		} 
 		
 		public virtual Model getRemapperLinkToEntity(){
-			Model m;
-			m = new DictionaryM(REMAPPER_LINK_TO_ENTITY,langModel); 
-			return m;
+			return new DictionaryM(REMAPPER_LINK_TO_ENTITY,langModel);
 		} 
 		
 		public virtual Model getLocalErrorWordyExpectNumber(){
-			Model m;
-			m = new DictionaryM(LOCAL_ERROR_WORDY_EXPECT_NUMBER,langModel); 
-			return m;
+			return new DictionaryM(LOCAL_ERROR_WORDY_EXPECT_NUMBER,langModel);
 		} 
 		
 		public virtual Model getFilterNotBooleanExprErr(){
-			Model m;
-			m = new DictionaryM(FILTER_NOT_BOOLEAN_EXPR_ERR,langModel); 
-			return m;
+			return new DictionaryM(FILTER_NOT_BOOLEAN_EXPR_ERR,langModel);
 		} 
 		
 		public virtual Model getPrintError(){
-			Model m;
-			m = new DictionaryM(PRINT_ERROR,langModel); 
-			return m;
+			return new DictionaryM(PRINT_ERROR,langModel);
 		} 
 		
 		public virtual Model getChartValueRangeSubject(){
-			Model m;
-			m = new DictionaryM(CHART_VALUE_RANGE_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(CHART_VALUE_RANGE_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getPageHeight(){
-			Model m;
-			m = new DictionaryM(PAGE_HEIGHT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_HEIGHT,langModel);
 		} 
 		
 		public virtual Model getXmlErrorNoDataForIter(){
-			Model m;
-			m = new DictionaryM(XML_ERROR_NO_DATA_FOR_ITER,langModel); 
-			return m;
+			return new DictionaryM(XML_ERROR_NO_DATA_FOR_ITER,langModel);
 		} 
 		
 		public virtual Model getChartMaxValueSubject(){
-			Model m;
-			m = new DictionaryM(CHART_MAX_VALUE_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(CHART_MAX_VALUE_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getAvoidBreakingRows(){
-			Model m;
-			m = new DictionaryM(AVOID_BREAKING_ROWS,langModel); 
-			return m;
+			return new DictionaryM(AVOID_BREAKING_ROWS,langModel);
 		} 
 		
 		public virtual Model getCloseRepActionName(){
-			Model m;
-			m = new DictionaryM(CLOSE_REP_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(CLOSE_REP_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getUpdateButton(){
-			Model m;
-			m = new DictionaryM(UPDATE_BUTTON,langModel); 
-			return m;
+			return new DictionaryM(UPDATE_BUTTON,langModel);
 		} 
 		
 		public virtual Model getTableAppmenu(){
-			Model m;
-			m = new DictionaryM(TABLE_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(TABLE_APPMENU,langModel);
 		} 
 		
 		public virtual Model getLastRecord(){
-			Model m;
-			m = new DictionaryM(LAST_RECORD,langModel); 
-			return m;
+			return new DictionaryM(LAST_RECORD,langModel);
 		} 
 		
 		public virtual Model getFormatMenuName(){
-			Model m;
-			m = new DictionaryM(FORMAT_MENU_NAME,langModel); 
-			return m;
+			return new DictionaryM(FORMAT_MENU_NAME,langModel);
 		} 
 		
 		/// <summary>
 		/// Takes one fill-in value, handed on unchanged with the key and langModel.
 		/// </summary>
 		public virtual Model getFileReadonly(Model model1){
-			Model m;
-			m = new DictionaryM(FILE_READONLY,langModel,model1); 
-			return m;
+			return new DictionaryM(FILE_READONLY,langModel,model1);
 		} 
 		
 		/// <summary>
 		/// Takes one fill-in value, handed on unchanged with the key and langModel.
 		/// </summary>
 		public virtual Model getColFormatHeader(Model model1){
-			Model m;
-			m = new DictionaryM(COL_FORMAT_HEADER,langModel,model1); 
-			return m;
+			return new DictionaryM(COL_FORMAT_HEADER,langModel,model1);
 		} 
 		
 		public virtual Model getUserDefRelDefaultBkwName(){
-			Model m;
-			m = new DictionaryM(USER_DEF_REL_DEFAULT_BKW_NAME,langModel); 
-			return m;
+			return new DictionaryM(USER_DEF_REL_DEFAULT_BKW_NAME,langModel);
 		} 
 		
 		/// <summary>
@@ -854,126 +586,86 @@ namespace elmevio.ui.lang{
 		/// values, so any number shown must already be part of the stored text.
 		/// </summary>
 		public virtual Model getParseErrExpectExact3Pars(){
-			Model m;
-			m = new DictionaryM(PARSE_ERR_EXPECT_EXACT_3_PARS,langModel); 
-			return m;
+			return new DictionaryM(PARSE_ERR_EXPECT_EXACT_3_PARS,langModel);
 		} 
 		
 		public virtual Model getLanguage(){
-			Model m;
-			m = new DictionaryM(LANGUAGE,langModel); 
-			return m;
+			return new DictionaryM(LANGUAGE,langModel);
 		} 
 		
 		public virtual Model getInsertTableTitle(){
-			Model m;
-			m = new DictionaryM(INSERT_TABLE_TITLE,langModel); 
-			return m;
+			return new DictionaryM(INSERT_TABLE_TITLE,langModel);
 		} 
 		
 		public virtual Model getParActionName(){
-			Model m;
-			m = new DictionaryM(PAR_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(PAR_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getAnchorAppmenu(){
-			Model m;
-			m = new DictionaryM(ANCHOR_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(ANCHOR_APPMENU,langModel);
 		} 
 		
 		public virtual Model getNewElement(){
-			Model m;
-			m = new DictionaryM(NEW_ELEMENT,langModel); 
-			return m;
+			return new DictionaryM(NEW_ELEMENT,langModel);
 		} 
 		
 		public virtual Model getOddlConnectionLost(){
-			Model m;
-			m = new DictionaryM(ODDL_CONNECTION_LOST,langModel); 
-			return m;
+			return new DictionaryM(ODDL_CONNECTION_LOST,langModel);
 		} 
 		
 		public virtual Model getDelCondSel(){
-			Model m;
-			m = new DictionaryM(DEL_COND_SEL,langModel); 
-			return m;
+			return new DictionaryM(DEL_COND_SEL,langModel);
 		} 
 		
 		public virtual Model getPlAppmenu(){
-			Model m;
-			m = new DictionaryM(PL_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(PL_APPMENU,langModel);
 		} 
 		
 		public virtual Model getDatasourceReadError(){
-			Model m;
-			m = new DictionaryM(DATASOURCE_READ_ERROR,langModel); 
-			return m;
+			return new DictionaryM(DATASOURCE_READ_ERROR,langModel);
 		} 
 		
 		public virtual Model getFunctionDateDiffMonthOption(){
-			Model m;
-			m = new DictionaryM(FUNCTION_DATE_DIFF_MONTH_OPTION,langModel); 
-			return m;
+			return new DictionaryM(FUNCTION_DATE_DIFF_MONTH_OPTION,langModel);
 		} 
 		
 		public virtual Model getSpecialInsertDataActionName(){
-			Model m;
-			m = new DictionaryM(SPECIAL_INSERT_DATA_ACTION_NAME,langModel); 
-			return m;
+			return new DictionaryM(SPECIAL_INSERT_DATA_ACTION_NAME,langModel);
 		} 
 		
 		public virtual Model getDelChartBackgroudAppmenu(){
-			Model m;
-			m = new DictionaryM(DEL_CHART_BACKGROUD_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(DEL_CHART_BACKGROUD_APPMENU,langModel);
 		} 
 		
 		public virtual Model getNoneBorderAction(){
-			Model m;
-			m = new DictionaryM(NONE_BORDER_ACTION,langModel); 
-			return m;
+			return new DictionaryM(NONE_BORDER_ACTION,langModel);
 		} 
 		
 		public virtual Model getFilterNonEmpty(){
-			Model m;
-			m = new DictionaryM(FILTER_NON_EMPTY,langModel); 
-			return m;
+			return new DictionaryM(FILTER_NON_EMPTY,langModel);
 		} 
 		
 		public virtual Model getExprErrorSort(){
-			Model m;
-			m = new DictionaryM(EXPR_ERROR_SORT,langModel); 
-			return m;
+			return new DictionaryM(EXPR_ERROR_SORT,langModel);
 		} 
 		
 		public virtual Model getLeftToRightPar(){
-			Model m;
-			m = new DictionaryM(LEFT_TO_RIGHT_PAR,langModel); 
-			return m;
+			return new DictionaryM(LEFT_TO_RIGHT_PAR,langModel);
 		} 
 		
 		public virtual Model getChartFillDialogLineStyle(){
-			Model m;
-			m = new DictionaryM(CHART_FILL_DIALOG_LINE_STYLE,langModel); 
-			return m;
+			return new DictionaryM(CHART_FILL_DIALOG_LINE_STYLE,langModel);
 		} 
 		
 		public virtual Model getChartStyleForPrinting(){
-			Model m;
-			m = new DictionaryM(CHART_STYLE_FOR_PRINTING,langModel); 
-			return m;
+			return new DictionaryM(CHART_STYLE_FOR_PRINTING,langModel);
 		} 
 		
 		/// <summary>
 		/// Takes one fill-in value, handed on unchanged with the key and langModel.
 		/// </summary>
 		public virtual Model getCannotReadFile(Model model1){
-			Model m;
-			m = new DictionaryM(CANNOT_READ_FILE,langModel,model1); 
-			return m;
+			return new DictionaryM(CANNOT_READ_FILE,langModel,model1);
 		} 
 		
 		/// <summary>
@@ -982,69 +674,49 @@ namespace elmevio.ui.lang{
 		/// on as given, with no length or null check here.
 		/// </summary>
 		public virtual Model getImageSizeWrongWidth(Model[] models){
-			Model m;
-			m = new DictionaryM(IMAGE_SIZE_WRONG_WIDTH,langModel, models); 
-			return m;
+			return new DictionaryM(IMAGE_SIZE_WRONG_WIDTH,langModel, models);
 		} 
 		
 		public virtual Model getPropertiesMenu(){
-			Model m;
-			m = new DictionaryM(PROPERTIES_MENU,langModel); 
-			return m;
+			return new DictionaryM(PROPERTIES_MENU,langModel);
 		} 
 		
 		/// <summary>
 		/// Takes one fill-in value, handed on unchanged with the key and langModel.
 		/// </summary>
 		public virtual Model getRegisteredFor(Model model1){
-			Model m;
-			m = new DictionaryM(REGISTERED_FOR,langModel,model1); 
-			return m;
+			return new DictionaryM(REGISTERED_FOR,langModel,model1);
 		} 
 		
 		public virtual Model getUfnameAmbigousRelNames(){
-			Model m;
-			m = new DictionaryM(UFNAME_AMBIGOUS_REL_NAMES,langModel); 
-			return m;
+			return new DictionaryM(UFNAME_AMBIGOUS_REL_NAMES,langModel);
 		} 
 		
 		public virtual Model getInternalError(){
-			Model m;
-			m = new DictionaryM(INTERNAL_ERROR,langModel); 
-			return m;
+			return new DictionaryM(INTERNAL_ERROR,langModel);
 		} 
 		
 		public virtual Model getTableInsertCol(){
-			Model m;
-			m = new DictionaryM(TABLE_INSERT_COL,langModel); 
-			return m;
+			return new DictionaryM(TABLE_INSERT_COL,langModel);
 		} 
 		
 		/// <summary>
 		/// The trailing 2 is part of the key name, not a parameter; the accessor takes no values.
 		/// </summary>
 		public virtual Model getChartGradientColor2(){
-			Model m;
-			m = new DictionaryM(CHART_GRADIENT_COLOR2,langModel); 
-			return m;
+			return new DictionaryM(CHART_GRADIENT_COLOR2,langModel);
 		} 
 		
 		public virtual Model getListingAppmenu(){
-			Model m;
-			m = new DictionaryM(LISTING_APPMENU,langModel); 
-			return m;
+			return new DictionaryM(LISTING_APPMENU,langModel);
 		} 
 		
 		public virtual Model getUserdefrelDialogAmbigousName(){
-			Model m;
-			m = new DictionaryM(USERDEFREL_DIALOG_AMBIGOUS_NAME,langModel); 
-			return m;
+			return new DictionaryM(USERDEFREL_DIALOG_AMBIGOUS_NAME,langModel);
 		} 
 		
 		public virtual Model getRemapperLinkToParam(){
-			Model m;
-			m = new DictionaryM(REMAPPER_LINK_TO_PARAM,langModel); 
-			return m;
+			return new DictionaryM(REMAPPER_LINK_TO_PARAM,langModel);
 		} 
 		
 		/// <summary>
@@ -1052,72 +724,50 @@ namespace elmevio.ui.lang{
 		/// key's text.
 		/// </summary>
 		public virtual Model getParseErrExpectAtLeast2Pars(){
-			Model m;
-			m = new DictionaryM(PARSE_ERR_EXPECT_AT_LEAST_2_PARS,langModel); 
-			return m;
+			return new DictionaryM(PARSE_ERR_EXPECT_AT_LEAST_2_PARS,langModel);
 		} 
 		
 		public virtual Model getShowGroupByDialogMenu(){
-			Model m;
-			m = new DictionaryM(SHOW_GROUP_BY_DIALOG_MENU,langModel); 
-			return m;
+			return new DictionaryM(SHOW_GROUP_BY_DIALOG_MENU,langModel);
 		} 
 		
 		public virtual Model getTypeMismatch(){
-			Model m;
-			m = new DictionaryM(TYPE_MISMATCH,langModel); 
-			return m;
+			return new DictionaryM(TYPE_MISMATCH,langModel);
 		} 
 		
 		public virtual Model getSqlQueryError(){
-			Model m;
-			m = new DictionaryM(SQL_QUERY_ERROR,langModel); 
-			return m;
+			return new DictionaryM(SQL_QUERY_ERROR,langModel);
 		} 
 		
 		public virtual Model getFileNameLabel(){
-			Model m;
-			m = new DictionaryM(FILE_NAME_LABEL,langModel); 
-			return m;
+			return new DictionaryM(FILE_NAME_LABEL,langModel);
 		} 
 		
 		public virtual Model getPageHeaderSubject(){
-			Model m;
-			m = new DictionaryM(PAGE_HEADER_SUBJECT,langModel); 
-			return m;
+			return new DictionaryM(PAGE_HEADER_SUBJECT,langModel);
 		} 
 		
 		public virtual Model getFunctionDatePartDesc(){
-			Model m;
-			m = new DictionaryM(FUNCTION_DATE_PART_DESC,langModel); 
-			return m;
+			return new DictionaryM(FUNCTION_DATE_PART_DESC,langModel);
 		} 
 		
 		public virtual Model getEmptyExprFilterLabel(){
-			Model m;
-			m = new DictionaryM(EMPTY_EXPR_FILTER_LABEL,langModel); 
-			return m;
+			return new DictionaryM(EMPTY_EXPR_FILTER_LABEL,langModel);
 		} 
 		
 		public virtual Model getPreviewLabel(){
-			Model m;
-			m = new DictionaryM(PREVIEW_LABEL,langModel); 
-			return m;
+			return new DictionaryM(PREVIEW_LABEL,langModel);
 		} 
 		 
 		/// <summary>
 		/// Same pattern as above: a new DictionaryM per call for this key, with no fill-in values.
 		/// </summary>
 		public virtual Model getPrintPreviewOnePage(){
-			Model m;
-			m = new DictionaryM(PRINT_PREVIEW_ONE_PAGE,langModel); 
-			return m;
+			return new DictionaryM(PRINT_PREVIEW_ONE_PAGE,langModel);
 		} 
 		
 		public virtual Model getDataToolbar(){
-			Model m;
-			m = new DictionaryM(DATA_TOOLBAR,langModel); 
-			return m;
+			return new DictionaryM(DATA_TOOLBAR,langModel);
 		} 
 	}
 }
