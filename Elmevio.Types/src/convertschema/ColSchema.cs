@@ -19,7 +19,7 @@ namespace elmevio.convertschema {
     }
 
     public virtual bool eq(ColSchema obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -19,7 +19,7 @@ namespace elmevio.renderschema {
     }
 
     public virtual bool eq(SelectionArea obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

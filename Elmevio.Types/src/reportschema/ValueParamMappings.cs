@@ -19,7 +19,7 @@ namespace elmevio.reportschema {
     }
 
     public virtual bool eq(ValueParamMappings obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.logic.types {
     }
 
     public virtual bool eq(GridCtxStack obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -20,7 +20,7 @@ namespace elmevio.odl_xml.types {
     }
 
     public virtual bool eq(XmlRecords obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

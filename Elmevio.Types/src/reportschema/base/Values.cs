@@ -18,7 +18,7 @@ namespace elmevio.reportschema.@base {
     }
 
     public virtual bool eq(Values obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

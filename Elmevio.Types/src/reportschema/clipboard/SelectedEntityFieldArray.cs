@@ -34,7 +34,7 @@ namespace elmevio.reportschema.clipboard {
     }
 
     public virtual bool eq(SelectedEntityFieldArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

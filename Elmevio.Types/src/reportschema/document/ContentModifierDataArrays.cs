@@ -21,7 +21,7 @@ namespace elmevio.reportschema.document {
     }
 
     public virtual bool eq(ContentModifierDataArrays obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -33,7 +33,7 @@ namespace elmevio.reportschema.document {
     }
 
     public virtual bool eq(RSBorderLinesArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.reportschema.fileFormat {
     }
 
     public virtual bool eq(StoreNodes obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.search {
     }
 
     public virtual bool eq(TextMarkers obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

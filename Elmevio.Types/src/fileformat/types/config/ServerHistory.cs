@@ -30,7 +30,7 @@ namespace elmevio.fileformat.types.config {
     }
 
     public virtual bool eq(ServerHistory obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

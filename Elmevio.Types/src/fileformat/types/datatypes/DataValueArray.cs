@@ -30,7 +30,7 @@ namespace elmevio.fileformat.types.datatypes {
     }
 
     public virtual bool eq(DataValueArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

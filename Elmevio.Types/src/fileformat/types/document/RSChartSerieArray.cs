@@ -31,7 +31,7 @@ namespace elmevio.fileformat.types.document {
     }
 
     public virtual bool eq(RSChartSerieArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

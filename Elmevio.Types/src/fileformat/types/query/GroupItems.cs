@@ -32,7 +32,7 @@ namespace elmevio.fileformat.types.query {
     }
 
     public virtual bool eq(GroupItems obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

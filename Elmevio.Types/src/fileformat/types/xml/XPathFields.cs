@@ -30,7 +30,7 @@ namespace elmevio.fileformat.types.xml {
     }
 
     public virtual bool eq(XPathFields obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -35,7 +35,7 @@ public class StringArray : ImmObject
   public virtual bool eq(StringArray obj) {
     // obj must not be null, because its arr is read directly. Equality is delegated entirely to
     // ObjectArray.
-    bool /* primitive */ __r2 = arr.Equals((Object)obj.arr);
+    bool /* primitive */ __r2 = arr.Equals(obj.arr);
     return __r2;
   }
 

@@ -39,7 +39,7 @@ public class ActionArray : ImmObject
   public virtual bool eq(ActionArray obj)
   {
 
-    bool res = arr.Equals((object)obj.arr);
+    bool res = arr.Equals(obj.arr);
 
     return res;
   }

@@ -22,7 +22,7 @@ namespace elmevio.logic.intf.types {
     }
 
     public virtual bool eq(GroupByContextAction obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

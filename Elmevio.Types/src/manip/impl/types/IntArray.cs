@@ -21,7 +21,7 @@ namespace elmevio.manip.impl.types
 
 		public virtual bool eq(IntArray obj)
 		{
-			bool result = arr.Equals((object) obj.arr);
+			bool result = arr.Equals(obj.arr);
 			return result;
 		}
 

@@ -22,7 +22,7 @@ namespace elmevio.manip.impl.types {
     }
 
     public virtual bool eq(NodePathArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

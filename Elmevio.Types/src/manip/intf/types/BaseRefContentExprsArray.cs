@@ -24,7 +24,7 @@ namespace elmevio.manip.intf.types {
     
         public virtual bool eq(BaseRefContentExprsArray obj) {
             // obj must not be null here. Equals guards against null through its type check.
-            bool res = arr.Equals((object)obj.arr);
+            bool res = arr.Equals(obj.arr);
             return res;
         }
 

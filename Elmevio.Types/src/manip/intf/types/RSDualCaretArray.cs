@@ -20,7 +20,7 @@ namespace elmevio.manip.intf.types {
     }
 
     public virtual bool eq(RSDualCaretArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

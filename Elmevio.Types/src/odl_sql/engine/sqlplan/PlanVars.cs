@@ -19,7 +19,7 @@ namespace elmevio.odl_sql.engine.sqlplan {
     }
 
     public virtual bool eq(PlanVars obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

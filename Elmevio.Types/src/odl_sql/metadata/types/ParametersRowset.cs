@@ -18,7 +18,7 @@ namespace elmevio.odl_sql.metadata.types {
     }
 
     public virtual bool eq(ParametersRowset obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

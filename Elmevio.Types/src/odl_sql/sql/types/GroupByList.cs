@@ -16,7 +16,7 @@ namespace elmevio.odl_sql.sql.types
 
 		public  virtual bool eq(GroupByList obj)
 		{
-			bool result = this.arr.Equals((object) obj.arr);
+			bool result = this.arr.Equals(obj.arr);
 			return result;
 		}
 		

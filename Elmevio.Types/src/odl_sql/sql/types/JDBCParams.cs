@@ -33,7 +33,7 @@ namespace elmevio.odl_sql.sql.types
         {
             // Equality and GetHashCode both come from the backing array, so they stay consistent
             // with each other.
-            bool _res = this.arr.Equals((object)obj.arr);
+            bool _res = this.arr.Equals(obj.arr);
             return _res;
         }
 

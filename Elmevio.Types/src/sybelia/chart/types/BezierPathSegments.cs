@@ -31,7 +31,7 @@ namespace elmevio.sybelia.chart.types
 
         public virtual bool eq(BezierPathSegments obj)
         {
-            bool retVal = this.arr.Equals((object)obj.arr);
+            bool retVal = this.arr.Equals(obj.arr);
             return retVal;
         }
 

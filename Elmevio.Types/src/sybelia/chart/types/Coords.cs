@@ -35,7 +35,7 @@ namespace elmevio.sybelia.chart.types
             {
                 return true;
             }
-            retVal = this.arr.Equals((object)obj.arr);
+            retVal = this.arr.Equals(obj.arr);
             return retVal;
         }
 

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.intf.types {
     }
 
     public virtual bool eq(CaretPosArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

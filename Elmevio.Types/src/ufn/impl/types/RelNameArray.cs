@@ -37,7 +37,7 @@ namespace elmevio.ufn.impl.types{
 
     public virtual bool eq(RelNameArray obj)
     {
-      bool result = arr.Equals((Object)obj.arr);
+      bool result = arr.Equals(obj.arr);
       return result;
     }
 

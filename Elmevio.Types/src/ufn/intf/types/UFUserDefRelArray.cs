@@ -21,7 +21,7 @@ namespace elmevio.ufn.intf.types {
     }
 
     public virtual bool eq(UFUserDefRelArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

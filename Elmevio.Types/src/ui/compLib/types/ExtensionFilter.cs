@@ -18,7 +18,7 @@ namespace elmevio.ui.compLib.types {
     }
 
     public virtual bool eq(ExtensionFilter obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

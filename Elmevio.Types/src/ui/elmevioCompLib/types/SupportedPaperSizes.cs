@@ -32,7 +32,7 @@ namespace elmevio.ui.elmevioCompLib.types
 		{
 			// eq and GetHashCode both delegate to arr, which keeps equality and hashing
 			// consistent.
-			bool result = arr.Equals((object)obj.arr);
+			bool result = arr.Equals(obj.arr);
 			return result;
 		}
 		

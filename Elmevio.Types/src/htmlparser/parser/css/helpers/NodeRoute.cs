@@ -18,7 +18,7 @@ namespace elmevio.htmlparser.parser.css.helpers {
     }
 
     public virtual bool eq(NodeRoute obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

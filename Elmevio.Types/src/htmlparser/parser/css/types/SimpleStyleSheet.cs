@@ -18,7 +18,7 @@ namespace elmevio.htmlparser.parser.css.types {
     }
 
     public virtual bool eq(SimpleStyleSheet obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.odl.intf.types.datatypes {
     }
 
     public virtual bool eq(ArrData obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

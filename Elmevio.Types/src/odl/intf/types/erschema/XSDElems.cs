@@ -19,7 +19,7 @@ namespace elmevio.odl.intf.types.erschema {
     }
 
     public virtual bool eq(XSDElems obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.odl.intf.types.parameters {
     }
 
     public virtual bool eq(OddlParameterArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -20,7 +20,7 @@ namespace elmevio.odl.intf.types.query {
     }
 
     public virtual bool eq(EnvStack obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

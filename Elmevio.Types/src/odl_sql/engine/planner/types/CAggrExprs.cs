@@ -33,7 +33,7 @@ public class CAggrExprs:ImmObject {
 	/// </summary>
 	virtual public  bool
 			eq(CAggrExprs obj) {
-		bool result = this.arr.Equals((object)obj.arr);
+		bool result = this.arr.Equals(obj.arr);
 		return result;
 	}
 

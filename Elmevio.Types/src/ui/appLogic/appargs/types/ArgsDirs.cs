@@ -18,7 +18,7 @@ namespace elmevio.ui.appLogic.appargs.types {
     }
 
     public virtual bool eq(ArgsDirs obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -21,7 +21,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
     }
 
     public virtual bool eq(EqCondsUFNames obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

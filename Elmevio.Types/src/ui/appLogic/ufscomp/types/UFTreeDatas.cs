@@ -19,7 +19,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         /// Equality and GetHashCode both delegate to the wrapped ObjectArray.
         /// </summary>
         public virtual bool eq(elmevio.ui.appLogic.ufscomp.types.UFTreeDatas obj) {
-            bool a = arr.Equals((object)obj.arr);
+            bool a = arr.Equals(obj.arr);
             return a;
         }
         public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.htmlparser.parser.css.intf.types {
     }
 
     public virtual bool eq(StyleSheet obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -19,7 +19,7 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types {
     }
 
     public virtual bool eq(SelectStmtsWithPos obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -18,7 +18,7 @@ namespace elmevio.sybelia.chart.intf.types.desc {
     }
 
     public virtual bool eq(NumberArray obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

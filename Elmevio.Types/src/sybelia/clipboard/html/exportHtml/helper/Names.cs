@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.helper {
     }
 
     public virtual bool eq(Names obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

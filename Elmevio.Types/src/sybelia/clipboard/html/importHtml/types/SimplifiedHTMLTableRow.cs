@@ -19,7 +19,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.types {
     }
 
     public virtual bool eq(SimplifiedHTMLTableRow obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

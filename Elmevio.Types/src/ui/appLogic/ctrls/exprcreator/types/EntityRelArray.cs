@@ -39,7 +39,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
         /// </summary>
         public virtual bool eq(EntityRelArray obj)
         {
-            bool result = this.arr.Equals((object)obj.arr);
+            bool result = this.arr.Equals(obj.arr);
             return result;
         }
         public override bool Equals(object obj)

@@ -18,7 +18,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
     }
 
     public virtual bool eq(FunctionTypes obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -35,7 +35,7 @@ public class StackItems : schema.runtime.datatypes.ImmObject
     ) {
         // obj is dereferenced without a null test; Equals rules null out first through its type
         // test.
-        bool _result = arr.Equals((object)obj.arr);
+        bool _result = arr.Equals(obj.arr);
         return _result;
     }
 

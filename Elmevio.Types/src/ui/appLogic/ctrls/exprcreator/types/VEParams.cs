@@ -34,7 +34,7 @@ public class VEParams : schema.runtime.datatypes.ImmObject
         VEParams obj
     ) {
         // obj is dereferenced without a null test; Equals rules null out first.
-        bool _result = arr.Equals((object)obj.arr);
+        bool _result = arr.Equals(obj.arr);
         return _result;
     }
 

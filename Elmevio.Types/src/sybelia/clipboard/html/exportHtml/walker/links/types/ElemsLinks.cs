@@ -32,7 +32,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ElemsLinks obj)
 		{
-			bool ret__ = arr.Equals((object)obj.arr);
+			bool ret__ = arr.Equals(obj.arr);
 			return ret__;
 		}
 

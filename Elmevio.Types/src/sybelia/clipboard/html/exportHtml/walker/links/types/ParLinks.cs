@@ -31,7 +31,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ParLinks obj)
 		{
-			bool ret__ = arr.Equals((object)obj.arr);
+			bool ret__ = arr.Equals(obj.arr);
 			return ret__;
 		}
 		

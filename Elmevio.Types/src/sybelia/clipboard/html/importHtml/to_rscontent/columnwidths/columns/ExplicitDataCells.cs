@@ -18,7 +18,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
     }
 
     public virtual bool eq(ExplicitDataCells obj) {
-      return arr.Equals((object) obj.arr);
+      return arr.Equals(obj.arr);
     }
 
     public override bool Equals(object obj) {

@@ -48,7 +48,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 		/// </summary>
 		public virtual bool eq(ColOptWidthOrPctArray obj)
 		{
-			return arr.Equals((object)obj.arr);
+			return arr.Equals(obj.arr);
 		} //-- boolean elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColOptWidthOrPctArray.eq(elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColOptWidthOrPctArray);
 		
 		public override bool Equals(object obj)

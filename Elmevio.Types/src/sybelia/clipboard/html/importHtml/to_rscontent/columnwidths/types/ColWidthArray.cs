@@ -46,7 +46,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 		/// </summary>
 		public virtual bool eq(ColWidthArray obj)
 		{
-			return arr.Equals((object)obj.arr);
+			return arr.Equals(obj.arr);
 		} //-- boolean elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray.eq(elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.types.ColWidthArray);
 		
 		public override bool Equals(object obj)
