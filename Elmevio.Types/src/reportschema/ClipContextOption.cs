@@ -89,7 +89,7 @@ namespace elmevio.reportschema
             }
             else if (!this.isNotSelection() && !this.isContext())
             {
-                throw ocean.common.Err.errM((object) this);
+                throw ocean.common.Err.errM(this);
             }
         }
 
@@ -109,7 +109,7 @@ namespace elmevio.reportschema
             }
             else
             {
-                throw ocean.common.Err.errM((object) this);
+                throw ocean.common.Err.errM(this);
             }
         }
 

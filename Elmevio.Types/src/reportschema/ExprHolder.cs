@@ -66,7 +66,7 @@ namespace elmevio.reportschema
             }
             else if (!this.isBaseRef())
             {
-                throw ocean.common.Err.errM((object) this);
+                throw ocean.common.Err.errM(this);
             }
         }
 
@@ -82,7 +82,7 @@ namespace elmevio.reportschema
             }
             else
             {
-                throw ocean.common.Err.errM((object) this);
+                throw ocean.common.Err.errM(this);
             }
         }
 

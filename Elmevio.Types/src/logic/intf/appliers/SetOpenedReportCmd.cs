@@ -108,7 +108,7 @@ public class SetOpenedReportCmd : ImmObject
   public virtual Object MemberwiseClone() {
     // The base copy is shallow, so the clone shares the path and keeps the cached hash, which is
     // still correct for identical fields.
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r9 = base.MemberwiseClone();
     return __r9;
   }

@@ -130,7 +130,7 @@ public class SetReportInPathCmd : ImmObject
     return __r12;
   }
   public virtual Object MemberwiseClone() {
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r13 = base.MemberwiseClone();
     return __r13;
   }

@@ -185,7 +185,7 @@ public class SetUFNameCmd : ImmObject
   public virtual Object MemberwiseClone() {
     // The shallow base copy shares all four parts and carries over the cached hash, which still
     // matches the copied fields.
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r19 = base.MemberwiseClone();
     return __r19;
   }

@@ -104,7 +104,7 @@ public class SetUfnFilePathCmd : ImmObject
     return __r8;
   }
   public virtual Object MemberwiseClone() {
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r9 = base.MemberwiseClone();
     return __r9;
   }

@@ -136,7 +136,7 @@ public class SetViewSizeCmd : ImmObject
     return __r12;
   }
   public virtual Object MemberwiseClone() {
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r13 = base.MemberwiseClone();
     return __r13;
   }

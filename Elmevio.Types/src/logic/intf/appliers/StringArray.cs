@@ -134,7 +134,7 @@ public class StringArray : ImmObject
     return __r19;
   }
   public virtual Object MemberwiseClone() {
-    ObjectImpl.clone((Object)this);
+    ObjectImpl.clone(this);
     Object __r20 = base.MemberwiseClone();
     return __r20;
   }

@@ -286,7 +286,7 @@ public class  ColorChooserState : schema.runtime.datatypes.ImmObject
 	/// every field reference and carrying over any cached hash.
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
-		com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+		com.ms.vjsharp.lang.ObjectImpl.clone(this);
 		Object clone= base.MemberwiseClone();
 		return clone;
 	}

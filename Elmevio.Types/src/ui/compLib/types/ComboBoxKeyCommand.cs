@@ -168,7 +168,7 @@ public class  ComboBoxKeyCommand : schema.runtime.datatypes.ImmObject
 	/// by reference.
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
-		com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+		com.ms.vjsharp.lang.ObjectImpl.clone(this);
 		Object clone= base.MemberwiseClone();
 		return clone;
 	}

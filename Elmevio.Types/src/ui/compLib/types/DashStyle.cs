@@ -144,7 +144,7 @@ public class  DashStyle : schema.runtime.datatypes.ImmObject
 	/// fails.
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
-		com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+		com.ms.vjsharp.lang.ObjectImpl.clone(this);
 		Object clone= base.MemberwiseClone();
 		return clone;
 	}

@@ -107,7 +107,7 @@ public class  DirWithFName : schema.runtime.datatypes.ImmObject
 	/// The copy is shallow and shares both strings and the cached hash.
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
-		com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+		com.ms.vjsharp.lang.ObjectImpl.clone(this);
 		Object clone= base.MemberwiseClone();
 		return clone;
 	}

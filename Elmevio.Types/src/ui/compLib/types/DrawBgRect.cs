@@ -103,7 +103,7 @@ public class  DrawBgRect : schema.runtime.datatypes.ImmObject
 	/// The copy is shallow and shares rect, bgColor and the cached hash.
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
-		com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+		com.ms.vjsharp.lang.ObjectImpl.clone(this);
 		Object clone= base.MemberwiseClone();
 		return clone;
 	}

@@ -90,7 +90,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else if (!this.isNone())
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else if (!this.isNone())
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 

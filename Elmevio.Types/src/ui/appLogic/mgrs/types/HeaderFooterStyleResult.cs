@@ -90,7 +90,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else if (!this.isResult())
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 

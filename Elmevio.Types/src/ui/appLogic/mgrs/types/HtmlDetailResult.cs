@@ -155,7 +155,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else if (!this.isChartSaveError())
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 
@@ -183,7 +183,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			}
 			else
 			{
-				throw ocean.common.Err.errM((object) this);
+				throw ocean.common.Err.errM(this);
 			}
 		}
 

@@ -79,7 +79,7 @@ public class ValueExprOpts : schema.runtime.datatypes.ImmObject {
         return arr.GetHashCode();
     }
     public new virtual Object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
     }
 }

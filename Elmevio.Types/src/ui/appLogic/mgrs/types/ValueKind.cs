@@ -59,7 +59,7 @@ public class ValueKind : schema.runtime.datatypes.ImmObject {
         return temp;
     }
     public new virtual Object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
     }
 }

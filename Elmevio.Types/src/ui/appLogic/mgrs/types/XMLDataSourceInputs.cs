@@ -88,7 +88,7 @@ public class XMLDataSourceInputs : schema.runtime.datatypes.ImmObject {
         return this.hash;
     }
     public new virtual Object MemberwiseClone() {
-        com.ms.vjsharp.lang.ObjectImpl.clone((Object)this);
+        com.ms.vjsharp.lang.ObjectImpl.clone(this);
         return base.MemberwiseClone();
     }
 }
