@@ -32,20 +32,20 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
   
   public virtual elmevio.reportschema.clipboard.RSClipboard tryGetOwn()
   {
-    elmevio.reportschema.clipboard.RSClipboard return_ = this.own;
-    return return_;
+    elmevio.reportschema.clipboard.RSClipboard result = this.own;
+    return result;
   }
   
   public virtual string tryGetHtml()
   {
-    string return_ = this.html;
-    return return_;
+    string result = this.html;
+    return result;
   }
   
   public virtual string tryGetTxt()
   {
-    string return_ = this.txt;
-    return return_;
+    string result = this.txt;
+    return result;
   }
   
   /// <summary>
@@ -53,40 +53,40 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
   /// </summary>
   public virtual elmevio.reportschema.RSClipboardData setOwn(elmevio.reportschema.clipboard.RSClipboard ownOrNull)
   {
-    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(ownOrNull, this.html, this.txt);
-    return return_;
+    elmevio.reportschema.RSClipboardData result = new RSClipboardData(ownOrNull, this.html, this.txt);
+    return result;
   }
   
   public virtual elmevio.reportschema.RSClipboardData setHtml(string htmlOrNull)
   {
-    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(this.own, htmlOrNull, this.txt);
-    return return_;
+    elmevio.reportschema.RSClipboardData result = new RSClipboardData(this.own, htmlOrNull, this.txt);
+    return result;
   }
   
   public virtual elmevio.reportschema.RSClipboardData setTxt(string txtOrNull)
   {
-    elmevio.reportschema.RSClipboardData return_ = new RSClipboardData(this.own, this.html, txtOrNull);
-    return return_;
+    elmevio.reportschema.RSClipboardData result = new RSClipboardData(this.own, this.html, txtOrNull);
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.RSClipboardData) || !this.eq((elmevio.reportschema.RSClipboardData) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.RSClipboardData obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       if (!elmevio.reportschema.RSClipboardData.eqOwn(this, obj) || !elmevio.reportschema.RSClipboardData.eqHtml(this, obj) || !elmevio.reportschema.RSClipboardData.eqTxt(this, obj)) {
@@ -94,9 +94,9 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
       } else {
         equal = true;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   /// <summary>
@@ -106,8 +106,8 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
   {
     elmevio.reportschema.clipboard.RSClipboard f1 = o1.tryGetOwn();
     elmevio.reportschema.clipboard.RSClipboard f2 = o2.tryGetOwn();
-    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return result;
   }
   
   private static bool eqHtml(elmevio.reportschema.RSClipboardData o1, elmevio.reportschema.RSClipboardData o2)
@@ -115,16 +115,16 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
     string f1 = o1.tryGetHtml();
     string f2 = o2.tryGetHtml();
     // Case-sensitive comparison by character, as in Java's String.equals.
-    bool return_ = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
+    return result;
   }
   
   private static bool eqTxt(elmevio.reportschema.RSClipboardData o1, elmevio.reportschema.RSClipboardData o2)
   {
     string f1 = o1.tryGetTxt();
     string f2 = o2.tryGetTxt();
-    bool return_ = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && com.ms.vjsharp.lang.StringImpl.equals(f1, (object) f2);
+    return result;
   }
   
   public override string ToString()
@@ -142,8 +142,8 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
     buf.append("txt=");
     buf.append(this.tryGetTxt());
     buf.append("}");
-    string return_ = buf.ToString();
-    return return_;
+    string result = buf.ToString();
+    return result;
   }
   
   public override int GetHashCode()
@@ -158,8 +158,8 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
       tmp ^= this.txt != null ? com.ms.vjsharp.lang.StringImpl.hashCode(this.txt) + 1227389728 : 1227389728;
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   /// <summary>
@@ -168,8 +168,8 @@ public class RSClipboardData : schema.runtime.datatypes.ImmObject
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 

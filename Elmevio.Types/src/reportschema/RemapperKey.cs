@@ -62,8 +62,8 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
   
   public virtual bool isEnvRef()
   {
-    bool return_ = this.variant == 0;
-    return return_;
+    bool result = this.variant == 0;
+    return result;
   }
   
   /// <summary>
@@ -72,47 +72,47 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
   public virtual elmevio.reportschema.EnvRefKey asEnvRef()
   {
     schema.runtime.err.SchemaException.ensure(this.isEnvRef());
-    elmevio.reportschema.EnvRefKey return_ = (elmevio.reportschema.EnvRefKey) this.value;
-    return return_;
+    elmevio.reportschema.EnvRefKey result = (elmevio.reportschema.EnvRefKey) this.value;
+    return result;
   }
   
   public virtual bool isVParam()
   {
-    bool return_ = this.variant == 1;
-    return return_;
+    bool result = this.variant == 1;
+    return result;
   }
   
   public virtual string asVParam()
   {
     schema.runtime.err.SchemaException.ensure(this.isVParam());
-    string return_ = (string) this.value;
-    return return_;
+    string result = (string) this.value;
+    return result;
   }
   
   public virtual bool isDomainAll()
   {
-    bool return_ = this.variant == 2;
-    return return_;
+    bool result = this.variant == 2;
+    return result;
   }
   
   public virtual string asDomainAll()
   {
     schema.runtime.err.SchemaException.ensure(this.isDomainAll());
-    string return_ = (string) this.value;
-    return return_;
+    string result = (string) this.value;
+    return result;
   }
   
   public virtual bool isIterGroup()
   {
-    bool return_ = this.variant == 3;
-    return return_;
+    bool result = this.variant == 3;
+    return result;
   }
   
   public virtual int asIterGroup()
   {
     schema.runtime.err.SchemaException.ensure(this.isIterGroup());
-    int return_ = ((java.lang.Integer) this.value).intValue();
-    return return_;
+    int result = ((java.lang.Integer) this.value).intValue();
+    return result;
   }
   
   /// <summary>
@@ -157,30 +157,30 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
   
   public override string ToString()
   {
-    string return_;
+    string result;
     if (this.isEnvRef()) {
       // The text form is the variant name around the value. For example, createIterGroup(5) prints
       // as iterGroup(5).
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("envRef(").append((object) this.asEnvRef()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("envRef(").append((object) this.asEnvRef()).ToString()).append(")").ToString();
     } else if (this.isVParam()) {
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("vParam(").append(this.asVParam()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("vParam(").append(this.asVParam()).ToString()).append(")").ToString();
     } else if (this.isDomainAll()) {
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("domainAll(").append(this.asDomainAll()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("domainAll(").append(this.asDomainAll()).ToString()).append(")").ToString();
     } else if (this.isIterGroup()) {
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("iterGroup(").append(this.asIterGroup()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("iterGroup(").append(this.asIterGroup()).ToString()).append(")").ToString();
     } else {
       throw schema.runtime.err.SchemaException.err();
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.RemapperKey obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       if (this.variant == obj.variant && (this.value == null ? obj.value == null : this.value.Equals(obj.value))) {
@@ -188,20 +188,20 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
       } else {
         equal = false;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.RemapperKey) || !this.eq((elmevio.reportschema.RemapperKey) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public override int GetHashCode()
@@ -220,8 +220,8 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
       }
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   /// <summary>
@@ -231,8 +231,8 @@ public class RemapperKey : schema.runtime.datatypes.ImmObject
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 

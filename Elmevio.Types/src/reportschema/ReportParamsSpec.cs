@@ -32,14 +32,14 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
   
   public virtual elmevio.reportschema.ValueParamMappings getValueParams()
   {
-    elmevio.reportschema.ValueParamMappings return_ = this.valueParams;
-    return return_;
+    elmevio.reportschema.ValueParamMappings result = this.valueParams;
+    return result;
   }
   
   public virtual elmevio.reportschema.SelectedRemapperArray getEntityParams()
   {
-    elmevio.reportschema.SelectedRemapperArray return_ = this.entityParams;
-    return return_;
+    elmevio.reportschema.SelectedRemapperArray result = this.entityParams;
+    return result;
   }
   
   /// <summary>
@@ -49,35 +49,35 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
   public virtual elmevio.reportschema.ReportParamsSpec setValueParams(elmevio.reportschema.ValueParamMappings valueParams)
   {
     schema.runtime.err.SchemaException.ensure(valueParams != null);
-    elmevio.reportschema.ReportParamsSpec return_ = new ReportParamsSpec(valueParams, this.entityParams);
-    return return_;
+    elmevio.reportschema.ReportParamsSpec result = new ReportParamsSpec(valueParams, this.entityParams);
+    return result;
   }
   
   public virtual elmevio.reportschema.ReportParamsSpec setEntityParams(elmevio.reportschema.SelectedRemapperArray entityParams)
   {
     schema.runtime.err.SchemaException.ensure(entityParams != null);
-    elmevio.reportschema.ReportParamsSpec return_ = new ReportParamsSpec(this.valueParams, entityParams);
-    return return_;
+    elmevio.reportschema.ReportParamsSpec result = new ReportParamsSpec(this.valueParams, entityParams);
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.ReportParamsSpec) || !this.eq((elmevio.reportschema.ReportParamsSpec) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.ReportParamsSpec obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       if (!elmevio.reportschema.ReportParamsSpec.eqValueParams(this, obj) || !elmevio.reportschema.ReportParamsSpec.eqEntityParams(this, obj)) {
@@ -85,9 +85,9 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
       } else {
         equal = true;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   /// <summary>
@@ -97,16 +97,16 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
   {
     elmevio.reportschema.ValueParamMappings f1 = o1.getValueParams();
     elmevio.reportschema.ValueParamMappings f2 = o2.getValueParams();
-    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return result;
   }
   
   private static bool eqEntityParams(elmevio.reportschema.ReportParamsSpec o1, elmevio.reportschema.ReportParamsSpec o2)
   {
     elmevio.reportschema.SelectedRemapperArray f1 = o1.getEntityParams();
     elmevio.reportschema.SelectedRemapperArray f2 = o2.getEntityParams();
-    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return result;
   }
   
   /// <summary>
@@ -122,8 +122,8 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
     buf.append("entityParams=");
     buf.append((object) this.getEntityParams());
     buf.append("}");
-    string return_ = buf.ToString();
-    return return_;
+    string result = buf.ToString();
+    return result;
   }
   
   /// <summary>
@@ -139,15 +139,15 @@ public class ReportParamsSpec : schema.runtime.datatypes.ImmObject
       tmp ^= this.entityParams.GetHashCode() + -2096881511;
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -33,14 +33,14 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
   
   public virtual elmevio.reportschema.document.ReposedReportPath getPath()
   {
-    elmevio.reportschema.document.ReposedReportPath return_ = this.path;
-    return return_;
+    elmevio.reportschema.document.ReposedReportPath result = this.path;
+    return result;
   }
   
   public virtual elmevio.reportschema.ReportParamsSpec getParamMappings()
   {
-    elmevio.reportschema.ReportParamsSpec return_ = this.paramMappings;
-    return return_;
+    elmevio.reportschema.ReportParamsSpec result = this.paramMappings;
+    return result;
   }
   
   /// <summary>
@@ -49,35 +49,35 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
   public virtual elmevio.reportschema.RepositoryLink setPath(elmevio.reportschema.document.ReposedReportPath path)
   {
     schema.runtime.err.SchemaException.ensure(path != null);
-    elmevio.reportschema.RepositoryLink return_ = new RepositoryLink(path, this.paramMappings);
-    return return_;
+    elmevio.reportschema.RepositoryLink result = new RepositoryLink(path, this.paramMappings);
+    return result;
   }
   
   public virtual elmevio.reportschema.RepositoryLink setParamMappings(elmevio.reportschema.ReportParamsSpec paramMappings)
   {
     schema.runtime.err.SchemaException.ensure(paramMappings != null);
-    elmevio.reportschema.RepositoryLink return_ = new RepositoryLink(this.path, paramMappings);
-    return return_;
+    elmevio.reportschema.RepositoryLink result = new RepositoryLink(this.path, paramMappings);
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.RepositoryLink) || !this.eq((elmevio.reportschema.RepositoryLink) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.RepositoryLink obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       if (!elmevio.reportschema.RepositoryLink.eqPath(this, obj) || !elmevio.reportschema.RepositoryLink.eqParamMappings(this, obj)) {
@@ -85,9 +85,9 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
       } else {
         equal = true;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   /// <summary>
@@ -97,16 +97,16 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
   {
     elmevio.reportschema.document.ReposedReportPath f1 = o1.getPath();
     elmevio.reportschema.document.ReposedReportPath f2 = o2.getPath();
-    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return result;
   }
   
   private static bool eqParamMappings(elmevio.reportschema.RepositoryLink o1, elmevio.reportschema.RepositoryLink o2)
   {
     elmevio.reportschema.ReportParamsSpec f1 = o1.getParamMappings();
     elmevio.reportschema.ReportParamsSpec f2 = o2.getParamMappings();
-    bool return_ = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
-    return return_;
+    bool result = f1 == null ? f2 == null : f2 != null && f1.eq(f2);
+    return result;
   }
   
   /// <summary>
@@ -123,8 +123,8 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
     buf.append("paramMappings=");
     buf.append((object) this.getParamMappings());
     buf.append("}");
-    string return_ = buf.ToString();
-    return return_;
+    string result = buf.ToString();
+    return result;
   }
   
   /// <summary>
@@ -140,8 +140,8 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
       tmp ^= this.paramMappings.GetHashCode() + -1589756478;
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   /// <summary>
@@ -150,8 +150,8 @@ public class RepositoryLink : schema.runtime.datatypes.ImmObject
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 

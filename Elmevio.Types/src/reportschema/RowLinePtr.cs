@@ -50,28 +50,28 @@ public class RowLinePtr : schema.runtime.datatypes.ImmObject
   
   public virtual bool isInsideRow()
   {
-    bool return_ = this.variant == 0;
-    return return_;
+    bool result = this.variant == 0;
+    return result;
   }
   
   public virtual elmevio.reportschema.InsideRowPtr asInsideRow()
   {
     schema.runtime.err.SchemaException.ensure(this.isInsideRow());
-    elmevio.reportschema.InsideRowPtr return_ = (elmevio.reportschema.InsideRowPtr) this.value;
-    return return_;
+    elmevio.reportschema.InsideRowPtr result = (elmevio.reportschema.InsideRowPtr) this.value;
+    return result;
   }
   
   public virtual bool isBeforeRow()
   {
-    bool return_ = this.variant == 1;
-    return return_;
+    bool result = this.variant == 1;
+    return result;
   }
   
   public virtual int asBeforeRow()
   {
     schema.runtime.err.SchemaException.ensure(this.isBeforeRow());
-    int return_ = ((java.lang.Integer) this.value).intValue();
-    return return_;
+    int result = ((java.lang.Integer) this.value).intValue();
+    return result;
   }
   
   /// <summary>
@@ -106,25 +106,25 @@ public class RowLinePtr : schema.runtime.datatypes.ImmObject
   
   public override string ToString()
   {
-    string return_;
+    string result;
     if (this.isInsideRow()) {
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("insideRow(").append((object) this.asInsideRow()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("insideRow(").append((object) this.asInsideRow()).ToString()).append(")").ToString();
     } else if (this.isBeforeRow()) {
       // For example, createBeforeRow(3) prints as beforeRow(3).
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("beforeRow(").append(this.asBeforeRow()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("beforeRow(").append(this.asBeforeRow()).ToString()).append(")").ToString();
     } else {
       throw schema.runtime.err.SchemaException.err();
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.RowLinePtr obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       if (this.variant == obj.variant && (this.value == null ? obj.value == null : this.value.Equals(obj.value))) {
@@ -132,20 +132,20 @@ public class RowLinePtr : schema.runtime.datatypes.ImmObject
       } else {
         equal = false;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.RowLinePtr) || !this.eq((elmevio.reportschema.RowLinePtr) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public override int GetHashCode()
@@ -161,15 +161,15 @@ public class RowLinePtr : schema.runtime.datatypes.ImmObject
       }
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -47,21 +47,21 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
   
   public virtual bool isRepository()
   {
-    bool return_ = this.variant == 0;
-    return return_;
+    bool result = this.variant == 0;
+    return result;
   }
   
   public virtual elmevio.reportschema.RepositoryLink asRepository()
   {
     schema.runtime.err.SchemaException.ensure(this.isRepository());
-    elmevio.reportschema.RepositoryLink return_ = (elmevio.reportschema.RepositoryLink) this.value;
-    return return_;
+    elmevio.reportschema.RepositoryLink result = (elmevio.reportschema.RepositoryLink) this.value;
+    return result;
   }
   
   public virtual bool isExternal()
   {
-    bool return_ = this.variant == 1;
-    return return_;
+    bool result = this.variant == 1;
+    return result;
   }
   
   /// <summary>
@@ -70,8 +70,8 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
   public virtual string asExternal()
   {
     schema.runtime.err.SchemaException.ensure(this.isExternal());
-    string return_ = (string) this.value;
-    return return_;
+    string result = (string) this.value;
+    return result;
   }
   
   /// <summary>
@@ -102,26 +102,26 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
   
   public override string ToString()
   {
-    string return_;
+    string result;
     if (this.isRepository()) {
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("repository(").append((object) this.asRepository()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("repository(").append((object) this.asRepository()).ToString()).append(")").ToString();
     } else if (this.isExternal()) {
       // The external string is printed as it is, with no quoting. So external(a) cannot be told
       // apart from a string that already contains brackets.
-      return_ = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("external(").append(this.asExternal()).ToString()).append(")").ToString();
+      result = new java.lang.StringBuffer().append(new java.lang.StringBuffer().append("external(").append(this.asExternal()).ToString()).append(")").ToString();
     } else {
       throw schema.runtime.err.SchemaException.err();
     }
-    return return_;
+    return result;
   }
   
   public virtual bool eq(elmevio.reportschema.RptLinkDest obj)
   {
-    bool return_;
+    bool result;
     if (obj == null) {
-      return_ = false;
+      result = false;
     } else if ((object) this == (object) obj) {
-      return_ = true;
+      result = true;
     } else     {
       bool equal;
       // External strings compare with string.Equals, which is ordinal and case-sensitive.
@@ -131,20 +131,20 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
       } else {
         equal = false;
       }
-      return_ = equal;
+      result = equal;
     }
-    return return_;
+    return result;
   }
   
   public override bool Equals(object obj)
   {
-    bool return_;
+    bool result;
     if (!(obj is elmevio.reportschema.RptLinkDest) || !this.eq((elmevio.reportschema.RptLinkDest) obj)) {
-      return_ = false;
+      result = false;
     } else {
-      return_ = true;
+      result = true;
     }
-    return return_;
+    return result;
   }
   
   public override int GetHashCode()
@@ -160,15 +160,15 @@ public class RptLinkDest : schema.runtime.datatypes.ImmObject
       }
       this.hash = tmp != 0 ? tmp : TYPE_HASH;
     }
-    int return_ = this.hash;
-    return return_;
+    int result = this.hash;
+    return result;
   }
   
   public new virtual object MemberwiseClone()
   {
     com.ms.vjsharp.lang.ObjectImpl.clone(this);
-    object return_ = base.MemberwiseClone();
-    return return_;
+    object result = base.MemberwiseClone();
+    return result;
   }
 }
 
