@@ -42,8 +42,8 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     
     public virtual int getIx()
     {
-        int retval_ = this.ix;
-        return retval_;
+        int result = this.ix;
+        return result;
     }
     
     
@@ -51,8 +51,8 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     
     public virtual String getId()
     {
-        String retval_ = this.id;
-        return retval_;
+        String result = this.id;
+        return result;
     }
     
     
@@ -63,8 +63,8 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
         schema.runtime.err.SchemaException.ensure(true);
         // Returns a new pointer with an empty hash cache and leaves this instance unchanged. setId
         // below works the same way.
-        DataPtrArr retval_ = new DataPtrArr(ix, this.id);
-        return retval_;
+        DataPtrArr result = new DataPtrArr(ix, this.id);
+        return result;
     }
     
     
@@ -73,8 +73,8 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     public virtual DataPtrArr setId(String id)
     {
         schema.runtime.err.SchemaException.ensure(id != null);
-        DataPtrArr retval_ = new DataPtrArr(this.ix, id);
-        return retval_;
+        DataPtrArr result = new DataPtrArr(this.ix, id);
+        return result;
     }
     
     
@@ -83,22 +83,22 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     /// </summary>
     public override bool Equals(Object obj)
     {
-        bool retval_ =
+        bool result =
                      obj is DataPtrArr && this.eq((DataPtrArr)obj);
-        return retval_;
+        return result;
     }
     /*PATTERN: DataPtrArr.eq*/
     
     public virtual bool eq(DataPtrArr obj)
     {
-        bool retval_;
+        bool result;
         if ((obj == null))
-            retval_ = false;
+            result = false;
         else if (this == obj)
-            retval_ = true;
+            result = true;
         else
-            retval_ = (((DataPtrArr.eqIx(this, obj)) && (DataPtrArr.eqId(this, obj))) ? true : false);
-        return retval_;
+            result = (((DataPtrArr.eqIx(this, obj)) && (DataPtrArr.eqId(this, obj))) ? true : false);
+        return result;
     }
     
     /*PATTERN: DataPtrArr.eqIx*/
@@ -106,16 +106,16 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     {
         int f1 = o1.getIx();
         int f2 = o2.getIx();
-        bool retval_ = ((f1 == f2) ? true : false);
-        return retval_;
+        bool result = ((f1 == f2) ? true : false);
+        return result;
     }
     /*PATTERN: DataPtrArr.eqId*/
     private static bool eqId(DataPtrArr o1, DataPtrArr o2)
     {
         String f1 = o1.getId();
         String f2 = o2.getId();
-        bool retval_ = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.Equals(f2)) ? true : false);
-        return retval_;
+        bool result = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.Equals(f2)) ? true : false);
+        return result;
     }
     
     /// <summary>
@@ -131,8 +131,8 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
         sb_.append("id=");
         sb_.append(this.getId());
         sb_.append("}");
-        String retval_ = sb_.ToString();
-        return retval_;
+        String result = sb_.ToString();
+        return result;
     }
     
     public override int GetHashCode()

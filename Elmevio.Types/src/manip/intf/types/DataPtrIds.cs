@@ -35,35 +35,35 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
     {
         // obj must not be null, which Equals ensures through its type test. Equality and hashing
         // both defer to arr, so they stay consistent with each other.
-        bool retval_ =
+        bool result =
                     this.arr.Equals(obj.arr)
         ;
-        return retval_;
+        return result;
     }
     
     
     public override bool Equals(Object obj)
     {
-        bool retval_ =
+        bool result =
                      obj is DataPtrIds && this.eq((DataPtrIds)obj);
-        return retval_;
+        return result;
     }
     /*PATTERN: DataPtrIds.size*/
     
     public virtual int size()
     {
-        int retval_ =
+        int result =
                     this.arr.size()
         ;
-        return retval_;
+        return result;
     }
     /*PATTERN: DataPtrIds.add*/
     
     public virtual DataPtrIds add(String elem)
     {
         schema.runtime.err.SchemaException.ensure(elem != null);
-        DataPtrIds retval_ = new DataPtrIds(this.arr.add(elem));
-        return retval_;
+        DataPtrIds result = new DataPtrIds(this.arr.add(elem));
+        return result;
     }
     
     /*PATTERN: DataPtrIds.put*/
@@ -71,8 +71,8 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
     public virtual DataPtrIds put(int i, String elem)
     {
         schema.runtime.err.SchemaException.ensure(elem != null);
-        DataPtrIds retval_ = new DataPtrIds(this.arr.put(i, elem));
-        return retval_;
+        DataPtrIds result = new DataPtrIds(this.arr.put(i, elem));
+        return result;
     }
     
     
@@ -81,24 +81,24 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
     public virtual DataPtrIds insert(int pos, String elem)
     {
         schema.runtime.err.SchemaException.ensure(elem != null);
-        DataPtrIds retval_ = new DataPtrIds(this.arr.insert(pos, elem));
-        return retval_;
+        DataPtrIds result = new DataPtrIds(this.arr.insert(pos, elem));
+        return result;
     }
     
     /*PATTERN: DataPtrIds.remove*/
     
     public virtual DataPtrIds remove(int index)
     {
-        DataPtrIds retval_ = new DataPtrIds(this.arr.remove(index));
-        return retval_;
+        DataPtrIds result = new DataPtrIds(this.arr.remove(index));
+        return result;
     }
     /*PATTERN: DataPtrIds.move*/
     
     public virtual DataPtrIds move(int oldpos, int newpos)
     {
-        DataPtrIds retval_ = new DataPtrIds(this.
+        DataPtrIds result = new DataPtrIds(this.
                                                 arr.move(oldpos, newpos));
-        return retval_;
+        return result;
     }
     /*PATTERN: DataPtrIds.concat*/
     
@@ -109,8 +109,8 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
         for (int ix = 0; (ix < obj.size()); ix++)
         {acc = acc.add(obj.get(ix));
         }
-        DataPtrIds retval_ = acc;
-        return retval_;
+        DataPtrIds result = acc;
+        return result;
     }
     /*PATTERN: DataPtrIds.get*/
     
@@ -118,20 +118,20 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
     {
         // Elements are held as Object and cast back here. The methods of this class only ever put
         // strings in.
-        String retval_ =
+        String result =
                          (String)(
                                      this.arr.get(ix))
         ;
-        return retval_;
+        return result;
     }
     /*PATTERN: DataPtrIds.find*/
     
     public virtual int find(String elem)
     {
-        int retval_ =
+        int result =
                     this.arr.find(elem)
         ;
-        return retval_;
+        return result;
     }
     
     public override String ToString()
@@ -149,16 +149,16 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
             }
         }
         sb_.append("]");
-        String retval_ = sb_.ToString();
-        return retval_;
+        String result = sb_.ToString();
+        return result;
     }
     
     public override int GetHashCode()
     {
-        int retval_ =
+        int result =
                     this.arr.GetHashCode()
         ;
-        return retval_;
+        return result;
     }
     /*PATTERN: clone*/
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

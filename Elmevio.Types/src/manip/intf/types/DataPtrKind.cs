@@ -36,16 +36,16 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
     
     public static DataPtrKind createElm(DataPtrIds value)
     {
-        DataPtrKind retval_ = new DataPtrKind(0, value);
-        return retval_;
+        DataPtrKind result = new DataPtrKind(0, value);
+        return result;
     }
     
     /*PATTERN: DataPtrKind.createArr*/
     
     public static DataPtrKind createArr(DataPtrArr value)
     {
-        DataPtrKind retval_ = new DataPtrKind(1, value);
-        return retval_;
+        DataPtrKind result = new DataPtrKind(1, value);
+        return result;
     }
     
     /*PATTERN: DataPtrKind.mkArr*/
@@ -53,16 +53,16 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
     public static DataPtrKind mkArr(int ix, String id)
     {
         // Shortcut for createArr(DataPtrArr.create(ix, id)), so id must not be null.
-        DataPtrKind retval_ = createArr(DataPtrArr.create(ix, id));
-        return retval_;
+        DataPtrKind result = createArr(DataPtrArr.create(ix, id));
+        return result;
     }
      /*................................................................*/
     /*PATTERN: DataPtrKind.isElm*/
     
     public virtual bool isElm()
     {
-        bool retval_ = ((variant == 0) ? true : false);
-        return retval_;
+        bool result = ((variant == 0) ? true : false);
+        return result;
     }
     /*PATTERN: DataPtrKind.asElm*/
     
@@ -70,24 +70,24 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
     {
         // Fails through SchemaException.ensure on an array pointer, so test isElm first.
         schema.runtime.err.SchemaException.ensure(this.isElm());
-        DataPtrIds retval_ = (DataPtrIds)(this.value);
-        return retval_;
+        DataPtrIds result = (DataPtrIds)(this.value);
+        return result;
     }
      /*................................................................*/
     /*PATTERN: DataPtrKind.isArr*/
     
     public virtual bool isArr()
     {
-        bool retval_ = ((variant == 1) ? true : false);
-        return retval_;
+        bool result = ((variant == 1) ? true : false);
+        return result;
     }
     /*PATTERN: DataPtrKind.asArr*/
     
     public virtual DataPtrArr asArr()
     {
         schema.runtime.err.SchemaException.ensure(this.isArr());
-        DataPtrArr retval_ = (DataPtrArr)(this.value);
-        return retval_;
+        DataPtrArr result = (DataPtrArr)(this.value);
+        return result;
     }
     /*PATTERN: match*/
     
@@ -124,47 +124,47 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
     
     
     public override String ToString()
-    {String retval_;
+    {String result;
         // Wraps the payload's text form, for example elm([a, b]) or arr({ix=0, id=x}).
         if ((this.isElm()))
-        {retval_ = new StringBuffer().append("elm(").append(this.asElm()).ToString() + ")";
+        {result = new StringBuffer().append("elm(").append(this.asElm()).ToString() + ")";
         }
         else if ((this.isArr()))
-        {retval_ = new StringBuffer().append("arr(").append(this.asArr()).ToString() + ")";
+        {result = new StringBuffer().append("arr(").append(this.asArr()).ToString() + ")";
         }
         else
         {
             throw schema.runtime.err.SchemaException.err();
         }
-        return retval_;
+        return result;
     }
     /*PATTERN: eq*/
     
     public virtual bool eq(DataPtrKind obj)
-    {bool retval_;
+    {bool result;
         if ((obj == null))
         {
-            retval_ = false;
+            result = false;
         }
         else if (this == obj)
         {
-            retval_ = true;
+            result = true;
         }
         else
         {
             // Equal only when the variants match and the payloads are equal by the payload's own
             // Equals.
-            retval_ = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
+            result = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
         }
-        return retval_;
+        return result;
     }
     /*PATTERN: datatypes.cor.eq*/ /*________________________________________________________________*/
     
     public override bool Equals(Object obj)
     {
-        bool retval_ =
+        bool result =
                      obj is DataPtrKind && this.eq((DataPtrKind)obj);
-        return retval_;
+        return result;
     }
     
     /*PATTERN: datatypes.cor.hashCode*/ /*________________________________________________________________*/
@@ -174,22 +174,22 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
         {
             // Per-variant seed: variant 0 gives 1601, and variant 1 gives 1 * (1 - 79) + 1601 =
             // 1523.
-            int retval_ = this.variant * (this.variant - 79) + 1601;
+            int h = this.variant * (this.variant - 79) + 1601;
             if ((this.value != null))
             {
-                retval_ = retval_ ^
+                h = h ^
                           (this.value is String ? StringImpl.hashCode((String)this.value) :
                                                   this.value.GetHashCode())
                 ;
             }
             else
             {
-                retval_ = retval_ ^
+                h = h ^
                           DataPtrKind.TYPE_HASH
                 ;
             }
             // Zero marks the cache as empty, so a computed zero is stored as TYPE_HASH.
-            this.hash = ((retval_ == 0) ? DataPtrKind.TYPE_HASH : retval_);
+            this.hash = ((h == 0) ? DataPtrKind.TYPE_HASH : h);
         }
         int result = this.hash;
         return result;

@@ -49,17 +49,17 @@ using java.lang;
   
   public static ExprCorrectOption createOk()
   {
-      ExprCorrectOption retval_ = ExprCorrectOption.CONST_OK;
-      return retval_;
+      ExprCorrectOption result = ExprCorrectOption.CONST_OK;
+      return result;
   }
   
   /*PATTERN: ExprCorrectOption.createError*/
   
   public static ExprCorrectOption createError(ExprErrorDescr value)
   {
-      ExprCorrectOption retval_ = new ExprCorrectOption(
+      ExprCorrectOption result = new ExprCorrectOption(
                                                             1, value);
-      return retval_;
+      return result;
   }
   
   /*PATTERN: ExprCorrectOption.mkError*/
@@ -67,24 +67,24 @@ using java.lang;
   public static ExprCorrectOption mkError(String expr, int ix, ExprErrorType errType)
   {
       // Builds the description first. ExprErrorDescr.create rejects a null expr or a null errType.
-      ExprCorrectOption retval_ = ExprCorrectOption.
+      ExprCorrectOption result = ExprCorrectOption.
                                     createError(ExprErrorDescr.create(expr, ix, errType));
-      return retval_;
+      return result;
   }
    /*................................................................*/
   /*PATTERN: ExprCorrectOption.isOk*/
   
   public virtual bool isOk()
   {
-      bool retval_ = ((this.variant == 0) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 0) ? true : false);
+      return result;
   }
   /*PATTERN: ExprCorrectOption.isError*/
   
   public virtual bool isError()
   {
-      bool retval_ = ((this.variant == 1) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 1) ? true : false);
+      return result;
   }
   /*PATTERN: ExprCorrectOption.asError*/
   
@@ -92,8 +92,8 @@ using java.lang;
   {
       // Throws through SchemaException.ensure unless this is an error, so test isError first.
       schema.runtime.err.SchemaException.ensure(this.isError());
-      ExprErrorDescr retval_ = (ExprErrorDescr)(this.value);
-      return retval_;
+      ExprErrorDescr result = (ExprErrorDescr)(this.value);
+      return result;
   }
    /*................................................................*/
   /*PATTERN: match*/
@@ -128,48 +128,48 @@ using java.lang;
   
   
   public override String ToString()
-  {String retval_;
+  {String result;
       // Prints ok, or wraps the description, for example error({expr=x, ix=0,
       // errType=internalError}).
       if ((this.isOk()))
-      {retval_ = "ok";
+      {result = "ok";
       }
       else if ((this.isError()))
-      {retval_ = new StringBuffer().append("error(").append(this.asError()).ToString() + ")";
+      {result = new StringBuffer().append("error(").append(this.asError()).ToString() + ")";
       }
       else
       {
           throw schema.runtime.err.SchemaException.err();
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: eq*/
   
   public virtual bool eq(ExprCorrectOption obj)
-  {bool retval_;
+  {bool result;
       if ((obj == null))
       {
-          retval_ = false;
+          result = false;
       }
       else if (this == obj)
       {
-          retval_ = true;
+          result = true;
       }
       else
       {
           // Two ok values are equal even if they are different objects, because both values are
           // null.
-          retval_ = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
+          result = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: datatypes.cor.eq*/ /*________________________________________________________________*/
   
   public override bool Equals(Object obj)
   {
-      bool retval_ =
+      bool result =
                    obj is ExprCorrectOption && this.eq((ExprCorrectOption)obj);
-      return retval_;
+      return result;
   }
   
   /*PATTERN: datatypes.cor.hashCode*/ /*________________________________________________________________*/
@@ -179,22 +179,22 @@ using java.lang;
       {
           // The seed is 1601 for ok and 1523 for error. ok has no payload, so it XORs in TYPE_HASH
           // instead.
-          int retval_ = this.variant * (this.variant - 79) + 1601;
+          int h = this.variant * (this.variant - 79) + 1601;
           if ((this.value != null))
           {
-              retval_ = retval_ ^
+              h = h ^
                         (this.value is String ? StringImpl.hashCode((String)this.value) :
                                                 this.value.GetHashCode())
               ;
           }
           else
           {
-              retval_ = retval_ ^
+              h = h ^
                         ExprCorrectOption.TYPE_HASH
               ;
           }
           // A computed zero is stored as TYPE_HASH, because zero means the cache is empty.
-          this.hash = ((retval_ == 0) ? ExprCorrectOption.TYPE_HASH : retval_);
+          this.hash = ((h == 0) ? ExprCorrectOption.TYPE_HASH : h);
       }
       int result = this.hash;
       return result;

@@ -38,17 +38,17 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
         schema.runtime.err.SchemaException.ensure(expr != null);
         schema.runtime.err.SchemaException.ensure(true);
         schema.runtime.err.SchemaException.ensure(errType != null);
-        ExprErrorDescr retval_ = new ExprErrorDescr(expr, ix, errType);
-        return retval_;
+        ExprErrorDescr result = new ExprErrorDescr(expr, ix, errType);
+        return result;
     }
     /*PATTERN: ExprErrorDescr.getExpr*/
     
     public virtual String getExpr()
     {
-        String retval_ =
+        String result =
                     this.expr
         ;
-        return retval_;
+        return result;
     }
     
     
@@ -56,10 +56,10 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     
     public virtual int getIx()
     {
-        int retval_ =
+        int result =
                     this.ix
         ;
-        return retval_;
+        return result;
     }
     
     
@@ -67,8 +67,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     
     public virtual ExprErrorType getErrType()
     {
-        ExprErrorType retval_ = this.errType;
-        return retval_;
+        ExprErrorType result = this.errType;
+        return result;
     }
     
     
@@ -79,8 +79,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
         schema.runtime.err.SchemaException.ensure(expr != null);
         // Returns a new description with an empty cache and leaves this one unchanged. Each setter
         // keeps the null rule that create applies to its field.
-        ExprErrorDescr retval_ = new ExprErrorDescr(expr, this.ix, this.errType);
-        return retval_;
+        ExprErrorDescr result = new ExprErrorDescr(expr, this.ix, this.errType);
+        return result;
     }
     
     
@@ -89,8 +89,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     public virtual ExprErrorDescr setIx(int ix)
     {
         schema.runtime.err.SchemaException.ensure(true);
-        ExprErrorDescr retval_ = new ExprErrorDescr(this.expr, ix, this.errType);
-        return retval_;
+        ExprErrorDescr result = new ExprErrorDescr(this.expr, ix, this.errType);
+        return result;
     }
     
     
@@ -99,16 +99,16 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     public virtual ExprErrorDescr setErrType(ExprErrorType errType)
     {
         schema.runtime.err.SchemaException.ensure(errType != null);
-        ExprErrorDescr retval_ = new ExprErrorDescr(this.expr, this.ix, errType);
-        return retval_;
+        ExprErrorDescr result = new ExprErrorDescr(this.expr, this.ix, errType);
+        return result;
     }
     
     
     public override bool Equals(Object obj)
     {
-        bool retval_ =
+        bool result =
                      obj is ExprErrorDescr && this.eq((ExprErrorDescr)obj);
-        return retval_;
+        return result;
     }
     /*PATTERN: ExprErrorDescr.eq*/
     
@@ -116,14 +116,14 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     {
         // Compares expr, then ix, then errType, and stops at the first mismatch. errType is
         // compared with its own eq.
-        bool retval_;
+        bool result;
         if ((obj == null))
-            retval_ = false;
+            result = false;
         else if (this == obj)
-            retval_ = true;
+            result = true;
         else
-            retval_ = (((ExprErrorDescr.eqExpr(this, obj)) && ((ExprErrorDescr.eqIx(this, obj)) && (ExprErrorDescr.eqErrType(this, obj)))) ? true : false);
-        return retval_;
+            result = (((ExprErrorDescr.eqExpr(this, obj)) && ((ExprErrorDescr.eqIx(this, obj)) && (ExprErrorDescr.eqErrType(this, obj)))) ? true : false);
+        return result;
     }
     
     
@@ -132,8 +132,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     {
         String f1 = o1.getExpr();
         String f2 = o2.getExpr();
-        bool retval_ = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.Equals(f2)) ? true : false);
-        return retval_;
+        bool result = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.Equals(f2)) ? true : false);
+        return result;
     }
     
     /*PATTERN: datatypes.cor.eqIx*/ /*________________________________________________________________*/
@@ -141,8 +141,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     {
         int f1 = o1.getIx();
         int f2 = o2.getIx();
-        bool retval_ = ((f1 == f2) ? true : false);
-        return retval_;
+        bool result = ((f1 == f2) ? true : false);
+        return result;
     }
     
     /*PATTERN: datatypes.cor.eqErrType*/ /*________________________________________________________________*/
@@ -150,8 +150,8 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     {
         ExprErrorType f1 = o1.getErrType();
         ExprErrorType f2 = o2.getErrType();
-        bool retval_ = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.eq(f2)) ? true : false);
-        return retval_;
+        bool result = (f1 == null) ? f2 == null : ((f2 == null) ? false : (f1.eq(f2)) ? true : false);
+        return result;
     }
     
     /// <summary>
@@ -170,26 +170,26 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
         sb_.append("errType=");
         sb_.append(this.getErrType());
         sb_.append("}");
-        String retval_ = sb_.ToString();
-        return retval_;
+        String result = sb_.ToString();
+        return result;
     }
     
     public override int GetHashCode()
     {
         if (this.hash == 0)
         {
-            int retval_ = TYPE_HASH;
+            int h = TYPE_HASH;
             // Subtraction binds tighter than XOR, so this XORs in (expr hash - constant).
-            retval_ = retval_ ^
+            h = h ^
                         StringImpl.hashCode(this.expr) - 606070971;
-            retval_ = retval_ ^
+            h = h ^
                         this.ix -  1345880449;
             // Here the constant is added to errType's hash before the XOR. errType is non-null for
             // every instance, so calling GetHashCode on it is valid.
-            retval_ = retval_ ^
+            h = h ^
                         (this.errType).GetHashCode() + 411513583;
             // A computed zero is stored as TYPE_HASH so the cache does not read as empty.
-            this.hash = ((retval_ == 0) ? TYPE_HASH : retval_);
+            this.hash = ((h == 0) ? TYPE_HASH : h);
         }
         int result = this.hash;
         return result;

@@ -51,41 +51,41 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
   
   public static ExprErrorType createInternalError()
   {
-      ExprErrorType retval_ = ExprErrorType.CONST_INTERNALERROR;
-      return retval_;
+      ExprErrorType result = ExprErrorType.CONST_INTERNALERROR;
+      return result;
   }
   
   /*PATTERN: ExprErrorType.createSyntaxError*/
   
   public static ExprErrorType createSyntaxError(ExprSyntaxErrorType value)
   {
-      ExprErrorType retval_ = new ExprErrorType(
+      ExprErrorType result = new ExprErrorType(
                                                     1, value);
-      return retval_;
+      return result;
   }
   
   /*PATTERN: ExprErrorType.createParseError*/
   
   public static ExprErrorType createParseError(ExprParseErrorType value)
   {
-      ExprErrorType retval_ = new ExprErrorType(
+      ExprErrorType result = new ExprErrorType(
                                                     2, value);
-      return retval_;
+      return result;
   }
    /*................................................................*/
   /*PATTERN: ExprErrorType.isInternalError*/
   
   public virtual bool isInternalError()
   {
-      bool retval_ = ((this.variant == 0) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 0) ? true : false);
+      return result;
   }
   /*PATTERN: ExprErrorType.isSyntaxError*/
   
   public virtual bool isSyntaxError()
   {
-      bool retval_ = ((this.variant == 1) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 1) ? true : false);
+      return result;
   }
   /*PATTERN: ExprErrorType.asSyntaxError*/
   
@@ -94,24 +94,24 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
       // Throws through SchemaException.ensure unless this is a syntax error. asParseError has the
       // same rule for parse errors.
       schema.runtime.err.SchemaException.ensure(this.isSyntaxError());
-      ExprSyntaxErrorType retval_ = (ExprSyntaxErrorType)(this.value);
-      return retval_;
+      ExprSyntaxErrorType result = (ExprSyntaxErrorType)(this.value);
+      return result;
   }
    /*................................................................*/
   /*PATTERN: ExprErrorType.isParseError*/
   
   public virtual bool isParseError()
   {
-      bool retval_ = ((this.variant == 2) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 2) ? true : false);
+      return result;
   }
   /*PATTERN: ExprErrorType.asParseError*/
   
   public virtual ExprParseErrorType asParseError()
   {
       schema.runtime.err.SchemaException.ensure(this.isParseError());
-      ExprParseErrorType retval_ = (ExprParseErrorType)(this.value);
-      return retval_;
+      ExprParseErrorType result = (ExprParseErrorType)(this.value);
+      return result;
   }
    /*................................................................*/
   /*PATTERN: match*/
@@ -155,50 +155,50 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
   
   
   public override String ToString()
-  {String retval_;
+  {String result;
       // Prints internalError, or wraps the payload as syntaxError(...) or parseError(...).
       if ((this.isInternalError()))
-      {retval_ = "internalError";
+      {result = "internalError";
       }
       else if ((this.isSyntaxError()))
-      {retval_ = new StringBuffer().append("syntaxError(").append(this.asSyntaxError()).ToString() + ")";
+      {result = new StringBuffer().append("syntaxError(").append(this.asSyntaxError()).ToString() + ")";
       }
       else if ((this.isParseError()))
-      {retval_ = new StringBuffer().append("parseError(").append(this.asParseError()).ToString() + ")";
+      {result = new StringBuffer().append("parseError(").append(this.asParseError()).ToString() + ")";
       }
       else
       {
           throw schema.runtime.err.SchemaException.err();
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: eq*/
   
   public virtual bool eq(ExprErrorType obj)
-  {bool retval_;
+  {bool result;
       if ((obj == null))
       {
-          retval_ = false;
+          result = false;
       }
       else if (this == obj)
       {
-          retval_ = true;
+          result = true;
       }
       else
       {
           // Equal only when the variants match and the payloads are equal. Two internal errors
           // match through their null values.
-          retval_ = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
+          result = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: datatypes.cor.eq*/ /*________________________________________________________________*/
   
   public override bool Equals(Object obj)
   {
-      bool retval_ =
+      bool result =
                    obj is ExprErrorType && this.eq((ExprErrorType)obj);
-      return retval_;
+      return result;
   }
   
   /*PATTERN: datatypes.cor.hashCode*/ /*________________________________________________________________*/
@@ -207,22 +207,22 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
       if (this.hash == 0)
       {
           // Per-variant seeds: 0 gives 1601, 1 gives 1523, and 2 gives 2 * (2 - 79) + 1601 = 1447.
-          int retval_ = this.variant * (this.variant - 79) + 1601;
+          int h = this.variant * (this.variant - 79) + 1601;
           if ((this.value != null))
           {
-              retval_ = retval_ ^
+              h = h ^
                         (this.value is String ? StringImpl.hashCode((String)this.value) :
                                                 this.value.GetHashCode())
               ;
           }
           else
           {
-              retval_ = retval_ ^
+              h = h ^
                         ExprErrorType.TYPE_HASH
               ;
           }
           // A computed zero is stored as TYPE_HASH because zero means the cache is empty.
-          this.hash = ((retval_ == 0) ? ExprErrorType.TYPE_HASH : retval_);
+          this.hash = ((h == 0) ? ExprErrorType.TYPE_HASH : h);
       }
       int result = this.hash;
       return result;

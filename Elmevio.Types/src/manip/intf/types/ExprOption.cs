@@ -49,8 +49,8 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
   
   public static ExprOption createNone()
   {
-      ExprOption retval_ = ExprOption.CONST_NONE;
-      return retval_;
+      ExprOption result = ExprOption.CONST_NONE;
+      return result;
   }
   
   /*PATTERN: ExprOption.createExpr*/
@@ -58,24 +58,24 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
   public static ExprOption createExpr(elmevio.reportschema.ExprWithEnvs value)
   {
       // A null value fails the ensure in the constructor.
-      ExprOption retval_ = new ExprOption(
+      ExprOption result = new ExprOption(
                                               1, value);
-      return retval_;
+      return result;
   }
    /*................................................................*/
   /*PATTERN: ExprOption.isNone*/
   
   public virtual bool isNone()
   {
-      bool retval_ = ((this.variant == 0) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 0) ? true : false);
+      return result;
   }
   /*PATTERN: ExprOption.isExpr*/
   
   public virtual bool isExpr()
   {
-      bool retval_ = ((this.variant == 1) ? true : false);
-      return retval_;
+      bool result = ((this.variant == 1) ? true : false);
+      return result;
   }
   /*PATTERN: ExprOption.asExpr*/
   
@@ -83,8 +83,8 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
   {
       // Throws through SchemaException.ensure when this is none, so test isExpr first.
       schema.runtime.err.SchemaException.ensure(this.isExpr());
-      elmevio.reportschema.ExprWithEnvs retval_ = (elmevio.reportschema.ExprWithEnvs)(this.value);
-      return retval_;
+      elmevio.reportschema.ExprWithEnvs result = (elmevio.reportschema.ExprWithEnvs)(this.value);
+      return result;
   }
    /*................................................................*/
   /*PATTERN: match*/
@@ -118,47 +118,47 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
   
   
   public override String ToString()
-  {String retval_;
+  {String result;
       // Prints none, or wraps the expression's text form as expr(...).
       if ((this.isNone()))
-      {retval_ = "none";
+      {result = "none";
       }
       else if ((this.isExpr()))
-      {retval_ = new StringBuffer().append("expr(").append(this.asExpr()).ToString() + ")";
+      {result = new StringBuffer().append("expr(").append(this.asExpr()).ToString() + ")";
       }
       else
       {
           throw schema.runtime.err.SchemaException.err();
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: eq*/
   
   public virtual bool eq(ExprOption obj)
-  {bool retval_;
+  {bool result;
       if ((obj == null))
       {
-          retval_ = false;
+          result = false;
       }
       else if (this == obj)
       {
-          retval_ = true;
+          result = true;
       }
       else
       {
           // Two none values are equal even if they are different objects, because both values are
           // null.
-          retval_ = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
+          result = ((this.variant == obj.variant) && (this.value == null ? obj.value == null : ((obj.value == null) ? false : (this.value.Equals(obj.value))))) ? true : false;
       }
-      return retval_;
+      return result;
   }
   /*PATTERN: datatypes.cor.eq*/ /*________________________________________________________________*/
   
   public override bool Equals(Object obj)
   {
-      bool retval_ =
+      bool result =
                    obj is ExprOption && this.eq((ExprOption)obj);
-      return retval_;
+      return result;
   }
   
   /*PATTERN: datatypes.cor.hashCode*/ /*________________________________________________________________*/
@@ -168,22 +168,22 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
       {
           // The seed is 1601 for none and 1523 for expr. none has no payload, so it XORs in
           // TYPE_HASH instead.
-          int retval_ = this.variant * (this.variant - 79) + 1601;
+          int h = this.variant * (this.variant - 79) + 1601;
           if ((this.value != null))
           {
-              retval_ = retval_ ^
+              h = h ^
                         (this.value is String ? StringImpl.hashCode((String)this.value) :
                                                 this.value.GetHashCode())
               ;
           }
           else
           {
-              retval_ = retval_ ^
+              h = h ^
                         ExprOption.TYPE_HASH
               ;
           }
           // A computed zero is stored as TYPE_HASH so the cache does not read as empty.
-          this.hash = ((retval_ == 0) ? ExprOption.TYPE_HASH : retval_);
+          this.hash = ((h == 0) ? ExprOption.TYPE_HASH : h);
       }
       int result = this.hash;
       return result;
