@@ -28,8 +28,8 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public virtual elmevio.odl.intf.types.query.QueryEnv getEnv() {
-            elmevio.odl.intf.types.query.QueryEnv ret__ = this.env;
-            return ret__;
+            elmevio.odl.intf.types.query.QueryEnv result = this.env;
+            return result;
         }
         public virtual DataEnv setEnv(elmevio.odl.intf.types.query.QueryEnv env) {
             schema.runtime.err.SchemaException.ensure(env != null);
@@ -37,36 +37,36 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is DataEnv && this.eq((DataEnv)obj);
-            return ret__;
+            bool result = obj is DataEnv && this.eq((DataEnv)obj);
+            return result;
         }
         public virtual bool eq(DataEnv obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // Environments compare through their own eq, not by reference.
-                    ret__ = eqEnv(this, obj);
+                    result = eqEnv(this, obj);
                 }
             }
-            return ret__;
+            return result;
         }
         private static bool eqEnv(DataEnv o1, DataEnv o2) {
             elmevio.odl.intf.types.query.QueryEnv a = o1.getEnv();
             elmevio.odl.intf.types.query.QueryEnv b = o2.getEnv();
-            bool ret__;
+            bool result;
             if (a == null) {
-                ret__ = b == null;
+                result = b == null;
             }
             else {
-                ret__ = b != null && a.eq(b);
+                result = b != null && a.eq(b);
             }
-            return ret__;
+            return result;
         }
         public override string ToString() {
             System.Text.StringBuilder buf = new System.Text.StringBuilder();
@@ -74,19 +74,19 @@ namespace elmevio.manip.impl.types {
             buf.Append("env=");
             buf.Append((object)this.getEnv());
             buf.Append("}");
-            string ret__ = buf.ToString();
-            return ret__;
+            string result = buf.ToString();
+            return result;
         }
         public override int GetHashCode() {
             if (this.hash == 0) {
-                int result = TYPE_HASH;
-                result ^= this.env.GetHashCode() + 1227375005;
+                int h = TYPE_HASH;
+                h ^= this.env.GetHashCode() + 1227375005;
                 // A computed hash of zero is stored as TYPE_HASH instead, so a zero result does
                 // not force a recompute on every call.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

@@ -28,26 +28,26 @@ namespace elmevio.manip.impl.types {
             this.value = value;
         }
         public static DataTypeOption createNone() {
-            DataTypeOption ret__ = CONST_NONE;
-            return ret__;
+            DataTypeOption result = CONST_NONE;
+            return result;
         }
         public static DataTypeOption createType(elmevio.odl.intf.types.datatypes.DataType value) {
-            DataTypeOption ret__ = new DataTypeOption(1, (object)value);
-            return ret__;
+            DataTypeOption result = new DataTypeOption(1, (object)value);
+            return result;
         }
         public virtual bool isNone() {
-            bool ret__ = this.variant == 0;
-            return ret__;
+            bool result = this.variant == 0;
+            return result;
         }
         public virtual bool isType() {
-            bool ret__ = this.variant == 1;
-            return ret__;
+            bool result = this.variant == 1;
+            return result;
         }
         public virtual elmevio.odl.intf.types.datatypes.DataType asType() {
             // Calling this on the none case fails the check rather than returning null.
             schema.runtime.err.SchemaException.ensure(this.isType());
-            elmevio.odl.intf.types.datatypes.DataType ret__ = (elmevio.odl.intf.types.datatypes.DataType)value;
-            return ret__;
+            elmevio.odl.intf.types.datatypes.DataType result = (elmevio.odl.intf.types.datatypes.DataType)value;
+            return result;
         }
         /// <summary>
         /// Checks only that the variant is one of the two known cases; any other variant throws.
@@ -76,63 +76,63 @@ namespace elmevio.manip.impl.types {
             }
         }
         public override string ToString() {
-            string ret__;
+            string result;
             if (this.isNone()) {
-                ret__ = "none";
+                result = "none";
             }
             else {
                 if (this.isType()) {
-                    ret__ = "type" + "(" + this.asType() + ")";
+                    result = "type" + "(" + this.asType() + ")";
                 }
                 else {
                     throw schema.runtime.err.SchemaException.err();
                 }
             }
-            return ret__;
+            return result;
         }
         public virtual bool eq(DataTypeOption obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // Equal only when both variant and value match; values compare with their own
                     // Equals.
                     if (this.variant == obj.variant && ((this.value == null) ? obj.value == null : this.value.Equals(obj.value))) {
-                        ret__ = true;
+                        result = true;
                     }
                     else {
-                        ret__ = false;
+                        result = false;
                     }
                 }
             }
-            return ret__;
+            return result;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is DataTypeOption && this.eq((DataTypeOption)obj);
-            return ret__;
+            bool result = obj is DataTypeOption && this.eq((DataTypeOption)obj);
+            return result;
         }
         public override int GetHashCode() {
             if (this.hash == 0) {
                 // Seeds the hash by variant so the two cases differ. Variant 0 gives 1601; variant
                 // 1 gives 1 * (1 - 79) + 1601 = 1523.
-                int result = this.variant * (this.variant - 79) + 1601;
+                int h = this.variant * (this.variant - 79) + 1601;
                 if (this.value != null) {
                     // String values use the J# runtime string hash, not the .NET one.
-                    result ^= this.value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string)this.value) : this.value.GetHashCode();
+                    h ^= this.value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string)this.value) : this.value.GetHashCode();
                 }
                 else {
-                    result ^= TYPE_HASH;
+                    h ^= TYPE_HASH;
                 }
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

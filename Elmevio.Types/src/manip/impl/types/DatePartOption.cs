@@ -21,40 +21,40 @@ namespace elmevio.manip.impl.types {
             this.value = value;
         }
         public static DatePartOption createExpr(DatePartWithPos value) {
-            DatePartOption ret__ = new DatePartOption(0, value);
-            return ret__;
+            DatePartOption result = new DatePartOption(0, value);
+            return result;
         }
         public static DatePartOption createError(elmevio.manip.intf.types.ExprErrorDescr value) {
-            DatePartOption ret__ = new DatePartOption(1, value);
-            return ret__;
+            DatePartOption result = new DatePartOption(1, value);
+            return result;
         }
         /// <summary>
         /// Shorthand for createExpr over DatePartWithPos.create, which also rejects a null
         /// datePart.
         /// </summary>
         public static DatePartOption mkExpr(elmevio.odl.intf.types.query.DatePart datePart, int ix) {
-            DatePartOption ret__ = DatePartOption.createExpr(elmevio.manip.impl.types.DatePartWithPos.create(datePart, ix));
-            return ret__;
+            DatePartOption result = DatePartOption.createExpr(elmevio.manip.impl.types.DatePartWithPos.create(datePart, ix));
+            return result;
         }
         public virtual bool isExpr() {
-            bool ret__ = this.variant == 0;
-            return ret__;
+            bool result = this.variant == 0;
+            return result;
         }
         public virtual DatePartWithPos asExpr() {
             // Reading the expr case from an error value fails this check before any cast.
             schema.runtime.err.SchemaException.ensure(this.isExpr());
-            DatePartWithPos ret__ = (DatePartWithPos)value;
-            return ret__;
+            DatePartWithPos result = (DatePartWithPos)value;
+            return result;
         }
         public virtual bool isError() {
-            bool ret__ = this.variant == 1;
-            return ret__;
+            bool result = this.variant == 1;
+            return result;
         }
         public virtual elmevio.manip.intf.types.ExprErrorDescr asError() {
             // Reading the error case from an expr value fails this check before any cast.
             schema.runtime.err.SchemaException.ensure(this.isError());
-            elmevio.manip.intf.types.ExprErrorDescr ret__ = (elmevio.manip.intf.types.ExprErrorDescr)value;
-            return ret__;
+            elmevio.manip.intf.types.ExprErrorDescr result = (elmevio.manip.intf.types.ExprErrorDescr)value;
+            return result;
         }
         public virtual void match() {
             if (this.isExpr()) {
@@ -85,60 +85,60 @@ namespace elmevio.manip.impl.types {
             }
         }
         public override string ToString() {
-            string ret__;
+            string result;
             if (this.isExpr()) {
-                ret__ = "expr" + "(" + this.asExpr() + ")";
+                result = "expr" + "(" + this.asExpr() + ")";
             }
             else {
                 if (this.isError()) {
-                    ret__ = "error" + "(" + this.asError() + ")";
+                    result = "error" + "(" + this.asError() + ")";
                 }
                 else {
                     throw schema.runtime.err.SchemaException.err();
                 }
             }
-            return ret__;
+            return result;
         }
         public virtual bool eq(DatePartOption obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     if (this.variant == obj.variant && ((this.value == null) ? obj.value == null : this.value.Equals(obj.value))) {
-                        ret__ = true;
+                        result = true;
                     }
                     else {
-                        ret__ = false;
+                        result = false;
                     }
                 }
             }
-            return ret__;
+            return result;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is DatePartOption && this.eq((DatePartOption)obj);
-            return ret__;
+            bool result = obj is DatePartOption && this.eq((DatePartOption)obj);
+            return result;
         }
         public override int GetHashCode() {
             if (this.hash == 0) {
                 // Same seeding as the other options: expr (0) gives 1601 and error (1) gives 1523,
                 // then this is mixed with the payload hash.
-                int result = this.variant * (this.variant - 79) + 1601;
+                int h = this.variant * (this.variant - 79) + 1601;
                 if (this.value != null) {
-                    result ^= this.value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string)this.value) : this.value.GetHashCode();
+                    h ^= this.value is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string)this.value) : this.value.GetHashCode();
                 }
                 else {
-                    result ^= TYPE_HASH;
+                    h ^= TYPE_HASH;
                 }
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

@@ -25,12 +25,12 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public virtual elmevio.odl.intf.types.query.DatePart getDatePart() {
-            elmevio.odl.intf.types.query.DatePart ret__ = this.datePart;
-            return ret__;
+            elmevio.odl.intf.types.query.DatePart result = this.datePart;
+            return result;
         }
         public virtual int getIx() {
-            int ret__ = this.ix;
-            return ret__;
+            int result = this.ix;
+            return result;
         }
         /// <summary>
         /// Keeps ix and replaces only the date part, which must be non-null.
@@ -46,43 +46,43 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is DatePartWithPos && this.eq((DatePartWithPos)obj);
-            return ret__;
+            bool result = obj is DatePartWithPos && this.eq((DatePartWithPos)obj);
+            return result;
         }
         public virtual bool eq(DatePartWithPos obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // Both fields must match. The date part compares through its own eq, and ix
                     // compares by value.
-                    ret__ = DatePartWithPos.eqDatePart(this, obj) && DatePartWithPos.eqIx(this, obj);
+                    result = DatePartWithPos.eqDatePart(this, obj) && DatePartWithPos.eqIx(this, obj);
                 }
             }
-            return ret__;
+            return result;
         }
         private static bool eqDatePart(DatePartWithPos o1, DatePartWithPos o2) {
             elmevio.odl.intf.types.query.DatePart a = o1.getDatePart();
             elmevio.odl.intf.types.query.DatePart b = o2.getDatePart();
-            bool ret__;
+            bool result;
             if (a == null) {
-                ret__ = b == null;
+                result = b == null;
             }
             else {
-                ret__ = b != null && a.eq(b);
+                result = b != null && a.eq(b);
             }
-            return ret__;
+            return result;
         }
         private static bool eqIx(DatePartWithPos o1, DatePartWithPos o2) {
             int a = o1.getIx();
             int b = o2.getIx();
-            bool ret__ = a == b;
-            return ret__;
+            bool result = a == b;
+            return result;
         }
         public override string ToString() {
             System.Text.StringBuilder buf = new System.Text.StringBuilder();
@@ -93,8 +93,8 @@ namespace elmevio.manip.impl.types {
             buf.Append("ix=");
             buf.Append(this.getIx());
             buf.Append("}");
-            string ret__ = buf.ToString();
-            return ret__;
+            string result = buf.ToString();
+            return result;
         }
         /// <summary>
         /// Computed once and cached. datePart is non-null by construction, so it is hashed without
@@ -102,16 +102,16 @@ namespace elmevio.manip.impl.types {
         /// </summary>
         public override int GetHashCode() {
             if (this.hash == 0) {
-                int result = TYPE_HASH;
-                result ^= this.datePart.GetHashCode() + 293238289;
+                int h = TYPE_HASH;
+                h ^= this.datePart.GetHashCode() + 293238289;
                 // In C#'s default unchecked context this addition wraps instead of throwing. For
                 // example, ix = 0 contributes -1345880449 to the XOR.
-                result ^= this.ix + -1345880449;
+                h ^= this.ix + -1345880449;
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

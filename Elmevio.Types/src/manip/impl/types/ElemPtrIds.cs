@@ -24,12 +24,12 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public virtual bool getFolio() {
-            bool ret__ = this.folio;
-            return ret__;
+            bool result = this.folio;
+            return result;
         }
         public virtual elmevio.manip.intf.types.DataPtrIds getIds() {
-            elmevio.manip.intf.types.DataPtrIds ret__ = this.ids;
-            return ret__;
+            elmevio.manip.intf.types.DataPtrIds result = this.ids;
+            return result;
         }
         public virtual ElemPtrIds setFolio(bool folio) {
             schema.runtime.err.SchemaException.ensure(true);
@@ -42,43 +42,43 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is ElemPtrIds && this.eq((ElemPtrIds)obj);
-            return ret__;
+            bool result = obj is ElemPtrIds && this.eq((ElemPtrIds)obj);
+            return result;
         }
         public virtual bool eq(ElemPtrIds obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // The flag compares by value and the ids through their own eq. Both must
                     // match.
-                    ret__ = ElemPtrIds.eqFolio(this, obj) && ElemPtrIds.eqIds(this, obj);
+                    result = ElemPtrIds.eqFolio(this, obj) && ElemPtrIds.eqIds(this, obj);
                 }
             }
-            return ret__;
+            return result;
         }
         private static bool eqFolio(ElemPtrIds o1, ElemPtrIds o2) {
             bool a = o1.getFolio();
             bool b = o2.getFolio();
-            bool ret__ = a == b;
-            return ret__;
+            bool result = a == b;
+            return result;
         }
         private static bool eqIds(ElemPtrIds o1, ElemPtrIds o2) {
             elmevio.manip.intf.types.DataPtrIds a = o1.getIds();
             elmevio.manip.intf.types.DataPtrIds b = o2.getIds();
-            bool ret__;
+            bool result;
             if (a == null) {
-                ret__ = b == null;
+                result = b == null;
             }
             else {
-                ret__ = b != null && a.eq(b);
+                result = b != null && a.eq(b);
             }
-            return ret__;
+            return result;
         }
         public override string ToString() {
             System.Text.StringBuilder buf = new System.Text.StringBuilder();
@@ -89,22 +89,22 @@ namespace elmevio.manip.impl.types {
             buf.Append("ids=");
             buf.Append((object)this.getIds());
             buf.Append("}");
-            string ret__ = buf.ToString();
-            return ret__;
+            string result = buf.ToString();
+            return result;
         }
         public override int GetHashCode() {
             if (this.hash == 0) {
-                int result = TYPE_HASH;
+                int h = TYPE_HASH;
                 // The two constants are bitwise complements (~1607679526 == -1607679527). The XOR
                 // results for true and false therefore differ in every bit.
-                result ^= !this.folio ? 1607679526 : -1607679527;
+                h ^= !this.folio ? 1607679526 : -1607679527;
                 // ids is non-null by construction, so its hash is taken without a guard.
-                result ^= this.ids.GetHashCode() + 1227378536;
+                h ^= this.ids.GetHashCode() + 1227378536;
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

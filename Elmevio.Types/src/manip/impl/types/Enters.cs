@@ -36,38 +36,38 @@ namespace elmevio.manip.impl.types {
         public Enters() : this(schema.runtime.@internal.datatypes.ObjectRecord.ZERO) {
         }
         public virtual bool eq(Enters obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // Sizes must match first. After that, every key here must be found in obj with
                     // an equal value, so entry order plays no part.
                     if (this.map.size() != obj.map.size()) {
-                        ret__ = false;
+                        result = false;
                     }
                     else {
-                        ret__ = true;
+                        result = true;
                         java.util.Iterator it = this.map.iterator();
-                        while (ret__ && it.hasNext()) {
+                        while (result && it.hasNext()) {
                             schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry)it.next();
                             // A key missing from obj yields null and ends the loop as unequal.
                             Enters.Entry toEntry = obj.tryGetEntry(entry.key);
                             if (toEntry == null) {
-                                ret__ = false;
+                                result = false;
                             }
                             else if (false == Enters.eqElem(Enters.castElem(entry.value), toEntry.value)) {
-                                ret__ = false;
+                                result = false;
                             }
                         }
                     }
                 }
             }
-            return ret__;
+            return result;
         }
         private static bool eqElem(NodePath o1, NodePath o2) {
             bool res;
@@ -77,28 +77,28 @@ namespace elmevio.manip.impl.types {
             else {
                 res = o2 != null && o1.eq(o2);
             }
-            bool ret__ = res;
-            return ret__;
+            bool result = res;
+            return result;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is Enters && this.eq((Enters)obj);
-            return ret__;
+            bool result = obj is Enters && this.eq((Enters)obj);
+            return result;
         }
         public virtual bool hasKey(string key) {
-            bool ret__ = this.map.hasField(key);
-            return ret__;
+            bool result = this.map.hasField(key);
+            return result;
         }
         /// <summary>
         /// Plain cast, so a stored value that is not a NodePath throws here.
         /// </summary>
         private static NodePath castElem(object obj) {
-            NodePath ret__ = (NodePath)obj;
-            NodePath value = ret__;
+            NodePath result = (NodePath)obj;
+            NodePath value = result;
             return value;
         }
         public virtual NodePath tryGet(string key) {
-            NodePath ret__ = (NodePath)this.map.get(key);
-            return ret__;
+            NodePath result = (NodePath)this.map.get(key);
+            return result;
         }
         /// <summary>
         /// Returns null, not an empty Entry, when the key is absent.
@@ -128,8 +128,8 @@ namespace elmevio.manip.impl.types {
                 schema.runtime.@internal.datatypes.ObjectRecord.Entry pair = (schema.runtime.@internal.datatypes.ObjectRecord.Entry)it.next();
                 tmp[j++] = new Enters.Entry(pair.key, Enters.castElem(pair.value));
             }
-            Enters.Entry[] ret__ = tmp;
-            return ret__;
+            Enters.Entry[] result = tmp;
+            return result;
         }
         /// <summary>
         /// Same order as getAll, values only.
@@ -145,24 +145,24 @@ namespace elmevio.manip.impl.types {
                 object obj = ((schema.runtime.@internal.datatypes.ObjectRecord.Entry)it.next()).value;
                 tmp[j++] = Enters.castElem(obj);
             }
-            NodePath[] ret__ = tmp;
-            return ret__;
+            NodePath[] result = tmp;
+            return result;
         }
         public virtual Enters put(string key, NodePath elem) {
             // A null key or a null value is rejected, so entries added through put always carry
             // both.
             schema.runtime.err.SchemaException.ensure(elem != null && key != null);
-            Enters ret__ = new Enters(this.map.put(key, (object)elem));
-            return ret__;
+            Enters result = new Enters(this.map.put(key, (object)elem));
+            return result;
         }
         public virtual Enters remove(string key) {
             schema.runtime.err.SchemaException.ensure(key != null);
-            Enters ret__ = new Enters(this.map.removeKey(key));
-            return ret__;
+            Enters result = new Enters(this.map.removeKey(key));
+            return result;
         }
         public virtual int size() {
-            int ret__ = this.map.size();
-            return ret__;
+            int result = this.map.size();
+            return result;
         }
         public override string ToString() {
             Enters.Entry[] all = this.getAll();
@@ -177,13 +177,13 @@ namespace elmevio.manip.impl.types {
                 }
             }
             buf.Append("]");
-            string ret__ = buf.ToString();
-            return ret__;
+            string result = buf.ToString();
+            return result;
         }
         public override int GetHashCode() {
             if (this.hash == 0) {
                 // Starts at 1, so an empty map hashes to 1.
-                int result = 1;
+                int h = 1;
                 java.util.Iterator it = this.map.iterator();
                 while (it.hasNext()) {
                     schema.runtime.@internal.datatypes.ObjectRecord.Entry entry = (schema.runtime.@internal.datatypes.ObjectRecord.Entry)it.next();
@@ -192,13 +192,13 @@ namespace elmevio.manip.impl.types {
                     int eqVh = eqV is string ? com.ms.vjsharp.lang.StringImpl.hashCode((string)eqV) : eqV.GetHashCode();
                     // ^ binds tighter than |, so this is eqVh | ~eqK. Combining entries by XOR
                     // makes the result independent of iteration order, which matches eq.
-                    result ^= eqVh | eqK ^ -1;
+                    h ^= eqVh | eqK ^ -1;
                 }
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
         static Enters() {
             EMPTY = new elmevio.manip.impl.types.Enters();

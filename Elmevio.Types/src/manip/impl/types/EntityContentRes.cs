@@ -24,12 +24,12 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public virtual elmevio.reportschema.clipboard.ContentClipboardExt getClip() {
-            elmevio.reportschema.clipboard.ContentClipboardExt ret__ = this.clip;
-            return ret__;
+            elmevio.reportschema.clipboard.ContentClipboardExt result = this.clip;
+            return result;
         }
         public virtual string getParamName() {
-            string ret__ = this.paramName;
-            return ret__;
+            string result = this.paramName;
+            return result;
         }
         public virtual EntityContentRes setClip(elmevio.reportschema.clipboard.ContentClipboardExt clip) {
             schema.runtime.err.SchemaException.ensure(clip != null);
@@ -42,49 +42,49 @@ namespace elmevio.manip.impl.types {
             return obj;
         }
         public override bool Equals(object obj) {
-            bool ret__ = obj is EntityContentRes && this.eq((EntityContentRes)obj);
-            return ret__;
+            bool result = obj is EntityContentRes && this.eq((EntityContentRes)obj);
+            return result;
         }
         public virtual bool eq(EntityContentRes obj) {
-            bool ret__;
+            bool result;
             if (obj == null) {
-                ret__ = false;
+                result = false;
             }
             else {
                 if (this == obj) {
-                    ret__ = true;
+                    result = true;
                 }
                 else {
                     // Both fields must match. The clip compares through its own eq.
-                    ret__ = EntityContentRes.eqClip(this, obj) && EntityContentRes.eqParamName(this, obj);
+                    result = EntityContentRes.eqClip(this, obj) && EntityContentRes.eqParamName(this, obj);
                 }
             }
-            return ret__;
+            return result;
         }
         private static bool eqClip(EntityContentRes o1, EntityContentRes o2) {
             elmevio.reportschema.clipboard.ContentClipboardExt a = o1.getClip();
             elmevio.reportschema.clipboard.ContentClipboardExt b = o2.getClip();
-            bool ret__;
+            bool result;
             if (a == null) {
-                ret__ = b == null;
+                result = b == null;
             }
             else {
-                ret__ = b != null && a.eq(b);
+                result = b != null && a.eq(b);
             }
-            return ret__;
+            return result;
         }
         private static bool eqParamName(EntityContentRes o1, EntityContentRes o2) {
             string a = o1.getParamName();
             string b = o2.getParamName();
-            bool ret__;
+            bool result;
             if (a == null) {
-                ret__ = b == null;
+                result = b == null;
             }
             else {
                 // C# string == compares contents, not references.
-                ret__ = b != null && a == b;
+                result = b != null && a == b;
             }
-            return ret__;
+            return result;
         }
         public override string ToString() {
             System.Text.StringBuilder buf = new System.Text.StringBuilder();
@@ -95,8 +95,8 @@ namespace elmevio.manip.impl.types {
             buf.Append("paramName=");
             buf.Append(this.getParamName());
             buf.Append("}");
-            string ret__ = buf.ToString();
-            return ret__;
+            string result = buf.ToString();
+            return result;
         }
         /// <summary>
         /// Computed once and cached. Both fields are non-null by construction, so neither is
@@ -104,16 +104,16 @@ namespace elmevio.manip.impl.types {
         /// </summary>
         public override int GetHashCode() {
             if (this.hash == 0) {
-                int result = TYPE_HASH;
-                result ^= this.clip.GetHashCode() + -606142304;
+                int h = TYPE_HASH;
+                h ^= this.clip.GetHashCode() + -606142304;
                 // paramName uses the J# string hash. Equal strings hash alike, which keeps this
                 // consistent with the content comparison in eqParamName.
-                result ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.paramName) + -1577489048;
+                h ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.paramName) + -1577489048;
                 // Zero marks an uncomputed hash, so a zero result is stored as TYPE_HASH.
-                this.hash = result != 0 ? result : TYPE_HASH;
+                this.hash = h != 0 ? h : TYPE_HASH;
             }
-            int ret__ = this.hash;
-            return ret__;
+            int result = this.hash;
+            return result;
         }
     }
 }

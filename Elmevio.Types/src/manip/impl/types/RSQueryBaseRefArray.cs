@@ -31,20 +31,20 @@ public class RSQueryBaseRefArray: ImmObject
 
 	public virtual bool eq(RSQueryBaseRefArray obj)
 	{
-		bool result_ = arr.Equals(obj.arr);
-		return result_;
+		bool result = arr.Equals(obj.arr);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is RSQueryBaseRefArray && eq((RSQueryBaseRefArray) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is RSQueryBaseRefArray && eq((RSQueryBaseRefArray) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual int size()
 	{
-		var result_ = arr.size();
-		return result_;
+		var result = arr.size();
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray @add(RSQueryBaseRef elem)
@@ -52,34 +52,34 @@ public class RSQueryBaseRefArray: ImmObject
 		// Null elements are rejected here, in put and in insert, so no element added through these
 		// methods is null.
 		SchemaException.ensure(elem != null);
-		var result_ = new RSQueryBaseRefArray(arr.add(elem));
-		return result_;
+		var result = new RSQueryBaseRefArray(arr.add(elem));
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray put(int i, RSQueryBaseRef elem)
 	{
 		SchemaException.ensure(elem != null);
-		var result_ = new RSQueryBaseRefArray(this.arr.put(i, elem));
-		return result_;
+		var result = new RSQueryBaseRefArray(this.arr.put(i, elem));
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray insert(int pos, RSQueryBaseRef elem)
 	{
 		SchemaException.ensure(elem != null);
-		var result_ = new RSQueryBaseRefArray(this.arr.insert(pos, elem));
-		return result_;
+		var result = new RSQueryBaseRefArray(this.arr.insert(pos, elem));
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray @remove(int index)
 	{
-		var result_ = new RSQueryBaseRefArray(arr.remove(index));
-		return result_;
+		var result = new RSQueryBaseRefArray(arr.remove(index));
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray move(int oldpos, int newpos)
 	{
-		var result_ = new RSQueryBaseRefArray(arr.move(oldpos, newpos));
-		return result_;
+		var result = new RSQueryBaseRefArray(arr.move(oldpos, newpos));
+		return result;
 	}
 
 	public virtual RSQueryBaseRefArray concat(RSQueryBaseRefArray obj)
@@ -95,44 +95,44 @@ public class RSQueryBaseRefArray: ImmObject
 
 	public virtual RSQueryBaseRef get(int ix)
 	{
-		var result_ = (RSQueryBaseRef) arr.get(ix);
-		return result_;
+		var result = (RSQueryBaseRef) arr.get(ix);
+		return result;
 	}
 
 	public virtual int find(RSQueryBaseRef elem)
 	{
-		var result_ = arr.find(elem);
-		return result_;
+		var result = arr.find(elem);
+		return result;
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("[");
+		var result = new StringBuffer();
+		result.append("[");
 		// The separator goes only between elements: two items print as "[a, b]", and an empty list
 		// prints as "[]".
 		for(var i = 0; i < size(); i++) {
-			result_.append((object) get(i));
+			result.append((object) get(i));
 			if(i < size() - 1) {
-				result_.append(", ");
+				result.append(", ");
 			}
 		}
-		result_.append("]");
-		return result_.ToString();
+		result.append("]");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
 	{
 		// Delegates to the wrapped array, as eq does, so equal lists get equal hashes.
-		var result_ = arr.GetHashCode();
-		return result_;
+		var result = arr.GetHashCode();
+		return result;
 	}
 
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

@@ -39,53 +39,53 @@ public class SearchInfo: ImmObject
 		SchemaException.ensure(nodeMap != null);
 		SchemaException.ensure(nodeDict != null);
 		SchemaException.ensure(paths != null);
-		var result_ = new SearchInfo(nodeMap, nodeDict, paths);
-		return result_;
+		var result = new SearchInfo(nodeMap, nodeDict, paths);
+		return result;
 	}
 
 	public virtual NodeMap getNodeMap()
 	{
-		var result_ = nodeMap;
-		return result_;
+		var result = nodeMap;
+		return result;
 	}
 
 	public virtual NodeDict getNodeDict()
 	{
-		var result_ = nodeDict;
-		return result_;
+		var result = nodeDict;
+		return result;
 	}
 
 	public virtual NodePathArray getPaths()
 	{
-		var result_ = paths;
-		return result_;
+		var result = paths;
+		return result;
 	}
 
 	public virtual SearchInfo setNodeMap(NodeMap nodeMap)
 	{
 		SchemaException.ensure(nodeMap != null);
-		var result_ = new SearchInfo(nodeMap, nodeDict, paths);
-		return result_;
+		var result = new SearchInfo(nodeMap, nodeDict, paths);
+		return result;
 	}
 
 	public virtual SearchInfo setNodeDict(NodeDict nodeDict)
 	{
 		SchemaException.ensure(nodeDict != null);
-		var result_ = new SearchInfo(nodeMap, nodeDict, paths);
-		return result_;
+		var result = new SearchInfo(nodeMap, nodeDict, paths);
+		return result;
 	}
 
 	public virtual SearchInfo setPaths(NodePathArray paths)
 	{
 		SchemaException.ensure(paths != null);
-		var result_ = new SearchInfo(nodeMap, nodeDict, paths);
-		return result_;
+		var result = new SearchInfo(nodeMap, nodeDict, paths);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is SearchInfo && eq((SearchInfo) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is SearchInfo && eq((SearchInfo) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(SearchInfo obj)
@@ -97,51 +97,51 @@ public class SearchInfo: ImmObject
 			return true;
 		}
 		// Fields are compared in this order, and comparison stops at the first mismatch.
-		var result_ =
+		var result =
 			eqNodeMap(this, obj)
 			&& eqNodeDict(this, obj)
 			&& eqPaths(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqNodeMap(SearchInfo o1, SearchInfo o2)
 	{
 		var m1 = o1.getNodeMap();
 		var m2 = o2.getNodeMap();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqNodeDict(SearchInfo o1, SearchInfo o2)
 	{
 		var m1 = o1.getNodeDict();
 		var m2 = o2.getNodeDict();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqPaths(SearchInfo o1, SearchInfo o2)
 	{
 		var a1 = o1.getPaths();
 		var a2 = o2.getPaths();
-		var result_ = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("nodeMap=");
-		result_.append((object) getNodeMap());
-		result_.append(", ");
-		result_.append("nodeDict=");
-		result_.append((object) getNodeDict());
-		result_.append(", ");
-		result_.append("paths=");
-		result_.append((object) getPaths());
-		result_.append("}");
-		return result_.ToString();
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("nodeMap=");
+		result.append((object) getNodeMap());
+		result.append(", ");
+		result.append("nodeDict=");
+		result.append((object) getNodeDict());
+		result.append(", ");
+		result.append("paths=");
+		result.append((object) getPaths());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
@@ -149,13 +149,13 @@ public class SearchInfo: ImmObject
 		// Computed once and then cached. Fields are used without null checks because create and
 		// the setters never let a null through.
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
-			result_ ^= nodeMap.GetHashCode() + -289240918;
-			result_ ^= nodeDict.GetHashCode() + -376794584;
-			result_ ^= paths.GetHashCode() + -1598853730;
+			var h = TYPE_HASH;
+			h ^= nodeMap.GetHashCode() + -289240918;
+			h ^= nodeDict.GetHashCode() + -376794584;
+			h ^= paths.GetHashCode() + -1598853730;
 			// A zero result is stored as TYPE_HASH, so the cache never holds the "not computed"
 			// marker. Otherwise an instance hashing to zero would be recomputed on every call.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -163,8 +163,8 @@ public class SearchInfo: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

@@ -40,53 +40,53 @@ public class SelResult: ImmObject
 		SchemaException.ensure(report != null);
 		SchemaException.ensure(selBlock != null);
 		SchemaException.ensure(ptrs != null);
-		var result_ = new SelResult(report, selBlock, ptrs);
-		return result_;
+		var result = new SelResult(report, selBlock, ptrs);
+		return result;
 	}
 
 	public virtual ReportSchema getReport()
 	{
-		var result_ = report;
-		return result_;
+		var result = report;
+		return result;
 	}
 
 	public virtual RSClipboard getSelBlock()
 	{
-		var result_ = selBlock;
-		return result_;
+		var result = selBlock;
+		return result;
 	}
 
 	public virtual RSCaretArray getPtrs()
 	{
-		var result_ = ptrs;
-		return result_;
+		var result = ptrs;
+		return result;
 	}
 
 	public virtual SelResult setReport(ReportSchema report)
 	{
 		SchemaException.ensure(report != null);
-		var result_ = new SelResult(report, selBlock, ptrs);
-		return result_;
+		var result = new SelResult(report, selBlock, ptrs);
+		return result;
 	}
 
 	public virtual SelResult setSelBlock(RSClipboard selBlock)
 	{
 		SchemaException.ensure(selBlock != null);
-		var result_ = new SelResult(report, selBlock, ptrs);
-		return result_;
+		var result = new SelResult(report, selBlock, ptrs);
+		return result;
 	}
 
 	public virtual SelResult setPtrs(RSCaretArray ptrs)
 	{
 		SchemaException.ensure(ptrs != null);
-		var result_ = new SelResult(report, selBlock, ptrs);
-		return result_;
+		var result = new SelResult(report, selBlock, ptrs);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is SelResult && eq((SelResult) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is SelResult && eq((SelResult) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(SelResult obj)
@@ -99,51 +99,51 @@ public class SelResult: ImmObject
 		}
 		// All three fields must match. The report is compared first, and a mismatch there skips
 		// the other two checks.
-		var result_ =
+		var result =
 			eqReport(this, obj)
 			&& eqSelBlock(this, obj)
 			&& eqPtrs(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqReport(SelResult o1, SelResult o2)
 	{
 		var m1 = o1.getReport();
 		var m2 = o2.getReport();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqSelBlock(SelResult o1, SelResult o2)
 	{
 		var m1 = o1.getSelBlock();
 		var m2 = o2.getSelBlock();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqPtrs(SelResult o1, SelResult o2)
 	{
 		var a1 = o1.getPtrs();
 		var a2 = o2.getPtrs();
-		var result_ = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("report=");
-		result_.append((object) getReport());
-		result_.append(", ");
-		result_.append("selBlock=");
-		result_.append((object) getSelBlock());
-		result_.append(", ");
-		result_.append("ptrs=");
-		result_.append((object) getPtrs());
-		result_.append("}");
-		return result_.ToString();
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("report=");
+		result.append((object) getReport());
+		result.append(", ");
+		result.append("selBlock=");
+		result.append((object) getSelBlock());
+		result.append(", ");
+		result.append("ptrs=");
+		result.append((object) getPtrs());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
@@ -151,12 +151,12 @@ public class SelResult: ImmObject
 		// Computed lazily. Each field's hash is offset by its own fixed constant and then XORed
 		// in, so equal objects give equal hashes.
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
-			result_ ^= report.GetHashCode() + 2035981956;
-			result_ ^= selBlock.GetHashCode() + -339872349;
-			result_ ^= ptrs.GetHashCode() + -605747051;
+			var h = TYPE_HASH;
+			h ^= report.GetHashCode() + 2035981956;
+			h ^= selBlock.GetHashCode() + -339872349;
+			h ^= ptrs.GetHashCode() + -605747051;
 			// Zero is the "not computed" marker, so a zero result is stored as TYPE_HASH instead.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -164,8 +164,8 @@ public class SelResult: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

@@ -37,40 +37,40 @@ public class ShapeMappingResult: ImmObject
 	{
 		SchemaException.ensure(pageBreaks != null);
 		SchemaException.ensure(caretArray != null);
-		var result_ = new ShapeMappingResult(pageBreaks, caretArray);
-		return result_;
+		var result = new ShapeMappingResult(pageBreaks, caretArray);
+		return result;
 	}
 
 	public virtual RSLinePtrs getPageBreaks()
 	{
-		var result_ = pageBreaks;
-		return result_;
+		var result = pageBreaks;
+		return result;
 	}
 
 	public virtual RSDualCaretArray getCaretArray()
 	{
-		var result_ = caretArray;
-		return result_;
+		var result = caretArray;
+		return result;
 	}
 
 	public virtual ShapeMappingResult setPageBreaks(RSLinePtrs pageBreaks)
 	{
 		SchemaException.ensure(pageBreaks != null);
-		var result_ = new ShapeMappingResult(pageBreaks, caretArray);
-		return result_;
+		var result = new ShapeMappingResult(pageBreaks, caretArray);
+		return result;
 	}
 
 	public virtual ShapeMappingResult setCaretArray(RSDualCaretArray caretArray)
 	{
 		SchemaException.ensure(caretArray != null);
-		var result_ = new ShapeMappingResult(pageBreaks, caretArray);
-		return result_;
+		var result = new ShapeMappingResult(pageBreaks, caretArray);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is ShapeMappingResult && eq((ShapeMappingResult) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is ShapeMappingResult && eq((ShapeMappingResult) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(ShapeMappingResult obj)
@@ -83,39 +83,39 @@ public class ShapeMappingResult: ImmObject
 		}
 		// Page breaks are compared before the caret array. A mismatch in either makes the results
 		// unequal.
-		var result_ =
+		var result =
 			eqPageBreaks(this, obj)
 			&& eqCaretArray(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqPageBreaks(ShapeMappingResult o1, ShapeMappingResult o2)
 	{
 		var m1 = o1.getPageBreaks();
 		var m2 = o2.getPageBreaks();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqCaretArray(ShapeMappingResult o1, ShapeMappingResult o2)
 	{
 		var a1 = o1.getCaretArray();
 		var a2 = o2.getCaretArray();
-		var result_ = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (a1 == null ? a2 == null : a2 != null && a1.eq(a2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("pageBreaks=");
-		result_.append((object) getPageBreaks());
-		result_.append(", ");
-		result_.append("caretArray=");
-		result_.append((object) getCaretArray());
-		result_.append("}");
-		return result_.ToString();
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("pageBreaks=");
+		result.append((object) getPageBreaks());
+		result.append(", ");
+		result.append("caretArray=");
+		result.append((object) getCaretArray());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
@@ -123,11 +123,11 @@ public class ShapeMappingResult: ImmObject
 		// Cached after the first call. The additions wrap on overflow in the default unchecked
 		// context, which only changes the mix.
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
-			result_ ^= pageBreaks.GetHashCode() + -1296248813;
-			result_ ^= caretArray.GetHashCode() + 341112294;
+			var h = TYPE_HASH;
+			h ^= pageBreaks.GetHashCode() + -1296248813;
+			h ^= caretArray.GetHashCode() + 341112294;
 			// Keeps zero out of the cache, since zero means not computed.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -135,8 +135,8 @@ public class ShapeMappingResult: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

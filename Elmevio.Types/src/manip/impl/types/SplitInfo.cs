@@ -31,40 +31,40 @@ public class SplitInfo: ImmObject
 	{
 		SchemaException.ensure(true);
 		SchemaException.ensure(true);
-		var result_ = new SplitInfo(cut, ix);
-		return result_;
+		var result = new SplitInfo(cut, ix);
+		return result;
 	}
 
 	public virtual bool getCut()
 	{
-		var result_ = cut;
-		return result_;
+		var result = cut;
+		return result;
 	}
 
 	public virtual int getIx()
 	{
-		var result_ = ix;
-		return result_;
+		var result = ix;
+		return result;
 	}
 
 	public virtual SplitInfo setCut(bool cut)
 	{
 		SchemaException.ensure(true);
-		var result_ = new SplitInfo(cut, ix);
-		return result_;
+		var result = new SplitInfo(cut, ix);
+		return result;
 	}
 
 	public virtual SplitInfo setIx(int ix)
 	{
 		SchemaException.ensure(true);
-		var result_ = new SplitInfo(cut, ix);
-		return result_;
+		var result = new SplitInfo(cut, ix);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is SplitInfo && eq((SplitInfo) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is SplitInfo && eq((SplitInfo) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(SplitInfo obj)
@@ -75,53 +75,53 @@ public class SplitInfo: ImmObject
 		if((object) this == (object) obj) {
 			return true;
 		}
-		var result_ =
+		var result =
 			eqCut(this, obj)
 			&& eqIx(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqCut(SplitInfo o1, SplitInfo o2)
 	{
 		var v1 = o1.getCut();
 		var v2 = o2.getCut();
-		var result_ = (v1 == v2 ? 1 : 0) != 0;
-		return result_;
+		var result = (v1 == v2 ? 1 : 0) != 0;
+		return result;
 	}
 
 	private static bool eqIx(SplitInfo o1, SplitInfo o2)
 	{
 		var v1 = o1.getIx();
 		var v2 = o2.getIx();
-		var result_ = (v1 == v2 ? 1 : 0) != 0;
-		return result_;
+		var result = (v1 == v2 ? 1 : 0) != 0;
+		return result;
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("cut=");
-		result_.append(getCut());
-		result_.append(", ");
-		result_.append("ix=");
-		result_.append(getIx());
-		result_.append("}");
-		return result_.ToString();
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("cut=");
+		result.append(getCut());
+		result.append(", ");
+		result.append("ix=");
+		result.append(getIx());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
 	{
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
+			var h = TYPE_HASH;
 			// The two flag values contribute different terms, so instances that differ only in cut
 			// hash differently.
-			result_ ^= !cut ? -1227373299 : 1227373298;
+			h ^= !cut ? -1227373299 : 1227373298;
 			// The addition wraps in the default unchecked context. For example, ix = int.MaxValue
 			// still yields a valid int.
-			result_ ^= ix + -1345880449;
+			h ^= ix + -1345880449;
 			// Zero is reserved for "not computed", so a zero result is replaced by TYPE_HASH.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -129,8 +129,8 @@ public class SplitInfo: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

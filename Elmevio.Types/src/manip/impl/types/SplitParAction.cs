@@ -34,40 +34,40 @@ public class SplitParAction: ImmObject
 	{
 		SchemaException.ensure(true);
 		SchemaException.ensure(true);
-		var result_ = new SplitParAction(pos, parPos);
-		return result_;
+		var result = new SplitParAction(pos, parPos);
+		return result;
 	}
 
 	public virtual int getPos()
 	{
-		var result_ = pos;
-		return result_;
+		var result = pos;
+		return result;
 	}
 
 	public virtual int getParPos()
 	{
-		var result_ = parPos;
-		return result_;
+		var result = parPos;
+		return result;
 	}
 
 	public virtual SplitParAction setPos(int pos)
 	{
 		SchemaException.ensure(true);
-		var result_ = new SplitParAction(pos, parPos);
-		return result_;
+		var result = new SplitParAction(pos, parPos);
+		return result;
 	}
 
 	public virtual SplitParAction setParPos(int parPos)
 	{
 		SchemaException.ensure(true);
-		var result_ = new SplitParAction(pos, parPos);
-		return result_;
+		var result = new SplitParAction(pos, parPos);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is SplitParAction && eq((SplitParAction) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is SplitParAction && eq((SplitParAction) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(SplitParAction obj)
@@ -78,52 +78,52 @@ public class SplitParAction: ImmObject
 		if((object) this == (object) obj) {
 			return true;
 		}
-		var result_ =
+		var result =
 			eqPos(this, obj)
 			&& eqParPos(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqPos(SplitParAction o1, SplitParAction o2)
 	{
 		var v1 = o1.getPos();
 		var v2 = o2.getPos();
-		var result_ = (v1 == v2 ? 1 : 0) != 0;
-		return result_;
+		var result = (v1 == v2 ? 1 : 0) != 0;
+		return result;
 	}
 
 	private static bool eqParPos(SplitParAction o1, SplitParAction o2)
 	{
 		var v1 = o1.getParPos();
 		var v2 = o2.getParPos();
-		var result_ = (v1 == v2 ? 1 : 0) != 0;
-		return result_;
+		var result = (v1 == v2 ? 1 : 0) != 0;
+		return result;
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("pos=");
-		result_.append(getPos());
-		result_.append(", ");
-		result_.append("parPos=");
-		result_.append(getParPos());
-		result_.append("}");
-		return result_.ToString();
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("pos=");
+		result.append(getPos());
+		result.append(", ");
+		result.append("parPos=");
+		result.append(getParPos());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
 	{
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
+			var h = TYPE_HASH;
 			// Each value is offset by its own constant before the XOR, so swapping pos and parPos
 			// generally changes the hash.
-			result_ ^= pos + 1227385604;
-			result_ ^= parPos + 1975059267;
+			h ^= pos + 1227385604;
+			h ^= parPos + 1975059267;
 			// Zero means "not yet computed", so a zero result becomes TYPE_HASH and later calls
 			// still hit the cache.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -131,8 +131,8 @@ public class SplitParAction: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }

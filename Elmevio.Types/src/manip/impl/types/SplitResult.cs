@@ -32,38 +32,38 @@ public class SplitResult: ImmObject
 	/// </summary>
 	public static SplitResult create(RSContentElem leftOrNull, RSContentElem rightOrNull)
 	{
-		var result_ = new SplitResult(leftOrNull, rightOrNull);
-		return result_;
+		var result = new SplitResult(leftOrNull, rightOrNull);
+		return result;
 	}
 
 	public virtual RSContentElem tryGetLeft()
 	{
-		var result_ = left;
-		return result_;
+		var result = left;
+		return result;
 	}
 
 	public virtual RSContentElem tryGetRight()
 	{
-		var result_ = right;
-		return result_;
+		var result = right;
+		return result;
 	}
 
 	public virtual SplitResult setLeft(RSContentElem leftOrNull)
 	{
-		var result_ = new SplitResult(leftOrNull, right);
-		return result_;
+		var result = new SplitResult(leftOrNull, right);
+		return result;
 	}
 
 	public virtual SplitResult setRight(RSContentElem rightOrNull)
 	{
-		var result_ = new SplitResult(left, rightOrNull);
-		return result_;
+		var result = new SplitResult(left, rightOrNull);
+		return result;
 	}
 
 	public override bool Equals(object obj)
 	{
-		var result_ = obj is SplitResult && eq((SplitResult) obj) ? 1 : 0;
-		return (result_ != 0);
+		var result = obj is SplitResult && eq((SplitResult) obj) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public virtual bool eq(SplitResult obj)
@@ -74,10 +74,10 @@ public class SplitResult: ImmObject
 		if((object) this == (object) obj) {
 			return true;
 		}
-		var result_ =
+		var result =
 			eqLeft(this, obj)
 			&& eqRight(this, obj) ? 1 : 0;
-		return (result_ != 0);
+		return (result != 0);
 	}
 
 	private static bool eqLeft(SplitResult o1, SplitResult o2)
@@ -85,42 +85,42 @@ public class SplitResult: ImmObject
 		var m1 = o1.tryGetLeft();
 		var m2 = o2.tryGetLeft();
 		// Two missing sides count as equal, but a missing side never equals a present one.
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	private static bool eqRight(SplitResult o1, SplitResult o2)
 	{
 		var m1 = o1.tryGetRight();
 		var m2 = o2.tryGetRight();
-		var result_ = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
-		return (result_ != 0);
+		var result = (m1 == null ? m2 == null : m2 != null && m1.eq(m2)) ? 1 : 0;
+		return (result != 0);
 	}
 
 	public override string ToString()
 	{
-		var result_ = new StringBuffer();
-		result_.append("{");
-		result_.append("left=");
+		var result = new StringBuffer();
+		result.append("{");
+		result.append("left=");
 		// A missing side prints as "null".
-		result_.append((object) tryGetLeft());
-		result_.append(", ");
-		result_.append("right=");
-		result_.append((object) tryGetRight());
-		result_.append("}");
-		return result_.ToString();
+		result.append((object) tryGetLeft());
+		result.append(", ");
+		result.append("right=");
+		result.append((object) tryGetRight());
+		result.append("}");
+		return result.ToString();
 	}
 
 	public override int GetHashCode()
 	{
 		if(hash == 0) {
-			var result_ = TYPE_HASH;
+			var h = TYPE_HASH;
 			// A null side contributes only the constant. So a null side and an element whose hash
 			// is zero contribute the same term.
-			result_ ^= left != null ? left.GetHashCode() + -605881001 : -605881001;
-			result_ ^= right != null ? right.GetHashCode() + -1596780852 : -1596780852;
+			h ^= left != null ? left.GetHashCode() + -605881001 : -605881001;
+			h ^= right != null ? right.GetHashCode() + -1596780852 : -1596780852;
 			// Zero is the "not computed" marker, so a zero result is replaced by TYPE_HASH.
-			hash = result_ != 0 ? result_ : TYPE_HASH;
+			hash = h != 0 ? h : TYPE_HASH;
 		}
 		return hash;
 	}
@@ -128,8 +128,8 @@ public class SplitResult: ImmObject
 	public virtual object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		var result_ = base.MemberwiseClone();
-		return result_;
+		var result = base.MemberwiseClone();
+		return result;
 	}
 }
 }
