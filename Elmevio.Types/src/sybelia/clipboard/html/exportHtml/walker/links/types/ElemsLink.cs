@@ -50,18 +50,18 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public virtual int getFirstElemIx()
 		{
-			int ret__ = firstElemIx;
-			return ret__;
+			int result = firstElemIx;
+			return result;
 		}
 		public virtual int getLastElemIx()
 		{
-			int ret__ = lastElemIx;
-			return ret__;
+			int result = lastElemIx;
+			return result;
 		}
 		public virtual LinkData getData()
 		{
-			LinkData ret__ = data;
-			return ret__;
+			LinkData result = data;
+			return result;
 		}
 
 		/// <summary>
@@ -95,8 +95,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (obj is ElemsLink && eq((ElemsLink)obj) ? 1 : 0) != 0;
-			return ret__;
+			bool result = (obj is ElemsLink && eq((ElemsLink)obj) ? 1 : 0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// Identity is checked before the field-by-field compare. A null argument gives false
@@ -104,35 +104,35 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ElemsLink obj)
 		{
-			bool ret__;
+			bool result;
 			if (obj == null)
 			{
-				ret__ = false;
+				result = false;
 			}
 			else
 				if ((Object)this == (Object)obj)
 				{
-					ret__ = true;
+					result = true;
 				}
 				else
 				{
-					ret__ = ((eqFirstElemIx(this, obj) && eqLastElemIx(this, obj) && eqData(this, obj))?1:0) != 0;
+					result = ((eqFirstElemIx(this, obj) && eqLastElemIx(this, obj) && eqData(this, obj))?1:0) != 0;
 				}
-			return ret__;
+			return result;
 		}
 		private static bool eqFirstElemIx(ElemsLink o1, ElemsLink o2)
 		{
 			int v1__ = o1.getFirstElemIx();
 			int v2__ = o2.getFirstElemIx();
-			bool ret__ = (v1__ == v2__ ? 1 : 0) != 0;
-			return ret__;
+			bool result = (v1__ == v2__ ? 1 : 0) != 0;
+			return result;
 		}
 		private static bool eqLastElemIx(ElemsLink o1, ElemsLink o2)
 		{
 			int v1__ = o1.getLastElemIx();
 			int v2__ = o2.getLastElemIx();
-			bool ret__ = (v1__ == v2__ ? 1 : 0) != 0;
-			return ret__;
+			bool result = (v1__ == v2__ ? 1 : 0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// data is never null in a built instance. The null branches only keep the comparison
@@ -142,16 +142,16 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			LinkData v1__ = o1.getData();
 			LinkData v2__ = o2.getData();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 
 		public override System.String ToString()
@@ -167,8 +167,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			s__.append("data=");
 			s__.append((object)getData());
 			s__.append("}");
-			System.String ret__ = s__.ToString();
-			return ret__;
+			System.String result = s__.ToString();
+			return result;
 		}
 
 		/// <summary>
@@ -188,8 +188,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				this.hash = hash != 0 ? hash : TYPE_HASH;
 			}
 
-			int ret__ = this.hash;
-			return ret__;
+			int result = this.hash;
+			return result;
 		}
 	}
 }

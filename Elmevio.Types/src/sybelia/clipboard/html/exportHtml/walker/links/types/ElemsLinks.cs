@@ -32,20 +32,20 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ElemsLinks obj)
 		{
-			bool ret__ = arr.Equals(obj.arr);
-			return ret__;
+			bool result = arr.Equals(obj.arr);
+			return result;
 		}
 
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (obj is ElemsLinks && eq((ElemsLinks)obj) ? 1 : 0) != 0;
-			return ret__;
+			bool result = (obj is ElemsLinks && eq((ElemsLinks)obj) ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual int size()
 		{
-			int ret__ = arr.size();
-			return ret__;
+			int result = arr.size();
+			return result;
 		}
 
 		/// <summary>
@@ -56,36 +56,36 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			SchemaException.ensure(elem != null);
 
-			ElemsLinks ret__ = new ElemsLinks(arr.add(elem));
-			return ret__;
+			ElemsLinks result = new ElemsLinks(arr.add(elem));
+			return result;
 		}
 
 		public virtual ElemsLinks put(int i, ElemsLink elem)
 		{
 			SchemaException.ensure(elem != null);
 
-			ElemsLinks ret__ = new ElemsLinks(arr.put(i, elem));
-			return ret__;
+			ElemsLinks result = new ElemsLinks(arr.put(i, elem));
+			return result;
 		}
 
 		public virtual ElemsLinks insert(int pos, ElemsLink elem)
 		{
 			SchemaException.ensure(elem != null);
 
-			ElemsLinks ret__ = new ElemsLinks(arr.insert(pos, elem));
-			return ret__;
+			ElemsLinks result = new ElemsLinks(arr.insert(pos, elem));
+			return result;
 		}
 
 		public virtual ElemsLinks remove(int index)
 		{
-			ElemsLinks ret__ = new ElemsLinks(arr.remove(index));
-			return ret__;
+			ElemsLinks result = new ElemsLinks(arr.remove(index));
+			return result;
 		}
 
 		public virtual ElemsLinks move(int oldpos, int newpos)
 		{
-			ElemsLinks ret__ = new ElemsLinks(arr.move(oldpos, newpos));
-			return ret__;
+			ElemsLinks result = new ElemsLinks(arr.move(oldpos, newpos));
+			return result;
 		}
 
 		/// <summary>
@@ -99,8 +99,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			{
 				lel__ = lel__.add(obj.get(i__));
 			}
-			ElemsLinks ret__ = lel__;
-			return ret__;
+			ElemsLinks result = lel__;
+			return result;
 		}
 
 		/// <summary>
@@ -109,14 +109,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual ElemsLink get(int ix)
 		{
-			ElemsLink ret__ = (ElemsLink)arr.get(ix);
-			return ret__;
+			ElemsLink result = (ElemsLink)arr.get(ix);
+			return result;
 		}
 
 		public virtual int find(ElemsLink elem)
 		{
-			int ret__ = arr.find(elem);
-			return ret__;
+			int result = arr.find(elem);
+			return result;
 		}
 
 		/// <summary>
@@ -135,14 +135,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				}
 			}
 			s__.append("]");
-			System.String ret__ = s__.ToString();
-			return ret__;
+			System.String result = s__.ToString();
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
-			int ret__ = arr.GetHashCode();
-			return ret__;
+			int result = arr.GetHashCode();
+			return result;
 		}
 	}
 }

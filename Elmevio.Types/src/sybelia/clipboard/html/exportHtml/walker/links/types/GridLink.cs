@@ -51,18 +51,18 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public virtual RSGridSelPtr getBegin()
 		{
-			RSGridSelPtr ret__ = begin;
-			return ret__;
+			RSGridSelPtr result = begin;
+			return result;
 		}
 		public virtual RSGridSelPtr getEnd()
 		{
-			RSGridSelPtr ret__ = end;
-			return ret__;
+			RSGridSelPtr result = end;
+			return result;
 		}
 		public virtual LinkData getData()
 		{
-			LinkData ret__ = data;
-			return ret__;
+			LinkData result = data;
+			return result;
 		}
 
 		/// <summary>
@@ -96,8 +96,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (obj is GridLink && eq((GridLink)obj) ? 1 : 0) != 0;
-			return ret__;
+			bool result = (obj is GridLink && eq((GridLink)obj) ? 1 : 0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// A null argument gives false. Identity is checked before comparing begin, end and data in
@@ -105,21 +105,21 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(GridLink obj)
 		{
-			bool ret__;
+			bool result;
 			if (obj == null)
 			{
-				ret__ = false;
+				result = false;
 			}
 			else
 				if ((Object)this == (Object)obj)
 				{
-					ret__ = true;
+					result = true;
 				}
 				else
 				{
-					ret__ = ((eqBegin(this, obj) && eqEnd(this, obj) && eqData(this, obj))?1:0) != 0;
+					result = ((eqBegin(this, obj) && eqEnd(this, obj) && eqData(this, obj))?1:0) != 0;
 				}
-			return ret__;
+			return result;
 		}
 		/// <summary>
 		/// No field can be null after create, so these null branches only keep the comparison
@@ -129,46 +129,46 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			RSGridSelPtr v1__ = o1.getBegin();
 			RSGridSelPtr v2__ = o2.getBegin();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		private static bool eqEnd(GridLink o1, GridLink o2)
 		{
 			RSGridSelPtr v1__ = o1.getEnd();
 			RSGridSelPtr v2__ = o2.getEnd();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		private static bool eqData(GridLink o1, GridLink o2)
 		{
 			LinkData v1__ = o1.getData();
 			LinkData v2__ = o2.getData();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 
 		public override System.String ToString()
@@ -184,8 +184,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			s__.append("data=");
 			s__.append((object)getData());
 			s__.append("}");
-			System.String ret__ = s__.ToString();
-			return ret__;
+			System.String result = s__.ToString();
+			return result;
 		}
 
 		/// <summary>
@@ -207,8 +207,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				this.hash = hash != 0 ? hash : TYPE_HASH;
 			}
 
-			int ret__ = this.hash;
-			return ret__;
+			int result = this.hash;
+			return result;
 		}
 	}
 }

@@ -31,20 +31,20 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(GridLinks obj)
 		{
-			bool ret__ = arr.Equals(obj.arr);
-			return ret__;
+			bool result = arr.Equals(obj.arr);
+			return result;
 		}
 
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (obj is GridLinks && eq((GridLinks)obj) ? 1 : 0) != 0;
-			return ret__;
+			bool result = (obj is GridLinks && eq((GridLinks)obj) ? 1 : 0) != 0;
+			return result;
 		}
 
 		public virtual int size()
 		{
-			int ret__ = arr.size();
-			return ret__;
+			int result = arr.size();
+			return result;
 		}
 
 		/// <summary>
@@ -55,36 +55,36 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			SchemaException.ensure(elem != null);
 
-			GridLinks ret__ = new GridLinks(arr.add(elem));
-			return ret__;
+			GridLinks result = new GridLinks(arr.add(elem));
+			return result;
 		}
 
 		public virtual GridLinks put(int i, GridLink elem)
 		{
 			SchemaException.ensure(elem != null);
 
-			GridLinks ret__ = new GridLinks(arr.put(i, elem));
-			return ret__;
+			GridLinks result = new GridLinks(arr.put(i, elem));
+			return result;
 		}
 
 		public virtual GridLinks insert(int pos, GridLink elem)
 		{
 			SchemaException.ensure(elem != null);
 
-			GridLinks ret__ = new GridLinks(arr.insert(pos, elem));
-			return ret__;
+			GridLinks result = new GridLinks(arr.insert(pos, elem));
+			return result;
 		}
 
 		public virtual GridLinks remove(int index)
 		{
-			GridLinks ret__ = new GridLinks(arr.remove(index));
-			return ret__;
+			GridLinks result = new GridLinks(arr.remove(index));
+			return result;
 		}
 
 		public virtual GridLinks move(int oldpos, int newpos)
 		{
-			GridLinks ret__ = new GridLinks(arr.move(oldpos, newpos));
-			return ret__;
+			GridLinks result = new GridLinks(arr.move(oldpos, newpos));
+			return result;
 		}
 
 		/// <summary>
@@ -97,8 +97,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			{
 				lel__ = lel__.add(obj.get(i__));
 			}
-			GridLinks ret__ = lel__;
-			return ret__;
+			GridLinks result = lel__;
+			return result;
 		}
 
 		/// <summary>
@@ -107,14 +107,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual GridLink get(int ix)
 		{
-			GridLink ret__ = (GridLink)arr.get(ix);
-			return ret__;
+			GridLink result = (GridLink)arr.get(ix);
+			return result;
 		}
 
 		public virtual int find(GridLink elem)
 		{
-			int ret__ = arr.find(elem);
-			return ret__;
+			int result = arr.find(elem);
+			return result;
 		}
 
 		/// <summary>
@@ -133,14 +133,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				}
 			}
 			s__.append("]");
-			System.String ret__ = s__.ToString();
-			return ret__;
+			System.String result = s__.ToString();
+			return result;
 		}
 
 		public override int GetHashCode()
 		{
-			int ret__ = arr.GetHashCode();
-			return ret__;
+			int result = arr.GetHashCode();
+			return result;
 		}
 	}
 }

@@ -48,13 +48,13 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public virtual RSContentLinkDest getData()
 		{
-			RSContentLinkDest ret__ = data;
-			return ret__;
+			RSContentLinkDest result = data;
+			return result;
 		}
 		public virtual RSReportContPtr getContextPtr()
 		{
-			RSReportContPtr ret__ = contextPtr;
-			return ret__;
+			RSReportContPtr result = contextPtr;
+			return result;
 		}
 
 		/// <summary>
@@ -80,8 +80,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (obj is LinkData && eq((LinkData)obj) ? 1 : 0) != 0;
-			return ret__;
+			bool result = (obj is LinkData && eq((LinkData)obj) ? 1 : 0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// A null argument gives false. Identity short-circuits, then destination and context are
@@ -89,21 +89,21 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(LinkData obj)
 		{
-			bool ret__;
+			bool result;
 			if (obj == null)
 			{
-				ret__ = false;
+				result = false;
 			}
 			else
 				if ((Object)this == (Object)obj)
 				{
-					ret__ = true;
+					result = true;
 				}
 				else
 				{
-					ret__ = ((eqData(this, obj) && eqContextPtr(this, obj))?1:0) != 0;
+					result = ((eqData(this, obj) && eqContextPtr(this, obj))?1:0) != 0;
 				}
-			return ret__;
+			return result;
 		}
 		/// <summary>
 		/// Neither field can be null after create, so the null branches only keep the comparison
@@ -113,31 +113,31 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			RSContentLinkDest v1__ = o1.getData();
 			RSContentLinkDest v2__ = o2.getData();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		private static bool eqContextPtr(LinkData o1, LinkData o2)
 		{
 			RSReportContPtr v1__ = o1.getContextPtr();
 			RSReportContPtr v2__ = o2.getContextPtr();
-			bool ret__;
+			bool result;
 			if (v1__ == null)
 			{
-				ret__ = ((v2__ == null ? 1 : 0)) != 0;
+				result = ((v2__ == null ? 1 : 0)) != 0;
 			}
 			else
 			{
-				ret__ = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
+				result = ((v2__ != null && v1__.eq(v2__) ? 1 : 0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 
 		public override System.String ToString()
@@ -150,8 +150,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			s__.append("contextPtr=");
 			s__.append((object)getContextPtr());
 			s__.append("}");
-			System.String ret__ = s__.ToString();
-			return ret__;
+			System.String result = s__.ToString();
+			return result;
 		}
 
 		/// <summary>
@@ -169,8 +169,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				this.hash = hash != 0 ? hash : TYPE_HASH;
 			}
 
-			int ret__ = this.hash;
-			return ret__;
+			int result = this.hash;
+			return result;
 		}
 	}
 }

@@ -50,18 +50,18 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 
 		public virtual RSSelParPtr getBegin()
 		{
-			RSSelParPtr ret__ = this.begin;
-			return ret__;
+			RSSelParPtr result = this.begin;
+			return result;
 		}
 		public virtual RSSelParPtr getEnd()
 		{
-			RSSelParPtr ret__ = this.end;
-			return ret__;
+			RSSelParPtr result = this.end;
+			return result;
 		}
 		public virtual LinkData getData()
 		{
-			LinkData ret__ = this.data;
-			return ret__;
+			LinkData result = this.data;
+			return result;
 		}
 
 		/// <summary>
@@ -95,8 +95,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (((obj is ParLink) && eq((ParLink)obj))?1:0) != 0;
-			return ret__;
+			bool result = (((obj is ParLink) && eq((ParLink)obj))?1:0) != 0;
+			return result;
 		}
 		/// <summary>
 		/// A null argument gives false. Identity short-circuits before begin, end and data are
@@ -104,21 +104,21 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ParLink obj)
 		{
-			bool ret__;
+			bool result;
 			if (obj == null)
 			{
-				ret__ = (false);
+				result = (false);
 			}
 			else
 			if ((Object)this == (Object)obj)
 			{
-				ret__ = (true);
+				result = (true);
 			}
 			else
 			{
-				ret__ = ((eqBegin(this,obj) && eqEnd(this,obj) && eqData(this,obj))?1:0) != 0;
+				result = ((eqBegin(this,obj) && eqEnd(this,obj) && eqData(this,obj))?1:0) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		/// <summary>
 		/// No field can be null after create, so the null branches only keep the comparison total.
@@ -127,46 +127,46 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			RSSelParPtr v1 = o1.getBegin();
 			RSSelParPtr v2 = o2.getBegin();
-			bool ret__;
+			bool result;
 			if (v1 == null)
 			{
-				ret__ = (((v2 == null?1:0)) != 0);
+				result = (((v2 == null?1:0)) != 0);
 			}
 			else
 			{
-				ret__ = (((v2 != null && v1.eq(v2))?1:0)) != 0;
+				result = (((v2 != null && v1.eq(v2))?1:0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		private static bool eqEnd(ParLink o1, ParLink o2)
 		{
 			RSSelParPtr v1 = o1.getEnd();
 			RSSelParPtr v2 = o2.getEnd();
-			bool ret__;
+			bool result;
 			if (v1 == null)
 			{
-				ret__ = (((v2 == null?1:0)) != 0);
+				result = (((v2 == null?1:0)) != 0);
 			}
 			else
 			{
-				ret__ = (((v2 != null && v1.eq(v2))?1:0)) != 0;
+				result = (((v2 != null && v1.eq(v2))?1:0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		private static bool eqData(ParLink o1, ParLink o2)
 		{
 			LinkData v1 = o1.getData();
 			LinkData v2 = o2.getData();
-			bool ret__;
+			bool result;
 			if (v1 == null)
 			{
-				ret__ = (((v2 == null?1:0)) != 0);
+				result = (((v2 == null?1:0)) != 0);
 			}
 			else
 			{
-				ret__ = (((v2 != null && v1.eq(v2))?1:0)) != 0;
+				result = (((v2 != null && v1.eq(v2))?1:0)) != 0;
 			}
-			return ret__;
+			return result;
 		}
 		
 		public override System.String ToString()
@@ -182,8 +182,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			s.append("data=");
 			s.append((object)this.getData());
 			s.append("}");
-			System.String ret__ = s.ToString();
-			return ret__;
+			System.String result = s.ToString();
+			return result;
 		}
 		
 		/// <summary>
@@ -202,8 +202,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				this.hash = hash != 0 ? hash : TYPE_HASH;
 			}
 			
-			int ret__ = this.hash;
-			return ret__;
+			int result = this.hash;
+			return result;
 		}
 	}
 }

@@ -31,20 +31,20 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual bool eq(ParLinks obj)
 		{
-			bool ret__ = arr.Equals(obj.arr);
-			return ret__;
+			bool result = arr.Equals(obj.arr);
+			return result;
 		}
 		
 		public override bool Equals(object obj)
 		{
-			bool ret__ = (((obj is ParLinks) && eq((ParLinks)obj))?1:0) != 0;
-			return ret__;
+			bool result = (((obj is ParLinks) && eq((ParLinks)obj))?1:0) != 0;
+			return result;
 		}
 		
 		public virtual int size()
 		{
-			int ret__ = arr.size();
-			return ret__;
+			int result = arr.size();
+			return result;
 		}
 		
 		/// <summary>
@@ -55,36 +55,36 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		{
 			SchemaException.ensure(elem != null);
 			
-			ParLinks ret__ = new ParLinks(this.arr.add(elem));
-			return ret__;
+			ParLinks result = new ParLinks(this.arr.add(elem));
+			return result;
 		}
 		
 		public virtual ParLinks put(int i, ParLink elem)
 		{
 			SchemaException.ensure(elem != null);
 			
-			ParLinks ret__ = new ParLinks(this.arr.put(i,elem));
-			return ret__;
+			ParLinks result = new ParLinks(this.arr.put(i,elem));
+			return result;
 		}
 
 		public virtual ParLinks insert(int pos, ParLink elem)
 		{
 			SchemaException.ensure(elem != null);
 			
-			ParLinks ret__ = new ParLinks(this.arr.insert(pos,elem));
-			return ret__;
+			ParLinks result = new ParLinks(this.arr.insert(pos,elem));
+			return result;
 		}
 
 		public virtual ParLinks remove(int index)
 		{
-			ParLinks ret__ = new ParLinks(this.arr.remove(index));
-			return ret__;
+			ParLinks result = new ParLinks(this.arr.remove(index));
+			return result;
 		}
 
 		public virtual ParLinks move(int oldpos, int newpos)
 		{
-			ParLinks ret__ = new ParLinks(this.arr.move(oldpos,newpos));
-			return ret__;
+			ParLinks result = new ParLinks(this.arr.move(oldpos,newpos));
+			return result;
 		}
 		
 		/// <summary>
@@ -95,8 +95,8 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 			ParLinks lel = this;
 			for (int i = 0; i < obj.size(); i++)
 			{ lel = lel.add(obj.get(i)); }
-			ParLinks ret__ = lel;
-			return ret__;
+			ParLinks result = lel;
+			return result;
 		}
 		
 		/// <summary>
@@ -104,14 +104,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual ParLink get(int ix)
 		{
-			ParLink ret__ = (ParLink)this.arr.get(ix);
-			return ret__;
+			ParLink result = (ParLink)this.arr.get(ix);
+			return result;
 		}
 		
 		public virtual int find(ParLink elem)
 		{
-			int ret__ = this.arr.find(elem);
-			return ret__;
+			int result = this.arr.find(elem);
+			return result;
 		}
 		
 		/// <summary>
@@ -130,14 +130,14 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 				}
 			}
 			s.append("]");
-			System.String ret__ = s.ToString();
-			return ret__;
+			System.String result = s.ToString();
+			return result;
 		}
 		
 		public override int GetHashCode()
 		{
-			int ret__ = this.arr.GetHashCode();
-			return ret__;
+			int result = this.arr.GetHashCode();
+			return result;
 		}
 	}
 }
