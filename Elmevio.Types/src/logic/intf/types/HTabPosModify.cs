@@ -32,20 +32,20 @@ namespace elmevio.logic.intf.types
 		public static HTabPosModify create(RSHTabPosArray posToAddOrNull, HTabPosToRemove posToRemoveOrNull)
 		{
 			// No argument is checked, so both parts may be null at once.
-			HTabPosModify result_ = new HTabPosModify(posToAddOrNull, posToRemoveOrNull);
-			return result_;
+			HTabPosModify result = new HTabPosModify(posToAddOrNull, posToRemoveOrNull);
+			return result;
 		}
 		
 		public virtual RSHTabPosArray tryGetPosToAdd()
 		{
-			RSHTabPosArray result_ = posToAdd;
-			return result_;
+			RSHTabPosArray result = posToAdd;
+			return result;
 		}
 		
 		public virtual HTabPosToRemove tryGetPosToRemove()
 		{
-			HTabPosToRemove result_ = posToRemove;
-			return result_;
+			HTabPosToRemove result = posToRemove;
+			return result;
 		}
 		
 		/// <summary>
@@ -54,37 +54,37 @@ namespace elmevio.logic.intf.types
 		/// </summary>
 		public virtual HTabPosModify setPosToAdd(RSHTabPosArray posToAddOrNull)
 		{
-			HTabPosModify result_ = new HTabPosModify(posToAddOrNull, posToRemove);
-			return result_;
+			HTabPosModify result = new HTabPosModify(posToAddOrNull, posToRemove);
+			return result;
 		}
 		
 		public virtual HTabPosModify setPosToRemove(HTabPosToRemove posToRemoveOrNull)
 		{
-			HTabPosModify result_ = new HTabPosModify(posToAdd, posToRemoveOrNull);
-			return result_;
+			HTabPosModify result = new HTabPosModify(posToAdd, posToRemoveOrNull);
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is HTabPosModify && this.eq((HTabPosModify) obj);
-			return result_;
+			bool result = obj is HTabPosModify && this.eq((HTabPosModify) obj);
+			return result;
 		}
 		
 		public virtual bool eq(HTabPosModify obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = eqPosToAdd(this, obj) && eqPosToRemove(this, obj);
+				result = eqPosToAdd(this, obj) && eqPosToRemove(this, obj);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqPosToAdd(HTabPosModify o1, HTabPosModify o2)
@@ -92,18 +92,18 @@ namespace elmevio.logic.intf.types
 			RSHTabPosArray p1 = o1.tryGetPosToAdd();
 			RSHTabPosArray p2 = o2.tryGetPosToAdd();
 			// Null equals only null; otherwise the comparison is delegated to RSHTabPosArray.eq.
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqPosToRemove(HTabPosModify o1, HTabPosModify o2)
 		{
 			HTabPosToRemove p1 = o1.tryGetPosToRemove();
 			HTabPosToRemove p2 = o2.tryGetPosToRemove();
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		public  override System.String ToString()
@@ -118,9 +118,9 @@ namespace elmevio.logic.intf.types
 			_str.Append("posToRemove=");
 			_str.Append((System.Object) tryGetPosToRemove() ?? "null");
 			_str.Append("}");
-			System.String result_ = _str.ToString();
+			System.String result = _str.ToString();
 			
-			return result_;
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -143,8 +143,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/

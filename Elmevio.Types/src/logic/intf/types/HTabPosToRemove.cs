@@ -45,35 +45,35 @@ namespace elmevio.logic.intf.types
 		
 		public static HTabPosToRemove createAll()
 		{
-			HTabPosToRemove result_ = CONST_ALL;
-			return result_;
+			HTabPosToRemove result = CONST_ALL;
+			return result;
 		}
 		
 		public static HTabPosToRemove createElems(LengthArray value)
 		{
-			HTabPosToRemove result_ = new HTabPosToRemove(1, value);
-			return result_;
+			HTabPosToRemove result = new HTabPosToRemove(1, value);
+			return result;
 		}
 		
 		public virtual bool isAll()
 		{
-			bool result_ = variant == 0;
-			return result_;
+			bool result = variant == 0;
+			return result;
 		}
 		
 		public virtual bool isElems()
 		{
-			bool result_ = variant == 1;
-			return result_;
+			bool result = variant == 1;
+			return result;
 		}
 		
 		public virtual LengthArray asElems()
 		{
 			// Fails unless the case is elems; check isElems first.
 			SchemaException.ensure(isElems());
-			LengthArray result_ = ((LengthArray) value);
+			LengthArray result = ((LengthArray) value);
 			
-			return result_;
+			return result;
 		}
 		
 		/// <summary>
@@ -104,42 +104,42 @@ namespace elmevio.logic.intf.types
 		
 		public  override System.String ToString()
 		{
-			System.String result_;
+			System.String result;
 			if (isAll())
 			{
-				result_ = "all";
+				result = "all";
 			}
 			else if (isElems())
 			{
-				result_ = "elems(" + asElems() + ")";
+				result = "elems(" + asElems() + ")";
 			}
 			else
 				throw SchemaException.err();
 			
-			return result_;
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is HTabPosToRemove && this.eq((HTabPosToRemove) obj);
-			return result_;
+			bool result = obj is HTabPosToRemove && this.eq((HTabPosToRemove) obj);
+			return result;
 		}
 		
 		public virtual bool eq(HTabPosToRemove obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value));
+				result = this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value));
 			
-			return result_;
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -167,8 +167,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/

@@ -32,57 +32,57 @@ namespace elmevio.logic.intf.types
 		public static HTabSettingsModify create(Length defHTabSizeOrNull, HTabPosModify hTabPosOrNull)
 		{
 			// No checks are made; create(null, null) gives a valid instance.
-			HTabSettingsModify result_ = new HTabSettingsModify(defHTabSizeOrNull, hTabPosOrNull);
-			return result_;
+			HTabSettingsModify result = new HTabSettingsModify(defHTabSizeOrNull, hTabPosOrNull);
+			return result;
 		}
 		
 		public virtual Length tryGetDefHTabSize()
 		{
-			Length result_ = defHTabSize;
-			return result_;
+			Length result = defHTabSize;
+			return result;
 		}
 		
 		public virtual HTabPosModify tryGetHTabPos()
 		{
-			HTabPosModify result_ = hTabPos;
-			return result_;
+			HTabPosModify result = hTabPos;
+			return result;
 		}
 		
 		public virtual HTabSettingsModify setDefHTabSize(Length defHTabSizeOrNull)
 		{
 			// Copy-on-change: this instance keeps its old size, and the copy starts with an empty
 			// hash cache.
-			HTabSettingsModify result_ = new HTabSettingsModify(defHTabSizeOrNull, hTabPos);
-			return result_;
+			HTabSettingsModify result = new HTabSettingsModify(defHTabSizeOrNull, hTabPos);
+			return result;
 		}
 		
 		public virtual HTabSettingsModify setHTabPos(HTabPosModify hTabPosOrNull)
 		{
-			HTabSettingsModify result_ = new HTabSettingsModify(defHTabSize, hTabPosOrNull);
-			return result_;
+			HTabSettingsModify result = new HTabSettingsModify(defHTabSize, hTabPosOrNull);
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is HTabSettingsModify && this.eq((HTabSettingsModify) obj);
-			return result_;
+			bool result = obj is HTabSettingsModify && this.eq((HTabSettingsModify) obj);
+			return result;
 		}
 		
 		public virtual bool eq(HTabSettingsModify obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = eqDefHTabSize(this, obj) && eqHTabPos(this, obj);
+				result = eqDefHTabSize(this, obj) && eqHTabPos(this, obj);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqDefHTabSize(HTabSettingsModify o1, HTabSettingsModify o2)
@@ -90,9 +90,9 @@ namespace elmevio.logic.intf.types
 			Length p1 = o1.tryGetDefHTabSize();
 			Length p2 = o2.tryGetDefHTabSize();
 			// Null equals only null; otherwise the comparison is delegated to Length.eq.
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqHTabPos(HTabSettingsModify o1, HTabSettingsModify o2)
@@ -101,9 +101,9 @@ namespace elmevio.logic.intf.types
 			HTabPosModify p2 = o2.tryGetHTabPos();
 			// The nested HTabPosModify is compared field by field through its eq, not by
 			// reference.
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		public  override System.String ToString()
@@ -117,9 +117,9 @@ namespace elmevio.logic.intf.types
 			_str.Append("hTabPos=");
 			_str.Append((System.Object) tryGetHTabPos() ?? "null");
 			_str.Append("}");
-			System.String result_ = _str.ToString();
+			System.String result = _str.ToString();
 			
-			return result_;
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -141,8 +141,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/

@@ -49,26 +49,26 @@ namespace elmevio.logic.intf.types
 		
 		public static HeadersEditState createNotEdited()
 		{
-			HeadersEditState result_ = CONST_NOTEDITED;
-			return result_;
+			HeadersEditState result = CONST_NOTEDITED;
+			return result;
 		}
 		
 		public static HeadersEditState createReturnToCaret(CaretPos value)
 		{
-			HeadersEditState result_ = new HeadersEditState(1, value);
-			return result_;
+			HeadersEditState result = new HeadersEditState(1, value);
+			return result;
 		}
 		
 		public virtual bool isNotEdited()
 		{
-			bool result_ = variant == 0;
-			return result_;
+			bool result = variant == 0;
+			return result;
 		}
 		
 		public virtual bool isReturnToCaret()
 		{
-			bool result_ = variant == 1;
-			return result_;
+			bool result = variant == 1;
+			return result;
 		}
 		
 		/// <summary>
@@ -77,9 +77,9 @@ namespace elmevio.logic.intf.types
 		public virtual CaretPos asReturnToCaret()
 		{
 			SchemaException.ensure(isReturnToCaret());
-			CaretPos result_ = ((CaretPos) value);
+			CaretPos result = ((CaretPos) value);
 			
-			return result_;
+			return result;
 		}
 		
 		/// <summary>
@@ -110,42 +110,42 @@ namespace elmevio.logic.intf.types
 		
 		public  override System.String ToString()
 		{
-			System.String result_;
+			System.String result;
 			if (isNotEdited())
 			{
-				result_ = "notEdited";
+				result = "notEdited";
 			}
 			else if (isReturnToCaret())
 			{
-				result_ = "returnToCaret(" + asReturnToCaret() + ")";
+				result = "returnToCaret(" + asReturnToCaret() + ")";
 			}
 			else
 				throw SchemaException.err();
 			
-			return result_;
+			return result;
 		}
 		
 		public virtual bool eq(HeadersEditState obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value));
+				result = this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value));
 			
-			return result_;
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is HeadersEditState && this.eq((HeadersEditState) obj);
-			return result_;
+			bool result = obj is HeadersEditState && this.eq((HeadersEditState) obj);
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -174,8 +174,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/

@@ -35,58 +35,58 @@ namespace elmevio.logic.intf.types
 			// sizes.
 			SchemaException.ensure(horizontalSize != null);
 			SchemaException.ensure(verticalSize != null);
-			ImageScale result_ = new ImageScale(horizontalSize, verticalSize);
-			return result_;
+			ImageScale result = new ImageScale(horizontalSize, verticalSize);
+			return result;
 		}
 		
 		public virtual Length getHorizontalSize()
 		{
-			Length result_ = horizontalSize;
-			return result_;
+			Length result = horizontalSize;
+			return result;
 		}
 		
 		public virtual Length getVerticalSize()
 		{
-			Length result_ = verticalSize;
-			return result_;
+			Length result = verticalSize;
+			return result;
 		}
 		
 		public virtual ImageScale setHorizontalSize(Length horizontalSize)
 		{
 			// Same rule as create; the copy keeps the current vertical size.
 			SchemaException.ensure(horizontalSize != null);
-			ImageScale result_ = new ImageScale(horizontalSize, verticalSize);
-			return result_;
+			ImageScale result = new ImageScale(horizontalSize, verticalSize);
+			return result;
 		}
 		
 		public virtual ImageScale setVerticalSize(Length verticalSize)
 		{
 			SchemaException.ensure(verticalSize != null);
-			ImageScale result_ = new ImageScale(horizontalSize, verticalSize);
-			return result_;
+			ImageScale result = new ImageScale(horizontalSize, verticalSize);
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is ImageScale && this.eq((ImageScale) obj);
-			return result_;
+			bool result = obj is ImageScale && this.eq((ImageScale) obj);
+			return result;
 		}
 		
 		public virtual bool eq(ImageScale obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = eqHorizontalSize(this, obj) && eqVerticalSize(this, obj);
+				result = eqHorizontalSize(this, obj) && eqVerticalSize(this, obj);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqHorizontalSize(ImageScale o1, ImageScale o2)
@@ -94,18 +94,18 @@ namespace elmevio.logic.intf.types
 			Length p1 = o1.getHorizontalSize();
 			Length p2 = o2.getHorizontalSize();
 			// The null branch cannot be reached for instances built through create or the setters.
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqVerticalSize(ImageScale o1, ImageScale o2)
 		{
 			Length p1 = o1.getVerticalSize();
 			Length p2 = o2.getVerticalSize();
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		public  override System.String ToString()
@@ -120,9 +120,9 @@ namespace elmevio.logic.intf.types
 			_str.Append("verticalSize=");
 			_str.Append(getVerticalSize());
 			_str.Append("}");
-			System.String result_ = _str.ToString();
+			System.String result = _str.ToString();
 			
-			return result_;
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -144,8 +144,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/

@@ -36,29 +36,29 @@ namespace elmevio.logic.intf.types
 			SchemaException.ensure(true);
 			// Scale is required; GetHashCode and eq dereference it without a check.
 			SchemaException.ensure(scale != null);
-			ImageSize result_ = new ImageSize(width, height, scale);
-			return result_;
+			ImageSize result = new ImageSize(width, height, scale);
+			return result;
 		}
 		
 		/// <summary>Image width</summary>
 		public virtual int getWidth()
 		{
-			int result_ = width;
-			return result_;
+			int result = width;
+			return result;
 		}
 		
 		/// <summary>Image heigth</summary>
 		public virtual int getHeight()
 		{
-			int result_ = height;
-			return result_;
+			int result = height;
+			return result;
 		}
 		
 		/// <summary>What it displays.</summary>
 		public virtual ImageScale getScale()
 		{
-			ImageScale result_ = scale;
-			return result_;
+			ImageScale result = scale;
+			return result;
 		}
 		
 		/// <summary>Image width</summary>
@@ -66,16 +66,16 @@ namespace elmevio.logic.intf.types
 		{
 			// Any width is accepted; only scale is ever validated.
 			SchemaException.ensure(true);
-			ImageSize result_ = new ImageSize(width, height, scale);
-			return result_;
+			ImageSize result = new ImageSize(width, height, scale);
+			return result;
 		}
 		
 		/// <summary>Image heigth</summary>
 		public virtual ImageSize setHeight(int height)
 		{
 			SchemaException.ensure(true);
-			ImageSize result_ = new ImageSize(width, height, scale);
-			return result_;
+			ImageSize result = new ImageSize(width, height, scale);
+			return result;
 		}
 		
 		/// <summary>What it displays.</summary>
@@ -84,31 +84,31 @@ namespace elmevio.logic.intf.types
 			// A null scale is rejected here as in create, which keeps the non-null rule for every
 			// copy.
 			SchemaException.ensure(scale != null);
-			ImageSize result_ = new ImageSize(width, height, scale);
-			return result_;
+			ImageSize result = new ImageSize(width, height, scale);
+			return result;
 		}
 		
 		public  override bool Equals(System.Object obj)
 		{
-			bool result_ = obj is ImageSize && this.eq((ImageSize) obj);
-			return result_;
+			bool result = obj is ImageSize && this.eq((ImageSize) obj);
+			return result;
 		}
 		
 		public virtual bool eq(ImageSize obj)
 		{
-			bool result_;
+			bool result;
 			if (obj == null)
 			{
-				result_ = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				result_ = true;
+				result = true;
 			}
 			else
-				result_ = eqWidth(this, obj) && eqHeight(this, obj) && eqScale(this, obj);
+				result = eqWidth(this, obj) && eqHeight(this, obj) && eqScale(this, obj);
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqWidth(ImageSize o1, ImageSize o2)
@@ -116,18 +116,18 @@ namespace elmevio.logic.intf.types
 			int p1 = o1.getWidth();
 			int p2 = o2.getWidth();
 			// Plain integer comparison, so pixel sizes must match exactly.
-			bool result_ = p1 == p2;
+			bool result = p1 == p2;
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqHeight(ImageSize o1, ImageSize o2)
 		{
 			int p1 = o1.getHeight();
 			int p2 = o2.getHeight();
-			bool result_ = p1 == p2;
+			bool result = p1 == p2;
 			
-			return result_;
+			return result;
 		}
 		
 		private static bool eqScale(ImageSize o1, ImageSize o2)
@@ -135,9 +135,9 @@ namespace elmevio.logic.intf.types
 			ImageScale p1 = o1.getScale();
 			ImageScale p2 = o2.getScale();
 			// Scale is never null here, so this always compares the two scales with ImageScale.eq.
-			bool result_ = p1 == null?p2 == null:p1.eq(p2);
+			bool result = p1 == null?p2 == null:p1.eq(p2);
 			
-			return result_;
+			return result;
 		}
 		
 		public  override System.String ToString()
@@ -154,9 +154,9 @@ namespace elmevio.logic.intf.types
 			_str.Append("scale=");
 			_str.Append(getScale());
 			_str.Append("}");
-			System.String result_ = _str.ToString();
+			System.String result = _str.ToString();
 			
-			return result_;
+			return result;
 		}
 		
 		public  override int GetHashCode()
@@ -181,8 +181,8 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			System.Object result_ = base.MemberwiseClone();
-			return result_;
+			System.Object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 	/*namespace end*/
