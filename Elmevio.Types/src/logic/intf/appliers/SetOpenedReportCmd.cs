@@ -44,41 +44,41 @@ public class SetOpenedReportCmd : ImmObject
   }
 
   public virtual elmevio.reportschema.document.ReposedReportPath getPath() {
-    elmevio.reportschema.document.ReposedReportPath __r2 = path;
-    return __r2;
+    elmevio.reportschema.document.ReposedReportPath result = path;
+    return result;
   }
 
   public virtual SetOpenedReportCmd setPath(elmevio.reportschema.document.ReposedReportPath path) {
     schema.runtime.err.SchemaException.ensure(path != null);
-    SetOpenedReportCmd __r3 = new SetOpenedReportCmd(path);
-    return __r3;
+    SetOpenedReportCmd result = new SetOpenedReportCmd(path);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r4 = obj is SetOpenedReportCmd && eq((SetOpenedReportCmd)obj);
-    return __r4;
+    bool /* primitive */ result = obj is SetOpenedReportCmd && eq((SetOpenedReportCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetOpenedReportCmd obj) {
-    bool /* primitive */ __r5;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r5 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r5 = true;
+      result = true;
     } else
-      __r5 = eqPath(this, obj);
+      result = eqPath(this, obj);
 
-    return __r5;
+    return result;
   }
 
   private static bool eqPath(SetOpenedReportCmd o1, SetOpenedReportCmd o2) {
     // Treats two nulls as equal, but the path here is never null: the constructor is private and
     // both entry points check.
-    bool /* primitive */ __r6 = o1.getPath() == null? o2.getPath() == null: o2.getPath() != null && o1.getPath().eq(o2.getPath());
-    return __r6;
+    bool /* primitive */ result = o1.getPath() == null? o2.getPath() == null: o2.getPath() != null && o1.getPath().eq(o2.getPath());
+    return result;
   }
 
   /// For printing
@@ -88,13 +88,13 @@ public class SetOpenedReportCmd : ImmObject
     buf . append("path=");
     buf . append((Object)getPath());
     buf . append("}");
-    String __r7 = buf . ToString();
-    return __r7;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r8;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       h ^= path.GetHashCode() + -605765259;
@@ -102,15 +102,15 @@ public class SetOpenedReportCmd : ImmObject
       // and the hash is worked out once.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r8 = hash;
-    return __r8;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     // The base copy is shallow, so the clone shares the path and keeps the cached hash, which is
     // still correct for identical fields.
     ObjectImpl.clone(this);
-    Object __r9 = base.MemberwiseClone();
-    return __r9;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -47,55 +47,55 @@ public class SetReportInPathCmd : ImmObject
   }
 
   public virtual elmevio.reportschema.repository.ReposedReport getRep() {
-    elmevio.reportschema.repository.ReposedReport __r2 = rep;
-    return __r2;
+    elmevio.reportschema.repository.ReposedReport result = rep;
+    return result;
   }
 
   public virtual elmevio.reportschema.document.ReposedReportPath getPath() {
-    elmevio.reportschema.document.ReposedReportPath __r3 = path;
-    return __r3;
+    elmevio.reportschema.document.ReposedReportPath result = path;
+    return result;
   }
 
   public virtual SetReportInPathCmd setRep(elmevio.reportschema.repository.ReposedReport rep) {
     schema.runtime.err.SchemaException.ensure(rep != null);
-    SetReportInPathCmd __r4 = new SetReportInPathCmd(rep, path);
-    return __r4;
+    SetReportInPathCmd result = new SetReportInPathCmd(rep, path);
+    return result;
   }
 
   public virtual SetReportInPathCmd setPath(elmevio.reportschema.document.ReposedReportPath path) {
     schema.runtime.err.SchemaException.ensure(path != null);
-    SetReportInPathCmd __r5 = new SetReportInPathCmd(rep, path);
-    return __r5;
+    SetReportInPathCmd result = new SetReportInPathCmd(rep, path);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r6 = obj is SetReportInPathCmd && eq((SetReportInPathCmd)obj);
-    return __r6;
+    bool /* primitive */ result = obj is SetReportInPathCmd && eq((SetReportInPathCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetReportInPathCmd obj) {
-    bool /* primitive */ __r7;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r7 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r7 = true;
+      result = true;
     } else
-      __r7 = eqRep(this, obj) && eqPath(this, obj);
+      result = eqRep(this, obj) && eqPath(this, obj);
 
-    return __r7;
+    return result;
   }
 
   private static bool eqRep(SetReportInPathCmd o1, SetReportInPathCmd o2) {
-    bool /* primitive */ __r8 = o1.getRep() == null? o2.getRep() == null: o2.getRep() != null && o1.getRep().eq(o2.getRep());
-    return __r8;
+    bool /* primitive */ result = o1.getRep() == null? o2.getRep() == null: o2.getRep() != null && o1.getRep().eq(o2.getRep());
+    return result;
   }
 
   private static bool eqPath(SetReportInPathCmd o1, SetReportInPathCmd o2) {
-    bool /* primitive */ __r9 = o1.getPath() == null? o2.getPath() == null: o2.getPath() != null && o1.getPath().eq(o2.getPath());
-    return __r9;
+    bool /* primitive */ result = o1.getPath() == null? o2.getPath() == null: o2.getPath() != null && o1.getPath().eq(o2.getPath());
+    return result;
   }
 
   /// For printing
@@ -109,13 +109,13 @@ public class SetReportInPathCmd : ImmObject
     buf . append("path=");
     buf . append((Object)getPath());
     buf . append("}");
-    String __r11 = buf . ToString();
-    return __r11;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r12;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       // Adding a different constant to each part before the XOR keeps equal rep and path hashes
@@ -126,13 +126,13 @@ public class SetReportInPathCmd : ImmObject
       // recomputing on later calls.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r12 = hash;
-    return __r12;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r13 = base.MemberwiseClone();
-    return __r13;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -43,41 +43,41 @@ public class SetServerStateCmd : ImmObject
   }
 
   public virtual elmevio.logic.intf.appliers.ServerState getState() {
-    elmevio.logic.intf.appliers.ServerState __r2 = state;
-    return __r2;
+    elmevio.logic.intf.appliers.ServerState result = state;
+    return result;
   }
 
   public virtual SetServerStateCmd setState(elmevio.logic.intf.appliers.ServerState state) {
     schema.runtime.err.SchemaException.ensure(state != null);
-    SetServerStateCmd __r3 = new SetServerStateCmd(state);
-    return __r3;
+    SetServerStateCmd result = new SetServerStateCmd(state);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r4 = obj is SetServerStateCmd && eq((SetServerStateCmd)obj);
-    return __r4;
+    bool /* primitive */ result = obj is SetServerStateCmd && eq((SetServerStateCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetServerStateCmd obj) {
-    bool /* primitive */ __r5;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r5 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r5 = true;
+      result = true;
     } else
-      __r5 = eqState(this, obj);
+      result = eqState(this, obj);
 
-    return __r5;
+    return result;
   }
 
   private static bool eqState(SetServerStateCmd o1, SetServerStateCmd o2) {
     // The null branches treat two nulls as equal. Here state is never null because every path to
     // the private constructor checks it.
-    bool /* primitive */ __r6 = o1.getState() == null? o2.getState() == null: o2.getState() != null && o1.getState().eq(o2.getState());
-    return __r6;
+    bool /* primitive */ result = o1.getState() == null? o2.getState() == null: o2.getState() != null && o1.getState().eq(o2.getState());
+    return result;
   }
 
   /// For printing
@@ -87,13 +87,13 @@ public class SetServerStateCmd : ImmObject
     buf . append("state=");
     buf . append((Object)getState());
     buf . append("}");
-    String __r7 = buf . ToString();
-    return __r7;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r8;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       h ^= state.GetHashCode() + -1595535039;
@@ -101,13 +101,13 @@ public class SetServerStateCmd : ImmObject
       // computed once.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r8 = hash;
-    return __r8;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r9 = base.MemberwiseClone();
-    return __r9;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

@@ -53,23 +53,23 @@ public class SetUFNameCmd : ImmObject
   }
 
   public virtual elmevio.ufn.intf.types.UFSchemaElem getElem() {
-    elmevio.ufn.intf.types.UFSchemaElem __r2 = elem;
-    return __r2;
+    elmevio.ufn.intf.types.UFSchemaElem result = elem;
+    return result;
   }
 
   public virtual elmevio.ufn.intf.types.UFName getName() {
-    elmevio.ufn.intf.types.UFName __r3 = name;
-    return __r3;
+    elmevio.ufn.intf.types.UFName result = name;
+    return result;
   }
 
   public virtual elmevio.ufn.intf.types.ExprFormat getFormat() {
-    elmevio.ufn.intf.types.ExprFormat __r4 = format;
-    return __r4;
+    elmevio.ufn.intf.types.ExprFormat result = format;
+    return result;
   }
 
   public virtual elmevio.ufn.intf.types.DefaultFields getFields() {
-    elmevio.ufn.intf.types.DefaultFields __r5 = fields;
-    return __r5;
+    elmevio.ufn.intf.types.DefaultFields result = fields;
+    return result;
   }
 
   /// <summary>
@@ -78,68 +78,68 @@ public class SetUFNameCmd : ImmObject
   /// </summary>
   public virtual SetUFNameCmd setElem(elmevio.ufn.intf.types.UFSchemaElem elem) {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    SetUFNameCmd __r6 = new SetUFNameCmd(elem, name, format, fields);
-    return __r6;
+    SetUFNameCmd result = new SetUFNameCmd(elem, name, format, fields);
+    return result;
   }
 
   public virtual SetUFNameCmd setName(elmevio.ufn.intf.types.UFName name) {
     schema.runtime.err.SchemaException.ensure(name != null);
-    SetUFNameCmd __r7 = new SetUFNameCmd(elem, name, format, fields);
-    return __r7;
+    SetUFNameCmd result = new SetUFNameCmd(elem, name, format, fields);
+    return result;
   }
 
   public virtual SetUFNameCmd setFormat(elmevio.ufn.intf.types.ExprFormat format) {
     schema.runtime.err.SchemaException.ensure(format != null);
-    SetUFNameCmd __r8 = new SetUFNameCmd(elem, name, format, fields);
-    return __r8;
+    SetUFNameCmd result = new SetUFNameCmd(elem, name, format, fields);
+    return result;
   }
 
   public virtual SetUFNameCmd setFields(elmevio.ufn.intf.types.DefaultFields fields) {
     schema.runtime.err.SchemaException.ensure(fields != null);
-    SetUFNameCmd __r9 = new SetUFNameCmd(elem, name, format, fields);
-    return __r9;
+    SetUFNameCmd result = new SetUFNameCmd(elem, name, format, fields);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r10 = obj is SetUFNameCmd && eq((SetUFNameCmd)obj);
-    return __r10;
+    bool /* primitive */ result = obj is SetUFNameCmd && eq((SetUFNameCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetUFNameCmd obj) {
-    bool /* primitive */ __r11;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r11 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r11 = true;
+      result = true;
     } else
-      __r11 = eqElem(this, obj) && eqName(this, obj) && eqFormat(this, obj) && eqFields(this, obj);
+      result = eqElem(this, obj) && eqName(this, obj) && eqFormat(this, obj) && eqFields(this, obj);
 
-    return __r11;
+    return result;
   }
 
   private static bool eqElem(SetUFNameCmd o1, SetUFNameCmd o2) {
     // The null branches count two nulls as equal. They are never taken here, since no field can be
     // null after construction.
-    bool /* primitive */ __r12 = o1.getElem() == null? o2.getElem() == null: o2.getElem() != null && o1.getElem().eq(o2.getElem());
-    return __r12;
+    bool /* primitive */ result = o1.getElem() == null? o2.getElem() == null: o2.getElem() != null && o1.getElem().eq(o2.getElem());
+    return result;
   }
 
   private static bool eqName(SetUFNameCmd o1, SetUFNameCmd o2) {
-    bool /* primitive */ __r13 = o1.getName() == null? o2.getName() == null: o2.getName() != null && o1.getName().eq(o2.getName());
-    return __r13;
+    bool /* primitive */ result = o1.getName() == null? o2.getName() == null: o2.getName() != null && o1.getName().eq(o2.getName());
+    return result;
   }
 
   private static bool eqFormat(SetUFNameCmd o1, SetUFNameCmd o2) {
-    bool /* primitive */ __r14 = o1.getFormat() == null? o2.getFormat() == null: o2.getFormat() != null && o1.getFormat().eq(o2.getFormat());
-    return __r14;
+    bool /* primitive */ result = o1.getFormat() == null? o2.getFormat() == null: o2.getFormat() != null && o1.getFormat().eq(o2.getFormat());
+    return result;
   }
 
   private static bool eqFields(SetUFNameCmd o1, SetUFNameCmd o2) {
-    bool /* primitive */ __r15 = o1.getFields() == null? o2.getFields() == null: o2.getFields() != null && o1.getFields().eq(o2.getFields());
-    return __r15;
+    bool /* primitive */ result = o1.getFields() == null? o2.getFields() == null: o2.getFields() != null && o1.getFields().eq(o2.getFields());
+    return result;
   }
 
   /// For printing
@@ -160,13 +160,13 @@ public class SetUFNameCmd : ImmObject
     buf . append("fields=");
     buf . append((Object)getFields());
     buf . append("}");
-    String __r17 = buf . ToString();
-    return __r17;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r18;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       // Each part adds its own constant before the XOR, so two parts with equal hashes do not
@@ -179,15 +179,15 @@ public class SetUFNameCmd : ImmObject
       // equal commands still get equal hashes.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r18 = hash;
-    return __r18;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     // The shallow base copy shares all four parts and carries over the cached hash, which still
     // matches the copied fields.
     ObjectImpl.clone(this);
-    Object __r19 = base.MemberwiseClone();
-    return __r19;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

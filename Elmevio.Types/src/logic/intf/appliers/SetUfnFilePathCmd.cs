@@ -42,40 +42,40 @@ public class SetUfnFilePathCmd : ImmObject
 
   /// @ nullable
   public virtual FSPath tryGetPath() {
-    FSPath __r2 = path;
-    return __r2;
+    FSPath result = path;
+    return result;
   }
 
   /// @ nullable
   public virtual SetUfnFilePathCmd setPath(FSPath pathOrNull) {
-    SetUfnFilePathCmd __r3 = new SetUfnFilePathCmd(pathOrNull);
-    return __r3;
+    SetUfnFilePathCmd result = new SetUfnFilePathCmd(pathOrNull);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r4 = obj is SetUfnFilePathCmd && eq((SetUfnFilePathCmd)obj);
-    return __r4;
+    bool /* primitive */ result = obj is SetUfnFilePathCmd && eq((SetUfnFilePathCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetUfnFilePathCmd obj) {
-    bool /* primitive */ __r5;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r5 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r5 = true;
+      result = true;
     } else
-      __r5 = eqPath(this, obj);
+      result = eqPath(this, obj);
 
-    return __r5;
+    return result;
   }
 
   private static bool eqPath(SetUfnFilePathCmd o1, SetUfnFilePathCmd o2) {
     // Two commands that both have a null path are equal. A null path never equals a non-null one.
-    bool /* primitive */ __r6 = o1.tryGetPath() == null? o2.tryGetPath() == null: o2.tryGetPath() != null && o1.tryGetPath().eq(o2.tryGetPath());
-    return __r6;
+    bool /* primitive */ result = o1.tryGetPath() == null? o2.tryGetPath() == null: o2.tryGetPath() != null && o1.tryGetPath().eq(o2.tryGetPath());
+    return result;
   }
 
   /// For printing
@@ -85,13 +85,13 @@ public class SetUfnFilePathCmd : ImmObject
     buf . append("path=");
     buf . append((Object)tryGetPath());
     buf . append("}");
-    String __r7 = buf . ToString();
-    return __r7;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r8;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       // A null path contributes only the constant. So every null-path command hashes to TYPE_HASH
@@ -100,13 +100,13 @@ public class SetUfnFilePathCmd : ImmObject
       // Replacing 0 with TYPE_HASH keeps the cache marker free, so the hash is computed only once.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r8 = hash;
-    return __r8;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r9 = base.MemberwiseClone();
-    return __r9;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

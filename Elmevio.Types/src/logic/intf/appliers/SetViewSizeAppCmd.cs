@@ -46,13 +46,13 @@ public class SetViewSizeAppCmd : ImmObject
   }
 
   public virtual int getWidth() {
-    int /* primitive */ __r2 = width;
-    return __r2;
+    int /* primitive */ result = width;
+    return result;
   }
 
   public virtual int getHeight() {
-    int /* primitive */ __r3 = height;
-    return __r3;
+    int /* primitive */ result = height;
+    return result;
   }
 
   /// <summary>
@@ -60,49 +60,49 @@ public class SetViewSizeAppCmd : ImmObject
   /// </summary>
   public virtual SetViewSizeAppCmd setWidth(int width) {
     schema.runtime.err.SchemaException.ensure(true);
-    SetViewSizeAppCmd __r4 = new SetViewSizeAppCmd(width, height);
-    return __r4;
+    SetViewSizeAppCmd result = new SetViewSizeAppCmd(width, height);
+    return result;
   }
 
   public virtual SetViewSizeAppCmd setHeight(int height) {
     schema.runtime.err.SchemaException.ensure(true);
-    SetViewSizeAppCmd __r5 = new SetViewSizeAppCmd(width, height);
-    return __r5;
+    SetViewSizeAppCmd result = new SetViewSizeAppCmd(width, height);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r6 = obj is SetViewSizeAppCmd && eq((SetViewSizeAppCmd)obj);
-    return __r6;
+    bool /* primitive */ result = obj is SetViewSizeAppCmd && eq((SetViewSizeAppCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetViewSizeAppCmd obj) {
-    bool /* primitive */ __r7;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r7 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r7 = true;
+      result = true;
     } else
-      __r7 = eqWidth(this, obj) && eqHeight(this, obj);
+      result = eqWidth(this, obj) && eqHeight(this, obj);
 
-    return __r7;
+    return result;
   }
 
   private static bool eqWidth(SetViewSizeAppCmd o1, SetViewSizeAppCmd o2) {
     int /* primitive */ left;
     int /* primitive */ right;
     // A plain int comparison. Storing into left and right has no effect on the result.
-    bool /* primitive */ __r8 = (left= o1.getWidth()) == (right= o2.getWidth());
-    return __r8;
+    bool /* primitive */ result = (left= o1.getWidth()) == (right= o2.getWidth());
+    return result;
   }
 
   private static bool eqHeight(SetViewSizeAppCmd o1, SetViewSizeAppCmd o2) {
     int /* primitive */ left;
     int /* primitive */ right;
-    bool /* primitive */ __r9 = (left= o1.getHeight()) == (right= o2.getHeight());
-    return __r9;
+    bool /* primitive */ result = (left= o1.getHeight()) == (right= o2.getHeight());
+    return result;
   }
 
   /// For printing
@@ -116,13 +116,13 @@ public class SetViewSizeAppCmd : ImmObject
     buf . append("height=");
     buf . append(getHeight());
     buf . append("}");
-    String __r11 = buf . ToString();
-    return __r11;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r12;
+    int /* primitive */ result;
     if (hash == 0) {
       int /* primitive */ h = TYPE_HASH;
       // The additions wrap around on overflow in an unchecked context. For example, width =
@@ -133,13 +133,13 @@ public class SetViewSizeAppCmd : ImmObject
       // its marker, and equal sizes still hash alike.
       hash = h != 0? h: TYPE_HASH;
     }
-    __r12 = hash;
-    return __r12;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r13 = base.MemberwiseClone();
-    return __r13;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 

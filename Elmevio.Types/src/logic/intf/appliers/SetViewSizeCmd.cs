@@ -45,13 +45,13 @@ public class SetViewSizeCmd : ImmObject
   }
 
   public virtual int getW() {
-    int /* primitive */ __r2 = w;
-    return __r2;
+    int /* primitive */ result = w;
+    return result;
   }
 
   public virtual int getH() {
-    int /* primitive */ __r3 = h;
-    return __r3;
+    int /* primitive */ result = h;
+    return result;
   }
 
   /// <summary>
@@ -59,49 +59,49 @@ public class SetViewSizeCmd : ImmObject
   /// </summary>
   public virtual SetViewSizeCmd setW(int w) {
     schema.runtime.err.SchemaException.ensure(true);
-    SetViewSizeCmd __r4 = new SetViewSizeCmd(w, h);
-    return __r4;
+    SetViewSizeCmd result = new SetViewSizeCmd(w, h);
+    return result;
   }
 
   public virtual SetViewSizeCmd setH(int h) {
     schema.runtime.err.SchemaException.ensure(true);
-    SetViewSizeCmd __r5 = new SetViewSizeCmd(w, h);
-    return __r5;
+    SetViewSizeCmd result = new SetViewSizeCmd(w, h);
+    return result;
   }
 
     /// Class methods...
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r6 = obj is SetViewSizeCmd && eq((SetViewSizeCmd)obj);
-    return __r6;
+    bool /* primitive */ result = obj is SetViewSizeCmd && eq((SetViewSizeCmd)obj);
+    return result;
   }
 
   /// For equals and cloneable
   public virtual bool eq(SetViewSizeCmd obj) {
-    bool /* primitive */ __r7;
+    bool /* primitive */ result;
     if (obj == null) {
-      __r7 = false;
+      result = false;
     } else if (this == (Object)obj) {
-      __r7 = true;
+      result = true;
     } else
-      __r7 = eqW(this, obj) && eqH(this, obj);
+      result = eqW(this, obj) && eqH(this, obj);
 
-    return __r7;
+    return result;
   }
 
   private static bool eqW(SetViewSizeCmd o1, SetViewSizeCmd o2) {
     int /* primitive */ left;
     int /* primitive */ right;
     // A plain int comparison. The writes to left and right do not change the result.
-    bool /* primitive */ __r8 = (left= o1.getW()) == (right= o2.getW());
-    return __r8;
+    bool /* primitive */ result = (left= o1.getW()) == (right= o2.getW());
+    return result;
   }
 
   private static bool eqH(SetViewSizeCmd o1, SetViewSizeCmd o2) {
     int /* primitive */ left;
     int /* primitive */ right;
-    bool /* primitive */ __r9 = (left= o1.getH()) == (right= o2.getH());
-    return __r9;
+    bool /* primitive */ result = (left= o1.getH()) == (right= o2.getH());
+    return result;
   }
 
   /// For printing
@@ -115,13 +115,13 @@ public class SetViewSizeCmd : ImmObject
     buf . append("h=");
     buf . append(getH());
     buf . append("}");
-    String __r11 = buf . ToString();
-    return __r11;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
-    int /* primitive */ __r12;
+    int /* primitive */ result;
     if (hash == 0) {
       // The local is named hc because h is a field. A local named h would hide it, and the
       // next-but-one line would then read the local instead of the height.
@@ -132,13 +132,13 @@ public class SetViewSizeCmd : ImmObject
       // computation is not repeated.
       hash = hc != 0? hc: TYPE_HASH;
     }
-    __r12 = hash;
-    return __r12;
+    result = hash;
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r13 = base.MemberwiseClone();
-    return __r13;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 
