@@ -35,20 +35,20 @@ public class StringArray : ImmObject
   public virtual bool eq(StringArray obj) {
     // obj must not be null, because its arr is read directly. Equality is delegated entirely to
     // ObjectArray.
-    bool /* primitive */ __r2 = arr.Equals(obj.arr);
-    return __r2;
+    bool /* primitive */ result = arr.Equals(obj.arr);
+    return result;
   }
 
   public override bool Equals(Object obj) {
-    bool /* primitive */ __r3 = obj is StringArray && eq((StringArray)obj);
-    return __r3;
+    bool /* primitive */ result = obj is StringArray && eq((StringArray)obj);
+    return result;
   }
 
     /// Class methods...
 
   public virtual int size() {
-    int /* primitive */ __r4 = arr.size();
-    return __r4;
+    int /* primitive */ result = arr.size();
+    return result;
   }
 
   /// <summary>
@@ -57,30 +57,30 @@ public class StringArray : ImmObject
   /// </summary>
   public virtual StringArray @add(String elem) {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    StringArray __r5 = new StringArray(arr.@add((Object)elem));
-    return __r5;
+    StringArray result = new StringArray(arr.@add((Object)elem));
+    return result;
   }
 
   public virtual StringArray put(int i, String elem) {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    StringArray __r6 = new StringArray(arr.put(i, (Object)elem));
-    return __r6;
+    StringArray result = new StringArray(arr.put(i, (Object)elem));
+    return result;
   }
 
   public virtual StringArray insert(int pos, String elem) {
     schema.runtime.err.SchemaException.ensure(elem != null);
-    StringArray __r7 = new StringArray(arr.insert(pos, (Object)elem));
-    return __r7;
+    StringArray result = new StringArray(arr.insert(pos, (Object)elem));
+    return result;
   }
 
   public virtual StringArray @remove(int index) {
-    StringArray __r8 = new StringArray(arr.@remove(index));
-    return __r8;
+    StringArray result = new StringArray(arr.@remove(index));
+    return result;
   }
 
   public virtual StringArray move(int oldpos, int newpos) {
-    StringArray __r9 = new StringArray(arr.move(oldpos, newpos));
-    return __r9;
+    StringArray result = new StringArray(arr.move(oldpos, newpos));
+    return result;
   }
 
   /// <summary>
@@ -88,55 +88,53 @@ public class StringArray : ImmObject
   /// "c"]. If obj is empty, this same instance is returned.
   /// </summary>
   public virtual StringArray concat(StringArray obj) {
-    StringArray curr10 = this;
-    int /* primitive */ i11;
-    for (i11= 0; i11 < obj.size(); i11++)
-      curr10 = curr10.@add(obj.@get(i11));
+    StringArray result = this;
+    int /* primitive */ i;
+    for (i= 0; i < obj.size(); i++)
+      result = result.@add(obj.@get(i));
 
-    StringArray __r12 = curr10;
-    return __r12;
+    return result;
   }
 
   /// Returns element of type string...
   public virtual String @get(int ix) {
-    String tmp13 = (String)arr.@get(ix);
-    String __r14 = tmp13;
-    return __r14;
+    String result = (String)arr.@get(ix);
+    return result;
   }
 
   public virtual int find(String elem) {
-    int /* primitive */ __r15 = arr.find((Object)elem);
-    return __r15;
+    int /* primitive */ result = arr.find((Object)elem);
+    return result;
   }
 
   /// For printing
   public override String ToString() {
     StringBuffer buf = new StringBuffer();
     buf . append("[");
-    int /* primitive */ i17;
+    int /* primitive */ i;
     // Separators go only between elements: ["a", "b"] prints as "[a, b]" and an empty array prints
     // as "[]".
-    for (i17= 0; i17 < size(); i17++) {
-      buf . append(@get(i17));
-      if (i17 < size()-1)
+    for (i= 0; i < size(); i++) {
+      buf . append(@get(i));
+      if (i < size()-1)
         buf . append(", ");
 
     }
     buf . append("]");
-    String __r18 = buf . ToString();
-    return __r18;
+    String result = buf . ToString();
+    return result;
   }
 
   /// For hashtable keys
   public override int GetHashCode() {
     // Delegates to ObjectArray so that the hash agrees with Equals, which delegates the same way.
-    int /* primitive */ __r19 = arr.GetHashCode();
-    return __r19;
+    int /* primitive */ result = arr.GetHashCode();
+    return result;
   }
   public virtual Object MemberwiseClone() {
     ObjectImpl.clone(this);
-    Object __r20 = base.MemberwiseClone();
-    return __r20;
+    Object result = base.MemberwiseClone();
+    return result;
   }
 }
 
