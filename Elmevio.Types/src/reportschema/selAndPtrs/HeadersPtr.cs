@@ -84,7 +84,7 @@ public class HeadersPtr:
    {
       if(isNormal())
       {
-         int tmp1=asNormal();
+         int normal=asNormal();
       }
       else if(isFirstPage()){}
       else if(isLastPage()){}
@@ -121,13 +121,13 @@ public class HeadersPtr:
       if(hash==0)
       {
          // This is the per-variant seed: variant 0 gives 1601, 1 gives 1523 and 2 gives 1447.
-         int tmp1=variant*(variant - 79)+1601;
-         if(value!=null) {tmp1^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
+         int h=variant*(variant - 79)+1601;
+         if(value!=null) {h^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
          else
          {
-            tmp1^= /* -323079768*/TYPE_HASH;
+            h^= /* -323079768*/TYPE_HASH;
          }
-         this.hash=tmp1!=0?tmp1:/* -323079768*/TYPE_HASH;
+         this.hash=h!=0?h:/* -323079768*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -136,9 +136,8 @@ public class HeadersPtr:
    [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = -323079768;
    private /*int*/ int hash;

@@ -105,14 +105,14 @@ public class RSCaret:
       // Zero marks the hash as not computed yet.
       if(hash==0)
       {
-         int tmp1= /* -2093011518*/TYPE_HASH;
+         int h= /* -2093011518*/TYPE_HASH;
          // prefix and sufix are dereferenced without null checks, relying on the non-null rule
          // kept by create and the setters.
-         tmp1^=prefix.GetHashCode()+1990392802;
-         tmp1^=sufix.GetHashCode()+ -1595500765;
+         h^=prefix.GetHashCode()+1990392802;
+         h^=sufix.GetHashCode()+ -1595500765;
          // A computed zero is replaced by TYPE_HASH so that the cache is not recomputed on every
          // call.
-         this.hash=tmp1!=0?tmp1:/* -2093011518*/TYPE_HASH;
+         this.hash=h!=0?h:/* -2093011518*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -121,9 +121,8 @@ public class RSCaret:
    [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = -2093011518;
    private /*int*/ int hash;

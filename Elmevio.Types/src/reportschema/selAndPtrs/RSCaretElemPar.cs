@@ -104,12 +104,12 @@ public class RSCaretElemPar:
       // Zero means the hash has not been computed yet.
       if(hash==0)
       {
-         int tmp1= /* 1971559024*/TYPE_HASH;
-         tmp1^=parPos+1975059267;
+         int h= /* 1971559024*/TYPE_HASH;
+         h^=parPos+1975059267;
          // parElemPtr is dereferenced without a check. create and setParElemPtr keep it non-null.
-         tmp1^=parElemPtr.GetHashCode()+ -744877490;
+         h^=parElemPtr.GetHashCode()+ -744877490;
          // A computed zero is replaced by TYPE_HASH so the cache still works.
-         this.hash=tmp1!=0?tmp1:/* 1971559024*/TYPE_HASH;
+         this.hash=h!=0?h:/* 1971559024*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -118,9 +118,8 @@ public class RSCaretElemPar:
    [JavaFlags(0x408004)]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = 1971559024;
    private /*int*/ int hash;

@@ -83,7 +83,7 @@ public class RSCaretElemPtr:
       else if(isAfterElem()){}
       else if(isPar())
       {
-         RSCaretParPtr tmp1=asPar();
+         RSCaretParPtr par=asPar();
       }
       else {throw ocean.common.Err.errM(this);}
    }
@@ -118,15 +118,15 @@ public class RSCaretElemPtr:
       {
          // The seed is 1601, 1523 or 1447 for variants 0, 1 and 2. The payload-free variants then
          // XOR it with TYPE_HASH.
-         int tmp1=variant*(variant - 79)+1601;
-         if(value!=null) {tmp1^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
+         int h=variant*(variant - 79)+1601;
+         if(value!=null) {h^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
          else
          {
-            tmp1^= /*1971559613*/TYPE_HASH;
+            h^= /*1971559613*/TYPE_HASH;
          }
          // A computed zero is stored as TYPE_HASH, because zero means the hash has not been
          // computed.
-         this.hash=tmp1!=0?tmp1:/*1971559613*/TYPE_HASH;
+         this.hash=h!=0?h:/*1971559613*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -135,9 +135,8 @@ public class RSCaretElemPtr:
    [JavaFlags(0x408004)]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = 1971559613;
    private /*int*/ int hash;

@@ -103,12 +103,12 @@ public class RSCaretInsidePtr:
       if(hash==0)
       {
          // Zero means the hash has not been computed yet.
-         int tmp1= /*582608304*/TYPE_HASH;
-         tmp1^=pos+1227385604;
+         int h= /*582608304*/TYPE_HASH;
+         h^=pos+1227385604;
          // elemPtr is dereferenced without a check. create and setElemPtr keep it non-null.
-         tmp1^=elemPtr.GetHashCode()+228438415;
+         h^=elemPtr.GetHashCode()+228438415;
          // A computed zero is replaced by TYPE_HASH so the cache still works.
-         this.hash=tmp1!=0?tmp1:/*582608304*/TYPE_HASH;
+         this.hash=h!=0?h:/*582608304*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -117,9 +117,8 @@ public class RSCaretInsidePtr:
    [JavaFlags(0x408004)]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = 582608304;
    private /*int*/ int hash;

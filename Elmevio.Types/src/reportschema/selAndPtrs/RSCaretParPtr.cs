@@ -78,7 +78,7 @@ public class RSCaretParPtr:
       if(isParEnd()){}
       else if(isInside())
       {
-         RSCaretElemPar tmp1=asInside();
+         RSCaretElemPar inside=asInside();
       }
       else {throw ocean.common.Err.errM(this);}
    }
@@ -108,15 +108,15 @@ public class RSCaretParPtr:
       if(hash==0)
       {
          // The seed is 1601 for parEnd and 1523 for inside.
-         int tmp1=variant*(variant - 79)+1601;
-         if(value!=null) {tmp1^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
+         int h=variant*(variant - 79)+1601;
+         if(value!=null) {h^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
          else
          {
-            tmp1^= /* -185468177*/TYPE_HASH;
+            h^= /* -185468177*/TYPE_HASH;
          }
          // A computed zero is stored as TYPE_HASH, because zero means the hash has not been
          // computed.
-         this.hash=tmp1!=0?tmp1:/* -185468177*/TYPE_HASH;
+         this.hash=h!=0?h:/* -185468177*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -125,9 +125,8 @@ public class RSCaretParPtr:
    [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = -185468177;
    private /*int*/ int hash;

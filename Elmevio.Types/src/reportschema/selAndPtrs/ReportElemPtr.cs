@@ -89,11 +89,11 @@ public class ReportElemPtr:
       if(isMainContent()){}
       else if(isFooter())
       {
-         HeadersPtr tmp1=asFooter();
+         HeadersPtr footer=asFooter();
       }
       else if(isHeader())
       {
-         HeadersPtr tmp2=asHeader();
+         HeadersPtr header=asHeader();
       }
       else {throw ocean.common.Err.errM(this);}
    }
@@ -127,15 +127,15 @@ public class ReportElemPtr:
       {
          // The seed is 1601, 1523 or 1447 for variants 0, 1 and 2. For footer and header it is
          // then XORed with the HeadersPtr hash.
-         int tmp1=variant*(variant - 79)+1601;
-         if(value!=null) {tmp1^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
+         int h=variant*(variant - 79)+1601;
+         if(value!=null) {h^=(value is String?StringImpl.hashCode((String)value):value.GetHashCode());}
          else
          {
-            tmp1^= /* -1752055573*/TYPE_HASH;
+            h^= /* -1752055573*/TYPE_HASH;
          }
          // Zero means the hash has not been computed, so a computed zero is stored as TYPE_HASH
          // instead.
-         this.hash=tmp1!=0?tmp1:/* -1752055573*/TYPE_HASH;
+         this.hash=h!=0?h:/* -1752055573*/TYPE_HASH;
       }
       int result=hash;
       return result;
@@ -144,9 +144,8 @@ public class ReportElemPtr:
    [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
    public virtual Object MemberwiseClone()
    {
-      object tmp0=ObjectImpl.clone(this);
-      object tmp1=base.MemberwiseClone();
-      return (Object)tmp1;
+      ObjectImpl.clone(this);
+      return base.MemberwiseClone();
    }
    private const int TYPE_HASH = -1752055573;
    private /*int*/ int hash;
