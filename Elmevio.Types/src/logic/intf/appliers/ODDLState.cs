@@ -159,11 +159,11 @@ namespace elmevio.logic.intf.appliers {
             if ((hash == 0)) {
                 // Variant part of the hash: online 1601, offline 1*(-78)+1601 = 1523, no data
                 // source 2*(-77)+1601 = 1447.
-                int var_0 = ((variant * (variant - 79)) 
+                int seed = ((variant * (variant - 79)) 
                             + 1601);
                 // Variants without a payload are XORed with TYPE_HASH. A string payload is hashed
                 // through the J# runtime string hash rather than the .NET one.
-                int result = ((var_0 ^ 
+                int result = ((seed ^ 
                             ((value == null) 
                                 ? TYPE_HASH 
                                 : ((value is string) 

@@ -142,9 +142,7 @@ namespace elmevio.manip.impl.types
 
         private static string castElem(object obj)
         {
-            string ret7841;
-            ret7841 = (string)obj;
-            string result = ret7841;
+            string result = (string)obj;
             return result;
         }
         

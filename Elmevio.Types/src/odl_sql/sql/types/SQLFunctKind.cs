@@ -105,7 +105,7 @@ namespace elmevio.odl_sql.sql.types
 			}
 			else if (isProc())
 			{
-				elmevio.odl_sql.sql.types.RetColOrder tmp1 = asProc();
+				elmevio.odl_sql.sql.types.RetColOrder proc = asProc();
 			}
 			else
 			{
@@ -164,8 +164,8 @@ namespace elmevio.odl_sql.sql.types
 				hash = variant*(variant - 79) + 1601;
 				if (value != null)
 				{
-					Object tmp0 = value;
-					hash ^= (tmp0 is String?StringImpl.hashCode((String) tmp0):((Object) tmp0).GetHashCode());
+					Object o = value;
+					hash ^= (o is String?StringImpl.hashCode((String) o):((Object) o).GetHashCode());
 				}
 				else
 					hash ^= TYPE_HASH;

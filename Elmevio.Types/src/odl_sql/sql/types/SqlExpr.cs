@@ -543,66 +543,66 @@ namespace elmevio.odl_sql.sql.types
 		{
 			if (isConstant())
 			{
-				elmevio.odl_sql.sql.types.SqlConstant tmp1 = asConstant();
+				elmevio.odl_sql.sql.types.SqlConstant constant = asConstant();
 			}
 			else if (isColumn())
 			{
-				elmevio.odl_sql.sql.types.ColumnExpr tmp2 = asColumn();
+				elmevio.odl_sql.sql.types.ColumnExpr column = asColumn();
 			}
 			else if (isParam())
 			{
-				String tmp3 = asParam();
+				String param = asParam();
 			}
 			else if (isScalarFunc())
 			{
-				elmevio.odl_sql.sql.types.ScalarFunction tmp4 = asScalarFunc();
+				elmevio.odl_sql.sql.types.ScalarFunction scalarFunc = asScalarFunc();
 			}
 			else if (isCast())
 			{
-				elmevio.odl_sql.sql.types.CastExpr tmp5 = asCast();
+				elmevio.odl_sql.sql.types.CastExpr cast = asCast();
 			}
 			else if (isConvert())
 			{
-				elmevio.odl_sql.sql.types.ConvertExpr tmp6 = asConvert();
+				elmevio.odl_sql.sql.types.ConvertExpr convert = asConvert();
 			}
 			else if (isScalarSubquery())
 			{
-				elmevio.odl_sql.sql.types.ScalarQuery tmp7 = asScalarSubquery();
+				elmevio.odl_sql.sql.types.ScalarQuery scalarSubquery = asScalarSubquery();
 			}
 			else if (isUnaryExpr())
 			{
-				elmevio.odl_sql.sql.types.SqlUnaryOpExpr tmp8 = asUnaryExpr();
+				elmevio.odl_sql.sql.types.SqlUnaryOpExpr unaryExpr = asUnaryExpr();
 			}
 			else if (isBinaryExpr())
 			{
-				elmevio.odl_sql.sql.types.SqlBinaryOpExpr tmp9 = asBinaryExpr();
+				elmevio.odl_sql.sql.types.SqlBinaryOpExpr binaryExpr = asBinaryExpr();
 			}
 			else if (isPredicate())
 			{
-				elmevio.odl_sql.sql.types.Predicate tmp10 = asPredicate();
+				elmevio.odl_sql.sql.types.Predicate predicate = asPredicate();
 			}
 			else if (isCaseSimple())
 			{
-				elmevio.odl_sql.sql.types.CaseSimpleExpr tmp11 = asCaseSimple();
+				elmevio.odl_sql.sql.types.CaseSimpleExpr caseSimple = asCaseSimple();
 			}
 			else if (isCaseSearched())
 			{
-				elmevio.odl_sql.sql.types.CaseSearchedExpr tmp12 = asCaseSearched();
+				elmevio.odl_sql.sql.types.CaseSearchedExpr caseSearched = asCaseSearched();
 			}
 			else if (isKeyword())
 			{
-				String tmp13 = asKeyword();
+				String keyword = asKeyword();
 			}
 			else if (isPrior())
 			{
-				elmevio.odl_sql.sql.types.SqlExpr tmp14 = asPrior();
+				elmevio.odl_sql.sql.types.SqlExpr prior = asPrior();
 			}
 			else if (isLevel())
 			{
 			}
 			else if (isPath())
 			{
-				elmevio.odl_sql.sql.types.SqlPathExpr tmp15 = asPath();
+				elmevio.odl_sql.sql.types.SqlPathExpr path = asPath();
 			}
 			else
 			{
@@ -728,10 +728,10 @@ namespace elmevio.odl_sql.sql.types
 				hash = variant*(variant - 79) + 1601;
 				if (value != null)
 				{
-					Object tmp0 = value;
+					Object o = value;
 					// String payloads hash through StringImpl.hashCode rather than the .NET string
 					// hash.
-					hash ^= (tmp0 is String?StringImpl.hashCode((String) tmp0):((Object) tmp0).GetHashCode());
+					hash ^= (o is String?StringImpl.hashCode((String) o):((Object) o).GetHashCode());
 				}
 				else
 					hash ^= TYPE_HASH;
