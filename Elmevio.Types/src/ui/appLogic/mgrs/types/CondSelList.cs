@@ -101,34 +101,34 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private static bool eqItems(CondSelList o1, CondSelList o2)
         {
-            CondSelItems o11 = o1.getItems();
-            CondSelItems o21 = o2.getItems();
+            CondSelItems v1 = o1.getItems();
+            CondSelItems v2 = o2.getItems();
             // Null-tolerant comparison, even though create and the setters never store null items.
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
         private static bool eqSelected(CondSelList o1, CondSelList o2)
         {
-            int o11 = o1.getSelected();
-            int o21 = o2.getSelected();
-            bool result = o11 == o21;
+            int v1 = o1.getSelected();
+            int v2 = o2.getSelected();
+            bool result = v1 == v2;
             return result;
         }
 
         private static bool eqShowCondition(CondSelList o1, CondSelList o2)
         {
-            bool o11 = o1.getShowCondition();
-            bool o21 = o2.getShowCondition();
-            bool result = o11 == o21;
+            bool v1 = o1.getShowCondition();
+            bool v2 = o2.getShowCondition();
+            bool result = v1 == v2;
             return result;
         }
 
         private static bool eqSelections(CondSelList o1, CondSelList o2)
         {
-            elmevio.reportschema.document.ContentModifierDataArrays o11 = o1.getSelections();
-            elmevio.reportschema.document.ContentModifierDataArrays o21 = o2.getSelections();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            elmevio.reportschema.document.ContentModifierDataArrays v1 = o1.getSelections();
+            elmevio.reportschema.document.ContentModifierDataArrays v2 = o2.getSelections();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
@@ -280,18 +280,18 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private static bool eqI(CondSelListItem o1, CondSelListItem o2)
         {
-            int o11 = o1.getI();
-            int o21 = o2.getI();
-            bool result = o11 == o21;
+            int v1 = o1.getI();
+            int v2 = o2.getI();
+            bool result = v1 == v2;
             return result;
         }
 
         private static bool eqLabel(CondSelListItem o1, CondSelListItem o2)
         {
-            System.String o11 = o1.getLabel();
-            System.String o21 = o2.getLabel();
+            System.String v1 = o1.getLabel();
+            System.String v2 = o2.getLabel();
             // Labels compare by content through StringImpl.equals, not by reference.
-            bool result = o11 == null ? o21 == null : o21 != null && StringImpl.equals(o11, (System.Object) o21);
+            bool result = v1 == null ? v2 == null : v2 != null && StringImpl.equals(v1, (System.Object) v2);
             return result;
         }
 
@@ -443,35 +443,35 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private static bool eqTitle(CondSelModifierInputs o1, CondSelModifierInputs o2)
         {
-            elmevio.ui.appLogic.dialog.types.StringInput o11 = o1.getTitle();
-            elmevio.ui.appLogic.dialog.types.StringInput o21 = o2.getTitle();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getTitle();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getTitle();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
         private static bool eqExpr(CondSelModifierInputs o1, CondSelModifierInputs o2)
         {
-            elmevio.ui.appLogic.dialog.types.StringInput o11 = o1.getExpr();
-            elmevio.ui.appLogic.dialog.types.StringInput o21 = o2.getExpr();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            elmevio.ui.appLogic.dialog.types.StringInput v1 = o1.getExpr();
+            elmevio.ui.appLogic.dialog.types.StringInput v2 = o2.getExpr();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
         private static bool eqModifier(CondSelModifierInputs o1, CondSelModifierInputs o2)
         {
-            elmevio.reportschema.document.RSStyleModifier o11 = o1.tryGetModifier();
-            elmevio.reportschema.document.RSStyleModifier o21 = o2.tryGetModifier();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            elmevio.reportschema.document.RSStyleModifier v1 = o1.tryGetModifier();
+            elmevio.reportschema.document.RSStyleModifier v2 = o2.tryGetModifier();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
         private static bool eqGridCells(CondSelModifierInputs o1, CondSelModifierInputs o2)
         {
-            java.lang.Boolean o11 = o1.tryGetGridCells();
-            java.lang.Boolean o21 = o2.tryGetGridCells();
+            java.lang.Boolean v1 = o1.tryGetGridCells();
+            java.lang.Boolean v2 = o2.tryGetGridCells();
             // gridCells is a java.lang.Boolean compared with Equals, so two distinct Boolean
             // objects holding the same value are equal, and null equals only null.
-            bool result = (System.Object) o11 == null ? (System.Object) o21 == null : (System.Object) o21 != null && o11.Equals((System.Object) o21);
+            bool result = (System.Object) v1 == null ? (System.Object) v2 == null : (System.Object) v2 != null && v1.Equals((System.Object) v2);
             return result;
         }
 
@@ -930,17 +930,17 @@ namespace elmevio.ui.appLogic.mgrs.types
 
         private static bool eqKind(DataLimitInputs o1, DataLimitInputs o2)
         {
-            DataLimitKind o11 = o1.getKind();
-            DataLimitKind o21 = o2.getKind();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            DataLimitKind v1 = o1.getKind();
+            DataLimitKind v2 = o2.getKind();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 
         private static bool eqLimit(DataLimitInputs o1, DataLimitInputs o2)
         {
-            elmevio.ui.appLogic.dialog.types.IntInput o11 = o1.getLimit();
-            elmevio.ui.appLogic.dialog.types.IntInput o21 = o2.getLimit();
-            bool result = o11 == null ? o21 == null : o21 != null && o11.eq(o21);
+            elmevio.ui.appLogic.dialog.types.IntInput v1 = o1.getLimit();
+            elmevio.ui.appLogic.dialog.types.IntInput v2 = o2.getLimit();
+            bool result = v1 == null ? v2 == null : v2 != null && v1.eq(v2);
             return result;
         }
 

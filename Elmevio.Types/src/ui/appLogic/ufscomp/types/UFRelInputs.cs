@@ -152,44 +152,44 @@ namespace elmevio.ui.appLogic.ufscomp.types {
 		}
 		
 		private static bool eqFromEnt(UFRelInputs o1, UFRelInputs o2) {
-			EntityRef f11 = o1.getFromEnt();
-			EntityRef f21 = o2.getFromEnt();
-			bool res = (Object)f11 == null?(Object)f21 == null:(Object)f21 != null && f11.eq(f21);
+			EntityRef v1 = o1.getFromEnt();
+			EntityRef v2 = o2.getFromEnt();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
 		private static bool eqToEnt(UFRelInputs o1, UFRelInputs o2) {
-			EntityRef f12 = o1.getToEnt();
-			EntityRef f22 = o2.getToEnt();
-			bool res = (Object)f12 == null?(Object)f22 == null:(Object)f22 != null && f12.eq(f22);
+			EntityRef v1 = o1.getToEnt();
+			EntityRef v2 = o2.getToEnt();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
 		private static bool eqName(UFRelInputs o1, UFRelInputs o2) {
-			StringInput f13 = o1.getName();
-			StringInput f23 = o2.getName();
-			bool res = (Object)f13 == null?(Object)f23 == null:(Object)f23 != null && f13.eq(f23);
+			StringInput v1 = o1.getName();
+			StringInput v2 = o2.getName();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
 		private static bool eqNameBackwards(UFRelInputs o1, UFRelInputs o2) {
-			StringInput f14 = o1.getNameBackwards();
-			StringInput f24 = o2.getNameBackwards();
-			bool res = (Object)f14 == null?(Object)f24 == null:(Object)f24 != null && f14.eq(f24);
+			StringInput v1 = o1.getNameBackwards();
+			StringInput v2 = o2.getNameBackwards();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
 		private static bool eqConnectivity(UFRelInputs o1, UFRelInputs o2) {
-			Connectivity f15 = o1.getConnectivity();
-			Connectivity f25 = o2.getConnectivity();
-			bool res = (Object)f15 == null?(Object)f25 == null:(Object)f25 != null && f15.eq(f25);
+			Connectivity v1 = o1.getConnectivity();
+			Connectivity v2 = o2.getConnectivity();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
 		private static bool eqConditions(UFRelInputs o1, UFRelInputs o2) {
-			EqConds f16 = o1.getConditions();
-			EqConds f26 = o2.getConditions();
-			bool res = (Object)f16 == null?(Object)f26 == null:(Object)f26 != null && f16.eq(f26);
+			EqConds v1 = o1.getConditions();
+			EqConds v2 = o2.getConditions();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		

@@ -61,9 +61,9 @@ namespace elmevio.ui.appLogic.ufscomp.types {
 		}
 		
 		private static bool eqUfsWorkingMode(UFSCompOptions o1, UFSCompOptions o2) {
-			UFSWorkingMode f11 = o1.getUfsWorkingMode();
-			UFSWorkingMode f21 = o2.getUfsWorkingMode();
-			bool res = (Object)f11 == null?(Object)f21 == null:(Object)f21 != null && f11.eq(f21);
+			UFSWorkingMode v1 = o1.getUfsWorkingMode();
+			UFSWorkingMode v2 = o2.getUfsWorkingMode();
+			bool res = (Object)v1 == null?(Object)v2 == null:(Object)v2 != null && v1.eq(v2);
 			return res;
 		}
 		
