@@ -448,8 +448,7 @@ namespace elmevio.logic.intf.types
                 // computed".
                 hash = (num!=0?num:TYPE_HASH);
             }
-            int num2 = hash;
-            return num2;
+            return hash;
         }
         
         /// <summary>

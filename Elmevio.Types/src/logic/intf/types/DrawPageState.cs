@@ -187,8 +187,7 @@ namespace elmevio.logic.intf.types
                 num ^= progress + 1794504573;
                 hash = (num!=0?num:TYPE_HASH);
             }
-            int num2 = hash;
-            return num2;
+            return hash;
         }
         
         /// <summary>

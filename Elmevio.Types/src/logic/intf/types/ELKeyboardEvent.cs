@@ -201,8 +201,7 @@ namespace elmevio.logic.intf.types
                 // Zero is swapped for TYPE_HASH so that it can keep marking an uncomputed hash.
                 hash = (num!=0?num:TYPE_HASH);
             }
-            int num2 = hash;
-            return num2;
+            return hash;
         }
         
         [global::com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -334,8 +334,7 @@ namespace elmevio.logic.intf.types
                 // A result of 0 would look uncomputed, so TYPE_HASH is stored in its place.
                 hash = (num!=0?num:TYPE_HASH);
             }
-            int num2 = hash;
-            return num2;
+            return hash;
         }
         
         /// <summary>

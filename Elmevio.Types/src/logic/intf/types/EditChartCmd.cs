@@ -332,8 +332,7 @@ namespace elmevio.logic.intf.types
                 // 0 is reserved for "not computed", so a zero result is stored as TYPE_HASH.
                 hash = (num!=0?num:TYPE_HASH);
             }
-            int num2 = hash;
-            return num2;
+            return hash;
         }
         
         /// <summary>

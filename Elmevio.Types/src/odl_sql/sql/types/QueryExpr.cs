@@ -166,14 +166,12 @@ namespace elmevio.odl_sql.sql.types
 				// call.
 				this.hash = res == 0?QueryExpr.TYPE_HASH:res;
 			}
-			int res2 = this.hash;
-			return res2;
+			return this.hash;
 		}
 		public new virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object obj2 = base.MemberwiseClone();
-			return obj2;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -114,8 +114,7 @@ namespace elmevio.odl_sql.sql.types
 		public new virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object obj2 = base.MemberwiseClone();
-			return obj2;
+			return base.MemberwiseClone();
 		}
 	}
 }
