@@ -221,15 +221,15 @@ namespace elmevio.odl_sql.sql.types
 				{
 					ObjectRecord.Entry entry = ((ObjectRecord.Entry)(i.next()));
 				
-					int key_0_1_hash = (StringImpl.hashCode(entry.key));
+					int keyHash = (StringImpl.hashCode(entry.key));
 					object val = (entry.value);
 					// Values are always strings, so the GetHashCode branch is not reached for
 					// entries added through put.
-					int val_0_1_hash = (val is string ? StringImpl.hashCode((string)val) : val.GetHashCode());
+					int valueHash = (val is string ? StringImpl.hashCode((string)val) : val.GetHashCode());
 					// XOR makes the result independent of iteration order, so equal dictionaries
 					// hash equally. For example, with h=1, key hash 5 and value hash 2: ~5 = -6, 2
 					// | -6 = -6, and h becomes 1 ^ -6 = -5.
-					h ^= (val_0_1_hash | (key_0_1_hash ^ -1));
+					h ^= (valueHash | (keyHash ^ -1));
 				}
 			
 			

@@ -162,24 +162,24 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.types
         {
             if (this.hash == 0)
             {
-                int num = 1;
+                int h = 1;
                 java.util.Iterator iterator = this.map.iterator();
                 while (iterator.hasNext())
                 {
                     ObjectRecord.Entry entry = (ObjectRecord.Entry)iterator.next();
-                    int num2 = StringImpl.hashCode(entry.key);
+                    int keyHash = StringImpl.hashCode(entry.key);
                     object value = entry.value;
                     // String values use Java string hashing via StringImpl; other values use their
                     // own GetHashCode.
-                    int num3 = (!(value is string)) ? value.GetHashCode() : StringImpl.hashCode((string)value);
+                    int valueHash = (!(value is string)) ? value.GetHashCode() : StringImpl.hashCode((string)value);
                     // Since ^ binds tighter than |, each entry adds valueHash | ~keyHash. A key
-                    // hash of 0 gives ~0 = -1, so that entry flips every bit of num. Folding by
+                    // hash of 0 gives ~0 = -1, so that entry flips every bit of h. Folding by
                     // XOR keeps the result independent of entry order, in line with eq.
-                    num ^= (num3 | num2 ^ -1);
+                    h ^= (valueHash | keyHash ^ -1);
                 }
                 // A computed zero is replaced by TYPE_HASH, so the cache check above still treats
                 // the value as stored.
-                this.hash = ((num != 0) ? num : ColsChangeMap.TYPE_HASH);
+                this.hash = ((h != 0) ? h : ColsChangeMap.TYPE_HASH);
             }
             return this.hash;
         }
