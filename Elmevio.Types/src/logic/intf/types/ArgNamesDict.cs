@@ -30,7 +30,6 @@ namespace elmevio.logic.intf.types
 		// Comparison
 		public virtual bool eq(ArgNamesDict obj)
 		{
-			ArgNamesDict me = this;
 			bool result;
 			if (obj == null)
 			{
@@ -60,7 +59,7 @@ namespace elmevio.logic.intf.types
 							ArgName x = castElem(value);
 							// The lookup uses the element's name. A missing key ends the
 							// comparison as unequal.
-							ArgName y = obj.tryGet(me.getKey(x));
+							ArgName y = obj.tryGet(this.getKey(x));
 							if (y == null)
 							{
 								result = false;
@@ -152,12 +151,11 @@ namespace elmevio.logic.intf.types
 		// "With" methods
 		public virtual ArgNamesDict put(ArgName elem)
 		{
-			ArgNamesDict me = this;
 			// Both the element and its name must be non-null, since the name becomes the key.
-			SchemaException.ensure(elem != null && me.getKey(elem) != null);
+			SchemaException.ensure(elem != null && this.getKey(elem) != null);
 			// Stored under the element's own name, so tryGet(elem.getName()) finds it in the
 			// returned dictionary.
-			ArgNamesDict result = new ArgNamesDict(this.map.put(me.getKey(elem), (object)elem));
+			ArgNamesDict result = new ArgNamesDict(this.map.put(this.getKey(elem), (object)elem));
 			return result;
 		}
 		

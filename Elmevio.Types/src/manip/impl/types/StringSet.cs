@@ -52,7 +52,6 @@ namespace elmevio.manip.impl.types
 		
 		public virtual bool eq(elmevio.manip.impl.types.StringSet obj)
 		{
-			elmevio.manip.impl.types.StringSet me = this;
 			bool r;
 			if (obj == null)
 			{
@@ -75,7 +74,7 @@ namespace elmevio.manip.impl.types
 					object v1 = ((schema.runtime.@internal.datatypes.ObjectRecord.Entry)it.next()).value;
 					elmevio.manip.impl.types.StringVal v1c = StringSet.castElem(v1);
 					// A key missing from obj ends the comparison with false.
-					elmevio.manip.impl.types.StringVal v2 = obj.tryGet(me.getKey(v1c));
+					elmevio.manip.impl.types.StringVal v2 = obj.tryGet(this.getKey(v1c));
 					if (v2 == null)
 					{
 						r = false;
@@ -185,11 +184,10 @@ namespace elmevio.manip.impl.types
 
 		public virtual elmevio.manip.impl.types.StringSet put(elmevio.manip.impl.types.StringVal elem)
 		{
-			elmevio.manip.impl.types.StringSet me = this;
 			// The element and its string key must both be non-null. Elements with equal strings
 			// map to the same key.
-			SchemaException.ensure((elem == null) || (me.getKey(elem) == null) ? false : true);
-			elmevio.manip.impl.types.StringSet r = new elmevio.manip.impl.types.StringSet(this.map.put(me.getKey(elem), elem));
+			SchemaException.ensure((elem == null) || (this.getKey(elem) == null) ? false : true);
+			elmevio.manip.impl.types.StringSet r = new elmevio.manip.impl.types.StringSet(this.map.put(this.getKey(elem), elem));
 			return r;
 		}
 
