@@ -70,11 +70,10 @@ namespace elmevio.logic.intf.types {
         /// With an empty obj, this same instance is returned.
         /// </summary>
         public virtual StringArray concat(StringArray obj) {
-            StringArray thisArr = this;
+            StringArray result = this;
             for (int i = 0; i < obj.size(); i++) {
-                thisArr = thisArr.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            StringArray result = thisArr;
             return result;
         }
 

@@ -101,13 +101,12 @@ namespace elmevio.manip.impl.types
 		{
 			// Appends obj's elements in order and builds one new instance per element. An empty
 			// obj returns this same instance.
-			elmevio.manip.impl.types.StringArray add = this;
+			elmevio.manip.impl.types.StringArray result = this;
 			for (int i = 0; i < obj.size(); i++)
 			{
-				add = add.add(obj.get(i));
+				result = result.add(obj.get(i));
 			}
-			elmevio.manip.impl.types.StringArray r = add;
-			return r;
+			return result;
 		}
 
 		public virtual string get(int ix)

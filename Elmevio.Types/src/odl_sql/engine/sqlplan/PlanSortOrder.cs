@@ -186,17 +186,16 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual PlanSortOrder concat(PlanSortOrder obj)
 		{
-			PlanSortOrder _l0 = this;
-			int _l1;
+			PlanSortOrder result = this;
+			int i;
 			// Appending one element at a time sends each element through the null check in add.
 			// For an empty obj the loop does not run and this same instance is returned. A null
 			// obj throws NullReferenceException at obj.size().
-			for (_l1 = 0; _l1 < obj.size(); _l1++)
+			for (i = 0; i < obj.size(); i++)
 			{
-				_l0 = _l0.add(obj.get(_l1)); 
+				result = result.add(obj.get(i)); 
 			} //for
-			PlanSortOrder _b = _l0;
-			return _b;
+			return result;
 		} //concat
 
 		/// <summary>

@@ -90,15 +90,14 @@ namespace elmevio.odl_sql.sql.types
         /// </summary>
         public virtual JDBCParams concat(JDBCParams obj)
         {
-            var _0 = this;
-            var _1 = obj.size();
-            for (int _2 = 0; _2 < _1; _2++)
+            var result = this;
+            var count = obj.size();
+            for (int i = 0; i < count; i++)
             {
-                _0 = _0.add(obj.get(_2));
+                result = result.add(obj.get(i));
             }
 
-            var _res = _0;
-            return _res;
+            return result;
         }
 
         public virtual string get(int ix)

@@ -60,10 +60,10 @@ namespace elmevio.sybelia.chart.types
 		/// </summary>
 		virtual public Bars concat(Bars obj)
 		{
-			Bars this_Renamed = this;
+			Bars result = this;
 			for (int i = 0; i < obj.size(); i ++)
-				this_Renamed = this_Renamed.add(obj.get(i));
-			return this_Renamed;
+				result = result.add(obj.get(i));
+			return result;
 		}
 
 		virtual public BarWithDepth get(int ix)

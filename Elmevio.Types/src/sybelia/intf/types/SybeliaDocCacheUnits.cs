@@ -76,12 +76,11 @@ public class SybeliaDocCacheUnits : schema.runtime.datatypes.ImmObject {
   /// obj's entries at indexes 2 to 4. An empty obj returns this same instance.
   /// </summary>
   public virtual SybeliaDocCacheUnits concat(SybeliaDocCacheUnits obj) {
-    SybeliaDocCacheUnits oo = this;
+    SybeliaDocCacheUnits result = this;
     for(int i = 0;i < obj.size();i ++ ) {
-      oo = oo.add(obj.get(i));
+      result = result.add(obj.get(i));
     }
-    SybeliaDocCacheUnits o = oo;
-    return o;
+    return result;
   }
   
   public virtual SybeliaDocCacheUnit get(int ix) {

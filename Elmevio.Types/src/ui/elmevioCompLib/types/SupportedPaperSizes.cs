@@ -89,15 +89,14 @@ namespace elmevio.ui.elmevioCompLib.types
 		
 		public virtual elmevio.ui.elmevioCompLib.types.SupportedPaperSizes concat( elmevio.ui.elmevioCompLib.types.SupportedPaperSizes obj)
 		{
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes @this = this;
+			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = this;
 			// obj's elements are appended one at a time through add, so each passes the null
 			// check. When obj is empty the loop does nothing and this same instance is returned.
 			for (int i = 0; i < obj.size(); i++)
 			{
-				@this = @this.add(obj.get(i));
+				result = result.add(obj.get(i));
 			}
 			
-			elmevio.ui.elmevioCompLib.types.SupportedPaperSizes result = @this;
 			return result;
 		}
 		

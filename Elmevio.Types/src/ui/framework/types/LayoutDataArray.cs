@@ -69,12 +69,12 @@ namespace elmevio.ui.framework.types
 		{
 			// Appends one element at a time, building a new array for each. An empty argument
 			// returns this unchanged.
-			LayoutDataArray _result = this;
+			LayoutDataArray result = this;
 			for (int i = 0; i < obj.size(); i++)
 			{
-				_result = _result.@add(obj.@get(i));
+				result = result.@add(obj.@get(i));
 			}
-			return _result;
+			return result;
 		}
 		public virtual LayoutData @get(int ix)
 		{

@@ -95,22 +95,20 @@ public class ParamIdents : schema.runtime.datatypes.ImmObject {
         // Appends obj's elements in order, one new list per element; for an empty obj this returns
         // this same instance. Example: [a, b].concat([c]) gives [a, b, c]. a.concat(a) ends,
         // because obj is immutable and its size stays fixed.
-        ParamIdents _this = this;
+        ParamIdents result = this;
         int i = 0;
         for (; (i < obj.size()); i++) {
-            _this = _this.@add(obj.@get(i));
+            result = result.@add(obj.@get(i));
         }
         
-        ParamIdents res = _this;
-        return res;
+        return result;
     }
     
     /// <summary>
     /// Returns an element from index 'ix'. </summary>
     public virtual string @get(int ix) {
-        string _this = ((string) (this.arr.@get(ix)));
-        string res = _this;
-        return res;
+        string result = ((string) (this.arr.@get(ix)));
+        return result;
     }
     
     /// <summary>

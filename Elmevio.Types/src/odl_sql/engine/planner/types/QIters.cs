@@ -95,22 +95,20 @@ public class QIters : schema.runtime.datatypes.ImmObject {
         // Adds obj's elements at the end in their order, building one intermediate list per
         // element; an empty obj returns this itself. q.concat(q) doubles q and ends, because obj
         // never changes.
-        QIters _this = this;
+        QIters result = this;
         int i = 0;
         for (; (i < obj.size()); i++) {
-            _this = _this.@add(obj.@get(i));
+            result = result.@add(obj.@get(i));
         }
         
-        QIters res = _this;
-        return res;
+        return result;
     }
     
     /// <summary>
     /// Returns an element from index 'ix'. </summary>
     public virtual elmevio.odl.intf.types.query.ForExpr @get(int ix) {
-        elmevio.odl.intf.types.query.ForExpr _this = ((elmevio.odl.intf.types.query.ForExpr) (this.arr.@get(ix)));
-        elmevio.odl.intf.types.query.ForExpr res = _this;
-        return res;
+        elmevio.odl.intf.types.query.ForExpr result = ((elmevio.odl.intf.types.query.ForExpr) (this.arr.@get(ix)));
+        return result;
     }
     
     /// <summary>

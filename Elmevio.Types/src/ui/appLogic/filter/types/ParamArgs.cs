@@ -95,12 +95,12 @@ namespace elmevio.ui.appLogic.filter.types
         /// </summary>
         public virtual ParamArgs concat(ParamArgs obj)
         {
-            ParamArgs that = this;
+            ParamArgs result = this;
             for (int i = 0, count = obj.size(); i < count; ++i)
             {
-                that = that.add(obj.get(i));
+                result = result.add(obj.get(i));
             }
-            return that;
+            return result;
         }
 
         public virtual string get(int ix)

@@ -88,16 +88,15 @@ namespace elmevio.ui.appLogic.mgrs.types
     }
     public virtual StringArray concat(StringArray obj)
     {
-      StringArray _tmp_0 = this;
+      StringArray result = this;
       int j1;
       // obj never changes, so its size is fixed and a.concat(a) runs exactly a.size() adds. An
       // empty obj returns this same instance.
       for (j1 = 0;j1 < obj.size();j1++)
       {
-        _tmp_0 = _tmp_0.add(obj.get(j1));
+        result = result.add(obj.get(j1));
       }
-      StringArray _result = _tmp_0;
-      return _result;
+      return result;
     }
     public virtual string get(int ix)
     {

@@ -88,16 +88,15 @@ namespace elmevio.ui.appLogic.mgrs.types
     }
     public virtual ValueArray concat(ValueArray obj)
     {
-      ValueArray _tmp_0 = this;
+      ValueArray result = this;
       int j1;
       // obj never changes, so a.concat(a) runs exactly a.size() adds. An empty obj returns this
       // same instance.
       for (j1 = 0;j1 < obj.size();j1++)
       {
-        _tmp_0 = _tmp_0.add(obj.get(j1));
+        result = result.add(obj.get(j1));
       }
-      ValueArray _result = _tmp_0;
-      return _result;
+      return result;
     }
     public virtual elmevio.ui.appLogic.dialog.types.StringInput get(int ix)
     {

@@ -79,12 +79,12 @@ namespace elmevio.ui.appLogic.ufscomp.types
 		/// </summary>
 		public virtual LinkedAttrRefs concat(LinkedAttrRefs obj__)
 		{
-			LinkedAttrRefs res__ = this;
+			LinkedAttrRefs result = this;
 			for (int ix__ = 0; ix__ < obj__.size(); ix__++)
 			{
-				res__ = res__.add(obj__.get(ix__));
+				result = result.add(obj__.get(ix__));
 			}
-			return res__;
+			return result;
 		}
 
 		public virtual LinkedAttrRef get(int ix__)

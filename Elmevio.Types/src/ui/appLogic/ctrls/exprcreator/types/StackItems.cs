@@ -111,11 +111,11 @@ public class StackItems : schema.runtime.datatypes.ImmObject
     public virtual StackItems concat(
         StackItems obj
     ) {
-        StackItems _result = this;
+        StackItems result = this;
         for(int i = 0; i < obj.size(); i++) {
-            _result = _result.add(obj.get(i));
+            result = result.add(obj.get(i));
         }
-        return _result;
+        return result;
     }
     
     public virtual StackItem get(

@@ -110,11 +110,11 @@ public class VEParams : schema.runtime.datatypes.ImmObject
     public virtual VEParams concat(
         VEParams obj
     ) {
-        VEParams _result = this;
+        VEParams result = this;
         for(int i = 0; i < obj.size(); i++) {
-            _result = _result.add(obj.get(i));
+            result = result.add(obj.get(i));
         }
-        return _result;
+        return result;
     }
     
     public virtual VEParam get(

@@ -94,12 +94,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual ElemsLinks concat(ElemsLinks obj)
 		{
-			ElemsLinks lel__ = this;
-			for (int i__ = 0; i__ < obj.size(); i__++)
+			ElemsLinks result = this;
+			for (int i = 0; i < obj.size(); i++)
 			{
-				lel__ = lel__.add(obj.get(i__));
+				result = result.add(obj.get(i));
 			}
-			ElemsLinks result = lel__;
 			return result;
 		}
 

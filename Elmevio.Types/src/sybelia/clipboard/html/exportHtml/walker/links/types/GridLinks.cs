@@ -92,12 +92,11 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual GridLinks concat(GridLinks obj)
 		{
-			GridLinks lel__ = this;
-			for (int i__ = 0; i__ < obj.size(); i__++)
+			GridLinks result = this;
+			for (int i = 0; i < obj.size(); i++)
 			{
-				lel__ = lel__.add(obj.get(i__));
+				result = result.add(obj.get(i));
 			}
-			GridLinks result = lel__;
 			return result;
 		}
 

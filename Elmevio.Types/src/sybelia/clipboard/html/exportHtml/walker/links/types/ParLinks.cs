@@ -92,10 +92,9 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
 		/// </summary>
 		public virtual ParLinks concat(ParLinks obj)
 		{
-			ParLinks lel = this;
+			ParLinks result = this;
 			for (int i = 0; i < obj.size(); i++)
-			{ lel = lel.add(obj.get(i)); }
-			ParLinks result = lel;
+			{ result = result.add(obj.get(i)); }
 			return result;
 		}
 		

@@ -80,14 +80,13 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 		/** Return a copy of this array which contains all elements of obj, in the same order */
 		public virtual ColPctOrMinArray concat(ColPctOrMinArray obj)
 		{
-			ColPctOrMinArray arr0 = this;
+			ColPctOrMinArray result = this;
 			// Appends one element at a time and builds a new instance on each step. If obj is
 			// empty, this same instance is returned.
 			for (int i = 0; i < obj.size(); i++)
 			{
-				arr0 = arr0.add(obj.get(i));
+				result = result.add(obj.get(i));
 			}
-			ColPctOrMinArray result = arr0;
 			return result;
 		}
 		/** Return a copy of this array in which the element at oldpos is moved to newpos, and the rest of the elements shifted to fill the gap */

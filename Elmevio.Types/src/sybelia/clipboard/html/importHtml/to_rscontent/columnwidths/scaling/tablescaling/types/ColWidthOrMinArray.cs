@@ -80,14 +80,13 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 		/** Return a copy of this array which contains all elements of obj, in the same order */
 		public virtual ColWidthOrMinArray concat(ColWidthOrMinArray obj)
 		{
-			ColWidthOrMinArray arr0 = this;
+			ColWidthOrMinArray result = this;
 			// Appends element by element and creates a new instance at each step, so the cost
 			// grows with obj.size(). Concatenating an empty array returns this same instance.
 			for (int i = 0; i < obj.size(); i++)
 			{
-				arr0 = arr0.add(obj.get(i));
+				result = result.add(obj.get(i));
 			}
-			ColWidthOrMinArray result = arr0;
 			return result;
 		}
 		/** Return a copy of this array in which the element at oldpos is moved to newpos, and the rest of the elements shifted to fill the gap */
