@@ -297,8 +297,8 @@ namespace elmevio.logic.types
 	
 	public bool isSetMouseCursor()
 	{
-	    bool result_Renamed = (variant == 0);
-	    return result_Renamed;
+	    bool result = (variant == 0);
+	    return result;
 	}
 	
 	
@@ -307,118 +307,118 @@ namespace elmevio.logic.types
 	    // Each as* accessor checks its tag before the cast. Calling one on a command of another
 	    // variant fails in the check, not with an InvalidCastException.
 	    SchemaException.ensure(isSetMouseCursor());
-	    MouseCursor result_Renamed = (MouseCursor) value;
-	    return result_Renamed; 
+	    MouseCursor result = (MouseCursor) value;
+	    return result; 
 	}
 
 	
 
 	public bool isSetDrag()
 	{
-	    bool result_Renamed = (variant == 1);
-	    return result_Renamed;
+	    bool result = (variant == 1);
+	    return result;
 	}
 	
 	
 	public DragState asSetDrag()
 	{
 	    SchemaException.ensure(isSetDrag());
-	    DragState result_Renamed = (DragState) value;
-	    return result_Renamed; 
+	    DragState result = (DragState) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetAutoScroll()
 	{
-	    bool result_Renamed = (variant == 2);
-	    return result_Renamed;
+	    bool result = (variant == 2);
+	    return result;
 	}
 	
 	
 	public AutoScroll asSetAutoScroll()
 	{
 	    SchemaException.ensure(isSetAutoScroll());
-	    AutoScroll result_Renamed = (AutoScroll) value;
-	    return result_Renamed; 
+	    AutoScroll result = (AutoScroll) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetWalk()
 	{
-	    bool result_Renamed = (variant == 3);
-	    return result_Renamed;
+	    bool result = (variant == 3);
+	    return result;
 	}
 	
 	
 	public WalkState asSetWalk()
 	{
 	    SchemaException.ensure(isSetWalk());
-	    WalkState result_Renamed = (WalkState) value;
-	    return result_Renamed; 
+	    WalkState result = (WalkState) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetDraggedContent()
 	{
-	    bool result_Renamed = (variant == 4);
-	    return result_Renamed;
+	    bool result = (variant == 4);
+	    return result;
 	}
 	
 	
 	public RSClipboard asSetDraggedContent()
 	{
 	    SchemaException.ensure(isSetDraggedContent());
-	    RSClipboard result_Renamed = (RSClipboard) value;
-	    return result_Renamed; 
+	    RSClipboard result = (RSClipboard) value;
+	    return result; 
 	}
 	
 	
 	public bool isSetStyle()
 	{
-	    bool result_Renamed = (variant == 5);
-	    return result_Renamed;
+	    bool result = (variant == 5);
+	    return result;
 	}
 
     
 	public ELStyle asSetStyle()
 	{
 	    SchemaException.ensure(isSetStyle());
-	    ELStyle result_Renamed = (ELStyle) value;
-	    return result_Renamed; 
+	    ELStyle result = (ELStyle) value;
+	    return result; 
 	}
 	
 	
 	public bool isSetData()
 	{
-	    bool result_Renamed = (variant == 6);
-	    return result_Renamed;
+	    bool result = (variant == 6);
+	    return result;
 	}
 	
 
 	public LimitedTreeData asSetData()
 	{
 	    SchemaException.ensure(isSetData());
-	    LimitedTreeData result_Renamed = (LimitedTreeData) value;
-	    return result_Renamed; 
+	    LimitedTreeData result = (LimitedTreeData) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetBdLine()
 	{
-	    bool result_Renamed = (variant == 7);
-	    return result_Renamed;
+	    bool result = (variant == 7);
+	    return result;
 	}
 	
 	
 	public BorderLine asSetBdLine()
 	{
 	    SchemaException.ensure(isSetBdLine());
-	    BorderLine result_Renamed = (BorderLine) value;
-	    return result_Renamed; 
+	    BorderLine result = (BorderLine) value;
+	    return result; 
 	}
 
 	
@@ -455,40 +455,40 @@ namespace elmevio.logic.types
 	
 	public bool isSetViewportWindow()
 	{
-	    bool result_Renamed = (variant == 14);
-	    return result_Renamed;
+	    bool result = (variant == 14);
+	    return result;
 	}
 
     
 	public ViewportWindow asSetViewportWindow()
 	{
 	    SchemaException.ensure(isSetViewportWindow());
-	    ViewportWindow result_Renamed = (ViewportWindow) value;
-	    return result_Renamed; 
+	    ViewportWindow result = (ViewportWindow) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetClipboard()
 	{
-	    bool result_Renamed = (variant == 15);
-	    return result_Renamed;
+	    bool result = (variant == 15);
+	    return result;
 	}
 	
 	
 	public RSClipboard asSetClipboard()
 	{
 	    SchemaException.ensure(isSetClipboard());
-	    RSClipboard result_Renamed = (RSClipboard) value;
-	    return result_Renamed; 
+	    RSClipboard result = (RSClipboard) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetUserId()
 	{
-	    bool result_Renamed = (variant == 16);
-	    return result_Renamed;
+	    bool result = (variant == 16);
+	    return result;
 	}
 	
 	
@@ -496,16 +496,16 @@ namespace elmevio.logic.types
 	public String asSetUserId()
 	{
 	    SchemaException.ensure(isSetUserId());
-	    String result_Renamed = (String) value;
-	    return result_Renamed; 
+	    String result = (String) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetCaretPosDict()
 	{
-	    bool result_Renamed = (variant == 17);
-	    return result_Renamed;
+	    bool result = (variant == 17);
+	    return result;
 	}
 	
 	
@@ -513,16 +513,16 @@ namespace elmevio.logic.types
 	public CaretPosDict asSetCaretPosDict()
 	{
 	    SchemaException.ensure(isSetCaretPosDict());
-	    CaretPosDict result_Renamed = (CaretPosDict) value;
-	    return result_Renamed; 
+	    CaretPosDict result = (CaretPosDict) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isResetState()
 	{
-	    bool result_Renamed = (variant == 18);
-	    return result_Renamed;
+	    bool result = (variant == 18);
+	    return result;
 	}
 	
 	
@@ -530,96 +530,96 @@ namespace elmevio.logic.types
 	public ELState asResetState()
 	{
 	    SchemaException.ensure(isResetState());
-	    ELState result_Renamed = (ELState) value;
-	    return result_Renamed; 
+	    ELState result = (ELState) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetReportState()
 	{
-	    bool result_Renamed = (variant == 19);
-	    return result_Renamed;
+	    bool result = (variant == 19);
+	    return result;
 	}
 	
 
 	public ReportState asSetReportState()
 	{
 	    SchemaException.ensure(isSetReportState());
-	    ReportState result_Renamed = (ReportState) value;
-	    return result_Renamed; 
+	    ReportState result = (ReportState) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isOpenContextMenu()
 	{
-	    bool result_Renamed = (variant == 20);
-	    return result_Renamed;
+	    bool result = (variant == 20);
+	    return result;
 	}
 	
 
 	public Pnt asOpenContextMenu()
 	{
 	    SchemaException.ensure(isOpenContextMenu());
-	    Pnt result_Renamed = (Pnt) value;
-	    return result_Renamed; 
+	    Pnt result = (Pnt) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isCloseContextMenu()
 	{
-	    bool result_Renamed = (variant == 21);
-	    return result_Renamed;
+	    bool result = (variant == 21);
+	    return result;
 	}
 	
 
 	public Pnt asCloseContextMenu()
 	{
 	    SchemaException.ensure(isCloseContextMenu());
-	    Pnt result_Renamed = (Pnt) value;
-	    return result_Renamed; 
+	    Pnt result = (Pnt) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isFind()
 	{
-	    bool result_Renamed = (variant == 22);
-	    return result_Renamed;
+	    bool result = (variant == 22);
+	    return result;
 	}
 	
 
 	public SearchParams asFind()
 	{
 	    SchemaException.ensure(isFind());
-	    SearchParams result_Renamed = (SearchParams) value;
-	    return result_Renamed; 
+	    SearchParams result = (SearchParams) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetSimpleDict()
 	{
-	    bool result_Renamed = (variant == 23);
-	    return result_Renamed;
+	    bool result = (variant == 23);
+	    return result;
 	}
 	
 
 	public SimpleDataDict asSetSimpleDict()
 	{
 	    SchemaException.ensure(isSetSimpleDict());
-	    SimpleDataDict result_Renamed = (SimpleDataDict) value;
-	    return result_Renamed; 
+	    SimpleDataDict result = (SimpleDataDict) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetGoToCaret()
 	{
-	    bool result_Renamed = (variant == 24);
-	    return result_Renamed;
+	    bool result = (variant == 24);
+	    return result;
 	}
 	
 	
@@ -627,64 +627,64 @@ namespace elmevio.logic.types
 	public bool asSetGoToCaret()
 	{
 	    SchemaException.ensure(isSetGoToCaret());
-	    bool result_Renamed = ((Boolean) value).booleanValue();
-	    return result_Renamed; 
+	    bool result = ((Boolean) value).booleanValue();
+	    return result; 
 	}
 	
 	
 
 	public bool isSetChartSelection()
 	{
-	    bool result_Renamed = (variant == 25);
-	    return result_Renamed;
+	    bool result = (variant == 25);
+	    return result;
 	}
 	
 
 	public RSChartElemPtr asSetChartSelection()
 	{
 	    SchemaException.ensure(isSetChartSelection());
-	    RSChartElemPtr result_Renamed = (RSChartElemPtr) value;
-	    return result_Renamed; 
+	    RSChartElemPtr result = (RSChartElemPtr) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSelectCondSel()
 	{
-	    bool result_Renamed = (variant == 26);
-	    return result_Renamed;
+	    bool result = (variant == 26);
+	    return result;
 	}
 	
 
 	public CaretPos asSelectCondSel()
 	{
 	    SchemaException.ensure(isSelectCondSel());
-	    CaretPos result_Renamed = (CaretPos) value;
-	    return result_Renamed; 
+	    CaretPos result = (CaretPos) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSelectRptLink()
 	{
-	    bool result_Renamed = (variant == 27);
-	    return result_Renamed;
+	    bool result = (variant == 27);
+	    return result;
 	}
 	
 
 	public CaretPos asSelectRptLink()
 	{
 	    SchemaException.ensure(isSelectRptLink());
-	    CaretPos result_Renamed = (CaretPos) value;
-	    return result_Renamed; 
+	    CaretPos result = (CaretPos) value;
+	    return result; 
 	}
 	
 	
 
 	public bool isSetVisualFlags()
 	{
-	    bool result_Renamed = (variant == 28);
-	    return result_Renamed;
+	    bool result = (variant == 28);
+	    return result;
 	}
 	
 	
@@ -692,8 +692,8 @@ namespace elmevio.logic.types
 	public VisualFlags asSetVisualFlags()
 	{
 	    SchemaException.ensure(isSetVisualFlags());
-	    VisualFlags result_Renamed = (VisualFlags) value;
-	    return result_Renamed; 
+	    VisualFlags result = (VisualFlags) value;
+	    return result; 
 	}
 
     
@@ -767,72 +767,72 @@ namespace elmevio.logic.types
 
 	public override String ToString()
 	{
-	    String result_Renamed;
+	    String result;
 	    // Payload variants print as name(payload), for example setGoToCaret(true). The value-less
 	    // ones print as the bare name with no parentheses.
 	    if (isSetMouseCursor()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setMouseCursor(").append(asSetMouseCursor()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setMouseCursor(").append(asSetMouseCursor()).ToString()).append(")").ToString();
 	    } else if (isSetDrag()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setDrag(").append(asSetDrag()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setDrag(").append(asSetDrag()).ToString()).append(")").ToString();
 	    } else if (isSetAutoScroll()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setAutoScroll(").append(asSetAutoScroll()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setAutoScroll(").append(asSetAutoScroll()).ToString()).append(")").ToString();
 	    } else if (isSetWalk()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setWalk(").append(asSetWalk()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setWalk(").append(asSetWalk()).ToString()).append(")").ToString();
 	    } else if (isSetDraggedContent()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setDraggedContent(").append(asSetDraggedContent()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setDraggedContent(").append(asSetDraggedContent()).ToString()).append(")").ToString();
 	    } else if (isSetStyle()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setStyle(").append(asSetStyle()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setStyle(").append(asSetStyle()).ToString()).append(")").ToString();
 	    } else if (isSetData()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setData(").append(asSetData()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setData(").append(asSetData()).ToString()).append(")").ToString();
 	    } else if (isSetBdLine()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setBdLine(").append(asSetBdLine()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setBdLine(").append(asSetBdLine()).ToString()).append(")").ToString();
 	    } else if (isToggleShowSpecialSigns()) {
-		result_Renamed = "toggleShowSpecialSigns";
+		result = "toggleShowSpecialSigns";
 	    } else if (isToggleShowTableLines()) {
-		result_Renamed = "toggleShowTableLines";
+		result = "toggleShowTableLines";
 	    } else if (isToggleShowAllVariables()) {
-		result_Renamed = "toggleShowAllVariables";
+		result = "toggleShowAllVariables";
 	    } else if (isToggleShowFormulas()) {
-		result_Renamed = "toggleShowFormulas";
+		result = "toggleShowFormulas";
 	    } else if (isUpdateView()) {
-		result_Renamed = "updateView";
+		result = "updateView";
 	    } else if (isUpdateOperation()) {
-		result_Renamed = "updateOperation";
+		result = "updateOperation";
 	    } else if (isSetViewportWindow()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setViewportWindow(").append(asSetViewportWindow()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setViewportWindow(").append(asSetViewportWindow()).ToString()).append(")").ToString();
 	    } else if (isSetClipboard()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setClipboard(").append(asSetClipboard()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setClipboard(").append(asSetClipboard()).ToString()).append(")").ToString();
 	    } else if (isSetUserId()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setUserId(").append(asSetUserId()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setUserId(").append(asSetUserId()).ToString()).append(")").ToString();
 	    } else if (isSetCaretPosDict()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setCaretPosDict(").append(asSetCaretPosDict()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setCaretPosDict(").append(asSetCaretPosDict()).ToString()).append(")").ToString();
 	    } else if (isResetState()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("resetState(").append(asResetState()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("resetState(").append(asResetState()).ToString()).append(")").ToString();
 	    } else if (isSetReportState()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setReportState(").append(asSetReportState()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setReportState(").append(asSetReportState()).ToString()).append(")").ToString();
 	    } else if (isOpenContextMenu()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("openContextMenu(").append(asOpenContextMenu()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("openContextMenu(").append(asOpenContextMenu()).ToString()).append(")").ToString();
 	    } else if (isCloseContextMenu()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("closeContextMenu(").append(asCloseContextMenu()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("closeContextMenu(").append(asCloseContextMenu()).ToString()).append(")").ToString();
 	    } else if (isFind()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("find(").append(asFind()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("find(").append(asFind()).ToString()).append(")").ToString();
 	    } else if (isSetSimpleDict()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setSimpleDict(").append(asSetSimpleDict()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setSimpleDict(").append(asSetSimpleDict()).ToString()).append(")").ToString();
 	    } else if (isSetGoToCaret()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setGoToCaret(").append(asSetGoToCaret()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setGoToCaret(").append(asSetGoToCaret()).ToString()).append(")").ToString();
 	    } else if (isSetChartSelection()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setChartSelection(").append(asSetChartSelection()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setChartSelection(").append(asSetChartSelection()).ToString()).append(")").ToString();
 	    } else if (isSelectCondSel()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("selectCondSel(").append(asSelectCondSel()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("selectCondSel(").append(asSelectCondSel()).ToString()).append(")").ToString();
 	    } else if (isSelectRptLink()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("selectRptLink(").append(asSelectRptLink()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("selectRptLink(").append(asSelectRptLink()).ToString()).append(")").ToString();
 	    } else if (isSetVisualFlags()) {
-		result_Renamed = new StringBuffer().append(new StringBuffer().append("setVisualFlags(").append(asSetVisualFlags()).ToString()).append(")").ToString();
+		result = new StringBuffer().append(new StringBuffer().append("setVisualFlags(").append(asSetVisualFlags()).ToString()).append(")").ToString();
 	    } else {
 		// Unlike match, an unknown tag here throws SchemaException.err().
 		throw SchemaException.err();
 	    };
-	    return result_Renamed;
+	    return result;
 	}
 
 	/// <summary>
@@ -841,25 +841,25 @@ namespace elmevio.logic.types
 	/// </summary>
 	public bool eq(LogicCmd obj)
 	{
-	    bool result_Renamed;
+	    bool result;
 	    if (obj == null) {
-		result_Renamed = false;
+		result = false;
 	    } else if (this == obj) {
-		result_Renamed = true;
+		result = true;
 	    } else {
 		// Variants must match before values are compared. A clipboard sent as setDraggedContent
 		// (4) never equals the same clipboard sent as setClipboard (15); the same holds for open
 		// and close context menu (20, 21) and for selectCondSel and selectRptLink (26, 27).
-		result_Renamed = variant == obj.variant && ((value == null) ? obj.value == null : (obj.value != null && value.Equals(obj.value)));
+		result = variant == obj.variant && ((value == null) ? obj.value == null : (obj.value != null && value.Equals(obj.value)));
 	    };
-	    return result_Renamed;  
+	    return result;  
 	}
 
 	public override bool Equals(Object obj)
 	{
 	    // Anything that is not a LogicCmd, including null, is unequal.
-	    bool result_Renamed = obj is LogicCmd && eq((LogicCmd) obj);
-	    return result_Renamed;
+	    bool result = obj is LogicCmd && eq((LogicCmd) obj);
+	    return result;
 	}
     
 	public override int GetHashCode()
@@ -872,11 +872,11 @@ namespace elmevio.logic.types
 		// 39 would start colliding.
 		h = variant * (variant - 79) + 1601;
 		if (value != null) {
-		    Object value_Renamed = value;
+		    Object o = value;
 		    // String payloads (setUserId) are hashed with the J# runtime's Java-style string hash,
 		    // not String.GetHashCode. Variant 16 seeds 16 * -63 + 1601 = 593, which is then XORed
 		    // with that hash.
-		    h ^= value_Renamed is String ? com.ms.vjsharp.lang.StringImpl.hashCode((String) value_Renamed) : value_Renamed.GetHashCode();
+		    h ^= o is String ? com.ms.vjsharp.lang.StringImpl.hashCode((String) o) : o.GetHashCode();
 		} else {
 		    // Only the value-less variants 8..13 reach here, so each singleton hashes as its seed
 		    // XOR TYPE_HASH.
@@ -929,20 +929,20 @@ namespace elmevio.logic.types
 	/// </summary>
 	public bool eq(LogicCmds obj)
 	{
-	    bool result_Renamed = arr.Equals(obj.arr);
-	    return result_Renamed;
+	    bool result = arr.Equals(obj.arr);
+	    return result;
 	}
 
 	public override bool Equals(Object obj)
 	{
-	    bool result_Renamed = obj is LogicCmds && eq((LogicCmds) obj);
-	    return result_Renamed;
+	    bool result = obj is LogicCmds && eq((LogicCmds) obj);
+	    return result;
 	}
 
 	public int size()
 	{
-	    int result_Renamed = arr.size();
-	    return result_Renamed;
+	    int result = arr.size();
+	    return result;
 	}
 	
 	public LogicCmds add(LogicCmd elem)
@@ -950,22 +950,22 @@ namespace elmevio.logic.types
 	    // Rejecting null here, in put and in insert keeps the list free of nulls. These three and
 	    // concat are the only ways elements get in, so every stored element is a LogicCmd.
 	    SchemaException.ensure(elem != null);
-	    LogicCmds result_Renamed = new LogicCmds(arr.add(elem));
-	    return result_Renamed;
+	    LogicCmds result = new LogicCmds(arr.add(elem));
+	    return result;
 	}
 
 	public LogicCmds put(int i, LogicCmd elem)
 	{
 	    SchemaException.ensure(elem != null);
-	    LogicCmds result_Renamed = new LogicCmds(arr.put(i, elem));
-	    return result_Renamed;
+	    LogicCmds result = new LogicCmds(arr.put(i, elem));
+	    return result;
 	}
 	
 	public LogicCmds insert(int pos, LogicCmd elem)
 	{
 	    SchemaException.ensure(elem != null);
-	    LogicCmds result_Renamed = new LogicCmds(arr.insert(pos, elem));
-	    return result_Renamed;
+	    LogicCmds result = new LogicCmds(arr.insert(pos, elem));
+	    return result;
 	}
 
 	/// <summary>
@@ -973,14 +973,14 @@ namespace elmevio.logic.types
 	/// </summary>
 	public LogicCmds remove(int index)
 	{
-	    LogicCmds result_Renamed = new LogicCmds(arr.remove(index));
-	    return result_Renamed;
+	    LogicCmds result = new LogicCmds(arr.remove(index));
+	    return result;
 	}
 	
 	public LogicCmds move(int oldpos, int newpos)
 	{
-	    LogicCmds result_Renamed = new LogicCmds(arr.move(oldpos, newpos));
-	    return result_Renamed;
+	    LogicCmds result = new LogicCmds(arr.move(oldpos, newpos));
+	    return result;
 	}
 
 	/// <summary>
@@ -989,26 +989,26 @@ namespace elmevio.logic.types
 	/// </summary>
 	public LogicCmds concat(LogicCmds obj)
 	{
-	    LogicCmds result_Renamed = this;
+	    LogicCmds result = this;
 	    for (int i = 0; i < obj.size(); i++)
 	    {
-		result_Renamed = result_Renamed.add(obj.get(i));
+		result = result.add(obj.get(i));
 	    }
-	    return result_Renamed;
+	    return result;
 	}
 	
 	public LogicCmd get(int ix)
 	{
 	    // The cast always holds, because elements enter only through the typed add, put and insert
 	    // methods.
-	    LogicCmd result_Renamed = (LogicCmd) arr.get(ix);
-	    return result_Renamed;
+	    LogicCmd result = (LogicCmd) arr.get(ix);
+	    return result;
 	}
 	
 	public int find(LogicCmd elem)
 	{
-	    int result_Renamed = arr.find(elem);
-	    return result_Renamed;
+	    int result = arr.find(elem);
+	    return result;
 	}
 
 	/// <summary>
@@ -1026,14 +1026,14 @@ namespace elmevio.logic.types
 		    sb.append(", ");
 	    }
 	    sb.append("]");
-	    String result_Renamed = sb.ToString();
-	    return result_Renamed;
+	    String result = sb.ToString();
+	    return result;
 	}
 
 	public override int GetHashCode()
 	{
-	    int result_Renamed = arr.GetHashCode();
-	    return result_Renamed;
+	    int result = arr.GetHashCode();
+	    return result;
 	}
 
 	public new virtual System.Object MemberwiseClone()

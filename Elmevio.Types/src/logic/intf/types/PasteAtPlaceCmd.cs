@@ -19,103 +19,103 @@ public class PasteAtPlaceCmd : schema.runtime.datatypes.ImmObject
 	/// </summary>
 	public override bool Equals(System.Object obj)
 	{
-		bool result_Renamed = (obj is PasteAtPlaceCmd) && eq((PasteAtPlaceCmd) obj);
-		return result_Renamed;
+		bool result = (obj is PasteAtPlaceCmd) && eq((PasteAtPlaceCmd) obj);
+		return result;
 	}
 	
 	public  virtual bool eq(PasteAtPlaceCmd obj)
 	{
-		bool result_Renamed;
+		bool result;
 		// Null is never equal. The same reference is equal without comparing any fields.
 		if (obj == null)
 		{
-			result_Renamed = false;
+			result = false;
 		}
 		else if ((System.Object) this == (System.Object) obj)
 		{
-			result_Renamed = true;
+			result = true;
 		}
 		else
 		{
 			// Fields are compared in declaration order, and && stops at the first mismatch.
-			result_Renamed = eqUserId(this, obj) && eqPlace(this, obj) && eqERSchema(this, obj) && eqClipboard(this, obj) && eqRemappers(this, obj) && eqStyle(this, obj);
+			result = eqUserId(this, obj) && eqPlace(this, obj) && eqERSchema(this, obj) && eqClipboard(this, obj) && eqRemappers(this, obj) && eqStyle(this, obj);
 		}
-		return result_Renamed;
+		return result;
 	}
 	
 	private static  bool eqUserId(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		System.String v1 = o1.getUserId();
 		System.String v2 = o2.getUserId();
-		bool result_Renamed;
+		bool result;
         // Two null user ids count as equal, so eq accepts nulls even though create rejects them.
         // String.Equals compares ordinally and is case-sensitive.
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!System.String.Equals(v1, v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!System.String.Equals(v1, v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqPlace(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		elmevio.reportschema.selAndPtrs.RSPlace v1 = o1.getPlace();
 		elmevio.reportschema.selAndPtrs.RSPlace v2 = o2.getPlace();
-		bool result_Renamed;
+		bool result;
         // Component fields are compared through their own eq, not through Equals.
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqERSchema(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		elmevio.odl.intf.types.erschema.ERSchema v1 = o1.getERSchema();
 		elmevio.odl.intf.types.erschema.ERSchema v2 = o2.getERSchema();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqClipboard(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		elmevio.reportschema.clipboard.RSClipboard v1 = o1.getClipboard();
 		elmevio.reportschema.clipboard.RSClipboard v2 = o2.getClipboard();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqRemappers(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		elmevio.reportschema.SelectedRemapperArray v1 = o1.getRemappers();
 		elmevio.reportschema.SelectedRemapperArray v2 = o2.getRemappers();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqStyle(PasteAtPlaceCmd o1, PasteAtPlaceCmd o2)
 	{
 		elmevio.manip.intf.types.NewElemStyle v1 = o1.getStyle();
 		elmevio.manip.intf.types.NewElemStyle v2 = o2.getStyle();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	public override System.String ToString()
@@ -129,8 +129,8 @@ public class PasteAtPlaceCmd : schema.runtime.datatypes.ImmObject
 		buf.append(", ").append("remappers=").append((System.Object) getRemappers());
 		buf.append(", ").append("style=").append((System.Object) getStyle());
 		buf.append("}");
-		System.String result_Renamed = buf.ToString();
-		return result_Renamed;
+		System.String result = buf.ToString();
+		return result;
 	}
 	
 	public override int GetHashCode()
@@ -159,38 +159,38 @@ public class PasteAtPlaceCmd : schema.runtime.datatypes.ImmObject
 	
 	public  virtual System.String getUserId()
 	{
-		System.String result_Renamed = userId;
-		return result_Renamed;
+		System.String result = userId;
+		return result;
 	}
 	
 	public  virtual elmevio.reportschema.selAndPtrs.RSPlace getPlace()
 	{
-		elmevio.reportschema.selAndPtrs.RSPlace result_Renamed = place;
-		return result_Renamed;
+		elmevio.reportschema.selAndPtrs.RSPlace result = place;
+		return result;
 	}
 	
 	public  virtual elmevio.odl.intf.types.erschema.ERSchema getERSchema()
 	{
-		elmevio.odl.intf.types.erschema.ERSchema result_Renamed = eRSchema;
-		return result_Renamed;
+		elmevio.odl.intf.types.erschema.ERSchema result = eRSchema;
+		return result;
 	}
 	
 	public  virtual elmevio.reportschema.clipboard.RSClipboard getClipboard()
 	{
-		elmevio.reportschema.clipboard.RSClipboard result_Renamed = clipboard;
-		return result_Renamed;
+		elmevio.reportschema.clipboard.RSClipboard result = clipboard;
+		return result;
 	}
 	
 	public  virtual elmevio.reportschema.SelectedRemapperArray getRemappers()
 	{
-		elmevio.reportschema.SelectedRemapperArray result_Renamed = remappers;
-		return result_Renamed;
+		elmevio.reportschema.SelectedRemapperArray result = remappers;
+		return result;
 	}
 	
 	public  virtual elmevio.manip.intf.types.NewElemStyle getStyle()
 	{
-		elmevio.manip.intf.types.NewElemStyle result_Renamed = style;
-		return result_Renamed;
+		elmevio.manip.intf.types.NewElemStyle result = style;
+		return result;
 	}
 	
 	public  virtual PasteAtPlaceCmd setUserId(System.String userId)
@@ -199,38 +199,38 @@ public class PasteAtPlaceCmd : schema.runtime.datatypes.ImmObject
 		// unchanged. The new instance starts with an uncomputed hash. A null argument fails
 		// SchemaException.ensure.
 		schema.runtime.err.SchemaException.ensure(userId != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteAtPlaceCmd setPlace(elmevio.reportschema.selAndPtrs.RSPlace place)
 	{
 		schema.runtime.err.SchemaException.ensure(place != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteAtPlaceCmd setERSchema(elmevio.odl.intf.types.erschema.ERSchema eRSchema)
 	{
 		schema.runtime.err.SchemaException.ensure(eRSchema != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteAtPlaceCmd setClipboard(elmevio.reportschema.clipboard.RSClipboard clipboard)
 	{
 		schema.runtime.err.SchemaException.ensure(clipboard != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteAtPlaceCmd setRemappers(elmevio.reportschema.SelectedRemapperArray remappers)
 	{
 		schema.runtime.err.SchemaException.ensure(remappers != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteAtPlaceCmd setStyle(elmevio.manip.intf.types.NewElemStyle style)
 	{
 		schema.runtime.err.SchemaException.ensure(style != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	
 	/// <summary>
@@ -245,8 +245,8 @@ public class PasteAtPlaceCmd : schema.runtime.datatypes.ImmObject
 		schema.runtime.err.SchemaException.ensure(clipboard != null);
 		schema.runtime.err.SchemaException.ensure(remappers != null);
 		schema.runtime.err.SchemaException.ensure(style != null);
-		PasteAtPlaceCmd result_Renamed = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteAtPlaceCmd result = new PasteAtPlaceCmd(userId, place, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	
 	private readonly  System.String userId;

@@ -17,91 +17,91 @@ public class PasteCmd : schema.runtime.datatypes.ImmObject
 	/// </summary>
 	public override bool Equals(System.Object obj)
 	{
-		bool result_Renamed = (obj is PasteCmd) && eq((PasteCmd) obj);
-		return result_Renamed;
+		bool result = (obj is PasteCmd) && eq((PasteCmd) obj);
+		return result;
 	}
 	
 	public  virtual bool eq(PasteCmd obj)
 	{
-		bool result_Renamed;
+		bool result;
 		// Null is never equal. The same reference is equal without comparing fields.
 		if (obj == null)
 		{
-			result_Renamed = false;
+			result = false;
 		}
 		else if ((System.Object) this == (System.Object) obj)
 		{
-			result_Renamed = true;
+			result = true;
 		}
 		else
 		{
 			// && stops at the first field that differs.
-			result_Renamed = eqUserId(this, obj) && eqERSchema(this, obj) && eqClipboard(this, obj) && eqRemappers(this, obj) && eqStyle(this, obj);
+			result = eqUserId(this, obj) && eqERSchema(this, obj) && eqClipboard(this, obj) && eqRemappers(this, obj) && eqStyle(this, obj);
 		}
-		return result_Renamed;
+		return result;
 	}
 	
 	private static  bool eqUserId(PasteCmd o1, PasteCmd o2)
 	{
 		System.String v1 = o1.getUserId();
 		System.String v2 = o2.getUserId();
-		bool result_Renamed;
+		bool result;
         // Both null counts as equal. Otherwise the comparison is an ordinal, case-sensitive
         // String.Equals.
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!System.String.Equals(v1, v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!System.String.Equals(v1, v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqERSchema(PasteCmd o1, PasteCmd o2)
 	{
 		elmevio.odl.intf.types.erschema.ERSchema v1 = o1.getERSchema();
 		elmevio.odl.intf.types.erschema.ERSchema v2 = o2.getERSchema();
-		bool result_Renamed;
+		bool result;
         // Compared through the component's eq. A null on only one side means not equal.
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqClipboard(PasteCmd o1, PasteCmd o2)
 	{
 		elmevio.reportschema.clipboard.RSClipboard v1 = o1.getClipboard();
 		elmevio.reportschema.clipboard.RSClipboard v2 = o2.getClipboard();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqRemappers(PasteCmd o1, PasteCmd o2)
 	{
 		elmevio.reportschema.SelectedRemapperArray v1 = o1.getRemappers();
 		elmevio.reportschema.SelectedRemapperArray v2 = o2.getRemappers();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqStyle(PasteCmd o1, PasteCmd o2)
 	{
 		elmevio.manip.intf.types.NewElemStyle v1 = o1.getStyle();
 		elmevio.manip.intf.types.NewElemStyle v2 = o2.getStyle();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	public override System.String ToString()
@@ -114,8 +114,8 @@ public class PasteCmd : schema.runtime.datatypes.ImmObject
 		buf.append(", ").append("remappers=").append((System.Object) getRemappers());
 		buf.append(", ").append("style=").append((System.Object) getStyle());
 		buf.append("}");
-		System.String result_Renamed = buf.ToString();
-		return result_Renamed;
+		System.String result = buf.ToString();
+		return result;
 	}
 	
 	public override int GetHashCode()
@@ -141,32 +141,32 @@ public class PasteCmd : schema.runtime.datatypes.ImmObject
 	
 	public  virtual System.String getUserId()
 	{
-		System.String result_Renamed = userId;
-		return result_Renamed;
+		System.String result = userId;
+		return result;
 	}
 	
 	public  virtual elmevio.odl.intf.types.erschema.ERSchema getERSchema()
 	{
-		elmevio.odl.intf.types.erschema.ERSchema result_Renamed = eRSchema;
-		return result_Renamed;
+		elmevio.odl.intf.types.erschema.ERSchema result = eRSchema;
+		return result;
 	}
 	
 	public  virtual elmevio.reportschema.clipboard.RSClipboard getClipboard()
 	{
-		elmevio.reportschema.clipboard.RSClipboard result_Renamed = clipboard;
-		return result_Renamed;
+		elmevio.reportschema.clipboard.RSClipboard result = clipboard;
+		return result;
 	}
 	
 	public  virtual elmevio.reportschema.SelectedRemapperArray getRemappers()
 	{
-		elmevio.reportschema.SelectedRemapperArray result_Renamed = remappers;
-		return result_Renamed;
+		elmevio.reportschema.SelectedRemapperArray result = remappers;
+		return result;
 	}
 	
 	public  virtual elmevio.manip.intf.types.NewElemStyle getStyle()
 	{
-		elmevio.manip.intf.types.NewElemStyle result_Renamed = style;
-		return result_Renamed;
+		elmevio.manip.intf.types.NewElemStyle result = style;
+		return result;
 	}
 	
 	public  virtual PasteCmd setUserId(System.String userId)
@@ -174,32 +174,32 @@ public class PasteCmd : schema.runtime.datatypes.ImmObject
 		// Returns a new command with only userId replaced; this instance is not modified. Null
 		// fails SchemaException.ensure.
 		schema.runtime.err.SchemaException.ensure(userId != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteCmd setERSchema(elmevio.odl.intf.types.erschema.ERSchema eRSchema)
 	{
 		schema.runtime.err.SchemaException.ensure(eRSchema != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteCmd setClipboard(elmevio.reportschema.clipboard.RSClipboard clipboard)
 	{
 		schema.runtime.err.SchemaException.ensure(clipboard != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteCmd setRemappers(elmevio.reportschema.SelectedRemapperArray remappers)
 	{
 		schema.runtime.err.SchemaException.ensure(remappers != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	public  virtual PasteCmd setStyle(elmevio.manip.intf.types.NewElemStyle style)
 	{
 		schema.runtime.err.SchemaException.ensure(style != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	
 	/// <summary>
@@ -212,8 +212,8 @@ public class PasteCmd : schema.runtime.datatypes.ImmObject
 		schema.runtime.err.SchemaException.ensure(clipboard != null);
 		schema.runtime.err.SchemaException.ensure(remappers != null);
 		schema.runtime.err.SchemaException.ensure(style != null);
-		PasteCmd result_Renamed = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
-		return result_Renamed;
+		PasteCmd result = new PasteCmd(userId, eRSchema, clipboard, remappers, style);
+		return result;
 	}
 	
 	private readonly  System.String userId;

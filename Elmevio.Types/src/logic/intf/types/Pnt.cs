@@ -12,43 +12,43 @@ public class Pnt : schema.runtime.datatypes.ImmObject
 {
 	public override bool Equals(System.Object obj)
 	{
-		bool result_Renamed = (obj is Pnt) && eq((Pnt) obj);
-		return result_Renamed;
+		bool result = (obj is Pnt) && eq((Pnt) obj);
+		return result;
 	}
 	
 	public  virtual bool eq(Pnt obj)
 	{
-		bool result_Renamed;
+		bool result;
 		if (obj == null)
 		{
-			result_Renamed = false;
+			result = false;
 		}
 		else if ((System.Object) this == (System.Object) obj)
 		{
-			result_Renamed = true;
+			result = true;
 		}
 		else
 		{
 			// Equal exactly when both coordinates match.
-			result_Renamed = eqX(this, obj) && eqY(this, obj);
+			result = eqX(this, obj) && eqY(this, obj);
 		}
-		return result_Renamed;
+		return result;
 	}
 	
 	private static  bool eqX(Pnt o1, Pnt o2)
 	{
 		int v1 = o1.getX();
 		int v2 = o2.getX();
-		bool result_Renamed = v1 == v2;
-		return result_Renamed;
+		bool result = v1 == v2;
+		return result;
 	}
 	
 	private static  bool eqY(Pnt o1, Pnt o2)
 	{
 		int v1 = o1.getY();
 		int v2 = o2.getY();
-		bool result_Renamed = v1 == v2;
-		return result_Renamed;
+		bool result = v1 == v2;
+		return result;
 	}
 	
 	public override System.String ToString()
@@ -58,8 +58,8 @@ public class Pnt : schema.runtime.datatypes.ImmObject
 		buf.append("x=").append(getX());
 		buf.append(", ").append("y=").append(getY());
 		buf.append("}");
-		System.String result_Renamed = buf.ToString();
-		return result_Renamed;
+		System.String result = buf.ToString();
+		return result;
 	}
 	
 	public override int GetHashCode()
@@ -80,14 +80,14 @@ public class Pnt : schema.runtime.datatypes.ImmObject
 	
 	public  virtual int getX()
 	{
-		int result_Renamed = x;
-		return result_Renamed;
+		int result = x;
+		return result;
 	}
 	
 	public  virtual int getY()
 	{
-		int result_Renamed = y;
-		return result_Renamed;
+		int result = y;
+		return result;
 	}
 	
 	public  virtual Pnt setX(int x)
@@ -95,22 +95,22 @@ public class Pnt : schema.runtime.datatypes.ImmObject
 		// ensure(true) never fails, so the coordinates carry no constraint. Returns a new point
 		// and leaves this one unchanged.
 		schema.runtime.err.SchemaException.ensure(true);
-		Pnt result_Renamed = new Pnt(x, y);
-		return result_Renamed;
+		Pnt result = new Pnt(x, y);
+		return result;
 	}
 	public  virtual Pnt setY(int y)
 	{
 		schema.runtime.err.SchemaException.ensure(true);
-		Pnt result_Renamed = new Pnt(x, y);
-		return result_Renamed;
+		Pnt result = new Pnt(x, y);
+		return result;
 	}
 	
 	public static  Pnt create(int x, int y)
 	{
 		schema.runtime.err.SchemaException.ensure(true);
 		schema.runtime.err.SchemaException.ensure(true);
-		Pnt result_Renamed = new Pnt(x, y);
-		return result_Renamed;
+		Pnt result = new Pnt(x, y);
+		return result;
 	}
 	
 	private readonly  int x;

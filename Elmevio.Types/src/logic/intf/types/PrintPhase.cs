@@ -27,80 +27,80 @@ public class PrintPhase : schema.runtime.datatypes.ImmObject
 	
 	public override System.String ToString()
 	{
-		System.String result_Renamed = 
+		System.String result = 
             isLayoutStep1()?"layoutStep1":
 				isLayoutStep2()?"layoutStep2":
 				isDraw()?"draw":
 				isFinished()?"finished":
 				"?";
 		// string != compares values here. The check fails only when variant falls outside 0 to 3.
-		schema.runtime.err.SchemaException.ensure(result_Renamed != "?");
-		return result_Renamed;
+		schema.runtime.err.SchemaException.ensure(result != "?");
+		return result;
 	}
 	
 	public  virtual bool eq(PrintPhase obj)
 	{
 		// Compares variant rather than references, so a copy made by MemberwiseClone still equals
 		// its original.
-		bool result_Renamed = obj == null?false:variant == obj.variant;
-		return result_Renamed;
+		bool result = obj == null?false:variant == obj.variant;
+		return result;
 	}
 	
 	public override bool Equals(System.Object obj)
 	{
-		bool result_Renamed = (obj is PrintPhase) && eq((PrintPhase) obj);
-		return result_Renamed;
+		bool result = (obj is PrintPhase) && eq((PrintPhase) obj);
+		return result;
 	}
 	
 	public override int GetHashCode()
 	{
 		// This parses as (variant * (variant - 79) + 1601) ^ TYPE_HASH. For variants 0 to 3 the
 		// inner values are 1601, 1523, 1447 and 1373, so the four hashes are distinct.
-		int result_Renamed = variant * (variant - 79) + 1601 ^ TYPE_HASH;
-		return result_Renamed;
+		int result = variant * (variant - 79) + 1601 ^ TYPE_HASH;
+		return result;
 	}
 	
 	
 	public static  PrintPhase createLayoutStep1()
 	{
-		PrintPhase result_Renamed = CONST_LAYOUTSTEP1;
-		return result_Renamed;
+		PrintPhase result = CONST_LAYOUTSTEP1;
+		return result;
 	}
 	public static  PrintPhase createLayoutStep2()
 	{
-		PrintPhase result_Renamed = CONST_LAYOUTSTEP2;
-		return result_Renamed;
+		PrintPhase result = CONST_LAYOUTSTEP2;
+		return result;
 	}
 	public static  PrintPhase createDraw()
 	{
-		PrintPhase result_Renamed = CONST_DRAW;
-		return result_Renamed;
+		PrintPhase result = CONST_DRAW;
+		return result;
 	}
 	public static  PrintPhase createFinished()
 	{
-		PrintPhase result_Renamed = CONST_FINISHED;
-		return result_Renamed;
+		PrintPhase result = CONST_FINISHED;
+		return result;
 	}
 	
 	public  virtual bool isLayoutStep1()
 	{
-		bool result_Renamed = variant == 0;
-		return result_Renamed;
+		bool result = variant == 0;
+		return result;
 	}
 	public  virtual bool isLayoutStep2()
 	{
-		bool result_Renamed = variant == 1;
-		return result_Renamed;
+		bool result = variant == 1;
+		return result;
 	}
 	public  virtual bool isDraw()
 	{
-		bool result_Renamed = variant == 2;
-		return result_Renamed;
+		bool result = variant == 2;
+		return result;
 	}
 	public  virtual bool isFinished()
 	{
-		bool result_Renamed = variant == 3;
-		return result_Renamed;
+		bool result = variant == 3;
+		return result;
 	}
 	
 	private readonly  int variant;

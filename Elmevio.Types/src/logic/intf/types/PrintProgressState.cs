@@ -13,61 +13,61 @@ public class PrintProgressState : schema.runtime.datatypes.ImmObject
 {
 	public override bool Equals(System.Object obj)
 	{
-		bool result_Renamed = (obj is PrintProgressState) && eq((PrintProgressState) obj);
-		return result_Renamed;
+		bool result = (obj is PrintProgressState) && eq((PrintProgressState) obj);
+		return result;
 	}
 	
 	public  virtual bool eq(PrintProgressState obj)
 	{
-		bool result_Renamed;
+		bool result;
 		if (obj == null)
 		{
-			result_Renamed = false;
+			result = false;
 		}
 		else if ((System.Object) this == (System.Object) obj)
 		{
-			result_Renamed = true;
+			result = true;
 		}
 		else
 		{
 			// Phase, step and count must all match. && stops at the first that differs.
-			result_Renamed = eqPhase(this, obj) && eqStep(this, obj) && eqCount(this, obj);
+			result = eqPhase(this, obj) && eqStep(this, obj) && eqCount(this, obj);
 		}
-		return result_Renamed;
+		return result;
 	}
 	
 	private static  bool eqPhase(PrintProgressState o1, PrintProgressState o2)
 	{
 		elmevio.logic.intf.types.PrintPhase v1 = o1.getPhase();
 		elmevio.logic.intf.types.PrintPhase v2 = o2.getPhase();
-		bool result_Renamed;
+		bool result;
         // Both null counts as equal; otherwise the comparison uses PrintPhase.eq, which compares
         // the variant.
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	private static  bool eqStep(PrintProgressState o1, PrintProgressState o2)
 	{
 		int v1 = o1.getStep();
 		int v2 = o2.getStep();
-		bool result_Renamed = v1 == v2;
-		return result_Renamed;
+		bool result = v1 == v2;
+		return result;
 	}
 	
 	private static  bool eqCount(PrintProgressState o1, PrintProgressState o2)
 	{
 		elmevio.logic.intf.types.StepCount v1 = o1.getCount();
 		elmevio.logic.intf.types.StepCount v2 = o2.getCount();
-		bool result_Renamed;
-        if (v1 == null) { result_Renamed = (v2 == null); } else
-        if (v2 == null) { result_Renamed = false; } else
-        if (!v1.eq(v2)) { result_Renamed = false; } else
-            result_Renamed = true;
-		return result_Renamed;
+		bool result;
+        if (v1 == null) { result = (v2 == null); } else
+        if (v2 == null) { result = false; } else
+        if (!v1.eq(v2)) { result = false; } else
+            result = true;
+		return result;
 	}
 	
 	public override System.String ToString()
@@ -78,8 +78,8 @@ public class PrintProgressState : schema.runtime.datatypes.ImmObject
 		buf.append(", ").append("step=").append(getStep());
 		buf.append(", ").append("count=").append((System.Object) getCount());
 		buf.append("}");
-		System.String result_Renamed = buf.ToString();
-		return result_Renamed;
+		System.String result = buf.ToString();
+		return result;
 	}
 	
 	public override int GetHashCode()
@@ -104,41 +104,41 @@ public class PrintProgressState : schema.runtime.datatypes.ImmObject
 	
 	public  virtual elmevio.logic.intf.types.PrintPhase getPhase()
 	{
-		elmevio.logic.intf.types.PrintPhase result_Renamed = phase;
-		return result_Renamed;
+		elmevio.logic.intf.types.PrintPhase result = phase;
+		return result;
 	}
 	
 	public  virtual int getStep()
 	{
-		int result_Renamed = step;
-		return result_Renamed;
+		int result = step;
+		return result;
 	}
 	
 	public  virtual elmevio.logic.intf.types.StepCount getCount()
 	{
-		elmevio.logic.intf.types.StepCount result_Renamed = count;
-		return result_Renamed;
+		elmevio.logic.intf.types.StepCount result = count;
+		return result;
 	}
 	
 	public  virtual PrintProgressState setPhase(elmevio.logic.intf.types.PrintPhase phase)
 	{
 		schema.runtime.err.SchemaException.ensure(phase != null);
-		PrintProgressState result_Renamed = new PrintProgressState(phase, step, count);
-		return result_Renamed;
+		PrintProgressState result = new PrintProgressState(phase, step, count);
+		return result;
 	}
 	public  virtual PrintProgressState setStep(int step)
 	{
 		// ensure(true) never fails; any step value is accepted. The result is a new state, and
 		// this one is unchanged.
 		schema.runtime.err.SchemaException.ensure(true);
-		PrintProgressState result_Renamed = new PrintProgressState(phase, step, count);
-		return result_Renamed;
+		PrintProgressState result = new PrintProgressState(phase, step, count);
+		return result;
 	}
 	public  virtual PrintProgressState setCount(elmevio.logic.intf.types.StepCount count)
 	{
 		schema.runtime.err.SchemaException.ensure(count != null);
-		PrintProgressState result_Renamed = new PrintProgressState(phase, step, count);
-		return result_Renamed;
+		PrintProgressState result = new PrintProgressState(phase, step, count);
+		return result;
 	}
 	
 	public static  PrintProgressState create(elmevio.logic.intf.types.PrintPhase phase, int step, elmevio.logic.intf.types.StepCount count)
@@ -147,8 +147,8 @@ public class PrintProgressState : schema.runtime.datatypes.ImmObject
 		schema.runtime.err.SchemaException.ensure(phase != null);
 		schema.runtime.err.SchemaException.ensure(true);
 		schema.runtime.err.SchemaException.ensure(count != null);
-		PrintProgressState result_Renamed = new PrintProgressState(phase, step, count);
-		return result_Renamed;
+		PrintProgressState result = new PrintProgressState(phase, step, count);
+		return result;
 	}
 	
 	private readonly  elmevio.logic.intf.types.PrintPhase phase;

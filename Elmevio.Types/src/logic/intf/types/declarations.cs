@@ -321,7 +321,7 @@ public virtual bool eq( InsertPageNumberCmd obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "userId" + "=") );
@@ -342,9 +342,9 @@ public virtual bool eq( InsertPageNumberCmd obj )
 			result.Append( this.getPageCount() );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
@@ -545,16 +545,16 @@ public virtual bool eq( InsertRowCmd obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "userId" + "=") );
 			result.Append( this.getUserId() );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
@@ -742,7 +742,7 @@ public virtual bool eq( InsertState obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "canInsertCol" + "=") );
@@ -753,9 +753,9 @@ public virtual bool eq( InsertState obj )
 			result.Append( this.getCanInsertRow() ? "true" : "false" );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
@@ -917,16 +917,16 @@ public virtual bool eq( LayoutDirtyState obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "currentPage" + "=") );
 			result.Append( this.getCurrentPage() );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
@@ -1122,7 +1122,7 @@ public virtual bool eq( ListingError obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "listing" + "=") );
@@ -1131,9 +1131,9 @@ public virtual bool eq( ListingError obj )
 			result.Append( this.getError() );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
@@ -1369,7 +1369,7 @@ public virtual bool eq( Loc obj )
 		/// <summary> Converts the value to a string.</summary>
 		public  override string ToString() 
 		{
-			string val_Renamed = null;
+			string val = null;
 			System.Text.StringBuilder result = new System.Text.StringBuilder();
 			
 			result.Append( ("{" + "x" + "=") );
@@ -1381,9 +1381,9 @@ public virtual bool eq( Loc obj )
 			result.Append( this.getPageIx() );
 			result.Append( "}" );
 			
-			val_Renamed = result.ToString();
+			val = result.ToString();
 			
-			return val_Renamed;
+			return val;
 		}
 		
 		/// <summary> type hashcode.</summary>
