@@ -290,31 +290,31 @@ namespace elmevio.logic.intf.appliers
 		{
 			if (this.hash == 0)
 			{
-				int value_Renamed = TYPE_HASH;
+				int h = TYPE_HASH;
 				{
-					value_Renamed ^= this.report.GetHashCode() + 2035981956;
+					h ^= this.report.GetHashCode() + 2035981956;
 				}
 				{
-					value_Renamed ^= this.data.GetHashCode() + -606122758;
+					h ^= this.data.GetHashCode() + -606122758;
 				}
 				{
-					value_Renamed ^= this.ufn.GetHashCode() + 1227390125;
+					h ^= this.ufn.GetHashCode() + 1227390125;
 				}
 				{
-					value_Renamed ^= (this.convert ? -1452081565 : 1452081564);
+					h ^= (this.convert ? -1452081565 : 1452081564);
 				}
 				{
-					value_Renamed ^= this.fileSchema.GetHashCode() + -308794483;
+					h ^= this.fileSchema.GetHashCode() + -308794483;
 				}
 				{
-					value_Renamed ^= this.sdd.GetHashCode() + 1227388131;
+					h ^= this.sdd.GetHashCode() + 1227388131;
 				}
 				{
-					value_Renamed ^= this.vf.GetHashCode() + -1345880064;
+					h ^= this.vf.GetHashCode() + -1345880064;
 				}
 				// A result of 0 would read as uncached and be recomputed on every call, so
 				// TYPE_HASH is stored in its place.
-				this.hash = ((value_Renamed != 0) ? value_Renamed : TYPE_HASH);
+				this.hash = ((h != 0) ? h : TYPE_HASH);
 			}
 			return this.hash;
 		}

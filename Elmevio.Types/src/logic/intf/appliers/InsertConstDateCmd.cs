@@ -100,13 +100,13 @@ namespace elmevio.logic.intf.appliers
 		{
 			if (this.hash == 0)
 			{
-				int value_Renamed = TYPE_HASH;
+				int h = TYPE_HASH;
 				{
 					// The hash follows string content, so it agrees with eqDate. A zero result is
 					// replaced by TYPE_HASH below, keeping 0 as the uncached marker.
-					value_Renamed ^= StringImpl.hashCode(this.date) + -606122754;
+					h ^= StringImpl.hashCode(this.date) + -606122754;
 				}
-				this.hash = ((value_Renamed != 0) ? value_Renamed : TYPE_HASH);
+				this.hash = ((h != 0) ? h : TYPE_HASH);
 			}
 			return this.hash;
 		}

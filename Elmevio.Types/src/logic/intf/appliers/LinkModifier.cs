@@ -128,18 +128,18 @@ namespace elmevio.logic.intf.appliers
 		{
 			if (this.hash == 0)
 			{
-				int value_Renamed = TYPE_HASH;
+				int h = TYPE_HASH;
 				{
 					// A null field XORs in only its constant. This keeps hashing from
 					// dereferencing null while the field still affects the result.
-					value_Renamed ^= ((this.title != null) ? (StringImpl.hashCode(this.title) + -1594921208) : -1594921208);
+					h ^= ((this.title != null) ? (StringImpl.hashCode(this.title) + -1594921208) : -1594921208);
 				}
 				{
-					value_Renamed ^= ((this.dest != null) ? (this.dest.GetHashCode() + -606118926) : -606118926);
+					h ^= ((this.dest != null) ? (this.dest.GetHashCode() + -606118926) : -606118926);
 				}
 				// 0 stays reserved for "not yet computed", so a zero result is swapped for
 				// TYPE_HASH.
-				this.hash = ((value_Renamed != 0) ? value_Renamed : TYPE_HASH);
+				this.hash = ((h != 0) ? h : TYPE_HASH);
 			}
 			return this.hash;
 		}
