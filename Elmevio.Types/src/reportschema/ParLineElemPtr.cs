@@ -23,16 +23,16 @@ namespace elmevio.reportschema
 		/// Set only by the private constructor, which only createText (0) and createOther (1) call.
 		/// </summary>
 		private readonly int variant;
-		private readonly System.Object value_Renamed;
+		private readonly System.Object value;
 		
 		// Constructors:
-		private ParLineElemPtr(int variant, System.Object value_Renamed)
+		private ParLineElemPtr(int variant, System.Object value)
 		{
 			// 0 means the hash is not computed yet. GetHashCode never stores 0.
 			this.hash = 0;
-			SchemaException.ensure(value_Renamed != null);
+			SchemaException.ensure(value != null);
 			this.variant = variant;
-			this.value_Renamed = value_Renamed;
+			this.value = value;
 		}
 		// -- END   fields & constructors ----------------------------------
 		
@@ -67,14 +67,14 @@ namespace elmevio.reportschema
 		{
 			// Calling asText on an "other" value fails this check instead of returning its int.
 			SchemaException.ensure(isText());
-			int result = ((Integer) value_Renamed).intValue();
+			int result = ((Integer) value).intValue();
 			return result;
 		}
 		
 		public virtual int asOther()
 		{
 			SchemaException.ensure(isOther());
-			int result = ((Integer) value_Renamed).intValue();
+			int result = ((Integer) value).intValue();
 			return result;
 		}
 		
@@ -131,7 +131,7 @@ namespace elmevio.reportschema
 			else if ((System.Object) this == (System.Object) obj)
 				result = true;
 			else 
-				result = (this.variant == obj.variant && (this.value_Renamed == null?obj.value_Renamed == null:this.value_Renamed.Equals(obj.value_Renamed)));
+				result = (this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value)));
 			return result;
 		}
 		
@@ -148,8 +148,8 @@ namespace elmevio.reportschema
                 // Per-variant seed: variant 0 gives 1601 and variant 1 gives 1523. The payload
                 // hash is XORed in next.
                 int tmp = this.variant * (this.variant - 79) + 1601;
-                if (this.value_Renamed != null)
-                    tmp ^= (this.value_Renamed is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value_Renamed) : this.value_Renamed.GetHashCode();
+                if (this.value != null)
+                    tmp ^= (this.value is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value) : this.value.GetHashCode();
                 else
                     tmp ^= TYPE_HASH;
                 // A zero result is stored as TYPE_HASH, so the zero test above does not recompute

@@ -23,26 +23,26 @@ namespace elmevio.reportschema
 		// Fields:
 		private int hash;
 		private readonly int variant;
-		private readonly System.Object value_Renamed;
+		private readonly System.Object value;
 		
 		// Constructors:
 		private RefKind(int variant)
 		{
-			// Payload-free variants keep value_Renamed null, which is why eq and GetHashCode test
+			// Payload-free variants keep value null, which is why eq and GetHashCode test
 			// for null.
 			this.hash = 0;
 			this.variant = variant;
-			this.value_Renamed = null;
+			this.value = null;
 		}
 		
-		private RefKind(int variant, System.Object value_Renamed)
+		private RefKind(int variant, System.Object value)
 		{
 			this.hash = 0;
 			// Payload variants need a non-null payload, so createValue(null) and createParam(null)
 			// fail here.
-			SchemaException.ensure(value_Renamed != null);
+			SchemaException.ensure(value != null);
 			this.variant = variant;
-			this.value_Renamed = value_Renamed;
+			this.value = value;
 		}
 		// -- END   fields & constructors ----------------------------------
 		
@@ -100,14 +100,14 @@ namespace elmevio.reportschema
 		public virtual DataType asValue()
 		{
 			SchemaException.ensure(isValue());
-			DataType result = (DataType) value_Renamed;
+			DataType result = (DataType) value;
 			return result;
 		}
 		
 		public virtual System.String asParam()
 		{
 			SchemaException.ensure(isParam());
-			System.String result = (System.String) value_Renamed;
+			System.String result = (System.String) value;
 			return result;
 		}
 		
@@ -180,7 +180,7 @@ namespace elmevio.reportschema
 			else if ((System.Object) this == (System.Object) obj)
 				result = true;
 			else 
-				result = (this.variant == obj.variant && (this.value_Renamed == null?obj.value_Renamed == null:this.value_Renamed.Equals(obj.value_Renamed)));
+				result = (this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value)));
 			return result;
 		}
 		
@@ -199,8 +199,8 @@ namespace elmevio.reportschema
                 // Strings are hashed with the J# runtime's StringImpl.hashCode instead of
                 // String.GetHashCode. Payload-free variants XOR in TYPE_HASH instead, so varRef
                 // gives 1601 ^ TYPE_HASH.
-                if (this.value_Renamed != null)
-                    tmp ^= (this.value_Renamed is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value_Renamed) : this.value_Renamed.GetHashCode();
+                if (this.value != null)
+                    tmp ^= (this.value is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value) : this.value.GetHashCode();
                 else
                     tmp ^= TYPE_HASH;
                 // Zero is replaced by TYPE_HASH because 0 marks a hash that is not computed yet.

@@ -32,17 +32,17 @@ namespace elmevio.reportschema
 		/// matchUnpack and ToString. Any variant missing from those if-chains ends in their throw.
 		/// </summary>
 		private readonly int variant;
-		private readonly System.Object value_Renamed;
+		private readonly System.Object value;
 		
 		// Constructors:
-		private RemapperAction(int variant, System.Object value_Renamed)
+		private RemapperAction(int variant, System.Object value)
 		{
 			this.hash = 0;
 			// Every factory passes its argument through here, so a null payload fails when the
 			// action is created.
-			SchemaException.ensure(value_Renamed != null);
+			SchemaException.ensure(value != null);
 			this.variant = variant;
-			this.value_Renamed = value_Renamed;
+			this.value = value;
 		}
 		// -- END   fields & constructors ----------------------------------
 		
@@ -197,21 +197,21 @@ namespace elmevio.reportschema
 		public virtual AddParamAction asAddParam()
 		{
 			SchemaException.ensure(isAddParam());
-			AddParamAction result = (AddParamAction) value_Renamed;
+			AddParamAction result = (AddParamAction) value;
 			return result;
 		}
 		
 		public virtual AddOptParamAction asAddOptParam()
 		{
 			SchemaException.ensure(isAddOptParam());
-			AddOptParamAction result = (AddOptParamAction) value_Renamed;
+			AddOptParamAction result = (AddOptParamAction) value;
 			return result;
 		}
 		
 		public virtual LinkToAction asLinkTo()
 		{
 			SchemaException.ensure(isLinkTo());
-			LinkToAction result = (LinkToAction) value_Renamed;
+			LinkToAction result = (LinkToAction) value;
 			return result;
 		}
 		
@@ -221,35 +221,35 @@ namespace elmevio.reportschema
 		public virtual EntityRef asDomainAll()
 		{
 			SchemaException.ensure(isDomainAll());
-			EntityRef result = (EntityRef) value_Renamed;
+			EntityRef result = (EntityRef) value;
 			return result;
 		}
 		
 		public virtual IterGroupAction asIterGroup()
 		{
 			SchemaException.ensure(isIterGroup());
-			IterGroupAction result = (IterGroupAction) value_Renamed;
+			IterGroupAction result = (IterGroupAction) value;
 			return result;
 		}
 		
 		public virtual AddVParamAction asAddVParam()
 		{
 			SchemaException.ensure(isAddVParam());
-			AddVParamAction result = (AddVParamAction) value_Renamed;
+			AddVParamAction result = (AddVParamAction) value;
 			return result;
 		}
 
         public virtual LinkToValueAction asLinkToValue()
         {
             SchemaException.ensure(isLinkToValue());
-            LinkToValueAction result = (LinkToValueAction)value_Renamed;
+            LinkToValueAction result = (LinkToValueAction)value;
             return result;
         }
 		
 		public virtual FunctionAction asFunction()
 		{
 			SchemaException.ensure(isFunction());
-			FunctionAction result = (FunctionAction) value_Renamed;
+			FunctionAction result = (FunctionAction) value;
 			return result;
 		}
 		
@@ -359,7 +359,7 @@ namespace elmevio.reportschema
 			else if ((System.Object) this == (System.Object) obj)
 				result = true;
 			else 
-				result = (this.variant == obj.variant && (this.value_Renamed == null?obj.value_Renamed == null:this.value_Renamed.Equals(obj.value_Renamed)));
+				result = (this.variant == obj.variant && (this.value == null?obj.value == null:this.value.Equals(obj.value)));
 			return result;
 		}
 		
@@ -377,8 +377,8 @@ namespace elmevio.reportschema
                 // gives 1301, 5 gives 1231, 6 gives 1163 and 7 gives 1097. Renumbering a variant
                 // changes its hashes.
                 int tmp = this.variant * (this.variant - 79) + 1601;
-                if (this.value_Renamed != null)
-                    tmp ^= (this.value_Renamed is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value_Renamed) : this.value_Renamed.GetHashCode();
+                if (this.value != null)
+                    tmp ^= (this.value is System.String) ? com.ms.vjsharp.lang.StringImpl.hashCode((System.String)this.value) : this.value.GetHashCode();
                 else
                     tmp ^= TYPE_HASH;
                 // 0 marks a hash that is not computed yet, so a zero result is stored as

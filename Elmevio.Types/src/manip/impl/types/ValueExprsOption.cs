@@ -25,18 +25,18 @@ namespace elmevio.manip.impl.types
 		
 		private readonly int variant;
 		
-		private readonly System.Object value_Renamed;
+		private readonly System.Object value;
 		
-		private ValueExprsOption(int variant, System.Object value_Renamed)
+		private ValueExprsOption(int variant, System.Object value)
 		{
 			this.hash = 0;
 
 			// Every factory goes through here, so a null payload fails at creation rather than at
 			// the first asExprs or asError.
-			SchemaException.ensure(((value_Renamed != null)?1:0) != 0);
+			SchemaException.ensure(((value != null)?1:0) != 0);
 
 			this.variant = variant;
-			this.value_Renamed = value_Renamed;
+			this.value = value;
 		}
 
 		public static ValueExprsOption createExprs(ValueExprsWithPos value)
@@ -79,7 +79,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isExprs());
 
 
-			return (ValueExprsWithPos) this.value_Renamed;
+			return (ValueExprsWithPos) this.value;
 		}
 		
 		public virtual bool isError()
@@ -94,7 +94,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isError());
 
 
-			return (elmevio.manip.intf.types.ExprErrorDescr) this.value_Renamed;
+			return (elmevio.manip.intf.types.ExprErrorDescr) this.value;
 		}
 		
 		public virtual void  match()
@@ -169,7 +169,7 @@ namespace elmevio.manip.impl.types
 			
 			// The tag is compared before the payload, so equal payloads under different tags stay
 			// unequal.
-			if (this.variant == obj.variant && ((this.value_Renamed == null) ? (obj.value_Renamed == null) : (obj.value_Renamed != null && this.value_Renamed.Equals(obj.value_Renamed))))
+			if (this.variant == obj.variant && ((this.value == null) ? (obj.value == null) : (obj.value != null && this.value.Equals(obj.value))))
 			{
 				res = true;
 			}
@@ -194,8 +194,8 @@ namespace elmevio.manip.impl.types
 				// payloads use the J# string hash.
 				this.hash = this.variant * (this.variant - 79) + 1601;
 				
-				if (value_Renamed != null)
-					this.hash ^= ((value_Renamed is System.String)?com.ms.vjsharp.lang.StringImpl.hashCode((System.String) value_Renamed): value_Renamed.GetHashCode());
+				if (value != null)
+					this.hash ^= ((value is System.String)?com.ms.vjsharp.lang.StringImpl.hashCode((System.String) value): value.GetHashCode());
 				else 
 					this.hash ^= TYPE_HASH;			
 

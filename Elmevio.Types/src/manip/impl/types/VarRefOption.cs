@@ -21,18 +21,18 @@ namespace elmevio.manip.impl.types
 
 		private int hash;
 		private readonly int variant;
-		private readonly System.Object value_Renamed;
+		private readonly System.Object value;
 
-		private VarRefOption(int variant, System.Object value_Renamed)
+		private VarRefOption(int variant, System.Object value)
 		{
 			this.hash = 0;
 
 			// All five factories pass through here, so a null payload fails at creation for every
 			// variant.
-			SchemaException.ensure(((value_Renamed != null)?1:0) != 0);
+			SchemaException.ensure(((value != null)?1:0) != 0);
 
 			this.variant = variant;
-			this.value_Renamed = value_Renamed;
+			this.value = value;
 		}
 
 		public static VarRefOption createGlobal(elmevio.reportschema.document.VarRef value)
@@ -97,7 +97,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isGlobal());
 
 
-			return (elmevio.reportschema.document.VarRef) this.value_Renamed;
+			return (elmevio.reportschema.document.VarRef) this.value;
 		}
 		
 		public virtual bool isFolio()
@@ -112,7 +112,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isFolio());
 
 
-			return (System.String) this.value_Renamed;
+			return (System.String) this.value;
 		}
 		
 		public virtual bool isFolioNew()
@@ -127,7 +127,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isFolioNew());
 
 
-			return (elmevio.reportschema.document.VarRef) this.value_Renamed;
+			return (elmevio.reportschema.document.VarRef) this.value;
 		}
 		
 		public virtual bool isWordy()
@@ -142,7 +142,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isWordy());
 
 
-			return (VarRefWordyStruct) this.value_Renamed;
+			return (VarRefWordyStruct) this.value;
 		}
 		
 		public virtual bool isId()
@@ -157,7 +157,7 @@ namespace elmevio.manip.impl.types
 			SchemaException.ensure(isId());
 
 
-			return (System.String) this.value_Renamed;
+			return (System.String) this.value;
 		}
 
 		public virtual void  match()
@@ -287,7 +287,7 @@ namespace elmevio.manip.impl.types
 
 			// The tag is compared first, so folio("x") and id("x") are unequal even though their
 			// payloads are equal.
-			if (this.variant == obj.variant && ((this.value_Renamed == null) ? (obj.value_Renamed == null) : (obj.value_Renamed != null && this.value_Renamed.Equals(obj.value_Renamed))))
+			if (this.variant == obj.variant && ((this.value == null) ? (obj.value == null) : (obj.value != null && this.value.Equals(obj.value))))
 			{
 				res = true;
 			}
@@ -313,8 +313,8 @@ namespace elmevio.manip.impl.types
 				// values.
 				this.hash = this.variant * (this.variant - 79) + 1601;
 				
-				if (value_Renamed != null)
-					this.hash ^= ((value_Renamed is System.String)?com.ms.vjsharp.lang.StringImpl.hashCode((System.String) value_Renamed): value_Renamed.GetHashCode());
+				if (value != null)
+					this.hash ^= ((value is System.String)?com.ms.vjsharp.lang.StringImpl.hashCode((System.String) value): value.GetHashCode());
 				else 
 					this.hash ^= TYPE_HASH;			
 
