@@ -153,23 +153,23 @@ namespace elmevio.manip.impl.types
 		private int hash;
 		
 		private readonly System.String paramName;
-		private readonly AllParams params_Renamed;
+		private readonly AllParams @params;
 		
-		private ParamCreateRes(System.String paramName, AllParams params_Renamed)
+		private ParamCreateRes(System.String paramName, AllParams @params)
 		{
 			this.paramName = paramName;
-			this.params_Renamed = params_Renamed;
+			this.@params = @params;
 		}
 		
-		public static ParamCreateRes create(System.String paramName, AllParams params_Renamed)
+		public static ParamCreateRes create(System.String paramName, AllParams @params)
 		{
 			{
 				rterr.SchemaException.ensure(paramName != null);
 			}
 			{
-				rterr.SchemaException.ensure(params_Renamed != null);
+				rterr.SchemaException.ensure(@params != null);
 			}
-			ParamCreateRes result = new ParamCreateRes(paramName, params_Renamed);
+			ParamCreateRes result = new ParamCreateRes(paramName, @params);
 			return result;
 		}
 		
@@ -182,7 +182,7 @@ namespace elmevio.manip.impl.types
 		
 		public AllParams getParams()
 		{
-			AllParams result = params_Renamed;
+			AllParams result = @params;
 			
 			return result;
 		} //end-method: getParams/0
@@ -192,16 +192,16 @@ namespace elmevio.manip.impl.types
 			{
 				rterr.SchemaException.ensure(paramName != null);
 			}
-			ParamCreateRes result = new ParamCreateRes(paramName, params_Renamed);
+			ParamCreateRes result = new ParamCreateRes(paramName, @params);
 			return result;
 		} //end-method: setParamName/1
 		
-		public ParamCreateRes setParams(AllParams params_Renamed)
+		public ParamCreateRes setParams(AllParams @params)
 		{
 			{
-				rterr.SchemaException.ensure(params_Renamed != null);
+				rterr.SchemaException.ensure(@params != null);
 			}
-			ParamCreateRes result = new ParamCreateRes(paramName, params_Renamed);
+			ParamCreateRes result = new ParamCreateRes(paramName, @params);
 			return result;
 		} //end-method: setParams/1
 		
@@ -274,7 +274,7 @@ namespace elmevio.manip.impl.types
 				// depends only on the characters, and it must stay in step with the ordinal Equals
 				// in eqParamName.
 				h ^= com.ms.vjsharp.lang.StringImpl.hashCode(paramName) - 1577489048;
-				h ^= params_Renamed.GetHashCode() + 1975075542;
+				h ^= @params.GetHashCode() + 1975075542;
 				hash = (h == 0) ? TYPE_HASH : h;
 			}
 			return hash;

@@ -18,13 +18,13 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// 0.
 		/// </summary>
 		private int hash;
-		private readonly EntityRef ref_Renamed;
+		private readonly EntityRef @ref;
 		private readonly Pks pks;
 		private readonly InputKind kind;
-		private PDEntityParam(EntityRef ref_Renamed, Pks pks, InputKind kind) 
+		private PDEntityParam(EntityRef @ref, Pks pks, InputKind kind) 
 		{
 			this.hash = 0;
-			this.ref_Renamed = ref_Renamed;
+			this.@ref = @ref;
 			this.pks = pks;
 			this.kind = kind;
 		}
@@ -34,18 +34,18 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// instance. GetHashCode dereferences every field without a null check, so it relies on the
 		/// ensure calls made here.
 		/// </summary>
-		public static PDEntityParam create(EntityRef ref_Renamed, Pks pks, InputKind kind) 
+		public static PDEntityParam create(EntityRef @ref, Pks pks, InputKind kind) 
 		{
-			SchemaException.ensure(ref_Renamed != null);
+			SchemaException.ensure(@ref != null);
 			SchemaException.ensure(pks != null);
 			SchemaException.ensure(kind != null);
-			PDEntityParam instance = new PDEntityParam(ref_Renamed, pks, kind);
+			PDEntityParam instance = new PDEntityParam(@ref, pks, kind);
 			return instance;
 		}
 
 		public virtual EntityRef getRef() 
 		{
-			EntityRef r = this.ref_Renamed;
+			EntityRef r = this.@ref;
 			return r;
 		}
 
@@ -64,24 +64,24 @@ namespace elmevio.ui.appLogic.mgrs.types
 		/// <summary>
 		/// Builds a new instance whose hash cache starts at 0. This instance is left unchanged.
 		/// </summary>
-		public virtual PDEntityParam setRef(EntityRef ref_Renamed) 
+		public virtual PDEntityParam setRef(EntityRef @ref) 
 		{
-			SchemaException.ensure(ref_Renamed != null);
-			PDEntityParam instance = new PDEntityParam(ref_Renamed, this.pks, this.kind);
+			SchemaException.ensure(@ref != null);
+			PDEntityParam instance = new PDEntityParam(@ref, this.pks, this.kind);
 			return instance;
 		}
 
 		public virtual PDEntityParam setPks(Pks pks) 
 		{
 			SchemaException.ensure(pks != null);
-			PDEntityParam instance = new PDEntityParam(this.ref_Renamed, pks, this.kind);
+			PDEntityParam instance = new PDEntityParam(this.@ref, pks, this.kind);
 			return instance;
 		}
 
 		public virtual PDEntityParam setKind(InputKind kind) 
 		{
 			SchemaException.ensure(kind != null);
-			PDEntityParam instance = new PDEntityParam(this.ref_Renamed, this.pks, kind);
+			PDEntityParam instance = new PDEntityParam(this.@ref, this.pks, kind);
 			return instance;
 		}
 
@@ -161,7 +161,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			if (this.hash == 0) 
 			{
 				int h = TYPE_HASH;
-				h ^= this.ref_Renamed.GetHashCode() + 1227387203;
+				h ^= this.@ref.GetHashCode() + 1227387203;
 				h ^= this.pks.GetHashCode() + 1227385480;
 				h ^= this.kind.GetHashCode() + -605906716;
 				// A mix that comes out as 0 is stored as TYPE_HASH instead, so the cache is not

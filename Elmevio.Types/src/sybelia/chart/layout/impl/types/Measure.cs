@@ -5,7 +5,7 @@ namespace elmevio.sybelia.chart.layout.impl.types
 	{
 		virtual public long getBase()
 		{
-			return base_Renamed;
+			return @base;
 		}
 
 		virtual public long getWidth()
@@ -22,22 +22,22 @@ namespace elmevio.sybelia.chart.layout.impl.types
 		/// Setters leave this object unchanged and return a new Measure with one field replaced.
 		/// base, width and height accept any long, including zero and negative values.
 		/// </summary>
-		virtual public Measure setBase(long base_Renamed)
+		virtual public Measure setBase(long @base)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
-			return new Measure(base_Renamed, width, height);
+			return new Measure(@base, width, height);
 		}
 
 		virtual public Measure setWidth(long width)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
-			return new Measure(base_Renamed, width, height);
+			return new Measure(@base, width, height);
 		}
 
 		virtual public Measure setHeight(long height)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
-			return new Measure(base_Renamed, width, height);
+			return new Measure(@base, width, height);
 		}
 
 		public override bool Equals(System.Object obj)
@@ -82,12 +82,12 @@ namespace elmevio.sybelia.chart.layout.impl.types
 			buf.Append("}");
 			return buf.ToString();
 		}
-		public static Measure create(long base_Renamed, long width, long height)
+		public static Measure create(long @base, long width, long height)
 		{
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
 			schema.runtime.err.SchemaException.ensure(true);
-			return new Measure(base_Renamed, width, height);
+			return new Measure(@base, width, height);
 		}
 		private const int TYPE_HASH = - 1691992770;
 		/// <summary>
@@ -101,13 +101,13 @@ namespace elmevio.sybelia.chart.layout.impl.types
 			return base.MemberwiseClone();
 		}
 		internal int hash;
-		private long base_Renamed;
+		private long @base;
 		private long width;
 		private long height;
-		private Measure(long base_Renamed, long width, long height)
+		private Measure(long @base, long width, long height)
 		{
 			hash = 0;
-			this.base_Renamed = base_Renamed;
+			this.@base = @base;
 			this.width = width;
 			this.height = height;
 		}

@@ -1,4 +1,3 @@
-using system_Renamed = System;
 namespace elmevio.sybelia.chart.layout.impl.types
 {
 	//Title VCAxisScale
