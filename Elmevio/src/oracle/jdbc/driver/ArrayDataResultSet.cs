@@ -37,11 +37,11 @@ namespace oracle.jdbc.driver
         /// The first row starts at element 1 and the whole array is visible.
         /// </summary>
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection param0, oracle.sql.Datum[] param1, java.util.Dictionary param2)
+        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection conn, oracle.sql.Datum[] data, java.util.Dictionary map)
         {
-            this.m_conn = param0;
-            this.m_data = param1;
-            this.m_map = param2;
+            this.m_conn = conn;
+            this.m_data = data;
+            this.m_map = map;
             this.m_idx = 0;
             // A null array gives an empty result set, with m_lastIdx 0, so the first next()
             // returns false.
@@ -54,19 +54,19 @@ namespace oracle.jdbc.driver
         /// array.
         /// </summary>
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection param0, oracle.sql.Datum[] param1, long param2, int param3, java.util.Dictionary param4)
+        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection conn, oracle.sql.Datum[] data, long index, int count, java.util.Dictionary map)
         {
-            this.m_conn = param0;
-            this.m_data = param1;
-            this.m_map = param4;
+            this.m_conn = conn;
+            this.m_data = data;
+            this.m_map = map;
             // The start is one-based, so the cursor sits one slot before the first requested row
             // until next() advances it.
-            this.m_idx = (int)param2 - 1;
+            this.m_idx = (int)index - 1;
             int a = this.m_data != null ? this.m_data.Length : 0;
             // The window is clamped so it never runs past the array end. For 10 elements, a start
             // of 3 and a count of 4: m_idx is 2 and m_lastIdx is 2 + min(8, 4) = 6, so rows 3 to 6
             // are visible.
-            this.m_lastIdx = this.m_idx + java.lang.Math.min(a - this.m_idx, param3);
+            this.m_lastIdx = this.m_idx + java.lang.Math.min(a - this.m_idx, count);
             this.m_fetchSz = oracle.jdbc.driver.OracleConnection.DEFAULT_ROW_PREFETCH;
         }
         
@@ -75,19 +75,19 @@ namespace oracle.jdbc.driver
         /// elements. Elements are fetched lazily from the collection as each row is read.
         /// </summary>
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection param0, oracle.sql.ARRAY param1, long param2, int param3, java.util.Dictionary param4)
+        public ArrayDataResultSet(oracle.jdbc.driver.OracleConnection conn, oracle.sql.ARRAY array, long index, int count, java.util.Dictionary map)
         {
-            this.m_conn = param0;
-            this.m_array = param1;
-            this.m_map = param4;
+            this.m_conn = conn;
+            this.m_array = array;
+            this.m_map = map;
             // The one-based start is narrowed to int, so only the low 32 bits of a long start are
             // kept.
-            this.m_idx = (int)param2 - 1;
-            int a = this.m_array != null ? param1.length() : 0;
+            this.m_idx = (int)index - 1;
+            int a = this.m_array != null ? array.length() : 0;
             // A count of -1 means every element from the start to the end of the collection.
-            if (param3 != -1)
+            if (count != -1)
             {
-                this.m_lastIdx = this.m_idx + java.lang.Math.min(a - this.m_idx, param3);
+                this.m_lastIdx = this.m_idx + java.lang.Math.min(a - this.m_idx, count);
             }
             else
             {
@@ -167,7 +167,7 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.Datum getOracleObject(int param0)
+        public override oracle.sql.Datum getOracleObject(int columnIndex)
         {
             lock (this)
             {
@@ -178,7 +178,7 @@ namespace oracle.jdbc.driver
                     oracle.jdbc.dbaccess.DBError.throwSqlException(14, null);
                 }
                 // Column 1 is synthesized from the cursor position and is never null.
-                if (param0 == 1)
+                if (columnIndex == 1)
                 {
                     this.m_wasNull = BOOLEAN_FALSE;
                     // The index value is the absolute element position, not a count from the
@@ -186,7 +186,7 @@ namespace oracle.jdbc.driver
                     oracle.sql.NUMBER a = new oracle.sql.NUMBER(this.m_idx);
                     return a;
                 }
-                else if (param0 == 2)
+                else if (columnIndex == 2)
                 {
                     if (this.m_data != null)
                     {
@@ -218,11 +218,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.ROWID getROWID(int param0)
+        public override oracle.sql.ROWID getROWID(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.ROWID)
@@ -236,11 +236,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.NUMBER getNUMBER(int param0)
+        public override oracle.sql.NUMBER getNUMBER(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.NUMBER)
@@ -254,11 +254,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.DATE getDATE(int param0)
+        public override oracle.sql.DATE getDATE(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.DATE)
@@ -272,11 +272,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.ARRAY getARRAY(int param0)
+        public override oracle.sql.ARRAY getARRAY(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.ARRAY)
@@ -290,11 +290,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.STRUCT getSTRUCT(int param0)
+        public override oracle.sql.STRUCT getSTRUCT(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.STRUCT)
@@ -308,11 +308,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.OPAQUE getOPAQUE(int param0)
+        public override oracle.sql.OPAQUE getOPAQUE(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.OPAQUE)
@@ -326,11 +326,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.REF getREF(int param0)
+        public override oracle.sql.REF getREF(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.REF)
@@ -344,11 +344,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.CHAR getCHAR(int param0)
+        public override oracle.sql.CHAR getCHAR(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.CHAR)
@@ -362,11 +362,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.RAW getRAW(int param0)
+        public override oracle.sql.RAW getRAW(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.RAW)
@@ -380,11 +380,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.BLOB getBLOB(int param0)
+        public override oracle.sql.BLOB getBLOB(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.BLOB)
@@ -398,11 +398,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.CLOB getCLOB(int param0)
+        public override oracle.sql.CLOB getCLOB(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.CLOB)
@@ -416,11 +416,11 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.BFILE getBFILE(int param0)
+        public override oracle.sql.BFILE getBFILE(int columnIndex)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 if (a != null)
                 {
                     if (a is oracle.sql.BFILE)
@@ -434,12 +434,12 @@ namespace oracle.jdbc.driver
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.BFILE getBfile(int param0)
+        public override oracle.sql.BFILE getBfile(int columnIndex)
         {
             lock (this)
             {
                 // Same as getBFILE, kept as a separate name for the mixed-case spelling.
-                return this.getBFILE(param0);
+                return this.getBFILE(columnIndex);
             }
         }
         
@@ -690,24 +690,24 @@ namespace oracle.jdbc.driver
         
         [System.ObsoleteAttribute(null, false)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
+        public override oracle.sql.CustomDatum getCustomDatum(int columnIndex, oracle.sql.CustomDatumFactory factory)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
                 // The factory receives the element even when it is null, so null handling is left
                 // to the factory.
-                return param1.create(a, 0);
+                return factory.create(a, 0);
             }
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-        public override oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
+        public override oracle.sql.ORAData getORAData(int columnIndex, oracle.sql.ORADataFactory factory)
         {
             lock (this)
             {
-                oracle.sql.Datum a = this.getOracleObject(param0);
-                return param1.create(a, 0);
+                oracle.sql.Datum a = this.getOracleObject(columnIndex);
+                return factory.create(a, 0);
             }
         }
         

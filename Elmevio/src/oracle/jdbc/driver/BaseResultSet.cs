@@ -278,112 +278,112 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.ROWID getROWID(int param0)
+		public override oracle.sql.ROWID getROWID(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.NUMBER getNUMBER(int param0)
+		public override oracle.sql.NUMBER getNUMBER(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.DATE getDATE(int param0)
+		public override oracle.sql.DATE getDATE(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.Datum getOracleObject(int param0)
+		public override oracle.sql.Datum getOracleObject(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.ARRAY getARRAY(int param0)
+		public override oracle.sql.ARRAY getARRAY(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.STRUCT getSTRUCT(int param0)
+		public override oracle.sql.STRUCT getSTRUCT(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.OPAQUE getOPAQUE(int param0)
+		public override oracle.sql.OPAQUE getOPAQUE(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.REF getREF(int param0)
+		public override oracle.sql.REF getREF(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.CHAR getCHAR(int param0)
+		public override oracle.sql.CHAR getCHAR(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.RAW getRAW(int param0)
+		public override oracle.sql.RAW getRAW(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.BLOB getBLOB(int param0)
+		public override oracle.sql.BLOB getBLOB(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.CLOB getCLOB(int param0)
+		public override oracle.sql.CLOB getCLOB(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.BFILE getBFILE(int param0)
+		public override oracle.sql.BFILE getBFILE(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.BFILE getBfile(int param0)
+		public override oracle.sql.BFILE getBfile(int columnIndex)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
+		public override oracle.sql.CustomDatum getCustomDatum(int columnIndex, oracle.sql.CustomDatumFactory factory)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
+		public override oracle.sql.ORAData getORAData(int columnIndex, oracle.sql.ORADataFactory factory)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return null;
@@ -830,9 +830,9 @@ namespace oracle.jdbc.driver
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void setAutoRefetch(bool param0)
+		public override void setAutoRefetch(bool autoRefetch)
 		{
-			this.m_autoRefetch = param0;
+			this.m_autoRefetch = autoRefetch;
 		}
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]

@@ -386,7 +386,7 @@ namespace oracle.jdbc.driver
 		/// needs a return or a throw.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMP getTIMESTAMP(int param1)
+		public virtual oracle.sql.TIMESTAMP getTIMESTAMP(int columnIndex)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here
@@ -407,7 +407,7 @@ namespace oracle.jdbc.driver
 		/// The return that follows exists only to satisfy the compiler.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int param1)
+		public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int columnIndex)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here
@@ -423,7 +423,7 @@ namespace oracle.jdbc.driver
 		/// the override through findColumn.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int param1)
+		public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int columnIndex)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here
@@ -440,7 +440,7 @@ namespace oracle.jdbc.driver
 		/// implement it.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.INTERVALYM getINTERVALYM(int param1)
+		public virtual oracle.sql.INTERVALYM getINTERVALYM(int columnIndex)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here
@@ -452,90 +452,90 @@ namespace oracle.jdbc.driver
 			return getINTERVALYM(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ROWID getROWID(System.String param1)
+		public virtual oracle.sql.ROWID getROWID(System.String colName)
 		{
-			return getROWID(findColumn(param1));
+			return getROWID(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.ROWID getROWID(int param1);
+		public abstract oracle.sql.ROWID getROWID(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.NUMBER getNUMBER(System.String param1)
+		public virtual oracle.sql.NUMBER getNUMBER(System.String colName)
 		{
-			return getNUMBER(findColumn(param1));
+			return getNUMBER(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.NUMBER getNUMBER(int param1);
+		public abstract oracle.sql.NUMBER getNUMBER(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.DATE getDATE(System.String param1)
+		public virtual oracle.sql.DATE getDATE(System.String colName)
 		{
-			return getDATE(findColumn(param1));
+			return getDATE(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.DATE getDATE(int param1);
+		public abstract oracle.sql.DATE getDATE(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.Datum getOracleObject(System.String param1)
+		public virtual oracle.sql.Datum getOracleObject(System.String colName)
 		{
-			return getOracleObject(findColumn(param1));
+			return getOracleObject(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.Datum getOracleObject(int param1);
+		public abstract oracle.sql.Datum getOracleObject(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ARRAY getARRAY(System.String param1)
+		public virtual oracle.sql.ARRAY getARRAY(System.String colName)
 		{
-			return getARRAY(findColumn(param1));
+			return getARRAY(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.ARRAY getARRAY(int param1);
+		public abstract oracle.sql.ARRAY getARRAY(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.STRUCT getSTRUCT(System.String param1)
+		public virtual oracle.sql.STRUCT getSTRUCT(System.String colName)
 		{
-			return getSTRUCT(findColumn(param1));
+			return getSTRUCT(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.STRUCT getSTRUCT(int param1);
+		public abstract oracle.sql.STRUCT getSTRUCT(int columnIndex);
 		// OPAQUE
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.OPAQUE getOPAQUE(System.String param1)
+		public virtual oracle.sql.OPAQUE getOPAQUE(System.String colName)
 		{
-			return getOPAQUE(findColumn(param1));
+			return getOPAQUE(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.OPAQUE getOPAQUE(int param1);
+		public abstract oracle.sql.OPAQUE getOPAQUE(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.REF getREF(System.String param1)
+		public virtual oracle.sql.REF getREF(System.String colName)
 		{
-			return getREF(findColumn(param1));
+			return getREF(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.REF getREF(int param1);
+		public abstract oracle.sql.REF getREF(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CHAR getCHAR(System.String param1)
+		public virtual oracle.sql.CHAR getCHAR(System.String colName)
 		{
-			return getCHAR(findColumn(param1));
+			return getCHAR(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.CHAR getCHAR(int param1);
+		public abstract oracle.sql.CHAR getCHAR(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.RAW getRAW(System.String param1)
+		public virtual oracle.sql.RAW getRAW(System.String colName)
 		{
-			return getRAW(findColumn(param1));
+			return getRAW(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.RAW getRAW(int param1);
+		public abstract oracle.sql.RAW getRAW(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BLOB getBLOB(System.String param1)
+		public virtual oracle.sql.BLOB getBLOB(System.String colName)
 		{
-			return getBLOB(findColumn(param1));
+			return getBLOB(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.BLOB getBLOB(int param1);
+		public abstract oracle.sql.BLOB getBLOB(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.CLOB getCLOB(System.String param1)
+		public virtual oracle.sql.CLOB getCLOB(System.String colName)
 		{
-			return getCLOB(findColumn(param1));
+			return getCLOB(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.CLOB getCLOB(int param1);
+		public abstract oracle.sql.CLOB getCLOB(int columnIndex);
 		/// <summary>
 		/// getBFILE and getBfile are separate members, and each name form routes only to its own
 		/// index form. Neither pair calls the other, so a subclass must implement both
@@ -543,42 +543,42 @@ namespace oracle.jdbc.driver
 		/// same column.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBFILE(System.String param1)
+		public virtual oracle.sql.BFILE getBFILE(System.String colName)
 		{
-			return getBFILE(findColumn(param1));
+			return getBFILE(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.BFILE getBFILE(int param1);
+		public abstract oracle.sql.BFILE getBFILE(int columnIndex);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.BFILE getBfile(System.String param1)
+		public virtual oracle.sql.BFILE getBfile(System.String colName)
 		{
-			return getBfile(findColumn(param1));
+			return getBfile(findColumn(colName));
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.BFILE getBfile(int param1);
+		public abstract oracle.sql.BFILE getBfile(int columnIndex);
 		/// <summary>
 		/// This is marked obsolete together with its index form. A call from one obsolete member to
 		/// another gives no obsolete warning, so only callers outside this pair see the warning.
 		/// Removing the attribute from either member would bring the warning back here.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;"), System.ObsoleteAttribute()]
-		public virtual oracle.sql.CustomDatum getCustomDatum(System.String param1, oracle.sql.CustomDatumFactory param2)
+		public virtual oracle.sql.CustomDatum getCustomDatum(System.String colName, oracle.sql.CustomDatumFactory factory)
 		{
-			return getCustomDatum(findColumn(param1), param2);
+			return getCustomDatum(findColumn(colName), factory);
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;"), System.ObsoleteAttribute()]
-		public abstract oracle.sql.CustomDatum getCustomDatum(int param1, oracle.sql.CustomDatumFactory param2);
+		public abstract oracle.sql.CustomDatum getCustomDatum(int columnIndex, oracle.sql.CustomDatumFactory factory);
 		/// <summary>
 		/// This is the ORAData counterpart of getCustomDatum. The factory object goes to the index
 		/// form unchanged, and that form builds the returned value.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual oracle.sql.ORAData getORAData(System.String param1, oracle.sql.ORADataFactory param2)
+		public virtual oracle.sql.ORAData getORAData(System.String colName, oracle.sql.ORADataFactory factory)
 		{
-			return getORAData(findColumn(param1), param2);
+			return getORAData(findColumn(colName), factory);
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract oracle.sql.ORAData getORAData(int param1, oracle.sql.ORADataFactory param2);
+		public abstract oracle.sql.ORAData getORAData(int columnIndex, oracle.sql.ORADataFactory factory);
 		/// <summary>
 		/// The first warning reported by calls on this ResultSet is returned.
 		/// </summary>
@@ -1130,7 +1130,7 @@ namespace oracle.jdbc.driver
 			return getTimestamp(findColumn(colName), cal);
 		}
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public abstract void  setAutoRefetch(bool param);
+		public abstract void  setAutoRefetch(bool autoRefetch);
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
 		public abstract bool getAutoRefetch();
 		
@@ -1139,7 +1139,7 @@ namespace oracle.jdbc.driver
 		/// supply a value and is there only for the compiler.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.net.URL getURL(int param1)
+		public virtual java.net.URL getURL(int columnIndex)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here
@@ -1152,7 +1152,7 @@ namespace oracle.jdbc.driver
 		/// not change this form; a subclass that supports URL values has to override both.
 		/// </summary>
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		public virtual java.net.URL getURL(System.String param1)
+		public virtual java.net.URL getURL(System.String colName)
 		{
 			DBError.throwSqlException(23, null);
 			// never gets here

@@ -11,10 +11,10 @@ namespace oracle.jdbc.driver
 		public bool explicitly_closed;
 		private bool m_emptyRset;
 
-		public OracleResultSetImpl(OracleConnection param0, OracleStatement param1)
+		public OracleResultSetImpl(OracleConnection conn, OracleStatement stmt)
 		{
-			connection = param0;
-			statement = param1;
+			connection = conn;
+			statement = stmt;
 			close_statement_on_close = false;
 			closed = false;
 			explicitly_closed = false;
@@ -268,101 +268,101 @@ namespace oracle.jdbc.driver
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.Datum getOracleObject(int param0)
+		public override oracle.sql.Datum getOracleObject(int columnIndex)
 		{
-			return statement.getOracleObjectValue(true, param0);
+			return statement.getOracleObjectValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.ROWID getROWID(int param0)
+		public override oracle.sql.ROWID getROWID(int columnIndex)
 		{
-			return statement.getROWIDValue(true, param0);
+			return statement.getROWIDValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.NUMBER getNUMBER(int param0)
+		public override oracle.sql.NUMBER getNUMBER(int columnIndex)
 		{
-			return statement.getNUMBERValue(true, param0);
+			return statement.getNUMBERValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.DATE getDATE(int param0)
+		public override oracle.sql.DATE getDATE(int columnIndex)
 		{
-			return statement.getDATEValue(true, param0);
+			return statement.getDATEValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.ARRAY getARRAY(int param0)
+		public override oracle.sql.ARRAY getARRAY(int columnIndex)
 		{
-			return statement.getARRAYValue(true, param0);
+			return statement.getARRAYValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.STRUCT getSTRUCT(int param0)
+		public override oracle.sql.STRUCT getSTRUCT(int columnIndex)
 		{
-			return statement.getSTRUCTValue(true, param0);
+			return statement.getSTRUCTValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.OPAQUE getOPAQUE(int param0)
+		public override oracle.sql.OPAQUE getOPAQUE(int columnIndex)
 		{
-			return statement.getOPAQUEValue(true, param0);
+			return statement.getOPAQUEValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.REF getREF(int param0)
+		public override oracle.sql.REF getREF(int columnIndex)
 		{
-			return statement.getREFValue(true, param0);
+			return statement.getREFValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.CHAR getCHAR(int param0)
+		public override oracle.sql.CHAR getCHAR(int columnIndex)
 		{
-			return statement.getCHARValue(true, param0);
+			return statement.getCHARValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.RAW getRAW(int param0)
+		public override oracle.sql.RAW getRAW(int columnIndex)
 		{
-			return statement.getRAWValue(true, param0);
+			return statement.getRAWValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.BLOB getBLOB(int param0)
+		public override oracle.sql.BLOB getBLOB(int columnIndex)
 		{
-			return statement.getBLOBValue(true, param0);
+			return statement.getBLOBValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.CLOB getCLOB(int param0)
+		public override oracle.sql.CLOB getCLOB(int columnIndex)
 		{
-			return statement.getCLOBValue(true, param0);
+			return statement.getCLOBValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.BFILE getBFILE(int param0)
+		public override oracle.sql.BFILE getBFILE(int columnIndex)
 		{
-			return statement.getBFILEValue(true, param0);
+			return statement.getBFILEValue(true, columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.BFILE getBfile(int param0)
+		public override oracle.sql.BFILE getBfile(int columnIndex)
 		{
 			// Each of these names forwards to its uppercase getter so both spellings share the
 			// same conversion path.
-			return getBFILE(param0);
+			return getBFILE(columnIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1)
+		public override oracle.sql.CustomDatum getCustomDatum(int columnIndex, oracle.sql.CustomDatumFactory factory)
 		{
-			return statement.getCustomDatumValue(true, param0, param1);
+			return statement.getCustomDatumValue(true, columnIndex, factory);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1)
+		public override oracle.sql.ORAData getORAData(int columnIndex, oracle.sql.ORADataFactory factory)
 		{
-			return statement.getORADataValue(true, param0, param1);
+			return statement.getORADataValue(true, columnIndex, factory);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -429,24 +429,24 @@ namespace oracle.jdbc.driver
 			return statement.getTimestampValue(true, columnIndex, cal);
 		}
 
-		public override oracle.sql.INTERVALYM getINTERVALYM(int param0)
+		public override oracle.sql.INTERVALYM getINTERVALYM(int columnIndex)
 		{
-			return statement.getINTERVALYMValue(true, param0);
+			return statement.getINTERVALYMValue(true, columnIndex);
 		}
 
-		public override oracle.sql.TIMESTAMP getTIMESTAMP(int param0)
+		public override oracle.sql.TIMESTAMP getTIMESTAMP(int columnIndex)
 		{
-			return statement.getTIMESTAMPValue(true, param0);
+			return statement.getTIMESTAMPValue(true, columnIndex);
 		}
 
-		public override oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int param0)
+		public override oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int columnIndex)
 		{
-			return statement.getTIMESTAMPTZValue(true, param0);
+			return statement.getTIMESTAMPTZValue(true, columnIndex);
 		}
 
-		public override oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int param0)
+		public override oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int columnIndex)
 		{
-			return statement.getTIMESTAMPLTZValue(true, param0);
+			return statement.getTIMESTAMPLTZValue(true, columnIndex);
 		}
 
 		public override void setFetchSize(int rows)
