@@ -1799,11 +1799,11 @@ namespace oracle.jdbc.driver
             return this.m_binds;
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")][JavaFlags(0)]
-        public override void scrollStmt_cleanup(bool param0) {
+        public override void scrollStmt_cleanup(bool clearSql) {
             // Clearing the kept binds here means a scroll result set never refers to the binds of
             // an earlier execution.
             this.m_binds = null;
-            base.scrollStmt_cleanup(param0);
+            base.scrollStmt_cleanup(clearSql);
         }
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         private int doScrollPstmtExecuteUpdate() {

@@ -8,19 +8,19 @@ namespace oracle.jdbc.driver
     public partial class OracleStatement : oracle.jdbc.@internal.OracleStatement, ScrollRsetStatement
     {
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void initialize(int param0, int param1, bool param2)
+        public virtual void initialize(int batchValue, int prefetch, bool serverCursor)
         {
             this.connection.add_statement(this);
-            this.initializeState(param0, param1, this.connection.getDefaultAutoRefetch(), param2);
+            this.initializeState(batchValue, prefetch, this.connection.getDefaultAutoRefetch(), serverCursor);
             this.initializeMetaData();
         }
 
         /// <summary>
-        /// Resets per-statement settings. param0 is the batch size, param1 the prefetch, param2 the
-        /// auto-refetch flag and param3 the server cursor flag.
+        /// Resets per-statement settings: the batch size, the prefetch, the auto-refetch flag and the
+        /// server cursor flag.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual void initializeState(int param0, int param1, bool param2, bool param3)
+        public virtual void initializeState(int batchValue, int prefetch, bool autoRefetch, bool serverCursor)
         {
             this.current_result_set = null;
             this.last_index = 0;
@@ -38,15 +38,15 @@ namespace oracle.jdbc.driver
             this.got_last_batch = false;
             this.closed = false;
             this.clear_params = true;
-            this.serverCursor = param3;
+            this.serverCursor = serverCursor;
             this.m_scrollRset = null;
             this.m_needToAddIdentifier = false;
             this.default_fetch_direction = 0x3e8;
             this.fixedString = this.connection.getDefaultFixedString();
-            this.row_prefetch = param1;
-            this.default_row_prefetch = param1;
-            this.batch = param0;
-            this.m_autoRefetch = param2;
+            this.row_prefetch = prefetch;
+            this.default_row_prefetch = prefetch;
+            this.batch = batchValue;
+            this.m_autoRefetch = autoRefetch;
             this.streams = null;
             this.stream_array = null;
         }
@@ -91,7 +91,7 @@ namespace oracle.jdbc.driver
         /// statement with the connection. The kprb protocol opens the server statement at once.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public OracleStatement(OracleConnection param0, int param1, int param2)
+        public OracleStatement(OracleConnection conn, int batchValue, int prefetch)
         {
             this.m_isOpen = false;
             this.fixedString = false;
@@ -110,12 +110,12 @@ namespace oracle.jdbc.driver
             this.EXECUTE_FAILED = -3;
             this.RETURN_GENERATED_KEYS = 1;
             this.NO_GENERATED_KEYS = 2;
-            this.connection = param0;
+            this.connection = conn;
             if (com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "kprb"))
             {
                 this.open();
             }
-            this.initialize(param1, param2, false);
+            this.initialize(batchValue, prefetch, false);
         }
 
         /// <summary>
@@ -124,9 +124,9 @@ namespace oracle.jdbc.driver
         /// rows are fetched as its result set is read.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public OracleStatement(OracleConnection param0, oracle.jdbc.dbaccess.DBStatement param1, int param2, int param3) : this(param0, param2, param3)
+        public OracleStatement(OracleConnection conn, oracle.jdbc.dbaccess.DBStatement dbstmt, int batchValue, int prefetch) : this(conn, batchValue, prefetch)
         {
-            this.dbstmt = param1;
+            this.dbstmt = dbstmt;
             this.m_isOpen = true;
             this.sql_kind = 0;
             this.sql_string_changed = false;
@@ -143,10 +143,10 @@ namespace oracle.jdbc.driver
         /// Types 1 and 3 need no added identifier column. Every other type does.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public OracleStatement(OracleConnection param0, int param1, int param2, int param3, int param4) : this(param0, param1, param2)
+        public OracleStatement(OracleConnection conn, int batchValue, int prefetch, int resultSetType, int resultSetConcurrency) : this(conn, batchValue, prefetch)
         {
             this.m_realRsetType = 0;
-            this.m_userRsetType = ResultSetUtil.getRsetTypeCode(param3, param4);
+            this.m_userRsetType = ResultSetUtil.getRsetTypeCode(resultSetType, resultSetConcurrency);
             // A rejected type code leaves m_userRsetType from initializeMetaData; only this line
             // sets the flag.
             this.m_needToAddIdentifier = ((this.m_userRsetType == 1) || (this.m_userRsetType == 3)) ? false : true;
@@ -223,7 +223,7 @@ namespace oracle.jdbc.driver
         /// whitespace and parentheses before the keyword are skipped.
         /// </summary>
         [JavaFlags(0)]
-        public virtual sbyte getSqlKind(string param0)
+        public virtual sbyte getSqlKind(string sql)
         {
             try
             {
@@ -231,7 +231,7 @@ namespace oracle.jdbc.driver
                 // ")" and the whitespace characters show up singly and the loop can recognise and
                 // skip them. The spaces inside the delimiter string only repeat the space
                 // delimiter.
-                java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(com.ms.vjsharp.lang.StringImpl.trim(param0), "\n \r \t ( ) /", true);
+                java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(com.ms.vjsharp.lang.StringImpl.trim(sql), "\n \r \t ( ) /", true);
                 java.util.StringTokenizer tokenizer2 = tokenizer;
                 while (tokenizer2.hasMoreTokens())
                 {
@@ -439,22 +439,22 @@ namespace oracle.jdbc.driver
         /// name.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineColumnType(int param0, int param1)
+        public virtual void defineColumnType(int columnIndex, int type)
         {
-            if ((param1 == 1) || (param1 == 12))
+            if ((type == 1) || (type == 12))
             {
                 this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning, 0x6c, null);
             }
-            this.defineColumnType(param0, param1, null);
+            this.defineColumnType(columnIndex, type, null);
         }
 
         /// <summary>
         /// The width is scaled by the connection's dataSizeScale before it is passed on as bytes.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineColumnType(int param0, int param1, int param2)
+        public virtual void defineColumnType(int columnIndex, int type, int size)
         {
-            this.defineColumnTypeBytes(param0, param1, param2 * this.connection.dataSizeScale);
+            this.defineColumnTypeBytes(columnIndex, type, size * this.connection.dataSizeScale);
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace oracle.jdbc.driver
         /// described defines. A type change at a column already defined forces a reparse.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void defineColumnTypeBytes(int param0, int param1, int param2)
+        public virtual void defineColumnTypeBytes(int columnIndex, int type, int size)
         {
-            if (param2 < 0)
+            if (size < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x35, null);
             }
@@ -474,28 +474,28 @@ namespace oracle.jdbc.driver
                 this.columns_defined_by_user = true;
             }
             this.need_to_prepare_define_buffer = true;
-            int max_length = param2;
-            if ((this.max_field_size != 0) && (this.max_field_size < param2))
+            int max_length = size;
+            if ((this.max_field_size != 0) && (this.max_field_size < size))
             {
                 max_length = this.max_field_size;
             }
             // formOfUse first holds the existing define type. -1 means the column had none, so
             // nothing needs reparsing.
-            int formOfUse = this.defines.getType(param0 - 1);
-            if ((formOfUse != -1) && (formOfUse != param1))
+            int formOfUse = this.defines.getType(columnIndex - 1);
+            if ((formOfUse != -1) && (formOfUse != type))
             {
                 this.need_to_parse = true;
             }
             // Columns beyond the description, or a missing description, default to form 1.
-            if ((this.dbdescription == null) || (param0 > this.dbdescription.Length))
+            if ((this.dbdescription == null) || (columnIndex > this.dbdescription.Length))
             {
                 formOfUse = 1;
             }
             else
             {
-                formOfUse = this.dbdescription[param0 - 1].FormOfUse;
+                formOfUse = this.dbdescription[columnIndex - 1].FormOfUse;
             }
-            this.defines.setType(param0 - 1, this.get_internal_type(param1), param1, max_length, (short)formOfUse);
+            this.defines.setType(columnIndex - 1, this.get_internal_type(type), type, max_length, (short)formOfUse);
         }
 
         /// <summary>
@@ -503,16 +503,16 @@ namespace oracle.jdbc.driver
         /// characters at ratio 3 gives 30 bytes. Other types pass through unchanged.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineColumnTypeChars(int param0, int param1, int param2)
+        public virtual void defineColumnTypeChars(int columnIndex, int type, int size)
         {
             int nlsRatio = this.connection.db_access.getNlsRatio();
-            if ((param1 == 1) || (param1 == 12))
+            if ((type == 1) || (type == 12))
             {
-                this.defineColumnTypeBytes(param0, param1, param2 * nlsRatio);
+                this.defineColumnTypeBytes(columnIndex, type, size * nlsRatio);
             }
             else
             {
-                this.defineColumnTypeBytes(param0, param1, param2);
+                this.defineColumnTypeBytes(columnIndex, type, size);
             }
         }
 
@@ -521,7 +521,7 @@ namespace oracle.jdbc.driver
         /// current defines.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void defineColumnType(int param0, int param1, string param2)
+        public virtual void defineColumnType(int columnIndex, int type, string typeName)
         {
             if ((this.current_result_set != null) && !this.current_result_set.closed)
             {
@@ -533,9 +533,9 @@ namespace oracle.jdbc.driver
                 this.columns_defined_by_user = true;
             }
             this.need_to_prepare_define_buffer = true;
-            int internal_type = this.get_internal_type(param1);
-            int num2 = this.defines.getType(param0 - 1);
-            if ((num2 != -1) && (num2 != param1))
+            int internal_type = this.get_internal_type(type);
+            int num2 = this.defines.getType(columnIndex - 1);
+            if ((num2 != -1) && (num2 != type))
             {
                 this.need_to_parse = true;
             }
@@ -543,55 +543,55 @@ namespace oracle.jdbc.driver
             // use max_field_size as the width.
             if ((internal_type == 0x6d) || (internal_type == 0x6f))
             {
-                oracle.sql.TypeDescriptor typeDescriptor = oracle.sql.TypeDescriptor.getTypeDescriptor(param2, this.connection);
+                oracle.sql.TypeDescriptor typeDescriptor = oracle.sql.TypeDescriptor.getTypeDescriptor(typeName, this.connection);
                 oracle.jdbc.oracore.OracleNamedType pickler = typeDescriptor.getPickler();
-                this.defines.setType(param0 - 1, internal_type, pickler);
+                this.defines.setType(columnIndex - 1, internal_type, pickler);
             }
             else
             {
-                if ((this.dbdescription == null) || (param0 > this.dbdescription.Length))
+                if ((this.dbdescription == null) || (columnIndex > this.dbdescription.Length))
                 {
                     num2 = 1;
                 }
                 else
                 {
-                    num2 = this.dbdescription[param0 - 1].FormOfUse;
+                    num2 = this.dbdescription[columnIndex - 1].FormOfUse;
                 }
-                this.defines.setType(param0 - 1, internal_type, param1, this.max_field_size, (short)num2);
+                this.defines.setType(columnIndex - 1, internal_type, type, this.max_field_size, (short)num2);
             }
         }
 
         /// <summary>
-        /// Shared by setRowPrefetch (param1 true) and setFetchSize (param1 false). param2 true
-        /// changes the default used for new results. param2 false changes the current prefetch
+        /// Shared by setRowPrefetch (forRowPrefetch true) and setFetchSize (forRowPrefetch false). isDefault true
+        /// changes the default used for new results. isDefault false changes the current prefetch
         /// directly.
         /// </summary>
         [JavaFlags(4), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setPrefetchInternal(int param0, bool param1, bool param2)
+        public virtual void setPrefetchInternal(int prefetch, bool forRowPrefetch, bool isDefault)
         {
-            if (param1)
+            if (forRowPrefetch)
             {
                 // setRowPrefetch rejects 0 and negatives. setFetchSize rejects only negatives and
                 // maps 0 to the connection's default.
-                if (param0 <= 0)
+                if (prefetch <= 0)
                 {
                     oracle.jdbc.dbaccess.DBError.throwSqlException(0x14, null);
                 }
             }
-            else if (param0 < 0)
+            else if (prefetch < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x44, "setFetchSize");
             }
-            else if (param0 == 0)
+            else if (prefetch == 0)
             {
-                param0 = this.connection.getDefaultRowPrefetch();
+                prefetch = this.connection.getDefaultRowPrefetch();
             }
 
-            if (param2)
+            if (isDefault)
             {
-                if (param0 != this.default_row_prefetch)
+                if (prefetch != this.default_row_prefetch)
                 {
-                    this.default_row_prefetch = param0;
+                    this.default_row_prefetch = prefetch;
                     // An open result set keeps its current prefetch. The flag is raised only when
                     // no open result set exists. Otherwise the new default takes effect at the
                     // next prepare_for_new_result(true).
@@ -601,23 +601,23 @@ namespace oracle.jdbc.driver
                     }
                 }
             }
-            else if ((param0 != this.row_prefetch) && !this.defines.hasStreamType())
+            else if ((prefetch != this.row_prefetch) && !this.defines.hasStreamType())
             {
-                this.row_prefetch = param0;
+                this.row_prefetch = prefetch;
                 this.row_prefetch_changed = true;
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setRowPrefetch(int param0)
+        public virtual void setRowPrefetch(int prefetch)
         {
-            this.setPrefetchInternal(param0, true, true);
+            this.setPrefetchInternal(prefetch, true, true);
         }
 
         [JavaFlags(4)]
-        public virtual int getPrefetchInternal(bool param0)
+        public virtual int getPrefetchInternal(bool isDefault)
         {
-            int num = param0 ? this.default_row_prefetch : this.row_prefetch;
+            int num = isDefault ? this.default_row_prefetch : this.row_prefetch;
             return num;
         }
 
@@ -627,9 +627,9 @@ namespace oracle.jdbc.driver
             return this.getPrefetchInternal(true);
         }
 
-        public virtual void setFixedString(bool param0)
+        public virtual void setFixedString(bool fixedString)
         {
-            this.fixedString = param0;
+            this.fixedString = fixedString;
         }
 
         public virtual bool getFixedString()
@@ -669,7 +669,7 @@ namespace oracle.jdbc.driver
         /// outside auto-commit and switches back for kind 3.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void doExecuteOther(bool param0)
+        public virtual void doExecuteOther(bool reparse)
         {
             this.connection.needLine();
             if (!this.connection.getAutoCommit() && (this.sql_kind == 2))
@@ -677,7 +677,7 @@ namespace oracle.jdbc.driver
                 this.connection.switchTxnMode(0, 1);
             }
             this.initializeColumnsToFetch(this.binds_out);
-            this.executeNonQuery(param0);
+            this.executeNonQuery(reparse);
             this.need_to_parse = false;
             // Must follow executeNonQuery so that the column range bookkeeping matches binds_out.
             this.fetchedFirstColumns();
@@ -810,13 +810,13 @@ namespace oracle.jdbc.driver
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setMaxFieldSize(int param0)
+        public virtual void setMaxFieldSize(int max)
         {
-            if (param0 < 0)
+            if (max < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x44, null);
             }
-            this.max_field_size = param0;
+            this.max_field_size = max;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -826,20 +826,20 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setMaxRows(int param0)
+        public virtual void setMaxRows(int max)
         {
-            if (param0 < 0)
+            if (max < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x44, null);
             }
-            this.max_rows = param0;
+            this.max_rows = max;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setEscapeProcessing(bool param0)
+        public virtual void setEscapeProcessing(bool enable)
         {
             this.connection.trace("Statement.setEscapeProcessing");
-            if (param0)
+            if (enable)
             {
                 this.process_escapes = true;
             }
@@ -856,13 +856,13 @@ namespace oracle.jdbc.driver
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setQueryTimeout(int param0)
+        public virtual void setQueryTimeout(int seconds)
         {
-            if (param0 < 0)
+            if (seconds < 0)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x44, null);
             }
-            this.m_queryTimeout = param0;
+            this.m_queryTimeout = seconds;
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setCursorName(string param0)
+        public virtual void setCursorName(string name)
         {
             this.connection.trace("Statement.setCursorName");
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
@@ -994,7 +994,7 @@ namespace oracle.jdbc.driver
         /// are closed, and the row counters are cleared.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual void prepare_for_new_result(bool param0)
+        public virtual void prepare_for_new_result(bool resetPrefetch)
         {
             this.clearWarnings();
             if (this.streams != null)
@@ -1029,9 +1029,9 @@ namespace oracle.jdbc.driver
             {
                 this.dbdescription = null;
             }
-            // Only when param0 is true does the prefetch go back to the default. That default may
+            // Only when resetPrefetch is true does the prefetch go back to the default. That default may
             // have been changed by setRowPrefetch while a result set was open.
-            if (param0 && ((this.row_prefetch != this.default_row_prefetch) && !this.defines.hasStreamType()))
+            if (resetPrefetch && ((this.row_prefetch != this.default_row_prefetch) && !this.defines.hasStreamType()))
             {
                 this.row_prefetch = this.default_row_prefetch;
                 this.row_prefetch_changed = true;
@@ -1074,20 +1074,20 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
-        /// Validates a column or parameter read and records it for wasNullValue. param0 true reads
-        /// defines at the current row. param0 false reads binds_out at the current rank. param1 is
+        /// Validates a column or parameter read and records it for wasNullValue. isColumn true reads
+        /// defines at the current row. isColumn false reads binds_out at the current rank. The index is
         /// 1-based.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual void prepare_for_new_get(bool param0, int param1)
+        public virtual void prepare_for_new_get(bool isColumn, int oneBasedIndex)
         {
-            if (param0)
+            if (isColumn)
             {
                 if ((this.current_result_set == null) || this.current_result_set.closed)
                 {
                     oracle.jdbc.dbaccess.DBError.throwSqlException(11, null);
                 }
-                if (((this.defines == null) || (param1 > this.defines.getNoOfArgs())) || (param1 <= 0))
+                if (((this.defines == null) || (oneBasedIndex > this.defines.getNoOfArgs())) || (oneBasedIndex <= 0))
                 {
                     oracle.jdbc.dbaccess.DBError.throwSqlException(3, null);
                 }
@@ -1096,26 +1096,26 @@ namespace oracle.jdbc.driver
                     oracle.jdbc.dbaccess.DBError.throwSqlException(14, null);
                 }
             }
-            else if ((((this.binds_out == null) || (param1 > this.binds_out.getNoOfArgs())) || ((param1 <= 0) || !this.binds_out.dataAllocated(param1 - 1))))
+            else if ((((this.binds_out == null) || (oneBasedIndex > this.binds_out.getNoOfArgs())) || ((oneBasedIndex <= 0) || !this.binds_out.dataAllocated(oneBasedIndex - 1))))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(3, null);
             }
             // Closes the nearest earlier stream column before reading. Streamed data arrives in
             // column order, so an unread earlier stream would stand in front of this column's
             // data.
-            if ((this.stream_array != null) && (this.stream_array[param1 - 1] != null))
+            if ((this.stream_array != null) && (this.stream_array[oneBasedIndex - 1] != null))
             {
                 try
                 {
-                    this.stream_array[param1 - 1].close();
+                    this.stream_array[oneBasedIndex - 1].close();
                 }
                 catch (java.io.IOException exception1)
                 {
                     oracle.jdbc.dbaccess.DBError.throwSqlException(exception1);
                 }
             }
-            this.last_was_column = param0;
-            this.last_index = param1;
+            this.last_was_column = isColumn;
+            this.last_index = oneBasedIndex;
         }
 
         /// <summary>
@@ -1123,12 +1123,12 @@ namespace oracle.jdbc.driver
         /// in 1 KB chunks. A null stream gives null, not an empty array.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual sbyte[] getBytesInternal(bool param0, int param1)
+        public virtual sbyte[] getBytesInternal(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             int rowIndex = 0;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1165,17 +1165,17 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
-        /// Returns characters, with the usable length written to param2[0]. For type 0x60 read from
+        /// Returns characters, with the usable length written to returnLength[0]. For type 0x60 read from
         /// a column that length is clipped to the described max_length when the NLS ratio exceeds 1
         /// and the form is not 2, and it is clipped to max_field_size when that is set.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual char[] getCharsInternal(bool param0, int param1, int[] param2, short param3, int param4)
+        public virtual char[] getCharsInternal(bool isColumn, int oneBasedIndex, int[] returnLength, short formOfUse, int internalType)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             int rowIndex = 0;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1187,17 +1187,17 @@ namespace oracle.jdbc.driver
             }
             if (dataSet.isStreamType(index))
             {
-                return dataSet.getCharsStreamItem(index, rowIndex, param2);
+                return dataSet.getCharsStreamItem(index, rowIndex, returnLength);
             }
-            char[] src = dataSet.getCharsItem(index, rowIndex, param2, param3);
-            if (param0 && (param4 == 0x60))
+            char[] src = dataSet.getCharsItem(index, rowIndex, returnLength, formOfUse);
+            if (isColumn && (internalType == 0x60))
             {
                 // Example: 30 characters decoded, described max_length 20 and max_field_size 10
                 // gives a length of 10. The array itself is not shortened.
-                int num = param2[0];
-                if (((this.connection.db_access.getNlsRatio() > 1) && (this.dbdescription != null)) && ((this.dbdescription.Length >= param1) && (param3 != 2)))
+                int num = returnLength[0];
+                if (((this.connection.db_access.getNlsRatio() > 1) && (this.dbdescription != null)) && ((this.dbdescription.Length >= oneBasedIndex) && (formOfUse != 2)))
                 {
-                    int max_length = this.dbdescription[param1 - 1].max_length;
+                    int max_length = this.dbdescription[oneBasedIndex - 1].max_length;
                     if ((max_length > 0) && (num > max_length))
                     {
                         num = max_length;
@@ -1205,11 +1205,11 @@ namespace oracle.jdbc.driver
                 }
                 if ((this.max_field_size > 0) && (this.max_field_size < num))
                 {
-                    param2[0] = this.max_field_size;
+                    returnLength[0] = this.max_field_size;
                 }
                 else
                 {
-                    param2[0] = num;
+                    returnLength[0] = num;
                 }
             }
             return src;
@@ -1219,12 +1219,12 @@ namespace oracle.jdbc.driver
         /// Form of use for a 0-based column: for PL/SQL (kind 1) it is taken from binds_out,
         /// otherwise from the description. Without a description it defaults to 1.
         /// </summary>
-        public virtual short getDBTypeForm(int param0)
+        public virtual short getDBTypeForm(int index)
         {
             int num;
             if (this.sql_kind == 1)
             {
-                num = this.binds_out.getFormOfUse(param0);
+                num = this.binds_out.getFormOfUse(index);
             }
             else
             {
@@ -1234,7 +1234,7 @@ namespace oracle.jdbc.driver
                 }
                 else
                 {
-                    num = this.dbdescription[param0].FormOfUse;
+                    num = this.dbdescription[index].FormOfUse;
                 }
             }
             return (short)num;
@@ -1245,10 +1245,10 @@ namespace oracle.jdbc.driver
         /// give null. Unlisted types also give null rather than an error.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual string getStringValue(bool param0, int param1)
+        public virtual string getStringValue(bool isColumn, int oneBasedIndex)
         {
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
             }
@@ -1256,14 +1256,14 @@ namespace oracle.jdbc.driver
             {
                 dataSet = this.binds_out;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             int[] param = new int[1];
-            int num = dataSet.getType(param1 - 1);
+            int num = dataSet.getType(oneBasedIndex - 1);
             switch (num)
             {
                 case 12:
                     {
-                        sbyte[] buffer2 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer2 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer2 != null) && (buffer2.Length != 0))
                         {
                             java.sql.Timestamp timestamp = this.connection.conversion.DateBytesToTimestamp(buffer2, buffer2.Length);
@@ -1274,7 +1274,7 @@ namespace oracle.jdbc.driver
                 case 2:
                 case 6:
                     {
-                        sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+                        sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((bytesInternal == null) || (bytesInternal.Length == 0))
                         {
                             return null;
@@ -1329,7 +1329,7 @@ namespace oracle.jdbc.driver
                 case 23:
                 case 0x18:
                     {
-                        sbyte[] buffer3 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer3 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer3 != null) && (buffer3.Length != 0))
                         {
                             return oracle.net.nl.RepConversion.bArray2String(buffer3);
@@ -1344,17 +1344,17 @@ namespace oracle.jdbc.driver
                         // The thin protocol reads characters directly. Other protocols decode
                         // bytes, using the NCHAR character set for form 2.
                         bool isThin = com.ms.vjsharp.lang.StringImpl.equals(this.connection.getProtocolType(), "thin");
-                        int form = this.getDBTypeForm(param1 - 1);
+                        int form = this.getDBTypeForm(oneBasedIndex - 1);
                         if (isThin)
                         {
-                            char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)form, num);
+                            char[] charsInternal = this.getCharsInternal(isColumn, oneBasedIndex, param, (short)form, num);
                             if ((charsInternal == null) || (charsInternal.Length == 0))
                             {
                                 return null;
                             }
                             return com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
                         }
-                        sbyte[] buffer5 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer5 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer5 == null) || (buffer5.Length == 0))
                         {
                             return null;
@@ -1367,7 +1367,7 @@ namespace oracle.jdbc.driver
                     }
                 case 0xb6:
                     {
-                        sbyte[] bytesItemWithoutTag = this.getBytesInternal(param0, param1);
+                        sbyte[] bytesItemWithoutTag = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((bytesItemWithoutTag != null) && (bytesItemWithoutTag.Length != 0))
                         {
                             return oracle.sql.INTERVALYM.toString(bytesItemWithoutTag);
@@ -1376,7 +1376,7 @@ namespace oracle.jdbc.driver
                     }
                 case 180:
                     {
-                        sbyte[] buffer8 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer8 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer8 != null) && (buffer8.Length != 0))
                         {
                             return oracle.sql.TIMESTAMP.toString(buffer8);
@@ -1385,7 +1385,7 @@ namespace oracle.jdbc.driver
                     }
                 case 0xb5:
                     {
-                        sbyte[] buffer7 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer7 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer7 != null) && (buffer7.Length != 0))
                         {
                             return oracle.sql.TIMESTAMPTZ.toString(this.connection, buffer7);
@@ -1394,7 +1394,7 @@ namespace oracle.jdbc.driver
                     }
                 case 0xe7:
                     {
-                        sbyte[] buffer6 = this.getBytesInternal(param0, param1);
+                        sbyte[] buffer6 = this.getBytesInternal(isColumn, oneBasedIndex);
                         if ((buffer6 != null) && (buffer6.Length != 0))
                         {
                             return oracle.sql.TIMESTAMPLTZ.toString(this.connection, buffer6);
@@ -1410,12 +1410,12 @@ namespace oracle.jdbc.driver
         /// default prefetch, and its result set is returned.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.sql.ResultSet getCursorValue(bool param0, int param1)
+        public virtual java.sql.ResultSet getCursorValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1425,7 +1425,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x66)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1457,12 +1457,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.ROWID getROWIDValue(bool param0, int param1)
+        public virtual oracle.sql.ROWID getROWIDValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1472,7 +1472,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x68)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1487,10 +1487,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.RAW getRAWValue(bool param0, int param1)
+        public virtual oracle.sql.RAW getRAWValue(bool isColumn, int oneBasedIndex)
         {
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
             }
@@ -1498,13 +1498,13 @@ namespace oracle.jdbc.driver
             {
                 dataSet = this.binds_out;
             }
-            this.prepare_for_new_get(param0, param1);
-            int num = dataSet.getType(param1 - 1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            int num = dataSet.getType(oneBasedIndex - 1);
             if ((num != 0x17) && (num != 0x18))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
             }
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -1514,11 +1514,11 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.CHAR getCHARValue(bool param0, int param1)
+        public virtual oracle.sql.CHAR getCHARValue(bool isColumn, int oneBasedIndex)
         {
             oracle.sql.CharacterSet defaultCharSetObj = null;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
             }
@@ -1526,9 +1526,9 @@ namespace oracle.jdbc.driver
             {
                 dataSet = this.binds_out;
             }
-            this.prepare_for_new_get(param0, param1);
-            int num = dataSet.getType(param1 - 1);
-            int form = this.getDBTypeForm(param1 - 1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            int num = dataSet.getType(oneBasedIndex - 1);
+            int form = this.getDBTypeForm(oneBasedIndex - 1);
             switch (num)
             {
                 case 1:
@@ -1556,7 +1556,7 @@ namespace oracle.jdbc.driver
             if (isThin)
             {
                 int[] param = new int[1];
-                char[] charsInternal = this.getCharsInternal(param0, param1, param, (short)form, num);
+                char[] charsInternal = this.getCharsInternal(isColumn, oneBasedIndex, param, (short)form, num);
                 if ((charsInternal == null) || (charsInternal.Length == 0))
                 {
                     return null;
@@ -1564,7 +1564,7 @@ namespace oracle.jdbc.driver
                 string text = com.ms.vjsharp.lang.StringImpl.createString(charsInternal, 0, param[0]);
                 return new oracle.sql.CHAR(text, defaultCharSetObj);
             }
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -1574,12 +1574,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.DATE getDATEValue(bool param0, int param1)
+        public virtual oracle.sql.DATE getDATEValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1589,7 +1589,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             switch (dataSet.getType(index))
             {
                 case 12:
@@ -1612,12 +1612,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.REF getREFValue(bool param0, int param1)
+        public virtual oracle.sql.REF getREFValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1627,12 +1627,12 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x6f)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
             }
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -1647,12 +1647,12 @@ namespace oracle.jdbc.driver
         /// type code, and an unknown code is an error.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private oracle.sql.Datum getNamedTypeValue(bool param0, int param1)
+        private oracle.sql.Datum getNamedTypeValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1662,7 +1662,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x6d)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1704,30 +1704,30 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.STRUCT getSTRUCTValue(bool param0, int param1)
+        public virtual oracle.sql.STRUCT getSTRUCTValue(bool isColumn, int oneBasedIndex)
         {
-            return (oracle.sql.STRUCT)this.getNamedTypeValue(param0, param1);
+            return (oracle.sql.STRUCT)this.getNamedTypeValue(isColumn, oneBasedIndex);
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.ARRAY getARRAYValue(bool param0, int param1)
+        public virtual oracle.sql.ARRAY getARRAYValue(bool isColumn, int oneBasedIndex)
         {
-            return (oracle.sql.ARRAY)this.getNamedTypeValue(param0, param1);
+            return (oracle.sql.ARRAY)this.getNamedTypeValue(isColumn, oneBasedIndex);
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.OPAQUE getOPAQUEValue(bool param0, int param1)
+        public virtual oracle.sql.OPAQUE getOPAQUEValue(bool isColumn, int oneBasedIndex)
         {
-            return (oracle.sql.OPAQUE)this.getNamedTypeValue(param0, param1);
+            return (oracle.sql.OPAQUE)this.getNamedTypeValue(isColumn, oneBasedIndex);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.NUMBER getNUMBERValue(bool param0, int param1)
+        public virtual oracle.sql.NUMBER getNUMBERValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1737,7 +1737,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             switch (dataSet.getType(index))
             {
                 case 2:
@@ -1758,12 +1758,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.BLOB getBLOBValue(bool param0, int param1)
+        public virtual oracle.sql.BLOB getBLOBValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1773,7 +1773,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x71)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1782,12 +1782,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.CLOB getCLOBValue(bool param0, int param1)
+        public virtual oracle.sql.CLOB getCLOBValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1797,7 +1797,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x70)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1806,12 +1806,12 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.BFILE getBFILEValue(bool param0, int param1)
+        public virtual oracle.sql.BFILE getBFILEValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1821,7 +1821,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.getType(index) != 0x72)
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
@@ -1834,10 +1834,10 @@ namespace oracle.jdbc.driver
         /// false. Type 0x60 is trimmed first. Other types are errors.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool getBooleanValue(bool param0, int param1)
+        public virtual bool getBooleanValue(bool isColumn, int oneBasedIndex)
         {
             oracle.jdbc.dbaccess.DBDataSet dataSet;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
             }
@@ -1845,13 +1845,13 @@ namespace oracle.jdbc.driver
             {
                 dataSet = this.binds_out;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return false;
             }
-            int num = dataSet.getType(param1 - 1);
+            int num = dataSet.getType(oneBasedIndex - 1);
             switch (num)
             {
                 case 1:
@@ -1889,9 +1889,9 @@ namespace oracle.jdbc.driver
         /// Range checked on the long value. Example: 200 fails and -128 passes.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual sbyte getByteValue(bool param0, int param1)
+        public virtual sbyte getByteValue(bool isColumn, int oneBasedIndex)
         {
-            long longValue = this.getLongValue(param0, param1);
+            long longValue = this.getLongValue(isColumn, oneBasedIndex);
             if (((longValue > 127L) || (longValue < -128L)))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x1a, null);
@@ -1900,9 +1900,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual short getShortValue(bool param0, int param1)
+        public virtual short getShortValue(bool isColumn, int oneBasedIndex)
         {
-            long longValue = this.getLongValue(param0, param1);
+            long longValue = this.getLongValue(isColumn, oneBasedIndex);
             if (((longValue > 32767L) || (longValue < -32768L)))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x1a, null);
@@ -1911,15 +1911,15 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
-        /// param2 (scale) is not used here. Character data must parse as a decimal number.
+        /// scale is not used here. Character data must parse as a decimal number.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.math.BigDecimal getBigDecimalValue(bool param0, int param1, int param2)
+        public virtual java.math.BigDecimal getBigDecimalValue(bool isColumn, int oneBasedIndex, int scale)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1929,8 +1929,8 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -1956,19 +1956,19 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual sbyte[] getBytesValue(bool param0, int param1)
+        public virtual sbyte[] getBytesValue(bool isColumn, int oneBasedIndex)
         {
-            this.prepare_for_new_get(param0, param1);
-            return this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            return this.getBytesInternal(isColumn, oneBasedIndex);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.sql.Date getDateValue(bool param0, int param1)
+        public virtual java.sql.Date getDateValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -1978,8 +1978,8 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -2015,23 +2015,23 @@ namespace oracle.jdbc.driver
         /// accepted.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual java.sql.Date getDateValue(bool param0, int param1, java.util.Calendar param2)
+        public virtual java.sql.Date getDateValue(bool isColumn, int oneBasedIndex, java.util.Calendar cal)
         {
-            oracle.sql.DATE dATEValue = this.getDATEValue(param0, param1);
+            oracle.sql.DATE dATEValue = this.getDATEValue(isColumn, oneBasedIndex);
             if (dATEValue == null)
             {
                 return null;
             }
-            return dATEValue.dateValue(param2);
+            return dATEValue.dateValue(cal);
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual java.sql.Time getTimeValue(bool param0, int param1)
+        public virtual java.sql.Time getTimeValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2041,8 +2041,8 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -2078,23 +2078,23 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.sql.Time getTimeValue(bool param0, int param1, java.util.Calendar param2)
+        public virtual java.sql.Time getTimeValue(bool isColumn, int oneBasedIndex, java.util.Calendar cal)
         {
-            oracle.sql.DATE dATEValue = this.getDATEValue(param0, param1);
+            oracle.sql.DATE dATEValue = this.getDATEValue(isColumn, oneBasedIndex);
             if (dATEValue == null)
             {
                 return null;
             }
-            return dATEValue.timeValue(param2);
+            return dATEValue.timeValue(cal);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.sql.Timestamp getTimestampValue(bool param0, int param1)
+        public virtual java.sql.Timestamp getTimestampValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2104,8 +2104,8 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -2137,24 +2137,24 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual java.sql.Timestamp getTimestampValue(bool param0, int param1, java.util.Calendar param2)
+        public virtual java.sql.Timestamp getTimestampValue(bool isColumn, int oneBasedIndex, java.util.Calendar cal)
         {
-            oracle.sql.DATE dATEValue = this.getDATEValue(param0, param1);
+            oracle.sql.DATE dATEValue = this.getDATEValue(isColumn, oneBasedIndex);
             if (dATEValue == null)
             {
                 return null;
             }
-            return dATEValue.timestampValue(param2);
+            return dATEValue.timestampValue(cal);
         }
 
         /// <summary>
         /// Empty data is returned as null.
         /// </summary>
         [JavaFlags(4), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual sbyte[] getColumnBytes(bool param0, int param1)
+        public virtual sbyte[] getColumnBytes(bool isColumn, int oneBasedIndex)
         {
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 bytesInternal = null;
@@ -2163,10 +2163,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(4)]
-        public virtual int getColumnDBType(bool param0, int param1)
+        public virtual int getColumnDBType(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
-            if (param0)
+            int index = oneBasedIndex - 1;
+            if (isColumn)
             {
                 return this.defines.getType(index);
             }
@@ -2174,10 +2174,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.INTERVALYM getINTERVALYMValue(bool param0, int param1)
+        public virtual oracle.sql.INTERVALYM getINTERVALYMValue(bool isColumn, int oneBasedIndex)
         {
-            sbyte[] columnBytes = this.getColumnBytes(param0, param1);
-            int columnDBType = this.getColumnDBType(param0, param1);
+            sbyte[] columnBytes = this.getColumnBytes(isColumn, oneBasedIndex);
+            int columnDBType = this.getColumnDBType(isColumn, oneBasedIndex);
             if (columnDBType == 0xb6)
             {
                 oracle.sql.INTERVALYM intervalym2 = new oracle.sql.INTERVALYM(columnBytes);
@@ -2188,13 +2188,13 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.TIMESTAMP getTIMESTAMPValue(bool param0, int param1)
+        public virtual oracle.sql.TIMESTAMP getTIMESTAMPValue(bool isColumn, int oneBasedIndex)
         {
             oracle.sql.TIMESTAMP timestamp2;
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2204,8 +2204,8 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return null;
@@ -2229,10 +2229,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZValue(bool param0, int param1)
+        public virtual oracle.sql.TIMESTAMPTZ getTIMESTAMPTZValue(bool isColumn, int oneBasedIndex)
         {
-            sbyte[] columnBytes = this.getColumnBytes(param0, param1);
-            int columnDBType = this.getColumnDBType(param0, param1);
+            sbyte[] columnBytes = this.getColumnBytes(isColumn, oneBasedIndex);
+            int columnDBType = this.getColumnDBType(isColumn, oneBasedIndex);
             oracle.sql.TIMESTAMPTZ timestamptz3 = null;
             switch (columnDBType)
             {
@@ -2253,10 +2253,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZValue(bool param0, int param1)
+        public virtual oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZValue(bool isColumn, int oneBasedIndex)
         {
-            sbyte[] columnBytes = this.getColumnBytes(param0, param1);
-            int columnDBType = this.getColumnDBType(param0, param1);
+            sbyte[] columnBytes = this.getColumnBytes(isColumn, oneBasedIndex);
+            int columnDBType = this.getColumnDBType(isColumn, oneBasedIndex);
             oracle.sql.TIMESTAMPLTZ timestampltz3 = null;
             switch (columnDBType)
             {
@@ -2277,15 +2277,15 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
-        /// param1 is 1-based. There is no prepare_for_new_get here, so callers must validate first.
+        /// The index is 1-based. There is no prepare_for_new_get here, so callers must validate first.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual OracleInputStream getStreamInternal(bool param0, int param1)
+        public virtual OracleInputStream getStreamInternal(bool isColumn, int oneBasedIndex)
         {
-            param1--;
+            oneBasedIndex--;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2295,7 +2295,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            return (OracleInputStream)dataSet.getStreamItem(param1, rowIndex);
+            return (OracleInputStream)dataSet.getStreamItem(oneBasedIndex, rowIndex);
         }
 
         /// <summary>
@@ -2304,12 +2304,12 @@ namespace oracle.jdbc.driver
         /// as ASCII into the same buffer.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.io.InputStream getAsciiStreamValue(bool param0, int param1)
+        public virtual java.io.InputStream getAsciiStreamValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2319,7 +2319,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.isNull(index, rowIndex))
             {
                 return null;
@@ -2386,12 +2386,12 @@ namespace oracle.jdbc.driver
                             }
                             return conversion.ConvertStream(stream, 0);
                         }
-                        sbyte[] sourceBuffer1 = dataSet.getBytesItem(param1 - 1, rowIndex);
+                        sbyte[] sourceBuffer1 = dataSet.getBytesItem(oneBasedIndex - 1, rowIndex);
                         char[] chArray = new char[sourceBuffer1.Length];
                         int byteLen = conversion.CHARBytesToJavaChars(sourceBuffer1, sourceBuffer1.Length, chArray);
-                        if (((param0 && (this.connection.db_access.getNlsRatio() > 1)) && ((byteLen > 0) && (this.dbdescription != null))) && (this.dbdescription.Length >= param1))
+                        if (((isColumn && (this.connection.db_access.getNlsRatio() > 1)) && ((byteLen > 0) && (this.dbdescription != null))) && (this.dbdescription.Length >= oneBasedIndex))
                         {
-                            num2 = this.dbdescription[param1 - 1].max_length;
+                            num2 = this.dbdescription[oneBasedIndex - 1].max_length;
                             if ((num2 > 0) && (byteLen > num2))
                             {
                                 byteLen = num2;
@@ -2421,12 +2421,12 @@ namespace oracle.jdbc.driver
         /// 0x60 re-encodes as UCS-2, two bytes per character.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual java.io.InputStream getUnicodeStreamValue(bool param0, int param1)
+        public virtual java.io.InputStream getUnicodeStreamValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2436,7 +2436,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.isNull(index, rowIndex))
             {
                 return null;
@@ -2495,7 +2495,7 @@ namespace oracle.jdbc.driver
                     {
                         if (dataSet.isStreamType(index))
                         {
-                            stream = this.getStreamInternal(param0, param1);
+                            stream = this.getStreamInternal(isColumn, oneBasedIndex);
                             if (stream == null)
                             {
                                 return null;
@@ -2505,9 +2505,9 @@ namespace oracle.jdbc.driver
                         sbyte[] sourceBuffer1 = dataSet.getBytesItem(index, rowIndex);
                         char[] chArray = new char[sourceBuffer1.Length];
                         int maxChars = conversion.CHARBytesToJavaChars(sourceBuffer1, sourceBuffer1.Length, chArray);
-                        if (((param0 && (this.connection.db_access.getNlsRatio() > 1)) && ((maxChars > 0) && (this.dbdescription != null))) && (this.dbdescription.Length >= param1))
+                        if (((isColumn && (this.connection.db_access.getNlsRatio() > 1)) && ((maxChars > 0) && (this.dbdescription != null))) && (this.dbdescription.Length >= oneBasedIndex))
                         {
-                            int max_length = this.dbdescription[param1 - 1].max_length;
+                            int max_length = this.dbdescription[oneBasedIndex - 1].max_length;
                             if ((max_length > 0) && (maxChars > max_length))
                             {
                                 maxChars = max_length;
@@ -2528,12 +2528,12 @@ namespace oracle.jdbc.driver
         /// described width when the NLS ratio exceeds 1.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.io.InputStream getBinaryStreamValue(bool param0, int param1)
+        public virtual java.io.InputStream getBinaryStreamValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2543,7 +2543,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.isNull(index, rowIndex))
             {
                 return null;
@@ -2599,12 +2599,12 @@ namespace oracle.jdbc.driver
                             return stream1;
                         }
                         dest = dataSet.getBytesItem(index, rowIndex);
-                        if (((param0 && (this.connection.db_access.getNlsRatio() > 1)) && ((dest != null) && (this.dbdescription != null))) && (this.dbdescription.Length >= param1))
+                        if (((isColumn && (this.connection.db_access.getNlsRatio() > 1)) && ((dest != null) && (this.dbdescription != null))) && (this.dbdescription.Length >= oneBasedIndex))
                         {
                             char[] chArray = new char[dest.Length];
                             oracle.jdbc.dbaccess.DBConversion conversion = this.connection.conversion;
                             int maxChars = conversion.CHARBytesToJavaChars(dest, dest.Length, chArray);
-                            max_length = this.dbdescription[param1 - 1].max_length;
+                            max_length = this.dbdescription[oneBasedIndex - 1].max_length;
                             if ((max_length > 0) && (maxChars > max_length))
                             {
                                 maxChars = max_length;
@@ -2634,12 +2634,12 @@ namespace oracle.jdbc.driver
         /// types are decoded by their form of use.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual java.io.Reader getCharacterStreamValue(bool param0, int param1)
+        public virtual java.io.Reader getCharacterStreamValue(bool isColumn, int oneBasedIndex)
         {
-            int index = param1 - 1;
+            int index = oneBasedIndex - 1;
             oracle.jdbc.dbaccess.DBDataSet dataSet;
             int rowIndex = 0;
-            if (param0)
+            if (isColumn)
             {
                 dataSet = this.defines;
                 rowIndex = this.current_row;
@@ -2649,7 +2649,7 @@ namespace oracle.jdbc.driver
                 dataSet = this.binds_out;
                 rowIndex = this.m_currentRank;
             }
-            this.prepare_for_new_get(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
             if (dataSet.isNull(index, rowIndex))
             {
                 return null;
@@ -2736,9 +2736,9 @@ namespace oracle.jdbc.driver
                         }
                         sourceBuffer = dataSet.getBytesItem(index, rowIndex);
                         string s = conversion.CharBytesToString(sourceBuffer, sourceBuffer.Length);
-                        if (((param0 && (this.connection.db_access.getNlsRatio() > 1)) && (this.dbdescription != null)) && ((this.dbdescription.Length >= param1) && (s != null)))
+                        if (((isColumn && (this.connection.db_access.getNlsRatio() > 1)) && (this.dbdescription != null)) && ((this.dbdescription.Length >= oneBasedIndex) && (s != null)))
                         {
-                            num2 = this.dbdescription[param1 - 1].max_length;
+                            num2 = this.dbdescription[oneBasedIndex - 1].max_length;
                             if ((num2 > 0) && (com.ms.vjsharp.lang.StringImpl.length(s) > num2))
                             {
                                 s = com.ms.vjsharp.lang.StringImpl.substring(s, 0, num2);
@@ -2763,9 +2763,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual object getObjectValue(bool param0, int param1)
+        public virtual object getObjectValue(bool isColumn, int oneBasedIndex)
         {
-            return this.getObjectValue(param0, param1, this.connection.getTypeMap());
+            return this.getObjectValue(isColumn, oneBasedIndex, this.connection.getTypeMap());
         }
 
         /// <summary>
@@ -2773,104 +2773,104 @@ namespace oracle.jdbc.driver
         /// selects the getter, and NULL returns null before conversion.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual object getObjectValue(bool param0, int param1, java.util.Dictionary param2)
+        public virtual object getObjectValue(bool isColumn, int oneBasedIndex, java.util.Dictionary map)
         {
-            this.prepare_for_new_get(param0, param1);
-            int externalType = this.get_value_external_type(param0, param1);
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            int externalType = this.get_value_external_type(isColumn, oneBasedIndex);
             double dbl;
             oracle.sql.Datum namedTypeValue;
             if (externalType == 0)
             {
-                int valueType = this.get_value_type(param0, param1);
+                int valueType = this.get_value_type(isColumn, oneBasedIndex);
                 switch (valueType)
                 {
                     case 1:
                     case 8:
                     case 0x60:
-                        return this.getStringValue(param0, param1);
+                        return this.getStringValue(isColumn, oneBasedIndex);
 
                     case 2:
                     case 6:
                         // Under J2EE 1.3 compliance, a number with non-zero precision and scale
                         // -127 is returned as a Double. Other numbers are returned as BigDecimal.
-                        if ((this.connection.m_j2ee13Compliant && (this.dbdescription[param1 - 1].precision != 0)) && (this.dbdescription[param1 - 1].scale == -127))
+                        if ((this.connection.m_j2ee13Compliant && (this.dbdescription[oneBasedIndex - 1].precision != 0)) && (this.dbdescription[oneBasedIndex - 1].scale == -127))
                         {
                             if (this.wasNullValue())
                             {
                                 return null;
                             }
-                            dbl = this.getDoubleValue(param0, param1);
+                            dbl = this.getDoubleValue(isColumn, oneBasedIndex);
                             return new java.lang.Double(dbl);
                         }
-                        return this.getBigDecimalValue(param0, param1, this.get_value_scale(param0, param1));
+                        return this.getBigDecimalValue(isColumn, oneBasedIndex, this.get_value_scale(isColumn, oneBasedIndex));
 
                     case 0x17:
-                        return this.getBytesValue(param0, param1);
+                        return this.getBytesValue(isColumn, oneBasedIndex);
 
                     case 0x18:
-                        return this.getBytesValue(param0, param1);
+                        return this.getBytesValue(isColumn, oneBasedIndex);
 
                     case 12:
                         if (this.connection.m_j2ee13Compliant)
                         {
-                            return this.getDateValue(param0, param1);
+                            return this.getDateValue(isColumn, oneBasedIndex);
                         }
-                        return this.getTimestampValue(param0, param1);
+                        return this.getTimestampValue(isColumn, oneBasedIndex);
 
                     case 180:
                         if (this.connection.m_j2ee13Compliant)
                         {
-                            return this.getTimestampValue(param0, param1);
+                            return this.getTimestampValue(isColumn, oneBasedIndex);
                         }
                         if (this.connection.m_v8compatible)
                         {
-                            return this.getTIMESTAMPValue(param0, param1);
+                            return this.getTIMESTAMPValue(isColumn, oneBasedIndex);
                         }
-                        return this.getDATEValue(param0, param1);
+                        return this.getDATEValue(isColumn, oneBasedIndex);
 
                     case 0xb5:
-                        return this.getTIMESTAMPTZValue(param0, param1);
+                        return this.getTIMESTAMPTZValue(isColumn, oneBasedIndex);
 
                     case 0xe7:
-                        return this.getTIMESTAMPLTZValue(param0, param1);
+                        return this.getTIMESTAMPLTZValue(isColumn, oneBasedIndex);
 
                     case 0xb6:
-                        return this.getINTERVALYMValue(param0, param1);
+                        return this.getINTERVALYMValue(isColumn, oneBasedIndex);
 
                     case 0x68:
-                        return this.getROWIDValue(param0, param1);
+                        return this.getROWIDValue(isColumn, oneBasedIndex);
 
                     case 0x71:
-                        return this.getBLOBValue(param0, param1);
+                        return this.getBLOBValue(isColumn, oneBasedIndex);
 
                     case 0x70:
-                        return this.getCLOBValue(param0, param1);
+                        return this.getCLOBValue(isColumn, oneBasedIndex);
 
                     case 0x72:
-                        return this.getBFILEValue(param0, param1);
+                        return this.getBFILEValue(isColumn, oneBasedIndex);
 
                     case 0x66:
-                        return this.getCursorValue(param0, param1);
+                        return this.getCursorValue(isColumn, oneBasedIndex);
 
                     case 0x6d:
                         {
-                            oracle.sql.Datum datum4 = this.getNamedTypeValue(param0, param1);
+                            oracle.sql.Datum datum4 = this.getNamedTypeValue(isColumn, oneBasedIndex);
                             if (datum4 == null)
                             {
                                 return null;
                             }
                             if (datum4 is oracle.sql.STRUCT)
                             {
-                                return ((oracle.sql.STRUCT)datum4).toJdbc(param2);
+                                return ((oracle.sql.STRUCT)datum4).toJdbc(map);
                             }
                             if (datum4 is oracle.sql.OPAQUE)
                             {
-                                return ((oracle.sql.OPAQUE)datum4).toJdbc(param2);
+                                return ((oracle.sql.OPAQUE)datum4).toJdbc(map);
                             }
                             return datum4.toJdbc();
                         }
                     case 0x6f:
-                        return this.getREFValue(param0, param1);
+                        return this.getREFValue(isColumn, oneBasedIndex);
                 }
                 oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
                 return null;
@@ -2882,85 +2882,85 @@ namespace oracle.jdbc.driver
             switch (externalType)
             {
                 case -102:
-                    return this.getTIMESTAMPLTZValue(param0, param1);
+                    return this.getTIMESTAMPLTZValue(isColumn, oneBasedIndex);
 
                 case -101:
-                    return this.getTIMESTAMPTZValue(param0, param1);
+                    return this.getTIMESTAMPTZValue(isColumn, oneBasedIndex);
 
                 case -100:
-                    return this.getTIMESTAMPValue(param0, param1);
+                    return this.getTIMESTAMPValue(isColumn, oneBasedIndex);
 
                 case -13:
-                    return this.getBFILEValue(param0, param1);
+                    return this.getBFILEValue(isColumn, oneBasedIndex);
 
                 case -10:
-                    return this.getCursorValue(param0, param1);
+                    return this.getCursorValue(isColumn, oneBasedIndex);
 
                 case -8:
-                    return this.getROWIDValue(param0, param1);
+                    return this.getROWIDValue(isColumn, oneBasedIndex);
 
                 case -7:
                     {
-                        return new java.lang.Boolean(this.getBooleanValue(param0, param1));
+                        return new java.lang.Boolean(this.getBooleanValue(isColumn, oneBasedIndex));
                     }
                 case -6:
                     {
-                        return new java.lang.Byte(this.getByteValue(param0, param1));
+                        return new java.lang.Byte(this.getByteValue(isColumn, oneBasedIndex));
                     }
                 case -5:
                     {
-                        return new java.lang.Long(this.getLongValue(param0, param1));
+                        return new java.lang.Long(this.getLongValue(isColumn, oneBasedIndex));
                     }
                 case -4:
                 case -3:
                 case -2:
-                    return this.getBytesValue(param0, param1);
+                    return this.getBytesValue(isColumn, oneBasedIndex);
 
                 case -1:
                 case 1:
                 case 12:
-                    return this.getStringValue(param0, param1);
+                    return this.getStringValue(isColumn, oneBasedIndex);
 
                 case 2:
                 case 3:
                     {
-                        int scale = this.get_value_scale(param0, param1);
-                        return this.getBigDecimalValue(param0, param1, scale);
+                        int scale = this.get_value_scale(isColumn, oneBasedIndex);
+                        return this.getBigDecimalValue(isColumn, oneBasedIndex, scale);
                     }
                 case 4:
                     {
-                        return new java.lang.Integer(this.getIntValue(param0, param1));
+                        return new java.lang.Integer(this.getIntValue(isColumn, oneBasedIndex));
                     }
                 case 5:
                     {
-                        return new java.lang.Short(this.getShortValue(param0, param1));
+                        return new java.lang.Short(this.getShortValue(isColumn, oneBasedIndex));
                     }
                 case 6:
                 case 8:
-                    dbl = this.getDoubleValue(param0, param1);
+                    dbl = this.getDoubleValue(isColumn, oneBasedIndex);
                     return new java.lang.Double(dbl);
 
                 case 7:
                     {
-                        return new java.lang.Float(this.getFloatValue(param0, param1));
+                        return new java.lang.Float(this.getFloatValue(isColumn, oneBasedIndex));
                     }
                 case 0x5b:
-                    return this.getDateValue(param0, param1);
+                    return this.getDateValue(isColumn, oneBasedIndex);
 
                 case 0x5c:
-                    return this.getTimeValue(param0, param1);
+                    return this.getTimeValue(isColumn, oneBasedIndex);
 
                 case 0x5d:
-                    return this.getTimestampValue(param0, param1);
+                    return this.getTimestampValue(isColumn, oneBasedIndex);
 
                 case 0x7d4:
-                    return this.getBLOBValue(param0, param1);
+                    return this.getBLOBValue(isColumn, oneBasedIndex);
 
                 case 0x7d5:
-                    return this.getCLOBValue(param0, param1);
+                    return this.getCLOBValue(isColumn, oneBasedIndex);
 
                 case 0x7d6:
-                    return this.getREFValue(param0, param1);
+                    return this.getREFValue(isColumn, oneBasedIndex);
 
                 case 0x7d0:
                 case 0x7d2:
@@ -2970,12 +2970,12 @@ namespace oracle.jdbc.driver
                     // Type 0x7d8 ignores the type map.
                     if (externalType == 0x7d8)
                     {
-                        param2 = null;
+                        map = null;
                     }
-                    namedTypeValue = this.getNamedTypeValue(param0, param1);
+                    namedTypeValue = this.getNamedTypeValue(isColumn, oneBasedIndex);
                     if (namedTypeValue is oracle.sql.STRUCT)
                     {
-                        return ((oracle.sql.STRUCT)namedTypeValue).toJdbc(param2);
+                        return ((oracle.sql.STRUCT)namedTypeValue).toJdbc(map);
                     }
                     return namedTypeValue.toJdbc();
             }
@@ -2984,75 +2984,75 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.Datum getOracleObjectValue(bool param0, int param1)
+        public virtual oracle.sql.Datum getOracleObjectValue(bool isColumn, int oneBasedIndex)
         {
-            this.prepare_for_new_get(param0, param1);
-            switch (this.get_value_type(param0, param1))
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            switch (this.get_value_type(isColumn, oneBasedIndex))
             {
                 case 1:
                 case 8:
                 case 0x60:
-                    return this.getCHARValue(param0, param1);
+                    return this.getCHARValue(isColumn, oneBasedIndex);
 
                 case 2:
                 case 6:
-                    return this.getNUMBERValue(param0, param1);
+                    return this.getNUMBERValue(isColumn, oneBasedIndex);
 
                 case 0x17:
-                    return this.getRAWValue(param0, param1);
+                    return this.getRAWValue(isColumn, oneBasedIndex);
 
                 case 0x18:
-                    return this.getRAWValue(param0, param1);
+                    return this.getRAWValue(isColumn, oneBasedIndex);
 
                 case 12:
-                    return this.getDATEValue(param0, param1);
+                    return this.getDATEValue(isColumn, oneBasedIndex);
 
                 case 180:
-                    return this.getTIMESTAMPValue(param0, param1);
+                    return this.getTIMESTAMPValue(isColumn, oneBasedIndex);
 
                 case 0xb5:
-                    return this.getTIMESTAMPTZValue(param0, param1);
+                    return this.getTIMESTAMPTZValue(isColumn, oneBasedIndex);
 
                 case 0xe7:
-                    return this.getTIMESTAMPLTZValue(param0, param1);
+                    return this.getTIMESTAMPLTZValue(isColumn, oneBasedIndex);
 
                 case 0xb6:
-                    return this.getINTERVALYMValue(param0, param1);
+                    return this.getINTERVALYMValue(isColumn, oneBasedIndex);
 
                 case 0x68:
-                    return this.getROWIDValue(param0, param1);
+                    return this.getROWIDValue(isColumn, oneBasedIndex);
 
                 case 0x71:
-                    return this.getBLOBValue(param0, param1);
+                    return this.getBLOBValue(isColumn, oneBasedIndex);
 
                 case 0x70:
-                    return this.getCLOBValue(param0, param1);
+                    return this.getCLOBValue(isColumn, oneBasedIndex);
 
                 case 0x72:
-                    return this.getBFILEValue(param0, param1);
+                    return this.getBFILEValue(isColumn, oneBasedIndex);
 
                 case 0x6d:
-                    return this.getNamedTypeValue(param0, param1);
+                    return this.getNamedTypeValue(isColumn, oneBasedIndex);
 
                 case 0x6f:
-                    return this.getREFValue(param0, param1);
+                    return this.getREFValue(isColumn, oneBasedIndex);
             }
             oracle.jdbc.dbaccess.DBError.throwSqlException(4, null);
             return null;
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual oracle.sql.CustomDatum getCustomDatumValue(bool param0, int param1, oracle.sql.CustomDatumFactory param2)
+        public virtual oracle.sql.CustomDatum getCustomDatumValue(bool isColumn, int oneBasedIndex, oracle.sql.CustomDatumFactory factory)
         {
-            oracle.sql.Datum oracleObjectValue = this.getOracleObjectValue(param0, param1);
-            return param2.create(oracleObjectValue, 0);
+            oracle.sql.Datum oracleObjectValue = this.getOracleObjectValue(isColumn, oneBasedIndex);
+            return factory.create(oracleObjectValue, 0);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual oracle.sql.ORAData getORADataValue(bool param0, int param1, oracle.sql.ORADataFactory param2)
+        public virtual oracle.sql.ORAData getORADataValue(bool isColumn, int oneBasedIndex, oracle.sql.ORADataFactory factory)
         {
-            oracle.sql.Datum oracleObjectValue = this.getOracleObjectValue(param0, param1);
-            return param2.create(oracleObjectValue, 0);
+            oracle.sql.Datum oracleObjectValue = this.getOracleObjectValue(isColumn, oneBasedIndex);
+            return factory.create(oracleObjectValue, 0);
         }
 
         /// <summary>
@@ -3060,7 +3060,7 @@ namespace oracle.jdbc.driver
         /// An unknown name throws.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual int get_column_index(string param0)
+        public virtual int get_column_index(string columnName)
         {
             if (this.dbdescription == null)
             {
@@ -3069,7 +3069,7 @@ namespace oracle.jdbc.driver
             int length = this.dbdescription.Length;
             for (int i = 0; i < length; i = 1 + i)
             {
-                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(this.dbdescription[i].getColumnName(), param0))
+                if (com.ms.vjsharp.lang.StringImpl.equalsIgnoreCase(this.dbdescription[i].getColumnName(), columnName))
                 {
                     return i + 1;
                 }
@@ -3079,35 +3079,35 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0)]
-        public virtual int get_value_type(bool param0, int param1)
+        public virtual int get_value_type(bool isColumn, int oneBasedIndex)
         {
-            if (param0)
+            if (isColumn)
             {
-                return this.defines.getType(param1 - 1);
+                return this.defines.getType(oneBasedIndex - 1);
             }
-            return this.binds_out.getType(param1 - 1);
+            return this.binds_out.getType(oneBasedIndex - 1);
         }
 
         [JavaFlags(0)]
-        public virtual int get_value_external_type(bool param0, int param1)
+        public virtual int get_value_external_type(bool isColumn, int oneBasedIndex)
         {
-            if (param0)
+            if (isColumn)
             {
-                return this.defines.getExternalType(param1 - 1);
+                return this.defines.getExternalType(oneBasedIndex - 1);
             }
-            return this.binds_out.getExternalType(param1 - 1);
+            return this.binds_out.getExternalType(oneBasedIndex - 1);
         }
 
         [JavaFlags(0)]
-        public virtual int get_value_scale(bool param0, int param1)
+        public virtual int get_value_scale(bool isColumn, int oneBasedIndex)
         {
             return 0;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private oracle.sql.BLOB get_blob_value(oracle.jdbc.dbaccess.DBDataSet param0, int param1, int param2)
+        private oracle.sql.BLOB get_blob_value(oracle.jdbc.dbaccess.DBDataSet dataSet, int position, int index)
         {
-            sbyte[] bytesItem = param0.getBytesItem(param1, param2);
+            sbyte[] bytesItem = dataSet.getBytesItem(position, index);
             if (bytesItem == null)
             {
                 return null;
@@ -3117,10 +3117,10 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private oracle.sql.CLOB get_clob_value(oracle.jdbc.dbaccess.DBDataSet param0, int param1, int param2)
+        private oracle.sql.CLOB get_clob_value(oracle.jdbc.dbaccess.DBDataSet dataSet, int position, int index)
         {
-            sbyte[] bytesItem = param0.getBytesItem(param1, param2);
-            int dBTypeForm = this.getDBTypeForm(param1);
+            sbyte[] bytesItem = dataSet.getBytesItem(position, index);
+            int dBTypeForm = this.getDBTypeForm(position);
             if (bytesItem == null)
             {
                 return null;
@@ -3130,9 +3130,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private oracle.sql.BFILE get_bfile_value(oracle.jdbc.dbaccess.DBDataSet param0, int param1, int param2)
+        private oracle.sql.BFILE get_bfile_value(oracle.jdbc.dbaccess.DBDataSet dataSet, int position, int index)
         {
-            sbyte[] bytesItem = param0.getBytesItem(param1, param2);
+            sbyte[] bytesItem = dataSet.getBytesItem(position, index);
             if (bytesItem == null)
             {
                 return null;
@@ -3142,22 +3142,22 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool is_value_null(bool param0, int param1)
+        public virtual bool is_value_null(bool isColumn, int oneBasedIndex)
         {
-            if (param0)
+            if (isColumn)
             {
-                return this.defines.isNull(param1 - 1, this.current_row);
+                return this.defines.isNull(oneBasedIndex - 1, this.current_row);
             }
-            return this.binds_out.isNull(param1 - 1, this.m_currentRank);
+            return this.binds_out.isNull(oneBasedIndex - 1, this.m_currentRank);
         }
 
         /// <summary>
         /// Maps an external type code to an internal one. Codes not listed throw.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual int get_internal_type(int param0)
+        public virtual int get_internal_type(int externalType)
         {
-            switch (param0)
+            switch (externalType)
             {
                 case -104:
                     return 0xb7;
@@ -3267,10 +3267,10 @@ namespace oracle.jdbc.driver
         /// from the first column.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
-        private void initializeColumnsToFetch(oracle.jdbc.dbaccess.DBDataSet param0)
+        private void initializeColumnsToFetch(oracle.jdbc.dbaccess.DBDataSet dataSet)
         {
             this.m_lastFetchedColumn = 0;
-            this.m_currentDataSet = param0;
+            this.m_currentDataSet = dataSet;
         }
 
         /// <summary>
@@ -3353,11 +3353,11 @@ namespace oracle.jdbc.driver
         }
 
         /// <summary>
-        /// Returns the 1-based position of the first stream column at or after the 1-based param0.
+        /// Returns the 1-based position of the first stream column at or after the 1-based startColumn.
         /// It returns 0 when the data set has columns but none of them from that point is a stream.
         /// It returns -1 when there is no data set or it has no columns.
         /// </summary>
-        private int getNextStreamColumn(int param0)
+        private int getNextStreamColumn(int startColumn)
         {
             int num = -1;
             if (this.m_currentDataSet != null)
@@ -3365,8 +3365,8 @@ namespace oracle.jdbc.driver
                 int noOfArgs = this.m_currentDataSet.getNoOfArgs();
                 if (noOfArgs > 0)
                 {
-                    int column = param0 - 1;
-                    // A param0 of 0 or below is clamped so that the scan starts at the first
+                    int column = startColumn - 1;
+                    // A startColumn of 0 or below is clamped so that the scan starts at the first
                     // column and never indexes below zero.
                     if (column < 0)
                     {
@@ -3420,17 +3420,17 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0x10), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public string expandSqlEscapes(string param0)
+        public string expandSqlEscapes(string sql)
         {
             if (this.process_escapes)
-                return this.connection.nativeSQL(param0);
-            return param0;
+                return this.connection.nativeSQL(sql);
+            return sql;
         }
 
         [JavaFlags(0x10), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public sbyte[] strToDbaccessBytes(string param0)
+        public sbyte[] strToDbaccessBytes(string text)
         {
-            return this.connection.conversion.StringToCharBytes(param0);
+            return this.connection.conversion.StringToCharBytes(text);
         }
 
         /// <summary>
@@ -3438,13 +3438,13 @@ namespace oracle.jdbc.driver
         /// warning. Anything else throws.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setFetchDirection(int param0)
+        public virtual void setFetchDirection(int direction)
         {
-            if (param0 == 0x3e8)
+            if (direction == 0x3e8)
             {
-                this.default_fetch_direction = param0;
+                this.default_fetch_direction = direction;
             }
-            else if ((param0 == 0x3e9) || (param0 == 0x3ea))
+            else if ((direction == 0x3e9) || (direction == 0x3ea))
             {
                 this.default_fetch_direction = 0x3e8;
                 this.m_warning = oracle.jdbc.dbaccess.DBError.addSqlWarning(this.m_warning, 0x57, null);
@@ -3462,9 +3462,9 @@ namespace oracle.jdbc.driver
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setFetchSize(int param0)
+        public virtual void setFetchSize(int rows)
         {
-            this.setPrefetchInternal(param0, false, true);
+            this.setPrefetchInternal(rows, false, true);
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -3498,11 +3498,11 @@ namespace oracle.jdbc.driver
         /// A null cache throws. The old cache is closed before it is replaced.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;"), MethodImpl(MethodImplOptions.Synchronized)]
-        public virtual void setResultSetCache(oracle.jdbc.OracleResultSetCache param0)
+        public virtual void setResultSetCache(oracle.jdbc.OracleResultSetCache cache)
         {
             try
             {
-                if (param0 == null)
+                if (cache == null)
                 {
                     oracle.jdbc.dbaccess.DBError.throwSqlException(0x44, null);
                 }
@@ -3510,7 +3510,7 @@ namespace oracle.jdbc.driver
                 {
                     this.m_cache.close();
                 }
-                this.m_cache = param0;
+                this.m_cache = cache;
             }
             catch (java.io.IOException exception1)
             {
@@ -3519,9 +3519,9 @@ namespace oracle.jdbc.driver
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setResultSetCache(OracleResultSetCache param0)
+        public virtual void setResultSetCache(OracleResultSetCache cache)
         {
-            this.setResultSetCache((oracle.jdbc.OracleResultSetCache)param0);
+            this.setResultSetCache((oracle.jdbc.OracleResultSetCache)cache);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized), JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -3538,14 +3538,14 @@ namespace oracle.jdbc.driver
             return this.m_batchItems.size();
         }
 
-        private void addBatchItem(string param0)
+        private void addBatchItem(string sql)
         {
-            this.m_batchItems.addElement(param0);
+            this.m_batchItems.addElement(sql);
         }
 
-        private string getBatchItem(int param0)
+        private string getBatchItem(int index)
         {
-            return (string)this.m_batchItems.elementAt(param0);
+            return (string)this.m_batchItems.elementAt(index);
         }
 
         private void clearBatchItems()
@@ -3612,9 +3612,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;"), JavaFlags(0)]
-        public virtual void scrollStmt_cleanup(bool param0)
+        public virtual void scrollStmt_cleanup(bool clearSql)
         {
-            if (param0)
+            if (clearSql)
             {
                 this.m_originalSql = null;
                 this.m_revisedSql = null;
@@ -3632,7 +3632,7 @@ namespace oracle.jdbc.driver
         /// to the original SQL with a weaker real type and records a warning.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private OracleResultSet doScrollStmtExecuteQuery(string param0)
+        private OracleResultSet doScrollStmtExecuteQuery(string sql)
         {
             this.scrollStmt_cleanup(true);
             this.parseSqlKind();
@@ -3643,7 +3643,7 @@ namespace oracle.jdbc.driver
                 this.doExecuteWithTimeout();
                 return null;
             }
-            this.m_originalSql = param0;
+            this.m_originalSql = sql;
             int succeeded = 1;
             string str = null;
             if (!this.m_needToAddIdentifier)
@@ -3660,7 +3660,7 @@ namespace oracle.jdbc.driver
                     // The rewritten SQL adds an identifier column. User-defined column types are
                     // then shifted by one, via adjustUserDefines(1), so that the defines line up
                     // with the new first column.
-                    this.m_revisedSql = ResultSetUtil.addIdentifierToSql(param0);
+                    this.m_revisedSql = ResultSetUtil.addIdentifierToSql(sql);
                     this.need_to_parse = true;
                     this.sql_string_changed = true;
                     this.sql_query = this.m_revisedSql;
@@ -3700,7 +3700,7 @@ namespace oracle.jdbc.driver
                     }
                     this.need_to_parse = true;
                     this.sql_string_changed = true;
-                    this.sql_query = param0;
+                    this.sql_query = sql;
                     this.prepare_for_new_result(true);
                     if (this.columns_defined_by_user)
                     {
@@ -3751,9 +3751,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual void setAutoRefetch(bool param0)
+        public virtual void setAutoRefetch(bool autoRefetch)
         {
-            this.m_autoRefetch = param0;
+            this.m_autoRefetch = autoRefetch;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
@@ -3768,7 +3768,7 @@ namespace oracle.jdbc.driver
             return this.m_creationState;
         }
 
-        public virtual bool isColumnSetNull(int param0)
+        public virtual bool isColumnSetNull(int column)
         {
             return this.columnSetNull;
         }
@@ -3784,7 +3784,7 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool getMoreResults(int param0)
+        public virtual bool getMoreResults(int current)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return false;
@@ -3798,42 +3798,42 @@ namespace oracle.jdbc.driver
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual int executeUpdate(string param0, int param1)
+        public virtual int executeUpdate(string sql, int autoGeneratedKeys)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return -1;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual int executeUpdate(string param0, int[] param1)
+        public virtual int executeUpdate(string sql, int[] columnIndexes)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return -1;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual int executeUpdate(string param0, string[] param1)
+        public virtual int executeUpdate(string sql, string[] columnNames)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return -1;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool execute(string param0, int param1)
+        public virtual bool execute(string sql, int autoGeneratedKeys)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return false;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool execute(string param0, int[] param1)
+        public virtual bool execute(string sql, int[] columnIndexes)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return false;
         }
 
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual bool execute(string param0, string[] param1)
+        public virtual bool execute(string sql, string[] columnNames)
         {
             oracle.jdbc.dbaccess.DBError.throwSqlException(0x17, null);
             return false;
@@ -4101,17 +4101,17 @@ namespace oracle.jdbc.driver
 
         /// <summary>
         /// Runs a statement that is no query with its binds; out binds (of a PL/SQL call) come
-        /// back into binds_out. valid_rows is then the number of rows processed. param0 true sends
+        /// back into binds_out. valid_rows is then the number of rows processed. reparse true sends
         /// the text again even when the statement is parsed already.
         /// </summary>
         [JavaThrownExceptions("1;java/sql/SQLException;")]
-        private void executeNonQuery(bool param0)
+        private void executeNonQuery(bool reparse)
         {
             try
             {
                 oracle.jdbc.dbaccess.DBDataSet binds = this.bindsToSend();
                 int outRows = (this.binds_out != null) ? 1 : 0;
-                if (this.need_to_parse || param0)
+                if (this.need_to_parse || reparse)
                 {
                     this.valid_rows = this.connection.db_access.parseExecuteFetch(this.dbstmt, this.sql_kind, this.array_sql, binds, this.bindRows(), this.binds_out, outRows);
                 }
@@ -4174,10 +4174,10 @@ namespace oracle.jdbc.driver
         /// <summary>
         /// Takes new statement text: it is classified again and parsed on the next execute.
         /// </summary>
-        private void setSql(string param0)
+        private void setSql(string sql)
         {
-            this.sql_query = param0;
-            this.m_originalSql = param0;
+            this.sql_query = sql;
+            this.m_originalSql = sql;
             this.sql_string_changed = true;
             this.need_to_parse = true;
             if (!this.columns_defined_by_user)
@@ -4191,16 +4191,16 @@ namespace oracle.jdbc.driver
         /// (any fraction dropped), NUMBER data converted; other types are an error.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual long getLongValue(bool param0, int param1)
+        public virtual long getLongValue(bool isColumn, int oneBasedIndex)
         {
-            oracle.jdbc.dbaccess.DBDataSet dataSet = param0 ? this.defines : this.binds_out;
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            oracle.jdbc.dbaccess.DBDataSet dataSet = isColumn ? this.defines : this.binds_out;
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return 0L;
             }
-            switch (dataSet.getType(param1 - 1))
+            switch (dataSet.getType(oneBasedIndex - 1))
             {
                 case 1:
                 case 8:
@@ -4218,9 +4218,9 @@ namespace oracle.jdbc.driver
         /// Range checked on the long value, like getShortValue.
         /// </summary>
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual int getIntValue(bool param0, int param1)
+        public virtual int getIntValue(bool isColumn, int oneBasedIndex)
         {
-            long longValue = this.getLongValue(param0, param1);
+            long longValue = this.getLongValue(isColumn, oneBasedIndex);
             if ((longValue > 2147483647L) || (longValue < -2147483648L))
             {
                 oracle.jdbc.dbaccess.DBError.throwSqlException(0x1a, null);
@@ -4229,16 +4229,16 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual double getDoubleValue(bool param0, int param1)
+        public virtual double getDoubleValue(bool isColumn, int oneBasedIndex)
         {
-            oracle.jdbc.dbaccess.DBDataSet dataSet = param0 ? this.defines : this.binds_out;
-            this.prepare_for_new_get(param0, param1);
-            sbyte[] bytesInternal = this.getBytesInternal(param0, param1);
+            oracle.jdbc.dbaccess.DBDataSet dataSet = isColumn ? this.defines : this.binds_out;
+            this.prepare_for_new_get(isColumn, oneBasedIndex);
+            sbyte[] bytesInternal = this.getBytesInternal(isColumn, oneBasedIndex);
             if ((bytesInternal == null) || (bytesInternal.Length == 0))
             {
                 return 0.0;
             }
-            switch (dataSet.getType(param1 - 1))
+            switch (dataSet.getType(oneBasedIndex - 1))
             {
                 case 1:
                 case 8:
@@ -4253,9 +4253,9 @@ namespace oracle.jdbc.driver
         }
 
         [JavaFlags(0), JavaThrownExceptions("1;java/sql/SQLException;")]
-        public virtual float getFloatValue(bool param0, int param1)
+        public virtual float getFloatValue(bool isColumn, int oneBasedIndex)
         {
-            return (float)this.getDoubleValue(param0, param1);
+            return (float)this.getDoubleValue(isColumn, oneBasedIndex);
         }
 
         [JavaFlags(4227072)]

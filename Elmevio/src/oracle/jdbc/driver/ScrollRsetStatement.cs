@@ -51,7 +51,7 @@ namespace oracle.jdbc.driver
 		/// setAutoRefetch and getAutoRefetch together form one bool property.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void  setAutoRefetch(bool param0);
+		void  setAutoRefetch(bool autoRefetch);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		bool getAutoRefetch();
