@@ -11,7 +11,7 @@ namespace javax.sql
 	[JavaInterfaces("1;java/util/EventListener;")]
 	public interface ConnectionEventListener : java.util.EventListener
 	{
-		void connectionClosed(javax.sql.ConnectionEvent param0);
-		void connectionErrorOccurred(javax.sql.ConnectionEvent param0);
+		void connectionClosed(javax.sql.ConnectionEvent @event);
+		void connectionErrorOccurred(javax.sql.ConnectionEvent @event);
 	}
 }

@@ -16,10 +16,10 @@ namespace oracle.jdbc
 		String getUserName();
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		void putDescriptor(String param0, Object param1);
+		void putDescriptor(String sqlName, Object descriptor);
 
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		Object getDescriptor(String param0);
+		Object getDescriptor(String sqlName);
 
 		String getSessionTimeZone();
 

@@ -12,6 +12,6 @@ namespace oracle.jdbc
 	public interface OraclePreparedStatement : java.sql.PreparedStatement, oracle.jdbc.OracleStatement
 	{
 		[JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setArray(int param0, oracle.jdbc2.Array param1);
+		void setArray(int parameterIndex, oracle.jdbc2.Array x);
 	}
 }

@@ -30,80 +30,80 @@ namespace oracle.jdbc
 		/// handle SQLException here.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ARRAY getARRAY(int param0);
+		oracle.sql.ARRAY getARRAY(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ARRAY getARRAY(string param0);
+		oracle.sql.ARRAY getARRAY(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BFILE getBfile(int param0);
+		oracle.sql.BFILE getBfile(int columnIndex);
 
 		/// <summary>
 		/// getBfile and getBFILE differ only in letter case and return the same type. C# keeps them
 		/// as separate members, so every implementation must supply both.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BFILE getBFILE(int param0);
+		oracle.sql.BFILE getBFILE(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BFILE getBfile(string param0);
+		oracle.sql.BFILE getBfile(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BFILE getBFILE(string param0);
+		oracle.sql.BFILE getBFILE(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BLOB getBLOB(int param0);
+		oracle.sql.BLOB getBLOB(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.BLOB getBLOB(string param0);
+		oracle.sql.BLOB getBLOB(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CHAR getCHAR(int param0);
+		oracle.sql.CHAR getCHAR(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CHAR getCHAR(string param0);
+		oracle.sql.CHAR getCHAR(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CLOB getCLOB(int param0);
+		oracle.sql.CLOB getCLOB(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CLOB getCLOB(string param0);
+		oracle.sql.CLOB getCLOB(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.OPAQUE getOPAQUE(int param0);
+		oracle.sql.OPAQUE getOPAQUE(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.OPAQUE getOPAQUE(string param0);
+		oracle.sql.OPAQUE getOPAQUE(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.INTERVALYM getINTERVALYM(int param0);
+		oracle.sql.INTERVALYM getINTERVALYM(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.INTERVALYM getINTERVALYM(string param0);
+		oracle.sql.INTERVALYM getINTERVALYM(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMP getTIMESTAMP(int param0);
+		oracle.sql.TIMESTAMP getTIMESTAMP(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMP getTIMESTAMP(string param0);
+		oracle.sql.TIMESTAMP getTIMESTAMP(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int param0);
+		oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(string param0);
+		oracle.sql.TIMESTAMPTZ getTIMESTAMPTZ(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int param0);
+		oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(string param0);
+		oracle.sql.TIMESTAMPLTZ getTIMESTAMPLTZ(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.ResultSet getCursor(int param0);
+		java.sql.ResultSet getCursor(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.ResultSet getCursor(string param0);
+		java.sql.ResultSet getCursor(string columnName);
 
 		/// <summary>
 		/// Obsolete. getORAData takes the same column argument with an ORADataFactory and is the
@@ -111,59 +111,59 @@ namespace oracle.jdbc
 		/// </summary>
 		[System.Obsolete]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CustomDatum getCustomDatum(int param0, oracle.sql.CustomDatumFactory param1);
+		oracle.sql.CustomDatum getCustomDatum(int columnIndex, oracle.sql.CustomDatumFactory factory);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ORAData getORAData(int param0, oracle.sql.ORADataFactory param1);
+		oracle.sql.ORAData getORAData(int columnIndex, oracle.sql.ORADataFactory factory);
 
 		[System.Obsolete]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.CustomDatum getCustomDatum(string param0, oracle.sql.CustomDatumFactory param1);
+		oracle.sql.CustomDatum getCustomDatum(string colName, oracle.sql.CustomDatumFactory factory);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ORAData getORAData(string param0, oracle.sql.ORADataFactory param1);
+		oracle.sql.ORAData getORAData(string colName, oracle.sql.ORADataFactory factory);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.DATE getDATE(int param0);
+		oracle.sql.DATE getDATE(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.DATE getDATE(string param0);
+		oracle.sql.DATE getDATE(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.NUMBER getNUMBER(int param0);
+		oracle.sql.NUMBER getNUMBER(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.NUMBER getNUMBER(string param0);
+		oracle.sql.NUMBER getNUMBER(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.Datum getOracleObject(int param0);
+		oracle.sql.Datum getOracleObject(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.Datum getOracleObject(string param0);
+		oracle.sql.Datum getOracleObject(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.RAW getRAW(int param0);
+		oracle.sql.RAW getRAW(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.RAW getRAW(string param0);
+		oracle.sql.RAW getRAW(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.REF getREF(int param0);
+		oracle.sql.REF getREF(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.REF getREF(string param0);
+		oracle.sql.REF getREF(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ROWID getROWID(int param0);
+		oracle.sql.ROWID getROWID(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.ROWID getROWID(string param0);
+		oracle.sql.ROWID getROWID(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.STRUCT getSTRUCT(int param0);
+		oracle.sql.STRUCT getSTRUCT(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.sql.STRUCT getSTRUCT(string param0);
+		oracle.sql.STRUCT getSTRUCT(string colName);
 
 		/// <summary>
 		/// updateArray takes the generic oracle.jdbc2.Array and updateARRAY takes oracle.sql.ARRAY.
@@ -171,135 +171,135 @@ namespace oracle.jdbc
 		/// implemented.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateArray(int param0, oracle.jdbc2.Array param1);
+		void updateArray(int columnIndex, oracle.jdbc2.Array x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateARRAY(int param0, oracle.sql.ARRAY param1);
+		void updateARRAY(int columnIndex, oracle.sql.ARRAY x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateArray(string param0, oracle.jdbc2.Array param1);
+		void updateArray(string columnName, oracle.jdbc2.Array x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateARRAY(string param0, oracle.sql.ARRAY param1);
+		void updateARRAY(string columnName, oracle.sql.ARRAY x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBfile(int param0, oracle.sql.BFILE param1);
+		void updateBfile(int columnIndex, oracle.sql.BFILE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBFILE(int param0, oracle.sql.BFILE param1);
+		void updateBFILE(int columnIndex, oracle.sql.BFILE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBfile(string param0, oracle.sql.BFILE param1);
+		void updateBfile(string columnName, oracle.sql.BFILE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBFILE(string param0, oracle.sql.BFILE param1);
+		void updateBFILE(string columnName, oracle.sql.BFILE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBlob(int param0, oracle.jdbc2.Blob param1);
+		void updateBlob(int columnIndex, oracle.jdbc2.Blob x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBLOB(int param0, oracle.sql.BLOB param1);
+		void updateBLOB(int columnIndex, oracle.sql.BLOB x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBlob(string param0, oracle.jdbc2.Blob param1);
+		void updateBlob(string columnName, oracle.jdbc2.Blob x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBLOB(string param0, oracle.sql.BLOB param1);
+		void updateBLOB(string columnName, oracle.sql.BLOB x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCHAR(int param0, oracle.sql.CHAR param1);
+		void updateCHAR(int columnIndex, oracle.sql.CHAR x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCHAR(string param0, oracle.sql.CHAR param1);
+		void updateCHAR(string columnName, oracle.sql.CHAR x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateClob(int param0, oracle.jdbc2.Clob param1);
+		void updateClob(int columnIndex, oracle.jdbc2.Clob x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCLOB(int param0, oracle.sql.CLOB param1);
+		void updateCLOB(int columnIndex, oracle.sql.CLOB x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateClob(string param0, oracle.jdbc2.Clob param1);
+		void updateClob(string columnName, oracle.jdbc2.Clob x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCLOB(string param0, oracle.sql.CLOB param1);
+		void updateCLOB(string columnName, oracle.sql.CLOB x);
 
 		/// <summary>
 		/// Obsolete. updateORAData takes the same column argument and is the non-obsolete path.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		[System.Obsolete]
-		void updateCustomDatum(int param0, oracle.sql.CustomDatum param1);
+		void updateCustomDatum(int columnIndex, oracle.sql.CustomDatum x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateORAData(int param0, oracle.sql.ORAData param1);
+		void updateORAData(int columnIndex, oracle.sql.ORAData x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		[System.Obsolete]
-		void updateCustomDatum(string param0, oracle.sql.CustomDatum param1);
+		void updateCustomDatum(string columnName, oracle.sql.CustomDatum x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateORAData(string param0, oracle.sql.ORAData param1);
+		void updateORAData(string columnName, oracle.sql.ORAData x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDATE(int param0, oracle.sql.DATE param1);
+		void updateDATE(int columnIndex, oracle.sql.DATE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDATE(string param0, oracle.sql.DATE param1);
+		void updateDATE(string columnName, oracle.sql.DATE x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateNUMBER(int param0, oracle.sql.NUMBER param1);
+		void updateNUMBER(int columnIndex, oracle.sql.NUMBER x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateNUMBER(string param0, oracle.sql.NUMBER param1);
+		void updateNUMBER(string columnName, oracle.sql.NUMBER x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateOracleObject(int param0, oracle.sql.Datum param1);
+		void updateOracleObject(int columnIndex, oracle.sql.Datum x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateOracleObject(string param0, oracle.sql.Datum param1);
+		void updateOracleObject(string columnName, oracle.sql.Datum x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateRAW(int param0, oracle.sql.RAW param1);
+		void updateRAW(int columnIndex, oracle.sql.RAW x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateRAW(string param0, oracle.sql.RAW param1);
+		void updateRAW(string columnName, oracle.sql.RAW x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateRef(int param0, oracle.jdbc2.Ref param1);
+		void updateRef(int columnIndex, oracle.jdbc2.Ref x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateREF(int param0, oracle.sql.REF param1);
+		void updateREF(int columnIndex, oracle.sql.REF x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateRef(string param0, oracle.jdbc2.Ref param1);
+		void updateRef(string columnName, oracle.jdbc2.Ref x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateREF(string param0, oracle.sql.REF param1);
+		void updateREF(string columnName, oracle.sql.REF x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateROWID(int param0, oracle.sql.ROWID param1);
+		void updateROWID(int columnIndex, oracle.sql.ROWID x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateROWID(string param0, oracle.sql.ROWID param1);
+		void updateROWID(string columnName, oracle.sql.ROWID x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateSTRUCT(int param0, oracle.sql.STRUCT param1);
+		void updateSTRUCT(int columnIndex, oracle.sql.STRUCT x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateSTRUCT(string param0, oracle.sql.STRUCT param1);
+		void updateSTRUCT(string columnName, oracle.sql.STRUCT x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.io.Reader getCharacterStream(int param0);
+		java.io.Reader getCharacterStream(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.io.Reader getCharacterStream(string param0);
+		java.io.Reader getCharacterStream(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.math.BigDecimal getBigDecimal(int param0);
+		java.math.BigDecimal getBigDecimal(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.math.BigDecimal getBigDecimal(string param0);
+		java.math.BigDecimal getBigDecimal(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		bool isBeforeFirst();
@@ -338,14 +338,14 @@ namespace oracle.jdbc
 		/// when the target position holds no row.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool absolute(int param0);
+		bool absolute(int row);
 
 		/// <summary>
 		/// 0 keeps the current row. Moving past either end returns false and leaves the cursor
 		/// before the first row or after the last one.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool relative(int param0);
+		bool relative(int rows);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		bool previous();
@@ -355,7 +355,7 @@ namespace oracle.jdbc
 		/// for anything but FETCH_FORWARD.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setFetchDirection(int param0);
+		void setFetchDirection(int direction);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		int getFetchDirection();
@@ -365,7 +365,7 @@ namespace oracle.jdbc
 		/// driver, and a negative value throws SQLException.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setFetchSize(int param0);
+		void setFetchSize(int rows);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		int getFetchSize();
@@ -390,126 +390,126 @@ namespace oracle.jdbc
 		/// column by its name.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateNull(int param0);
+		void updateNull(int columnIndex);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBoolean(int param0, bool param1);
+		void updateBoolean(int columnIndex, bool x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateByte(int param0, sbyte param1);
+		void updateByte(int columnIndex, sbyte x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateShort(int param0, short param1);
+		void updateShort(int columnIndex, short x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateInt(int param0, int param1);
+		void updateInt(int columnIndex, int x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateLong(int param0, long param1);
+		void updateLong(int columnIndex, long x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateFloat(int param0, float param1);
+		void updateFloat(int columnIndex, float x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDouble(int param0, double param1);
+		void updateDouble(int columnIndex, double x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBigDecimal(int param0, java.math.BigDecimal param1);
+		void updateBigDecimal(int columnIndex, java.math.BigDecimal x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateString(int param0, string param1);
+		void updateString(int columnIndex, string x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBytes(int param0, sbyte[] param1);
+		void updateBytes(int columnIndex, sbyte[] x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDate(int param0, java.sql.Date param1);
+		void updateDate(int columnIndex, java.sql.Date x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateTime(int param0, java.sql.Time param1);
+		void updateTime(int columnIndex, java.sql.Time x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateTimestamp(int param0, java.sql.Timestamp param1);
+		void updateTimestamp(int columnIndex, java.sql.Timestamp x);
 
 		/// <summary>
-		/// param2 is the stream length in bytes. In updateCharacterStream the length counts
+		/// length is the stream length in bytes. In updateCharacterStream the length counts
 		/// characters instead.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateAsciiStream(int param0, java.io.InputStream param1, int param2);
+		void updateAsciiStream(int columnIndex, java.io.InputStream x, int length);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBinaryStream(int param0, java.io.InputStream param1, int param2);
+		void updateBinaryStream(int columnIndex, java.io.InputStream x, int length);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCharacterStream(int param0, java.io.Reader param1, int param2);
+		void updateCharacterStream(int columnIndex, java.io.Reader x, int length);
 
 		/// <summary>
-		/// param2 is the scale. It applies to decimal and numeric values and is ignored for other
+		/// The scale applies to decimal and numeric values and is ignored for other
 		/// types.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateObject(int param0, object param1, int param2);
+		void updateObject(int columnIndex, object x, int scale);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateObject(int param0, object param1);
+		void updateObject(int columnIndex, object x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateNull(string param0);
+		void updateNull(string columnName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBoolean(string param0, bool param1);
+		void updateBoolean(string columnName, bool x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateByte(string param0, sbyte param1);
+		void updateByte(string columnName, sbyte x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateShort(string param0, short param1);
+		void updateShort(string columnName, short x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateInt(string param0, int param1);
+		void updateInt(string columnName, int x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateLong(string param0, long param1);
+		void updateLong(string columnName, long x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateFloat(string param0, float param1);
+		void updateFloat(string columnName, float x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDouble(string param0, double param1);
+		void updateDouble(string columnName, double x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBigDecimal(string param0, java.math.BigDecimal param1);
+		void updateBigDecimal(string columnName, java.math.BigDecimal x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateString(string param0, string param1);
+		void updateString(string columnName, string x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBytes(string param0, sbyte[] param1);
+		void updateBytes(string columnName, sbyte[] x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateDate(string param0, java.sql.Date param1);
+		void updateDate(string columnName, java.sql.Date x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateTime(string param0, java.sql.Time param1);
+		void updateTime(string columnName, java.sql.Time x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateTimestamp(string param0, java.sql.Timestamp param1);
+		void updateTimestamp(string columnName, java.sql.Timestamp x);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateAsciiStream(string param0, java.io.InputStream param1, int param2);
+		void updateAsciiStream(string columnName, java.io.InputStream x, int length);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateBinaryStream(string param0, java.io.InputStream param1, int param2);
+		void updateBinaryStream(string columnName, java.io.InputStream x, int length);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateCharacterStream(string param0, java.io.Reader param1, int param2);
+		void updateCharacterStream(string columnName, java.io.Reader x, int length);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateObject(string param0, object param1, int param2);
+		void updateObject(string columnName, object x, int scale);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void updateObject(string param0, object param1);
+		void updateObject(string columnName, object x);
 
 		/// <summary>
 		/// Valid only while positioned by moveToInsertRow, with the columns set through the update
@@ -552,56 +552,56 @@ namespace oracle.jdbc
 		java.sql.Statement getStatement();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		object getObject(int param0, java.util.Dictionary param1);
+		object getObject(int i, java.util.Dictionary map);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Ref getRef(int param0);
+		oracle.jdbc2.Ref getRef(int i);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Blob getBlob(int param0);
+		oracle.jdbc2.Blob getBlob(int i);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Clob getClob(int param0);
+		oracle.jdbc2.Clob getClob(int i);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Array getArray(int param0);
+		oracle.jdbc2.Array getArray(int i);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		object getObject(string param0, java.util.Dictionary param1);
+		object getObject(string colName, java.util.Dictionary map);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Ref getRef(string param0);
+		oracle.jdbc2.Ref getRef(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Blob getBlob(string param0);
+		oracle.jdbc2.Blob getBlob(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Clob getClob(string param0);
+		oracle.jdbc2.Clob getClob(string colName);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		oracle.jdbc2.Array getArray(string param0);
+		oracle.jdbc2.Array getArray(string colName);
 
 		/// <summary>
 		/// The Calendar supplies the time zone used to build the value when the stored value
 		/// carries none. The same rule applies to the getTime and getTimestamp overloads below.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Date getDate(int param0, java.util.Calendar param1);
+		java.sql.Date getDate(int columnIndex, java.util.Calendar cal);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Date getDate(string param0, java.util.Calendar param1);
+		java.sql.Date getDate(string colName, java.util.Calendar cal);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Time getTime(int param0, java.util.Calendar param1);
+		java.sql.Time getTime(int columnIndex, java.util.Calendar cal);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Time getTime(string param0, java.util.Calendar param1);
+		java.sql.Time getTime(string colName, java.util.Calendar cal);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Timestamp getTimestamp(int param0, java.util.Calendar param1);
+		java.sql.Timestamp getTimestamp(int columnIndex, java.util.Calendar cal);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		java.sql.Timestamp getTimestamp(string param0, java.util.Calendar param1);
+		java.sql.Timestamp getTimestamp(string colName, java.util.Calendar cal);
 	}
 
 	/// <summary>
@@ -641,14 +641,14 @@ namespace oracle.jdbc
 	public interface OracleResultSetMetaData : java.sql.ResultSetMetaData
 	{
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool isNCHAR(int param0);
+		bool isNCHAR(int column);
 
 		/// <summary>
 		/// Returns the fully qualified Java class name of the objects getObject produces for the
 		/// column.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		string getColumnClassName(int param0);
+		string getColumnClassName(int column);
 	}
 
 	[com.ms.vjsharp.cor.JavaInterface]
@@ -673,23 +673,23 @@ namespace oracle.jdbc
 		void clearDefines();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void defineColumnType(int param0, int param1);
+		void defineColumnType(int columnIndex, int type);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void defineColumnType(int param0, int param1, int param2);
+		void defineColumnType(int columnIndex, int type, int size);
 
 		/// <summary>
 		/// Takes the same arguments as the three-int defineColumnType. The Bytes and Chars suffixes
 		/// say which unit the size argument counts.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void defineColumnTypeBytes(int param0, int param1, int param2);
+		void defineColumnTypeBytes(int columnIndex, int type, int size);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void defineColumnTypeChars(int param0, int param1, int param2);
+		void defineColumnTypeChars(int columnIndex, int type, int size);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void defineColumnType(int param0, int param1, string param2);
+		void defineColumnType(int columnIndex, int type, string typeName);
 
 		/// <summary>
 		/// getRowPrefetch is the only OracleStatement member without a JavaThrownExceptions entry,
@@ -699,32 +699,32 @@ namespace oracle.jdbc
 		int getRowPrefetch();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setResultSetCache(OracleResultSetCache param0);
+		void setResultSetCache(OracleResultSetCache cache);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setRowPrefetch(int param0);
+		void setRowPrefetch(int prefetch);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void closeWithKey(string param0);
+		void closeWithKey(string key);
 
 		[System.Obsolete]
 		int creationState();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool isNCHAR(int param0);
+		bool isNCHAR(int column);
 
 		/// <summary>
 		/// Accepts the FETCH_ codes declared on OracleResultSet. It is subject to the same
 		/// forward-only rule as there.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setFetchDirection(int param0);
+		void setFetchDirection(int direction);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		int getFetchDirection();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void setFetchSize(int param0);
+		void setFetchSize(int rows);
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		int getFetchSize();
@@ -742,7 +742,7 @@ namespace oracle.jdbc
 		int getResultSetType();
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void addBatch(string param0);
+		void addBatch(string sql);
 
 		/// <summary>
 		/// Empties the queue built by addBatch without running any command.

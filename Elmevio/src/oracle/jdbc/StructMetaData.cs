@@ -28,13 +28,13 @@ namespace oracle.jdbc
 		/// java.sql.SQLException. C# does not check that, so callers must catch it themselves.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		System.String getAttributeJavaName(int param0);
+		System.String getAttributeJavaName(int column);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		System.String getOracleColumnClassName(int param0);
+		System.String getOracleColumnClassName(int column);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool isInherited(int param0);
+		bool isInherited(int column);
 		
 		/// <summary>
 		/// Takes no index, so it describes the type as a whole rather than one attribute.

@@ -64,7 +64,7 @@ namespace oracle.jdbc.@internal
 		/// <summary>
 		/// trace and the three flag getters that follow declare no exceptions.
 		/// </summary>
-		void  trace(System.String param0);
+		void  trace(System.String message);
 		
 		bool getIncludeSynonyms();
 		
@@ -77,7 +77,7 @@ namespace oracle.jdbc.@internal
 		
 		Dictionary getJavaObjectTypeMap();
 		
-		void  setJavaObjectTypeMap(Dictionary param0);
+		void  setJavaObjectTypeMap(Dictionary javaObjectMap);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		oracle.sql.BfileDBAccess createBfileDBAccess();
@@ -88,7 +88,7 @@ namespace oracle.jdbc.@internal
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		oracle.sql.ClobDBAccess createClobDBAccess();
 		
-		void  setDefaultFixedString(bool param0);
+		void  setDefaultFixedString(bool fixedString);
 		
 		bool getDefaultFixedString();
 		
@@ -99,13 +99,13 @@ namespace oracle.jdbc.@internal
 		/// not catch a failed lookup.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/ClassNotFoundException;")]
-		java.lang.Class classForNameAndSchema(System.String param0, System.String param1);
+		java.lang.Class classForNameAndSchema(System.String name, System.String schemaName);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void  setFDO(sbyte[] param0);
+		void  setFDO(sbyte[] fdoBytes);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		sbyte[] getFDO(bool param0);
+		sbyte[] getFDO(bool init);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
 		bool getBigEndian();
@@ -113,10 +113,10 @@ namespace oracle.jdbc.@internal
 		/// <summary>
 		/// Only the put side of the descriptor pair declares SQLException.
 		/// </summary>
-		System.Object getDescriptor(sbyte[] param0);
+		System.Object getDescriptor(sbyte[] toid);
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void  putDescriptor(sbyte[] param0, System.Object param1);
+		void  putDescriptor(sbyte[] toid, System.Object descriptor);
 		
 		/// <summary>
 		/// Returns the internal interface type, so callers reach the internal members without a
@@ -124,17 +124,17 @@ namespace oracle.jdbc.@internal
 		/// </summary>
 		OracleConnection getPhysicalConnection();
 		
-		void  removeDescriptor(System.String param0);
+		void  removeDescriptor(System.String sqlName);
 		
 		void  removeAllDescriptor();
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		void  setDataSizeUnits(System.String param0);
+		void  setDataSizeUnits(System.String units);
 		
 		/// <summary>
 		/// The argument is the internal connection type, not the public one.
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		bool isDescriptorSharable(OracleConnection param0);
+		bool isDescriptorSharable(OracleConnection other);
 	}
 }

@@ -25,6 +25,6 @@ namespace oracle.jdbc.@internal
 		/// <summary>
 		/// Declares no thrown exception.
 		/// </summary>
-		void  setCheckBindTypes(bool param0);
+		void  setCheckBindTypes(bool flag);
 	}
 }

@@ -32,7 +32,7 @@ namespace oracle.jdbc.@internal
 		/// <summary>
 		/// setFixedString and getFixedString declare no exceptions, unlike the two members above.
 		/// </summary>
-		void  setFixedString(bool param0);
+		void  setFixedString(bool fixedString);
 		
 		bool getFixedString();
 	}
