@@ -181,7 +181,7 @@ namespace oracle.jdbc.dbaccess
 		public abstract oracle.jdbc.dbaccess.DBColumn[] describe(oracle.jdbc.dbaccess.DBStatement statement);
 
 		[JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public virtual int executeFetch(oracle.jdbc.dbaccess.DBStatement param0, sbyte param1, oracle.jdbc.dbaccess.DBDataSet param2, int param3, oracle.jdbc.dbaccess.DBDataSet param4, int param5)
+		public virtual int executeFetch(oracle.jdbc.dbaccess.DBStatement statement, sbyte kind, oracle.jdbc.dbaccess.DBDataSet binds, int bindRows, oracle.jdbc.dbaccess.DBDataSet defines, int rowCount)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;
@@ -343,7 +343,7 @@ namespace oracle.jdbc.dbaccess
 		public abstract void openLob(java.sql.Connection connection, oracle.sql.Datum lob, int mode, int lobType);
 
 		[JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public virtual int parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement param0, sbyte param1, sbyte[] param2, oracle.jdbc.dbaccess.DBDataSet param3, int param4, oracle.jdbc.dbaccess.DBDataSet param5, int param6)
+		public virtual int parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement statement, sbyte kind, sbyte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, int bindRows, oracle.jdbc.dbaccess.DBDataSet defines, int rowCount)
 		{
 			DBError.throwUnsupportedFeatureSqlException();
 			return 0;

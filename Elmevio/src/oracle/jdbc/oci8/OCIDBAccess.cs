@@ -404,7 +404,7 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override int executeFetch(oracle.jdbc.dbaccess.DBStatement param0, sbyte param1, oracle.jdbc.dbaccess.DBDataSet param2, int param3, oracle.jdbc.dbaccess.DBDataSet param4, int param5)
+		public override int executeFetch(oracle.jdbc.dbaccess.DBStatement statement, sbyte kind, oracle.jdbc.dbaccess.DBDataSet binds, int bindRows, oracle.jdbc.dbaccess.DBDataSet defines, int rowCount)
 		{
 			const bool OK_to_proceed = true;
 			int fetch_status = 0;
@@ -413,15 +413,15 @@ namespace oracle.jdbc.oci8
 			oracle.jdbc.dbaccess.DBData[] bind_values = null;
 			oracle.jdbc.dbaccess.DBType[] define_types = null;
 			oracle.jdbc.dbaccess.DBData[] define_values = null;
-			if (param2 != null)
+			if (binds != null)
 			{
-				bind_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) param2).getDBTypes();
-				bind_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) param2).getDBData();
+				bind_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) binds).getDBTypes();
+				bind_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) binds).getDBData();
 			}
-			if (param4 != null)
+			if (defines != null)
 			{
-				define_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) param4).getDBTypes();
-				define_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) param4).getDBData();
+				define_types = ((oracle.jdbc.dbaccess.DBDataSetImpl) defines).getDBTypes();
+				define_values = ((oracle.jdbc.dbaccess.DBDataSetImpl) defines).getDBData();
 			}
 			int num_binds, num_defines;
 			if (bind_types != null)
@@ -444,13 +444,13 @@ namespace oracle.jdbc.oci8
 				num_cols = num_defines;
 			else
 				num_cols = num_binds;
-			if (param1 == 1)
+			if (kind == 1)
 			{
-				// The native bind arrays are sized once per parse for num_cols slots of param3
+				// The native bind arrays are sized once per parse for num_cols slots of bindRows
 				// rows. Later executions skip this and only refresh the row values.
-				if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+				if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 				{
-					check_error(initialize_bind_columns((oracle.jdbc.oci8.OCIDBStatement) param0, num_cols, param3), null);
+					check_error(initialize_bind_columns((oracle.jdbc.oci8.OCIDBStatement) statement, num_cols, bindRows), null);
 				}
 				for (int i = 0; i < num_cols; i = i + 1)
 				{
@@ -462,17 +462,17 @@ namespace oracle.jdbc.oci8
 						{
 							if (define_values[i] == null)
 							{
-								if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+								if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 								{
-									check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, bind_types[i], param3, (sbyte) (param1 == 1?1:0), param1, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+									check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, bind_types[i], bindRows, (sbyte) (kind == 1?1:0), kind, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 								}
-								for (int j = 0; j < param3; j = j + 1)
+								for (int j = 0; j < bindRows; j = j + 1)
 								{
 									oracle.jdbc.dbaccess.DBItem temp_item = bind_values[i].getItem(j);
 									int cntr_value = 0;
 									if (temp_item != null)
 										cntr_value = temp_item.getBytesLength();
-									check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+									check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 								}
 							}
 							else
@@ -483,11 +483,11 @@ namespace oracle.jdbc.oci8
 								oracle.jdbc.dbaccess.DBType maxlen_type = bind_types[i];
 								if ((bind_types[i].type == define_types[i].type) && (bind_types[i].max_length < define_types[i].max_length))
 									maxlen_type = define_types[i];
-								if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+								if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 								{
-									check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, maxlen_type, param3, (sbyte) 17, param1, getTDOPtr(maxlen_type)), (oracle.jdbc.oci8.OCIDBStatement) param0);
+									check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, maxlen_type, bindRows, (sbyte) 17, kind, getTDOPtr(maxlen_type)), (oracle.jdbc.oci8.OCIDBStatement) statement);
 								}
-								for (int j = 0; j < param3; j = j + 1)
+								for (int j = 0; j < bindRows; j = j + 1)
 								{
 									oracle.jdbc.dbaccess.DBItem temp_item = bind_values[i].getItem(j);
 									int cntr_value = 0;
@@ -500,7 +500,7 @@ namespace oracle.jdbc.oci8
 									{
 										((oracle.jdbc.oci8.OCIDBItem) define_values[i].getItem(j)).setPlsqlIndexTableItemFields(null, 0, ((oracle.jdbc.oci8.OCIDBType) define_types[i]));
 									}
-									check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+									check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 								}
 							}
 						}
@@ -511,11 +511,11 @@ namespace oracle.jdbc.oci8
 							// set on this path.
 							if (define_values[i] == null)
 								return 0;
-							if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+							if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 							{
-								check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, define_types[i], param3, (sbyte) 16, param1, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+								check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, define_types[i], bindRows, (sbyte) 16, kind, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 							}
-							for (int j = 0; j < param3; j = j + 1)
+							for (int j = 0; j < bindRows; j = j + 1)
 							{
 								oracle.jdbc.dbaccess.DBItem temp_item = define_values[i].getItem(j);
 								int cntr_value = 0;
@@ -525,17 +525,17 @@ namespace oracle.jdbc.oci8
 								{
 									((oracle.jdbc.oci8.OCIDBItem) temp_item).setPlsqlIndexTableItemFields(null, 0, ((oracle.jdbc.oci8.OCIDBType) define_types[i]));
 								}
-								check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+								check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 							}
 						}
 					}
 					else if ((i >= num_binds) && (i < num_defines))
 					{
-						if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+						if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 						{
-							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, define_types[i], param3, (sbyte) 16, param1, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, define_types[i], bindRows, (sbyte) 16, kind, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
-						for (int j = 0; j < param3; j = j + 1)
+						for (int j = 0; j < bindRows; j = j + 1)
 						{
 							int cntr_value = 0;
 							oracle.jdbc.dbaccess.DBItem temp_item = define_values[i].getItem(j);
@@ -545,55 +545,55 @@ namespace oracle.jdbc.oci8
 							{
 								((oracle.jdbc.oci8.OCIDBItem) temp_item).setPlsqlIndexTableItemFields(null, 0, ((oracle.jdbc.oci8.OCIDBType) define_types[i]));
 							}
-							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
 					}
 					else if ((i >= num_defines) && (i < num_binds))
 					{
-						if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+						if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 						{
-							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, bind_types[i], param3, (sbyte) (param1 == 1?1:0), param1, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, bind_types[i], bindRows, (sbyte) (kind == 1?1:0), kind, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
-						for (int j = 0; j < param3; j = j + 1)
+						for (int j = 0; j < bindRows; j = j + 1)
 						{
 							oracle.jdbc.dbaccess.DBItem temp_item = bind_values[i].getItem(j);
 							int cntr_value = 0;
 							if (temp_item != null)
 								cntr_value = temp_item.getBytesLength();
-							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
 					}
 				}
 			}
 			else if (num_binds != 0)
 			{
-				if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+				if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 				{
-					check_error(initialize_bind_columns((oracle.jdbc.oci8.OCIDBStatement) param0, bind_types.Length, param3), null);
+					check_error(initialize_bind_columns((oracle.jdbc.oci8.OCIDBStatement) statement, bind_types.Length, bindRows), null);
 				}
 				for (int i = 0; i < bind_types.Length; i = i + 1)
 				{
 					if (bind_types[i] != null)
 					{
-						if (((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized != OK_to_proceed)
+						if (((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized != OK_to_proceed)
 						{
-							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, bind_types[i], param3, (sbyte) 1, param1, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, bind_types[i], bindRows, (sbyte) 1, kind, getTDOPtr(bind_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
-						for (int j = 0; j < param3; j = j + 1)
+						for (int j = 0; j < bindRows; j = j + 1)
 						{
 							oracle.jdbc.dbaccess.DBItem temp_item = bind_values[i].getItem(j);
 							int cntr_value = 0;
 							if (temp_item != null)
 								cntr_value = temp_item.getBytesLength();
-							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) param0, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) param0);
+							check_error(set_up_bind_rows((oracle.jdbc.oci8.OCIDBStatement) statement, i, j, temp_item, cntr_value), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
 					}
 				}
 			}
-			((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized = true;
+			((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized = true;
 			// Defines are set up only in the separate mode, where result columns come from the
 			// fetch and not from output binds.
-			if ((param1 != 1) && (define_values != null))
+			if ((kind != 1) && (define_values != null))
 			{
 				if (define_values != null)
 					num_binds = define_values.Length;
@@ -601,58 +601,58 @@ namespace oracle.jdbc.oci8
 					num_binds = 0;
 				if (num_binds != 0)
 				{
-					if ((((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized != OK_to_proceed) || (((oracle.jdbc.oci8.OCIDBStatement) param0).row_prefetch != param5))
+					if ((((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized != OK_to_proceed) || (((oracle.jdbc.oci8.OCIDBStatement) statement).row_prefetch != rowCount))
 					{
-						check_error(initialize_define_columns((oracle.jdbc.oci8.OCIDBStatement) param0, define_types.Length, param5), null);
+						check_error(initialize_define_columns((oracle.jdbc.oci8.OCIDBStatement) statement, define_types.Length, rowCount), null);
 						for (int i = 0; i < define_types.Length; i = i + 1)
 						{
 							if (define_types[i] != null)
-								check_error(set_up_define_column((oracle.jdbc.oci8.OCIDBStatement) param0, i, define_types[i], param5, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) param0);
+								check_error(set_up_define_column((oracle.jdbc.oci8.OCIDBStatement) statement, i, define_types[i], rowCount, getTDOPtr(define_types[i])), (oracle.jdbc.oci8.OCIDBStatement) statement);
 						}
-						((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized = true;
+						((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized = true;
 					}
 				}
 			}
 			// The row count is stored before the status is checked. This way rows_processed is
 			// current even when check_error throws.
-			fetch_status = do_execute((oracle.jdbc.oci8.OCIDBStatement) param0, param5);
-			int rows = get_number_of_rows_processed((oracle.jdbc.oci8.OCIDBStatement) param0);
+			fetch_status = do_execute((oracle.jdbc.oci8.OCIDBStatement) statement, rowCount);
+			int rows = get_number_of_rows_processed((oracle.jdbc.oci8.OCIDBStatement) statement);
 			// A negative native row count is stored as 0.
 			if (rows < 0)
-				param0.rows_processed = 0;
+				statement.rows_processed = 0;
 			else
-				param0.rows_processed = rows;
-			check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) param0);
+				statement.rows_processed = rows;
+			check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) statement);
 			// The first fetch is done here so a query returns rows from the same call. The
 			// prefetch size is recorded so fetch() can tell later when the defines must be
 			// rebuilt.
-			if ((param1 != 1) && (num_defines > 0))
+			if ((kind != 1) && (num_defines > 0))
 			{
-				((oracle.jdbc.oci8.OCIDBStatement) param0).row_prefetch = param5;
-				fetch_status = do_fetch((oracle.jdbc.oci8.OCIDBStatement) param0, param5, 0);
+				((oracle.jdbc.oci8.OCIDBStatement) statement).row_prefetch = rowCount;
+				fetch_status = do_fetch((oracle.jdbc.oci8.OCIDBStatement) statement, rowCount, 0);
 				// -2 is passed through without raising. It is the one negative fetch status
 				// tolerated here, and callers see it as the return value.
 				if ((fetch_status != -2) && (fetch_status < 0))
 				{
-					check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) param0);
+					check_error(fetch_status, (oracle.jdbc.oci8.OCIDBStatement) statement);
 				}
 			}
 			// Values are copied up to the first stream column. The stream itself is left in the
 			// native buffer for read().
 			if (define_values != null)
 			{
-				if (param1 == 0)
+				if (kind == 0)
 				{
-					copy_back_to_next_stream((oracle.jdbc.oci8.OCIDBStatement) param0, fetch_status);
+					copy_back_to_next_stream((oracle.jdbc.oci8.OCIDBStatement) statement, fetch_status);
 				}
-				else if (param1 == 1)
+				else if (kind == 1)
 				{
-					copy_back_to_next_stream_from_binds((oracle.jdbc.oci8.OCIDBStatement) param0);
+					copy_back_to_next_stream_from_binds((oracle.jdbc.oci8.OCIDBStatement) statement);
 				}
 			}
 			// Native temporaries are kept while the fetch returns -2 and in the combined mode. In
 			// all other cases they are released here.
-			if ((fetch_status != -2) && (param1 != 1))
+			if ((fetch_status != -2) && (kind != 1))
 				free_temp_alloc();
 
 			return fetch_status;
@@ -660,17 +660,17 @@ namespace oracle.jdbc.oci8
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;java/sql/SQLException;java/io/IOException;")]
-		public override int parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement param0, sbyte param1, sbyte[] param2, oracle.jdbc.dbaccess.DBDataSet param3, int param4, oracle.jdbc.dbaccess.DBDataSet param5, int param6)
+		public override int parseExecuteFetch(oracle.jdbc.dbaccess.DBStatement statement, sbyte kind, sbyte[] sql, oracle.jdbc.dbaccess.DBDataSet binds, int bindRows, oracle.jdbc.dbaccess.DBDataSet defines, int rowCount)
 		{
 			// The statement text is copied to the native side before the parse. The
 			// binds_initialized and defines_initialized flags are then cleared, because a new
 			// parse invalidates the native bind and define buffers kept from any earlier
 			// statement.
-			check_error(create_stmt_c_copy((oracle.jdbc.oci8.OCIDBStatement) param0, param2), (oracle.jdbc.oci8.OCIDBStatement) param0);
-			check_error(do_parse((oracle.jdbc.oci8.OCIDBStatement) param0, param2), (oracle.jdbc.oci8.OCIDBStatement) param0);
-			((oracle.jdbc.oci8.OCIDBStatement) param0).defines_initialized = false;
-			((oracle.jdbc.oci8.OCIDBStatement) param0).binds_initialized = false;
-			int status = executeFetch(param0, param1, param3, param4, param5, param6);
+			check_error(create_stmt_c_copy((oracle.jdbc.oci8.OCIDBStatement) statement, sql), (oracle.jdbc.oci8.OCIDBStatement) statement);
+			check_error(do_parse((oracle.jdbc.oci8.OCIDBStatement) statement, sql), (oracle.jdbc.oci8.OCIDBStatement) statement);
+			((oracle.jdbc.oci8.OCIDBStatement) statement).defines_initialized = false;
+			((oracle.jdbc.oci8.OCIDBStatement) statement).binds_initialized = false;
+			int status = executeFetch(statement, kind, binds, bindRows, defines, rowCount);
 			return status;
 		}
 		
@@ -970,15 +970,15 @@ namespace oracle.jdbc.oci8
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  startup(string param0, int param1)
+		public override void  startup(string pfile, int mode)
 		{
-			int len = com.ms.vjsharp.lang.StringImpl.length(param0);
+			int len = com.ms.vjsharp.lang.StringImpl.length(pfile);
 			if (len <= - 1)
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] b = new sbyte[len];
-			com.ms.vjsharp.lang.StringImpl.getBytes(param0, 0, len, b, 0);
+			com.ms.vjsharp.lang.StringImpl.getBytes(pfile, 0, len, b, 0);
 
-			check_error(startup_db(b, len, param1), null);
+			check_error(startup_db(b, len, mode), null);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -990,14 +990,14 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override void  archive(int param0, int param1, string param2)
+		public override void  archive(int mode, int sequence, string text)
 		{
-			int len = com.ms.vjsharp.lang.StringImpl.length(param2);
+			int len = com.ms.vjsharp.lang.StringImpl.length(text);
 			if (len <= - 1)
 				throw new java.lang.NegativeArraySizeException();
 			sbyte[] b = new sbyte[len];
-			com.ms.vjsharp.lang.StringImpl.getBytes(param2, 0, len, b, 0);
-			check_error(archive_db(param0, param1, b, len), null);
+			com.ms.vjsharp.lang.StringImpl.getBytes(text, 0, len, b, 0);
+			check_error(archive_db(mode, sequence, b, len), null);
 		}
 		
 		/// <summary>
@@ -1348,11 +1348,11 @@ namespace oracle.jdbc.oci8
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/sql/SQLException;")]
-		public override bool fileExists(oracle.sql.BFILE param0)
+		public override bool fileExists(oracle.sql.BFILE file)
 		{
 			int is_exists = 0;
 			sbyte[] loc = null;
-			if (param0 == null || (loc = param0.getLocator()) == null)
+			if (file == null || (loc = file.getLocator()) == null)
 			{
 				oracle.jdbc.dbaccess.DBError.throwSqlException(54, null);
 			}
