@@ -14,8 +14,7 @@ public abstract class ArrayConstr : schema.runtime.accessors.constructors.Untype
   }
 
   public override schema.runtime.accessors.constructors.ArrayConstr asArray() {
-    schema.runtime.accessors.constructors.ArrayConstr result = this;
-    return result;
+    return this;
   }
 } /*class schema.runtime.accessors.constructors.ArrayConstr */
 }

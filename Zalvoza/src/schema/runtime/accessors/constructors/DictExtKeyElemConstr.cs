@@ -16,8 +16,7 @@ public abstract class DictExtKeyElemConstr :
 
   public override schema.runtime.accessors.constructors.DictExtKeyElemConstr
     asDictExtKey() {
-    schema.runtime.accessors.constructors.DictExtKeyElemConstr result = this;
-    return result;
+    return this;
   }
 } /*class schema.runtime.accessors.constructors.DictExtKeyElemConstr */
 }

@@ -38,8 +38,7 @@ public class SimpleConstr : schema.runtime.accessors.constructors.UntypedConstr 
   }
 
   public override schema.runtime.accessors.constructors.SimpleConstr asSimple() {
-    schema.runtime.accessors.constructors.SimpleConstr result = this;
-    return result;
+    return this;
   }
 } /*class schema.runtime.accessors.constructors.SimpleConstr */
 }

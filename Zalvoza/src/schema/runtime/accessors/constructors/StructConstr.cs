@@ -21,8 +21,7 @@ public abstract class StructConstr :
 
   public override schema.runtime.accessors.constructors.StructConstr
     asStruct() {
-    schema.runtime.accessors.constructors.StructConstr result = this;
-    return result;
+    return this;
   }
 } /*class schema.runtime.accessors.constructors.StructConstr */
 }

@@ -19,8 +19,7 @@ public abstract class VariantConstr :
 
   public override schema.runtime.accessors.constructors.VariantConstr
     asVariant() {
-    schema.runtime.accessors.constructors.VariantConstr result = this;
-    return result;
+    return this;
   }
 } /*class schema.runtime.accessors.constructors.VariantConstr */
 }

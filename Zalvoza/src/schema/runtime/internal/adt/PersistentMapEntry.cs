@@ -22,14 +22,12 @@ namespace schema.runtime.@internal.adt
 
 		public virtual BalancedTreeObject update(BalancedTreeObject newLeft, BalancedTreeObject newRight)
 		{
-            BalancedTreeObject result = this;
-			return result;
+            return this;
 		}
 
         public virtual Object getContent()
         {
-            Object result = this;
-            return result;
+            return this;
         }
 
 		public override string ToString()

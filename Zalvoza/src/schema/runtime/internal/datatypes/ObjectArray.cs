@@ -32,9 +32,7 @@ namespace schema.runtime.@internal.datatypes
 
         public ObjectArray asArray()
         {
-            ObjectArray a;
-            a = this;
-            return a;
+            return this;
         }
 
         /// <summary>
