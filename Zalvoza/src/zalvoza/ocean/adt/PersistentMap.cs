@@ -273,13 +273,11 @@ public class PersistentMap {
     public virtual BalancedTreeObject update (
         BalancedTreeObject newLeft, BalancedTreeObject newRight) {
       // Map entries carry no per-subtree data, so the same entry is reused unchanged.
-      BalancedTreeObject result = this;
-      return result;
+      return this;
     }
 
     public virtual Object getContent () {
-      Object result = this;
-      return result;
+      return this;
     }
 
 

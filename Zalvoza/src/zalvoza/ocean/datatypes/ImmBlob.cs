@@ -160,8 +160,7 @@ public class ImmBlob : ImmObj
 
     public override ImmBlob asBlob()
     {
-        ImmBlob _return = this;
-        return _return;
+        return this;
     }
 
     /*throws*/

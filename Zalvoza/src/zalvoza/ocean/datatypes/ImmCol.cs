@@ -36,8 +36,7 @@ public class ImmCol : ImmObj
 
     public override ImmCol asCol()
     {
-        ImmCol _return = this;
-        return _return;
+        return this;
     }
 
     private void ensureKey(String key)

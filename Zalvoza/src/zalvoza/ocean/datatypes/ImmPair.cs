@@ -28,8 +28,7 @@ public class ImmPair : ImmObj
 
     public override ImmPair asPair()
     {
-        ImmPair _return = this;
-        return _return;
+        return this;
     }
 
     public override Pnt asPnt()

@@ -111,8 +111,7 @@ public class ImmRecord : ImmObj
 
     public override ImmRecord asRecord()
     {
-        ImmRecord _return = this;
-        return _return;
+        return this;
     }
 
     public virtual ImmRecord put(String key, ImmObj value)
