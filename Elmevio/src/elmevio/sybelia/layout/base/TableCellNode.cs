@@ -55,12 +55,12 @@ namespace elmevio.sybelia.layout.@base{
 		
 		public virtual int  getRowspan()
 		{
-			TableCellNode b = this; int a = b.getRSTableCell().getRowspan(); return a;
+			int a = getRSTableCell().getRowspan(); return a;
 		}
 		
 		public virtual int  getColspan()
 		{
-			TableCellNode b = this; int a = b.getRSTableCell().getColspan(); return a;
+			int a = getRSTableCell().getColspan(); return a;
 		}
 		
 		public virtual elmevio.reportschema.document.RSBorderLines  getUpperBorders()
