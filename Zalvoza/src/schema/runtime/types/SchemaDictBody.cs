@@ -96,8 +96,7 @@ namespace schema.runtime.types {
 			for (i = 0; i < obj.size(); i++) {
 				acc = acc.add(obj.get(i));
 			}
-			schema.runtime.types.SchemaDictBody result = acc;
-			return result;
+			return acc;
 		}
 		public virtual schema.runtime.types.SchemaDictBodyElem get(int ix) {
 			schema.runtime.types.SchemaDictBodyElem elem = (schema.runtime.types.SchemaDictBodyElem) this.arr.get(ix);

@@ -90,8 +90,7 @@ namespace schema.runtime.types {
             for (int i = 0; i < obj.size(); i++) {
                 resultTmp = resultTmp.add(obj.get(i));
             }
-            XmlHints result = resultTmp;
-            return result;
+            return resultTmp;
         }
         
         public virtual XmlHint get(int ix) {
