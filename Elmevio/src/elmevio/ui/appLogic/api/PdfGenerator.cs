@@ -95,15 +95,14 @@ namespace elmevio.ui.appLogic.api
 
 		private static int getLong(java.lang.Long valueOrNull, int defaultValue)
 		{
-			// The cast to object makes this a reference null check on the Java box. The long is
-			// narrowed to int.
-			int result = (object)valueOrNull != null ? valueOrNull.intValue() : defaultValue;
+			// The long is narrowed to int.
+			int result = valueOrNull != null ? valueOrNull.intValue() : defaultValue;
 			return result;
 		}
 
 		private static bool getBoolean(java.lang.Boolean valueOrNull, bool defaultValue)
 		{
-			bool result = (object)valueOrNull != null ? valueOrNull.booleanValue() : defaultValue;
+			bool result = valueOrNull != null ? valueOrNull.booleanValue() : defaultValue;
 			return result;
 		}
 

@@ -47,7 +47,7 @@ namespace elmevio.ui.appLogic.filter
                     return null;
                 }
                 ValueExpr valueExpr = tryGetValueExprWithError(txtOrNull, filterName, exprOpArg.getArgType());
-                if ((object)valueExpr == null)
+                if (valueExpr == null)
                     return null;
                 exprs = exprs.add(valueExpr);
             }
@@ -75,7 +75,7 @@ namespace elmevio.ui.appLogic.filter
                 return null;
             }
             ValueExpr valueExpr = entityFunc.tryParse(txt);
-            if ((object)valueExpr == null)
+            if (valueExpr == null)
             {
                 filterValidationError(filterName, (string)dictionary.getFilterNotValidExpr().get());
                 return null;

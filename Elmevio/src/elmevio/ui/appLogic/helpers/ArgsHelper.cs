@@ -175,7 +175,7 @@ namespace elmevio.ui.appLogic.helpers
                     ArgsType argstype = getArgsType(s);
                     string s1 = args[i + 1];
                     ArgsDirs argsdirs1 = tryGetTtfsFromArgs(s1, argstype);
-                    if ((object)argsdirs1 != null)
+                    if (argsdirs1 != null)
                         argsdirs = argsdirs.concat(argsdirs1);
                 }
             }

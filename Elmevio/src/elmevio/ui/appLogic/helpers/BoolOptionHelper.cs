@@ -10,7 +10,7 @@ namespace elmevio.ui.appLogic.helpers
         /// </summary>
         public static BoolOption getOption(java.lang.Boolean @bool)
         {
-            if ((object)@bool == null)
+            if (@bool == null)
                 return BoolOption.createNone();
             if (@bool.booleanValue())
                 return BoolOption.createTrue();
@@ -31,7 +31,7 @@ namespace elmevio.ui.appLogic.helpers
         /// </summary>
         public static java.lang.Boolean negate(java.lang.Boolean @bool)
         {
-            if ((object)@bool == null)
+            if (@bool == null)
                 return java.lang.Boolean.TRUE;
             if (@bool.booleanValue())
                 return java.lang.Boolean.FALSE;

@@ -65,7 +65,7 @@ namespace elmevio.ui.appLogic.main {
             // A null help handler falls back to DefaultHelpProc, whose run does nothing, so the
             // key processor always receives a callable proc.
             showHelpProc =
-                (object) helpHandlerOrNull != null
+                helpHandlerOrNull != null
                     ? helpHandlerOrNull
                     : new AppView.DefaultHelpProc(this);
 
@@ -487,12 +487,12 @@ namespace elmevio.ui.appLogic.main {
                 java.lang.Boolean b = this.selFunc.tryIsInside(loc);
 
                 elmevio.ui.elmevioCompLib.types.DragStartResult local;
-                if ((object) b == null) {
+                if (b == null) {
                     this.outer.dialog.showOperationFailed();
                     local = elmevio.ui.elmevioCompLib.types.DragStartResult.createError();
                 } else if (b.booleanValue()) {
                     elmevio.reportschema.clipboard.RSClipboard c = this.selFunc.tryGetSelection();
-                    if ((object) c == null) {
+                    if (c == null) {
                         this.outer.dialog.showOperationFailed();
                         local = elmevio.ui.elmevioCompLib.types.DragStartResult.createError();
                     } else if (c.isEmpty()) {

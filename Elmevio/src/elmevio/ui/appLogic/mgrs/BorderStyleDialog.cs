@@ -227,13 +227,13 @@ public class BorderStyleDialog {
 				
 				// Each property is applied only when the modification carries it, so a color-only
 				// change keeps the current thickness and line style.
-				if ((object)modify.tryGetColor() != null) {
+				if (modify.tryGetColor() != null) {
 					bdLine= bdLine.setColor(modify.tryGetColor());
 				}
-				if ((object)modify.tryGetThickness() != null) {
+				if (modify.tryGetThickness() != null) {
 					bdLine= bdLine.setThickness(modify.tryGetThickness());
 				}
-				if ((object)modify.tryGetLineStyle() != null) {
+				if (modify.tryGetLineStyle() != null) {
 					bdLine= bdLine.setLineStyle(modify.tryGetLineStyle());
 				}
 
@@ -250,7 +250,7 @@ public class BorderStyleDialog {
 		/// style raises an error instead of being treated either way.
 		/// </summary>
 		private bool none(RSBorderLine bdOrNull/*?*/) {
-			if ((object)bdOrNull == null) {
+			if (bdOrNull == null) {
 				return true;
 				}
 			
@@ -336,32 +336,32 @@ public class BorderStyleDialog {
 			BdStyle/*!*/ result= BdStyle.create((BorderLine)null, (BorderLine)null, (BorderLine)null, (BorderLine)null, (BorderLine)null, (BorderLine)null, line);
 			
 			RSBorderLine/*?*/ topLine= mod.tryGetTop();
-			if ((object)topLine != null) {
+			if (topLine != null) {
 				result= result.setTop(reconvert(topLine));
 				}
 			
 			RSBorderLine/*?*/ bottLine= mod.tryGetBottom();
-			if ((object)bottLine != null) {
+			if (bottLine != null) {
 				result= result.setBottom(reconvert(bottLine));
 				}
 			
 			RSBorderLine/*?*/ leftLine= mod.tryGetLeft();
-			if ((object)leftLine != null) {
+			if (leftLine != null) {
 				result= result.setLeft(reconvert(leftLine));
 				}
 			
 			RSBorderLine/*?*/ rightLine= mod.tryGetRight();
-			if ((object)rightLine != null) {
+			if (rightLine != null) {
 				result= result.setRight(reconvert(rightLine));
 				}
 			
 			RSBorderLine/*?*/ horizLine= mod.tryGetMiddle();
-			if ((object)horizLine != null) {
+			if (horizLine != null) {
 				result= result.setHorizInner(reconvert(horizLine));
 				}
 			
 			RSBorderLine/*?*/ vertLine= mod.tryGetCenter();
-			if ((object)vertLine != null) {
+			if (vertLine != null) {
 				result= result.setVertInner(reconvert(vertLine));
 				}
 			

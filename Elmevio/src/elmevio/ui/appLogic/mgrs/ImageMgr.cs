@@ -86,7 +86,7 @@ namespace elmevio.ui.appLogic.mgrs
 				Length def1 = LengthHelper.createCm(0.05);
 				
 				// With no image size available, the dialog is never shown and nothing changes.
-				if ((object) imageSize != null) {
+				if (imageSize != null) {
 					bool retry = false;
 					// The loop flag reads inverted: it ends the loop when set to true, which
 					// happens on OK or CANCEL; ERROR leaves it false so the dialog opens again

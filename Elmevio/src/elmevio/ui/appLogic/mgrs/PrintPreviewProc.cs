@@ -58,13 +58,13 @@ namespace elmevio.ui.appLogic.mgrs
 			do 
 			{
 				java.lang.Boolean finished = this.func.tryIsPrintFinished(this.print);
-				if ((object)finished == null || finished.booleanValue())
+				if (finished == null || finished.booleanValue())
 				{
 					break;
 				}
 				
 				ProgressivePrintDoc nextPrint = this.func.tryPrintStep(this.print);
-				if ((object)nextPrint == null)
+				if (nextPrint == null)
 				{
 					break;
 				}

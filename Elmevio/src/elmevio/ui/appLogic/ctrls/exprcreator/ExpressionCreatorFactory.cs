@@ -46,7 +46,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			// A null entity params argument becomes a none option; the option is wrapped in a
 			// constant model, so it is fixed for the editor's lifetime.
 			elmevio.reportschema.document.RSEntityParamsOption entityParamsOpt = elmevio.reportschema.document.RSEntityParamsOption.createNone();
-			if ((object)entityParams != null)
+			if (entityParams != null)
 			{
 				entityParamsOpt = elmevio.reportschema.document.RSEntityParamsOption.createValue(entityParams);
 			}
@@ -107,7 +107,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 				// Reads the privileges from the logic model's current value on each filter call;
 				// the value passed in is ignored.
 				elmevio.odl.intf.types.erschema.SchemaPrivileges schemaPrivileges_ = ((elmevio.logic.intf.appliers.ExtLogic)this.owner.logicM.get()).getUfs().tryGetPrivileges();
-				if ((object)schemaPrivileges_ != null)
+				if (schemaPrivileges_ != null)
 				{
 					elmevio.odl.intf.types.erschema.GroupOption groupOpt = schemaPrivileges_.getCurrGroup();
 					if (!groupOpt.isNone())
@@ -118,7 +118,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 							// exists in the privilege groups falls through to the empty group
 							// below.
 							elmevio.odl.intf.types.erschema.PrivilegeGroup group = schemaPrivileges_.getPrivilegeGroups().tryGet(groupOpt.asGroup().getGroupName());
-							if ((object)group != null)
+							if (group != null)
 							{
 								return group;
 							}
@@ -181,7 +181,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator
 			{
 				object retVal;
 				elmevio.odl.intf.types.query.ExtendedEnv env = this.tryGetEnv();
-				if ((object)env == null)
+				if (env == null)
 				{
 					env = elmevio.odl.intf.types.query.ExtendedEnv.create(elmevio.odl.intf.types.query.QueryEnv.create(elmevio.odl.intf.types.query.EnvStack.EMPTY, elmevio.odl.intf.types.query.RSQueryParams.EMPTY, elmevio.odl.intf.types.query.RSQueryValueParams.EMPTY), elmevio.odl.intf.types.query.ExprDict.EMPTY);
 				}

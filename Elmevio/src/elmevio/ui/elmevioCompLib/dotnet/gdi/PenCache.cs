@@ -38,7 +38,7 @@ namespace elmevio.ui.elmevioCompLib.dotnet.gdi
          {
             // Style is compared by reference, so an equal but distinct LineStyle instance selects
             // again.
-            if ((object)style != lastStyle || thick != lastThick || color != lastColor)
+            if (style != lastStyle || thick != lastThick || color != lastColor)
             {
                lastStyle = style;
                lastThick = thick;
