@@ -143,7 +143,7 @@ namespace elmevio.ui.appLogic.comps
 
             public virtual object filter(object o)
             {
-                object result = BoolOptionHelper.getOption(new java.lang.Boolean(((object)this.entry.item).Equals(o)));
+                object result = BoolOptionHelper.getOption(new java.lang.Boolean(this.entry.item.Equals(o)));
                 return result;
             }
         }

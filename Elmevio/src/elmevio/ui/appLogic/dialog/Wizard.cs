@@ -133,7 +133,7 @@ namespace elmevio.ui.appLogic.dialog {
 
         private CompHandle createCancelButton() {
             Proc fire = new CancelProc(this);
-            CompHandle result = createButton(fire, new ConstModel((Object)java.lang.Boolean.TRUE), dictionary.getCancel());
+            CompHandle result = createButton(fire, new ConstModel(java.lang.Boolean.TRUE), dictionary.getCancel());
             return result;
         }
 

@@ -57,7 +57,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (type.isError())
 				throw Err.err();
 			else
-				throw Err.errM((Object)type);
+				throw Err.errM(type);
 			return result;
 		}
 
@@ -72,7 +72,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (operation.isOp())
 				result = getOperationName(operation.asOp(), dictionary);
 			else
-				throw Err.errM((Object)operation);
+				throw Err.errM(operation);
 			return result;
 		}
 
@@ -90,7 +90,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isExistOp())
 				result = getExistOperationName(kind.asExistOp(), dictionary);
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -107,7 +107,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isIsFalse())
 				result = (string)dictionary.getIsEmpty().get();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -137,7 +137,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				model = dictionary.getNotEquals();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			String result = (String)model.get();
 			return result;
 		}
@@ -163,7 +163,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				model = dictionary.getNotEquals();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			String result = (String)model.get();
 			return result;
 		}
@@ -192,7 +192,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				model = dictionary.getNotEquals();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			String result = (String)model.get();
 			return result;
 		}
@@ -205,7 +205,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isIsFalse())
 				model = dictionary.getFalse();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			String result = (String)model.get();
 			return result;
 		}
@@ -231,7 +231,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isOp())
 				result = getNumArgs(kind.asOp());
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -249,7 +249,7 @@ namespace elmevio.ui.appLogic.filter
 					|| op.isEqual() || op.isNotEqual())
 				result = 1;
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -268,7 +268,7 @@ namespace elmevio.ui.appLogic.filter
 					|| op.isGtEqual() || op.isLtEqual() || op.isNotEqual())
 				result = 1;
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -310,7 +310,7 @@ namespace elmevio.ui.appLogic.filter
 					result = elmevio.ui.appLogic.filter.types.FilterExprOpKind.createBooleanOp(asOpKind(op.asBooleanOp()));
 			}
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -327,7 +327,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (arg.isExist())
 				result = true;
 			else
-				throw Err.errM((Object)arg);
+				throw Err.errM(arg);
 			return result;
 		}
 
@@ -339,7 +339,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isIsFalse())
 				result = elmevio.ui.appLogic.filter.types.BooleanOpKind.createIsFalse();
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -371,7 +371,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isNotEqual())
 				result = elmevio.ui.appLogic.filter.types.NumberOpKind.createNotEqual();
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -397,7 +397,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isNotEqual())
 				result = elmevio.ui.appLogic.filter.types.DateOpKind.createNotEqual();
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -423,7 +423,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isNotEqual())
 				result = elmevio.ui.appLogic.filter.types.StringOpKind.createNotEqual();
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -451,7 +451,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isBooleanOp())
 				throw Err.err();
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -502,7 +502,7 @@ namespace elmevio.ui.appLogic.filter
 				result = op.asNotEqual();
 			}
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -550,7 +550,7 @@ namespace elmevio.ui.appLogic.filter
 				result = op.asNotEqual();
 			}
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -570,7 +570,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isBooleanOp() || op.isExistOp())
 				result = 0;
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -607,7 +607,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (op.isExistOp())
 				result = elmevio.logic.intf.types.FilterExprOp.createBooleanOp(convert(op.asExistOp(), opArgs));
 			else
-				throw Err.errM((Object)op);
+				throw Err.errM(op);
 			return result;
 		}
 
@@ -624,7 +624,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isIsFalse())
 				result = elmevio.logic.intf.types.BooleanExprOp.createIsFalse();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -657,7 +657,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				result = elmevio.logic.intf.types.NumberExprOp.createNotEqual(opArgs.get(0));
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -684,7 +684,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				result = elmevio.logic.intf.types.DateExprOp.createNotEqual(opArgs.get(0));
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 
@@ -727,7 +727,7 @@ namespace elmevio.ui.appLogic.filter
 			else if (kind.isNotEqual())
 				result = elmevio.logic.intf.types.StringFilterOperator.createNotEqual();
 			else
-				throw Err.errM((Object)kind);
+				throw Err.errM(kind);
 			return result;
 		}
 	}

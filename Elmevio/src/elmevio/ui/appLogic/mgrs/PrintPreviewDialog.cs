@@ -189,7 +189,7 @@ namespace elmevio.ui.appLogic.mgrs {
             // An empty job name gives the plain title; any other name is passed into the title
             // model. Throws if jobName is null.
             if (jobName.Length > 0) {
-                title = dictionary.getPrintPreviewName(new ConstModel((Object) jobName));
+                title = dictionary.getPrintPreviewName(new ConstModel(jobName));
             }
             else {
                 title = dictionary.getPrintPreviewNameSimple();

@@ -520,7 +520,7 @@ namespace elmevio.ui.compLib.dotnet.comps {
 	    internal readonly Object item;
 
 	    public MyItem(NewComboBox parent, Object item) {
-		Err.errN((Object)item);
+		Err.errN(item);
 		this.parent = parent;
 		this.item = item;
 	    }
