@@ -105,7 +105,7 @@ namespace elmevio.logic.undo {
                             && this.isCaretMove(c)
                             && com.ms.vjsharp.lang.StringImpl.equals(
                                    UserIdGetter.getUserId(b),
-                                   (System.Object) UserIdGetter.getUserId(c)))
+                                   UserIdGetter.getUserId(c)))
                             cmds = cmds.remove(cmds.size() - 1);
                     }
                 } else
@@ -186,7 +186,7 @@ namespace elmevio.logic.undo {
                     if (com.ms.vjsharp.lang.StringImpl.equals
                             (UserIdGetter.getUserId
                                  (cmd.getCmdKind().asReportCmd()),
-                             (System.Object) userId)) {
+                             userId)) {
                         int found = i;
                         return found;
                     }
@@ -238,7 +238,7 @@ namespace elmevio.logic.undo {
             }
             public Invoker(ReportUndoApplierMM a) {
                 owner = a;
-                com.ms.vjsharp.lang.ObjectImpl.getClass((System.Object) a);
+                com.ms.vjsharp.lang.ObjectImpl.getClass(a);
             }
             private ReportUndoApplierMM owner;
         }

@@ -183,7 +183,7 @@ namespace elmevio.logic.undo {
             else if (cmd.isInsertConstDate())
                 userId = cmd.asInsertConstDate().getUserId();
             else
-                throw ocean.common.Err.errM((System.Object) cmd);
+                throw ocean.common.Err.errM(cmd);
             // The result can be null when the command carries no user id; comparisons with it then
             // go through the null-aware string equality used by the callers.
             return userId;

@@ -810,7 +810,7 @@ namespace elmevio.manip.impl.common.visitors
 		[JavaFlags(4227076)]
 		public virtual System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			System.Object result = base.MemberwiseClone();
 			return result;
 		}
@@ -818,7 +818,7 @@ namespace elmevio.manip.impl.common.visitors
 		[JavaFlags(4227073)]
 		public override System.String ToString()
 		{
-			System.String result = com.ms.vjsharp.lang.ObjectImpl.jloToString((System.Object)this);
+			System.String result = com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 			return result;
 		}
 	}
