@@ -52,7 +52,7 @@ namespace elmevio.pdfgenerator.tttables
 						int value = reader.readShort();
 						if (value != 0)
 						{
-							kernPairs.put(key(left, right), (object) ((value * 1000) / unitsPerEm));
+							kernPairs.put(key(left, right), (value * 1000) / unitsPerEm);
 						}
 					}
 				}
