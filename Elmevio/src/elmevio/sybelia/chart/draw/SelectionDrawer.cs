@@ -48,19 +48,19 @@ namespace elmevio.sybelia.chart.draw {
         /// 4n handles.
         /// </summary>
         private SelectionArea generateRects(SelectionArea rects) {
-            SelectionArea tempObject = SelectionArea.EMPTY;
-            System.Int32 tempInt = 0;
-            for (; tempInt < rects.size(); tempInt++) {
-                System.Int32 i = tempInt;
+            SelectionArea handles = SelectionArea.EMPTY;
+            System.Int32 rectIx = 0;
+            for (; rectIx < rects.size(); rectIx++) {
+                System.Int32 i = rectIx;
                 {
                     Rect rect = rects.get(i);
-                    tempObject = tempObject.add(this.makeRect(rect.getX(), rect.getY()));
-                    tempObject = tempObject.add(this.makeRect(rect.getX() + rect.getW(), rect.getY()));
-                    tempObject = tempObject.add(this.makeRect(rect.getX(), rect.getY() + rect.getH()));
-                    tempObject = tempObject.add(this.makeRect(rect.getX() + rect.getW(), rect.getY() + rect.getH()));
+                    handles = handles.add(this.makeRect(rect.getX(), rect.getY()));
+                    handles = handles.add(this.makeRect(rect.getX() + rect.getW(), rect.getY()));
+                    handles = handles.add(this.makeRect(rect.getX(), rect.getY() + rect.getH()));
+                    handles = handles.add(this.makeRect(rect.getX() + rect.getW(), rect.getY() + rect.getH()));
                 }
             }
-            return tempObject;
+            return handles;
         }
         
         private SelectionArea select() {
@@ -263,11 +263,11 @@ namespace elmevio.sybelia.chart.draw {
         private SelectionArea getSelectionAreaFromBar(BarChartRgn barChartRgn, System.Int32 serieNumber) {
             SelectionArea selectedArea = SelectionArea.EMPTY;
             SplitBars plottedBars = barChartRgn.getSplitBars();
-            System.Int32 tempInt1 = 0;
+            System.Int32 aboveIx = 0;
             // Bars above and below the axis are kept in separate lists, so both must be scanned to
             // collect every bar of the series. Bars of the series are matched by serie number.
-            for (; tempInt1 < plottedBars.getBarsAboveAxe().size(); tempInt1++) {
-                System.Int32 i = tempInt1;
+            for (; aboveIx < plottedBars.getBarsAboveAxe().size(); aboveIx++) {
+                System.Int32 i = aboveIx;
                 {
                     BarWithDepth selectedBar = plottedBars.getBarsAboveAxe().get(i);
                     if (selectedBar.getSerieNumber() == serieNumber) {
@@ -275,9 +275,9 @@ namespace elmevio.sybelia.chart.draw {
                     }
                 }
             }
-            System.Int32 tempInt0 = 0;
-            for (; tempInt0 < plottedBars.getBarsUnderAxe().size(); tempInt0++) {
-                System.Int32 i1 = tempInt0;
+            System.Int32 underIx = 0;
+            for (; underIx < plottedBars.getBarsUnderAxe().size(); underIx++) {
+                System.Int32 i1 = underIx;
                 {
                     BarWithDepth selectedBar1 = plottedBars.getBarsUnderAxe().get(i1);
                     if (selectedBar1.getSerieNumber() == serieNumber) {
@@ -291,9 +291,9 @@ namespace elmevio.sybelia.chart.draw {
         private SelectionArea getSelectionAreaFromStackedBar(StackedBarChartRgn barChartRgn, System.Int32 serieNumber) {
             SelectionArea selectedArea = SelectionArea.EMPTY;
             SplitBars plottedBars = barChartRgn.getSplitBars();
-            System.Int32 tempInt1 = 0;
-            for (; tempInt1 < plottedBars.getBarsAboveAxe().size(); tempInt1++) {
-                System.Int32 i = tempInt1;
+            System.Int32 aboveIx = 0;
+            for (; aboveIx < plottedBars.getBarsAboveAxe().size(); aboveIx++) {
+                System.Int32 i = aboveIx;
                 {
                     BarWithDepth selectedBar = plottedBars.getBarsAboveAxe().get(i);
                     if (selectedBar.getSerieNumber() == serieNumber) {
@@ -301,9 +301,9 @@ namespace elmevio.sybelia.chart.draw {
                     }
                 }
             }
-            System.Int32 tempInt0 = 0;
-            for (; tempInt0 < plottedBars.getBarsUnderAxe().size(); tempInt0++) {
-                System.Int32 i1 = tempInt0;
+            System.Int32 underIx = 0;
+            for (; underIx < plottedBars.getBarsUnderAxe().size(); underIx++) {
+                System.Int32 i1 = underIx;
                 {
                     BarWithDepth selectedBar1 = plottedBars.getBarsUnderAxe().get(i1);
                     if (selectedBar1.getSerieNumber() == serieNumber) {
@@ -321,9 +321,9 @@ namespace elmevio.sybelia.chart.draw {
             // Vertical grid handles come from the Y lines. Each line contributes a handle at each
             // endpoint. A grid without Y lines yields an empty area.
             if ((Lines = chartRgn.getGrid().getGrid().tryGetYlines()) != null) {
-                System.Int32 tempInt = 0;
-                for (; tempInt < Lines.size(); tempInt++) {
-                    System.Int32 i = tempInt;
+                System.Int32 lineIx = 0;
+                for (; lineIx < Lines.size(); lineIx++) {
+                    System.Int32 i = lineIx;
                     {
                         selectedRgn = selectedRgn.concat(this.getLineSelection(Lines.get(i)));
                     }
@@ -338,9 +338,9 @@ namespace elmevio.sybelia.chart.draw {
             Lines lines;
             // Horizontal grid handles come from the X lines, two endpoint handles per line.
             if ((lines = chartRgn.getGrid().getGrid().tryGetXlines()) != null) {
-                System.Int32 tempInt = 0;
-                for (; tempInt < lines.size(); tempInt++) {
-                    System.Int32 i = tempInt;
+                System.Int32 lineIx = 0;
+                for (; lineIx < lines.size(); lineIx++) {
+                    System.Int32 i = lineIx;
                     {
                         selectedRgn = selectedRgn.concat(this.getLineSelection(lines.get(i)));
                     }
@@ -355,9 +355,9 @@ namespace elmevio.sybelia.chart.draw {
             // Both lists are walked from the last index down to zero. Handles are therefore
             // appended in reverse plot order, top lines first, then bottom lines. An empty list
             // skips its loop, because the start index is -1.
-            System.Int32 tempInt1 = plottedLines.getLinesTop().size() - 1;
-            for (; tempInt1 >= 0; tempInt1 += -1) {
-                System.Int32 i = tempInt1;
+            System.Int32 topIx = plottedLines.getLinesTop().size() - 1;
+            for (; topIx >= 0; topIx += -1) {
+                System.Int32 i = topIx;
                 {
                     LineWithDepth selectedLine = plottedLines.getLinesTop().get(i);
                     if (selectedLine.getSerieNumber() == serieNumber) {
@@ -365,9 +365,9 @@ namespace elmevio.sybelia.chart.draw {
                     }
                 }
             }
-            System.Int32 tempInt0 = plottedLines.getLinesBottom().size() - 1;
-            for (; tempInt0 >= 0; tempInt0 += -1) {
-                System.Int32 i1 = tempInt0;
+            System.Int32 bottomIx = plottedLines.getLinesBottom().size() - 1;
+            for (; bottomIx >= 0; bottomIx += -1) {
+                System.Int32 i1 = bottomIx;
                 {
                     LineWithDepth selectedLine1 = plottedLines.getLinesBottom().get(i1);
                     if (selectedLine1.getSerieNumber() == serieNumber) {
