@@ -39,99 +39,99 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual bool eq(ColsDict obj)
 		{
-			bool RETURN;
+			bool result;
 			if (obj == null)
 			{
-				RETURN = false;
+				result = false;
 			}
 			else if ((this) == (obj))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else if (map.size() != obj.map.size())
 			{
-				RETURN = false;
+				result = false;
 			}
 			else
 			{
-				RETURN = true;
+				result = true;
 				// The sizes already match, so finding every key of this dictionary in obj with an
 				// equal value proves the two dictionaries are equal.
 				java.util.Iterator i = map.iterator();
-				while (RETURN && i.hasNext())
+				while (result && i.hasNext())
 				{
 					ObjectRecord.Entry e = ((ObjectRecord.Entry)(i.next()));
 					ColsDict.Entry oe = obj.tryGetEntry(e.key);
 					if (oe == null)
 					{
-						RETURN = false;
+						result = false;
 					}
 					else if (!eqElem(castElem(e.value), (oe.value)))
 					{
-						RETURN = false;
+						result = false;
 					}
 				}
 			}
 		
 		
-			return RETURN;
+			return result;
 		}
 		private static bool eqElem(string o1, string o2)
 		{
-			bool RETURN;
+			bool result;
 			// This is null-safe: two nulls are equal, and a null never equals a non-null string.
-			RETURN = ((o1 == null ? o2 == null : o2 != null && StringImpl.equals(o1, o2)));
-			return RETURN;
+			result = ((o1 == null ? o2 == null : o2 != null && StringImpl.equals(o1, o2)));
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ColsDict) && eq((ColsDict)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ColsDict) && eq((ColsDict)obj));
+			return result;
 		}
 		public virtual bool hasKey(string key)
 		{
-			bool RETURN;
-			RETURN = map.hasField(key);
-			return RETURN;
+			bool result;
+			result = map.hasField(key);
+			return result;
 		}
 		private static string castElem(object obj)
 		{
-			string RETURN;
-			RETURN = (string)obj;
-			return RETURN;
+			string result;
+			result = (string)obj;
+			return result;
 		}
 		public virtual string tryGet(string key)
 		{
-			string RETURN;
+			string result;
 			// Entries are only added through put, which always stores non-null strings, so this
 			// cast holds for every stored value.
-			RETURN = (string)map.get(key);
-			return RETURN;
+			result = (string)map.get(key);
+			return result;
 		}
 		public virtual ColsDict.Entry tryGetEntry(string key)
 		{
-			ColsDict.Entry RETURN;
+			ColsDict.Entry result;
 			// The key is checked first, so an absent key gives a null entry rather than an entry
 			// with a null value.
 			if (hasKey(key))
 			{
-				RETURN = new ColsDict.Entry(key, castElem(map.get(key)));
+				result = new ColsDict.Entry(key, castElem(map.get(key)));
 			}
 			else
 			{
-                RETURN = null;
+                result = null;
 			}
 		
 		
-			return RETURN;
+			return result;
 		}
 		public virtual ColsDict.Entry[] getAll()
 		{
-			ColsDict.Entry[] RETURN;
+			ColsDict.Entry[] result;
 			// The array is filled in the map's iteration order, so callers must not rely on
 			// insertion order.
-			RETURN = new ColsDict.Entry[map.size()];
+			result = new ColsDict.Entry[map.size()];
 			int index = 0;
 			java.util.Iterator i = map.iterator();
 			while (i.hasNext())
@@ -139,16 +139,16 @@ namespace elmevio.odl_sql.sql.types
 				ObjectRecord.Entry entry = ((ObjectRecord.Entry)(i.next()));
 			
 			
-				RETURN[index++] = new ColsDict.Entry(entry.key, castElem(entry.value));
+				result[index++] = new ColsDict.Entry(entry.key, castElem(entry.value));
 			}
 		
 		
-			return RETURN;
+			return result;
 		}
 		public virtual string[] getAllValues()
 		{
-			string[] RETURN;
-			RETURN = new string[map.size()];
+			string[] result;
+			result = new string[map.size()];
 			int index = 0;
 			java.util.Iterator i = map.iterator();
 			while (i.hasNext())
@@ -156,38 +156,38 @@ namespace elmevio.odl_sql.sql.types
 				object val = ((ObjectRecord.Entry)(i.next())).value;
 			
 			
-				RETURN[index++] = castElem(val);
+				result[index++] = castElem(val);
 			}
 		
 		
-			return RETURN;
+			return result;
 		}
 		public virtual ColsDict put(string key, string elem)
 		{
-			ColsDict RETURN;
+			ColsDict result;
 			// Null keys and values are rejected, so every stored value is non-null.
 			SchemaException.ensure(elem != null && key != null);
 			// This returns a new dictionary. The receiver is left unchanged, so shared instances
 			// such as EMPTY stay empty.
-			RETURN = new ColsDict(map.put(key, elem));
-			return RETURN;
+			result = new ColsDict(map.put(key, elem));
+			return result;
 		}
 		public virtual ColsDict remove(string key)
 		{
-			ColsDict RETURN;
+			ColsDict result;
 			SchemaException.ensure(key != null);
-			RETURN = new ColsDict(map.removeKey(key));
-			return RETURN;
+			result = new ColsDict(map.removeKey(key));
+			return result;
 		}
 		public virtual int size()
 		{
-			int RETURN;
-			RETURN = map.size();
-			return RETURN;
+			int result;
+			result = map.size();
+			return result;
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			ColsDict.Entry[] entries = getAll();
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("[");
@@ -207,12 +207,12 @@ namespace elmevio.odl_sql.sql.types
 		
 		
 			buf.append("]");
-			RETURN = buf.ToString();
-			return RETURN;
+			result = buf.ToString();
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			if (hash == 0)
 			{
 				int h = (1);
@@ -239,16 +239,16 @@ namespace elmevio.odl_sql.sql.types
 			}
 		
 		
-			RETURN = hash;
-			return RETURN;
+			result = hash;
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 		/// <summary>                                                       
 		/// Entry indexed by id
@@ -274,15 +274,15 @@ namespace elmevio.odl_sql.sql.types
 			{
 			
 				ObjectImpl.clone(this);
-				object RETURN = base.MemberwiseClone();
-				return RETURN;
+				object result = base.MemberwiseClone();
+				return result;
 			}
 			[com.ms.vjsharp.cor.JavaFlags(4227073)]
 			public override string ToString()
 			{
-				string RETURN;
-				RETURN = ObjectImpl.jloToString(this);
-				return RETURN;
+				string result;
+				result = ObjectImpl.jloToString(this);
+				return result;
 			}
 		}
 	}

@@ -34,53 +34,53 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual bool eq(ColsMetadata obj)
 		{
-			bool RETURN;
+			bool result;
 			// obj must be non-null. Equals guards this through its type test, but direct callers
 			// must check for null themselves.
-			RETURN = arr.Equals(obj.arr);
-			return RETURN;
+			result = arr.Equals(obj.arr);
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ColsMetadata) && eq((ColsMetadata)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ColsMetadata) && eq((ColsMetadata)obj));
+			return result;
 		}
 		public virtual int size()
 		{
-			int RETURN;
-			RETURN = arr.size();
-			return RETURN;
+			int result;
+			result = arr.size();
+			return result;
 		}
 		/// <summary>                                                       
 		/// adds given element at end of array
 		/// </summary>
 		public virtual ColsMetadata add(ColMetadata elem)
 		{
-			ColsMetadata RETURN;
+			ColsMetadata result;
 			// add, put and insert all reject null, and remove and move add nothing, so get never
 			// returns null for a valid index.
 			SchemaException.ensure(elem != null);
 			// This returns a new list. The receiver keeps its old contents.
-			RETURN = new ColsMetadata(arr.add(elem));
-			return RETURN;
+			result = new ColsMetadata(arr.add(elem));
+			return result;
 		}
 		public virtual ColsMetadata put(int i, ColMetadata elem)
 		{
-			ColsMetadata RETURN;
+			ColsMetadata result;
 			SchemaException.ensure(elem != null);
-			RETURN = new ColsMetadata(arr.put(i, elem));
-			return RETURN;
+			result = new ColsMetadata(arr.put(i, elem));
+			return result;
 		}
 		/// <summary>                                                       
 		/// insert given element at given position, shifting right subsequent elements
 		/// </summary>
 		public virtual ColsMetadata insert(int pos, ColMetadata elem)
 		{
-			ColsMetadata RETURN;
+			ColsMetadata result;
 			SchemaException.ensure(elem != null);
-			RETURN = new ColsMetadata(arr.insert(pos, elem));
-			return RETURN;
+			result = new ColsMetadata(arr.insert(pos, elem));
+			return result;
 		}
 		/// <summary>                                                       
 		/// removes element in given position<br/>
@@ -88,9 +88,9 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual ColsMetadata remove(int index)
 		{
-			ColsMetadata RETURN;
-			RETURN = new ColsMetadata(arr.remove(index));
-			return RETURN;
+			ColsMetadata result;
+			result = new ColsMetadata(arr.remove(index));
+			return result;
 		}
 		/// <summary>                                                       
 		/// moves element in oldpos position to newpos position, shifting
@@ -98,16 +98,16 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual ColsMetadata move(int oldpos, int newpos)
 		{
-			ColsMetadata RETURN;
-			RETURN = new ColsMetadata(arr.move(oldpos, newpos));
-			return RETURN;
+			ColsMetadata result;
+			result = new ColsMetadata(arr.move(oldpos, newpos));
+			return result;
 		}
 		/// <summary>                                                       
 		/// derived from: add_at_end
 		/// </summary>
 		public virtual ColsMetadata concat(ColsMetadata obj)
 		{
-			ColsMetadata RETURN;
+			ColsMetadata result;
 			// obj's elements are appended after this list's elements, in order. For example, [a,
 			// b] concat [c] gives [a, b, c]. An empty obj returns this same instance.
 			ColsMetadata ret = this;
@@ -118,14 +118,14 @@ namespace elmevio.odl_sql.sql.types
 			}
 		
 		
-			RETURN = ret;
-			return RETURN;
+			result = ret;
+			return result;
 		}
 		public virtual ColMetadata get(int ix)
 		{
-			ColMetadata RETURN;
-			RETURN = (ColMetadata)arr.get(ix);
-			return RETURN;
+			ColMetadata result;
+			result = (ColMetadata)arr.get(ix);
+			return result;
 		}
 		/// <summary>                                                       
 		/// finds given element in list, returning index of 1st occurrence,
@@ -134,13 +134,13 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual int find(ColMetadata elem)
 		{
-			int RETURN;
-			RETURN = arr.find(elem);
-			return RETURN;
+			int result;
+			result = arr.find(elem);
+			return result;
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("[");
 		
@@ -159,24 +159,24 @@ namespace elmevio.odl_sql.sql.types
 		
 		
 			buf.append("]");
-			RETURN = buf.ToString();
-			return RETURN;
+			result = buf.ToString();
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			// The hash comes from the same array that eq compares, which keeps Equals and
 			// GetHashCode consistent.
-			RETURN = arr.GetHashCode();
-			return RETURN;
+			result = arr.GetHashCode();
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

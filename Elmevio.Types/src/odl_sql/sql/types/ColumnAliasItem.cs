@@ -30,57 +30,57 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public static ColumnAliasItem create(string @alias, ColumnItem expr)
 		{
-			ColumnAliasItem RETURN;
+			ColumnAliasItem result;
 			SchemaException.ensure(@alias != null);
 			SchemaException.ensure(expr != null);
-			RETURN = new ColumnAliasItem(alias, expr);
-			return RETURN;
+			result = new ColumnAliasItem(alias, expr);
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: alias
 		/// </summary>
 		public virtual string getAlias()
 		{
-			string RETURN;
-			RETURN = alias;
-			return RETURN;
+			string result;
+			result = alias;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: expr
 		/// </summary>
 		public virtual ColumnItem getExpr()
 		{
-			ColumnItem RETURN;
-			RETURN = expr;
-			return RETURN;
+			ColumnItem result;
+			result = expr;
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: alias
 		/// </summary>
 		public virtual ColumnAliasItem setAlias(string @alias)
 		{
-			ColumnAliasItem RETURN;
+			ColumnAliasItem result;
 			SchemaException.ensure(@alias != null);
 			// alias here is the parameter, which shadows the field, so the new instance gets the
 			// new alias.
-			RETURN = new ColumnAliasItem(alias, expr);
-			return RETURN;
+			result = new ColumnAliasItem(alias, expr);
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: expr
 		/// </summary>
 		public virtual ColumnAliasItem setExpr(ColumnItem expr)
 		{
-			ColumnAliasItem RETURN;
+			ColumnAliasItem result;
 			SchemaException.ensure(expr != null);
-			RETURN = new ColumnAliasItem(alias, expr);
-			return RETURN;
+			result = new ColumnAliasItem(alias, expr);
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ColumnAliasItem) && eq((ColumnAliasItem)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ColumnAliasItem) && eq((ColumnAliasItem)obj));
+			return result;
 		}
 		/// <summary>                                                       
 		/// Tests deep value equality with given object.<br/>
@@ -88,43 +88,43 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual bool eq(ColumnAliasItem obj)
 		{
-			bool RETURN;
+			bool result;
 			if (obj == null)
 			{
-				RETURN = false;
+				result = false;
 			}
 			else if ((this) == (obj))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else 
-				RETURN = eqAlias(this, obj) && eqExpr(this, obj);
+				result = eqAlias(this, obj) && eqExpr(this, obj);
 		
 		
 		
 		
-			return RETURN;
+			return result;
 		}
 		private static bool eqAlias(ColumnAliasItem o1, ColumnAliasItem o2)
 		{
-			bool RETURN;
+			bool result;
 			string f1 = o1.getAlias();
 			string f2 = o2.getAlias();
-			RETURN = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
+			return result;
 		}
 		private static bool eqExpr(ColumnAliasItem o1, ColumnAliasItem o2)
 		{
-			bool RETURN;
+			bool result;
 			ColumnItem f1 = o1.getExpr();
 			ColumnItem f2 = o2.getExpr();
 			// expr is never null in a constructed instance, so f1.eq is always the branch taken.
-			RETURN = (f1 == null ? f2 == null : f1.eq(f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f1.eq(f2));
+			return result;
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("{");
 			buf.append("alias=");
@@ -134,12 +134,12 @@ namespace elmevio.odl_sql.sql.types
 			// The cast selects append(Object), so ColumnItem.ToString formats the expression.
 			buf.append((object)getExpr());
 			buf.append("}");
-			RETURN = buf.ToString();
-			return RETURN;
+			result = buf.ToString();
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			if (hash == 0)
 			{
 		
@@ -157,16 +157,16 @@ namespace elmevio.odl_sql.sql.types
 		
 		
 		
-			RETURN = hash;
-			return RETURN;
+			result = hash;
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -26,55 +26,55 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public static ColumnExpr create(string name, string tableAliasOrNull)
 		{
-			ColumnExpr RETURN;
+			ColumnExpr result;
 			SchemaException.ensure(name != null);
 			// A null table alias is accepted and means an unqualified column.
-			RETURN = new ColumnExpr(name, tableAliasOrNull);
-			return RETURN;
+			result = new ColumnExpr(name, tableAliasOrNull);
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: name
 		/// </summary>
 		public virtual string getName()
 		{
-			string RETURN;
-			RETURN = name;
-			return RETURN;
+			string result;
+			result = name;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: tableAlias
 		/// </summary>
 		public virtual string tryGetTableAlias()
 		{
-			string RETURN;
-			RETURN = tableAlias;
-			return RETURN;
+			string result;
+			result = tableAlias;
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: name
 		/// </summary>
 		public virtual ColumnExpr setName(string name)
 		{
-			ColumnExpr RETURN;
+			ColumnExpr result;
 			SchemaException.ensure(name != null);
-			RETURN = new ColumnExpr(name, tableAlias);
-			return RETURN;
+			result = new ColumnExpr(name, tableAlias);
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: tableAlias
 		/// </summary>
 		public virtual ColumnExpr setTableAlias(string tableAliasOrNull)
 		{
-			ColumnExpr RETURN;
+			ColumnExpr result;
 			// Passing null removes the table alias.
-			RETURN = new ColumnExpr(name, tableAliasOrNull);
-			return RETURN;
+			result = new ColumnExpr(name, tableAliasOrNull);
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ColumnExpr) && eq((ColumnExpr)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ColumnExpr) && eq((ColumnExpr)obj));
+			return result;
 		}
 		/// <summary>                                                       
 		/// Tests deep value equality with given object.<br/>
@@ -82,43 +82,43 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual bool eq(ColumnExpr obj)
 		{
-			bool RETURN;
+			bool result;
 			if (obj == null)
 			{
-				RETURN = false;
+				result = false;
 			}
 			else if ((this) == (obj))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else 
-				RETURN = eqName(this, obj) && eqTableAlias(this, obj);
+				result = eqName(this, obj) && eqTableAlias(this, obj);
 		
 		
 		
 		
-			return RETURN;
+			return result;
 		}
 		private static bool eqName(ColumnExpr o1, ColumnExpr o2)
 		{
-			bool RETURN;
+			bool result;
 			string f1 = o1.getName();
 			string f2 = o2.getName();
-			RETURN = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
+			return result;
 		}
 		private static bool eqTableAlias(ColumnExpr o1, ColumnExpr o2)
 		{
-			bool RETURN;
+			bool result;
 			string f1 = o1.tryGetTableAlias();
 			string f2 = o2.tryGetTableAlias();
 			// A column with no table alias never equals the same column with an alias.
-			RETURN = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
+			return result;
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("{");
 			buf.append("name=");
@@ -128,12 +128,12 @@ namespace elmevio.odl_sql.sql.types
 			// A null alias is appended as the text "null".
 			buf.append(tryGetTableAlias());
 			buf.append("}");
-			RETURN = buf.ToString();
-			return RETURN;
+			result = buf.ToString();
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			if (hash == 0)
 			{
 			
@@ -149,16 +149,16 @@ namespace elmevio.odl_sql.sql.types
 			}
 		
 		
-			RETURN = hash;
-			return RETURN;
+			result = hash;
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

@@ -44,27 +44,27 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public static ColumnItem createExpr(SqlExpr value)
 		{
-			ColumnItem RETURN;
-			RETURN = new ColumnItem(0, value);
-			return RETURN;
+			ColumnItem result;
+			result = new ColumnItem(0, value);
+			return result;
 		}
 		/// <summary>                                                       
 		/// create new instance for variant: countRows
 		/// </summary>
 		public static ColumnItem createCountRows()
 		{
-			ColumnItem RETURN;
-			RETURN = CONST_COUNTROWS;
-			return RETURN;
+			ColumnItem result;
+			result = CONST_COUNTROWS;
+			return result;
 		}
 		/// <summary>                                                       
 		/// create new instance for variant: aggrExpr
 		/// </summary>
 		public static ColumnItem createAggrExpr(SqlAggrExpr value)
 		{
-			ColumnItem RETURN;
-			RETURN = new ColumnItem(2, value);
-			return RETURN;
+			ColumnItem result;
+			result = new ColumnItem(2, value);
+			return result;
 		}
 		/// <summary>                                                       
 		/// creates new instance for variant aggrExpr<br/>
@@ -72,18 +72,18 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public static ColumnItem mkAggrExpr(SqlExpr expr, SqlAggrKind kind)
 		{
-			ColumnItem RETURN;
-			RETURN = createAggrExpr(SqlAggrExpr.create(expr, kind));
-			return RETURN;
+			ColumnItem result;
+			result = createAggrExpr(SqlAggrExpr.create(expr, kind));
+			return result;
 		}
 		/// <summary>                                                       
 		/// test if it's: expr
 		/// </summary>
 		public virtual bool isExpr()
 		{
-			bool RETURN;
-			RETURN = variant == 0;
-			return RETURN;
+			bool result;
+			result = variant == 0;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get variant as expr<br/>
@@ -91,29 +91,29 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual SqlExpr asExpr()
 		{
-			SqlExpr RETURN;
+			SqlExpr result;
 			// Calling this on another variant throws instead of returning a wrongly typed payload.
 			SchemaException.ensure(isExpr());
-			RETURN = (SqlExpr)value;
-			return RETURN;
+			result = (SqlExpr)value;
+			return result;
 		}
 		/// <summary>                                                       
 		/// test if it's: countRows
 		/// </summary>
 		public virtual bool isCountRows()
 		{
-			bool RETURN;
-			RETURN = variant == 1;
-			return RETURN;
+			bool result;
+			result = variant == 1;
+			return result;
 		}
 		/// <summary>                                                       
 		/// test if it's: aggrExpr
 		/// </summary>
 		public virtual bool isAggrExpr()
 		{
-			bool RETURN;
-			RETURN = variant == 2;
-			return RETURN;
+			bool result;
+			result = variant == 2;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get variant as aggrExpr<br/>
@@ -121,10 +121,10 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual SqlAggrExpr asAggrExpr()
 		{
-			SqlAggrExpr RETURN;
+			SqlAggrExpr result;
 			SchemaException.ensure(isAggrExpr());
-			RETURN = (SqlAggrExpr)value;
-			return RETURN;
+			result = (SqlAggrExpr)value;
+			return result;
 		}
 		/// <summary>                                                       
 		/// simple pattern match (need no unwrapping)
@@ -171,55 +171,55 @@ namespace elmevio.odl_sql.sql.types
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			if (isExpr())
 			{
-				RETURN = ("expr(" + asExpr()) + ")";
+				result = ("expr(" + asExpr()) + ")";
 			}
 			else if (isCountRows())
 			{
-				RETURN = "countRows";
+				result = "countRows";
 			}
 			else if (isAggrExpr())
 			{
-				RETURN = ("aggrExpr(" + asAggrExpr()) + ")";
+				result = ("aggrExpr(" + asAggrExpr()) + ")";
 			}
 			else 
 			throw SchemaException.err();
 		
-			return RETURN;
+			return result;
 		}
 		public virtual bool eq(ColumnItem obj)
 		{
-			bool RETURN;
+			bool result;
 			if (obj == null)
 			{
-				RETURN = false;
+				result = false;
 			}
 			else if ((this) == (obj))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else if (this.variant == obj.variant && (value == null ? obj.value == null : value.Equals(obj.value)))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else 
-				RETURN = false;
+				result = false;
 		
 		
 		
-			return RETURN;
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ColumnItem) && eq((ColumnItem)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ColumnItem) && eq((ColumnItem)obj));
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			if (hash == 0)
 			{
 				// The seed differs per variant: 0 gives 1601, 1 gives 1*(-78)+1601 = 1523, and 2
@@ -244,16 +244,16 @@ namespace elmevio.odl_sql.sql.types
 			}
 		
 		
-			RETURN = hash;
-			return RETURN;
+			result = hash;
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }

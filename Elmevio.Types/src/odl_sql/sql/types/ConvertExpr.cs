@@ -39,78 +39,78 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public static ConvertExpr create(SqlExpr expr, string dataType, string extraParam)
 		{
-			ConvertExpr RETURN;
+			ConvertExpr result;
 			SchemaException.ensure(expr != null);
 			SchemaException.ensure(dataType != null);
 			// extraParam is required just like the other fields, so callers must pass a value even
 			// when there are no extra parameters.
 			SchemaException.ensure(extraParam != null);
-			RETURN = new ConvertExpr(expr, dataType, extraParam);
-			return RETURN;
+			result = new ConvertExpr(expr, dataType, extraParam);
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: expr
 		/// </summary>
 		public virtual SqlExpr getExpr()
 		{
-			SqlExpr RETURN;
-			RETURN = expr;
-			return RETURN;
+			SqlExpr result;
+			result = expr;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: dataType
 		/// </summary>
 		public virtual string getDataType()
 		{
-			string RETURN;
-			RETURN = dataType;
-			return RETURN;
+			string result;
+			result = dataType;
+			return result;
 		}
 		/// <summary>                                                       
 		/// get: extraParam
 		/// </summary>
 		public virtual string getExtraParam()
 		{
-			string RETURN;
-			RETURN = extraParam;
-			return RETURN;
+			string result;
+			result = extraParam;
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: expr
 		/// </summary>
 		public virtual ConvertExpr setExpr(SqlExpr expr)
 		{
-			ConvertExpr RETURN;
+			ConvertExpr result;
 			SchemaException.ensure(expr != null);
 			// This returns a new instance with a fresh hash cache. The receiver is unchanged.
-			RETURN = new ConvertExpr(expr, dataType, extraParam);
-			return RETURN;
+			result = new ConvertExpr(expr, dataType, extraParam);
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: dataType
 		/// </summary>
 		public virtual ConvertExpr setDataType(string dataType)
 		{
-			ConvertExpr RETURN;
+			ConvertExpr result;
 			SchemaException.ensure(dataType != null);
-			RETURN = new ConvertExpr(expr, dataType, extraParam);
-			return RETURN;
+			result = new ConvertExpr(expr, dataType, extraParam);
+			return result;
 		}
 		/// <summary>                                                       
 		/// set: extraParam
 		/// </summary>
 		public virtual ConvertExpr setExtraParam(string extraParam)
 		{
-			ConvertExpr RETURN;
+			ConvertExpr result;
 			SchemaException.ensure(extraParam != null);
-			RETURN = new ConvertExpr(expr, dataType, extraParam);
-			return RETURN;
+			result = new ConvertExpr(expr, dataType, extraParam);
+			return result;
 		}
 		public override bool Equals(object obj)
 		{
-			bool RETURN;
-			RETURN = ((obj is ConvertExpr) && eq((ConvertExpr)obj));
-			return RETURN;
+			bool result;
+			result = ((obj is ConvertExpr) && eq((ConvertExpr)obj));
+			return result;
 		}
 		/// <summary>                                                       
 		/// Tests deep value equality with given object.<br/>
@@ -118,51 +118,51 @@ namespace elmevio.odl_sql.sql.types
 		/// </summary>
 		public virtual bool eq(ConvertExpr obj)
 		{
-			bool RETURN;
+			bool result;
 			if (obj == null)
 			{
-				RETURN = false;
+				result = false;
 			}
 			else if ((this) == (obj))
 			{
-				RETURN = true;
+				result = true;
 			}
 			else 
-				RETURN = eqExpr(this, obj) && eqDataType(this, obj) && eqExtraParam(this, obj);
+				result = eqExpr(this, obj) && eqDataType(this, obj) && eqExtraParam(this, obj);
 		
 		
 		
 		
-			return RETURN;
+			return result;
 		}
 		private static bool eqExpr(ConvertExpr o1, ConvertExpr o2)
 		{
-			bool RETURN;
+			bool result;
 			SqlExpr f1 = o1.getExpr();
 			SqlExpr f2 = o2.getExpr();
 			// expr is never null in a constructed instance, so equality here is SqlExpr.eq.
-			RETURN = (f1 == null ? f2 == null : f1.eq(f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f1.eq(f2));
+			return result;
 		}
 		private static bool eqDataType(ConvertExpr o1, ConvertExpr o2)
 		{
-			bool RETURN;
+			bool result;
 			string f1 = o1.getDataType();
 			string f2 = o2.getDataType();
-			RETURN = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
+			return result;
 		}
 		private static bool eqExtraParam(ConvertExpr o1, ConvertExpr o2)
 		{
-			bool RETURN;
+			bool result;
 			string f1 = o1.getExtraParam();
 			string f2 = o2.getExtraParam();
-			RETURN = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
-			return RETURN;
+			result = (f1 == null ? f2 == null : f2 != null && StringImpl.equals(f1, f2));
+			return result;
 		}
 		public override string ToString()
 		{
-			string RETURN;
+			string result;
 			java.lang.StringBuffer buf = new java.lang.StringBuffer();
 			buf.append("{");
 			buf.append("expr=");
@@ -175,12 +175,12 @@ namespace elmevio.odl_sql.sql.types
 			buf.append("extraParam=");
 			buf.append(getExtraParam());
 			buf.append("}");
-			RETURN = buf.ToString();
-			return RETURN;
+			result = buf.ToString();
+			return result;
 		}
 		public override int GetHashCode()
 		{
-			int RETURN;
+			int result;
 			if (hash == 0)
 			{
 		
@@ -201,16 +201,16 @@ namespace elmevio.odl_sql.sql.types
 		
 		
 		
-			RETURN = hash;
-			return RETURN;
+			result = hash;
+			return result;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object RETURN = base.MemberwiseClone();
-			return RETURN;
+			object result = base.MemberwiseClone();
+			return result;
 		}
 	}
 }
