@@ -53,8 +53,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// There is no reference shortcut; the element-by-element comparison is left to
 			// ObjectArray.Equals. A null argument gives false.
-			bool _b = obj != null && arr.Equals(obj.arr);
-			return _b;
+			bool result = obj != null && arr.Equals(obj.arr);
+			return result;
 		} //eq
 
 		/// <summary>
@@ -68,18 +68,18 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			int _t0;
+			int equal;
 			// The is-test is false for null, so Equals(null) returns false without reaching eq.
 			if (!(obj is PlanIters) || !eq((PlanIters)obj))
 			{
-				_t0 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t0 = 1;
+				equal = 1;
 			}
-			bool _b = (_t0 != 0);
-			return _b;
+			bool result = (equal != 0);
+			return result;
 		} //equals
 
 		/// <summary>
@@ -90,8 +90,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual int size()
 		{
-			int _b = arr.size();
-			return _b;
+			int result = arr.size();
+			return result;
 		} //size
 
 		/// <summary>
@@ -108,8 +108,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 			// Null elements are rejected by add, put and insert, so a list built through these
 			// holds no null. Remove and move take no element and need no check.
 			SchemaException.ensure(elem!=null);
-			PlanIters _b = new PlanIters(arr.add(elem));
-			return _b;
+			PlanIters result = new PlanIters(arr.add(elem));
+			return result;
 		} //add
 
 		/// <summary>
@@ -123,8 +123,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public virtual PlanIters put(int i,PlanIter elem)
 		{
 			SchemaException.ensure(elem!=null);
-			PlanIters _b = new PlanIters(arr.put(i,elem));
-			return _b;
+			PlanIters result = new PlanIters(arr.put(i,elem));
+			return result;
 		} //put
 
 		/// <summary>
@@ -138,8 +138,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public virtual PlanIters insert(int pos,PlanIter elem)
 		{
 			SchemaException.ensure(elem!=null);
-			PlanIters _b = new PlanIters(arr.insert(pos,elem));
-			return _b;
+			PlanIters result = new PlanIters(arr.insert(pos,elem));
+			return result;
 		} //insert
 
 		/// <summary>
@@ -155,8 +155,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// The index is not checked here; an out-of-range index is handled by
 			// ObjectArray.remove.
-			PlanIters _b = new PlanIters(arr.remove(index));
-			return _b;
+			PlanIters result = new PlanIters(arr.remove(index));
+			return result;
 		} //remove
 
 		/// <summary>
@@ -173,8 +173,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual PlanIters move(int oldpos,int newpos)
 		{
-			PlanIters _b = new PlanIters(arr.move(oldpos,newpos));
-			return _b;
+			PlanIters result = new PlanIters(arr.move(oldpos,newpos));
+			return result;
 		} //move
 
 		/// <summary>
@@ -206,9 +206,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// For elements stored through this class the cast holds, since add, put and insert
 			// accept only PlanIter.
-			PlanIter _t1 = (PlanIter)arr.get(ix);
-			PlanIter _b = _t1;
-			return _b;
+			PlanIter result = (PlanIter)arr.get(ix);
+			return result;
 		} //get
 
 		/// <summary>
@@ -223,8 +222,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// elem is not null-checked here. The lookup is done by ObjectArray.find, with -1 when
 			// nothing matches.
-			int _b = arr.find(elem);
-			return _b;
+			int result = arr.find(elem);
+			return result;
 		} //find
 
 		/// <summary>
@@ -247,8 +246,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 				}
 			} //for
 			buff.append("]");
-			String _b = buff.ToString();
-			return _b;
+			String result = buff.ToString();
+			return result;
 		} //toString
 
 		/// <summary>
@@ -261,16 +260,16 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// Read from the array on every call, not cached. Since eq also compares only arr,
 			// equal lists get equal hashes.
-			int _b = arr.GetHashCode();
-			return _b;
+			int result = arr.GetHashCode();
+			return result;
 		} //hashCode
 
 		public virtual Object MemberwiseClone()
 		  {
  			  com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			  // base.MemberwiseClone makes a shallow copy, so the copy shares the same arr.
-			  object _b = base.MemberwiseClone();
-			  return _b;
+			  object result = base.MemberwiseClone();
+			  return result;
 		  }
 	} //PlanIters
 } //namespace

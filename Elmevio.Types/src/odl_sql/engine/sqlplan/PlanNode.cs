@@ -63,56 +63,56 @@ namespace elmevio.odl_sql.engine.sqlplan
 			SchemaException.ensure(identVars!=null);
 			SchemaException.ensure(iters!=null);
 			SchemaException.ensure(sortOrder!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentIdOrNull,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentIdOrNull,vars,errors,identVars,iters,sortOrder);
+			return result;
 		}
 
 		public virtual String getDictRef()
 		{
-			String _b = dictRef;
-			return _b;
+			String result = dictRef;
+			return result;
 		} //getDictRef
 
 		public virtual LevelId getLevelId()
 		{
-			LevelId _b = levelId;
-			return _b;
+			LevelId result = levelId;
+			return result;
 		} //getLevelId
 
 		public virtual LevelId tryGetParentId()
 		{
-			LevelId _b = parentId;
-			return _b;
+			LevelId result = parentId;
+			return result;
 		} //tryGetParentId
 
 		public virtual PlanVars getVars()
 		{
-			PlanVars _b = vars;
-			return _b;
+			PlanVars result = vars;
+			return result;
 		} //getVars
 
 		public virtual PlanErrors getErrors()
 		{
-			PlanErrors _b = errors;
-			return _b;
+			PlanErrors result = errors;
+			return result;
 		} //getErrors
 
 		public virtual PlanIdentVars getIdentVars()
 		{
-			PlanIdentVars _b = identVars;
-			return _b;
+			PlanIdentVars result = identVars;
+			return result;
 		} //getIdentVars
 
 		public virtual PlanIters getIters()
 		{
-			PlanIters _b = iters;
-			return _b;
+			PlanIters result = iters;
+			return result;
 		} //getIters
 
 		public virtual PlanSortOrder getSortOrder()
 		{
-			PlanSortOrder _b = sortOrder;
-			return _b;
+			PlanSortOrder result = sortOrder;
+			return result;
 		} //getSortOrder
 
 		public virtual PlanNode setDictRef(String dictRef)
@@ -120,15 +120,15 @@ namespace elmevio.odl_sql.engine.sqlplan
 			  SchemaException.ensure(dictRef!=null);
 			// Each setter builds a fresh node with one field replaced and the hash reset to 0.
 			// This node is left unchanged.
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setDictRef
 
 		public virtual PlanNode setLevelId(LevelId levelId)
 		{
 			SchemaException.ensure(levelId!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setLevelId
 
 		/// <summary>
@@ -136,43 +136,43 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual PlanNode setParentId(LevelId parentIdOrNull)
 		{
-			PlanNode _b = new PlanNode(dictRef,levelId,parentIdOrNull,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentIdOrNull,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setParentId
 
 		public virtual PlanNode setVars(PlanVars vars)
 		{
 			  SchemaException.ensure(vars!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setVars
 
 		public virtual PlanNode setErrors(PlanErrors errors)
 		{
 			  SchemaException.ensure(errors!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setErrors
 
 		public virtual PlanNode setIdentVars(PlanIdentVars identVars)
 		{
 			  SchemaException.ensure(identVars!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setIdentVars
 
 		public virtual PlanNode setIters(PlanIters iters)
 		{
 			  SchemaException.ensure(iters!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setIters
 
 		public virtual PlanNode setSortOrder(PlanSortOrder sortOrder)
 		{
 			  SchemaException.ensure(sortOrder!=null);
-			PlanNode _b = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
-			return _b;
+			PlanNode result = new PlanNode(dictRef,levelId,parentId,vars,errors,identVars,iters,sortOrder);
+			return result;
 		} //setSortOrder
 
 		/// <summary>
@@ -181,17 +181,17 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public override bool Equals(Object obj)
 		{
 
-			int _t0;
+			int equal;
 			if (!(obj is PlanNode) || !eq((PlanNode) obj))
 			{
-				_t0 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t0 = 1;
+				equal = 1;
 			}
-			bool _b = _t0 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //Equals
 
 		/// <summary>
@@ -201,258 +201,258 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			  // A null argument gives false. The same instance gives true without comparing
 			  // fields.
-			  bool _b;
+			  bool result;
 			if (obj == null)
 			{
-				_b = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				_b = true;
+				result = true;
 			}
 			else
 			{
-				int _t1;
+				int equal;
 				// Fields are compared in this order, and the || chain stops at the first mismatch.
 				if (!eqDictRef(this, obj) || !eqLevelId(this, obj) || !eqParentId(this, obj) || !eqVars(this, obj) || !eqErrors(this, obj) || !eqIdentVars(this, obj) || !eqIters(this, obj) || !eqSortOrder(this, obj))
 				{
-					_t1 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t1 = 1;
+					equal = 1;
 				}
-				_b = _t1 != 0;
+				result = equal != 0;
 			}
-			return _b;
+			return result;
 		} //eq
 
 		private static bool eqDictRef(PlanNode o1,PlanNode o2)
 		{
 			// Strings are compared by content through StringImpl.equals, and two null references
 			// count as equal.
-			String _l2 = o1.getDictRef();
-			String _l3 = o2.getDictRef();
-			int _t2;
-			if (_l2 == null)
+			String v1 = o1.getDictRef();
+			String v2 = o2.getDictRef();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l3 != null)
+				if (v2 != null)
 				{
-					_t2 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t2 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l3 == null || !com.ms.vjsharp.lang.StringImpl.equals(_l2, _l3))
+			else if (v2 == null || !com.ms.vjsharp.lang.StringImpl.equals(v1, v2))
 			{
-				_t2 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t2 = 1;
+				equal = 1;
 			}
-			bool _b = _t2 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqDictRef
 
 		private static bool eqLevelId(PlanNode o1,PlanNode o2)
 		{
-			LevelId _l4 = o1.getLevelId();
-			LevelId _l5 = o2.getLevelId();
-			int _t3;
-			if (_l4 == null)
+			LevelId v1 = o1.getLevelId();
+			LevelId v2 = o2.getLevelId();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l5 != null)
+				if (v2 != null)
 				{
-					_t3 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t3 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l5 == null || !_l4.eq(_l5))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t3 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t3 = 1;
+				equal = 1;
 			}
-			bool _b = _t3 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqLevelId
 
 		private static bool eqParentId(PlanNode o1,PlanNode o2)
 		{
 			// parentId may be null. Two nodes without a parent are equal, and a null parent never
 			// equals a set one.
-			LevelId _l6 = o1.tryGetParentId();
-			LevelId _l7 = o2.tryGetParentId();
-			int _t4;
-			if (_l6 == null)
+			LevelId v1 = o1.tryGetParentId();
+			LevelId v2 = o2.tryGetParentId();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l7 != null)
+				if (v2 != null)
 				{
-					_t4 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t4 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l7 == null || !_l6.eq(_l7))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t4 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t4 = 1;
+				equal = 1;
 			}
-			bool _b = _t4 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqParentId
 
 		private static bool eqVars(PlanNode o1,PlanNode o2)
 		{
-			PlanVars _l8 = o1.getVars();
-			PlanVars _l9 = o2.getVars();
-			int _t5;
-			if (_l8 == null)
+			PlanVars v1 = o1.getVars();
+			PlanVars v2 = o2.getVars();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l9 != null)
+				if (v2 != null)
 				{
-					_t5 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t5 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l9 == null || !_l8.eq(_l9))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t5 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t5 = 1;
+				equal = 1;
 			}
-			bool _b = _t5 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqVars
 
 		private static bool eqErrors(PlanNode o1,PlanNode o2)
 		{
-			PlanErrors _l10 = o1.getErrors();
-			PlanErrors _l11 = o2.getErrors();
-			int _t6;
-			if (_l10 == null)
+			PlanErrors v1 = o1.getErrors();
+			PlanErrors v2 = o2.getErrors();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l11 != null)
+				if (v2 != null)
 				{
-					_t6 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t6 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l11 == null || !_l10.eq(_l11))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t6 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t6 = 1;
+				equal = 1;
 			}
-			bool _b = _t6 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqErrors
 
 		private static bool eqIdentVars(PlanNode o1,PlanNode o2)
 		{
-			PlanIdentVars _l12 = o1.getIdentVars();
-			PlanIdentVars _l13 = o2.getIdentVars();
-			int _t7;
-			if (_l12 == null)
+			PlanIdentVars v1 = o1.getIdentVars();
+			PlanIdentVars v2 = o2.getIdentVars();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l13 != null)
+				if (v2 != null)
 				{
-					_t7 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t7 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l13 == null || !_l12.eq(_l13))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t7 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t7 = 1;
+				equal = 1;
 			}
-			bool _b = _t7 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqIdentVars
 
 		private static bool eqIters(PlanNode o1,PlanNode o2)
 		{
-			PlanIters _l14 = o1.getIters();
-			PlanIters _l15 = o2.getIters();
-			int _t8;
-			if (_l14 == null)
+			PlanIters v1 = o1.getIters();
+			PlanIters v2 = o2.getIters();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l15 != null)
+				if (v2 != null)
 				{
-					_t8 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t8 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l15 == null || !_l14.eq(_l15))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t8 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t8 = 1;
+				equal = 1;
 			}
-			bool _b = _t8 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqIters
 
 		private static bool eqSortOrder(PlanNode o1,PlanNode o2)
 		{
-			PlanSortOrder _l16 = o1.getSortOrder();
-			PlanSortOrder _l17 = o2.getSortOrder();
-			int _t9;
-			if (_l16 == null)
+			PlanSortOrder v1 = o1.getSortOrder();
+			PlanSortOrder v2 = o2.getSortOrder();
+			int equal;
+			if (v1 == null)
 			{
-				if (_l17 != null)
+				if (v2 != null)
 				{
-					_t9 = 0;
+					equal = 0;
 				}
 				else
 				{
-					_t9 = 1;
+					equal = 1;
 				}
 			}
-			else if (_l17 == null || !_l16.eq(_l17))
+			else if (v2 == null || !v1.eq(v2))
 			{
-				_t9 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t9 = 1;
+				equal = 1;
 			}
-			bool _b = _t9 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //eqSortOrder
 
 		/// <summary>
@@ -487,8 +487,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 			buf.append("sortOrder=");
 			buf.append(getSortOrder());
 			buf.append("}");
-			String _b = buf.ToString();
-			return _b;
+			String result = buf.ToString();
+			return result;
 		} //toString
 
 		/// <summary>
@@ -500,32 +500,32 @@ namespace elmevio.odl_sql.engine.sqlplan
 			// meaning "not yet computed" and the work is not repeated on every call.
 			if (hash == 0)
 			{
-				int _ihash = TYPE_HASH;
+				int h = TYPE_HASH;
 				// Each field adds its own constant to its hash, and the result is XORed in.
 				// dictRef uses the Java string hash, which fits comparison by content in
 				// eqDictRef.
-				_ihash ^= com.ms.vjsharp.lang.StringImpl.hashCode(dictRef) + -746589779;
-				_ihash ^= levelId.GetHashCode() + 1961079919;
+				h ^= com.ms.vjsharp.lang.StringImpl.hashCode(dictRef) + -746589779;
+				h ^= levelId.GetHashCode() + 1961079919;
 				// A null parentId contributes only the constant. A parent whose hash is 0 gives 0
 				// + -324221771, the same value, yet the two nodes are not equal.
-				_ihash ^= parentId != null ? parentId.GetHashCode() + -324221771 : -324221771;
-				_ihash ^= vars.GetHashCode() + -605586564;
-				_ihash ^= errors.GetHashCode() + 1675868347;
-				_ihash ^= identVars.GetHashCode() + 849490156;
-				_ihash ^= iters.GetHashCode() + -1604766453;
-				_ihash ^= sortOrder.GetHashCode() + 736946432;
-				hash = _ihash != 0 ? _ihash : TYPE_HASH;
+				h ^= parentId != null ? parentId.GetHashCode() + -324221771 : -324221771;
+				h ^= vars.GetHashCode() + -605586564;
+				h ^= errors.GetHashCode() + 1675868347;
+				h ^= identVars.GetHashCode() + 849490156;
+				h ^= iters.GetHashCode() + -1604766453;
+				h ^= sortOrder.GetHashCode() + 736946432;
+				hash = h != 0 ? h : TYPE_HASH;
 			}
-			int _b = hash;
-			return _b;
+			int result = hash;
+			return result;
 		} //hashCode
 
 		public virtual Object MemberwiseClone()
 		  {
  			  com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			  // The shallow copy shares every field, including the cached hash.
-			  object _b = base.MemberwiseClone();
-			  return _b;
+			  object result = base.MemberwiseClone();
+			  return result;
 		  }
 	} //PlanNode
 } //namespace

@@ -54,28 +54,28 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public static PlanNodeExecRes createConnectionError()
 		{
 			// Returns the shared static instance rather than building a new one.
-			PlanNodeExecRes _b = CONST_CONNECTIONERROR;
-			return _b;
+			PlanNodeExecRes result = CONST_CONNECTIONERROR;
+			return result;
 		}
 
 		public static PlanNodeExecRes createSqlError(SqlErrorInfo value)
 		{
 			// Variant numbers are 0 for connection error, 1 for SQL error and 2 for data. A null
 			// value fails ensure in the constructor.
-			PlanNodeExecRes _b = new PlanNodeExecRes(1,value);
-			return _b;
+			PlanNodeExecRes result = new PlanNodeExecRes(1,value);
+			return result;
 		}
 
 		public static PlanNodeExecRes createData(RowsetWithPlanNode value)
 		{
-			PlanNodeExecRes _b = new PlanNodeExecRes(2,value);
-			return _b;
+			PlanNodeExecRes result = new PlanNodeExecRes(2,value);
+			return result;
 		}
 
 		public static PlanNodeExecRes mkData(SqlRowsetDict rowset,PlanNode planNode)
 		{
-			PlanNodeExecRes _b = createData(RowsetWithPlanNode.create(rowset,planNode));
-			return _b;
+			PlanNodeExecRes result = createData(RowsetWithPlanNode.create(rowset,planNode));
+			return result;
 		} //mkData
 
 		/// <summary>
@@ -83,17 +83,17 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool isConnectionError()
 		{
-			int _t0;
+			int equal;
 			if (variant != 0)
 			{
-				_t0 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t0 = 1;
+				equal = 1;
 			}
-			bool _b = _t0 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //isConnectionError
 
 		/// <summary>
@@ -101,8 +101,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool isSqlError()
 		{
-			  bool _b = (variant == 1);
-			  return _b;
+			  bool result = (variant == 1);
+			  return result;
 		}
 
 		/// <summary>
@@ -112,8 +112,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// Called on another variant, this fails ensure instead of attempting the cast.
 			SchemaException.ensure(isSqlError());
-			SqlErrorInfo _b = (SqlErrorInfo)value;
-			return _b;
+			SqlErrorInfo result = (SqlErrorInfo)value;
+			return result;
 		} //asSqlError
 
 		/// <summary>
@@ -121,8 +121,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool isData()
 		{
-			  bool _b = (variant == 2);
-			  return _b;
+			  bool result = (variant == 2);
+			  return result;
 		}
 
 		/// <summary>
@@ -131,8 +131,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public virtual RowsetWithPlanNode asData()
 		{
 			SchemaException.ensure(isData());
-			RowsetWithPlanNode _b = (RowsetWithPlanNode)value;
-			return _b;
+			RowsetWithPlanNode result = (RowsetWithPlanNode)value;
+			return result;
 		} //asData
 
 		public virtual void match()
@@ -160,11 +160,11 @@ namespace elmevio.odl_sql.engine.sqlplan
 			}
 			else if (isSqlError())
 			{
-				SqlErrorInfo _l1 = asSqlError();
+				SqlErrorInfo sqlError = asSqlError();
 			}
 			else if (isData())
 			{
-				RowsetWithPlanNode _l2 = asData();
+				RowsetWithPlanNode data = asData();
 			}
 			else
 			{
@@ -177,24 +177,24 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public override String ToString()
 		{
-			String _b;
+			String result;
 			if (isConnectionError())
 			{
-				_b = "connectionError";
+				result = "connectionError";
 			}
 			else if (isSqlError())
 			{
-				_b = "sqlError(" + asSqlError() + ")";
+				result = "sqlError(" + asSqlError() + ")";
 			}
 			else if (isData())
 			{
-				_b = "data(" + asData() + ")";
+				result = "data(" + asData() + ")";
 			}
 			else
 			{
 				throw SchemaException.err();
 			} //if
-			return _b;
+			return result;
 		} //toString
 
 		/// <summary>
@@ -202,31 +202,31 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool eq(PlanNodeExecRes obj)
 		{
-			  bool _b;
+			  bool result;
 			if (obj == null)
 			{
-				_b = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				_b = true;
+				result = true;
 			}
 			else
 			{
-				int _t2;
+				int equal;
 				// Equal when the variants match and the payloads are equal. Two results without a
 				// payload are equal.
 				if (variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value)))
 				{
-					_t2 = 1;
+					equal = 1;
 				}
 				else
 				{
-					_t2 = 0;
+					equal = 0;
 				}
-				_b = _t2 != 0;
+				result = equal != 0;
 			}
-			return _b;
+			return result;
 		} //eq
 
 		/// <summary>
@@ -235,17 +235,17 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public override bool Equals(Object obj)
 		{
 
-			int _t3;
+			int equal;
 			if (!(obj is PlanNodeExecRes) || !eq((PlanNodeExecRes) obj))
 			{
-				_t3 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t3 = 1;
+				equal = 1;
 			}
-			bool _b = _t3 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //Equals
 
 		/// <summary>
@@ -258,27 +258,27 @@ namespace elmevio.odl_sql.engine.sqlplan
 				// Per-variant seed: 0 gives 1601, 1 gives 1*(1-79)+1601 = 1523, 2 gives
 				// 2*(2-79)+1601 = 1447. A payload then XORs in its own hash; no payload XORs in
 				// TYPE_HASH.
-				int _ihash = variant * (variant - 79) + 1601;
+				int h = variant * (variant - 79) + 1601;
 				if (value != null)
 				{
-					_ihash = _ihash ^ ((value is String)?  com.ms.vjsharp.lang.StringImpl.hashCode((String)value): value.GetHashCode());
+					h = h ^ ((value is String)?  com.ms.vjsharp.lang.StringImpl.hashCode((String)value): value.GetHashCode());
 				}
 				else
 				{
-					_ihash ^= TYPE_HASH;
+					h ^= TYPE_HASH;
 				}
 				// 0 is reserved for "not yet computed", so a zero result is stored as TYPE_HASH.
-				hash = _ihash != 0 ? _ihash : TYPE_HASH;
+				hash = h != 0 ? h : TYPE_HASH;
 			}
-			int _b = hash;
-			return _b;
+			int result = hash;
+			return result;
 		} //hashCode
 
 		public virtual Object MemberwiseClone()
 		  {
  			  com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			  object _b = base.MemberwiseClone();
-			  return _b;
+			  object result = base.MemberwiseClone();
+			  return result;
 		  }
 	} //PlanNodeExecRes
 } //namespace

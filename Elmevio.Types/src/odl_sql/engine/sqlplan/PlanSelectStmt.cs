@@ -50,15 +50,15 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// Variant 0 is stmt and 1 is empty. A null statement fails ensure in the constructor,
 			// so the empty case must go through createEmpty.
-			PlanSelectStmt _b = new PlanSelectStmt(0,value);
-			return _b;
+			PlanSelectStmt result = new PlanSelectStmt(0,value);
+			return result;
 		}
 
 		public static PlanSelectStmt createEmpty()
 		{
 			// Returns the shared instance, not a new object.
-			PlanSelectStmt _b = CONST_EMPTY;
-			return _b;
+			PlanSelectStmt result = CONST_EMPTY;
+			return result;
 		}
 
 		/// <summary>
@@ -66,17 +66,17 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool isStmt()
 		{
-			int _t0;
+			int equal;
 			if (variant != 0)
 			{
-				_t0 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t0 = 1;
+				equal = 1;
 			}
-			bool _b = _t0 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //isStmt
 
 		/// <summary>
@@ -86,8 +86,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			// Fails ensure on the empty variant instead of returning null.
 			SchemaException.ensure(isStmt());
-			SelectStmt _b = (SelectStmt)value;
-			return _b;
+			SelectStmt result = (SelectStmt)value;
+			return result;
 		} //asStmt
 
 		/// <summary>
@@ -95,8 +95,8 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool isEmpty()
 		{
-			  bool _b = (variant == 1);
-			  return _b;
+			  bool result = (variant == 1);
+			  return result;
 		}
 
 		public virtual void match()
@@ -118,7 +118,7 @@ namespace elmevio.odl_sql.engine.sqlplan
 		{
 			if (isStmt())
 			{
-				SelectStmt _l1 = asStmt();
+				SelectStmt stmt = asStmt();
 			}
 			else if (isEmpty())
 			{
@@ -134,20 +134,20 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public override String ToString()
 		{
-			String _b;
+			String result;
 			if (isStmt())
 			{
-				_b = "stmt(" + asStmt() + ")";
+				result = "stmt(" + asStmt() + ")";
 			}
 			else if (isEmpty())
 			{
-				_b = "empty";
+				result = "empty";
 			}
 			else
 			{
 				throw SchemaException.err();
 			} //if
-			return _b;
+			return result;
 		} //toString
 
 		/// <summary>
@@ -155,31 +155,31 @@ namespace elmevio.odl_sql.engine.sqlplan
 		/// </summary>
 		public virtual bool eq(PlanSelectStmt obj)
 		{
-			  bool _b;
+			  bool result;
 			if (obj == null)
 			{
-				_b = false;
+				result = false;
 			}
 			else if (this == obj)
 			{
-				_b = true;
+				result = true;
 			}
 			else
 			{
-				int _t1;
+				int equal;
 				// Same variant and equal statements. Two empty values are equal because both
 				// payloads are null.
 				if (variant == obj.variant && (value == null ? obj.value == null : obj.value != null && value.Equals(obj.value)))
 				{
-					_t1 = 1;
+					equal = 1;
 				}
 				else
 				{
-					_t1 = 0;
+					equal = 0;
 				}
-				_b = _t1 != 0;
+				result = equal != 0;
 			}
-			return _b;
+			return result;
 		} //eq
 
 		/// <summary>
@@ -188,17 +188,17 @@ namespace elmevio.odl_sql.engine.sqlplan
 		public override bool Equals(Object obj)
 		{
 
-			int _t2;
+			int equal;
 			if (!(obj is PlanSelectStmt) || !eq((PlanSelectStmt) obj))
 			{
-				_t2 = 0;
+				equal = 0;
 			}
 			else
 			{
-				_t2 = 1;
+				equal = 1;
 			}
-			bool _b = _t2 != 0;
-			return _b;
+			bool result = equal != 0;
+			return result;
 		} //Equals
 
 		/// <summary>
@@ -210,28 +210,28 @@ namespace elmevio.odl_sql.engine.sqlplan
 			{
 				// Seeds: stmt (0) gives 1601, and empty (1) gives 1*(1-79)+1601 = 1523. With no
 				// payload, empty then XORs in TYPE_HASH.
-				int _ihash = variant * (variant - 79) + 1601;
+				int h = variant * (variant - 79) + 1601;
 				if (value != null)
 				{
-					_ihash = _ihash ^ ((value is String)?  com.ms.vjsharp.lang.StringImpl.hashCode((String)value): value.GetHashCode());
+					h = h ^ ((value is String)?  com.ms.vjsharp.lang.StringImpl.hashCode((String)value): value.GetHashCode());
 				}
 				else
 				{
-					_ihash ^= TYPE_HASH;
+					h ^= TYPE_HASH;
 				}
 				// A zero result is stored as TYPE_HASH, because 0 marks the hash as not yet
 				// computed.
-				hash = _ihash != 0 ? _ihash : TYPE_HASH;
+				hash = h != 0 ? h : TYPE_HASH;
 			}
-			int _b = hash;
-			return _b;
+			int result = hash;
+			return result;
 		} //hashCode
 
 		public virtual Object MemberwiseClone()
 		  {
  			  com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			  object _b = base.MemberwiseClone();
-			  return _b;
+			  object result = base.MemberwiseClone();
+			  return result;
 		  }
 	} //PlanSelectStmt
 } //namespace
