@@ -83,39 +83,39 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqRep(elmevio.logic.intf.appliers.RepositoryDoc o1, elmevio.logic.intf.appliers.RepositoryDoc o2) {
             bool ret;
-            elmevio.reportschema.repository.ReportRepository _0 = o1.getRep();
-            elmevio.reportschema.repository.ReportRepository _1 = o2.getRep();
+            elmevio.reportschema.repository.ReportRepository v1 = o1.getRep();
+            elmevio.reportschema.repository.ReportRepository v2 = o2.getRep();
             // Two nulls count as equal and a single null as unequal. The other eq helpers follow
             // the same rule.
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
         private static bool eqState(elmevio.logic.intf.appliers.RepositoryDoc o1, elmevio.logic.intf.appliers.RepositoryDoc o2) {
             bool ret;
-            elmevio.logic.intf.types.OperationInfo _0 = o1.getState();
-            elmevio.logic.intf.types.OperationInfo _1 = o2.getState();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.logic.intf.types.OperationInfo v1 = o1.getState();
+            elmevio.logic.intf.types.OperationInfo v2 = o2.getState();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
         private static bool eqFileState(elmevio.logic.intf.appliers.RepositoryDoc o1, elmevio.logic.intf.appliers.RepositoryDoc o2) {
             bool ret;
-            elmevio.logic.intf.appliers.RRepFileState _0 = o1.getFileState();
-            elmevio.logic.intf.appliers.RRepFileState _1 = o2.getFileState();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.logic.intf.appliers.RRepFileState v1 = o1.getFileState();
+            elmevio.logic.intf.appliers.RRepFileState v2 = o2.getFileState();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
@@ -139,14 +139,14 @@ namespace elmevio.logic.intf.appliers {
             // once stays valid for this instance.
             if ((this.hash == 0)) {
                 int h = TYPE_HASH;
-                object _0 = this.rep;
+                object rep = this.rep;
                 // Each field adds its own offset before the XOR, so moving an equal value into a
                 // different field changes the hash.
-                h ^= (((_0 != null) ? _0.GetHashCode() : 0) + 1227387213);
-                object _1 = this.state;
-                h ^= (((_1 != null) ? _1.GetHashCode() : 0) + -1595535039);
-                object _2 = this.fileState;
-                h ^= (((_2 != null) ? _2.GetHashCode() : 0) + -563650267);
+                h ^= (((rep != null) ? rep.GetHashCode() : 0) + 1227387213);
+                object state = this.state;
+                h ^= (((state != null) ? state.GetHashCode() : 0) + -1595535039);
+                object fileState = this.fileState;
+                h ^= (((fileState != null) ? fileState.GetHashCode() : 0) + -563650267);
                 // A computed 0 is stored as the type seed, so a filled cache never reads as empty.
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
@@ -372,21 +372,21 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqFilePath(elmevio.logic.intf.appliers.RRepFileState o1, elmevio.logic.intf.appliers.RRepFileState o2) {
             bool ret;
-            elmevio.logic.intf.appliers.FSPath _0 = o1.tryGetFilePath();
-            elmevio.logic.intf.appliers.FSPath _1 = o2.tryGetFilePath();
+            elmevio.logic.intf.appliers.FSPath v1 = o1.tryGetFilePath();
+            elmevio.logic.intf.appliers.FSPath v2 = o2.tryGetFilePath();
             // Two states without a path compare equal. A missing path never equals a present one.
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
         private static bool eqIsChanged(elmevio.logic.intf.appliers.RRepFileState o1, elmevio.logic.intf.appliers.RRepFileState o2) {
-            bool _0 = o1.getIsChanged();
-            bool _1 = o2.getIsChanged();
-            bool ret = ((_0 == _1) ? true : false);
+            bool v1 = o1.getIsChanged();
+            bool v2 = o2.getIsChanged();
+            bool ret = ((v1 == v2) ? true : false);
             return ret;
         }
         public override string ToString() {
@@ -405,10 +405,10 @@ namespace elmevio.logic.intf.appliers {
         public override int GetHashCode() {
             if ((this.hash == 0)) {
                 int h = TYPE_HASH;
-                object _0 = this.filePath;
+                object o = this.filePath;
                 // A null path adds only the offset 2059920657, so a state without a path still
                 // gets a fixed hash.
-                h ^= (((_0 != null) ? _0.GetHashCode() : 0) + 2059920657);
+                h ^= (((o != null) ? o.GetHashCode() : 0) + 2059920657);
                 // The two constants are bitwise complements (~922885850 == -922885851), so true
                 // and false always contribute different bits.
                 h ^= (this.isChanged ? 922885850 : -922885851);
@@ -474,13 +474,13 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqPath(elmevio.logic.intf.appliers.SaveGrsCmd o1, elmevio.logic.intf.appliers.SaveGrsCmd o2) {
             bool ret;
-            elmevio.logic.intf.appliers.FSPath _0 = o1.getPath();
-            elmevio.logic.intf.appliers.FSPath _1 = o2.getPath();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.logic.intf.appliers.FSPath v1 = o1.getPath();
+            elmevio.logic.intf.appliers.FSPath v2 = o2.getPath();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
@@ -559,13 +559,13 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqPath(elmevio.logic.intf.appliers.SaveRepositoryAsCmd o1, elmevio.logic.intf.appliers.SaveRepositoryAsCmd o2) {
             bool ret;
-            elmevio.logic.intf.appliers.FSPath _0 = o1.getPath();
-            elmevio.logic.intf.appliers.FSPath _1 = o2.getPath();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.logic.intf.appliers.FSPath v1 = o1.getPath();
+            elmevio.logic.intf.appliers.FSPath v2 = o2.getPath();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
@@ -643,13 +643,13 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqPath(elmevio.logic.intf.appliers.SaveUfnCmd o1, elmevio.logic.intf.appliers.SaveUfnCmd o2) {
             bool ret;
-            elmevio.logic.intf.appliers.FSPath _0 = o1.getPath();
-            elmevio.logic.intf.appliers.FSPath _1 = o2.getPath();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.logic.intf.appliers.FSPath v1 = o1.getPath();
+            elmevio.logic.intf.appliers.FSPath v2 = o2.getPath();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
@@ -740,15 +740,15 @@ namespace elmevio.logic.intf.appliers {
             return ret;
         }
         private static bool eqIx(elmevio.logic.intf.appliers.SelectCondSelCmd o1, elmevio.logic.intf.appliers.SelectCondSelCmd o2) {
-            int _0 = o1.getIx();
-            int _1 = o2.getIx();
-            bool ret = ((_0 == _1) ? true : false);
+            int v1 = o1.getIx();
+            int v2 = o2.getIx();
+            bool ret = ((v1 == v2) ? true : false);
             return ret;
         }
         private static bool eqIxx(elmevio.logic.intf.appliers.SelectCondSelCmd o1, elmevio.logic.intf.appliers.SelectCondSelCmd o2) {
-            int _0 = o1.getIxx();
-            int _1 = o2.getIxx();
-            bool ret = ((_0 == _1) ? true : false);
+            int v1 = o1.getIxx();
+            int v2 = o2.getIxx();
+            bool ret = ((v1 == v2) ? true : false);
             return ret;
         }
         public override string ToString() {
@@ -847,23 +847,23 @@ namespace elmevio.logic.intf.appliers {
         }
         private static bool eqPath(elmevio.logic.intf.appliers.SelLabelCmd o1, elmevio.logic.intf.appliers.SelLabelCmd o2) {
             bool ret;
-            elmevio.reportschema.document.ReposedReportPath _0 = o1.getPath();
-            elmevio.reportschema.document.ReposedReportPath _1 = o2.getPath();
-            if (((object)_0 == null)) {
-                ret = ((object)_1 == null) ? true : false;
+            elmevio.reportschema.document.ReposedReportPath v1 = o1.getPath();
+            elmevio.reportschema.document.ReposedReportPath v2 = o2.getPath();
+            if (((object)v1 == null)) {
+                ret = ((object)v2 == null) ? true : false;
             }
             else {
-                ret = (((object)_1 != null) && _0.eq(_1)) ? true : false;
+                ret = (((object)v2 != null) && v1.eq(v2)) ? true : false;
             }
             return ret;
         }
         private static bool eqLabel(elmevio.logic.intf.appliers.SelLabelCmd o1, elmevio.logic.intf.appliers.SelLabelCmd o2) {
             bool ret;
-            string _0 = o1.getLabel();
-            string _1 = o2.getLabel();
+            string v1 = o1.getLabel();
+            string v2 = o2.getLabel();
             // Labels are compared exactly, character by character, so labels that differ only in
             // case make different commands.
-            ret = (((object)_0 == null) ? ((object)_1 == null) : (((object)_1 != null) && com.ms.vjsharp.lang.StringImpl.equals(_0, _1))) ? true : false;
+            ret = (((object)v1 == null) ? ((object)v2 == null) : (((object)v2 != null) && com.ms.vjsharp.lang.StringImpl.equals(v1, v2))) ? true : false;
             return ret;
         }
         public override string ToString() {

@@ -34,14 +34,14 @@ namespace elmevio.odl_sql.sql.types
 
         public static InPredicateSetExpr createSubQuery(RestrictedSelectStmt value)
         {
-            var _res = new InPredicateSetExpr(0, (object)value);
-            return _res;
+            var result = new InPredicateSetExpr(0, (object)value);
+            return result;
         }
 
         public static InPredicateSetExpr createExprList(SqlExprList value)
         {
-            var _res = new InPredicateSetExpr(1, (object)value);
-            return _res;
+            var result = new InPredicateSetExpr(1, (object)value);
+            return result;
         }
 
         /// <summary>
@@ -49,14 +49,14 @@ namespace elmevio.odl_sql.sql.types
         /// </summary>
         public static InPredicateSetExpr mkSubQuery(QueryExpr queryExpr)
         {
-            var _res = createSubQuery(RestrictedSelectStmt.create(queryExpr));
-            return _res;
+            var result = createSubQuery(RestrictedSelectStmt.create(queryExpr));
+            return result;
         }
 
         public virtual bool isSubQuery()
         {
-            bool _res = (variant != 0) == false;
-            return _res;
+            bool result = (variant != 0) == false;
+            return result;
         }
 
         public virtual RestrictedSelectStmt asSubQuery()
@@ -64,21 +64,21 @@ namespace elmevio.odl_sql.sql.types
             // Calling this on an expression list fails here rather than with an invalid cast
             // below.
             SchemaException.ensure(isSubQuery());
-            var _res = (RestrictedSelectStmt)value;
-            return _res;
+            var result = (RestrictedSelectStmt)value;
+            return result;
         }
 
         public virtual bool isExprList()
         {
-            bool _res = (variant == 1) == true;
-            return _res;
+            bool result = (variant == 1) == true;
+            return result;
         }
 
         public virtual SqlExprList asExprList()
         {
             SchemaException.ensure(isExprList());
-            var _res = (SqlExprList)value;
-            return _res;
+            var result = (SqlExprList)value;
+            return result;
         }
 
         /// <summary>
@@ -99,11 +99,11 @@ namespace elmevio.odl_sql.sql.types
         {
             if (isSubQuery())
             {
-                var _0 = asSubQuery();
+                var subQuery = asSubQuery();
             }
             else if (isExprList())
             {
-                var _1 = asExprList();
+                var exprList = asExprList();
             }
             else
             {
@@ -113,15 +113,15 @@ namespace elmevio.odl_sql.sql.types
 
         public override string ToString()
         {
-            string _res;
+            string result;
             if (isSubQuery())
             {
-                _res = new java.lang.StringBuffer("subQuery(").append((object)asSubQuery()).ToString(
+                result = new java.lang.StringBuffer("subQuery(").append((object)asSubQuery()).ToString(
                     ) + ")";
             }
             else if (isExprList())
             {
-                _res = new java.lang.StringBuffer("exprList(").append((object)asExprList()).ToString(
+                result = new java.lang.StringBuffer("exprList(").append((object)asExprList()).ToString(
                     ) + ")";
             }
             else
@@ -129,61 +129,60 @@ namespace elmevio.odl_sql.sql.types
                 throw SchemaException.err();
             }
 
-            return _res;
+            return result;
         }
 
         public virtual bool eq(InPredicateSetExpr obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else if (this == obj)
             {
-                _res = true;
+                result = true;
             }
             else
             {
                 // The variant is compared first, so the two cases never compare equal. The
                 // payloads are then compared with their own Equals.
-                _res = this.variant == obj.variant && (this.value == null ? obj.value == null : 
+                result = this.variant == obj.variant && (this.value == null ? obj.value == null : 
                     this.value.Equals(obj.value)) == true;
             }
 
-            return _res;
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is InPredicateSetExpr && this.eq((InPredicateSetExpr)obj)) == true;
-            return _res;
+            bool result = (obj is InPredicateSetExpr && this.eq((InPredicateSetExpr)obj)) == true;
+            return result;
         }
 
         public override int GetHashCode()
         {
-            var _res = this.hash;
+            var h = this.hash;
             if (this.hash == 0)
             {
                 // Seeds differ by case: variant 0 gives 0 * -79 + 1601 = 1601, and variant 1 gives
                 // 1 * -78 + 1601 = 1523.
-                _res = variant * (variant - 79) + 1601;
+                h = variant * (variant - 79) + 1601;
                 if (this.value != null)
                 {
-                    var _0 = _res;
-                    var _1 = this.value;
+                    var o = this.value;
                     // Strings are hashed with the Java string hash, and other payloads use their
                     // own GetHashCode.
-                    _res = _0 ^ ((_1 is string) ? com.ms.vjsharp.lang.StringImpl.hashCode((string)_1) : _1.GetHashCode());
+                    h = h ^ ((o is string) ? com.ms.vjsharp.lang.StringImpl.hashCode((string)o) : o.GetHashCode());
                 }
                 else
                 {
-                    _res ^= TYPE_HASH;
+                    h ^= TYPE_HASH;
                 }
 
                 // A computed 0 would look like "not cached" and be recomputed on every call, so
                 // TYPE_HASH is stored in its place.
-                this.hash = (_res != 0) ? _res : TYPE_HASH;
+                this.hash = (h != 0) ? h : TYPE_HASH;
             }
 
             return this.hash;
@@ -194,8 +193,8 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // InPredicateSetExpr
 }

@@ -32,20 +32,20 @@ namespace elmevio.odl_sql.sql.types
         {
             SchemaException.ensure(queryStr != null);
             SchemaException.ensure(@params != null);
-            var _res = new JDBCQuery(queryStr, @params);
-            return _res;
+            var result = new JDBCQuery(queryStr, @params);
+            return result;
         }
 
         public virtual string getQueryStr()
         {
-            var _res = this.queryStr;
-            return _res;
+            var result = this.queryStr;
+            return result;
         }
 
         public virtual JDBCParams getParams()
         {
-            var _res = this.@params;
-            return _res;
+            var result = this.@params;
+            return result;
         }
 
         /// <summary>
@@ -55,87 +55,87 @@ namespace elmevio.odl_sql.sql.types
         public virtual JDBCQuery setQueryStr(string queryStr)
         {
             SchemaException.ensure(queryStr != null);
-            var _res = new JDBCQuery(queryStr, this.@params);
-            return _res;
+            var result = new JDBCQuery(queryStr, this.@params);
+            return result;
         }
 
         public virtual JDBCQuery setParams(JDBCParams @params)
         {
             SchemaException.ensure(@params != null);
-            var _res = new JDBCQuery(this.queryStr, @params);
-            return _res;
+            var result = new JDBCQuery(this.queryStr, @params);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JDBCQuery && this.eq((JDBCQuery)obj)) == true;
-            return _res;
+            bool result = (obj is JDBCQuery && this.eq((JDBCQuery)obj)) == true;
+            return result;
         }
 
         public virtual bool eq(JDBCQuery obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else if (this == obj)
             {
-                _res = true;
+                result = true;
             }
             else
             {
                 // Both parts must match. The text is compared first, and the parameters are
                 // skipped if it differs.
-                _res = eqQueryStr(this, obj) && eqParams(this, obj) == true;
+                result = eqQueryStr(this, obj) && eqParams(this, obj) == true;
             }
 
-            return _res;
+            return result;
         }
 
         private static bool eqQueryStr(JDBCQuery o1, JDBCQuery o2)
         {
-            var _0 = o1.getQueryStr();
-            var _1 = o2.getQueryStr();
+            var v1 = o1.getQueryStr();
+            var v2 = o2.getQueryStr();
             // Java string equality, which is ordinal and case-sensitive.
-            bool _res = (_0 == null ? _1 == null : com.ms.vjsharp.lang.StringImpl.equals(_0, (object)_1)) == true;
-            return _res;
+            bool result = (v1 == null ? v2 == null : com.ms.vjsharp.lang.StringImpl.equals(v1, (object)v2)) == true;
+            return result;
         }
 
         private static bool eqParams(JDBCQuery o1, JDBCQuery o2)
         {
-            var _0 = o1.getParams();
-            var _1 = o2.getParams();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getParams();
+            var v2 = o2.getParams();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         public override string ToString()
         {
-            var _buffer = new java.lang.StringBuffer();
-            _buffer.append("{");
-            _buffer.append("queryStr=");
-            _buffer.append(this.getQueryStr());
-            _buffer.append(", ");
-            _buffer.append("params=");
-            _buffer.append((object)this.getParams());
-            _buffer.append("}");
-            var _res = _buffer.ToString();
-            return _res;
+            var sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("queryStr=");
+            sb.append(this.getQueryStr());
+            sb.append(", ");
+            sb.append("params=");
+            sb.append((object)this.getParams());
+            sb.append("}");
+            var result = sb.ToString();
+            return result;
         }
 
         public override int GetHashCode()
         {
-            var _res = this.hash;
+            var h = this.hash;
             if (this.hash == 0)
             {
-                _res = TYPE_HASH;
+                h = TYPE_HASH;
                 // Each field gets its own added constant before the XOR, so equal contributions
                 // from the two fields don't simply cancel out.
-                _res ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.queryStr) + 1628917145;
-                _res ^= this.@params.GetHashCode() + 1975075542;
+                h ^= com.ms.vjsharp.lang.StringImpl.hashCode(this.queryStr) + 1628917145;
+                h ^= this.@params.GetHashCode() + 1975075542;
                 // 0 is the "not cached" marker, so a computed 0 is replaced by TYPE_HASH.
-                this.hash = (_res != 0) ? _res : TYPE_HASH;
+                this.hash = (h != 0) ? h : TYPE_HASH;
             }
 
             return this.hash;
@@ -146,8 +146,8 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // JDBCQuery
 }

@@ -31,20 +31,20 @@ namespace elmevio.odl_sql.sql.types
         {
             SchemaException.ensure(from != null);
             SchemaException.ensure(@where != null);
-            var _res = new JoinCond(from, @where);
-            return _res;
+            var result = new JoinCond(from, @where);
+            return result;
         }
 
         public virtual FromList getFrom()
         {
-            var _res = this.from;
-            return _res;
+            var result = this.from;
+            return result;
         }
 
         public virtual PredicateList getWhere()
         {
-            var _res = this.@where;
-            return _res;
+            var result = this.@where;
+            return result;
         }
 
         /// <summary>
@@ -54,86 +54,86 @@ namespace elmevio.odl_sql.sql.types
         public virtual JoinCond setFrom(FromList from)
         {
             SchemaException.ensure(from != null);
-            var _res = new JoinCond(from, this.@where);
-            return _res;
+            var result = new JoinCond(from, this.@where);
+            return result;
         }
 
         public virtual JoinCond setWhere(PredicateList @where)
         {
             SchemaException.ensure(@where != null);
-            var _res = new JoinCond(this.from, @where);
-            return _res;
+            var result = new JoinCond(this.from, @where);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JoinCond && this.eq((JoinCond)obj)) == true;
-            return _res;
+            bool result = (obj is JoinCond && this.eq((JoinCond)obj)) == true;
+            return result;
         }
 
         public virtual bool eq(JoinCond obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else if (this == obj)
             {
-                _res = true;
+                result = true;
             }
             else
             {
                 // Both parts must match. FROM is compared first, and WHERE is skipped if FROM
                 // differs.
-                _res = eqFrom(this, obj) && eqWhere(this, obj) == true;
+                result = eqFrom(this, obj) && eqWhere(this, obj) == true;
             }
 
-            return _res;
+            return result;
         }
 
         private static bool eqFrom(JoinCond o1, JoinCond o2)
         {
-            var _0 = o1.getFrom();
-            var _1 = o2.getFrom();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getFrom();
+            var v2 = o2.getFrom();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         private static bool eqWhere(JoinCond o1, JoinCond o2)
         {
-            var _0 = o1.getWhere();
-            var _1 = o2.getWhere();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getWhere();
+            var v2 = o2.getWhere();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         public override string ToString()
         {
-            var _buffer = new java.lang.StringBuffer();
-            _buffer.append("{");
-            _buffer.append("from=");
-            _buffer.append((object)this.getFrom());
-            _buffer.append(", ");
-            _buffer.append("where=");
-            _buffer.append((object)this.getWhere());
-            _buffer.append("}");
-            var _res = _buffer.ToString();
-            return _res;
+            var sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("from=");
+            sb.append((object)this.getFrom());
+            sb.append(", ");
+            sb.append("where=");
+            sb.append((object)this.getWhere());
+            sb.append("}");
+            var result = sb.ToString();
+            return result;
         }
 
         public override int GetHashCode()
         {
-            var _res = this.hash;
+            var h = this.hash;
             if (this.hash == 0)
             {
-                _res = TYPE_HASH;
+                h = TYPE_HASH;
                 // Per-field constants keep a FROM and a WHERE with equal hashes from cancelling
                 // each other out in the XOR.
-                _res ^= this.from.GetHashCode() + -606046982;
-                _res ^= this.@where.GetHashCode() + -1592194665;
+                h ^= this.from.GetHashCode() + -606046982;
+                h ^= this.@where.GetHashCode() + -1592194665;
                 // A computed 0 would be taken for "not cached", so TYPE_HASH is stored instead.
-                this.hash = (_res != 0) ? _res : TYPE_HASH;
+                this.hash = (h != 0) ? h : TYPE_HASH;
             }
 
             return this.hash;
@@ -145,8 +145,8 @@ namespace elmevio.odl_sql.sql.types
         {
             // Shallow copy, with the cached hash copied along.
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // JoinCond
 }

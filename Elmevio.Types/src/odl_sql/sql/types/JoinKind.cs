@@ -32,26 +32,26 @@ namespace elmevio.odl_sql.sql.types
 
         public static JoinKind createInnerJoin()
         {
-            var _res = CONST_INNERJOIN;
-            return _res;
+            var result = CONST_INNERJOIN;
+            return result;
         }
 
         public static JoinKind createLeftOuter()
         {
-            var _res = CONST_LEFTOUTER;
-            return _res;
+            var result = CONST_LEFTOUTER;
+            return result;
         }
 
         public static JoinKind createRightOuter()
         {
-            var _res = CONST_RIGHTOUTER;
-            return _res;
+            var result = CONST_RIGHTOUTER;
+            return result;
         }
 
         public static JoinKind createFullOuter()
         {
-            var _res = CONST_FULLOUTER;
-            return _res;
+            var result = CONST_FULLOUTER;
+            return result;
         }
 
         /// <summary>
@@ -72,84 +72,84 @@ namespace elmevio.odl_sql.sql.types
 
         public virtual bool isInnerJoin()
         {
-            bool _res = (variant != 0) == false;
-            return _res;
+            bool result = (variant != 0) == false;
+            return result;
         }
 
         public virtual bool isLeftOuter()
         {
-            bool _res = (variant == 1) == true;
-            return _res;
+            bool result = (variant == 1) == true;
+            return result;
         }
 
         public virtual bool isRightOuter()
         {
-            bool _res = (variant == 2) == true;
-            return _res;
+            bool result = (variant == 2) == true;
+            return result;
         }
 
         public virtual bool isFullOuter()
         {
-            bool _res = (variant == 3) == true;
-            return _res;
+            bool result = (variant == 3) == true;
+            return result;
         }
 
         public override string ToString()
         {
-            string _res;
+            string result;
             if (isInnerJoin())
             {
-                _res = "innerJoin";
+                result = "innerJoin";
             }
             else if (isLeftOuter())
             {
-                _res = "leftOuter";
+                result = "leftOuter";
             }
             else if (isRightOuter())
             {
-                _res = "rightOuter";
+                result = "rightOuter";
             }
             else if (isFullOuter())
             {
-                _res = "fullOuter";
+                result = "fullOuter";
             }
             else
             {
                 throw SchemaException.err();
             }
 
-            return _res;
+            return result;
         }
 
         public virtual bool eq(JoinKind obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else
             {
                 // There is no reference shortcut, so two instances with the same variant are
                 // equal, including a clone and its source.
-                _res = (variant == obj.variant) == true;
+                result = (variant == obj.variant) == true;
             }
 
-            return _res;
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JoinKind && this.eq((JoinKind)obj)) == true;
-            return _res;
+            bool result = (obj is JoinKind && this.eq((JoinKind)obj)) == true;
+            return result;
         }
 
         public override int GetHashCode()
         {
             // + binds tighter than ^, so this computes (v * (v - 79) + 1601) ^ TYPE_HASH. The
             // seeds are inner 1601, left 1523, right 1447 and full 1373. It is not cached.
-            var _res = variant * (variant - 79) + 1601 ^ TYPE_HASH;
-            return _res;
+            var h = variant * (variant - 79) + 1601 ^ TYPE_HASH;
+            return h;
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
@@ -157,8 +157,8 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // JoinKind
 }

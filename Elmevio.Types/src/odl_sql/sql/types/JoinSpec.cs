@@ -30,104 +30,104 @@ namespace elmevio.odl_sql.sql.types
         /// </summary>
         public static JoinSpec create(FromClause fromOrNull, Predicate whereOrNull)
         {
-            var _res = new JoinSpec(fromOrNull, whereOrNull);
-            return _res;
+            var result = new JoinSpec(fromOrNull, whereOrNull);
+            return result;
         }
 
         public virtual FromClause tryGetFrom()
         {
-            var _res = this.from;
-            return _res;
+            var result = this.from;
+            return result;
         }
 
         public virtual Predicate tryGetWhere()
         {
-            var _res = this.@where;
-            return _res;
+            var result = this.@where;
+            return result;
         }
 
         public virtual JoinSpec setFrom(FromClause fromOrNull)
         {
             // Passing null clears the FROM part, and the WHERE part is kept.
-            var _res = new JoinSpec(fromOrNull, this.@where);
-            return _res;
+            var result = new JoinSpec(fromOrNull, this.@where);
+            return result;
         }
 
         public virtual JoinSpec setWhere(Predicate whereOrNull)
         {
-            var _res = new JoinSpec(this.from, whereOrNull);
-            return _res;
+            var result = new JoinSpec(this.from, whereOrNull);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JoinSpec && this.eq((JoinSpec)obj)) == true;
-            return _res;
+            bool result = (obj is JoinSpec && this.eq((JoinSpec)obj)) == true;
+            return result;
         }
 
         public virtual bool eq(JoinSpec obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else if (this == obj)
             {
-                _res = true;
+                result = true;
             }
             else
             {
-                _res = eqFrom(this, obj) && eqWhere(this, obj) == true;
+                result = eqFrom(this, obj) && eqWhere(this, obj) == true;
             }
 
-            return _res;
+            return result;
         }
 
         private static bool eqFrom(JoinSpec o1, JoinSpec o2)
         {
-            var _0 = o1.tryGetFrom();
-            var _1 = o2.tryGetFrom();
+            var v1 = o1.tryGetFrom();
+            var v2 = o2.tryGetFrom();
             // Two nulls count as equal, but null against a value does not.
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         private static bool eqWhere(JoinSpec o1, JoinSpec o2)
         {
-            var _0 = o1.tryGetWhere();
-            var _1 = o2.tryGetWhere();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.tryGetWhere();
+            var v2 = o2.tryGetWhere();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         public override string ToString()
         {
-            var _buffer = new java.lang.StringBuffer();
-            _buffer.append("{");
-            _buffer.append("from=");
+            var sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("from=");
             // StringBuffer.append(Object) writes "null" for a missing part.
-            _buffer.append((object)this.tryGetFrom());
-            _buffer.append(", ");
-            _buffer.append("where=");
-            _buffer.append((object)this.tryGetWhere());
-            _buffer.append("}");
-            var _res = _buffer.ToString();
-            return _res;
+            sb.append((object)this.tryGetFrom());
+            sb.append(", ");
+            sb.append("where=");
+            sb.append((object)this.tryGetWhere());
+            sb.append("}");
+            var result = sb.ToString();
+            return result;
         }
 
         public override int GetHashCode()
         {
-            var _res = this.hash;
+            var h = this.hash;
             if (this.hash == 0)
             {
-                _res = TYPE_HASH;
+                h = TYPE_HASH;
                 // A null part contributes 0 before its constant. A spec with both parts null
                 // hashes to TYPE_HASH ^ -606046982 ^ -1592194665.
-                _res ^= (this.from != null ? this.from.GetHashCode() : 0) + -606046982;
-                _res ^= (this.@where != null ? this.@where.GetHashCode() : 0) + -1592194665;
+                h ^= (this.from != null ? this.from.GetHashCode() : 0) + -606046982;
+                h ^= (this.@where != null ? this.@where.GetHashCode() : 0) + -1592194665;
                 // 0 marks "not cached", so a computed 0 is replaced by TYPE_HASH.
-                this.hash = (_res != 0) ? _res : TYPE_HASH;
+                this.hash = (h != 0) ? h : TYPE_HASH;
             }
 
             return this.hash;
@@ -138,8 +138,8 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // JoinSpec
 }

@@ -45,32 +45,32 @@ namespace elmevio.odl_sql.sql.types
             // JoinKind has only four shared instances, so any of its factories satisfies this
             // check.
             SchemaException.ensure(joinKind != null);
-            var _res = new JoinedTable(left, right, searchCondition, joinKind);
-            return _res;
+            var result = new JoinedTable(left, right, searchCondition, joinKind);
+            return result;
         }
 
         public virtual TableSource getLeft()
         {
-            var _res = this.left;
-            return _res;
+            var result = this.left;
+            return result;
         }
 
         public virtual TableSource getRight()
         {
-            var _res = this.right;
-            return _res;
+            var result = this.right;
+            return result;
         }
 
         public virtual Predicate getSearchCondition()
         {
-            var _res = this.searchCondition;
-            return _res;
+            var result = this.searchCondition;
+            return result;
         }
 
         public virtual JoinKind getJoinKind()
         {
-            var _res = this.joinKind;
-            return _res;
+            var result = this.joinKind;
+            return result;
         }
 
         /// <summary>
@@ -80,126 +80,126 @@ namespace elmevio.odl_sql.sql.types
         public virtual JoinedTable setLeft(TableSource left)
         {
             SchemaException.ensure(left != null);
-            var _res = new JoinedTable(left, this.right, this.searchCondition, this.joinKind);
-            return _res;
+            var result = new JoinedTable(left, this.right, this.searchCondition, this.joinKind);
+            return result;
         }
 
         public virtual JoinedTable setRight(TableSource right)
         {
             SchemaException.ensure(right != null);
-            var _res = new JoinedTable(this.left, right, this.searchCondition, this.joinKind);
-            return _res;
+            var result = new JoinedTable(this.left, right, this.searchCondition, this.joinKind);
+            return result;
         }
 
         public virtual JoinedTable setSearchCondition(Predicate searchCondition)
         {
             SchemaException.ensure(searchCondition != null);
-            var _res = new JoinedTable(this.left, this.right, searchCondition, this.joinKind);
-            return _res;
+            var result = new JoinedTable(this.left, this.right, searchCondition, this.joinKind);
+            return result;
         }
 
         public virtual JoinedTable setJoinKind(JoinKind joinKind)
         {
             SchemaException.ensure(joinKind != null);
-            var _res = new JoinedTable(this.left, this.right, this.searchCondition, joinKind);
-            return _res;
+            var result = new JoinedTable(this.left, this.right, this.searchCondition, joinKind);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JoinedTable && this.eq((JoinedTable)obj)) == true;
-            return _res;
+            bool result = (obj is JoinedTable && this.eq((JoinedTable)obj)) == true;
+            return result;
         }
 
         public virtual bool eq(JoinedTable obj)
         {
-            bool _res;
+            bool result;
             if (obj == null)
             {
-                _res = false;
+                result = false;
             }
             else if (this == obj)
             {
-                _res = true;
+                result = true;
             }
             else
             {
                 // Parts compare in declaration order and stop at the first mismatch. The join kind
                 // is compared by variant, not by reference.
-                _res = eqLeft(this, obj) && eqRight(this, obj) && eqSearchCondition(this, obj) && 
+                result = eqLeft(this, obj) && eqRight(this, obj) && eqSearchCondition(this, obj) && 
                     eqJoinKind(this, obj) == true;
             }
 
-            return _res;
+            return result;
         }
 
         private static bool eqLeft(JoinedTable o1, JoinedTable o2)
         {
-            var _0 = o1.getLeft();
-            var _1 = o2.getLeft();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getLeft();
+            var v2 = o2.getLeft();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         private static bool eqRight(JoinedTable o1, JoinedTable o2)
         {
-            var _0 = o1.getRight();
-            var _1 = o2.getRight();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getRight();
+            var v2 = o2.getRight();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         private static bool eqSearchCondition(JoinedTable o1, JoinedTable o2)
         {
-            var _0 = o1.getSearchCondition();
-            var _1 = o2.getSearchCondition();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getSearchCondition();
+            var v2 = o2.getSearchCondition();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         private static bool eqJoinKind(JoinedTable o1, JoinedTable o2)
         {
-            var _0 = o1.getJoinKind();
-            var _1 = o2.getJoinKind();
-            bool _res = (_0 == null ? _1 == null : _0.eq(_1)) == true;
-            return _res;
+            var v1 = o1.getJoinKind();
+            var v2 = o2.getJoinKind();
+            bool result = (v1 == null ? v2 == null : v1.eq(v2)) == true;
+            return result;
         }
 
         public override string ToString()
         {
-            var _buffer = new java.lang.StringBuffer();
-            _buffer.append("{");
-            _buffer.append("left=");
-            _buffer.append((object)this.getLeft());
-            _buffer.append(", ");
-            _buffer.append("right=");
-            _buffer.append((object)this.getRight());
-            _buffer.append(", ");
-            _buffer.append("searchCondition=");
-            _buffer.append((object)this.getSearchCondition());
-            _buffer.append(", ");
-            _buffer.append("joinKind=");
-            _buffer.append((object)this.getJoinKind());
-            _buffer.append("}");
-            var _res = _buffer.ToString();
-            return _res;
+            var sb = new java.lang.StringBuffer();
+            sb.append("{");
+            sb.append("left=");
+            sb.append((object)this.getLeft());
+            sb.append(", ");
+            sb.append("right=");
+            sb.append((object)this.getRight());
+            sb.append(", ");
+            sb.append("searchCondition=");
+            sb.append((object)this.getSearchCondition());
+            sb.append(", ");
+            sb.append("joinKind=");
+            sb.append((object)this.getJoinKind());
+            sb.append("}");
+            var result = sb.ToString();
+            return result;
         }
 
         public override int GetHashCode()
         {
-            var _res = this.hash;
+            var h = this.hash;
             if (this.hash == 0)
             {
-                _res = TYPE_HASH;
+                h = TYPE_HASH;
                 // Left and right get different added constants. With a plain XOR, swapping the two
                 // sources would leave the hash unchanged, so a join and its mirror would always
                 // collide.
-                _res ^= this.left.GetHashCode() + -605881001;
-                _res ^= this.right.GetHashCode() + -1596780852;
-                _res ^= this.searchCondition.GetHashCode() + 1142699267;
-                _res ^= this.joinKind.GetHashCode() + 1393564974;
+                h ^= this.left.GetHashCode() + -605881001;
+                h ^= this.right.GetHashCode() + -1596780852;
+                h ^= this.searchCondition.GetHashCode() + 1142699267;
+                h ^= this.joinKind.GetHashCode() + 1393564974;
                 // 0 marks "not cached", so a computed 0 is replaced by TYPE_HASH.
-                this.hash = (_res != 0) ? _res : TYPE_HASH;
+                this.hash = (h != 0) ? h : TYPE_HASH;
             }
 
             return this.hash;
@@ -211,8 +211,8 @@ namespace elmevio.odl_sql.sql.types
         {
             // Shallow copy that also carries over the cached hash.
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            var result = base.MemberwiseClone();
+            return result;
         }
     } // JoinedTable
 }
