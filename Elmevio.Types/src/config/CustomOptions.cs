@@ -491,8 +491,7 @@ namespace elmevio.config
 				// call.
 				hash = result != 0?result:TYPE_HASH;
 			}
-			int _hash = hash;
-			return _hash;
+			return hash;
 		}
 
 		/// <summary>

@@ -159,8 +159,7 @@ namespace elmevio.config
 				result ^= com.ms.vjsharp.lang.StringImpl.hashCode(user) + - 605599461;
 				hash = result != 0?result:TYPE_HASH;
 			}
-			int _hash = hash;
-			return _hash;
+			return hash;
 		}
 
 		virtual public System.Object MemberwiseClone()

@@ -255,8 +255,7 @@ namespace elmevio.config
 				}
 				hash = result != 0?result:TYPE_HASH;
 			}
-			int _hash = hash;
-			return _hash;
+			return hash;
 		}
 
 		virtual public System.Object MemberwiseClone()

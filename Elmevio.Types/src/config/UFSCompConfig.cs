@@ -163,8 +163,7 @@ namespace elmevio.config
                 this.hash = hash;
             }
 
-            int _ = hash;
-            return _;
+            return hash;
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

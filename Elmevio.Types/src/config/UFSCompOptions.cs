@@ -107,8 +107,7 @@ namespace elmevio.config
                 this.hash = hash;
             }
 
-            int _ = hash;
-            return _;
+            return hash;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

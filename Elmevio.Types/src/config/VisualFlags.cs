@@ -295,8 +295,7 @@ namespace elmevio.config
                 this.hash = hash;
             }
 
-            int _ = hash;
-            return _;
+            return hash;
         }
 
         /// <summary>

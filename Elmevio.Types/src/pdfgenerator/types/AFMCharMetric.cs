@@ -245,8 +245,7 @@ namespace elmevio.pdfgenerator.types
 				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -190,8 +190,7 @@ namespace elmevio.pdfgenerator.types
 				this.hash = h != 0 ? h : TYPE_HASH;
 			}
 
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 
 		[JavaFlags(4227076)]

@@ -122,8 +122,7 @@ namespace elmevio.logic.intf.appliers {
                             ? result
                             : TYPE_HASH);
             }
-            int code = this.hash;
-            return code;
+            return this.hash;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

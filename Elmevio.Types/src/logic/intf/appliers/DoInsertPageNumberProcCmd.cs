@@ -153,8 +153,7 @@ h = h ^ (firstLastPgNr.GetHashCode() + 1713399121);
 // call.
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 /// <summary>
 /// Shallow copy. The field references and the cached hash are shared with the source.

@@ -120,8 +120,7 @@ h = h ^ (logic.GetHashCode() + (-1602143218));
 // A computed 0 is swapped for TYPE_HASH so the cache slot is never mistaken for empty.
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 public virtual object MemberwiseClone()
 {

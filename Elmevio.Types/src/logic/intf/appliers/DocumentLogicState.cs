@@ -143,8 +143,7 @@ int h = variant * (variant - 79) + 1601;
 h^=( value != null) ? (value is string ? (((string) value)).GetHashCode()  :  value.GetHashCode()) : TYPE_HASH;
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 public virtual object MemberwiseClone()
 {

@@ -148,8 +148,7 @@ h = h ^ (document != null ? document.GetHashCode() + (-637663637) : -637663637);
 // Zero is replaced so the lazy cache still works.
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 public virtual object MemberwiseClone()
 {

@@ -119,8 +119,7 @@ h = h ^ (oddlValue.GetHashCode() + 1917536004);
 // Same zero guard as the other types: 0 is reserved for "not yet computed".
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 /// <summary>
 /// Shallow copy. The cached hash is copied too and stays valid, because the fields are the same

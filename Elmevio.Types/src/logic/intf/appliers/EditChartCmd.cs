@@ -91,8 +91,7 @@ h = h ^ (chart.GetHashCode() + (-1610668914));
 // Zero is replaced by TYPE_HASH so a cached value is never confused with "not yet computed".
 hash = (h != 0 ? h : TYPE_HASH);
 }
-var _return_ = hash;
-return _return_;
+return hash;
 }
 public virtual object MemberwiseClone()
 {

@@ -165,8 +165,7 @@ namespace elmevio.logic.intf.appliers
 				// replaced with TYPE_HASH.
 				this.hash = (result != 0)?result:LogicDoc.TYPE_HASH;
 			}
-			int ret_V = this.hash;
-			return ret_V;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

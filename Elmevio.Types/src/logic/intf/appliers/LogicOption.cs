@@ -177,8 +177,7 @@ namespace elmevio.logic.intf.appliers
 				// with TYPE_HASH.
 				this.hash = (result != 0)?result:LogicOption.TYPE_HASH;
 			}
-			int ret_V = this.hash;
-			return ret_V;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

@@ -255,8 +255,7 @@ namespace elmevio.logic.intf.appliers
 				// for a real hash.
 				this.hash = (result != 0)?result:LogicState.TYPE_HASH;
 			}
-			int ret_V = this.hash;
-			return ret_V;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

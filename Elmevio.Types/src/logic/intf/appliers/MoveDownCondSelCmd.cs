@@ -132,8 +132,7 @@ namespace elmevio.logic.intf.appliers
 				// two types' hashes.
 				this.hash = (result != 0)?result:MoveDownCondSelCmd.TYPE_HASH;
 			}
-			int ret_V = this.hash;
-			return ret_V;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

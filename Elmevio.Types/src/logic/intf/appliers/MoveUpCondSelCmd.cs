@@ -130,8 +130,7 @@ namespace elmevio.logic.intf.appliers
 				// two numbers.
 				this.hash = (result != 0)?result:MoveUpCondSelCmd.TYPE_HASH;
 			}
-			int ret_V = this.hash;
-			return ret_V;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

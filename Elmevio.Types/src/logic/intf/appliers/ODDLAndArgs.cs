@@ -163,8 +163,7 @@ namespace elmevio.logic.intf.appliers {
                 result = (result ^ (args.GetHashCode() + -606196179));
                 hash = ((result == 0) ? TYPE_HASH : result);
             }
-            int hashResult = hash;
-            return hashResult;
+            return hash;
         }
 
         /// <summary>

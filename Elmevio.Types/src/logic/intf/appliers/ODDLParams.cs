@@ -130,8 +130,7 @@ namespace elmevio.logic.intf.appliers {
                 result = (result ^ (vparams.GetHashCode() + -1752880596));
                 hash = ((result == 0) ? TYPE_HASH : result);
             }
-            int hashResult = hash;
-            return hashResult;
+            return hash;
         }
 
         /// <summary>

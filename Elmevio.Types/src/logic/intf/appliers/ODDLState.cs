@@ -173,8 +173,7 @@ namespace elmevio.logic.intf.appliers {
                 // computed".
                 hash = ((result == 0) ? TYPE_HASH : result);
             }
-            int hashResult = hash;
-            return hashResult;
+            return hash;
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -168,8 +168,7 @@ namespace elmevio.logic.intf.appliers {
                 result = (result ^ (dataSourceSchema.GetHashCode() + 792576950));
                 hash = ((result == 0) ? TYPE_HASH : result);
             }
-            int hashResult = hash;
-            return hashResult;
+            return hash;
         }
 
         /// <summary>

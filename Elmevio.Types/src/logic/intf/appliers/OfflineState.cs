@@ -219,8 +219,7 @@ namespace elmevio.logic.intf.appliers {
                 this.hash = ((d != 0)? d: OfflineState.TYPE_HASH);
             }
             
-            int b = this.hash;
-            return b;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -132,8 +132,7 @@ namespace elmevio.logic.intf.appliers {
                 this.hash = ((a != 0)? a: OpenEmptyUfnCmd.TYPE_HASH);
             }
             
-            int b = this.hash;
-            return b;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -332,8 +332,7 @@ namespace elmevio.logic.intf.appliers {
                 this.hash = ((a != 0)? a: OpenFile.TYPE_HASH);
             }
             
-            int b = this.hash;
-            return b;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -150,8 +150,7 @@ namespace elmevio.logic.intf.appliers {
                 // A computed 0 is stored as the type seed, so a filled cache never reads as empty.
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -293,8 +292,7 @@ namespace elmevio.logic.intf.appliers {
                 // TYPE_HASH; otherwise the value would be recomputed on every call.
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -416,8 +414,7 @@ namespace elmevio.logic.intf.appliers {
                 // it has been filled.
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -501,8 +498,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (this.path.GetHashCode() + -605765259);
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -585,8 +581,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (this.path.GetHashCode() + -605765259);
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -669,8 +664,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (this.path.GetHashCode() + -605765259);
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -773,8 +767,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (this.ixx + 1227379161);
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]
@@ -888,8 +881,7 @@ namespace elmevio.logic.intf.appliers {
                 h ^= (com.ms.vjsharp.lang.StringImpl.hashCode(this.label) + -1602565212);
                 this.hash = ((h != 0) ? h : TYPE_HASH);
             }
-            int ret = this.hash;
-            return ret;
+            return this.hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(0x408004)]

@@ -174,8 +174,7 @@ namespace elmevio.logic.intf.appliers
 				this.hash = hash != 0 ? hash : TYPE_HASH;
 			}
 			
-			int retValue = this.hash;
-			return retValue;
+			return this.hash;
 		}
 		
 		public virtual System.Object MemberwiseClone()

@@ -181,8 +181,7 @@ public class TreeChildren :
                 hash = (result != 0 ? result : TYPE_HASH);
             }
         }
-        int code = hash;
-        return code;
+        return hash;
     }
 }
 }

@@ -126,8 +126,7 @@ public class TreeView :
             result = result ^ (nodes.GetHashCode() + -1600299167);
             hash = (result != 0 ? result : TYPE_HASH);
         }
-        int code = hash;
-        return code;
+        return hash;
     }
 }
 }

@@ -327,8 +327,7 @@ public class TreeViewNode :
             // value.
             hash = (result != 0 ? result : TYPE_HASH);
             }
-        int code = hash;
-        return code;
+        return hash;
     }
 }
 }

@@ -253,8 +253,7 @@ namespace elmevio.logic.intf.types {
 		// recomputed on every call.
 		this.hash = ret!=0 ? ret : TYPE_HASH;
 	    }	
-	    int get = this.hash;
-	    return get;
+	    return this.hash;
 	}
 
 /// <summary>

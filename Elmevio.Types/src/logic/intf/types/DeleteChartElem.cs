@@ -125,8 +125,7 @@ RSChartElemPtr v2 = o2.getChartElemPtr();
 	        // instead.
 	        this.hash = ret!=0 ? ret : TYPE_HASH;
 	    }	
-	    int get = this.hash;
-	    return get;
+	    return this.hash;
 	}
 
 public virtual new Object MemberwiseClone() {

@@ -125,8 +125,7 @@ ERSchema v2 = o2.getSchema();
 	        // A zero result would read as not yet computed, so TYPE_HASH is cached in its place.
 	        this.hash = ret!=0 ? ret : TYPE_HASH;
 	    }	
-	    int get = this.hash;
-	    return get;
+	    return this.hash;
 	}
 
 public virtual new Object MemberwiseClone() {

@@ -123,8 +123,7 @@ ReportState v2 = o2.getState();
 	        // A zero result is stored as TYPE_HASH so that zero keeps meaning not computed.
 	        this.hash = ret!=0 ? ret : TYPE_HASH;
 	    }	
-	    int get = this.hash;
-	    return get;
+	    return this.hash;
 	}
 
 public virtual new Object MemberwiseClone() {

@@ -125,8 +125,7 @@ PositionOrSizeOpt v2 = o2.getPositionOrSize();
 	        // zero.
 	        this.hash = ret!=0 ? ret : TYPE_HASH;
 	    }	
-	    int get = this.hash;
-	    return get;
+	    return this.hash;
 	}
 
 /// <summary>

@@ -679,8 +679,7 @@ namespace elmevio.logic.intf.types
         // the seed 1975537841 is stored instead.
         hash = (a == 0?TYPE_HASH:a);
       }
-      int a0 = hash;
-      return a0;
+      return hash;
     } // GetHashCode ()
 
     public virtual Object MemberwiseClone ()

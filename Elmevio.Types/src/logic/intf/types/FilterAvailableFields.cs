@@ -407,8 +407,7 @@ namespace elmevio.logic.intf.types
         // 1432148010 is stored instead.
         hash = (a == 0?TYPE_HASH:a);
       }
-      int a0 = hash;
-      return a0;
+      return hash;
     } // GetHashCode ()
 
     public virtual Object MemberwiseClone ()

@@ -324,8 +324,7 @@ namespace elmevio.logic.intf.types
         // 439966125 is stored instead.
         hash = (a == 0?TYPE_HASH:a);
       }
-      int a0 = hash;
-      return a0;
+      return hash;
     } // GetHashCode ()
 
     public virtual Object MemberwiseClone ()

@@ -251,8 +251,7 @@ public class FilterExprOp : ImmObject {
             // stored instead.
             this.hash = code != 0 ? code : TYPE_HASH;
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
 
 

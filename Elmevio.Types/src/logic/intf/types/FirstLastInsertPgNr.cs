@@ -132,8 +132,7 @@ public class FirstLastInsertPgNr : ImmObject {
             // Keeps 0 free as the not-computed marker.
             this.hash = (code != 0) ? code : TYPE_HASH;
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
 
 }

@@ -546,8 +546,7 @@ public class FontOption : ImmObject {
             // Keeps 0 free as the not-computed marker.
             this.hash = (code != 0) ? code : TYPE_HASH;
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
 
 

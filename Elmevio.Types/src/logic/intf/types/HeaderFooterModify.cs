@@ -290,8 +290,7 @@ namespace elmevio.logic.intf.types
                 hash = h != 0 ? h : TYPE_HASH;
             }
 
-            int value_ = hash;
-            return value_;
+            return hash;
         }
 
         [JavaFlags(4227076)]

@@ -152,8 +152,7 @@ namespace elmevio.logic.intf.types
                 hash = h != 0 ? h : TYPE_HASH;
             }
 
-            int value_ = hash;
-            return value_;
+            return hash;
         }
 
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -175,8 +175,7 @@ namespace elmevio.logic.intf.types
 				// A computed 0 is replaced by TYPE_HASH so the cache test above stays meaningful.
 				hash = (h != 0)?h:TYPE_HASH;
 			}
-			int res = hash;
-			return res;
+			return hash;
 		}
 
 		/// <summary>Shallow copying.</summary>

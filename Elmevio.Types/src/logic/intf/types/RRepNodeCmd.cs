@@ -168,8 +168,7 @@ namespace elmevio.logic.intf.types
 					h ^= TYPE_HASH;
 				hash = (h != 0)?h:TYPE_HASH;
 			}
-			int res = hash;
-			return res;
+			return hash;
 		}
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -131,8 +131,7 @@ namespace elmevio.logic.intf.types
                 // and is not recomputed.
                 hash = h != 0 ? h : TYPE_HASH;
             }
-            System.Int32 x = hash;
-            return x;
+            return hash;
         }
 
         /// <summary>

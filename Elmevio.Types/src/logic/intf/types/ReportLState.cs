@@ -256,8 +256,7 @@ namespace elmevio.logic.intf.types
                 // A computed 0 is replaced by TYPE_HASH, so the cache never reads as empty again.
                 hash = h != 0 ? h : TYPE_HASH;
             }
-            System.Int32 x = hash;
-            return x;
+            return hash;
         }
 
         /// <summary>

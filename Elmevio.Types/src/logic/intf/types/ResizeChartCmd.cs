@@ -230,8 +230,7 @@ namespace elmevio.logic.intf.types
 				// from the readonly fields.
 				hash = (h != 0)?h:TYPE_HASH;
 			}
-			int res = hash;
-			return res;
+			return hash;
 		}
 
 		/// <summary>Shallow copying.</summary>

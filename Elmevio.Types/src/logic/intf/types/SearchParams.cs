@@ -214,8 +214,7 @@ namespace elmevio.logic.intf.types
 				// recomputed on every call.
 				hash = (h != 0)?h:TYPE_HASH;
 			}
-			int res = hash;
-			return res;
+			return hash;
 		}
 
 		/// <summary>Shallow copying.</summary>

@@ -143,8 +143,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
         /// <summary>
@@ -280,8 +279,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
         /// <summary>
@@ -451,8 +449,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
 		public virtual object MemberwiseClone() {
@@ -612,8 +609,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
 		public virtual object MemberwiseClone() {
@@ -813,8 +809,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
 		public virtual object MemberwiseClone() {
@@ -920,8 +915,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
         public virtual object MemberwiseClone() {
@@ -1025,8 +1019,7 @@ namespace elmevio.logic.intf.types {
                                    ? h
                                    : TYPE_HASH);
                 }
-            int r1 = this.hash;
-            return r1;
+            return this.hash;
         }
 
         /// <summary>

@@ -194,8 +194,7 @@ namespace elmevio.manip.impl.types
 				// every call would recompute the hash.
 				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
-			int r = this.hash;
-			return r;
+			return this.hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -242,8 +242,7 @@ namespace elmevio.manip.impl.types
 				// An empty set leaves v at 0, so its hash is 1814675057.
 				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
-			int r = this.hash;
-			return r;
+			return this.hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

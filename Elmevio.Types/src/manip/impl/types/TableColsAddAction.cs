@@ -189,8 +189,7 @@ namespace elmevio.manip.impl.types
 				// A zero result is swapped for the seed, so the cache never holds 0.
 				this.hash = ((v != 0) ? v : TYPE_HASH);
 			}
-			int r = this.hash;
-			return r;
+			return this.hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

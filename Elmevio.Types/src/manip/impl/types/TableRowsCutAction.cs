@@ -205,8 +205,7 @@ namespace elmevio.manip.impl.types
 					this.hash = ((code != 0)?code:TYPE_HASH);
 				}
 			}
-			int ret = this.hash;
-			return  ret;
+			return this.hash;
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -119,8 +119,7 @@ namespace elmevio.manip.intf.types {
             result ^= line.GetHashCode() + -605876924;
             hash = result != 0 ? result : TYPE_HASH;
         }
-        int r = hash;
-        return r;
+        return hash;
     }
 
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")] [com.ms.vjsharp.cor.JavaFlags(4227076)] public virtual object MemberwiseClone() {

@@ -196,8 +196,7 @@ namespace elmevio.manip.intf.types {
             // Zero marks an uncomputed hash, so a computed zero is replaced by TYPE_HASH.
             hash = result != 0 ? result : TYPE_HASH;
         }
-        int r = hash;
-        return r;
+        return hash;
     }
 
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")] [com.ms.vjsharp.cor.JavaFlags(4227076)] public virtual object MemberwiseClone() {

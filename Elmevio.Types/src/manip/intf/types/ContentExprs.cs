@@ -119,8 +119,7 @@ obj is ContentExprs && eq((ContentExprs)obj);
             // A result of exactly zero is stored as TYPE_HASH so that the cache stays valid.
             hash = result != 0 ? result : TYPE_HASH;
         }
-        int r = hash;
-        return r;
+        return hash;
     }
 
     [com.ms.vjsharp.cor.JavaFlags(4227076)][com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")] public virtual object MemberwiseClone() {

@@ -146,8 +146,7 @@ namespace elmevio.manip.intf.types {
             // A zero result is replaced by TYPE_HASH so that the next call does not recompute.
             hash = result != 0 ? result : TYPE_HASH;
         }
-        int r = hash;
-        return r;
+        return hash;
     }
 
     [com.ms.vjsharp.cor.JavaFlags(4227076)][com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")] public virtual object MemberwiseClone() {

@@ -142,8 +142,7 @@ namespace elmevio.manip.intf.types {
             // A zero result is replaced by TYPE_HASH to keep the cache marker unambiguous.
             hash = result != 0 ? result : TYPE_HASH;
         }
-        int r = hash;
-        return r;
+        return hash;
     }
 
     [com.ms.vjsharp.cor.JavaFlags(4227076)][com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")] public virtual object MemberwiseClone() {

@@ -338,8 +338,7 @@ public class ManipParStyle : ImmObject
 				// "not yet computed".
 				hash = (result != 0 ? result : TYPE_HASH);
 			}
-			int value = hash;
-			return value;
+			return hash;
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

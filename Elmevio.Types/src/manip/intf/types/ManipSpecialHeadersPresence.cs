@@ -128,8 +128,7 @@ public class ManipSpecialHeadersPresence : ImmObject
 				// yet computed".
 				hash = (result != 0 ? result : TYPE_HASH);
 			}
-			int value = hash;
-			return value;
+			return hash;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

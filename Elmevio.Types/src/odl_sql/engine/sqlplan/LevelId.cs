@@ -109,8 +109,7 @@ namespace elmevio.odl_sql.engine.sqlplan{
                 // every call.
                 this.hash = (h != 0 ? h : LevelId.TYPE_HASH);
             }
-            int rc = this.hash;
-            return rc;
+            return this.hash;
         }
 		
 		private int hash;

@@ -287,8 +287,7 @@ namespace elmevio.odl_sql.sql.types
 				// compute it again.
 				this.hash = hash == 0?QuerySpec.TYPE_HASH:hash;
 			}
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 		
 		/// <summary>

@@ -108,8 +108,7 @@ namespace elmevio.odl_sql.sql.types
 				// Zero marks "not yet computed", so a zero result is stored as TYPE_HASH.
 				this.hash = hash == 0?RestrictedSelectStmt.TYPE_HASH:hash;
 			}
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 		
 		public new virtual System.Object MemberwiseClone()

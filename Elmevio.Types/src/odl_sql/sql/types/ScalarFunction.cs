@@ -137,8 +137,7 @@ namespace elmevio.odl_sql.sql.types
 				// Zero is the "not computed" mark, so a zero result is stored as TYPE_HASH.
 				this.hash = hash == 0?ScalarFunction.TYPE_HASH:hash;
 			}
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 		
 		public new virtual System.Object MemberwiseClone()

@@ -107,8 +107,7 @@ namespace elmevio.odl_sql.sql.types
 				// recalculated each time.
 				this.hash = hash == 0?ScalarQuery.TYPE_HASH:hash;
 			}
-			int res = this.hash;
-			return res;
+			return this.hash;
 		}
 		
 		public new virtual System.Object MemberwiseClone()

@@ -134,8 +134,7 @@ namespace elmevio.sybelia.chart.types
                 // recomputed on every call.
                 this.hash = h == 0 ? TYPE_HASH : h;
             }
-            int retVal = this.hash;
-            return retVal;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -249,8 +249,7 @@ namespace elmevio.sybelia.chart.types
                 // A 0 result would read as "not computed", so TYPE_HASH is cached instead.
                 this.hash = h == 0 ? TYPE_HASH : h;
             }
-            int retVal = this.hash;
-            return retVal;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

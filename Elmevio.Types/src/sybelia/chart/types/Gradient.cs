@@ -166,8 +166,7 @@ namespace elmevio.sybelia.chart.types
                 // 0 marks "not computed", so a 0 result is stored as TYPE_HASH.
                 this.hash = h == 0 ? TYPE_HASH : h;
             }
-            int retVal = this.hash;
-            return retVal;
+            return this.hash;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

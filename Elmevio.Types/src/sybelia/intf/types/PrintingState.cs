@@ -296,8 +296,7 @@ namespace elmevio.sybelia.intf.types
 				hash = (v != 0 ? v : TYPE_HASH);
 			}
 
-			int obj = hash;
-			return obj;
+			return hash;
 		}
 
 		public virtual System.Object MemberwiseClone()

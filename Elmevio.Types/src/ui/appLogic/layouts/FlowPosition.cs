@@ -87,8 +87,7 @@ namespace elmevio.ui.appLogic.layouts
 				hash = ((result == 0) ? TYPE_HASH : result);
 			}
 
-			int cached = hash;
-			return cached;
+			return hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -187,8 +187,7 @@ namespace elmevio.ui.appLogic.layouts {
                 // XORs to 0 stores 1742127868.
                 this.hash = ((tmp1_cond != 0)? tmp0_return: TableMargin.TYPE_HASH);
             }
-            int tmp2_return = this.hash;
-            return tmp2_return;
+            return this.hash;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

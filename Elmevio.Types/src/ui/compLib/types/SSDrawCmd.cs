@@ -166,8 +166,7 @@ namespace elmevio.ui.compLib.types {
                 // A zero result is replaced because 0 marks the cache as empty.
                 hash = (h != 0 ? h : TYPE_HASH);
             }
-            int retVal = hash;
-            return retVal;
+            return hash;
         }
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -576,8 +576,7 @@ namespace elmevio.ui.compLib.types {
                 // 0 is reserved to mean "not computed", so a zero result is replaced.
                 hash = (h != 0 ? h : TYPE_HASH);
             }
-            int retVal = hash;
-            return retVal;
+            return hash;
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(4227076)]

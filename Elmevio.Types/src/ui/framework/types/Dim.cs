@@ -103,8 +103,7 @@ namespace elmevio.ui.framework.types
 				// Zero marks the cache as empty, so a computed zero is stored as TYPE_HASH.
 				hash = h != 0?h:TYPE_HASH;
 			}
-			int retval = hash;
-			return retval;
+			return hash;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

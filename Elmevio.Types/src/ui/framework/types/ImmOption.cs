@@ -144,8 +144,7 @@ namespace elmevio.ui.framework.types
 				}
 				hash = h != 0?h:TYPE_HASH;
 			}
-			int retval = hash;
-			return retval;
+			return hash;
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -107,8 +107,7 @@ namespace elmevio.ui.framework.types
 				h ^= constrain.GetHashCode() + 341937703;
 				hash = h != 0?h:TYPE_HASH;
 			}
-			int retval = hash;
-			return retval;
+			return hash;
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

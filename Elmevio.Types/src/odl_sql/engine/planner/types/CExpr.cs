@@ -479,8 +479,7 @@ namespace elmevio.odl_sql.engine.planner.types
 				}
 				hash = ((hash != 0?hash:TYPE_HASH));
 			}
-			int ret = hash;
-			return ret;
+			return hash;
 		}
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -122,8 +122,7 @@ namespace elmevio.odl_sql.engine.planner.types
 				// 0 is the "not computed" marker, so a computed 0 becomes TYPE_HASH.
 				hash = ((hash != 0?hash:TYPE_HASH));
 			}
-			int ret = hash;
-			return ret;
+			return hash;
 		}
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]

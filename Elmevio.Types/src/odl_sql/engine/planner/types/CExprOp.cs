@@ -220,8 +220,7 @@ namespace elmevio.odl_sql.engine.planner.types
 				}
 				hash = ((hash != 0?hash:TYPE_HASH));
 			}
-			int ret = hash;
-			return ret;
+			return hash;
 		}
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]

@@ -629,8 +629,7 @@ namespace elmevio.odl_sql.engine.planner.types
                 this.hash = t != 0 ? t : TYPE_HASH;
             }
 
-            int i = this.hash;
-            return i;
+            return this.hash;
         }
 
         [JavaFlags(4227076)]

@@ -118,8 +118,7 @@ public class NamedParamsWithMap : schema.runtime.datatypes.ImmObject {
             // -27995209.
             this.hash = (((h != 0))? h : NamedParamsWithMap.TYPE_HASH);
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
     
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -122,8 +122,7 @@ public class NormalCAggrExpr : schema.runtime.datatypes.ImmObject {
             h ^= (this.expr.GetHashCode()-606070971);
             this.hash = (((h != 0))? h : NormalCAggrExpr.TYPE_HASH);
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
     
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -224,8 +224,7 @@ public class ParamNamesMap : schema.runtime.datatypes.ImmObject {
             // 0 would look uncomputed, so it is stored as TYPE_HASH.
             this.hash = (((h != 0))? h : ParamNamesMap.TYPE_HASH);
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
     
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -111,8 +111,7 @@ public class PathCExpr : schema.runtime.datatypes.ImmObject {
             // A zero result becomes TYPE_HASH, 1599135667, so that 0 keeps meaning not computed.
             this.hash = (((h != 0))? h : PathCExpr.TYPE_HASH);
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
     
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -122,8 +122,7 @@ public class QParams : schema.runtime.datatypes.ImmObject {
             // instead.
             this.hash = (((h != 0))? h : QParams.TYPE_HASH);
         }
-        int res = this.hash;
-        return res;
+        return this.hash;
     }
     
     [com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -174,8 +174,7 @@ namespace elmevio.odl_sql.engine.planner.types{
                 // A computed zero is replaced so that zero keeps meaning "not computed".
                 this.hash = (h != 0 ? h : ValCExpr.TYPE_HASH);
             }
-            int rc = this.hash;
-            return rc;
+            return this.hash;
         }
 		
 		private const int TYPE_HASH = -1392624009;

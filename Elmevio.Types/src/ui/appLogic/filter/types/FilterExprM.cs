@@ -169,8 +169,7 @@ using elmevio.logic.intf.types;
                 // an empty cache.
                 this.hash = _hash != 0 ? _hash : TYPE_HASH;
             }
-            int _retres = this.hash;
-            return _retres;
+            return this.hash;
         }
 
         /// <summary>

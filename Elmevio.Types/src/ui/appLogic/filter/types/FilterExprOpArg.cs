@@ -151,8 +151,7 @@ using java = com.ms.vjsharp;
                 // 0 is reserved for "not cached", so a zero result becomes TYPE_HASH.
                 this.hash = _hash != 0 ? _hash : TYPE_HASH;
             }
-            int _retres = this.hash;
-            return _retres;
+            return this.hash;
         }
 
         public virtual System.Object MemberwiseClone() {

@@ -1267,8 +1267,7 @@ public class ElmevioError : schema.runtime.datatypes.ImmObject
 					// on every call.
 					hash = result != 0 ? result : TYPE_HASH;
 				}
-			int result_0_ = hash;
-			return result_0_;
+			return hash;
 		}
 		
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

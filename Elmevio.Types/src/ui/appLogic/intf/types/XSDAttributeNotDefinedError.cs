@@ -111,8 +111,7 @@ public class XSDAttributeNotDefinedError : ImmObject
 					result ^= (StringImpl.hashCode(name) + -605825061);
 					hash = result != 0 ? result : TYPE_HASH;
 				}
-			int result_0_ = hash;
-			return result_0_;
+			return hash;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -111,8 +111,7 @@ public class XSDElemNotFoundError : ImmObject
 					result ^= (StringImpl.hashCode(elem) + -606082849);
 					hash = result != 0 ? result : TYPE_HASH;
 				}
-			int result_0_ = hash;
-			return result_0_;
+			return hash;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]

@@ -89,8 +89,7 @@ namespace elmevio.ui.appLogic.intf.types
 				hash = ((result == 0) ? TYPE_HASH : result);
 			}
 
-			int cached = hash;
-			return cached;
+			return hash;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -98,8 +98,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 int tmp1_cond = tmp0_return;
                 this.hash = ((tmp1_cond != 0)? tmp0_return: AnchorInputs.TYPE_HASH);
             }
-            int tmp2_return = this.hash;
-            return tmp2_return;
+            return this.hash;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -204,8 +204,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
                 // computed" marker.
                 this.hash = ((tmp1_cond != 0)? tmp0_return: CellMarginsInputs.TYPE_HASH);
             }
-            int tmp2_return = this.hash;
-            return tmp2_return;
+            return this.hash;
         }
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

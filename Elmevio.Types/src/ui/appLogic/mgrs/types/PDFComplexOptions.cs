@@ -287,8 +287,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 				this.hash = h == 0 ? TYPE_HASH : h;
 			}
 
-			int r = this.hash;
-			return r;
+			return this.hash;
 		}
 
 		

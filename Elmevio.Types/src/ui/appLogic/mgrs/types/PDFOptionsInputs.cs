@@ -409,8 +409,7 @@ public class PDFOptionsInputs: ImmObject
 			// marker.
 			hash = h != 0?h:TYPE_HASH;
 		}
-		int res = hash;
-		return res;
+		return hash;
 	}
 	/// <summary>
 	/// Shallow copy: the clone shares every StringInput and carries the cached hash, which stays

@@ -218,8 +218,7 @@ public class PDParamArg: ImmObject
 			// 0 stays reserved for "not computed", so a zero result is stored as TYPE_HASH.
 			hash = h != 0?h:TYPE_HASH;
 		}
-		int res = hash;
-		return res;
+		return hash;
 	}
 	[JavaFlags(4227076)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -150,8 +150,7 @@ public class PDParamWithArgs: ImmObject
 			h ^= value.GetHashCode() + - 1593319903;
 			hash = h != 0?h:TYPE_HASH;
 		}
-		int res = hash;
-		return res;
+		return hash;
 	}
 	[JavaFlags(4227076)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -327,8 +327,7 @@ namespace elmevio.ui.appLogic.mgrs.types
                 hash = (int)((a != 0 ? a : TYPE_HASH));
             }
 
-            int b = hash;
-            return b;
+            return hash;
         }
 
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

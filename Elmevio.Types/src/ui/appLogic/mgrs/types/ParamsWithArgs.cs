@@ -232,8 +232,7 @@ namespace elmevio.ui.appLogic.mgrs.types
                 hash = (int)((a != 0 ? a : TYPE_HASH));
             }
 
-            int b = hash;
-            return b;
+            return hash;
         }
 
         [JavaFlags(4227076)]

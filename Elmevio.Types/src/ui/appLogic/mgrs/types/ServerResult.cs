@@ -241,8 +241,7 @@ namespace elmevio.ui.appLogic.mgrs.types
                 hash=((tmp)==0)?(TYPE_HASH):(tmp);
             }
 
-            int ret = hash;
-            return ret;
+            return hash;
         }
 
         public new virtual object MemberwiseClone()

@@ -168,8 +168,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // on every call.
         hash = h != 0?h:TYPE_HASH;
       }
-      int _result = hash;
-      return _result;
+      return hash;
     }
     [JavaFlags(4227076)][JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public new virtual object MemberwiseClone()

@@ -146,8 +146,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // A computed 0 becomes TYPE_HASH, so a cached value is never confused with "not computed".
         hash = h != 0?h:TYPE_HASH;
       }
-      int _result = hash;
-      return _result;
+      return hash;
     }
     [JavaFlags(4227076)][JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public new virtual object MemberwiseClone()

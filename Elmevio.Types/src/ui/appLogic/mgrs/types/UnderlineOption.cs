@@ -179,8 +179,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // A computed 0 becomes TYPE_HASH, so the cache is not recomputed on every call.
         hash = h != 0?h:TYPE_HASH;
       }
-      int _result = hash;
-      return _result;
+      return hash;
     }
     [JavaFlags(4227076)][JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public new virtual object MemberwiseClone()

@@ -145,8 +145,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         // A computed 0 is stored as TYPE_HASH, which keeps 0 free to mean "not computed".
         hash = h != 0?h:TYPE_HASH;
       }
-      int _result = hash;
-      return _result;
+      return hash;
     }
     [JavaFlags(4227076)][JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public new virtual object MemberwiseClone()

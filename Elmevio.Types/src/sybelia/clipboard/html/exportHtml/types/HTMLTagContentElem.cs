@@ -241,8 +241,7 @@ SchemaException.ensure(this.isTag());
                 this.hash = h != 0?h:TYPE_HASH;
             }
             
-            int retval = this.hash;
-            return retval;
+            return this.hash;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

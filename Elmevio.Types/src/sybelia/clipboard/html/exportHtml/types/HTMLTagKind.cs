@@ -192,8 +192,7 @@ SchemaException.ensure(this.isContent());
                 this.hash = h != 0?h:TYPE_HASH;
             }
             
-            int retval = this.hash;
-            return retval;
+            return this.hash;
         }
         
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

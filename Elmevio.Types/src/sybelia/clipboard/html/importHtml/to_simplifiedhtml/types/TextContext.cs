@@ -317,8 +317,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types
                 this.hash = ((val != 0) ? val : TextContext.TYPE_HASH);
             }
             
-            int r = this.hash;
-            return r;
+            return this.hash;
         }
 
         /// <summary>

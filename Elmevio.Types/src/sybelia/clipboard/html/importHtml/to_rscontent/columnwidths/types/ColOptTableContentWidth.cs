@@ -199,8 +199,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.ty
 				// instead.
 				hash = result != 0 ? result : TYPE_HASH;
 			}
-			int hashCode = hash;
-			return hashCode;
+			return hash;
 		}
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]

@@ -213,8 +213,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 				// A zero result would read as "not cached", so it is stored as TYPE_HASH instead.
 				hash = result != 0 ? result : TYPE_HASH;
 			}
-			int hashCode = hash;
-			return hashCode;
+			return hash;
 		}
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]

@@ -182,8 +182,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 				// TYPE_HASH.
 				hash = result != 0 ? result : TYPE_HASH;
 			}
-			int hashCode = hash;
-			return hashCode;
+			return hash;
 		}
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

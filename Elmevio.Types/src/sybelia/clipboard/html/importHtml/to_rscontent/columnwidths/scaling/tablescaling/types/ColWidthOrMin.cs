@@ -210,8 +210,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.sc
 				// Zero marks an uncached hash, so a zero result becomes TYPE_HASH.
 				hash = result != 0 ? result : TYPE_HASH;
 			}
-			int hashCode = hash;
-			return hashCode;
+			return hash;
 		}
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
