@@ -119,8 +119,7 @@ public class DataLimit
 	}
 	
 	public new virtual object MemberwiseClone() {
-		object res = base.MemberwiseClone();
-		return res;
+		return base.MemberwiseClone();
 	}
 }
 

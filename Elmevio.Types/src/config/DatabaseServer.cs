@@ -165,8 +165,7 @@ namespace elmevio.config
 		virtual public System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object) this);
-			System.Object obj = base.MemberwiseClone();
-			return obj;
+			return base.MemberwiseClone();
 		}
 	}
 }

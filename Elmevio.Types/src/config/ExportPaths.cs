@@ -109,8 +109,7 @@ public class ExportPaths
 	}
 	
 	public new virtual object MemberwiseClone() {
-		object res = base.MemberwiseClone();
-		return res;
+		return base.MemberwiseClone();
 	}
 }
 

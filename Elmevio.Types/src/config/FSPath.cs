@@ -80,8 +80,7 @@ public class FSPath
 	}
 	
 	public new virtual object MemberwiseClone() {
-		object res = base.MemberwiseClone();
-		return res;
+		return base.MemberwiseClone();
 	}
 }
 

@@ -125,8 +125,7 @@ public class FSPathOption
 	}
 	
 	public new virtual object MemberwiseClone() {
-		object res = base.MemberwiseClone();
-		return res;
+		return base.MemberwiseClone();
 	}
 }
 

@@ -138,8 +138,7 @@ public class FullConfig
 	}
 	
 	public new virtual object MemberwiseClone() {
-		object res = base.MemberwiseClone();
-		return res;
+		return base.MemberwiseClone();
 	}
 }
 

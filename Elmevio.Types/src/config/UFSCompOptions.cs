@@ -115,8 +115,7 @@ namespace elmevio.config
         public virtual System.Object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone((System.Object)this);
-            System.Object _ = base.MemberwiseClone();
-            return _;
+            return base.MemberwiseClone();
         }
 
         // ---------------- Fields  ----------------

@@ -202,8 +202,7 @@ namespace elmevio.pdfgenerator.types
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	} // end of class: AFMBox
 } // end of namespace: elmevio.pdfgenerator.types

@@ -253,8 +253,7 @@ namespace elmevio.pdfgenerator.types
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	} // end of class: AFMCharMetric
 } // end of namespace: elmevio.pdfgenerator.types

@@ -111,8 +111,7 @@ namespace elmevio.reportschema.selAndPtrs
 		public virtual System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone((System.Object) this);
-			System.Object ret = base.MemberwiseClone();
-			return ret;
+			return base.MemberwiseClone();
 		}
 	}
 }

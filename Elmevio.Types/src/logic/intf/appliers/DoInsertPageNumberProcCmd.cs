@@ -160,8 +160,7 @@ return hash;
 /// </summary>
 public virtual object MemberwiseClone()
 {
-var _return_ = base.MemberwiseClone();
-return _return_;
+return base.MemberwiseClone();
 }
 }
 

@@ -127,8 +127,7 @@ return hash;
 /// </summary>
 public virtual object MemberwiseClone()
 {
-var _return_ = base.MemberwiseClone();
-return _return_;
+return base.MemberwiseClone();
 }
 }
 

@@ -95,8 +95,7 @@ return hash;
 }
 public virtual object MemberwiseClone()
 {
-var _return_ = base.MemberwiseClone();
-return _return_;
+return base.MemberwiseClone();
 }
 }
 

@@ -174,8 +174,7 @@ namespace elmevio.logic.intf.appliers {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object clone = base.MemberwiseClone();
-            return clone;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -241,8 +241,7 @@ namespace elmevio.logic.intf.appliers {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object a = base.MemberwiseClone();
-            return a;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -139,8 +139,7 @@ namespace elmevio.logic.intf.appliers {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object a = base.MemberwiseClone();
-            return a;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -237,8 +237,7 @@ namespace elmevio.logic.intf.appliers
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			// This is a shallow copy. The clone shares the field references and also carries the
 			// cached hash.
-			System.Object retValue = base.MemberwiseClone();
-			return retValue;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -130,8 +130,7 @@ namespace elmevio.logic.intf.appliers
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object retValue = base.MemberwiseClone();
-			return retValue;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -181,8 +181,7 @@ namespace elmevio.logic.intf.appliers
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			// Shallow copy that keeps the cached hash.
-			System.Object retValue = base.MemberwiseClone();
-			return retValue;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -275,8 +275,7 @@ namespace elmevio.logic.intf.appliers
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			// Shallow copy. The four references and the cached hash are shared with the original.
-			System.Object retValue = base.MemberwiseClone();
-			return retValue;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -180,8 +180,7 @@ namespace elmevio.logic.intf.appliers
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			// Shallow copy. The clone shares the ServerState and the value, and keeps the cached
 			// hash.
-			System.Object retValue = base.MemberwiseClone();
-			return retValue;
+			return base.MemberwiseClone();
 		}
 	}
 }

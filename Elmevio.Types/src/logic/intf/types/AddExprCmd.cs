@@ -150,8 +150,7 @@ namespace elmevio.logic.intf.types{
 			// The result of this call is discarded; the returned copy is the shallow one from
 			// base.MemberwiseClone, which shares the field references and the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res=base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}//fim de MemberwiseClone
 	}//fim da classe
 }//fim do namespace

@@ -118,8 +118,7 @@ namespace elmevio.logic.intf.types{
 		[JavaFlags(4227076)]
 		public virtual  Object MemberwiseClone(){
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res=base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}//fim de MemberwiseClone
 	}//fim da classe
 }//fim do namespace

@@ -97,8 +97,7 @@ namespace elmevio.logic.intf.types{
 			// The result of this call is discarded; the copy returned is the shallow one from
 			// base.MemberwiseClone.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res=base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}//fim de MemberwiseClone
 	}//fim da classe
 }//fim do namespace

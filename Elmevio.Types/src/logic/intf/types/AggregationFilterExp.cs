@@ -95,8 +95,7 @@ namespace elmevio.logic.intf.types{
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual  Object MemberwiseClone(){
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object res=base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}//fim de MemberwiseClone
 	}//fim da classe
 }//fim do namespace

@@ -225,8 +225,7 @@ public class BorderModify : ImmObject
 		{
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
 		}
 }

@@ -224,8 +224,7 @@ public class BorderQualifier : ImmObject
 		{
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
 		}
 

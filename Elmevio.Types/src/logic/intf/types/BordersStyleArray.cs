@@ -134,8 +134,7 @@ public class BordersStyleArray : ImmObject
 		{
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
 		}
 }

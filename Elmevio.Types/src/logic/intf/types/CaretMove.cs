@@ -145,8 +145,7 @@ public class CaretMove : ImmObject
 		{
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
 		}
 

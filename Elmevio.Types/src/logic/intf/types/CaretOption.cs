@@ -151,8 +151,7 @@ public class CaretOption : ImmObject
 		{
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
 		}
 

@@ -262,9 +262,7 @@ namespace elmevio.logic.intf.types {
 /// </summary>
 public virtual new Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object _gen_this_result_;
-	_gen_this_result_ = base.MemberwiseClone();
-return _gen_this_result_;
+return base.MemberwiseClone();
 }
 
 

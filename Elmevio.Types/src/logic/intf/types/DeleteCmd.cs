@@ -130,9 +130,7 @@ ERSchema v2 = o2.getSchema();
 
 public virtual new Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object _gen_this_result_;
-	_gen_this_result_ = base.MemberwiseClone();
-return _gen_this_result_;
+return base.MemberwiseClone();
 }
 
 

@@ -126,9 +126,7 @@ namespace elmevio.logic.intf.types {
 
 public virtual new Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object _gen_this_result_;
-	_gen_this_result_ = base.MemberwiseClone();
-return _gen_this_result_;
+return base.MemberwiseClone();
 }
 
 

@@ -128,9 +128,7 @@ ReportState v2 = o2.getState();
 
 public virtual new Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object _gen_this_result_;
-	_gen_this_result_ = base.MemberwiseClone();
-return _gen_this_result_;
+return base.MemberwiseClone();
 }
 
 

@@ -134,9 +134,7 @@ PositionOrSizeOpt v2 = o2.getPositionOrSize();
 /// </summary>
 public virtual new Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object _gen_this_result_;
-	_gen_this_result_ = base.MemberwiseClone();
-return _gen_this_result_;
+return base.MemberwiseClone();
 }
 
 

@@ -330,8 +330,7 @@ namespace elmevio.logic.intf.types
     public virtual Object MemberwiseClone ()
     {
       com.ms.vjsharp.lang.ObjectImpl.clone(this);
-      Object a = base.MemberwiseClone();
-      return a;
+      return base.MemberwiseClone();
     } // MemberwiseClone ()
   }
 }

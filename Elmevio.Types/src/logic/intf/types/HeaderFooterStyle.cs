@@ -160,8 +160,7 @@ namespace elmevio.logic.intf.types
         public virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            object value_ = base.MemberwiseClone();
-            return value_;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -184,8 +184,7 @@ namespace elmevio.logic.intf.types
 		{
 			// The shallow copy carries over r, g, b and the cached hash unchanged.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -161,8 +161,7 @@ namespace elmevio.logic.intf.types
 			// The shallow copy shares the backing array, which only matters if that array were
 			// ever changed in place.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -167,8 +167,7 @@ namespace elmevio.logic.intf.types
 		{
 			// The shallow copy shares the path and labels objects with this instance.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -175,8 +175,7 @@ namespace elmevio.logic.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 		private static readonly RRepNodeCmd CONST_NONE = new RRepNodeCmd(0);
 	}

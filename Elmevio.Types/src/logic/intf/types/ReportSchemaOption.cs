@@ -140,8 +140,7 @@ namespace elmevio.logic.intf.types
         public virtual System.Object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone((System.Object)this);
-            System.Object v = base.MemberwiseClone();
-            return v;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -241,8 +241,7 @@ namespace elmevio.logic.intf.types
 			// and contPtr with this instance and keeps the cached hash, which still matches the
 			// copy.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -223,8 +223,7 @@ namespace elmevio.logic.intf.types
 		{
 			// The shallow copy shares the text string and carries over the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -152,8 +152,7 @@ namespace elmevio.logic.intf.types {
         /// </summary>
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -288,8 +287,7 @@ namespace elmevio.logic.intf.types {
         /// </summary>
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -454,8 +452,7 @@ namespace elmevio.logic.intf.types {
 
 		public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -614,8 +611,7 @@ namespace elmevio.logic.intf.types {
 
 		public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -814,8 +810,7 @@ namespace elmevio.logic.intf.types {
 
 		public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -920,8 +915,7 @@ namespace elmevio.logic.intf.types {
 
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }
@@ -1028,8 +1022,7 @@ namespace elmevio.logic.intf.types {
         /// </summary>
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
         
     }

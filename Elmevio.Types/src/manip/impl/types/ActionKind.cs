@@ -1337,8 +1337,7 @@ namespace elmevio.manip.impl.types
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			// The copy shares the same value reference and carries over the cached hash. That hash
 			// stays valid because variant and value are identical in the copy.
-			System.Object tmpClone = base.MemberwiseClone();
-			return tmpClone;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -197,8 +197,7 @@ namespace elmevio.manip.impl.types
 		public new virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object r = base.MemberwiseClone();
-			return r;
+			return base.MemberwiseClone();
 		}
 	}
 }

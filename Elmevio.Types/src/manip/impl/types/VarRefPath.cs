@@ -125,8 +125,7 @@ namespace elmevio.manip.impl.types {
         /// </summary>
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }

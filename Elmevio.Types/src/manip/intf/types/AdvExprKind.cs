@@ -246,8 +246,7 @@ namespace elmevio.manip.intf.types {
 
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }

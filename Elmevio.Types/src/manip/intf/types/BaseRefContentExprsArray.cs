@@ -112,8 +112,7 @@ namespace elmevio.manip.intf.types {
 
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }

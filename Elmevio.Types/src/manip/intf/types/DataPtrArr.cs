@@ -161,8 +161,7 @@ public class DataPtrArr : schema.runtime.datatypes.ImmObject
     {ObjectImpl.clone(this);
         // Shallow copy. The cached hash is copied along with the fields, and it stays valid
         // because the fields are identical.
-        Object clone_ = base.MemberwiseClone();
-        return clone_;
+        return base.MemberwiseClone();
     }
 }//End of class DataPtrArr
 /*________________________________________________________________*/

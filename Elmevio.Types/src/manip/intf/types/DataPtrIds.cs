@@ -166,8 +166,7 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
     
     public virtual Object MemberwiseClone()
     {ObjectImpl.clone(this);
-        Object clone_ = base.MemberwiseClone();
-        return clone_;
+        return base.MemberwiseClone();
     }
 }//End of class DataPtrIds
 /*________________________________________________________________*/

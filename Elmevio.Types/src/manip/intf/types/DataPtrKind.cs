@@ -200,8 +200,7 @@ public class DataPtrKind : schema.runtime.datatypes.ImmObject
     
     public virtual Object MemberwiseClone()
     {ObjectImpl.clone(this);
-        Object clone_ = base.MemberwiseClone();
-        return clone_;
+        return base.MemberwiseClone();
     }
 }//End of class DataPtrKind
 /*________________________________________________________________*/

@@ -205,8 +205,7 @@ using java.lang;
   
   public virtual Object MemberwiseClone()
   {ObjectImpl.clone(this);
-      Object clone_ = base.MemberwiseClone();
-      return clone_;
+      return base.MemberwiseClone();
   }
 }//End of class ExprCorrectOption
 /*________________________________________________________________*/

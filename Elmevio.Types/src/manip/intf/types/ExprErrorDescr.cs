@@ -201,8 +201,7 @@ public class ExprErrorDescr : schema.runtime.datatypes.ImmObject
     public virtual Object MemberwiseClone()
     {ObjectImpl.clone(this);
         // Shallow copy, which carries the cached hash along with the identical fields.
-        Object clone_ = base.MemberwiseClone();
-        return clone_;
+        return base.MemberwiseClone();
     }
 }//End of class ExprErrorDescr
 /*________________________________________________________________*/

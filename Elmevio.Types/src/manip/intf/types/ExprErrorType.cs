@@ -233,8 +233,7 @@ public class ExprErrorType : schema.runtime.datatypes.ImmObject
   
   public virtual Object MemberwiseClone()
   {ObjectImpl.clone(this);
-      Object clone_ = base.MemberwiseClone();
-      return clone_;
+      return base.MemberwiseClone();
   }
 }//End of class ExprErrorType
 /*________________________________________________________________*/

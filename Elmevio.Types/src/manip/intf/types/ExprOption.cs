@@ -194,8 +194,7 @@ public class ExprOption : schema.runtime.datatypes.ImmObject
   
   public virtual Object MemberwiseClone()
   {ObjectImpl.clone(this);
-      Object clone_ = base.MemberwiseClone();
-      return clone_;
+      return base.MemberwiseClone();
   }
 }//End of class ExprOption
 /*________________________________________________________________*/

@@ -150,8 +150,7 @@ namespace elmevio.odl_sql.metadata.types
         public virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
         
         static Names()

@@ -351,8 +351,7 @@ namespace elmevio.odl_sql.metadata.types
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object o = base.MemberwiseClone();
-            return o;
+            return base.MemberwiseClone();
         }
     }
 }

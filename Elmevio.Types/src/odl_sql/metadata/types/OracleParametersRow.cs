@@ -383,8 +383,7 @@ namespace elmevio.odl_sql.metadata.types
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object o = base.MemberwiseClone();
-            return o;
+            return base.MemberwiseClone();
         }
     }
 }

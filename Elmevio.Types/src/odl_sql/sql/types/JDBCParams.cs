@@ -144,8 +144,7 @@ namespace elmevio.odl_sql.sql.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var _res = base.MemberwiseClone();
-            return _res;
+            return base.MemberwiseClone();
         }
     } // JDBCParams
 }

@@ -749,8 +749,7 @@ namespace elmevio.odl_sql.sql.types
 			// The ObjectImpl.clone result is discarded. The returned copy is the shallow
 			// memberwise copy, so it shares the payload and the cached hash with the original.
 			ObjectImpl.clone(this);
-			object tmp = base.MemberwiseClone();
-			return tmp;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -122,8 +122,7 @@ namespace elmevio.odl_sql.sql.types
 		public virtual Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
-			object tmp = base.MemberwiseClone();
-			return tmp;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -153,8 +153,7 @@ namespace elmevio.odl_sql.sql.types {
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             ObjectImpl.clone(this);
-            object memberwiseCloneResult = base.MemberwiseClone();
-            return memberwiseCloneResult;
+            return base.MemberwiseClone();
         }
     }
 }

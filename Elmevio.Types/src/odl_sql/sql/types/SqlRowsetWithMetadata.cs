@@ -232,8 +232,7 @@ namespace elmevio.odl_sql.sql.types {
         [JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             ObjectImpl.clone(this);
-            object memberwiseCloneResult = base.MemberwiseClone();
-            return memberwiseCloneResult;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -193,8 +193,7 @@ namespace elmevio.sybelia.chart.types
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // The copy is shallow, so the clone refers to the same Bar instance.
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -127,8 +127,7 @@ namespace elmevio.sybelia.chart.types
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // A shallow copy, which carries the full state because both fields are longs.
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

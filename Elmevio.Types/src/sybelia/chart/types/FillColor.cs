@@ -257,8 +257,7 @@ namespace elmevio.sybelia.chart.types
         public virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -168,8 +168,7 @@ namespace elmevio.sybelia.data.types {
 		}
 		public new virtual Object MemberwiseClone() {
 			ObjectImpl.clone(this);
-			Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

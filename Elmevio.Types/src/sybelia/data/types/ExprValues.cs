@@ -209,8 +209,7 @@ namespace elmevio.sybelia.data.types {
 		}
 		public new virtual Object MemberwiseClone() {
 			ObjectImpl.clone(this);
-			Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 		/// <summary>
 		/// Plain key/value holder returned by tryGetEntry and getAll. It has no equality or hash of
@@ -227,8 +226,7 @@ namespace elmevio.sybelia.data.types {
 			}
 			public new Object MemberwiseClone() {
 				ObjectImpl.clone(this);
-				Object res = base.MemberwiseClone();
-				return res;
+				return base.MemberwiseClone();
 			}
 			/// <summary>
 			/// The text comes from ObjectImpl.jloToString, not from key and value.

@@ -114,8 +114,7 @@ namespace elmevio.sybelia.data.types {
 		}
 		public new virtual Object MemberwiseClone() {
 			ObjectImpl.clone(this);
-			Object res = base.MemberwiseClone();
-			return res;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -253,8 +253,7 @@ namespace elmevio.sybelia.intf.types
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
             // The copy shares the readonly fields and keeps the cached hash. That hash stays
             // correct because no field can change afterwards.
-            object clone = base.MemberwiseClone();
-            return clone;
+            return base.MemberwiseClone();
         }
 
         static DirectionMoveCmd()
@@ -478,8 +477,7 @@ namespace elmevio.sybelia.intf.types
         public virtual object MemberwiseClone()
         {
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }
@@ -631,8 +629,7 @@ namespace elmevio.sybelia.intf.types
         public virtual object MemberwiseClone()
         {
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }
@@ -930,8 +927,7 @@ namespace elmevio.sybelia.intf.types
         public virtual object MemberwiseClone()
         {
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object clone = base.MemberwiseClone();
-            return clone;
+            return base.MemberwiseClone();
         }
 
         static DragVis()
@@ -1089,8 +1085,7 @@ namespace elmevio.sybelia.intf.types
         public virtual object MemberwiseClone()
         {
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }
@@ -1247,8 +1242,7 @@ namespace elmevio.sybelia.intf.types
         public virtual object MemberwiseClone()
         {
             global::com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
     }
 }

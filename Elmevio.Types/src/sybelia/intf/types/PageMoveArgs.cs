@@ -139,8 +139,7 @@ namespace elmevio.sybelia.intf.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object v = base.MemberwiseClone();
-			return v;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -214,8 +214,7 @@ public class SybeliaDoc : schema.runtime.datatypes.ImmObject {
     // The runtime clone call runs first, so if it throws, no copy is made.
     ObjectImpl.clone(this);
     // Shallow copy: the page reference is shared with the original.
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

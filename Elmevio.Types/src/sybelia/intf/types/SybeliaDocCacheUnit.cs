@@ -193,8 +193,7 @@ public class SybeliaDocCacheUnit : schema.runtime.datatypes.ImmObject {
     // The shallow copy carries the cached hash along. It stays valid because all fields are the
     // same references and values.
     ObjectImpl.clone(this);
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

@@ -120,8 +120,7 @@ public class SybeliaDocCacheUnits : schema.runtime.datatypes.ImmObject {
   [JavaFlags(0x408004)]
   public virtual object MemberwiseClone() {
     ObjectImpl.clone(this);
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

@@ -163,8 +163,7 @@ public class SybeliaDocWithBreaks : schema.runtime.datatypes.ImmObject {
     // The runtime clone call runs before the shallow copy. The copy shares sybeliaDoc and pbreaks and
     // keeps the cached hash.
     ObjectImpl.clone(this);
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

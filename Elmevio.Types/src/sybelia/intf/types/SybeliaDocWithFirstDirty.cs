@@ -128,8 +128,7 @@ public class SybeliaDocWithFirstDirty : schema.runtime.datatypes.ImmObject {
   public virtual object MemberwiseClone() {
     // The shallow copy shares doc and firstDirty with the original and keeps its cached hash.
     ObjectImpl.clone(this);
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

@@ -129,8 +129,7 @@ public class SybeliaProgressivePrintDoc : schema.runtime.datatypes.ImmObject {
     // The runtime clone call runs first, so a throw there produces no copy. The copy shares both
     // fields and the cached hash.
     ObjectImpl.clone(this);
-    object copy = base.MemberwiseClone();
-    return copy;
+    return base.MemberwiseClone();
   }
 
 }

@@ -242,8 +242,7 @@ namespace elmevio.ui.appLogic.layouts {
             // The value from ObjectImpl.clone is discarded. The object returned is the shallow
             // copy made by base.MemberwiseClone.
             ObjectImpl.clone(this);
-            object tmp0_return = base.MemberwiseClone();
-            return tmp0_return;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -195,8 +195,7 @@ namespace elmevio.ui.appLogic.layouts {
         public virtual object MemberwiseClone() {
             // The shallow copy carries the cached hash along with the four margins.
             ObjectImpl.clone(this);
-            object tmp0_return = base.MemberwiseClone();
-            return tmp0_return;
+            return base.MemberwiseClone();
         }
     }
 }

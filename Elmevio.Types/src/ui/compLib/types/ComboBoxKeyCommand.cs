@@ -169,8 +169,7 @@ public class  ComboBoxKeyCommand : schema.runtime.datatypes.ImmObject
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
 		com.ms.vjsharp.lang.ObjectImpl.clone(this);
-		Object clone= base.MemberwiseClone();
-		return clone;
+		return base.MemberwiseClone();
 	}
 }///end of class ComboBoxKeyCommand
 

@@ -145,8 +145,7 @@ public class  DashStyle : schema.runtime.datatypes.ImmObject
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
 		com.ms.vjsharp.lang.ObjectImpl.clone(this);
-		Object clone= base.MemberwiseClone();
-		return clone;
+		return base.MemberwiseClone();
 	}
 }//end of class DashStyle
 

@@ -104,8 +104,7 @@ public class  DrawBgRect : schema.runtime.datatypes.ImmObject
 	/// </summary>
 	public new virtual Object MemberwiseClone()	{
 		com.ms.vjsharp.lang.ObjectImpl.clone(this);
-		Object clone= base.MemberwiseClone();
-		return clone;
+		return base.MemberwiseClone();
 	}
 }//end of class DrawBgRect
 

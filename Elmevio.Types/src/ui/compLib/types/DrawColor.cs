@@ -224,8 +224,7 @@ namespace elmevio.ui.compLib.types
 			// The runtime clone hook runs before the shallow copy. The copy shares base and alpha
 			// and carries the cached hash, which stays valid because no field can change.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object copy = base.MemberwiseClone();
-			return copy;
+			return base.MemberwiseClone();
 		}
 	}
 }

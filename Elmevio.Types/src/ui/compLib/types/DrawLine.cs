@@ -403,8 +403,7 @@ namespace elmevio.ui.compLib.types
 			// Shallow copy that shares the style and colour objects and carries the cached hash,
 			// which stays valid because the fields are read-only.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object copy = base.MemberwiseClone();
-			return copy;
+			return base.MemberwiseClone();
 		}
 	}
 }

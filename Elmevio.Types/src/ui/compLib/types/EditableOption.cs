@@ -234,8 +234,7 @@ namespace elmevio.ui.compLib.types
 		public virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object copy = base.MemberwiseClone();
-			return copy;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -172,8 +172,7 @@ namespace elmevio.ui.compLib.types {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -79,8 +79,7 @@ namespace elmevio.ui.compLib.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

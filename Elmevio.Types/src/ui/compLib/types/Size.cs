@@ -118,8 +118,7 @@ namespace elmevio.ui.compLib.types {
             // The result of ObjectImpl.clone is discarded. The returned copy is the shallow
             // base.MemberwiseClone, which also carries over the cached hash.
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

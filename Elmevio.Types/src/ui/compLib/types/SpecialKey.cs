@@ -584,8 +584,7 @@ namespace elmevio.ui.compLib.types {
             // The ObjectImpl.clone result is discarded. The copy returned is shallow, so it shares
             // the value string and the cached hash.
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object retVal = base.MemberwiseClone();
-            return retVal;
+            return base.MemberwiseClone();
         }
     }
 }

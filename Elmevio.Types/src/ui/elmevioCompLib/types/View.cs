@@ -609,8 +609,7 @@ namespace elmevio.ui.elmevioCompLib.types{
 			// instance and also carries over the cached hash. The attribute declares
 			// CloneNotSupportedException as the checked exception on the Java side.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object tmpVar = base.MemberwiseClone();
-			return tmpVar;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -204,8 +204,7 @@ namespace elmevio.ui.elmevioCompLib.types{
 		[JavaFlags(4227076), JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public new virtual System.Object MemberwiseClone(){
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object tmpVar = base.MemberwiseClone();
-			return tmpVar;
+			return base.MemberwiseClone();
 		}
 	}
 }

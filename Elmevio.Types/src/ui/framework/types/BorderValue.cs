@@ -145,8 +145,7 @@ namespace elmevio.ui.framework.types
 			// margin objects and keeps the cached hash, which stays valid because the fields are
 			// identical.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object retval = base.MemberwiseClone();
-			return retval;
+			return base.MemberwiseClone();
 		}
 	}
 }

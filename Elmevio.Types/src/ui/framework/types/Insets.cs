@@ -169,8 +169,7 @@ namespace elmevio.ui.framework.types
 			// The shallow copy keeps the cached hash, which remains correct because all four sides
 			// are copied unchanged.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object retval = base.MemberwiseClone();
-			return retval;
+			return base.MemberwiseClone();
 		}
 	}
 }

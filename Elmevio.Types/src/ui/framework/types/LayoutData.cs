@@ -114,8 +114,7 @@ namespace elmevio.ui.framework.types
 		public virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			object retval = base.MemberwiseClone();
-			return retval;
+			return base.MemberwiseClone();
 		}
 	}
 }

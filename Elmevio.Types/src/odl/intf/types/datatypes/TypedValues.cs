@@ -198,8 +198,7 @@ namespace elmevio.odl.intf.types.datatypes
 			public new virtual System.Object MemberwiseClone()
 			{
 				com.ms.vjsharp.lang.ObjectImpl.clone(this);
-				System.Object retval = base.MemberwiseClone();
-				return retval;
+				return base.MemberwiseClone();
 			}
 
             public Constr() : base()

@@ -488,8 +488,7 @@ namespace elmevio.odl_sql.engine.planner.types
 			// Runs the J# runtime clone step before the shallow .NET copy. The copy shares value
 			// and the cached hash, which is fine because both are readonly or derived.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object ret = base.MemberwiseClone();
-			return ret;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -170,8 +170,7 @@ namespace elmevio.odl_sql.engine.planner.types
 		public virtual System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			System.Object ret = base.MemberwiseClone();
-			return ret;
+			return base.MemberwiseClone();
 		}
 	}
 }

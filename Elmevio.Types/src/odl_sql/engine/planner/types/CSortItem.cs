@@ -157,8 +157,7 @@ using elmevio.odl.intf.types.query;
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object rv = base.MemberwiseClone();
-			return rv;
+			return base.MemberwiseClone();
 		}
 
 		private readonly OrderExpr item;

@@ -257,8 +257,7 @@ using elmevio.odl.intf.types.erschema;
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object rv = base.MemberwiseClone();
-			return rv;
+			return base.MemberwiseClone();
 		}
 
 		private readonly String key;

@@ -155,8 +155,7 @@ namespace elmevio.odl_sql.engine.planner.types {
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object rv = base.MemberwiseClone();
-			return rv;
+			return base.MemberwiseClone();
 		}
 
 		private readonly ObjectArray arr;

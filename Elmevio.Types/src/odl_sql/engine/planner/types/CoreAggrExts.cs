@@ -193,8 +193,7 @@ namespace elmevio.odl_sql.engine.planner.types
         public virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            var o = base.MemberwiseClone();
-            return o;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -195,8 +195,7 @@ namespace elmevio.odl_sql.engine.planner.types
 		public new virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object copy = base.MemberwiseClone();
-			return copy;
+			return base.MemberwiseClone();
 		}
 		private elmevio.odl.intf.types.erschema.FunctionRef func;
 		private string functionAlias;

@@ -123,8 +123,7 @@ namespace elmevio.odl_sql.engine.planner.types
 		public new virtual object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object copy = base.MemberwiseClone();
-			return copy;
+			return base.MemberwiseClone();
 		}
 		private CoreTblRef left;
 		private CoreTblRef right;

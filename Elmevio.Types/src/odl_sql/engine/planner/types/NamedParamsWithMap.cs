@@ -128,8 +128,7 @@ public class NamedParamsWithMap : schema.runtime.datatypes.ImmObject {
         // result is unused, and the copy comes from base.MemberwiseClone. The copy keeps the
         // cached hash, which stays valid because the fields are shared.
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
 }

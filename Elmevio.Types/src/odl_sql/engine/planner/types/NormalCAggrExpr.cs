@@ -131,8 +131,7 @@ public class NormalCAggrExpr : schema.runtime.datatypes.ImmObject {
         // As in the other types, the result of the J# clone check is unused. The shallow copy
         // shares aggrOp and expr and keeps the cached hash.
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
 }

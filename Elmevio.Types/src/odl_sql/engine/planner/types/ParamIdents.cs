@@ -151,8 +151,7 @@ public class ParamIdents : schema.runtime.datatypes.ImmObject {
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public virtual object MemberwiseClone() {
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
 }

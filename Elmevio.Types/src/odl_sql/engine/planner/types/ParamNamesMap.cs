@@ -231,8 +231,7 @@ public class ParamNamesMap : schema.runtime.datatypes.ImmObject {
     [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
     public virtual object MemberwiseClone() {
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
     [com.ms.vjsharp.cor.JavaFlags(57)]
@@ -249,8 +248,7 @@ public class ParamNamesMap : schema.runtime.datatypes.ImmObject {
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object res = base.MemberwiseClone();
-            return res;
+            return base.MemberwiseClone();
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4227073)]

@@ -120,8 +120,7 @@ public class PathCExpr : schema.runtime.datatypes.ImmObject {
         // The copy shares pathElem and sep and keeps the cached hash, which still matches its
         // fields.
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
 }

@@ -130,8 +130,7 @@ public class QParams : schema.runtime.datatypes.ImmObject {
     public virtual object MemberwiseClone() {
         // The copy shares both fields and keeps the cached hash, which still matches them.
         com.ms.vjsharp.lang.ObjectImpl.clone(this);
-        object res = base.MemberwiseClone();
-        return res;
+        return base.MemberwiseClone();
     }
     
 }

@@ -98,8 +98,7 @@ namespace elmevio.ui.appLogic.appargs.types {
         /// same variant.
         /// </summary>
         public new virtual Object MemberwiseClone() {
-            System.Object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -91,8 +91,7 @@ namespace elmevio.ui.appLogic.comps.types {
         }
 
         public new virtual Object MemberwiseClone() {
-            System.Object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
     }
 }

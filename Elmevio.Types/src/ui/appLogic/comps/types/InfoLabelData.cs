@@ -143,8 +143,7 @@ namespace elmevio.ui.appLogic.comps.types {
         /// valid since the fields never change.
         /// </summary>
         public new virtual Object MemberwiseClone() {
-            System.Object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -178,8 +178,7 @@ using elmevio.logic.intf.types;
         /// </summary>
         public virtual System.Object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object _retres = base.MemberwiseClone();
-            return _retres;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -155,8 +155,7 @@ using java = com.ms.vjsharp;
 
         public virtual System.Object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            System.Object _retres = base.MemberwiseClone();
-            return _retres;
+            return base.MemberwiseClone();
         }
     }
 }

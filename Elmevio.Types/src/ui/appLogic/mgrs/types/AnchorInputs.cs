@@ -105,8 +105,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
         [JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             ObjectImpl.clone(this);
-            object tmp0_return = base.MemberwiseClone();
-            return tmp0_return;
+            return base.MemberwiseClone();
         }
     }
 }

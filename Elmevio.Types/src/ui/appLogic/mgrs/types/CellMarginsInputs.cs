@@ -213,8 +213,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
             // The shallow copy shares the four StringInput references and carries the cached hash
             // along.
             ObjectImpl.clone(this);
-            object tmp0_return = base.MemberwiseClone();
-            return tmp0_return;
+            return base.MemberwiseClone();
         }
     }
 }

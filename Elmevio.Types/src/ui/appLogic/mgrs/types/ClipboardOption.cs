@@ -344,8 +344,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     {
       // The copy is shallow: it shares the payload reference and carries over the cached hash.
       ObjectImpl.clone(this);
-      object copy = base.MemberwiseClone();
-      return copy;
+      return base.MemberwiseClone();
     }
   }
 }

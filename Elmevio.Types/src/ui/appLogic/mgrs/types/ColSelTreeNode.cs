@@ -424,8 +424,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     {
       // Shallow copy: the wrapped value and the cached hash are shared.
       ObjectImpl.clone(this);
-      object obj = base.MemberwiseClone();
-      return obj;
+      return base.MemberwiseClone();
     }
   }
 }

@@ -289,8 +289,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     {
       ObjectImpl.clone(this);
       // Shallow copy: the Color reference and the cached hash are shared with the original.
-      object copy = base.MemberwiseClone();
-      return copy;
+      return base.MemberwiseClone();
     }
   }
 }

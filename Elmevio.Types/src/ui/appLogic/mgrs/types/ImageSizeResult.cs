@@ -198,8 +198,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// J# clone rules run first and may throw CloneNotSupportedException, as the attribute
 			// declares. The shallow copy then shares the payload and the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object o = base.MemberwiseClone();
-			return o;
+			return base.MemberwiseClone();
 		}
 		
 		#endregion

@@ -162,8 +162,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Java clone rules run before the shallow copy, which keeps the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object o = base.MemberwiseClone();
-			return o;
+			return base.MemberwiseClone();
 		}
 		
 		#endregion

@@ -158,8 +158,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		public virtual Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object o = base.MemberwiseClone();
-			return o;
+			return base.MemberwiseClone();
 		}
 		
 		#endregion

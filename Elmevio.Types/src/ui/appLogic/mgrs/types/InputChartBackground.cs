@@ -269,8 +269,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Java clone rules run first. The copy shares every field and keeps the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object o = base.MemberwiseClone();
-			return o;
+			return base.MemberwiseClone();
 		}
 		
 		#endregion

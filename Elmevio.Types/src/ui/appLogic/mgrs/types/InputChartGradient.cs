@@ -153,8 +153,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// Java clone rules run first. The copy shares both strings and keeps the cached hash.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object o = base.MemberwiseClone();
-			return o;
+			return base.MemberwiseClone();
 		}
 		
 		#endregion

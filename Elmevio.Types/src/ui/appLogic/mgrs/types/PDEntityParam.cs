@@ -179,8 +179,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 		{
 			// The copy carries the cached hash along with every field, so the cache still matches.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object r = base.MemberwiseClone();
-			return r;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -298,8 +298,7 @@ namespace elmevio.ui.appLogic.mgrs.types
 			// The memberwise copy includes the cached hash, which remains correct because all
 			// seven fields are copied with it.
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
-			Object r = base.MemberwiseClone();
-			return r;
+			return base.MemberwiseClone();
 		}
 	}
 }

@@ -420,8 +420,7 @@ public class PDFOptionsInputs: ImmObject
 	public virtual Object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		Object o = base.MemberwiseClone();
-		return o;
+		return base.MemberwiseClone();
 	}
 }
 }

@@ -225,8 +225,7 @@ public class PDParamArg: ImmObject
 	public virtual Object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		Object o = base.MemberwiseClone();
-		return o;
+		return base.MemberwiseClone();
 	}
 }
 }

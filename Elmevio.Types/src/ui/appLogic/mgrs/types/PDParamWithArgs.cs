@@ -157,8 +157,7 @@ public class PDParamWithArgs: ImmObject
 	public virtual Object MemberwiseClone()
 	{
 		ObjectImpl.clone(this);
-		Object o = base.MemberwiseClone();
-		return o;
+		return base.MemberwiseClone();
 	}
 }
 }

@@ -125,8 +125,7 @@ return retVal;
 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 public virtual Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object retVal = base.MemberwiseClone();
-return retVal;
+return base.MemberwiseClone();
 }
 static PageFormatKind() {
 // Every custom kind is this one shared instance, so results of createCustom are reference-equal.

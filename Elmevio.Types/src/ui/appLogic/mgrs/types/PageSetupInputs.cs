@@ -305,8 +305,7 @@ return retVal;
 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 public virtual Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object retVal = base.MemberwiseClone();
-return retVal;
+return base.MemberwiseClone();
 }
 }
 }

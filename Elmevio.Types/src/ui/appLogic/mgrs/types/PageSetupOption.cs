@@ -119,8 +119,7 @@ return retVal;
 [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 public virtual Object MemberwiseClone() {
 ObjectImpl.clone(this);
-Object retVal = base.MemberwiseClone();
-return retVal;
+return base.MemberwiseClone();
 }
 static PageSetupOption() {
 // Every cancel result is this single shared instance.

@@ -337,8 +337,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             // The J# runtime clone call runs first and its result is discarded. The returned
             // shallow copy shares all eight field references and the cached hash.
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object a = base.MemberwiseClone();
-            return a;
+            return base.MemberwiseClone();
         }
     }
 }

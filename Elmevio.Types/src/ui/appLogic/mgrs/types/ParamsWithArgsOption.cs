@@ -199,8 +199,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         public virtual new object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object a = base.MemberwiseClone();
-            return a;
+            return base.MemberwiseClone();
         }
     }
 }

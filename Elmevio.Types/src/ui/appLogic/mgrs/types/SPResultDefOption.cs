@@ -197,8 +197,7 @@ namespace elmevio.ui.appLogic.mgrs.types
         public new virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object ret = base.MemberwiseClone();
-            return ret;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -174,8 +174,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     public new virtual object MemberwiseClone()
     {
       ObjectImpl.clone(this);
-      object _result = base.MemberwiseClone();
-      return _result;
+      return base.MemberwiseClone();
     }
     /// <summary>
     /// These are initialised in declaration order when the type is first used, before any create

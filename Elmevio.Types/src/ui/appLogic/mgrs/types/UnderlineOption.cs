@@ -185,8 +185,7 @@ namespace elmevio.ui.appLogic.mgrs.types
     public new virtual object MemberwiseClone()
     {
       ObjectImpl.clone(this);
-      object _result = base.MemberwiseClone();
-      return _result;
+      return base.MemberwiseClone();
     }
     /// <summary>
     /// Shared none instance, which createNone always returns.

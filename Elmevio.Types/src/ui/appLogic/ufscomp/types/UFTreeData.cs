@@ -428,8 +428,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
         public virtual object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object a = base.MemberwiseClone();
-            return a;
+            return base.MemberwiseClone();
         }
     }
 }

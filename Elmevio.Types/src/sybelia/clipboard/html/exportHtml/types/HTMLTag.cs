@@ -193,8 +193,7 @@ SchemaException.ensure(kind != null);
         public virtual System.Object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            System.Object retval = base.MemberwiseClone();
-            return retval;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -249,8 +249,7 @@ SchemaException.ensure(this.isTag());
         public virtual System.Object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            System.Object retval = base.MemberwiseClone();
-            return retval;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -155,8 +155,7 @@ SchemaException.ensure(elem != null);
         public virtual System.Object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            System.Object retval = base.MemberwiseClone();
-            return retval;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -200,8 +200,7 @@ SchemaException.ensure(this.isContent());
         public virtual System.Object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            System.Object retval = base.MemberwiseClone();
-            return retval;
+            return base.MemberwiseClone();
         }
     }
 }

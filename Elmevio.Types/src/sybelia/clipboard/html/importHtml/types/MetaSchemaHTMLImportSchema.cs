@@ -14,8 +14,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.types
         public virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object r = base.MemberwiseClone();
-            return r;
+            return base.MemberwiseClone();
         }
 
         [com.ms.vjsharp.cor.JavaFlags(4227073)]

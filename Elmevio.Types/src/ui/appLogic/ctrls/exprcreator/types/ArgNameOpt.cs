@@ -152,8 +152,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
         }
 
         public new virtual Object MemberwiseClone() {
-            System.Object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
     }
 }

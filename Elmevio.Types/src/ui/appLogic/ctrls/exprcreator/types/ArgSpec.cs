@@ -141,8 +141,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types {
         }
 
         public new virtual Object MemberwiseClone() {
-            System.Object obj = base.MemberwiseClone();
-            return obj;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -201,8 +201,7 @@ namespace elmevio.ui.appLogic.ctrls.exprcreator.types
         {
           
             ObjectImpl.clone(this);
-            Object child = base.MemberwiseClone();
-            return child;
+            return base.MemberwiseClone();
          
         }
 

@@ -122,8 +122,7 @@ namespace elmevio.ui.appLogic.portal.common.types {
         }
 
         new public virtual Object MemberwiseClone() {
-            Object c = base.MemberwiseClone();
-            return c;
+            return base.MemberwiseClone();
         }
     }
 }

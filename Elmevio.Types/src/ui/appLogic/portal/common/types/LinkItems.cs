@@ -108,8 +108,7 @@ namespace elmevio.ui.appLogic.portal.common.types {
         }
 
         new public virtual Object MemberwiseClone() {
-            Object c = base.MemberwiseClone();
-            return c;
+            return base.MemberwiseClone();
         }
     }
 }

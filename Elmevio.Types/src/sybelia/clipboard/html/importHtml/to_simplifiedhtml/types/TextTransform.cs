@@ -147,8 +147,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_simplifiedhtml.types
         public virtual object MemberwiseClone()
         {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
-            object r = base.MemberwiseClone();
-            return r;
+            return base.MemberwiseClone();
         }
     }
 }

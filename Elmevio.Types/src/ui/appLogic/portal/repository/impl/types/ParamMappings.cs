@@ -105,8 +105,7 @@ namespace elmevio.ui.appLogic.portal.repository.impl.types {
         }
 
         new public virtual Object MemberwiseClone() {
-            Object c = base.MemberwiseClone();
-            return c;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -131,8 +131,7 @@ namespace elmevio.sybelia.clipboard.html.exportHtml.walker.links.types
         public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            object r = base.MemberwiseClone();
-            return r;
+            return base.MemberwiseClone();
         }
     }
 }

@@ -125,8 +125,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
         public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            object r = base.MemberwiseClone();
-            return r;
+            return base.MemberwiseClone();
         }
 
         private const int TYPE_HASH = (-1079708740);

@@ -160,8 +160,7 @@ namespace elmevio.sybelia.clipboard.html.importHtml.to_rscontent.columnwidths.co
         public new virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
-            object r = base.MemberwiseClone();
-            return r;
+            return base.MemberwiseClone();
         }
 
         private const int CONST_COMPUTED = 0;
