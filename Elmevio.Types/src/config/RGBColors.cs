@@ -119,8 +119,7 @@ namespace elmevio.config
             {
                 r = r.add(obj.get(i));
             }
-            RGBColors result = r;
-            return result;
+            return r;
         }
         
         [JavaFlags(17)]

@@ -90,8 +90,7 @@ public class ServerHistory : schema.runtime.datatypes.ImmObject
 			history = history.add(obj.get(i));
 		}
 		
-		elmevio.config.ServerHistory result = history;
-		return result;
+		return history;
 	}
 
 	public virtual elmevio.config.ServerWithState get(int ix)

@@ -93,8 +93,7 @@ public class RSLinePtrOptions:ImmObject
         {
             r=r.add(obj.get(i));
         }
-        RSLinePtrOptions result=r;
-        return result;
+        return r;
         
     }
     public virtual RSLinePtrOption get(System.Int32 ix)

@@ -91,8 +91,7 @@ public class RSLinePtrs:ImmObject
         {
             r=r.add(obj.get(i));
         }
-        RSLinePtrs result=r;
-        return result;
+        return r;
         
     }
     public virtual RSLinePtr get(System.Int32 ix)

@@ -93,8 +93,7 @@ public class SelectedRemapperArray:ImmObject
         {
             r=r.add(obj.get(i));
         }
-        SelectedRemapperArray result=r;
-        return result;
+        return r;
         
     }
     public virtual SelectedRemapper get(System.Int32 ix)

@@ -98,8 +98,7 @@ namespace elmevio.sybelia.sybelia_doc
 					res = res.add(obj.get(i));
 				}
 			}
-			RenderLines result = res;
-			return result;
+			return res;
 		}
 
 		public virtual RenderLine get(int ix)

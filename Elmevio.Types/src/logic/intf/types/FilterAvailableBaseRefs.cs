@@ -230,8 +230,7 @@ namespace elmevio.logic.intf.types
       {
         a = a.add(obj.get(a0));
       }
-      FilterAvailableBaseRefs a1 = a;
-      return a1;
+      return a;
     } // concat (FilterAvailableBaseRefs obj)
 
     /// <summary>

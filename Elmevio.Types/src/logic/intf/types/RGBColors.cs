@@ -108,8 +108,7 @@ namespace elmevio.logic.intf.types
 			{
 				tmp = tmp.add(obj.get(i));
 			}
-			RGBColors res = tmp;
-			return res;
+			return tmp;
 		}
 
 		/// <summary>Get the element at the given index.</summary>

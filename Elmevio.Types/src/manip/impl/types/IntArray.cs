@@ -80,8 +80,7 @@ namespace elmevio.manip.impl.types
 				// arrays. For example, [1, 2] concat [3, 4] gives [1, 2, 3, 4].
 				r = r.add(obj.get(i));
 			}
-			IntArray result = r;
-			return result;
+			return r;
 		}
 
 		public virtual int get(int ix)

@@ -109,8 +109,7 @@ public class DataPtrIds : schema.runtime.datatypes.ImmObject
         for (int ix = 0; (ix < obj.size()); ix++)
         {acc = acc.add(obj.get(ix));
         }
-        DataPtrIds result = acc;
-        return result;
+        return acc;
     }
     /*PATTERN: DataPtrIds.get*/
     

@@ -86,8 +86,7 @@ namespace elmevio.odl_sql.engine.sqlplan{
             for (int i = 0; i < obj.size(); ++i){
                 src = src.add(obj.get(i));
             }
-            IdentArr rc = src;
-            return rc;
+            return src;
         }
         
         public virtual string get(int ix){

@@ -137,8 +137,7 @@ public class SelectList : ImmObject
         {
             acc = acc.add(obj.get(i));
         }
-        var result = acc;
-        return result;
+        return acc;
     }
     
     public virtual SelectItem get(Int32 ix)

@@ -137,8 +137,7 @@ public class SelectStmts : ImmObject
         {
             acc = acc.add(obj.get(i));
         }
-        var result = acc;
-        return result;
+        return acc;
     }
     
     /// <summary>

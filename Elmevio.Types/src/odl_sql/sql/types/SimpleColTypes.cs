@@ -104,8 +104,7 @@ public class SimpleColTypes : ImmObject
             // holding the same values.
             acc = acc.add(obj.get(i));
         }
-        var result = acc;
-        return result;
+        return acc;
     }
     
     /// <summary>

@@ -113,8 +113,7 @@ namespace elmevio.odl_sql.sql.types {
             for (int i = 0; (i < obj.size()); i = (i + 1)) {
                 aux = aux.@add(obj.@get(i));
             }
-            SqlRowset concatResult = aux;
-            return concatResult;
+            return aux;
         }
         
         public virtual SqlRow @get(int ix) {

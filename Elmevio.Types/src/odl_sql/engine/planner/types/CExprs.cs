@@ -90,8 +90,7 @@ namespace elmevio.odl_sql.engine.planner.types
 			{
 				curr = curr.add(obj.get(i));
 			} // end for
-			CExprs ret = curr;
-			return ret;
+			return curr;
 		}
 
 		// Query mehtods

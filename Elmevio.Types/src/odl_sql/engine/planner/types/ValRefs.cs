@@ -86,8 +86,7 @@ namespace elmevio.odl_sql.engine.planner.types{
             for (int i = 0; i < obj.size(); ++i){
                 src = src.add(obj.get(i));
             }
-            ValRefs rc = src;
-            return rc;
+            return src;
         }
         
         public virtual string get(int ix){

@@ -798,8 +798,7 @@ namespace elmevio.ui.appLogic.mgrs.types
             {
                 acc = acc.add(obj.get(i));
             }
-            DatabaseServerOptionList result = acc;
-            return result;
+            return acc;
         }
 
         public virtual elmevio.config.DatabaseServerOption get(int ix)

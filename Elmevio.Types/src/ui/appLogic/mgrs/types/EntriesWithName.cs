@@ -67,8 +67,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
 			for (int i = 0; i < obj.size(); ++i) {
 				res = res.add(obj.get(i));
 			}
-			EntriesWithName result = res;
-			return result;
+			return res;
 		}
 		public virtual EntityElementWithName get(int ix) {
 			EntityElementWithName result = (EntityElementWithName)arr.get(ix);

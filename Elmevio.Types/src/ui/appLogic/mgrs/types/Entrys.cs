@@ -63,8 +63,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
 			for (int i = 0; i < obj.size(); ++i) {
 				res = res.add(obj.get(i));
 			}
-			Entrys result = res;
-			return result;
+			return res;
 		}
 		public virtual EntityElement get(int ix) {
 			EntityElement result = (EntityElement)arr.get(ix);

@@ -72,8 +72,7 @@ namespace elmevio.ui.appLogic.mgrs.types {
 			for (int i = 0; i < obj.size(); ++i) {
 				res = res.add(obj.get(i));
 			}
-			FixedFunctionParams result = res;
-			return result;
+			return res;
 		}
 		public virtual ValueExpr get(int ix) {
 			ValueExpr result = (ValueExpr)arr.get(ix);

@@ -98,8 +98,7 @@ namespace elmevio.ui.appLogic.mgrs.types
                 acc=acc.add(obj.get(i));
             }
 
-            StatusArray ret = acc;
-            return ret;
+            return acc;
         }
 
         public virtual StatusEntry get(int ix)

@@ -86,8 +86,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 			{
 				current = current.add(obj.get(i));
 			}
-			UFTCtxElemArray result = current;
-			return result;
+			return current;
 		}
 		public virtual UFTCtxElem get(int ix)
 		{

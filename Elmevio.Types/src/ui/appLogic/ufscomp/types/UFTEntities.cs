@@ -84,8 +84,7 @@ namespace elmevio.ui.appLogic.ufscomp.types
 			{
 				current = current.add(obj.get(i));
 			}
-			UFTEntities result = current;
-			return result;
+			return current;
 		}
 		public virtual UFTEntityNd get(int ix)
 		{

@@ -91,8 +91,7 @@ namespace elmevio.ui.appLogic.ufscomp.types {
             for (b = 0; b < obj.size(); b++) {
                 a = a.@add(obj.@get(b));
             }
-            elmevio.ui.appLogic.ufscomp.types.UFTreeDatas c = a;
-            return c;
+            return a;
         }
         public virtual elmevio.ui.appLogic.ufscomp.types.UFTreeData @get(int ix) {
             elmevio.ui.appLogic.ufscomp.types.UFTreeData a = (elmevio.ui.appLogic.ufscomp.types.UFTreeData)arr.@get(ix);

@@ -104,8 +104,7 @@ SchemaException.ensure(elem != null);
                 res = res.add(obj.get(i));
             }
             
-            CSSParams retval = res;
-            return retval;
+            return res;
         }
         
         public virtual CSSParam get(int ix)

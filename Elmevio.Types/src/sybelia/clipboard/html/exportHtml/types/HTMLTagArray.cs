@@ -103,8 +103,7 @@ SchemaException.ensure(elem != null);
                 res = res.add(obj.get(i));
             }
             
-            HTMLTagArray retval = res;
-            return retval;
+            return res;
         }
         
         public virtual HTMLTag get(int ix)

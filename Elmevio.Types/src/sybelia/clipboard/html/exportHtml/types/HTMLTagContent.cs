@@ -101,8 +101,7 @@ SchemaException.ensure(elem != null);
                 res = res.add(obj.get(i));
             }
             
-            HTMLTagContent retval = res;
-            return retval;
+            return res;
         }
         
         public virtual HTMLTagContentElem get(int ix)

@@ -103,8 +103,7 @@ SchemaException.ensure(elem != null);
                 res = res.add(obj.get(i));
             }
             
-            HTMLTagContents retval = res;
-            return retval;
+            return res;
         }
         
         public virtual HTMLTagContent get(int ix)
