@@ -33,20 +33,20 @@ namespace elmevio.odl_sql.sql.types
         {
             // Equality and GetHashCode both come from the backing array, so they stay consistent
             // with each other.
-            bool _res = this.arr.Equals(obj.arr);
-            return _res;
+            bool result = this.arr.Equals(obj.arr);
+            return result;
         }
 
         public override bool Equals(object obj)
         {
-            bool _res = (obj is JDBCParams && this.eq((JDBCParams)obj)) == true;
-            return _res;
+            bool result = (obj is JDBCParams && this.eq((JDBCParams)obj)) == true;
+            return result;
         }
 
         public virtual int size()
         {
-            var _res = this.arr.size();
-            return _res;
+            var result = this.arr.size();
+            return result;
         }
 
         public virtual JDBCParams add(string elem)
@@ -54,34 +54,34 @@ namespace elmevio.odl_sql.sql.types
             // Null entries are refused here and in put and insert, which is what lets get cast
             // each element to string.
             SchemaException.ensure(elem != null);
-            var _res = new JDBCParams(this.arr.add((object)elem));
-            return _res;
+            var result = new JDBCParams(this.arr.add((object)elem));
+            return result;
         }
 
         public virtual JDBCParams put(int i, string elem)
         {
             SchemaException.ensure(elem != null);
-            var _res = new JDBCParams(this.arr.put(i, (object)elem));
-            return _res;
+            var result = new JDBCParams(this.arr.put(i, (object)elem));
+            return result;
         }
 
         public virtual JDBCParams insert(int pos, string elem)
         {
             SchemaException.ensure(elem != null);
-            var _res = new JDBCParams(this.arr.insert(pos, (object)elem));
-            return _res;
+            var result = new JDBCParams(this.arr.insert(pos, (object)elem));
+            return result;
         }
 
         public virtual JDBCParams remove(int index)
         {
-            var _res = new JDBCParams(this.arr.remove(index));
-            return _res;
+            var result = new JDBCParams(this.arr.remove(index));
+            return result;
         }
 
         public virtual JDBCParams move(int oldpos, int newpos)
         {
-            var _res = new JDBCParams(this.arr.move(oldpos, newpos));
-            return _res;
+            var result = new JDBCParams(this.arr.move(oldpos, newpos));
+            return result;
         }
 
         /// <summary>
@@ -102,14 +102,14 @@ namespace elmevio.odl_sql.sql.types
 
         public virtual string get(int ix)
         {
-            var _res = (string)this.arr.get(ix);
-            return _res;
+            var result = (string)this.arr.get(ix);
+            return result;
         }
 
         public virtual int find(string elem)
         {
-            var _res = this.arr.find((object)elem);
-            return _res;
+            var result = this.arr.find((object)elem);
+            return result;
         }
 
         /// <summary>
@@ -118,25 +118,25 @@ namespace elmevio.odl_sql.sql.types
         /// </summary>
         public override string ToString()
         {
-            var _buffer = new java.lang.StringBuffer();
-            _buffer.append("[");
-            int _0 = this.size();
-            for (int i = 0; i < _0; i++)
+            var sb = new java.lang.StringBuffer();
+            sb.append("[");
+            int count = this.size();
+            for (int i = 0; i < count; i++)
             {
-                _buffer.append(this.get(i));
-                if (i < this.size() - 1) _buffer.append(", ");
+                sb.append(this.get(i));
+                if (i < this.size() - 1) sb.append(", ");
             }
 
-            _buffer.append("]");
-            var _res = _buffer.ToString();
-            return _res;
+            sb.append("]");
+            var result = sb.ToString();
+            return result;
         }
 
         public override int GetHashCode()
         {
             // Not cached; it is computed from the array on every call.
-            var _res = this.arr.GetHashCode();
-            return _res;
+            var result = this.arr.GetHashCode();
+            return result;
         }
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
