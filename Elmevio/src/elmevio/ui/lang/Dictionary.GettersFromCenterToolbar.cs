@@ -772,7 +772,7 @@ public partial class  Dictionary
 	}
 	/// <summary>
 	/// This is the last accessor of this part of the partial class. New accessors go in the same
-	/// shape: build, assign to the local, return.
+	/// shape: build the DictionaryM and return it.
 	/// </summary>
 	public virtual ocean.models.Model  getEditUserDefRelHeader ()
 	{

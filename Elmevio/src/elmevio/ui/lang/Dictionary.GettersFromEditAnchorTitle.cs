@@ -20,7 +20,7 @@ namespace elmevio.ui.lang
 		/// </summary>
 		public virtual ocean.models.Model getRefreshData()
 		{
-			// Declared as the general model type, so a subclass that overrides this virtual getter
+			// The getter returns the general model type, so a subclass that overrides this virtual getter
 			// may return any model, not only a DictionaryM.
 			return new DictionaryM(REFRESH_DATA, langModel);
 		}
