@@ -13,6 +13,8 @@ using elmevio.manip.impl.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
+using elmevio.sybelia.impl;
+using elmevio.sybelia.intf.types;
 
 namespace Elmevio.Tests
 {
@@ -101,6 +103,28 @@ namespace Elmevio.Tests
 			Assert.Equal(1, result.getReport().getContent().getElems().size());
 			Assert.True(result.getCaret().isCaret());
 			Assert.Equal(0, result.getCaret().asCaret().getSufix().asInside().getPos());
+		}
+
+		/// <summary>
+		/// A mouse drag inside "xy" from the left half of y back to the right half of x: both
+		/// carets stand between the two letters, so the selection is the caret there, not a
+		/// range running backwards.
+		/// </summary>
+		[Fact]
+		public void DragBackOverTheSameSpotInATextGivesACaret()
+		{
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "xy").asContent().getContent().getElems().get(0).asPar();
+			RSContent text = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
+			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
+			RSCaret leftOfY = RSCaret.create(main, RSCaretPtr.mkInside(0, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(1, Side.createLeft())))));
+			RSCaret rightOfX = RSCaret.create(main, RSCaretPtr.mkInside(0, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(0, Side.createRight())))));
+			ReportWithData rd = ReportWithData.create(DocumentHelper.createInitReportSchema().setContent(text),
+				DataMode.create(DataModeKind.createNormal(), DataModeBody.createShowFormulas(), SimpleDataDict.create("", "")));
+
+			RSSel sel = new CaretUtilsImpl().interpretCaretAsSelection(rd, CaretPos.create(leftOfY, rightOfX));
+
+			Assert.True(sel.isCaret());
 		}
 	}
 }

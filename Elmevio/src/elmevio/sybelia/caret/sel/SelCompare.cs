@@ -73,7 +73,7 @@ namespace elmevio.sybelia.caret.sel {
 					Err.err();
 					ret = false;
 				} else if(ptr2.isTextElem()) {
-					ret = ptr1.asTextElem().getParElemPos() < ptr2.asTextElem().getParElemPos();
+					ret = ptr1.asTextElem().getCharPos() < ptr2.asTextElem().getCharPos();
 				} else {
 					throw Err.errM(ptr2);
 				}
