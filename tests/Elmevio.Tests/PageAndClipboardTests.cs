@@ -13,7 +13,10 @@ using elmevio.manip.impl.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
+using elmevio.sybelia.caret.locator;
 using elmevio.sybelia.impl;
+using elmevio.sybelia.ldom.impl;
+using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.types;
 
 namespace Elmevio.Tests
@@ -125,6 +128,24 @@ namespace Elmevio.Tests
 			RSSel sel = new CaretUtilsImpl().interpretCaretAsSelection(rd, CaretPos.create(leftOfY, rightOfX));
 
 			Assert.True(sel.isCaret());
+		}
+
+		/// <summary>
+		/// Editing the header and footer of a portrait page, a point in the upper half of the body
+		/// looks for grid columns in the header, and one in the lower half in the footer.
+		/// </summary>
+		[Fact]
+		public void GridColumnsAreSoughtInTheHeaderAboveTheMiddleOfAPortraitBody()
+		{
+			ReportWithData rd = ReportWithData.create(DocumentHelper.createInitReportSchema(),
+				DataMode.create(DataModeKind.createNormal(), DataModeBody.createShowFormulas(), SimpleDataDict.create("", "")));
+			ContentRgn header = ContentRgn.create(0, 0, 400, 100, RSReportContPtr.create(ReportElemPtr.createHeader(HeadersPtr.createNormal(0)), RSContentPtr.EMPTY), RCElemRgns.EMPTY);
+			ContentRgn body = ContentRgn.create(0, 100, 400, 1000, RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), RCElemRgns.EMPTY);
+			ContentRgn footer = ContentRgn.create(0, 1100, 400, 100, RSReportContPtr.create(ReportElemPtr.createFooter(HeadersPtr.createNormal(0)), RSContentPtr.EMPTY), RCElemRgns.EMPTY);
+			LPageObjImpl page = new LPageObjImpl(rd, LPage.create(body, header, footer), 1200, 400, 0, 1);
+
+			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 500, true).getRgn().eq(header));
+			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 700, true).getRgn().eq(footer));
 		}
 	}
 }

@@ -88,9 +88,8 @@ namespace elmevio.sybelia.caret.locator
 
 		private static bool isUpperContent(LPage obj, long x, long y) {
 			ContentRgn rgn = obj.getContent();
-            // The body's midpoint is taken from its width (getW), not a height; for example y 100
-            // and width 600 split at 400.
-            return y < rgn.getY() + rgn.getW() / 2L;
+            // The body's vertical midpoint; for example y 100 and height 600 split at 400.
+            return y < rgn.getY() + rgn.getH() / 2L;
 
         }
 
