@@ -151,6 +151,23 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// Values mostly below zero with a top one smaller than a scale unit: the automatic value
+		/// scale still reaches up past that top value, to one unit above zero.
+		/// </summary>
+		[Fact]
+		public void AScaleOverNegativeValuesReachesAboveASmallTopValue()
+		{
+			Dictionary dict = new Dictionary(new SimpleModel(new Lang("en")).getModel());
+			ChartDesc desc = ChartStylesHelper.getDefaultDesc(dict);
+			desc = desc.setBase("Towar").setLabels(desc.getLabels().setLabels("[./nazwa]"))
+				.setSeries(desc.getSeries().put(0, desc.getSeries().get(0).setExpr("[./cena] - 1200")));
+
+			string text = run("pdftotext", "\"" + exportWith(LogicCmd.createCreateChart(CreateChartCmd.create(desc))) + "\" -");
+
+			Assert.Contains("\n100\n", text.Replace("\r", ""));
+		}
+
+		/// <summary>
 		/// A landscape A4 page, as Page setup sends it, is a landscape page of the PDF.
 		/// </summary>
 		[Fact]

@@ -434,9 +434,9 @@ namespace elmevio.sybelia.chart.layout.impl
             int units = (int)(java.lang.Math.floor(value / unit));
             if ((value / unit) - units != 0)
             {
-                // For values below one unit, units is 0 or negative, so this rounds down, e.g. 0.5
-                // with unit 1 gives 0 and -23 with unit 10 gives -30.
-                rs = units <= 0.0 ? unit * units : unit * (units + 1);
+                // Negative values round down, away from zero, e.g. -23 with unit 10 gives -30; a
+                // positive value below one unit gives one unit, e.g. 0.5 with unit 1 gives 1.
+                rs = units < 0.0 ? unit * units : unit * (units + 1);
             }
             return rs;
         }
