@@ -14,6 +14,7 @@ using elmevio.odl.intf.types.server;
 using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
+using elmevio.sybelia.chart.draw.impl;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
@@ -165,6 +166,24 @@ namespace Elmevio.Tests
 			string text = run("pdftotext", "\"" + exportWith(LogicCmd.createCreateChart(CreateChartCmd.create(desc))) + "\" -");
 
 			Assert.Contains("\n100\n", text.Replace("\r", ""));
+		}
+
+		/// <summary>
+		/// A line drawn on after a path is closed starts where the path began, so the path run
+		/// backwards draws that line back to the path's start, not to the origin.
+		/// </summary>
+		[Fact]
+		public void ALineAfterAClosedPathStartsWhereThePathBegan()
+		{
+			BezierPath path = new BezierPath(10, 10);
+			path.lineTo(20, 10);
+			path.closePath();
+			path.lineTo(20, 20);
+
+			BezierPath reversed = path.reverse();
+			reversed.nextSegment();
+
+			Assert.Equal(new double[] { 10, 10 }, reversed.getCurrSegmentPoints());
 		}
 
 		/// <summary>

@@ -213,12 +213,12 @@ elmevio.sybelia.chart.types.BezierPathSegment s
 		}
 
 		/// <summary>
-		/// Closing sets lastPoint to the whole coordinate list of the first segment, so lastPoint
-		/// may hold four values rather than two afterwards.
+		/// Closing returns lastPoint to the start of the subpath, so a following segment starts
+		/// there.
 		/// </summary>
 		public virtual void closePath() {
 			if (pathSegments.size() != 0)
-				lastPoint = pathSegments.get(0).getCoords();
+				lastPoint = firstPoint;
 			pathSegments = pathSegments.add(elmevio.sybelia.chart.types.BezierPathSegment.create(lastPoint, elmevio.sybelia.chart.types.PathSegmentType.createSegClose()));
 		}
 
