@@ -80,5 +80,18 @@ namespace Elmevio.Tests
 				File.Delete(pdf);
 			}
 		}
+
+		/// <summary>
+		/// A TrueType font's head box gives the ascent above the baseline (yMax, positive) and the
+		/// descent below it (yMin, negative), in ems.
+		/// </summary>
+		[Fact]
+		public void TrueTypeHeadGivesAscentAboveAndDescentBelowTheBaseline()
+		{
+			elmevio.pdfgenerator.tttables.Head head = elmevio.pdfgenerator.fonts.TTFontCore.tryCreate("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf").getHead();
+			Assert.Equal((double) head.getYMax() / head.getUnitsPerEm(), head.getPtAscent());
+			Assert.Equal((double) head.getYMin() / head.getUnitsPerEm(), head.getPtDescent());
+			Assert.True(head.getPtAscent() > 0 && head.getPtDescent() < 0);
+		}
 	}
 }

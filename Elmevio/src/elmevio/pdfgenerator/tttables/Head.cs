@@ -65,14 +65,14 @@ namespace elmevio.pdfgenerator.tttables {
     }
 
     public virtual double getPtAscent() {
-      // Ascent is computed from yMin and descent from yMax, both divided by unitsPerEm; e.g. yMin
-      // -434 with 2048 units gives about -0.212.
-      double result = (double) getYMin() / (double) getUnitsPerEm();
+      // Ascent is computed from yMax and descent from yMin, both divided by unitsPerEm; e.g. yMin
+      // -434 with 2048 units gives a descent of about -0.212.
+      double result = (double) getYMax() / (double) getUnitsPerEm();
       return result;
     }
 
     public virtual double getPtDescent() {
-      double result = (double) getYMax() / (double) getUnitsPerEm();
+      double result = (double) getYMin() / (double) getUnitsPerEm();
       return result;
     }
 
