@@ -82,6 +82,35 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A document written with passwords is AES-encrypted with a 128-bit key: it opens with the
+		/// user password and shows its text, and is refused without it.
+		/// </summary>
+		[Fact]
+		public void PasswordProtectedDocumentIsAesEncrypted()
+		{
+			DrawCmds cmds = DrawCmds.EMPTY
+				.add(DrawCmd.createText(DrawText.create(INCH, INCH, false, false, "Helvetica", 12 * INCH / 72, 0, "Hello PDF", "#000000")));
+			RenderDocDim dim = RenderDocDim.create(595 * INCH / 72, 842 * INCH / 72, RenderPageOrient.createPortrait(), RenderPageMargin.create(0, 0, 0, 0), 96);
+			string pdf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "elmevio-test-" + System.Guid.NewGuid() + ".pdf");
+			try
+			{
+				Assert.True(new Document(PrintDoc.create(PrintDocPages.EMPTY.add(PrintDocPage.create(cmds)), dim)).generate(pdf, "owner", "user", true, false, false, false).isOk());
+				Assert.Contains("algorithm:AES)", run("pdfinfo", "-upw user \"" + pdf + "\""));
+				Assert.Contains("Hello PDF", run("pdftotext", "-upw user \"" + pdf + "\" -"));
+				using (Process process = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+				{
+					process.StandardOutput.ReadToEnd();
+					process.WaitForExit();
+					Assert.NotEqual(0, process.ExitCode);
+				}
+			}
+			finally
+			{
+				File.Delete(pdf);
+			}
+		}
+
+		/// <summary>
 		/// A TrueType font's head box gives the ascent above the baseline (yMax, positive) and the
 		/// descent below it (yMin, negative), in ems.
 		/// </summary>

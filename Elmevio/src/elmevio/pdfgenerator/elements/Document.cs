@@ -14,12 +14,16 @@ namespace elmevio.pdfgenerator.elements
 
 		private static String HEADER;
 
+		private static String ENCRYPTED_HEADER;
+
 		private static String FOOTER;
 
 		static Document()
 		{
 			// Transparency (AlphaChannel) needs PDF 1.4; the trailer ends with startxref.
 			HEADER = "%PDF-1.4\n";
+			// AES encryption (Encrypt) needs PDF 1.6.
+			ENCRYPTED_HEADER = "%PDF-1.6\n";
 			FOOTER = "%%EOF\n";
 		}
 
@@ -158,7 +162,7 @@ namespace elmevio.pdfgenerator.elements
 
 				RefNumberGenerator refNumGen = new RefNumberGenerator();
 
-				writer.write(HEADER);
+				writer.write(ENCRYPTED_HEADER);
 
 				Encryptor encryptor = Encryptor.tryCreate(ownerPasswd, userPasswd, flPrint, flModifyCont, flCopy, flModifyAnnot);
                 SimpleReference encryptRef = Encrypt.tryWrite(refNumGen, writer, encryptor);

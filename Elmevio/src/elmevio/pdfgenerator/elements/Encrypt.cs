@@ -18,8 +18,12 @@ namespace elmevio.pdfgenerator.elements
 				buf.append(encryptRefNumber + " 0 obj\n");
 				buf.append("<</Filter /Standard\n");
 				buf.append("/P " + encr.getFlags() + "\n");
-				buf.append("/R 2\n");
-				buf.append("/V 1\n");
+				buf.append("/R 4\n");
+				buf.append("/V 4\n");
+				buf.append("/Length 128\n");
+				buf.append("/CF <</StdCF <</CFM /AESV2 /AuthEvent /DocOpen /Length 16>>>>\n");
+				buf.append("/StmF /StdCF\n");
+				buf.append("/StrF /StdCF\n");
 				buf.append("/O (");
 				TextUtils.writeEscapedBytes(encr.getEntryO(), buf);
 				buf.append(")\n");

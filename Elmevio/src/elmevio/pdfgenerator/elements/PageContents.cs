@@ -443,11 +443,10 @@ namespace elmevio.pdfgenerator.elements
             }
             sbyte[] bArr = new sbyte[i];
             ZipDeflater zipDeflater = new ZipDeflater();
-            // /Length is the deflated byte count, taken before encryption is applied by
-            // writeEncBytes.
+            // /Length is the byte count writeEncBytes writes for the deflated bytes.
             int deflate = zipDeflater.deflate(disposeRes, bArr);
             byteBufferBuilder.append(new StringBuffer().append(new StringBuffer().append(
-                "<</Length ").append(deflate).ToString()).append("\n").ToString()).append(
+                "<</Length ").append(TextUtils.countEncBytes(deflate, encrOrNull)).ToString()).append("\n").ToString()).append(
                     "/Filter /FlateDecode\n").append(">>\n").append("stream\n");
             TextUtils.writeEncBytes(bArr, deflate, byteBufferBuilder, encrOrNull, newRefNumber, 0);
             byteBufferBuilder.append("\nendstream\n").append("endobj\n");

@@ -30,7 +30,7 @@ namespace elmevio.pdfgenerator.fonts {
             int zipSize;
             zipSize = zipDeflater.deflate(stuff, zipBuf);
             buf.append((("<</Length " 
-                            + (zipSize + "\n"))));
+                            + (TextUtils.countEncBytes(zipSize, encrOrNull) + "\n"))));
             buf.append("/Filter /FlateDecode\n");
             buf.append(">>\n");
             buf.append("stream\n");

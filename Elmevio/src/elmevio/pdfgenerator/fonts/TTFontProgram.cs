@@ -54,7 +54,7 @@ namespace elmevio.pdfgenerator.fonts
 			ZipDeflater zipDeflater = new ZipDeflater();
 			int outLen = zipDeflater.deflate(ba, outBuf);
 
-			dataBuilder.append(reference + " 0 obj\n").append("<</Length " + (os_2.getFsType() == 2 ? 0 : outLen) + "\n").append("/Length1 " + (os_2.getFsType() == 2 ? 0 : ba.count) + "\n").append("/Filter /FlateDecode\n").append(">>\n").
+			dataBuilder.append(reference + " 0 obj\n").append("<</Length " + (os_2.getFsType() == 2 ? 0 : TextUtils.countEncBytes(outLen, encrOrNull)) + "\n").append("/Length1 " + (os_2.getFsType() == 2 ? 0 : ba.count) + "\n").append("/Filter /FlateDecode\n").append(">>\n").
 				append("stream\n");
 
 			if (os_2.getFsType() == 2)

@@ -105,7 +105,7 @@ namespace elmevio.pdfgenerator.images {
         // pixel, width times height pixels.
         outBuf.append(refNumber + " 0 obj\n")
           .append("<</Type /XObject\n")
-          .append("/Length " + zippedLen + "\n")
+          .append("/Length " + TextUtils.countEncBytes(zippedLen, encrOrNull) + "\n")
           .append("/Filter /FlateDecode\n")
           .append("/BitsPerComponent 8\n")
           .append("/ColorSpace /DeviceRGB\n")

@@ -196,5 +196,11 @@ namespace elmevio.pdfgenerator.utils {
                 sb.append(inBytes);
             }
         }
+        /// <summary>
+        /// The number of bytes writeEncBytes appends for dataLength bytes, as a stream's /Length.
+        /// </summary>
+        public static int countEncBytes(int dataLength, Encryptor encrOrNull) {
+            return encrOrNull == null ? dataLength : encrOrNull.countEncryptedSize(dataLength);
+        }
     }
 }
