@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
+using elmevio.ui.appLogic.cont_scroller;
+using elmevio.ui.appLogic.cont_scroller.intf;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.dotnet.intf;
@@ -28,6 +30,16 @@ namespace Elmevio.Tests
 			public virtual bool startDrag(bool special) { return false; }
 			public virtual void expand(TreeNodePtr ptr) { }
 			public virtual void handleDoubleClick(TreeNodePtr ptr) { }
+		}
+
+		private class Steps : VerticalScroller
+		{
+			public int count;
+
+			public virtual void scrollVertical(int px)
+			{
+				System.Threading.Interlocked.Increment(ref count);
+			}
 		}
 
 		/// <summary>
@@ -70,6 +82,27 @@ namespace Elmevio.Tests
 			Assert.True(rootNode.IsExpanded);
 			Assert.Equal(SystemColors.HighlightText, rootNode.Nodes[0].ForeColor);
 			tree.dispose();
+		}
+
+		/// <summary>
+		/// The view's continuous scroll (the middle button held and moved) released and pressed
+		/// again at once, while the loop still sleeps: one loop goes on, a step every 60 ms.
+		/// </summary>
+		[Fact]
+		public void ContinuousScrollStartedAgainAtOnceKeepsItsSpeed()
+		{
+			Steps steps = new Steps();
+			ContinuousScroller scroller = new ContinuousScroller(steps);
+			scroller.scrollVerticalContinuous(new java.lang.Integer(5));
+			System.Threading.Thread.Sleep(90);
+			scroller.scrollVerticalContinuous(null);
+			scroller.scrollVerticalContinuous(new java.lang.Integer(5));
+			System.Threading.Thread.Sleep(150);
+			int from = steps.count;
+			System.Threading.Thread.Sleep(1200);
+			int count = steps.count - from;
+			scroller.scrollVerticalContinuous(null);
+			Assert.InRange(count, 1, 1200 / 60 + 1);
 		}
 	}
 }

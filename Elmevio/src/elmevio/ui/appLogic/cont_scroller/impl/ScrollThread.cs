@@ -6,7 +6,8 @@ namespace elmevio.ui.appLogic.cont_scroller.impl
     {
         private readonly IntegerWrapper dif;
         private readonly VerticalScroller viewMM;
-        private bool repeat;
+        private volatile bool repeat;
+        private volatile System.Threading.Thread loop;
 
         public ScrollThread(IntegerWrapper dif, VerticalScroller viewMM)
         {
@@ -19,8 +20,10 @@ namespace elmevio.ui.appLogic.cont_scroller.impl
         public virtual void run()
         {
             // Sleeps before each step, so the first scroll happens 60 ms after the start. After
-            // stop(), at most one more pass through the loop can run.
-            while (repeat)
+            // stop(), at most one more pass through the loop can run. A later run takes the loop
+            // over, so one stopped and started again while still sleeping ends at its next check.
+            loop = System.Threading.Thread.CurrentThread;
+            while (repeat && loop == System.Threading.Thread.CurrentThread)
             {
                 try {
                     java.lang.Thread.sleep(60);
