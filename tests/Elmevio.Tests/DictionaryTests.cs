@@ -2,6 +2,8 @@ using System.Reflection;
 using Xunit;
 using ocean.common;
 using ocean.models;
+using elmevio.logic.intf.types;
+using elmevio.ui.appLogic.helpers;
 using elmevio.ui.lang;
 using elmevio.ui.appLogic.mgrs;
 
@@ -86,6 +88,20 @@ namespace Elmevio.Tests
 			langModel.set(Lang.createEn());
 			Assert.True(count.runs > 1);
 			Assert.Equal(DictionaryM.getText("en", "RETRIEVE_ODDL_ERROR"), option.get());
+		}
+
+		/// <summary>
+		/// An expression's error as the filter, the sort order and the expression editor show it:
+		/// a value list expression expected and one not allowed are told apart.
+		/// </summary>
+		[Fact]
+		public void DomainExpressionErrorsAreToldApart()
+		{
+			Dictionary dictionary = new Dictionary(new SimpleModel(Lang.createEn()).getModel());
+			Assert.Equal(DictionaryM.getText("en", "PARSE_ERR_EXPECT_DOMAIN_EXPR"), ExprErrorHelper.getErrorDesc(
+				ExprErrorType.createParseError(ExprParseErrorType.createExpectDomainExpr()), dictionary));
+			Assert.Equal(DictionaryM.getText("en", "PARSE_ERR_NOT_EXPECT_DOMAIN_EXPR"), ExprErrorHelper.getErrorDesc(
+				ExprErrorType.createParseError(ExprParseErrorType.createNotExpectDomainExpr()), dictionary));
 		}
 	}
 }

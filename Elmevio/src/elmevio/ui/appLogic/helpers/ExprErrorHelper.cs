@@ -279,7 +279,7 @@ namespace elmevio.ui.appLogic.helpers
 			}
 			else if (type.isNotExpectDomainExpr())
 			{
-				result = str(dict.getParseErrExpectDomainExpr());
+				result = str(dict.getParseErrNotExpectDomainExpr());
 			}
 			else if (type.isUnknownLang())
 			{
