@@ -1,6 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
+using elmevio.logic.appliers.helpers;
+using elmevio.logic.intf.types;
+using elmevio.renderschema;
 using elmevio.ui.appLogic.cont_scroller;
 using elmevio.ui.appLogic.cont_scroller.intf;
 using elmevio.ui.appLogic.layouts;
@@ -15,12 +18,15 @@ using ocean.common;
 using ocean.models;
 using Panel = elmevio.ui.framework.Panel;
 using Size = System.Drawing.Size;
+using Viewport = elmevio.logic.intf.appliers.Viewport;
+using ZoomVariant = elmevio.logic.intf.appliers.ZoomVariant;
 using TreeView = elmevio.ui.compLib.types.TreeView;
 
 namespace Elmevio.Tests
 {
 	/// <summary>
-	/// The component layer as the designer's windows use it, under Mono's WinForms.
+	/// The component layer as the designer's windows use it, under Mono's WinForms, and the
+	/// scrolling of its report view.
 	/// </summary>
 	public class LayoutTests
 	{
@@ -103,6 +109,21 @@ namespace Elmevio.Tests
 			int count = steps.count - from;
 			scroller.scrollVerticalContinuous(null);
 			Assert.InRange(count, 1, 1200 / 60 + 1);
+		}
+
+		/// <summary>
+		/// A selection dragged towards the view's right edge (at 100%, 96 logical units an inch, a
+		/// view 500 wide): a point 5 pixels inside the edge already scrolls the view, one in the
+		/// middle does not.
+		/// </summary>
+		[Fact]
+		public void DragNearTheEdgeScrollsTheView()
+		{
+			RenderDocDim dim = RenderDocDim.create(2000L, 3000L, RenderPageOrient.createPortrait(), RenderPageMargin.create(0L, 0L, 0L, 0L), 96.0);
+			Viewport v = Viewport.create(0L, 0L, 500L, 400L, 0, 1.0, ZoomVariant.createNormal(), 0L, 0L, 1,
+				RenderDoc.create(RenderDocPages.EMPTY, dim, 1, 0), CaretOption.createNone(), MouseCursor.createText(), 0, false, false, null);
+			Assert.Equal(0L, AutoScrollHelper.updateAutoScroll(AutoScroll.createDragScroll(Loc.create(250L, 200L, 0)), v).getLogX());
+			Assert.True(AutoScrollHelper.updateAutoScroll(AutoScroll.createDragScroll(Loc.create(495L, 200L, 0)), v).getLogX() > 0L);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace elmevio.logic.appliers.helpers
     public class AutoScrollHelper
     {
         
-        private static int AUTO_SCROLL_MARGIN;
+        private static int AUTO_SCROLL_MARGIN = 20; // not stated: pixels on screen from each view edge
         
         public static Viewport updateAutoScroll(AutoScroll autoScrool, Viewport v)
         {
