@@ -2,13 +2,16 @@ using System.IO;
 using Xunit;
 using elmevio.logic.appliers;
 using elmevio.logic.intf.appliers;
+using elmevio.logic.intf.types;
 using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.erschema;
 using elmevio.odl.intf.types.query;
+using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.appargs.types;
+using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.compLib.@base;
@@ -116,6 +119,45 @@ namespace Elmevio.Tests
 			{
 				File.Delete(path);
 			}
+		}
+
+		/// <summary>The alignment of the first table of the report's main content.</summary>
+		private static RSHAlign tableAlign(AppComp app)
+		{
+			RSContentElems elems = ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs().getContent().getElems();
+			for (int i = 0; i < elems.size(); i++) {
+				if (elems.get(i).isTable()) {
+					return elems.get(i).asTable().getHAlign();
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Bold over the whole report (Edit › Select all, then Format › Bold) leaves the alignment
+		/// of the centred table in it as it was, since bold sets no alignment.
+		/// </summary>
+		[Fact]
+		public void BoldKeepsTheAlignmentOfASelectedTable()
+		{
+			FrameHandle frame;
+			AppComp app = DesignerApp.create(elmevio.ui.appLogic.main.UniversalDataSource.createDefaultDataSource(
+				DotnetSQLDriver.create(), new DotnetXMLReader(), JdbcOracleDriver.tryCreate(), null), new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
+			app.getAppMM().openEmptyGrs(SimpleDataDictHelper.getSimpleDataDict(app.getDictionary()));
+			Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
+			app.getLogicMM().processKey("Prices");
+			app.getLogicMM().createTable(2, 2);
+			Assert.True(DesignerApp.settled(() => tableAlign(app) != null));
+			app.getLogicMM().selectAll();
+			app.getLogicMM().changeTextAlign(RSTextAlign.createCenter());
+			Assert.True(DesignerApp.settled(() => tableAlign(app).isCenter()));
+			ReportSchema centred = ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs();
+
+			app.getLogicMM().modifyFont(StyleModify.create(java.lang.Boolean.TRUE, null, null, null, null, null, null, null, null, null, null));
+
+			Assert.True(DesignerApp.settled(() => !((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getRs().eq(centred)));
+			Assert.True(tableAlign(app).isCenter());
+			frame.dispose();
 		}
 	}
 }

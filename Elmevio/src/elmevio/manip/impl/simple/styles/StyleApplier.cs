@@ -435,8 +435,8 @@ namespace elmevio.manip.impl.simple.styles
 		}
 		
 		/// <summary>
-		/// Alignment of the table itself comes from the text alignment. A null alignment becomes
-		/// left, and justify leaves the table alignment unchanged.
+		/// Alignment of the table itself comes from the text alignment. A null alignment and
+		/// justify leave the table alignment unchanged.
 		/// </summary>
 		private static RSTable applyTable(RSTable table, ManipParStyle modifier)
 		{
@@ -966,15 +966,14 @@ namespace elmevio.manip.impl.simple.styles
 		}
 		
 		/// <summary>
-		/// Maps text alignment to element alignment. A null alignment is treated as left, so table,
-		/// grid and chart alignment resets to left when the modifier sets no alignment. Justify has
-		/// no counterpart and yields null, meaning "leave unchanged".
+		/// Maps text alignment to element alignment. A null alignment, and justify, which has no
+		/// counterpart, yield null, meaning "leave unchanged".
 		/// </summary>
 		private static RSHAlign tryConvertAlign(RSTextAlign alignOrNull)
 		{
 			if (alignOrNull == null)
 			{
-				alignOrNull = RSTextAlign.createLeft();
+				return null;
 			}
 			RSHAlign align;
 			if (alignOrNull.isLeft())
