@@ -8,8 +8,11 @@ using elmevio.ui.elmevioCompLib.dotnet.helpers;
 using elmevio.ui.elmevioCompLib.dotnet.image;
 using elmevio.ui.host.dotnet.api;
 using elmevio.logic.appliers;
+using elmevio.manip.impl;
 using elmevio.manip.impl.complex;
+using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.types;
+using elmevio.manip.intf.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.document;
 using elmevio.reportschema.selAndPtrs;
@@ -146,6 +149,40 @@ namespace Elmevio.Tests
 
 			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 500, true).getRgn().eq(header));
 			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 700, true).getRgn().eq(footer));
+		}
+
+		/// <summary>A border line that is not drawn, for the cells of new tables.</summary>
+		private static elmevio.reportschema.@base.RSBorderLine noLine()
+		{
+			return elmevio.reportschema.@base.RSBorderLine.create(elmevio.reportschema.@base.LineStyle.createNone(),
+				elmevio.reportschema.@base.Length.create(0.0, "pt"), elmevio.reportschema.@base.Color.createTransparent());
+		}
+
+		/// <summary>
+		/// Edit › Cut of the first column of the second of two tables: the conditional format on
+		/// the second column of the first table stays where it was.
+		/// </summary>
+		[Fact]
+		public void CutColumnsOfOneTableLeaveTheFormatOfAnotherTable()
+		{
+			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
+			RSTable table = CreateHelper.createTable(noLine(), 2, 1);
+			RSContentModifier format = RSContentModifier.create("format", Expr.mkExprWithId("e1", ExprKind.createError("")),
+				RSCondSel.mkTable(0, RSTableSelPtr.create(0, 1), RSTableSelPtr.create(0, 1)),
+				RSStyleModifier.create(RSFontModifier.create(null, null, null, null, null, null, null, null, null, null, null), null, null, null));
+			RSContent content = RSContent.create(RSContentModifierArray.EMPTY.add(format), RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createTable(table)).add(RSContentElem.createTable(table)));
+
+			ManipResult result = new SelManipImpl().cut(DocumentHelper.createInitReportSchema().setContent(content),
+				ERSchema.create(EntityDefs.EMPTY, RelationshipDefs.EMPTY, FunctionDefs.EMPTY),
+				RSSel.mkTable(RSContentElemPtr.create(main, 1), RSTableSelPtr.create(0, 0), RSTableSelPtr.create(0, 0)),
+				true, false, RSLinePtrs.EMPTY, RSDualCaretArray.EMPTY);
+
+			Assert.Equal(1, result.getReport().getContent().getElems().get(1).asTable().getCols().size());
+			RSTableCondSel kept = result.getReport().getContent().getContentModifiers().get(0).getSelection().asTable();
+			Assert.Equal(0, kept.getPos());
+			Assert.Equal(1, kept.getBegin().getCol());
+			Assert.Equal(1, kept.getEnd().getCol());
 		}
 	}
 }

@@ -13,8 +13,8 @@ namespace elmevio.manip.impl.structmanip.mappers
 	using CondSelMapper = elmevio.manip.impl.structmanip.intf.CondSelMapper;
 
 	/// <summary>
-	/// Maps table selections after columns ixCB..ixCE (inclusive) are cut from a table that had
-	/// colCount columns; other selection kinds pass through.
+	/// Maps table selections after columns ixCB..ixCE (inclusive) are cut from the table at pos,
+	/// which had colCount columns; other tables and other selection kinds pass through.
 	/// </summary>
 	public class MapperTableColsCutCond : CondSelMapper
 	{
@@ -56,6 +56,10 @@ namespace elmevio.manip.impl.structmanip.mappers
 
 		private RSTableCondSel tryMapTable(RSTableCondSel sel)
 		{
+			if (sel.getPos() != this.pos)
+			{
+				return sel;
+			}
 			sel = sel.setBegin(this.mapBeginTableSelPtr(sel.getBegin()));
 			sel = sel.setEnd(this.mapEndTableSelPtr(sel.getEnd()));
 			// Column count after the cut; for example, colCount=6 with columns 1..2 cut gives 4.
