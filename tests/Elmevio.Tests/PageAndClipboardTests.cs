@@ -184,5 +184,32 @@ namespace Elmevio.Tests
 			Assert.Equal(1, kept.getBegin().getCol());
 			Assert.Equal(1, kept.getEnd().getCol());
 		}
+
+		/// <summary>
+		/// Edit › Cut from the middle of the first paragraph into the first row of a two-row table
+		/// cuts the table after that row; another user's caret in the paragraph after the table
+		/// stays in that paragraph.
+		/// </summary>
+		[Fact]
+		public void CutIntoATableKeepsAnotherCaretInTheParagraphAfterIt()
+		{
+			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "xy").asContent().getContent().getElems().get(0).asPar();
+			par = par.setElems(RSParElems.EMPTY.add(par.getElems().get(0)));
+			RSContent content = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createPar(par))
+				.add(RSContentElem.createTable(CreateHelper.createTable(noLine(), 1, 2))).add(RSContentElem.createPar(par)));
+			RSCaret other = RSCaret.create(main,
+				RSCaretPtr.mkInside(2, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(1, Side.createLeft())))));
+
+			ManipResult result = new SelManipImpl().cut(DocumentHelper.createInitReportSchema().setContent(content),
+				ERSchema.create(EntityDefs.EMPTY, RelationshipDefs.EMPTY, FunctionDefs.EMPTY),
+				RSSel.mkNormal(main, RSSelPtr.create(0, RSSelElemPtr.createPar(RSSelParPtr.mkTextElem(0, 1))), RSSelPtr.create(1, RSSelElemPtr.createTableRow(0))),
+				true, false, RSLinePtrs.EMPTY, RSDualCaretArray.EMPTY.add(RSDualCaret.create(other, other)));
+
+			RSContentElems elems = result.getReport().getContent().getElems();
+			RSCaret moved = result.getCaretArray().get(0).getBeg();
+			Assert.True(elems.get(moved.getSufix().asInside().getPos()).isPar());
+			Assert.Equal(elems.size() - 1, moved.getSufix().asInside().getPos());
+		}
 	}
 }

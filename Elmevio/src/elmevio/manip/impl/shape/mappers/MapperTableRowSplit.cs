@@ -91,7 +91,8 @@ public class MapperTableRowSplit
 
     /// <summary>
     /// A caret in a row at or after the split is re-anchored in the new table at pos+1, with its
-    /// row renumbered by the same rule as the line markers.
+    /// row renumbered by the same rule as the line markers; a caret in a later element moves up by
+    /// one with it.
     /// </summary>
     public virtual elmevio.reportschema.selAndPtrs.RSCaret map(elmevio.reportschema.selAndPtrs.RSCaret caret) {
         RSReportContPtr prefix = caret.getPrefix();
@@ -99,6 +100,12 @@ public class MapperTableRowSplit
         RSContentElemPtr repPtr = RSContentElemPtr.create(this.context, this.pos);
         RSContentEdge edge = ContextHelper.tryGetEdge(prefix, repPtr);
         if(edge == null) {
+            edge = ContextHelper.tryGetEdge(prefix, context);
+            if(edge != null && edge.getPos() > pos) {
+                caret = caret.setPrefix(ContextHelper.setElemEdge(prefix, context, edge.setPos(edge.getPos() + 1)));
+            } else if(ContextComparator.isSame(prefix, context) && caret.getSufix().isInside() && caret.getSufix().asInside().getPos() > pos) {
+                caret = caret.setSufix(RSCaretPtr.createInside(caret.getSufix().asInside().setPos(caret.getSufix().asInside().getPos() + 1)));
+            }
             return caret;
         } else if (edge.getElemEdge().isTable()) {
             RSTableEdge tedge = edge.getElemEdge().asTable();
