@@ -21,6 +21,7 @@ using elmevio.sybelia.impl;
 using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.types;
+using elmevio.manip.impl.err;
 
 namespace Elmevio.Tests
 {
@@ -210,6 +211,20 @@ namespace Elmevio.Tests
 			RSCaret moved = result.getCaretArray().get(0).getBeg();
 			Assert.True(elems.get(moved.getSufix().asInside().getPos()).isPar());
 			Assert.Equal(elems.size() - 1, moved.getSufix().asInside().getPos());
+		}
+
+		/// <summary>
+		/// List › Avoid breaking rows with a selection of a grid that is no longer there (the report
+		/// holds one paragraph): the selection is refused as wrong, before any grid is looked up.
+		/// </summary>
+		[Fact]
+		public void BreakRowsToggleRefusesASelectionOfAMissingGrid()
+		{
+			RSSel sel = RSSel.mkGrid(RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 3),
+				RSGridSelPtr.create(0, RSIterRow.createDetail()), RSGridSelPtr.create(0, RSIterRow.createDetail()));
+
+			Assert.Throws<ManipException>(() => new GridManipImpl().toggleBreakRows(DocumentHelper.createInitReportSchema(), sel, null,
+				elmevio.manip.intf.types.RSDualCaretArray.EMPTY));
 		}
 	}
 }

@@ -14,12 +14,12 @@ using elmevio.reportschema.selAndPtrs;
 namespace elmevio.manip.impl {
     public class GridManipImpl : GridManip {
         /// <summary>
-        /// The toggle result is computed before validation, so an invalid selection or breaks are
-        /// reported only after the toggle has run.
+        /// Validation runs before the toggle, so an invalid selection or breaks are reported
+        /// before the grid is touched.
         /// </summary>
         public virtual ManipResult toggleBreakRows(ReportSchema report, RSSel sel, RSLinePtrs breaks, RSDualCaretArray carets) {
-            var res = GridAvoidBreakRows.toggleBreakRows(report, sel);
             Validator.validate(report, breaks, sel);
+            var res = GridAvoidBreakRows.toggleBreakRows(report, sel);
             return Validator.validate(ResultConverter.convert(res, breaks, carets));
         }
     }
