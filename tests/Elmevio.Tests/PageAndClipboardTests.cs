@@ -226,5 +226,20 @@ namespace Elmevio.Tests
 			Assert.Throws<ManipException>(() => new GridManipImpl().toggleBreakRows(DocumentHelper.createInitReportSchema(), sel, null,
 				elmevio.manip.intf.types.RSDualCaretArray.EMPTY));
 		}
+
+		/// <summary>
+		/// A chart in the middle cell of a grid's detail row lies inside a selection of that row's
+		/// three cells, as a caret in that cell does (the check moving a selection makes first).
+		/// </summary>
+		[Fact]
+		public void ChartInASelectedGridCellIsInsideTheSelection()
+		{
+			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
+			RSReportContPtr cell = RSReportContPtr.create(ReportElemPtr.createMainContent(),
+				RSContentPtr.EMPTY.add(RSContentEdge.create(0, RSContentElemEdge.mkGrid(1, RSIterEdge.createDetail(0)))));
+			RSSel sel = RSSel.mkGrid(RSContentElemPtr.create(main, 0), RSGridSelPtr.create(0, RSIterRow.createDetail()), RSGridSelPtr.create(2, RSIterRow.createDetail()));
+
+			Assert.True(elmevio.manip.impl.complex.cutandpaste.InsideChecker.isInside(RSPlace.mkChart(RSContentElemPtr.create(cell, 0)), sel));
+		}
 	}
 }

@@ -15,8 +15,7 @@ public class InsideChartChecker {
         if (sel.isCaret()) {
             isInside = false;
         } else if (sel.isGrid()) {
-            // A chart is never counted as inside a grid selection, unlike a caret.
-            isInside = false;
+            isInside = InsideCommon.isInsideGridSelPtr(place.getChartPtr().getContent(), sel.asGrid());
         } else if (sel.isIter()) {
             isInside = InsideCommon.isInsideIterSelPtr(place.getChartPtr().getContent(), sel.asIter());
         } else if (sel.isTable()) {
