@@ -886,8 +886,8 @@ namespace elmevio.manip.impl.validator {
         public static void validate(UFExprs ufExprs) {
             NewExprDict dict = NewExprDict.EMPTY;
             EmptyVisitor visitor = new EmptyVisitor();
-            VarRefWalker walker = new VarRefWalker(dict, visitor, null);
             dict = dict.put("", NamedExpr.create(NamedExprKind.createUnsupported(), EnvStack.EMPTY));
+            VarRefWalker walker = new VarRefWalker(dict, visitor, null);
             for (int i = 0; i < ufExprs.size(); i++) {
                 VarRef varRef = VarRef.create("", elmevio.odl.intf.types.query.RSQueryVarRef.create(ValueExprWithText.create("", ufExprs.get(i).getExpr())));
                 walker.walk(varRef, DataEnv.create(QueryEnv.create(EnvStack.EMPTY, RSQueryParams.EMPTY, RSQueryValueParams.EMPTY)));
@@ -899,8 +899,8 @@ namespace elmevio.manip.impl.validator {
         public static void validate(UFExpr ufExpr) {
             NewExprDict dict = NewExprDict.EMPTY;
             EmptyVisitor visitor = new EmptyVisitor();
-            VarRefWalker walker = new VarRefWalker(dict, visitor, null);
             dict = dict.put("", NamedExpr.create(NamedExprKind.createUnsupported(), EnvStack.EMPTY));
+            VarRefWalker walker = new VarRefWalker(dict, visitor, null);
             VarRef varRef = VarRef.create("", elmevio.odl.intf.types.query.RSQueryVarRef.create(ValueExprWithText.create("", ufExpr.getExpr())));
             walker.walk(varRef, DataEnv.create(QueryEnv.create(EnvStack.EMPTY, RSQueryParams.EMPTY, RSQueryValueParams.EMPTY)));
         }
