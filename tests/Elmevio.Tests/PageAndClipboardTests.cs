@@ -22,6 +22,7 @@ using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.types;
 using elmevio.manip.impl.err;
+using elmevio.reportschema.fileFormat;
 
 namespace Elmevio.Tests
 {
@@ -240,6 +241,35 @@ namespace Elmevio.Tests
 			RSSel sel = RSSel.mkGrid(RSContentElemPtr.create(main, 0), RSGridSelPtr.create(0, RSIterRow.createDetail()), RSGridSelPtr.create(2, RSIterRow.createDetail()));
 
 			Assert.True(elmevio.manip.impl.complex.cutandpaste.InsideChecker.isInside(RSPlace.mkChart(RSContentElemPtr.create(cell, 0)), sel));
+		}
+
+		/// <summary>
+		/// Edit › Cut of a repeated section's header and detail (Client list's rows with a header and
+		/// a footer line): the section stays with its footer and an empty detail, where the caret
+		/// goes.
+		/// </summary>
+		[Fact]
+		public void CutOfHeaderAndDetailKeepsTheSectionWithItsFooter()
+		{
+			ElmevioGrs grs = new elmevio.ui.host.dotnet.fileop.FileOperationsHandlerImpl(new elmevio.ui.appLogic.intf.ErrorFuncImpl())
+				.tryReadGrs(elmevio.ui.compLib.types.FSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_lista/Client list.grs")));
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "x").asContent().getContent().getElems().get(0).asPar();
+			System.Func<string, RSContent> line = text => RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(RSParElem.create(par.getFont(), RSParElemKind.createText(text)))))));
+			RSIter rows = RSIter.create(grs.getRpt().getContent().getElems().get(0).asGrid().getBaseRef(), line("Name"),
+				RSIterHeaders.create(RSHeaderFooter.create(line("Clients"), line("End of list")), RSPageHeaderFooter.create(null, null)));
+			ReportSchema report = grs.getRpt().setContent(RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createIter(rows))));
+			RSSel sel = RSSel.mkIter(RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 0),
+				RSIterRow.createHeader(), RSIterRow.createDetail());
+
+			elmevio.manip.intf.types.ManipResult result = new SelManipImpl().cut(report, grs.tryGetOddlSchema().getEr(), sel, true, false, RSLinePtrs.EMPTY,
+				elmevio.manip.intf.types.RSDualCaretArray.EMPTY);
+
+			RSIter left = result.getReport().getContent().getElems().get(0).asIter();
+			Assert.Null(left.getHeaders().getNormal().tryGetHeader());
+			Assert.Equal(line("End of list"), left.getHeaders().getNormal().tryGetFooter());
+			Assert.Equal(0, left.getContent().getElems().size());
+			Assert.True(result.getCaret().isCaret());
 		}
 	}
 }

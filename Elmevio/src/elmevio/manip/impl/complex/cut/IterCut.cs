@@ -116,14 +116,11 @@ namespace elmevio.manip.impl.complex.cut
 			 ELSE update IterContentElem (begin, end, cut, place)*/
 			if (isInsideContent(begin, end))
 			{
-				// A selection that spans the detail row takes the detail with it, so the whole
-				// iteration element is deleted from the report. Any headers and footers not
-				// selected are lost along with it.
-				cm.deleteElements(pos, pos);
-				if (place != null)
-				{
-					place = PlaceMapper.tryCutPtrElem(RSContentElemPtr.create(context, pos), place);
-				}
+				// A selection that spans the detail row takes the detail's content with it. The
+				// iteration stays at pos, with the headers and footers not selected and an empty
+				// detail.
+				cm.updateIter(im);
+				cm.replaceContentElem(RSContentElem.createIter(im.getResult().setContent(ContentHelper.createEmpty())), pos);
 			}
 			else
 			{
