@@ -243,33 +243,59 @@ namespace Elmevio.Tests
 			Assert.True(elmevio.manip.impl.complex.cutandpaste.InsideChecker.isInside(RSPlace.mkChart(RSContentElemPtr.create(cell, 0)), sel));
 		}
 
+		private static RSContent line(string text)
+		{
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), text).asContent().getContent().getElems().get(0).asPar();
+			return RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
+		}
+
 		/// <summary>
-		/// Edit › Cut of a repeated section's header and detail (Client list's rows with a header and
-		/// a footer line): the section stays with its footer and an empty detail, where the caret
-		/// goes.
+		/// Edit › Cut of the rows from begin to end of a repeated section over Client list's
+		/// clients, with the header "Clients", the detail "Name" and the footer "End of list".
+		/// </summary>
+		private static elmevio.manip.intf.types.ManipResult cutOfSection(RSIterRow begin, RSIterRow end)
+		{
+			ElmevioGrs grs = new elmevio.ui.host.dotnet.fileop.FileOperationsHandlerImpl(new elmevio.ui.appLogic.intf.ErrorFuncImpl())
+				.tryReadGrs(elmevio.ui.compLib.types.FSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_lista/Client list.grs")));
+			RSIter rows = RSIter.create(grs.getRpt().getContent().getElems().get(0).asGrid().getBaseRef(), line("Name"),
+				RSIterHeaders.create(RSHeaderFooter.create(line("Clients"), line("End of list")), RSPageHeaderFooter.create(null, null)));
+			ReportSchema report = grs.getRpt().setContent(RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createIter(rows))));
+			RSSel sel = RSSel.mkIter(RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 0), begin, end);
+			return new SelManipImpl().cut(report, grs.tryGetOddlSchema().getEr(), sel, true, false, RSLinePtrs.EMPTY,
+				elmevio.manip.intf.types.RSDualCaretArray.EMPTY);
+		}
+
+		/// <summary>
+		/// Edit › Cut of a repeated section's header and detail: the section stays with its footer
+		/// and an empty detail, where the caret goes.
 		/// </summary>
 		[Fact]
 		public void CutOfHeaderAndDetailKeepsTheSectionWithItsFooter()
 		{
-			ElmevioGrs grs = new elmevio.ui.host.dotnet.fileop.FileOperationsHandlerImpl(new elmevio.ui.appLogic.intf.ErrorFuncImpl())
-				.tryReadGrs(elmevio.ui.compLib.types.FSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_lista/Client list.grs")));
-			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "x").asContent().getContent().getElems().get(0).asPar();
-			System.Func<string, RSContent> line = text => RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
-				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(RSParElem.create(par.getFont(), RSParElemKind.createText(text)))))));
-			RSIter rows = RSIter.create(grs.getRpt().getContent().getElems().get(0).asGrid().getBaseRef(), line("Name"),
-				RSIterHeaders.create(RSHeaderFooter.create(line("Clients"), line("End of list")), RSPageHeaderFooter.create(null, null)));
-			ReportSchema report = grs.getRpt().setContent(RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createIter(rows))));
-			RSSel sel = RSSel.mkIter(RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 0),
-				RSIterRow.createHeader(), RSIterRow.createDetail());
-
-			elmevio.manip.intf.types.ManipResult result = new SelManipImpl().cut(report, grs.tryGetOddlSchema().getEr(), sel, true, false, RSLinePtrs.EMPTY,
-				elmevio.manip.intf.types.RSDualCaretArray.EMPTY);
+			elmevio.manip.intf.types.ManipResult result = cutOfSection(RSIterRow.createHeader(), RSIterRow.createDetail());
 
 			RSIter left = result.getReport().getContent().getElems().get(0).asIter();
 			Assert.Null(left.getHeaders().getNormal().tryGetHeader());
 			Assert.Equal(line("End of list"), left.getHeaders().getNormal().tryGetFooter());
 			Assert.Equal(0, left.getContent().getElems().size());
-			Assert.True(result.getCaret().isCaret());
+			Assert.True(result.getCaret().asCaret().getSufix().isEmptyContent());
+		}
+
+		/// <summary>
+		/// Edit › Cut of a repeated section's header alone: the section keeps its detail, and the
+		/// caret goes to the start of it.
+		/// </summary>
+		[Fact]
+		public void CutOfTheHeaderAloneKeepsTheDetailAndPutsTheCaretThere()
+		{
+			elmevio.manip.intf.types.ManipResult result = cutOfSection(RSIterRow.createHeader(), RSIterRow.createHeader());
+
+			RSIter left = result.getReport().getContent().getElems().get(0).asIter();
+			Assert.Null(left.getHeaders().getNormal().tryGetHeader());
+			Assert.Equal(line("Name"), left.getContent());
+			Assert.True(result.getCaret().asCaret().getSufix().isInside());
 		}
 	}
 }

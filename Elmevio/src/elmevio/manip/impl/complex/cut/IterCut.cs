@@ -137,9 +137,10 @@ namespace elmevio.manip.impl.complex.cut
 			RSClipboard rc = RSClipboard.createContent(clip);
 			NewExprDict copiedExprs = ExpressionExtractor.extract(clipCont, schema, DataContextUtil.createInitialEnv(schema, dc));
 			NewExprDict oldExprs = ExpressionExtractor.extract(report, schema);
-			// The caret goes to the start of the detail row of the iteration at pos, and the
-			// detail is shown as empty content.
-			RSCaret newCaret = RSCaret.create(ContextHelper.addEdge(context, RSContentEdge.create(pos, RSContentElemEdge.createIter(RSIterEdge.createDetail(0)))), RSCaretPtr.createEmptyContent(true));
+			// The caret goes to the start of the detail row of the iteration at pos, or to the
+			// detail's empty content when nothing is left in it.
+			RSContent detail = cm.getResult().getElems().get(pos).asIter().getContent();
+			RSCaret newCaret = RSCaret.create(ContextHelper.addEdge(context, RSContentEdge.create(pos, RSContentElemEdge.createIter(RSIterEdge.createDetail(0)))), detail.getElems().size() == 0 ? RSCaretPtr.createEmptyContent(true) : CaretHelper.createSuffixAtBeginOfContentElem(detail, 0));
 			return ResultHelper.createWithClipbordAndPlace(report, cm.getShape(), newCaret, rc, place, copiedExprs, oldExprs);
 		}
 
