@@ -26,8 +26,14 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
 			FromClause from = FromClauseHelper.getFrom(stmt);
 			StringMap aliases = FromClauseHelper.getTableAliases(from);
             // The right operand sits at slot pos - 1 and the left at pos - 2, both shifted by
-            // dictOffset; a missing right rowset means it has to be queried once per left row.
+            // dictOffset; a missing right rowset means it has to be queried once per left row,
+            // except for a right or full outer join, which pads the right rows that no left row
+            // matched and so needs them all at once.
             ExtSqlRowsetElem rightSqlRowset = dict.tryGet("" + (pos - 1 + dictOffset));
+            if (rightSqlRowset == null && kind.isOther()
+                    && (kind.asOther().getKind().isRightOuter() || kind.asOther().getKind().isFullOuter())) {
+                rightSqlRowset = TableExecutor.execute(driver, @params, right, usedCols);
+            }
             ExtSqlRowsetElem leftSqlRowset = this.getRowset(dict, pos - 2 + dictOffset, left, usedCols);
             String newTableAlias = getTableAlias(aliases);
             JoinRes joinRes;
