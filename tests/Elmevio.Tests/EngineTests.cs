@@ -176,6 +176,28 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A hierarchy path over an outer entity cuts the SQL planner's environment at it
+		/// (VExprProcessor.useHier); the query environment is cut with the core stack, so the
+		/// outer entity is then local 0 in both.
+		/// </summary>
+		[Fact]
+		public void CuttingThePlannerEnvironmentCutsItsQueryEnvironmentToo()
+		{
+			elmevio.odl_sql.engine.planner.common.Env env = elmevio.odl_sql.engine.planner.common.Env.create(
+				elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY, elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY, elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY),
+				elmevio.odl_sql.engine.planner.types.CEnv.create(QueryEnv.create(EnvStack.EMPTY, RSQueryParams.EMPTY, RSQueryValueParams.EMPTY),
+					elmevio.odl_sql.engine.planner.types.CEnvStack.EMPTY, elmevio.odl_sql.engine.planner.types.CEnvParams.EMPTY));
+			env = env.pushEntity(EntityType.create(EntityRefOption.createEntity(elmevio.odl.intf.types.erschema.EntityRef.create("Klient")), true), 0, "t1")
+				.pushEntity(EntityType.create(EntityRefOption.createEntity(elmevio.odl.intf.types.erschema.EntityRef.create("Faktura")), true), 0, "t2");
+
+			elmevio.odl_sql.engine.planner.common.Env cut = env.cut(EnvRef.create(EnvRefKind.mkLocal(1, 0), elmevio.odl.intf.types.erschema.EntityRef.create("Klient")));
+
+			Assert.Equal(1, cut.getStackDepth());
+			Assert.Equal("Klient", cut.resolveEntity(EnvRef.create(EnvRefKind.mkLocal(0, 0), elmevio.odl.intf.types.erschema.EntityRef.create("Klient")))
+				.getEntity().asEntity().getEntityName());
+		}
+
+		/// <summary>
 		/// An element of a simple type that may repeat is a record of its own; its text is read.
 		/// </summary>
 		[Fact]

@@ -360,12 +360,13 @@ namespace elmevio.odl_sql.engine.planner.common{
          var stackNew = elmevio.odl_sql.engine.planner.types.CEnvStack.EMPTY;
          int size = stack.size();
          // Keeps the elements from the referenced stack index outward and drops the inner scopes
-         // before it; parameter refs cannot be cut and throw.
+         // before it, in the query environment as well, so both stacks keep the same size;
+         // parameter refs cannot be cut and throw.
          for(int i=stackIx;i<size;++i)
          {
             stackNew = stackNew.add(stack.get(i));
          }   
-         return mkEnv(env.setStack(stackNew));
+         return mkEnv(env.setStack(stackNew).setQenv(elmevio.odl.ODLFactory.createEnvUtils(er).tryCutEnv(env.getQenv(), envRef)));
       }
 
       private int asLocal(elmevio.odl.intf.types.query.EnvRef envRef)
