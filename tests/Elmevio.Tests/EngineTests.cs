@@ -198,6 +198,32 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// The XML engine stores an entity X between A and B as the relationship X and splits it
+		/// into A to X and X to B; a plain for-expression over X is rewritten as well.
+		/// </summary>
+		[Fact]
+		public void APlainForExpressionOverACompressedRelationshipIsUncompressed()
+		{
+			elmevio.odl.intf.types.erschema.ERSchema er = elmevio.odl.intf.types.erschema.ERSchema.create(elmevio.odl.intf.types.erschema.EntityDefs.EMPTY,
+				elmevio.odl.intf.types.erschema.RelationshipDefs.EMPTY.put("X", elmevio.odl.intf.types.erschema.Relationship.create(elmevio.odl.intf.types.erschema.EntityRef.create("A"),
+					elmevio.odl.intf.types.erschema.EntityRef.create("B"), elmevio.odl.intf.types.erschema.RelQty.createOne(), elmevio.odl.intf.types.erschema.RelQty.createMany())),
+				elmevio.odl.intf.types.erschema.FunctionDefs.EMPTY);
+			ForExpr iter = ForExpr.createForEntity(ForEntity.create(
+				DomainExpr.mkLink(EnvRef.create(EnvRefKind.mkLocal(0, 0), elmevio.odl.intf.types.erschema.EntityRef.create("A")),
+					LinkPath.EMPTY.add(RelLink.create(elmevio.odl.intf.types.erschema.RelRef.create("X"), true, null, true))),
+				ValueExprWithText.create("", ValueExpr.createConstVal(TypedValue.create("1", DataType.createBoolean())))));
+			RSQuery query = RSQuery.create(RSQueryParams.EMPTY, RSQueryValueParams.EMPTY,
+				RSQueryNode.create(QueryVars.EMPTY.add(QueryVar.create("v", QueryVarExpr.createValueExpr(ValueExpr.createForExpr(iter)))), QueryIters.EMPTY));
+
+			RSQuery res = elmevio.odl_xml.engine.RSQueryUncompressor.uncompressRSQuery(er, elmevio.odl.intf.types.erschema.EntitiesAsRels.EMPTY.add("X"), query);
+
+			LinkPath path = res.getRoot().getVars().get(0).getExpr().asValueExpr().asForExpr().asForEntity().getDomain().asLink().getLinkPath();
+			Assert.Equal(2, path.size());
+			Assert.Equal(elmevio.odl_xml.helpers.XMLSchemaHelper.getRelName("A", "X"), path.get(0).getRelRef().getRelName());
+			Assert.Equal(elmevio.odl_xml.helpers.XMLSchemaHelper.getRelName("X", "B"), path.get(1).getRelRef().getRelName());
+		}
+
+		/// <summary>
 		/// An element of a simple type that may repeat is a record of its own; its text is read.
 		/// </summary>
 		[Fact]

@@ -110,9 +110,8 @@ namespace elmevio.odl_xml.engine
 		}
 
 		/// <summary>
-		/// Walks every kind of value expression; constants, parameters, references, errors, special
-		/// SQL and plain for-expressions hold no link paths and are returned unchanged. An unknown
-		/// kind raises an error.
+		/// Walks every kind of value expression; constants, parameters, references, errors and special
+		/// SQL hold no link paths and are returned unchanged. An unknown kind raises an error.
 		/// </summary>
 		private static ValueExpr uncompressValueExpr(ERSchema er, EntitiesAsRels compressed, ValueExpr expr)
 		{
@@ -209,7 +208,7 @@ namespace elmevio.odl_xml.engine
 																	{
 																		if (expr.isForExpr())
 																		{
-																			result = expr;
+																			result = ValueExpr.createForExpr(uncompressForExpr(er, compressed, expr.asForExpr()));
 																		}
 																		else
 																		{
