@@ -10,6 +10,7 @@ using elmevio.odl.intf;
 using elmevio.odl.intf.types.datatypes;
 using elmevio.odl.intf.types.query;
 using elmevio.odl.intf.types.server;
+using Sql = elmevio.odl_sql.sql.types;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
 using elmevio.ufn.intf.types;
@@ -195,6 +196,73 @@ namespace Elmevio.Tests
 			Assert.Equal(1, cut.getStackDepth());
 			Assert.Equal("Klient", cut.resolveEntity(EnvRef.create(EnvRefKind.mkLocal(0, 0), elmevio.odl.intf.types.erschema.EntityRef.create("Klient")))
 				.getEntity().asEntity().getEntityName());
+		}
+
+		/// <summary>
+		/// A server whose stored procedures "a" and "b" return one column v with the given values;
+		/// the virtual driver joins their rows itself, so nothing else reaches the server.
+		/// </summary>
+		private class ProcServer : elmevio.odl_sql.sql.connection.SQLDriver
+		{
+			private readonly string[] a, b;
+
+			public ProcServer(string[] a, string[] b)
+			{
+				this.a = a;
+				this.b = b;
+			}
+
+			public SetServerResult setServer(Server server) { throw new NotSupportedException(); }
+			public Server getServer() { throw new NotSupportedException(); }
+			public Sql.SQLQueryResult executeQuery(Sql.SelectStmt stmt, Sql.NamedParams @params) { throw new NotSupportedException(stmt.ToString()); }
+			public Sql.SQLMultiQueryResult executeQueries(string[] sql) { throw new NotSupportedException(); }
+			public Sql.SQLMetadataQueryResult getQueryMetadata(string query) { throw new NotSupportedException(); }
+			public bool hierarchySupport() { return false; }
+			public void close() { }
+
+			public Sql.SQLProcQueryResult executeProc(Sql.ProcExecStmt stmt)
+			{
+				Sql.SqlRowset rows = Sql.SqlRowset.EMPTY;
+				foreach (string v in stmt.getProc().getProcname() == "a" ? a : b)
+					rows = rows.add(Sql.SqlRow.EMPTY.add(Sql.SqlScalar.create(v, false)));
+				return Sql.SQLProcQueryResult.createData(Sql.SqlRowsetWithMetaArray.EMPTY.add(Sql.SqlRowsetWithMetadata.create(Sql.ColsMetadata.EMPTY, rows)));
+			}
+		}
+
+		/// <summary>
+		/// SELECT a.v, b.v FROM a() a {kind} JOIN b() b ON a.v = b.v run as SqlODLEngine runs it,
+		/// through the virtual driver; each result row as "a.v,b.v".
+		/// </summary>
+		private static string[] joinProcs(Sql.JoinKind kind, string[] a, string[] b)
+		{
+			Sql.SQLFunctKind proc = Sql.SQLFunctKind.createProc(Sql.RetColOrder.EMPTY.add("v"));
+			Sql.SelectStmt stmt = Sql.SelectStmt.create(Sql.QueryExpr.createSelect(Sql.QuerySpec.create(Sql.MultiKind.createAll(), null,
+				Sql.SelectList.EMPTY.add(Sql.SelectItem.createColumn(Sql.ColumnItem.createExpr(Sql.SqlExpr.mkColumn("v", "a"))))
+					.add(Sql.SelectItem.createColumn(Sql.ColumnItem.createExpr(Sql.SqlExpr.mkColumn("v", "b")))),
+				Sql.FromClause.EMPTY.add(Sql.TableSource.mkJoinedTable(
+					Sql.TableSource.mkTable(Sql.TableExpr.mkUserFunction("a", Sql.TypedSqlExprs.EMPTY, proc), "a"),
+					Sql.TableSource.mkTable(Sql.TableExpr.mkUserFunction("b", Sql.TypedSqlExprs.EMPTY, proc), "b"),
+					Sql.Predicate.mkComparision(Sql.SqlExpr.mkColumn("v", "a"), Sql.SqlExpr.mkColumn("v", "b"), Sql.CmpKind.createEq()), kind)),
+				null, null, null)), null);
+
+			Sql.SQLQueryResult res = elmevio.odl_sql.engine.impl.virtualdriver.VirtualDBDriver.create(new ProcServer(a, b))
+				.executeQuery(stmt, Sql.NamedParams.EMPTY);
+
+			Sql.SqlRowset rows = res.asData();
+			string[] lines = new string[rows.size()];
+			for (int i = 0; i < rows.size(); i++)
+				lines[i] = rows.get(i).get(0).tryGetValue() + "," + rows.get(i).get(1).tryGetValue();
+			return lines;
+		}
+
+		/// <summary>
+		/// A left outer join of two stored procedures, which the server cannot join itself, keeps
+		/// the left row with no match.
+		/// </summary>
+		[Fact]
+		public void ALeftOuterJoinOfTwoStoredProceduresKeepsTheUnmatchedLeftRow()
+		{
+			Assert.Equal(new[] { "1,null", "2,2" }, joinProcs(Sql.JoinKind.createLeftOuter(), new[] { "1", "2" }, new[] { "2", "3" }));
 		}
 
 		/// <summary>

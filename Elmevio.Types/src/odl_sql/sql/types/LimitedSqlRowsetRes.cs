@@ -14,7 +14,7 @@ namespace elmevio.odl_sql.sql.types {
 		
 		private int hash;
 		
-		private static readonly global::elmevio.odl_sql.sql.types.LimitedSqlRowsetRes CONST_CONNECTIONERROR;
+		private static readonly global::elmevio.odl_sql.sql.types.LimitedSqlRowsetRes CONST_CONNECTIONERROR = new global::elmevio.odl_sql.sql.types.LimitedSqlRowsetRes(0);
 		
 		private readonly int variant;
 		

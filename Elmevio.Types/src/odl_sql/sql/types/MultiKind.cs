@@ -11,9 +11,9 @@ namespace elmevio.odl_sql.sql.types {
 		
 		private const int TYPE_HASH = 796745805;
 		
-		private static readonly global::elmevio.odl_sql.sql.types.MultiKind CONST_ALL;
+		private static readonly global::elmevio.odl_sql.sql.types.MultiKind CONST_ALL = new global::elmevio.odl_sql.sql.types.MultiKind(0);
 		
-		private static readonly global::elmevio.odl_sql.sql.types.MultiKind CONST_DISTINCT;
+		private static readonly global::elmevio.odl_sql.sql.types.MultiKind CONST_DISTINCT = new global::elmevio.odl_sql.sql.types.MultiKind(1);
 		
 		private readonly int variant;
 		

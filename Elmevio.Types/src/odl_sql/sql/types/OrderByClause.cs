@@ -9,7 +9,7 @@ namespace elmevio.odl_sql.sql.types {
 	[global::com.ms.vjsharp.cor.JavaInterfaces("1;schema/runtime/datatypes/ImmObject;")]
 	public class OrderByClause : global::schema.runtime.datatypes.ImmObject {
 		
-		public static readonly global::elmevio.odl_sql.sql.types.OrderByClause EMPTY;
+		public static readonly global::elmevio.odl_sql.sql.types.OrderByClause EMPTY = new global::elmevio.odl_sql.sql.types.OrderByClause();
 		
 		private readonly global::schema.runtime.@internal.datatypes.ObjectArray arr;
 		
