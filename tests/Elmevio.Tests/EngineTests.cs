@@ -266,6 +266,16 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A right outer join fetches the right procedure once and pads each right row that no
+		/// left row matched once; a right row that some left row matched is not padded.
+		/// </summary>
+		[Fact]
+		public void ARightOuterJoinOfTwoStoredProceduresPadsEachUnmatchedRightRowOnce()
+		{
+			Assert.Equal(new[] { "2,2", "null,3" }, joinProcs(Sql.JoinKind.createRightOuter(), new[] { "1", "2" }, new[] { "2", "3" }));
+		}
+
+		/// <summary>
 		/// The XML engine stores an entity X between A and B as the relationship X and splits it
 		/// into A to X and X to B; a plain for-expression over X is rewritten as well.
 		/// </summary>
