@@ -100,13 +100,9 @@ public class MapperTableRowSplit
         RSContentElemPtr repPtr = RSContentElemPtr.create(this.context, this.pos);
         RSContentEdge edge = ContextHelper.tryGetEdge(prefix, repPtr);
         if(edge == null) {
-            edge = ContextHelper.tryGetEdge(prefix, context);
-            if(edge != null && edge.getPos() > pos) {
-                caret = caret.setPrefix(ContextHelper.setElemEdge(prefix, context, edge.setPos(edge.getPos() + 1)));
-            } else if(ContextComparator.isSame(prefix, context) && caret.getSufix().isInside() && caret.getSufix().asInside().getPos() > pos) {
-                caret = caret.setSufix(RSCaretPtr.createInside(caret.getSufix().asInside().setPos(caret.getSufix().asInside().getPos() + 1)));
-            }
-            return caret;
+            // Outside the split table the split is an insert at pos+1. The content holds the
+            // table, so no caret there is in empty content and the inserted element is not needed.
+            return new MapperInsertContentElem(context, pos + 1, null).map(caret);
         } else if (edge.getElemEdge().isTable()) {
             RSTableEdge tedge = edge.getElemEdge().asTable();
             // Carets in rows before the split stay unchanged in the first table.
