@@ -29,11 +29,10 @@ namespace elmevio.odl_sql.engine.impl.virtualdriver.helpers {
             // dictOffset; a missing right rowset means it has to be queried once per left row,
             // except for a right or full outer join, which pads the right rows that no left row
             // matched and so needs them all at once.
-            ExtSqlRowsetElem rightSqlRowset = dict.tryGet("" + (pos - 1 + dictOffset));
-            if (rightSqlRowset == null && kind.isOther()
-                    && (kind.asOther().getKind().isRightOuter() || kind.asOther().getKind().isFullOuter())) {
-                rightSqlRowset = TableExecutor.execute(driver, @params, right, usedCols);
-            }
+            ExtSqlRowsetElem rightSqlRowset = kind.isOther()
+                    && (kind.asOther().getKind().isRightOuter() || kind.asOther().getKind().isFullOuter())
+                ? this.getRowset(dict, pos - 1 + dictOffset, right, usedCols)
+                : dict.tryGet("" + (pos - 1 + dictOffset));
             ExtSqlRowsetElem leftSqlRowset = this.getRowset(dict, pos - 2 + dictOffset, left, usedCols);
             String newTableAlias = getTableAlias(aliases);
             JoinRes joinRes;
