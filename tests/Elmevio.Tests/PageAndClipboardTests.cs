@@ -10,19 +10,19 @@ using elmevio.ui.host.dotnet.api;
 using elmevio.logic.appliers;
 using elmevio.manip.impl;
 using elmevio.manip.impl.complex;
+using elmevio.manip.impl.err;
 using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.types;
 using elmevio.manip.intf.types;
 using elmevio.odl.intf.types.erschema;
 using elmevio.reportschema.document;
+using elmevio.reportschema.fileFormat;
 using elmevio.reportschema.selAndPtrs;
 using elmevio.sybelia.caret.locator;
 using elmevio.sybelia.impl;
 using elmevio.sybelia.ldom.impl;
 using elmevio.sybelia.sybelia_doc;
 using elmevio.sybelia.intf.types;
-using elmevio.manip.impl.err;
-using elmevio.reportschema.fileFormat;
 
 namespace Elmevio.Tests
 {
@@ -121,9 +121,7 @@ namespace Elmevio.Tests
 		[Fact]
 		public void DragBackOverTheSameSpotInATextGivesACaret()
 		{
-			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "xy").asContent().getContent().getElems().get(0).asPar();
-			RSContent text = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
-				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
+			RSContent text = line("xy");
 			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
 			RSCaret leftOfY = RSCaret.create(main, RSCaretPtr.mkInside(0, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(1, Side.createLeft())))));
 			RSCaret rightOfX = RSCaret.create(main, RSCaretPtr.mkInside(0, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(0, Side.createRight())))));
@@ -151,6 +149,14 @@ namespace Elmevio.Tests
 
 			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 500, true).getRgn().eq(header));
 			Assert.True(ContentRegionLocator.tryFindGridPlaceRegion(page, 200, 700, true).getRgn().eq(footer));
+		}
+
+		/// <summary>A content of one paragraph with text in 12 pt.</summary>
+		private static RSContent line(string text)
+		{
+			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), text).asContent().getContent().getElems().get(0).asPar();
+			return RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
 		}
 
 		/// <summary>A border line that is not drawn, for the cells of new tables.</summary>
@@ -196,10 +202,9 @@ namespace Elmevio.Tests
 		public void CutIntoATableKeepsAnotherCaretInTheParagraphAfterIt()
 		{
 			RSReportContPtr main = RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY);
-			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), "xy").asContent().getContent().getElems().get(0).asPar();
-			par = par.setElems(RSParElems.EMPTY.add(par.getElems().get(0)));
-			RSContent content = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createPar(par))
-				.add(RSContentElem.createTable(CreateHelper.createTable(noLine(), 1, 2))).add(RSContentElem.createPar(par)));
+			RSContentElem par = line("xy").getElems().get(0);
+			RSContent content = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(par)
+				.add(RSContentElem.createTable(CreateHelper.createTable(noLine(), 1, 2))).add(par));
 			RSCaret other = RSCaret.create(main,
 				RSCaretPtr.mkInside(2, RSCaretElemPtr.createPar(RSCaretParPtr.mkInside(0, RSParElemPtr.mkTextPos(1, Side.createLeft())))));
 
@@ -241,13 +246,6 @@ namespace Elmevio.Tests
 			RSSel sel = RSSel.mkGrid(RSContentElemPtr.create(main, 0), RSGridSelPtr.create(0, RSIterRow.createDetail()), RSGridSelPtr.create(2, RSIterRow.createDetail()));
 
 			Assert.True(elmevio.manip.impl.complex.cutandpaste.InsideChecker.isInside(RSPlace.mkChart(RSContentElemPtr.create(cell, 0)), sel));
-		}
-
-		private static RSContent line(string text)
-		{
-			RSPar par = ClipboardFormatTests.paragraph(elmevio.reportschema.@base.Length.create(12.0, "pt"), text).asContent().getContent().getElems().get(0).asPar();
-			return RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
-				RSContentElems.EMPTY.add(RSContentElem.createPar(par.setElems(RSParElems.EMPTY.add(par.getElems().get(0))))));
 		}
 
 		/// <summary>
