@@ -119,6 +119,46 @@ namespace Oracle.Tests
 			Assert.Equal("SELECT INSTR( NAME, 'b') FROM T", sql);
 		}
 
+		private class FourCharClob : CLOB
+		{
+			public override long length() { return 4; }
+
+			public override int getChars(long pos, int length, char[] buffer)
+			{
+				int n = (int) System.Math.Min(length, 5 - pos);
+				"abcd".CopyTo((int) pos - 1, buffer, 0, n);
+				return n;
+			}
+		}
+
+		private class FourByteBlob : BLOB
+		{
+			public override long length() { return 4; }
+
+			public override int getBytes(long pos, int length, sbyte[] buffer)
+			{
+				int n = (int) System.Math.Min(length, 5 - pos);
+				System.Array.Copy(new sbyte[] { 1, 2, 3, 4 }, (int) pos - 1, buffer, 0, n);
+				return n;
+			}
+		}
+
+		[Fact]
+		public void LobStreamReadToTheEndOfWholeChunksMarksTheEndAndSkipsNothing()
+		{
+			// Four characters in chunks of two: the last fetch returns nothing.
+			var clob = new oracle.jdbc.driver.OracleClobInputStream(new FourCharClob(), 2);
+			var blob = new oracle.jdbc.driver.OracleBlobInputStream(new FourByteBlob(), 2);
+			while (clob.read() != -1) { }
+			while (blob.read() != -1) { }
+			clob.mark(0);
+			blob.mark(0);
+			Assert.Equal(5L, clob.m_markedByte);
+			Assert.Equal(5L, blob.markedByte);
+			Assert.Equal(0L, clob.skip(1L));
+			Assert.Equal(0L, blob.skip(1L));
+		}
+
 		[Theory]
 		[InlineData(1003, 1007, 1)]
 		[InlineData(1004, 1008, 4)]

@@ -86,9 +86,9 @@ namespace oracle.jdbc.driver
 						{
 							this.endOfStream = true;
 						}
+						this.pos = 0;
 						if (this.count > 0)
 						{
-							this.pos = 0;
 							// lob_offset always points to the next unfetched byte; mark and skip
 							// rely on this.
 							this.lob_offset += this.count;

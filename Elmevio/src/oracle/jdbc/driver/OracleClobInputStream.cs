@@ -75,13 +75,13 @@ namespace oracle.jdbc.driver
                         {
                             this.m_endOfStream = true;
                         }
+                        // pos is reset with every fetch, so an empty one leaves an empty buffer;
+                        // the offset is advanced only after a non-empty read.
+                        this.pos = 0;
                         if (this.count <= 0)
                         {
                             return false;
                         }
-                        // pos is reset and the offset advanced only after a non-empty read, so an
-                        // empty fetch leaves the position unchanged.
-                        this.pos = 0;
                         this.m_lobOffset += this.count;
                     }
                     catch (SQLException exception)

@@ -102,13 +102,14 @@ namespace oracle.jdbc.driver
                         {
                             this.endOfStream = true;
                         }
+                        // pos is reset with every fetch, so an empty one leaves an empty buffer;
+                        // lob_offset changes only when characters arrived, which keeps it equal
+                        // to the offset just after the buffered chunk.
+                        this.pos = 0;
                         if (this.count <= 0)
                         {
                             return false;
                         }
-                        // pos and lob_offset change only when characters arrived, which keeps
-                        // lob_offset equal to the offset just after the buffered chunk.
-                        this.pos = 0;
                         this.lob_offset += this.count;
                     }
                     catch (SQLException exception)
