@@ -159,6 +159,26 @@ namespace Oracle.Tests
 			Assert.Equal(0L, blob.skip(1L));
 		}
 
+		[Fact]
+		public void ConversionStreamWithALimitReadsACharacterSplitAcrossChunks()
+		{
+			// 4095 ASCII bytes, a two-byte UTF8 character split by the 4096-byte chunk, and one byte more.
+			sbyte[] bytes = new sbyte[4098];
+			for (int i = 0; i < 4095; i++)
+			{
+				bytes[i] = 0x61;
+			}
+			bytes[4095] = unchecked((sbyte) 0xC3);
+			bytes[4096] = unchecked((sbyte) 0xA9);
+			bytes[4097] = 0x62;
+			var conversion = new oracle.jdbc.dbaccess.DBConversion(oracle.jdbc.dbaccess.DBConversion.UTF8_CHARSET,
+				oracle.jdbc.dbaccess.DBConversion.UTF8_CHARSET, oracle.jdbc.dbaccess.DBConversion.AL16UTF16_CHARSET);
+			var stream = new oracle.jdbc.driver.OracleConversionInputStream(conversion, new java.io.ByteArrayInputStream(bytes), 0, bytes.Length);
+			sbyte[] read = new sbyte[5000];
+			Assert.Equal(4097, stream.read(read, 0, read.Length));
+			Assert.Equal(new sbyte[] { unchecked((sbyte) 0xE9), 0x62 }, new[] { read[4095], read[4096] });
+		}
+
 		[Theory]
 		[InlineData(1003, 1007, 1)]
 		[InlineData(1004, 1008, 4)]

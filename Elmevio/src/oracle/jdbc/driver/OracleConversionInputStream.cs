@@ -247,8 +247,8 @@ namespace oracle.jdbc.driver
                     else
                     {
                         // Reads after any bytes kept from the last chunk, so a split character is
-                        // completed before conversion.
-                        bytesRead = this.istream.read(this.convbuf, this.numUnconvertedBytes, toRead - this.numUnconvertedBytes);
+                        // completed before conversion; the kept bytes were already counted.
+                        bytesRead = this.istream.read(this.convbuf, this.numUnconvertedBytes, Math.Min(toRead, this.convbuf.Length - this.numUnconvertedBytes));
                     }
 
                     if (bytesRead == -1)
@@ -263,10 +263,10 @@ namespace oracle.jdbc.driver
                     }
                     else
                     {
-                        // The kept bytes count toward this chunk, and so are added to total_size
-                        // once more.
-                        bytesRead += this.numUnconvertedBytes;
+                        // Only the bytes just read count toward total_size; the kept bytes are
+                        // then added to this chunk.
                         this.total_size += bytesRead;
+                        bytesRead += this.numUnconvertedBytes;
                     }
 
                     // Covers both the size limit and end of stream with no data left.
