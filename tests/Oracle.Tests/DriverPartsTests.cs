@@ -179,6 +179,29 @@ namespace Oracle.Tests
 			Assert.Equal(new sbyte[] { unchecked((sbyte) 0xE9), 0x62 }, new[] { read[4095], read[4096] });
 		}
 
+		private class CountingEnv : oracle.jdbc.oci8.OCIEnv
+		{
+			public int frees;
+
+			public CountingEnv() : base(new oracle.jdbc.oci8.OCIDBAccess())
+			{
+			}
+
+			public override int free_env_handle()
+			{
+				frees++;
+				return 0;
+			}
+		}
+
+		[Fact]
+		public void ExtraFreeOfTheEnvironmentHandleIsIgnored()
+		{
+			var env = new CountingEnv();
+			env.freeEnvHandle();
+			Assert.Equal(0, env.frees);
+		}
+
 		[Theory]
 		[InlineData(1003, 1007, 1)]
 		[InlineData(1004, 1008, 4)]

@@ -80,11 +80,11 @@ namespace oracle.jdbc.oci8
 			if (this.refCount > 0L)
 			{
 				this.refCount -= 1L;
-			}
-			// The native handle is released when the last reference goes, unless logon_mode is 6.
-			if (this.refCount == 0L && this.access.logon_mode != 6)
-			{
-				this.access.check_error(this.free_env_handle(), null);
+				// The native handle is released when the last reference goes, unless logon_mode is 6.
+				if (this.refCount == 0L && this.access.logon_mode != 6)
+				{
+					this.access.check_error(this.free_env_handle(), null);
+				}
 			}
 		}
 
