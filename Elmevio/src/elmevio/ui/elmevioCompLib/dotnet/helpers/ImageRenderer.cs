@@ -29,23 +29,21 @@ namespace elmevio.ui.elmevioCompLib.dotnet.helpers
         }
 
         private static byte[] tryRenderAsBlob(DrawCmds drawCmds, int width, int height, WinImageCache ic, FontMS fms) {
-            var bmp = new Bitmap(width, height);
+            using (var bmp = new Bitmap(width, height))
+            using (var g = Graphics.FromImage(bmp)) {
+                if (g == null) return null;
 
-            var g = Graphics.FromImage(bmp);
+                // A new bitmap starts fully transparent; clearing to white gives the chart an opaque
+                // background before the PNG is made.
+                g.Clear(Color.White);
 
-            if (g == null) return null;
+                var clip = new RectangleF(0, 0, width, height);
+                render(g, drawCmds, ic, fms, clip);
 
-            // A new bitmap starts fully transparent; clearing to white gives the chart an opaque
-            // background before the PNG is made.
-            g.Clear(Color.White);
-
-            var clip = new RectangleF(0, 0, width, height);
-            render(g, drawCmds, ic, fms, clip);
-
-            // The bitmap is encoded before it is disposed, because the encoding reads its pixels.
-            var res = tryConvert(bmp);
-            bmp.Dispose();
-            return res;
+                // The bitmap is encoded before it is disposed, because the encoding reads its pixels.
+                var res = tryConvert(bmp);
+                return res;
+            }
         }
 
         public static SchemaBinary renderAsBlob(ImageDesc desc, FontMS fms, WinImageCache wic) {
