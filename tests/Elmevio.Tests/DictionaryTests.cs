@@ -103,5 +103,19 @@ namespace Elmevio.Tests
 			Assert.Equal(DictionaryM.getText("en", "PARSE_ERR_NOT_EXPECT_DOMAIN_EXPR"), ExprErrorHelper.getErrorDesc(
 				ExprErrorType.createParseError(ExprParseErrorType.createNotExpectDomainExpr()), dictionary));
 		}
+
+		/// <summary>
+		/// A relation's friendly name finds its links.
+		/// </summary>
+		[Fact]
+		public void FriendlyLinkNameFindsItsRelation()
+		{
+			elmevio.ufn.intf.types.UFNames names = elmevio.ufn.helpers.UFNHelpers.EMPTY_UFNAMES;
+			names = names.setRel(elmevio.ufn.impl.UFNCollections.setRelUFName(names.getRel(), elmevio.odl.intf.types.erschema.RelRef.create("R"), "Items", null));
+			elmevio.ufn.intf.types.RelLinks links = elmevio.ufn.impl.UFNImplHelpers.tryGetLinksFromUFName("Items", names);
+			Assert.NotNull(links);
+			Assert.Equal("R", links.get(0).getRelRef().getRelName());
+			Assert.False(links.get(0).getIterate());
+		}
 	}
 }

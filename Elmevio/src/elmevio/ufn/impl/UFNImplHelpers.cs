@@ -600,7 +600,8 @@ namespace elmevio.ufn.impl
                 }
                 resLinks = links;
             }
-            return null;
+            else resLinks = null;
+            return resLinks;
         }
 
         /// <summary>
