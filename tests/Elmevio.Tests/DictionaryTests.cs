@@ -105,7 +105,7 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
-		/// A relation's friendly name finds its links.
+		/// A relation's friendly name finds its links; a trailing star asks them to iterate.
 		/// </summary>
 		[Fact]
 		public void FriendlyLinkNameFindsItsRelation()
@@ -116,6 +116,9 @@ namespace Elmevio.Tests
 			Assert.NotNull(links);
 			Assert.Equal("R", links.get(0).getRelRef().getRelName());
 			Assert.False(links.get(0).getIterate());
+			links = elmevio.ufn.impl.UFNImplHelpers.tryGetLinksFromUFName("Items*", names);
+			Assert.NotNull(links);
+			Assert.True(links.get(0).getIterate());
 		}
 	}
 }

@@ -521,8 +521,8 @@ namespace elmevio.ufn.impl
         }
 
         /// <summary>
-        /// A name ending in "*" marks the links as iterating, and the full name, star included, is
-        /// still the lookup key. Matches come from the named relations in both directions and from
+        /// A name ending in "*" marks the links as iterating, and the name without the star is the
+        /// lookup key. Matches come from the named relations in both directions and from
         /// the user-defined relations in both directions. An empty result is returned as null and
         /// never as an empty list.
         /// </summary>
@@ -530,6 +530,7 @@ namespace elmevio.ufn.impl
         {
             RelLinks links = RelLinks.EMPTY;
             bool iterate = linkName.EndsWith("*", StringComparison.Ordinal);
+            if (iterate) linkName = linkName.Substring(0, linkName.Length - 1);
 
             links = links.concat(findRelLinks(linkName, ufn.getRel(), iterate));
             UFUserDefRelArray userdefRels = ufn.tryGetUserDefRels();
