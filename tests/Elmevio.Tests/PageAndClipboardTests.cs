@@ -194,6 +194,27 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// Table › Insert column with the caret in the first of two columns: another user's caret
+		/// in the second column stays in its cell, now in the third column.
+		/// </summary>
+		[Fact]
+		public void InsertedColumnKeepsAnotherCaretInItsCell()
+		{
+			RSTable table = CreateHelper.createTable(noLine(), 2, 1);
+			RSCaret[] at = new RSCaret[2];
+			for (int col = 0; col < 2; col++)
+				at[col] = RSCaret.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY.add(RSContentEdge.create(0, RSContentElemEdge.createTable(RSTableEdge.create(0, col))))),
+					CaretHelper.createSuffixAtBeginOfContent(table.getRows().get(0).getCells().get(col).getCell().getContent()));
+
+			ManipResult result = new TableManipImpl().insertCol(DocumentHelper.createInitReportSchema().setContent(RSContent.create(RSContentModifierArray.EMPTY,
+				RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createTable(table)))), RSSel.createCaret(at[0]), RSLinePtrs.EMPTY,
+				RSDualCaretArray.EMPTY.add(RSDualCaret.create(at[1], at[1])));
+
+			Assert.Equal(3, result.getReport().getContent().getElems().get(0).asTable().getCols().size());
+			Assert.Equal(2, result.getCaretArray().get(0).getBeg().getPrefix().getPtr().get(0).getElemEdge().asTable().getCol());
+		}
+
+		/// <summary>
 		/// Edit › Cut from the middle of the first paragraph into the first row of a two-row table
 		/// cuts the table after that row; another user's caret in the paragraph after the table
 		/// stays in that paragraph.

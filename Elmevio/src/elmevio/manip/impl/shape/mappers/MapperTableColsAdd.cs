@@ -34,10 +34,16 @@ public class MapperTableColsAdd : AllMapper{
 		this.colCount = colCount;}
 
 	/// <summary>
-	/// Adding columns leaves the caret unchanged. Only line breaks are remapped.
+	/// A caret in a column right of ixCB keeps its cell; its column index shifts right by the
+	/// number of added columns. Any other caret is left as it is.
 	/// </summary>
 	public virtual RSCaret map(RSCaret caret){
-		return caret;}
+		RSContentElemPtr cep = RSContentElemPtr.create(context,pos);
+		RSContentEdge edge = ContextHelper.tryGetEdge(caret.getPrefix(),cep);
+		if(edge == null || !edge.getElemEdge().isTable() || edge.getElemEdge().asTable().getCol() <= ixCB) return caret;
+		RSTableEdge te = edge.getElemEdge().asTable();
+		te = te.setCol(te.getCol() + colCount);
+		return caret.setPrefix(ContextHelper.setElemEdge(caret.getPrefix(),cep,edge.setElemEdge(RSContentElemEdge.createTable(te))));}
 
 	/// <summary>
 	/// The walker descends to the element at pos inside context and applies mapToplevel there. A
