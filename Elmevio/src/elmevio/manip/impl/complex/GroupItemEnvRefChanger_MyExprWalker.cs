@@ -348,8 +348,14 @@ namespace elmevio.manip.impl.complex
 				}
 				else if (forExpr.isForJoin())
 				{
-					// Joins are returned unchanged; their contents are not walked.
-					res = forExpr;
+					// Each joined entity is walked with the ones before it pushed, as in a lone entity.
+					ForEntities entities = forExpr.asForJoin();
+					for (int i = 0; i < entities.size(); i++)
+					{
+						entities = entities.put(i, this.walkForEntity(entities.get(i), env));
+						env = this.push(env, ForExpr.createForEntity(entities.get(i)));
+					}
+					res = ForExpr.createForJoin(entities);
 				}
 				else if (forExpr.isGroupBy())
 				{
