@@ -100,6 +100,13 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void TimestampTextSeparatesDateAndTimeAsItsZonedSiblingsDo()
+		{
+			sbyte[] bytes = new TIMESTAMP(java.sql.Timestamp.valueOf("2001-02-03 04:05:06.000000007")).toBytes();
+			Assert.Equal("2001-2-3 4.5.6.7", TIMESTAMP.toString(bytes));
+		}
+
+		[Fact]
 		public void NcharStreamChunkDecodesAl16Utf16()
 		{
 			// An NCHAR/NCLOB stream is read chunk by chunk; an odd trailing byte is carried over.

@@ -477,7 +477,7 @@ namespace oracle.sql
 				nanos |= values[10] & 255 & 255;
 			}
 			StringBuffer buffer = new StringBuffer(com.ms.vjsharp.lang.StringImpl.valueOf(year));
-			return buffer.append("-").append(values[2]).append("-").append(values[3]).append(".").append(values[4]).append(".").append(values[5]).append(". ").append(values[6]).append(". ").append(nanos).ToString();
+			return buffer.append("-").append(values[2]).append("-").append(values[3]).append(" ").append(values[4]).append(".").append(values[5]).append(".").append(values[6]).append(".").append(nanos).ToString();
 		}
 
 		// Converts an Oracle internal timestamp reference to a Java time.
