@@ -107,6 +107,28 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void TimestampLtzConversionsOnSeveralThreadsPutTheDefaultZoneBack()
+		{
+			// With custom zones on both sides no connection is asked; each conversion sets the
+			// default zone to its target for a while.
+			java.util.TimeZone saved = java.util.TimeZone.getDefault();
+			java.util.TimeZone.setDefault(java.util.TimeZone.getTimeZone("GMT+01:00"));
+			try
+			{
+				for (int round = 0; round < 10; round++)
+				{
+					System.Threading.Tasks.Parallel.For(0, 200, i => TIMESTAMPLTZ.toBytes(null, new java.sql.Timestamp(0L),
+						java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone(i % 2 == 0 ? "GMT+04:00" : "GMT+06:00"))));
+					Assert.Equal(3600000, java.util.TimeZone.getDefault().getRawOffset());
+				}
+			}
+			finally
+			{
+				java.util.TimeZone.setDefault(saved);
+			}
+		}
+
+		[Fact]
 		public void NcharStreamChunkDecodesAl16Utf16()
 		{
 			// An NCHAR/NCLOB stream is read chunk by chunk; an odd trailing byte is carried over.

@@ -1,5 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
+using System.Runtime.CompilerServices;
 
 namespace oracle.sql
 {
@@ -427,6 +428,7 @@ namespace oracle.sql
             return toBytes(connection, java.sql.Timestamp.valueOf(timestamp), calendar);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;"),
         Obsolete]
         public static sbyte[] toBytes(java.sql.Connection connection, java.sql.Date date, java.util.Calendar calendar)
@@ -468,6 +470,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;"),
         Obsolete]
         public static sbyte[] toBytes(java.sql.Connection connection, java.sql.Time time, java.util.Calendar calendar)
@@ -506,6 +509,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;"),
         Obsolete]
         public static sbyte[] toBytes(java.sql.Connection connection, java.sql.Timestamp timestamp, java.util.Calendar calendar)
@@ -562,6 +566,7 @@ namespace oracle.sql
             return toBytes(connection, calendar, java.sql.Timestamp.valueOf(timestamp));
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static sbyte[] toBytes(java.sql.Connection connection, java.util.Calendar calendar, java.sql.Date date)
         {
@@ -615,6 +620,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static sbyte[] toBytes(java.sql.Connection connection, java.util.Calendar calendar, java.sql.Time time)
         {
@@ -664,6 +670,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static sbyte[] toBytes(java.sql.Connection connection, java.util.Calendar calendar, java.sql.Timestamp timestamp)
         {
@@ -729,6 +736,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static sbyte[] toBytes(java.sql.Connection connection, java.util.Calendar calendar, DATE date)
         {
@@ -776,6 +784,7 @@ namespace oracle.sql
             return bytes;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;"),
         Obsolete]
         public static sbyte[] toBytes(java.sql.Connection connection, DATE date, java.util.Calendar calendar)
@@ -812,6 +821,7 @@ namespace oracle.sql
         /// Decodes with database-zone fields and converts them to the session zone. A DATE keeps no
         /// nanoseconds.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static DATE toDATE(java.sql.Connection connection, sbyte[] bytes)
         {
@@ -883,6 +893,7 @@ namespace oracle.sql
             return result;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static DATE toDATE(java.sql.Connection connection, sbyte[] bytes, java.util.Calendar calendar)
         {
@@ -924,6 +935,7 @@ namespace oracle.sql
             return result;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static java.sql.Date toDate(java.sql.Connection connection, sbyte[] bytes)
         {
@@ -986,6 +998,7 @@ namespace oracle.sql
             return date;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static java.sql.Date toDate(java.sql.Connection connection, sbyte[] bytes, java.util.Calendar calendar)
         {
@@ -1114,6 +1127,7 @@ namespace oracle.sql
             return buffer.append("-").append(month).append("-").append(day).append(" ").append(hour).append(".").append(minute).append(".").append(second).append(".").append(nanos).ToString();
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static java.sql.Time toTime(java.sql.Connection connection, sbyte[] bytes)
         {
@@ -1174,6 +1188,7 @@ namespace oracle.sql
             return time;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static java.sql.Time toTime(java.sql.Connection connection, sbyte[] bytes, java.util.Calendar calendar)
         {
@@ -1215,6 +1230,7 @@ namespace oracle.sql
             return time;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;")]
         public static java.sql.Timestamp toTimestamp(java.sql.Connection connection, sbyte[] bytes)
         {
@@ -1297,6 +1313,7 @@ namespace oracle.sql
             return timestamp;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [JavaThrownExceptions("1;java/sql/SQLException;"),
         Obsolete]
         public static java.sql.Timestamp toTimestamp(java.sql.Connection connection, sbyte[] bytes, java.util.Calendar calendar)
