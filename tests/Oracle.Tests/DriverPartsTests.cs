@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using oracle.net.nl;
 using oracle.sql;
 using Xunit;
@@ -129,6 +131,19 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void DescriptionListWithLoadBalanceTriesEachDescriptionOnce()
+		{
+			string list = "(DESCRIPTION_LIST=(LOAD_BALANCE=yes)";
+			for (int i = 0; i < 8; i++)
+				list += "(DESCRIPTION=(ADDRESS=(PROTOCOL=tcp)(HOST=h" + i + ")(PORT=1))(CONNECT_DATA=(SERVICE_NAME=X)))";
+			var descriptions = (oracle.net.resolver.NavDescriptionList) new oracle.net.resolver.NavSchemaObjectFactory().create(3);
+			descriptions.initFromString(list + ")");
+			Refusing strategy = new Refusing();
+			descriptions.navigate(strategy, new java.lang.StringBuffer());
+			Assert.Equal(8, strategy.Tried.Distinct().Count());
+		}
+
+		[Fact]
 		public void NcharStreamChunkDecodesAl16Utf16()
 		{
 			// An NCHAR/NCLOB stream is read chunk by chunk; an odd trailing byte is carried over.
@@ -240,6 +255,18 @@ namespace Oracle.Tests
 			Assert.Equal(code, oracle.jdbc.driver.ResultSetUtil.getRsetTypeCode(type, concurrency));
 			Assert.Equal(type, oracle.jdbc.driver.ResultSetUtil.getScrollType(code));
 			Assert.Equal(concurrency, oracle.jdbc.driver.ResultSetUtil.getUpdateConcurrency(code));
+		}
+
+		/// <summary>Refuses every option, noting each one tried.</summary>
+		private class Refusing : oracle.net.nt.ConnStrategy
+		{
+			public readonly List<string> Tried = new List<string>();
+			public Refusing() : base(new java.util.Properties()) { }
+			public override oracle.net.nt.ConnOption execute()
+			{
+				Tried.Add(((oracle.net.nt.ConnOption) cOpts.elementAt(0)).conn_data.ToString());
+				throw new oracle.net.ns.NetException(oracle.net.ns.NetException.NT_CONNECTION_FAILED);
+			}
 		}
 	}
 }

@@ -22,12 +22,10 @@ namespace oracle.net.resolver
 		{
 			prefix.append("(DESCRIPTION_LIST=");
 			// Tries descriptions in turn; a NetException moves on to the next one and clears the
-			// gathered options.
+			// gathered options. The order is drawn once, so each description is tried at most once.
+			this.activeChildren = setActiveChildren(this.children, this.failover, this.loadBalance);
 			do
 			{
-				// The children are reshuffled on every pass, so with load balancing descProcessed
-				// indexes into a new order each time.
-				this.activeChildren = setActiveChildren(this.children, this.failover, this.loadBalance);
 				((NavSchemaObject)this.activeChildren.elementAt(this.descProcessed)).navigate(strategy, prefix);
 				try
 				{
