@@ -66,6 +66,17 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void RejectedLevelsKeepTheirOwnCode()
+		{
+			java.util.Properties properties = new java.util.Properties();
+			properties.put("oracle.net.encryption_client", "REJECTED");
+			properties.put("oracle.net.crypto_checksum_client", "rejected");
+			ClientProfile profile = new ClientProfile(properties);
+			Assert.Equal(AnoServices.REJECTED, profile.getEncryptionLevelNum());
+			Assert.Equal(AnoServices.REJECTED, profile.getDataIntegrityLevelNum());
+		}
+
+		[Fact]
 		public void NumberAndDateColumnsReadBackAsGetStringGivesThem()
 		{
 			// 123.45: exponent 0xC1 + 1, base-100 digits 1, 23, 45 each plus one.

@@ -167,14 +167,16 @@ namespace oracle.net.ns
 		}
 		
 		/// <summary>
-		/// Matching ignores case; any value other than the three listed, including REJECTED, maps
-		/// to 0, the same as ACCEPTED.
+		/// Matching ignores case; any value other than the four listed maps to 0, the same as
+		/// ACCEPTED.
 		/// </summary>
 		private int translateAnoValue(System.String param)
 		{
 			int returnVal = 0;
 			if (param.Equals("ACCEPTED", StringComparison.OrdinalIgnoreCase))
 				returnVal = 0;
+			else if (param.Equals("REJECTED", StringComparison.OrdinalIgnoreCase))
+				returnVal = 1;
 			else if (param.Equals("REQUESTED", StringComparison.OrdinalIgnoreCase))
 				returnVal = 2;
 			else if (param.Equals("REQUIRED", StringComparison.OrdinalIgnoreCase))
