@@ -109,6 +109,13 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void ReadShortRefusesAValueOutsideTheShortRange()
+		{
+			OracleJdbc2SQLInput input = new OracleJdbc2SQLInput(new Datum[] { new NUMBER(40000) }, null, null);
+			Assert.ThrowsAny<java.sql.SQLException>(() => input.readShort());
+		}
+
+		[Fact]
 		public void TimestampLtzConversionsOnSeveralThreadsPutTheDefaultZoneBack()
 		{
 			// With custom zones on both sides no connection is asked; each conversion sets the

@@ -459,12 +459,11 @@ namespace oracle.sql
 		public virtual short readShort()
 		{
 			long value = this.readLong();
-			if (value > 65537L || value < - 65538L)
+			if (value > 32767L || value < - 32768L)
 			{
 				DBError.throwSqlException(26, "readShort");
 			}
-			// Values outside the checked range raise error 26. The cast keeps the low 16 bits, so
-			// 40000 becomes -25536.
+			// Values outside the short range raise error 26.
 			int temp = (int)((short)((int)value));
 			return (short)temp;
 		}
