@@ -151,6 +151,20 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void DescriptionListFailsOverToTheNextDescription()
+		{
+			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((System.Net.IPEndPoint) listener.LocalEndpoint).Port;
+			var descriptions = (oracle.net.resolver.NavDescriptionList) new oracle.net.resolver.NavSchemaObjectFactory().create(3);
+			descriptions.initFromString("(DESCRIPTION_LIST=" + Descriptor + Descriptor.Replace("PORT=1", "PORT=" + port) + ")");
+			var strategy = new oracle.net.nt.ConnStrategy(new java.util.Properties());
+			descriptions.navigate(strategy, new java.lang.StringBuffer());
+			listener.Stop();
+			Assert.True(strategy.optAvailable());
+		}
+
+		[Fact]
 		public void NcharStreamChunkDecodesAl16Utf16()
 		{
 			// An NCHAR/NCLOB stream is read chunk by chunk; an odd trailing byte is carried over.

@@ -122,6 +122,7 @@ namespace oracle.net.nt
 		public virtual void clearElements()
 		{
 			cOpts.removeAllElements();
+			nextOptToTry = 0;
 		}
 		
 		public virtual ConnOption getOption()
