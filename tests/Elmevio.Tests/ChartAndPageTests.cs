@@ -233,5 +233,22 @@ namespace Elmevio.Tests
 			Assert.Equal(2, app.getFunctions().getSelFunc().tryGetCurrentChartDesc().getSeries().size());
 			frame.dispose();
 		}
+
+		/// <summary>
+		/// The Chart menu ticks what a new chart shows: its title and its axes.
+		/// </summary>
+		[Fact]
+		public void TheChartMenuTicksTheTitleAndAxesOfANewChart()
+		{
+			FrameHandle frame;
+			AppComp app = DesignerApp.create(Helpers.createDataSource(DBConnection.createXMLDataSource(Path.Combine(dir, "ds.xml"),
+				Path.Combine(dir, "ds.xsd")).getServer()), new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
+			app.getAppMM().openEmptyGrs(SimpleDataDictHelper.getSimpleDataDict(app.getDictionary()));
+			app.getLogicMM().createChart(ChartStylesHelper.getDefaultDesc(app.getDictionary()));
+			Func<ActionsEnabled> enabled = () => ((ExtLogic)app.getLogicM().get()).getLogicOption().asLogic().getState().getActionsEnabled();
+			Assert.True(DesignerApp.settled(() => enabled().getIsChart()));
+			Assert.True(enabled().getIsChartTitleVisible() && enabled().getIsChartAxeXVisible() && enabled().getIsChartAxeYVisible());
+			frame.dispose();
+		}
 	}
 }

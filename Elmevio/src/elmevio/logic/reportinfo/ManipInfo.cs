@@ -702,7 +702,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getIs3D();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	public virtual bool isChartTitleVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -711,7 +712,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getTitle().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	public virtual bool isChartLegendVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -720,7 +722,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getLegend().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -742,7 +745,8 @@ public class ManipInfo
 				retVal = true;
 			else throw Err.errM(bg);
 			}
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	public virtual bool isChartAxeXVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -751,7 +755,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getX().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	public virtual bool isChartAxeYVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -760,7 +765,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getY().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -772,7 +778,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getX().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -784,7 +791,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getAxes().getY().getVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -806,7 +814,8 @@ public class ManipInfo
 				result = true;
 			else throw Err.errM(bg);
 			}
-		return false;
+		else result = false;
+		return result;
 		}
 
 	public virtual bool isChartHGridVisible(ReportSchema report, RSSel sel, ERSchema schema, UFNames ufn)
@@ -815,7 +824,8 @@ public class ManipInfo
 		bool retVal;
 		if (desc != null)
 			retVal = desc.getDataArea().getHGridVisible();
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -832,7 +842,8 @@ public class ManipInfo
 				retVal = false;
 			else retVal = !desc.getHGridWall().getFillColor().getColor().eq(Color.createTransparent());
 			}
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	/// <summary>
@@ -849,7 +860,8 @@ public class ManipInfo
 				retVal = false;
 			else retVal = !desc.getVGridWall().getFillColor().getColor().eq(Color.createTransparent());
 			}
-		return false;
+		else retVal = false;
+		return retVal;
 		}
 
 	public virtual ValueExpr inline(ValueExpr vExpr, ExtendedEnv env, ERSchema schema)
