@@ -187,6 +187,20 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A path joined onto another with a connecting line keeps its own leading move.
+		/// </summary>
+		[Fact]
+		public void AConnectedAppendLeavesTheAppendedPathWhole()
+		{
+			BezierPath arc = new BezierPath(30, 30);
+			arc.lineTo(40, 30);
+
+			new BezierPath(10, 10).append(arc, true);
+
+			Assert.True(arc.getSegmentType().isSegMoveTo());
+		}
+
+		/// <summary>
 		/// A landscape A4 page, as Page setup sends it, is a landscape page of the PDF.
 		/// </summary>
 		[Fact]

@@ -108,13 +108,12 @@ elmevio.sybelia.chart.types.BezierPathSegment s
 			int count = p.pathSegments.size();
 			if (count == 0)
 				return;
+			elmevio.sybelia.chart.types.BezierPathSegments segments = p.pathSegments;
 			if (connect) {
 				elmevio.sybelia.chart.types.BezierPathSegment first = p.pathSegments.get(0);
 				elmevio.sybelia.chart.types.PathSegmentType type = first.getType();
 				if (type.isSegMoveTo()) {
-					// This reassigns p's own segment list, so p loses its leading move permanently
-					// after a connected append.
-					p.pathSegments = p.pathSegments.remove(0);
+					segments = segments.remove(0);
 					count += -1;
 				} else if (!(type.isSegLineTo() || type.isSegCubicTo() || type.isSegClose()))
 					throw ocean.common.Err.errM(type);
@@ -123,7 +122,7 @@ elmevio.sybelia.chart.types.BezierPathSegment s
 				pathSegments = pathSegments.add(connectSegment);
 			}
 			for (int i = 0; i < count; i++)
-				pathSegments = pathSegments.add(p.pathSegments.get(i));
+				pathSegments = pathSegments.add(segments.get(i));
 			// firstPoint is not updated here, so a later reverse or connect still uses this path's
 			// own start.
 			lastPoint = p.lastPoint;
