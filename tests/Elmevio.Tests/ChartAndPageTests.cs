@@ -201,6 +201,19 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A copy of a path joined onto another is reached by a line to the copy's start.
+		/// </summary>
+		[Fact]
+		public void ACopiedPathIsJoinedAtItsStart()
+		{
+			BezierPath path = new BezierPath(10, 10);
+			path.append(new BezierPath(new BezierPath(30, 30)), true);
+			path.nextSegment();
+
+			Assert.Equal(new double[] { 30, 30 }, path.getCurrSegmentPoints());
+		}
+
+		/// <summary>
 		/// A landscape A4 page, as Page setup sends it, is a landscape page of the PDF.
 		/// </summary>
 		[Fact]

@@ -123,8 +123,9 @@ elmevio.sybelia.chart.types.BezierPathSegment s
 			}
 			for (int i = 0; i < count; i++)
 				pathSegments = pathSegments.add(segments.get(i));
-			// firstPoint is not updated here, so a later reverse or connect still uses this path's
-			// own start.
+			// Without connect p's moves are kept, so the last subpath starts where p's does.
+			if (!connect)
+				firstPoint = p.firstPoint;
 			lastPoint = p.lastPoint;
 		}
 
