@@ -15,6 +15,7 @@ using elmevio.reportschema.@base;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
 using elmevio.sybelia.chart.draw.impl;
+using elmevio.sybelia.chart.layout.impl;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
@@ -166,6 +167,15 @@ namespace Elmevio.Tests
 			string text = run("pdftotext", "\"" + exportWith(LogicCmd.createCreateChart(CreateChartCmd.create(desc))) + "\" -");
 
 			Assert.Contains("\n100\n", text.Replace("\r", ""));
+		}
+
+		/// <summary>
+		/// A scale label in scientific notation keeps the zero its exponent ends in.
+		/// </summary>
+		[Fact]
+		public void AScaleLabelKeepsTheZeroOfItsExponent()
+		{
+			Assert.Equal("1.0E10", VCLayoutHelper.convert(1e10));
 		}
 
 		/// <summary>

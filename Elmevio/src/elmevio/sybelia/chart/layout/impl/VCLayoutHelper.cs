@@ -401,9 +401,9 @@ namespace elmevio.sybelia.chart.layout.impl
                 // Rounds to the chosen precision, e.g. 1.23456 * 1000 = 1235 / 1000 gives "1.235".
                 string scaleNumber = java.lang.Double.toString(java.lang.Math.round(value * precision) / precision);
                 int comma = scaleNumber.IndexOf('.');
-                // Trailing zeros are stripped only after a decimal point, so "100" stays intact
-                // while "2.50" becomes "2.5" and "3.0" becomes "3".
-                if (comma != -1)
+                // Trailing zeros are stripped only after a decimal point and without an exponent,
+                // so "100" and "1.0E10" stay intact while "2.50" becomes "2.5" and "3.0" becomes "3".
+                if (comma != -1 && scaleNumber.IndexOf('E') == -1)
                 {
                     while (scaleNumber.EndsWith("0"))
                     {
