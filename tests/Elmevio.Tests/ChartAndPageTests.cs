@@ -179,6 +179,15 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// A scale value below a thousandth is labelled with its own digits, not rounded to zero.
+		/// </summary>
+		[Fact]
+		public void ATinyScaleValueKeepsItsDigits()
+		{
+			Assert.Equal("2.0E-4", VCLayoutHelper.convert(0.0002));
+		}
+
+		/// <summary>
 		/// A line drawn on after a path is closed starts where the path began, so the path run
 		/// backwards draws that line back to the path's start, not to the origin.
 		/// </summary>

@@ -365,9 +365,9 @@ namespace elmevio.sybelia.chart.layout.impl
             }
             else
             {
-                // Double.toString yields scientific notation for magnitudes below 10^-3, so there
-                // the zero count stops at the first digit and precision stays 100.
-                string number = java.lang.Double.toString(value);
+                // Fixed-point text, as Double.toString turns to scientific notation below 10^-3;
+                // sixteen places keep the multiplier within a long.
+                string number = value.ToString("F16", System.Globalization.CultureInfo.InvariantCulture);
                 int comma = number.IndexOf('.');
                 long zeros = 100;
                 for (int i = comma + 1; i < number.Length; i++)
