@@ -13,6 +13,7 @@ using elmevio.odl.intf.types.server;
 using Sql = elmevio.odl_sql.sql.types;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
+using elmevio.sybelia.data.expr.number_to_words.impl;
 using elmevio.ufn.intf.types;
 using elmevio.ui.appLogic.helpers;
 using elmevio.ui.appLogic.intf;
@@ -174,6 +175,19 @@ namespace Elmevio.Tests
 
 			ds.close();
 			Assert.Equal("Gruszki", data.getData().tryGet("v").asScalar());
+		}
+
+		/// <summary>
+		/// French words for seventy-five and ninety-nine take the teen after "soixante" and
+		/// "quatre-vingt".
+		/// </summary>
+		[Fact]
+		public void FrenchWordsAfterSixtyAndEightyTakeTheTeens()
+		{
+			French french = new French();
+
+			Assert.Equal("soixante quinze", french.tryConvert(75));
+			Assert.Equal("quatre-vingt dix-neuf", french.tryConvert(99));
 		}
 
 		/// <summary>

@@ -63,8 +63,9 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 		{
 			
 			System.String soFar;
-			// Values 0..19 come straight from numNames; e.g. 75 gives index 5 then tens index 7,
-			// "soixante cinq", since tensNames repeats "soixante" and "quatre-vingt".
+			// Values 0..19 come straight from numNames; tensNames repeats "soixante" and
+			// "quatre-vingt", so after tens 7 and 9 the units are taken from 10..19, e.g. 75 gives
+			// "soixante quinze".
 			if (number % 100 < 20)
 			{
 				soFar = numNames[number % 100];
@@ -73,7 +74,7 @@ namespace elmevio.sybelia.data.expr.number_to_words.impl
 			}
 			else
 			{
-				soFar = numNames[number % 10];
+				soFar = numNames[number % 10 + (number / 10 % 10 == 7 || number / 10 % 10 == 9 ? 10 : 0)];
 				SybeliaErr.errN(soFar);
 				number /= 10;
 
