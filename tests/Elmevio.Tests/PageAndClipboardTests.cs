@@ -241,6 +241,27 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// Table › Insert column with the caret in the first column of Client list's grid: another
+		/// user's caret in the second column keeps its cell, which is now the third column.
+		/// </summary>
+		[Fact]
+		public void InsertedGridColumnKeepsAnotherCaretInItsCell()
+		{
+			ReportSchema report = new elmevio.ui.host.dotnet.fileop.FileOperationsHandlerImpl(new elmevio.ui.appLogic.intf.ErrorFuncImpl())
+				.tryReadGrs(elmevio.ui.compLib.types.FSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_lista/Client list.grs"))).getRpt();
+			RSCaret[] inCol = new RSCaret[2];
+			for (int col = 0; col < 2; col++)
+				inCol[col] = RSCaret.create(RSReportContPtr.create(ReportElemPtr.createMainContent(),
+					RSContentPtr.EMPTY.add(RSContentEdge.create(0, RSContentElemEdge.mkGrid(col, RSIterEdge.createDetail(0))))),
+					CaretHelper.createSuffixAtBeginOfContent(report.getContent().getElems().get(0).asGrid().getColumns().get(col).getDetail().getContent()));
+
+			ManipResult result = new TableManipImpl().insertCol(report, RSSel.createCaret(inCol[0]), RSLinePtrs.EMPTY,
+				RSDualCaretArray.EMPTY.add(RSDualCaret.create(inCol[1], inCol[1])));
+
+			Assert.Equal(2, result.getCaretArray().get(0).getBeg().getPrefix().getPtr().get(0).getElemEdge().asGrid().getCol());
+		}
+
+		/// <summary>
 		/// List › Avoid breaking rows with a selection of a grid that is no longer there (the report
 		/// holds one paragraph): the selection is refused as wrong, before any grid is looked up.
 		/// </summary>

@@ -3,14 +3,15 @@ using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 
 using elmevio.manip.impl.err;
+using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.shape.intf;
 using elmevio.reportschema;
 using elmevio.reportschema.selAndPtrs;
 
 namespace elmevio.manip.impl.shape.mappers {
     /// <summary>
-    /// Inserts grid columns after column ixCB in the element at pos. The caret is returned
-    /// unchanged.
+    /// Inserts grid columns after column ixCB in the element at pos. A caret right of ixCB
+    /// moves with its column.
     /// </summary>
     [JavaInterfaces("1;elmevio/manip/impl/shape/intf/AllMapper;")]
     public class MapperGridColsAdd : AllMapper {
@@ -30,9 +31,20 @@ namespace elmevio.manip.impl.shape.mappers {
             this.colCount = colCount;
         }
         
+        /// <summary>
+        /// A caret in a column right of ixCB keeps its cell; its column index shifts right by
+        /// colCount. Any other caret is returned unchanged.
+        /// </summary>
         public virtual RSCaret map(RSCaret caret) {
             RSCaret result;
             result = caret;
+            RSContentElemPtr elemKind = RSContentElemPtr.create(this.context, this.pos);
+            RSContentEdge contEdge = ContextHelper.tryGetEdge(caret.getPrefix(), elemKind);
+            if (contEdge != null && contEdge.getElemEdge().isGrid() && contEdge.getElemEdge().asGrid().getCol() > this.ixCB) {
+                RSGridEdge gridEdge = contEdge.getElemEdge().asGrid();
+                gridEdge = gridEdge.setCol(gridEdge.getCol() + this.colCount);
+                result = caret.setPrefix(ContextHelper.setElemEdge(caret.getPrefix(), elemKind, contEdge.setElemEdge(RSContentElemEdge.createGrid(gridEdge))));
+            }
             return result;
         }
         
