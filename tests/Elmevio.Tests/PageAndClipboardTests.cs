@@ -262,6 +262,27 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// Table › Insert row with the caret in the first row of a two-row table: another user's
+		/// caret in the second row keeps its cell, which is now in the third row.
+		/// </summary>
+		[Fact]
+		public void InsertedTableRowKeepsAnotherCaretInItsCell()
+		{
+			RSContent content = RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY,
+				RSContentElems.EMPTY.add(RSContentElem.createTable(CreateHelper.createTable(noLine(), 1, 2))));
+			RSCaret[] inRow = new RSCaret[2];
+			for (int row = 0; row < 2; row++)
+				inRow[row] = RSCaret.create(RSReportContPtr.create(ReportElemPtr.createMainContent(),
+					RSContentPtr.EMPTY.add(RSContentEdge.create(0, RSContentElemEdge.createTable(RSTableEdge.create(row, 0))))),
+					CaretHelper.createSuffixAtBeginOfContent(content.getElems().get(0).asTable().getRows().get(row).getCells().get(0).getCell().getContent()));
+
+			ManipResult result = new TableManipImpl().insertRow(DocumentHelper.createInitReportSchema().setContent(content), RSSel.createCaret(inRow[0]),
+				RSLinePtrs.EMPTY, RSDualCaretArray.EMPTY.add(RSDualCaret.create(inRow[1], inRow[1])));
+
+			Assert.Equal(2, result.getCaretArray().get(0).getBeg().getPrefix().getPtr().get(0).getElemEdge().asTable().getRow());
+		}
+
+		/// <summary>
 		/// List › Avoid breaking rows with a selection of a grid that is no longer there (the report
 		/// holds one paragraph): the selection is refused as wrong, before any grid is looked up.
 		/// </summary>

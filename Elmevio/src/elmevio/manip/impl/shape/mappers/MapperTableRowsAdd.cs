@@ -32,11 +32,16 @@ public class MapperTableRowsAdd : AllMapper{
 		this.context = context;}
 
 	/// <summary>
-	/// Breaks are remapped in tryMap. The caret is returned as given.
+	/// Breaks are remapped in tryMap. A caret in a row below ixCB keeps its cell; its row index
+	/// shifts down by the number of added rows. Any other caret is returned as given.
 	/// </summary>
 	public virtual RSCaret map(RSCaret caret){
-		/* new click position? Nothing needs do be mapped */
-		return caret;}
+		RSContentElemPtr cep = RSContentElemPtr.create(context,pos);
+		RSContentEdge edge = ContextHelper.tryGetEdge(caret.getPrefix(),cep);
+		if(edge == null || !edge.getElemEdge().isTable() || edge.getElemEdge().asTable().getRow() <= ixCB) return caret;
+		RSTableEdge te = edge.getElemEdge().asTable();
+		te = te.setRow(te.getRow() + rowCount);
+		return caret.setPrefix(ContextHelper.setElemEdge(caret.getPrefix(),cep,edge.setElemEdge(RSContentElemEdge.createTable(te))));}
 
 	public virtual RSLinePtr tryMap(RSLinePtr pBrOrNull){
 		return MappingWalker.map(pBrOrNull,context,new MapperTableRowsAdd.ToplevelMapper(this));}
