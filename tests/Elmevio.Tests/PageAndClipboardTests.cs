@@ -15,6 +15,7 @@ using elmevio.manip.impl.helpers;
 using elmevio.manip.impl.types;
 using elmevio.manip.intf.types;
 using elmevio.odl.intf.types.erschema;
+using elmevio.odl.intf.types.query;
 using elmevio.reportschema.document;
 using elmevio.reportschema.fileFormat;
 using elmevio.reportschema.selAndPtrs;
@@ -326,6 +327,32 @@ namespace Elmevio.Tests
 			RSSel sel = RSSel.mkIter(RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 0), begin, end);
 			return new SelManipImpl().cut(report, grs.tryGetOddlSchema().getEr(), sel, true, false, RSLinePtrs.EMPTY,
 				elmevio.manip.intf.types.RSDualCaretArray.EMPTY);
+		}
+
+		/// <summary>
+		/// List › Remove group item 0 of a section over Client list's clients grouped by two items:
+		/// a nested section over a join whose filter reads group item 1 now reads item 0.
+		/// </summary>
+		[Fact]
+		public void RemovedGroupItemShiftsTheLaterItemReadInAJoin()
+		{
+			ElmevioGrs grs = new elmevio.ui.host.dotnet.fileop.FileOperationsHandlerImpl(new elmevio.ui.appLogic.intf.ErrorFuncImpl())
+				.tryReadGrs(elmevio.ui.compLib.types.FSPath.create(DesignerApp.repoFile("BrateTec/reports/en/klient_lista/Client list.grs")));
+			IterRef clients = grs.getRpt().getContent().getElems().get(0).asGrid().getBaseRef();
+			ForEntity klient = clients.getQuery().getExpr().getIter().asForEntity();
+			GroupItem item = GroupItem.createExpr(klient.getFilter().getExpr());
+			RSIterHeaders none = RSIterHeaders.create(RSHeaderFooter.create(null, null), RSPageHeaderFooter.create(null, null));
+			RSIter join = RSIter.create(clients.setQuery(clients.getQuery().setExpr(clients.getQuery().getExpr().setIter(ForExpr.createForJoin(ForEntities.EMPTY
+				.add(klient.setFilter(ValueExprWithText.create("", ValueExpr.createValueRef(LocalEnvRef.create(1, 1))))))))), line("Name"), none);
+			RSIter grouped = RSIter.create(clients.setQuery(clients.getQuery().setExpr(clients.getQuery().getExpr().setIter(ForExpr.createGroupBy(GroupByExpr.create(
+				GroupByForExpr.createForEntity(klient), GroupItems.EMPTY.add(item).add(item), klient.getFilter().getExpr()))))),
+				RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createIter(join))), none);
+			ReportSchema report = grs.getRpt().setContent(RSContent.create(RSContentModifierArray.EMPTY, RSContentLinks.EMPTY, RSContentElems.EMPTY.add(RSContentElem.createIter(grouped))));
+
+			NewManipResult result = GroupBy.tryRemoveGroupItem(report, RSContentElemPtr.create(RSReportContPtr.create(ReportElemPtr.createMainContent(), RSContentPtr.EMPTY), 0), 0, grs.tryGetOddlSchema().getEr());
+
+			ForEntity joined = result.getReport().getContent().getElems().get(0).asIter().getContent().getElems().get(0).asIter().getBaseRef().getQuery().getExpr().getIter().asForJoin().get(0);
+			Assert.Equal(0, joined.getFilter().getExpr().asValueRef().getItemIx());
 		}
 
 		/// <summary>
