@@ -12,6 +12,7 @@ using elmevio.ui.appLogic.intf;
 using elmevio.ui.appLogic.main;
 using elmevio.ui.appLogic.mgrs;
 using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.host.dotnet.fileop;
 using elmevio.ui.lang;
@@ -103,6 +104,30 @@ namespace Elmevio.Tests
 		{
 			AppComp app = openClientList();
 			Assert.NotNull(app.getBorderMgr().createColorControl(120));
+		}
+
+		/// <summary>
+		/// A colour box whose default caption changes gives it to its chooser's default label, and
+		/// the chooser's "More colors" label stays as it was. The box's queue runs on this thread.
+		/// </summary>
+		[Fact]
+		public void ColourBoxPassesANewDefaultCaptionToItsChooser()
+		{
+			AppComp app = openClientList();
+			SimpleModel caption = new SimpleModel("Automatic");
+			elmevio.ui.compLib.types.RGBColors colors = ColorHelper.getBaseRGBColors();
+			CompHandle box = app.getCFactory().createColorSel(app.getParentComp(),
+				new ConstModel(ColorChooserContent.create(ChoosedColor.createDefault(), colors)), new SimpleModel(null).getSetter(),
+				CompsHelper.MODEL_TRUE, RGBColorOption.createNone(), colors, CompsHelper.EMPTY_PROC, caption.getModel(), app.getDictionary(), 100);
+			Func<object, string, object> field = (o, name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+			Control combo = (Control)field(box, "control");
+			combo.CreateControl();
+			object chooser = field(field(combo, "parent"), "colorChooser");
+			string moreColors = ((CCLabel)field(chooser, "moreColorsLabel")).getText();
+			caption.set("None");
+			Assert.True(DesignerApp.settled(() => { Application.DoEvents(); return ((CCLabel)field(chooser, "defaultLabel")).getText() == "None"; }));
+			Assert.Equal(moreColors, ((CCLabel)field(chooser, "moreColorsLabel")).getText());
+			box.dispose();
 		}
 
 		/// <summary>

@@ -797,7 +797,7 @@ namespace elmevio.ui.compLib.dotnet.comps
 
 			defaultColorLabel= defaultColorLabel.setText(old);
 
-			colorChooser.setMoreColorsLabel(CCLabel.create(old, font));	
+			colorChooser.setDefaultLabel(CCLabel.create(old, font));	
 		}
 	}
 }
