@@ -3807,7 +3807,7 @@ namespace elmevio.ui.appLogic.mgrs
 						argValue = outerInstance.outerInstance.tryFindEntityArgValue(name, entityName, oddl);
 						Err.errN(argValue);
 						vs = QueryParamsHelper.getDialogParamValues(argValue, entRef, oddl);
-						vs = outerInstance.tryChangeArgs(name, ps, vs);
+						vs = outerInstance.tryChangeArgs((string) nameGetter.get(), ps, vs);
 					}
 					else
 					{
