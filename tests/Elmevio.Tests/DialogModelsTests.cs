@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using com.dalnerix.elmevio.api.v1sdk.dotnet;
 using elmevio.logic.intf.appliers;
 using elmevio.logic.intf.types;
 using elmevio.reportschema.@base;
@@ -15,6 +16,7 @@ using elmevio.ui.compLib.@base;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
 using elmevio.ui.host.dotnet.fileop;
+using elmevio.ui.host.dotnet.intf.helpers;
 using elmevio.ui.lang;
 using ocean.models;
 using MyButton = elmevio.ui.compLib.dotnet.comps.Button.MyButton;
@@ -195,6 +197,67 @@ namespace Elmevio.Tests
 			}
 			Assert.Equal(2, values.Items.Count);
 			Assert.Equal(1, values.SelectedIndex);
+		}
+
+		/// <summary>
+		/// Tools › Parameters on the client card, its entity parameter Client renamed to Customer and
+		/// then given a value with Set value: the prompt asks for Customer, and OK keeps the value
+		/// chosen there under the new name.
+		/// </summary>
+		[Fact]
+		public void RenamedEntityParameterKeepsTheValueSetForIt()
+		{
+			File.WriteAllText(xml, XML);
+			AppComp app = DesignerApp.create(Helpers.createDataSource(DBConnection.createXMLDataSource(xml,
+				DesignerApp.repoFile("BrateTec/reports/ds.xsd")).getServer()), new FileOperationsHandlerImpl(new ErrorFuncImpl()), out frame);
+			app.openDocuments(ArgsOpenDoc.create(ArgsOpenUfn.createNone(),
+				ArgsOpenGrs.createFile(DesignerApp.repoFile("BrateTec/reports/en/klient_edycja/Client card.grs")), null));
+			Assert.True(DesignerApp.settled(() => ((ExtLogic)app.getLogicM().get()).getLogicOption().isLogic()));
+			bool valueSet = false;
+			int ticks = 0;
+			using (Timer timer = new Timer())
+			{
+				timer.Tick += delegate {
+					ticks++;
+					foreach (Form f in Application.OpenForms)
+					{
+						Control name = LinkWizardTests.find(f, c => c is TextBox && c.Text == "Client");
+						ComboBox keys = (ComboBox)LinkWizardTests.find(f, c => c is ComboBox && ((ComboBox)c).Items.Count == 3);
+						Control ok = LinkWizardTests.find(f, c => c is MyButton && c.Text == "OK");
+						Control cancel = LinkWizardTests.find(f, c => c is MyButton && c.Text == "Cancel");
+						if (name != null)
+						{
+							name.Text = "Customer";
+							Control set = LinkWizardTests.find(f, c => c is MyButton && c.Text == "Set value");
+							f.BeginInvoke(new MethodInvoker(((MyButton)set).PerformAction));
+						}
+						else if (keys != null)
+						{
+							keys.SelectedIndex = 2;
+							typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keys, new object[] { EventArgs.Empty });
+							((MyButton)ok).PerformAction();
+							valueSet = true;
+						}
+						else if (valueSet && ok != null && Application.OpenForms.Count == 2)
+						{
+							timer.Stop();
+							((MyButton)ok).PerformAction();
+						}
+						else if (ticks > 100 && cancel != null)
+						{
+							timer.Stop();
+							((MyButton)cancel).PerformAction();
+						}
+						else
+							continue;
+						return;
+					}
+				};
+				timer.Start();
+				app.getOddlParamsMgr().doShowParamsDialog(null, ODDLParamKey.createEntity("Client"));
+			}
+			Assert.True(DesignerApp.settled(() => ((DocumentOption)app.getDocM().get()).tryGetDocument().getQueryArgs().ToString()
+				.Contains("{name=Customer, value=value([2])}")));
 		}
 
 		[Fact]

@@ -342,9 +342,8 @@ namespace elmevio.ui.appLogic.mgrs
 						qparams = qparams.remove(par.getName());
 						actualOld = par.getOldName();
 						// Once renamed, the argument under the original name is dropped.
-						// tryFindEntityArgValue below still looks it up by actualOld, so the old
-						// value is read from the args before that removal reaches it only when the
-						// names match.
+						// tryFindEntityArgValue below looks it up by the new name, so a value set
+						// for that name in this dialog is kept.
 						if (!actualOld.Equals(name))
 						{
 							removeOldArg(actualOld);
@@ -360,7 +359,7 @@ namespace elmevio.ui.appLogic.mgrs
 					// When an existing argument is found, its value is carried over and listed as
 					// not needing an update. Otherwise an empty value is written and the name is
 					// listed for an update.
-					arg = tryFindEntityArgValue(actualOld, entRef.getEntityName(), oddl);
+					arg = tryFindEntityArgValue(name, entRef.getEntityName(), oddl);
 					if (arg != null)
 					{
 						setEntityParamValue(name, entRef.getEntityName(), arg, oddl);
