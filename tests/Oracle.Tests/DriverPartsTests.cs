@@ -86,6 +86,17 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void SingleByteCharacterSetEncodesACharacterAtByteFF()
+		{
+			// As in ISO 8859-1, each byte decodes to the same code point, so y-diaeresis is 0xFF.
+			var converter = new oracle.sql.converter.CharacterConverter1Byte();
+			converter.m_ucsChar = Enumerable.Range(0, 256).ToArray();
+			converter.buildUnicodeToOracleMapping();
+			CharacterSet latin1 = new CharacterSet1Byte(31, converter);
+			Assert.Equal(new sbyte[] { 0x61, unchecked((sbyte) 0xFF) }, latin1.convert("a\u00ff"));
+		}
+
+		[Fact]
 		public void DateUsesTheOracleWireEncoding()
 		{
 			// Century+100, year-in-century+100, month, day, hour+1, minute+1, second+1.

@@ -30,7 +30,7 @@ namespace oracle.sql.converter
         /// <summary>
         /// Final stage holding the database byte; -1 marks no mapping.
         /// </summary>
-        public sbyte[] m_oraCharLevel2;
+        public int[] m_oraCharLevel2;
         public sbyte m_oraCharReplacement;
         public CharacterConverter1Byte()
         {
@@ -109,7 +109,7 @@ namespace oracle.sql.converter
                 throw new java.sql.SQLException("Cannot map Unicode to Oracle character.");
             }
 
-            // Table entries are single bytes, so the cast keeps the stored value.
+            // Table entries are byte values from 0 to 255, so the cast keeps the stored byte.
             return ((sbyte)oraChar);
         }
 
@@ -399,7 +399,7 @@ namespace oracle.sql.converter
 
             if ((level2Size != 0))
             {
-                m_oraCharLevel2 = new sbyte[level2Size];
+                m_oraCharLevel2 = new int[level2Size];
             }
 
             // Slots start at the empty markers, so the fill can tell a free slot from one already
@@ -452,7 +452,7 @@ namespace oracle.sql.converter
                     // the lowest byte is stored.
                     if ((m_oraCharLevel2[index3] == -1))
                     {
-                        m_oraCharLevel2[index3] = ((sbyte)(mapping[1] & 0xffff));
+                        m_oraCharLevel2[index3] = (mapping[1] & 0xffff);
                     }
                 }
                 else
@@ -466,7 +466,7 @@ namespace oracle.sql.converter
                     int index = (m_oraCharLevel1[byte3] + byte4);
                     if ((m_oraCharLevel2[index] == -1))
                     {
-                        m_oraCharLevel2[index] = ((sbyte)(mapping[1] & 0xffff));
+                        m_oraCharLevel2[index] = (mapping[1] & 0xffff);
                     }
                 }
             }
@@ -505,7 +505,7 @@ namespace oracle.sql.converter
                             level2Next = ((ushort)(level2Next + 256));
                         }
 
-                        m_oraCharLevel2[(m_oraCharSurrogateLevel[index2] + byte4)] = ((sbyte)(extraUnicodeToOracleMapping[i][1] & 0xff));
+                        m_oraCharLevel2[(m_oraCharSurrogateLevel[index2] + byte4)] = (extraUnicodeToOracleMapping[i][1] & 0xff);
                     }
                     else
                     {
@@ -515,7 +515,7 @@ namespace oracle.sql.converter
                             level2Next = ((ushort)(level2Next + 256));
                         }
 
-                        m_oraCharLevel2[(m_oraCharLevel1[byte3] + byte4)] = ((sbyte)(extraUnicodeToOracleMapping[i][1] & 0xffff));
+                        m_oraCharLevel2[(m_oraCharLevel1[byte3] + byte4)] = (extraUnicodeToOracleMapping[i][1] & 0xffff);
                     }
                 }
             }
