@@ -97,6 +97,13 @@ namespace Oracle.Tests
 		}
 
 		[Fact]
+		public void ConverterArchiveAtAPathThatCannotBeCreatedReportsTheError()
+		{
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"), "gss.zip");
+			Assert.ThrowsAny<java.io.IOException>(() => new ConverterArchive().openArchiveforInsert(path));
+		}
+
+		[Fact]
 		public void DateUsesTheOracleWireEncoding()
 		{
 			// Century+100, year-in-century+100, month, day, hour+1, minute+1, second+1.

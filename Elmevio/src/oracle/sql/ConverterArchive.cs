@@ -19,8 +19,8 @@ namespace oracle.sql
 		private static readonly System.String TEMPFILE;
 		
 		/// <summary>
-		/// Remembers the path even if opening fails, so openArchiveforRead can still use it; I/O
-		/// failures are swallowed and leave the streams null.
+		/// Remembers the path even if opening fails, so openArchiveforRead can still use it; an I/O
+		/// failure is passed on to the caller, whose IOException handler reports it.
 		/// </summary>
 		public virtual void  openArchiveforInsert(System.String param0)
 		{
@@ -33,9 +33,11 @@ namespace oracle.sql
 			}
 			catch (java.io.FileNotFoundException)
 			{
+				throw;
 			}
 			catch (java.io.IOException)
 			{
+				throw;
 			}
 		}
 		
@@ -80,7 +82,8 @@ namespace oracle.sql
 		
 		
 		/// <summary>
-		/// Writes obj serialized to the file fileName in directory; I/O failures are swallowed.
+		/// Writes obj serialized to the file fileName in directory; an I/O failure is passed on to
+		/// the caller.
 		/// </summary>
 		public virtual void  insertObjtoFile(System.String directory, System.String fileName, System.Object obj)
 		{
@@ -94,6 +97,7 @@ namespace oracle.sql
 			}
 			catch (java.io.IOException)
 			{
+				throw;
 			}
 		}
 
