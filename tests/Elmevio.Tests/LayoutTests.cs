@@ -8,6 +8,7 @@ using elmevio.ui.appLogic.cont_scroller;
 using elmevio.ui.appLogic.cont_scroller.intf;
 using elmevio.ui.appLogic.layouts;
 using elmevio.ui.compLib.@base;
+using elmevio.ui.compLib.dotnet.helpers;
 using elmevio.ui.compLib.dotnet.intf;
 using elmevio.ui.compLib.types;
 using elmevio.ui.framework;
@@ -63,6 +64,29 @@ namespace Elmevio.Tests
 				form.Controls.Add(native);
 				native.SetBounds(0, 0, 300, 200);
 				Assert.Equal(new Size(300, 200), FrameworkGetter.getNativeComp(centre.getHandle().getComp()).Size);
+			}
+		}
+
+		/// <summary>
+		/// The main window's split panel, a pane 120x100 on the left and one 200x300 on the right
+		/// (as the toolbox and the view): the panes stand side by side, so it asks for their widths
+		/// and the bar's (5) together, and for the height of the tallest.
+		/// </summary>
+		[Fact]
+		public void SplitPanelAsksForTheHeightOfItsTallestPane()
+		{
+			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
+				Images.getIcons(), Images.getAppImages());
+			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+			SplitHandle split = cFactory.createSplitPanel();
+			split.addLeft(CompHelper.createHandle(new System.Windows.Forms.Panel(), new ConstModel(Dim.create(120, 100)), delegate { }));
+			split.addRigth(CompHelper.createHandle(new System.Windows.Forms.Panel(), new ConstModel(Dim.create(200, 300)), delegate { }));
+			Model prefSize = split.getHandle().getComp().getPreferredSizeModel();
+			using (Form form = new Form()) {
+				form.Controls.Add(FrameworkGetter.getNativeComp(split.getHandle().getComp()));
+				form.Show();
+				DesignerApp.settled(() => { Application.DoEvents(); return ((Dim)prefSize.get()).getW() == 325; });
+				Assert.Equal(Dim.create(325, 300), (Dim)prefSize.get());
 			}
 		}
 

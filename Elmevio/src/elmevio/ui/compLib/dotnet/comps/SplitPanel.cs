@@ -190,7 +190,8 @@ namespace elmevio.ui.compLib.dotnet.comps
       }
     }
     /// <summary>
-    /// The preferred size sums widths and heights of all three slots; absent slots count as zero.
+    /// The slots stand side by side, so the preferred size sums their widths and takes the largest
+    /// height; absent slots count as zero.
     /// </summary>
     private Dim getPrefSize(LayoutDataArray ldata, Dim area) 
     {
@@ -198,7 +199,7 @@ namespace elmevio.ui.compLib.dotnet.comps
       for(int i = 0, j = ldata.size(); i < j; i++) 
       {
         w += ldata.get(i).getPrefSize().getW();
-        h += ldata.get(i).getPrefSize().getH();
+        h = System.Math.Max(h, ldata.get(i).getPrefSize().getH());
       }
       return Dim.create(w, h);
     }
