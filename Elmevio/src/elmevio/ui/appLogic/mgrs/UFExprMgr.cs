@@ -294,7 +294,7 @@ namespace elmevio.ui.appLogic.mgrs
                 }
                 logicMM.setUFExpr(ufe);
                 UFNIntf ufnIntf = UFNFactory.create();
-                UFSchemaElem elem = UFSchemaElem.createAttr(
+                UFSchemaElem elem = UFSchemaElem.createUfExpr(
                     EntityAttrRef.create(ent, AttrRef.create(name)));
                 DefaultFields fields = UFNHelpers.getEntityUFFields(ufns, elem);
                 ExprFormat exprFormat = ufnIntf.getUFFormat(ufns, elem);
