@@ -335,6 +335,21 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// Switching an XML source that has read a file to external XML for which the reader has
+		/// no data yet is refused, as a file with no data is.
+		/// </summary>
+		[Fact]
+		public void SwitchingToExternalXmlWithNoDataAfterAFileIsRefused()
+		{
+			elmevio.ui.host.dotnet.xml.DotnetXMLReader reader = new elmevio.ui.host.dotnet.xml.DotnetXMLReader();
+			ODDLDataSource ds = new elmevio.odl_xml.ClientSideDataSource(reader);
+			Assert.True(ds.setServer(Server.createXml(XMLServer.create(Path.Combine(dir, "ds.xml"), Path.Combine(dir, "ds.xsd")))).isOk());
+			Assert.True(reader.trySetData(null, (elmevio.odl.intf.types.erschema.XMLSchema) null));
+
+			Assert.False(ds.setServer(Server.createExternalXml()).isOk());
+		}
+
+		/// <summary>
 		/// A data source the engine cannot parse (no ";" after pwd) is refused with Quit, and the
 		/// password is masked in the message.
 		/// </summary>

@@ -126,11 +126,10 @@ namespace elmevio.odl_xml.client_side_data_source
             TreeData uData = this.reader.tryComputeTreeData();
 
             bool b;
-            // No external data counts as success: setServer returns Ok while computerOrNull may
-            // still be null, and queries then behave as not set up.
+            // No external data fails, as a file with no data does.
             if(uData == (TreeData) null) 
             {
-                b  = true;
+                b  = false;
             } 
             else 
             {
