@@ -210,28 +210,28 @@ namespace elmevio.ui.host.converter.xls {
                     effectiveRange.Borders[XlBordersIndex.xlEdgeTop].Weight = getBorderWeight(borderOrNull.getTop());
                     effectiveRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = getLineStyle(borderOrNull.getTop());
                     if (color.isColor()) {
-                        effectiveRange.Borders[XlBordersIndex.xlEdgeTop].Color =XlsColorHelper.getNearestIndex(color.asColor());
+                        effectiveRange.Borders[XlBordersIndex.xlEdgeTop].Color =System.Drawing.ColorTranslator.ToOle(System.Drawing.ColorTranslator.FromHtml(color.asColor()));
                     }
 
                     color=borderOrNull.getLeft().getColor();
 		    effectiveRange.Borders[XlBordersIndex.xlEdgeLeft].Weight = getBorderWeight(borderOrNull.getLeft());
                     effectiveRange.Borders[XlBordersIndex.xlEdgeLeft].LineStyle = getLineStyle(borderOrNull.getLeft());
                     if (color.isColor()) {
-                        effectiveRange.Borders[XlBordersIndex.xlEdgeLeft].Color =XlsColorHelper.getNearestIndex(color.asColor());
+                        effectiveRange.Borders[XlBordersIndex.xlEdgeLeft].Color =System.Drawing.ColorTranslator.ToOle(System.Drawing.ColorTranslator.FromHtml(color.asColor()));
                     }
                    
                     color=borderOrNull.getBottom().getColor();
 		    effectiveRange.Borders[XlBordersIndex.xlEdgeBottom].Weight = getBorderWeight(borderOrNull.getBottom());
                     effectiveRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = getLineStyle(borderOrNull.getBottom());
                     if (color.isColor()) {
-                        effectiveRange.Borders[XlBordersIndex.xlEdgeBottom].Color =XlsColorHelper.getNearestIndex(color.asColor());
+                        effectiveRange.Borders[XlBordersIndex.xlEdgeBottom].Color =System.Drawing.ColorTranslator.ToOle(System.Drawing.ColorTranslator.FromHtml(color.asColor()));
                     }
                     
                     color=borderOrNull.getRight().getColor();
 		    effectiveRange.Borders[XlBordersIndex.xlEdgeRight].Weight = getBorderWeight(borderOrNull.getRight());
                     effectiveRange.Borders[XlBordersIndex.xlEdgeRight].LineStyle = getLineStyle(borderOrNull.getRight());
                     if (color.isColor()) {
-                        effectiveRange.Borders[XlBordersIndex.xlEdgeRight].Color =XlsColorHelper.getNearestIndex(color.asColor());
+                        effectiveRange.Borders[XlBordersIndex.xlEdgeRight].Color =System.Drawing.ColorTranslator.ToOle(System.Drawing.ColorTranslator.FromHtml(color.asColor()));
                     }
                     
                     // The row is stored 1-based here, whereas the HSSF path stores it 0-based.
