@@ -68,6 +68,16 @@ namespace Elmevio.Tests
 		}
 
 		/// <summary>
+		/// The component factory over the designer's images and the system's font metrics.
+		/// </summary>
+		private static CompsFactory createCompsFactory()
+		{
+			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
+				Images.getIcons(), Images.getAppImages());
+			return WinFormsCompsFactory.createCompsFactory(imageSet, 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+		}
+
+		/// <summary>
 		/// The main window's split panel, a pane 120x100 on the left and one 200x300 on the right
 		/// (as the toolbox and the view): the panes stand side by side, so it asks for their widths
 		/// and the bar's (5) together, and for the height of the tallest.
@@ -75,9 +85,7 @@ namespace Elmevio.Tests
 		[Fact]
 		public void SplitPanelAsksForTheHeightOfItsTallestPane()
 		{
-			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-				Images.getIcons(), Images.getAppImages());
-			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+			CompsFactory cFactory = createCompsFactory();
 			SplitHandle split = cFactory.createSplitPanel();
 			split.addLeft(CompHelper.createHandle(new System.Windows.Forms.Panel(), new ConstModel(Dim.create(120, 100)), delegate { }));
 			split.addRigth(CompHelper.createHandle(new System.Windows.Forms.Panel(), new ConstModel(Dim.create(200, 300)), delegate { }));
@@ -98,9 +106,7 @@ namespace Elmevio.Tests
 		[Fact]
 		public void TreeShowsItsSelectedChild()
 		{
-			ImageSet imageSet = FrameworkCreator.createImageSet(Images.getImages(), Images.getImages32x32(), Images.getCursors(),
-				Images.getIcons(), Images.getAppImages());
-			CompsFactory cFactory = WinFormsCompsFactory.createCompsFactory(imageSet, 1, FmtrFactory.createSystemFontsMetrics().getFontMS(65536));
+			CompsFactory cFactory = createCompsFactory();
 			TreeViewNode child = TreeViewNode.create("b", "child", EditableOption.createNo(), 0, 0, null, null, TreeChildren.createNone());
 			TreeViewNode root = TreeViewNode.create("a", "root", EditableOption.createNo(), 0, 0, null, null,
 				TreeChildren.createChildren(TreeViewNodes.EMPTY.add(child)));
